@@ -1,0 +1,260 @@
+using System;
+using System.Collections.Generic;
+using Collector;
+using DXFReader.DataStruct;
+
+namespace DXFReader
+{
+    public partial class DXFDataReader
+    {
+        private void ReadSections()
+        {
+            // Peek returning -1 marks the end of the stream. Every loop that reads lines also
+            // checks it, so a truncated file ends the reading instead of looping forever.
+            while (TxBga44tS.Peek () != -1)
+            {
+                tAFpjo7nK = ReadLineAndArray ();
+                // Pairs outside a SECTION, and sections with other names, are passed over. The
+                // section readers begin with the name pair still in place, and each stops on
+                // ENDSEC.
+                if (tAFpjo7nK [1] == "SECTION") {
+                    tAFpjo7nK = ReadLineAndArray ();
+                    string r_SectionName = tAFpjo7nK [1];
+                    if (r_SectionName == "HEADER") {
+                        ReadHeaderInfo ();
+                    } else if (r_SectionName == "TABLES") {
+                        ReadTables ();
+                    } else if (r_SectionName == "BLOCKS") {
+                        ReadBlocks ();
+                    } else if (r_SectionName == "ENTITIES") {
+                        ReadEntitisBlock ();
+                    }
+                }
+            }
+        }
+
+        private void ReadHeaderInfo()
+        {
+            AreaRect r_Rect = new AreaRect ();
+            // Values are read as pairs: column 0 holds the group code and column 1 holds the
+            // value. The extents are two coordinate pairs, X then Y, that follow the variable
+            // name.
+            while (tAFpjo7nK [1] != "ENDSEC" && TxBga44tS.Peek () != -1) {
+                tAFpjo7nK = ReadLineAndArray ();
+                string r_Name = tAFpjo7nK [1];
+                if (r_Name == "$EXTMIN") {
+                    tAFpjo7nK = ReadLineAndArray ();
+                    r_Rect.ToWest = Convert.ToDouble (tAFpjo7nK [1]);
+                    tAFpjo7nK = ReadLineAndArray ();
+                    r_Rect.ToSouth = Convert.ToDouble (tAFpjo7nK [1]);
+                } else if (r_Name == "$EXTMAX") {
+                    tAFpjo7nK = ReadLineAndArray ();
+                    r_Rect.ToEast = Convert.ToDouble (tAFpjo7nK [1]);
+                    tAFpjo7nK = ReadLineAndArray ();
+                    r_Rect.ToNorth = Convert.ToDouble (tAFpjo7nK [1]);
+                }
+            }
+            // Sides that are missing from the header keep the AreaRect defaults.
+            DxfHeader.SetExtents (r_Rect);
+        }
+
+        private void ReadBlocks()
+        {
+            List<string[]> r_BlockArrays = new List<string[]> ();
+            // Every pair before ENDSEC is collected, starting with the current one. They are
+            // handed over only when at least one was gathered.
+            while (tAFpjo7nK [1] != "ENDSEC" && TxBga44tS.Peek () != -1) {
+                r_BlockArrays.Add (tAFpjo7nK);
+                tAFpjo7nK = ReadLineAndArray ();
+            }
+            if (r_BlockArrays.Count > 0)
+                co7hDblKO.GetBlocks (r_BlockArrays);
+        }
+
+        private void ReadTables()
+        {
+            while (tAFpjo7nK [1] != "ENDSEC" && TxBga44tS.Peek () != -1) {
+                // Only the LAYER table is read. Group code 2 carries the table name, so the code
+                // check keeps a layer named "LAYER" from matching.
+                while ((tAFpjo7nK [0] != "2" || tAFpjo7nK [1] != "LAYER") && TxBga44tS.Peek () != -1)
+                    tAFpjo7nK = ReadLineAndArray ();
+
+                // Skips the table header's group codes up to the first "0 LAYER" entry. A table
+                // with no layer entries runs on to the end of the stream.
+                while ((tAFpjo7nK [0] != "0" || tAFpjo7nK [1] != "LAYER") && TxBga44tS.Peek () != -1)
+                    tAFpjo7nK = ReadLineAndArray ();
+
+                while (tAFpjo7nK [0] == "0" && tAFpjo7nK [1] == "LAYER" && TxBga44tS.Peek () != -1)
+                    ReadLayerInfo ();
+
+                // The other tables after the layer table are skipped up to ENDSEC, so the outer
+                // loop runs once unless the stream ends.
+                while (tAFpjo7nK [1] != "ENDSEC" && TxBga44tS.Peek () != -1)
+                    tAFpjo7nK = ReadLineAndArray ();
+            }
+        }
+
+        private void ReadLayerInfo()
+        {
+            DXFLayer r_Layer = new DXFLayer ();
+            float r_LineWidth = 0.1f;
+            while (tAFpjo7nK [1] != "ENDTAB" && TxBga44tS.Peek () != -1) {
+                tAFpjo7nK = ReadLineAndArray ();
+                string r_Code = tAFpjo7nK [0];
+                if (r_Code == "2") {
+                    r_Layer.m_Name = tAFpjo7nK [1];
+                } else if (r_Code == "62") {
+                    r_Layer.m_nColor = GetLayerColor (tAFpjo7nK [1], r_Layer.m_Name);
+                } else if (r_Code == "6") {
+                    r_Layer.m_lineType = tAFpjo7nK [1];
+                } else if (r_Code == "370") {
+                    // Group 370 values are taken as hundredths of a millimetre: dividing by 1000
+                    // and multiplying by 28 turns 50 into 1.4. Zero or negative codes such as
+                    // ByLayer fall back to 0.1.
+                    r_LineWidth = Convert.ToSingle (tAFpjo7nK [1]);
+                    if (r_LineWidth > 0f)
+                        r_Layer.m_LineWidth = r_LineWidth / 1000f * 28f;
+                    else
+                        r_Layer.m_LineWidth = 0.1f;
+                }
+
+                // The next layer's "0 LAYER" pair stays in the current line, so the loop in
+                // ReadTables calls this method again for that layer. Adding here before returning
+                // keeps the finished layer from being lost.
+                if (tAFpjo7nK [0] == "0" && tAFpjo7nK [1] == "LAYER") {
+                    KeIfYPlOP.Add (r_Layer);
+                    return;
+                }
+            }
+            // When ENDTAB or the end of the stream is reached, the last layer is added here, so
+            // every layer that was started gets added exactly once.
+            KeIfYPlOP.Add (r_Layer);
+        }
+
+        private void ReadEntitisBlock()
+        {
+            List<string[]> listLines = null;
+            List<string[]> listPolyLines = null;
+            List<string[]> listDims = null;
+            DXFHatch r_Hatch = null;
+
+            while (tAFpjo7nK [1] != "ENDSEC" && TxBga44tS.Peek () != -1)
+            {
+                switch (tAFpjo7nK [1])
+                {
+                    case "MTEXT":
+                        if (m_IsReadText)
+                            ReadMText ();
+                        else
+                            SkipEntity ();
+                        break;
+                    case "TEXT":
+                        if (m_IsReadText)
+                            ReadText ();
+                        else
+                            SkipEntity ();
+                        break;
+                    case "LINE":
+                        if (m_IsReadLine)
+                            ReadLine ();
+                        else
+                            SkipEntity ();
+                        break;
+                    case "ARC":
+                        if (m_IsReadArc)
+                            ReadArc ();
+                        else
+                            SkipEntity ();
+                        break;
+                    case "CIRCLE":
+                        if (m_IsReadCircle)
+                            ReadCircle ();
+                        else
+                            SkipEntity ();
+                        break;
+                    case "ELLIPSE":
+                        if (m_IsReadEllipse)
+                            ReadEllipse ();
+                        else
+                            SkipEntity ();
+                        break;
+                    case "LWPOLYLINE":
+                        // LWPOLYLINE is switched by the dimension flag, not by the polyline flag.
+                        // The group pairs are gathered up to the next "0" code, and that code is
+                        // left as the current line for the switch.
+                        if (m_IsReadDimension)
+                        {
+                            tAFpjo7nK = ReadLineAndArray ();
+                            listPolyLines = new List<string[]> ();
+                            while (tAFpjo7nK [0] != "0" && TxBga44tS.Peek () != -1)
+                            {
+                                listPolyLines.Add (tAFpjo7nK);
+                                tAFpjo7nK = ReadLineAndArray ();
+                            }
+                            ReadLwpolyline (listPolyLines);
+                        }
+                        else
+                            SkipEntity ();
+                        break;
+                    case "DIMENSION":
+                        if (m_IsReadDimension)
+                        {
+                            tAFpjo7nK = ReadLineAndArray ();
+                            listDims = new List<string[]> ();
+                            while (tAFpjo7nK [0] != "0" && TxBga44tS.Peek () != -1)
+                            {
+                                listDims.Add (tAFpjo7nK);
+                                tAFpjo7nK = ReadLineAndArray ();
+                            }
+                            ReadDimension (listDims);
+                        }
+                        else
+                            SkipEntity ();
+                        break;
+                    case "POLYLINE":
+                        // POLYLINE is switched by m_IsReadLwopolyline.
+                        if (m_IsReadLwopolyline)
+                            ReadPolyline ();
+                        else
+                            SkipEntity ();
+                        break;
+                    case "SPLINE":
+                        if (m_IsReadSpline)
+                            ReadSpline ();
+                        else
+                            SkipEntity ();
+                        break;
+                    case "INSERT":
+                        // INSERT, 3DFACE and HATCH are always read, whatever the switches say.
+                        ReadInsertBlope ();
+                        break;
+                    case "3DFACE":
+                        Read3DFace ();
+                        break;
+                    case "HATCH":
+                        tAFpjo7nK = ReadLineAndArray ();
+                        listLines = new List<string[]> ();
+                        while (tAFpjo7nK [0] != "0" && TxBga44tS.Peek () != -1)
+                        {
+                            listLines.Add (tAFpjo7nK);
+                            tAFpjo7nK = ReadLineAndArray ();
+                        }
+                        r_Hatch = new DXFHatch ();
+                        Ib2jgt4T4.Add (r_Hatch.ReadAndGetHatchData (listLines));
+                        break;
+                    case "POINT":
+                        if (m_IsReadPoint)
+                            ReadPoint ();
+                        else
+                            SkipEntity ();
+                        break;
+                    default:
+                        // Unknown object kinds and their group pairs are skipped one line at a
+                        // time until the next known name comes up in column 1.
+                        tAFpjo7nK = ReadLineAndArray ();
+                        break;
+                }
+            }
+        }
+    }
+}

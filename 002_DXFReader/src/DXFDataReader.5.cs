@@ -1,0 +1,164 @@
+using System;
+using System.Runtime.CompilerServices;
+using DescriptorCollectorLibrary;
+
+namespace DXFReader
+{
+  public partial class DXFDataReader
+  {
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void ReadText()
+    {
+      DXFText dxftext = new DXFText();
+      string color = "";
+      double directionX = 0.0;
+      double directionY = 0.0;
+      // Reaching EOF ends the loop without storing the entity.
+      while (tAFpjo7nK[1] != "EOF")
+      {
+        tAFpjo7nK = kJj328Q7u();
+        switch (tAFpjo7nK[0])
+        {
+          case "62":
+            color = tAFpjo7nK[1];
+            break;
+          case "10":
+            dxftext.Coordinate.X = Convert.ToDouble(tAFpjo7nK[1]);
+            break;
+          case "20":
+            dxftext.Coordinate.Y = Convert.ToDouble(tAFpjo7nK[1]);
+            break;
+          case "30":
+            dxftext.Coordinate.Z = Convert.ToDouble(tAFpjo7nK[1]);
+            break;
+          case "11":
+            directionX = Convert.ToDouble(tAFpjo7nK[1]);
+            break;
+          case "21":
+            directionY = Convert.ToDouble(tAFpjo7nK[1]);
+            break;
+          case "6":
+            dxftext.LineType = tAFpjo7nK[1];
+            break;
+          case "1":
+            dxftext.Text = tAFpjo7nK[1];
+            break;
+          case "8":
+            dxftext.Layer = tAFpjo7nK[1];
+            break;
+          case "50":
+            dxftext.Rotation = Convert.ToDouble(tAFpjo7nK[1]);
+            break;
+          case "41":
+            dxftext.WidthFactor = Convert.ToDouble(tAFpjo7nK[1]);
+            break;
+          case "40":
+            {
+              double height = Convert.ToDouble(tAFpjo7nK[1]);
+              // A zero or negative height is ignored and the existing height is kept.
+              if (height > 0.0)
+              {
+                dxftext.Height = height;
+              }
+              break;
+            }
+          case "0":
+            {
+              // The colour is resolved only here, because the layer may arrive after group 62.
+              dxftext.Color = uRvN7063Y(color, dxftext.Layer);
+              double angle = 0.0;
+              // A zero X direction leaves the angle at 0. Acos only covers 0..pi, so a negative Y
+              // flips the angle into pi..2pi.
+              if (directionX != 0.0)
+              {
+                angle = Math.Acos(directionX / Math.Sqrt(Math.Pow(directionX, 2.0) + Math.Pow(directionY, 2.0)));
+                if (directionY < 0.0)
+                {
+                  angle = 6.2831854820251465 - angle;
+                }
+              }
+              // The direction vector replaces any rotation read from group 50. For example, (0.5,
+              // -0.5) gives Acos(0.707) = pi/4, then 2pi - pi/4 = 7pi/4, which is about 315
+              // degrees. The pi constants are float precision, so results differ slightly from
+              // exact degrees.
+              dxftext.Rotation = angle * 180.0 / 3.1415927410125732;
+              string[] array = dxftext.Text.Split(new char[]
+              {
+                ';'
+              });
+              // Only text holding exactly one ';' is trimmed. The part after it is kept, minus its
+              // last character, so "\fArial;Hello}" becomes "Hello".
+              if (array.Length == 2)
+              {
+                dxftext.Text = array[1].Substring(0, array[1].Length - 1);
+              }
+              I1kmZobMK.Add(dxftext);
+              return;
+            }
+        }
+      }
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void ReadArc()
+    {
+      DXFArc dxfarc = new DXFArc();
+      string color = "";
+      while (tAFpjo7nK[1] != "EOF")
+      {
+        tAFpjo7nK = kJj328Q7u();
+        switch (tAFpjo7nK[0])
+        {
+          case "62":
+            color = tAFpjo7nK[1];
+            break;
+          case "10":
+            dxfarc.Center.X = Convert.ToDouble(tAFpjo7nK[1]);
+            break;
+          case "20":
+            dxfarc.Center.Y = Convert.ToDouble(tAFpjo7nK[1]);
+            break;
+          case "6":
+            dxfarc.LineType = tAFpjo7nK[1];
+            break;
+          case "8":
+            dxfarc.Layer = tAFpjo7nK[1];
+            break;
+          case "40":
+            dxfarc.Radius = Convert.ToDouble(tAFpjo7nK[1]);
+            break;
+          case "50":
+            dxfarc.StartAngle = Convert.ToDouble(tAFpjo7nK[1]);
+            break;
+          case "51":
+            dxfarc.EndAngle = Convert.ToDouble(tAFpjo7nK[1]);
+            break;
+          case "370":
+            {
+              float lineWeight = Convert.ToSingle(tAFpjo7nK[1]);
+              if (lineWeight > 0f)
+              {
+                // For example, 50 gives 50 / 1000 * 28 = 1.4. Zero and negative values fall back
+                // to 0.1.
+                dxfarc.LineWidth = lineWeight / 1000f * 28f;
+              }
+              else
+              {
+                dxfarc.LineWidth = 0.1f;
+              }
+              break;
+            }
+          // Group 0 starts the next entity, so the arc is finished and stored here.
+          case "0":
+            dxfarc.Color = uRvN7063Y(color, dxfarc.Layer);
+            // The box spans the full circle whatever the start and end angles are. Y grows upward,
+            // so the top corner adds the radius.
+            dxfarc.TopLeft = new PointD(dxfarc.Center.X - dxfarc.Radius, dxfarc.Center.Y + dxfarc.Radius, 0.0);
+            dxfarc.BottomRight = new PointD(dxfarc.Center.X + dxfarc.Radius, dxfarc.Center.Y - dxfarc.Radius, 0.0);
+            YKyuE8MIo.Add(dxfarc);
+            return;
+        }
+      }
+    }
+  }
+}

@@ -1,0 +1,210 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Text;
+
+namespace DXFReader
+{
+	public partial class DXFDataReader
+	{
+		private void ReadSpline()
+		{
+			DXFSpline spline = new DXFSpline();
+			string color = "";
+			float lineWeight = 0.1f;
+			while (tAFpjo7nK[1] != gg90l2ff10a5CDWNeA(138))
+			{
+				tAFpjo7nK = kJj328Q7u();
+				string code = tAFpjo7nK[0];
+				if (code == gg90l2ff10a5CDWNeA(174))
+				{
+					spline.Color = GetColor(color, spline.LayerName);
+					GImRnQp8u.Add(spline);
+					return;
+				}
+				else if (code == gg90l2ff10a5CDWNeA(180))
+				{
+					color = tAFpjo7nK[1];
+				}
+				else if (code == gg90l2ff10a5CDWNeA(188))
+				{
+					spline.LayerName = tAFpjo7nK[1];
+				}
+				else if (code == gg90l2ff10a5CDWNeA(194))
+				{
+					lineWeight = Convert.ToSingle(tAFpjo7nK[1]);
+					if (lineWeight > 0f)
+					{
+						spline.LineWidth = lineWeight / 1000f * 28f;
+					}
+					else
+					{
+						spline.LineWidth = 0.1f;
+					}
+				}
+				else if (code == gg90l2ff10a5CDWNeA(444))
+				{
+					spline.LineType = tAFpjo7nK[1];
+				}
+				else if (code == gg90l2ff10a5CDWNeA(450))
+				{
+					List<PointD> controlPoints = new List<PointD>();
+					double x = Convert.ToDouble(tAFpjo7nK[1]);
+					tAFpjo7nK = kJj328Q7u();
+					double y = Convert.ToDouble(tAFpjo7nK[1]);
+					controlPoints.Add(new PointD(x, y, 0d));
+					tAFpjo7nK = kJj328Q7u();
+					int i = 1;
+					while (i < spline.ControlPointCount)
+					{
+						tAFpjo7nK = kJj328Q7u();
+						if (tAFpjo7nK[0] == gg90l2ff10a5CDWNeA(450))
+						{
+							x = Convert.ToDouble(tAFpjo7nK[1]);
+						}
+						else if (tAFpjo7nK[0] == gg90l2ff10a5CDWNeA(458))
+						{
+							y = Convert.ToDouble(tAFpjo7nK[1]);
+							controlPoints.Add(new PointD(x, y, 0d));
+							i++;
+						}
+						else if (tAFpjo7nK[1] != gg90l2ff10a5CDWNeA(138))
+						{
+							return;
+						}
+					}
+					spline.ControlPoints = controlPoints.ToArray();
+					if (spline.Flags == 11)
+					{
+						for (int j = 0; j < 3; j++)
+						{
+							tAFpjo7nK = kJj328Q7u();
+						}
+					}
+				}
+				else if (code == gg90l2ff10a5CDWNeA(530))
+				{
+					List<PointD> fitPoints = new List<PointD>();
+					double x = Convert.ToDouble(tAFpjo7nK[1]);
+					tAFpjo7nK = kJj328Q7u();
+					double y = Convert.ToDouble(tAFpjo7nK[1]);
+					fitPoints.Add(new PointD(x, y, 0d));
+					tAFpjo7nK = kJj328Q7u();
+					int i = 1;
+					while (i < spline.FitPointCount)
+					{
+						tAFpjo7nK = kJj328Q7u();
+						if (tAFpjo7nK[0] == gg90l2ff10a5CDWNeA(530))
+						{
+							x = Convert.ToDouble(tAFpjo7nK[1]);
+						}
+						else if (tAFpjo7nK[0] == gg90l2ff10a5CDWNeA(538))
+						{
+							y = Convert.ToDouble(tAFpjo7nK[1]);
+							fitPoints.Add(new PointD(x, y, 0d));
+							i++;
+						}
+						else if (tAFpjo7nK[1] != gg90l2ff10a5CDWNeA(138))
+						{
+							return;
+						}
+					}
+					spline.FitPoints = fitPoints.ToArray();
+					if (spline.Flags == 11)
+					{
+						for (int j = 0; j < 3; j++)
+						{
+							tAFpjo7nK = kJj328Q7u();
+						}
+					}
+				}
+				else if (code == gg90l2ff10a5CDWNeA(570))
+				{
+					spline.Flags = Convert.ToInt32(tAFpjo7nK[1]);
+				}
+				else if (code == gg90l2ff10a5CDWNeA(610))
+				{
+					spline.StartTangent.X = Convert.ToDouble(tAFpjo7nK[1]);
+				}
+				else if (code == gg90l2ff10a5CDWNeA(618))
+				{
+					spline.EndTangent.X = Convert.ToDouble(tAFpjo7nK[1]);
+				}
+				else if (code == gg90l2ff10a5CDWNeA(626))
+				{
+					spline.StartTangent.Y = Convert.ToDouble(tAFpjo7nK[1]);
+				}
+				else if (code == gg90l2ff10a5CDWNeA(634))
+				{
+					spline.EndTangent.Y = Convert.ToDouble(tAFpjo7nK[1]);
+				}
+				else if (code == gg90l2ff10a5CDWNeA(732))
+				{
+					spline.ControlPointCount = Convert.ToInt32(tAFpjo7nK[1]);
+				}
+				else if (code == gg90l2ff10a5CDWNeA(880))
+				{
+					spline.FitPointCount = Convert.ToInt32(tAFpjo7nK[1]);
+				}
+			}
+		}
+
+		private Color GetColor(string colorIndex, string layerName)
+		{
+			int index = -1;
+			int.TryParse(colorIndex, out index);
+			Color color = Color.FromArgb(255, 0, 0, 255);
+			if (colorIndex == "" || colorIndex == gg90l2ff10a5CDWNeA(888))
+			{
+				for (int i = 0; i < KeIfYPlOP.Count; i++)
+				{
+					DXFLayer layer = KeIfYPlOP[i];
+					if (layerName == layer.LayerName)
+					{
+						color = layer.Color;
+					}
+				}
+			}
+			else if (index > 0 && index < 256)
+			{
+				color = EhF95iN9E[colorIndex];
+			}
+			return color;
+		}
+
+		private void SkipEntity()
+		{
+			while (tAFpjo7nK[1] != gg90l2ff10a5CDWNeA(138))
+			{
+				tAFpjo7nK = kJj328Q7u();
+				if (tAFpjo7nK[0] == gg90l2ff10a5CDWNeA(174))
+				{
+					return;
+				}
+			}
+		}
+
+		private Encoding GetEncoding(Stream stream)
+		{
+			byte[] bom = new BinaryReader(stream).ReadBytes(2);
+			if (bom[0] >= 239)
+			{
+				if (bom[0] == 239 && bom[1] == 187)
+				{
+					return Encoding.UTF8;
+				}
+				if (bom[0] == 254 && bom[1] == 255)
+				{
+					return Encoding.BigEndianUnicode;
+				}
+				if (bom[0] == 255 && bom[1] == 254)
+				{
+					return Encoding.Unicode;
+				}
+				return Encoding.Default;
+			}
+			return Encoding.Default;
+		}
+	}
+}

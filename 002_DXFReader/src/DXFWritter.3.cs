@@ -1,0 +1,7 @@
+  
+  namespace DXFReader
+  {
+      public partial class DXFWritter
+      {
+      }
+  }

@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using DXFReader.DataStruct;
+using System.IO;
+
+namespace DXFReader
+{
+    /// <summary>
+    /// DXF写入器
+    /// </summary>
+    public partial class DXFWritter
+    {
+        /// <summary>
+        /// Each converter returns a new array, so later changes to the list do not reach it. A null
+        /// list throws before anything is returned.
+        /// </summary>
+        internal static DXFLayer[] ToLayerArray(List<DXFLayer> layers)
+        {
+            return layers.ToArray();
+        }
+
+        internal static DXFPoint[] ToPointArray(List<DXFPoint> points)
+        {
+            return points.ToArray();
+        }
+
+        internal static DXFText[] ToTextArray(List<DXFText> texts)
+        {
+            return texts.ToArray();
+        }
+
+        internal static DXFLine[] ToLineArray(List<DXFLine> lines)
+        {
+            return lines.ToArray();
+        }
+
+        internal static DXFArc[] ToArcArray(List<DXFArc> arcs)
+        {
+            return arcs.ToArray();
+        }
+
+        internal static DXFEllipse[] ToEllipseArray(List<DXFEllipse> ellipses)
+        {
+            return ellipses.ToArray();
+        }
+
+        internal static DXFLWPolyline[] ToLWPolylineArray(List<DXFLWPolyline> lines)
+        {
+            return lines.ToArray();
+        }
+
+        internal static DXFPolyline[] ToPolylineArray(List<DXFPolyline> lines)
+        {
+            return lines.ToArray();
+        }
+
+        internal static DXFSpline[] ToSplineArray(List<DXFSpline> splines)
+        {
+            return splines.ToArray();
+        }
+
+        internal static Encoding GetDefaultEncoding()
+        {
+            // On .NET Framework this is the system's ANSI code page, so the bytes written depend
+            // on the machine's settings.
+            return Encoding.Default;
+        }
+
+        internal static void CloseWriter(TextWriter tw)
+        {
+            // After closing, any further write on this writer throws ObjectDisposedException.
+            tw.Close();
+        }
+
+        internal static void DisposeWriter(TextWriter tw)
+        {
+            ((IDisposable)tw).Dispose();
+        }
+
+        internal static void WriteLineText(TextWriter tw, string s)
+        {
+            tw.WriteLine(s);
+        }
+
+        internal static void WriteLineValue(TextWriter tw, double s)
+        {
+            // The number is formatted through the writer's format provider, which normally follows
+            // the current culture. The decimal separator may therefore be a comma.
+            tw.WriteLine(s);
+        }
+
+        internal static void WriteValue(TextWriter tw, double s)
+        {
+            tw.Write(s);
+        }
+
+        internal static void WriteText(TextWriter tw, string s)
+        {
+            tw.Write(s);
+        }
+    }
+}

@@ -1,0 +1,668 @@
+using FCollector;
+using FCollector.Controls;
+using iPCollector.DataStruct;
+using iPDataProcess.Properties;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
+
+namespace iPDataProcess.Controls
+{
+	public class VelocityRoseForm : BaseWindow
+	{
+		public DataOutPut data = new DataOutPut(true);
+
+		private brateZaManager bratezaManager;
+
+		private IContainer components;
+
+		private Chart chartRose;
+
+		private ContextMenuStrip cmsRadarChart;
+
+		private ToolStripMenuItem tsmiVel0;
+
+		private ToolStripMenuItem tsmiVel0_2;
+
+		private ToolStripMenuItem tsmiVel0_4;
+
+		private ToolStripMenuItem tsmiVel0_5;
+
+		private ToolStripMenuItem tsmiVel0_6;
+
+		private ToolStripMenuItem tsmiVel0_8;
+
+		private ToolStripMenuItem tsmiVel;
+
+		private ToolStripMenuItem tsmiPingAvgVel;
+
+		private ToolStripMenuItem tsmiShipVel;
+
+		private ToolStripMenuItem tsmiCheck;
+
+		public MethodInvoker ChangeMenuView;
+
+		public VelocityRoseForm()
+		{
+			InitializeComponent();
+			ChartInit();
+			// Ping-average velocity is the default measure until the menu changes it.
+			tsmiPingAvgVel.Checked = true;
+			tsmiCheck = tsmiPingAvgVel;
+		}
+
+		private void ChartInit()
+		{
+			chartRose.BackColor = Color.Transparent;
+			chartRose.ChartAreas[0].BackColor = Color.Transparent;
+			chartRose.ChartAreas[0].BorderColor = Color.Transparent;
+			chartRose.ChartAreas[0].AxisX.MajorGrid.Enabled = true;
+			chartRose.ChartAreas[0].AxisY.MajorGrid.Enabled = true;
+			chartRose.ChartAreas[0].AxisY.MajorTickMark.Enabled = false;
+			chartRose.ChartAreas[0].AxisY.LabelStyle.Enabled = true;
+			chartRose.ChartAreas[0].AxisY.LineDashStyle = ChartDashStyle.Dash;
+			chartRose.ChartAreas[0].AxisY.LabelStyle.Format = "F3";
+			chartRose.Series[0].Label = Resources.strVel0;
+			chartRose.Series[0].XValueType = ChartValueType.String;
+			chartRose.Series[0].ChartType = SeriesChartType.Radar;
+			chartRose.Series[0]["MarkerLabel"] = "Min";
+			chartRose.Series[0]["MarkerStyle"] = "Asterisk";
+			chartRose.ChartAreas[0].AxisX.LabelStyle.Interval = 1.0;
+			// The Radar type is set again so the series stays a radar if the lines above are
+			// reordered.
+			chartRose.Series[0].ChartType = SeriesChartType.Radar;
+			chartRose.Series[0].BorderWidth = 3;
+			chartRose.Width = 500;
+			chartRose.Height = 350;
+		}
+
+		public void radarChart_OnCurLineChange(DataOutPut data)
+		{
+			// Callers may run off the UI thread, so once a handle exists the update is marshalled
+			// with Invoke. Before that, it runs directly, since Invoke would throw.
+			if (IsHandleCreated)
+			{
+				Invoke(new EventHandler(delegate
+				{
+					this.data = data;
+					TsmiInit();
+					chartValueChange();
+				}));
+				return;
+			}
+			this.data = data;
+			TsmiInit();
+			chartValueChange();
+		}
+
+		private void tsmiVel_Click(object sender, EventArgs e)
+		{
+			ToolStripMenuItem toolStripMenuItem = (ToolStripMenuItem)sender;
+			for (int i = 0; i < cmsRadarChart.Items.Count; i++)
+			{
+				ToolStripMenuItem toolStripMenuItem2 = (ToolStripMenuItem)cmsRadarChart.Items[i];
+				if (toolStripMenuItem2 != toolStripMenuItem)
+				{
+					toolStripMenuItem2.Checked = false;
+				}
+				else
+				{
+					// CheckOnClick is not set, so the state is flipped here. Clicking the checked
+					// item unchecks it, which leaves tsmiCheck null and the chart empty.
+					toolStripMenuItem2.Checked = !toolStripMenuItem.Checked;
+				}
+			}
+			tsmiCheck = null;
+			if (toolStripMenuItem.Checked)
+			{
+				tsmiCheck = toolStripMenuItem;
+			}
+			chartValueChange();
+		}
+
+		private void chartRadar_MouseUp(object sender, MouseEventArgs e)
+		{
+			if (e.Button == MouseButtons.Right)
+			{
+				// Visibility is refreshed on right click so the menu matches the current CacuType
+				// before it opens.
+				TsmiInit();
+			}
+		}
+
+		private void TsmiInit()
+		{
+			// CacuType chooses which depth-layer items are offered. A value outside 0–2 leaves the
+			// previous visibility unchanged.
+			if (bratezaManager.extractSet.CacuType == 0)
+			{
+				tsmiVel0_2.Visible = false;
+				tsmiVel0_4.Visible = false;
+				tsmiVel0_5.Visible = true;
+				tsmiVel0_6.Visible = false;
+				tsmiVel0_8.Visible = false;
+			}
+			else if (bratezaManager.extractSet.CacuType == 1)
+			{
+				tsmiVel0_2.Visible = true;
+				tsmiVel0_4.Visible = false;
+				tsmiVel0_5.Visible = false;
+				tsmiVel0_6.Visible = true;
+				tsmiVel0_8.Visible = true;
+			}
+			else if (bratezaManager.extractSet.CacuType == 2)
+			{
+				tsmiVel0_2.Visible = true;
+				tsmiVel0_4.Visible = true;
+				tsmiVel0_5.Visible = false;
+				tsmiVel0_6.Visible = true;
+				tsmiVel0_8.Visible = true;
+			}
+			for (int i = 0; i < cmsRadarChart.Items.Count; i++)
+			{
+				ToolStripMenuItem toolStripMenuItem = (ToolStripMenuItem)cmsRadarChart.Items[i];
+				// Available is false for items hidden by CacuType. If the checked item became
+				// hidden, the selection falls back to ping-average velocity, so the chart never
+				// shows a measure missing from the menu.
+				if (!toolStripMenuItem.Available)
+				{
+					if (toolStripMenuItem.Checked)
+					{
+						toolStripMenuItem.Checked = false;
+						tsmiPingAvgVel.Checked = true;
+						tsmiCheck = tsmiPingAvgVel;
+					}
+				}
+				else if (toolStripMenuItem.Checked)
+				{
+					tsmiCheck = toolStripMenuItem;
+				}
+			}
+		}
+
+		private void chartValueChange()
+		{
+			chartRose.Series.Clear();
+			// With no selection or no records, a single empty point keeps the radar area drawn
+			// without data. The title is cleared so it does not show the old measure.
+			if (tsmiCheck == null || data.resultData.Count <= 0)
+			{
+				chartRose.Series.Add(new Series(Resources.strData));
+				chartRose.Series[0].ChartType = SeriesChartType.Radar;
+				chartRose.Titles.Clear();
+				DataPoint item = new DataPoint();
+				chartRose.Series[0].Points.Add(item);
+				chartRose.Series[0].Points[0].IsEmpty = true;
+				return;
+			}
+			int[][] array = new int[16][];
+			for (int i = 0; i < 16; i++)
+			{
+				array[i] = new int[5];
+			}
+			// This is a double so the divisions below give fractions instead of integer zeros.
+			double count = data.resultData.Count;
+			foreach (PostResultData resultDatum in data.resultData)
+			{
+				double x = 0f;
+				float num = 0f;
+				int num2 = 0;
+				int num3 = 0;
+				string name;
+				if ((name = tsmiCheck?.Name) != null)
+				{
+					switch (name)
+					{
+					case "tsmiVel0":
+						x = resultDatum.Dir0;
+						num = resultDatum.Vel0;
+						break;
+					case "tsmiVel0_5":
+						x = resultDatum.Dir0_5;
+						num = resultDatum.Vel0_5;
+						break;
+					case "tsmiVel0_2":
+						x = resultDatum.Dir0_2;
+						num = resultDatum.Vel0_2;
+						break;
+					case "tsmiVel0_4":
+						x = resultDatum.Dir0_4;
+						num = resultDatum.Vel0_4;
+						break;
+					case "tsmiVel0_8":
+						x = resultDatum.Dir0_8;
+						num = resultDatum.Vel0_8;
+						break;
+					case "tsmiVel0_6":
+						x = resultDatum.Dir0_6;
+						num = resultDatum.Vel0_6;
+						break;
+					case "tsmiVel":
+						x = resultDatum.Dir;
+						num = resultDatum.Vel;
+						break;
+					case "tsmiPingAvgVel":
+						x = resultDatum.PingAvgDir;
+						num = resultDatum.PingAvgVel;
+						break;
+					case "tsmiShipVel":
+						x = resultDatum.ShipDir;
+						num = resultDatum.ShipVel;
+						break;
+					}
+				}
+				// Sector 0 covers both sides of north, so it is tested first with an OR. A
+				// direction that matches no range keeps num3 = 0.
+				if (x >= 348.76 || x <= 11.25)
+				{
+					num3 = 0;
+				}
+				else if (x >= 11.26 && x <= 33.75)
+				{
+					num3 = 1;
+				}
+				else if (x >= 33.76 && x <= 56.25)
+				{
+					num3 = 2;
+				}
+				else if (x >= 56.26 && x <= 78.75)
+				{
+					num3 = 3;
+				}
+				else if (x >= 78.76 && x <= 101.25)
+				{
+					num3 = 4;
+				}
+				else if (x >= 101.26 && x <= 123.75)
+				{
+					num3 = 5;
+				}
+				else if (x >= 123.76 && x <= 146.25)
+				{
+					num3 = 6;
+				}
+				else if (x >= 146.26 && x <= 168.75)
+				{
+					num3 = 7;
+				}
+				else if (x >= 168.76 && x <= 191.25)
+				{
+					num3 = 8;
+				}
+				else if (x >= 191.26 && x <= 213.75)
+				{
+					num3 = 9;
+				}
+				else if (x >= 213.76 && x <= 236.25)
+				{
+					num3 = 10;
+				}
+				else if (x >= 236.26 && x <= 258.75)
+				{
+					num3 = 11;
+				}
+				else if (x >= 258.76 && x <= 281.25)
+				{
+					num3 = 12;
+				}
+				else if (x >= 281.26 && x <= 303.75)
+				{
+					num3 = 13;
+				}
+				else if (x >= 303.76 && x <= 326.25)
+				{
+					num3 = 14;
+				}
+				else if (x >= 326.26 && x <= 348.75)
+				{
+					num3 = 15;
+				}
+				// The speed classes are [0,0.5), [0.5,1), [1,2) and 2 or more. A negative speed
+				// matches none and stays in class 0.
+				if (num >= 0f && num < 0.5)
+				{
+					num2 = 0;
+				}
+				else if (num >= 0.5 && num < 1f)
+				{
+					num2 = 1;
+				}
+				else if (num >= 1f && num < 2f)
+				{
+					num2 = 2;
+				}
+				else if (num >= 2f)
+				{
+					num2 = 3;
+				}
+				array[num3][num2]++;
+				// Slot 4 holds the sector total used for the outermost layer, so it must grow once
+				// per record alongside the class slot.
+				array[num3][4]++;
+			}
+			string colNo = string.Empty;
+			string[] array3 = new string[32]
+			{
+				Resources.str0,
+				"",
+				Resources.str11_25,
+				"",
+				Resources.str33_75,
+				"",
+				Resources.str56_25,
+				"",
+				Resources.str78_75,
+				"",
+				Resources.str101_25,
+				"",
+				Resources.str123_75,
+				"",
+				Resources.str146_25,
+				"",
+				Resources.str168_75,
+				"",
+				Resources.str191_25,
+				"",
+				Resources.str213_75,
+				"",
+				Resources.str236_25,
+				"",
+				Resources.str258_75,
+				"",
+				Resources.str281_25,
+				"",
+				Resources.str303_75,
+				"",
+				Resources.str326_25,
+				""
+			};
+			for (int j = 0; j < array.Length; j++)
+			{
+				int num4 = array[j][4];
+				// Sector j sits on label slot 2j and also fills the blank slots on each side, so
+				// it draws as a wedge, not a spike.
+				int num5 = j * 2;
+				int num7 = num5 - 1;
+				int num8 = num5 + 1;
+				// Sector 0 has no slot before 0, so it wraps to slot 31 and the north wedge spans
+				// 0°.
+				if (num7 < 0)
+				{
+					num7 = array3.Length - 1;
+				}
+				// Series are added from the outermost layer (index 4, the total) down to index 1.
+				// Each layer's radius is the count of speed classes 0..num6-1. For counts
+				// [3,2,1,0] with 10 records, the radii are 0.6, 0.6, 0.5 and 0.3, so inner layers
+				// paint over outer ones as a stack.
+				for (int num6 = array[j].Length - 1; num6 > 0; num6--)
+				{
+					colNo = (j * 4 + num6).ToString();
+					chartRose.Series.Add(Resources.strData + colNo);
+					Series series = chartRose.Series[Resources.strData + colNo];
+					series.XValueType = ChartValueType.String;
+					series.ChartType = SeriesChartType.Radar;
+					series["MarkerLabel"] = "Circle";
+					series["MarkerStyle"] = "Asterisk";
+					switch (num6)
+					{
+					case 1:
+						series.Color = Color.FromArgb(198, 217, 241);
+						break;
+					case 2:
+						series.Color = Color.FromArgb(142, 180, 227);
+						break;
+					case 3:
+						series.Color = Color.FromArgb(85, 142, 213);
+						break;
+					case 4:
+						series.Color = Color.MidnightBlue;
+						break;
+					}
+					// The tooltip shows the share of the single class num6-1, not the stacked
+					// radius. For example, 2 of 10 gives "20.00 %".
+					series.ToolTip = array3[num5] + ":" + ((double)array[j][num6 - 1] / count).ToString("P");
+					// The first pass keeps the full total. Each later pass removes the class just
+					// above it, which makes the radius cumulative instead of per-class.
+					if (num6 != array[j].Length - 1)
+					{
+						num4 -= array[j][num6];
+					}
+					// The radius is a fraction of all records, rounded to 4 decimals. The axis
+					// format "F3" shows 3 of them.
+					double num9 = Math.Round(num4 / count, 4);
+					double[] array2 = new double[32];
+					array2[num5] = num9;
+					array2[num7] = num9;
+					array2[num8] = num9;
+					// Only the first series binds the 32 X labels. Later series bind Y only and
+					// line up with those slots by position.
+					if (chartRose.Series.Count == 1)
+					{
+						series.Points.DataBindXY(array3, new IEnumerable[1]
+						{
+							array2
+						});
+					}
+					else
+					{
+						series.Points.DataBindY(new IEnumerable[1]
+						{
+							array2
+						});
+					}
+				}
+			}
+			string title = "";
+			// tsmiCheck cannot be null here, because that case returned above.
+			if (tsmiCheck.Name == "tsmiVel0")
+			{
+				title = Resources.strVel0;
+			}
+			else if (tsmiCheck.Name == "tsmiVel0_2")
+			{
+				title = Resources.strVel0_2;
+			}
+			else if (tsmiCheck.Name == "tsmiVel0_4")
+			{
+				title = Resources.strVel0_4;
+			}
+			else if (tsmiCheck.Name == "tsmiVel0_5")
+			{
+				title = Resources.strVel0_5;
+			}
+			else if (tsmiCheck.Name == "tsmiVel0_6")
+			{
+				title = Resources.strVel0_6;
+			}
+			else if (tsmiCheck.Name == "tsmiVel0_8")
+			{
+				title = Resources.strVel0_8;
+			}
+			else if (tsmiCheck.Name == "tsmiVel")
+			{
+				title = Resources.strVel;
+			}
+			else if (tsmiCheck.Name == "tsmiPingAvgVel")
+			{
+				title = Resources.strPingAvgVel;
+			}
+			else if (tsmiCheck.Name == "tsmiShipVel")
+			{
+				title = Resources.strShipVel;
+			}
+			chartRose.Titles.Clear();
+			chartRose.Titles.Add(title);
+			// Labels are cleared on every point so the chart shows values only through tooltips.
+			for (int k = 0; k < chartRose.Series.Count; k++)
+			{
+				for (int l = 0; l < chartRose.Series[k].Points.Count; l++)
+				{
+					chartRose.Series[k].Points[l].Label = "";
+				}
+			}
+		}
+
+		private void RadarChart_DockStateChanged(object sender, EventArgs e)
+		{
+			// ChangeMenuView is called whenever the window becomes hidden, so it must be assigned
+			// before that can happen.
+			if (IsHidden)
+			{
+				ChangeMenuView();
+			}
+		}
+
+		private void chartRose_GetToolTipText(object sender, ToolTipEventArgs e)
+		{
+			ChartElementType chartElementType = e.HitTestResult.ChartElementType;
+			// Radar points are hard to hit directly, so over an axis or tick mark the data point
+			// under the cursor is searched for and its tooltip shown.
+			if (chartElementType == ChartElementType.Axis || chartElementType == ChartElementType.TickMarks)
+			{
+				HitTestResult hitTestResult = chartRose.HitTest(e.X, e.Y, ChartElementType.DataPoint);
+				if (hitTestResult.ChartElementType == ChartElementType.DataPoint)
+				{
+					e.Text = hitTestResult.Series.Points[hitTestResult.PointIndex].ToolTip;
+				}
+			}
+		}
+
+		private void chartRose_Paint(object sender, PaintEventArgs e)
+		{
+			if (data.resultData.Count > 0)
+			{
+				// Legend positions are laid out for a 1326×700 surface and scaled to the painted
+				// area. The four swatches use the same colours as the series layers, darkest at
+				// the top.
+				float num = 1326f;
+				float num2 = 700f;
+				Rectangle clipRectangle = e.ClipRectangle;
+				float width = (float)clipRectangle.Width / num;
+				clipRectangle = e.ClipRectangle;
+				float height = (float)clipRectangle.Height / num2;
+				e.Graphics.FillRectangle(new SolidBrush(Color.MidnightBlue), 1100f * width, 50f * height, 20f * width, 60f * height);
+				e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(85, 142, 213)), 1100f * width, 110f * height, 20f * width, 60f * height);
+				e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(142, 180, 227)), 1100f * width, 170f * height, 20f * width, 60f * height);
+				e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(198, 217, 241)), 1100f * width, 230f * height, 20f * width, 60f * height);
+				Brush brush = new SolidBrush(Color.Black);
+				Font font = new Font("微软雅黑", 8f, FontStyle.Regular);
+				e.Graphics.DrawString(Resources.strN, font, brush, 1125f * width, 280f * height);
+				e.Graphics.DrawString(Resources.strW, font, brush, 1125f * width, 210f * height);
+				e.Graphics.DrawString(Resources.strE, font, brush, 1125f * width, 160f * height);
+				e.Graphics.DrawString(Resources.strS, font, brush, 1125f * width, 100f * height);
+			}
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			components = new Container();
+			ChartArea chartArea = new ChartArea();
+			Series series = new Series();
+			DataPoint dataPoint = new DataPoint(0.0, 0.0);
+			ComponentResourceManager resources = new ComponentResourceManager(typeof(VelocityRoseForm));
+			chartRose = new Chart();
+			cmsRadarChart = new ContextMenuStrip(components);
+			tsmiVel0 = new ToolStripMenuItem();
+			tsmiVel0_2 = new ToolStripMenuItem();
+			tsmiVel0_4 = new ToolStripMenuItem();
+			tsmiVel0_5 = new ToolStripMenuItem();
+			tsmiVel0_6 = new ToolStripMenuItem();
+			tsmiVel0_8 = new ToolStripMenuItem();
+			tsmiVel = new ToolStripMenuItem();
+			tsmiPingAvgVel = new ToolStripMenuItem();
+			tsmiShipVel = new ToolStripMenuItem();
+			((ISupportInitialize)chartRose).BeginInit();
+			cmsRadarChart.SuspendLayout();
+			SuspendLayout();
+			chartRose.BackColor = Color.Transparent;
+			chartArea.AxisX.IntervalAutoMode = IntervalAutoMode.VariableCount;
+			chartArea.AxisX.MajorGrid.LineColor = Color.Gray;
+			chartArea.AxisX.MajorGrid.LineDashStyle = ChartDashStyle.Dot;
+			chartArea.AxisX.MajorTickMark.Enabled = false;
+			chartArea.AxisX.MinorTickMark.Enabled = true;
+			chartArea.AxisY.IntervalAutoMode = IntervalAutoMode.VariableCount;
+			chartArea.AxisY.MajorGrid.LineColor = Color.Gray;
+			chartArea.AxisY.MajorGrid.LineDashStyle = ChartDashStyle.Dot;
+			chartArea.AxisY.MajorTickMark.TickMarkStyle = TickMarkStyle.None;
+			chartArea.Name = "ChartArea1";
+			chartRose.ChartAreas.Add(chartArea);
+			chartRose.ContextMenuStrip = cmsRadarChart;
+			resources.ApplyResources(chartRose, "chartRose");
+			chartRose.Name = "chartRose";
+			series.ChartArea = "ChartArea1";
+			series.ChartType = SeriesChartType.Radar;
+			series.Name = "Series1";
+			dataPoint.IsEmpty = true;
+			series.Points.Add(dataPoint);
+			chartRose.Series.Add(series);
+			chartRose.GetToolTipText += chartRose_GetToolTipText;
+			chartRose.Paint += chartRose_Paint;
+			chartRose.MouseUp += chartRadar_MouseUp;
+			cmsRadarChart.Items.AddRange(new ToolStripItem[9]
+			{
+				tsmiVel0,
+				tsmiVel0_2,
+				tsmiVel0_4,
+				tsmiVel0_5,
+				tsmiVel0_6,
+				tsmiVel0_8,
+				tsmiVel,
+				tsmiPingAvgVel,
+				tsmiShipVel
+			});
+			cmsRadarChart.Name = "cmsRadarChart";
+			resources.ApplyResources(cmsRadarChart, "cmsRadarChart");
+			tsmiVel0.Name = "tsmiVel0";
+			resources.ApplyResources(tsmiVel0, "tsmiVel0");
+			tsmiVel0.Click += tsmiVel_Click;
+			tsmiVel0_2.Name = "tsmiVel0_2";
+			resources.ApplyResources(tsmiVel0_2, "tsmiVel0_2");
+			tsmiVel0_2.Click += tsmiVel_Click;
+			tsmiVel0_4.Name = "tsmiVel0_4";
+			resources.ApplyResources(tsmiVel0_4, "tsmiVel0_4");
+			tsmiVel0_4.Click += tsmiVel_Click;
+			tsmiVel0_5.Name = "tsmiVel0_5";
+			resources.ApplyResources(tsmiVel0_5, "tsmiVel0_5");
+			tsmiVel0_5.Click += tsmiVel_Click;
+			tsmiVel0_6.Name = "tsmiVel0_6";
+			resources.ApplyResources(tsmiVel0_6, "tsmiVel0_6");
+			tsmiVel0_6.Click += tsmiVel_Click;
+			tsmiVel0_8.Name = "tsmiVel0_8";
+			resources.ApplyResources(tsmiVel0_8, "tsmiVel0_8");
+			tsmiVel0_8.Click += tsmiVel_Click;
+			tsmiVel.Name = "tsmiVel";
+			resources.ApplyResources(tsmiVel, "tsmiVel");
+			tsmiVel.Click += tsmiVel_Click;
+			tsmiPingAvgVel.Name = "tsmiPingAvgVel";
+			resources.ApplyResources(tsmiPingAvgVel, "tsmiPingAvgVel");
+			tsmiPingAvgVel.Click += tsmiVel_Click;
+			tsmiShipVel.Name = "tsmiShipVel";
+			resources.ApplyResources(tsmiShipVel, "tsmiShipVel");
+			tsmiShipVel.Click += tsmiVel_Click;
+			resources.ApplyResources(this, "$this");
+			AutoScaleMode = AutoScaleMode.Font;
+			Controls.Add(chartRose);
+			HideOnClose = true;
+			Name = "VelocityRoseForm";
+			ShowIcon = false;
+			DockStateChanged += RadarChart_DockStateChanged;
+			((ISupportInitialize)chartRose).EndInit();
+			cmsRadarChart.ResumeLayout(false);
+			ResumeLayout(false);
+		}
+	}
+}

@@ -1,0 +1,231 @@
+using System;
+using System.Windows.Forms;
+using System.Text.RegularExpressions;
+using FComDataStruct;
+using FCollector.DataStruct.IFlowSys;
+
+namespace ParamManager
+{
+	public partial class CoefficientSet : Form
+	{
+		private void GetMatrixValue()
+		{
+			// A matrix is rebuilt only when its first box is not exactly "0"; otherwise
+			// MatrixCorrect keeps whatever it held before. Text such as "0.0" or "0.000000" still
+			// counts as non-zero here.
+			bool flag = this.tbxColum00.Text != "0";
+			if (flag)
+			{
+				this.MatrixCorrect = new float[16];
+				this.MatrixCorrect[0] = CustMtxInfo.String2Float(this.tbxColum00.Text);
+				this.MatrixCorrect[1] = CustMtxInfo.String2Float(this.tbxColum01.Text);
+				this.MatrixCorrect[2] = CustMtxInfo.String2Float(this.tbxColum02.Text);
+				this.MatrixCorrect[3] = CustMtxInfo.String2Float(this.tbxColum03.Text);
+				this.MatrixCorrect[4] = CustMtxInfo.String2Float(this.tbxColum04.Text);
+				this.MatrixCorrect[5] = CustMtxInfo.String2Float(this.tbxColum05.Text);
+				this.MatrixCorrect[6] = CustMtxInfo.String2Float(this.tbxColum06.Text);
+				this.MatrixCorrect[7] = CustMtxInfo.String2Float(this.tbxColum07.Text);
+				this.MatrixCorrect[8] = CustMtxInfo.String2Float(this.tbxColum08.Text);
+				this.MatrixCorrect[9] = CustMtxInfo.String2Float(this.tbxColum09.Text);
+				this.MatrixCorrect[10] = CustMtxInfo.String2Float(this.tbxColum10.Text);
+				this.MatrixCorrect[11] = CustMtxInfo.String2Float(this.tbxColum11.Text);
+				this.MatrixCorrect[12] = CustMtxInfo.String2Float(this.tbxColum12.Text);
+				this.MatrixCorrect[13] = CustMtxInfo.String2Float(this.tbxColum13.Text);
+				this.MatrixCorrect[14] = CustMtxInfo.String2Float(this.tbxColum14.Text);
+				this.MatrixCorrect[15] = CustMtxInfo.String2Float(this.tbxColum15.Text);
+			}
+			// The low matrix uses boxes 16 to 31 in the same row-by-row order, and is gated only
+			// by box 16.
+			bool flag2 = this.tbxColum16.Text != "0";
+			if (flag2)
+			{
+				this.MatrixCorrectLow = new float[16];
+				this.MatrixCorrectLow[0] = CustMtxInfo.String2Float(this.tbxColum16.Text);
+				this.MatrixCorrectLow[1] = CustMtxInfo.String2Float(this.tbxColum17.Text);
+				this.MatrixCorrectLow[2] = CustMtxInfo.String2Float(this.tbxColum18.Text);
+				this.MatrixCorrectLow[3] = CustMtxInfo.String2Float(this.tbxColum19.Text);
+				this.MatrixCorrectLow[4] = CustMtxInfo.String2Float(this.tbxColum20.Text);
+				this.MatrixCorrectLow[5] = CustMtxInfo.String2Float(this.tbxColum21.Text);
+				this.MatrixCorrectLow[6] = CustMtxInfo.String2Float(this.tbxColum22.Text);
+				this.MatrixCorrectLow[7] = CustMtxInfo.String2Float(this.tbxColum23.Text);
+				this.MatrixCorrectLow[8] = CustMtxInfo.String2Float(this.tbxColum24.Text);
+				this.MatrixCorrectLow[9] = CustMtxInfo.String2Float(this.tbxColum25.Text);
+				this.MatrixCorrectLow[10] = CustMtxInfo.String2Float(this.tbxColum26.Text);
+				this.MatrixCorrectLow[11] = CustMtxInfo.String2Float(this.tbxColum27.Text);
+				this.MatrixCorrectLow[12] = CustMtxInfo.String2Float(this.tbxColum28.Text);
+				this.MatrixCorrectLow[13] = CustMtxInfo.String2Float(this.tbxColum29.Text);
+				this.MatrixCorrectLow[14] = CustMtxInfo.String2Float(this.tbxColum30.Text);
+				this.MatrixCorrectLow[15] = CustMtxInfo.String2Float(this.tbxColum31.Text);
+			}
+		}
+		private void SetBeamCorrectMatrixEnable(bool Enable)
+		{
+			this.tbxColum00.Enabled = Enable;
+			this.tbxColum01.Enabled = Enable;
+			this.tbxColum02.Enabled = Enable;
+			this.tbxColum03.Enabled = Enable;
+			this.tbxColum04.Enabled = Enable;
+			this.tbxColum05.Enabled = Enable;
+			this.tbxColum06.Enabled = Enable;
+			this.tbxColum07.Enabled = Enable;
+			this.tbxColum08.Enabled = Enable;
+			this.tbxColum09.Enabled = Enable;
+			this.tbxColum10.Enabled = Enable;
+			this.tbxColum11.Enabled = Enable;
+			this.tbxColum12.Enabled = Enable;
+			this.tbxColum13.Enabled = Enable;
+			this.tbxColum14.Enabled = Enable;
+			this.tbxColum15.Enabled = Enable;
+			this.tbxColum16.Enabled = Enable;
+			this.tbxColum17.Enabled = Enable;
+			this.tbxColum18.Enabled = Enable;
+			this.tbxColum19.Enabled = Enable;
+			this.tbxColum20.Enabled = Enable;
+			this.tbxColum21.Enabled = Enable;
+			this.tbxColum22.Enabled = Enable;
+			this.tbxColum23.Enabled = Enable;
+			this.tbxColum24.Enabled = Enable;
+			this.tbxColum25.Enabled = Enable;
+			this.tbxColum26.Enabled = Enable;
+			this.tbxColum27.Enabled = Enable;
+			this.tbxColum28.Enabled = Enable;
+			this.tbxColum29.Enabled = Enable;
+			this.tbxColum30.Enabled = Enable;
+			this.tbxColum31.Enabled = Enable;
+			this.pictureBox1.Enabled = Enable;
+			this.pictureBox2.Enabled = Enable;
+			this.sbtnDefault.Enabled = Enable;
+		}
+		private void textBox1_TextChanged(object sender, EventArgs e)
+		{
+			TextBox textBox = sender as TextBox;
+			bool flag = textBox != null;
+			if (flag)
+			{
+				// Tag holds the last accepted text, and an empty or blank box is accepted. A
+				// rejected edit restores that text, and the caret is moved to the end so typing
+				// continues after it.
+				bool flag2 = this.IsMatchNumber(textBox.Text) || string.IsNullOrEmpty(textBox.Text.Trim());
+				if (flag2)
+				{
+					textBox.Tag = textBox.Text;
+				}
+				else
+				{
+					// Before any edit has been accepted Tag is null, so this assignment empties
+					// the box.
+					textBox.Text = (textBox.Tag as string);
+					textBox.SelectionStart = textBox.Text.Length;
+				}
+			}
+		}
+		private bool IsMatchNumber(string inputStr)
+		{
+			// The alternation splits at the top level, so "^" binds only to the first branch and
+			// "$" only to the second; any text that merely starts with an optional sign, a "0",
+			// one character and a digit passes, and so does text ending in 1s, one character and
+			// zeros.
+			return Regex.IsMatch(inputStr, "^[+-]?(0.?\\d+)|(1+0.?[0]+)$");
+		}
+		private void Colums_Leave(object sender, EventArgs e)
+		{
+			TextBox textBox = sender as TextBox;
+			bool flag = textBox != null;
+			if (flag)
+			{
+				this.SetTextBoxValueFormat(textBox);
+			}
+		}
+		private void SetTextBoxValueFormat(TextBox tbx)
+		{
+			// A value with no "0" followed by one character and at least one "0" at a word
+			// boundary, such as "1" or "2.5", is reset to "0.0" rather than being parsed.
+			System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex("\\b0.0+\\b");
+			bool success = regex.Match(tbx.Text).Success;
+			if (!success)
+			{
+				tbx.Text = "0.0";
+			}
+			else
+			{
+				float num = CustMtxInfo.String2Float(tbx.Text);
+				bool flag = num == 0f;
+				if (flag)
+				{
+					tbx.Text = "0.0";
+				}
+				else
+				{
+					// Values above 3 or below -3 are replaced by the bound itself, so the stored
+					// range is [-3, 3].
+					bool flag2 = num > 3f;
+					if (flag2)
+					{
+						tbx.Text = "3.0";
+					}
+					else
+					{
+						bool flag3 = num < -3f;
+						if (flag3)
+						{
+							tbx.Text = "-3.0";
+						}
+						else
+						{
+							// Scaling by 1e6 and casting to int truncates toward zero at six
+							// decimals: 0.1234567 becomes 123456 and shows as "0.123456", and
+							// -0.1234567 shows as "-0.123456".
+							num *= 1000000f;
+							int num2 = (int)num;
+							tbx.Text = (num2 / 1000000f).ToString("0.000000");
+						}
+					}
+				}
+			}
+		}
+		private void cbxBeamCorrect_CheckedChanged(object sender, EventArgs e)
+		{
+			this.SetBeamCorrectMatrixEnable(this.cbxBeamCorrect.Checked);
+			// This sets the task-wide flag IFowTask.CustMtx as well as the editing state, so
+			// toggling the box takes effect outside this dialog.
+			IFowTask.CustMtx = this.cbxBeamCorrect.Checked;
+		}
+		private void Mouse_Click(object sender, MouseEventArgs e)
+		{
+			// The menu opens only on a right click, with correction switched on and enableFlag
+			// set. It is anchored to the control that was clicked and falls back to the form.
+			bool flag = this.cbxBeamCorrect.Checked && this.enableFlag && e.Button == MouseButtons.Right;
+			if (flag)
+			{
+				GroupBox groupBox = sender as GroupBox;
+				TextBox textBox = sender as TextBox;
+				PictureBox pictureBox = sender as PictureBox;
+				bool flag2 = groupBox != null;
+				if (flag2)
+				{
+					this.cmsRightClickMenu.Show(groupBox, e.Location);
+				}
+				else
+				{
+					bool flag3 = textBox != null;
+					if (flag3)
+					{
+						this.cmsRightClickMenu.Show(textBox, e.Location);
+					}
+					else
+					{
+						bool flag4 = pictureBox != null;
+						if (flag4)
+						{
+							this.cmsRightClickMenu.Show(pictureBox, e.Location);
+						}
+						else
+						{
+							this.cmsRightClickMenu.Show(this, e.Location);
+						}
+					}
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,368 @@
+using FCollector.DataStruct;
+using FCollector.Functions;
+using FCollector.Modle;
+using System;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace ParamManager
+{
+    /// <summary>
+    /// 流量设置界面
+    /// </summary>
+    public partial class ParameterSet : Form
+    {
+        #region 私有方法
+
+
+        /// <summary>
+        /// 设定记录时间数组
+        /// </summary>
+        /// <param name="hour"></param>
+        /// <param name="munite"></param>
+        /// <param name="second"></param>
+        /// <param name="hundredth"></param>
+        /// <returns></returns>
+
+        string SetTE(int hour, int munite, int second, int hundredth)
+        {
+            string str1;
+            string str2;
+            string str3;
+            string str4;
+            // Every field outside its range is written as "00" instead of rejecting the value, so
+            // the command always has the fixed "TEhh:mm:ss:hh" shape.
+            if ((hour < 0) || (hour > 23))
+            {
+                str1 = "00";
+            }
+            else
+            {
+                str1 = hour.ToString().PadLeft(2, '0');
+            }
+            if ((munite < 0) || (munite > 59))
+            {
+                str2 = "00";
+            }
+            else
+            {
+                str2 = munite.ToString().PadLeft(2, '0');
+            }
+            if ((second < 0) || (second > 59))
+            {
+                str3 = "00";
+            }
+            else
+            {
+                str3 = second.ToString().PadLeft(2, '0');
+            }
+            if ((hundredth < 0) || (hundredth > 99))
+            {
+                str4 = "00";
+            }
+            else
+            {
+                str4 = hundredth.ToString().PadLeft(2, '0');
+            }
+            return "TE" + str1 + ":" + str2 + ":" + str3 + ":" + str4;
+        }
+
+
+        /// <summary>
+        /// 得到断点发送时间间隔，单位S
+        /// </summary>
+        /// <param name="TP"></param>
+        /// <returns></returns>
+        float GetTP(string TP)
+        {
+            int i = 0;
+            float result = 0.0f;
+
+            try
+            {
+                TP = TP.Replace("TP", "");
+
+                string[] A = TP.Split(':');
+                // Any other shape leaves i at 0 and result at 0, so malformed text yields 0
+                // without an exception.
+                if (A.Count() == 2)
+                {
+                    result = Convert.ToSingle(A[1]);
+                    // A leading-zero minute such as "00" trims to an empty string, which
+                    // Convert.ToInt16 would reject, so it is treated as zero here.
+                    if (A[0].TrimStart('0') == "")
+                        i = 0;
+                    else
+                        i = Convert.ToInt16(A[0].TrimStart('0'));
+                }
+                // "TP01:30.5" gives 1 * 60 + 30.5 = 90.5 seconds. A TP built by SetTP has three
+                // fields, so it does not match this two-field form and returns 0.
+                result = i * 60 + result;
+            }
+            catch
+            {
+                result = 0f;
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// 得到记录时间间隔，单位S
+        /// </summary>
+        /// <param name="TE"></param>
+        /// <returns></returns>
+        float GetTE(string TE)
+        {
+            int i = 0;
+            int j = 0;
+            float result = 0.0f;
+            try
+            {
+                TE = TE.Replace("TE", "");
+                string[] A = TE.Split(':');
+                if (A.Count() == 3)
+                {
+                    if (A[0].TrimStart('0') == "")
+                        i = 0;
+                    else
+                        i = Convert.ToInt16(A[0].TrimStart('0'));
+
+                    j = Convert.ToInt16(A[1]);
+                    result = Convert.ToSingle(A[2]);
+
+                }
+                // "TE01:02:05.5" gives 3600 + 120 + 5.5 = 3725.5 seconds. A four-field string from
+                // SetTE does not match and returns 0.
+                result = i * 3600 + j * 60 + result;
+            }
+            catch
+            {
+                result = 0f;
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// 设置断点发送时间间隔
+        /// </summary>
+        /// <param name="munite"></param>
+        /// <param name="second"></param>
+        /// <param name="hundredth"></param>
+        /// <returns></returns>
+        string SetTP(int munite, int second, int hundredth)
+        {
+            string str1;
+            string str2;
+            string str3;
+
+            // An out-of-range minute is written as "00" rather than clamped, so the command
+            // silently reports a shorter interval than entered.
+            if ((munite < 0) || (munite > 30))//最大单位从原来的59改为30，2010年12月22日
+            {
+                str1 = "00";
+                str2 = "00";
+            }
+            else
+            {
+                str1 = munite.ToString().PadLeft(2, '0');
+                str2 = "00";
+            }
+            if ((second < 0) || (second > 59))
+            {
+                str2 = "00";
+            }
+            else
+            {
+                str2 = second.ToString().PadLeft(2, '0');
+            }
+            if ((hundredth < 0) || (hundredth > 99))
+            {
+                str3 = "00";
+            }
+            else
+            {
+                str3 = hundredth.ToString().PadLeft(2, '0');
+            }
+            return "TP" + str1 + ":" + str2 + ":" + str3;
+        }
+
+        private void nudCellCount_Leave(object sender, EventArgs e)
+        {
+            // The cell count text is sent as typed, without padding.
+            iflowSendCMD.Discar = "JJ" + nudCellCount.Text;
+        }
+
+        private void numTimeBetPings_Leave(object sender, EventArgs e)
+        {
+            if (int.TryParse(cboImpulseNumToWater.Text, out int pingNumPerShip) && float.TryParse(cboTimeOfDataArray.Text, out float pingInterval))
+            {
+                // A ping count of zero limits the interval to 10; any other count, or text that
+                // does not parse, restores the wider limit.
+                if (pingNumPerShip == 0)
+                {
+                    numTimeBetPings.Maximum = (decimal)10;
+                }
+                else
+                {
+                    numTimeBetPings.Maximum = (decimal)65565;
+                }
+            }
+            else
+            {
+                numTimeBetPings.Maximum = (decimal)65565;
+            }
+
+            NumericUpDown numericUpDown = numTimeBetPings;
+            if (numericUpDown.Text == "")
+            {
+                numTimeBetPings.Value = (decimal)0;
+                numericUpDown.Text = "0";
+            }
+            // Minutes above 30 are not rejected here; SetTP replaces them with "00" while keeping
+            // seconds, so 1860 s becomes "TP00:00:00".
+            int totalSecond = (int)numTimeBetPings.Value;
+            int minute = totalSecond / 60;
+            int second = totalSecond % 60;
+            // The fractional part comes from the raw text, not from Value, so hundredths survive
+            // even though totalSecond truncates; e.g. "75.25" gives minute 1, second 15, hundredth
+            // 25, producing "TP01:15:25".
+            int hundredth = (int)((Convert.ToDouble(numTimeBetPings.Text) - totalSecond) * 100d);
+            iflowSendCMD.SystemConfig = SetTP(minute, second, hundredth);
+        }
+
+        private void nudTransducerDepthSet_Leave(object sender, EventArgs e)
+        {
+            NumericUpDown numericUpDown = nudTransducerDepthSet;
+            if (numericUpDown.Text == "")
+            {
+                nudTransducerDepthSet.Value = (decimal)0;
+                numericUpDown.Text = "0";
+            }
+
+            float Value = (float)numericUpDown.Value;
+            // The entered depth is converted by the current unit factor before encoding, so both
+            // depth commands share the same base value.
+            Value = Value * IFlowSys.IFowTask.CurUnit;
+
+            // Depth is sent in hundredths, zero-padded to five characters; e.g. 1.5 becomes
+            // "ED00150". Values with a fraction left after scaling keep a decimal point and
+            // stretch the field.
+            iflowSendCMD.Depth = "ED" + ((Value) * 100).ToString().PadLeft(5, '0');
+            // ADCP-2 跟踪模式深度
+            double tmppi = Value * 10;
+            iflowSendCMD.ADCPTrackDepth = "ED" + (tmppi).ToString().PadLeft(5, '0');
+        }
+        private void nudSalinitySet_Leave(object sender, EventArgs e)
+        {
+            NumericUpDown numericUpDown = nudSalinitySet;
+            if (numericUpDown.Text == "")
+            {
+                nudSalinitySet.Value = (decimal)0;
+                numericUpDown.Text = "0";
+            }
+            // Salinity is sent with whatever decimal form the control value formats to.
+            iflowSendCMD.Salinity = "ES" + numericUpDown.Value.ToString();
+        }
+        //取消
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+        //高级（第三方驱动程序设置界面）
+        private void btnSenior_Click(object sender, EventArgs e)
+        {
+            if (ParaSeniorCalled != null)
+            {
+                ParaSeniorCalled();
+            }
+        }
+        //权宜之计：解决脉冲数不能先于采样时间设置的问题
+        private void cboTimeOfDataArray_TextChanged(object sender, EventArgs e)
+        {
+            SetTEValueByTimeOfDataArray();
+        }
+        private void cboTimeOfDataArray_Leave(object sender, EventArgs e)
+        {
+            SetTEValueByTimeOfDataArray();
+        }
+
+        /// <summary>
+        /// 把数组采样时间放到配置里面
+        /// </summary>
+        private void SetTEValueByTimeOfDataArray()
+        {
+            // TextChanged fires while the box is being cleared, so an empty text is skipped
+            // instead of failing in float.Parse.
+            if (cboTimeOfDataArray.Text == "")
+            {
+                return;
+            }
+            int HourValue, MinuteValue, SecondValue, HundredthValue;
+
+            // Hours of 24 or more fall outside SetTE's range and are sent as "00".
+            HourValue = (int)((float.Parse(cboTimeOfDataArray.Text) / 3600f));
+            MinuteValue = (int)((float.Parse(cboTimeOfDataArray.Text) / 60f) % 60f);
+            SecondValue = (int)((float.Parse(cboTimeOfDataArray.Text)) % 60f);
+            // Hundredths are taken from the remainder within the minute; e.g. 3725.5 gives hour 1,
+            // minute 2, second 5, hundredth 50, producing "TE01:02:05:50". Float rounding can lose
+            // one hundredth.
+            HundredthValue = (int)(((float.Parse(cboTimeOfDataArray.Text) % 60f) - SecondValue) * 100f);
+
+             iflowSendCMD.DataConfig = SetTE(HourValue, MinuteValue, SecondValue, HundredthValue);
+        }
+        #endregion
+        /// <summary>
+        /// 得命令串
+        /// </summary>
+        /// <param name="section"></param>
+
+        void GetValue(string section)
+        {
+            //若前面没有处理过，则，取下位机配置文件
+            LastConfig lastConfig = new LastConfig(Elements.IFlowPath + "config\\Sip\\lastConfig.cfg");
+            iflowSendCMD.SensorDriver = lastConfig.GetValue(null, section, "SensorDriver");
+            iflowSendCMD.SystemConfig = lastConfig.GetValue(null, section, "SystemConfig");
+            iflowSendCMD.DataConfig = lastConfig.GetValue(null, section, "DataConfig");
+            iflowSendCMD.Magnification = lastConfig.GetValue(null, section, "Magnification");
+            iflowSendCMD.Discar = lastConfig.GetValue(null, section, "Discar");
+            iflowSendCMD.ExpSyste = lastConfig.GetValue(null, section, "ExpSyste");
+            iflowSendCMD.Depth = lastConfig.GetValue(null, section, "Depth");
+            iflowSendCMD.EX = lastConfig.GetValue(null, section, "EX");
+            iflowSendCMD.Phase = lastConfig.GetValue(null, section, "Phase");
+            iflowSendCMD.RollOff = lastConfig.GetValue(null, section, "RollOff");
+            iflowSendCMD.Output = lastConfig.GetValue(null, section, "Output");
+            iflowSendCMD.T = lastConfig.GetValue(null, section, "T");
+            iflowSendCMD.F = lastConfig.GetValue(null, section, "F");
+            iflowSendCMD.Mode = lastConfig.GetValue(null, section, "Mode");
+            iflowSendCMD.Simrate = lastConfig.GetValue(null, section, "Simrate");
+            iflowSendCMD.ADCPForecastDistance = lastConfig.GetValue(null, section, "ADCPForecastDistance");
+            iflowSendCMD.ADCPUnitLayerHeight = lastConfig.GetValue(null, section, "ADCPUnitLayerHeight");
+            iflowSendCMD.ADCPBlankDistance = lastConfig.GetValue(null, section, "ADCPBlankDistance");
+            iflowSendCMD.ADCPTrackDepth = lastConfig.GetValue(null, section, "ADCPTrackDepth");
+            iflowSendCMD.SystemConfigOne = lastConfig.GetValue(null, section, "SystemConfigOne");
+            iflowSendCMD.SetSynTime = lastConfig.GetValue(null, section, "SetSynTime");
+            iflowSendCMD.GetSynTime = lastConfig.GetValue(null, section, "GetSynTime");
+            iflowSendCMD.ADVManAliasDis = lastConfig.GetValue(null, section, "ADVManAliasDis");
+            iflowSendCMD.PluseMode = lastConfig.GetValue(null, section, "PluseMode");
+            // DockingPlace and TransducerCenterSpacing are loaded only as a pair, and only when
+            // the saved docking value has no "-"; otherwise both keep their current values.
+            if (!lastConfig.GetValue(null, section, "DockingPlace").Contains("-"))
+            {
+                iflowSendCMD.DockingPlace = lastConfig.GetValue(null, section, "DockingPlace");
+                iflowSendCMD.TransducerCenterSpacing = lastConfig.GetValue(null, section, "TransducerCenterSpacing");
+            }
+
+            iflowSendCMD.StartingDistance = lastConfig.GetValue(null, section, "StartingDistance");
+            iflowSendCMD.Department = lastConfig.GetValue(null, section, "Department");
+            iflowSendCMD.Config = lastConfig.GetValue(null, section, "Config");
+            iflowSendCMD.Salinity = lastConfig.GetValue(null, section, "Salinity");
+            // 是否漂移订正
+            IFlowSys.SaveResultOrigin = GetNumFromCommand(lastConfig.GetValue(null, section, "IfADCPFlowAdjust"));
+            // 读取distance
+            distance = GetNumFromCommand(lastConfig.GetValue(null, section, "Gpsdistance")) / 100f;
+        }
+
+    }
+}

@@ -1,0 +1,399 @@
+using FCollector.DataStruct;
+using System;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+
+namespace ParamManager
+{
+	public partial class ParameterSetSenior : Form
+	{
+		/// <summary>
+		/// Returns strCMD from its first digit onward, so "WD1010" gives "1010". If no character is
+		/// a digit, startIndex stays 0 and the whole string is returned; empty input gives "".
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private string GetStrFromCommand(string strCMD)
+		{
+			string result = "";
+			bool flag = strCMD == string.Empty;
+			bool flag2 = !flag;
+			int startIndex = 0;
+			if (flag2)
+			{
+				char[] array = strCMD.ToCharArray();
+				for (int i = 0; i < array.Length; i++)
+				{
+					bool flag3 = int.TryParse(array[i].ToString(), out _);
+					bool flag4 = flag3;
+					if (flag4)
+					{
+						startIndex = i;
+						break;
+					}
+				}
+				result = strCMD.Substring(startIndex);
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Builds the WD output-selection string from the check boxes and sends it; beam and ENU
+		/// speed share one flag, so either box sets it.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void GenerateWD()
+		{
+			// Character 9 of btmselect1 supplies the bottom flag; btmselect1 must be at least 10
+			// characters long or Substring throws. A disabled beam-correction or bottom-echo box
+			// always sends 0, whatever it shows.
+			this.iflowSendCMD.WD(this.SetWD(this.chkBeamSpeedOut.Checked || this.chkENUSpeedOut.Checked, this.chkRelevanceOut.Checked, this.chkEchoIntensityOut.Checked, this.chkAvailabilityOut.Checked, false, this.chkWaterDesampleOut.Checked, this.chkEarthDesampleOut.Checked, this.iflowSendCMD.btmselect1.Substring(9, 1) == "1", this.cbxGNSSEnable.Checked, this.cbxBeamCorrectOut.Enabled ? this.cbxBeamCorrectOut.Checked : false, this.cbxBtmEchoIntensity.Enabled ? this.cbxBtmEchoIntensity.Checked : false, this.cbQflow.Checked));
+		}
+
+		/// <summary>
+		/// Produces "WD" plus twelve 0/1 digits in argument order; WDToDataOutParams reads them
+		/// back by position, so both must keep the same order. Example: only v and qflow set gives
+		/// "WD100000000001".
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private string SetWD(bool v, bool c, bool a, bool p, bool s, bool d, bool botd, bool btm, bool gps, bool m, bool bei, bool qflow)
+		{
+			return string.Concat(new string[]
+			{
+				"WD",
+				v ? "1" : "0",
+				c ? "1" : "0",
+				a ? "1" : "0",
+				p ? "1" : "0",
+				s ? "1" : "0",
+				d ? "1" : "0",
+				botd ? "1" : "0",
+				btm ? "1" : "0",
+				gps ? "1" : "0",
+				m ? "1" : "0",
+				bei ? "1" : "0",
+				qflow ? "1" : "0"
+			});
+		}
+
+		/// <summary>
+		/// Digit 4 (the s flag) is skipped here because SetWD always sends it as false. Digits 0 to
+		/// 10 must be present or the indexing throws.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void WDToDataOutParams(string WDCommand)
+		{
+			string strCMD = WDCommand;
+			string strFromCommand = this.GetStrFromCommand(strCMD);
+			char[] array = strFromCommand.ToCharArray();
+			// Only beam speed is restored from digit 0; the ENU speed box is not changed, although
+			// it shares this digit when sending.
+			bool flag = array[0] == '1';
+			bool flag2 = flag;
+			if (flag2)
+			{
+				this.chkBeamSpeedOut.Checked = true;
+			}
+			else
+			{
+				this.chkBeamSpeedOut.Checked = false;
+			}
+			bool flag3 = array[1] == '1';
+			bool flag4 = flag3;
+			if (flag4)
+			{
+				this.chkRelevanceOut.Checked = true;
+			}
+			else
+			{
+				this.chkRelevanceOut.Checked = false;
+			}
+			bool flag5 = array[2] == '1';
+			bool flag6 = flag5;
+			if (flag6)
+			{
+				this.chkEchoIntensityOut.Checked = true;
+			}
+			else
+			{
+				this.chkEchoIntensityOut.Checked = false;
+			}
+			bool flag7 = array[3] == '1';
+			bool flag8 = flag7;
+			if (flag8)
+			{
+				this.chkAvailabilityOut.Checked = true;
+			}
+			else
+			{
+				this.chkAvailabilityOut.Checked = false;
+			}
+			bool flag9 = array[5] == '1';
+			bool flag10 = flag9;
+			if (flag10)
+			{
+				this.chkWaterDesampleOut.Checked = true;
+			}
+			else
+			{
+				this.chkWaterDesampleOut.Checked = false;
+			}
+			bool flag11 = array[6] == '1';
+			bool flag12 = flag11;
+			if (flag12)
+			{
+				this.chkEarthDesampleOut.Checked = true;
+			}
+			else
+			{
+				this.chkEarthDesampleOut.Checked = false;
+			}
+			bool flag13 = array[7] == '1';
+			bool flag14 = flag13;
+			if (flag14)
+			{
+				this.chkBottomOut.Checked = true;
+			}
+			else
+			{
+				this.chkBottomOut.Checked = false;
+			}
+			bool flag15 = array[8] == '1';
+			bool flag16 = flag15;
+			if (flag16)
+			{
+				this.cbxGNSSEnable.Checked = true;
+			}
+			else
+			{
+				this.cbxGNSSEnable.Checked = false;
+			}
+			bool flag17 = array[9] == '1';
+			bool flag18 = flag17;
+			if (flag18)
+			{
+				this.cbxBeamCorrectOut.Checked = true;
+			}
+			else
+			{
+				this.cbxBeamCorrectOut.Checked = false;
+			}
+			bool flag19 = array[10] == '1';
+			bool flag20 = !flag19;
+			bool flag21 = !flag20;
+			if (flag21)
+			{
+				this.cbxBtmEchoIntensity.Checked = true;
+			}
+			else
+			{
+				this.cbxBtmEchoIntensity.Checked = false;
+			}
+			// A reply with only eleven digits has no Q-flow digit, so Q-flow is treated as off.
+			// The shared IsQFlow flag and the flow-settings group are kept in step with the check
+			// box in every branch.
+			bool flag22 = strFromCommand.Length <= 11;
+			bool flag23 = flag22;
+			if (flag23)
+			{
+				this.cbQflow.Checked = false;
+				FCollector.DataStruct.IFlowSys.IsQFlow = false;
+				this.gbFlowSet.Visible = false;
+			}
+			else
+			{
+				bool flag24 = array[11] == '1';
+				bool flag25 = flag24;
+				if (flag25)
+				{
+					this.cbQflow.Checked = true;
+					FCollector.DataStruct.IFlowSys.IsQFlow = true;
+					this.gbFlowSet.Visible = true;
+				}
+				else
+				{
+					this.cbQflow.Checked = false;
+					FCollector.DataStruct.IFlowSys.IsQFlow = false;
+					this.gbFlowSet.Visible = false;
+				}
+			}
+		}
+
+		/// <summary>
+		/// An emptied box is reset to 0 before the value is read. MT and DM each depend on their
+		/// own U-disk flag, so neither, one or both may be sent; values pad to three digits, 5
+		/// giving "MT005".
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void nudMsMzNum_ValueChanged(object sender, EventArgs e)
+		{
+			NumericUpDown numericUpDown = this.SampleNumberBox;
+			bool flag = string.IsNullOrEmpty(numericUpDown.Text);
+			if (flag)
+			{
+				this.SampleNumberBox.Value = decimal.Zero;
+				numericUpDown.Text = "0";
+			}
+			bool flag2 = FCollector.DataStruct.IFlowSys.IsUDiskOrigin;
+			if (flag2)
+			{
+				this.iflowSendCMD.MT("MT" + this.SampleNumberBox.Value.ToString().PadLeft(3, '0'));
+			}
+			bool flag3 = FCollector.DataStruct.IFlowSys.IsUDiskResult;
+			if (flag3)
+			{
+				this.iflowSendCMD.DM("DM" + this.SampleNumberBox.Value.ToString().PadLeft(3, '0'));
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void btnBasic_Click(object sender, EventArgs e)
+		{
+			bool flag = this.BasicParaCalled != null;
+			bool flag2 = flag;
+			if (flag2)
+			{
+				this.BasicParaCalled();
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void nubWC_ValueChanged(object sender, EventArgs e)
+		{
+			NumericUpDown numericUpDown = this.WaterCurrentBox;
+			bool flag = string.IsNullOrEmpty(numericUpDown.Text);
+			if (flag)
+			{
+				this.WaterCurrentBox.Value = decimal.Zero;
+				numericUpDown.Text = "0";
+			}
+			// Reads the Text rather than Value, so typed text goes out even before it is
+			// committed; 12 gives "VH012".
+			this.iflowSendCMD.VH("VH" + Convert.ToInt32(this.WaterCurrentBox.Text).ToString().PadLeft(3, '0'));
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void nubWE_ValueChanged(object sender, EventArgs e)
+		{
+			// The 0.2 fallback is rounded to as many decimals as CurUnit converts to.
+			float num = 0.2f;
+			num = (float)Math.Round(num, Convert.ToInt32(FCollector.DataStruct.IFlowSys.IFowTask.CurUnit));
+			NumericUpDown numericUpDown = this.ErrorVelocityBox;
+			bool flag = string.IsNullOrEmpty(numericUpDown.Text);
+			if (flag)
+			{
+				this.ErrorVelocityBox.Value = Convert.ToDecimal(num);
+				numericUpDown.Text = num.ToString();
+			}
+			// The box value is scaled by 1000 before sending, so 0.2 gives "ST200".
+			num = Convert.ToSingle(this.ErrorVelocityBox.Text) * 1000f;
+			num = (float)Math.Round(num, Convert.ToInt32(FCollector.DataStruct.IFlowSys.IFowTask.CurUnit));
+			this.iflowSendCMD.STcmd("ST" + num.ToString());
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void nubWA_Leave(object sender, EventArgs e)
+		{
+			NumericUpDown numericUpDown = this.WaveAmplitudeBox;
+			bool flag = string.IsNullOrEmpty(numericUpDown.Text);
+			if (flag)
+			{
+				this.WaveAmplitudeBox.Value = new decimal(50);
+				numericUpDown.Text = this.WaveAmplitudeBox.Value.ToString();
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void cbktimecommd_CheckedChanged(object sender, EventArgs e)
+		{
+			bool flag = this.cbktimecommd.Checked;
+			bool flag2 = flag;
+			if (flag2)
+			{
+				this.cbTime.Enabled = true;
+				this.dateTimePicker3.Enabled = true;
+				this.dateTimePicker4.Enabled = true;
+				bool flag3 = this.cbTime.Checked;
+				if (flag3)
+				{
+					// When cbTime is checked the end-time picker stays disabled, and
+					// dateTimePicker5_ValueChanged sends an empty ED.
+					this.dateTimePicker5.Enabled = false;
+				}
+				else
+				{
+					this.dateTimePicker5.Enabled = true;
+				}
+				this.dateTime_Start.Enabled = true;
+				this.nudFrameNum.Enabled = true;
+				// Enabling timed commands also ticks checkBox1 and selects the second entry of
+				// comboBox1.
+				this.checkBox1.Checked = true;
+				this.comboBox1.SelectedIndex = 1;
+			}
+			else
+			{
+				this.cbTime.Enabled = false;
+				this.dateTimePicker3.Enabled = false;
+				this.dateTimePicker4.Enabled = false;
+				this.dateTimePicker5.Enabled = false;
+				this.dateTime_Start.Enabled = false;
+				this.nudFrameNum.Enabled = false;
+				// Setting these values fires their ValueChanged handlers. This one sends BE
+				// straight away, because its handler does not check cbktimecommd; the start and
+				// end handlers only send while the box is checked.
+				this.dateTimePicker4.Value = new DateTime(2020, 9, 2, 0, 0, 0);
+				this.dateTime_Start.Value = DateTime.Now;
+				this.nudFrameNum.Value = decimal.Zero;
+				this.dateTimePicker3.Value = new DateTime(2020, 9, 2, 0, 0, 1);
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void dateTimePicker3_ValueChanged(object sender, EventArgs e)
+		{
+			bool @checked = this.cbktimecommd.Checked;
+			bool flag = @checked;
+			if (flag)
+			{
+				this.iflowSendCMD.TPcmd("TP" + this.dateTimePicker3.Value.ToString("yyyy-MM-dd HH:mm:ss"));
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void dateTimePicker4_ValueChanged(object sender, EventArgs e)
+		{
+			this.iflowSendCMD.BEcmd("BE" + this.dateTimePicker4.Value.ToString("yyyy-MM-dd HH:mm:ss"));
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void dateTimePicker5_ValueChanged(object sender, EventArgs e)
+		{
+			bool @checked = this.cbTime.Checked;
+			bool flag = @checked;
+			if (flag)
+			{
+				// An empty string is passed in place of the ED command while cbTime is checked.
+				this.iflowSendCMD.EDcmd("");
+			}
+			else
+			{
+				this.iflowSendCMD.EDcmd("ED" + this.dateTimePicker5.Value.ToString("yyyy-MM-dd HH:mm:ss"));
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void dateTime_Start_ValueChanged(object sender, EventArgs e)
+		{
+			bool @checked = this.cbktimecommd.Checked;
+			bool flag = @checked;
+			if (flag)
+			{
+				this.iflowSendCMD.SDcmd("SD" + this.dateTime_Start.Value.ToString("yyyy-MM-dd HH:mm:ss"));
+			}
+			else
+			{
+				this.iflowSendCMD.SDcmd("");
+			}
+		}
+	}
+}

@@ -1,0 +1,232 @@
+using System;
+using System.Text;
+using System.Data;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using System.Collections.Generic;
+using QUADATIA.Common;
+using QUADATIA.CommunicationLibrary;
+using QUADATIA.DeviceDrivers;
+using QUADATIA.DeviceDrivers.MotionSensorDriver;
+using QUADATIA.DeviceDrivers.GpsDriver;
+using Logger;
+using QUADATIA.Registe;
+using WeifenLuo.WinFormsUI.Docking;
+using FCollector;
+using FCollector.Functions;
+using FCollector.DataStruct;
+using HCollector.Global;
+using HCollector.ManageMent;
+using HCollector.DataSturct;
+using HCollector.FunctionClass;
+using FDeviceConnect;
+using ParamManager;
+using FSurveyLib;
+using FSurvey;
+using FResult;
+using FReport;
+using FProjectTask;
+using ParamManager.PanelComponents.BeamCorrectPanel;
+using ShareResource.Resources.Vectors;
+using QUADATIA.UCSControls;
+using MenuEvent = ShareResource.Resources.MenuEvent;
+using PressureEvent = ShareResource.Resources.PressureEvent;
+using QUADATIA.Common.Protocol4444;
+using QUADATIA.DeviceDrivers.AttitudeSensorDriver;
+using QUADATIA.Ducer;
+using QUADATIA.DeviceDrivers.TemperatureSensorDriver;
+using System.Net.Sockets;
+using HCollector.ManageMent.DataPackageOption;
+using DeviceDriver;
+using QUADATIA.Semantic;
+using FCollector.DataStruct.Menu;
+using ParamManager.PanelComponents.DeviceMiscellaneous;
+using FSurvey.Controls;
+using ShareResource;
+using FSurvey.Controls.SamplingDataForm;
+using MainMenuEvent = ShareResource.Resources.MainMenuEvent;
+using FSurvey.Controls.Tools;
+using ParamManager.PanelComponents.BottomTrack;
+using ParamManager.PanelComponents.ADCP;
+using FCollector.Functions.Collector;
+using QUADATIA.DataStructConvert;
+using ShareResource.Resources;
+using System.Windows;
+using FSurvey.Controls.SeriesData;
+using QUADATIA.Formula;
+using DeviceDriver.GpsDriver;
+using FSurvey.SettingsForm;
+using HCollector.Memento;
+using FCollector.Resources;
+
+namespace IFlow
+{
+    public partial class MainForm : Form
+    {
+        private void Position_GetNewData(GpsPoint m)
+        {
+            var gpsDataEx = gnssDevice.DataAnalyzer.Msg;
+            HCollector.DataSturct.GPSInfo gpsInfo = new HCollector.DataSturct.GPSInfo();
+            gpsInfo.Latitude = gpsDataEx.Position.Data.Blh84.B * 180.0 / Math.PI;
+            gpsInfo.Longitude = gpsDataEx.Position.Data.Blh84.L * 180.0 / Math.PI;
+            gpsInfo.Heigh = gpsDataEx.Position.Data.Blh84.H;
+            gpsInfo.Time = DateTime.Now;
+            gpsInfo.LOG = gpsDataEx.Position.Data.log;
+            if (gpsDataEx.Pdop.IsValid)
+                gpsInfo.PDOP = gpsDataEx.Pdop.Data;
+            else
+                gpsInfo.PDOP = gpsDataEx.Position.Data.GetPDOP();
+            gpsInfo.Speed = gpsDataEx.Velocity.Data.dVel;
+            gpsInfo.StarNum = gpsDataEx.Position.Data.TrackNum[0];
+            gpsInfo.Flag = FCollector.DataStruct.IFlowSys.GPSLongFlag;
+            if (FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.SurveyState)
+            {
+                if (surveyFile != null)
+                    surveyFile.WriteGpsData(gpsInfo);
+            }
+        }
+
+        private void GnssDevice_OnData(DeviceDriver.GpsDriver.GpsDataEx m, byte[] commData)
+        {
+            primarySerialSender?.Invoke(commData);
+            if (gnssBuffer.Count > 4096)
+                gnssBuffer.RemoveRange(0, gnssBuffer.Count - 1024);
+            gnssBuffer.AddRange(commData);
+        }
+
+        private byte[] GetGnssDeviceEffectValue()
+        {
+            List<byte> datas = new List<byte>();
+            if (gnssBuffer != null && gnssBuffer.Count > 0)
+            {
+                datas.AddRange(gnssBuffer);
+                gnssBuffer.Clear();
+            }
+            return datas.ToArray();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SurveyManager_OnCurLineChange(FCollector.DataStruct.FSurveyLine obj)
+        {
+            surveyLine = obj;
+            verticalSpeedContourForm?.SetSurveyLine(surveyLine);
+            speedContourForm?.SetSurveyLine(surveyLine);
+            profileForm?.SetSurveyLine(surveyLine);
+            bottomForm?.SetSurveyLine(surveyLine);
+            stickShipForm?.SetSurveyLine(surveyLine);
+            speedProfileForm?.SetSurveyLine(surveyLine);
+            stratifyVelForm?.SetSurveyLine(surveyLine);
+            parameterForm?.SetSurveyLine(surveyLine);
+            singlePingTableForm?.SetSurveyLine(surveyLine);
+            sequentialForm?.SetSurveyLine(surveyLine);
+            gpsTableForm?.SetSurveyLine(surveyLine);
+            profileAverageForm?.SetSurveyLine(surveyLine);
+            showNMEA?.SetSurveyLine(surveyLine);
+            timeSeriesesForm?.SetSurveyLine(surveyLine);
+            formNavi?.SetSurveyLine(surveyLine);
+            edgePrompt?.SetSurveyLine(surveyLine);
+            bottomTrackForm?.SetSurveyLine(surveyLine);
+            compassCorrectTable?.SetSurveyManager(surveyManager);
+            btmSampling?.SetSurveyLine(surveyLine);
+            proSampling?.SetSurveyLine(surveyLine);
+            verSampling?.SetSurveyLine(surveyLine);
+            surSampling?.SetSurveyLine(surveyLine);
+            beamCorrectMatrix?.SetSurveyLine(surveyLine);
+            pdDataForm?.SetSurveyLine(surveyLine);
+            rateOfFlowTable?.SetSurveyLine(surveyLine);
+            if (compassCorrectForm != null)
+                compassCorrectForm.SetSurveyLine(surveyLine);
+
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new EventHandler(UpdateCurrentLineStatus));
+                return;
+            }
+            if (surveyLine != null)
+                tssCurrentLine.Text = surveyLine.FileName;
+            else
+                tssCurrentLine.Text = "";
+        }
+
+        /// <summary>
+        /// 部分消息广播回调函数
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SurveyManager_OnCurSurveyFileChange(FCollector.Functions.FSurveyFile obj)
+        {
+            surveyFile = obj;
+            if (surveyFile == null)
+                writeKey = false;
+        }
+
+        /// <summary>
+        /// 外围接口传递的文件发生改变
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SurveyManager_OnCurGNSSFileChange(FCollector.Functions.FGNSSFile obj)
+        {
+            gnssFile = obj;
+        }
+
+        /// <summary>
+        /// iFlow主窗体打开自动连接设备菜单（不操作流程）
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void MainForm_OnCloseAndDeviceConn(bool isValid)
+        {
+            try
+            {
+                if (this.InvokeRequired == true)
+                {
+                    this.BeginInvoke(new Action(() =>
+                    {
+                        SetTsbDeviceConnectIamge(isValid);
+                        reopenNewProjectAfterDeviceConnect = true;
+                        tsbDeviceConnect_Click(null, null);
+                    }));
+                }
+                else
+                {
+                    if (!isValid)
+                    {
+                        reopenNewProjectAfterDeviceConnect = true;
+                        if (tsbDeviceConnect != null && !tsbDeviceConnect.Checked)
+                        {
+                            tsbDeviceConnect_Click(null, null);
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                FCollector.DataStruct.IFlowSys.SendCurRunnningErrInfo?.Invoke(String.Format("{0}.{1}{2}", this.GetType().FullName, System.Reflection.MethodBase.GetCurrentMethod().Name, ":错误信息："), ex);
+            }
+        }
+
+        /// <summary>
+        /// 转发iFlowinfo通过串口
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ForwardingiFlowInfoBySerialPort(iFlowInfo data)
+        {
+            string informaion;
+            if (data != null)
+            {
+                informaion = data.GetTransmitContent();
+                if (string.IsNullOrEmpty(informaion) == false)
+                {
+                    Byte[] Bytes = Encoding.ASCII.GetBytes(informaion);
+                    secondarySerialSender?.Invoke(Bytes);
+                }
+                informaion = data.GetSaveFlowInfoContent();
+                if (informaion != null && string.IsNullOrEmpty(informaion) == false)
+                {
+                    Byte[] Bytes = Encoding.ASCII.GetBytes(informaion);
+                    sendPd7DatasHandler?.Invoke(Bytes);
+                    iFlowInfoSaver?.Invoke(Bytes);
+                }
+            }
+        }
+    }
+}

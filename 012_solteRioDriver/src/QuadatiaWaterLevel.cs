@@ -1,0 +1,23 @@
+using System.IO.Ports;
+using System.Windows.Forms;
+using FDeviceDriver.Protocol;
+using HCollector.FunctionClass;
+using solteRioDriver.Controls;
+using QuadatiaDeviceDriver;
+
+namespace solteRioDriver
+{
+	public class QuadatiaWaterLevel : ReceiveEx<ProtocolWaterLevel, WaterLevelInfo>
+	{
+		public override bool Close()
+		{
+			return base.Close();
+		}
+
+		public bool Open()
+		{
+			// Opens the receiver with both base parameters passed as null.
+			return Open(null, null);
+		}
+	}
+}

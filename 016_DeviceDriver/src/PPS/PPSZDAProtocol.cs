@@ -1,0 +1,39 @@
+using System;
+using QUADATIA.CommunicationLibrary;
+using HCollector.DataSturct;
+
+namespace  DeviceDriver.PPS
+{
+    /// <summary>
+    /// Time record from ZDA sentences; unlike the pulse protocol it raises no event and only marks
+    /// itself valid.
+    /// </summary>
+    public class PPSZDAProtocol: HCollector.DataSturct.PPSInfo, QUADATIA.CommunicationLibrary.IDataType
+    {
+        /// <summary>
+        /// 标记获得新数据
+        /// </summary>
+        public void OnGetNewData()
+        {
+
+            Valid = true;
+        }
+        /// <summary>
+        /// 复位
+        /// </summary>
+        public void Reset()
+        {
+            this.Valid = false;
+            this.Time = new DateTime( );
+            this.Flag = 0;
+        }
+
+        public PPSZDAProtocol()
+        {
+            Reset();
+            // Set after Reset so the equipment type is never cleared by it.
+            this.EquipmentType = PPSType.Garmin;
+        }
+    }	   
+
+}

@@ -1,0 +1,275 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Windows.Forms;
+
+using Collector;
+using ControlLib;
+using CoordLib;
+using DXFReader;
+using Crom.Controls.Docking;
+using HCollector;
+using HCollector.DataSturct;
+using HCollector.Hardware;
+using HCollector.Shapes;
+using MapImport;
+using Survey;
+using SingleSurvey.DataStruct;
+using SingleSurveyLib;
+using SurveyLib;
+using QUADATIACommLib;
+using QUADATIACore;
+
+namespace SingleSurvey
+{
+    public partial class SurveyMainForm : BaseForm
+    {
+        /// <summary>
+        /// Menu choice for north-up. When the display uses true north the map turns by
+        /// azimuthOffset, in degrees, converted to radians; for example 90 becomes about 1.5708.
+        /// </summary>
+        protected void toolStripMeauItemUp_Click(object sender, EventArgs e) {
+            IsNorthUp = true;
+            IsLineUp = false;
+			NaviRender.IsHeadUp = false;
+            double azm = 0;
+            if (HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.正北) {
+				azm = azimuthOffset / 180 * Math.PI;
+            }
+            chartLayersViewer.RotateTo(azm, chartLayersViewer.RotateCenter);
+            CheckMenuItem(toolStripMenuItemUp, sender);
+            this.toolStripButtonUpMode.Image = Properties.Resources.northup;
+            this.toolStripButtonUpMode.Text = Strings.NorthUp;
+        }
+        /// <summary>
+        /// Only NaviRender.IsHeadUp is set; no rotation is done here.
+        /// </summary>
+        protected void toolStripMeauItemHeadUp_Click(object sender, EventArgs e) {
+            IsNorthUp = false;
+            IsLineUp = false;
+			NaviRender.IsHeadUp = true;
+            CheckMenuItem(toolStripMenuItemHeadUp, sender);
+            this.toolStripButtonUpMode.Image = Properties.Resources.headup;
+            this.toolStripButtonUpMode.Text = Strings.HeadUp;
+        }
+        /// <summary>
+        /// Line-up needs a caught plan line, otherwise the mode stays unchanged.
+        /// </summary>
+        protected void toolStripMeauItemLineUp_Click(object sender, EventArgs e) {
+            if (CatchPlanLine == null) {
+                XtraMessageBox.Show(Strings.NoSetPlanLine);
+                return;
+            }
+            IsNorthUp = false;
+            IsLineUp = true;
+            NaviRender.IsHeadUp = false;
+            CheckMenuItem(toolStripMenuItemLineUp, sender);
+            this.toolStripButtonUpMode.Image = Properties.Resources.lineup;
+            this.toolStripButtonUpMode.Text = Strings.LineUp;
+        }
+        /// <summary>
+        /// Toolbar toggle between north-up and head-up. Line-up is disabled while north-up is off,
+        /// so only one of the two buttons drives the view at a time.
+        /// </summary>
+        protected void toolStripButtonUp_Click(object sender, EventArgs e) {
+            ToolStripButton btnSender = (ToolStripButton)sender;
+			if (IsNorthUp) {
+				IsNorthUp = false;
+				IsLineUp = false;
+				toolStripButtonLineUp.Enabled = false;
+				btnSender.Image = Properties.Resources.headup;
+				if (HiMaxSys.SoftwareType == HiMaxType.CrossJb4) {
+					btnSender.Text = Strings.HeadUp;
+				} else {
+					btnSender.Text = Strings.HeadUp + "";
+				}
+				// NaviRender.IsHeadUp stays false on this path too, unlike the head-up menu item.
+				NaviRender.IsHeadUp = false;
+				return;
+			}
+			IsNorthUp = true;
+			toolStripButtonLineUp.Enabled = true;
+			btnSender.Image = Properties.Resources.northup;
+			if (HiMaxSys.SoftwareType == HiMaxType.CrossJb4) {
+				btnSender.Text = Strings.NorthUp;
+			} else {
+				btnSender.Text = Strings.NorthUp + "";
+			}
+			double azm = 0;
+			if (HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.正北) {
+				azm = azimuthOffset / 180 * Math.PI;
+			}
+			chartLayersViewer.RotateTo(azm, chartLayersViewer.RotateCenter);
+			NaviRender.IsHeadUp = false;
+        }
+        /// <summary>
+        /// Toolbar toggle between line-up and north-up. The Up button is disabled while line-up is
+        /// on so the two toggles cannot disagree.
+        /// </summary>
+        protected void toolStripButtonLineUp_Click(object sender, EventArgs e) {
+            ToolStripButton btnSender = (ToolStripButton)sender;
+            if (CatchPlanLine == null) {
+                XtraMessageBox.Show(Strings.NoSetPlanLine);
+                return;
+            }
+			if (IsNorthUp)
+			{
+				IsNorthUp = false;
+				IsLineUp = true;
+				toolStripButtonUp.Enabled = false;
+				btnSender.Image = Properties.Resources.lineup;
+				if (HiMaxSys.SoftwareType == HiMaxType.CrossJb4) {
+					btnSender.Text = Strings.LineUp;
+				}
+				else
+				{
+					btnSender.Text = Strings.LineUp + "";
+				}
+				return;
+			}
+			IsNorthUp = true;
+			IsLineUp = false;
+			toolStripButtonUp.Enabled = true;
+			// Overwritten below with the same value, since btnSender is this button.
+			this.toolStripButtonLineUp.Text = Strings.NorthUp;
+			btnSender.Image = Properties.Resources.lineup1;
+			if (HiMaxSys.SoftwareType == HiMaxType.CrossJb4) {
+				btnSender.Text = Strings.NorthUp;
+			}
+			else
+			{
+				btnSender.Text = Strings.NorthUp + "";
+			}
+			double azm = 0;
+			if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.正北) {
+				azm = azimuthOffset / 180 * Math.PI;
+			}
+			chartLayersViewer.RotateTo(azm, chartLayersViewer.RotateCenter);
+        }
+
+        /// <summary>
+        /// Toggles recording. A record counts as open while recording or paused, since a pause
+        /// leaves the Stop button reading Continue; ending one needs confirmation, starting one
+        /// needs a name from GetRecordName.
+        /// </summary>
+        protected void toolStripButtonRecord_Click(object sender, EventArgs e) {
+            ToolStripButton btnSender = toolStripButtonRecord;
+            if (SurveyInfo.Recording == true || toolStripButtonStop.Text == Strings.Continue)
+			{
+                // Answering No keeps the record open and re-enables the Pause/Continue button, so
+                // a paused record can still be resumed.
+                if (XtraMessageBox.Show(Strings.IsRecording, Strings.Prompt, MessageBoxButtons.YesNo,
+                   MessageBoxIcon.Warning) == DialogResult.Yes)
+                {
+                    SurveyInfo.Recording = false;
+                    IsNeedSynchronizedClock = true;
+                    ((SingleSurveyLineManager)surveyLineManager).StopRecord();
+                    btnSender.Image = Properties.Resources.write;
+                    btnSender.Text = Strings.Record;
+                    btnSender.BackColor = HColors.GetThemeColor(HiMaxSys.themestyle);
+                    tsslRecordStatus.Text = Strings.NoRecordState;
+                    tsslRecordStatus.ForeColor = HColors.Red;
+                    // The old font is held and disposed only after the new one is assigned, so the
+                    // button never refers to a disposed font.
+                    System.Drawing.Font oldFont = btnSender.Font;
+                    surveyLineLayer.Tag = true;
+                    btnSender.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular);
+                    oldFont.Dispose();
+                    dsLine = 0;
+                    isCancelRecord = false;
+                    this.toolStripButtonSwitchLine.Enabled = false;
+                    toolStripButtonStop.Enabled = false;
+                    toolStripButtonStop.Image = Properties.Resources.pause;
+                    // Pause/Continue is reset to Pause so the next record starts from the
+                    // non-paused state.
+                    toolStripButtonStop.Text = Strings.Pause;
+                }
+                else{
+                    isCancelRecord = true;
+                    toolStripButtonStop.Enabled = true;
+				}
+                return;
+            }
+            // -1 means no line is caught; GetRecordName takes it by ref and may change it, and the
+            // later lookup uses the returned value.
+            int lineN = -1;
+            if (CatchPlanLine != null && HiMaxSys.CurrentDisplayConfig.AutoCatchLine) {
+                lineN = (int)CatchPlanLine.LineNumber;
+            }
+            string recordName = GetRecordName(ref lineN, false);
+            // A null or empty name cancels the start, leaving every recording flag and button
+            // untouched.
+            if (recordName == null || recordName == string.Empty)
+                return;
+            // A failed StartRecord only warns that the name already exists; recording still starts
+            // below.
+            if (!((SingleSurveyLineManager)surveyLineManager).StartRecord(recordName)) {
+                XtraMessageBox.Show("" + recordName + "" + Strings.AlreadyExists);
+            }
+            // Line numbers here are one-based, while totalNum is zero-based; for lineN 5 the match
+            // is the segment with totalNum 4.
+            if (HiMaxSys.CurrentDisplayConfig.AutoCatchLine)
+            {
+                BaseLine bLine = (BaseLine)planLineLayer.Shapes.GetObjectByKey(lineN);
+                if (bLine != null)
+                {
+                    Line[] lines = bLine.GetLines();
+                    foreach (Line line in lines)
+                    {
+                        if ((int)line.totalNum == lineN - 1)
+                        {
+                            CatchPlanLine = line;
+                            planLineLayer.HighLightLine(CatchPlanLine);
+                            break;
+                        }
+                    }
+                }
+            }
+            isNormalOnlineRecord = true;
+            SurveyInfo.Recording = true;
+            btnSender.Image = Properties.Resources.stop;
+            btnSender.Text = Strings.Stop;
+            btnSender.BackColor = HColors.DarkGreen;
+            this.tsslRecordStatus.Text = Strings.RecordState;
+            this.tsslRecordStatus.ForeColor = HColors.DarkGreen;
+            toolStripButtonStop.Enabled = true;
+            // surveyLineLayer.Tag is false while a record is open and true once it ends.
+            surveyLineLayer.Tag = false;
+            System.Drawing.Font previousFont = btnSender.Font;
+            btnSender.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold);
+            previousFont.Dispose();
+            this.toolStripButtonSwitchLine.Enabled = true;
+            this.tsslRecordStatus.Visible = true;
+        }
+
+        /// <summary>
+        /// Pauses or resumes the open record without closing it. Resuming relies on the Record
+        /// button reading Stop, which is the only sign left that a record is still open once
+        /// Recording is false.
+        /// </summary>
+        protected void toolStripButtonStop_Click(object sender, EventArgs e)
+        {
+            if (SurveyInfo.Recording)
+            {
+                SurveyInfo.Recording = false;
+                toolStripButtonStop.Image = Properties.Resources.play;
+                toolStripButtonStop.Text = Strings.Continue;
+                this.tsslRecordStatus.Text = Strings.NoRecordState;
+                this.tsslRecordStatus.ForeColor = HColors.Red;
+                return;
+            }
+
+            if (toolStripButtonRecord.Text == Strings.Stop)
+            {
+                SurveyInfo.Recording = true;
+                toolStripButtonStop.Image = Properties.Resources.pause;
+                toolStripButtonStop.Text = Strings.Pause;
+                this.tsslRecordStatus.Text = Strings.RecordState;
+                this.tsslRecordStatus.ForeColor = HColors.DarkGreen;
+            }
+
+            return;
+        }
+
+    }
+}

@@ -1,0 +1,137 @@
+using System;
+using System.Windows.Forms;
+using System.Runtime.CompilerServices;
+
+using Crom.Controls.Docking;
+using Crom.Controls;
+
+using Survey;
+using SurveyLib;
+using WindowAPI;
+using ControlLib;
+using HCameraFuction;
+using HCollector.DataSturct;
+using HCollector.BasicClasses;
+
+using MapImport;
+using MapLib;
+using PlanLine;
+using SingleSurveyLib;
+using HCollector;
+using QUADATIACommLib;
+
+namespace SingleSurvey
+{
+    public class SurveyMainForm :BaseForm
+    {
+        protected bool bPressManualMark = false;
+        private bool IsNeedSynchronizedClock = false;//是否需要同步时钟
+
+        protected ToolStripButton toolStripButtonRecord;
+        protected ToolStripButton toolStripButtonSwitchLine;
+        public ToolStripButton toolStripButtonStop;
+
+        #region 检查线 IsNeedLine
+        private double dsLine = 0;
+        public Line CatchPlanLine = null;
+        #endregion
+        #region toolStripButttons
+
+        /// <summary>
+        /// 切换施工线
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected void toolStripButtonSwitchLine_Click(object sender, EventArgs e)
+        {
+            int n;
+            string name;
+            BaseLine planLine;
+            #region 自动对线
+
+            n = -1;
+            // Set before the early return, so the flag stays true even when the switch is
+            // cancelled.
+            IsNeedSynchronizedClock = true;
+            if (this.CatchPlanLine != null && HiMaxSys.CurrentDisplayConfig.AutoCatchLine)
+            {
+                n = (int)CatchPlanLine.LineNumber;
+            }
+            // GetRecordName takes n by reference and may change it; n stays -1 unless automatic
+            // line matching is on with a caught line. A null name means no line was chosen, so the
+            // method leaves before anything is switched.
+            name = GetRecordName(ref n, true);
+            if (name == null)
+            {
+                return;
+            }
+            ((SingleSurveyLineManager)this.surveyLineManager).SetNextLine(name);
+
+            #region 检查设置线是否在计划线上 IsNeedLine
+            if (HiMaxSys.CurrentDisplayConfig.AutoCatchLine)
+            {
+                // Reads the layer object at index n, so this relies on n being a valid index into
+                // planLineLayer.Objects once GetRecordName returns.
+                planLine = (planLineLayer.Objects[n] as BaseLine);
+                if (planLine!= null)
+                {
+                    Line[] lines = (planLine as Line).ChildrenLines;
+                    for (int i = 0; i < lines.Length; i++)
+                    {
+                        Line line = lines[i];
+                        // A child line matches when its totalNum is one below n; for example, n =
+                        // 5 picks the child whose totalNum is 4. Only the first match is kept.
+                        if (line.totalNum == n - 1)
+                        {
+                            CatchPlanLine = line;
+                            break;
+                        }
+                    }
+                }
+            }
+            // Reset on every successful switch, including when automatic matching is off.
+            dsLine = 0;
+            #endregion
+
+            #endregion
+        }
+        #endregion
+        #region KeyDown KeyUp
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void chartLayersViewer_KeyDown(object sender, KeyEventArgs e)
+        {
+            #region 快捷键
+
+            if (e.KeyData == Keys.Space)
+            {
+                // Space only sets the flag here; nothing in this handler clears it.
+                bPressManualMark = true;
+            }
+            else if (e.KeyData == Keys.F1)
+            {
+                toolStripButtonRecord.PerformClick();
+            }
+            else if (e.KeyData == Keys.F2)
+            {
+                // F2 and F3 only act when their buttons are enabled; F1 clicks Record without that
+                // check.
+                if (toolStripButtonSwitchLine.Enabled)
+                {
+                    toolStripButtonSwitchLine.PerformClick();
+                }
+            }
+            else if (e.KeyData == Keys.F3)
+            {
+                if (toolStripButtonStop.Enabled)
+                {
+                    toolStripButtonStop.PerformClick();
+                }
+            }
+
+            #endregion
+        }
+        #endregion
+
+    }
+}

@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Windows.Forms;
+using Collector;
+using Survey;
+
+namespace SingleSurvey
+{
+	public partial class SurveyMainForm : BaseForm
+	{
+		/// <summary>
+		/// 图层可视状态
+		/// </summary>
+		protected void SurveyMainForm_LayerVisibleChanged(object sender, EventArgs e)
+		{
+			if (chartLayersViewer.ChartLayerList != null)
+			{
+				chartLayersViewer.RefreshChart();
+				chartLayersViewer.ShowChart();
+			}
+		}
+
+		protected void SurveyMainForm_LayerChanged(object sender, EventArgs e)
+		{
+			if (chartLayersViewer.ChartLayerList != null)
+			{
+				foreach (ChartLayer layer in this.chartLayerListDefult)
+				{
+					this.chartLayersViewer.RemoveChart(layer);
+				}
+
+				chartLayerList.Clear();
+
+				// Walking LayerId backwards while inserting at index 0 leaves chartLayerList in
+				// LayerId order, but adds charts to the viewer last-first.
+				for (int i = chartLayersViewer.LayerId.Count - 1; i >= 0; --i)
+				{
+					chartLayersViewer.AddChart(this.chartLayerListDefult[chartLayersViewer.LayerId[i]]);
+					chartLayerList.Insert(0, this.chartLayerListDefult[chartLayersViewer.LayerId[i]]);
+				}
+
+				chartLayersViewer.RefreshChart();
+				chartLayersViewer.ShowChart();
+			}
+		}
+		private void ClosePortList()
+		{
+			foreach (Controls.OutPortFormat item in outPutFormatList)
+			{
+				// Each port closes inside its own try, so one failure doesn't stop the rest.
+				try
+				{
+					item.CloseSerialPort();
+					item.CloseUdp();
+				}
+				catch
+				{
+
+				}
+			}
+		}
+
+		private void RecordForm_SerialPortChanged(object sender, EventArgs e)
+		{
+			outPutFormatList = ((Controls.OutPutSerialPort)sender).outPutFormatList;
+		}
+
+
+		private void GetGPSCommData(DeviceDriver.GpsDriver.GpsDataEx m, byte[] commData)
+		{
+			string b = null;
+
+			string[] data = null;
+
+			sb.Append(Encoding.Default.GetString(commData));
+
+			data = sb.ToString().Split('\n');
+			// The buffer is emptied after every split, so a sentence cut across two reads is split
+			// in two and not joined.
+			sb.Remove(0, sb.Length);
+			for (int i = 0; i < data.Length; i++)
+			{
+
+				string lineData = data[i];
+
+				// Skipped lines also skip the Bluetooth check.
+				if (lineData.StartsWith("$PHEBX,2,10"))
+				{
+					continue;
+				}
+				if (lineData.StartsWith("$GPGGA"))
+				{
+					outPutGGA = lineData;
+				}
+				if (lineData.StartsWith("$GPRMC"))
+				{
+					outPutRMC = lineData;
+				}
+				if (lineData.StartsWith("$PZHT"))
+				{
+					b = GetGpsMessageAcsII(commData);
+				}
+				// This runs for every line, not once per read; b stays null until a $PZHT line
+				// appears in this read.
+				if (HCollector.DataSturct.HiMaxSys.BlutoothAdress != string.Empty)
+				{
+					CheckBlutooth(b, HCollector.DataSturct.HiMaxSys.BlutoothAdress);
+				}
+			}
+
+		}
+
+
+	}
+}

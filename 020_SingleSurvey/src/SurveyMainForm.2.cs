@@ -1,0 +1,299 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using WeifenLuo.WinFormsUI.Docking;
+using WindowAPI;
+using Survey;
+using Survey.Controls;
+using Collector;
+using PlanLine.FunctionClass;
+
+namespace SingleSurvey
+{
+    public partial class SurveyMainForm : BaseForm
+    {
+        #region defines
+
+        /// <summary>
+        /// 绘制功能界面控件
+        /// </summary>
+        DrawPLContainer formContainer;
+        /// <summary>
+        /// 绘制线路功能用的图层
+        /// </summary>
+        ChartLayer lineLayoutLayer;
+
+        #endregion
+
+        #region 测量线路
+
+        protected ToolStripButton toolStripButtonLayout;
+        /// <summary>
+        /// 开始测量环流线
+        /// </summary>
+        private void toolStripButtonDrawSectorLines_Click(object sender, EventArgs e)
+        {
+            // The draw-line button and the layout button act as exclusive modes.
+            toolStripButtonDrawLine.Checked = false;
+            toolStripButtonLayout.Checked = true;
+
+            ShowLineLayouForm(DrawLineOperation.DrawSectorLine);
+            // Tag, image and text record which menu item started the layout, so the layout button
+            // shows the active tool.
+            toolStripButtonLayout.Tag = sender;
+            toolStripButtonLayout.Image = ((ToolStripMenuItem)sender).Image;
+            toolStripButtonLayout.Text = ((ToolStripMenuItem)sender).Text;
+        }
+
+        /// <summary>
+        /// 开始测量环流线
+        /// </summary>
+        private void toolStripButtonDrawSemiLines_Click(object sender, EventArgs e)
+        {
+            toolStripButtonDrawLine.Checked = false;
+            toolStripButtonLayout.Checked = true;
+            ShowLineLayouForm(DrawLineOperation.DrawSemicirLine);
+            toolStripButtonLayout.Tag = sender;
+            toolStripButtonLayout.Image = ((ToolStripMenuItem)sender).Image;
+            toolStripButtonLayout.Text = ((ToolStripMenuItem)sender).Text;
+        }
+
+        #endregion
+
+        #region 布置测线功能
+
+        private void layoutPlanLineForm_LinePointsSelected(object sender, PointXY point)
+        {
+            // The user layer is redrawn first so an earlier selection mark is wiped before the new
+            // one is drawn.
+            chartLayersViewer.GetUserLayer().Redraw();
+            IntPtr hdc = chartLayersViewer.GetUserLayer().GetGraphics();
+            Point pt = chartLayersViewer.Transform.LogicalToDevice(point);
+            DrawSelectedLinePoint(hdc, pt);
+            chartLayersViewer.Refresh();
+        }
+
+        /// <summary>
+        /// 关闭布置测线窗口
+        /// </summary>
+        private void layoutPlanLineForm_FormClosed(object sender, EventArgs e)
+        {
+            chartLayersViewer.SetCurrentOperation(Operation.MapShow);
+            currentToolForm = null;
+        }
+
+        /// <summary>
+        /// 改变绘制线路
+        /// </summary>
+        private void layoutPlanLineForm_LinePointsChanged(object sender, PointXY[] points)
+        {
+            // Point changes arriving before LineLayoutLayer_Init or after LineLayoutLayer_Dispose
+            // are ignored.
+            if ((object)lineLayoutLayer == null)
+            {
+                return;
+            }
+
+            // The layer's Tag is the shared point list read by lineLayoutLayer_RedrawEvent; it is
+            // refilled in place so that handler keeps the same list instance.
+            List<PointXY> temp = (List<PointXY>)lineLayoutLayer.Tag;
+            temp.Clear();
+            temp.AddRange(points);
+            lineLayoutLayer.Redraw();
+            ((ChartLayer)chartLayersViewer.GetUserLayer()).Tag = null;
+            chartLayersViewer.GetUserLayer().Redraw();
+            chartLayersViewer.Refresh();
+        }
+
+        #region SectorLine
+        /// <summary>
+        /// 圆心点改变
+        /// </summary>
+        private void SectorLine_CenterPointChanged(object sender, PointXY pos)
+        {
+            if ((object)lineLayoutLayer == null)
+            {
+                return;
+            }
+
+            // A circle centre replaces any line points, so the redraw shows a single square
+            // marker.
+            List<PointXY> temp = (List<PointXY>)lineLayoutLayer.Tag;
+            temp.Clear();
+            temp.Add(pos);
+
+            lineLayoutLayer.Redraw();
+            ((ChartLayer)chartLayersViewer.GetUserLayer()).Tag = null;
+            chartLayersViewer.GetUserLayer().Redraw();
+            chartLayersViewer.Refresh();
+        }
+        #endregion
+
+        /// <summary>
+        /// 获得绘制线路上指定点
+        /// </summary>
+        bool CatchPoint2(Point point, ref PointXY result)
+        {
+            if ((object)lineLayoutLayer != null)
+            {
+                var plan = (List<PointXY>)lineLayoutLayer.Tag;
+                //获得需要判断的点
+                Point pt;
+                Rectangle rect;
+                // The last point is never tested here, so a click near only the final point falls
+                // through to planLineLayer.CatchPort.
+                for (int t = 0; t < plan.Count - 1; t++)
+                {
+                    PointXY point2 = plan[t];
+                    pt = chartLayersViewer.Transform.LogicalToDevice(point2);
+                    rect = chartLayersViewer.Bounds;
+                    //判断是否包含
+                    if (rect.Contains(pt))
+                        if (Math.Abs(pt.X - point.X) < 10 && Math.Abs(pt.Y - point.Y) < 10)
+                        {
+                            result = point2;
+                            return true;
+                        }
+                }
+            }
+            return planLineLayer.CatchPort(point, ref result);
+        }
+
+        /// <summary>
+        /// 初始化布局线层
+        /// </summary>
+        protected void LineLayoutLayer_Init()
+        {
+            // A second Init removes and disposes the previous layer first, so only one layout
+            // layer stays attached to the viewer.
+            if ((object)lineLayoutLayer != null)
+            {
+                chartLayersViewer.RemoveChartLayer(lineLayoutLayer);
+                lineLayoutLayer.Dispose();
+                lineLayoutLayer = null;
+            }
+            // The RedrawEvent handler and the list Tag must both be set before the layer is added,
+            // because its redraw casts Tag to List<PointXY>.
+            lineLayoutLayer = (ChartLayer)chartLayersViewer.AddUserLayer();
+            lineLayoutLayer.RedrawEvent += lineLayoutLayer_RedrawEvent;
+            List<PointXY> list = new List<PointXY>();
+            lineLayoutLayer.Tag = list;
+            chartLayersViewer.AddChartLayer(lineLayoutLayer);
+            ((ChartLayer)chartLayersViewer.GetUserLayer()).Tag = null;
+        }
+
+        /// <summary>
+        /// 布局线层
+        /// </summary>
+        protected void LineLayoutLayer_Dispose()
+        {
+            if ((object)lineLayoutLayer != null)
+            {
+                chartLayersViewer.RemoveChartLayer(lineLayoutLayer);
+                lineLayoutLayer.Dispose();
+                lineLayoutLayer = null;
+                // The user layer still holds the selected-point mark and mouse position, so it is
+                // cleared as well as the layout layer.
+                chartLayersViewer.GetUserLayer().Clear();
+                ((ChartLayer)chartLayersViewer.GetUserLayer()).Tag = null;
+                chartLayersViewer.Refresh();
+            }
+            // This runs even when no layout layer existed, so selected points of a plan drawing
+            // form are restored either way.
+            if (currentToolForm != null && currentToolForm is PlanDrawForm)
+            {
+                planDrawform.ResumeSelectedLinePoints();
+                RefreshPlanDrawLayer();
+            }
+        }
+
+        /// <summary>
+        /// 图层重画事件
+        /// </summary>
+        private void lineLayoutLayer_RedrawEvent(object sender, EventArgs e)
+        {
+            List<PointXY> temp = (List<PointXY>)lineLayoutLayer.Tag;
+            IntPtr hdc = lineLayoutLayer.GetGraphics();
+
+            // With n points, each point gets a square and each adjacent pair a segment: 3 points
+            // draw 3 squares and 2 segments.
+            if (temp.Count > 1)
+            {
+                DrawLineElement2(hdc, temp[0]);
+                for (int i = 1; i < temp.Count; i++)
+                {
+                    DrawLineElement2(hdc, temp[i]);
+                    DrawLineElement2(hdc, temp[i - 1], temp[i]);
+                }
+            }
+            else if (temp.Count == 1)
+            {
+                DrawLineElement2(hdc, temp[0]);
+            }
+
+            // Every GetGraphics here is paired with ReleaseGraphics on the same layer.
+            lineLayoutLayer.ReleaseGraphics(false);
+        }
+
+        /// <summary>
+        /// 绘制射线段
+        /// </summary>
+        /// <param name="hdc"></param>
+        /// <param name="start"></param>
+        /// <param name="end"></param>
+        private void DrawLineElement2(IntPtr hdc, PointXY start, PointXY end)
+        {
+            Point logicalStart = chartLayersViewer.Transform.LogicalToDevice(start);
+            Point logicalEnd = chartLayersViewer.Transform.LogicalToDevice(end);
+
+            // The pen is selected into the DC, restored and deleted within this call, so no GDI
+            // object outlives it.
+            IntPtr hpen = Gdi.CreatePen(0, 2, Gdi.RGB(252, 127, 68));
+            IntPtr oldpen = Gdi.SelectObject(hdc, hpen);
+            // Mode 1 is transparent background; the previous mode is restored after drawing.
+            int oldBkMode = Gdi.SetBkMode(hdc, 1);
+
+            Gdi.MoveTo(hdc, logicalStart.X, logicalStart.Y);
+            Gdi.LineTo(hdc, logicalEnd.X, logicalEnd.Y);
+            Gdi.SetBkMode(hdc, oldBkMode);
+            Gdi.SelectObject(hdc, oldpen);
+            Gdi.DeleteObject(hpen);
+        }
+
+        /// <summary>
+        /// 绘制射线
+        /// </summary>
+        private void DrawLineElement2(IntPtr hdc, PointXY start)
+        {
+            Point logicalStart = chartLayersViewer.Transform.LogicalToDevice(start);
+            IntPtr pen = Gdi.CreatePen(0, 1, Gdi.RGB(252, 127, 68));
+            IntPtr oldpen = Gdi.SelectObject(hdc, pen);
+            IntPtr brush = Gdi.CreateBrush(Gdi.RGB(252, 127, 68));
+            IntPtr oldbrush = Gdi.SelectObject(hdc, brush);
+            // The square is 10 device pixels wide, centred on the point, e.g. a point at (100,50)
+            // fills (95,45)-(105,55).
+            Gdi.Rectangle(hdc, logicalStart.X - 5, logicalStart.Y - 5, logicalStart.X + 5, logicalStart.Y + 5);
+            Gdi.SelectObject(hdc, oldpen);
+            Gdi.SelectObject(hdc, oldbrush);
+            Gdi.DeleteObject(pen);
+            Gdi.DeleteObject(brush);
+        }
+
+        /// <summary>
+        /// 绘制线路上点移动
+        /// </summary>
+        protected void LineLayoutLayer_MouseMove(PointXY pos)
+        {
+            if ((object)formContainer != null)
+            {
+                formContainer.OnMouseMove(pos);
+            }
+            ((ChartLayer)chartLayersViewer.GetUserLayer()).Tag = pos;
+            chartLayersViewer.RefreshWindow();
+        }
+        #endregion
+
+
+    }
+}

@@ -1,0 +1,127 @@
+using System;
+using System.Windows.Forms;
+using FCollector.DataStruct;
+using WeifenLuo.WinFormsUI.Docking;
+using FCollector.Controls;
+using FSurvey.MyForms;
+using FCollector.Functions;
+using FSimu;
+
+namespace FSurvey.Controls
+{
+    public partial class PDDataForm : DockContent
+    {
+		public PDDataForm()
+		{
+			InitializeComponent();
+		}
+
+        private sealed partial class PDDataDisplay
+        {
+            /// <summary>
+            /// Fills every box from the current PD4 record, then the PD5 boxes only when the
+            /// profiler type is 5; the unit is read from the current task on each call.
+            /// </summary>
+            internal void ShowData(object sender, EventArgs e)
+            {
+                po.txtPD4ID.Text = "";
+                po.txtPD4Bytes.Text = pdData.BytesNum.ToString();
+                po.txtPD4Time.Text = string.Concat(new string[]
+                {
+                    pdData.TOPHour.ToString(""),
+                    "",
+                    pdData.TOPMin.ToString(""),
+                    "",
+                    pdData.TOPSec.ToString(""),
+                    "",
+                    pdData.TOPHunSec.ToString("")
+                });
+
+                po.txtPD4BtmVelNorth.Text = FormatSpeed(pdData.NorthVelBtm);
+                po.txtPD4BtmVelEast.Text = FormatSpeed(pdData.EastVelBtm);
+                po.txtPD4BtmVelUp.Text = FormatSpeed(pdData.UpVelBtm);
+                po.txtPD4EVelBtm.Text = FormatSpeed(pdData.EVelBtm);
+                po.txtPD4WtmVelNorth.Text = FormatSpeed(pdData.NorthVelWtm);
+                po.txtPD4WtmVelEast.Text = FormatSpeed(pdData.EastVelWtm);
+                po.txtPD4WtmVelUp.Text = FormatSpeed(pdData.UpVelWtm);
+                po.txtPD4EVelWtm.Text = FormatSpeed(pdData.EVelWtm);
+
+                po.txtPD4Depth1.Text = FormatDepth(pdData.Bm1RngBtm);
+                po.txtPD4Depth2.Text = FormatDepth(pdData.Bm2RngBtm);
+                po.txtPD4Depth3.Text = FormatDepth(pdData.Bm3RngBtm);
+                po.txtPD4Depth4.Text = FormatDepth(pdData.Bm4RngBtm);
+
+                // Reference layer bounds are lengths, so they follow the chosen length unit, not
+                // the speed unit.
+                po.txtPD4RefLayStart.Text = FormatLength(pdData.RefLayStart, "");
+                po.txtPD4RefLayEnd.Text = FormatLength(pdData.RefLayEnd, "");
+
+                // Sound speed is converted without the validity check the velocity fields use, so
+                // an invalid value is still converted and shown.
+                double speedOfSound = iFlowUnit.ChangeSpeedUnit(pdData.SpeedOfSound, IFlowSys.IFowTask.CurUnit.Speedunit);
+                po.txtPD4SpeedOfSound.Text = speedOfSound.ToString("");
+                // Temperature and salinity are shown as stored, with no unit conversion.
+                po.txtPD4Temperature.Text = pdData.Temperature.ToString("");
+
+                // Fields past this point exist only for profiler type 5, so any other type leaves
+                // the PD5 boxes holding their last values.
+                if (IFlowSys.PDType != 5)
+                {
+                    return;
+                }
+
+                double depth = iFlowUnit.ChangeLengthUnit(pd5Data.Depth, IFlowSys.IFowTask.CurUnit.Lengthunit);
+                po.txtPD5Depth.Text = depth.ToString("");
+                po.txtPD5Salinity.Text = pd5Data.Salinity.ToString("");
+                po.txtPD5Pitch.Text = pd5Data.Pitch.ToString("");
+                po.txtPD5Roll.Text = pd5Data.Roll.ToString("");
+                po.txtPD5Heading.Text = pd5Data.Heading.ToString("");
+
+                // The made-good values are converted and formatted as lengths, with the length
+                // unit, unlike the speed-converted velocities above.
+                po.txtPD5DMGBtmVelNorth.Text = FormatLength(pd5Data.DMGBtmVelNorth, "");
+                po.txtPD5DMGBtmVelEast.Text = FormatLength(pd5Data.DMGBtmVelEast, "");
+                po.txtPD5DMGBtmVelUp.Text = FormatLength(pd5Data.DMGBtmVelUp, "");
+                po.txtPD5DMGEVelBtm.Text = FormatLength(pd5Data.DMGEVelBtm, "");
+                po.txtPD5DMGWtmVelNorth.Text = FormatLength(pd5Data.DMGWtmVelNorth, "");
+                po.txtPD5DMGWtmVelEast.Text = FormatLength(pd5Data.DMGWtmVelEast, "");
+                po.txtPD5DMGWtmVelUp.Text = FormatLength(pd5Data.DMGWtmVelUp, "");
+                po.txtPD5DMGEVelWtm.Text = FormatLength(pd5Data.DMGEVelWtm, "");
+            }
+
+            private static string FormatSpeed(float value)
+            {
+                // Invalid readings show as an empty box instead of being converted, so sentinel
+                // values never reach the unit conversion.
+                if (!FMath.IsValid(value))
+                {
+                    return "";
+                }
+                double speed = iFlowUnit.ChangeSpeedUnit(value, IFlowSys.IFowTask.CurUnit.Speedunit);
+                return speed.ToString("");
+            }
+
+            private static string FormatLength(float value, string format)
+            {
+                if (!FMath.IsValid(value))
+                {
+                    return "";
+                }
+                double length = iFlowUnit.ChangeLengthUnit(value, IFlowSys.IFowTask.CurUnit.Lengthunit);
+                return length.ToString(format);
+            }
+
+            private string FormatDepth(float value)
+            {
+                // A beam range must pass both the numeric check and the form's own check; failing
+                // either shows an empty box rather than a converted number.
+                if (!FMath.IsValid(value) || !po.IsValid(value))
+                {
+                    return "";
+                }
+                double length = iFlowUnit.ChangeLengthUnit(value, IFlowSys.IFowTask.CurUnit.Lengthunit);
+                return length.ToString("");
+            }
+        }
+	}
+}

@@ -1,0 +1,20 @@
+using System.Windows.Forms;
+
+namespace FSurvey
+{
+    public partial class ParameterForm : FCollector.Controls.BaseInfoViewer
+    {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void SetViewColumsWidth()
+        {
+            if (infoViewer1.View.Columns.Count <= 0)
+            {
+                return;
+            }
+            foreach (object obj in infoViewer1.View.Columns)
+            {
+                ((ColumnHeader)obj).Width = (infoViewer1.Width - 20) / 2;
+            }
+        }
+    }
+}

@@ -1,0 +1,265 @@
+namespace FSurvey
+{
+    using FCollector.Controls;
+    using FCollector.DataStruct;
+    using FCollector.DataStruct.IFlowSys;
+    using FCollector.Functions;
+    using NPOI.SS.UserModel;
+    using NPOI.XSSF.UserModel;
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// 单船间ADP数据表格展示窗口类
+    /// 用于显示和管理单船间ADP流量数据的表格界面
+    /// </summary>
+    public partial class SinglePingTableForm : BaseGridViewer
+    {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void SetWaterLayerExportData(IRow row, ResultData data, ADPInfo adp, List<float> depthList, int cellIndex, int refIndex)
+        {
+            string[] textArray1 = null;
+            float num;
+            int num2;
+            int num3;
+            // Twenty-six columns: ping number, layer number, depth, four beam velocities, four
+            // entries each from ReVflow and Ecell, one from Vcell, one from Mcell, four
+            // correlations, four echo strengths and the layer discharge.
+            textArray1 = new string[] { 
+                "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", 
+                "", "", "", "", "", "", "", "", "", ""
+             };
+            textArray1[0] = data.PingNum.ToString();
+            // Layer numbers are written one-based, while cellIndex is zero-based.
+            textArray1[1] = (cellIndex + 1).ToString();
+            num = 0f;
+            num2 = adp.SurfaceLeader.CellCount;
+            // Index into the ADP per-layer arrays, which are offset by the surface-leader cell
+            // count; with CellCount 2 and cellIndex 5 this reads entry 3. It can go negative for
+            // the first layers, and only the upper bound is checked.
+            num3 = cellIndex - num2;
+            if ((depthList != null) && (depthList.Count > cellIndex))
+            {
+                num = depthList[cellIndex];
+                num = (float) iFlowUnit.ChangeLengthUnit((double) num, IFowTask.CurUnit.Lengthunit);
+                textArray1[2] = num.ToString("F2");
+            }
+            // Beam velocities are written only when BeamFlag is exactly zero; otherwise columns 3
+            // to 6 stay empty.
+            if ((data.BeamFlag == 0.0) && (adp.RelativeVelocity.Velocity.Length > num3))
+            {
+                num = adp.RelativeVelocity.Velocity[num3].Cell1;
+                if (FMath.IsValid(num))
+                {
+                    num = (float) iFlowUnit.ChangeVelocityUnit((double) num, IFowTask.CurUnit.Velocityunit);
+                    textArray1[3] = num.ToString("F3");
+                }
+                num = adp.RelativeVelocity.Velocity[num3].Cell2;
+                if (FMath.IsValid(num))
+                {
+                    num = (float) iFlowUnit.ChangeVelocityUnit((double) num, IFowTask.CurUnit.Velocityunit);
+                    textArray1[4] = num.ToString("F3");
+                }
+                num = adp.RelativeVelocity.Velocity[num3].Cell3;
+                if (FMath.IsValid(num))
+                {
+                    num = (float) iFlowUnit.ChangeVelocityUnit((double) num, IFowTask.CurUnit.Velocityunit);
+                    textArray1[5] = num.ToString("F3");
+                }
+                num = adp.RelativeVelocity.Velocity[num3].Cell4;
+                if (FMath.IsValid(num))
+                {
+                    num = (float) iFlowUnit.ChangeVelocityUnit((double) num, IFowTask.CurUnit.Velocityunit);
+                    textArray1[6] = num.ToString("F3");
+                }
+            }
+            // ReVflow, Ecell and Vcell hold four values per layer, so layer 3 starts at 12 and
+            // spans 12..15. Only the first index is range-checked, so the array length is assumed
+            // to be a multiple of four.
+            if (data.ReVflow.Length > (4 * cellIndex))
+            {
+                num = data.ReVflow[4 * cellIndex];
+                if (FMath.IsValid(num))
+                {
+                    num = (float) iFlowUnit.ChangeVelocityUnit((double) num, IFowTask.CurUnit.Velocityunit);
+                    textArray1[7] = num.ToString("F3");
+                }
+                num = data.ReVflow[(4 * cellIndex) + 1];
+                if (FMath.IsValid(num))
+                {
+                    num = (float) iFlowUnit.ChangeVelocityUnit((double) num, IFowTask.CurUnit.Velocityunit);
+                    textArray1[8] = num.ToString("F3");
+                }
+                num = data.ReVflow[(4 * cellIndex) + 2];
+                if (FMath.IsValid(num))
+                {
+                    num = (float) iFlowUnit.ChangeVelocityUnit((double) num, IFowTask.CurUnit.Velocityunit);
+                    textArray1[9] = num.ToString("F3");
+                }
+                num = data.ReVflow[(4 * cellIndex) + 3];
+                if (FMath.IsValid(num))
+                {
+                    num = (float) iFlowUnit.ChangeVelocityUnit((double) num, IFowTask.CurUnit.Velocityunit);
+                    textArray1[10] = num.ToString("F3");
+                }
+            }
+            if (data.Ecell.Length > (4 * cellIndex))
+            {
+                num = data.Ecell[4 * cellIndex];
+                if (FMath.IsValid(num))
+                {
+                    num = (float) iFlowUnit.ChangeVelocityUnit((double) num, IFowTask.CurUnit.Velocityunit);
+                    textArray1[11] = num.ToString("F3");
+                }
+                num = data.Ecell[(4 * cellIndex) + 1];
+                if (FMath.IsValid(num))
+                {
+                    num = (float) iFlowUnit.ChangeVelocityUnit((double) num, IFowTask.CurUnit.Velocityunit);
+                    textArray1[12] = num.ToString("F3");
+                }
+                num = data.Ecell[(4 * cellIndex) + 2];
+                if (FMath.IsValid(num))
+                {
+                    num = (float) iFlowUnit.ChangeVelocityUnit((double) num, IFowTask.CurUnit.Velocityunit);
+                    textArray1[13] = num.ToString("F3");
+                }
+                num = data.Ecell[(4 * cellIndex) + 3];
+                if (FMath.IsValid(num))
+                {
+                    num = (float) iFlowUnit.ChangeVelocityUnit((double) num, IFowTask.CurUnit.Velocityunit);
+                    textArray1[14] = num.ToString("F3");
+                }
+            }
+            if (data.Vcell.Length > (4 * cellIndex))
+            {
+                num = data.Vcell[4 * cellIndex];
+                if (FMath.IsValid(num))
+                {
+                    num = (float) iFlowUnit.ChangeVelocityUnit((double) num, IFowTask.CurUnit.Velocityunit);
+                    textArray1[15] = num.ToString("F3");
+                }
+            }
+            // Mcell holds two values per layer and only the second is exported, so layer 3 reads
+            // index 7; the check covers that exact index.
+            if (data.Mcell.Length > ((2 * cellIndex) + 1))
+            {
+                num = data.Mcell[(2 * cellIndex) + 1];
+                if (FMath.IsValid(num))
+                {
+                    textArray1[0x10] = num.ToString("F4");
+                }
+            }
+            if (adp.Relevance.Relevances.Length > num3)
+            {
+                num = adp.Relevance.Relevances[num3].Cell1;
+                if (FMath.IsValid(num))
+                {
+                    textArray1[0x11] = num.ToString("F2");
+                }
+                num = adp.Relevance.Relevances[num3].Cell2;
+                if (FMath.IsValid(num))
+                {
+                    textArray1[0x12] = num.ToString("F2");
+                }
+                num = adp.Relevance.Relevances[num3].Cell3;
+                if (FMath.IsValid(num))
+                {
+                    textArray1[0x13] = num.ToString("F2");
+                }
+                num = adp.Relevance.Relevances[num3].Cell4;
+                if (FMath.IsValid(num))
+                {
+                    textArray1[20] = num.ToString("F2");
+                }
+            }
+            if (adp.EchoIntensity.Intensity.Length > num3)
+            {
+                // The length test above already rules out an empty array here, so the -32768
+                // fallback is only reached if that test changes.
+                num = (adp.EchoIntensity.Intensity.Length != 0) ? adp.EchoIntensity.Intensity[num3].Cell1 : -32768f;
+                if (FMath.IsValid(num))
+                {
+                    textArray1[0x15] = num.ToString("F2");
+                }
+                num = (adp.EchoIntensity.Intensity.Length != 0) ? adp.EchoIntensity.Intensity[num3].Cell2 : -32768f;
+                if (FMath.IsValid(num))
+                {
+                    textArray1[0x16] = num.ToString("F2");
+                }
+                num = (adp.EchoIntensity.Intensity.Length != 0) ? adp.EchoIntensity.Intensity[num3].Cell3 : -32768f;
+                if (FMath.IsValid(num))
+                {
+                    textArray1[0x17] = num.ToString("F2");
+                }
+                num = (adp.EchoIntensity.Intensity.Length != 0) ? adp.EchoIntensity.Intensity[num3].Cell4 : -32768f;
+                if (FMath.IsValid(num))
+                {
+                    textArray1[0x18] = num.ToString("F2");
+                }
+            }
+            // QCell is read without a length check, so it must have at least cellIndex + 1
+            // entries.
+            num = data.QCell[cellIndex];
+            if (FMath.IsValid(num))
+            {
+                textArray1[0x19] = num.ToString("F3");
+            }
+            // Every column is written as text, including empty strings, so each row always has the
+            // same 26 cells.
+            for (int i = 0; i < textArray1.Length; i++)
+            {
+                row.CreateCell(i).SetCellValue(textArray1[i]);
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void tsmiSaveAllPingasExcel_Click(object sender, EventArgs e)
+        {
+            // Stops before any dialog when there is no survey line or it has no records, and tells
+            // the user there is no ADP data.
+            if ((surveyLine == null) || (surveyLine.iFlowRecordList == null) || (surveyLine.iFlowRecordList.Count == 0))
+            {
+                MessageBox.Show("当前测线还没有ADP数据！", "信息", MessageBoxButtons.OK);
+                return;
+            }
+            SaveFileDialog dialog = new SaveFileDialog {
+                DefaultExt = ".xlsx",
+                Filter = "Excel文件(*.xlsx)|*.xlsx"
+            };
+            dialog.FileName = "";
+            dialog.RestoreDirectory = true;
+            if (!string.IsNullOrEmpty(surveyLine.FileName))
+            {
+                // Proposes PingData.xlsx in the folder that contains the survey line's file.
+                string directoryName = new DirectoryInfo(surveyLine.FileName).Parent.FullName;
+                dialog.FileName = directoryName + @"\PingData.xlsx";
+            }
+            if (dialog.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            // Any existing file at the chosen path is refused, not overwritten, and the user is
+            // shown the in-use message, even if the file is not open elsewhere.
+            if (File.Exists(dialog.FileName))
+            {
+                MessageBox.Show("EXCEL正在使用中!", "信息", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
+            this.ExportAllPingData(surveyLine, dialog.FileName);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected override void Dispose(bool disposing)
+        {
+            // The designer's components are released only on an explicit dispose; the base class
+            // always gets the call.
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

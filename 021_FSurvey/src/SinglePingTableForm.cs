@@ -1,0 +1,161 @@
+using FCollector.Controls;
+using FCollector.DataStruct;
+using FCollector.Forms;
+using FCollector.Language;
+using FCollector.Project;
+using FSurvey.DataStruct;
+using ShareResource.UI.Docking;
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using WindowsFormsApplication1;
+
+namespace FSurvey
+{
+    public partial class SinglePingTableForm : BaseGridViewer
+    {
+        /// <summary>
+        /// Survey 当前Survey
+        /// </summary>
+        FSurveyLine surveyLine;
+        /// <summary>
+        /// ChangeMenuView
+        /// </summary>
+        public MethodInvoker ChangeMenuView;
+       List<float> depthList;
+        string[] headerData;
+        int[] headerWidth;
+        int[] headerWidthEnglish;
+        private System.ComponentModel.IContainer components;
+        private System.Windows.Forms.ContextMenuStrip cmsShowMenu;
+        private System.Windows.Forms.ToolStripMenuItem tsmiRelativeVel;
+        private System.Windows.Forms.ToolStripMenuItem tsmiActualFlow;
+        private System.Windows.Forms.ToolStripMenuItem tsmiOnlyShowValidCell;
+        private System.Windows.Forms.ToolStripMenuItem tsmiBeamVel1;
+        private System.Windows.Forms.ToolStripMenuItem tsmiBeamVel2;
+        private System.Windows.Forms.ToolStripMenuItem tsmiBeamVel3;
+        private System.Windows.Forms.ToolStripMenuItem tsmiBeamVel4;
+        private System.Windows.Forms.ToolStripMenuItem tsmiNRelativeVel;
+        private System.Windows.Forms.ToolStripMenuItem tsmiBeamVel;
+        private System.Windows.Forms.ToolStripMenuItem tsmiERelativeVel;
+        private System.Windows.Forms.ToolStripMenuItem tsmiVRelativeVel;
+        private System.Windows.Forms.ToolStripMenuItem tsmiErrRelativeVel;
+        private System.Windows.Forms.ToolStripMenuItem tsmiRelevance;
+        private System.Windows.Forms.ToolStripMenuItem tsmiRelevance1;
+        private System.Windows.Forms.ToolStripMenuItem tsmiRelevance2;
+        private System.Windows.Forms.ToolStripMenuItem tsmiRelevance3;
+        private System.Windows.Forms.ToolStripMenuItem tsmiRelevance4;
+        private System.Windows.Forms.ToolStripMenuItem tsmiEchoIntensity;
+        private System.Windows.Forms.ToolStripMenuItem tsmiEchoIntensity1;
+        private System.Windows.Forms.ToolStripMenuItem tsmiEchoIntensity2;
+        private System.Windows.Forms.ToolStripMenuItem tsmiEchoIntensity3;
+        private System.Windows.Forms.ToolStripMenuItem tsmiEchoIntensity4;
+        private System.Windows.Forms.ToolStripMenuItem tsmiEarthVel;
+        private System.Windows.Forms.ToolStripMenuItem tsmiNorthVel;
+        private System.Windows.Forms.ToolStripMenuItem tsmiEastVel;
+        private System.Windows.Forms.ToolStripMenuItem tsmiVerticalVel;
+        private System.Windows.Forms.ToolStripMenuItem tsmiErrorVel;
+        private System.Windows.Forms.ToolStripMenuItem tsmiSaveAsExcel;
+        private System.Windows.Forms.ToolStripMenuItem tsmiVector;
+        private System.Windows.Forms.ToolStripMenuItem tsmiVelocity;
+        private System.Windows.Forms.ToolStripMenuItem tsmiVelocityDir;
+        private System.Windows.Forms.ToolStripMenuItem tsmiSaveAllPingasExcel;
+
+        private void InitDataGrView()
+        {
+            // Language 0 uses headerWidth and any other language uses headerWidthEnglish, so both
+            // arrays must match the column count of headerData.
+            if (IFlowSys.CurrentLanguage == 0)
+            {
+                dataViewer1.SetColumnWidth(headerWidth );
+            }
+            else
+            {
+                dataViewer1.SetColumnWidth(headerWidthEnglish);
+            }
+
+            // Autosizing is turned off so the fixed widths set above are not overridden.
+            dataViewer1.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.None;
+            dataViewer1.SetColumnHeader(headerData);
+
+            int rowCount = 0;
+            // Row count is the first two characters of the instrument command read as an integer,
+            // plus one. For example, a command starting "24" gives 25 rows. A command shorter than
+            // two characters leaves zero rows, and non-digit leading characters make int.Parse
+            // throw.
+            if (IFlowSys.SendCMD.ToString().Length >= 2)
+            {
+                rowCount = int.Parse(IFlowSys.SendCMD.ToString().Substring(0, 2)) + 1;
+            }
+
+            dataViewer1.Rows.Add(rowCount);
+            // The first two columns are read-only, so this must run after the rows and header
+            // exist.
+            dataViewer1.Columns[0].ReadOnly = true;
+            dataViewer1.Columns[1].ReadOnly = true;
+        }
+        /// <summary>
+        /// 当FSurveyLine改变时
+        /// </summary>
+        /// <param name="line"></param>
+        public void CurrentLineChange(FSurveyLine line)
+        {
+            if (line == null)
+                return;
+
+            // The handler is detached from the previous line first, so a line left behind no
+            // longer pushes updates into this grid and no handler is added twice.
+            if (surveyLine != null)
+                surveyLine.OnCurIflowInfoChange -= this.SurveyLine_OnCurIflowInfoChange;
+
+            surveyLine = line;
+
+            surveyLine.OnCurIflowInfoChange += this.SurveyLine_OnCurIflowInfoChange;
+            // The grid is filled right away from the new line's current reading instead of waiting
+            // for the next change event.
+            this.SurveyLine_OnCurIflowInfoChange(this.surveyLine, (iFlowInfo)surveyLine.Currentppaddriver);
+
+        }
+
+        public void SurveyLine_OnCurIflowInfoChange(object arg1, iFlowInfo arg2)
+        {
+            if (arg2 == null)
+                return;
+
+            // Updates are ignored unless the sender is an FSurveyLine, because the depth list is
+            // read from the sender rather than from arg2.
+            if (!(arg1 is FSurveyLine sender))
+                return;
+            depthList = ((iFlowInfo)sender.Currentppaddriver).DepthList;
+
+
+
+            // The event can be raised off the UI thread, so the grid update is marshalled onto it
+            // with a blocking Invoke.
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new EventHandler((le, ae) =>
+                {
+                    SetDisplayData(arg2.ADPInfo, arg2);
+
+                }));
+
+            }
+            else
+            {
+                SetDisplayData(arg2.ADPInfo, arg2);
+
+            }
+
+        }
+
+        public override DataGridView GetPrintData()
+        {
+
+            // The data is refreshed before the grid is handed to printing, so the printout matches
+            // the latest readings.
+            RefreshData();
+            return dataViewer1;
+        }
+    }
+}

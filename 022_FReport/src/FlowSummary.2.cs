@@ -1,0 +1,236 @@
+using System;
+using System.Data;
+using System.Linq;
+using WeifenLuo.WinFormsUI.Docking;
+using FCollector.DataStruct;
+using FCollector.Rivers;
+using System.Windows.Forms;
+using ShareResource.Servers;
+using System.Runtime.CompilerServices;
+using FReport.Routines;
+using ShareResource.Helper;
+
+namespace FReport
+{
+    public partial class FlowSummary : DockContent
+    {
+        /// <summary>
+        /// Builds one row per survey line that has a summary result, with unit-bearing headers
+        /// taken from the current unit set. It clears the statistic lists and refills them from the
+        /// selected lines only, so they line up item for item with the selected rows.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private DataTable BindDataTable()
+        {
+            DataTable dataTable = new DataTable();
+            dataTable.Columns.Add("选择", typeof(bool));
+            dataTable.Columns.Add("文件名", typeof(string));
+            dataTable.Columns.Add("起点岸", typeof(string));
+            dataTable.Columns.Add("数据个数", typeof(string));
+            dataTable.Columns.Add("开始时间", typeof(string));
+            dataTable.Columns.Add($"流量({IFlowSys.IFowTask.CurUnit.FlowUnit})", typeof(string));
+            dataTable.Columns.Add($"超差比率(%)", typeof(string));
+            dataTable.Columns.Add($"断面面积({IFlowSys.IFowTask.CurUnit.AreaUnit})", typeof(string));
+            dataTable.Columns.Add($"平均流速(S)({IFlowSys.IFowTask.CurUnit.VelocityUnit})", typeof(string));
+            dataTable.Columns.Add($"平均速度({IFlowSys.IFowTask.CurUnit.VelocityUnit})", typeof(string));
+            dataTable.Columns.Add($"平均流向(°)", typeof(string));
+            dataTable.Columns.Add($"最大速度({IFlowSys.IFowTask.CurUnit.VelocityUnit})", typeof(string));
+            dataTable.Columns.Add($"平均船速({IFlowSys.IFowTask.CurUnit.BoatSpeedUnit})", typeof(string));
+            dataTable.Columns.Add($"轨迹流向(°)", typeof(string));
+            dataTable.Columns.Add($"断面平均水深({IFlowSys.IFowTask.CurUnit.LengthUnit})", typeof(string));
+            dataTable.Columns.Add($"面积比", typeof(string));
+            dataTable.Columns.Add($"平均水深({IFlowSys.IFowTask.CurUnit.LengthUnit})", typeof(string));
+            dataTable.Columns.Add($"最大水深({IFlowSys.IFowTask.CurUnit.LengthUnit})", typeof(string));
+            dataTable.Columns.Add($"水面宽({IFlowSys.IFowTask.CurUnit.LengthUnit})", typeof(string));
+            dataTable.Columns.Add($"轨迹线长({IFlowSys.IFowTask.CurUnit.LengthUnit})", typeof(string));
+            dataTable.Columns.Add($"线长({IFlowSys.IFowTask.CurUnit.LengthUnit})", typeof(string));
+            dataTable.Columns.Add($"左距离({IFlowSys.IFowTask.CurUnit.LengthUnit})", typeof(string));
+            dataTable.Columns.Add($"右距离({IFlowSys.IFowTask.CurUnit.LengthUnit})", typeof(string));
+            dataTable.Columns.Add($"参考", typeof(string));
+            dataTable.Columns.Add($"无效数据", typeof(string));
+            dataTable.Columns.Add($"上部流量({IFlowSys.IFowTask.CurUnit.FlowUnit})", typeof(string));
+            dataTable.Columns.Add($"底部流量({IFlowSys.IFowTask.CurUnit.FlowUnit})", typeof(string));
+            dataTable.Columns.Add($"断面左流量({IFlowSys.IFowTask.CurUnit.FlowUnit})", typeof(string));
+            dataTable.Columns.Add($"右断面流量({IFlowSys.IFowTask.CurUnit.FlowUnit})", typeof(string));
+
+            string array2 = "F2";
+            string array3 = "F3";
+            string array4 = "F4";
+
+            // Seeds the selection list from the lines' own IsSelect flags only when it is empty,
+            // so an existing list is kept across rebuilds.
+            if (checklist == null || !checklist.Any())
+            {
+                foreach (FSurveyLine line in surveyLines)
+                {
+                    checklist.Add(line.IsSelect);
+                }
+            }
+
+            // The mean is taken before ListClear and before the loop, so every row's deviation is
+            // measured against the same mean.
+            QTotalMean = GetAverage(GetQTotalList(), false);
+            ListClear();
+
+            foreach (FSurveyLine item in surveyLines)
+            {
+                bool isSelect = item.IsSelect;
+                if (item.summaryResult.result == null)
+                {
+                    continue;
+                }
+
+                string startBank = "右岸";
+                if (item.BackPara.Leftstart == 1)
+                {
+                    startBank = "左岸";
+                }
+                string badline = item.CurParaSet.Badline.SarToSa();
+                // Section mean depth is area divided by water surface width, still in source
+                // units, and is converted further down. A zero width gives an infinity or NaN
+                // here, not an exception, because the division is float.
+                float meanDepthByArea = item.summaryResult.result.SArea / item.summaryResult.result.Wide;
+
+                double rate = 0.0;
+                string rateText = "";
+                // Guards against dividing by a mean near zero. When the mean's magnitude is 0.001
+                // or less, the rate stays 0.
+                if (QTotalMean != 0.0 && Math.Abs(QTotalMean) > 0.001)
+                {
+                    // This is a fraction, not a percent. For example, a QTotal of 110 against a
+                    // mean of 100 gives 0.1, shown as 10.0000.
+                    rate = (item.summaryResult.result.QTotal - QTotalMean) / QTotalMean;
+                }
+                double ratePercent = rate * 100.0;
+                // Deviations of 10% or more get four decimals and smaller ones get three.
+                if (Math.Abs(ratePercent) >= 10.0)
+                {
+                    rateText = ratePercent.ToString(array4);
+                }
+                else
+                {
+                    rateText = ratePercent.ToString(array3);
+                }
+                // Unselected lines show a blank deviation, but the rate is still computed for
+                // them.
+                if (!isSelect)
+                {
+                    rateText = "";
+                }
+
+                // The deviation above uses raw QTotal against QTotalMean, while the displayed and
+                // collected flow is converted to the current unit.
+                float qTotal = (float)UnitConvert.ConvertFlow(item.summaryResult.result.QTotal, IFlowSys.IFowTask.CurUnit.FlowUnit);
+                float sArea = (float)UnitConvert.ConvertArea(item.summaryResult.result.SArea, IFlowSys.IFowTask.CurUnit.AreaUnit);
+                float qPerS = (float)UnitConvert.ConvertVelocity(item.summaryResult.result.QPerS, IFlowSys.IFowTask.CurUnit.VelocityUnit);
+                float velMean = (float)UnitConvert.ConvertVelocity(item.summaryResult.result.VelMean, IFlowSys.IFowTask.CurUnit.VelocityUnit);
+                float velMax = (float)UnitConvert.ConvertVelocity(item.summaryResult.VelWaterMax, IFlowSys.IFowTask.CurUnit.VelocityUnit);
+                float boatSpeed = (float)UnitConvert.ConvertBoatSpeed(item.summaryResult.result.VboatMean, IFlowSys.IFowTask.CurUnit.BoatSpeedUnit);
+                meanDepthByArea = (float)UnitConvert.ConvertLength(meanDepthByArea, IFlowSys.IFowTask.CurUnit.LengthUnit);
+                double depthMean = UnitConvert.ConvertLength(item.summaryResult.WaterDepthMean, IFlowSys.IFowTask.CurUnit.LengthUnit);
+                float depthMax = (float)UnitConvert.ConvertLength(item.summaryResult.WaterDepthMax, IFlowSys.IFowTask.CurUnit.LengthUnit);
+                float wide = (float)UnitConvert.ConvertLength(item.summaryResult.result.Wide, IFlowSys.IFowTask.CurUnit.LengthUnit);
+                float trackLength = (float)UnitConvert.ConvertLength(item.summaryResult.result.Distrack, IFlowSys.IFowTask.CurUnit.LengthUnit);
+                float lineLength = (float)UnitConvert.ConvertLength(item.summaryResult.result.Disline, IFlowSys.IFowTask.CurUnit.LengthUnit);
+
+                // Dist and the edge flows are stored in start/end order. With a right-bank start,
+                // Dist[1] is the left distance. When Leftstart is 1, index 0 is the left distance.
+                double leftDistance = item.BackPara.Dist[1];
+                double rightDistance = item.BackPara.Dist[0];
+                if (item.BackPara.Leftstart == 1)
+                {
+                    leftDistance = item.BackPara.Dist[0];
+                    rightDistance = item.BackPara.Dist[1];
+                }
+                leftDistance = UnitConvert.ConvertLength(leftDistance, IFlowSys.IFowTask.CurUnit.LengthUnit);
+                rightDistance = UnitConvert.ConvertLength(rightDistance, IFlowSys.IFowTask.CurUnit.LengthUnit);
+
+                // Top and bottom flows pass through float before widening to double, so they carry
+                // float precision like the other columns.
+                double qTop = (float)UnitConvert.ConvertFlow(item.summaryResult.result.QTop, IFlowSys.IFowTask.CurUnit.FlowUnit);
+                double qBottom = (float)UnitConvert.ConvertFlow(item.summaryResult.result.QBottom, IFlowSys.IFowTask.CurUnit.FlowUnit);
+
+                // The left-edge flow is QEnd for a right-bank start and QStart for a left-bank
+                // start. The right-edge flow below is the mirror of this.
+                float num = item.summaryResult.result.QEnd;
+                if (item.BackPara.Leftstart == 1)
+                {
+                    num = item.summaryResult.result.QStart;
+                }
+                double num2 = (float)UnitConvert.ConvertFlow(num, IFlowSys.IFowTask.CurUnit.FlowUnit);
+                num = item.summaryResult.result.QStart;
+                if (item.BackPara.Leftstart == 1)
+                {
+                    num = item.summaryResult.result.QEnd;
+                }
+                double num3 = (float)UnitConvert.ConvertFlow(num, IFlowSys.IFowTask.CurUnit.FlowUnit);
+
+                // Values must follow the column order declared above, since Rows.Add fills the
+                // columns by position.
+                dataTable.Rows.Add(
+                    isSelect,
+                    item.FileName,
+                    startBank,
+                    item.DataCount.ToString(),
+                    item.summaryResult.result.StartTime.SecondsToDateTime().ToString("yyyy-MM-dd HH:mm:ss"),
+                    qTotal.ToString(array2).CorrectStringDatas(),
+                    rateText.CorrectStringDatas(),
+                    sArea.ToString(array2).CorrectStringDatas(),
+                    qPerS.ToString(array2).CorrectStringDatas(),
+                    velMean.ToString(array2).CorrectStringDatas(),
+                    item.summaryResult.result.DirMean.ToString(array3).CorrectStringDatas(),
+                    velMax.ToString(array2).CorrectStringDatas(),
+                    boatSpeed.ToString(array2).CorrectStringDatas(),
+                    item.summaryResult.result.Drtrack.ToString(array3).CorrectStringDatas(),
+                    meanDepthByArea.ToString(array2).CorrectStringDatas(),
+                    item.summaryResult.result.RatioArea.ToString(array3).CorrectStringDatas(),
+                    depthMean.ToString(array3).CorrectStringDatas(),
+                    depthMax.ToString(array3).CorrectStringDatas(),
+                    wide.ToString(array3).CorrectStringDatas(),
+                    trackLength.ToString(array3).CorrectStringDatas(),
+                    lineLength.ToString(array3).CorrectStringDatas(),
+                    leftDistance.ToString(array3).CorrectStringDatas(),
+                    rightDistance.ToString(array3).CorrectStringDatas(),
+                    ConverToString(Convert.ToInt32(item.summaryResult.result.Reference)),
+                    badline,
+                    qTop.ToString(array2).CorrectStringDatas(),
+                    qBottom.ToString(array2).CorrectStringDatas(),
+                    num2.ToString(array2).CorrectStringDatas(),
+                    num3.ToString(array2).CorrectStringDatas());
+
+                // Only selected lines feed the statistic lists, while unselected lines still
+                // appear in the table.
+                if (!isSelect)
+                {
+                    continue;
+                }
+
+                flow.Add(qTotal);
+                area.Add(sArea);
+                areaa.Add(qPerS);
+                speed.Add(velMean);
+                maxspeed.Add(velMax);
+                boatspeed.Add(boatSpeed);
+                areawide.Add(meanDepthByArea);
+                // RatioArea is collected unconverted because it is a ratio. The flow rate
+                // collected below is the fraction, not the percent.
+                ratioArea.Add(item.summaryResult.result.RatioArea);
+                flowrate.Add(rate);
+                depth.Add(depthMean);
+                maxdepth.Add(depthMax);
+                riverwide.Add(wide);
+                tracklength.Add(trackLength);
+                linelength.Add(lineLength);
+                leftdis.Add(leftDistance);
+                rightdis.Add(rightDistance);
+                flowtop.Add(qTop);
+                flowbtm.Add(qBottom);
+                flowleft.Add(num2);
+                flowright.Add(num3);
+            }
+
+            return dataTable;
+        }
+
+    }
+}

@@ -1,0 +1,539 @@
+using System;
+using System.Linq;
+using System.Linq;
+
+namespace FReport.Functions
+{
+    /// <summary>
+    /// 报表数据处理
+    /// </summary>
+    class ReportDataProcess
+    {
+        #region 符合单片机逻辑数据处理
+        /// <summary>
+        /// 数据的整数个数
+        /// </summary>
+        /// <param name="input"></param>
+        /// <returns></returns>
+        public double SignificantFigure(double input, int i)
+        {
+            // Zero returns at once because Math.Log10 of zero would give negative infinity and
+            // break the digit count below.
+            if (input == 0)
+            {
+                return 0;
+            }
+            else
+            {
+                // i is reduced by the number of integer digits. For example, 123.456 with i = 3
+                // has Log10 of about 2.09, so i becomes 0 and Round gives 123.
+                if (input > 1 || input < -1)
+                {
+                    i -= (int)Math.Log10(Math.Abs(input)) + 1;
+                }
+                else
+                {
+                    i -= (int)Math.Log10(Math.Abs(1 / input)) + 1;
+                }
+
+                // When i goes negative there are more integer digits than requested. The value is
+                // then cast to int, which truncates toward zero without rounding. For example,
+                // 12345 with i = 3 gives 12345.
+                if (i >= 0)
+                {
+                    input = Math.Round(input, i);
+                    return input;
+                }
+                return (int)input;
+            }
+        }
+
+        /// <summary>
+        /// 小数点后的位数
+        /// </summary>
+        /// <param name="input"></param>
+        /// <returns></returns>
+        public int AfterPoint(double input)
+        {
+            // Counts the characters after the last "." in the value's default string form. A value
+            // with no "." counts as 0 decimals.
+            string s = input.ToString();
+            int length = s.Length;
+            int count = 0;
+            if (s.IndexOf(".") == -1)
+            {
+                return 0;
+            }
+            else
+            {
+                count = s.LastIndexOf(".");
+            }
+            return length - count - 1;
+        }
+
+        /// <summary>
+        /// 流速后处理
+        /// </summary>
+        /// <param name="str"></param>
+        /// <returns></returns>
+        public string FlowSpeedProcess(string str)
+        {
+            try
+            {
+                double a = Convert.ToDouble(str);
+                // Readings below 1 get two significant figures and then at most three decimals.
+                // Readings of 1 and above get three significant figures.
+                if (a < 1)
+                {
+                    a = SignificantFigure(a, 2);
+                    if (AfterPoint(a) > 3)
+                    {
+                        a = Math.Round(a, 3);
+                    }
+                }
+                else if (a == 1)
+                {
+                    a = SignificantFigure(a, 3);
+                }
+                else if (a > 1)
+                {
+                    a = SignificantFigure(a, 3);
+                }
+                return a.ToString();
+            }
+            catch
+            {
+                // Any value that cannot be converted to a double gives an empty string rather than
+                // an exception.
+                return "";
+            }
+        }
+
+        /// <summary>
+        /// 流速后处理
+        /// </summary>
+        /// <param name="str"></param>
+        /// <returns></returns>
+        public string FlowSpeedProcess(object obj)
+        {
+            try
+            {
+                // Same rules as the string overload, with 1 and above merged into one branch.
+                double a = Convert.ToDouble(obj);
+                if (a < 1)
+                {
+                    a = SignificantFigure(a, 2);
+                    if (AfterPoint(a) > 3)
+                    {
+                        a = Math.Round(a, 3);
+                    }
+                }
+                else if (a >= 1)
+                {
+                    a = SignificantFigure(a, 3);
+                }
+                return a.ToString();
+            }
+            catch
+            {
+                return "";
+            }
+        }
+
+        /// <summary>
+        /// 水深后处理
+        /// </summary>
+        /// <param name="str"></param>
+        /// <returns></returns>
+        public string DepthProcess(string str)
+        {
+            try
+            {
+                double a = Convert.ToDouble(str);
+                int b;
+                // Depths of 100 and above are truncated to an integer, so 123.7 gives "123". From
+                // 5 up to 100 they keep one decimal, so 7.46 gives 7.5. Below 5 they keep two
+                // decimals, so 3.456 gives 3.46.
+                if (a >= 100)
+                {
+                    b = (int)a;
+                    return b.ToString();
+                }
+
+                if (a >= 5)
+                {
+                    a = Math.Round(a, 1);
+                }
+                else
+                {
+                    a = Math.Round(a, 2);
+                }
+
+                return a.ToString();
+            }
+            catch
+            {
+                return "";
+            }
+        }
+
+        /// <summary>
+        /// 水深后处理
+        /// </summary>
+        /// <param name="str"></param>
+        /// <returns></returns>
+        public string DepthProcess(object obj)
+        {
+            try
+            {
+                // Same rules as the string overload.
+                double a = Convert.ToDouble(obj);
+                int b;
+                if (a >= 100)
+                {
+                    b = (int)a;
+                    return b.ToString();
+                }
+
+                if (a >= 5)
+                {
+                    a = Math.Round(a, 1);
+                }
+                else
+                {
+                    a = Math.Round(a, 2);
+                }
+
+                return a.ToString();
+            }
+            catch
+            {
+                return "";
+            }
+        }
+
+        /// <summary>
+        /// 河宽后处理
+        /// </summary>
+        /// <param name="str"></param>
+        /// <returns></returns>
+        public string WidthProcess(string str)
+        {
+            try
+            {
+                double a = Convert.ToDouble(str);
+                // The width is first cut to three significant figures. Then it is held to at most
+                // one decimal at 5 and above, or two decimals below 5.
+                a = SignificantFigure(a, 3);
+                if (a >= 5)
+                {
+                    if (AfterPoint(a) > 1)
+                    {
+                        a = Math.Round(a, 1);
+                    }
+                }
+                else
+                {
+                    if (AfterPoint(a) > 2)
+                    {
+                        a = Math.Round(a, 2);
+                    }
+                }
+                return a.ToString();
+            }
+            catch
+            {
+                return "";
+            }
+        }
+
+        /// <summary>
+        /// 河宽后处理
+        /// </summary>
+        /// <param name="str"></param>
+        /// <returns></returns>
+        public string WidthProcess(object obj)
+        {
+            try
+            {
+                double a = Convert.ToDouble(obj);
+                // Same rules as the string overload.
+                a = SignificantFigure(a, 3);
+                if (a >= 5)
+                {
+                    if (AfterPoint(a) > 1)
+                    {
+                        a = Math.Round(a, 1);
+                    }
+                }
+                else
+                {
+                    if (AfterPoint(a) > 2)
+                    {
+                        a = Math.Round(a, 2);
+                    }
+                }
+                return a.ToString();
+            }
+            catch
+            {
+                return "";
+            }
+        }
+
+        /// <summary>
+        /// 流量后处理
+        /// </summary>
+        /// <param name="str"></param>
+        /// <returns></returns>
+        public string DischargeProcess(string str)
+        {
+            try
+            {
+                double a = Convert.ToDouble(str);
+                // The discharge is cut to three significant figures, then held to at most two
+                // decimals.
+                a = SignificantFigure(a, 3);
+                if (AfterPoint(a) > 2)
+                {
+                    a = Math.Round(a, 2);
+                }
+                return a.ToString();
+            }
+            catch
+            {
+                return "";
+            }
+        }
+
+        /// <summary>
+        /// 流量后处理
+        /// </summary>
+        /// <param name="str"></param>
+        /// <returns></returns>
+        public string DischargeProcess(object obj)
+        {
+            try
+            {
+                double a = Convert.ToDouble(obj);
+                // Same rules as the string overload.
+                a = SignificantFigure(a, 3);
+                if (AfterPoint(a) > 2)
+                {
+                    a = Math.Round(a, 2);
+                }
+                return a.ToString();
+            }
+            catch
+            {
+                return "";
+            }
+        }
+
+        /// <summary>
+        /// 相对误差5％的判断
+        /// </summary>
+        /// <param name="str">单次测速流速</param>
+        /// <param name="average">单次平均流速</param>
+        /// <returns></returns>
+        public bool IsErrorOver(string str, string average)
+        {
+            bool istrue = false;
+            try
+            {
+                // This is the relative deviation of the reading's absolute value from the mean.
+                // For example, mean 1.00 with reading -1.06 gives 0.06, which is over 0.05 and so
+                // counts as an error.
+                if (Math.Abs((Convert.ToDouble(average) - Math.Abs(Convert.ToDouble(str))) / Convert.ToDouble(average)) > 0.05)
+                {
+                    istrue = true;
+                }
+            }
+            catch
+            {
+                // A value that cannot be converted is reported as over the limit.
+                istrue = true;
+            }
+            return istrue;
+        }
+
+        /// <summary>
+        /// 单次平均水道转换成的数据
+        /// </summary>
+        /// <param name="str1">左水道值</param>
+        /// <param name="str2">右水道值</param>
+        /// <returns></returns>
+        public string OneTimeAverage(string str1, string str2)
+        {
+            string result = "";
+            double res = 0;
+            try
+            {
+                // When both channels are present, their absolute values are averaged and shown
+                // with three decimals. For example, "0.5" and "-0.7" give "0.600".
+                if (str1 != "" && str1 != null && str2 != "" && str2 != null)
+                {
+                    res = (Math.Abs(Convert.ToDouble(str1)) + Math.Abs(Convert.ToDouble(str2))) / 2;
+                }
+                else if (str1 == "" || str1 == null)
+                {
+                    // When only one channel is present, its text is returned unchanged, without
+                    // taking the absolute value or formatting it.
+                    if (str2 != "" && str2 != null)
+                    {
+                        return str2;
+                    }
+                }
+                else if (str2 == "" || str2 == null)
+                {
+                    return str1;
+                }
+                // This is also reached when both inputs are empty or null, and res stays 0 in that
+                // case, so the result is "0.000".
+                result = res.ToString("F3");
+            }
+            catch
+            {
+                result = "";
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// 总平均流速的后处理
+        /// </summary>
+        /// <param name="str"></param>
+        /// <returns></returns>
+        public string TotalFlowSpeedProcess(string str)
+        {
+            string data = "";
+            try
+            {
+                double a = Convert.ToDouble(str);
+                // Values below 0.1 show three decimals and all others show two. The F format keeps
+                // trailing zeros, so 0.2 gives "0.20".
+                if (a < 0.1)
+                {
+                    a = Math.Round(a, 3);
+                    data = a.ToString("F3");
+                }
+                else
+                {
+                    a = Math.Round(a, 2);
+                    data = a.ToString("F2");
+                }
+            }
+            catch
+            {
+                data = "";
+            }
+            return data;
+        }
+
+        /// <summary>
+        /// 总平均流速的后处理
+        /// </summary>
+        /// <param name="str"></param>
+        /// <returns></returns>
+        public string TotalFlowSpeedProcess(object obj)
+        {
+            string data = "";
+            try
+            {
+                // Same rules as the string overload.
+                double a = Convert.ToDouble(obj);
+                if (a < 0.1)
+                {
+                    a = Math.Round(a, 3);
+                    data = a.ToString("F3");
+                }
+                else
+                {
+                    a = Math.Round(a, 2);
+                    data = a.ToString("F2");
+                }
+            }
+            catch
+            {
+                data = "";
+            }
+            return data;
+        }
+
+        /// <summary>
+        /// 秒数转成时间
+        /// </summary>
+        /// <param name="second"></param>
+        /// <returns></returns>
+        public string SecondConvertToTime(double second)
+        {
+            // The seconds are added to a fixed midnight on day 1, so the "d" part starts at 1. For
+            // example, 90061 seconds gives "2天01时01分01秒".
+            DateTime dateTime = new DateTime(1970, 1, 1, 0, 0, 0);
+            dateTime = dateTime.AddSeconds(second);
+            return dateTime.ToString("d天hh时mm分ss秒");
+        }
+
+        /// <summary>
+        /// 求两个数的平均值
+        /// </summary>
+        /// <param name="num1"></param>
+        /// <param name="num2"></param>
+        /// <returns></returns>
+        public Double AverageNumber(double num1, double num2)
+        {
+            double average = (num1 + num2) / 2;
+            return average;
+        }
+
+        /// <summary>
+        /// 数据平均值
+        /// </summary>
+        /// <param name="datas">数据集合</param>
+        /// <returns></returns>
+        public float DataAverage(float[] datas)
+        {
+            // A null or empty array gives 0 instead of the exception Average would throw.
+            if (datas != null && datas.Length != 0)
+            {
+                return datas.Average();
+            }
+            else
+            {
+                return 0;
+            }
+            
+        }
+
+        /// <summary>
+        /// 数据平均值
+        /// </summary>
+        /// <param name="datas">数据集合</param>
+        /// <returns></returns>
+        public double DataAverage(object[] obj)
+        {
+            double d = 0;
+            for (int i = 0; i < obj.Length; i++)
+            {
+                d += Convert.ToDouble(obj[i]);
+            }
+            // An empty array makes this 0/0 in double, so the result is NaN.
+            return d / obj.Length;
+        }
+
+        /// <summary>
+        /// 计算误差
+        /// </summary>
+        /// <param name="datas">数据集合</param>
+        /// <returns></returns>
+        public float DataError(float[] datas)
+        {
+            // This is the sample standard deviation with n - 1 in the divisor, so it needs at
+            // least two values. For example, {1, 2, 3} has mean 2 and squared deviations summing
+            // to 2, and 2 / 2 = 1 gives a result of 1.
+            float error = (float)Math.Sqrt((float)datas.Sum(d => Math.Pow(d - datas.Average(), 2)) / (datas.Count() - 1));
+            return error;
+        }
+        #endregion
+    }
+}

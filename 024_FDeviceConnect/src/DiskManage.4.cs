@@ -1,0 +1,559 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Resources;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Threading;
+using System.Timers;
+using System.Windows.Forms;
+using FCollector.DataStruct;
+using FCollector.DataStruct.Devices;
+
+namespace FDeviceConnect;
+
+public partial class DiskManage : Form
+{
+	/// <summary>
+	/// This handler deals with one received packet. arg2 selects the packet kind, where 1 is a
+	/// header carrying the name and size and 2 is file data. arg1 holds the bytes, and arg3 is the
+	/// packet index within the current round.
+	/// </summary>
+	private sealed class FileDataClosure
+	{
+		public int arg2;
+
+		public byte[] arg1;
+
+		public DiskManage owner;
+
+		public int arg3;
+
+		internal void OnFileDataReceived(object a, EventArgs e)
+		{
+			try
+			{
+				// The UI culture is set on every call so that resource strings follow the current
+				// language setting on whichever thread raises the event.
+				Thread.CurrentThread.CurrentUICulture = new CultureInfo((IFlowSys.CurrentLanguage == 0) ? "zh-CN" : "en");
+				string info = "";
+				if (arg2 == 1)
+				{
+					List<byte> list = new List<byte>();
+					// An empty packet is ignored and leaves the open file untouched.
+					int num13 = arg1.Length;
+					if (num13 <= 0)
+					{
+						return;
+					}
+					list.AddRange(arg1);
+					List<int> list2 = new List<int>();
+					for (int i = 0; i < num13 - 3; i++)
+					{
+						// The name is taken to start 7 bytes before a fixed four-byte marker and
+						// to end on the marker's last byte. Requiring i >= 7 keeps that start
+						// index at zero or above. Only the first marker found is used.
+						if (i >= 7 && list[i] == 46 && list[i + 1] == 84 && list[i + 2] == 88 && list[i + 3] == 84)
+						{
+							list2.Add(i - 7);
+							list2.Add(i + 3);
+							break;
+						}
+					}
+					if (list2.Count >= 2 && list2[0] > list2[1])
+					{
+						MessageBox.Show(FDeviceConnect.Properties.Resources.strNullFile);
+						return;
+					}
+					// No marker means this is not a header packet. If any byte is nonzero, the
+					// packet is silently ignored. Only an all-zero packet is treated as the end of
+					// the previous transfer: the writer is closed and the name and size are reset.
+					if (list2.Count < 2)
+					{
+						byte[] array = list.ToArray();
+						for (int j = 0; j < array.Length; j++)
+						{
+							if (array[j] != 0)
+							{
+								return;
+							}
+						}
+						info = "上次文件传输未结束,请继续通过DISK_READ_FILE_CMD的回复消息获取剩余文件数据,解发DiskMem24MBReceiveComplete事件以结束文件传输!";
+						owner.ShowProgressBarStatus(100f);
+						owner.tbxProInfo.AppendText(info);
+						if (owner.bwriter != null)
+						{
+							owner.bwriter.Flush();
+							owner.bwriter.Close();
+							owner.bwriter.Dispose();
+							owner.bwriter = null;
+						}
+						owner.FileName = string.Empty;
+						owner.FileSize = -1;
+						return;
+					}
+					// Both ends are inclusive, so the length is end minus start plus one. For
+					// example, a marker at i = 10 gives start 3, end 13 and a length of 11 bytes.
+					int num = list2[1] - list2[0] + 1;
+					// This guard keeps GetRange from throwing when the packet ends before the name
+					// does.
+					if (list.Count < list2[0] + num)
+					{
+						return;
+					}
+					string name = Encoding.ASCII.GetString(list.GetRange(list2[0], num).ToArray());
+					// Names containing path separators or other invalid characters are rejected,
+					// so the output file always lands directly in the directory.
+					if (name.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || name != Path.GetFileName(name))
+					{
+						MessageBox.Show(FDeviceConnect.Properties.Resources.strNullFile);
+						return;
+					}
+					owner.FileName = name;
+					// The size text starts two bytes past the end of the name, skipping one
+					// separator byte. It runs up to the next zero byte. If no zero byte follows,
+					// IndexOf returns -1, the loop adds nothing, and int.Parse throws on the empty
+					// text. That exception ends in the catch below.
+					int num2 = list2[1] + 2;
+					int num3 = list.GetRange(num2, list.Count - num2).IndexOf(0);
+					string text = "";
+					for (int k = num2; k < num2 + num3; k++)
+					{
+						text += Encoding.ASCII.GetString(list.GetRange(k, 1).ToArray());
+					}
+					// The size is hexadecimal ASCII. For example, "1A00" gives 6656 bytes, which
+					// shows as 6.50 KB.
+					owner.FileSize = int.Parse(text, NumberStyles.HexNumber);
+					owner.tsslFileName.Text = owner.FileName;
+					owner.tsslFileSize.Text = (owner.FileSize / 1024f).ToString("0.00");
+					string text2 = owner.directory + "\\" + owner.FileName;
+					if (File.Exists(text2))
+					{
+						// The result is fixed to Yes, so an existing file with the same name is
+						// always deleted. The other branches would pick the first free "n_name"
+						// path instead, such as "1_name".
+						DialogResult result = DialogResult.Yes;
+						switch (result)
+						{
+						case DialogResult.No:
+						{
+							int num7 = 0;
+							while (File.Exists(text2))
+							{
+								num7++;
+								text2 = owner.directory + "\\" + num7 + "_" + owner.FileName;
+							}
+							break;
+						}
+						default:
+						{
+							int num8 = 0;
+							while (File.Exists(text2))
+							{
+								num8++;
+								text2 = owner.directory + "\\" + num8 + "_" + owner.FileName;
+							}
+							break;
+						}
+						case DialogResult.Yes:
+							File.Delete(text2);
+							break;
+						}
+					}
+					// Any writer from an earlier transfer is flushed and released before the new
+					// file is opened with FileMode.Create.
+					if (owner.bwriter != null)
+					{
+						owner.bwriter.Flush();
+						owner.bwriter.Close();
+						owner.bwriter.Dispose();
+						owner.bwriter = null;
+					}
+					owner.bwriter = new BinaryWriter(File.Open(text2, FileMode.Create));
+					info = "发送大文件传输指令成功,正在进行文件读取校验获取文件名与文件大小,文件名:" + owner.FileName + ",文件大小:" + (owner.FileSize / 1024f).ToString("0.00") + "KB" + "!";
+					// Each new file restarts the packet-round counter.
+					owner.curBagNum = 0;
+					owner.tbxProInfo.AppendText(info);
+				}
+				else
+				{
+					// Data packets are dropped until a header has opened a writer. Packet types
+					// other than 1 and 2 are ignored.
+					if (arg2 != 2 || owner.bwriter == null)
+					{
+						return;
+					}
+					owner.bwriter.Write(arg1);
+					// arg3 returning to zero starts a new round. The packet number shown is arg3 +
+					// 256 × curBagNum; for example, arg3 = 5 in round 2 shows as 517.
+					if (arg3 == 0)
+					{
+						owner.curBagNum++;
+					}
+					info = "读取" + (arg3 + owner.curBagNum * 256) + "包数据" + ",数据长度" + (arg1.Length / 1024f).ToString("0.00") + "KB" + "!";
+					owner.tbxProInfo.AppendText(info);
+					// The percentage is computed in integer arithmetic, so it is truncated before
+					// the float cast. A FileSize of zero or less shows 0 instead of dividing by
+					// zero.
+					float num4 = ((owner.FileSize > 0) ? ((float)((arg3 + owner.curBagNum * 255) * arg1.Length * 100 / owner.FileSize)) : 0f);
+					// Values within one point of 100, on either side, are snapped to exactly 100.
+					// For example, 99.5 and 100.4 both become 100.
+					if (100f - num4 < 1f && 100f - num4 > 0f)
+					{
+						num4 = 100f;
+					}
+					else if (num4 - 100f < 1f && num4 - 100f > 0f)
+					{
+						num4 = 100f;
+					}
+					owner.ShowProgressBarStatus(num4);
+				}
+			}
+			catch (Exception ex)
+			{
+				// Errors are passed to the shared reporter, if one is set, instead of being
+				// rethrown. This means a bad packet never stops the event source.
+				string @namespace = MethodBase.GetCurrentMethod().DeclaringType.Namespace;
+				string fullName = MethodBase.GetCurrentMethod().DeclaringType.FullName;
+				string methodName = Convert.ToString(MethodBase.GetCurrentMethod().Name);
+				string muid = @namespace + "." + fullName + "." + methodName;
+				IFlowSys.SendCurRunnningErrInfo?.Invoke(muid, ex);
+			}
+		}
+	}
+
+	private sealed partial class ProgressClosure
+	{
+		/// <summary>
+		/// This holds the progress value and the window that displays it, for a later update.
+		/// </summary>
+		public float ProgValue;
+
+		public DiskManage owner;
+	}
+
+	/// <summary>
+	/// Each of these helpers performs a single cast and property set, or a single event
+	/// subscription. NoInlining keeps each one as its own call. An argument of the wrong type
+	/// throws InvalidCastException.
+	/// </summary>
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void SetMergeIndex(object a, int e)
+	{
+		((ToolStripItem)a).MergeIndex = e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static Color GetWindowColor()
+	{
+		return SystemColors.Window;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void SetBackColor(object a, Color e)
+	{
+		((Control)a).BackColor = e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void SetReadOnly(object a, bool e)
+	{
+		((TextBoxBase)a).ReadOnly = e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static object GetResourceString(object a, object e)
+	{
+		return ((ResourceManager)a).GetString((string)e);
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void SetToolTip(object a, object e, object i)
+	{
+		((ToolTip)a).SetToolTip((Control)e, (string)i);
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void AddDoubleClickHandler(object a, object e)
+	{
+		((Control)a).DoubleClick += (EventHandler)e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static object GetControls(object a)
+	{
+		return ((Control)a).Controls;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void AddControl(object a, object e)
+	{
+		((Control.ControlCollection)a).Add((Control)e);
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void SetSelectedIndex(object a, int e)
+	{
+		((TabControl)a).SelectedIndex = e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static Color GetControlColor()
+	{
+		return SystemColors.Control;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void SetListViewBorderStyle(object a, BorderStyle e)
+	{
+		((ListView)a).BorderStyle = e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void SetCheckBoxes(object a, bool e)
+	{
+		((ListView)a).CheckBoxes = e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void AddColumnHeaders(object a, object e)
+	{
+		((ListView.ColumnHeaderCollection)a).AddRange((ColumnHeader[])e);
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void SetFullRowSelect(object a, bool e)
+	{
+		((ListView)a).FullRowSelect = e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void SetHideSelection(object a, bool e)
+	{
+		((ListView)a).HideSelection = e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void SetOwnerDraw(object a, bool e)
+	{
+		((ListView)a).OwnerDraw = e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void SetSorting(object a, SortOrder e)
+	{
+		((ListView)a).Sorting = e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void SetUseCompatibleStateImageBehavior(object a, bool e)
+	{
+		((ListView)a).UseCompatibleStateImageBehavior = e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void SetView(object a, View e)
+	{
+		((ListView)a).View = e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void AddColumnClickHandler(object a, object e)
+	{
+		((ListView)a).ColumnClick += (ColumnClickEventHandler)e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void AddDrawColumnHeaderHandler(object a, object e)
+	{
+		((ListView)a).DrawColumnHeader += (DrawListViewColumnHeaderEventHandler)e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void AddDrawItemHandler(object a, object e)
+	{
+		((ListView)a).DrawItem += (DrawListViewItemEventHandler)e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void AddDrawSubItemHandler(object a, object e)
+	{
+		((ListView)a).DrawSubItem += (DrawListViewSubItemEventHandler)e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static Color GetMenuBarColor()
+	{
+		return SystemColors.MenuBar;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void SetToolStripBackColor(object a, Color e)
+	{
+		((ToolStrip)a).BackColor = e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static Color GetTransparentColor()
+	{
+		return Color.Transparent;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void SetItemBackColor(object a, Color e)
+	{
+		((ToolStripItem)a).BackColor = e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void SetDisplayStyle(object a, ToolStripItemDisplayStyle e)
+	{
+		((ToolStripItem)a).DisplayStyle = e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static object GetDiskSearchLogo()
+	{
+		return FDeviceConnect.Properties.Resources.DiskSearchLogo;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void SetImage(object a, object e)
+	{
+		((ToolStripItem)a).Image = (Image)e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void AddClickHandler(object a, object e)
+	{
+		((ToolStripItem)a).Click += (EventHandler)e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static object GetOutputAllBtnLogo()
+	{
+		return FDeviceConnect.Properties.Resources.OutputAllBtnLogo;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static object GetDiskCleanBtnLogo()
+	{
+		return FDeviceConnect.Properties.Resources.DiskCleanBtnLogo;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void SetTextBoxBorderStyle(object a, BorderStyle e)
+	{
+		((ToolStripTextBox)a).BorderStyle = e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static object GetChooseBtnLogo()
+	{
+		return FDeviceConnect.Properties.Resources.ChooseBtnLogo;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static object GetCommandDownImage()
+	{
+		return FDeviceConnect.Properties.Resources.CommandDown;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void SetLabelBorderStyle(object a, BorderStyle e)
+	{
+		((Label)a).BorderStyle = e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void SetAutoScaleMode(object a, AutoScaleMode e)
+	{
+		((ContainerControl)a).AutoScaleMode = e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static object GetFormControls(object a)
+	{
+		return ((Control)a).Controls;
+	}
+
+	/// <summary>
+	/// The cast is to DiskManage itself because DoubleBuffered is protected and can only be set
+	/// from inside this class.
+	/// </summary>
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void SetDoubleBuffered(object a, bool e)
+	{
+		((DiskManage)a).DoubleBuffered = e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void SetFormBorderStyle(object a, FormBorderStyle e)
+	{
+		((Form)a).FormBorderStyle = e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void SetMaximizeBox(object a, bool e)
+	{
+		((Form)a).MaximizeBox = e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void SetMinimizeBox(object a, bool e)
+	{
+		((Form)a).MinimizeBox = e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void SetName(object a, object e)
+	{
+		((Control)a).Name = (string)e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void SetShowIcon(object a, bool e)
+	{
+		((Form)a).ShowIcon = e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void AddFormClosedHandler(object a, object e)
+	{
+		((Form)a).FormClosed += (FormClosedEventHandler)e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void AddLoadHandler(object a, object e)
+	{
+		((Form)a).Load += (EventHandler)e;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void ResumeControlLayout(object a, bool e)
+	{
+		((Control)a).ResumeLayout(e);
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void PerformControlLayout(object a)
+	{
+		((Control)a).PerformLayout();
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void ResumeFormLayout(object a, bool e)
+	{
+		((Control)a).ResumeLayout(e);
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal static void PerformFormLayout(object a)
+	{
+		((Control)a).PerformLayout();
+	}
+}

@@ -1,0 +1,6 @@
+namespace FSurveyLib
+{
+    public partial class FSurveyLineOperation
+    {
+    }
+}

@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using FCollector.DataStruct;
+using FCollector.DataStruct.EntityCommon;
+using solteRio.Properties;
+
+namespace solteRio.TestSet
+{
+	public partial class DiskManage : Form
+	{
+		private sealed partial class FileCopier
+		{
+			internal void OnSaveClicked(object sender, EventArgs e)
+			{
+				// BaseName must contain ".bin". Without it, LastIndexOf gives -1 and Remove throws
+				// outside the try block.
+				int num = this.BaseName.LastIndexOf(".bin");
+				this.BaseName = this.BaseName.Remove(num);
+				// Only a file whose name starts with the stripped base name is accepted, so
+				// numbered files from earlier splits still match.
+				if (this.Owner.FileName == string.Empty || !this.Owner.FileName.StartsWith(this.BaseName))
+				{
+					MessageBox.Show(Resources.strFileInfoError);
+					return;
+				}
+				if (!Directory.Exists(this.Owner.directory))
+				{
+					MessageBox.Show(Resources.strFileSavePathError);
+					return;
+				}
+				string arg5 = "";
+				string arg2 = this.Owner.directory + "\\" + this.Owner.FileName;
+				try
+				{
+					byte[] arg3 = this.Buffer;
+					int arg4 = this.DataLength;
+					FileStream fileStream;
+					if (!File.Exists(arg2))
+					{
+						fileStream = File.Create(arg2);
+						arg5 = this.BuildStartMessage();
+						this.Owner.ShowStorageProgressTip(new string[]
+						{
+							arg5
+						}, 1);
+					}
+					else if (new FileInfo(arg2).Length + (long)arg3.Length > (long)arg4)
+					{
+						int num2 = 0;
+						// This finds the first unused numbered name, such as base(1).bin and then
+						// base(2).bin. Owner.FileName is updated, so later blocks append to the
+						// new file.
+						while (File.Exists(arg2))
+						{
+							num2++;
+							string arg = "(" + num2.ToString() + ")";
+							this.Owner.FileName = this.BaseName + arg + ".bin";
+							arg2 = this.Owner.directory + "\\" + this.Owner.FileName;
+						}
+						fileStream = File.Create(arg2);
+						arg5 = this.BuildStartMessage();
+						this.Owner.ShowStorageProgressTip(new string[]
+						{
+							arg5
+						}, 1);
+					}
+					else
+					{
+						fileStream = new FileStream(arg2, FileMode.Append);
+					}
+					fileStream.Write(arg3, 0, arg3.Length);
+					this.Owner.curSize += arg3.Length;
+					fileStream.Flush();
+					fileStream.Close();
+					arg5 = string.Concat(new string[]
+					{
+						"继续写文件",
+						this.Owner.FileName,
+						",已写 ",
+						(arg3.Length / 1024f).ToString("f1"),
+						" KB"
+					});
+					this.Owner.ShowStorageProgressTip(new string[]
+					{
+						arg5
+					}, 1);
+					// Completion needs an exact match. If curSize jumps past FileSize, neither
+					// branch runs.
+					if (this.Owner.curSize == this.Owner.FileSize)
+					{
+						this.Owner.ShowProgressBarStatus(100f);
+						// Both counters are reset so the next transfer starts from zero.
+						this.Owner.curSize = 0;
+						this.Owner.FileSize = 0;
+						this.Owner.ShowStorageProgressTip(new string[]
+						{
+							this.Owner.FileName + (string)GetResourceString(6562) + Resources.strFileWriteOver
+						}, 1);
+					}
+					else if (this.Owner.curSize < this.Owner.FileSize)
+					{
+						// For example, 512 of 2048 bytes written gives 25 percent.
+						this.Owner.ShowProgressBarStatus((float)this.Owner.curSize * 100f / (float)this.Owner.FileSize);
+					}
+				}
+				catch (Exception ex)
+				{
+					string @namespace = MethodBase.GetCurrentMethod().DeclaringType.Namespace;
+					string fullName = MethodBase.GetCurrentMethod().DeclaringType.FullName;
+					string name = MethodBase.GetCurrentMethod().Name;
+					string arg6 = @namespace + "." + fullName + "." + name;
+					// The error is passed to the registered handler with a namespace-qualified
+					// method name. If no handler is set, the exception is dropped.
+					FCollector.DataStruct.IFlowSys.SendCurRunnningErrInfo?.Invoke(arg6, ex);
+				}
+			}
+
+			private string BuildStartMessage()
+			{
+				float sizeKb = this.Owner.FileSize / 1024;
+				return string.Concat(new string[]
+				{
+					"开始写文件",
+					this.Owner.FileName,
+					",文件大小 ",
+					sizeKb.ToString("f1"),
+					" KB"
+				});
+			}
+
+			internal static object GetResourceString(int id)
+			{
+				return ResourceAccess.ResourceLookup.ol99ukmDA(id);
+			}
+		}
+	}
+}

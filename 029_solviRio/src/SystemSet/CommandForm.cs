@@ -1,0 +1,234 @@
+namespace solviRio.SystemSet
+{
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Drawing;
+    using System.Linq;
+    using System.Windows.Forms;
+    using FCollector;
+    using FCollector.DataStruct;
+    using FSurvey;
+    using iHCollector;
+    using iHCollector.Controls;
+    using iHCollector.DataStruct;
+
+    public class CommandForm : Form
+    {
+        private HSurveyLine line;
+        private int m_State;
+        private IContainer components;
+        private Button btCancel;
+        private GroupBox groupBox1;
+        private TextBox txtUser;
+        private Button btSend;
+        private GroupBox gbDefault;
+        private TextBox txtDefault;
+
+        public CommandForm()
+        {
+            this.InitializeComponent();
+        }
+
+        /// <summary>
+        /// States 1, 2 and 3 disable the whole form; only state 0 allows editing the user list.
+        /// </summary>
+        private void InitControl(int state)
+        {
+            switch (state)
+            {
+                case 0:
+                    this.btSend.Visible = false;
+                    this.btCancel.Visible = false;
+                    this.Enabled = true;
+                    this.txtUser.ReadOnly = false;
+                    return;
+
+                case 2:
+                    this.btSend.Visible = false;
+                    this.btCancel.Visible = false;
+                    this.Enabled = false;
+                    this.txtUser.ReadOnly = true;
+                    return;
+
+                case 3:
+                    this.btSend.Visible = true;
+                    this.btCancel.Visible = true;
+                    this.Enabled = false;
+                    this.txtUser.ReadOnly = true;
+                    return;
+
+                case 1:
+                    this.btSend.Visible = false;
+                    this.btCancel.Visible = false;
+                    this.Enabled = false;
+                    this.txtUser.ReadOnly = true;
+                    return;
+            }
+        }
+
+        private void CommandForm_Load(object sender, EventArgs e)
+        {
+            this.GetDefaultCommand();
+        }
+
+        private void GetDefaultCommand()
+        {
+            this.txtDefault.Clear();
+            string[] strArray = (string[]) iHFlowSys.Command.GetDefault();
+            int index = 0;
+            while (index < strArray.Length)
+            {
+                string str = strArray[index];
+                this.txtDefault.AppendText(str);
+                index++;
+            }
+        }
+
+        public void GetLeadingCommand()
+        {
+            bool flag = false;
+            this.txtUser.Clear();
+            string[] strArray = new string[0];
+            float num = 0f;
+            // The literal is compared as it stands; when CurrentData equals it, the list is
+            // rebuilt from CompareCMD even outside state 0.
+            if (this.m_State == 0 || IFlowSys.CurrentData == "Œœ∫£¥“¬Ù¿Ì-P8.0")
+            {
+                strArray = (string[]) iHFlowSys.Command.CompareCMD();
+            }
+            else
+            {
+                strArray = (string[]) IFlowSys.SendCMD.CustomCMD;
+            }
+            // MBBBON takes precedence: if both MBBBON and MBBBOFF are present, flag stays false
+            // and the filter below applies.
+            if (Enumerable.Contains<string>(strArray, "MBBBON"))
+            {
+                flag = false;
+            }
+            else if (Enumerable.Contains<string>(strArray, "MBBBOFF"))
+            {
+                flag = true;
+            }
+            if (iHFlowSys.ProductVersion != null && iHFlowSys.ProductVersion.Length > 2)
+            {
+                // Parses ProductVersion from its third character on; this throws if that part is
+                // not a number. With no usable version, num stays 0, so "O1" is skipped.
+                num = Convert.ToSingle(iHFlowSys.ProductVersion.Substring(2));
+            }
+            int num2 = 0;
+            while (num2 < strArray.Length)
+            {
+                string str = strArray[num2];
+                // "O1" is skipped entirely when the version number is below 2.1, so neither it nor
+                // the CSUG line after it is written.
+                if (!(str == "O1" && num < 2.1))
+                {
+                    if (str.Contains("$GPGGA"))
+                    {
+                        // $GPGGK is always written just before each $GPGGA line, even when GGA
+                        // filtering is active.
+                        this.txtUser.AppendText("$GPGGK\r\n");
+                        this.txtUser.AppendText(str + "\r\n");
+                    }
+                    else if (flag)
+                    {
+                        this.txtUser.AppendText(str + "\r\n");
+                    }
+                    else if (!(str.Contains("GGA") || (str.Contains("GGK") || (str.Contains("GST") || (str.Contains("GLL") || (str.Contains("MBB") || (str.Contains("$GPGLL") || str.Contains("$GPGST"))))))))
+                    {
+                        this.txtUser.AppendText(str + "\r\n");
+                    }
+                    if (str.Contains("O1") && iHFlowSys.ProductVersion != null && iHFlowSys.ProductVersion.Contains("I"))
+                    {
+                        this.txtUser.AppendText("CSUG,UPDATE,START\r\n");
+                    }
+                }
+                num2++;
+            }
+            // $GPGST is appended once at the end, after the filter has removed any earlier GST
+            // lines.
+            this.txtUser.AppendText("$GPGST\r\n");
+        }
+
+        public void btSend_Click(object sender, EventArgs e)
+        {
+            string[] strArray = this.txtUser.Text.Split(new char[] { '\r', '\n' });
+            List<string> list = new List<string>();
+            for (int index = 0; index < strArray.Length; index++)
+            {
+                string item = strArray[index];
+                // Only lines that are exactly empty or begin with "//" are dropped;
+                // whitespace-only lines are kept. Splitting on both '\r' and '\n' leaves an empty
+                // entry for each CRLF, and those are removed here.
+                if (item != "" && !(item.Length >= 2 && item.Substring(0, 2).Equals("//", StringComparison.OrdinalIgnoreCase)))
+                {
+                    list.Add(item);
+                }
+            }
+            // This overwrites the stored custom command set and then saves it next to the
+            // executable.
+            IFlowSys.SendCMD.CustomCMD = list.ToArray();
+            IFlowSys.IFowTask.SaveCommdParam(Application.StartupPath + "\\CommandParam.ini");
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(CommandForm));
+            this.btCancel = new Button();
+            this.groupBox1 = new GroupBox();
+            this.txtUser = new TextBox();
+            this.btSend = new Button();
+            this.gbDefault = new GroupBox();
+            this.txtDefault = new TextBox();
+            this.groupBox1.SuspendLayout();
+            this.gbDefault.SuspendLayout();
+            base.SuspendLayout();
+            resources.ApplyResources(this.btCancel, "btCancel");
+            this.btCancel.Name = "btCancel";
+            this.btCancel.UseVisualStyleBackColor = true;
+            resources.ApplyResources(this.groupBox1, "groupBox1");
+            this.groupBox1.Controls.Add(this.txtUser);
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.TabStop = false;
+            resources.ApplyResources(this.txtUser, "txtUser");
+            this.txtUser.Name = "txtUser";
+            resources.ApplyResources(this.btSend, "btSend");
+            this.btSend.Name = "btSend";
+            this.btSend.UseVisualStyleBackColor = true;
+            this.btSend.Click += new EventHandler(this.btSend_Click);
+            resources.ApplyResources(this.gbDefault, "gbDefault");
+            this.gbDefault.Controls.Add(this.txtDefault);
+            this.gbDefault.Name = "gbDefault";
+            this.gbDefault.TabStop = false;
+            resources.ApplyResources(this.txtDefault, "txtDefault");
+            this.txtDefault.ForeColor = Color.Gray;
+            this.txtDefault.Name = "txtDefault";
+            this.txtDefault.ReadOnly = true;
+            resources.ApplyResources(this, "$this");
+            base.AutoScaleMode = AutoScaleMode.Font;
+            base.Controls.Add(this.gbDefault);
+            base.Controls.Add(this.btSend);
+            base.Controls.Add(this.groupBox1);
+            base.Controls.Add(this.btCancel);
+            base.Name = "CommandForm";
+            base.ShowIcon = false;
+            base.Load += new EventHandler(this.CommandForm_Load);
+            this.groupBox1.ResumeLayout(false);
+            this.groupBox1.PerformLayout();
+            this.gbDefault.ResumeLayout(false);
+            this.gbDefault.PerformLayout();
+            base.ResumeLayout(false);
+        }
+    }
+}

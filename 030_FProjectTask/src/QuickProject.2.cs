@@ -1,0 +1,297 @@
+using FCollector;
+using FCollector.DataStruct;
+using FCollector.Functions;
+using FDeviceConnect;
+using FDeviceDriver;
+using FDeviceDriver.iFlowDevice;
+using FSurvey.FSceneMeasureDataManage;
+using ShareResource;
+using System;
+using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using WeifenLuo.WinFormsUI.Docking;
+
+namespace FProjectTask
+{
+	public partial class QuickProject : Form
+	{
+		/// <summary>
+		/// Reads a measurement number from a command of the exact form "MS,n" with one to three
+		/// digits, case-insensitive; anything else, including null or blank input, gives -1.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static int ParseMsNum(object msCmd)
+		{
+			string text = Convert.ToString(msCmd);
+			if (string.IsNullOrWhiteSpace(text))
+			{
+				return -1;
+			}
+			Match match = Regex.Match(text, "^MS,(\\d{1,3})$", RegexOptions.IgnoreCase);
+			if (!match.Success)
+			{
+				return -1;
+			}
+			int num;
+			if (!int.TryParse(match.Groups[1].Value, out num))
+			{
+				return -1;
+			}
+			// Three digits cap the value at 999, so only "MS,0" or "MS,00" actually changes here,
+			// rising to 1.
+			return QuickProject.NormalizeMsNum(num);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static int NormalizeMsNum(int num)
+		{
+			if (num < 1)
+			{
+				return 1;
+			}
+			if (num > 999)
+			{
+				return 999;
+			}
+			return num;
+		}
+
+		/// <summary>
+		/// Returns the largest trailing number among names like "abc_12.mdb" found anywhere in the
+		/// text, or -1 when there are none; a number too large for int fails TryParse and is
+		/// skipped.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private int ParseMaxFileNumberFromContent(string content)
+		{
+			if (string.IsNullOrEmpty(content))
+			{
+				return -1;
+			}
+			int num = -1;
+			foreach (Match match in Regex.Matches(content, "\\d{3}_(\\d+)\\.mdb", RegexOptions.IgnoreCase))
+			{
+				int num2;
+				if (int.TryParse(match.Groups[1].Value, out num2) && num2 > num)
+				{
+					num = num2;
+				}
+			}
+			return num;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void InitStartEdgeSet()
+		{
+			// When the last edge was 1, the start and end pairs are read crosswise (index 1 as
+			// start, index 0 as end), so the form always starts from the opposite bank.
+			if (IFlowSys.LastEdgeValue == 1)
+			{
+				this.cmbStartEdge.SelectedIndex = 0;
+				this.numStartDist.Value = Convert.ToDecimal(IFlowSys.IFowTask.ParaSet.Dist[1]);
+				this.numEndDist.Value = Convert.ToDecimal(IFlowSys.IFowTask.ParaSet.Dist[0]);
+				this.numStartWaterLevel.Value = Convert.ToDecimal(IFlowSys.curWaterLevel[1]);
+				this.numEndWaterLevel.Value = Convert.ToDecimal(IFlowSys.curWaterLevel[0]);
+				// Discharge method, edge depth and vertical coefficient fields are only filled for
+				// software type 1.
+				if (this.iFlowSoftType == 1)
+				{
+					this.cbFlowCaculate.SelectedIndex = IFlowSys.DischargeMethod;
+					this.numStartDepth.Value = Convert.ToDecimal(IFlowSys.EdgeDepth[1]);
+					this.numEndDepth.Value = Convert.ToDecimal(IFlowSys.EdgeDepth[0]);
+					this.numStartType.Value = Convert.ToDecimal(IFlowSys.VerticalAlpha[1]);
+					this.numEndType.Value = Convert.ToDecimal(IFlowSys.VerticalAlpha[0]);
+				}
+			}
+			else
+			{
+				this.cmbStartEdge.SelectedIndex = 1;
+				this.numStartDist.Value = Convert.ToDecimal(IFlowSys.IFowTask.ParaSet.Dist[0]);
+				this.numEndDist.Value = Convert.ToDecimal(IFlowSys.IFowTask.ParaSet.Dist[1]);
+				this.numStartWaterLevel.Value = Convert.ToDecimal(IFlowSys.curWaterLevel[0]);
+				this.numEndWaterLevel.Value = Convert.ToDecimal(IFlowSys.curWaterLevel[1]);
+				if (this.iFlowSoftType == 1)
+				{
+					this.cbFlowCaculate.SelectedIndex = IFlowSys.DischargeMethod;
+					this.numStartDepth.Value = Convert.ToDecimal(IFlowSys.EdgeDepth[0]);
+					this.numEndDepth.Value = Convert.ToDecimal(IFlowSys.EdgeDepth[1]);
+					this.numStartType.Value = Convert.ToDecimal(IFlowSys.VerticalAlpha[0]);
+					this.numEndType.Value = Convert.ToDecimal(IFlowSys.VerticalAlpha[1]);
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void btnBrowse_Click(object sender, EventArgs e)
+		{
+			FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
+			folderBrowserDialog.SelectedPath = this.filePath;
+			folderBrowserDialog.ShowNewFolderButton = true;
+			if (folderBrowserDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+			{
+				this.tbxFilePath.Text = folderBrowserDialog.SelectedPath;
+				this.filePath = folderBrowserDialog.SelectedPath;
+				IFlowSys.FileHistoryPath = folderBrowserDialog.SelectedPath;
+				// Persist the folder before refreshing the preview so the next session opens in
+				// the same place.
+				ReservoirBoatProCommHelper.SaveProjectParmeterConfig(new LastConfig(Application.StartupPath + "\\iFlowConfig.ini"), "iFlowPara", "ProjectPath", IFlowSys.FileHistoryPath.ToString());
+				this.UpdateFilePreviewInfo();
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void UpdateFilePreviewInfo()
+		{
+			this.measureNum = GetNextMeasureNum(this.iFlowProjectName, this.spacer, this.filePath);
+			this.FileName = this.iFlowProjectName + this.spacer + this.measureNum.ToString();
+			string text = "-";
+			// The preview is only an example path: "-" fills the middle segment and the file index
+			// is shown as 1.
+			string text3 = string.Concat(new string[]
+			{
+				this.filePath,
+				"\\",
+				this.FileName,
+				"_",
+				text,
+				this.spacer,
+				"1.mdb"
+			});
+			this.tbxProjectFileName.Text = this.FileName;
+			this.tbxFileScan.Text = text3;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void tbxProjectFileName_TextChanged(object sender, EventArgs e)
+		{
+			if (string.Compare(this.tbxProjectFileName.Text, "") != 0)
+			{
+				string text = this.tbxFileScan.Text;
+				if (text.Contains("\\"))
+				{
+					string[] array = text.Split(new char[] { '\\' });
+					if (array != null)
+					{
+						if (array.Length != 0)
+						{
+							for (int j = 0; j < array.Length; j++)
+							{
+								// The first segment after position 0 that contains ':' is taken as
+								// the marker, and the segment before it is swapped for the typed
+								// project name; when no such segment exists the path is rebuilt
+								// unchanged.
+								if (array[j].Contains(":") && j > 0)
+								{
+									array[j - 1] = this.tbxProjectFileName.Text;
+									break;
+								}
+							}
+							for (int i = 0; i < array.Length; i++)
+							{
+								if (i == 0)
+								{
+									text = array[i];
+								}
+								else
+								{
+									text = text + "\\" + array[i];
+								}
+							}
+							this.tbxFileScan.Text = text;
+						}
+					}
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void chkTransducerDepthFromSensor_CheckedChanged(object sender, EventArgs e)
+		{
+			// Depth is converted with the current unit and scaled by 10, e.g. 1.5 at unit 1 gives
+			// "15", padded to "00015".
+			double num = (double)this.nudTransducerDepthSet.Value * (double)IFlowSys.IFowTask.CurUnit * 10.0;
+			string text = num.ToString();
+			if (!this.chkTransducerDepthFromSensor.Checked)
+			{
+				this.nudTransducerDepthSet.Enabled = true;
+				this.iflowSendCMD.SetValue = "*SET,S,D," + text.PadLeft(5, '0');
+			}
+			else
+			{
+				this.nudTransducerDepthSet.Enabled = false;
+				this.iflowSendCMD.SetValue = "*SET,S,D,Head";
+			}
+			// Index 3 of the command text is overwritten with '1' for sensor depth or '0' for a
+			// fixed depth; this happens after the command is built so the flag always matches the
+			// checkbox.
+			this.iflowSendCMD.SetValue = this.GetStrReplace(this.iflowSendCMD.SetValue, 3, this.chkTransducerDepthFromSensor.Checked ? '1' : '0');
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private string GetStrReplace(string strCMD, int index, char value)
+		{
+			char[] array = strCMD.ToCharArray();
+			array[index] = value;
+			return new string(array);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void EZToDataOutParams(string EZCommand)
+		{
+			string text = this.GetStrFromCommand(EZCommand);
+			// The second character after the first digit is the sensor-depth flag; an empty or
+			// digit-free command gives text with fewer than two characters, and this index then
+			// throws.
+			if (text[1] == '1')
+			{
+				this.chkTransducerDepthFromSensor.Checked = true;
+			}
+			else
+			{
+				this.chkTransducerDepthFromSensor.Checked = false;
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private string GetStrFromCommand(string strCMD)
+		{
+			string text;
+			if (strCMD != string.Empty)
+			{
+				char[] array = strCMD.ToCharArray();
+				// When no digit is found the start stays at 0 and the whole command is returned.
+				int num = 0;
+				for (int i = 0; i < array.Length; i++)
+				{
+					int num2;
+					if (int.TryParse(array[i].ToString(), out num2))
+					{
+						num = i;
+						break;
+					}
+				}
+				text = strCMD.Substring(num);
+				return text;
+			}
+			text = "";
+			return text;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void nudTransducerDepthSet_Leave(object sender, EventArgs e)
+		{
+			// A cleared box is reset to zero so that Value and the displayed text agree before the
+			// depth is saved and sent.
+			if (string.IsNullOrEmpty(this.nudTransducerDepthSet.Text))
+			{
+				this.nudTransducerDepthSet.Value = decimal.Zero;
+				this.nudTransducerDepthSet.Text = "0";
+			}
+			float num = (float)this.nudTransducerDepthSet.Value;
+			num = (float)((double)num * (double)IFlowSys.IFowTask.CurUnit);
+			IFlowSys.IFowTask.ParaSet.Dadcp = num;
+			this.iflowSendCMD.SetValue = "*SET,S,D," + Convert.ToDouble(num * 10f).ToString().PadLeft(5, '0');
+		}
+	}
+}

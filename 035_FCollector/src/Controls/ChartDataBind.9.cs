@@ -1,0 +1,6 @@
+namespace FCollector.Controls
+{
+    public partial class ChartDataBind
+    {
+    }
+}

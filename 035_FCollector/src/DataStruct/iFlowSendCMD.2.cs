@@ -1,0 +1,708 @@
+namespace FCollector.DataStruct
+{
+    public partial class iFlowSendCMD
+    {
+        /// <summary>
+        /// 部构编码
+        /// </summary>
+        public string EH
+        {
+            // Every property in this class is a plain pass-through to its own field, with no
+            // trimming, validation or change notification, so a value read back is exactly the
+            // value last assigned, null included.
+            get { return mj; }
+            set { mj = value; }
+        }
+
+        /// <summary>
+        /// 网号1
+        /// </summary>
+        public string EN
+        {
+            get { return mk; }
+            set { mk = value; }
+        }
+
+        /// <summary>
+        /// 文件存档文件名
+        /// </summary>
+        public string EP
+        {
+            get { return ml; }
+            set { ml = value; }
+        }
+
+        /// <summary>
+        /// 系统状态量
+        /// </summary>
+        public string ER
+        {
+            // The system status value is stored as an opaque string; its format is not checked on
+            // assignment.
+            get { return mm; }
+            set { mm = value; }
+        }
+
+        /// <summary>
+        /// A3
+        /// </summary>
+        public string ES
+        {
+            get { return mn; }
+            set { mn = value; }
+        }
+
+        /// <summary>
+        /// A4
+        /// </summary>
+        public string ET
+        {
+            get { return mo; }
+            set { mo = value; }
+        }
+
+        /// <summary>
+        /// 采集机状态量
+        /// </summary>
+        public string EU
+        {
+            // The collector status value is stored as given, with no check that it matches any
+            // expected format.
+            get { return mp; }
+            set { mp = value; }
+        }
+
+        /// <summary>
+        /// B2
+        /// </summary>
+        public string EV
+        {
+            get { return mq; }
+            set { mq = value; }
+        }
+
+        /// <summary>
+        /// C1
+        /// </summary>
+        public string EX
+        {
+            get { return mr; }
+            set { mr = value; }
+        }
+
+        /// <summary>
+        /// 网关测试计时长度(s)
+        /// </summary>
+        public string EZ
+        {
+            // The gateway test duration in seconds is held as a string with no range check, so
+            // zero, negative or non-numeric input passes through and must be rejected where the
+            // timer is set.
+            get { return ms; }
+            set { ms = value; }
+        }
+
+        /// <summary>
+        /// 网关状态量
+        /// </summary>
+        public string ME
+        {
+            // The gateway status value is stored as given, just like the other status strings.
+            get { return mt; }
+            set { mt = value; }
+        }
+
+        /// <summary>
+        /// 备注4
+        /// </summary>
+        public string MM
+        {
+            get { return mu; }
+            set { mu = value; }
+        }
+
+        /// <summary>
+        /// 备注3
+        /// </summary>
+        public string MR
+        {
+            get { return mv; }
+            set { mv = value; }
+        }
+
+        /// <summary>
+        /// 备注5
+        /// </summary>
+        public string MS
+        {
+            get { return mw; }
+            set { mw = value; }
+        }
+
+        /// <summary>
+        /// 备注6
+        /// </summary>
+        public string MZ
+        {
+            get { return mx; }
+            set { mx = value; }
+        }
+
+        /// <summary>
+        /// 采集终端网段
+        /// </summary>
+        public string MT
+        {
+            // The terminal network segment is not validated as an address or mask when assigned.
+            get { return my; }
+            set { my = value; }
+        }
+
+        /// <summary>
+        /// 参数
+        /// </summary>
+        public string PA
+        {
+            get { return mz; }
+            set { mz = value; }
+        }
+
+        /// <summary>
+        /// 透传方式
+        /// </summary>
+        public string PC
+        {
+            // The transparent-transmission mode is free text here, so an unknown mode is accepted
+            // on assignment and only fails, if at all, where it is interpreted.
+            get { return na; }
+            set { na = value; }
+        }
+
+        /// <summary>
+        /// H1
+        /// </summary>
+        public string PD
+        {
+            get { return nb; }
+            set { nb = value; }
+        }
+
+        /// <summary>
+        /// SG
+        /// </summary>
+        public string PS
+        {
+            get { return nc; }
+            set { nc = value; }
+        }
+
+        /// <summary>
+        /// 以太网端口 采集模块
+        /// </summary>
+        public string PTXX
+        {
+            get { return nd; }
+            set { nd = value; }
+        }
+
+        /// <summary>
+        /// 5510度电表
+        /// </summary>
+        public string PT55
+        {
+            get { return ne; }
+            set { ne = value; }
+        }
+
+        /// <summary>
+        /// 5510A
+        /// </summary>
+        public string PT56
+        {
+            get { return nf; }
+            set { nf = value; }
+        }
+
+        /// <summary>
+        /// sc1控制命令码
+        /// </summary>
+        public string SC
+        {
+            get { return ng; }
+            set { ng = value; }
+        }
+
+        /// <summary>
+        /// sv1
+        /// </summary>
+        public string SV
+        {
+            get { return nh; }
+            set { nh = value; }
+        }
+
+        /// <summary>
+        /// AB1刷卡器
+        /// </summary>
+        public string TB
+        {
+            get { return ni; }
+            set { ni = value; }
+        }
+
+        /// <summary>
+        /// 验证位
+        /// </summary>
+        public string TC
+        {
+            get { return nj; }
+            set { nj = value; }
+        }
+
+        /// <summary>
+        /// AE1 透明传输,数据传输标志
+        /// </summary>
+        public string TE
+        {
+            get { return nk; }
+            set { nk = value; }
+        }
+
+        /// <summary>
+        /// AF1
+        /// </summary>
+        public string TF
+        {
+            get { return nl; }
+            set { nl = value; }
+        }
+
+        /// <summary>
+        /// 密文
+        /// </summary>
+        public string TP
+        {
+            // Ciphertext is held as a string and passed through untouched; no encoding or decoding
+            // happens in this accessor.
+            get { return nm; }
+            set { nm = value; }
+        }
+
+        /// <summary>
+        /// 安全令牌 测试验证
+        /// </summary>
+        public string TS
+        {
+            // The security token is kept in the same plain field style as the other settings, with
+            // no masking on read.
+            get { return nn; }
+            set { nn = value; }
+        }
+
+        /// <summary>
+        /// UD
+        /// </summary>
+        public string UD
+        {
+            get { return no; }
+            set { no = value; }
+        }
+
+        /// <summary>
+        /// 路由透传模式
+        /// </summary>
+        public string UF
+        {
+            // The routing transparent-transmission mode is stored without validation, like PC.
+            get { return np; }
+            set { np = value; }
+        }
+
+        /// <summary>
+        /// AB1
+        /// </summary>
+        public string WA
+        {
+            get { return nq; }
+            set { nq = value; }
+        }
+
+        /// <summary>
+        /// AC1
+        /// </summary>
+        public string WC
+        {
+            get { return nr; }
+            set { nr = value; }
+        }
+
+        /// <summary>
+        /// AD1
+        /// </summary>
+        public string WD
+        {
+            get { return ns; }
+            set { ns = value; }
+        }
+
+        /// <summary>
+        /// AE1
+        /// </summary>
+        public string WE
+        {
+            get { return nt; }
+            set { nt = value; }
+        }
+
+        /// <summary>
+        /// AF1
+        /// </summary>
+        public string WF
+        {
+            get { return nu; }
+            set { nu = value; }
+        }
+
+        /// <summary>
+        /// 类别
+        /// </summary>
+        public string WM
+        {
+            get { return nv; }
+            set { nv = value; }
+        }
+
+        /// <summary>
+        /// 端0自定义
+        /// </summary>
+        public string WN
+        {
+            get { return nw; }
+            set { nw = value; }
+        }
+
+        /// <summary>
+        /// 自定义
+        /// </summary>
+        public string WP
+        {
+            get { return nx; }
+            set { nx = value; }
+        }
+
+        /// <summary>
+        /// WRD 端口0
+        /// </summary>
+        public string WR
+        {
+            get { return ny; }
+            set { ny = value; }
+        }
+
+        /// <summary>
+        /// SC
+        /// </summary>
+        public string WS
+        {
+            get { return nz; }
+            set { nz = value; }
+        }
+
+        /// <summary>
+        /// SV
+        /// </summary>
+        public string WV
+        {
+            get { return oa; }
+            set { oa = value; }
+        }
+
+        /// <summary>
+        /// AB
+        /// </summary>
+        public string WX
+        {
+            get { return ob; }
+            set { ob = value; }
+        }
+
+        /// <summary>
+        /// ZD=0端口定时命名
+        /// </summary>
+        public string ZD
+        {
+            // The scheduled command for port 0 is stored verbatim, with no check of its syntax.
+            get { return oc; }
+            set { oc = value; }
+        }
+
+        /// <summary>
+        /// ZD=0端口1定时命名
+        /// </summary>
+        public string ZP
+        {
+            // The scheduled command for port 1 follows the same rule as ZD.
+            get { return od; }
+            set { od = value; }
+        }
+
+        /// <summary>
+        /// 波特率
+        /// </summary>
+        public string KP
+        {
+            // The baud rate is kept as text and never parsed here, so an empty or non-numeric
+            // value is stored unchanged; whoever opens the serial port must convert and validate
+            // it.
+            get { return oe; }
+            set { oe = value; }
+        }
+        /// <summary>
+        /// BF
+        /// </summary>
+        public string KD
+        {
+            get { return of; }
+            set { of = value; }
+        }
+
+        /// <summary>
+        /// BH
+        /// </summary>
+        public string KF
+        {
+            get { return og; }
+            set { og = value; }
+        }
+
+        /// <summary>
+        /// CV
+        /// </summary>
+        public string KV
+        {
+            get { return oh; }
+            set { oh = value; }
+        }
+
+        /// <summary>
+        /// CS
+        /// </summary>
+        public string KS
+        {
+            get { return oi; }
+            set { oi = value; }
+        }
+
+        /// <summary>
+        /// CN
+        /// </summary>
+        public string KN
+        {
+            get { return oj; }
+            set { oj = value; }
+        }
+
+        /// <summary>
+        /// AT
+        /// </summary>
+        public string GT
+        {
+            get { return ok; }
+            set { ok = value; }
+        }
+
+        /// <summary>
+        /// AE
+        /// </summary>
+        public string GE
+        {
+            get { return ol; }
+            set { ol = value; }
+        }
+
+        /// <summary>
+        /// 本地参数-备注1-备注40
+        /// </summary>
+        public string[] CustomCMD
+        {
+            // The getter hands back the stored array itself, not a copy, so changing an element
+            // through it changes the list held here; the setter keeps the caller's reference the
+            // same way, and null is accepted.
+            get { return om; }
+            set { om = value; }
+        }
+
+        /// <summary>
+        /// 项目参数1、用于传输项目中特殊要求的命令，类似发送Excel参数备注项
+        /// </summary>
+        public string[] ProjectCMD
+        {
+            get
+            {
+                // Same reference sharing as CustomCMD: the returned array is the stored instance,
+                // so edits to its elements show up in every later read of ProjectCMD.
+                return oo;
+            }
+            set
+            {
+                // No length or content check is made, so a null, empty or partly null array is
+                // stored as given and readers must handle each case.
+                oo = value;
+            }
+        }
+
+        public string QA
+        {
+            get
+            {
+                return op;
+            }
+            set
+            {
+                op = value;
+            }
+        }
+
+        /// <summary>
+        /// QB
+        /// </summary>
+        public string QB
+        {
+            get
+            {
+                return oq;
+            }
+            set
+            {
+                oq = value;
+            }
+        }
+
+        /// <summary>
+        /// 协议头
+        /// </summary>
+        public string QC
+        {
+            get
+            {
+                // The protocol header is stored exactly as set; any framing or length rule must be
+                // enforced by the code that builds the message.
+                return os;
+            }
+            set
+            {
+                os = value;
+            }
+        }
+
+        /// <summary>
+        /// 转发格式
+        /// </summary>
+        public string QD
+        {
+            get
+            {
+                // The forwarding format is stored as free text and checked nowhere in this
+                // accessor.
+                return ot;
+            }
+            set
+            {
+                ot = value;
+            }
+        }
+
+        /// <summary>
+        /// 网关支持
+        /// </summary>
+        public string QG
+        {
+            get
+            {
+                return ou;
+            }
+            set
+            {
+                ou = value;
+            }
+        }
+
+        /// <summary>
+        /// 网关最大列数
+        /// </summary>
+        public string QH
+        {
+            // The maximum column count is stored as text without conversion, so callers that size
+            // tables from it must parse it and handle empty or invalid values.
+            get
+            {
+                return ov;
+            }
+            set
+            {
+                ov = value;
+            }
+        }
+
+        /// <summary>
+        /// Number
+        /// </summary>
+        public string QK
+        {
+            get
+            {
+                return ow;
+            }
+            set
+            {
+                ow = value;
+            }
+        }
+
+        /// <summary>
+        /// 总参数
+        /// </summary>
+        public string QL
+        {
+            get
+            {
+                return ox;
+            }
+            set
+            {
+                ox = value;
+            }
+        }
+
+        public string QM
+        {
+            get
+            {
+                return oy;
+            }
+            set
+            {
+                oy = value;
+            }
+        }
+
+        /// <summary>
+        /// 报文修改中，L1参数
+        /// </summary>
+        public string QN
+        {
+            get
+            {
+                // The L1 parameter used during message editing is held as given, with no
+                // validation on assignment.
+                return oz;
+            }
+            set
+            {
+                oz = value;
+            }
+        }
+
+
+    }
+}

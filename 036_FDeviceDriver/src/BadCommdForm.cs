@@ -1,0 +1,26 @@
+using System;
+using System.Windows.Forms;
+
+namespace FDeviceDriver
+{
+    public partial class BadCommdForm : Form
+    {
+        public BadCommdForm()
+        {
+            InitializeComponent();
+        }
+
+        private void BadCommdForm_Load(object sender, EventArgs e)
+        {
+            this.ShowIcon = false;
+            // Starts empty so the label is blank when no command was rejected; each entry then
+            // adds one line ending in CRLF.
+            string str = "";
+            foreach (var item in FCollector.DataStruct.IFlowSys.BadCommdList)
+            {
+                str = str + item + "\r\n";
+            }
+            lblbadcommdvalue.Text = str;
+        }
+    }
+}

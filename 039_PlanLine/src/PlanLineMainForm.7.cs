@@ -1,0 +1,43 @@
+using Collector;
+using Survey;
+using System;
+using System.Windows.Forms;
+
+namespace PlanLine
+{
+    public partial class PlanLineMainForm : BaseForm
+    {
+        private void chartLayersViewer_MouseDoubleClick(object sender, MouseEventArgs e)
+        {
+            if (e.Button != MouseButtons.Left)
+            {
+                return;
+            }
+            // Only PlanDraw and MapDraw respond; other operations ignore the double-click.
+            if (chartLayersViewer.Operation == Operation.PlanDraw)
+            {
+                ShowPlanDrawform();
+                return;
+            }
+            if (chartLayersViewer.Operation != Operation.MapDraw)
+            {
+                return;
+            }
+            CloseForms();
+        }
+
+        private void chartLayersViewer_MouseEnter(object sender, EventArgs e)
+        {
+            // Entering the map view always aborts any operation in progress, before a double-click
+            // can act.
+            chartLayersViewer.AbortOperation();
+        }
+
+        private void planDrawform_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            // Clearing the field lets the next plan-draw double-click see no open window, so a
+            // closed form is never reused.
+            planDrawform = null;
+        }
+    }
+}

@@ -1,0 +1,366 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Windows.Forms;
+using WeifenLuo.WinFormsUI.Docking;
+
+using System.Linq;
+
+using DataEvents;
+using DeviceDriver;
+using FCollector.DataStruct;
+using FCollector.Functions;
+using FDeviceConnect;
+using FProjectTask;
+using FReport;
+using FSurvey;
+using FSurvey.Controls;
+using FSurveyLib;
+using Guard;
+using HCollector;
+using ParamManager;
+using WareSetter;
+using WareSetter.Controls;
+
+namespace IFlow
+{
+    public partial class MainForm : Form
+    {
+        /// <summary>
+        /// Runs when the selected project changes. The project is reset here on the UI thread, then
+        /// its survey files load on a background thread so the window stays responsive.
+        /// </summary>
+        void ProjectInfo_OnProjectChange()
+        {
+            this.InitProject();
+            thread = new Thread(LoadSurveyProject);
+            // The worker copies the UI thread's cultures so the text and number formats it
+            // produces match the rest of the window.
+            thread.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
+            thread.CurrentCulture = Thread.CurrentThread.CurrentCulture;
+            // As a background thread it does not keep the process alive when the main window
+            // closes.
+            thread.IsBackground = true;
+            thread.Start();
+        }
+
+        //显示文件加载进度
+        void SurveyManager_OnLoadingFile(int arg1, int arg2)
+        {
+            // Progress is only applied when raised from a worker thread. A call made on the UI
+            // thread changes nothing.
+            if (this.InvokeRequired)
+                this.BeginInvoke(new EventHandler(delegate
+                {
+                    // Maximum is set before Value so that Value stays within range as the total
+                    // grows.
+                    solviRio.Maximum = arg2;
+                    solviRio.Value = arg1;
+                    statLoadProgress.Text = string.Format("正在加载文件({0}/{1})", arg1, arg2);
+                    // The status label stays visible while files remain and hides once the count
+                    // reaches the total, for example 12 of 12.
+                    statLoadProgress.Visible = arg1 != arg2;
+                }));
+        }
+
+        private void SurveyManager_OnLoadingFileErrTip(List<string> ErrorLineList)
+        {
+            // The error list dialog opens only when raised off the UI thread. BeginInvoke queues
+            // it, so the loading thread is not blocked while the dialog is open.
+            if (this.InvokeRequired)
+                this.BeginInvoke(new EventHandler(delegate
+                {
+                    ErrorLineListForm f = new ErrorLineListForm();
+                    // Each failing line goes on its own row, joined with Windows line breaks.
+                    f.ErrorLineStr = string.Join("\r\n", ErrorLineList.ConvertAll(p => p));
+                    f.ShowDialog();
+                }));
+
+        }
+        /// <summary>
+        /// Releases the current survey manager, if any.
+        /// </summary>
+        void ResetSurveylineManager()
+        {
+            if (surveyManager != null)
+                DisposeLineManager(surveyManager);
+        }
+
+        #region 菜单事件
+
+        private void tsmiConnect_Click(object sender, EventArgs e)
+        {
+            tsbDeviceConnect.PerformClick();
+        }
+
+        private void tsmiSerialOutput_Click(object sender, EventArgs e)
+        {
+            using (SerialOutputSetting f = new SerialOutputSetting(this.outDataPorts))
+            {
+                if (f.ShowDialog() == DialogResult.OK)
+                {
+                    // The port settings are replaced only when the dialog is confirmed with OK.
+                    // Cancel keeps the previous ports.
+                    outDataPorts = f.GetResultAsOutDataPort();
+                    UpdateOutputDeviceSetting();
+                }
+            }
+        }
+
+        private void tsmiNetDataSave_Click(object sender, EventArgs e)
+        {
+            using (NetDataSaveSetting f = new NetDataSaveSetting())
+            {
+                f.ShowDialog();
+            }
+        }
+
+        private void tsmiSaveSetting_Click(object sender, EventArgs e)
+        {
+            using (FResult.Controls.StorageSetting f = new FResult.Controls.StorageSetting())
+            {
+                f.ShowDialog();
+            }
+        }
+
+        private void tsmiCacheSetting_Click(object sender, EventArgs e)
+        {
+            using (CacheSettingForm f = new CacheSettingForm())
+            {
+                f.ShowDialog();
+            }
+        }
+
+        private void tsmiCollectData_Click(object sender, EventArgs e)
+        {
+            // The ping counter restarts each time a collection view is opened.
+            pingIndex = 0;
+            CollectDataForm m = new CollectDataForm();
+            // In every view-opening handler, a non-zero modeFlag means docking layout and zero
+            // means a classic MDI child window.
+            if (this.modeFlag != 0)
+            {
+                FloatPanelShow(m);
+            }
+            else
+            {
+                m.MdiParent = this;
+                m.Show();
+            }
+        }
+
+        private void tsmiCommandLog_Click(object sender, EventArgs e)
+        {
+            CommandLogForm m = new CommandLogForm();
+            if (this.modeFlag != 0)
+            {
+                ShowCommandLog(m);
+            }
+            else
+            {
+                m.MdiParent = this;
+                m.Show();
+            }
+        }
+
+        private void tsmiCurrentConfig_Click(object sender, EventArgs e)
+        {
+            ConfigActiveForm f = new ConfigActiveForm();
+            if (this.modeFlag != 0)
+            {
+                FloatPanelShow(f);
+            }
+            else
+            {
+                f.MdiParent = this;
+                f.Show();
+            }
+        }
+
+        private void tsmiMeasureManage_Click(object sender, EventArgs e)
+        {
+            // A new project view is created on every click, built around the current survey
+            // manager.
+            projectInfo = new ProjectInfo(surveyManager);
+            if (this.modeFlag != 0)
+            {
+                projectInfo.Show(dockPanel1, DockState.DockLeft);
+            }
+            else
+            {
+                projectInfo.MdiParent = this;
+                projectInfo.Show();
+            }
+        }
+        #endregion
+        #region 生成报告
+        private void tsmiSummary_Click(object sender, EventArgs e)
+        {
+            List<FSurveyLine> surveyLines;
+            if (surveyManager == null)
+            {
+                MessageBox.Show(GetNullProjectMessage());
+                return;
+            }
+            surveyLines = new List<FSurveyLine>();
+            // While the primary survey is not finished, every loaded line goes into the summary.
+            // Once it is finished, only selected lines are used, and the current line is left out.
+            if (IFlowSys.IFowTask.PrimSurveyStatus != SurveyStatusType.完成)
+            {
+                for (int m = 0; m < surveyManager.SurveyLines.Count(); m++)
+                {
+                    surveyLines.Add(surveyManager.SurveyLines[m]);
+                }
+            }
+            else
+            {
+                for (int i = 0; i < surveyManager.SurveyLines.Count(); i++)
+                {
+                    // Lines are matched by file name, so a line that shares the current line's
+                    // file name is also left out.
+                    if (surveyManager.SurveyLines[i].FileName != surveyManager.CurrentSurveyLine.FileName
+                        && surveyManager.SurveyLines[i].IsSelect)
+                        surveyLines.Add(surveyManager.SurveyLines[i]);
+                }
+            }
+            // An empty selection shows a message, so the report is never built from no lines.
+            if (surveyLines.Count == 0)
+            {
+                MessageBox.Show(GetNoDataMessage());
+                return;
+            }
+            using (FReport.FlowSummary f = new FlowSummary(surveyLines))
+            {
+                DisplayFlowSummary(f);
+                // The summary dialog can open the flow result table through this event while it is
+                // showing.
+                f.ShowFlowResultTable += new Action<object, EventArgs>(tsmiFlowTable_Click);
+                if (f.ShowDialog() == DialogResult.OK)
+                    f.ShowFlowResultTable -= new Action<object, EventArgs>(tsbSumFlow_Click);
+            }
+        }
+        #endregion
+        #region 流速平面
+        private void tsmiSpeedContour_Click(object sender, EventArgs e)
+        {
+            if (this.modeFlag != 0)
+            {
+                FormtoMenu(sender);
+            }
+            else
+            {
+                speedContourForm.MdiParent = this;
+                speedContourForm.Show();
+            }
+
+
+        }
+
+        #endregion
+        #region 流速剖面
+
+        private void tsmiProfile_Click(object sender, EventArgs e)
+        {
+            if (this.modeFlag != 0)
+                FormtoMenu(sender);
+            else
+            {
+                profileForm.MdiParent = this;
+                profileForm.Show();
+            }
+        }
+        #endregion
+        #region 水底真速
+        private void tsmiBottom_Click(object sender, EventArgs e)
+        {
+            if (this.modeFlag != 0)
+                FormtoMenu(sender);
+            else
+            {
+                bottomForm.MdiParent = this;
+                bottomForm.Show();
+            }
+        }
+        #endregion
+        #region 流速时序
+        private void tsmiTimeSeries_Click(object sender, EventArgs e)
+        {
+            if (this.modeFlag != 0)
+            {
+                FormtoMenu(sender);
+            }
+            else
+            {
+                timeSeriesesForm.MdiParent = this;
+                timeSeriesesForm.Show();
+            }
+
+        }
+        #endregion
+
+        private void tsmiChildTimeSeries_Click(object sender, EventArgs e)
+        {
+            ToolStripMenuItem o = sender as ToolStripMenuItem;
+            // Each click toggles the matching series window by the menu item's name. Names that
+            // match no ProfileType only flip the check mark.
+            if (o.Checked)
+            {
+                string name = o.Name;
+                if (name == ProfileType.方向.ToString())
+                    compassForm.Hide();
+                else if (name == ProfileType.传感器.ToString())
+                    pitchRollForm.Hide();
+                else if (name == ProfileType.真速流速.ToString())
+                    velForm.Hide();
+                else if (name == ProfileType.垂直流速.ToString())
+                    flowForm.Hide();
+                else if (name == ProfileType.温度.ToString())
+                    temperatureForm.Hide();
+                o.Checked = false;
+            }
+            else
+            {
+                string name = o.Name;
+                if (name == ProfileType.方向.ToString())
+                    compassForm.Show();
+                else if (name == ProfileType.传感器.ToString())
+                    pitchRollForm.Show();
+                else if (name == ProfileType.真速流速.ToString())
+                    velForm.Show();
+                else if (name == ProfileType.垂直流速.ToString())
+                    flowForm.Show();
+                else if (name == ProfileType.温度.ToString())
+                    temperatureForm.Show();
+                o.Checked = true;
+            }
+            // The time-series window is activated again after any toggle.
+            timeSeriesesForm.Activate();
+        }
+
+        private void tsmiNavigation_Click(object sender, EventArgs e)
+        {
+            if (this.modeFlag != 0)
+            {
+                FormtoMenu(sender);
+            }
+            else
+            {
+                stickShipForm.MdiParent = this;
+                stickShipForm.Show();
+            }
+        }
+
+        private void tsmiSpeedProfile_Click(object sender, EventArgs e)
+        {
+            if (this.modeFlag != 0)
+            {
+                FormtoMenu(sender);
+            }
+            else
+            {
+                speedProfileForm.MdiParent = this;
+                speedProfileForm.Show();
+            }
+        }
+    }
+}

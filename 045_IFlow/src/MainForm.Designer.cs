@@ -1,0 +1,10 @@
+using LanguageLib;
+using FCollector;
+using FCollector.DataStruct;
+
+namespace IFlow
+{
+    partial class MainForm 
+    {
+    }
+}

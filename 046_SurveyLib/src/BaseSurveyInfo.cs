@@ -1,0 +1,677 @@
+namespace SurveyLib
+{
+    using HCollector.DataSturct;
+    using HCollector.FunctionClass;
+    using System;
+    using System.Collections.Generic;
+    using System.Runtime.CompilerServices;
+
+    public class BaseSurveyInfo
+    {
+        protected int DelayBufferTime = 0x1d4c0;
+        public bool Recording;
+        public string SurveyLineName = string.Empty;
+        private GPSInfo position = new GPSInfo();
+        public bool GpsOpened;
+        private List<GPSInfo> gpsInfoBuffer = new List<GPSInfo>();
+        private object gpsInfoBufferLock = new object();
+        public bool AssistDeviceOpened;
+        public int AssistFlag;
+        public bool AssistDevice2Opened;
+        public int Assist2Flag;
+        public bool IntegratedDeviceOpened;
+        public int IntegratedFlag;
+        public float Temp;
+        private HeadingInfo heading = new HeadingInfo();
+        private List<HeadingInfo> headingInfoBuffer = new List<HeadingInfo>();
+        private object headingInfoBufferLock = new object();
+        private RPHInfo rph = new RPHInfo();
+        private List<RPHInfo> rphBuffer = new List<RPHInfo>();
+        private object rphBufferLock = new object();
+        private PPSInfo pps = new PPSInfo();
+        public bool PPSOpened;
+        public bool IsHD680 = false;
+        private string[] alarmTexts = new string[0];
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual void ClearBuffer()
+        {
+            lock (this.headingInfoBufferLock)
+            {
+                this.headingInfoBuffer.Clear();
+            }
+            lock (this.rphBufferLock)
+            {
+                this.rphBuffer.Clear();
+            }
+            lock (this.gpsInfoBufferLock)
+            {
+                this.gpsInfoBuffer.Clear();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected double CorrectHeave(double heave, double pitch, double roll)
+        {
+            DevicePosition devicePositionParam = HiMaxSys.ProjectTask.DevicePositionParam;
+            // The IMU X and Y offsets are passed negated while the height offset is passed as is,
+            // so a sign change in one axis must not be copied to the others.
+            return new HeaveCorrect { 
+                Heave = heave,
+                Pitch = pitch,
+                Roll = roll
+            }.Correct(-devicePositionParam.PRHPosX, -devicePositionParam.PRHPosY, devicePositionParam.PRHPosH);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TrackRecord GetCTrackRecord(GPSInfo curPos)
+        {
+            double pitch = 0.0;
+            double roll = 0.0;
+            double num6 = 0.0;
+            RPHInfo rPH = this.RPH;
+            RPHInfo.RPHQuality pitchRoll = RPHInfo.RPHQuality.Pitch | RPHInfo.RPHQuality.Roll;
+            // A roll/pitch/heave reading is used only if it is within 2 seconds of the fix.
+            // Otherwise zero tilt and zero heave are assumed, and only the configured mounting
+            // offsets below are applied.
+            if (Math.Abs(rPH.Time.Subtract(curPos.Time).TotalMilliseconds) < 2000.0)
+            {
+                if ((rPH.Quality & pitchRoll) == pitchRoll)
+                {
+                    // Degrees are converted to radians here. The mounting offsets added further
+                    // down are converted the same way, so every angle passed to GetWorkPositionA
+                    // is in radians.
+                    pitch = (rPH.Pitch / 180.0) * 3.1415926535897931;
+                    roll = (rPH.Roll / 180.0) * 3.1415926535897931;
+                }
+                if ((rPH.Quality & RPHInfo.RPHQuality.Heave) == RPHInfo.RPHQuality.Heave)
+                {
+                    num6 = rPH.Heave;
+                }
+            }
+            double heading = 0.0;
+            HeadingInfo heading2 = this.Heading;
+            if ((Math.Abs(heading2.Time.Subtract(curPos.Time).TotalMilliseconds) < 2000.0) && (heading2.Quality != HeadingInfo.HeadingQuality.Invalid))
+            {
+                heading = (heading2.Heading / 180.0) * 3.1415926535897931;
+            }
+            TrackRecord record = new TrackRecord {
+                Time = curPos.Time
+            };
+            double num3 = curPos.Heigh;
+            CoordConvert convert = new CoordConvert(curPos.Longitude);
+            Collector.PointXY xy = convert.BLtoxy(curPos.Latitude, curPos.Longitude);
+            DevicePosition positionParam = HiMaxSys.ProjectTask.DevicePositionParam;
+            // The offsets are added even when no live reading was accepted. A stale sensor then
+            // still leaves the fixed mounting angles applied.
+            heading += (positionParam.HeadingOffset / 180f) * 3.1415926535897931;
+            pitch += (positionParam.PitchOffset / 180f) * 3.1415926535897931;
+            roll += (positionParam.RollOffset / 180f) * 3.1415926535897931;
+            double antennaHeight = HiMaxSys.ProjectTask.BoatShape.AntennaHeight;
+            // This moves only down by the antenna height, with no horizontal lever arm. The result
+            // is the point directly below the antenna, as opposed to GetTrackRecord, which moves
+            // to the transducer.
+            NavFlag.XYH gpsxyh = NavFlag.GetWorkPositionA(0.0, 0.0, -antennaHeight, xy.dNorth, xy.dEast, num3, heading, pitch, roll);
+            Collector.PointXY pointxy2 = new Collector.PointXY {
+                dNorth = gpsxyh.X,
+                dEast = gpsxyh.Y
+            };
+            double height = gpsxyh.H;
+            // Heave is corrected for tilt and the IMU lever arm first, then subtracted from the
+            // height.
+            height -= this.CorrectHeave(num6, pitch, roll);
+            Collector.PointXY coord = convert.xyToBL(pointxy2.dNorth, pointxy2.dEast);
+            HCollector.DataSturct.HiMaxSys.CurrentCoord.BLHtoxyh(coord.dNorth, coord.dEast, height, ref record.SampleNorth, ref record.SampleEast, ref record.WaterHeight);
+            record.Height = height;
+            // This stores the raw antenna latitude and longitude, not the converted coordinate
+            // used for the plane position.
+            record.SampleB = curPos.Latitude;
+            record.SampleL = curPos.Longitude;
+            return record;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TrackRecord GetTrackRecord(GPSInfo curPos)
+        {
+            double pitch = 0.0;
+            double roll = 0.0;
+            double num6 = 0.0;
+            RPHInfo rPH = this.RPH;
+            RPHInfo.RPHQuality pitchRoll = RPHInfo.RPHQuality.Pitch | RPHInfo.RPHQuality.Roll;
+            if (Math.Abs(rPH.Time.Subtract(curPos.Time).TotalMilliseconds) < 2000.0)
+            {
+                if ((rPH.Quality & pitchRoll) == pitchRoll)
+                {
+                    pitch = (rPH.Pitch / 180.0) * 3.1415926535897931;
+                    roll = (rPH.Roll / 180.0) * 3.1415926535897931;
+                }
+                if ((rPH.Quality & RPHInfo.RPHQuality.Heave) == RPHInfo.RPHQuality.Heave)
+                {
+                    num6 = rPH.Heave;
+                }
+            }
+            double heading = 0.0;
+            HeadingInfo heading2 = this.Heading;
+            if ((Math.Abs(heading2.Time.Subtract(curPos.Time).TotalMilliseconds) < 2000.0) && (heading2.Quality != HeadingInfo.HeadingQuality.Invalid))
+            {
+                heading = (heading2.Heading / 180.0) * 3.1415926535897931;
+            }
+            TrackRecord record = new TrackRecord {
+                Time = curPos.Time
+            };
+            double num3 = curPos.Heigh;
+            CoordConvert convert = new CoordConvert(curPos.Longitude);
+            Collector.PointXY xy = convert.BLtoxy(curPos.Latitude, curPos.Longitude);
+            DevicePosition positionParam = HiMaxSys.ProjectTask.DevicePositionParam;
+            // These are lever arms from the transducer to the GPS antenna, passed negated so that
+            // the work position lands on the transducer.
+            double num7 = positionParam.GpsPosY - positionParam.TransducerPosY;
+            double num8 = positionParam.GpsPosX - positionParam.TransducerPosX;
+            double antennaHeight = HiMaxSys.ProjectTask.BoatShape.AntennaHeight;
+            heading += (positionParam.HeadingOffset / 180f) * 3.1415926535897931;
+            pitch += (positionParam.PitchOffset / 180f) * 3.1415926535897931;
+            roll += (positionParam.RollOffset / 180f) * 3.1415926535897931;
+            NavFlag.XYH gpsxyh = NavFlag.GetWorkPositionA(-num8, -num7, -antennaHeight, xy.dNorth, xy.dEast, num3, heading, pitch, roll);
+            Collector.PointXY pointxy2 = new Collector.PointXY {
+                dNorth = gpsxyh.X,
+                dEast = gpsxyh.Y
+            };
+            double height = gpsxyh.H;
+            height -= this.CorrectHeave(num6, pitch, roll);
+            Collector.PointXY coord = convert.xyToBL(pointxy2.dNorth, pointxy2.dEast);
+            HCollector.DataSturct.HiMaxSys.CurrentCoord.BLHtoxyh(coord.dNorth, coord.dEast, height, ref record.SampleNorth, ref record.SampleEast, ref record.WaterHeight);
+            record.Height = height;
+            // This stores the transducer's latitude and longitude. GetCTrackRecord stores the
+            // antenna's instead.
+            record.SampleB = coord.dNorth;
+            record.SampleL = coord.dEast;
+            return record;
+        }
+
+        /// <summary>
+        /// Each read copies the list under the lock, so callers can iterate the copy while new
+        /// readings are added.
+        /// </summary>
+        public GPSInfo[] GPSInfoBuffer
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                GPSInfo[] infoArray;
+                lock (this.gpsInfoBufferLock)
+                {
+                    infoArray = this.gpsInfoBuffer.ToArray();
+                }
+                return infoArray;
+            }
+        }
+
+        public HeadingInfo[] HeadingInfoBuffer
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                HeadingInfo[] infoArray;
+                lock (this.headingInfoBufferLock)
+                {
+                    infoArray = this.headingInfoBuffer.ToArray();
+                }
+                return infoArray;
+            }
+        }
+
+        public HeadingInfo Heading
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.heading;
+            }
+        }
+
+        public event EventHandler HeadingChanged;
+
+        public string[] AlarmTexts
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.alarmTexts;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this.alarmTexts = value;
+                if (this.AlarmChanged != null)
+                {
+                    this.AlarmChanged(this, new EventArgs());
+                }
+            }
+        }
+
+        public event EventHandler AlarmChanged;
+
+        public GPSInfo Position
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.position;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this.position = value;
+                if (this.PositionChanged != null)
+                {
+                    this.PositionChanged(this, new EventArgs());
+                }
+            }
+        }
+
+        public event EventHandler PositionChanged;
+
+        public PPSInfo PPS
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.pps;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this.pps = value;
+                if (this.PPSChanged != null)
+                {
+                    this.PPSChanged(this, new EventArgs());
+                }
+            }
+        }
+
+        public event EventHandler PPSChanged;
+
+        public RPHInfo RPH
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.rph;
+            }
+        }
+
+        public event EventHandler RPHChanged;
+
+        public RPHInfo[] RPHInfoBuffer
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                RPHInfo[] infoArray;
+                lock (this.rphBufferLock)
+                {
+                    infoArray = this.rphBuffer.ToArray();
+                }
+                return infoArray;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void AddBuffer(HeadingInfo value)
+        {
+            // The latest value is stored before taking the lock, so the Heading property reads it
+            // without locking.
+            this.heading = value;
+            object headingInfoBufferLock = this.headingInfoBufferLock;
+            lock (headingInfoBufferLock)
+            {
+                this.headingInfoBuffer.Add(this.heading);
+                // Drops at most one old entry per add, so the buffer trims gradually. It holds
+                // about DelayBufferTime (120000) Flag units of history, which is two minutes if
+                // Flag is in milliseconds.
+                if ((value.Flag - this.headingInfoBuffer[0].Flag) > this.DelayBufferTime)
+                {
+                    this.headingInfoBuffer.RemoveAt(0);
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void AddBuffer(RPHInfo value)
+        {
+            this.rph = value;
+            object rphBufferLock = this.rphBufferLock;
+            lock (rphBufferLock)
+            {
+                this.rphBuffer.Add(this.rph);
+                if ((value.Flag - this.rphBuffer[0].Flag) > this.DelayBufferTime)
+                {
+                    this.rphBuffer.RemoveAt(0);
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void AddBuffer(GPSInfo value)
+        {
+            object gpsInfoBufferLock = this.gpsInfoBufferLock;
+            lock (gpsInfoBufferLock)
+            {
+                this.gpsInfoBuffer.Add(value);
+                // Math.Abs here, unlike the heading and RPH buffers, also trims when the new Flag
+                // is far behind the oldest one.
+                if (Math.Abs(value.Flag - this.gpsInfoBuffer[0].Flag) > this.DelayBufferTime)
+                {
+                    this.gpsInfoBuffer.RemoveAt(0);
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool GetTargetHeading(DateTime time, ref double head)
+        {
+            return this.GetTargetHeading(this.HeadingInfoBuffer, time, ref head);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool GetTargetHeading(HeadingInfo[] buffer, DateTime time, ref double head)
+        {
+            if (buffer.Length < 1)
+            {
+                return false;
+            }
+            HeadingInfo info = null;
+            HeadingInfo info2 = null;
+            // Scans from the newest sample backwards and skips invalid ones. It stops once a
+            // sample before and one at or after the target have both been seen. The earlier
+            // bracket keeps being replaced until then, so it ends up as the sample nearest the
+            // target on that side.
+            for (int index = buffer.Length - 1; index >= 0; index--)
+            {
+                if (buffer[index].Quality == HeadingInfo.HeadingQuality.Invalid)
+                {
+                    continue;
+                }
+                // A sample stamped exactly at the target time counts as the later bracket.
+                if (buffer[index].Time.Subtract(time).TotalMilliseconds >= 0.0)
+                {
+                    info2 = buffer[index];
+                }
+                else
+                {
+                    info = buffer[index];
+                }
+                if ((info != null) && (info2 != null))
+                {
+                    break;
+                }
+            }
+            if ((info == null) && (info2 == null))
+            {
+                return false;
+            }
+            // Only later samples were found, so the nearest one is used without blending, provided
+            // it lies within 2 seconds of the target.
+            if (info == null)
+            {
+                TimeSpan span = info2.Time.Subtract(time);
+                if (Math.Abs(span.TotalMilliseconds) > 2000.0)
+                {
+                    return false;
+                }
+                head = (info2.Heading * 3.1415926535897931) / 180.0;
+                return true;
+            }
+            if (info2 == null)
+            {
+                TimeSpan span = info.Time.Subtract(time);
+                if (Math.Abs(span.TotalMilliseconds) > 2000.0)
+                {
+                    return false;
+                }
+                head = (info.Heading * 3.1415926535897931) / 180.0;
+                return true;
+            }
+            // num5 is the time from the target to the later sample and num6 the time from the
+            // earlier sample to the target. Both are zero or positive, so their sum is the gap
+            // between the two samples.
+            double num5 = info2.Time.Subtract(time).TotalMilliseconds;
+            double num6 = time.Subtract(info.Time).TotalMilliseconds;
+            // Samples less than a millisecond apart would make the weights divide by almost zero,
+            // so the earlier sample is used as it is.
+            if ((num5 + num6) <= 1.0)
+            {
+                head = (info.Heading * 3.1415926535897931) / 180.0;
+                return true;
+            }
+            if (Math.Abs((double) (info.Heading - info2.Heading)) >= 180.0)
+            {
+                double heading = info.Heading;
+                double num3 = info2.Heading;
+                if (heading > num3)
+                {
+                    heading -= 360.0;
+                }
+                else
+                {
+                    num3 -= 360.0;
+                }
+                // Each sample is weighted by the time distance to the other one, so the nearer
+                // sample counts more. Example: 100 ms after the earlier sample and 300 ms before
+                // the later, the earlier sample takes weight 300/400.
+                head = ((num5 * heading) + (num6 * num3)) / (num5 + num6);
+                // After unwrapping, a blend that falls below zero is moved back into 0..360.
+                if (head < 0.0)
+                {
+                    head += 360.0;
+                }
+            }
+            else
+            {
+                head = ((num5 * info.Heading) + (num6 * info2.Heading)) / (num5 + num6);
+            }
+            head = (head * 3.1415926535897931) / 180.0;
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool GetTargetPosition(DateTime time, ref GPSInfo pos)
+        {
+            return this.GetTargetPosition(this.GPSInfoBuffer, time, ref pos);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool GetTargetPosition(GPSInfo[] buffer, DateTime time, ref GPSInfo pos)
+        {
+            if (buffer.Length < 2)
+            {
+                return false;
+            }
+            GPSInfo info = null;
+            GPSInfo info2 = null;
+            for (int index = buffer.Length - 1; index >= 0; index--)
+            {
+                if (buffer[index].Quality == GPSInfo.GPSQuality.Invalid)
+                {
+                    continue;
+                }
+                if (buffer[index].Time.Subtract(time).TotalMilliseconds >= 0.0)
+                {
+                    info2 = buffer[index];
+                }
+                else
+                {
+                    info = buffer[index];
+                }
+                if ((info != null) && (info2 != null))
+                {
+                    break;
+                }
+            }
+            if ((info == null) || (info2 == null))
+            {
+                return false;
+            }
+            TimeSpan span = info2.Time.Subtract(info.Time);
+            if (span.TotalMilliseconds > 5000.0)
+            {
+                return false;
+            }
+            double num2 = time.Subtract(info.Time).TotalMilliseconds;
+            double num3 = info2.Time.Subtract(time).TotalMilliseconds;
+            if ((num2 + num3) < 1.0)
+            {
+                pos = info.Clone() as GPSInfo;
+                return true;
+            }
+            // The blend is done in plane coordinates from a projection built on the earlier fix's
+            // longitude, then converted back. The same projection must be used both ways or the
+            // result shifts.
+            CoordConvert convert = new CoordConvert(info.Longitude);
+            Collector.PointXY coord = convert.BLtoxy(info.Latitude, info.Longitude);
+            Collector.PointXY pointxy2 = convert.BLtoxy(info2.Latitude, info2.Longitude);
+            // Same weighting as for heading: the earlier fix is weighted by the time to the later
+            // one, and the later fix by the time since the earlier one.
+            double num4 = ((info.Heigh * num3) + (info2.Heigh * num2)) / (num2 + num3);
+            Collector.PointXY xy = new Collector.PointXY {
+                dNorth = ((coord.dNorth * num3) + (pointxy2.dNorth * num2)) / (num2 + num3),
+                dEast = ((coord.dEast * num3) + (pointxy2.dEast * num2)) / (num2 + num3)
+            };
+            xy = convert.xyToBL(xy.dNorth, xy.dEast);
+            pos = new GPSInfo();
+            pos.Time = time;
+            // Quality, speed, satellite count and PDOP are copied from the later fix and are not
+            // interpolated.
+            pos.Quality = info2.Quality;
+            pos.Speed = info2.Speed;
+            pos.StarNum = info2.StarNum;
+            pos.PDOP = info2.PDOP;
+            // The later fix's Flag is moved back by the milliseconds between the target and that
+            // fix. This assumes Flag counts milliseconds, which is also how DelayBufferTime is
+            // compared against it.
+            pos.Flag = (int) Math.Abs(info2.Flag - num3);
+            pos.Latitude = xy.dNorth;
+            pos.Longitude = xy.dEast;
+            pos.Heigh = num4;
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool GetTargetRPH(DateTime time, ref double pitch, ref double roll, ref double heave)
+        {
+            return this.GetTargetRPH(this.RPHInfoBuffer, time, ref pitch, ref roll, ref heave);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool GetTargetRPH(RPHInfo[] buffer, DateTime time, ref double pitch, ref double roll, ref double heave)
+        {
+            if (buffer.Length < 1)
+            {
+                return false;
+            }
+            RPHInfo.RPHQuality pitchRoll = RPHInfo.RPHQuality.Pitch | RPHInfo.RPHQuality.Roll;
+            RPHInfo info = null;
+            RPHInfo info2 = null;
+            for (int index = buffer.Length - 1; index >= 0; index--)
+            {
+                if ((buffer[index].Quality & pitchRoll) != pitchRoll)
+                {
+                    continue;
+                }
+                if (buffer[index].Time.Subtract(time).TotalMilliseconds >= 0.0)
+                {
+                    info2 = buffer[index];
+                }
+                else
+                {
+                    info = buffer[index];
+                }
+                if ((info != null) && (info2 != null))
+                {
+                    break;
+                }
+            }
+            if ((info == null) && (info2 == null))
+            {
+                return false;
+            }
+            if (info == null)
+            {
+                TimeSpan span = info2.Time.Subtract(time);
+                if (Math.Abs(span.TotalMilliseconds) > 1000.0)
+                {
+                    return false;
+                }
+                pitch = (info2.Pitch * 3.1415926535897931) / 180.0;
+                roll = (info2.Roll * 3.1415926535897931) / 180.0;
+                if ((info2.Quality & RPHInfo.RPHQuality.Heave) == RPHInfo.RPHQuality.Heave)
+                {
+                    heave = info2.Heave;
+                }
+                return true;
+            }
+            if (info2 == null)
+            {
+                // Heave is written before the time check and without testing the heave quality
+                // bit. It therefore changes even when the method then returns false.
+                heave = info.Heave;
+                TimeSpan span = time.Subtract(info.Time);
+                if (Math.Abs(span.TotalMilliseconds) > 1000.0)
+                {
+                    return false;
+                }
+                pitch = (info.Pitch * 3.1415926535897931) / 180.0;
+                roll = (info.Roll * 3.1415926535897931) / 180.0;
+                return true;
+            }
+            double num6 = info2.Time.Subtract(time).TotalMilliseconds;
+            double num7 = time.Subtract(info.Time).TotalMilliseconds;
+            bool hasHeave = (info.Quality & RPHInfo.RPHQuality.Heave) == RPHInfo.RPHQuality.Heave;
+            bool hasHeave2 = (info2.Quality & RPHInfo.RPHQuality.Heave) == RPHInfo.RPHQuality.Heave;
+            if ((num6 + num7) <= 1.0)
+            {
+                pitch = (info.Pitch * 3.1415926535897931) / 180.0;
+                roll = (info.Roll * 3.1415926535897931) / 180.0;
+                if (hasHeave)
+                {
+                    heave = info.Heave;
+                }
+                return true;
+            }
+            pitch = ((((num6 * info.Pitch) + (num7 * info2.Pitch)) / (num6 + num7)) * 3.1415926535897931) / 180.0;
+            roll = ((((num6 * info.Roll) + (num7 * info2.Roll)) / (num6 + num7)) * 3.1415926535897931) / 180.0;
+            // When only one bracket carries heave, that value is used alone and not blended.
+            if (hasHeave && hasHeave2)
+            {
+                heave = ((num6 * info.Heave) + (num7 * info2.Heave)) / (num6 + num7);
+            }
+            else if (hasHeave)
+            {
+                heave = info.Heave;
+            }
+            else if (hasHeave2)
+            {
+                heave = info2.Heave;
+            }
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void OnHeadingChanged()
+        {
+            if (this.HeadingChanged != null)
+            {
+                this.HeadingChanged(this, new EventArgs());
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void OnRPHChanged()
+        {
+            if (this.RPHChanged != null)
+            {
+                this.RPHChanged(this, new EventArgs());
+            }
+        }
+    }
+}
