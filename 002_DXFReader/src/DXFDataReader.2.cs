@@ -11,15 +11,15 @@ namespace DXFReader
         {
             // Peek returning -1 marks the end of the stream. Every loop that reads lines also
             // checks it, so a truncated file ends the reading instead of looping forever.
-            while (TxBga44tS.Peek () != -1)
+            while (m_StreamReader.Peek () != -1)
             {
-                tAFpjo7nK = ReadLineAndArray ();
+                m_CurrentPair = ReadPair ();
                 // Pairs outside a SECTION, and sections with other names, are passed over. The
                 // section readers begin with the name pair still in place, and each stops on
                 // ENDSEC.
-                if (tAFpjo7nK [1] == "SECTION") {
-                    tAFpjo7nK = ReadLineAndArray ();
-                    string r_SectionName = tAFpjo7nK [1];
+                if (m_CurrentPair [1] == "SECTION") {
+                    m_CurrentPair = ReadPair ();
+                    string r_SectionName = m_CurrentPair [1];
                     if (r_SectionName == "HEADER") {
                         ReadHeaderInfo ();
                     } else if (r_SectionName == "TABLES") {
@@ -39,19 +39,19 @@ namespace DXFReader
             // Values are read as pairs: column 0 holds the group code and column 1 holds the
             // value. The extents are two coordinate pairs, X then Y, that follow the variable
             // name.
-            while (tAFpjo7nK [1] != "ENDSEC" && TxBga44tS.Peek () != -1) {
-                tAFpjo7nK = ReadLineAndArray ();
-                string r_Name = tAFpjo7nK [1];
+            while (m_CurrentPair [1] != "ENDSEC" && m_StreamReader.Peek () != -1) {
+                m_CurrentPair = ReadPair ();
+                string r_Name = m_CurrentPair [1];
                 if (r_Name == "$EXTMIN") {
-                    tAFpjo7nK = ReadLineAndArray ();
-                    r_Rect.ToWest = Convert.ToDouble (tAFpjo7nK [1]);
-                    tAFpjo7nK = ReadLineAndArray ();
-                    r_Rect.ToSouth = Convert.ToDouble (tAFpjo7nK [1]);
+                    m_CurrentPair = ReadPair ();
+                    r_Rect.ToWest = Convert.ToDouble (m_CurrentPair [1]);
+                    m_CurrentPair = ReadPair ();
+                    r_Rect.ToSouth = Convert.ToDouble (m_CurrentPair [1]);
                 } else if (r_Name == "$EXTMAX") {
-                    tAFpjo7nK = ReadLineAndArray ();
-                    r_Rect.ToEast = Convert.ToDouble (tAFpjo7nK [1]);
-                    tAFpjo7nK = ReadLineAndArray ();
-                    r_Rect.ToNorth = Convert.ToDouble (tAFpjo7nK [1]);
+                    m_CurrentPair = ReadPair ();
+                    r_Rect.ToEast = Convert.ToDouble (m_CurrentPair [1]);
+                    m_CurrentPair = ReadPair ();
+                    r_Rect.ToNorth = Convert.ToDouble (m_CurrentPair [1]);
                 }
             }
             // Sides that are missing from the header keep the AreaRect defaults.
@@ -63,34 +63,34 @@ namespace DXFReader
             List<string[]> r_BlockArrays = new List<string[]> ();
             // Every pair before ENDSEC is collected, starting with the current one. They are
             // handed over only when at least one was gathered.
-            while (tAFpjo7nK [1] != "ENDSEC" && TxBga44tS.Peek () != -1) {
-                r_BlockArrays.Add (tAFpjo7nK);
-                tAFpjo7nK = ReadLineAndArray ();
+            while (m_CurrentPair [1] != "ENDSEC" && m_StreamReader.Peek () != -1) {
+                r_BlockArrays.Add (m_CurrentPair);
+                m_CurrentPair = ReadPair ();
             }
             if (r_BlockArrays.Count > 0)
-                co7hDblKO.GetBlocks (r_BlockArrays);
+                m_Blocks.GetBlocks (r_BlockArrays);
         }
 
         private void ReadTables()
         {
-            while (tAFpjo7nK [1] != "ENDSEC" && TxBga44tS.Peek () != -1) {
+            while (m_CurrentPair [1] != "ENDSEC" && m_StreamReader.Peek () != -1) {
                 // Only the LAYER table is read. Group code 2 carries the table name, so the code
                 // check keeps a layer named "LAYER" from matching.
-                while ((tAFpjo7nK [0] != "2" || tAFpjo7nK [1] != "LAYER") && TxBga44tS.Peek () != -1)
-                    tAFpjo7nK = ReadLineAndArray ();
+                while ((m_CurrentPair [0] != "2" || m_CurrentPair [1] != "LAYER") && m_StreamReader.Peek () != -1)
+                    m_CurrentPair = ReadPair ();
 
                 // Skips the table header's group codes up to the first "0 LAYER" entry. A table
                 // with no layer entries runs on to the end of the stream.
-                while ((tAFpjo7nK [0] != "0" || tAFpjo7nK [1] != "LAYER") && TxBga44tS.Peek () != -1)
-                    tAFpjo7nK = ReadLineAndArray ();
+                while ((m_CurrentPair [0] != "0" || m_CurrentPair [1] != "LAYER") && m_StreamReader.Peek () != -1)
+                    m_CurrentPair = ReadPair ();
 
-                while (tAFpjo7nK [0] == "0" && tAFpjo7nK [1] == "LAYER" && TxBga44tS.Peek () != -1)
+                while (m_CurrentPair [0] == "0" && m_CurrentPair [1] == "LAYER" && m_StreamReader.Peek () != -1)
                     ReadLayerInfo ();
 
                 // The other tables after the layer table are skipped up to ENDSEC, so the outer
                 // loop runs once unless the stream ends.
-                while (tAFpjo7nK [1] != "ENDSEC" && TxBga44tS.Peek () != -1)
-                    tAFpjo7nK = ReadLineAndArray ();
+                while (m_CurrentPair [1] != "ENDSEC" && m_StreamReader.Peek () != -1)
+                    m_CurrentPair = ReadPair ();
             }
         }
 
@@ -98,20 +98,20 @@ namespace DXFReader
         {
             DXFLayer r_Layer = new DXFLayer ();
             float r_LineWidth = 0.1f;
-            while (tAFpjo7nK [1] != "ENDTAB" && TxBga44tS.Peek () != -1) {
-                tAFpjo7nK = ReadLineAndArray ();
-                string r_Code = tAFpjo7nK [0];
+            while (m_CurrentPair [1] != "ENDTAB" && m_StreamReader.Peek () != -1) {
+                m_CurrentPair = ReadPair ();
+                string r_Code = m_CurrentPair [0];
                 if (r_Code == "2") {
-                    r_Layer.m_Name = tAFpjo7nK [1];
+                    r_Layer.m_Name = m_CurrentPair [1];
                 } else if (r_Code == "62") {
-                    r_Layer.m_nColor = GetLayerColor (tAFpjo7nK [1], r_Layer.m_Name);
+                    r_Layer.m_nColor = GetColor (m_CurrentPair [1], r_Layer.m_Name);
                 } else if (r_Code == "6") {
-                    r_Layer.m_lineType = tAFpjo7nK [1];
+                    r_Layer.m_lineType = m_CurrentPair [1];
                 } else if (r_Code == "370") {
                     // Group 370 values are taken as hundredths of a millimetre: dividing by 1000
                     // and multiplying by 28 turns 50 into 1.4. Zero or negative codes such as
                     // ByLayer fall back to 0.1.
-                    r_LineWidth = Convert.ToSingle (tAFpjo7nK [1]);
+                    r_LineWidth = Convert.ToSingle (m_CurrentPair [1]);
                     if (r_LineWidth > 0f)
                         r_Layer.m_LineWidth = r_LineWidth / 1000f * 28f;
                     else
@@ -121,14 +121,14 @@ namespace DXFReader
                 // The next layer's "0 LAYER" pair stays in the current line, so the loop in
                 // ReadTables calls this method again for that layer. Adding here before returning
                 // keeps the finished layer from being lost.
-                if (tAFpjo7nK [0] == "0" && tAFpjo7nK [1] == "LAYER") {
-                    KeIfYPlOP.Add (r_Layer);
+                if (m_CurrentPair [0] == "0" && m_CurrentPair [1] == "LAYER") {
+                    m_LayerList.Add (r_Layer);
                     return;
                 }
             }
             // When ENDTAB or the end of the stream is reached, the last layer is added here, so
             // every layer that was started gets added exactly once.
-            KeIfYPlOP.Add (r_Layer);
+            m_LayerList.Add (r_Layer);
         }
 
         private void ReadEntitisBlock()
@@ -138,9 +138,9 @@ namespace DXFReader
             List<string[]> listDims = null;
             DXFHatch r_Hatch = null;
 
-            while (tAFpjo7nK [1] != "ENDSEC" && TxBga44tS.Peek () != -1)
+            while (m_CurrentPair [1] != "ENDSEC" && m_StreamReader.Peek () != -1)
             {
-                switch (tAFpjo7nK [1])
+                switch (m_CurrentPair [1])
                 {
                     case "MTEXT":
                         if (m_IsReadText)
@@ -184,14 +184,14 @@ namespace DXFReader
                         // left as the current line for the switch.
                         if (m_IsReadDimension)
                         {
-                            tAFpjo7nK = ReadLineAndArray ();
+                            m_CurrentPair = ReadPair ();
                             listPolyLines = new List<string[]> ();
-                            while (tAFpjo7nK [0] != "0" && TxBga44tS.Peek () != -1)
+                            while (m_CurrentPair [0] != "0" && m_StreamReader.Peek () != -1)
                             {
-                                listPolyLines.Add (tAFpjo7nK);
-                                tAFpjo7nK = ReadLineAndArray ();
+                                listPolyLines.Add (m_CurrentPair);
+                                m_CurrentPair = ReadPair ();
                             }
-                            ReadLwpolyline (listPolyLines);
+                            ReadLWPolyline (listPolyLines);
                         }
                         else
                             SkipEntity ();
@@ -199,14 +199,14 @@ namespace DXFReader
                     case "DIMENSION":
                         if (m_IsReadDimension)
                         {
-                            tAFpjo7nK = ReadLineAndArray ();
+                            m_CurrentPair = ReadPair ();
                             listDims = new List<string[]> ();
-                            while (tAFpjo7nK [0] != "0" && TxBga44tS.Peek () != -1)
+                            while (m_CurrentPair [0] != "0" && m_StreamReader.Peek () != -1)
                             {
-                                listDims.Add (tAFpjo7nK);
-                                tAFpjo7nK = ReadLineAndArray ();
+                                listDims.Add (m_CurrentPair);
+                                m_CurrentPair = ReadPair ();
                             }
-                            ReadDimension (listDims);
+                            SizeReader (listDims);
                         }
                         else
                             SkipEntity ();
@@ -226,21 +226,21 @@ namespace DXFReader
                         break;
                     case "INSERT":
                         // INSERT, 3DFACE and HATCH are always read, whatever the switches say.
-                        ReadInsertBlope ();
+                        ReadInserts ();
                         break;
                     case "3DFACE":
                         Read3DFace ();
                         break;
                     case "HATCH":
-                        tAFpjo7nK = ReadLineAndArray ();
+                        m_CurrentPair = ReadPair ();
                         listLines = new List<string[]> ();
-                        while (tAFpjo7nK [0] != "0" && TxBga44tS.Peek () != -1)
+                        while (m_CurrentPair [0] != "0" && m_StreamReader.Peek () != -1)
                         {
-                            listLines.Add (tAFpjo7nK);
-                            tAFpjo7nK = ReadLineAndArray ();
+                            listLines.Add (m_CurrentPair);
+                            m_CurrentPair = ReadPair ();
                         }
                         r_Hatch = new DXFHatch ();
-                        Ib2jgt4T4.Add (r_Hatch.ReadAndGetHatchData (listLines));
+                        m_HatchList.Add (r_Hatch.ReadAndGetHatchData (listLines));
                         break;
                     case "POINT":
                         if (m_IsReadPoint)
@@ -251,7 +251,7 @@ namespace DXFReader
                     default:
                         // Unknown object kinds and their group pairs are skipped one line at a
                         // time until the next known name comes up in column 1.
-                        tAFpjo7nK = ReadLineAndArray ();
+                        m_CurrentPair = ReadPair ();
                         break;
                 }
             }

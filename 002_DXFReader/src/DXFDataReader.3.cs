@@ -28,40 +28,40 @@ namespace DXFReader
             {
                 // This checks the pair read last, before the next one is read. A file that ends
                 // inside the entity stops the loop without adding the entity to the list.
-                if (tAFpjo7nK[1] == "EOF")
+                if (m_CurrentPair[1] == "EOF")
                 {
                     break;
                 }
-                tAFpjo7nK = NextLine();
+                m_CurrentPair = ReadPair();
 
                 //코드에 따른 속성값 확인
-                uCode = Convert.ToUInt32(tAFpjo7nK[0]);
+                uCode = Convert.ToUInt32(m_CurrentPair[0]);
                 switch (uCode)
                 {
                     // The entity-end code closes this attribute. Only then is it added to the
                     // list, with whatever fields were seen up to that point.
                     case (uint)DIMCODE2ATTRIB.MEMKEY:
-                        vbtLWmqFJ.Add(attrib);
+                        m_AttribList.Add(attrib);
                         return;
 #region 문자열 확인
                     case (uint)DIMCODE2ATTRIB.ID:
-                        attrib.Name = ORLogicStr(tAFpjo7nK[1], attrib.Name);
+                        attrib.Name = ORLogicStr(m_CurrentPair[1], attrib.Name);
                         break;
                     case (uint)DIMCODE2ATTRIB.TAG:
-                        attrib.Tag = tAFpjo7nK[1];
+                        attrib.Tag = m_CurrentPair[1];
                         break;
                     case (uint)DIMCODE2ATTRIB.TEXT:
-                        attrib.Text = tAFpjo7nK[1];
+                        attrib.Text = m_CurrentPair[1];
                         break;
                     case (uint)DIMCODE2ATTRIB.TEXTSTYLE:
-                        attrib.TextStyle = tAFpjo7nK[1];
+                        attrib.TextStyle = m_CurrentPair[1];
                         break;
                     case (uint)DXFCode.LAYER:
-                        attrib.Layer = tAFpjo7nK[1];
+                        attrib.Layer = m_CurrentPair[1];
                         attrib.Name = ORLogicStr(string.Empty, attrib.Name);
                         break;
                     case (uint)DIMCODE2ATTRIB.SIGNITURE1:
-                        arrSigniture[0] = tAFpjo7nK[1];
+                        arrSigniture[0] = m_CurrentPair[1];
                         // Each half rebuilds the signature from both stored halves, so the result
                         // is the same whichever half arrives first. A half that arrives again
                         // replaces the earlier one.
@@ -69,37 +69,37 @@ namespace DXFReader
                         attrib.Signiture = ConvertSigniture(strSigniture);
                         break;
                     case (uint)DIMCODE2ATTRIB.SIGNITURE2:
-                        arrSigniture[1] = tAFpjo7nK[1];
+                        arrSigniture[1] = m_CurrentPair[1];
                         strSigniture = arrSigniture[0] + arrSigniture[1];
                         attrib.Signiture = ConvertSigniture(strSigniture);
                         break;
 #endregion
                     case (uint)DIMCODE2ATTRIB.POINTX:
-                        attrib.Point.X = ConvertStrToDouble(tAFpjo7nK[1]);
+                        attrib.Point.X = ConvertStrToDouble(m_CurrentPair[1]);
                         break;
                     case (uint)DIMCODE2ATTRIB.POINTY:
-                        attrib.Point.Y = ConvertStrToDouble(tAFpjo7nK[1]);
+                        attrib.Point.Y = ConvertStrToDouble(m_CurrentPair[1]);
                         break;
                     case (uint)DIMCODE2ATTRIB.POINTZ:
-                        attrib.Point.Z = ConvertStrToDouble(tAFpjo7nK[1]);
+                        attrib.Point.Z = ConvertStrToDouble(m_CurrentPair[1]);
                         break;
                     case (uint)DIMCODE2ATTRIB.ALIGNDX:
-                        attrib.AlignPoint.X = ConvertStrToDouble(tAFpjo7nK[1]);
+                        attrib.AlignPoint.X = ConvertStrToDouble(m_CurrentPair[1]);
                         break;
                     case (uint)DIMCODE2ATTRIB.ALIGNDY:
-                        attrib.AlignPoint.Y = ConvertStrToDouble(tAFpjo7nK[1]);
+                        attrib.AlignPoint.Y = ConvertStrToDouble(m_CurrentPair[1]);
                         break;
                     case (uint)DIMCODE2ATTRIB.ALIGNDZ:
-                        attrib.AlignPoint.Z = ConvertStrToDouble(tAFpjo7nK[1]);
+                        attrib.AlignPoint.Z = ConvertStrToDouble(m_CurrentPair[1]);
                         break;
                     case (uint)DIMCODE2ATTRIB.HEIGHT:
-                        attrib.height = ConvertStrToDouble(tAFpjo7nK[1]);
+                        attrib.height = ConvertStrToDouble(m_CurrentPair[1]);
                         break;
                     case (uint)DIMCODE2ATTRIB.ROTATION:
-                        attrib.rotation = ConvertStrToDouble(tAFpjo7nK[1]);
+                        attrib.rotation = ConvertStrToDouble(m_CurrentPair[1]);
                         break;
                     case (uint)DIMCODE2ATTRIB.WIDTH:
-                        dblWidth = ConvertStrToDouble(tAFpjo7nK[1]);
+                        dblWidth = ConvertStrToDouble(m_CurrentPair[1]);
                         // Only a larger width replaces the stored one, so repeated width codes
                         // keep the largest value. For example, 2.0 followed by 1.5 keeps 2.0.
                         if (dblWidth > attrib.Width)
@@ -125,57 +125,57 @@ namespace DXFReader
             while (bWhile)
             {
                 //라인 파일 개수만큼 반복
-                if (tAFpjo7nK[1] == "EOF")
+                if (m_CurrentPair[1] == "EOF")
                 {
                     break;
                 }
-                tAFpjo7nK = NextLine();
-                uCode = Convert.ToUInt32(tAFpjo7nK[0]);
+                m_CurrentPair = ReadPair();
+                uCode = Convert.ToUInt32(m_CurrentPair[0]);
                 switch (uCode)
                 {
                     // The insert is added only when the end code arrives. A file that ends before
                     // it drops the insert.
                     case (uint)DIMCODE2INSERT.MEMKEY:
-                        UaP6WFR4H.Add(insert);
+                        m_InsertList.Add(insert);
                         return;
                     case (uint)DIMCODE2INSERT.ID:
                         // A block name equal to this literal is skipped, and the name read earlier
                         // stays in place.
-                        if (tAFpjo7nK[1] != "6PISTE")
+                        if (m_CurrentPair[1] != "6PISTE")
                         {
-                            insert.BlockName = tAFpjo7nK[1];
+                            insert.BlockName = m_CurrentPair[1];
                         }
                         break;
                     case (uint)DIMCODE2INSERT.ID2:
-                        insert.ID = tAFpjo7nK[1];
+                        insert.ID = m_CurrentPair[1];
                         break;
                     case (uint)DXFCode.LAYER:
-                        insert.Layer = tAFpjo7nK[1];
+                        insert.Layer = m_CurrentPair[1];
                         insert.Name = ORLogicStr(string.Empty, insert.Name);
                         break;
                     case (uint)DXFCode.POINTX:
-                        insert.Point.X = ConvertStrToDouble(tAFpjo7nK[1]);
+                        insert.Point.X = ConvertStrToDouble(m_CurrentPair[1]);
                         break;
                     case (uint)DXFCode.POINTY:
-                        insert.Point.Y = ConvertStrToDouble(tAFpjo7nK[1]);
+                        insert.Point.Y = ConvertStrToDouble(m_CurrentPair[1]);
                         break;
                     case (uint)DXFCode.POINTZ:
-                        insert.Point.Z = ConvertStrToDouble(tAFpjo7nK[1]);
+                        insert.Point.Z = ConvertStrToDouble(m_CurrentPair[1]);
                         break;
                     case (uint)DIMCODE2INSERT.ALIGNDX:
-                        insert.Align.X = ConvertStrToDouble(tAFpjo7nK[1]);
+                        insert.Align.X = ConvertStrToDouble(m_CurrentPair[1]);
                         break;
                     case (uint)DIMCODE2INSERT.ALIGNDY:
-                        insert.Align.Y = ConvertStrToDouble(tAFpjo7nK[1]);
+                        insert.Align.Y = ConvertStrToDouble(m_CurrentPair[1]);
                         break;
                     case (uint)DIMCODE2INSERT.ALIGNDZ:
-                        insert.Align.Z = ConvertStrToDouble(tAFpjo7nK[1]);
+                        insert.Align.Z = ConvertStrToDouble(m_CurrentPair[1]);
                         break;
                     case (uint)DIMCODE2INSERT.ROTATION:
-                        insert.Rotation = ConvertStrToDouble(tAFpjo7nK[1]);
+                        insert.Rotation = ConvertStrToDouble(m_CurrentPair[1]);
                         break;
                     case (uint)DIMCODE2INSERT.TAG:
-                        insert.Name = ORLogicStr(tAFpjo7nK[1], insert.Name);
+                        insert.Name = ORLogicStr(m_CurrentPair[1], insert.Name);
                         break;
                     default:
                         break;
@@ -195,12 +195,12 @@ namespace DXFReader
             uint uCode;
             while (true)
             {
-                if (tAFpjo7nK[1] == "EOF")
+                if (m_CurrentPair[1] == "EOF")
                 {
                     break;
                 }
-                tAFpjo7nK = NextLine();
-                uCode = Convert.ToUInt32(tAFpjo7nK[0]);
+                m_CurrentPair = ReadPair();
+                uCode = Convert.ToUInt32(m_CurrentPair[0]);
                 switch (uCode)
                 {
                     // Reaching this code finishes the point. The name is applied just before the
@@ -208,24 +208,24 @@ namespace DXFReader
                     // does not matter.
                     case (uint)DXFCode.POINT:
                         point.Name = ORLogicStr(strName, point.Name);
-                        F1y5vDhHS.Add(point);
+                        m_PointList.Add(point);
                         return;
                     case (uint)DXFCode.MEMBRANCH:
                         // The name is held here until the entity ends and is applied only then. A
                         // later code of this kind replaces the earlier value.
-                        strName = tAFpjo7nK[1];
+                        strName = m_CurrentPair[1];
                         break;
                     case (uint)DXFCode.LAYER:
-                        point.Layer = tAFpjo7nK[1];
+                        point.Layer = m_CurrentPair[1];
                         break;
                     case (uint)DXFCode.POINTX:
-                        point.Point.X = ConvertStrToDouble(tAFpjo7nK[1]);
+                        point.Point.X = ConvertStrToDouble(m_CurrentPair[1]);
                         break;
                     case (uint)DXFCode.POINTY:
-                        point.Point.Y = ConvertStrToDouble(tAFpjo7nK[1]);
+                        point.Point.Y = ConvertStrToDouble(m_CurrentPair[1]);
                         break;
                     case (uint)DXFCode.POINTZ:
-                        point.Point.Z = ConvertStrToDouble(tAFpjo7nK[1]);
+                        point.Point.Z = ConvertStrToDouble(m_CurrentPair[1]);
                         break;
                     default:
                         break;

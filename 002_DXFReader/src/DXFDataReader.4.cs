@@ -1,5 +1,3 @@
-using Collections;
-using Numerics.Geometry;
 
 namespace DXFReader
 {

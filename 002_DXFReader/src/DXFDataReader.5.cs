@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using DescriptorCollectorLibrary;
 
 namespace DXFReader
 {
@@ -14,47 +13,47 @@ namespace DXFReader
       double directionX = 0.0;
       double directionY = 0.0;
       // Reaching EOF ends the loop without storing the entity.
-      while (tAFpjo7nK[1] != "EOF")
+      while (m_CurrentPair[1] != "EOF")
       {
-        tAFpjo7nK = kJj328Q7u();
-        switch (tAFpjo7nK[0])
+        m_CurrentPair = ReadPair();
+        switch (m_CurrentPair[0])
         {
           case "62":
-            color = tAFpjo7nK[1];
+            color = m_CurrentPair[1];
             break;
           case "10":
-            dxftext.Coordinate.X = Convert.ToDouble(tAFpjo7nK[1]);
+            dxftext.Coordinate.X = Convert.ToDouble(m_CurrentPair[1]);
             break;
           case "20":
-            dxftext.Coordinate.Y = Convert.ToDouble(tAFpjo7nK[1]);
+            dxftext.Coordinate.Y = Convert.ToDouble(m_CurrentPair[1]);
             break;
           case "30":
-            dxftext.Coordinate.Z = Convert.ToDouble(tAFpjo7nK[1]);
+            dxftext.Coordinate.Z = Convert.ToDouble(m_CurrentPair[1]);
             break;
           case "11":
-            directionX = Convert.ToDouble(tAFpjo7nK[1]);
+            directionX = Convert.ToDouble(m_CurrentPair[1]);
             break;
           case "21":
-            directionY = Convert.ToDouble(tAFpjo7nK[1]);
+            directionY = Convert.ToDouble(m_CurrentPair[1]);
             break;
           case "6":
-            dxftext.LineType = tAFpjo7nK[1];
+            dxftext.LineType = m_CurrentPair[1];
             break;
           case "1":
-            dxftext.Text = tAFpjo7nK[1];
+            dxftext.Text = m_CurrentPair[1];
             break;
           case "8":
-            dxftext.Layer = tAFpjo7nK[1];
+            dxftext.Layer = m_CurrentPair[1];
             break;
           case "50":
-            dxftext.Rotation = Convert.ToDouble(tAFpjo7nK[1]);
+            dxftext.Rotation = Convert.ToDouble(m_CurrentPair[1]);
             break;
           case "41":
-            dxftext.WidthFactor = Convert.ToDouble(tAFpjo7nK[1]);
+            dxftext.WidthFactor = Convert.ToDouble(m_CurrentPair[1]);
             break;
           case "40":
             {
-              double height = Convert.ToDouble(tAFpjo7nK[1]);
+              double height = Convert.ToDouble(m_CurrentPair[1]);
               // A zero or negative height is ignored and the existing height is kept.
               if (height > 0.0)
               {
@@ -65,7 +64,7 @@ namespace DXFReader
           case "0":
             {
               // The colour is resolved only here, because the layer may arrive after group 62.
-              dxftext.Color = uRvN7063Y(color, dxftext.Layer);
+              dxftext.Color = GetColor(color, dxftext.Layer);
               double angle = 0.0;
               // A zero X direction leaves the angle at 0. Acos only covers 0..pi, so a negative Y
               // flips the angle into pi..2pi.
@@ -92,7 +91,7 @@ namespace DXFReader
               {
                 dxftext.Text = array[1].Substring(0, array[1].Length - 1);
               }
-              I1kmZobMK.Add(dxftext);
+              m_TextList.Add(dxftext);
               return;
             }
         }
@@ -104,38 +103,38 @@ namespace DXFReader
     {
       DXFArc dxfarc = new DXFArc();
       string color = "";
-      while (tAFpjo7nK[1] != "EOF")
+      while (m_CurrentPair[1] != "EOF")
       {
-        tAFpjo7nK = kJj328Q7u();
-        switch (tAFpjo7nK[0])
+        m_CurrentPair = ReadPair();
+        switch (m_CurrentPair[0])
         {
           case "62":
-            color = tAFpjo7nK[1];
+            color = m_CurrentPair[1];
             break;
           case "10":
-            dxfarc.Center.X = Convert.ToDouble(tAFpjo7nK[1]);
+            dxfarc.Center.X = Convert.ToDouble(m_CurrentPair[1]);
             break;
           case "20":
-            dxfarc.Center.Y = Convert.ToDouble(tAFpjo7nK[1]);
+            dxfarc.Center.Y = Convert.ToDouble(m_CurrentPair[1]);
             break;
           case "6":
-            dxfarc.LineType = tAFpjo7nK[1];
+            dxfarc.LineType = m_CurrentPair[1];
             break;
           case "8":
-            dxfarc.Layer = tAFpjo7nK[1];
+            dxfarc.Layer = m_CurrentPair[1];
             break;
           case "40":
-            dxfarc.Radius = Convert.ToDouble(tAFpjo7nK[1]);
+            dxfarc.Radius = Convert.ToDouble(m_CurrentPair[1]);
             break;
           case "50":
-            dxfarc.StartAngle = Convert.ToDouble(tAFpjo7nK[1]);
+            dxfarc.StartAngle = Convert.ToDouble(m_CurrentPair[1]);
             break;
           case "51":
-            dxfarc.EndAngle = Convert.ToDouble(tAFpjo7nK[1]);
+            dxfarc.EndAngle = Convert.ToDouble(m_CurrentPair[1]);
             break;
           case "370":
             {
-              float lineWeight = Convert.ToSingle(tAFpjo7nK[1]);
+              float lineWeight = Convert.ToSingle(m_CurrentPair[1]);
               if (lineWeight > 0f)
               {
                 // For example, 50 gives 50 / 1000 * 28 = 1.4. Zero and negative values fall back
@@ -150,12 +149,12 @@ namespace DXFReader
             }
           // Group 0 starts the next entity, so the arc is finished and stored here.
           case "0":
-            dxfarc.Color = uRvN7063Y(color, dxfarc.Layer);
+            dxfarc.Color = GetColor(color, dxfarc.Layer);
             // The box spans the full circle whatever the start and end angles are. Y grows upward,
             // so the top corner adds the radius.
             dxfarc.TopLeft = new PointD(dxfarc.Center.X - dxfarc.Radius, dxfarc.Center.Y + dxfarc.Radius, 0.0);
             dxfarc.BottomRight = new PointD(dxfarc.Center.X + dxfarc.Radius, dxfarc.Center.Y - dxfarc.Radius, 0.0);
-            YKyuE8MIo.Add(dxfarc);
+            m_ArcList.Add(dxfarc);
             return;
         }
       }

@@ -7,7 +7,7 @@ namespace DXFReader
     {
         /// <summary>
         /// Reads one LINE entity as group-code/value pairs until the next entity's code 0. The
-        /// shape is stored on that code, and the pair is left in cell for the caller.
+        /// shape is stored on that code, and the pair is left in m_CurrentPair for the caller.
         /// </summary>
         void ReadLine()
         {
@@ -17,56 +17,56 @@ namespace DXFReader
             string name;
 
             // A section end also arrives with code 0, so the shape is stored and the method
-            // returns before this test sees ENDSEC. The loop ends here only if cell already holds
+            // returns before this test sees ENDSEC. The loop ends here only if m_CurrentPair already holds
             // ENDSEC on entry.
-            while (cell[1] != "ENDSEC")
+            while (m_CurrentPair[1] != "ENDSEC")
             {
-                cell = GetCell();
-                name = cell[0];
+                m_CurrentPair = ReadPair();
+                name = m_CurrentPair[0];
 
                 switch (name)
                 {
                     case "62":
-                        color = cell[1];
+                        color = m_CurrentPair[1];
                         break;
 
                     case "10":
                         // double.Parse uses the current culture and throws on text that is not a
                         // number.
-                        line.P1.X = double.Parse(cell[1]);
+                        line.P1.X = double.Parse(m_CurrentPair[1]);
                         break;
 
                     case "11":
-                        line.P2.X = double.Parse(cell[1]);
+                        line.P2.X = double.Parse(m_CurrentPair[1]);
                         break;
 
                     case "6":
-                        line.LineStyle = cell[1];
+                        line.LineStyle = m_CurrentPair[1];
                         break;
 
                     case "0":
                         // Colour is resolved only at the end because code 62 may come before or
                         // after the layer (8) that GetColor also needs.
                         line.Color = GetColor(color, line.Layer);
-                        list_line.Add(line);
+                        m_LineList.Add(line);
                         return;
 
                     case "8":
-                        line.Layer = cell[1];
+                        line.Layer = m_CurrentPair[1];
                         break;
 
                     case "21":
-                        line.P2.Y = double.Parse(cell[1]);
+                        line.P2.Y = double.Parse(m_CurrentPair[1]);
                         break;
 
                     case "20":
-                        line.P1.Y = double.Parse(cell[1]);
+                        line.P1.Y = double.Parse(m_CurrentPair[1]);
                         break;
 
                     case "370":
                         // The weight is in hundredths of a millimetre and becomes width / 1000 *
                         // 28, so 25 gives 0.7. Zero and negative values fall back to 0.1.
-                        width = float.Parse(cell[1]);
+                        width = float.Parse(m_CurrentPair[1]);
 
                         if (width > 0)
                             line.Width = width / 1000.0f * 28.0f;
@@ -92,48 +92,48 @@ namespace DXFReader
 
             string name;
 
-            while (cell[1] != "ENDSEC")
+            while (m_CurrentPair[1] != "ENDSEC")
             {
-                cell = GetCell();
-                name = cell[0];
+                m_CurrentPair = ReadPair();
+                name = m_CurrentPair[0];
 
                 switch (name)
                 {
                     case "62":
-                        color = cell[1];
+                        color = m_CurrentPair[1];
                         break;
 
                     case "10":
-                        circle.P1.X = double.Parse(cell[1]);
+                        circle.P1.X = double.Parse(m_CurrentPair[1]);
                         break;
 
                     case "6":
-                        circle.LineStyle = cell[1];
+                        circle.LineStyle = m_CurrentPair[1];
                         break;
 
                     case "0":
                         circle.Color = GetColor(color, circle.Layer);
-                        list_circle.Add(circle);
+                        m_CircleList.Add(circle);
                         return;
 
                     case "8":
-                        circle.Layer = cell[1];
+                        circle.Layer = m_CurrentPair[1];
                         break;
 
                     case "30":
-                        circle.P1.Z = double.Parse(cell[1]);
+                        circle.P1.Z = double.Parse(m_CurrentPair[1]);
                         break;
 
                     case "40":
-                        circle.Radius = double.Parse(cell[1]);
+                        circle.Radius = double.Parse(m_CurrentPair[1]);
                         break;
 
                     case "20":
-                        circle.P1.Y = double.Parse(cell[1]);
+                        circle.P1.Y = double.Parse(m_CurrentPair[1]);
                         break;
 
                     case "370":
-                        width = float.Parse(cell[1]);
+                        width = float.Parse(m_CurrentPair[1]);
 
                         if (width > 0)
                             circle.Width = width / 1000.0f * 28.0f;
@@ -159,27 +159,27 @@ namespace DXFReader
             float width = 0.1f;
             string name;
 
-            while (cell[1] != "ENDSEC")
+            while (m_CurrentPair[1] != "ENDSEC")
             {
-                cell = GetCell();
-                name = cell[0];
+                m_CurrentPair = ReadPair();
+                name = m_CurrentPair[0];
 
                 switch (name)
                 {
                     case "62":
-                        color = cell[1];
+                        color = m_CurrentPair[1];
                         break;
 
                     case "10":
-                        ellipse.P1.X = double.Parse(cell[1]);
+                        ellipse.P1.X = double.Parse(m_CurrentPair[1]);
                         break;
 
                     case "11":
-                        ellipse.P2.X = double.Parse(cell[1]);
+                        ellipse.P2.X = double.Parse(m_CurrentPair[1]);
                         break;
 
                     case "6":
-                        ellipse.LineStyle = cell[1];
+                        ellipse.LineStyle = m_CurrentPair[1];
                         break;
 
                     case "0":
@@ -195,36 +195,36 @@ namespace DXFReader
                         ellipse.P3 = new PointD(ellipse.P1.X - a, ellipse.P1.Y + b, 0);
                         ellipse.P4 = new PointD(ellipse.P1.X + a, ellipse.P1.Y - b, 0);
 
-                        list_ellipse.Add(ellipse);
+                        m_EllipseList.Add(ellipse);
                         return;
 
                     case "8":
-                        ellipse.Layer = cell[1];
+                        ellipse.Layer = m_CurrentPair[1];
                         break;
 
                     case "42":
                         // Angles are read in radians and stored in degrees, so π/2 becomes 90.
-                        ellipse.Degree2 = double.Parse(cell[1]) * 180.0 / Math.PI;
+                        ellipse.Degree2 = double.Parse(m_CurrentPair[1]) * 180.0 / Math.PI;
                         break;
 
                     case "41":
-                        ellipse.Degree1 = double.Parse(cell[1]) * 180.0 / Math.PI;
+                        ellipse.Degree1 = double.Parse(m_CurrentPair[1]) * 180.0 / Math.PI;
                         break;
 
                     case "40":
-                        ellipse.Ratio = double.Parse(cell[1]);
+                        ellipse.Ratio = double.Parse(m_CurrentPair[1]);
                         break;
 
                     case "21":
-                        ellipse.P2.Y = double.Parse(cell[1]);
+                        ellipse.P2.Y = double.Parse(m_CurrentPair[1]);
                         break;
 
                     case "20":
-                        ellipse.P1.Y = double.Parse(cell[1]);
+                        ellipse.P1.Y = double.Parse(m_CurrentPair[1]);
                         break;
 
                     case "370":
-                        width = float.Parse(cell[1]);
+                        width = float.Parse(m_CurrentPair[1]);
 
                         if (width > 0)
                             ellipse.Width = width / 1000.0f * 28.0f;

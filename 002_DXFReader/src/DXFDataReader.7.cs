@@ -71,7 +71,7 @@ namespace DXFReader
                         break;
                     case ASCIICode.I_CODE62: // 线色
                         ch1 = ASCIICode.I_CODE62;
-                        curLWPL.LayerColor = uRvN7063Y(d1[1], curLWPL.LayerName);
+                        curLWPL.LayerColor = GetColor(d1[1], curLWPL.LayerName);
                         break;
                     case ASCIICode.I_CODE70: // 线型标识
                         curLWPL.Flag = Convert.ToInt32(d1[1]);
@@ -86,7 +86,7 @@ namespace DXFReader
                 // every pair, so it follows a layer name read later; once 62 appears the explicit
                 // colour stays.
                 if (ch1 == "0")
-                    curLWPL.LayerColor = uRvN7063Y("", curLWPL.LayerName);
+                    curLWPL.LayerColor = GetColor("", curLWPL.LayerName);
             }
             // Flag values 1 and 129 mark a closed outline; the first vertex and its bulge are
             // repeated so the last segment returns to the start, e.g. 4 vertices become 5.
@@ -106,7 +106,7 @@ namespace DXFReader
                 curLWPL.StartWidth = startWidth.ToArray();
                 curLWPL.EndWidth = endWidth.ToArray();
             }
-            mI3xqHHbX.Add(curLWPL);
+            m_LwpolylineList.Add(curLWPL);
         }
     }
 }

@@ -32,7 +32,7 @@ namespace DXFReader {
                     // The value is only ever set to "default" here, so the colour fallback at code
                     // 50 runs only while no code 8 has been seen.
                     LayerName = "default";
-                    dimension.LayerColor = ColorConfig(item[1], dimension.LayerName);
+                    dimension.LayerColor = GetColor(item[1], dimension.LayerName);
                     break;
                 case "10":
                     // Double.Parse uses the current culture, so a comma-decimal locale can misread
@@ -65,8 +65,8 @@ namespace DXFReader {
                     // dimension is not overwritten.
                     dimension.Angle = Double.Parse(item[1]);
                     if (LayerName == "0")
-                        dimension.LayerColor = ColorConfig("", dimension.LayerName);
-                    MJL8SF858.Add(dimension);
+                        dimension.LayerColor = GetColor("", dimension.LayerName);
+                    m_DimensionList.Add(dimension);
                     dimension = new global::DXFReader.DataStruct.DXFDimension();
                     break;
                 }

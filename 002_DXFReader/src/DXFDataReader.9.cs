@@ -13,27 +13,27 @@ namespace DXFReader
 			DXFSpline spline = new DXFSpline();
 			string color = "";
 			float lineWeight = 0.1f;
-			while (tAFpjo7nK[1] != gg90l2ff10a5CDWNeA(138))
+			while (m_CurrentPair[1] != gg90l2ff10a5CDWNeA(138))
 			{
-				tAFpjo7nK = kJj328Q7u();
-				string code = tAFpjo7nK[0];
+				m_CurrentPair = ReadPair();
+				string code = m_CurrentPair[0];
 				if (code == gg90l2ff10a5CDWNeA(174))
 				{
 					spline.Color = GetColor(color, spline.LayerName);
-					GImRnQp8u.Add(spline);
+					m_SplineList.Add(spline);
 					return;
 				}
 				else if (code == gg90l2ff10a5CDWNeA(180))
 				{
-					color = tAFpjo7nK[1];
+					color = m_CurrentPair[1];
 				}
 				else if (code == gg90l2ff10a5CDWNeA(188))
 				{
-					spline.LayerName = tAFpjo7nK[1];
+					spline.LayerName = m_CurrentPair[1];
 				}
 				else if (code == gg90l2ff10a5CDWNeA(194))
 				{
-					lineWeight = Convert.ToSingle(tAFpjo7nK[1]);
+					lineWeight = Convert.ToSingle(m_CurrentPair[1]);
 					if (lineWeight > 0f)
 					{
 						spline.LineWidth = lineWeight / 1000f * 28f;
@@ -45,31 +45,31 @@ namespace DXFReader
 				}
 				else if (code == gg90l2ff10a5CDWNeA(444))
 				{
-					spline.LineType = tAFpjo7nK[1];
+					spline.LineType = m_CurrentPair[1];
 				}
 				else if (code == gg90l2ff10a5CDWNeA(450))
 				{
 					List<PointD> controlPoints = new List<PointD>();
-					double x = Convert.ToDouble(tAFpjo7nK[1]);
-					tAFpjo7nK = kJj328Q7u();
-					double y = Convert.ToDouble(tAFpjo7nK[1]);
+					double x = Convert.ToDouble(m_CurrentPair[1]);
+					m_CurrentPair = ReadPair();
+					double y = Convert.ToDouble(m_CurrentPair[1]);
 					controlPoints.Add(new PointD(x, y, 0d));
-					tAFpjo7nK = kJj328Q7u();
+					m_CurrentPair = ReadPair();
 					int i = 1;
 					while (i < spline.ControlPointCount)
 					{
-						tAFpjo7nK = kJj328Q7u();
-						if (tAFpjo7nK[0] == gg90l2ff10a5CDWNeA(450))
+						m_CurrentPair = ReadPair();
+						if (m_CurrentPair[0] == gg90l2ff10a5CDWNeA(450))
 						{
-							x = Convert.ToDouble(tAFpjo7nK[1]);
+							x = Convert.ToDouble(m_CurrentPair[1]);
 						}
-						else if (tAFpjo7nK[0] == gg90l2ff10a5CDWNeA(458))
+						else if (m_CurrentPair[0] == gg90l2ff10a5CDWNeA(458))
 						{
-							y = Convert.ToDouble(tAFpjo7nK[1]);
+							y = Convert.ToDouble(m_CurrentPair[1]);
 							controlPoints.Add(new PointD(x, y, 0d));
 							i++;
 						}
-						else if (tAFpjo7nK[1] != gg90l2ff10a5CDWNeA(138))
+						else if (m_CurrentPair[1] != gg90l2ff10a5CDWNeA(138))
 						{
 							return;
 						}
@@ -79,33 +79,33 @@ namespace DXFReader
 					{
 						for (int j = 0; j < 3; j++)
 						{
-							tAFpjo7nK = kJj328Q7u();
+							m_CurrentPair = ReadPair();
 						}
 					}
 				}
 				else if (code == gg90l2ff10a5CDWNeA(530))
 				{
 					List<PointD> fitPoints = new List<PointD>();
-					double x = Convert.ToDouble(tAFpjo7nK[1]);
-					tAFpjo7nK = kJj328Q7u();
-					double y = Convert.ToDouble(tAFpjo7nK[1]);
+					double x = Convert.ToDouble(m_CurrentPair[1]);
+					m_CurrentPair = ReadPair();
+					double y = Convert.ToDouble(m_CurrentPair[1]);
 					fitPoints.Add(new PointD(x, y, 0d));
-					tAFpjo7nK = kJj328Q7u();
+					m_CurrentPair = ReadPair();
 					int i = 1;
 					while (i < spline.FitPointCount)
 					{
-						tAFpjo7nK = kJj328Q7u();
-						if (tAFpjo7nK[0] == gg90l2ff10a5CDWNeA(530))
+						m_CurrentPair = ReadPair();
+						if (m_CurrentPair[0] == gg90l2ff10a5CDWNeA(530))
 						{
-							x = Convert.ToDouble(tAFpjo7nK[1]);
+							x = Convert.ToDouble(m_CurrentPair[1]);
 						}
-						else if (tAFpjo7nK[0] == gg90l2ff10a5CDWNeA(538))
+						else if (m_CurrentPair[0] == gg90l2ff10a5CDWNeA(538))
 						{
-							y = Convert.ToDouble(tAFpjo7nK[1]);
+							y = Convert.ToDouble(m_CurrentPair[1]);
 							fitPoints.Add(new PointD(x, y, 0d));
 							i++;
 						}
-						else if (tAFpjo7nK[1] != gg90l2ff10a5CDWNeA(138))
+						else if (m_CurrentPair[1] != gg90l2ff10a5CDWNeA(138))
 						{
 							return;
 						}
@@ -115,37 +115,37 @@ namespace DXFReader
 					{
 						for (int j = 0; j < 3; j++)
 						{
-							tAFpjo7nK = kJj328Q7u();
+							m_CurrentPair = ReadPair();
 						}
 					}
 				}
 				else if (code == gg90l2ff10a5CDWNeA(570))
 				{
-					spline.Flags = Convert.ToInt32(tAFpjo7nK[1]);
+					spline.Flags = Convert.ToInt32(m_CurrentPair[1]);
 				}
 				else if (code == gg90l2ff10a5CDWNeA(610))
 				{
-					spline.StartTangent.X = Convert.ToDouble(tAFpjo7nK[1]);
+					spline.StartTangent.X = Convert.ToDouble(m_CurrentPair[1]);
 				}
 				else if (code == gg90l2ff10a5CDWNeA(618))
 				{
-					spline.EndTangent.X = Convert.ToDouble(tAFpjo7nK[1]);
+					spline.EndTangent.X = Convert.ToDouble(m_CurrentPair[1]);
 				}
 				else if (code == gg90l2ff10a5CDWNeA(626))
 				{
-					spline.StartTangent.Y = Convert.ToDouble(tAFpjo7nK[1]);
+					spline.StartTangent.Y = Convert.ToDouble(m_CurrentPair[1]);
 				}
 				else if (code == gg90l2ff10a5CDWNeA(634))
 				{
-					spline.EndTangent.Y = Convert.ToDouble(tAFpjo7nK[1]);
+					spline.EndTangent.Y = Convert.ToDouble(m_CurrentPair[1]);
 				}
 				else if (code == gg90l2ff10a5CDWNeA(732))
 				{
-					spline.ControlPointCount = Convert.ToInt32(tAFpjo7nK[1]);
+					spline.ControlPointCount = Convert.ToInt32(m_CurrentPair[1]);
 				}
 				else if (code == gg90l2ff10a5CDWNeA(880))
 				{
-					spline.FitPointCount = Convert.ToInt32(tAFpjo7nK[1]);
+					spline.FitPointCount = Convert.ToInt32(m_CurrentPair[1]);
 				}
 			}
 		}
@@ -157,9 +157,9 @@ namespace DXFReader
 			Color color = Color.FromArgb(255, 0, 0, 255);
 			if (colorIndex == "" || colorIndex == gg90l2ff10a5CDWNeA(888))
 			{
-				for (int i = 0; i < KeIfYPlOP.Count; i++)
+				for (int i = 0; i < m_LayerList.Count; i++)
 				{
-					DXFLayer layer = KeIfYPlOP[i];
+					DXFLayer layer = m_LayerList[i];
 					if (layerName == layer.LayerName)
 					{
 						color = layer.Color;
@@ -168,17 +168,17 @@ namespace DXFReader
 			}
 			else if (index > 0 && index < 256)
 			{
-				color = EhF95iN9E[colorIndex];
+				color = m_ColorTable[colorIndex];
 			}
 			return color;
 		}
 
 		private void SkipEntity()
 		{
-			while (tAFpjo7nK[1] != gg90l2ff10a5CDWNeA(138))
+			while (m_CurrentPair[1] != gg90l2ff10a5CDWNeA(138))
 			{
-				tAFpjo7nK = kJj328Q7u();
-				if (tAFpjo7nK[0] == gg90l2ff10a5CDWNeA(174))
+				m_CurrentPair = ReadPair();
+				if (m_CurrentPair[0] == gg90l2ff10a5CDWNeA(174))
 				{
 					return;
 				}

@@ -346,7 +346,7 @@ namespace DXFReader
 
                 // The detector reads from the same FileStream that the StreamReader then wraps, so
                 // it determines where in the stream reading begins.
-                Encoding = GetFileEncoding(m_FileStream);
+                Encoding = GetEncoding(m_FileStream);
 
                 if (Encoding == DXFTAGValueReader.DxfVersionCodePageWin2(0))
                 {
@@ -369,7 +369,7 @@ namespace DXFReader
                     m_StreamReader = new StreamReader(m_FileStream, DXFTAGValueReader.WIN1250);
                 }
 
-                ReadDxfFile();
+                ReadSections();
 
                 // These closes run only on success. If ReadDxfFile throws, the streams stay open,
                 // the catch below swallows the exception and false is returned.

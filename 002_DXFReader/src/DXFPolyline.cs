@@ -6,7 +6,7 @@ namespace DXFReader
     /// <summary>
     /// 多段线
     /// </summary>
-   public class DXFPolyline : DXFLayer
+   public partial class DXFPolyline : DXFLayer
     {
         /// <summary>
         /// 标识

@@ -110,12 +110,12 @@ namespace DXFReader
                 {
                     this.Write2004Header(writer);
                     int startIndex = 0;
-                    this.Write2004Points(writer, this.pointList, ref this.handleCounter);
-                    this.Write2004Texts(writer, this.textList, ref this.handleCounter);
-                    this.Write2004Lines(writer, this.lineList, ref this.handleCounter);
-                    this.Write2004LwPolylines(writer, this.lwpolylineList, ref this.handleCounter);
-                    this.Write2004Polylines(writer, this.polylineList, ref this.handleCounter);
-                    this.Write2004Arcs(writer, this.arcList, ref this.handleCounter);
+                    this.WritePoints(writer, this.pointList, ref this.handleCounter);
+                    this.WriteTexts(writer, this.textList, ref this.handleCounter);
+                    this.WriteLines(writer, this.lineList, ref this.handleCounter);
+                    this.WriteLWPolylines(writer, this.lwpolylineList, ref this.handleCounter);
+                    this.WritePolylines(writer, this.polylineList, ref this.handleCounter);
+                    this.WriteArcs(writer, this.arcList, ref this.handleCounter);
                     this.Write2004End(writer);
                     writer.Close();
                 }

@@ -3,7 +3,7 @@ namespace DXFReader
     /// <summary>
     /// 点
     /// </summary>
-    public  class PointD
+    public partial class PointD
     {
         /// <summary>
         /// X坐标

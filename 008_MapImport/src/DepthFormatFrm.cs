@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.IO;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
+using ComboxItem = FCollector.DataStruct.ComboxItem;
 
 namespace MapImport
 {

@@ -4,8 +4,6 @@ using System.IO;
 
 using System.Resources;
 using QUADATIA.CoordLib;
-using mobileDLLBlue;
-using QUADATIA.UI;
 
 namespace QUADATIA.CoordSetCE
 {
@@ -77,7 +75,7 @@ namespace QUADATIA.CoordSetCE
                     // path from another folder still loads the copy under GeoPath.
                     string returnstr = dampath.Substring(dampath.LastIndexOf("\\") + 1);
                     returnstr = GeoPath + returnstr;
-                    QUADATIADatumPar datunpar1 = DatumReader.ReadDatumPar(returnstr, ref result, GeoPath);
+                    QUADATIADatumPar datunpar1 = DatumReader.ReadDatumPar(returnstr, out result, GeoPath);
                     // A failed read throws to the outer catch, leaving datumPar, TruckPoint and
                     // the display unchanged.
                     if (!result)
@@ -148,19 +146,6 @@ namespace QUADATIA.CoordSetCE
 
         private void btnUTM_Click(object sender, EventArgs e)
         {
-        }
-
-        /// <summary> 
-        /// 清理所有正在使用的资源。
-        /// </summary>
-        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
     }

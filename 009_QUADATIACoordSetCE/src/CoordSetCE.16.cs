@@ -536,7 +536,7 @@ namespace QUADATIA.CoordSetCE
         /// </summary>
         internal static void AddSendDatumHandler(object tide, object handler)
         {
-            ((RTKTide)(tide)).SendDatum += ((RTKTide.SendDarumEventHandler)(handler));
+            ((RTKTide)(tide)).SendDarum += ((RTKTide.SendDarumEventHandler)(handler));
         }
         
         /// <summary>

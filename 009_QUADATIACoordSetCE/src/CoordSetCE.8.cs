@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using QUADATIA.CoordLib;
-using QUADATIA.CoordLib.Grid;
 
 namespace QUADATIA.CoordSetCE
 {

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.IO.Ports;
 
-using Common;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
 
@@ -9,8 +8,6 @@ using DeviceDriver.GpsDriver;
 using DeviceDriver.IntegratedDriver;
 using DeviceDriver.Properties;
 
-using SystemCompassInterface;
-using com.hi.ComDriver;
 using QUADATIA.CommunicationLibrary;
 
 namespace DeviceDriver
@@ -21,7 +18,7 @@ namespace DeviceDriver
     /// created default device instead of null or a status code, so the only sign of failure is the
     /// warning box.
     /// </summary>
-    public class DeviceManager
+    public partial class DeviceManager
     {
         /// <summary>
         /// For Commu, gpsSetting's serial fields are used. For Tcp and Udp it must actually be a

@@ -6,6 +6,8 @@ namespace DeviceDriver
     /// </summary>
     public class QuadatiaSounder:HCollector.FunctionClass.ReceiveEx<ProtocolSounder, HCollector.DataSturct.DepthInfo>
     {
+        public QuadatiaSounder(ProtocolSounder protocol) : base(protocol) { }
+
         public bool Open()
         {
             // Opens using the defaults chosen by the base receiver when given null arguments.

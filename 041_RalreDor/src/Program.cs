@@ -33,7 +33,7 @@ namespace RalreDor
             Application.SetCompatibleTextRenderingDefault(false);
             // This must be set before MainForm is built so its resources load in the chosen
             // language.
-            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(language);
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(UpdateCommString.LangCulture[UpdateInfoSys.Instance.CurLanguage]);
             Application.Run(new MainForm());
         }
     }

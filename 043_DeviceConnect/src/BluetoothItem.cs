@@ -2,8 +2,6 @@ using System;
 using System.IO.Ports;
 
 using System.Windows.Forms;
-using QUADATIA.Core;
-using QUADATIA.Common;
 
 using Microsoft.Win32;
 using System.Net.Sockets;

@@ -521,31 +521,31 @@ namespace DeviceConnect
             return sz;
         }
 
-        private string GetGpsPositionDataTypeText(QUADATIA.GpsPositionType type)
+        private string GetGpsPositionDataTypeText(QUADATIA.CommunicationLibrary.GpsPositionType type)
         {
             string sz = string.Empty;
             switch (type)
             {
-                case QUADATIA.GpsPositionType.PPS_FAILED:
+                case QUADATIA.CommunicationLibrary.GpsPositionType.PPS_FAILED:
                     sz = Properties.Resources.PositionFailed;
                     break;
-                case QUADATIA.GpsPositionType.PPS_STAND_ALONE:
+                case QUADATIA.CommunicationLibrary.GpsPositionType.PPS_STAND_ALONE:
                     sz = Properties.Resources.PPS;
                     break;
-                case QUADATIA.GpsPositionType.PPS_DIFFERENTIAL:
+                case QUADATIA.CommunicationLibrary.GpsPositionType.PPS_DIFFERENTIAL:
                     sz = Properties.Resources.DGPS;
                     break;
-                case QUADATIA.GpsPositionType.PPS_RTK:
+                case QUADATIA.CommunicationLibrary.GpsPositionType.PPS_RTK:
                 // Both track RTK types and the tracked intelligent float type are all shown with
                 // the RTK label.
-                case QUADATIA.GpsPositionType.TRACK_RTK:
-                case QUADATIA.GpsPositionType.TRACK_FLOAT_INTELLIGENT_DIFFERENTIAL:
+                case QUADATIA.CommunicationLibrary.GpsPositionType.TRACK_RTK:
+                case QUADATIA.CommunicationLibrary.GpsPositionType.TRACK_FLOAT_INTELLIGENT_DIFFERENTIAL:
                     sz = Properties.Resources.RTK;
                     break;
-                case QUADATIA.GpsPositionType.PPS_FLOAT_RTK:
+                case QUADATIA.CommunicationLibrary.GpsPositionType.PPS_FLOAT_RTK:
                     sz = Properties.Resources.RTKFloat;
                     break;
-                case QUADATIA.GpsPositionType.PPS_FLOAT_INTELLIGENT_DIFFERENTIAL:
+                case QUADATIA.CommunicationLibrary.GpsPositionType.PPS_FLOAT_INTELLIGENT_DIFFERENTIAL:
                     sz = Properties.Resources.IntelligentFloat;
                     break;
                 default:

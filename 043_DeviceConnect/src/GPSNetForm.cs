@@ -5,9 +5,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using HCollector.DataSturct;
-using HCollector.DataSturct.HiMaxSys;
 using DeviceDriver.GpsDriver;
-using HCollector.DataSturct.NMEA;
 using DeviceDriver;
 using HCollector.Controls;
 using System.Net;
@@ -31,7 +29,7 @@ namespace DeviceConnect
         /// <summary>
         /// 连接设备
         /// </summary>
-        private GpsDeviceNet connectDevice = null;
+        private GNSSDeviceNet connectDevice = null;
 
         /// <summary>
         /// 显示类型
@@ -54,7 +52,7 @@ namespace DeviceConnect
             InitializeComponent();
             // Works on a clone, so edits in this form reach the project settings only when Connect
             // saves them.
-            connectDevice = (GpsDeviceNet)HCollector.DataSturct.HiMaxSys.ProjectTask.DeviceGPSNet.Clone();
+            connectDevice = (GNSSDeviceNet)HCollector.DataSturct.HiMaxSys.ProjectTask.DeviceGPSNet.Clone();
             butDisconnect.Enabled = false;
             butConnect.Enabled = true;
             android.Enabled = false;
@@ -376,19 +374,19 @@ namespace DeviceConnect
         private void butConnect_Click(object sender, EventArgs e)
         {
             //绑定PC ip
-            connectDevice.localIPAdress = IPAddress.Parse(ReceiveIP.Text);
+            connectDevice.localIPAddress = IPAddress.Parse(ReceiveIP.Text);
 
             //绑定PC端口
             connectDevice.localPort = int.Parse(this.port.Text);
 
             //绑定设备ip
-            connectDevice.remoteIPAdress = IPAddress.Parse(SendIP.Text);
+            connectDevice.remoteIPAddress = IPAddress.Parse(SendIP.Text);
 
             //绑定设备端口
             connectDevice.remotePort = int.Parse(SendPort.Text);
 
             //保存文件内容
-            HCollector.DataSturct.HiMaxSys.ProjectTask.DeviceGPSNet = (GpsDeviceNet)connectDevice.Clone();
+            HCollector.DataSturct.HiMaxSys.ProjectTask.DeviceGPSNet = (GNSSDeviceNet)connectDevice.Clone();
 
             //连接设备
             OpenGpsNet(connectDevice);
@@ -435,11 +433,11 @@ namespace DeviceConnect
             this.ReceiveIP.Items.Clear();
             // The configured local address goes first so that index 0 selects it. Host addresses
             // that match it by string are skipped to avoid duplicates.
-            ReceiveIP.Items.Add(connectDevice.localIPAdress.ToString());
+            ReceiveIP.Items.Add(connectDevice.localIPAddress.ToString());
             for (int i = 0; i < addressList.Length; i++)
             {
                 System.Net.IPAddress ip = addressList[i];
-                if (ip.ToString() != connectDevice.localIPAdress.ToString())
+                if (ip.ToString() != connectDevice.localIPAddress.ToString())
                     ReceiveIP.Items.Add(ip.ToString());
             }
             // Selects the saved address added above.
@@ -458,7 +456,7 @@ namespace DeviceConnect
         /// <summary>
         /// 打开网络连接
         /// </summary>
-        private void OpenGpsNet(GpsDeviceNet m_Device)
+        private void OpenGpsNet(GNSSDeviceNet m_Device)
         {
             // Reset so that the raw-data handler drives the status label until the new connection
             // delivers a position.
@@ -582,31 +580,31 @@ namespace DeviceConnect
         /// </summary>
         /// <param name="val">数据模式</param>
         /// <returns>具体的数据模式</returns>
-        private string GetResultPositionType(QUADATIA.GpsPositionType val)
+        private string GetResultPositionType(QUADATIA.CommunicationLibrary.GpsPositionType val)
         {
             // Any position type that is not listed below is shown as unknown.
             string state = Properties.Resources.未知;
             switch (val)
             {
-                case QUADATIA.GpsPositionType.NOFIX:
+                case QUADATIA.CommunicationLibrary.GpsPositionType.NOFIX:
                     state = Properties.Resources.正在搜索;
                     break;
-                case QUADATIA.GpsPositionType.SINGLE:
+                case QUADATIA.CommunicationLibrary.GpsPositionType.SINGLE:
                     state = Properties.Resources.单点解;
                     break;
-                case QUADATIA.GpsPositionType.PSRDIFF:
+                case QUADATIA.CommunicationLibrary.GpsPositionType.PSRDIFF:
                     state = Properties.Resources.伪距差分解;
                     break;
                 // These three types share one label.
-                case QUADATIA.GpsPositionType.INS_NORTKPOOR:
-                case QUADATIA.GpsPositionType.SPPFLOAT:
-                case QUADATIA.GpsPositionType.SPPFIX:
+                case QUADATIA.CommunicationLibrary.GpsPositionType.INS_NORTKPOOR:
+                case QUADATIA.CommunicationLibrary.GpsPositionType.SPPFLOAT:
+                case QUADATIA.CommunicationLibrary.GpsPositionType.SPPFIX:
                     state = Properties.Resources.航迹推算定位;
                     break;
-                case QUADATIA.GpsPositionType.Angle:
+                case QUADATIA.CommunicationLibrary.GpsPositionType.Angle:
                     state = Properties.Resources.固定解;
                     break;
-                case QUADATIA.GpsPositionType.FLOATRTK:
+                case QUADATIA.CommunicationLibrary.GpsPositionType.FLOATRTK:
                     state = Properties.Resources.浮动RTK;
                     break;
             }
@@ -627,7 +625,7 @@ namespace DeviceConnect
             {
             // Writes directly to the project settings. If parsing fails, a message is shown and
             // the previous value is kept.
-            HCollector.DataSturct.HiMaxSys.ProjectTask.DeviceGPSNet.localIPAdress = IPAddress.Parse(ReceiveIP.Text);
+            HCollector.DataSturct.HiMaxSys.ProjectTask.DeviceGPSNet.localIPAddress = IPAddress.Parse(ReceiveIP.Text);
             }
             catch
             {

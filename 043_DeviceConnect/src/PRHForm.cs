@@ -10,7 +10,7 @@ using System.IO.Ports;
 using HCollector.FunctionClass;
 using DeviceDriver;
 using System.Linq;
-using QUADATIA;
+using QUADATIA.CommunicationLibrary;
 using DeviceDriver.GpsDriver;
 using DeviceConnect.Properties;
 

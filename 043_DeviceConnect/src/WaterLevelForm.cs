@@ -13,7 +13,7 @@ namespace DeviceConnect
     {
         private double antennaHeight = 0d;
         private GpsDevice deviceSetting;
-        private GpsDeviceNet netSetting;
+        private GNSSDeviceNet netSetting;
         private QuadatiaGpsEx gps;
         private QuadatiaGpsNet gpsNet;
         private bool isCollecting = false;
@@ -40,7 +40,7 @@ namespace DeviceConnect
             }
         }
 
-        public WaterLevelForm(GpsDeviceNet Netsetting, double height)
+        public WaterLevelForm(GNSSDeviceNet Netsetting, double height)
         {
             InitializeComponent();
             antennaHeight = height;

@@ -461,7 +461,7 @@ namespace SCollector.FunctionClass
         /// doubles, an Int32 record number, 3 doubles, a 1-byte bool and 1 double. For example, 10
         /// points give 8 + 10 * 113 = 1138 bytes.
         /// </summary>
-        public static bool WriteTempFile(string filePath, HCollector.DataSturct.TempPointData[] points)
+        public static bool WriteTempFile(string filePath, TempPointData[] points)
         {
             try
             {

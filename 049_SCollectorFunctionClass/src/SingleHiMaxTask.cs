@@ -1,5 +1,5 @@
 using System.IO;
-using SCollector.DataStruct;
+using QUADATIA.TalsaTec.SounderCollection;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
 

@@ -11,7 +11,7 @@ namespace WindowsAPI
 	/// user32, Msimg32). Handles for pens, brushes, fonts, bitmaps and regions travel as int, and
 	/// device contexts travel as IntPtr.
 	/// </summary>
-	public class GDI
+	public partial class GDI
 	{
 		/// <summary>
 		/// Stock object indices for the device-context pen and brush, whose colors are set with

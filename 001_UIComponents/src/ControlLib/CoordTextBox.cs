@@ -4,7 +4,7 @@ namespace ControlLib
     using System.Drawing.Design;
     using System.Windows.Forms;
     using System.Windows.Forms.Design;
-    using WindowAPI;
+    using WindowsAPI;
     using Collector;
     using System.Security.Permissions;
 

@@ -66,6 +66,11 @@ namespace UIComponents
             this.transparentColor = transparent;
         }
 
+        /// <summary><para>Creates an ImageCollection from a bitmap, with no transparent color.</para></summary>
+        public ImageCollection(Bitmap images, int imageCount) : this(images, imageCount, System.Drawing.Color.Empty)
+        {
+        }
+
         /// <summary><para>Creates an ImageCollection from a bitmap.</para></summary>
         public ImageCollection(Bitmap images, int imageCount, Color transparentColor)
         {

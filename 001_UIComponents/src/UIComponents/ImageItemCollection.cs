@@ -20,7 +20,7 @@ namespace UIComponents
 
 		public ImageItemCollection(int numImages)
 		{
-			if (numImages <= 0) throw new ArgumentException(WindowAPI.ApplicationResources.GetString("IC_NumImagesMOE"));
+			if (numImages <= 0) throw new ArgumentException(WindowsAPI.ApplicationResources.GetString("IC_NumImagesMOE"));
 			// Length is fixed here and never changes; every slot starts out as Undefined.
 			indexes = new int[numImages];
 			for (var i = 0; i < numImages; i ++)
@@ -33,13 +33,13 @@ namespace UIComponents
 			get
 			{
 				if (index < 0 || index >= indexes.Length)
-					throw new IndexOutOfRangeException("index : " + index + WindowAPI.ApplicationResources.GetString("IC_MOR"));
+					throw new IndexOutOfRangeException("index : " + index + WindowsAPI.ApplicationResources.GetString("IC_MOR"));
 				return indexes[index];
 			}
 			set
 			{
 				if (index < 0 || index >= indexes.Length)
-					throw new IndexOutOfRangeException("index : " + index + WindowAPI.ApplicationResources.GetString("IC_MOR"));
+					throw new IndexOutOfRangeException("index : " + index + WindowsAPI.ApplicationResources.GetString("IC_MOR"));
 				// Assigning the value a slot already holds raises no change notice.
 				if (indexes[index] != value)
 				{
@@ -93,9 +93,9 @@ namespace UIComponents
 		public Image Image(int index)
 		{
 			if (index < 0)
-				throw new IndexOutOfRangeException("index : " + WindowAPI.ApplicationResources.GetString("IC_MOR1"));
+				throw new IndexOutOfRangeException("index : " + WindowsAPI.ApplicationResources.GetString("IC_MOR1"));
 			if (index >= Count)
-				throw new IndexOutOfRangeException("index : " + WindowAPI.ApplicationResources.GetString("IC_MOR1"));
+				throw new IndexOutOfRangeException("index : " + WindowsAPI.ApplicationResources.GetString("IC_MOR1"));
 			// Returns null for an empty slot, a missing set or an out-of-range position; only an
 			// index outside the slots throws.
 			if (!IsImage(index))

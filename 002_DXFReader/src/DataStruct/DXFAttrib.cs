@@ -5,7 +5,7 @@ namespace DXFReader.DataStruct
     /// <summary>
     /// 属性
     /// </summary>
-    public class DXFAttrib : DXFLayer
+    public partial class DXFAttrib : DXFLayer
     {
         /// <summary>
         /// Position and TextAlignment start as null, and the text fields start as null until

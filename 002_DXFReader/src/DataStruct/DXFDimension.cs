@@ -5,15 +5,12 @@ namespace DXFReader.DataStruct
     /// </summary>
     public class DXFDimension : DXFLayer
     {
-        /// <summary>
-        /// All six points stay null until set, so reading X on one that was never assigned throws.
-        /// </summary>
-        private PointD _startPoint;
-        private PointD _endPoint;
-        private PointD _sizePosition;
-        private PointD _textCenterPoint;
-        private PointD _markStart;
-        private PointD _markEnd;
+        private PointD _startPoint = new PointD();
+        private PointD _endPoint = new PointD();
+        private PointD _sizePosition = new PointD();
+        private PointD _textCenterPoint = new PointD();
+        private PointD _markStart = new PointD();
+        private PointD _markEnd = new PointD();
         /// <summary>
         /// Text stays null until assigned. The angle defaults to 0.
         /// </summary>

@@ -197,5 +197,53 @@ namespace MapImport.Properties
                 return ResourceManager.GetString("StrSizeOut", resourceCulture);
             }
         }
+
+        internal static string StringCoverMapFilter
+        {
+            get
+            {
+                return ResourceManager.GetString("StringCoverMapFilter", resourceCulture);
+            }
+        }
+
+        internal static string StringDepFilter
+        {
+            get
+            {
+                return ResourceManager.GetString("StringDepFilter", resourceCulture);
+            }
+        }
+
+        internal static string StringMapFilter
+        {
+            get
+            {
+                return ResourceManager.GetString("StringMapFilter", resourceCulture);
+            }
+        }
+
+        internal static string StringSplit1
+        {
+            get
+            {
+                return ResourceManager.GetString("StringSplit1", resourceCulture);
+            }
+        }
+
+        internal static string StringTab
+        {
+            get
+            {
+                return ResourceManager.GetString("StringTab", resourceCulture);
+            }
+        }
+
+        internal static string StringUserFormat
+        {
+            get
+            {
+                return ResourceManager.GetString("StringUserFormat", resourceCulture);
+            }
+        }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using QUADATIA.CommunicationLibrary;
 using HCollector.DataSturct;
-using QUADATIA.Data;
 
 namespace DeviceDriver.GpsDriver
 {

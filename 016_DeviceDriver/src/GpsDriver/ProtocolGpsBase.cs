@@ -8,7 +8,6 @@ using System.Threading;
 using HCollector;
 using HCollector.DataSturct;
 using QUADATIA;
-using QUADATIA.Data;
 
 namespace DeviceDriver.GpsDriver
 {
@@ -127,6 +126,8 @@ namespace DeviceDriver.GpsDriver
             }
         }
         #endregion
+
+        protected ProtocolGpsBase(ICommunication comm) : base(comm) { }
 
         public abstract bool TestConnect();
 

@@ -10,6 +10,8 @@ namespace DeviceDriver.GpsDriver
     /// </summary>
     public class ProtocolGpsEx : ProtocolGpsBase
     {
+        public ProtocolGpsEx(ICommunication comm) : base(comm) { }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void SetRefType(RefType newType)
         {

@@ -30,6 +30,12 @@ namespace DeviceDriver.GpsDriver
 
     public static class QuadatiaGpsFactoryEx
     {
+        /// <summary>A receiver on a serial link.</summary>
+        public static QuadatiaGpsEx CreateQuadatiaGps(HCollector.DataSturct.GpsMessageType msgType)
+        {
+            return CreateQuadatiaGps(msgType, QuadatiaCommunication.SerialPort);
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static QuadatiaGpsEx CreateQuadatiaGps(HCollector.DataSturct.GpsMessageType msgType, HCollector.FunctionClass.QuadatiaCommunication comType)
         {
@@ -79,7 +85,7 @@ namespace DeviceDriver.GpsDriver
             // keep the base defaults.
             if (comType == QuadatiaCommunication.UdpPort || comType == QuadatiaCommunication.TcpPort)
             {
-                gps.CommunicationBy = GpsCfg.CommType.kOtherCommType;
+                gps.CommunicationBy = QUADATIA.CommunicationLibrary.GpsCfg.CommType.kOtherCommType;
                 gps.IsMessageMode = false;
             }
 

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using QUADATIA;
 using QUADATIA.CommunicationLibrary;
-using QUADATIA.Data;
 
 namespace DeviceDriver.GpsDriver
 {

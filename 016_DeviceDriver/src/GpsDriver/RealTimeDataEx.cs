@@ -12,6 +12,12 @@ namespace DeviceDriver.GpsDriver
     {
         System.Threading.Timer Timer;
 
+        public RealTimeDataEx()
+        {
+            Data = new MSG();
+            Timer = new System.Threading.Timer(TimeCheck, null, -1, -1);
+        }
+
         private bool m_blNewMessage;
 
         public bool GetNew

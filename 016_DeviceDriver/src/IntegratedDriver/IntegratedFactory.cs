@@ -1,7 +1,6 @@
 using HCollector.FunctionClass;
 using System.IO.Ports;
 using HCollector.DataSturct;
-using QUADATIACore.AdapterClass;
 
 namespace DeviceDriver.IntegratedDriver
 {

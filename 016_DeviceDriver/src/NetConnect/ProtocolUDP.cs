@@ -29,7 +29,7 @@ namespace DeviceDriver.NetConnect
         UdpClient m_Client;
 			    
         Thread m_RecvThread;
-        protected DataType _msg; 
+        protected DataType _msg = new DataType();
 
         List<byte> dataBuf = new List<byte>();
         byte[] byteData;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using QUADATIA.CommunicationLibrary;
 using System.Windows.Forms;
-using QUADATIA.CoreLibrary;
 using System.Runtime.InteropServices;
 using HCollector.DataSturct;
 

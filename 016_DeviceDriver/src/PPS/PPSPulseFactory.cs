@@ -1,4 +1,3 @@
-using HCollector.SerialPortCore;
 using HCollector.FunctionClass;
 using QUADATIA.CommunicationLibrary;
 using HCollector.DataSturct;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using QUADATIA.CommunicationLibrary;
 using System.Windows.Forms;
-using QUADATIA.CoreLibrary;
 using HCollector.DataSturct;
 
 namespace DeviceDriver.PPS

@@ -37,7 +37,7 @@ namespace RalreDor.Controls
             this.pnlIsNew = new System.Windows.Forms.Panel();
             this.tbxVersionInfo = new System.Windows.Forms.TextBox();
             this.timer = new System.Windows.Forms.Timer(this.components);
-            this.progressBar = new UpgradeCollector.Controls.Component.IProgressBar();
+            this.progressBar = new FCollector.Controls.IProgressBar();
             ((System.ComponentModel.ISupportInitialize)(this.pbxClose)).BeginInit();
             this.pnlCheckResult.SuspendLayout();
             this.pnlChecking.SuspendLayout();
@@ -254,7 +254,7 @@ namespace RalreDor.Controls
         private System.Windows.Forms.Label lblProgressName;
         private System.Windows.Forms.Label lblProgressValue;
         private System.Windows.Forms.Label lblProgressInfo;
-        private UpgradeCollector.Controls.Component.IProgressBar progressBar;
+        private FCollector.Controls.IProgressBar progressBar;
         private System.Windows.Forms.Label lblIsNewTips;
         private System.Windows.Forms.LinkLabel llblLookVersionInfo;
         private System.Windows.Forms.Panel pnlIsNew;

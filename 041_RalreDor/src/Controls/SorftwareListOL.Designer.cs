@@ -58,7 +58,7 @@ namespace RalreDor.Controls
             this.lblCacheTips = new System.Windows.Forms.Label();
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnOperation = new System.Windows.Forms.Button();
-            this.pbDownloadBar = new IProgressBar();
+            this.pbDownloadBar = new FCollector.Controls.IProgressBar();
             this.cbxStartInstall = new System.Windows.Forms.CheckBox();
             this.lblStepLabel = new System.Windows.Forms.Label();
             this.btnChoose = new System.Windows.Forms.Button();
@@ -303,7 +303,7 @@ namespace RalreDor.Controls
         private CheckBox cbxStartInstall;
         private Label lblStepLabel;
         private Button btnChoose;
-        private IProgressBar pbDownloadBar;
+        private FCollector.Controls.IProgressBar pbDownloadBar;
         private Button btnCancel;
         private Button btnOperation;
         private Label lblCacheTips;

@@ -94,6 +94,11 @@ namespace UpgradeCollector.DataStruct
         public static string[] LangMark;//多语言标识,中文，英文,繁体
 
         /// <summary>
+        /// 多语言标识对应的区域性名称(与LangMark同序)
+        /// </summary>
+        public static string[] LangCulture;
+
+        /// <summary>
         /// 日期格式1
         /// </summary>
         public const string DateFormat1 = "yyMMddHHmmss";
@@ -130,6 +135,7 @@ namespace UpgradeCollector.DataStruct
             // The order is Chinese, English, then Traditional, per the field comment. The array is
             // public and mutable, so any caller can change the shared entries.
             LangMark = new string[] {"ds", "ls", "ts"};
+            LangCulture = new string[] {"zh-CN", "en-US", "zh-TW"};
         }
     }
 }

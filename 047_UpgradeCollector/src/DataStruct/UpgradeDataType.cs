@@ -16,7 +16,32 @@ namespace UpgradeCollector.DataStruct
         /// <summary>
         /// 可执行文件
         /// </summary>
-        ExecuteFile
+        ExecuteFile,
+
+        /// <summary>
+        /// 数据文件
+        /// </summary>
+        DataFile,
+
+        /// <summary>
+        /// 配置文件
+        /// </summary>
+        ConfigFile,
+
+        /// <summary>
+        /// 文档文件
+        /// </summary>
+        DocumentFile,
+
+        /// <summary>
+        /// 库文件
+        /// </summary>
+        LibraryFile,
+
+        /// <summary>
+        /// 其他文件
+        /// </summary>
+        OtherFile
     }
 
     /// <summary>

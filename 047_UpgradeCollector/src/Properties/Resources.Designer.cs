@@ -753,5 +753,731 @@ namespace UpgradeCollector.Properties {
                 return ResourceManager.GetString("ResourceString118", resourceCulture);
             }
         }
+        
+        internal static string AKzi5Qhahi {
+            get {
+                return ResourceManager.GetString("AKzi5Qhahi", resourceCulture);
+            }
+        }
+        
+        internal static string AOsi5y7aCw {
+            get {
+                return ResourceManager.GetString("AOsi5y7aCw", resourceCulture);
+            }
+        }
+        
+        internal static string AeQiaY1oUQ {
+            get {
+                return ResourceManager.GetString("AeQiaY1oUQ", resourceCulture);
+            }
+        }
+        
+        internal static string AiZina9EXm {
+            get {
+                return ResourceManager.GetString("AiZina9EXm", resourceCulture);
+            }
+        }
+        
+        internal static string Akdi5Q3mMd {
+            get {
+                return ResourceManager.GetString("Akdi5Q3mMd", resourceCulture);
+            }
+        }
+        
+        internal static string AmWiarpAQy {
+            get {
+                return ResourceManager.GetString("AmWiarpAQy", resourceCulture);
+            }
+        }
+        
+        internal static string ByteUnit {
+            get {
+                return ResourceManager.GetString("ByteUnit", resourceCulture);
+            }
+        }
+        
+        internal static string ConstructionFileName {
+            get {
+                return ResourceManager.GetString("ConstructionFileName", resourceCulture);
+            }
+        }
+        
+        internal static string ConstructionUpgradePath {
+            get {
+                return ResourceManager.GetString("ConstructionUpgradePath", resourceCulture);
+            }
+        }
+        
+        internal static string CurrentVersionText {
+            get {
+                return ResourceManager.GetString("CurrentVersionText", resourceCulture);
+            }
+        }
+        
+        internal static string Dvffa6EMu1 {
+            get {
+                return ResourceManager.GetString("Dvffa6EMu1", resourceCulture);
+            }
+        }
+        
+        internal static string EjvpiHIdO5 {
+            get {
+                return ResourceManager.GetString("EjvpiHIdO5", resourceCulture);
+            }
+        }
+        
+        internal static string ExecuteFileSuffix {
+            get {
+                return ResourceManager.GetString("ExecuteFileSuffix", resourceCulture);
+            }
+        }
+        
+        internal static string GigabyteUnit {
+            get {
+                return ResourceManager.GetString("GigabyteUnit", resourceCulture);
+            }
+        }
+        
+        internal static string HeadName {
+            get {
+                return ResourceManager.GetString("HeadName", resourceCulture);
+            }
+        }
+        
+        internal static string HeadPath {
+            get {
+                return ResourceManager.GetString("HeadPath", resourceCulture);
+            }
+        }
+        
+        internal static string Header {
+            get {
+                return ResourceManager.GetString("Header", resourceCulture);
+            }
+        }
+        
+        internal static string I4gpcFP3ju {
+            get {
+                return ResourceManager.GetString("I4gpcFP3ju", resourceCulture);
+            }
+        }
+        
+        internal static string IBeamFileName {
+            get {
+                return ResourceManager.GetString("IBeamFileName", resourceCulture);
+            }
+        }
+        
+        internal static string IBeamUpgradePath {
+            get {
+                return ResourceManager.GetString("IBeamUpgradePath", resourceCulture);
+            }
+        }
+        
+        internal static string IFlowHUpgradePath {
+            get {
+                return ResourceManager.GetString("IFlowHUpgradePath", resourceCulture);
+            }
+        }
+        
+        internal static string IFlowUpgradePath {
+            get {
+                return ResourceManager.GetString("IFlowUpgradePath", resourceCulture);
+            }
+        }
+        
+        internal static string Inform {
+            get {
+                return ResourceManager.GetString("Inform", resourceCulture);
+            }
+        }
+        
+        internal static string Informs {
+            get {
+                return ResourceManager.GetString("Informs", resourceCulture);
+            }
+        }
+        
+        internal static string JahonsotB5 {
+            get {
+                return ResourceManager.GetString("JahonsotB5", resourceCulture);
+            }
+        }
+        
+        internal static string JbWzC2UBkG {
+            get {
+                return ResourceManager.GetString("JbWzC2UBkG", resourceCulture);
+            }
+        }
+        
+        internal static string JbWzNmocME {
+            get {
+                return ResourceManager.GetString("JbWzNmocME", resourceCulture);
+            }
+        }
+        
+        internal static string JhXiaTL7uo {
+            get {
+                return ResourceManager.GetString("JhXiaTL7uo", resourceCulture);
+            }
+        }
+        
+        internal static string KilobyteUnit {
+            get {
+                return ResourceManager.GetString("KilobyteUnit", resourceCulture);
+            }
+        }
+        
+        internal static string LFUi5A7VZL {
+            get {
+                return ResourceManager.GetString("LFUi5A7VZL", resourceCulture);
+            }
+        }
+        
+        internal static string M48phXNCas {
+            get {
+                return ResourceManager.GetString("M48phXNCas", resourceCulture);
+            }
+        }
+        
+        internal static string Master {
+            get {
+                return ResourceManager.GetString("Master", resourceCulture);
+            }
+        }
+        
+        internal static string MasterInfo {
+            get {
+                return ResourceManager.GetString("MasterInfo", resourceCulture);
+            }
+        }
+        
+        internal static string MasterInfoValue {
+            get {
+                return ResourceManager.GetString("MasterInfoValue", resourceCulture);
+            }
+        }
+        
+        internal static string MasterInfo_A_R {
+            get {
+                return ResourceManager.GetString("MasterInfo_A_R", resourceCulture);
+            }
+        }
+        
+        internal static string MasterInfo_A_V {
+            get {
+                return ResourceManager.GetString("MasterInfo_A_V", resourceCulture);
+            }
+        }
+        
+        internal static string MasterInfo_N {
+            get {
+                return ResourceManager.GetString("MasterInfo_N", resourceCulture);
+            }
+        }
+        
+        internal static string MasterInfo_NP {
+            get {
+                return ResourceManager.GetString("MasterInfo_NP", resourceCulture);
+            }
+        }
+        
+        internal static string MasterMessageNotices {
+            get {
+                return ResourceManager.GetString("MasterMessageNotices", resourceCulture);
+            }
+        }
+        
+        internal static string MasterVersion {
+            get {
+                return ResourceManager.GetString("MasterVersion", resourceCulture);
+            }
+        }
+        
+        internal static string MegabyteUnit {
+            get {
+                return ResourceManager.GetString("MegabyteUnit", resourceCulture);
+            }
+        }
+        
+        internal static string Message {
+            get {
+                return ResourceManager.GetString("Message", resourceCulture);
+            }
+        }
+        
+        internal static string MessageContent {
+            get {
+                return ResourceManager.GetString("MessageContent", resourceCulture);
+            }
+        }
+        
+        internal static string MessageMessage {
+            get {
+                return ResourceManager.GetString("MessageMessage", resourceCulture);
+            }
+        }
+        
+        internal static string MessageTime {
+            get {
+                return ResourceManager.GetString("MessageTime", resourceCulture);
+            }
+        }
+        
+        internal static string MessageTitle {
+            get {
+                return ResourceManager.GetString("MessageTitle", resourceCulture);
+            }
+        }
+        
+        internal static string MfIpGSPXSx {
+            get {
+                return ResourceManager.GetString("MfIpGSPXSx", resourceCulture);
+            }
+        }
+        
+        internal static string MultibeamUpgradePath {
+            get {
+                return ResourceManager.GetString("MultibeamUpgradePath", resourceCulture);
+            }
+        }
+        
+        internal static string NewVersionText {
+            get {
+                return ResourceManager.GetString("NewVersionText", resourceCulture);
+            }
+        }
+        
+        internal static string Notices {
+            get {
+                return ResourceManager.GetString("Notices", resourceCulture);
+            }
+        }
+        
+        internal static string OwmqwkAcYY {
+            get {
+                return ResourceManager.GetString("OwmqwkAcYY", resourceCulture);
+            }
+        }
+        
+        internal static string Pa5pRQQX6W {
+            get {
+                return ResourceManager.GetString("Pa5pRQQX6W", resourceCulture);
+            }
+        }
+        
+        internal static string PackNumberAttributeName {
+            get {
+                return ResourceManager.GetString("PackNumberAttributeName", resourceCulture);
+            }
+        }
+        
+        internal static string PackSketchNodeName {
+            get {
+                return ResourceManager.GetString("PackSketchNodeName", resourceCulture);
+            }
+        }
+        
+        internal static string PackVersionAttributeName {
+            get {
+                return ResourceManager.GetString("PackVersionAttributeName", resourceCulture);
+            }
+        }
+        
+        internal static string PatchInfo_A_DT {
+            get {
+                return ResourceManager.GetString("PatchInfo_A_DT", resourceCulture);
+            }
+        }
+        
+        internal static string PatchInfo_A_FL {
+            get {
+                return ResourceManager.GetString("PatchInfo_A_FL", resourceCulture);
+            }
+        }
+        
+        internal static string PatchInfo_A_NM {
+            get {
+                return ResourceManager.GetString("PatchInfo_A_NM", resourceCulture);
+            }
+        }
+        
+        internal static string PatchInfo_A_SZ {
+            get {
+                return ResourceManager.GetString("PatchInfo_A_SZ", resourceCulture);
+            }
+        }
+        
+        internal static string PatchInfo_A_TP {
+            get {
+                return ResourceManager.GetString("PatchInfo_A_TP", resourceCulture);
+            }
+        }
+        
+        internal static string PatchInfo_A_VR {
+            get {
+                return ResourceManager.GetString("PatchInfo_A_VR", resourceCulture);
+            }
+        }
+        
+        internal static string PatchInfo_N {
+            get {
+                return ResourceManager.GetString("PatchInfo_N", resourceCulture);
+            }
+        }
+        
+        internal static string PatchInfo_NP {
+            get {
+                return ResourceManager.GetString("PatchInfo_NP", resourceCulture);
+            }
+        }
+        
+        internal static string PatchNoteNodeName {
+            get {
+                return ResourceManager.GetString("PatchNoteNodeName", resourceCulture);
+            }
+        }
+        
+        internal static string PatchNote_N {
+            get {
+                return ResourceManager.GetString("PatchNote_N", resourceCulture);
+            }
+        }
+        
+        internal static string PatchNote_NP {
+            get {
+                return ResourceManager.GetString("PatchNote_NP", resourceCulture);
+            }
+        }
+        
+        internal static string Patchs {
+            get {
+                return ResourceManager.GetString("Patchs", resourceCulture);
+            }
+        }
+        
+        internal static string Patchs_NP {
+            get {
+                return ResourceManager.GetString("Patchs_NP", resourceCulture);
+            }
+        }
+        
+        internal static string PostProcessingUpgradePath {
+            get {
+                return ResourceManager.GetString("PostProcessingUpgradePath", resourceCulture);
+            }
+        }
+        
+        internal static string QZTKmuaISA {
+            get {
+                return ResourceManager.GetString("QZTKmuaISA", resourceCulture);
+            }
+        }
+        
+        internal static string RPxpYe7NT6 {
+            get {
+                return ResourceManager.GetString("RPxpYe7NT6", resourceCulture);
+            }
+        }
+        
+        internal static string RootME {
+            get {
+                return ResourceManager.GetString("RootME", resourceCulture);
+            }
+        }
+        
+        internal static string RootME_Version {
+            get {
+                return ResourceManager.GetString("RootME_Version", resourceCulture);
+            }
+        }
+        
+        internal static string SingleSurveyUpgradePath {
+            get {
+                return ResourceManager.GetString("SingleSurveyUpgradePath", resourceCulture);
+            }
+        }
+        
+        internal static string SizeAttributeName {
+            get {
+                return ResourceManager.GetString("SizeAttributeName", resourceCulture);
+            }
+        }
+        
+        internal static string SoftwareVersion {
+            get {
+                return ResourceManager.GetString("SoftwareVersion", resourceCulture);
+            }
+        }
+        
+        internal static string Sorftware {
+            get {
+                return ResourceManager.GetString("Sorftware", resourceCulture);
+            }
+        }
+        
+        internal static string SounderUpgradePath {
+            get {
+                return ResourceManager.GetString("SounderUpgradePath", resourceCulture);
+            }
+        }
+        
+        internal static string SpaceText {
+            get {
+                return ResourceManager.GetString("SpaceText", resourceCulture);
+            }
+        }
+        
+        internal static string UnderPositionUpgradePath {
+            get {
+                return ResourceManager.GetString("UnderPositionUpgradePath", resourceCulture);
+            }
+        }
+        
+        internal static string VLbiKcpEY8 {
+            get {
+                return ResourceManager.GetString("VLbiKcpEY8", resourceCulture);
+            }
+        }
+        
+        internal static string VerStatusPath {
+            get {
+                return ResourceManager.GetString("VerStatusPath", resourceCulture);
+            }
+        }
+        
+        internal static string VersionSeparator {
+            get {
+                return ResourceManager.GetString("VersionSeparator", resourceCulture);
+            }
+        }
+        
+        internal static string WareInfo {
+            get {
+                return ResourceManager.GetString("WareInfo", resourceCulture);
+            }
+        }
+        
+        internal static string WareInfo_A {
+            get {
+                return ResourceManager.GetString("WareInfo_A", resourceCulture);
+            }
+        }
+        
+        internal static string WareInfo_NP {
+            get {
+                return ResourceManager.GetString("WareInfo_NP", resourceCulture);
+            }
+        }
+        
+        internal static string XEsi5AwUmr {
+            get {
+                return ResourceManager.GetString("XEsi5AwUmr", resourceCulture);
+            }
+        }
+        
+        internal static string XMLDeclarationNode1 {
+            get {
+                return ResourceManager.GetString("XMLDeclarationNode1", resourceCulture);
+            }
+        }
+        
+        internal static string XMLDeclarationNode2 {
+            get {
+                return ResourceManager.GetString("XMLDeclarationNode2", resourceCulture);
+            }
+        }
+        
+        internal static string XMLDeclarationNode3 {
+            get {
+                return ResourceManager.GetString("XMLDeclarationNode3", resourceCulture);
+            }
+        }
+        
+        internal static string XqQpUefoC6 {
+            get {
+                return ResourceManager.GetString("XqQpUefoC6", resourceCulture);
+            }
+        }
+        
+        internal static string XwrjaaBWhl {
+            get {
+                return ResourceManager.GetString("XwrjaaBWhl", resourceCulture);
+            }
+        }
+        
+        internal static string YsPu5S0qeV {
+            get {
+                return ResourceManager.GetString("YsPu5S0qeV", resourceCulture);
+            }
+        }
+        
+        internal static string Z87FBm8msS {
+            get {
+                return ResourceManager.GetString("Z87FBm8msS", resourceCulture);
+            }
+        }
+        
+        internal static string aBqcGt5TW9 {
+            get {
+                return ResourceManager.GetString("aBqcGt5TW9", resourceCulture);
+            }
+        }
+        
+        internal static string bfDNQARqhN {
+            get {
+                return ResourceManager.GetString("bfDNQARqhN", resourceCulture);
+            }
+        }
+        
+        internal static string cWhzeaA8sX {
+            get {
+                return ResourceManager.GetString("cWhzeaA8sX", resourceCulture);
+            }
+        }
+        
+        internal static string daJpslHayX {
+            get {
+                return ResourceManager.GetString("daJpslHayX", resourceCulture);
+            }
+        }
+        
+        internal static string fYfjtyywL4 {
+            get {
+                return ResourceManager.GetString("fYfjtyywL4", resourceCulture);
+            }
+        }
+        
+        internal static string g6Qp6EmNld {
+            get {
+                return ResourceManager.GetString("g6Qp6EmNld", resourceCulture);
+            }
+        }
+        
+        internal static string itB19U4PPy {
+            get {
+                return ResourceManager.GetString("itB19U4PPy", resourceCulture);
+            }
+        }
+        
+        internal static string j0fprf85nk {
+            get {
+                return ResourceManager.GetString("j0fprf85nk", resourceCulture);
+            }
+        }
+        
+        internal static string lLIpnQLHbg {
+            get {
+                return ResourceManager.GetString("lLIpnQLHbg", resourceCulture);
+            }
+        }
+        
+        internal static string mLJ66mZNNE {
+            get {
+                return ResourceManager.GetString("mLJ66mZNNE", resourceCulture);
+            }
+        }
+        
+        internal static string mjTASmf6tM {
+            get {
+                return ResourceManager.GetString("mjTASmf6tM", resourceCulture);
+            }
+        }
+        
+        internal static string newVersion {
+            get {
+                return ResourceManager.GetString("newVersion", resourceCulture);
+            }
+        }
+        
+        internal static string ngnYee0CAg {
+            get {
+                return ResourceManager.GetString("ngnYee0CAg", resourceCulture);
+            }
+        }
+        
+        internal static string noYMvU79dG {
+            get {
+                return ResourceManager.GetString("noYMvU79dG", resourceCulture);
+            }
+        }
+        
+        internal static string nr5pXjrdU6 {
+            get {
+                return ResourceManager.GetString("nr5pXjrdU6", resourceCulture);
+            }
+        }
+        
+        internal static string nrkpqmEEU5 {
+            get {
+                return ResourceManager.GetString("nrkpqmEEU5", resourceCulture);
+            }
+        }
+        
+        internal static string oldVersion {
+            get {
+                return ResourceManager.GetString("oldVersion", resourceCulture);
+            }
+        }
+        
+        internal static string q5usTX6f8C {
+            get {
+                return ResourceManager.GetString("q5usTX6f8C", resourceCulture);
+            }
+        }
+        
+        internal static string qF0zdaf3HR {
+            get {
+                return ResourceManager.GetString("qF0zdaf3HR", resourceCulture);
+            }
+        }
+        
+        internal static string qlDR03X1kq {
+            get {
+                return ResourceManager.GetString("qlDR03X1kq", resourceCulture);
+            }
+        }
+        
+        internal static string qxjpC3HmuD {
+            get {
+                return ResourceManager.GetString("qxjpC3HmuD", resourceCulture);
+            }
+        }
+        
+        internal static string qzZigeDclX {
+            get {
+                return ResourceManager.GetString("qzZigeDclX", resourceCulture);
+            }
+        }
+        
+        internal static string root {
+            get {
+                return ResourceManager.GetString("root", resourceCulture);
+            }
+        }
+        
+        internal static string ugHpH0GWh2 {
+            get {
+                return ResourceManager.GetString("ugHpH0GWh2", resourceCulture);
+            }
+        }
+        
+        internal static string uyeAhYTpmb {
+            get {
+                return ResourceManager.GetString("uyeAhYTpmb", resourceCulture);
+            }
+        }
+        
+        internal static string wPmp8oIFA2 {
+            get {
+                return ResourceManager.GetString("wPmp8oIFA2", resourceCulture);
+            }
+        }
+        
+        internal static string xed684XbTW {
+            get {
+                return ResourceManager.GetString("xed684XbTW", resourceCulture);
+            }
+        }
     }
 }

@@ -4,7 +4,7 @@ namespace SounderCollection.DataStructs
     /// Serial output settings; only a change of EnableOutput raises OutputParamChanged, so port,
     /// rate, format or mode edits go unannounced.
     /// </summary>
-    public class OutputParam
+    public partial class OutputParam
     {
         private string portName;
         private int baundRate = 19200;

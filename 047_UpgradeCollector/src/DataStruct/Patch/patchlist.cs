@@ -96,6 +96,15 @@ namespace UpgradeCollector.DataStruct.Patch
         }
 
         /// <summary>
+        /// 初始化PatchList并载入(不存在时创建)指定的补丁文件
+        /// </summary>
+        public PatchList(string filePath)
+            : this()
+        {
+            this.FilePath = filePath;
+        }
+
+        /// <summary>
         /// 初始化通用文件头数据域
         /// </summary>
         void InitComponent()

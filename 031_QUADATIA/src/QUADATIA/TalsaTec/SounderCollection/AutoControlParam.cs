@@ -4,7 +4,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
     /// Holds the automatic gain, power and threshold settings; each value is clamped by
     /// replacement, not saturation, so an out-of-range write yields the default.
     /// </summary>
-    public class AutoControlParam
+    public partial class AutoControlParam
     {
 
         private int m_Gain;//自动增益参数值

@@ -8,7 +8,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
     /// Display palette settings; every property write raises ColorSchemeChange, even when the new
     /// value equals the old one.
     /// </summary>
-    public class ColorScheme
+    public partial class ColorScheme
     {
         public enum ColorMode : int
         {

@@ -2,7 +2,7 @@ using System;
 
 namespace QUADATIA.TalsaTec.SounderCollection
 {
-public class DFAutoControlParam
+public partial class DFAutoControlParam
 {
 
   #region 公共变量

@@ -9,7 +9,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
     /// Holds the dual-frequency sounder settings. Most setters raise ParamChange on a real change.
     /// The class converts to and from the device's binary command frame.
     /// </summary>
-    public class DFControlStruct
+    public partial class DFControlStruct
     {
         /// <summary>
         /// Raised after most setting properties change. SN, version strings, IsHD680, IsAdmin and

@@ -10,7 +10,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
     /// mode, power and the manual and diffusion gains raise ParamChange. The other setters change
     /// state silently, so their values reach the device only with the next frame that is built.
     /// </summary>
-    public class DFParams
+    public partial class DFParams
     {
         /// <summary>
         /// Receives the full command frame from GetBytes, not just the field that changed.

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using QUADATIA.Utility.WindowAPI;
 
 namespace QUADATIA.TalsaTec.SounderCollection
 {
@@ -23,7 +22,8 @@ namespace QUADATIA.TalsaTec.SounderCollection
 			SpecialWide,
 			NarrowMost,
 			Narrow,
-			Wide
+			Wide,
+			常规1
 		}
 
 		public delegate void RulerChange();

@@ -7,7 +7,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
     /// MarkParamChange only when the new value differs from the stored one, so assigning the same
     /// value twice notifies listeners once.
     /// </summary>
-    public class MarkParam
+    public partial class MarkParam
     {
         #region 类的内部定义
         /// <summary>

@@ -8,7 +8,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
     /// <summary>
     /// 端口参数
     /// </summary>
-    public class PortsParam
+    public partial class PortsParam
     {
         /// <summary>
         /// Raised only when the port, baud rate or enable flag actually changes to a different

@@ -7,7 +7,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
     /// <summary>
     /// 显示参数
     /// </summary>
-    public class ShowParam
+    public partial class ShowParam
     {
         /// <summary>
         /// Handlers get no arguments, so a handler must read the properties it needs from this

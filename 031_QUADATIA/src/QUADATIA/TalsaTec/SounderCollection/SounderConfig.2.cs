@@ -5,9 +5,6 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using QUADATIACore.QUADATIAEncrytionRegister;
-using WindowAPI;
-using HCollector.WaveDisp;
-using QUADATIA.WaveformDisp;
 using System.Globalization;
 
 namespace QUADATIA.TalsaTec.SounderCollection

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Xml.Serialization;
 
-using QUADATIA.DBCommLib;
-using QUADATIA.WinAPI;
 using QUADATIA.Utils;
 
 namespace QUADATIA.TalsaTec.SounderCollection

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 using HCollector.FunctionClass;
-using QUADATIA.TalsaTec.Devices;
+using QUADATIACore.QUADATIAEncrytionRegister;
 using SounderCollection.DataStructs;
 
 namespace QUADATIA.TalsaTec.SounderCollection
@@ -49,10 +49,10 @@ namespace QUADATIA.TalsaTec.SounderCollection
 
             DF_AutoControl.GainH = Convert.ToInt32(ReadData(sr, section, DecryptKey.gainH));
             DF_AutoControl.GainL = Convert.ToInt32(ReadData(sr, section, DecryptKey.gainL));
-            DF_AutoControl.PulseWidthH = Convert.ToInt32(ReadData(sr, section, DecryptKey.pulseWidthH));
+            DF_AutoControl.PulseWidthModleH = (SounderParam.PulseModle)Convert.ToInt32(ReadData(sr, section, DecryptKey.pulseWidthH));
             DF_AutoControl.RangeH = Convert.ToInt32(ReadData(sr, section, DecryptKey.rangeH));
             DF_AutoControl.PowerH = Convert.ToInt32(ReadData(sr, section, DecryptKey.powerH));
-            DF_AutoControl.PulseWidthL = Convert.ToInt32(ReadData(sr, section, DecryptKey.pulseWidthL));
+            DF_AutoControl.PulseWidthModleL = (SounderParam.PulseModle)Convert.ToInt32(ReadData(sr, section, DecryptKey.pulseWidthL));
             DF_AutoControl.RangeL = Convert.ToInt32(ReadData(sr, section, DecryptKey.rangeL));
             DF_AutoControl.PowerL = Convert.ToInt32(ReadData(sr, section, DecryptKey.powerL));
 

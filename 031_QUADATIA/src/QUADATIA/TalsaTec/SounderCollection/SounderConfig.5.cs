@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using QUADATIA.CommonClass;
-using QUADATIA.UnManagedHelper.WindowAPI;
 
 namespace QUADATIA.TalsaTec.SounderCollection
 {

@@ -7,11 +7,7 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.Net;
 
-using QUADATIA.Percepts;
-using QUADATIA.Devices;
-using QUADATIA.DevicesSpace;
 using SounderCollection.DataStructs;
-using CDevice;
 using HCollector.FunctionClass;
 
 namespace QUADATIA.TalsaTec.SounderCollection
@@ -213,11 +209,11 @@ namespace QUADATIA.TalsaTec.SounderCollection
             // conversions. Text that does not parse throws here and ends the whole load.
             // float.Parse follows the current culture, so a decimal point can be read differently
             // on another locale.
-            DFAutoControl.IsPercentageGateH = bool.Parse((sr.ToReadString(section, "IsPercentageGateH")).ToString());
-            DFAutoControl.PercentageGateH = float.Parse(sr.ToReadString(section, "PercentageGateH").ToString());
+            DFAutoControl.IsPercentageGateH = Convert.ToByte(bool.Parse((sr.ToReadString(section, "IsPercentageGateH")).ToString()));
+            DFAutoControl.PercentageGateH = (uint)float.Parse(sr.ToReadString(section, "PercentageGateH").ToString());
             DFAutoControl.ValueGateH = (float)sr.ToReadString(section, "ValueGateH").ToRNumber();
-            DFAutoControl.IsPercentageGateL = bool.Parse((sr.ToReadString(section, "IsPercentageGateL")).ToString());
-            DFAutoControl.PercentageGateL = float.Parse(sr.ToReadString(section, "PercentageGateL").ToString());
+            DFAutoControl.IsPercentageGateL = Convert.ToByte(bool.Parse((sr.ToReadString(section, "IsPercentageGateL")).ToString()));
+            DFAutoControl.PercentageGateL = (uint)float.Parse(sr.ToReadString(section, "PercentageGateL").ToString());
             DFAutoControl.ValueGateL = (float)sr.ToReadString(section, "ValueGateL").ToRNumber();
             return true;
         }

@@ -6,7 +6,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
     /// <summary>
     /// 测深仪参数
     /// </summary>
-    public class SounderParam
+    public partial class SounderParam
     {
         /// <summary>
         /// The ID passed tells which channel's depth was set: 0 for PresentDepthH and 1 for

@@ -1,0 +1,21 @@
+using QUADATIA.CommunicationLibrary;
+
+namespace DeviceDriver.CompassDriver
+{
+    /// <summary>
+    /// Compass protocol for this model. Its own sentence layout is not known here, so it reads the
+    /// standard heading sentences the base ProtocolCompass reads.
+    /// </summary>
+    public class ProtocolAt201 : ProtocolCompass
+    {
+        public ProtocolAt201()
+            : base()
+        {
+        }
+
+        public ProtocolAt201(ICommunication comm)
+            : base(comm)
+        {
+        }
+    }
+}

@@ -1,0 +1,130 @@
+// Stand-in for the outside HCollector.DataSturct types that 049 (single-beam sounder records and
+// settings) uses: DisplayConfig (base of the display settings file), SingleRecord (one sounding),
+// GPSInfo.GPSQuality, Units.ToDateTime, CoordSystem/NormalBoat (the project's dam name and boat
+// outline name) and HiMaxSys's default dam and ship files. Written from 049's callers.
+using System;
+using System.Globalization;
+using System.IO;
+
+namespace HCollector.DataSturct
+{
+    /// <summary>
+    /// Base of the display settings kept in one file. The base keeps no settings of its own:
+    /// LoadParam succeeds when the file is there, SaveParam when it can be created.
+    /// </summary>
+    public partial class DisplayConfig
+    {
+        protected string displayFilePath;
+
+        public DisplayConfig(string filePath)
+        {
+            displayFilePath = filePath;
+        }
+
+        public virtual bool LoadParam()
+        {
+            return File.Exists(displayFilePath);
+        }
+
+        public virtual bool SaveParam()
+        {
+            try
+            {
+                if (!File.Exists(displayFilePath))
+                    File.WriteAllText(displayFilePath, string.Empty);
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+    }
+
+    /// <summary>
+    /// One sounding of a single-beam echo sounder: when and where (B/L, grid north/east, antenna
+    /// height), water-surface height, high and low frequency depths and their quality.
+    /// </summary>
+    public partial class SingleRecord
+    {
+        [Flags]
+        public enum DepthQuality
+        {
+            None = 0,
+            Enabled = 1,
+            HighDepth = 2,
+            LowDepth = 4,
+            HighInvalid = 8,
+            LowInvalid = 16,
+            DualFre = 32,
+            Mark = 64,
+            PositionSynchronized = 128
+        }
+
+        public DateTime Time;
+        public double SampleB;
+        public double SampleL;
+        public double Height;
+        public double SampleNorth;
+        public double SampleEast;
+        public double WaterHeight;
+        public double SampleDepthH;
+        public double SampleDepthL;
+        public int RecordNumber;
+        public DepthQuality SampleQuality;
+        public GPSInfo.GPSQuality GpsQuality;
+    }
+
+    public partial class GPSInfo
+    {
+        /// <summary>
+        /// Fix quality as NMEA GGA gives it (0 to 8).
+        /// </summary>
+        public enum GPSQuality : byte
+        {
+            Invalid = 0,
+            Autonomous = 1,
+            Differential = 2,
+            PPS = 3,
+            Fixed = 4,
+            Float = 5,
+            Estimated = 6,
+            Manual = 7,
+            Simulation = 8
+        }
+    }
+
+    public partial class Units
+    {
+        /// <summary>
+        /// A time as text that DateTime.Parse reads back in any culture, to the millisecond.
+        /// </summary>
+        public static string ToDateTime(DateTime time)
+        {
+            return time.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture);
+        }
+    }
+
+    public partial class CoordSystem
+    {
+        public string DamName = "";
+    }
+
+    public partial class NormalBoat
+    {
+        public string ContourName = "";
+    }
+
+    public partial class HiMaxSys
+    {
+        /// <summary>
+        /// The dam (coordinate system) settings a new project starts from, beside the program.
+        /// </summary>
+        public static string DefaultDamPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Default.cfg");
+
+        /// <summary>
+        /// The boat outline a new project starts from, beside the program.
+        /// </summary>
+        public static string DefaultShipFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Default.tsp");
+    }
+}

@@ -1,0 +1,252 @@
+using System;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using DXFReader;
+using HCollector.DataSturct;
+using SCollector.FunctionClass;
+using Xunit;
+
+namespace Tests
+{
+    public class DXFReaderTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "dxf002_" + Guid.NewGuid().ToString("N"));
+
+        public DXFReaderTests()
+        {
+            Directory.CreateDirectory(dir);
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+        }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(dir, true); } catch { }
+        }
+
+        private string WriteDxf(string name, params string[] lines)
+        {
+            string path = Path.Combine(dir, name);
+            File.WriteAllText(path, string.Join("\n", lines) + "\n");
+            return path;
+        }
+
+        [Fact]
+        public void SaveR12_ThenOpen_GivesTheTextBack()
+        {
+            DXFText text = new DXFText { LayerName = "Marks", Text = "P1", TextHeight = 2.5 };
+            text.Position = new PointD(10.5, 20.25, 0);
+            DXFWritter writer = new DXFWritter();
+            writer.pro_TextList = new[] { text };
+            string path = Path.Combine(dir, "r12.dxf");
+
+            Assert.True(writer.DXFSaveR12(path));
+            DXFDataReader reader = new DXFDataReader(path);
+            Assert.True(reader.DXFOpen());
+
+            DXFText read = Assert.Single(reader.pro_TextList);
+            Assert.Equal("P1", read.Text);
+            Assert.Equal("Marks", read.LayerName);
+            Assert.Equal(10.5, read.Position.X, 6);
+            Assert.Equal(20.25, read.Position.Y, 6);
+            Assert.Equal(2.5, read.TextHeight, 6);
+        }
+
+        [Fact]
+        public void Save2004_GivesEachEntityTheNextHexHandle_AcrossListsAndSaves()
+        {
+            DXFWritter writer = new DXFWritter();
+            writer.pro_PointList = new[] { new DXFPoint { LayerName = "A" }, new DXFPoint { LayerName = "A" } };
+            writer.pro_LineList = new[] { new DXFLine { LayerName = "A" } };
+            string first = Path.Combine(dir, "a.dxf");
+            string second = Path.Combine(dir, "b.dxf");
+
+            Assert.True(writer.DXFSave2004(first));
+            Assert.True(writer.DXFSave2004(second));
+
+            string[] a = File.ReadAllLines(first);
+            Assert.Contains("17E84", a);
+            Assert.Contains("17E85", a);
+            Assert.Contains("17E86", a);
+            string[] b = File.ReadAllLines(second);
+            Assert.Contains("17E87", b);
+            Assert.DoesNotContain("17E84", b);
+        }
+
+        [Fact]
+        public void Open_ReadsLayerColourAndClosedBulgedPolyline()
+        {
+            string path = WriteDxf("t.dxf",
+                "  0", "SECTION", "2", "TABLES", "0", "TABLE", "2", "LAYER", "70", "1",
+                "0", "LAYER", "2", "L1", "70", "0", "62", "1", "6", "CONTINUOUS", "0", "ENDTAB", "0", "ENDSEC",
+                "0", "SECTION", "2", "ENTITIES",
+                "0", "LINE", "8", "L1", "10", "1", "20", "2", "11", "3", "21", "4",
+                "0", "LWPOLYLINE", "8", "L1", "90", "3", "70", "1",
+                "10", "0", "20", "0", "42", "0.5", "10", "10", "20", "0", "10", "10", "20", "10",
+                "0", "ENDSEC", "0", "EOF");
+            DXFDataReader reader = new DXFDataReader(path);
+
+            Assert.True(reader.DXFOpen());
+
+            DXFLine line = Assert.Single(reader.pro_LineList);
+            Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), line.LayerColor.ToArgb());
+            Assert.Equal(3.0, line.EndPoint.X);
+            Assert.Equal(4.0, line.EndPoint.Y);
+            DXFLWPolyline pl = Assert.Single(reader.pro_LwpolylineList);
+            Assert.Equal(4, pl.NodePoint.Length);
+            Assert.Equal(0.0, pl.NodePoint[3].X);
+            Assert.Equal(new[] { 0.5, 0.0, 0.0, 0.5 }, pl.Converxity);
+        }
+
+        [Fact]
+        public void Open_ReadsPolylineVerticesAndBlocks()
+        {
+            string path = WriteDxf("p.dxf",
+                "  0", "SECTION", "2", "BLOCKS",
+                "0", "BLOCK", "8", "0", "2", "B1", "70", "0", "10", "5", "20", "6", "30", "0", "0", "ENDBLK",
+                "0", "ENDSEC",
+                "0", "SECTION", "2", "ENTITIES",
+                "0", "POLYLINE", "8", "P", "66", "1", "70", "1",
+                "0", "VERTEX", "8", "P", "10", "1", "20", "1", "30", "0",
+                "0", "VERTEX", "8", "P", "10", "2", "20", "1", "30", "0",
+                "0", "VERTEX", "8", "P", "10", "2", "20", "2", "30", "0",
+                "0", "SEQEND", "8", "P",
+                "0", "ENDSEC", "0", "EOF");
+            DXFDataReader reader = new DXFDataReader(path);
+
+            Assert.True(reader.DXFOpen());
+
+            DXFPolyline pl = Assert.Single(reader.pro_PolylineList);
+            Assert.Equal("P", pl.LayerName);
+            Assert.Equal(new[] { 1.0, 2.0, 2.0, 1.0 }, pl.Vertexs.Select(v => v.X).ToArray());
+            Assert.True(reader.Blocks.Blocks.ContainsKey("B1"));
+            Assert.Equal(5.0, reader.Blocks.Blocks["B1"].BasePosition.X);
+        }
+
+        [Fact]
+        public void Open_MissingFile_ReturnsFalse()
+        {
+            Assert.False(new DXFDataReader(Path.Combine(dir, "none.dxf")).DXFOpen());
+        }
+    }
+
+    public class SCollectorFunctionClassTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "sc049_" + Guid.NewGuid().ToString("N"));
+
+        public SCollectorFunctionClassTests()
+        {
+            Directory.CreateDirectory(dir);
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+        }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(dir, true); } catch { }
+        }
+
+        [Fact]
+        public void TempFile_WriteThenRead_KeepsEveryField()
+        {
+            TempPointData p = new TempPointData { HighCorrect = 0.25f, LowCorrect = -0.5f, SpeedCorrect = 1.5f, HeightCorrect = 2f, IsSampled = true };
+            p.OrgData.Time = new DateTime(2020, 5, 6, 7, 8, 9, DateTimeKind.Utc);
+            p.OrgData.SampleB = 31.1234567;
+            p.OrgData.SampleDepthH = 12.5;
+            p.OrgData.RecordNumber = 42;
+            p.OrgData.SampleQuality = SingleRecord.DepthQuality.Enabled;
+            string path = Path.Combine(dir, "t.tmp");
+
+            Assert.True(ProjectMapFileEx.WriteTempFile(path, new[] { p, new TempPointData() }));
+            TempPointData[] read = ProjectMapFileEx.ReadTempFile(path);
+
+            Assert.Equal(2, read.Length);
+            Assert.Equal(p.OrgData.Time, read[0].OrgData.Time);
+            Assert.Equal(31.1234567, read[0].OrgData.SampleB);
+            Assert.Equal(12.5, read[0].OrgData.SampleDepthH);
+            Assert.Equal(42, read[0].OrgData.RecordNumber);
+            Assert.Equal(SingleRecord.DepthQuality.Enabled, read[0].OrgData.SampleQuality);
+            Assert.Equal(1.5f, read[0].SpeedCorrect);
+            Assert.Equal(2f, read[0].HeightCorrect);
+            Assert.True(read[0].IsSampled);
+        }
+
+        [Fact]
+        public void ResFile_WriteThenRead_KeepsHeaderAndPoints()
+        {
+            ResPointData p = new ResPointData { Code = 7, TideCorrect = 1.25f, VelocityCorrect = -0.1f };
+            p.OrgData.Time = new DateTime(2021, 1, 2, 3, 4, 5);
+            p.OrgData.SampleNorth = 3456.789;
+            p.OrgData.GpsQuality = GPSInfo.GPSQuality.Fixed;
+            ResFileInfo info = new ResFileInfo { RecordTime = "2021-01-02", bTideCorrect = true, bVelocityCorrect = true, EchoType = 2, Points = new[] { p } };
+            string path = Path.Combine(dir, "r.pec");
+
+            Assert.True(ProjectMapFileEx.WriteResFile(path, info));
+            ResFileInfo read = ProjectMapFileEx.ReadResFile(path);
+
+            Assert.True(read.bTideCorrect);
+            Assert.True(read.bVelocityCorrect);
+            Assert.False(read.bDraftCorrect);
+            Assert.Equal(2, read.EchoType);
+            ResPointData rp = Assert.Single(read.Points);
+            Assert.Equal(7, rp.Code);
+            Assert.Equal(p.OrgData.Time, rp.OrgData.Time);
+            Assert.Equal(3456.789, rp.OrgData.SampleNorth, 3);
+            Assert.Equal(-0.1f, rp.VelocityCorrect, 3);
+            Assert.Equal(GPSInfo.GPSQuality.Fixed, rp.OrgData.GpsQuality);
+            Assert.Null(ProjectMapFileEx.ReadResFileHead(Path.Combine(dir, "none.pec")));
+        }
+
+        [Fact]
+        public void GetReslut_AddsDepthCorrections_TideReplacesSurface_NoEchoGivesZero()
+        {
+            ResPointData p = new ResPointData { DraftCorrect = 0.5f, VelocityCorrect = -0.1f, HeightCorrect = 1f, TideCorrect = 30f };
+            p.OrgData.WaterHeight = 20.0;
+            p.OrgData.SampleDepthH = 10.0;
+            ResFileInfo info = new ResFileInfo { bDraftCorrect = true, bVelocityCorrect = true };
+
+            Assert.Equal(9.6, info.GetReslut(p, true), 5);
+            info.bHeightCorrect = true;
+            info.bTideCorrect = true;
+            Assert.Equal(19.6, info.GetReslut(p, true), 5);
+            Assert.Equal(0.0, info.GetReslut(p, false));
+        }
+
+        [Fact]
+        public void DisplayConfig_SaveThenLoad_KeepsModesAndSwitches()
+        {
+            string path = Path.Combine(dir, "display.ini");
+            SingleDisplayConfig config = new SingleDisplayConfig(path);
+            config.RecordParam.ColorMode = RecordColorMode.Double;
+            config.RecordParam.ColorsTemplate = new[] { Color.Red, Color.Blue };
+            config.RecordParam.Type = RecordDisplayType.Rectangle;
+            config.RecordParam.ShowCode = false;
+            config.RecordParam.ShowCrossGrid = true;
+
+            Assert.True(config.SaveParam());
+            SingleDisplayConfig loaded = new SingleDisplayConfig(path);
+            Assert.True(loaded.LoadParam());
+
+            Assert.Equal(RecordColorMode.Double, loaded.RecordParam.ColorMode);
+            Assert.Equal(RecordDisplayType.Rectangle, loaded.RecordParam.Type);
+            Assert.False(loaded.RecordParam.ShowCode);
+            Assert.True(loaded.RecordParam.ShowCrossGrid);
+            Assert.False(new SingleDisplayConfig(Path.Combine(dir, "none.ini")).LoadParam());
+        }
+
+        [Fact]
+        public void Task_SaveThenLoad_KeepsSoundVelocity_MissingFileFails()
+        {
+            string path = Path.Combine(dir, "p.hpsp");
+            SingleHiMaxTask task = new SingleHiMaxTask();
+            task.SounderVelocity.Velocity = 1480.25;
+
+            Assert.True(task.SaveParam(path));
+            SingleHiMaxTask loaded = (SingleHiMaxTask)new SingleHiMaxTask().CreateFromFile(path);
+
+            Assert.Equal(1480.25, loaded.SounderVelocity.Velocity, 2);
+            Assert.Null(new SingleHiMaxTask().CreateFromFile(Path.Combine(dir, "none.hpsp")));
+        }
+    }
+}

@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using HCollector.DataSturct;
+using MapImport;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// 008_MapImport: the list of background maps kept in the project's MapBak folder, and the
+    /// conversion of a user-laid-out depth text file. The forms need a display (xvfb-run).
+    /// </summary>
+    public class MapImportTests : IDisposable
+    {
+        private readonly string projectDir;
+        private readonly string mapDir;
+
+        public MapImportTests()
+        {
+            projectDir = Path.Combine(Path.GetTempPath(), "mapimport_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(projectDir);
+            HiMaxSys.CurrentProjectPath = Path.Combine(projectDir, "p.hpsp");
+            // The form builds the folder name the same way.
+            mapDir = Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + @"\MapBak";
+            Directory.CreateDirectory(mapDir);
+            foreach (string name in new[] { "a.dxf", "b.TIF", "c.shp", "d.kml", "e.txt" })
+                File.WriteAllText(Path.Combine(mapDir, name), "x");
+            HiMaxSys.ProjectTask.MapParam.FilesName = new[] { "a.dxf" };
+        }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(projectDir, true); } catch { }
+            try { Directory.Delete(mapDir, true); } catch { }
+        }
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        private static void Run(object form, string handler, EventArgs e)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, e });
+        }
+
+        [Fact]
+        public void Load_ListsMapFilesOfMapBak_TickedFromProjectConfig()
+        {
+            using (MapImportForm form = new MapImportForm())
+            {
+                Run(form, "MapImportForm_Load", EventArgs.Empty);
+                ListView list = Field<ListView>(form, "listViewFiles");
+                // Without the flag only DXF and TIF are listed.
+                Assert.Equal(new[] { "a.dxf", "b.TIF" }, list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(s => s).ToArray());
+                Assert.True(list.Items.Cast<ListViewItem>().Single(i => i.Text == "a.dxf").Checked);
+                Assert.False(list.Items.Cast<ListViewItem>().Single(i => i.Text == "b.TIF").Checked);
+            }
+            using (MapImportForm form = new MapImportForm(true))
+            {
+                Run(form, "MapImportForm_Load", EventArgs.Empty);
+                ListView list = Field<ListView>(form, "listViewFiles");
+                Assert.Equal(new[] { "a.dxf", "b.TIF", "c.shp", "d.kml" }, list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(s => s).ToArray());
+            }
+        }
+
+        [Fact]
+        public void Close_SavesTickedNamesAsShownMaps_DeleteRemovesFile()
+        {
+            using (MapImportForm form = new MapImportForm(true))
+            {
+                Run(form, "MapImportForm_Load", EventArgs.Empty);
+                ListView list = Field<ListView>(form, "listViewFiles");
+                foreach (ListViewItem item in list.Items)
+                    item.Checked = item.Text == "c.shp" || item.Text == "d.kml";
+                IntPtr handle = list.Handle;
+                list.Items.Cast<ListViewItem>().Single(i => i.Text == "d.kml").Selected = true;
+                Run(form, "btnDel_Click", EventArgs.Empty);
+                Assert.False(File.Exists(Path.Combine(mapDir, "d.kml")));
+
+                Run(form, "FrmImport_FormClosed", new FormClosedEventArgs(CloseReason.UserClosing));
+                Assert.Equal(new[] { "c.shp" }, HiMaxSys.ProjectTask.MapParam.FilesName);
+            }
+        }
+
+        [Fact]
+        public void DepthImport_UserLayout_WritesDepFile()
+        {
+            string source = Path.Combine(projectDir, "points.txt");
+            // Layout: code;east;north;height. Height becomes negated depth.
+            File.WriteAllLines(source, new[] { "7;500.5;300.25;2.5", "", "9;501;301;-1" });
+            using (DepthFormatFrm form = new DepthFormatFrm())
+            {
+                Run(form, "DepthFormatFrm_Load", EventArgs.Empty);
+                Field<ComboBox>(form, "comboBoxFormat").SelectedIndex = 2;
+                ListBox attr = Field<ListBox>(form, "listBoxAttr");
+                ListBox mode = Field<ListBox>(form, "listBoxMode");
+                mode.Items.Clear();
+                foreach (DepthFormatFrm.DepthAttr a in new[] { DepthFormatFrm.DepthAttr.code, DepthFormatFrm.DepthAttr.East, DepthFormatFrm.DepthAttr.North, DepthFormatFrm.DepthAttr.Height })
+                    mode.Items.Add(attr.Items.Cast<object>().First(o => (DepthFormatFrm.DepthAttr)o.GetType().GetField("Data").GetValue(o) == a));
+                ComboBox separator = Field<ComboBox>(form, "comboBoxSeparator");
+                separator.SelectedIndex = 3;
+                Field<TextBox>(form, "textBoxSeparator").Text = ";";
+                Field<TextBox>(form, "textBoxFiles").Tag = new[] { source };
+
+                Run(form, "buttonOK_Click", EventArgs.Empty);
+
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                string dep = Assert.Single(form.ImportFilePath);
+                Assert.EndsWith("points.dep", dep);
+                PointNED[] points = HCollector.FunctionClass.ProjectMapFile.ReadDepFile(dep);
+                Assert.Equal(2, points.Length);
+                Assert.Equal(7, points[0].Code);
+                Assert.Equal(300.25, points[0].X);
+                Assert.Equal(500.5, points[0].Y);
+                Assert.Equal(-2.5, points[0].Depth);
+                Assert.Equal(1, points[1].Depth);
+                File.Delete(dep);
+            }
+        }
+    }
+}
