@@ -189,13 +189,13 @@ namespace QUADATIA.CoordSetCE
                 case 3:
                     // Methods 1 to 3 share one parameter editor and are all fitted from the same
                     // SPs set.
-                    ctl7ParaEditor1.LoadParaOfFit(datumPar.SPs);
-                    ctl7ParaEditor1.Launch();
+                    ctl7ParaEditor1.SPs = datumPar.SPs;
+                    ctl7ParaEditor1.Show2UI();
                     break;
 
                 case 4:
                     ctlParaPolyRegressionEditor1.PolyRegression = datumPar.PolyRegression;
-                    ctlParaPolyRegressionEditor1.Launch();
+                    ctlParaPolyRegressionEditor1.Show2UI();
                     break;
             }
         }

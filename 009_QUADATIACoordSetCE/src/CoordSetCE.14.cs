@@ -61,8 +61,8 @@ namespace QUADATIA.CoordSetCE
                 case Coord.PaneEnum.PolyFit:
                     // The editor gets datumPar.PolyFit and then shows it. ShowPara is called after
                     // Para is assigned, so the editor displays the current datum.
-                    ctlParaPolyFitEditor1.Para = datumPar.PolyFit;
-                    ctlParaPolyFitEditor1.ShowPara();
+                    ctlParaPolyFitEditor1.PolyFit = datumPar.PolyFit;
+                    ctlParaPolyFitEditor1.Show2UI();
                     ctlParaPolyFitEditor1.Visible = true;
                     break;
             }

@@ -179,8 +179,8 @@ namespace QUADATIA.CoordSetCE
         {
             // Both editors finish editing before being hidden, so values typed under the previous
             // method are applied before another method's values are loaded.
-            ctl7ParaEditor1.EndEdit();
-            ctlParaPolyRegressionEditor1.EndEdit();
+            ctl7ParaEditor1.SaveFromUI();
+            ctlParaPolyRegressionEditor1.SaveFromUI();
             ctl7ParaEditor1.Visible = false;
             ctlParaPolyRegressionEditor1.Visible = false;
 
@@ -197,13 +197,13 @@ namespace QUADATIA.CoordSetCE
                     ctl7ParaEditor1.Visible = true;
                     // The editor is loaded from datumPar.SPs before BeginEdit so editing starts
                     // from the current values.
-                    ctl7ParaEditor1.SetSPs(datumPar.SPs);
-                    ctl7ParaEditor1.BeginEdit();
+                    ctl7ParaEditor1.SPs = datumPar.SPs;
+                    ctl7ParaEditor1.Show2UI();
                     break;
                 case Coord.ConvertEnum.PolyParameters:
                     ctlParaPolyRegressionEditor1.Visible = true;
-                    ctlParaPolyRegressionEditor1.SetPPRs(datumPar.PolyRegression);
-                    ctlParaPolyRegressionEditor1.BeginEdit();
+                    ctlParaPolyRegressionEditor1.PolyRegression = datumPar.PolyRegression;
+                    ctlParaPolyRegressionEditor1.Show2UI();
                     break;
             }
 

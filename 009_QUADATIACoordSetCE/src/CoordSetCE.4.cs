@@ -134,7 +134,7 @@ namespace QUADATIA.CoordSetCE
                     break;
                 case 5:
                     //polynomial fit
-                    ctlParaPolyFitEditor1.SetNodes(datumPar.PolyFit);
+                    ctlParaPolyFitEditor1.PolyFit = datumPar.PolyFit; ctlParaPolyFitEditor1.Show2UI();
                     // The editor shares space with the list, so it is raised to stay on top once
                     // shown.
                     ctlParaPolyFitEditor1.BringToFront();

@@ -178,13 +178,13 @@ namespace QUADATIA.CoordSetCE
         {
             // Finish any pending cell edit first, so that Par includes the value still being typed
             // before it is taken.
-            ctl7ParaEditor1.EndEdit();
+            ctl7ParaEditor1.SaveFromUI();
             // A Clone is stored rather than the editor's own Par object, so the editor's instance
             // is not assigned into datumPar.
-            datumPar.SPs = ctl7ParaEditor1.Par.Clone();
+            datumPar.SPs = ctl7ParaEditor1.SPs.Clone();
 
-            ctlParaPolyRegressionEditor1.EndEdit();
-            datumPar.PolyRegression = ctlParaPolyRegressionEditor1.Par.Clone();
+            ctlParaPolyRegressionEditor1.SaveFromUI();
+            datumPar.PolyRegression = ctlParaPolyRegressionEditor1.PolyRegression.Clone();
         }
         #endregion
     }

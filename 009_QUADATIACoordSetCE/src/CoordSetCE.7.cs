@@ -82,7 +82,7 @@ namespace QUADATIA.CoordSetCE
 				else if (name == ParLabelName())
 				{
 					// The new name goes through ApplyParameterName before szT is set.
-					ApplyParameterName(1, textPInput.Text, true);
+					UpdateZoneName(1, textPInput.Text, true);
 					datumPar.TFPs.szT = textPInput.Text;
 				}
 				else if (name == ParLabelX0())
@@ -120,7 +120,7 @@ namespace QUADATIA.CoordSetCE
 				}
 				else if (name == ParLabelName())
 				{
-					ApplyParameterName(1, textPInput.Text, true);
+					UpdateZoneName(1, textPInput.Text, true);
 					datumPar.FFPs.szT = textPInput.Text;
 				}
 				else if (name == ParLabelX0())

@@ -620,19 +620,19 @@ namespace QUADATIA.CoordSetCE
             this.rbunknow.Checked = true;
             this.rbunknow.Name = "rbunknow";
             this.rbunknow.TabStop = true;
-            this.rbunknow.CheckedChanged += new System.EventHandler(this.rbmorph_CheckedChanged);
+            this.rbunknow.CheckedChanged += new System.EventHandler(this.rbexpand_CheckedChanged);
             // 
             // rbmorph
             // 
             resources.ApplyResources(this.rbmorph, "rbmorph");
             this.rbmorph.Name = "rbmorph";
-            this.rbmorph.CheckedChanged += new System.EventHandler(this.rbmorph_CheckedChanged);
+            this.rbmorph.CheckedChanged += new System.EventHandler(this.rbexpand_CheckedChanged);
             // 
             // rbtranslation
             // 
             resources.ApplyResources(this.rbtranslation, "rbtranslation");
             this.rbtranslation.Name = "rbtranslation";
-            this.rbtranslation.CheckedChanged += new System.EventHandler(this.rbtranslation_CheckedChanged);
+            this.rbtranslation.CheckedChanged += new System.EventHandler(this.rbexpand_CheckedChanged);
             // 
             // rbexpand
             // 

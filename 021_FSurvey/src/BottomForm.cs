@@ -9,7 +9,6 @@ using FCollector.DataStruct;
 using FCollector.Functions;
 using FSurvey.Properties;
 using FSurvey.Controls.MDIChild;
-using FCollector.Interface;
 using System.Drawing.Drawing2D;
 using WeifenLuo.WinFormsUI.Docking;
 namespace FSurvey

@@ -1,11 +1,5 @@
 using FCollector.Controls;
-using FCollector.Controls.Command;
 using FCollector.DataStruct;
-using FCollector.FAppContext;
-using FCollector.Function;
-using FCollector.IO;
-using FCollector.IO.Function;
-using ShareResource.FLanguage;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -14,9 +8,6 @@ namespace FSurvey
 {
     public partial class ParameterForm : BaseInfoViewer
     {
-        FSurveyLine surveyLine = null;
-        List<InfoDataStruct> infoList;
-        bool showSurface = false;
         
         /// <summary>
         /// Any flag other than 1 hides the surface. The state is updated before marshalling, so a

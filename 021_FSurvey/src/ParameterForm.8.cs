@@ -3,8 +3,7 @@ using System.Windows.Forms;
 using FCollector;
 using FCollector.Controls;
 using FCollector.DataStruct;
-using FCollector.DataStruct.Enums;
-using FCollector.DataStruct.IFlowSys;
+using static FCollector.DataStruct.IFlowSys;
 namespace FSurvey
 {
     public partial class ParameterForm:BaseInfoViewer

@@ -427,11 +427,6 @@ namespace FSurvey
             return Resources.strDuration;
         }
 
-        internal static object GetWaterDepthText()
-        {
-            return Resources.strWaterDepth;
-        }
-
         /// <summary>
         /// Returns the display name for a unit value; it is used to append the unit to a row label.
         /// </summary>
@@ -489,19 +484,9 @@ namespace FSurvey
             return Resources.strVoltage;
         }
 
-        internal static object GetTotalQText()
-        {
-            return Resources.strTotalQ;
-        }
-
         internal static object GetFlowParaText()
         {
             return Resources.strFlowPara;
-        }
-
-        internal static object GetTopQText()
-        {
-            return Resources.strTopQ;
         }
 
         internal static object GetRealQText()
@@ -512,16 +497,6 @@ namespace FSurvey
         internal static object GetBtmQText()
         {
             return Resources.strBtmQ;
-        }
-
-        internal static object GetLeftQText()
-        {
-            return Resources.strLeftQ;
-        }
-
-        internal static object GetRightQText()
-        {
-            return Resources.strRightQ;
         }
 
         internal static object GetCurWaterVelText()
@@ -549,29 +524,9 @@ namespace FSurvey
             return Resources.strCurBoatDir;
         }
 
-        internal static object GetPathLengthText()
-        {
-            return Resources.strPathLength;
-        }
-
-        internal static object GetLineDisText()
-        {
-            return Resources.strLineDis;
-        }
-
         internal static object GetTrackDirText()
         {
             return Resources.strTrackDir;
-        }
-
-        internal static object GetLongitudeText()
-        {
-            return Resources.strLongitude;
-        }
-
-        internal static object GetLatitudeText()
-        {
-            return Resources.strLatitude;
         }
 
         internal static object GetPitch2Text()

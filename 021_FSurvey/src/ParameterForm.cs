@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using FCollector.DataStruct;
 using System.ComponentModel;
 using FCollector.Controls;
-using FCollector.ConfigViewer.ProjectLibManage;
 using System.Reflection;
 
 namespace FSurvey
@@ -62,7 +61,6 @@ namespace FSurvey
         /// </summary>
         private int kpFlag;//0均没有点击过 1点击状态栏重置按钮 2点击管道坐标记录按键 
 
-        private IContainer components;
         private ColumnHeader chName;
         private ColumnHeader chValue;
         private ToolStripButton tsbConfigure;

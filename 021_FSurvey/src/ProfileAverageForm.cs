@@ -6,12 +6,10 @@ using System.Reflection;
 
 using ResourceLibrary.Common;
 using FCollector.DataStruct;
-using FCollector.DataStruct.HStructs;
 using FCollector.Functions;
 using NPOI.HSSF.UserModel;
 using System.IO;
 using Microsoft.Win32;
-using FCollector.DataStruct.RealDatas;
 using FCollector.Controls;
 
 namespace FSurvey

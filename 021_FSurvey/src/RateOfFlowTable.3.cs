@@ -1,7 +1,5 @@
 using FCollector.Controls;
 using FCollector.DataStruct;
-using FCollector.MapFuctions;
-using HStation;
 using System;
 using System.Linq;
 using System.Runtime.CompilerServices;

@@ -1,4 +1,3 @@
-using FCollector.Common;
 using FCollector.Controls;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;

@@ -1,14 +1,11 @@
 using FCollector.Controls;
 using FCollector.DataStruct;
-using FCollector.DataTransFile;
 using FCollector.Functions;
-using Json.Modle;
 using System;
 using System.ComponentModel;
 using System.IO.Ports;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using QUADATIA.Controller;
 
 namespace FSurvey
 {
@@ -16,7 +13,6 @@ namespace FSurvey
 	{
 		private FSurveyLine surveyLine;
 
-		private ADPDS_RateOfFlow flowData;
 
 		public MethodInvoker ChangeMenuView;
 
@@ -24,143 +20,82 @@ namespace FSurvey
 
 		private string[] headerData;
 
-		private DisplayDataTable disDataTable;
 
 		private int[] headerWidth;
 
 		private int[] headerWidthEnglish;
 
-		private IContainer components;
+		public RateOfFlowTable()
+		{
+			InitializeComponent();
+			InitParamsInfo();
+		}
 
-		private ContextMenuStrip cmsMenuList;
 
-		private ToolStripMenuItem tsmiTimeOfGroup;
 
-		private ToolStripMenuItem tsmiStartTime;
 
-		private ToolStripMenuItem tsmiTransducerDepth;
 
-		private ToolStripMenuItem tsmiDataFileName;
 
-		private ToolStripMenuItem tsmiStartingBank;
 
-		private ToolStripMenuItem tsmiLeftDis;
 
-		private ToolStripMenuItem tsmiRightDis;
 
-		private ToolStripMenuItem tsmiFlowSet;
 
-		private ToolStripMenuItem tsmiDevice;
 
-		private ToolStripMenuItem tsmiEnsembleCount;
 
-		private ToolStripMenuItem tsmiDuration;
 
-		private ToolStripMenuItem tsmiFlow;
 
-		private ToolStripMenuItem tsmiLeftQ;
 
-		private ToolStripMenuItem tsmiRightQ;
 
-		private ToolStripMenuItem tsmiTopQ;
 
-		private ToolStripMenuItem tsmiQReal;
 
-		private ToolStripMenuItem tsmiBtmQ;
 
-		private ToolStripMenuItem tsmiTotalArea;
 
-		private ToolStripMenuItem tsmiExportToExcel;
 
-		private ToolStripMenuItem tsmiFlowReference;
 
-		private ToolStripMenuItem tsmiDepthReference;
 
-		private ToolStripMenuItem tsmiVelocityReference;
 
-		private ToolStripMenuItem tsmiDeviceSerialNum;
 
-		private ToolStripMenuItem tsmiModel;
 
-		private ToolStripMenuItem tsmiDspVersion;
 
-		private ToolStripMenuItem tsmiCurTime;
 
-		private ToolStripMenuItem tsmiTotalQ;
 
-		private ToolStripMenuItem tsmiWidth;
 
-		private ToolStripMenuItem tsmiLineDis;
 
-		private ToolStripMenuItem tsmiPathLength;
 
-		private ToolStripMenuItem tsmiTrackDir;
 
-		private ToolStripMenuItem tsmiDepth;
 
-		private ToolStripMenuItem tsmiMaxWaterDepth;
 
-		private ToolStripMenuItem tsmiAverageWaterDepth;
 
-		private ToolStripMenuItem tsmiVel;
 
-		private ToolStripMenuItem tsmiMaxVelocity;
 
-		private ToolStripMenuItem tsmiActualTrafficRate;
 
-		private ToolStripMenuItem tsmiMeanWaterVel;
 
-		private ToolStripMenuItem tsmiMeanWaterDir;
 
-		private ToolStripMenuItem tsmiCurWaterDepth;
 
-		private ToolStripMenuItem tsmiCurrentWaterVel;
 
-		private ToolStripMenuItem tsmiCurrentWaterDir;
 
-		private ToolStripMenuItem tsmiBoatVel;
 
-		private ToolStripMenuItem tsmiMeanBoatVel;
 
-		private ToolStripMenuItem tsmiMeanBoatDir;
 
-		private ToolStripMenuItem tsmiCurrentBoatVel;
 
-		private ToolStripMenuItem tsmiCurrentBoatDir;
 
-		private ToolStripMenuItem tsmiSensor;
 
-		private ToolStripMenuItem tsmiHeading;
 
-		private ToolStripMenuItem tsmiPitch;
 
-		private ToolStripMenuItem tsmiRoll;
 
-		private ToolStripMenuItem tsmiTemperature;
 
-		private ToolStripMenuItem tsmiPressureSensorDepth;
 
-		private ToolStripMenuItem tsmiAcousticPara;
 
-		private ToolStripMenuItem tsmiBlank;
 
-		private ToolStripMenuItem tsmiWaterLayerThicknessK;
 
-		private ToolStripMenuItem tsmiWaterLayerCountK;
 
-		private ToolStripMenuItem tsmiCellSize;
 
-		private ToolStripMenuItem tsmiBinsNum;
 
-		private ToolStripMenuItem tsmiFuzzySpeed;
 
-		private ToolStripMenuItem tsmiPingSurface;
 
-		private ToolStripMenuItem tsmiImpulseNumToWater;
 
-		private ToolStripMenuItem tsmiImpulseNumToEarth;
 
-		private ToolStripMenuItem tsmiPingNumOfFifthBeam;
+
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitParamsInfo()

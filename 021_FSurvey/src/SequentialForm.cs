@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using PlanLine;//导入航线库
-using DeviceDriver.JLBB;
-using ShareFuntions;
 using MapImport;
 using FCollector.Functions;
 using FCollector.Controls;

@@ -3,12 +3,8 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using FCollector;
 using FCollector.DataStruct;
-using FCollector.Resources;
 using FCollector.Functions;
 using FCollector.Controls;
-using SurveyLib.DataStruct;
-using SurveyLib.Functions;
-using SurveyLib.DeviceResources;
 
 namespace FSurvey
 {

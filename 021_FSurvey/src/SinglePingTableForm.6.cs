@@ -2,7 +2,7 @@ namespace FSurvey
 {
     using FCollector.Controls;
     using FCollector.DataStruct;
-    using FCollector.DataStruct.IFlowSys;
+    using static FCollector.DataStruct.IFlowSys;
     using FCollector.Functions;
     using NPOI.SS.UserModel;
     using NPOI.XSSF.UserModel;

@@ -1,7 +1,6 @@
 using FCollector.Controls;
 using FCollector.DataStruct;
 using FCollector.Properties;
-using CoordSvr.Coord;
 using ResourceLibrary.Common;
 using SurveyLib;
 using System;

@@ -1,14 +1,8 @@
 using FCollector.Controls;
 using FCollector.DataStruct;
-using FCollector.Forms;
-using FCollector.Language;
-using FCollector.Project;
-using FSurvey.DataStruct;
-using ShareResource.UI.Docking;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using WindowsFormsApplication1;
 
 namespace FSurvey
 {
@@ -27,39 +21,6 @@ namespace FSurvey
         int[] headerWidth;
         int[] headerWidthEnglish;
         private System.ComponentModel.IContainer components;
-        private System.Windows.Forms.ContextMenuStrip cmsShowMenu;
-        private System.Windows.Forms.ToolStripMenuItem tsmiRelativeVel;
-        private System.Windows.Forms.ToolStripMenuItem tsmiActualFlow;
-        private System.Windows.Forms.ToolStripMenuItem tsmiOnlyShowValidCell;
-        private System.Windows.Forms.ToolStripMenuItem tsmiBeamVel1;
-        private System.Windows.Forms.ToolStripMenuItem tsmiBeamVel2;
-        private System.Windows.Forms.ToolStripMenuItem tsmiBeamVel3;
-        private System.Windows.Forms.ToolStripMenuItem tsmiBeamVel4;
-        private System.Windows.Forms.ToolStripMenuItem tsmiNRelativeVel;
-        private System.Windows.Forms.ToolStripMenuItem tsmiBeamVel;
-        private System.Windows.Forms.ToolStripMenuItem tsmiERelativeVel;
-        private System.Windows.Forms.ToolStripMenuItem tsmiVRelativeVel;
-        private System.Windows.Forms.ToolStripMenuItem tsmiErrRelativeVel;
-        private System.Windows.Forms.ToolStripMenuItem tsmiRelevance;
-        private System.Windows.Forms.ToolStripMenuItem tsmiRelevance1;
-        private System.Windows.Forms.ToolStripMenuItem tsmiRelevance2;
-        private System.Windows.Forms.ToolStripMenuItem tsmiRelevance3;
-        private System.Windows.Forms.ToolStripMenuItem tsmiRelevance4;
-        private System.Windows.Forms.ToolStripMenuItem tsmiEchoIntensity;
-        private System.Windows.Forms.ToolStripMenuItem tsmiEchoIntensity1;
-        private System.Windows.Forms.ToolStripMenuItem tsmiEchoIntensity2;
-        private System.Windows.Forms.ToolStripMenuItem tsmiEchoIntensity3;
-        private System.Windows.Forms.ToolStripMenuItem tsmiEchoIntensity4;
-        private System.Windows.Forms.ToolStripMenuItem tsmiEarthVel;
-        private System.Windows.Forms.ToolStripMenuItem tsmiNorthVel;
-        private System.Windows.Forms.ToolStripMenuItem tsmiEastVel;
-        private System.Windows.Forms.ToolStripMenuItem tsmiVerticalVel;
-        private System.Windows.Forms.ToolStripMenuItem tsmiErrorVel;
-        private System.Windows.Forms.ToolStripMenuItem tsmiSaveAsExcel;
-        private System.Windows.Forms.ToolStripMenuItem tsmiVector;
-        private System.Windows.Forms.ToolStripMenuItem tsmiVelocity;
-        private System.Windows.Forms.ToolStripMenuItem tsmiVelocityDir;
-        private System.Windows.Forms.ToolStripMenuItem tsmiSaveAllPingasExcel;
 
         private void InitDataGrView()
         {

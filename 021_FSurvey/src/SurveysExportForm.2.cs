@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Text;
 
 using FCollector.DataStruct;
-using static Projection.UTM;
 namespace FSurvey
 {
 	public partial class SurveysExportForm : Form
@@ -72,16 +71,6 @@ namespace FSurvey
 				// With A,B,C and A selected: B,A,B,C becomes B,A,C after removing index 2.
 				listBoxMode.Items.Insert(index, listBoxMode.Items[index + 1]);
 				listBoxMode.Items.RemoveAt(index + 2);
-			}
-		}
-
-		void buttonBrowse_Click(object sender, EventArgs e)
-		{
-			SaveFileDialog saveFileDialog = new SaveFileDialog();
-			saveFileDialog.Filter = Localization.GetString(3996);
-			if (saveFileDialog.ShowDialog() == DialogResult.OK)
-			{
-				textBoxSavePath.Text = saveFileDialog.FileName;
 			}
 		}
 

@@ -1,11 +1,10 @@
 using FCollector.DataStruct;
 using HCollector.DataSturct;
-using HCollector.DataSturct.HiMaxSys;
+using static HCollector.DataSturct.HiMaxSys;
 using NPOI.HSSF.Util;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using NPOI.XSSF.UserModel;
-using ShareResource.Attributes;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -15,7 +14,6 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 using static FCollector.DataStruct.IFlowSys;
-using static FCollector.DataStruct.IFlowSys.IFowTask;
 using Convert = System.Convert;
 
 namespace FSurvey

@@ -1,11 +1,7 @@
 using System;
 using System.Windows.Forms;
-using FSurvey.datastruct;
-using ShareResource;
 using Collector;
-using CoordLib.ProLib.Core;
 using static FSurvey.SurveysExportForm;
-using QUADATIACore.Survey;
 
 namespace FSurvey
 {

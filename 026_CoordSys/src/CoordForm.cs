@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using QUADATIA.CoordSetCE;
+using QUADATIA.CoordLib;
 
 namespace CoordSys
 {

@@ -40,6 +40,10 @@ namespace solviRio
         {
             InitializeComponent();
         }
+        public DepthForm(HSurveyLine line) : this()
+        {
+            CurrentLineChange(line);
+        }
 
         private void PlotViewer1_ToolTipMsg(System.Drawing.PointF position)
         {
@@ -63,7 +67,7 @@ namespace solviRio
 
                 toolTipData.Name = Resources.strWaterDepth;
                 toolTipData.Data = Convert.ToSingle(pointLine[i].Y).ToString("f2");
-                toolTipData.Unit = UnitSystem.GetUnitName(iHFlowSys.CurUnit.Lengthunit);
+                toolTipData.Unit = iHCollector.Functions.UnitSystem.GetUnitName(iHFlowSys.CurUnit.Lengthunit);
                 plotViewer1.ToolMsgList.Add(toolTipData);
             }
             catch

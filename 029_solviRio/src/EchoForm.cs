@@ -38,6 +38,10 @@ namespace solviRio
             oriProperty = new PropertyData();
             curProperty = new PropertyData();
         }
+        public EchoForm(HSurveyLine line) : this()
+        {
+            CurrentLineChange(line);
+        }
         /// <summary>当前测线发生改变</summary>
         public void CurrentLineChange(HSurveyLine line)
         {

@@ -33,6 +33,10 @@ namespace solviRio
             flowData = new List<PointF>();
             oriProperty = new PropertyData();
         }
+        public FlowDataForm(HSurveyLine line) : this()
+        {
+            CurrentLineChange(line);
+        }
 
         private void PlotViewer1_ToolTipMsg(PointF position)
         {

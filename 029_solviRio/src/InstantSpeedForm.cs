@@ -47,6 +47,10 @@ namespace solviRio
             plotViewer1.ToolTipMsg += PlotViewer1_ToolTipMsg;
             iHFlowSys.OnUnitTypeChange += ChangeUnitLabelInfos;
         }
+        public InstantSpeedForm(HSurveyLine line) : this()
+        {
+            CurrentLineChange(line);
+        }
 
         #endregion
 
@@ -84,7 +88,7 @@ namespace solviRio
 
                 data.Name = Properties.Resources.strDistance;
                 data.Data = distance.ToString("0.00");
-                data.Unit = UnitSystem.GetUnitName(iHFlowSys.CurUnit.Lengthunit);
+                data.Unit = iHCollector.Functions.UnitSystem.GetUnitName(iHFlowSys.CurUnit.Lengthunit);
                 plotViewer1.ToolMsgList.Add(data);
 
                 data1.Name = Properties.Resources.strBeam1;
@@ -95,7 +99,7 @@ namespace solviRio
                         : Properties.Resources.strBadData;
                 // The unit is blank for bad data, so the bad-data text is not followed by a unit.
                 // Values use the velocity unit but are labelled with the speed unit.
-                data1.Unit = FCollector.Functions.FMath.IsValid(cellArray[index].Cell1) ? UnitSystem.GetUnitName(iHFlowSys.CurUnit.Speedunit) : "";
+                data1.Unit = FCollector.Functions.FMath.IsValid(cellArray[index].Cell1) ? iHCollector.Functions.UnitSystem.GetUnitName(iHFlowSys.CurUnit.Speedunit) : "";
                 plotViewer1.ToolMsgList.Add(data1);
 
                 data2.Name = Properties.Resources.strBeam2;
@@ -104,7 +108,7 @@ namespace solviRio
                         ? (iHFlowUnit.ChangeVelocityUnit(cellArray[index].Cell2,
                             iHFlowSys.CurUnit.Velocityunit)).ToString("0.00")
                         : Properties.Resources.strBadData;
-                data2.Unit = FCollector.Functions.FMath.IsValid(cellArray[index].Cell2) ? UnitSystem.GetUnitName(iHFlowSys.CurUnit.Speedunit) : "";
+                data2.Unit = FCollector.Functions.FMath.IsValid(cellArray[index].Cell2) ? iHCollector.Functions.UnitSystem.GetUnitName(iHFlowSys.CurUnit.Speedunit) : "";
                 plotViewer1.ToolMsgList.Add(data2);
             }
             catch

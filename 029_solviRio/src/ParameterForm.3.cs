@@ -1,12 +1,5 @@
-using HCollector.Bll;
-using HCollector.DataStuct;
-using FCollector.Bll;
 using iHCollector.DataStruct;
 using FSurvey.Controls;
-using FSurvey.EChart;
-using FCollector.Common;
-using FSurvey.Forms;
-using HCollector.Common;
 using FCollector.Controls;
 using NPOI.HSSF.UserModel;
 using System;

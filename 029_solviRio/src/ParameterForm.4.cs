@@ -4,14 +4,12 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using FCollector;
-using FCollector.Contours;
 using FCollector.DataStruct;
 using FCollector.Controls;
 using FCollector.Functions;
 using iHCollector;
 using iHCollector.DataStruct;
 using iHCollector.Controls;
-using iHCollector.IHDataDefine;
 
 namespace solviRio
 {
@@ -25,10 +23,6 @@ namespace solviRio
         /// </summary>
         void RefrashPramsInfos()
         {
-            // Runs before the loop, so the flags set below and the Pitch text written below come
-            // after whatever DataSet does.
-            DataSet();
-
             for (int i = 0; i < SelectedInfo.Count; i++)
             {
                 string name = SelectedInfo[i].Name.ToString();

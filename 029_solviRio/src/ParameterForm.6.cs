@@ -47,7 +47,7 @@ namespace solviRio
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ParameterForm_DockStateChanged(object sender, EventArgs e)
         {
-            if (this.IsVisible)
+            if (!this.IsHidden)
             {
                 this.ChangeMenuView?.Invoke();
             }
@@ -80,6 +80,30 @@ namespace solviRio
             if (this.IsHandleCreated)
             {
                 this.Invoke(new EventHandler((o, err) => this.RefrashPramsInfos()));
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ParameterForm_Load(object sender, EventArgs e)
+        {
+            // Dropped again in ParameterForm_FormClosing.
+            iHFlowSys.OnUnitTypeChange += ChangeUnitLabelInfos;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SurveyLine_OnCurHflowInfoChange(object arg1)
+        {
+            // The line that raised the change becomes the current one; the rows are redrawn on the
+            // form's thread.
+            HSurveyLine line = arg1 as HSurveyLine;
+            if (line == null)
+            {
+                return;
+            }
+            surveyLine = line;
+            if (this.IsHandleCreated)
+            {
+                this.BeginInvoke(new MethodInvoker(infoViewer1.RefreshData));
             }
         }
 

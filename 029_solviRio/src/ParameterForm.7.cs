@@ -4,7 +4,6 @@ using FCollector.Functions;
 using iHCollector.Controls;
 using iHCollector.DataStruct;
 using iHCollector.Functions;
-using iHCollector.Visual;
 using iHDataProcess;
 using solviRio.Properties;
 using System;

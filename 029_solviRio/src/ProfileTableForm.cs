@@ -323,5 +323,9 @@ namespace solviRio
             };
             iHFlowSys.OnUnitTypeChange += ChangeUnitLabelInfos;
         }
+        public ProfileTableForm(HSurveyLine line) : this()
+        {
+            CurrentLineChange(line);
+        }
     }
 }

@@ -22,6 +22,10 @@ namespace solviRio
         {
             InitializeComponent();
         }
+        public ShowPD19Data(iHCollector.Controls.HSurveyLine line) : this()
+        {
+            CurrentLineChange(line);
+        }
         /// <summary>
         /// 当前测线发生改变后，binding新测线
         /// </summary>

@@ -85,6 +85,10 @@ namespace solviRio
                 surveyLine.OnCurHflowInfoChange += new Action<object>(SurveyLine_OnCurDataChange);
             }
         }
+        public SpeedContourForm(HSurveyLine line) : this()
+        {
+            SetSurveyLine(line);
+        }
 
         /// <summary>
         /// Raised by the survey line, possibly off the UI thread, so every touch of the viewer
@@ -403,13 +407,13 @@ namespace solviRio
                     // Half the layer thickness is added back to the top edge, so the distance
                     // shown is the cell centre.
                     distTip.Data = Convert.ToSingle(singleCell[0].Y + 0.5 * ws) + "";
-                    distTip.Unit = UnitSystem.GetUnitName(iHFlowSys.CurUnit.Lengthunit);
+                    distTip.Unit = iHCollector.Functions.UnitSystem.GetUnitName(iHFlowSys.CurUnit.Lengthunit);
                     plotViewer1.ToolMsgList.Add(distTip);
 
                     ToolTipData speedTip = new ToolTipData();
                     speedTip.Name = Resources.strFlowRate;
                     speedTip.Data = FMath.IsValid(singleCell[0].FillData) ? Math.Round(singleCell[0].FillData, 3).ToString() : Resources.strBadData;
-                    speedTip.Unit = FMath.IsValid(singleCell[0].FillData) ? UnitSystem.GetUnitName(iHFlowSys.CurUnit.Velocityunit) : "";
+                    speedTip.Unit = FMath.IsValid(singleCell[0].FillData) ? iHCollector.Functions.UnitSystem.GetUnitName(iHFlowSys.CurUnit.Velocityunit) : "";
                     plotViewer1.ToolMsgList.Add(speedTip);
 
                     ToolTipData directionTip = new ToolTipData();
@@ -449,7 +453,7 @@ namespace solviRio
                         }
                         depthTip.Data = Convert.ToSingle(depth) + "";
                     }
-                    depthTip.Unit = UnitSystem.GetUnitName(iHFlowSys.CurUnit.Lengthunit);
+                    depthTip.Unit = iHCollector.Functions.UnitSystem.GetUnitName(iHFlowSys.CurUnit.Lengthunit);
                     plotViewer1.ToolMsgList.Add(depthTip);
 
                     //如果Count==0的话说明鼠标不在数据范围内

@@ -706,7 +706,7 @@ namespace solviRio
                                 Properties.Resources.strVelX +
                                 ":" +
                                 xVelData[pos].Y.ToString("F4") +
-                                UnitSystem.GetUnitName(iHFlowSys.CurUnit.Velocityunit) +
+                                iHCollector.Functions.UnitSystem.GetUnitName(iHFlowSys.CurUnit.Velocityunit) +
                                 "\n";
 
                         //水速Y
@@ -714,7 +714,7 @@ namespace solviRio
                                 Properties.Resources.strVelY +
                                 ":" +
                                 yVelData[pos].Y.ToString("F4") +
-                                UnitSystem.GetUnitName(iHFlowSys.CurUnit.Velocityunit);
+                                iHCollector.Functions.UnitSystem.GetUnitName(iHFlowSys.CurUnit.Velocityunit);
                     }
                     else
                     {
@@ -758,7 +758,7 @@ namespace solviRio
                                 Properties.Resources.strDadcp +
                                 ":" +
                                 transducerDraftData[pos].Y.ToString("F2") +
-                                UnitSystem.GetUnitName(iHFlowSys.CurUnit.Lengthunit);
+                                iHCollector.Functions.UnitSystem.GetUnitName(iHFlowSys.CurUnit.Lengthunit);
                     }
                     else
                     {

@@ -47,6 +47,10 @@ namespace solviRio
             oriProperty = new FSurvey.Controls.MDIChild.PropertyData();
             InitializeComponent();
         }
+        public TimeVelocityForm(HSurveyLine line) : this()
+        {
+            CurrentLineChange(line);
+        }
 
         private void PlotViewer1_ToolTipMsg(PointF position)
         {

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.IO.Ports;
+using QUADATIA.CommunicationLibrary;
 
 namespace DeviceConnect
 {

@@ -17,7 +17,7 @@ namespace DeviceConnect
     {
         PPSDeviceConfig _PPSConfig = null;
 
-        PPSDevice PPSDeviceFlag = null;
+        PPSZDADevice PPSDeviceFlag = null;
 
         PPSInfo _PPSInfo = null;
 
@@ -28,7 +28,7 @@ namespace DeviceConnect
             _PPSType = MessageType.AscII;
             InitializeComponent();
 
-            PPSDeviceFlag = (PPSDevice)PPSFactory.CreatePPSDevice(PPSType.QUADATIA_PPS);
+            PPSDeviceFlag = (PPSZDADevice)PPSZDAFactory.CreatePPSDevice(PPSType.QUADATIA_PPS);
             // The form edits a clone, so the project settings change only when the form closes and
             // the clone is written back.
             _PPSConfig = (PPSDeviceConfig)HCollector.DataSturct.HiMaxSys.ProjectTask.DevicePPS.Clone();
@@ -101,8 +101,8 @@ namespace DeviceConnect
             if (PPSDeviceFlag.Comm.IsOpen)
             {
                 //取消订阅
-                PPSDeviceFlag.OnData -= new HCollector.FunctionClass.ReceiveEx<PPSDriver, PPSProtocol>.DataDispatched(this.OnDataDispatched);
-                ((Protocol<PPSProtocol>)PPSDeviceFlag.DataAnalyzer).Msg.GetNewData -= new PPSProtocol.GetNewDataHandle(this.OnNewPpsInfo);
+                PPSDeviceFlag.OnData -= new HCollector.FunctionClass.ReceiveEx<PPSZDADriver, PPSZDAProtocol>.DataDispatched(this.OnDataDispatched);
+                ((Protocol<PPSZDAProtocol>)PPSDeviceFlag.DataAnalyzer).Msg.GetNewData -= new PPSZDAProtocol.GetNewDataHandle(this.OnNewPpsInfo);
                 if (_PPSConfig.PPSPort == "")
                 {
                     ((SystemSerialPort)PPSDeviceFlag.Comm)._innerComm.PinChanged -= new SerialPinChangedEventHandler(this.OnPinChanged);
@@ -200,7 +200,7 @@ namespace DeviceConnect
                 // A new device object is made on each open, so handlers must be detached from the
                 // current one before it is replaced; btnClose_Click and PPSForm_FormClosing do
                 // this.
-                this.PPSDeviceFlag = (PPSDevice)PPSFactory.CreatePPSDevice(PPSType.QUADATIA_PPS);
+                this.PPSDeviceFlag = (PPSZDADevice)PPSZDAFactory.CreatePPSDevice(PPSType.QUADATIA_PPS);
                 // The device setting is the message port and baud rate joined by a resource
                 // separator; an empty port gives a string starting with that separator.
                 this.PPSDeviceFlag.DeviceSetting = (this._PPSConfig.ZDAPort + Properties.Resources.h2jeYuSwiv + this._PPSConfig.ZDABaudRate);
@@ -208,9 +208,9 @@ namespace DeviceConnect
                 flag = this.PPSDeviceFlag.Open();
                 if (flag)
                 {
-                    this.PPSDeviceFlag.OnData += new HCollector.FunctionClass.ReceiveEx<PPSDriver, PPSProtocol>.DataDispatched(this.OnDataDispatched);
-                    PPSProtocol.GetNewDataHandle GetNewDataHandle = new PPSProtocol.GetNewDataHandle(this.OnNewPpsInfo);
-                    ((Protocol<PPSProtocol>)this.PPSDeviceFlag.DataAnalyzer).Msg.GetNewData += GetNewDataHandle;
+                    this.PPSDeviceFlag.OnData += new HCollector.FunctionClass.ReceiveEx<PPSZDADriver, PPSZDAProtocol>.DataDispatched(this.OnDataDispatched);
+                    PPSZDAProtocol.GetNewDataHandle GetNewDataHandle = new PPSZDAProtocol.GetNewDataHandle(this.OnNewPpsInfo);
+                    ((Protocol<PPSZDAProtocol>)this.PPSDeviceFlag.DataAnalyzer).Msg.GetNewData += GetNewDataHandle;
                     // With no separate pulse port, the pulse is taken from the Ring pin of the
                     // same port that carries the time message. The unsubscribes in btnClose_Click
                     // and PPSForm_FormClosing test the same condition so the handler is removed
@@ -268,9 +268,9 @@ namespace DeviceConnect
             bool flag = PPSDeviceFlag.Comm.IsOpen;
             if (flag)
             {
-                PPSDeviceFlag.OnData -= new HCollector.FunctionClass.ReceiveEx<PPSDriver, PPSProtocol>.DataDispatched(this.OnDataDispatched);
-                PPSProtocol.GetNewDataHandle GetNewDataHandle = new PPSProtocol.GetNewDataHandle(this.OnNewPpsInfo);
-                ((Protocol<PPSProtocol>)this.PPSDeviceFlag.DataAnalyzer).Msg.GetNewData -= GetNewDataHandle;
+                PPSDeviceFlag.OnData -= new HCollector.FunctionClass.ReceiveEx<PPSZDADriver, PPSZDAProtocol>.DataDispatched(this.OnDataDispatched);
+                PPSZDAProtocol.GetNewDataHandle GetNewDataHandle = new PPSZDAProtocol.GetNewDataHandle(this.OnNewPpsInfo);
+                ((Protocol<PPSZDAProtocol>)this.PPSDeviceFlag.DataAnalyzer).Msg.GetNewData -= GetNewDataHandle;
                 if (_PPSConfig.PPSPort == "")
                 {
                     ((SystemSerialPort)PPSDeviceFlag.Comm)._innerComm.PinChanged -= new SerialPinChangedEventHandler(this.OnPinChanged);
@@ -293,7 +293,7 @@ namespace DeviceConnect
             btnClose.Enabled = false;
         }
 
-        private void OnDataDispatched(PPSProtocol protocol, byte[] buffer)
+        private void OnDataDispatched(PPSZDAProtocol protocol, byte[] buffer)
         {
             PPSInfo Info = protocol;
             byte[] data = buffer;

@@ -1,8 +1,6 @@
 using HCollector;
 using HCollector.Controls;
 using HCollector.DataSturct;
-using HCollector.Exceptions;
-using HCollector.TypeConvert;
 using System;
 using System.Text;
 using System.Windows.Forms;
@@ -147,7 +145,7 @@ namespace DeviceConnect
                     this.txtReceiveStringPRH.ScrollToCaret();
                     // The light goes green when the heading is valid or the quality is anything
                     // but invalid.
-                    this.UpDateLED(e.HeadingValid || e.Quality != RPHQuality.Invalid);
+                    this.UpDateLED(e.HeadingValid || e.Quality != RPHInfo.RPHQuality.Invalid);
                 }));
         }
 
@@ -407,6 +405,22 @@ namespace DeviceConnect
             builder.Append("  ");
             builder.Append(Resources.PositionType);
             builder.AppendLine(this.PositionTypeToString(data.Position.Data.PositionType));
+            return builder.ToString();
+        }
+
+        /// <summary>
+        /// 航向姿态数据转显示字符串
+        /// </summary>
+        /// <param name="data"></param>
+        /// <returns></returns>
+        private string CompassInfoToString(CompassInfo data)
+        {
+            // Angles in degrees to two decimals and heave in metres to three, one reading a line.
+            StringBuilder builder = new StringBuilder();
+            builder.Append("H: " + data.Heading.ToString("0.00") + "  ");
+            builder.Append("R: " + data.Roll.ToString("0.00") + "  ");
+            builder.Append("P: " + data.Pitch.ToString("0.00") + "  ");
+            builder.AppendLine("Heave: " + data.Heave.ToString("0.000"));
             return builder.ToString();
         }
 

@@ -1,9 +1,7 @@
 using System;
 using System.Drawing;
-using Miscellaneous;
 using Collector;
 using WindowsAPI;
-using HCollector.Tools;
 using HCollector.Controls;
 using SurveyLib.Properties;
 using HCollector.DataSturct;
@@ -278,14 +276,14 @@ namespace SurveyLib
                 // the same 25 px margin.
                 p.X = base.LayerSize.Width - l - p.X;
             }
-            int penID = GDI.CreatePen(PenStyles.PS_SOLID, 4, TalsaTecSys.themestyle.GDI_textforecolor);
+            int penID = GDI.CreatePen(PenStyles.PS_SOLID, 4, HiMaxSys.themestyle.GDI_textforecolor);
             int nSavedPenID = GDI.SelectObject(hdc, penID);
             GDI.MoveTo(hdc, p.X, p.Y);
             GDI.LineTo(hdc, p.X + l, p.Y);
             GDI.SelectObject(hdc, nSavedPenID);
             GDI.DeleteObject(penID);
 
-            penID = GDI.CreatePen(PenStyles.PS_SOLID, 2, TalsaTecSys.themestyle.GDI_textforecolor);
+            penID = GDI.CreatePen(PenStyles.PS_SOLID, 2, HiMaxSys.themestyle.GDI_textforecolor);
             nSavedPenID = GDI.SelectObject(hdc, penID);
             GDI.MoveTo(hdc, p.X, p.Y + 5);
             GDI.LineTo(hdc, p.X, p.Y - 5);
@@ -304,7 +302,7 @@ namespace SurveyLib
             // The text colour is the opposite of the theme, black on the black theme and
             // near-white otherwise, to match the grid pens. The previous colour is saved so it can
             // be restored.
-            if(TalsaTecSys.themestyle.Type==ThemeStyle .ThemeStyleMode.Black)
+            if(HiMaxSys.themestyle.Type==ThemeStyle .ThemeStyleMode.Black)
                 oldTextCor= GDI.SetTextColor(hdc, GDI.RGB(0, 0, 0));
             else
                 oldTextCor = GDI.SetTextColor(hdc, GDI.RGB(240, 240, 240));
@@ -345,14 +343,14 @@ namespace SurveyLib
             {
                 p.X =  base.LayerSize.Width - l - p.X;
             }
-            int penID = GDI.CreatePen(PenStyles.PS_SOLID, 4, TalsaTecSys.themestyle.GDI_textforecolor);
+            int penID = GDI.CreatePen(PenStyles.PS_SOLID, 4, HiMaxSys.themestyle.GDI_textforecolor);
             int nSavedPenID = GDI.SelectObject(hdc, penID);
             GDI.MoveTo(hdc, p.X, p.Y);
             GDI.LineTo(hdc, p.X + l, p.Y);
             GDI.SelectObject(hdc, nSavedPenID);
             GDI.DeleteObject(penID);
 
-            penID = GDI.CreatePen(PenStyles.PS_SOLID, 2, TalsaTecSys.themestyle.GDI_textforecolor);
+            penID = GDI.CreatePen(PenStyles.PS_SOLID, 2, HiMaxSys.themestyle.GDI_textforecolor);
             nSavedPenID = GDI.SelectObject(hdc, penID);
             GDI.MoveTo(hdc, p.X, p.Y + 5);
             GDI.LineTo(hdc, p.X, p.Y - 5);
@@ -366,7 +364,7 @@ namespace SurveyLib
 
             int oldBKM = GDI.SetBkMode(hdc, 1);
             int oldTextCor;
-            if (TalsaTecSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Black)
+            if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Black)
                 oldTextCor = GDI.SetTextColor(hdc, GDI.RGB(0, 0, 0));
             else
                 oldTextCor = GDI.SetTextColor(hdc, GDI.RGB(240, 240, 240));
@@ -405,7 +403,7 @@ namespace SurveyLib
             
             int penID;
             int normalColor;
-            if(TalsaTecSys.themestyle.Type==ThemeStyle.ThemeStyleMode.Black)
+            if(HiMaxSys.themestyle.Type==ThemeStyle.ThemeStyleMode.Black)
             {
                 // Pen style 2 draws dotted lines. The pen and text colours follow the theme, and
                 // all selected objects and modes are restored at the end.
@@ -429,7 +427,7 @@ namespace SurveyLib
                 iAngle = -(180 + iAngle);
 
            int ID;
-            if (TalsaTecSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Black)
+            if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Black)
             {
                 ID= GDI.CreateFont(12, 0, (int)(iAngle * 10), 0, (WindowsAPI.FontWeight)400, false, false, false, 0, FontOutPrecision.OUT_DEFAULT_PRECIS, (FontClipPrecision)0, FontQuality.DRAFT_QUALITY, FontPitch.DEFAULT_PITCH | FontPitch.VARIABLE_PITCH, "Arial");
             }
@@ -480,7 +478,7 @@ namespace SurveyLib
                         {
                             double nx=0;
                             double ny=0;
-                            TalsaTecSys.CurrentCoord.BLtoxy(pos.dNorth, pos.dEast, ref nx, ref ny);
+                            HiMaxSys.CurrentCoord.BLtoxy(pos.dNorth, pos.dEast, ref nx, ref ny);
 
                             if (nx > 0)
                             {
@@ -493,7 +491,7 @@ namespace SurveyLib
                         }
                         else if (coordType == GridCoordType.Type_BLH)
                         {
-                            se = ToFormatCoord(pos.dNorth, TalsaTecSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true);
+                            se = ToFormatCoord(pos.dNorth, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true);
                         }
                         else
                         {
@@ -535,7 +533,7 @@ namespace SurveyLib
                 iAngle -= 180;
             else if (iAngle < -90)
                 iAngle = -(180 + iAngle);
-            if (TalsaTecSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Black)
+            if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Black)
             {
                 ID= GDI.CreateFont(12, 0, (int)(iAngle * 10), 0, (WindowsAPI.FontWeight)400, false, false, false, 0, FontOutPrecision.OUT_DEFAULT_PRECIS, (FontClipPrecision)0, FontQuality.DRAFT_QUALITY, FontPitch.DEFAULT_PITCH | FontPitch.VARIABLE_PITCH, "Arial");
             }
@@ -579,7 +577,7 @@ namespace SurveyLib
                           {
                               double nx = 0;
                               double ny = 0;
-                              TalsaTecSys.CurrentCoord.BLtoxy(pos.dNorth, pos.dEast, ref nx, ref ny);
+                              HiMaxSys.CurrentCoord.BLtoxy(pos.dNorth, pos.dEast, ref nx, ref ny);
 
                               if (ny > 0)
                               {
@@ -592,7 +590,7 @@ namespace SurveyLib
                           }
                           else if (coordType == GridCoordType.Type_BLH)
                           {
-                              se = ToFormatCoord(pos.dEast, TalsaTecSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false);
+                              se = ToFormatCoord(pos.dEast, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false);
                           }
                           else
                           {
@@ -704,7 +702,7 @@ namespace SurveyLib
         protected void DrawCrossGrid(IntPtr hdc, AreaRect rect, double space)
         {
             int penID;
-            if (TalsaTecSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Black)
+            if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Black)
             {
                 penID= GDI.CreatePen(0, 0, GDI.RGB(7, 7, 7));
             }

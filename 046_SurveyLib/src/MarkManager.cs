@@ -7,7 +7,7 @@ using Collector;
 using HCollector;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
-using WindowAPI;
+using WindowsAPI;
 using DXFReader;
 using System.Runtime.CompilerServices;
 
@@ -82,8 +82,8 @@ namespace SurveyLib
             markListLock = new object();
             _markList = new List<Mark>();
             // With no current project the path stays null, and Load will then read nothing useful.
-            if (TalsaTecSys.CurrentProjectPath != string.Empty)
-                filePath = Path.GetDirectoryName(TalsaTecSys.CurrentProjectPath) + TalsaTecSys.CurrentCoord.MarkFileName;
+            if (HiMaxSys.CurrentProjectPath != string.Empty)
+                filePath = Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + HiMaxSys.CurrentCoord.MarkFileName;
         }
         /// <summary>
         /// 读取已存储转态
@@ -188,7 +188,7 @@ namespace SurveyLib
         {
             // The path is rebuilt from the current project at save time, so a project switched
             // after construction saves next to the new project.
-            string filepath = Path.GetDirectoryName(TalsaTecSys.CurrentProjectPath) + TalsaTecSys.CurrentCoord.MarkFileName;
+            string filepath = Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + HiMaxSys.CurrentCoord.MarkFileName;
             // Saves a snapshot taken under the lock, so the file reflects one consistent state of
             // the list.
             SaveMarks(filepath, Marks);
@@ -229,7 +229,7 @@ namespace SurveyLib
                     double x = 0;
                     // BLtoxy takes north and east and fills y then x. North becomes the drawing Y
                     // and east becomes X.
-                    TalsaTecSys.CurrentCoord.BLtoxy(mp.Position.dNorth, mp.Position.dEast, ref y, ref x);
+                    HiMaxSys.CurrentCoord.BLtoxy(mp.Position.dNorth, mp.Position.dEast, ref y, ref x);
                     pt.LayerColor = ConvertTools.RgbToColor(mp.MarkColor);
                     pt.LayerName = "点";
                     pt.Point.X = x;
@@ -273,7 +273,7 @@ namespace SurveyLib
                             DXFVertex dv = new DXFVertex();
                             // Vertices keep the mark's point order. Y is filled from north and X
                             // from east.
-                            TalsaTecSys.CurrentCoord.BLtoxy(ml[j].dNorth, ml[j].dEast, ref dv.Y, ref dv.X);
+                            HiMaxSys.CurrentCoord.BLtoxy(ml[j].dNorth, ml[j].dEast, ref dv.Y, ref dv.X);
                             vlist.Add(dv);
                         }
                         polyline.Vertexs = vlist.ToArray();
@@ -289,7 +289,7 @@ namespace SurveyLib
                         double cy = 0;
                         double cx = 0;
                         // For circle marks the first stored point is the center.
-                        TalsaTecSys.CurrentCoord.BLtoxy(ml[0].dNorth, ml[0].dEast, ref cy, ref cx);
+                        HiMaxSys.CurrentCoord.BLtoxy(ml[0].dNorth, ml[0].dEast, ref cy, ref cx);
                         da.Center.X = cx;
                         da.Center.Y = cy;
                         da.LayerColor = ConvertTools.RgbToColor(ml.LineColor);
@@ -317,7 +317,7 @@ namespace SurveyLib
                         for (int j = 0; j < ml.PointsCount; j++)
                         {
                             DXFVertex dv = new DXFVertex();
-                            TalsaTecSys.CurrentCoord.BLtoxy(ml[j].dNorth, ml[j].dEast, ref dv.Y, ref dv.X);
+                            HiMaxSys.CurrentCoord.BLtoxy(ml[j].dNorth, ml[j].dEast, ref dv.Y, ref dv.X);
                             vlist.Add(dv);
                         }
                         polyline.Vertexs = vlist.ToArray();
@@ -345,7 +345,7 @@ namespace SurveyLib
                         for (int j = 0; j < ma.PointsCount; j++)
                         {
                             DXFVertex dv = new DXFVertex();
-                            TalsaTecSys.CurrentCoord.BLtoxy(ma[j].dNorth, ma[j].dEast, ref dv.Y, ref dv.X);
+                            HiMaxSys.CurrentCoord.BLtoxy(ma[j].dNorth, ma[j].dEast, ref dv.Y, ref dv.X);
                             vlist.Add(dv);
                             // After the last vertex the first one is appended again, so a
                             // three-point area exports four vertices ending where it began.
@@ -363,7 +363,7 @@ namespace SurveyLib
                         DXFArc darc = new DXFArc();
                         double cy = 0;
                         double cx = 0;
-                        TalsaTecSys.CurrentCoord.BLtoxy(ma[0].dNorth, ma[0].dEast, ref cy, ref cx);
+                        HiMaxSys.CurrentCoord.BLtoxy(ma[0].dNorth, ma[0].dEast, ref cy, ref cx);
                         darc.Center.X = cx;
                         darc.Center.Y = cy;
                         darc.LayerColor = ConvertTools.RgbToColor(ma.ColorLine);
@@ -400,7 +400,7 @@ namespace SurveyLib
                         for (int j = 0; j < corners.Count; j++)
                         {
                             DXFVertex dv = new DXFVertex();
-                            TalsaTecSys.CurrentCoord.BLtoxy(corners[j].dNorth, corners[j].dEast, ref dv.Y, ref dv.X);
+                            HiMaxSys.CurrentCoord.BLtoxy(corners[j].dNorth, corners[j].dEast, ref dv.Y, ref dv.X);
                             vlist.Add(dv);
                         }
                         polyline.Vertexs = vlist.ToArray();
@@ -452,7 +452,7 @@ namespace SurveyLib
                     DXFPoint pt = new DXFPoint();
                     double y = 0;
                     double x = 0;
-                    TalsaTecSys.CurrentCoord.BLtoxy(mp.Position.dNorth, mp.Position.dEast, ref y, ref x);
+                    HiMaxSys.CurrentCoord.BLtoxy(mp.Position.dNorth, mp.Position.dEast, ref y, ref x);
                     pt.LayerColor = ConvertTools.RgbToColor(mp.MarkColor);
                     pt.LayerName = "点";
                     pt.Point.X = x;
@@ -492,7 +492,7 @@ namespace SurveyLib
                         for (int j = 0; j < ml.PointsCount; j++)
                         {
                             DXFVertex dv = new DXFVertex();
-                            TalsaTecSys.CurrentCoord.BLtoxy(ml[j].dNorth, ml[j].dEast, ref dv.Y, ref dv.X);
+                            HiMaxSys.CurrentCoord.BLtoxy(ml[j].dNorth, ml[j].dEast, ref dv.Y, ref dv.X);
                             vlist.Add(dv);
                         }
                         polyline.Vertexs = vlist.ToArray();
@@ -507,7 +507,7 @@ namespace SurveyLib
                         DXFArc da = new DXFArc();
                         double cy = 0;
                         double cx = 0;
-                        TalsaTecSys.CurrentCoord.BLtoxy(ml[0].dNorth, ml[0].dEast, ref cy, ref cx);
+                        HiMaxSys.CurrentCoord.BLtoxy(ml[0].dNorth, ml[0].dEast, ref cy, ref cx);
                         da.Center.X = cx;
                         da.Center.Y = cy;
                         da.LayerColor = ConvertTools.RgbToColor(ml.LineColor);
@@ -532,7 +532,7 @@ namespace SurveyLib
                         for (int j = 0; j < ml.PointsCount; j++)
                         {
                             DXFVertex dv = new DXFVertex();
-                            TalsaTecSys.CurrentCoord.BLtoxy(ml[j].dNorth, ml[j].dEast, ref dv.Y, ref dv.X);
+                            HiMaxSys.CurrentCoord.BLtoxy(ml[j].dNorth, ml[j].dEast, ref dv.Y, ref dv.X);
                             vlist.Add(dv);
                         }
                         polyline.Vertexs = vlist.ToArray();
@@ -558,7 +558,7 @@ namespace SurveyLib
                         for (int j = 0; j < ma.PointsCount; j++)
                         {
                             DXFVertex dv = new DXFVertex();
-                            TalsaTecSys.CurrentCoord.BLtoxy(ma[j].dNorth, ma[j].dEast, ref dv.Y, ref dv.X);
+                            HiMaxSys.CurrentCoord.BLtoxy(ma[j].dNorth, ma[j].dEast, ref dv.Y, ref dv.X);
                             vlist.Add(dv);
                             // Closes the ring by repeating the first vertex, the same as in the
                             // export.
@@ -576,7 +576,7 @@ namespace SurveyLib
                         DXFArc darc = new DXFArc();
                         double cy = 0;
                         double cx = 0;
-                        TalsaTecSys.CurrentCoord.BLtoxy(ma[0].dNorth, ma[0].dEast, ref cy, ref cx);
+                        HiMaxSys.CurrentCoord.BLtoxy(ma[0].dNorth, ma[0].dEast, ref cy, ref cx);
                         darc.Center.X = cx;
                         darc.Center.Y = cy;
                         darc.LayerColor = ConvertTools.RgbToColor(ma.ColorLine);
@@ -610,7 +610,7 @@ namespace SurveyLib
                         for (int j = 0; j < corners.Count; j++)
                         {
                             DXFVertex dv = new DXFVertex();
-                            TalsaTecSys.CurrentCoord.BLtoxy(corners[j].dNorth, corners[j].dEast, ref dv.Y, ref dv.X);
+                            HiMaxSys.CurrentCoord.BLtoxy(corners[j].dNorth, corners[j].dEast, ref dv.Y, ref dv.X);
                             vlist.Add(dv);
                         }
                         polyline.Vertexs = vlist.ToArray();

@@ -216,6 +216,12 @@ namespace QUADATIA.CoordLib
             double b = chi;
             for (int j = 1; j <= 3; j++)
                 b += delta[j - 1] * Math.Sin(2 * j * chi);
+            // The series start is refined on the exact relation between the conformal latitude
+            // chi and the geodetic latitude (isometric latitude psi, eccentricity e).
+            double e = Math.Sqrt(f * (2 - f));
+            double psi = Asinh(Math.Tan(chi));
+            for (int i = 0; i < 10; i++)
+                b = 2 * Math.Atan(Math.Exp(psi + e * Atanh(e * Math.Sin(b)))) - Math.PI / 2;
             B = b;
             L = par.Lo + Math.Atan2(Math.Sinh(eta1), Math.Cos(xi1));
             H = h;
@@ -234,6 +240,11 @@ namespace QUADATIA.CoordLib
                 default:
                     throw new NotSupportedException("Projection " + model + " is not available in this stand-in of the coordinate library.");
             }
+        }
+
+        private static double Asinh(double v)
+        {
+            return Math.Log(v + Math.Sqrt(v * v + 1));
         }
 
         private static double Atanh(double v)

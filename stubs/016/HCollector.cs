@@ -171,7 +171,7 @@ namespace HCollector.DataSturct
 
     public enum HeadingMessageType { ComStandType, TrueHeadingType, Tss1Tpye }
 
-    public enum PPSType { _file, Garmin, PosmvGRP7, QUADATIA_PPS, ZDA, PPS_ZDA }
+    public enum PPSType { _file, Garmin, PosmvGRP7, QUADATIA_PPS = _file, ZDA, PPS_ZDA }
 
     public enum IntegratedDeviceType { 默认串口, dummy }
 

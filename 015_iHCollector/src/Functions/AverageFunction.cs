@@ -5,7 +5,6 @@ using iHDataProcess;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using QUADATIACommLib.Functions;
 
 namespace iHCollector.Functions
 {
@@ -102,7 +101,7 @@ namespace iHCollector.Functions
             // -32768 is returned when no value passes IsValid, so an all-invalid field stays
             // marked invalid rather than becoming zero.
             float average = -32768f;
-            var validData = data.Where(t => t.IsValid()).ToList();
+            var validData = data.Where(t => FMath.IsValid(t)).ToList();
             if (validData.Count == 0 || validData == null)
             {
                 return average;
@@ -196,12 +195,12 @@ namespace iHCollector.Functions
             // to that component's spread.
             for (int i = 0; i < flowinfo.CurHResultData.AllVelData.Length; i++)
             {
-                if (flowinfo.CurHResultData.AllVelData[i].VelX.IsValid())
+                if (FMath.IsValid(flowinfo.CurHResultData.AllVelData[i].VelX))
                 {
                     velsum_x += Math.Pow((flowinfo.CurHResultData.AllVelData[i].VelX - flowinfo.CurHResultData.VelX), 2);
                     validVelSumX++;
                 }
-                if (flowinfo.CurHResultData.AllVelData[i].VelY.IsValid())
+                if (FMath.IsValid(flowinfo.CurHResultData.AllVelData[i].VelY))
                 {
                     velsum_y += Math.Pow((flowinfo.CurHResultData.AllVelData[i].VelY - flowinfo.CurHResultData.VelY), 2);
                     validVelSumY++;

@@ -2,10 +2,7 @@ using iHCollector.Properties;
 using System;
 using System.Data;
 using System.Windows.Forms;
-using QUADATIA.Common;
 using FCollector.Controls;
-using FCollector.QUADATIACustomerControls;
-using QUADATIA.Filter;
 
 namespace iHCollector.Functions
 {

@@ -1,6 +1,5 @@
 using iHCollector.Properties;
 using System;
-using QUADATIA.Common;
 using System.IO;
 using System.Threading;
 using FCollector.Functions;

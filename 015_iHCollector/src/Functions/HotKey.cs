@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using QUADATIA.DBI;
 
 namespace iHCollector.Functions
 {

@@ -440,5 +440,69 @@ namespace iHCollector.Properties {
                 return ResourceManager.GetString("Frm_SISystemInterface.Title", resourceCulture);
             }
         }
+    
+        
+        /// <summary>
+        ///   Looks up a localized string similar to {0}.
+        /// </summary>
+        internal static string strline {
+            get {
+                return ResourceManager.GetString("strline", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to \.
+        /// </summary>
+        internal static string strFlowLog {
+            get {
+                return ResourceManager.GetString("strFlowLog", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to .PD0.
+        /// </summary>
+        internal static string strExtStFlow {
+            get {
+                return ResourceManager.GetString("strExtStFlow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to .PD19.
+        /// </summary>
+        internal static string strExtSeach {
+            get {
+                return ResourceManager.GetString("strExtSeach", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to .PD23.
+        /// </summary>
+        internal static string strExtGPS {
+            get {
+                return ResourceManager.GetString("strExtGPS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to *.PD0.
+        /// </summary>
+        internal static string strExtADCP {
+            get {
+                return ResourceManager.GetString("strExtADCP", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Log\.
+        /// </summary>
+        internal static string strLogPath {
+            get {
+                return ResourceManager.GetString("strLogPath", resourceCulture);
+            }
+        }
     }
 }

@@ -5,11 +5,12 @@ using HCollector.DataSturct;
 namespace  DeviceDriver.PPS
 {
     /// <summary>
-    /// Time record from ZDA sentences; unlike the pulse protocol it raises no event and only marks
-    /// itself valid.
+    /// Time record from ZDA sentences; marks itself valid and raises GetNewData with itself as the payload.
     /// </summary>
     public class PPSZDAProtocol: HCollector.DataSturct.PPSInfo, QUADATIA.CommunicationLibrary.IDataType
     {
+        public event GetNewDataHandle GetNewData;
+        public delegate void GetNewDataHandle(PPSInfo Info);
         /// <summary>
         /// 标记获得新数据
         /// </summary>
@@ -17,6 +18,8 @@ namespace  DeviceDriver.PPS
         {
 
             Valid = true;
+            if (GetNewData != null)
+                GetNewData(this);
         }
         /// <summary>
         /// 复位

@@ -1,10 +1,4 @@
-using FCollector.Collector;
-using FCollector.Collector.Main;
 using FSurvey.Controls.MDIChart;
-using FSurvey.DeviceDriver.SettingParam;
-using FSurveyLib.Record;
-using SurveyLib.Collection;
-using SurveyLib.Data;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -267,17 +267,6 @@ namespace FSurvey.Controls
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void Dispose(bool disposing)
-        {
-            // The designer's component container is disposed only on an explicit Dispose, not
-            // during finalization.
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
         #endregion
     }
 }

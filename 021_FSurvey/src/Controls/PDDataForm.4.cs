@@ -1,7 +1,5 @@
 using FCollector.DataStruct;
 using FCollector.Functions;
-using SurveyLib.DataStruct;
-using SurveyLib.DataStruct_N;
 using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;

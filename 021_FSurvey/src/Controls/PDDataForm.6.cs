@@ -1,7 +1,5 @@
 using FCollector.DataStruct;
-using FCollector.DataStruct.FlowSystem;
 using FCollector.Functions;
-using FSurvey.Resources;
 using System;
 using System.Runtime.InteropServices.ComTypes;
 using System.Security.Policy;

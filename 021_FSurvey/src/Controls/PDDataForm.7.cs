@@ -3,18 +3,12 @@ using System.Windows.Forms;
 using FCollector.DataStruct;
 using WeifenLuo.WinFormsUI.Docking;
 using FCollector.Controls;
-using FSurvey.MyForms;
 using FCollector.Functions;
-using FSimu;
 
 namespace FSurvey.Controls
 {
     public partial class PDDataForm : DockContent
     {
-		public PDDataForm()
-		{
-			InitializeComponent();
-		}
 
         private sealed partial class PDDataDisplay
         {

@@ -57,16 +57,5 @@ namespace FSurvey.Controls
 			});
 		}
 
-		/// <summary>
-		/// Returns false only for exactly ValConst.Value_Doubt, by exact float equality.
-		/// </summary>
-		public bool IsValid(float value)
-		{
-			if (value == ValConst.Value_Doubt)
-			{
-				return false;
-			}
-			return true;
-		}
 	}
 }

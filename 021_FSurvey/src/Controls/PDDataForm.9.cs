@@ -1,4 +1,3 @@
-using FSurvey.Tools;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -5,7 +5,6 @@ using System.Text;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-using FCollector.Function.Device;
 namespace iPCollector.DataStruct
 {
     /// <summary>

@@ -34,6 +34,12 @@ namespace solviRio.SystemSet
             distance = new List<float>();
             elevation = new List<float>();
         }
+        public AreaSetupForm(HSurveyLine line, int state) : this()
+        {
+            this.line = line;
+            m_State = state;
+            InitControl();
+        }
         /// <summary>
         /// 初始化控件值
         /// </summary>

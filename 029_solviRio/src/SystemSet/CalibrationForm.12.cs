@@ -517,10 +517,6 @@ public partial class CalibrationForm : Form
 		return ((DataGridViewCell)e).RowIndex;
 	}
 
-	internal static int GetGridRowCount(object e)
-	{
-		return ((DataGridView)e).RowCount;
-	}
 
 	internal static object SplitByChars(object e, object i)
 	{

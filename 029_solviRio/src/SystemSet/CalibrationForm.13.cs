@@ -124,21 +124,9 @@ namespace solviRio.SystemSet
 		{
 			((DataGridViewColumn)column).AutoSizeMode = mode;
 		}
-		internal static void SetColumnName(object column, object name)
-		{
-			((DataGridViewColumn)column).Name = (string)name;
-		}
 		internal static void SetAutoScaleMode(object container, AutoScaleMode mode)
 		{
 			((ContainerControl)container).AutoScaleMode = mode;
-		}
-		internal static object GetControls(object control)
-		{
-			return ((Control)control).Controls;
-		}
-		internal static void SetControlName(object control, object name)
-		{
-			((Control)control).Name = (string)name;
 		}
 		internal static void SetShowIcon(object form, bool value)
 		{

@@ -131,8 +131,8 @@ namespace solviRio.SystemSet
                                             // Each value goes through FlowSpeedProcess and is then
                                             // rounded to six decimals by formatting and reparsing.
                                             // Both steps use the current culture.
-                                            alist.Add(Convert.ToDouble(FlowSpeedProcess(Convert.ToDouble(r.Cells[2].Value)).ToString("0.000000")));
-                                            allist.Add(Convert.ToDouble(FlowSpeedProcess(Convert.ToDouble(r.Cells[3].Value)).ToString("0.000000")));
+                                            alist.Add(Convert.ToDouble(Convert.ToDouble(FlowSpeedProcess(Convert.ToDouble(r.Cells[2].Value).ToString())).ToString("0.000000")));
+                                            allist.Add(Convert.ToDouble(Convert.ToDouble(FlowSpeedProcess(Convert.ToDouble(r.Cells[3].Value).ToString())).ToString("0.000000")));
                                             avgvel.Add(Convert.ToDouble(r.Cells[1].Value));
                                         }
                                     }
@@ -149,7 +149,7 @@ namespace solviRio.SystemSet
                                 // Mode index 0 here, 1 for quadratic and 2 for polynomial, tells
                                 // every statistic helper which curve form the coefficients belong
                                 // to.
-                                calcibration = SlopeAndInterceptFinder(alist.ToArray(), allist.ToArray(), alist.Count, 1);
+                                calcibration = iHDataProcess.HAreaCaculate.MultiLine(alist.ToArray(), allist.ToArray(), alist.Count, 1);
                                 // Coefficients are rounded to six decimals before any statistic is
                                 // computed. This way the error figures match the values shown on
                                 // screen.
@@ -162,15 +162,15 @@ namespace solviRio.SystemSet
                                 // updated.
                                 numA.Value = Convert.ToDecimal(calcibration[0]);
                                 numB.Value = Convert.ToDecimal(calcibration[1]);
-                                numstd.Value = Convert.ToDecimal(stdDevCaculate(0, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration, out vellist));
+                                numstd.Value = Convert.ToDecimal(stdDevCaculate(0, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration, ref vellist));
                                 // This reads numstd.Value back after it is set, so the random term
                                 // uses the value as the control stores it.
                                 numRandom.Value = Convert.ToDecimal(randomCaculate((double)numstd.Value));
                                 numError.Value = Convert.ToDecimal(error(0, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration));
                                 // pos is filled by the sign test and shown in numPositive.
-                                numSigntest.Value = Convert.ToDecimal(signTest(0, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration, out pos));
+                                numSigntest.Value = Convert.ToDecimal(signTest(0, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration, ref pos));
                                 // neg is filled by the line test and shown in numSign.
-                                numLine.Value = Convert.ToDecimal(LineTest(0, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration, out neg));
+                                numLine.Value = Convert.ToDecimal(LineTest(0, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration, ref neg));
                                 numDeviation.Value = Convert.ToDecimal(valueTest(0, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration));
                                 numR2.Value = Convert.ToDecimal(coefficientCaculate(0, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration));
                                 numTotal.Value = Convert.ToDecimal(alist.Count());
@@ -179,7 +179,7 @@ namespace solviRio.SystemSet
                             }
                             else if (rbCondition2.Checked)
                             {
-                                calcibration = SlopeAndInterceptFinder(alist.ToArray(), allist.ToArray(), alist.Count, 2);
+                                calcibration = iHDataProcess.HAreaCaculate.MultiLine(alist.ToArray(), allist.ToArray(), alist.Count, 2);
                                 for (int i = 0; i < calcibration.Length; i++)
                                 {
                                     calcibration[i] = Convert.ToDouble(calcibration[i].ToString("0.000000"));
@@ -187,11 +187,11 @@ namespace solviRio.SystemSet
                                 numC.Value = Convert.ToDecimal(calcibration[0]);
                                 numD.Value = Convert.ToDecimal(calcibration[1]);
                                 numE.Value = Convert.ToDecimal(calcibration[2]);
-                                numstd.Value = Convert.ToDecimal(stdDevCaculate(1, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration, out vellist));
+                                numstd.Value = Convert.ToDecimal(stdDevCaculate(1, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration, ref vellist));
                                 numRandom.Value = Convert.ToDecimal(randomCaculate((double)numstd.Value));
                                 numError.Value = Convert.ToDecimal(error(1, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration));
-                                numSigntest.Value = Convert.ToDecimal(signTest(1, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration, out pos));
-                                numLine.Value = Convert.ToDecimal(LineTest(1, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration, out neg));
+                                numSigntest.Value = Convert.ToDecimal(signTest(1, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration, ref pos));
+                                numLine.Value = Convert.ToDecimal(LineTest(1, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration, ref neg));
                                 numDeviation.Value = Convert.ToDecimal(valueTest(1, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration));
                                 numR2.Value = Convert.ToDecimal(coefficientCaculate(1, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration));
                                 numTotal.Value = Convert.ToDecimal(alist.Count());
@@ -202,7 +202,7 @@ namespace solviRio.SystemSet
                             {
                                 // The polynomial overload also takes the averaged velocities,
                                 // unlike the linear and quadratic calls.
-                                calcibration = SlopeAndInterceptFinder(alist.ToArray(), allist.ToArray(), avgvel.ToArray(), alist.Count, 1);//多项式
+                                calcibration = iHDataProcess.HAreaCaculate.MultiLine(alist.ToArray(), allist.ToArray(), avgvel.ToArray(), alist.Count, 1);//多项式
                                 for (int i = 0; i < calcibration.Length; i++)
                                 {
                                     calcibration[i] = Convert.ToDouble(calcibration[i].ToString("0.000000"));
@@ -212,11 +212,11 @@ namespace solviRio.SystemSet
                                 numH.Value = Convert.ToDecimal(calcibration[2]);
                                 // vellist receives the fitted values. They are drawn as the curve
                                 // and kept for output.
-                                numstd.Value = Convert.ToDecimal(stdDevCaculate(2, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration, out vellist));
+                                numstd.Value = Convert.ToDecimal(stdDevCaculate(2, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration, ref vellist));
                                 numRandom.Value = Convert.ToDecimal(randomCaculate((double)numstd.Value));
                                 numError.Value = Convert.ToDecimal(error(2, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration));
-                                numSigntest.Value = Convert.ToDecimal(signTest(2, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration, out pos));
-                                numLine.Value = Convert.ToDecimal(LineTest(2, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration, out neg));
+                                numSigntest.Value = Convert.ToDecimal(signTest(2, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration, ref pos));
+                                numLine.Value = Convert.ToDecimal(LineTest(2, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration, ref neg));
                                 numDeviation.Value = Convert.ToDecimal(valueTest(2, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration));
                                 numR2.Value = Convert.ToDecimal(coefficientCaculate(2, alist.ToArray(), allist.ToArray(), avgvel.ToArray(), calcibration));
                                 numTotal.Value = Convert.ToDecimal(alist.Count());

@@ -8,8 +8,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using NPOI.XSSF.UserModel;
-using static solviRio.Message.Fcollector;
-using solviRio.Utility;
 using BorderStyle = NPOI.SS.UserModel.BorderStyle;
 using HorizontalAlignment = NPOI.SS.UserModel.HorizontalAlignment;
 

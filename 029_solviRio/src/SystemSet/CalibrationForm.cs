@@ -9,7 +9,6 @@ using iHDataProcess;
 using NPOI.SS.UserModel;
 using NPOI.HSSF.UserModel;
 using NPOI.XSSF.UserModel;
-using solviRio.ConstData;
 using System.Security.Cryptography;
 using NPOI.XWPF.UserModel;
 

@@ -29,6 +29,12 @@ namespace solviRio.SystemSet
         {
             this.InitializeComponent();
         }
+        public CommandForm(HSurveyLine line, int state) : this()
+        {
+            this.line = line;
+            m_State = state;
+            InitControl(state);
+        }
 
         /// <summary>
         /// States 1, 2 and 3 disable the whole form; only state 0 allows editing the user list.

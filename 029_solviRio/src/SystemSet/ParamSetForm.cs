@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using iHCollector.DataStruct;
-using iHCollector.Configer;
 using FCollector.DataStruct;
 using iHCollector.Controls;
 #endregion
@@ -39,6 +38,11 @@ namespace solviRio.SystemSet
         public ParamSetForm()
         {
             InitializeComponent();
+        }
+        public ParamSetForm(HSurveyLine line, int state) : this()
+        {
+            this.line = line;
+            m_State = state;
         }
 
         #region overwrite form

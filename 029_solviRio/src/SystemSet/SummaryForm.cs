@@ -53,6 +53,11 @@ namespace solviRio.SystemSet
             filePath = "";
             projectName = "";
         }
+        public SummaryForm(HSurveyLine line, int state) : this()
+        {
+            this.line = line;
+            InitControl(state);
+        }
 
         #region [控件初始化]
         /// <summary>

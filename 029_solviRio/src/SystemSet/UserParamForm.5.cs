@@ -1,17 +1,12 @@
 using System.Windows.Forms;
 using iHCollector.DataStruct;
-using FCollector.DataCenter;
 using System;
 using System.Linq;
-using JQCheckEx;
 using FCollector.Functions;
 using iHCollector.Functions;
-using iHCollector.Buffers;
-using iHCollector.Config;
 using System.IO;
 using FCollector.DataStruct;
 using System.Linq.Expressions;
-using iHCollector.solteRios;
 using static NPOI.HSSF.Util.HSSFColor;
 
 namespace solviRio.SystemSet

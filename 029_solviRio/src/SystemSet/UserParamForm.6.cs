@@ -2,12 +2,9 @@ using System;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using iHCollector;
-using iHCollector.ADCP;
 using iHCollector.Controls;
 using iHCollector.Properties;
-using iHCollector.Tools;
 using iHCollector.DataStruct;
-using iHCollector.General;
 
 namespace solviRio.SystemSet
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using HCollector.FunctionClass;
 using iHCollector.DataStruct;
 using iHCollector.Functions;
-using iHDataProcess.File;
 using solviRio.Properties;
 
 namespace solviRio.SystemSet

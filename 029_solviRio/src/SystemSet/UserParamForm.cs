@@ -104,6 +104,12 @@ namespace solviRio.SystemSet
             // IsUDiskResult starts false after the designer controls are created.
             this.IsUDiskResult = false;
         }
+        public UserParamForm(iHCollector.Controls.HSurveyLine line, int state) : this()
+        {
+            this.line = line;
+            m_State = state;
+            InitControl(state);
+        }
 
         /// <summary>初始化控制变量</summary>
         /// <param name="state">状态值</param>

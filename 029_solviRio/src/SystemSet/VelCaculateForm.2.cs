@@ -1,7 +1,5 @@
-using FSurvey.Class;
 using FSurvey.Controls;
 using iHCollector.Controls;
-using iHCollector.Instruments;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -101,7 +99,7 @@ namespace solviRio.SystemSet
                     List<double> guess = new List<double>();
                     if (rbCondition1.Checked)
                     {
-                        y = iHDataProcess.DataProcess.VelCaculate(tim.ToArray(), hor.ToArray(), tim.Count, 1);
+                        y = iHDataProcess.HAreaCaculate.MultiLine(tim.ToArray(), hor.ToArray(), tim.Count, 1);
                         for (int i = 0; i < y.Length; i++)
                         {
                             // Coefficients are rounded to 15 decimal places through text before
@@ -126,7 +124,7 @@ namespace solviRio.SystemSet
                     }
                     else if (rbCondition2.Checked)
                     {
-                        y = iHDataProcess.DataProcess.VelCaculate(tim.ToArray(), hor.ToArray(), tim.Count, 2);
+                        y = iHDataProcess.HAreaCaculate.MultiLine(tim.ToArray(), hor.ToArray(), tim.Count, 2);
                         for (int i = 0; i < y.Length; i++)
                         {
                             y[i] = Convert.ToDouble(y[i].ToString("F15"));
@@ -149,7 +147,7 @@ namespace solviRio.SystemSet
                     {
                         // The third model also passes ver as an input to the fit. Its mode
                         // argument is 1, while 2 is passed to the statistics methods.
-                        y = iHDataProcess.DataProcess.VelCaculate(tim.ToArray(), hor.ToArray(), ver.ToArray(), tim.Count, 1);
+                        y = iHDataProcess.HAreaCaculate.MultiLine(tim.ToArray(), hor.ToArray(), ver.ToArray(), tim.Count, 1);
 
                         for (int i = 0; i < y.Length; i++)
                         {

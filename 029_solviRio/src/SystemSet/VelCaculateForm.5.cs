@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
-using iHCollector.DTO;
 using solviRio.SystemSet;
 
 

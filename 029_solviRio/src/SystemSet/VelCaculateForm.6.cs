@@ -1,14 +1,11 @@
 using FCollector.Controls;
 using FCollector.DataStruct;
-using iHCollector.DataControl;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.ComponentModel;
 using System.Windows.Forms;
-using HCollector.DataProcess;
-using solviRio.StateMonitor;
 
 namespace solviRio.SystemSet
 {

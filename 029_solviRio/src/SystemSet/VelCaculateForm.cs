@@ -1,4 +1,3 @@
-using solviRio.Survey;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -99,6 +98,12 @@ namespace solviRio.SystemSet
         public VelCaculateForm()
         {
             InitializeComponent();
+        }
+        public VelCaculateForm(iHCollector.Controls.HSurveyLine line, int state) : this()
+        {
+            this.line = line;
+            m_State = state;
+            InitControl();
         }
 
         private void btCancel_Click(object sender, EventArgs e)

@@ -1,5 +1,4 @@
 using FCollector.Controls;
-using FCollectorDevice;
 using FCollector.DataStruct;
 using FCollector.Functions;
 using System.Windows.Forms;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms.DataVisualization.Charting;
-using QUADATIACommLib;
 using System.Windows.Forms;
 using System.Drawing;
 

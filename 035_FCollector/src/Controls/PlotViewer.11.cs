@@ -5,8 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
 using FCollector.Functions;
-using HydroDataCenter.Pub;
-using QUADATIACommLib;
 
 namespace FCollector.Controls
 {

@@ -1,4 +1,3 @@
-using FCollector.CommonData;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,5 +1,3 @@
-using FCollector.Controls.PlotCurve;
-using FCollector.Controls.VectorPlot2D;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -8,7 +6,6 @@ using System.Drawing.Drawing2D;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
-using QUADATIACommLib;
 namespace FCollector.Controls
 {
 	public partial class PlotViewer : PictureBox

@@ -1,11 +1,4 @@
 using FCollector.DataStruct;
-using FCollector.Domain.Factory;
-using FCollector.Domain.IServices;
-using FCollector.Domain.Runtime.DG;
-using FCollector.Logger.LogClient;
-using FCollector.Utilities;
-using FCollector.Utils;
-using ShareRes;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -14,7 +7,6 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using QUADATIACommLib;
 
 namespace FCollector.Controls
 {
@@ -75,10 +67,12 @@ namespace FCollector.Controls
             get { return m_GradationData; }
             set { m_GradationData = value; }
         }
+#if REPEAT_OF_PlotViewer_2_cs
         /// <summary>
         /// 颜色列表
         /// </summary>
         private Color[] colorArr;
+#endif
         #endregion
 
         /// <summary>
@@ -92,7 +86,9 @@ namespace FCollector.Controls
 
         private Int32 lastUpdateTime = 0;
         private Int32 updateTime = 26 * 2;
+#if REPEAT_OF_PlotViewer_2_cs
         private object imageLock = new object();
+#endif
         #endregion
 
         #region 游标绘制属性
@@ -123,7 +119,9 @@ namespace FCollector.Controls
         /// 移动变换的上一次点
         /// </summary>
         private PointF lastMovePosition = new PointF();
+#if REPEAT_OF_PlotViewer_2_cs
         private object locker = new object();
+#endif
         /// <summary>
         /// 上一次的ADCP剖面编号
         /// </summary>
@@ -252,13 +250,17 @@ namespace FCollector.Controls
         private bool drawingDistance;
 
 
+#if REPEAT_OF_PlotViewer_2_cs
         private List<Bitmap> dataViewerList = new List<Bitmap>();
+#endif
         private Bitmap dataViewer;
 
         private DisplayModeType m_DisplayMode;
         private CoordModeType m_CoordMode;
 
+#if REPEAT_OF_PlotViewer_2_cs
         private List<DisplayBaseData> m_DisplayDataList = new List<DisplayBaseData>();
+#endif
         /// <summary>
         /// 操作模式
         /// </summary>

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using QUADATIACommLib;
-using QUADATIACommLib.DataStruct.MutableValue;
 
 namespace FCollector.DataStruct
 {

@@ -1,5 +1,3 @@
-using FCollector.INIFile;
-using FCollector.SysNote;
 using System;
 using System.Collections.Generic;
 using System.Linq;

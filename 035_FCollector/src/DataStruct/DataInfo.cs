@@ -1,9 +1,4 @@
 using System;
-using Struct;
-using ShareResource;
-using HCollector.DataStruct;
-using GridView;
-using HCollector.UI.UIFunctions;
 using System.Collections.Generic;
 
 using Newtonsoft.Json;

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using FCollector.cJxwT5Abi5ieaPFhYb;
 
 namespace FCollector.DataStruct;
 

@@ -1,7 +1,5 @@
-using GridViewPrint;
 using System.Runtime.CompilerServices;
 using FCollector.DataStruct;
-using FCollector.DataStruct.Radar;
 
 namespace FCollector.DataStruct
 {

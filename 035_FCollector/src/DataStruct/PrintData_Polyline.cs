@@ -1,4 +1,3 @@
-using GridViewPrint;
 
 namespace FCollector.DataStruct
 {

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Drawing.Printing;
 using HCollector.FunctionClass;
 using System.Windows.Forms;
-using GridViewPrint;
 using System.IO;
 
 namespace FCollector.DataStruct

@@ -6,10 +6,8 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using FCollector.Functions;
-using GlobeLanguageLibary;
 using HCollector.DataSturct;
 using QUADATIA.CommunicationLibrary;
-using QUADATIA.CommunicationLibrary.DataType;
 
 namespace FCollector.DataStruct
 {

@@ -1,11 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using HCollector.DataStruct;
 using HCollector.FunctionClass;
-using HCollector.FunctionMethod.Com;
-using HCollector.FunctionMethod.Com.Function;
-using FCollector.UserInterface;
 
 namespace FCollector.DataStruct
 {

@@ -31,7 +31,7 @@ namespace FCollector.DataStruct
             // so adding items means assigning a new array.
             om = new string[] { };
             // Many of the short-named fields reuse a key that an ini_ channel field also uses. nz
-            // shares 23190 with ini_WS_600K, mc shares 21874 with the CR group, and nh shares
+            // shares 23190 with ini_WS_600K, cr shares 21874 with the CR group, and sv shares
             // 22146 with the SV group. Changing the key for either name leaves the other
             // unchanged.
             nz = (string)LhShguhD7DfO1jdu3EX(23190);
@@ -39,7 +39,7 @@ namespace FCollector.DataStruct
             // rate therefore gets one identical string.
             ini_EA_300K = (string)LhShguhD7DfO1jdu3EX(21894);
             ini_MM_300K = (string)LhShguhD7DfO1jdu3EX(21192);
-            mc = (string)LhShguhD7DfO1jdu3EX(21874);
+            cr = (string)LhShguhD7DfO1jdu3EX(21874);
             ini_QH_1200K = (string)LhShguhD7DfO1jdu3EX(22616);
             ini_PD_1200k = (string)LhShguhD7DfO1jdu3EX(22116);
             ini_QD = (string)LhShguhD7DfO1jdu3EX(22580);
@@ -49,12 +49,12 @@ namespace FCollector.DataStruct
             // Both 3000k levels of EZ use 22748, as do its 300K, 600K and 1200k variants. Only the
             // plain ini_EZ differs, using 22064.
             ini_EZ_3000k_Low = (string)LhShguhD7DfO1jdu3EX(22748);
-            oz = (string)LhShguhD7DfO1jdu3EX(22662);
+            QN = (string)LhShguhD7DfO1jdu3EX(22662);
             ini_EP_3000k_High = (string)LhShguhD7DfO1jdu3EX(21974);
             ini_WC_1200k = (string)LhShguhD7DfO1jdu3EX(23032);
             ini_SV = (string)LhShguhD7DfO1jdu3EX(22146);
             ini_CR_600K = (string)LhShguhD7DfO1jdu3EX(21874);
-            nh = (string)LhShguhD7DfO1jdu3EX(22146);
+            sv = (string)LhShguhD7DfO1jdu3EX(22146);
             ini_PT17_1200K = (string)LhShguhD7DfO1jdu3EX(22842);
             ini_EX_3000k_High = (string)LhShguhD7DfO1jdu3EX(22046);
             ini_ER_300K = (string)LhShguhD7DfO1jdu3EX(21992);
@@ -64,11 +64,11 @@ namespace FCollector.DataStruct
             ini_EV_300K = (string)LhShguhD7DfO1jdu3EX(22036);
             ini_PS = (string)LhShguhD7DfO1jdu3EX(22126);
             ini_QC = (string)LhShguhD7DfO1jdu3EX(22570);
-            lv = (string)LhShguhD7DfO1jdu3EX(23358);
+            reset = (string)LhShguhD7DfO1jdu3EX(23358);
             ini_QL = (string)LhShguhD7DfO1jdu3EX(22636);
             ini_QR_600K = (string)LhShguhD7DfO1jdu3EX(22674);
-            oy = (string)LhShguhD7DfO1jdu3EX(22652);
-            mf = (string)LhShguhD7DfO1jdu3EX(21884);
+            qm = (string)LhShguhD7DfO1jdu3EX(22652);
+            cl = (string)LhShguhD7DfO1jdu3EX(21884);
             ini_KP = (string)LhShguhD7DfO1jdu3EX(22474);
             ini_SC_3000k_High = (string)LhShguhD7DfO1jdu3EX(22136);
             ini_MR = (string)LhShguhD7DfO1jdu3EX(22106);
@@ -77,7 +77,7 @@ namespace FCollector.DataStruct
             ini_ZD_300K = "";
             // nl, ne, mb, nf, nn, nd, my, mw and mx are set to "" rather than looked up. They are
             // never null after construction.
-            nl = "";
+            tf = "";
             ini_UF_1200K = (string)LhShguhD7DfO1jdu3EX(23012);
             // WS has several distinct keys. 300K uses 23100, 600K uses 23190, and 1200k and
             // 3000k_Low both use 23250. 3000k_High uses 22402, the same key as the plain ini_WS.
@@ -93,7 +93,7 @@ namespace FCollector.DataStruct
             ini_EV_600K = (string)LhShguhD7DfO1jdu3EX(22036);
             ini_QC_3000K_Low = (string)LhShguhD7DfO1jdu3EX(22570);
             ini_ES_600K = (string)LhShguhD7DfO1jdu3EX(22010);
-            ne = "";
+            pt55 = "";
             ini_CL_600K = (string)LhShguhD7DfO1jdu3EX(21884);
             ini_QL_3000K_High = (string)LhShguhD7DfO1jdu3EX(22636);
             ini_WB_1200K = (string)LhShguhD7DfO1jdu3EX(22414);
@@ -117,7 +117,7 @@ namespace FCollector.DataStruct
             ini_ER_3000k_High = (string)LhShguhD7DfO1jdu3EX(21992);
             ini_GE_300K = (string)LhShguhD7DfO1jdu3EX(22086);
             ini_SV_3000k_Low = (string)LhShguhD7DfO1jdu3EX(22146);
-            ox = (string)LhShguhD7DfO1jdu3EX(22636);
+            ql = (string)LhShguhD7DfO1jdu3EX(22636);
             ini_WX_3000k_Low = (string)LhShguhD7DfO1jdu3EX(23294);
             ini_BH_3000k_High = (string)LhShguhD7DfO1jdu3EX(21822);
             ini_TP_3000k_High = (string)LhShguhD7DfO1jdu3EX(22230);
@@ -125,18 +125,18 @@ namespace FCollector.DataStruct
             ini_PT30_300K = (string)LhShguhD7DfO1jdu3EX(22902);
             ini_ME_300K = (string)LhShguhD7DfO1jdu3EX(21184);
             ini_WB_3000K_High = (string)LhShguhD7DfO1jdu3EX(22414);
-            os = (string)LhShguhD7DfO1jdu3EX(22570);
-            mb = "";
+            qc = (string)LhShguhD7DfO1jdu3EX(22570);
+            ck = "";
             ini_WE_600K = (string)LhShguhD7DfO1jdu3EX(22334);
             ini_EN_1200k = (string)LhShguhD7DfO1jdu3EX(21964);
             ini_WF = (string)LhShguhD7DfO1jdu3EX(22350);
             ini_EB_600K = (string)LhShguhD7DfO1jdu3EX(22730);
             ini_PT55_3000K_High = "";
             ini_PT15_3000K_Low = (string)LhShguhD7DfO1jdu3EX(22818);
-            ov = (string)LhShguhD7DfO1jdu3EX(22616);
+            qh = (string)LhShguhD7DfO1jdu3EX(22616);
             ini_WB_600K = (string)LhShguhD7DfO1jdu3EX(22414);
             ini_MS_1200k = "";
-            mk = (string)LhShguhD7DfO1jdu3EX(21964);
+            en = (string)LhShguhD7DfO1jdu3EX(21964);
             ini_WP_3000k_Low = (string)LhShguhD7DfO1jdu3EX(22376);
             ini_ET_600K = (string)LhShguhD7DfO1jdu3EX(22020);
             og = (string)LhShguhD7DfO1jdu3EX(22510);
@@ -155,10 +155,10 @@ namespace FCollector.DataStruct
             // the other WN rates.
             nw = (string)LhShguhD7DfO1jdu3EX(16730);
             ini_ME_600K = (string)LhShguhD7DfO1jdu3EX(21184);
-            mn = (string)LhShguhD7DfO1jdu3EX(22010);
-            ma = (string)LhShguhD7DfO1jdu3EX(23376);
+            es = (string)LhShguhD7DfO1jdu3EX(22010);
+            cb = (string)LhShguhD7DfO1jdu3EX(23376);
             ini_EC = (string)LhShguhD7DfO1jdu3EX(21912);
-            nk = (string)LhShguhD7DfO1jdu3EX(22980);
+            te = (string)LhShguhD7DfO1jdu3EX(22980);
             ini_TC = (string)LhShguhD7DfO1jdu3EX(22188);
             ini_PT22_3000K_High = (string)LhShguhD7DfO1jdu3EX(22890);
             ini_PT15_3000K_High = (string)LhShguhD7DfO1jdu3EX(22818);
@@ -172,9 +172,9 @@ namespace FCollector.DataStruct
             ini_QK_1200K = (string)LhShguhD7DfO1jdu3EX(22626);
             ini_PD_3000k_Low = (string)LhShguhD7DfO1jdu3EX(22116);
             oj = (string)LhShguhD7DfO1jdu3EX(23434);
-            mh = (string)LhShguhD7DfO1jdu3EX(21912);
+            ec = (string)LhShguhD7DfO1jdu3EX(21912);
             ini_MM_1200k = (string)LhShguhD7DfO1jdu3EX(21192);
-            mj = (string)LhShguhD7DfO1jdu3EX(21946);
+            eh = (string)LhShguhD7DfO1jdu3EX(21946);
             ini_PT22_3000K_Low = (string)LhShguhD7DfO1jdu3EX(22890);
             ini_BH_1200k = (string)LhShguhD7DfO1jdu3EX(21822);
             ini_MT_600K = "";
@@ -207,7 +207,7 @@ namespace FCollector.DataStruct
             ini_SD_600K = (string)LhShguhD7DfO1jdu3EX(22926);
             ini_KS_300K = (string)LhShguhD7DfO1jdu3EX(23128);
             ini_EV_3000k_High = (string)LhShguhD7DfO1jdu3EX(22036);
-            pb = (string)LhShguhD7DfO1jdu3EX(22690);
+            QS = (string)LhShguhD7DfO1jdu3EX(22690);
             ini_KS_3000K_High = (string)LhShguhD7DfO1jdu3EX(23324);
             ini_UD_3000k_Low = (string)LhShguhD7DfO1jdu3EX(22256);
             ini_TE_3000k_Low = (string)LhShguhD7DfO1jdu3EX(22980);
@@ -219,7 +219,7 @@ namespace FCollector.DataStruct
             ini_MM_600K = (string)LhShguhD7DfO1jdu3EX(21192);
             ini_PA_3000k_High = (string)LhShguhD7DfO1jdu3EX(21224);
             ini_ED_3000k_High = (string)LhShguhD7DfO1jdu3EX(21928);
-            op = (string)LhShguhD7DfO1jdu3EX(22550);
+            qa = (string)LhShguhD7DfO1jdu3EX(22550);
             ini_EN_600K = (string)LhShguhD7DfO1jdu3EX(21964);
             ini_QG = (string)LhShguhD7DfO1jdu3EX(22598);
             ini_WM_600K = (string)LhShguhD7DfO1jdu3EX(23090);
@@ -232,7 +232,7 @@ namespace FCollector.DataStruct
             ini_PT55_300K = "";
             ini_WB_3000k_Low = (string)LhShguhD7DfO1jdu3EX(22414);
             ini_QK_3000K_High = (string)LhShguhD7DfO1jdu3EX(22626);
-            ly = (string)LhShguhD7DfO1jdu3EX(21848);
+            bt = (string)LhShguhD7DfO1jdu3EX(21848);
             ini_EX_3000k_Low = (string)LhShguhD7DfO1jdu3EX(22046);
             ini_PT14_3000K_Low = (string)LhShguhD7DfO1jdu3EX(22806);
             ini_ET = (string)LhShguhD7DfO1jdu3EX(22020);
@@ -246,7 +246,7 @@ namespace FCollector.DataStruct
             ini_PT56 = "";
             ini_BP_600K = (string)LhShguhD7DfO1jdu3EX(22720);
             ini_ES_3000k_High = (string)LhShguhD7DfO1jdu3EX(22010);
-            nq = (string)LhShguhD7DfO1jdu3EX(22276);
+            wa = (string)LhShguhD7DfO1jdu3EX(22276);
             ini_WN = (string)LhShguhD7DfO1jdu3EX(22366);
             ini_MS_3000k_High = "";
             // The plain ini_WM uses 20992, the same key as nv. All WM rate variants use 23090.
@@ -254,7 +254,7 @@ namespace FCollector.DataStruct
             oc = (string)LhShguhD7DfO1jdu3EX(22438);
             ini_TS_3000k_Low = "";
             ini_MZ = "";
-            nj = (string)LhShguhD7DfO1jdu3EX(22188);
+            tc = (string)LhShguhD7DfO1jdu3EX(22188);
             ini_CR_1200k = (string)LhShguhD7DfO1jdu3EX(21874);
             // KN has no plain field here. 300K uses 23140, 600K uses 23214, 1200K and 3000k_Low
             // both use 23272, and 3000K_High uses 23334.
@@ -263,7 +263,7 @@ namespace FCollector.DataStruct
             ini_ME_3000k_High = (string)LhShguhD7DfO1jdu3EX(21184);
             ini_PT12_3000K_Low = (string)LhShguhD7DfO1jdu3EX(22782);
             ini_MR_300K = (string)LhShguhD7DfO1jdu3EX(22106);
-            ni = (string)LhShguhD7DfO1jdu3EX(22156);
+            tb = (string)LhShguhD7DfO1jdu3EX(22156);
             ini_PT21_1200K = (string)LhShguhD7DfO1jdu3EX(22878);
             ini_QD_3000K_High = (string)LhShguhD7DfO1jdu3EX(22580);
             ini_QG_300K = (string)LhShguhD7DfO1jdu3EX(22598);
@@ -286,7 +286,7 @@ namespace FCollector.DataStruct
             ini_ET_3000k_High = (string)LhShguhD7DfO1jdu3EX(22020);
             ini_SV_600K = (string)LhShguhD7DfO1jdu3EX(22146);
             ini_PT30_1200K = (string)LhShguhD7DfO1jdu3EX(22902);
-            mo = (string)LhShguhD7DfO1jdu3EX(22020);
+            et = (string)LhShguhD7DfO1jdu3EX(22020);
             ini_QH_600K = (string)LhShguhD7DfO1jdu3EX(22616);
             ini_QB = (string)LhShguhD7DfO1jdu3EX(22560);
             ini_PS_1200k = (string)LhShguhD7DfO1jdu3EX(22126);
@@ -327,8 +327,8 @@ namespace FCollector.DataStruct
             ini_MM_3000k_Low = (string)LhShguhD7DfO1jdu3EX(21192);
             ini_KD_1200k = (string)LhShguhD7DfO1jdu3EX(22484);
             ini_QH_300K = (string)LhShguhD7DfO1jdu3EX(22616);
-            nf = "";
-            ot = (string)LhShguhD7DfO1jdu3EX(22580);
+            pt56 = "";
+            qd = (string)LhShguhD7DfO1jdu3EX(22580);
             ini_KF_600K = (string)LhShguhD7DfO1jdu3EX(22510);
             ini_QS_300K = (string)LhShguhD7DfO1jdu3EX(22690);
             ini_QK = (string)LhShguhD7DfO1jdu3EX(22626);
@@ -336,7 +336,7 @@ namespace FCollector.DataStruct
             ini_GT_600K = (string)LhShguhD7DfO1jdu3EX(22096);
             ini_ED_600K = (string)LhShguhD7DfO1jdu3EX(21928);
             ini_TE_1200k = (string)LhShguhD7DfO1jdu3EX(22980);
-            mu = (string)LhShguhD7DfO1jdu3EX(21192);
+            mm = (string)LhShguhD7DfO1jdu3EX(21192);
             ini_EZ_600K = (string)LhShguhD7DfO1jdu3EX(22748);
             ini_QE_1200K = (string)LhShguhD7DfO1jdu3EX(22710);
             ini_PA = (string)LhShguhD7DfO1jdu3EX(21224);
@@ -353,7 +353,7 @@ namespace FCollector.DataStruct
             ini_BP_1200k = (string)LhShguhD7DfO1jdu3EX(22720);
             ini_ZD_3000k_High = (string)LhShguhD7DfO1jdu3EX(22438);
             ini_TB = (string)LhShguhD7DfO1jdu3EX(22156);
-            ok = (string)LhShguhD7DfO1jdu3EX(22096);
+            gt = (string)LhShguhD7DfO1jdu3EX(22096);
             ini_WF_3000k_Low = (string)LhShguhD7DfO1jdu3EX(23238);
             ini_QD_300K = (string)LhShguhD7DfO1jdu3EX(22580);
             ini_KN_300K = (string)LhShguhD7DfO1jdu3EX(23140);
@@ -369,13 +369,13 @@ namespace FCollector.DataStruct
             ini_QM_3000K_High = (string)LhShguhD7DfO1jdu3EX(22652);
             ini_WM_3000k_Low = (string)LhShguhD7DfO1jdu3EX(23090);
             ini_QD_1200K = (string)LhShguhD7DfO1jdu3EX(22580);
-            nn = "";
+            ts = "";
             ini_EA_600K = (string)LhShguhD7DfO1jdu3EX(21894);
             ini_KD = (string)LhShguhD7DfO1jdu3EX(22484);
             ini_PT21_600K = (string)LhShguhD7DfO1jdu3EX(22878);
-            ml = (string)LhShguhD7DfO1jdu3EX(21974);
+            ep = (string)LhShguhD7DfO1jdu3EX(21974);
             ini_CL_1200K = (string)LhShguhD7DfO1jdu3EX(21884);
-            nb = (string)LhShguhD7DfO1jdu3EX(22116);
+            pd = (string)LhShguhD7DfO1jdu3EX(22116);
             ini_UF_300K = (string)LhShguhD7DfO1jdu3EX(23012);
             ini_MS_600K = "";
             ini_UD_3000k_High = (string)LhShguhD7DfO1jdu3EX(22256);
@@ -396,7 +396,7 @@ namespace FCollector.DataStruct
             ini_ZP_3000k_High = (string)LhShguhD7DfO1jdu3EX(23304);
             ini_GT_3000k_High = (string)LhShguhD7DfO1jdu3EX(22096);
             ini_ED = (string)LhShguhD7DfO1jdu3EX(21928);
-            mt = (string)LhShguhD7DfO1jdu3EX(21184);
+            me = (string)LhShguhD7DfO1jdu3EX(21184);
             ini_EX_1200k = (string)LhShguhD7DfO1jdu3EX(22046);
             ini_QC_3000K_High = (string)LhShguhD7DfO1jdu3EX(22570);
             ini_WB_300K = (string)LhShguhD7DfO1jdu3EX(22414);
@@ -425,10 +425,10 @@ namespace FCollector.DataStruct
             // SP has a command only at 300K (22944) and 600K (23164). The 1200k and both 3000k
             // fields are "", and SP has no plain field here.
             ini_SP_1200k = "";
-            mv = (string)LhShguhD7DfO1jdu3EX(22106);
+            mr = (string)LhShguhD7DfO1jdu3EX(22106);
             ini_PD_3000k_High = (string)LhShguhD7DfO1jdu3EX(22116);
-            pc = (string)LhShguhD7DfO1jdu3EX(22700);
-            oq = (string)LhShguhD7DfO1jdu3EX(22560);
+            qv = (string)LhShguhD7DfO1jdu3EX(22700);
+            qb = (string)LhShguhD7DfO1jdu3EX(22560);
             ini_KV_1200K = (string)LhShguhD7DfO1jdu3EX(23224);
             ini_QB_600K = (string)LhShguhD7DfO1jdu3EX(22560);
             ini_PT20_3000K_Low = (string)LhShguhD7DfO1jdu3EX(22866);
@@ -443,7 +443,7 @@ namespace FCollector.DataStruct
             ini_QE = (string)LhShguhD7DfO1jdu3EX(22710);
             ini_UD_600K = (string)LhShguhD7DfO1jdu3EX(22256);
             ini_WA_3000k_Low = (string)LhShguhD7DfO1jdu3EX(22276);
-            ow = (string)LhShguhD7DfO1jdu3EX(22626);
+            qk = (string)LhShguhD7DfO1jdu3EX(22626);
             ini_PT18_1200K = (string)LhShguhD7DfO1jdu3EX(22854);
             ini_WA_1200k = (string)LhShguhD7DfO1jdu3EX(22276);
             ini_BT_1200k = (string)LhShguhD7DfO1jdu3EX(21848);
@@ -461,11 +461,11 @@ namespace FCollector.DataStruct
             ini_PD = (string)LhShguhD7DfO1jdu3EX(22116);
             ini_TS_300K = "";
             ini_BT = (string)LhShguhD7DfO1jdu3EX(21848);
-            ng = (string)LhShguhD7DfO1jdu3EX(22136);
+            sc = (string)LhShguhD7DfO1jdu3EX(22136);
             ini_UF_3000k_Low = (string)LhShguhD7DfO1jdu3EX(23012);
-            mg = (string)LhShguhD7DfO1jdu3EX(21894);
+            ea = (string)LhShguhD7DfO1jdu3EX(21894);
             ini_PT17_300K = (string)LhShguhD7DfO1jdu3EX(22842);
-            my = "";
+            mt = "";
             ini_UF_600K = (string)LhShguhD7DfO1jdu3EX(23012);
             ini_MR_600K = (string)LhShguhD7DfO1jdu3EX(22106);
             ini_MZ_3000k_High = "";
@@ -484,16 +484,16 @@ namespace FCollector.DataStruct
             ini_KP_300k = (string)LhShguhD7DfO1jdu3EX(22474);
             ini_QC_1200K = (string)LhShguhD7DfO1jdu3EX(22570);
             ini_TF_1200k = "";
-            lx = (string)LhShguhD7DfO1jdu3EX(22720);
-            ou = (string)LhShguhD7DfO1jdu3EX(22598);
+            bp = (string)LhShguhD7DfO1jdu3EX(22720);
+            qg = (string)LhShguhD7DfO1jdu3EX(22598);
             ini_PT14_3000K_High = (string)LhShguhD7DfO1jdu3EX(22806);
             ini_QA_600K = (string)LhShguhD7DfO1jdu3EX(22550);
             ini_PT31_3000K_Low = (string)LhShguhD7DfO1jdu3EX(22914);
             ini_QK_3000K_Low = (string)LhShguhD7DfO1jdu3EX(22626);
             ini_PT17_3000K_High = (string)LhShguhD7DfO1jdu3EX(22842);
             ini_PT20_300K = (string)LhShguhD7DfO1jdu3EX(22866);
-            mw = "";
-            me = (string)LhShguhD7DfO1jdu3EX(23390);
+            ms = "";
+            cv = (string)LhShguhD7DfO1jdu3EX(23390);
             ini_WB = (string)LhShguhD7DfO1jdu3EX(22414);
             mp = (string)LhShguhD7DfO1jdu3EX(23400);
             ini_CR_3000k_High = (string)LhShguhD7DfO1jdu3EX(21874);
@@ -520,11 +520,11 @@ namespace FCollector.DataStruct
             ini_TF_3000k_High = "";
             ini_WS = (string)LhShguhD7DfO1jdu3EX(22402);
             ini_BH_300K = (string)LhShguhD7DfO1jdu3EX(21822);
-            pa = (string)LhShguhD7DfO1jdu3EX(22674);
+            QR = (string)LhShguhD7DfO1jdu3EX(22674);
             ini_KS = (string)LhShguhD7DfO1jdu3EX(22538);
             ini_WD_300K = (string)LhShguhD7DfO1jdu3EX(23044);
             ini_PT55_1200K = "";
-            mz = (string)LhShguhD7DfO1jdu3EX(21224);
+            pa = (string)LhShguhD7DfO1jdu3EX(21224);
             ini_SC_600K = (string)LhShguhD7DfO1jdu3EX(22136);
             ini_TC_1200k = (string)LhShguhD7DfO1jdu3EX(22188);
             // The plain ini_WX is "", but both 3000k levels use 23294, the same key as ob. WX has
@@ -538,12 +538,12 @@ namespace FCollector.DataStruct
             ini_PC_1200k = (string)LhShguhD7DfO1jdu3EX(21232);
             ini_EN_3000k_Low = (string)LhShguhD7DfO1jdu3EX(21964);
             ini_KP_1200k = (string)LhShguhD7DfO1jdu3EX(22474);
-            ol = (string)LhShguhD7DfO1jdu3EX(22086);
-            na = (string)LhShguhD7DfO1jdu3EX(21232);
+            ge = (string)LhShguhD7DfO1jdu3EX(22086);
+            pc = (string)LhShguhD7DfO1jdu3EX(21232);
             ini_PS_300K = (string)LhShguhD7DfO1jdu3EX(22126);
             ini_QM_300K = (string)LhShguhD7DfO1jdu3EX(22652);
-            pd = (string)LhShguhD7DfO1jdu3EX(22710);
-            ms = (string)LhShguhD7DfO1jdu3EX(22748);
+            qe = (string)LhShguhD7DfO1jdu3EX(22710);
+            ez = (string)LhShguhD7DfO1jdu3EX(22748);
             ini_WP_1200k = (string)LhShguhD7DfO1jdu3EX(22376);
             ini_PT56_300K = "";
             ini_SP_600K = (string)LhShguhD7DfO1jdu3EX(23164);
@@ -551,7 +551,7 @@ namespace FCollector.DataStruct
             ini_MZ_300K = "";
             ini_MT = "";
             ini_GT_3000k_Low = (string)LhShguhD7DfO1jdu3EX(22096);
-            nc = (string)LhShguhD7DfO1jdu3EX(22126);
+            ps = (string)LhShguhD7DfO1jdu3EX(22126);
             ini_BP_3000k_Low = (string)LhShguhD7DfO1jdu3EX(22720);
             ini_MT_1200k = "";
             ini_EP_300K = (string)LhShguhD7DfO1jdu3EX(21974);
@@ -596,14 +596,14 @@ namespace FCollector.DataStruct
             ini_QC_600K = (string)LhShguhD7DfO1jdu3EX(22570);
             ini_TC_600K = (string)LhShguhD7DfO1jdu3EX(22188);
             ini_EH_600K = (string)LhShguhD7DfO1jdu3EX(21946);
-            mm = (string)LhShguhD7DfO1jdu3EX(21992);
+            er = (string)LhShguhD7DfO1jdu3EX(21992);
             ini_PD_600K = (string)LhShguhD7DfO1jdu3EX(22116);
             // KF 3000K_High uses 23314. The plain KF field and the 300K, 600K, 1200K and 3000k_Low
             // variants use 22510, as does og.
             ini_KF_3000K_High = (string)LhShguhD7DfO1jdu3EX(23314);
             ini_ED_1200k = (string)LhShguhD7DfO1jdu3EX(21928);
             ini_KV = (string)LhShguhD7DfO1jdu3EX(22522);
-            lz = (string)LhShguhD7DfO1jdu3EX(21858);
+            br = (string)LhShguhD7DfO1jdu3EX(21858);
             ini_QM_1200K = (string)LhShguhD7DfO1jdu3EX(22652);
             ini_ZD = (string)LhShguhD7DfO1jdu3EX(22438);
             ini_WE_300K = (string)LhShguhD7DfO1jdu3EX(22334);
@@ -629,7 +629,7 @@ namespace FCollector.DataStruct
             ini_PT20_1200K = (string)LhShguhD7DfO1jdu3EX(22866);
             ini_PT20_3000K_High = (string)LhShguhD7DfO1jdu3EX(22866);
             ini_TE_600K = (string)LhShguhD7DfO1jdu3EX(22980);
-            mi = (string)LhShguhD7DfO1jdu3EX(21928);
+            ed = (string)LhShguhD7DfO1jdu3EX(21928);
             ini_WE_3000k_High = (string)LhShguhD7DfO1jdu3EX(22334);
             ini_TB_600K = (string)LhShguhD7DfO1jdu3EX(22156);
             ini_KF = (string)LhShguhD7DfO1jdu3EX(22510);
@@ -648,19 +648,19 @@ namespace FCollector.DataStruct
             ini_EN_300K = (string)LhShguhD7DfO1jdu3EX(21964);
             ini_EC_3000k_High = (string)LhShguhD7DfO1jdu3EX(21912);
             ini_KF_1200K = (string)LhShguhD7DfO1jdu3EX(22510);
-            md = (string)LhShguhD7DfO1jdu3EX(21048);
+            cs = (string)LhShguhD7DfO1jdu3EX(21048);
             ini_QH = (string)LhShguhD7DfO1jdu3EX(22616);
             ini_EA_1200k = (string)LhShguhD7DfO1jdu3EX(21894);
             ini_WD_3000k_Low = (string)LhShguhD7DfO1jdu3EX(23044);
             ini_SV_300K = (string)LhShguhD7DfO1jdu3EX(22146);
-            mq = (string)LhShguhD7DfO1jdu3EX(22036);
+            ev = (string)LhShguhD7DfO1jdu3EX(22036);
             ini_QE_3000K_High = (string)LhShguhD7DfO1jdu3EX(22710);
             ini_CR_300K = (string)LhShguhD7DfO1jdu3EX(21874);
             // The plain ini_TE uses 22198. The TE variants use 22980, the same key as nk.
             ini_TE = (string)LhShguhD7DfO1jdu3EX(22198);
             ini_PT16_1200K = (string)LhShguhD7DfO1jdu3EX(22830);
             ini_BP_300K = (string)LhShguhD7DfO1jdu3EX(22720);
-            mx = "";
+            mz = "";
             ini_CS_300K = (string)LhShguhD7DfO1jdu3EX(21048);
             ini_WM_300K = (string)LhShguhD7DfO1jdu3EX(23090);
             ini_ZP_300K = (string)LhShguhD7DfO1jdu3EX(22464);
@@ -668,7 +668,7 @@ namespace FCollector.DataStruct
             ini_QV_300K = (string)LhShguhD7DfO1jdu3EX(22700);
             ini_QA_3000K_High = (string)LhShguhD7DfO1jdu3EX(22550);
             ini_EC_1200k = (string)LhShguhD7DfO1jdu3EX(21912);
-            mr = (string)LhShguhD7DfO1jdu3EX(22046);
+            ex = (string)LhShguhD7DfO1jdu3EX(22046);
             ini_BR_600K = (string)LhShguhD7DfO1jdu3EX(21858);
             ini_QG_1200K = (string)LhShguhD7DfO1jdu3EX(22598);
             ini_PT15_1200K = (string)LhShguhD7DfO1jdu3EX(22818);
@@ -686,7 +686,7 @@ namespace FCollector.DataStruct
             ini_SD_300K = (string)LhShguhD7DfO1jdu3EX(22926);
             ini_QM = (string)LhShguhD7DfO1jdu3EX(22652);
             ini_CL = (string)LhShguhD7DfO1jdu3EX(21884);
-            lw = (string)LhShguhD7DfO1jdu3EX(21822);
+            bh = (string)LhShguhD7DfO1jdu3EX(21822);
             ini_PT18_600K = (string)LhShguhD7DfO1jdu3EX(22854);
             ini_PT16_300K = (string)LhShguhD7DfO1jdu3EX(22830);
             ini_PC_600K = (string)LhShguhD7DfO1jdu3EX(21232);

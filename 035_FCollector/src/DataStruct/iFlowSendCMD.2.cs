@@ -2,6 +2,10 @@ namespace FCollector.DataStruct
 {
     public partial class iFlowSendCMD
     {
+        // Backing fields of the properties of this file (set in the constructor, iFlowSendCMD.12.cs).
+        private string mp, nd, nm, no, np, nr, ns, nt, nu, nv, nw, nx, ny, nz, oa, ob, oc, od, oe, of, og, oh, oi, oj;
+        private string[] om, oo;
+#if REPEAT_OF_iFlowSendCMD_cs
         /// <summary>
         /// 部构编码
         /// </summary>
@@ -60,6 +64,7 @@ namespace FCollector.DataStruct
             get { return mo; }
             set { mo = value; }
         }
+#endif
 
         /// <summary>
         /// 采集机状态量
@@ -72,6 +77,7 @@ namespace FCollector.DataStruct
             set { mp = value; }
         }
 
+#if REPEAT_OF_iFlowSendCMD_cs
         /// <summary>
         /// B2
         /// </summary>
@@ -195,6 +201,7 @@ namespace FCollector.DataStruct
             get { return nc; }
             set { nc = value; }
         }
+#endif
 
         /// <summary>
         /// 以太网端口 采集模块
@@ -205,6 +212,7 @@ namespace FCollector.DataStruct
             set { nd = value; }
         }
 
+#if REPEAT_OF_iFlowSendCMD_cs
         /// <summary>
         /// 5510度电表
         /// </summary>
@@ -276,6 +284,7 @@ namespace FCollector.DataStruct
             get { return nl; }
             set { nl = value; }
         }
+#endif
 
         /// <summary>
         /// 密文
@@ -288,6 +297,7 @@ namespace FCollector.DataStruct
             set { nm = value; }
         }
 
+#if REPEAT_OF_iFlowSendCMD_cs
         /// <summary>
         /// 安全令牌 测试验证
         /// </summary>
@@ -298,6 +308,7 @@ namespace FCollector.DataStruct
             get { return nn; }
             set { nn = value; }
         }
+#endif
 
         /// <summary>
         /// UD
@@ -318,6 +329,7 @@ namespace FCollector.DataStruct
             set { np = value; }
         }
 
+#if REPEAT_OF_iFlowSendCMD_cs
         /// <summary>
         /// AB1
         /// </summary>
@@ -326,6 +338,7 @@ namespace FCollector.DataStruct
             get { return nq; }
             set { nq = value; }
         }
+#endif
 
         /// <summary>
         /// AC1
@@ -502,6 +515,7 @@ namespace FCollector.DataStruct
             set { oj = value; }
         }
 
+#if REPEAT_OF_iFlowSendCMD_cs
         /// <summary>
         /// AT
         /// </summary>
@@ -519,6 +533,7 @@ namespace FCollector.DataStruct
             get { return ol; }
             set { ol = value; }
         }
+#endif
 
         /// <summary>
         /// 本地参数-备注1-备注40
@@ -551,6 +566,7 @@ namespace FCollector.DataStruct
             }
         }
 
+#if REPEAT_OF_iFlowSendCMD_cs
         public string QA
         {
             get
@@ -702,6 +718,7 @@ namespace FCollector.DataStruct
                 oz = value;
             }
         }
+#endif
 
 
     }

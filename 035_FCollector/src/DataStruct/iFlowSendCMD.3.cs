@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using QuadatiaCommLib;
 
 namespace FCollector.DataStruct
 {
     public partial class iFlowSendCMD
     {
+#if REPEAT_OF_iFlowSendCMD_cs
         /// <summary>
         /// QR, QS, QV and QE only wrap the backing fields pa to pd. GetCMD compares them against
         /// ini_QR to ini_QE.
@@ -32,6 +32,7 @@ namespace FCollector.DataStruct
             get { return pd; }
             set { this.pd = value; }
         }			//关联报告单号 QE
+#endif
 
         /// <summary>
         /// Each entry is a parameter prefix followed by "CODE=value". A field is sent here only

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using FCollector.Config;
 
 namespace FCollector.DataStruct
 {

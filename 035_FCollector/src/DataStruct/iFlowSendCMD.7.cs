@@ -8,6 +8,7 @@ namespace FCollector.DataStruct
 {
 	public partial class iFlowSendCMD
 	{
+#if REPEAT_OF_iFlowSendCMD_cs // the members below repeat iFlowSendCMD.cs/.2.cs; one copy is built
 		private string ini_TS;
 
 		private string ini_BH_3000k_High;
@@ -570,6 +571,7 @@ namespace FCollector.DataStruct
 			set;
 		}
 
+#endif
 		/// <summary>
 		/// Builds the commands in send order. Most settings are added only when their current value
 		/// differs from the initial value kept in the matching ini_ field. The comparison is by

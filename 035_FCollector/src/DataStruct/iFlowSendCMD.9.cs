@@ -1,4 +1,3 @@
-using HCollector.Views;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -7,7 +7,7 @@ namespace FCollector.DataStruct
     /// fields keep one set per capacity and gas class, and this class never copies a class set into
     /// the active properties.
     /// </summary>
-    public class iFlowSendCMD
+    public partial class iFlowSendCMD
     {
         
         /// <summary>
@@ -1854,11 +1854,11 @@ namespace FCollector.DataStruct
         /// <summary>
         /// QR瓦检员
         /// </summary>
-        private string[] qnAndQr;
+        private string[] qnAndQr = new string[2];
         /// <summary>
         /// QS负责人
         /// </summary>
-        private string[] qsValues;
+        private string[] qsValues = new string[1];
         /// <summary>
         /// QV
         /// </summary>

@@ -9,9 +9,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 
 
-using FCollector.DataStruct.IFlowSys;
-using FCollector.Func.IFlowSys;
-using FCollector.Func.MySql;
 using System.Runtime.CompilerServices;
 
 namespace FCollector.Functions

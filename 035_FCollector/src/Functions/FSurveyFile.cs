@@ -11,7 +11,6 @@ using HCollector;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
 using FCollector.DataStruct;
-using QUADATIACommLib;
 
 namespace FCollector.Functions
 {

@@ -1,9 +1,6 @@
 using FCollector.DataStruct;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
-using HCollector.PublicData.Const;
-using HCollector.PublicData.Enum;
-using HCollector.PublicData;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,10 +1,6 @@
 using FCollector.DataStruct;
-using HCollector.Control;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
-using HCollector.Instrument;
-using HCollector.ReadData;
-using HCollector.SingleDataRead;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -6,7 +6,6 @@ using FCollector.DataStruct.PGMStruct;
 using HCollector.FunctionClass;
 using System.IO;
 using System.Windows.Forms;
-using ShareResource;
 
 namespace FCollector.Functions
 {

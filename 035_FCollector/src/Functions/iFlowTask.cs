@@ -13,7 +13,7 @@ namespace FCollector.Functions
     /// One survey task's settings and state; the constructor fills every string field with "" and
     /// sets default ports, baud rates and enums, so readers of a new task never meet null members.
     /// </summary>
-    public class iFlowTask
+    public partial class iFlowTask
     {
 
         private Action unitTypeChanged;

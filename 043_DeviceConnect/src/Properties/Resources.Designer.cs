@@ -50,6 +50,1114 @@ namespace DeviceConnect.Properties {
                 resourceCulture = value;
             }
         }
-//PROPS
+        
+        /// <summary>
+        ///   查找类似 A131 的本地化字符串。
+        /// </summary>
+        internal static string A131 {
+            get {
+                return ResourceManager.GetString("A131", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 ARD 的本地化字符串。
+        /// </summary>
+        internal static string ARD {
+            get {
+                return ResourceManager.GetString("ARD", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 BSE 的本地化字符串。
+        /// </summary>
+        internal static string BSE {
+            get {
+                return ResourceManager.GetString("BSE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找 System.Drawing.Bitmap 类型的本地化资源。
+        /// </summary>
+        internal static System.Drawing.Bitmap BaudRateTest {
+            get {
+                object obj = ResourceManager.GetObject("BaudRateTest", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 BlueSearchFinished 的本地化字符串。
+        /// </summary>
+        internal static string BlueSearchFinished {
+            get {
+                return ResourceManager.GetString("BlueSearchFinished", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 CheckingDevice 的本地化字符串。
+        /// </summary>
+        internal static string CheckingDevice {
+            get {
+                return ResourceManager.GetString("CheckingDevice", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 CollectFinished 的本地化字符串。
+        /// </summary>
+        internal static string CollectFinished {
+            get {
+                return ResourceManager.GetString("CollectFinished", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Collecting 的本地化字符串。
+        /// </summary>
+        internal static string Collecting {
+            get {
+                return ResourceManager.GetString("Collecting", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Configuration 的本地化字符串。
+        /// </summary>
+        internal static string Configuration {
+            get {
+                return ResourceManager.GetString("Configuration", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 ConnectFailed 的本地化字符串。
+        /// </summary>
+        internal static string ConnectFailed {
+            get {
+                return ResourceManager.GetString("ConnectFailed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 ConnectOK 的本地化字符串。
+        /// </summary>
+        internal static string ConnectOK {
+            get {
+                return ResourceManager.GetString("ConnectOK", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 ConnectState 的本地化字符串。
+        /// </summary>
+        internal static string ConnectState {
+            get {
+                return ResourceManager.GetString("ConnectState", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Connecting 的本地化字符串。
+        /// </summary>
+        internal static string Connecting {
+            get {
+                return ResourceManager.GetString("Connecting", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 CountUnit 的本地化字符串。
+        /// </summary>
+        internal static string CountUnit {
+            get {
+                return ResourceManager.GetString("CountUnit", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Custom 的本地化字符串。
+        /// </summary>
+        internal static string Custom {
+            get {
+                return ResourceManager.GetString("Custom", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 DGPS 的本地化字符串。
+        /// </summary>
+        internal static string DGPS {
+            get {
+                return ResourceManager.GetString("DGPS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 DataType1 的本地化字符串。
+        /// </summary>
+        internal static string DataType1 {
+            get {
+                return ResourceManager.GetString("DataType1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 DataType2 的本地化字符串。
+        /// </summary>
+        internal static string DataType2 {
+            get {
+                return ResourceManager.GetString("DataType2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 DataType3 的本地化字符串。
+        /// </summary>
+        internal static string DataType3 {
+            get {
+                return ResourceManager.GetString("DataType3", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 DeviceNoReply 的本地化字符串。
+        /// </summary>
+        internal static string DeviceNoReply {
+            get {
+                return ResourceManager.GetString("DeviceNoReply", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 EndCR 的本地化字符串。
+        /// </summary>
+        internal static string EndCR {
+            get {
+                return ResourceManager.GetString("EndCR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 EndCRLF 的本地化字符串。
+        /// </summary>
+        internal static string EndCRLF {
+            get {
+                return ResourceManager.GetString("EndCRLF", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 EndLF 的本地化字符串。
+        /// </summary>
+        internal static string EndLF {
+            get {
+                return ResourceManager.GetString("EndLF", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Even 的本地化字符串。
+        /// </summary>
+        internal static string Even {
+            get {
+                return ResourceManager.GetString("Even", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 FORMAT_HAVE_NOT 的本地化字符串。
+        /// </summary>
+        internal static string FORMAT_HAVE_NOT {
+            get {
+                return ResourceManager.GetString("FORMAT_HAVE_NOT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 FORMAT_METER 的本地化字符串。
+        /// </summary>
+        internal static string FORMAT_METER {
+            get {
+                return ResourceManager.GetString("FORMAT_METER", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 FORMAT_QUALITY 的本地化字符串。
+        /// </summary>
+        internal static string FORMAT_QUALITY {
+            get {
+                return ResourceManager.GetString("FORMAT_QUALITY", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 FORMAT_REVEIVE 的本地化字符串。
+        /// </summary>
+        internal static string FORMAT_REVEIVE {
+            get {
+                return ResourceManager.GetString("FORMAT_REVEIVE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 FORMAT_REVEIVE2 的本地化字符串。
+        /// </summary>
+        internal static string FORMAT_REVEIVE2 {
+            get {
+                return ResourceManager.GetString("FORMAT_REVEIVE2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Fn 的本地化字符串。
+        /// </summary>
+        internal static string Fn {
+            get {
+                return ResourceManager.GetString("Fn", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Fn_NONE 的本地化字符串。
+        /// </summary>
+        internal static string Fn_NONE {
+            get {
+                return ResourceManager.GetString("Fn_NONE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 FoundCount 的本地化字符串。
+        /// </summary>
+        internal static string FoundCount {
+            get {
+                return ResourceManager.GetString("FoundCount", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 G4_Series 的本地化字符串。
+        /// </summary>
+        internal static string G4_Series {
+            get {
+                return ResourceManager.GetString("G4_Series", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 GPS数据无效 的本地化字符串。
+        /// </summary>
+        internal static string GPS数据无效 {
+            get {
+                return ResourceManager.GetString("GPS数据无效", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 GPS连接失败 的本地化字符串。
+        /// </summary>
+        internal static string GPS连接失败 {
+            get {
+                return ResourceManager.GetString("GPS连接失败", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 GPS连接成功 的本地化字符串。
+        /// </summary>
+        internal static string GPS连接成功 {
+            get {
+                return ResourceManager.GetString("GPS连接成功", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 GYL93 的本地化字符串。
+        /// </summary>
+        internal static string GYL93 {
+            get {
+                return ResourceManager.GetString("GYL93", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 GreenLight 的本地化字符串。
+        /// </summary>
+        internal static string GreenLight {
+            get {
+                return ResourceManager.GetString("GreenLight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 H 的本地化字符串。
+        /// </summary>
+        internal static string H {
+            get {
+                return ResourceManager.GetString("H", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 HD216_03 的本地化字符串。
+        /// </summary>
+        internal static string HD216_03 {
+            get {
+                return ResourceManager.GetString("HD216_03", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 HD216_06 的本地化字符串。
+        /// </summary>
+        internal static string HD216_06 {
+            get {
+                return ResourceManager.GetString("HD216_06", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 HD216_10 的本地化字符串。
+        /// </summary>
+        internal static string HD216_10 {
+            get {
+                return ResourceManager.GetString("HD216_10", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 HT7120 的本地化字符串。
+        /// </summary>
+        internal static string HT7120 {
+            get {
+                return ResourceManager.GetString("HT7120", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 IntelligentFloat 的本地化字符串。
+        /// </summary>
+        internal static string IntelligentFloat {
+            get {
+                return ResourceManager.GetString("IntelligentFloat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Lat 的本地化字符串。
+        /// </summary>
+        internal static string Lat {
+            get {
+                return ResourceManager.GetString("Lat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Latitude 的本地化字符串。
+        /// </summary>
+        internal static string Latitude {
+            get {
+                return ResourceManager.GetString("Latitude", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 LeftHand 的本地化字符串。
+        /// </summary>
+        internal static string LeftHand {
+            get {
+                return ResourceManager.GetString("LeftHand", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Lon 的本地化字符串。
+        /// </summary>
+        internal static string Lon {
+            get {
+                return ResourceManager.GetString("Lon", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Longitude 的本地化字符串。
+        /// </summary>
+        internal static string Longitude {
+            get {
+                return ResourceManager.GetString("Longitude", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 MPG 的本地化字符串。
+        /// </summary>
+        internal static string MPG {
+            get {
+                return ResourceManager.GetString("MPG", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Mark 的本地化字符串。
+        /// </summary>
+        internal static string Mark {
+            get {
+                return ResourceManager.GetString("Mark", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Normal 的本地化字符串。
+        /// </summary>
+        internal static string Normal {
+            get {
+                return ResourceManager.GetString("Normal", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 OPEN_PORT_FAILED 的本地化字符串。
+        /// </summary>
+        internal static string OPEN_PORT_FAILED {
+            get {
+                return ResourceManager.GetString("OPEN_PORT_FAILED", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Odd 的本地化字符串。
+        /// </summary>
+        internal static string Odd {
+            get {
+                return ResourceManager.GetString("Odd", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 PORT_NONE 的本地化字符串。
+        /// </summary>
+        internal static string PORT_NONE {
+            get {
+                return ResourceManager.GetString("PORT_NONE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 PPS 的本地化字符串。
+        /// </summary>
+        internal static string PPS {
+            get {
+                return ResourceManager.GetString("PPS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 PROMPT 的本地化字符串。
+        /// </summary>
+        internal static string PROMPT {
+            get {
+                return ResourceManager.GetString("PROMPT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 PortEmpty 的本地化字符串。
+        /// </summary>
+        internal static string PortEmpty {
+            get {
+                return ResourceManager.GetString("PortEmpty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 PortNone 的本地化字符串。
+        /// </summary>
+        internal static string PortNone {
+            get {
+                return ResourceManager.GetString("PortNone", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 PortOpenFailed 的本地化字符串。
+        /// </summary>
+        internal static string PortOpenFailed {
+            get {
+                return ResourceManager.GetString("PortOpenFailed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 PortableUsesErrors 的本地化字符串。
+        /// </summary>
+        internal static string PortableUsesErrors {
+            get {
+                return ResourceManager.GetString("PortableUsesErrors", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 PositionDifferential 的本地化字符串。
+        /// </summary>
+        internal static string PositionDifferential {
+            get {
+                return ResourceManager.GetString("PositionDifferential", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 PositionEstimated 的本地化字符串。
+        /// </summary>
+        internal static string PositionEstimated {
+            get {
+                return ResourceManager.GetString("PositionEstimated", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 PositionFailed 的本地化字符串。
+        /// </summary>
+        internal static string PositionFailed {
+            get {
+                return ResourceManager.GetString("PositionFailed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 PositionFixed 的本地化字符串。
+        /// </summary>
+        internal static string PositionFixed {
+            get {
+                return ResourceManager.GetString("PositionFixed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 PositionFloat 的本地化字符串。
+        /// </summary>
+        internal static string PositionFloat {
+            get {
+                return ResourceManager.GetString("PositionFloat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 PositionInvalid 的本地化字符串。
+        /// </summary>
+        internal static string PositionInvalid {
+            get {
+                return ResourceManager.GetString("PositionInvalid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 PositionOther 的本地化字符串。
+        /// </summary>
+        internal static string PositionOther {
+            get {
+                return ResourceManager.GetString("PositionOther", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 PositionSbas 的本地化字符串。
+        /// </summary>
+        internal static string PositionSbas {
+            get {
+                return ResourceManager.GetString("PositionSbas", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 PositionSingle 的本地化字符串。
+        /// </summary>
+        internal static string PositionSingle {
+            get {
+                return ResourceManager.GetString("PositionSingle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 PositionType 的本地化字符串。
+        /// </summary>
+        internal static string PositionType {
+            get {
+                return ResourceManager.GetString("PositionType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 QUADATIA_TIA02 的本地化字符串。
+        /// </summary>
+        internal static string QUADATIA_TIA02 {
+            get {
+                return ResourceManager.GetString("QUADATIA_TIA02", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 QueryingName 的本地化字符串。
+        /// </summary>
+        internal static string QueryingName {
+            get {
+                return ResourceManager.GetString("QueryingName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 RTK 的本地化字符串。
+        /// </summary>
+        internal static string RTK {
+            get {
+                return ResourceManager.GetString("RTK", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 RTKFloat 的本地化字符串。
+        /// </summary>
+        internal static string RTKFloat {
+            get {
+                return ResourceManager.GetString("RTKFloat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 RedLight 的本地化字符串。
+        /// </summary>
+        internal static string RedLight {
+            get {
+                return ResourceManager.GetString("RedLight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 RightHand 的本地化字符串。
+        /// </summary>
+        internal static string RightHand {
+            get {
+                return ResourceManager.GetString("RightHand", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 STATE 的本地化字符串。
+        /// </summary>
+        internal static string STATE {
+            get {
+                return ResourceManager.GetString("STATE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 SearchStopped 的本地化字符串。
+        /// </summary>
+        internal static string SearchStopped {
+            get {
+                return ResourceManager.GetString("SearchStopped", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Searching 的本地化字符串。
+        /// </summary>
+        internal static string Searching {
+            get {
+                return ResourceManager.GetString("Searching", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Space 的本地化字符串。
+        /// </summary>
+        internal static string Space {
+            get {
+                return ResourceManager.GetString("Space", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 St5qzyvp5a 的本地化字符串。
+        /// </summary>
+        internal static string St5qzyvp5a {
+            get {
+                return ResourceManager.GetString("St5qzyvp5a", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 StarNum 的本地化字符串。
+        /// </summary>
+        internal static string StarNum {
+            get {
+                return ResourceManager.GetString("StarNum", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 StartCollect 的本地化字符串。
+        /// </summary>
+        internal static string StartCollect {
+            get {
+                return ResourceManager.GetString("StartCollect", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 StopCollect 的本地化字符串。
+        /// </summary>
+        internal static string StopCollect {
+            get {
+                return ResourceManager.GetString("StopCollect", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 USER_DEFINED_SOUNDER 的本地化字符串。
+        /// </summary>
+        internal static string USER_DEFINED_SOUNDER {
+            get {
+                return ResourceManager.GetString("USER_DEFINED_SOUNDER", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Unit1 的本地化字符串。
+        /// </summary>
+        internal static string Unit1 {
+            get {
+                return ResourceManager.GetString("Unit1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Unit2 的本地化字符串。
+        /// </summary>
+        internal static string Unit2 {
+            get {
+                return ResourceManager.GetString("Unit2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Unit3 的本地化字符串。
+        /// </summary>
+        internal static string Unit3 {
+            get {
+                return ResourceManager.GetString("Unit3", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 UnknownName 的本地化字符串。
+        /// </summary>
+        internal static string UnknownName {
+            get {
+                return ResourceManager.GetString("UnknownName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 UserDefinedName 的本地化字符串。
+        /// </summary>
+        internal static string UserDefinedName {
+            get {
+                return ResourceManager.GetString("UserDefinedName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 _6nmxGFc9wX 的本地化字符串。
+        /// </summary>
+        internal static string _6nmxGFc9wX {
+            get {
+                return ResourceManager.GetString("_6nmxGFc9wX", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 errPrompt 的本地化字符串。
+        /// </summary>
+        internal static string errPrompt {
+            get {
+                return ResourceManager.GetString("errPrompt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 h2jeYuSwiv 的本地化字符串。
+        /// </summary>
+        internal static string h2jeYuSwiv {
+            get {
+                return ResourceManager.GetString("h2jeYuSwiv", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 strCustomDevice 的本地化字符串。
+        /// </summary>
+        internal static string strCustomDevice {
+            get {
+                return ResourceManager.GetString("strCustomDevice", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 strGpsNoData 的本地化字符串。
+        /// </summary>
+        internal static string strGpsNoData {
+            get {
+                return ResourceManager.GetString("strGpsNoData", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 strGpsNormal 的本地化字符串。
+        /// </summary>
+        internal static string strGpsNormal {
+            get {
+                return ResourceManager.GetString("strGpsNormal", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 strGpsTimeInvalid 的本地化字符串。
+        /// </summary>
+        internal static string strGpsTimeInvalid {
+            get {
+                return ResourceManager.GetString("strGpsTimeInvalid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 strNoPortSeclected 的本地化字符串。
+        /// </summary>
+        internal static string strNoPortSeclected {
+            get {
+                return ResourceManager.GetString("strNoPortSeclected", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 strPortBluetooth 的本地化字符串。
+        /// </summary>
+        internal static string strPortBluetooth {
+            get {
+                return ResourceManager.GetString("strPortBluetooth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 strPortDefault 的本地化字符串。
+        /// </summary>
+        internal static string strPortDefault {
+            get {
+                return ResourceManager.GetString("strPortDefault", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 strPortNone 的本地化字符串。
+        /// </summary>
+        internal static string strPortNone {
+            get {
+                return ResourceManager.GetString("strPortNone", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 str_BaudRate 的本地化字符串。
+        /// </summary>
+        internal static string str_BaudRate {
+            get {
+                return ResourceManager.GetString("str_BaudRate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 str_SeriesTest 的本地化字符串。
+        /// </summary>
+        internal static string str_SeriesTest {
+            get {
+                return ResourceManager.GetString("str_SeriesTest", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 str_Stop 的本地化字符串。
+        /// </summary>
+        internal static string str_Stop {
+            get {
+                return ResourceManager.GetString("str_Stop", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 str_Stopping 的本地化字符串。
+        /// </summary>
+        internal static string str_Stopping {
+            get {
+                return ResourceManager.GetString("str_Stopping", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 str_TestFailed 的本地化字符串。
+        /// </summary>
+        internal static string str_TestFailed {
+            get {
+                return ResourceManager.GetString("str_TestFailed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 str_Testing 的本地化字符串。
+        /// </summary>
+        internal static string str_Testing {
+            get {
+                return ResourceManager.GetString("str_Testing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 伪距差分解 的本地化字符串。
+        /// </summary>
+        internal static string 伪距差分解 {
+            get {
+                return ResourceManager.GetString("伪距差分解", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 单点解 的本地化字符串。
+        /// </summary>
+        internal static string 单点解 {
+            get {
+                return ResourceManager.GetString("单点解", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 卫星数 的本地化字符串。
+        /// </summary>
+        internal static string 卫星数 {
+            get {
+                return ResourceManager.GetString("卫星数", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 固定解 的本地化字符串。
+        /// </summary>
+        internal static string 固定解 {
+            get {
+                return ResourceManager.GetString("固定解", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 接收IP错误 的本地化字符串。
+        /// </summary>
+        internal static string 接收IP错误 {
+            get {
+                return ResourceManager.GetString("接收IP错误", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 未知 的本地化字符串。
+        /// </summary>
+        internal static string 未知 {
+            get {
+                return ResourceManager.GetString("未知", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 正在搜索 的本地化字符串。
+        /// </summary>
+        internal static string 正在搜索 {
+            get {
+                return ResourceManager.GetString("正在搜索", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找 System.Drawing.Bitmap 类型的本地化资源。
+        /// </summary>
+        internal static System.Drawing.Bitmap 测试0 {
+            get {
+                object obj = ResourceManager.GetObject("测试0", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 浮动RTK 的本地化字符串。
+        /// </summary>
+        internal static string 浮动RTK {
+            get {
+                return ResourceManager.GetString("浮动RTK", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 状态 的本地化字符串。
+        /// </summary>
+        internal static string 状态 {
+            get {
+                return ResourceManager.GetString("状态", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 端口错误 的本地化字符串。
+        /// </summary>
+        internal static string 端口错误 {
+            get {
+                return ResourceManager.GetString("端口错误", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 纬度 的本地化字符串。
+        /// </summary>
+        internal static string 纬度 {
+            get {
+                return ResourceManager.GetString("纬度", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 经度 的本地化字符串。
+        /// </summary>
+        internal static string 经度 {
+            get {
+                return ResourceManager.GetString("经度", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 航迹推算定位 的本地化字符串。
+        /// </summary>
+        internal static string 航迹推算定位 {
+            get {
+                return ResourceManager.GetString("航迹推算定位", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 高程 的本地化字符串。
+        /// </summary>
+        internal static string 高程 {
+            get {
+                return ResourceManager.GetString("高程", resourceCulture);
+            }
+        }
     }
 }

@@ -1,4 +1,3 @@
-using CommTools;
 using FCollector.DataStruct;
 using System;
 using System.Collections.Generic;

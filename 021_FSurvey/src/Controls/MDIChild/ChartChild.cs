@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 
 using FSurvey.Controls.MDIChart;
-using SurveyLib.IOFuction;
-using SurveyLib.SurveyFuction;
 
 namespace FSurvey.Controls.MDIChild
 {

@@ -12,7 +12,6 @@ using WeifenLuo.WinFormsUI.Docking;
 using FCollector.Controls;
 using FCollector.DataStruct;
 
-using FSurvey.DataSource;
 using FCollector.Functions;
 
 namespace FSurvey.Controls.SamplingDataForm

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using FCollector.Configs;
 using Control = System.Windows.Forms.Control;
 using HCollector;
 using System.Runtime.CompilerServices;

@@ -1,4 +1,3 @@
-using FCollector.DataStruct.PD0Struct.Enum;
 using System;
 using System.Runtime.CompilerServices;
 

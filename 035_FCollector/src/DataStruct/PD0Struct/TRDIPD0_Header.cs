@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FCollector.DataStruct.HeaderStruct;
 
 namespace FCollector.DataStruct.PD0Struct
 {

@@ -1,0 +1,153 @@
+using System.Drawing;
+using System.IO;
+using Collector;
+
+namespace SurveyLib
+{
+    /// <summary>
+    /// 线路对象的鼠标编辑操作：按下、移动、抬起。
+    /// </summary>
+    public interface MouseOperationH
+    {
+        bool MouseDownS(Point pos);
+
+        bool MouseMoveS(PointXY pos);
+
+        bool MouseUpS(PointXY pos);
+    }
+
+    /// <summary>
+    /// 线路对象的文件读写：按自定义格式转换为字节流，或从流中读出。
+    /// </summary>
+    public interface IReaderWriter
+    {
+        byte[] ToFileStream(bool bBL);
+
+        void FromFileStream(BinaryReader br, bool bBL);
+    }
+
+    /// <summary>
+    /// 测线类型
+    /// </summary>
+    public enum LineType
+    {
+        None,
+        DefaultLine,
+        LineEnd,
+        Path,
+        Arc,
+        Sector,
+        CrossLine,
+        CrossEnd,
+        CrossRange,
+        CrossSectionAssistLine,
+        CrossIntervalAssistLine,
+        VerticalLine,
+        Verticle,
+        ParralLine,
+        ParalleLine,
+        ParalleRange,
+        LeftInterval,
+        RightInterval,
+        坝轴线,
+        坝内平台线,
+        坝内平台边线,
+        断面线,
+        开放线,
+    }
+
+    /// <summary>
+    /// 编辑线路时鼠标按下的部位
+    /// </summary>
+    public enum PressingType
+    {
+        none,
+        lineObject,
+        baseLineCoord,
+        Move,
+        MoveAll,
+        MoveIndex,
+        MoveCenter,
+        SelectedCenter,
+        ParlineAngle,
+        ParlineInternal,
+        StartPoint,
+        EndPoint,
+        StartArrow,
+        EndArrow,
+        Cinterval,
+        CleftWidth,
+        CrightWidth,
+        RleftWidth,
+        RrightWidth,
+        RleftInterval,
+        RrigthInterval,
+        SectorCenter,
+        SectorInnerRadius,
+        SectorOuterRadius,
+        SectorInterval,
+        SectorStartAngle,
+        SectorEndAngle,
+    }
+
+    /// <summary>
+    /// 剖面系列表的变动：添加、删除、修改
+    /// </summary>
+    public enum StatusRe
+    {
+        Add,
+        Delete,
+        Modify,
+    }
+
+    /// <summary>
+    /// 标绘线的形状
+    /// </summary>
+    public enum MarkLineShape
+    {
+        Line,
+        PolyLine,
+        Curve,
+        Circle,
+    }
+
+    /// <summary>
+    /// 标绘区域的形状
+    /// </summary>
+    public enum MarkAreaShape
+    {
+        Polygon,
+        Rectangle,
+        Circle,
+    }
+
+    /// <summary>
+    /// 标绘区域的填充风格
+    /// </summary>
+    public enum MarkAreaStyle
+    {
+        UnFill,
+        Solid,
+        Patten,
+    }
+
+    public partial class EditArgs
+    {
+        /// <summary>
+        /// Obfuscator hook called at the end of the constructor; it does no work for any job.
+        /// </summary>
+        static void pWjBLJ7enr39YGMHVD8(object args)
+        {
+        }
+    }
+
+    public abstract partial class LineRender
+    {
+        /// <summary>
+        /// Obfuscator hook called at the end of the constructor; it does no work for any job.
+        /// </summary>
+        static void LYjOUS78aWqHsMLNRkg(object render)
+        {
+        }
+    }
+}
