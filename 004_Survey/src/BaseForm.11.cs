@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Collector;
 using ControlLib;
 using HCollector.DataSturct;
-using MapLib;
 using Survey.Controls;
 using SurveyLib;
 using WeifenLuo.WinFormsUI.Docking;

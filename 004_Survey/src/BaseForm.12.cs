@@ -64,7 +64,7 @@ namespace Survey
         protected void DrawFocusedPoint(IntPtr hdc, Point pt)
         {
             int hPen, hOldPen;
-            hPen = WindowAPI.WinAPI.CreatePen(0, 1, WindowAPI.WinAPI.RGB(0, 0, 255));
+            hPen = WindowsAPI.WinAPI.CreatePen(0, 1, WindowsAPI.WinAPI.RGB(0, 0, 255));
             // The old pen is put back and the created pen deleted afterwards, so no GDI pen is
             // left selected or leaked.
             hOldPen = SelectObject(hdc, hPen);
@@ -85,20 +85,20 @@ namespace Survey
             LineTo(hdc, pt.X + 5, pt.Y + 10);
             SelectObject(hdc, hOldPen);
 
-            WindowAPI.WinAPI.DeleteObject(hPen);
+            WindowsAPI.WinAPI.DeleteObject(hPen);
         }
 
         protected void DrawCatchPoint(IntPtr hdc, Point pt)
         {
             int hPen, hOldPen;
-            hPen = WindowAPI.WinAPI.CreatePen(0, 2, WindowAPI.WinAPI.RGB(0, 0, 255));
+            hPen = WindowsAPI.WinAPI.CreatePen(0, 2, WindowsAPI.WinAPI.RGB(0, 0, 255));
             hOldPen = SelectObject(hdc, hPen);
             // A hollow brush keeps the circle unfilled, so the point under it stays visible.
-            int hOldBrush = SelectObject(hdc, WindowAPI.WinAPI.GetStockObject(WindowAPI.WinAPI.StockObjects.HOLLOW_BRUSH));
+            int hOldBrush = SelectObject(hdc, WindowsAPI.WinAPI.GetStockObject(WindowsAPI.WinAPI.StockObjects.HOLLOW_BRUSH));
             Ellipse(hdc, pt.X - 10, pt.Y - 10, pt.X + 10, pt.Y + 10);
             SelectObject(hdc, hOldBrush);
             SelectObject(hdc, hOldPen);
-            WindowAPI.WinAPI.DeleteObject(hPen);
+            WindowsAPI.WinAPI.DeleteObject(hPen);
         }
 
 
@@ -219,7 +219,7 @@ namespace Survey
             lineDrawLayer.NeedRedraw = false;
 
             //  绘制分界线
-            hPen = WindowAPI.WinAPI.CreatePen(0, 1, WindowAPI.WinAPI.RGB(252, 127, 68));
+            hPen = WindowsAPI.WinAPI.CreatePen(0, 1, WindowsAPI.WinAPI.RGB(252, 127, 68));
             hOldPen = SelectObject(hdc, hPen);
             // The line is cut to the clip box, which may split it into several parts, each drawn
             // on its own.
@@ -231,7 +231,7 @@ namespace Survey
             }
 
             //  绘制特征点
-            hBrush = WindowAPI.WinAPI.CreateSolidBrush(WindowAPI.WinAPI.RGB(252, 127, 68));
+            hBrush = WindowsAPI.WinAPI.CreateSolidBrush(WindowsAPI.WinAPI.RGB(252, 127, 68));
             hOldBrush = SelectObject(hdc, hBrush);
             foreach (Point p in Tparts)
             {
@@ -243,8 +243,8 @@ namespace Survey
             }
             SelectObject(hdc, hOldPen);
             SelectObject(hdc, hOldBrush);
-            WindowAPI.WinAPI.DeleteObject(hPen);
-            WindowAPI.WinAPI.DeleteObject(hBrush);
+            WindowsAPI.WinAPI.DeleteObject(hPen);
+            WindowsAPI.WinAPI.DeleteObject(hBrush);
         }
 
         protected void LineDrawLayer_MouseMove(PointXY pos)

@@ -9,7 +9,7 @@ using ControlLib;
 using Survey.Controls;
 using SurveyLib;
 using WeifenLuo.WinFormsUI.Docking;
-using WindowAPI;
+using WindowsAPI;
 
 namespace Survey
 {

@@ -190,22 +190,22 @@ namespace Survey
                 // Pen style 1 is a dashed pen, width 1, blue. It is created per call and deleted
                 // at the end, after the original pen has been selected back, since a selected
                 // object must not be deleted.
-                int cr = WindowAPI.GDI.CreatePen(1, 1, WindowAPI.GDI.RGB(0, 0, 255));   // PS_DASH
-                int hOldpen = WindowAPI.GDI.SelectObject(hdc, cr);
+                int cr = WindowsAPI.GDI.CreatePen(1, 1, WindowsAPI.GDI.RGB(0, 0, 255));   // PS_DASH
+                int hOldpen = WindowsAPI.GDI.SelectObject(hdc, cr);
                 // Stock object 5 is the hollow brush, so the rectangle is drawn as an outline
                 // without filling the chart under it.
-                int brushStyle = WindowAPI.GDI.SelectObject(hdc, WindowAPI.GDI.GetStockObject(5));   //使用透明底色
+                int brushStyle = WindowsAPI.GDI.SelectObject(hdc, WindowsAPI.GDI.GetStockObject(5));   //使用透明底色
 
                 // Bounds accumulation is switched for the single Rectangle call, and the previous
                 // mode is restored right after.
-                int selectMode = WindowAPI.GDI.SetBoundsRect(hdc, 1);
-                WindowAPI.GDI.Rectangle(hdc, rect.Left, rect.Top, rect.Right, rect.Bottom);
-                WindowAPI.GDI.SetBoundsRect(hdc, selectMode);
+                int selectMode = WindowsAPI.GDI.SetBoundsRect(hdc, 1);
+                WindowsAPI.GDI.Rectangle(hdc, rect.Left, rect.Top, rect.Right, rect.Bottom);
+                WindowsAPI.GDI.SetBoundsRect(hdc, selectMode);
 
-                WindowAPI.GDI.SelectObject(hdc, brushStyle);
+                WindowsAPI.GDI.SelectObject(hdc, brushStyle);
 
-                WindowAPI.GDI.SelectObject(hdc, hOldpen);
-                WindowAPI.GDI.DeleteObject(cr);
+                WindowsAPI.GDI.SelectObject(hdc, hOldpen);
+                WindowsAPI.GDI.DeleteObject(cr);
 
                 // The tool layer is disabled once the rectangle has been drawn, so a later frame
                 // redraws it only if the layer is enabled again.

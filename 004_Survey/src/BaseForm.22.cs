@@ -2,13 +2,7 @@ using System.Windows.Forms;
 using Collector;
 using SurveyLib;
 using HCollector;
-using HCollector.Devices;
-using HCollector.DrawEvent;
-using HCollector.Library;
-using HCollector.XmlConfig;
-using MapLib;
 using HCollector.DataSturct;
-using ChartDataBase;
 using WeifenLuo.WinFormsUI.Docking;
 using ControlLib;
 

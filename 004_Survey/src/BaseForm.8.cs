@@ -1,12 +1,10 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ChartDataBase;
 using ControlLib;
 using WeifenLuo.WinFormsUI.Docking;
 using Collector;
 using SurveyLib;
-using MapLib;
 using DeviceDriver;
 
 namespace Survey

@@ -5,12 +5,8 @@ using Collector;
 using WeifenLuo.WinFormsUI.Docking;
 using SurveyLib;
 using System.Drawing.Drawing2D;
-using SurveyLib.Output.CAD;
 using ControlLib;
-using SurveyLib.Additional;
-using SurveyLib.Additional.PolygonCompute;
 using System.Drawing;
-using Survey.商用.航道规划;
 using HCollector.FunctionClass;
 using HCollector;
 

@@ -8,7 +8,6 @@ using System.Runtime.CompilerServices;
 using WeifenLuo.WinFormsUI.Docking;
 using HCollector.DataSturct;
 using SurveyLib;
-using SurveyLib.Json;
 using ControlLib;
 using EncViewer;
 using Collector;
@@ -98,7 +97,6 @@ namespace Survey
 
         #region 控件
 
-        private System.ComponentModel.IContainer components;
         private ToolStripStatusLabel toolStripStatusLabelNorth;
         private ToolStripStatusLabel toolStripStatusLabelEast;
         private ToolStripStatusLabel toolStripStatusLabelB;

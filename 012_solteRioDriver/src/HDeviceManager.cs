@@ -1,5 +1,4 @@
 using FCollector.DataStruct;
-using FDeviceDriver.Device;
 using System.IO.Ports;
 using System.Windows.Forms;
 using QUADATIA.CommunicationLibrary;

@@ -8,7 +8,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using QUADATIA.CommunicationLibrary;
-using QUADATIA.Device.Driver;
 using iHCollector.DataStruct;
 using iHCollector.Functions;
 

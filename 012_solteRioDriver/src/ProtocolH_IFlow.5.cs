@@ -1,7 +1,5 @@
-using HCollector.DataStruct;
 using iHCollector;
 using iHCollector.DataStruct;
-using HCollector.Functions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

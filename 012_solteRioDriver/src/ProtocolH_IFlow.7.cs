@@ -1,7 +1,6 @@
 using FCollector.DataStruct;
 using FCollector.Functions;
 using FDeviceDriver;
-using FDeviceDriver.Properties;
 using System;
 using System.Windows.Forms;
 using QUADATIA.CommunicationLibrary;

@@ -5,8 +5,6 @@ using QUADATIA.CommunicationLibrary;
 using iHCollector.DataStruct;
 using FCollector.DataStruct;
 using FCollector.Functions;
-using HCollector.DataStruct;
-using HCollector.Functions;
 using iHCollector.Functions;
 
 namespace solteRioDriver

@@ -1,11 +1,9 @@
 using System.Text;
 using System.Windows.Forms;
 using QUADATIA.CommunicationLibrary;
-using FDeviceDriver.Functions;
 using FDeviceDriver;
 using FCollector.Functions;
 using iHCollector.DataStruct;
-using FDeviceDriver.Decode;
 using FCollector.DataStruct;
 using System.Timers;
 

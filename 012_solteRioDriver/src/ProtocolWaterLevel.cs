@@ -39,6 +39,7 @@ namespace solteRioDriver
             try
             {
                 BufferData.AddRange(buf);
+                buf.Clear();
 
                 switch (StateType)
                 {

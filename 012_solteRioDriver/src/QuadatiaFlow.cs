@@ -1,5 +1,4 @@
 using iHCollector.DataStruct;
-using FCollector.FlowMessageWaveBuckets;
 using HCollector.FunctionClass;
 using QUADATIA.CommunicationLibrary;
 using solteRioDriver.Controls;

@@ -1,9 +1,7 @@
 using System.IO.Ports;
 using System.Windows.Forms;
-using FDeviceDriver.Protocol;
 using HCollector.FunctionClass;
 using solteRioDriver.Controls;
-using QuadatiaDeviceDriver;
 
 namespace solteRioDriver
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using PlanLine;//导入航线库
-using MapImport;
 using FCollector.Functions;
 using FCollector.Controls;
 using FCollector.DataStruct;

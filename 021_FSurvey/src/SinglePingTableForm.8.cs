@@ -6,7 +6,6 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using WeifenLuo.WinFormsUI.Docking;
-using static FSurvey.SingleForm;
 
 namespace FSurvey
 {

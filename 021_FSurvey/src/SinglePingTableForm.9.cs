@@ -2,7 +2,6 @@ using FCollector.Controls;
 using FCollector.DataStruct;
 using FCollector.Properties;
 using ResourceLibrary.Common;
-using SurveyLib;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,19 +1,11 @@
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices.ComTypes;
-using FCollector.Constants;
-using FCollector.Constants.Interface;
 using FCollector.DataStruct;
 using FCollector.Functions;
-using FCollector.RawConvert;
-using FCollector.RawConvert.ADCP;
 using HCollector.DataSturct;
 using GMap.NET;
 using System.Windows.Forms;
-using FCollector.DataStruct.OutputDataSet;
-using HCollector.Tools;
-using MMT_Assistant.Module.Database.TableClass;
-using FCollector.AppConstantNameSpace;
 
 
 

@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices.ComTypes;
-using FCollector.AdcpDataStruct;
 using FCollector.DataStruct;
 using System.Data;
 using System.Windows.Forms;
-using FCollector.ADCP;
-using FCollector.FMessageStruct;
 using System.Runtime.CompilerServices;
 
 namespace FSurveyLib

@@ -2,7 +2,7 @@ using FCollector.DataStruct;
 
 namespace FSurveyLib
 {
-    public class FSurveyLineOperation
+    public partial class FSurveyLineOperation
     {
         public static FSurveyLine getMeasureAverageData(FSurveyLine line)
         {

@@ -1,5 +1,4 @@
 using DeviceDriver;
-using DeviceDriver.BaseDriver;
 using DeviceDriver.GpsDriver;
 using QUADATIA.CommunicationLibrary;
 using HCollector.FunctionClass;
@@ -11,7 +10,6 @@ using System.Windows.Forms;
 
 using static FCollector.DataStruct.IFlowSys;
 using FCollector.DataStruct;
-using DeviceDriver.Mode.IFlow;
 using QUADATIA.CommunicationLibrary.GpsCfg;
 using HCollector.DataSturct;
 using FDeviceDriver.Properties;

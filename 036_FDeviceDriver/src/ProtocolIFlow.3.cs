@@ -1,5 +1,4 @@
 using FCollector.DataStruct;
-using FCollector.Events;
 using FCollector.Functions;
 using FDeviceDriver.Properties;
 using System;

@@ -6,8 +6,6 @@ using FCollector.DataStruct;
 using QUADATIA.CommunicationLibrary;
 using System.Threading;
 using FCollector.Functions;
-using FCollector.Models;
-using Akka.Actor;
 using System.Globalization;
 
 namespace FDeviceDriver

@@ -5,22 +5,12 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
-using FCollector.CommonFunc;
 using FCollector.DataStruct;
-using FCollector.Extend;
 using HCollector;
-using HCollector.CommonFunc;
-using HCollector.DataStruct;
 using QUADATIA.CommunicationLibrary;
-using QUADATIACommLib.SerialCommunication;
 using DeviceDriver;
-using DeviceDriver.Equipment;
 using static FCollector.DataStruct.IFlowSys;
-using FCollector.CollectorDeviceInfo;
-using FCollector.FileFunc;
-using FCollector.DataStruct.IFlow.File;
 using static System.Net.WebRequestMethods;
-using DeviceDriver._Model;
 
 namespace FDeviceDriver
 {

@@ -7,7 +7,6 @@ using System.Net;
 using System.Net.Sockets;
 using DeviceDriver;
 using FCollector.DataStruct;
-using DeviceDriver.DeviceDriverDataStruct;
 using QUADATIA.CommunicationLibrary;
 using FDeviceDriver.DataStruct;
 namespace FDeviceDriver
@@ -464,7 +463,7 @@ namespace FDeviceDriver
         }
 
         private CancellationTokenSource currentCancellationTokenSource = null;
-        private readonly Akka.Util.AtomicBoolean _isHandshakeSuccess;
+        private readonly Akka.Util.AtomicBoolean _isHandshakeSuccess = new Akka.Util.AtomicBoolean();
         private TaskCompletionSource<bool> _mrResponseTask;
         private DateTime m_YM_StartTime;
         private string cm_StartTime;

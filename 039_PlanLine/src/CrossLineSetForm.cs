@@ -11,7 +11,7 @@ using Collector;
 using HCollector.FunctionClass;
 using PlanLine.Properties;
 using HCollector.DataSturct;
-using WindowAPI;
+using WindowsAPI;
 using HCollector.Controls;
 using Survey.Controls;
 

@@ -124,7 +124,7 @@ namespace PlanLine
         {
             if (this.openMapFileDialog.ShowDialog() == DialogResult.OK)
             {
-                DXFDataReader reader = new DXFDataReader();
+                DXFDataReader reader = new DXFDataReader(this.openMapFileDialog.FileName);
                 if (reader.DXFOpen())
                 {
                     // Importing replaces the current lines instead of adding to them.
@@ -140,12 +140,12 @@ namespace PlanLine
                     {
                         double r20 = 1.0;
                         bool flag = false;
-                        for (int j = 0; j < (pline.NodePoint.Count); j++)
+                        for (int j = 0; j < (pline.NodePoint.Length); j++)
                         {
                             PointXY tempP;
                             // Bit 1 of the polyline flag marks a closed polyline. Its last vertex
                             // gets an arc back to the start point of the current line.
-                            if ((j == (pline.NodePoint.Count - 1)) && ((pline.Flag & 1) == 1))
+                            if ((j == (pline.NodePoint.Length - 1)) && ((pline.Flag & 1) == 1))
                             {
                                 tempP = new PointXY(pline.NodePoint[j].X, pline.NodePoint[j].Y);
                                 r20 = pline.Converxity[j];

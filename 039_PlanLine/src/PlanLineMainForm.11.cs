@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using CoordLib;
 using MapLib;
-using WindowAPI;
+using WindowsAPI;
 using Collector;
 using Survey;
 using Crom.Controls;

@@ -9,8 +9,8 @@ using Survey.Controls;
 using System.Xml.Serialization;
 using SurveyLib;
 using Collector;
-using Collector.ImportAndExport;
 using System.Runtime.CompilerServices;
+using DisplayMode = SingleSurvey.DisplayMode;
 
 namespace PlanLine
 {
@@ -224,6 +224,8 @@ namespace PlanLine
             return lineSum;
         }
 
+        public delegate void DrawHandler();
+
         /// <summary>
         /// 绘制参考信息委托
         /// </summary>
@@ -235,20 +237,20 @@ namespace PlanLine
                 // it with CompareExchange only if no other thread replaced the field meanwhile;
                 // otherwise retry with the newer value. Concurrent subscribers are therefore never
                 // lost.
-                DrawHandler _origin =r;
+                DrawHandler _origin =drawHandler;
                 DrawHandler _comparand;
 
                 do
                 {
                     _comparand = _origin;
                     DrawHandler _value = (DrawHandler)Delegate.Combine(_comparand, value);
-                    _origin = Interlocked.CompareExchange<DrawHandler>(ref r, _value, _comparand);
+                    _origin = Interlocked.CompareExchange<DrawHandler>(ref drawHandler, _value, _comparand);
                 }
                 while (_origin != _comparand);
             }
             remove
             {
-                DrawHandler _origin = r;
+                DrawHandler _origin = drawHandler;
                 DrawHandler _comparand;
 
                 do
@@ -257,7 +259,7 @@ namespace PlanLine
                     // Removal uses the same compare-and-retry loop; removing a handler that was
                     // never added leaves the list unchanged and still exits after one pass.
                     DrawHandler _value = (DrawHandler)Delegate.Remove(_comparand, value);
-                    _origin = Interlocked.CompareExchange<DrawHandler>(ref r, _value, _comparand);
+                    _origin = Interlocked.CompareExchange<DrawHandler>(ref drawHandler, _value, _comparand);
                 }
                 while (_origin != _comparand);
             }
@@ -267,27 +269,27 @@ namespace PlanLine
         {
             add
             {
-                Action<Line[]> _origin = s;
+                Action<Line[]> _origin = linesHandler;
                 Action<Line[]> _comparand;
 
                 do
                 {
                     _comparand = _origin;
                     Action<Line[]> _value = (Action<Line[]>)Delegate.Combine(_comparand, value);
-                    _origin = Interlocked.CompareExchange<Action<Line[]>>(ref s, _value, _comparand);
+                    _origin = Interlocked.CompareExchange<Action<Line[]>>(ref linesHandler, _value, _comparand);
                 }
                 while (_origin != _comparand);
             }
             remove
             {
-                Action<Line[]> _origin = s;
+                Action<Line[]> _origin = linesHandler;
                 Action<Line[]> _comparand;
 
                 do
                 {
                     _comparand = _origin;
                     Action<Line[]> _value = (Action<Line[]>)Delegate.Remove(_comparand, value);
-                    _origin = Interlocked.CompareExchange<Action<Line[]>>(ref s, _value, _comparand);
+                    _origin = Interlocked.CompareExchange<Action<Line[]>>(ref linesHandler, _value, _comparand);
                 }
                 while (_origin != _comparand);
             }

@@ -11,11 +11,7 @@ using SurveyLib;
 using ControlLib;
 using HCollector.Controls;
 using HCollector.DataSturct;
-using HWindow;
 using Microsoft.Win32;
-using SurveyLib.Display;
-using SurveyLib.DataHandler;
-using SurveyLib.Control;
 using Survey;
 
 

@@ -5,10 +5,8 @@ using Crom.Controls;
 using Crom.Controls.Docking;
 using DXFReader;
 using HCollector;
-using HCollector.DataSturct.HiMaxSys;
+using static HCollector.DataSturct.HiMaxSys;
 using HCollector.FunctionClass;
-using HCollector.VectorMap;
-using MapLib;
 using Survey;
 using SurveyLib;
 using System;
@@ -16,7 +14,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using WindowAPI;
+using WindowsAPI;
 
 namespace PlanLine
 {

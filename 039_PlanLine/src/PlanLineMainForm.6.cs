@@ -6,7 +6,6 @@ using Collector;
 using DXFReader;
 using System.Drawing;
 using SurveyLib;
-using CoordLib;
 using System.Drawing.Drawing2D;
 using Crom.Controls.Docking;
 using Survey;
@@ -232,9 +231,9 @@ namespace PlanLine
 								selectedLines = (Line[])planLineLayer.CatchLines(rectangle, lines);
 							}
 							// s gets the result even when it is empty.
-							if (s != null)
+							if (linesHandler != null)
 							{
-								s(selectedLines);
+								linesHandler(selectedLines);
 							}
 						}
 					}

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-using MapLib;
 
 using SurveyLib;
 using Survey;

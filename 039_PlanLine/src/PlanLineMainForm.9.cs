@@ -9,7 +9,6 @@ namespace PlanLine
     using HCollector.DataSturct;
     using Survey;
     using Survey.Controls;
-    using Survey.enums;
     using SurveyLib;
     using System;
     using System.Collections.Generic;

@@ -7,11 +7,9 @@ using Collector;
 using SurveyLib;
 using HCollector.DataSturct;
 using DXFReader;
-using HCollector.Class;
 using System.IO;
 using System.Runtime.CompilerServices;
 using Survey;
-using SortInterface;
 
 namespace PlanLine
 {
@@ -150,7 +148,7 @@ namespace PlanLine
 
             if (IsSurveyOpen)
             {
-                r.ViewRefresh();
+                drawHandler();
             }
         }
 

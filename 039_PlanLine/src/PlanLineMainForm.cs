@@ -10,6 +10,7 @@ using SurveyLib;
 using ControlLib;
 using Cursor = System.Windows.Forms.Cursor;
 using System.Runtime.CompilerServices;
+using DisplayMode = SingleSurvey.DisplayMode;
 
 namespace PlanLine
 {

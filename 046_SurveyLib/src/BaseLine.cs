@@ -690,7 +690,7 @@ namespace SurveyLib
                 {
                     pts[i] = coordLayer.CoordToScreen(l[i]);
                 }
-                Point[] clipPolyLine = Collector.AreaClip.ClipPolyline(pts, catchPos);
+                Point[][] clipPolyLine = Collector.AreaClip.ClipPolyline(pts, catchPos);
                 if (clipPolyLine.Length > 0)
                 {
                     return l;

@@ -5,6 +5,11 @@ namespace SurveyLib
     public class CommonBaseLineRender : LineRender
     {
         CommonBaseLine commonLine;
+
+        public CommonBaseLineRender(CommonBaseLine line)
+        {
+            commonLine = line;
+        }
         /// <summary>
         /// Draws each computed Line and marks the owning line as on screen when any Line reports
         /// itself visible; the flag is never cleared here.

@@ -89,11 +89,11 @@ namespace SurveyLib
                 switch (this._markType)
                 {
                     case 90:
-                        DrawMarkPoint(g, FunctionClass.ConvertTools.RgbToColor(_color), (float)_scale, ptScreen);
+                        DrawMarkPoint(g, HCollector.FunctionClass.ConvertTools.RgbToColor(_color), (float)_scale, ptScreen);
                         break;
 
                     case 91:
-                        DrawPilePoint(g, FunctionClass.ConvertTools.RgbToColor(_color), (float)_scale, ptScreen);
+                        DrawPilePoint(g, HCollector.FunctionClass.ConvertTools.RgbToColor(_color), (float)_scale, ptScreen);
                         break;
 
                     default:

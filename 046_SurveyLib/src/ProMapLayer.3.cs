@@ -61,7 +61,7 @@ namespace SurveyLib
         /// <summary>
         /// 处理任务线程状态
         /// </summary>
-        private ProcessStatus processStatus = ProcessStatus.SW_END;
+        private ProcessStatus processStatus = ProcessStatus.Free;
         /// <summary>
         /// 当前绘制状态
         /// </summary>
@@ -154,7 +154,7 @@ namespace SurveyLib
                 }
                 // A draw is already running: raising the flag makes the running pass stop early
                 // and its loop draw again, instead of starting a second thread.
-                if (processStatus != ProcessStatus.SW_END)
+                if (processStatus != ProcessStatus.Free)
                 {
                     restartDrawLayer = true;
                     return;
@@ -171,7 +171,7 @@ namespace SurveyLib
                 drawThread.IsBackground = true;
                 // Status is set before Start, so an Invalidate that arrives before the thread runs
                 // sees it as busy and only sets the restart flag.
-                processStatus = ProcessStatus.SW_BEGIN;
+                processStatus = ProcessStatus.Runing;
                 drawThread.Start();
             }
             catch { }
@@ -207,7 +207,7 @@ namespace SurveyLib
         {
             // Draws every entity into the merger and repeats while the restart flag was raised
             // during the pass; only the last full pass is copied to the layer.
-            processStatus = ProcessStatus.SW_BEGIN;
+            processStatus = ProcessStatus.Runing;
             do
             {
                 // Cleared at the start of each pass; an Invalidate during the pass sets it again,
@@ -274,7 +274,7 @@ namespace SurveyLib
             UpdateToScreen();
             // Set last, after the screen update; only after this can Invalidate start a new
             // thread.
-            processStatus = ProcessStatus.SW_END;
+            processStatus = ProcessStatus.Free;
         }
 
         /// <summary>
@@ -456,7 +456,7 @@ namespace SurveyLib
             Color color = Color.Blue;
             switch (rd.ColorMode)
             {
-                case RecordColorMode.Empiric:
+                case RecordColorMode.Double:
                     // Two-colour mode needs at least two template colours; a depth equal to the
                     // threshold takes the first.
                     if (rd.ColorsTemplate.Length >= 2)
@@ -471,7 +471,7 @@ namespace SurveyLib
                         }
                     }
                     break;
-                case RecordColorMode.FixedDepth:
+                case (RecordColorMode)3: // FixedDepth: 049 has no value for it (reported)
                     // Continuous colour between the configured minimum and maximum depth.
                     color = HCollector.FunctionClass.ConvertTools.GetDepthColor(depth, rd.MinDepth, rd.MaxDepth);
                     break;
@@ -481,7 +481,7 @@ namespace SurveyLib
                         color = rd.ColorsTemplate[0];
                     }
                     break;
-                case RecordColorMode.Uneven:
+                case RecordColorMode.Colorful:
                     if (rd.ColorTable != null)
                     {
                         foreach (var c in rd.ColorTable)
@@ -514,7 +514,7 @@ namespace SurveyLib
         {
             // Returns true only when the sounding is inside the view and was drawn.
             bool result = false;
-            Point pt = coordLayer.CoordToScreen(new PointXY(sr.North, sr.East));
+            Point pt = coordLayer.CoordToScreen(new PointXY(sr.X, sr.Y));
             // Soundings within half a marker of the last drawn position on both axes are skipped,
             // which thins dense tracks; a skipped point does not move the reference.
             if (Math.Abs(pt.X - referPoint.X) < flagSize / 2 && Math.Abs(pt.Y - referPoint.Y) < flagSize / 2)
@@ -684,7 +684,7 @@ namespace SurveyLib
                 //距离太小就无需描绘文字了
                 if (textHight < 4)
                 {
-                    if (HiMaxSys.themestyle.Type == HCollector.Controls.ThemeStyle.ThemeStyleMode.白色背景)
+                    if (HiMaxSys.themestyle.Type == HCollector.DataSturct.ThemeStyle.ThemeStyleMode.白色背景)
                     {
                         GDI.SetPixel(hdc, pos.X, pos.Y, GDI.RGB(Color.Blue.R, Color.Blue.G, Color.Blue.B));
                     }
@@ -727,7 +727,7 @@ namespace SurveyLib
                 int oldAlign = GDI.SetTextAlign(hdc, (int)GDI.AlignText.TA_BASELINE);
                 int oldMode = GDI.SetBkMode(hdc, (int)GDI.BkMode.TRANSPARENT);
                 int oldColor = 0;
-                if (HiMaxSys.themestyle.Type == HCollector.Controls.ThemeStyle.ThemeStyleMode.白色背景)
+                if (HiMaxSys.themestyle.Type == HCollector.DataSturct.ThemeStyle.ThemeStyleMode.白色背景)
                 {
                     oldColor = GDI.SetTextColor(hdc, GDI.RGB(Color.Blue.R, Color.Blue.G, Color.Blue.B));
                 }
@@ -979,7 +979,7 @@ namespace SurveyLib
                 //距离太小就无需描绘文字了
                 if (textHight < 4)
                 {
-                    if (HiMaxSys.themestyle.Type == HCollector.Controls.ThemeStyle.ThemeStyleMode.白色背景)
+                    if (HiMaxSys.themestyle.Type == HCollector.DataSturct.ThemeStyle.ThemeStyleMode.白色背景)
                     {
                         GDI.SetPixel(hdc, pos.X, pos.Y, GDI.RGB(Color.Blue.R, Color.Blue.G, Color.Blue.B));
                     }
@@ -1009,7 +1009,7 @@ namespace SurveyLib
                 int oldAlign = GDI.SetTextAlign(hdc, (int)GDI.AlignText.TA_BASELINE);
                 int oldMode = GDI.SetBkMode(hdc, (int)GDI.BkMode.TRANSPARENT);
                 int oldColor = 0;
-                if (HiMaxSys.themestyle.Type == HCollector.Controls.ThemeStyle.ThemeStyleMode.白色背景)
+                if (HiMaxSys.themestyle.Type == HCollector.DataSturct.ThemeStyle.ThemeStyleMode.白色背景)
                 {
                     oldColor = GDI.SetTextColor(hdc, GDI.RGB(Color.Blue.R, Color.Blue.G, Color.Blue.B));
                 }
@@ -1081,7 +1081,7 @@ namespace SurveyLib
                     sweepAngle = sweepAngle + 360;
                 }
                 int penHandle = 0;
-                if (HiMaxSys.themestyle.Type == HCollector.Controls.ThemeStyle.ThemeStyleMode.白色背景)
+                if (HiMaxSys.themestyle.Type == HCollector.DataSturct.ThemeStyle.ThemeStyleMode.白色背景)
                 {
                     penHandle = GDI.CreatePen((int)GDI.PenType.PS_SOLID, (int)arc.LayerLineWidth,
                     GDI.RGB(Color.Blue.R, Color.Blue.G, Color.Blue.B));
@@ -1133,7 +1133,7 @@ namespace SurveyLib
             if (circleRect.IntersectsWith(clipRect) && !circleRect.Contains(clipRect))
             {
                 int hPen = 0;
-                if (HiMaxSys.themestyle.Type == HCollector.Controls.ThemeStyle.ThemeStyleMode.白色背景)
+                if (HiMaxSys.themestyle.Type == HCollector.DataSturct.ThemeStyle.ThemeStyleMode.白色背景)
                 {
                     hPen = GDI.CreatePen((int)GDI.PenType.PS_SOLID, (int)circle.LayerLineWidth,
                     GDI.RGB(Color.Blue.R, Color.Blue.G, Color.Blue.B));
@@ -1174,7 +1174,7 @@ namespace SurveyLib
             if (clips.Length > 0 && clips[0].Length > 1)
             {
                 int hPen = 0;
-                if (HiMaxSys.themestyle.Type == HCollector.Controls.ThemeStyle.ThemeStyleMode.白色背景)
+                if (HiMaxSys.themestyle.Type == HCollector.DataSturct.ThemeStyle.ThemeStyleMode.白色背景)
                 {
                     hPen = GDI.CreatePen((int)GDI.PenType.PS_SOLID, (int)line.LayerLineWidth,
                     GDI.RGB(Color.Blue.R, Color.Blue.G, Color.Blue.B));
@@ -1219,7 +1219,7 @@ namespace SurveyLib
             if (clips.Length > 0 && clips[0].Length > 1)
             {
                 int hPen = 0;
-                if (HiMaxSys.themestyle.Type == HCollector.Controls.ThemeStyle.ThemeStyleMode.白色背景)
+                if (HiMaxSys.themestyle.Type == HCollector.DataSturct.ThemeStyle.ThemeStyleMode.白色背景)
                 {
                     hPen = GDI.CreatePen((int)GDI.PenType.PS_SOLID, (int)dimension.LayerLineWidth,
                     GDI.RGB(Color.Blue.R, Color.Blue.G, Color.Blue.B));
@@ -1402,7 +1402,7 @@ namespace SurveyLib
                 if (clipLine.Length > 1)
                 {
                     int hPen = 0;
-                    if (HiMaxSys.themestyle.Type == HCollector.Controls.ThemeStyle.ThemeStyleMode.白色背景)
+                    if (HiMaxSys.themestyle.Type == HCollector.DataSturct.ThemeStyle.ThemeStyleMode.白色背景)
                     {
                         // Pen width comes from the layer line width in pixels.
                         hPen = GDI.CreatePen((int)GDI.PenType.PS_SOLID, (int)polyLine.LayerLineWidth,

@@ -427,14 +427,14 @@ namespace SurveyLib
             #region 判断椭圆
             foreach (var c in dxfEllipses)
             {
-                var tempP = c.StartPoint;
+                var tempP = c.P3;
                 tempCoord.xytoBL(tempP.Y, tempP.X, ref tempLongitude, ref tempLatitude);
-                c.StartPoint.X = tempLongitude; c.StartPoint.Y = tempLatitude;
+                c.P3.X = tempLongitude; c.P3.Y = tempLatitude;
                 tPointXY.Add(new PointXY(tempLongitude, tempLatitude));
 
-                tempP = c.EndPoint;
+                tempP = c.P4;
                 tempCoord.xytoBL(tempP.Y, tempP.X, ref tempLongitude, ref tempLatitude);
-                c.EndPoint.X = tempLongitude; c.EndPoint.Y = tempLatitude;
+                c.P4.X = tempLongitude; c.P4.Y = tempLatitude;
                 tPointXY.Add(new PointXY(tempLongitude, tempLatitude));
             }
             #endregion
@@ -589,8 +589,8 @@ namespace SurveyLib
                 // Depth points pass X before Y, and the first result goes to North and the second
                 // to East. The extent list receives them in the same order as the DXF points.
                 tempCoord.xytoBL(depth.X, depth.Y, ref tempLongitude, ref tempLatitude);
-                depth.North = tempLongitude;
-                depth.East = tempLatitude;
+                depth.X = tempLongitude;
+                depth.Y = tempLatitude;
                 tPointXY.Add(new PointXY(tempLongitude, tempLatitude));
             }
             foreach (DXFAttrib tDXFAttrib in m_DXFAttribList)

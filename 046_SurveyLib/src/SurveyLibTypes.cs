@@ -131,6 +131,33 @@ namespace SurveyLib
         Patten,
     }
 
+    /// <summary>
+    /// DrawText 格式标志（Win32 DT_*）
+    /// </summary>
+    [System.Flags]
+    public enum DrawTextFlags : uint
+    {
+        DT_LEFT = 0x0,
+        DT_CENTER = 0x1,
+        DT_RIGHT = 0x2,
+        DT_VCENTER = 0x4,
+        DT_SINGLELINE = 0x20,
+        DT_CALCRECT = 0x400,
+    }
+
+    /// <summary>
+    /// 竖排文字的对齐标志（Win32 VTA_*）
+    /// </summary>
+    [System.Flags]
+    public enum TextAlignFlags
+    {
+        VTA_TOP = 0,
+        VTA_RIGHT = 0,
+        VTA_BOTTOM = 2,
+        VTA_CENTER = 6,
+        VTA_LEFT = 8,
+    }
+
     public partial class EditArgs
     {
         /// <summary>

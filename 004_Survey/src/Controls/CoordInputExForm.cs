@@ -5,8 +5,8 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using Collector;
-using TelveVik.DataSturct;
-using TelveVik.FunctionClass;
+using HCollector.DataSturct;
+using HCollector.FunctionClass;
 
 namespace Survey.Controls
 {
@@ -22,8 +22,8 @@ namespace Survey.Controls
 		}
 
 		private System.ComponentModel.IContainer components;
-		private TelveVik.Controls.CoordTextBoxEx coordTextBoxLon;
-		private TelveVik.Controls.CoordTextBoxEx coordTextBoxLat;
+		private HCollector.Controls.CoordTextBoxEx coordTextBoxLon;
+		private HCollector.Controls.CoordTextBoxEx coordTextBoxLat;
 		private System.Windows.Forms.Button btnCancel;
 		private System.Windows.Forms.Button btnOk;
 		private System.Windows.Forms.Label labelB;
@@ -171,7 +171,7 @@ namespace Survey.Controls
 
 		private void btnLibrary_Click(object sender, System.EventArgs e)
 		{
-			TelveVik.Controls.CoordLibraryForm form = new TelveVik.Controls.CoordLibraryForm(false);
+			HCollector.Controls.CoordLibraryForm form = new HCollector.Controls.CoordLibraryForm(false);
 			form.FormBorderStyle = FormBorderStyle.FixedDialog;
 			form.StartPosition = FormStartPosition.CenterScreen;
 			if ((form.ShowDialog() == DialogResult.OK))
@@ -225,8 +225,8 @@ namespace Survey.Controls
 		{
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CoordInputExForm));
-			this.coordTextBoxLon = new TelveVik.Controls.CoordTextBoxEx();
-			this.coordTextBoxLat = new TelveVik.Controls.CoordTextBoxEx();
+			this.coordTextBoxLon = new HCollector.Controls.CoordTextBoxEx();
+			this.coordTextBoxLat = new HCollector.Controls.CoordTextBoxEx();
 			this.btnCancel = new System.Windows.Forms.Button();
 			this.btnOk = new System.Windows.Forms.Button();
 			this.labelB = new System.Windows.Forms.Label();
@@ -244,13 +244,13 @@ namespace Survey.Controls
 			this.SuspendLayout();
 
 			resources.ApplyResources(this.coordTextBoxLon, "coordTextBoxLon");
-			this.coordTextBoxLon.InputMode = TelveVik.DataSturct.CoordUnits.Unit_DMS;
+			this.coordTextBoxLon.InputMode = CoordUnits.DegreeMinuteSecond;
 			this.coordTextBoxLon.IsLatitude = false;
 			this.coordTextBoxLon.Name = "coordTextBoxLon";
 			this.coordTextBoxLon.Value = 0;
 
 			resources.ApplyResources(this.coordTextBoxLat, "coordTextBoxLat");
-			this.coordTextBoxLat.InputMode = TelveVik.DataSturct.CoordUnits.Unit_DMS;
+			this.coordTextBoxLat.InputMode = CoordUnits.DegreeMinuteSecond;
 			this.coordTextBoxLat.IsLatitude = true;
 			this.coordTextBoxLat.Name = "coordTextBoxLat";
 			this.coordTextBoxLat.Value = 0;

@@ -4,8 +4,6 @@ using System.Drawing;
 
 using System.Windows.Forms;
 using HCollector.DataSturct;
-using HCollector.HcDataBase;
-using HCollector.Forms;
 using HCollector.Controls;
 
 namespace Survey.Controls

@@ -1,7 +1,5 @@
 using QUADATIA.CommunicationLibrary;
-using QUADATIA.Log;
 using iHCollector.DataStruct;
-using FCollector.Calculate;
 namespace solteRioDriver.NMEADriver
 {
     /// <summary>

@@ -126,6 +126,8 @@ namespace iHCollector.DataStruct {
     /// <para>HDisplayConfig类用于更新参数的显示配置</para>
     /// </summary>
     public class HDisplayConfig : DisplayConfig {
+        public HDisplayConfig(string filepath) : base(filepath) { }
+
         #region 成员方法
 
         /// <summary>

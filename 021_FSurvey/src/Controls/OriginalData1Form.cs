@@ -61,6 +61,14 @@ public partial class OriginalData1Form : DockContent
     /// of their panes, each at 0.5. The result is 1 and 2 on top, 3 and 4 below. Chart 3 must be
     /// placed before chart 4 docks to its pane.
     /// </summary>
+    /// <summary>
+    /// DockPanelSuite 3 shows no content on a DockPanel without a theme: the host gets one before any pane is added.
+    /// </summary>
+    private void PrepareDockHost()
+    {
+        this.dockPanel.Theme = new WeifenLuo.WinFormsUI.Docking.VS2012LightTheme();
+    }
+
     private void InitFourNoiseChart()
     {
         // 

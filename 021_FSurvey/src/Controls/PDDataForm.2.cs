@@ -5,7 +5,6 @@ using WeifenLuo.WinFormsUI.Docking;
 using FCollector;
 using FCollector.DataStruct;
 using System.Windows.Forms.DataVisualization.Charting;
-using Survey;
 
 namespace FSurvey.Controls
 {

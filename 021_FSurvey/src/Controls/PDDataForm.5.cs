@@ -2,7 +2,6 @@ using FCollector;
 using FCollector.DataStruct;
 using FCollector.Functions;
 using FSurvey.Properties;
-using SingleSurvey;
 using System;
 using System.Collections;
 using System.Collections.Generic;

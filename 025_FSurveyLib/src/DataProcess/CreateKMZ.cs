@@ -137,8 +137,6 @@ namespace FSurveyLib.DataProcess
             if (!Directory.Exists(path))
                 Directory.CreateDirectory(path);
 
-            // EPPlus requires the license context to be set before any ExcelPackage is created.
-            ExcelPackage.LicenseContext = LicenseContext.NonCommercial;
             foreach (var t in fSurveyLines)
             {
                 using (var excelPackage = new ExcelPackage())

@@ -63,6 +63,24 @@ namespace FSurveyLib.Properties {
             }
         }
         
+        internal static string KmlLinestringHeader {
+            get {
+                return ResourceManager.GetString("KmlLinestringHeader", resourceCulture);
+            }
+        }
+        
+        internal static string KmlLinestringTailer {
+            get {
+                return ResourceManager.GetString("KmlLinestringTailer", resourceCulture);
+            }
+        }
+        
+        internal static string StrKmz {
+            get {
+                return ResourceManager.GetString("StrKmz", resourceCulture);
+            }
+        }
+        
         internal static string StrLeft {
             get {
                 return ResourceManager.GetString("StrLeft", resourceCulture);

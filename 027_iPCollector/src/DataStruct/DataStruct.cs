@@ -50,6 +50,17 @@ namespace iPCollector.DataStruct
         public float CompassOffSet;
         public uint IsEstimate;
         public int Badline;
+
+        /// <summary>
+        /// The flag is ignored; the arrays and the control-point list start empty instead of null
+        /// (DepthRange holds the 2 marshalled values, DepthFilter the 3 filter settings).
+        /// </summary>
+        public ParaSetting(bool flag)
+        {
+            DepthRange = new float[ConstParam.RANGE];
+            DepthFilter = new int[3];
+            CtrlPoints = new List<brateZaPoint>();
+        }
     }
 
     public class ConstParam

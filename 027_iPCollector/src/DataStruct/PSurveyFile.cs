@@ -64,6 +64,30 @@ namespace iPCollector.DataStruct
             return iPSurveyLine.ResultDatas;
         }
 
+        /// <summary>
+        /// Decodes a packet whose first byte is one of the given types: the bytes after the type
+        /// byte are one ADCP ensemble and become an ADPInfo (null when it does not decode). Other
+        /// packets are left to the base class.
+        /// </summary>
+        protected override object ReadPacketInfo(byte[] content, byte[] type)
+        {
+            try
+            {
+                if (content == null || content.Length < 2 || type == null || Array.IndexOf(type, content[0]) < 0)
+                {
+                    return base.ReadPacketInfo(content, type);
+                }
+                byte[] ensemble = new byte[content.Length - 1];
+                Array.Copy(content, 1, ensemble, 0, ensemble.Length);
+                ADPInfo info = new ADPInfo();
+                return info.Analysis(ensemble) ? info : null;
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
         private DateTime GetTime(byte[] content, int index, out int pointer)
         {
             // Year is two bytes, low byte first: bytes 0xE8 0x07 give 232 + 7 * 256 = 2024. Eight

@@ -24,7 +24,7 @@ namespace iPCollector.Functions
                 sectionName = "CalibrationParameter";
                 // Enum.Parse throws if the stored name is not a member of ReferType, so one bad
                 // entry stops every later field from loading.
-                paraSetting.Reference = (DataStruct.ReferType)Enum.Parse(typeof(DataStruct.ReferType), iNIC.ReadString(sectionName, "RefType"));
+                paraSetting.Reference = (int)(DataStruct.ReferType)Enum.Parse(typeof(DataStruct.ReferType), iNIC.ReadString(sectionName, "RefType"));
                 // Numbers are parsed with the current culture, the same culture ToString uses when
                 // writing. A file written under a culture with a different decimal separator will
                 // not parse, or will parse to wrong values.

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using HCollector.DataSturct.HiMaxSys.ProjectTask;
 using FDeviceDriver;
 using System.Runtime.CompilerServices;
 

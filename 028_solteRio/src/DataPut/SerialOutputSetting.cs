@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using melveZa;
-using solteRio.Orientation;
 using System.IO.Ports;
 
 namespace solteRio.DataPut

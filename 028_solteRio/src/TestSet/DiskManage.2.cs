@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using WeifenLuo.WinFormsUI.Docking;
 using System.Runtime.CompilerServices;
 using System.Security.AccessControl;
 using System.Security.Principal;
@@ -9,8 +8,6 @@ using solteRioDriver;
 using System.Runtime.InteropServices.ComTypes;
 using HCollector.FunctionClass;
 using iHCollector.DataStruct;
-using QUADATIACommLib;
-using HCollector.Helper;
 
 namespace solteRio.TestSet
 {

@@ -4,7 +4,6 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using FCollector.DataStruct;
-using FCollector.DataStruct.EntityCommon;
 using solteRio.Properties;
 
 namespace solteRio.TestSet

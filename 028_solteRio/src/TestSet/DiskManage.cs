@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using iHCollector.DataStruct;
 using HCollector;
 using solteRioDriver;
-using Resources;
 using HFlowReceiver = HCollector.FunctionClass.ReceiveEx<solteRioDriver.ProtocolH_IFlow, iHCollector.DataStruct.HPD0Info>;
 
 namespace solteRio.TestSet

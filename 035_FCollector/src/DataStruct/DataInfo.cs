@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using FCollector;
 using FCollector.Functions;
-using static FCollector.Utility;
 
 using DateTime = System.DateTime;
 

@@ -2,9 +2,6 @@ using Collector;
 using HCollector;
 using System.Windows.Forms;
 using Crom.Controls.Docking;
-using DxfReader;
-using DxfEntity;
-using MapLib;
 using PlanLine;
 namespace PlanLine.FunctionClass
 {

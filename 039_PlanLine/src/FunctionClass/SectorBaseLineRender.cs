@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Collector;
 using SurveyLib;
-using HCollector.DataSturct.HiMaxSys;
+using static HCollector.DataSturct.HiMaxSys;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 

@@ -1,0 +1,57 @@
+using System;
+using System.Drawing;
+using System.IO;
+using Collector;
+using HCollector.DataSturct;
+using SurveyLib;
+using Xunit;
+
+namespace Tests
+{
+    public class SurveyLibTests
+    {
+        [Fact]
+        public void MarkManager_SavesAndReadsBackMarks()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "046marks" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            HiMaxSys.CurrentProjectPath = Path.Combine(dir, "p.hpsp");
+            MarkManager saved = new MarkManager();
+            MarkPoint mp = new MarkPoint();
+            mp.MarkType = 90;
+            mp.MarkColor = 0x0000FF;
+            mp.Scale = 1.5;
+            mp.Position = new PointXY(30.5, 120.25);
+            mp.Message = "buoy";
+            saved.AddNewMark(mp);
+            saved.Save();
+
+            MarkManager read = new MarkManager();
+            read.Load();
+            MarkPoint back = Assert.IsType<MarkPoint>(Assert.Single(read.Marks));
+            Assert.Equal(90u, back.MarkType);
+            Assert.Equal(0x0000FF, back.MarkColor);
+            Assert.Equal(30.5, back.Position.dNorth);
+            Assert.Equal(120.25, back.Position.dEast);
+            Assert.Equal("buoy", back.Message);
+        }
+
+        [Fact]
+        public void BaseLine_SelectLineFromPoint_PicksLineUnderClickThroughItsCoordinateLayer()
+        {
+            CoordinateLayer coord = new CoordinateLayer(IntPtr.Zero, new Size(400, 300));
+            coord.CurrentOrgPt = new PointXY(1000, 2000);
+            CommonBaseLine baseLine = new CommonBaseLine();
+            baseLine.coordLayer = coord;
+            Line line = new Line();
+            line.Add(new PointXY(1000, 2000));
+            line.Add(new PointXY(1000, 2002));
+            baseLine.AddLine(line);
+            Point a = coord.CoordToScreen(new PointXY(1000, 2000));
+            Point b = coord.CoordToScreen(new PointXY(1000, 2002));
+
+            Assert.Same(line, baseLine.SelectLineFromPoint(new Point((a.X + b.X) / 2, (a.Y + b.Y) / 2 + 3)));
+            Assert.Null(baseLine.SelectLineFromPoint(new Point((a.X + b.X) / 2, (a.Y + b.Y) / 2 + 40)));
+        }
+    }
+}
