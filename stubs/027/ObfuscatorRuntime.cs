@@ -1,11 +1,10 @@
 // Stand-ins for obfuscator runtime helpers that 027_iPCollector's generated Resources class calls
 // and that do no work for any job: VGBw0HDkD6ecRxNgrT.WKw9tDjz2G9nU (a start-up hook: does
 // nothing here), M3rVYw9C4dON5ByYfI.tf09tDCXMNij6 (turns a type token into a handle; the caller
-// only uses it to reach its own assembly, so this gives a type of the calling assembly) and
-// kgbOBx7BanbFa22Hp9.ol99ukmDA, a hidden-string lookup: nothing is decoded here and no decoder is
-// written; it returns the id's own digits, which is no decoded text but keeps the keys distinct.
+// only uses it to reach its own assembly, so this gives a type of the calling assembly). The
+// hidden-string lookup btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA it also calls is the one in
+// stubs/046 (returns the id's own digits, decodes nothing).
 using System;
-using System.Globalization;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 
@@ -35,17 +34,6 @@ namespace JIeEb4un8IMKPGyRAi
             {
                 return caller.GetTypes()[0].TypeHandle;
             }
-        }
-    }
-}
-
-namespace btFy13pd5uf4WC4h18
-{
-    public partial class kgbOBx7BanbFa22Hp9
-    {
-        public static string ol99ukmDA(int id)
-        {
-            return id.ToString(CultureInfo.InvariantCulture);
         }
     }
 }

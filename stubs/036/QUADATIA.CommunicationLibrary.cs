@@ -1,6 +1,6 @@
 // Stand-in for more of the outside QUADATIA.CommunicationLibrary (the base in stubs/016): the disk and
 // file requests a device protocol may offer (the base does nothing; the iFlow protocol of 036
-// overrides them) and text writes on a link. Written from the callers in 036_FDeviceDriver.
+// overrides them) and text/byte writes on a link. Written from the callers in 036_FDeviceDriver.
 using System.Text;
 
 namespace QUADATIA.CommunicationLibrary
@@ -30,18 +30,18 @@ namespace QUADATIA.CommunicationLibrary
         public virtual void FilePhysicalDump(ICommunication com, string[] cmdArgs, string[] fileNames) { }
     }
 
-    /// <summary>Text writes on any link: the text as ASCII, WriteLine adds CR LF.</summary>
-    public static partial class CommunicationTextWriter
+    /// <summary>More link writes (043 holds Write(string)): WriteLine adds CR LF; Send writes bytes.</summary>
+    public static partial class CommunicationExtensions
     {
-        public static void Write(this ICommunication com, string text)
+        public static void WriteLine(this ICommunication com, string text)
         {
-            byte[] b = Encoding.ASCII.GetBytes(text ?? "");
+            byte[] b = Encoding.ASCII.GetBytes((text ?? "") + "\r\n");
             com.Write(b, 0, b.Length);
         }
 
-        public static void WriteLine(this ICommunication com, string text)
+        public static void Send(this ICommunication com, byte[] data, int offset, int count)
         {
-            Write(com, (text ?? "") + "\r\n");
+            com.Write(data, offset, count);
         }
     }
 }

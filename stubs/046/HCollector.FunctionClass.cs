@@ -300,43 +300,16 @@ namespace HCollector.FunctionClass
         }
     }
 
-    /// <summary>How SurveyFile.Open treats the file: open it when it exists, else make it.</summary>
-    public enum OpenMode
-    {
-        FILE_ExistedOrNew,
-        FILE_New,
-        FILE_Existed,
-    }
-
     /// <summary>
-    /// A survey line record file: one text line per record, "kind,time,values...", numbers with the
-    /// invariant culture. Kinds: D (sounding: flag, type, depths), H (heading), R (roll, pitch, heave,
-    /// quality), G (latitude, longitude, height, quality, speed, satellites, PDOP).
+    /// Survey line records written into the framed survey file (stubs/015): each record is one packet
+    /// holding a text line "kind,time,values...", numbers with the invariant culture. Kinds: D (sounding:
+    /// flag, type, depths), H (heading), R (roll, pitch, heave, quality), G (latitude, longitude, height,
+    /// quality, speed, satellites, PDOP).
     /// </summary>
     public partial class SurveyFile
     {
-        private StreamWriter writer;
-
         /// <summary>The open file's name without folder and extension; empty when none is open.</summary>
-        public string RunlineName = "";
-
-        public bool Open(string filePath, OpenMode mode)
-        {
-            try
-            {
-                bool exists = File.Exists(filePath);
-                if ((mode == OpenMode.FILE_New && exists) || (mode == OpenMode.FILE_Existed && !exists))
-                    return false;
-                writer = new StreamWriter(filePath, true, Encoding.UTF8);
-                writer.AutoFlush = true;
-                RunlineName = Path.GetFileNameWithoutExtension(filePath);
-                return true;
-            }
-            catch
-            {
-                return false;
-            }
-        }
+        public string RunlineName => IsOpen ? Path.GetFileNameWithoutExtension(FilePath) : "";
 
         public bool Write(SounderInfo record)
         {
@@ -363,15 +336,6 @@ namespace HCollector.FunctionClass
                 record.StarNum.ToString(CultureInfo.InvariantCulture), Num(record.PDOP));
         }
 
-        public void Close()
-        {
-            if (writer != null)
-            {
-                writer.Close();
-                writer = null;
-            }
-        }
-
         static string Num(double value)
         {
             return value.ToString("R", CultureInfo.InvariantCulture);
@@ -379,11 +343,11 @@ namespace HCollector.FunctionClass
 
         private bool WriteLine(string kind, DateTime time, params string[] values)
         {
-            if (writer == null)
+            if (!IsOpen)
                 return false;
             try
             {
-                writer.WriteLine(kind + "," + time.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture) + "," + string.Join(",", values));
+                WriteBuffer(MakePacket(Encoding.UTF8.GetBytes(kind + "," + time.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture) + "," + string.Join(",", values))));
                 return true;
             }
             catch

@@ -32,17 +32,17 @@ namespace Survey.Controls
         protected override void OnLoad(EventArgs e)
         {
             InitNavigation(userEventArgs);
-            this.BackColor = TalsaTecSys.themestyle.Backgroudcolor;
-            this.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
-            btnLib.BackColor = TalsaTecSys.themestyle.Backgroudcolor;
-            btnLib.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
-            groupBox1.BackColor = TalsaTecSys.themestyle.Backgroudcolor;
-            groupBox1.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
-            gbx2.BackColor = TalsaTecSys.themestyle.Backgroudcolor;
-            gbx2.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
-            btnPick.BackColor = TalsaTecSys.themestyle.Backgroudcolor;
-            btnPick.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
-            if (TalsaTecSys.SoftwareType == TalsaTecType.主题办公地理信息系统)
+            this.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+            this.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+            btnLib.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+            btnLib.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+            groupBox1.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+            groupBox1.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+            gbx2.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+            gbx2.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+            btnPick.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+            btnPick.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+            if (HiMaxSys.SoftwareType == HiMaxType.主题办公地理信息系统)
             {
                 label2.Visible = true;
                 cmbWorkSelsect.Visible = true;
@@ -108,13 +108,13 @@ namespace Survey.Controls
                 {
                     cord.Coord.dNorth = Convert.ToDouble(tbdNorth.Text);
                     cord.Coord.dEast = Convert.ToDouble(tbdEast.Text);
-                    TalsaTecSys.CurrentCoord.xyhtoBLH(cord.Coord.dNorth, cord.Coord.dEast, cord.h, out cord.B, out cord.L, out cord.H);
+                    HiMaxSys.CurrentCoord.xyhtoBLH(cord.Coord.dNorth, cord.Coord.dEast, cord.h, out cord.B, out cord.L, out cord.H);
                 }
                 catch
                 {
                     cord.Coord.dEast = 0;
                     cord.Coord.dNorth = 0;
-                    TalsaTecSys.CurrentCoord.xyhtoBLH(cord.Coord.dNorth, cord.Coord.dEast, cord.h, out cord.B, out cord.L, out cord.H);
+                    HiMaxSys.CurrentCoord.xyhtoBLH(cord.Coord.dNorth, cord.Coord.dEast, cord.h, out cord.B, out cord.L, out cord.H);
                 }
                 r = 0;
                 // A radius that is empty or not an integer (for example "12.5") becomes 100 rather
@@ -192,13 +192,13 @@ namespace Survey.Controls
             {
                 cord.Coord.dNorth = Convert.ToDouble(tbdNorth.Text);
                 cord.Coord.dEast = Convert.ToDouble(tbdEast.Text);
-                TalsaTecSys.CurrentCoord.xyhtoBLH(cord.Coord.dNorth, cord.Coord.dEast, cord.h, out cord.B, out cord.L, out cord.H);
+                HiMaxSys.CurrentCoord.xyhtoBLH(cord.Coord.dNorth, cord.Coord.dEast, cord.h, out cord.B, out cord.L, out cord.H);
             }
             catch
             {
                 cord.Coord.dEast = 0;
                 cord.Coord.dNorth = 0;
-                TalsaTecSys.CurrentCoord.xyhtoBLH(cord.Coord.dNorth, cord.Coord.dEast, cord.h, out cord.B, out cord.L, out cord.H);
+                HiMaxSys.CurrentCoord.xyhtoBLH(cord.Coord.dNorth, cord.Coord.dEast, cord.h, out cord.B, out cord.L, out cord.H);
             }
             r = 0;
             try

@@ -102,7 +102,7 @@ namespace PlanLine.FunctionClass
             if (ParallPar.Enable)
             {
                 ///左宽度
-                TalsaTecSys.CurrentCoord.xytoBL(ParallPar.leftWidthCoord.dNorth, ParallPar.leftWidthCoord.dEast, ref screenPos.dNorth, ref screenPos.dEast);
+                HiMaxSys.CurrentCoord.xytoBL(ParallPar.leftWidthCoord.dNorth, ParallPar.leftWidthCoord.dEast, ref screenPos.dNorth, ref screenPos.dEast);
                 pt = coordLayer.CoordToScreen(screenPos);
                 ptRec = new Rectangle(pt.X - 5, pt.Y - 5, 10, 10);
                 if (ptRec.Contains(pos))
@@ -113,7 +113,7 @@ namespace PlanLine.FunctionClass
                 }
 
                 ///右宽度
-                TalsaTecSys.CurrentCoord.xytoBL(ParallPar.rightWidthCoord.dNorth, ParallPar.rightWidthCoord.dEast, ref screenPos.dNorth, ref screenPos.dEast);
+                HiMaxSys.CurrentCoord.xytoBL(ParallPar.rightWidthCoord.dNorth, ParallPar.rightWidthCoord.dEast, ref screenPos.dNorth, ref screenPos.dEast);
                 pt = coordLayer.CoordToScreen(screenPos);
                 ptRec = new Rectangle(pt.X - 5, pt.Y - 5, 10, 10);
                 if (ptRec.Contains(pos))
@@ -124,7 +124,7 @@ namespace PlanLine.FunctionClass
                 }
 
                 ///开始位置
-                TalsaTecSys.CurrentCoord.xytoBL(ParallPar.StartCoord.dNorth, ParallPar.StartCoord.dEast, ref screenPos.dNorth, ref screenPos.dEast);
+                HiMaxSys.CurrentCoord.xytoBL(ParallPar.StartCoord.dNorth, ParallPar.StartCoord.dEast, ref screenPos.dNorth, ref screenPos.dEast);
                 pt = coordLayer.CoordToScreen(screenPos);
                 ptRec = new Rectangle(pt.X - 5, pt.Y - 5, 10, 10);
                 if (ptRec.Contains(pos))
@@ -134,7 +134,7 @@ namespace PlanLine.FunctionClass
                     return true;
                 }
                 ///结束位置
-                TalsaTecSys.CurrentCoord.xytoBL(ParallPar.EndCoord.dNorth, ParallPar.EndCoord.dEast, ref screenPos.dNorth, ref screenPos.dEast);
+                HiMaxSys.CurrentCoord.xytoBL(ParallPar.EndCoord.dNorth, ParallPar.EndCoord.dEast, ref screenPos.dNorth, ref screenPos.dEast);
                 pt = coordLayer.CoordToScreen(screenPos);
                 ptRec = new Rectangle(pt.X - 5, pt.Y - 5, 10, 10);
                 if (ptRec.Contains(pos))
@@ -145,7 +145,7 @@ namespace PlanLine.FunctionClass
                 }
 
                 //左间距
-                TalsaTecSys.CurrentCoord.xytoBL(ParallPar.leftIntervalCoord.dNorth, ParallPar.leftIntervalCoord.dEast, ref screenPos.dNorth, ref screenPos.dEast);
+                HiMaxSys.CurrentCoord.xytoBL(ParallPar.leftIntervalCoord.dNorth, ParallPar.leftIntervalCoord.dEast, ref screenPos.dNorth, ref screenPos.dEast);
                 pt = coordLayer.CoordToScreen(screenPos);
                 ptRec = new Rectangle(pt.X - 5, pt.Y - 5, 10, 10);
                 if (ptRec.Contains(pos))
@@ -156,7 +156,7 @@ namespace PlanLine.FunctionClass
                 }
 
                 ///右间距
-                TalsaTecSys.CurrentCoord.xytoBL(ParallPar.rightIntervalCoord.dNorth, ParallPar.rightIntervalCoord.dEast, ref screenPos.dNorth, ref screenPos.dEast);
+                HiMaxSys.CurrentCoord.xytoBL(ParallPar.rightIntervalCoord.dNorth, ParallPar.rightIntervalCoord.dEast, ref screenPos.dNorth, ref screenPos.dEast);
                 pt = coordLayer.CoordToScreen(screenPos);
                 ptRec = new Rectangle(pt.X - 5, pt.Y - 5, 10, 10);
                 if (ptRec.Contains(pos))
@@ -170,7 +170,7 @@ namespace PlanLine.FunctionClass
             if (CrossPar.Enable)
             {
                 ///开始位置
-                TalsaTecSys.CurrentCoord.xytoBL(CrossPar.StartCoord.dNorth, CrossPar.StartCoord.dEast, ref screenPos.dNorth, ref screenPos.dEast);
+                HiMaxSys.CurrentCoord.xytoBL(CrossPar.StartCoord.dNorth, CrossPar.StartCoord.dEast, ref screenPos.dNorth, ref screenPos.dEast);
                 pt = coordLayer.CoordToScreen(screenPos);
                 ptRec = new Rectangle(pt.X - 5, pt.Y - 5, 10, 10);
                 if (ptRec.Contains(pos))
@@ -181,7 +181,7 @@ namespace PlanLine.FunctionClass
                 }
 
                 ///间距
-                TalsaTecSys.CurrentCoord.xytoBL(CrossPar.IntervalCoord.dNorth, CrossPar.IntervalCoord.dEast, ref screenPos.dNorth, ref screenPos.dEast);
+                HiMaxSys.CurrentCoord.xytoBL(CrossPar.IntervalCoord.dNorth, CrossPar.IntervalCoord.dEast, ref screenPos.dNorth, ref screenPos.dEast);
                 pt = coordLayer.CoordToScreen(screenPos);
                 ptRec = new Rectangle(pt.X - 5, pt.Y - 5, 10, 10);
                 if (ptRec.Contains(pos))
@@ -192,7 +192,7 @@ namespace PlanLine.FunctionClass
                 }
 
                 ///结束位置
-                TalsaTecSys.CurrentCoord.xytoBL(CrossPar.EndCoord.dNorth, CrossPar.EndCoord.dEast, ref screenPos.dNorth, ref screenPos.dEast);
+                HiMaxSys.CurrentCoord.xytoBL(CrossPar.EndCoord.dNorth, CrossPar.EndCoord.dEast, ref screenPos.dNorth, ref screenPos.dEast);
                 pt = coordLayer.CoordToScreen(screenPos);
                 ptRec = new Rectangle(pt.X - 5, pt.Y - 5, 10, 10);
                 if (ptRec.Contains(pos))
@@ -203,7 +203,7 @@ namespace PlanLine.FunctionClass
                 }
 
                 ///左宽度
-                TalsaTecSys.CurrentCoord.xytoBL(CrossPar.leftWidthCoord.dNorth, CrossPar.leftWidthCoord.dEast, ref screenPos.dNorth, ref screenPos.dEast);
+                HiMaxSys.CurrentCoord.xytoBL(CrossPar.leftWidthCoord.dNorth, CrossPar.leftWidthCoord.dEast, ref screenPos.dNorth, ref screenPos.dEast);
                 pt = coordLayer.CoordToScreen(screenPos);
                 ptRec = new Rectangle(pt.X - 5, pt.Y - 5, 10, 10);
                 if (ptRec.Contains(pos))
@@ -214,7 +214,7 @@ namespace PlanLine.FunctionClass
                 }
 
                 ///右宽度
-                TalsaTecSys.CurrentCoord.xytoBL(CrossPar.rightWidthCoord.dNorth, CrossPar.rightWidthCoord.dEast, ref screenPos.dNorth, ref screenPos.dEast);
+                HiMaxSys.CurrentCoord.xytoBL(CrossPar.rightWidthCoord.dNorth, CrossPar.rightWidthCoord.dEast, ref screenPos.dNorth, ref screenPos.dEast);
                 pt = coordLayer.CoordToScreen(screenPos);
                 ptRec = new Rectangle(pt.X - 5, pt.Y - 5, 10, 10);
                 if (ptRec.Contains(pos))
@@ -251,14 +251,14 @@ namespace PlanLine.FunctionClass
                 double dOldMileage = 0;
                 for (int i = 0; i < BaseLines.Length - 1; i++)
                 {
-                    dOldMileage += TalsaTecSys.CurrentCoord.Distance(BaseLines[i].dNorth, BaseLines[i].dEast, BaseLines[i + 1].dNorth, BaseLines[i + 1].dEast);
+                    dOldMileage += HiMaxSys.CurrentCoord.Distance(BaseLines[i].dNorth, BaseLines[i].dEast, BaseLines[i + 1].dNorth, BaseLines[i + 1].dEast);
                 }
                 SetIndexCoord(args.index, pos);
                 ///移动后的线路长度
                 double dNewMileage = 0;
                 for (int i = 0; i < BaseLines.Length - 1; i++)
                 {
-                    dNewMileage += TalsaTecSys.CurrentCoord.Distance(BaseLines[i].dNorth, BaseLines[i].dEast, BaseLines[i + 1].dNorth, BaseLines[i + 1].dEast);
+                    dNewMileage += HiMaxSys.CurrentCoord.Distance(BaseLines[i].dNorth, BaseLines[i].dEast, BaseLines[i + 1].dNorth, BaseLines[i + 1].dEast);
                 }
                 if (ParallPar.Enable)
                 {
@@ -390,12 +390,12 @@ namespace PlanLine.FunctionClass
                 PointXY[] points = BaseLines;
                 for (int i = 0; i < points.Length; i++)
                 {
-                    TalsaTecSys.CurrentCoord.BLtoxy(points[i].dNorth, points[i].dEast, ref points[i].dNorth, ref points[i].dEast);
+                    HiMaxSys.CurrentCoord.BLtoxy(points[i].dNorth, points[i].dEast, ref points[i].dNorth, ref points[i].dEast);
                 }
                 PointXY currentPos = default(PointXY);
                 bool bOutLine = false;
                 int IndexNo = 0;
-                TalsaTecSys.CurrentCoord.BLtoxy(pos.dNorth, pos.dEast, ref currentPos.dNorth, ref currentPos.dEast);
+                HiMaxSys.CurrentCoord.BLtoxy(pos.dNorth, pos.dEast, ref currentPos.dNorth, ref currentPos.dEast);
                 bool bValid = false;
                 PointXY footPos = CoordOperation.FootPoint(currentPos, points, ref bOutLine, ref IndexNo, ref bValid);
                 if (!bValid)
@@ -403,7 +403,7 @@ namespace PlanLine.FunctionClass
                     return false;
                 }
                 double dMileage = CoordOperation.FootPointToStart(footPos, points, IndexNo);
-                TalsaTecSys.CurrentCoord.xytoBL(footPos.dNorth, footPos.dEast, ref footPos.dNorth, ref footPos.dEast);
+                HiMaxSys.CurrentCoord.xytoBL(footPos.dNorth, footPos.dEast, ref footPos.dNorth, ref footPos.dEast);
                 switch (args.PressType)
                 {
                     case PressingType.StartPoint:
@@ -541,7 +541,7 @@ namespace PlanLine.FunctionClass
                 for (int k = 0; k < midPoint.Length; k++)
                 {
                     posBL = new PointXY();
-                    TalsaTecSys.CurrentCoord.xytoBL(midPoint[k].dNorth, midPoint[k].dEast, ref posBL.dNorth, ref posBL.dEast);
+                    HiMaxSys.CurrentCoord.xytoBL(midPoint[k].dNorth, midPoint[k].dEast, ref posBL.dNorth, ref posBL.dEast);
                     extraline.Add(posBL);
                 }
                 crossLines.Add(extraline);
@@ -569,7 +569,7 @@ namespace PlanLine.FunctionClass
                     for (int j = 0; j < points.Length; j++)
                     {
                         posBL = new PointXY();
-                        TalsaTecSys.CurrentCoord.xytoBL(points[j].dNorth, points[j].dEast, ref posBL.dNorth, ref posBL.dEast);
+                        HiMaxSys.CurrentCoord.xytoBL(points[j].dNorth, points[j].dEast, ref posBL.dNorth, ref posBL.dEast);
                         dotline.Add(posBL);
                     }
                     crossLines.Add(dotline);
@@ -639,7 +639,7 @@ namespace PlanLine.FunctionClass
                 for (int j = 0; j < pFunction.Length; j++)
                 {
                     pBL = new PointXY();
-                    TalsaTecSys.CurrentCoord.xytoBL(pFunction[j].dNorth, pFunction[j].dEast, ref pBL.dNorth, ref pBL.dEast);
+                    HiMaxSys.CurrentCoord.xytoBL(pFunction[j].dNorth, pFunction[j].dEast, ref pBL.dNorth, ref pBL.dEast);
                     pLine.Add(pBL);
                 }
                 nLineIndex++;
@@ -783,7 +783,7 @@ namespace PlanLine.FunctionClass
                 for (int j = 0; j < posBL.Length; j++)
                 {
                     var posBLxy = new PointXY();
-                    TalsaTecSys.CurrentCoord.xytoBL(posBL[j].dNorth, posBL[j].dEast, ref posBLxy.dNorth, ref posBLxy.dEast);
+                    HiMaxSys.CurrentCoord.xytoBL(posBL[j].dNorth, posBL[j].dEast, ref posBLxy.dNorth, ref posBLxy.dEast);
                     dotline.Add(posBLxy);
                 }
                 dotlines.Add(dotline);
@@ -824,7 +824,7 @@ namespace PlanLine.FunctionClass
                 for (int j = 0; j < points.Length; j++)
                 {
                     posBL = new PointXY();
-                    TalsaTecSys.CurrentCoord.xytoBL(points[j].dNorth, points[j].dEast, ref posBL.dNorth, ref posBL.dEast);
+                    HiMaxSys.CurrentCoord.xytoBL(points[j].dNorth, points[j].dEast, ref posBL.dNorth, ref posBL.dEast);
                     pLine.Add(posBL);
                 }
                 dotlines.Add(pLine);
@@ -998,7 +998,7 @@ namespace PlanLine.FunctionClass
                     else
                     {
                         dNorth = dEast = 0;
-                        TalsaTecSys.CurrentCoord.BLtoxy(pData[j].dNorth, pData[j].dEast, ref dNorth, ref dEast);
+                        HiMaxSys.CurrentCoord.BLtoxy(pData[j].dNorth, pData[j].dEast, ref dNorth, ref dEast);
                         pList.AddRange(BitConverter.GetBytes(dNorth));
                         pList.AddRange(BitConverter.GetBytes(dEast));
                     }
@@ -1043,7 +1043,7 @@ namespace PlanLine.FunctionClass
                         dEast = br.ReadDouble();
                         // Plane coordinates are converted back to geodetic, because lines are kept
                         // in geodetic form in memory.
-                        TalsaTecSys.CurrentCoord.xytoBL(dNorth, dEast, ref pPos.dNorth, ref pPos.dEast);
+                        HiMaxSys.CurrentCoord.xytoBL(dNorth, dEast, ref pPos.dNorth, ref pPos.dEast);
                     }
                     pLine.Add(pPos);
                 }
@@ -1143,11 +1143,11 @@ namespace PlanLine.FunctionClass
             }
             else if (lineType == 4)
             {
-                return new ParLineSetForm(this);
+                return new CrossLineSetForm(this);
             }
             else
             {
-                return new ParCrossLineSetForm(this);
+                return new CrossLineSetForm(this);
             }
         }
     }

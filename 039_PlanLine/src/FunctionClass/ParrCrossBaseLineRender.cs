@@ -12,8 +12,8 @@ namespace PlanLine.FunctionClass
       
          ParrCrossBaseLine parline = null;
         public ParrCrossBaseLineRender(ParrCrossBaseLine line)
-            :  base(line )
         {
+            this.line = line;
             //use a strong reference for intellisense;
             parline = line;
 

@@ -140,7 +140,7 @@ namespace PlanLine.FunctionClass
 
             // Handle coordinates are kept in plane x/y, so each is converted to the map's B/L form
             // before going to screen space.
-            HiMaxSys.CurrentCoord.xytoBL(this.InnerRidusCoord.dNorth, this.InnerRidusCoord.dEast, out A.dNorth, out A.dEast);
+            HiMaxSys.CurrentCoord.xytoBL(this.InnerRidusCoord.dNorth, this.InnerRidusCoord.dEast, ref A.dNorth, ref A.dEast);
             point = this.coordLayer.CoordToScreen(A);
             // Each handle has a 10 by 10 pixel hit box centred on its screen point.
             rectangle = new Rectangle(point.X - 5, point.Y - 5, 10, 10);
@@ -151,7 +151,7 @@ namespace PlanLine.FunctionClass
                 return true;
             }
 
-            HiMaxSys.CurrentCoord.xytoBL(this.OutteRidusrCoord.dNorth, this.OutteRidusrCoord.dEast, out A.dNorth, out A.dEast);
+            HiMaxSys.CurrentCoord.xytoBL(this.OutteRidusrCoord.dNorth, this.OutteRidusrCoord.dEast, ref A.dNorth, ref A.dEast);
             point = this.coordLayer.CoordToScreen(A);
             rectangle = new Rectangle(point.X - 5, point.Y - 5, 10, 10);
             if (rectangle.Contains(pos))
@@ -161,7 +161,7 @@ namespace PlanLine.FunctionClass
                 return true;
             }
 
-            HiMaxSys.CurrentCoord.xytoBL(this.IntervalCoord.dNorth, this.IntervalCoord.dEast, out A.dNorth, out A.dEast);
+            HiMaxSys.CurrentCoord.xytoBL(this.IntervalCoord.dNorth, this.IntervalCoord.dEast, ref A.dNorth, ref A.dEast);
             point = this.coordLayer.CoordToScreen(A);
             rectangle = new Rectangle(point.X - 5, point.Y - 5, 10, 10);
             if (rectangle.Contains(pos))
@@ -171,7 +171,7 @@ namespace PlanLine.FunctionClass
                 return true;
             }
 
-            HiMaxSys.CurrentCoord.xytoBL(this.LeftCoord.dNorth, this.LeftCoord.dEast, out A.dNorth, out A.dEast);
+            HiMaxSys.CurrentCoord.xytoBL(this.LeftCoord.dNorth, this.LeftCoord.dEast, ref A.dNorth, ref A.dEast);
             point = this.coordLayer.CoordToScreen(A);
             rectangle = new Rectangle(point.X - 5, point.Y - 5, 10, 10);
             if (rectangle.Contains(pos))
@@ -181,7 +181,7 @@ namespace PlanLine.FunctionClass
                 return true;
             }
 
-            HiMaxSys.CurrentCoord.xytoBL(this.RightCoord.dNorth, this.RightCoord.dEast, out A.dNorth, out A.dEast);
+            HiMaxSys.CurrentCoord.xytoBL(this.RightCoord.dNorth, this.RightCoord.dEast, ref A.dNorth, ref A.dEast);
             point = this.coordLayer.CoordToScreen(A);
             rectangle = new Rectangle(point.X - 5, point.Y - 5, 10, 10);
             if (rectangle.Contains(pos))
@@ -191,7 +191,7 @@ namespace PlanLine.FunctionClass
                 return true;
             }
 
-            HiMaxSys.CurrentCoord.xytoBL(this.CenterCoord.dNorth, this.CenterCoord.dEast, out A.dNorth, out A.dEast);
+            HiMaxSys.CurrentCoord.xytoBL(this.CenterCoord.dNorth, this.CenterCoord.dEast, ref A.dNorth, ref A.dEast);
             point = this.coordLayer.CoordToScreen(A);
             rectangle = new Rectangle(point.X - 5, point.Y - 5, 10, 10);
             if (rectangle.Contains(pos))
@@ -219,7 +219,7 @@ namespace PlanLine.FunctionClass
             PointXY point = new PointXY();
             // The incoming position is in B/L form and is converted to plane x/y so that distances
             // compare with the radii.
-            HiMaxSys.CurrentCoord.BLtoxy(pos.dNorth, pos.dEast, out point.dNorth, out point.dEast);
+            HiMaxSys.CurrentCoord.BLtoxy(pos.dNorth, pos.dEast, ref point.dNorth, ref point.dEast);
 
             if (this.args.PressType == PressingType.SectorInnerRadius)
             {
@@ -262,7 +262,7 @@ namespace PlanLine.FunctionClass
             else if (this.args.PressType == PressingType.Move || this.args.PressType == PressingType.SectorCenter)
             {
                 PointXY prePoint = new PointXY();
-                HiMaxSys.CurrentCoord.BLtoxy(this.args.PrePressCoord.dNorth, this.args.PrePressCoord.dEast, out prePoint.dNorth, out prePoint.dEast);
+                HiMaxSys.CurrentCoord.BLtoxy(this.args.PrePressCoord.dNorth, this.args.PrePressCoord.dEast, ref prePoint.dNorth, ref prePoint.dEast);
                 double offsetNorth = point.dNorth - prePoint.dNorth;
                 double offsetEast = point.dEast - prePoint.dEast;
                 this.CenterCoord.dEast += offsetEast;
@@ -311,7 +311,7 @@ namespace PlanLine.FunctionClass
                 for (int num2 = 0; num2 < points.Length; num2++)
                 {
                     PointXY yy = new PointXY();
-                    HiMaxSys.CurrentCoord.xytoBL(points[num2].dNorth, points[num2].dEast, out yy.dNorth, out yy.dEast);
+                    HiMaxSys.CurrentCoord.xytoBL(points[num2].dNorth, points[num2].dEast, ref yy.dNorth, ref yy.dEast);
                     line.Add(yy);
                 }
                 list2.Add(line);
@@ -381,7 +381,7 @@ namespace PlanLine.FunctionClass
             PointXY A = cord.ScreenToCoord(pos);
             // The picked point is converted to plane x/y before comparing it with the centre and
             // radii.
-            HiMaxSys.CurrentCoord.BLtoxy(A.dNorth, A.dEast, out A.dNorth, out A.dEast);
+            HiMaxSys.CurrentCoord.BLtoxy(A.dNorth, A.dEast, ref A.dNorth, ref A.dEast);
 
             double num = CoordOperation.Distance(A, this.CenterCoord);
             // Only points in the ring between the inner and outer radius count; points exactly on

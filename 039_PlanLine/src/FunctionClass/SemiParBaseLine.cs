@@ -250,7 +250,7 @@ namespace PlanLine.FunctionClass
         {
             // The form starts with two lines between the baselines before the first recompute.
             this.numsCenterlLine = 2;
-            ReComputeEvent();
+            ReCompute();
         }
     }
 }

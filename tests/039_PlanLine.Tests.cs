@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using Collector;
+using PlanLine.FunctionClass;
+using Xunit;
+
+namespace Tests
+{
+    public class PlanLineTests
+    {
+        // A base line 100 m due north, in plane north/east.
+        static PointXY[] NorthLine()
+        {
+            return new[] { new PointXY(0, 0), new PointXY(100, 0) };
+        }
+
+        [Fact]
+        public void ParallelLines_LieAtMultiplesOfEachSidesSpacing_OnOppositeSides()
+        {
+            ParalleLine layout = new ParalleLine();
+            layout.ParalleLeftCount = 2;
+            layout.ParalleLeftInterval = 10;
+            layout.ParalleRightCount = 1;
+            layout.ParalleRightInterval = 5;
+            layout.AddRange(NorthLine());
+            List<PointXY[]> lines = new List<PointXY[]>();
+
+            Assert.True(layout.ComulateLine(ref lines));
+
+            // order: left 1, right 1, left 2
+            Assert.Equal(3, lines.Count);
+            Assert.Equal(10, Math.Abs(lines[0][0].dEast), 6);
+            Assert.Equal(5, Math.Abs(lines[1][0].dEast), 6);
+            Assert.Equal(20, Math.Abs(lines[2][0].dEast), 6);
+            Assert.True(Math.Sign(lines[0][0].dEast) == -Math.Sign(lines[1][0].dEast));
+        }
+
+        [Fact]
+        public void LineLayouts_NeedAtLeastTwoBasePoints()
+        {
+            ParalleLine parallel = new ParalleLine();
+            parallel.ParalleLeftCount = 1;
+            parallel.ParalleLeftInterval = 10;
+            parallel.Add(new PointXY(0, 0));
+            VerticlaLine cross = new VerticlaLine();
+            cross.Add(new PointXY(0, 0));
+            List<PointXY[]> lines = null;
+
+            Assert.False(parallel.ComulateLine(ref lines));
+            Assert.False(cross.ComulateLine(ref lines));
+            Assert.Null(lines);
+        }
+
+        [Fact]
+        public void CrossLines_SpanLeftPlusRightWidth_FromTheStartOfTheBaseLine()
+        {
+            VerticlaLine cross = new VerticlaLine();
+            cross.VerticlaInterval = 25;
+            cross.VerticlaLeftWidth = 5;
+            cross.VerticlaRightWidth = 7;
+            cross.AddRange(NorthLine());
+            List<PointXY[]> lines = new List<PointXY[]>();
+
+            Assert.True(cross.ComulateLine(ref lines));
+
+            Assert.True(lines.Count >= 5);
+            foreach (PointXY[] l in lines)
+                Assert.Equal(12, Math.Abs(l[0].dEast - l[1].dEast), 6);
+            Assert.Equal(0, lines[0][0].dNorth, 6);
+            Assert.Equal(100, lines[lines.Count - 1][0].dNorth, 6);
+        }
+
+        [Fact]
+        public void BaseLineFactory_MakesTheLineKindTheMenuChose()
+        {
+            BaseLineFactory factory = new BaseLineFactory();
+
+            Assert.IsType<ParrCrossBaseLine>(factory.CreateBaseLine(DrawLineOperation.DoParallelLine));
+            Assert.IsType<SectorBaseLine>(factory.CreateBaseLine(DrawLineOperation.DoSectorLine));
+            Assert.IsType<AreaBaseLine>(factory.CreateBaseLine(DrawLineOperation.DoAreaLine));
+            Assert.Null(factory.CreateBaseLine(DrawLineOperation.DoNull));
+        }
+    }
+}
