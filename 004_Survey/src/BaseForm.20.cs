@@ -28,7 +28,7 @@ namespace Survey
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void AddQueResultSelectedHandler(object form, object handler)
         {
-            ((MapSearchForm)form).QueResultSelectedEvent += (MapSearchForm.QueResultSelectedHandle)handler;
+            ((MapSearchForm)form).QueResultSelected += (MapSearchForm.QueResultSelectedHandle)handler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

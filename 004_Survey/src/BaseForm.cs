@@ -313,19 +313,19 @@ namespace Survey
         /// <param name="type">海洋仪器工作来源</param>
         /// <returns>记录仪工作来源</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected GPSInfo.GPSQuality ConvertQuality(QUADATIA.GpsPositionType type)
+        protected GPSInfo.GPSQuality ConvertQuality(QUADATIA.CommunicationLibrary.GpsPositionType type)
         {
             // Invalid and Unknown fixes map to None, which the heading computation rejects.
             switch (type)
             {
-                case QUADATIA.GpsPositionType.Invalid:
-                case QUADATIA.GpsPositionType.Unknown: return GPSInfo.GPSQuality.None;
-                case QUADATIA.GpsPositionType.DGps: return GPSInfo.GPSQuality.DGps;
-                case QUADATIA.GpsPositionType.Single: return GPSInfo.GPSQuality.Single;
-                case QUADATIA.GpsPositionType.Rtk_Fixed: return GPSInfo.GPSQuality.Rtk_Fixed;
-                case QUADATIA.GpsPositionType.Rtk_Float: return GPSInfo.GPSQuality.Rtk_Float;
-                case QUADATIA.GpsPositionType.PPP: return GPSInfo.GPSQuality.PPP_FLOAT;
-                case QUADATIA.GpsPositionType.PPP_Fixed: return GPSInfo.GPSQuality.PPP_Fixed;
+                case QUADATIA.CommunicationLibrary.GpsPositionType.Invalid:
+                case QUADATIA.CommunicationLibrary.GpsPositionType.Unknown: return GPSInfo.GPSQuality.None;
+                case QUADATIA.CommunicationLibrary.GpsPositionType.DGps: return GPSInfo.GPSQuality.DGps;
+                case QUADATIA.CommunicationLibrary.GpsPositionType.Single: return GPSInfo.GPSQuality.Single;
+                case QUADATIA.CommunicationLibrary.GpsPositionType.Rtk_Fixed: return GPSInfo.GPSQuality.Rtk_Fixed;
+                case QUADATIA.CommunicationLibrary.GpsPositionType.Rtk_Float: return GPSInfo.GPSQuality.Rtk_Float;
+                case QUADATIA.CommunicationLibrary.GpsPositionType.PPP: return GPSInfo.GPSQuality.PPP_FLOAT;
+                case QUADATIA.CommunicationLibrary.GpsPositionType.PPP_Fixed: return GPSInfo.GPSQuality.PPP_Fixed;
             }
             // Any position type not listed above is treated as a single-point fix.
             return GPSInfo.GPSQuality.Single;

@@ -55,5 +55,18 @@ namespace solteRioDriver
         PressureCalibration_Collect = 46,
         PressureCalibration_Search = 47,
         PressureCalibration_Set = 48,
+        Handshake = 35,
+        Closed = 42,
+        UpgradeHandshake = 43,
+        Receive = 44,
+        NotSend = 49,
+        CliceStop = 50,
+        Null = 51,
+        PreUnloading = 52,
+        STATE_WAITFORDATA = 53,
+        STATE_PAUSED = 54,
+        Muting = 55,
+        Disconnected = 56,
+        ConnectFailed = 57,
     }
 }

@@ -23,7 +23,7 @@ namespace solteRioDriver
             byte[] upBuf = new byte[1024];
             byte[] sendPackage;
 
-            if (com.IsClosed) return;
+            if (!com.IsOpen) return;
             sendBuf.AddRange(receivedata);
             // The condition "> 1023" means only full 1024-byte blocks go out here. For example, a
             // 2500-byte image sends two blocks and leaves 452 bytes in sendBuf.
@@ -140,9 +140,9 @@ namespace solteRioDriver
                     HandshakeSuccessCount = 0;
                     while (HandshakeSuccessCount < HandshakeNumber)
                     {
-                        if (com.IsClosed) return;
+                        if (!com.IsOpen) return;
                         //每次发送头
-                        if (HandshakeSuccessCount == 0) com.Send(iHFlowSys.SendCMD.UF);
+                        if (HandshakeSuccessCount == 0) com.Send(FCollector.DataStruct.IFlowSys.SendCMD.UF);
                         DateTime re;
                         re = DateTime.Now;
                         // The wait gets the rest of a 1000 ms window. UF is resent and the window
@@ -151,13 +151,13 @@ namespace solteRioDriver
                         {
                             if (HandshakeSuccessCount == 0)
                             {
-                                com.Send(iHFlowSys.SendCMD.UF);
+                                com.Send(FCollector.DataStruct.IFlowSys.SendCMD.UF);
                                 re = DateTime.Now;
                             }
                         }
-                        buf.AddRange(BitConverter.GetBytes(com.Available));
+                        buf.AddRange(BitConverter.GetBytes(com.Available()));
                         com.Receive(buf);
-                        buf.AddRange(BitConverter.GetBytes(com.Available));
+                        buf.AddRange(BitConverter.GetBytes(com.Available()));
                         I_AnalysisUF(buf);
                     }
                 });
@@ -242,7 +242,7 @@ namespace solteRioDriver
         {
             try
             {
-                if (com.IsClosed) return;
+                if (!com.IsOpen) return;
                 if (backThread != null)
                 {
                     backThread.Abort();
@@ -254,10 +254,10 @@ namespace solteRioDriver
                     // StartSend is repeated every 300 ms until a reply moves the state to Sending.
                     do
                     {
-                        if (com.IsClosed == true) return;
+                        if (!com.IsOpen) return;
                         com.Send(Str.StartSend);
                         FThread_Sleep(300);
-                        buf.AddRange(BitConverter.GetBytes(com.Available));
+                        buf.AddRange(BitConverter.GetBytes(com.Available()));
                         com.Receive(buf);
                         I_AnalysisSending(buf);
                     }
@@ -293,10 +293,10 @@ namespace solteRioDriver
                     // and the state is then set to CliceStop.
                     do
                     {
-                        if (com.IsClosed) return;
+                        if (!com.IsOpen) return;
                         com.Send(Str.StopSend);
                         FThread_Sleep(300);
-                        buf.AddRange(BitConverter.GetBytes(com.Available));
+                        buf.AddRange(BitConverter.GetBytes(com.Available()));
                         com.Receive(buf);
                         I_AnalysisNotSend(buf);
                     }
@@ -332,10 +332,10 @@ namespace solteRioDriver
                     // SelfDevice is repeated every 300 ms until the state becomes Sending.
                     do
                     {
-                        if (com.IsClosed == true) return;
+                        if (!com.IsOpen) return;
                         com.Send(Str.SelfDevice);
                         FThread_Sleep(300);
-                        buf.AddRange(BitConverter.GetBytes(com.Available));
+                        buf.AddRange(BitConverter.GetBytes(com.Available()));
                         com.Receive(buf);
                         I_AnalysisSelfDevice(buf);
                     }
@@ -368,19 +368,19 @@ namespace solteRioDriver
                     List<byte> buf = new List<byte>();
                     do
                     {
-                        if (com.IsClosed) return;
-                        com.Send(iHFlowSys.SendCMD.RD);
+                        if (!com.IsOpen) return;
+                        com.Send(FCollector.DataStruct.IFlowSys.SendCMD.RD);
                         var mis = 0;
                         // After RD is sent, the port is polled every 100 ms for up to 5000 ms
                         // until some bytes arrive. If none arrive, RD is sent again.
                         while (buf.Count <= 0 && mis < 5000)
                         {
                             FThread_Sleep(100);
-                            buf.AddRange(BitConverter.GetBytes(com.Available));
+                            buf.AddRange(BitConverter.GetBytes(com.Available()));
                             com.Receive(buf);
                             mis += 100;
                         }
-                        buf.AddRange(BitConverter.GetBytes(com.Available));
+                        buf.AddRange(BitConverter.GetBytes(com.Available()));
                         com.Receive(buf);
                         I_AnalysisDeviceInfo(buf);
                     }
@@ -490,7 +490,7 @@ namespace solteRioDriver
 
                         
                         //每次发送头
-                        if (com.IsClosed) return;
+                        if (!com.IsOpen) return;
                         com.Send(Encoding.ASCII.GetBytes(cmd[i]));
                         while (!autoEvent.WaitOne(2000))
                         {
@@ -500,9 +500,9 @@ namespace solteRioDriver
                                 com.Send(Encoding.ASCII.GetBytes(cmd[i]));
                             }
                         }
-                        buf.AddRange(BitConverter.GetBytes(com.Available));
+                        buf.AddRange(BitConverter.GetBytes(com.Available()));
                         com.Receive(buf);
-                        buf.AddRange(BitConverter.GetBytes(com.Available));
+                        buf.AddRange(BitConverter.GetBytes(com.Available()));
                         I_AnalysisAboutDevice(buf);
                         // If the first reply leaves the state at Handshaked or Null, the remaining
                         // commands are skipped.
@@ -516,7 +516,7 @@ namespace solteRioDriver
                             // remote, and the loop goes on to any further commands.
                             if (State == HDeviceState.PreUnloading)
                             {
-                                com.IsRemoteDevice = false;
+                                com.SetRemoteDevice(false);
                                 continue;
 
                             }

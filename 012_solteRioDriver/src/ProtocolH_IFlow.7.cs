@@ -64,7 +64,7 @@ namespace solteRioDriver
             State = HDeviceState.VUSetting;
             // Write, not WriteLine: this command goes out with no line terminator appended.
             com.Write(IFlowSys.SendCMD.UD);
-            LogFunction.Log(Resources.strSendCmd + ":" + IFlowSys.SendCMD.UD);
+            LogFunction.Log(Properties.Resources.strSendCmd + ":" + IFlowSys.SendCMD.UD);
             autoEvent.WaitOne();
         }
 
@@ -72,7 +72,7 @@ namespace solteRioDriver
         {
             State = HDeviceState.VFSetting;
             com.Write(IFlowSys.SendCMD.UF);
-            LogFunction.Log(Resources.strSendCmd + ":" + IFlowSys.SendCMD.UF);
+            LogFunction.Log(Properties.Resources.strSendCmd + ":" + IFlowSys.SendCMD.UF);
             autoEvent.WaitOne();
         }
     }

@@ -21,7 +21,7 @@ namespace solteRioDriver
                 string prefix;
                 // Every step chooses the log prefix by language: string 882 for Chinese, string
                 // 870 otherwise.
-                if (IFlowSys.CurrentLanguage == Language.Chinese)
+                if (IFlowSys.CurrentLanguage == 0)
                     prefix = LocalizedStrings.Strings.GetString(882);
                 else
                     prefix = LocalizedStrings.Strings.GetString(870);
@@ -44,7 +44,7 @@ namespace solteRioDriver
                 Communication.WriteLine(LocalizedStrings.Strings.GetString(978));
 
                 string prefix;
-                if (IFlowSys.CurrentLanguage == Language.Chinese)
+                if (IFlowSys.CurrentLanguage == 0)
                     prefix = LocalizedStrings.Strings.GetString(882);
                 else
                     prefix = LocalizedStrings.Strings.GetString(870);
@@ -75,7 +75,7 @@ namespace solteRioDriver
                 Communication.WriteLine(LocalizedStrings.Strings.GetString(2336));
 
                 string prefix;
-                if (IFlowSys.CurrentLanguage == Language.Chinese)
+                if (IFlowSys.CurrentLanguage == 0)
                     prefix = LocalizedStrings.Strings.GetString(882);
                 else
                     prefix = LocalizedStrings.Strings.GetString(870);
@@ -105,7 +105,7 @@ namespace solteRioDriver
                 Communication.WriteLine(LocalizedStrings.Strings.GetString(978) + setValue);
 
                 string prefix;
-                if (IFlowSys.CurrentLanguage == Language.Chinese)
+                if (IFlowSys.CurrentLanguage == 0)
                     prefix = LocalizedStrings.Strings.GetString(882);
                 else
                     prefix = LocalizedStrings.Strings.GetString(870);
@@ -137,7 +137,7 @@ namespace solteRioDriver
                 Communication.WriteLine(LocalizedStrings.Strings.GetString(978));
 
                 string prefix;
-                if (IFlowSys.CurrentLanguage == Language.Chinese)
+                if (IFlowSys.CurrentLanguage == 0)
                     prefix = LocalizedStrings.Strings.GetString(882);
                 else
                     prefix = LocalizedStrings.Strings.GetString(870);
@@ -162,7 +162,7 @@ namespace solteRioDriver
                 Owner.State = HDeviceState.PressureCalibration_Search;
                 Communication.WriteLine(LocalizedStrings.Strings.GetString(2336));
 
-                if (IFlowSys.CurrentLanguage == Language.Chinese)
+                if (IFlowSys.CurrentLanguage == 0)
                     prefix = LocalizedStrings.Strings.GetString(882);
                 else
                     prefix = LocalizedStrings.Strings.GetString(870);

@@ -49,7 +49,7 @@ namespace solteRioDriver
         public void HandshakeME(ICommunication com)
         {
             CommandHelpers step = new CommandHelpers();
-            step.Flow = this;
+            step.Owner = this;
             step.Communication = com;
             try
             {

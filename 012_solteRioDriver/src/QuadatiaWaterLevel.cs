@@ -7,6 +7,8 @@ namespace solteRioDriver
 {
 	public class QuadatiaWaterLevel : ReceiveEx<ProtocolWaterLevel, WaterLevelInfo>
 	{
+		public QuadatiaWaterLevel(ProtocolWaterLevel protocol) : base(protocol) { }
+
 		public override bool Close()
 		{
 			return base.Close();

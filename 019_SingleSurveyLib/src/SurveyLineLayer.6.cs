@@ -7,12 +7,9 @@ using WindowsAPI;
 using Collector;
 using HCollector.FunctionClass;
 using HCollector.Controls;
-using SCollector.DataFactory;
 using SCollector.FunctionClass;
 using HCollector.DataSturct;
-using Collector.ChartEntity;
 using SurveyLib;
-using Collector.ChartEvents;
 
 
 namespace SingleSurveyLib

@@ -136,7 +136,7 @@ namespace FSurveyLib
 					}
 					// Progress reports lines loaded so far against all .mea files found, so the
 					// count can finish below the total.
-					al?.Invoke(m_Lines.Count, list.Length);
+					OnLoadingFile?.Invoke(m_Lines.Count, list.Length);
 					fSurveyFile.Close();
 				}
 				// Files whose base name matches no loaded line's file name are reported as
@@ -164,7 +164,7 @@ namespace FSurveyLib
 					}
 					if (list2.Count > 0)
 					{
-						am?.Invoke(list2);
+						OnLoadingFileErr?.Invoke(list2);
 					}
 				}
 				// The last loaded line becomes current and its saved parameters replace the task's
@@ -249,7 +249,7 @@ namespace FSurveyLib
 							}
 						}
 					}
-					al?.Invoke(m_Lines.Count, list.Count);
+					OnLoadingFile?.Invoke(m_Lines.Count, list.Count);
 					fSurveyFile.Close();
 				}
 				if (Lines.Length < list.Count)
@@ -279,7 +279,7 @@ namespace FSurveyLib
 					}
 					if (list2.Count > 0)
 					{
-						am?.Invoke(list2);
+						OnLoadingFileErr?.Invoke(list2);
 					}
 				}
 				if (Lines.Length != 0)

@@ -37,9 +37,9 @@ namespace FSurveyLib
             bool hasVtg = false;
             bool hasHdt = false;
 
-            if (((ADPDS_Fix_Header)adp).Sections != null)
+            if (adp.Header.Sections != null)
             {
-                short[] sections = ((ADPDS_Fix_Header)adp).Sections;
+                short[] sections = adp.Header.Sections;
 
                 for (int y = 0; y < sections.Length; y++)
                 {
@@ -137,9 +137,9 @@ namespace FSurveyLib
 
             var sectionOffsetsFixed = new List<short>();
 
-            if (((ADPDS_Fix_Header)adp).Sections != null)
+            if (adp.Header.Sections != null)
             {
-                sectionOffsetsFixed.AddRange(((ADPDS_Fix_Header)adp).Sections.Select(s => (short)(s + insertedOffsetBytes)));
+                sectionOffsetsFixed.AddRange(adp.Header.Sections.Select(s => (short)(s + insertedOffsetBytes)));
             }
 
             // New sections go after the original payload, which now ends at byteCount plus the
@@ -202,7 +202,7 @@ namespace FSurveyLib
                 return ensemble;
             }
 
-            if (((ADPDS_Fix_Header)adp).Sections == null)
+            if (adp.Header.Sections == null)
             {
                 return ensemble;
             }
@@ -244,7 +244,7 @@ namespace FSurveyLib
                     heading));
 
             byte[] payload = Encoding.UTF8.GetBytes(nmea);
-            short[] sections = ((ADPDS_Fix_Header)adp).Sections;
+            short[] sections = adp.Header.Sections;
 
             for (int y = 0; y < sections.Length; y++)
             {

@@ -546,7 +546,7 @@ namespace FSurveyLib
                         // the backup values. Any other version keeps the task defaults.
                         if (IFlowSys.IFowTask.PgmVersion == "FS0B")
                         {
-                            if (IFlowSys.IFowTask.ReadLineParaSet(line.FileName, IFlowSys.CurProjectPath, ref tempSet, ref tempOffset, ref tempBackEA))//读取测线的参数
+                            if (IFlowSys.IFowTask.ReadLineParaSet(line.FileName, IFlowSys.CurProjectPath, out tempSet, out tempOffset, out tempBackEA))//读取测线的参数
                             {
                                 line.BackPara = (ParaSet)tempSet.Clone();
                                 line.BackGPSOffset = (GPSPositionOffset)tempOffset.Clone();
@@ -555,7 +555,7 @@ namespace FSurveyLib
                         }
                         else if (IFlowSys.IFowTask.PgmVersion == "FS0C")
                         {
-                            if (IFlowSys.IFowTask.ReadLineParaSet1(line.FileName, IFlowSys.CurProjectPath, ref tempSet, ref tempOffset, ref tempBackEA))//读取测线的参数
+                            if (IFlowSys.IFowTask.ReadLineParaSet1(line.FileName, IFlowSys.CurProjectPath, out tempSet, out tempOffset, out tempBackEA))//读取测线的参数
                             {
                                 line.BackPara = (ParaSet)tempSet.Clone();
                                 line.BackGPSOffset = (GPSPositionOffset)tempOffset.Clone();
@@ -564,7 +564,7 @@ namespace FSurveyLib
                         }
                         else if (IFlowSys.IFowTask.PgmVersion == "FS0D")
                         {
-                            if (IFlowSys.IFowTask.ReadLineParaSet1(line.FileName, IFlowSys.CurProjectPath, ref tempSet, ref tempOffset, ref tempBackEA))//读取测线的参数
+                            if (IFlowSys.IFowTask.ReadLineParaSet1(line.FileName, IFlowSys.CurProjectPath, out tempSet, out tempOffset, out tempBackEA))//读取测线的参数
                             {
                                 line.CurParaSet = (ParaSet)tempSet.Clone();
                                 line.BackPara = (ParaSet)tempSet.Clone();

@@ -312,7 +312,7 @@ namespace FSurveyLib
 
                         if (IFlowSys.IFowTask.PgmVersion == "VER2")
                         {
-                            if (IFlowSys.IFowTask.ReadLineParaSet(line.FileName, FCollector.DataStruct.IFlowSys.CurProjectPath, ref pubPara, ref gPSPositionOffset, ref fprog) == true)
+                            if (IFlowSys.IFowTask.ReadLineParaSet(line.FileName, FCollector.DataStruct.IFlowSys.CurProjectPath, out pubPara, out gPSPositionOffset, out fprog) == true)
                             {
                                 line.BackPara = (ParaSet)pubPara.Clone();
                                 line.BackGPSOffset = (GPSPositionOffset)gPSPositionOffset.Clone();
@@ -321,8 +321,8 @@ namespace FSurveyLib
                         }
                         else if (IFlowSys.IFowTask.PgmVersion == "VER21")
                         {
-                            if (IFlowSys.IFowTask.ReadLineParaSet1(line.FileName, FCollector.DataStruct.IFlowSys.CurProjectPath, ref pubPara,
-                                ref gPSPositionOffset, ref fprog) == true)
+                            if (IFlowSys.IFowTask.ReadLineParaSet1(line.FileName, FCollector.DataStruct.IFlowSys.CurProjectPath, out pubPara,
+                                out gPSPositionOffset, out fprog) == true)
                             {
                                 line.BackPara = (ParaSet)pubPara.Clone();
                                 line.BackGPSOffset = (GPSPositionOffset)gPSPositionOffset.Clone();
@@ -332,7 +332,7 @@ namespace FSurveyLib
                         else if (IFlowSys.IFowTask.PgmVersion == "VER22")
                         {
                             List<VerParam> VerParams = new List<VerParam>();
-                            if (IFlowSys.IFowTask.ReadVerLineParaSet(line.FileName, FCollector.DataStruct.IFlowSys.CurProjectPath, ref pubPara, ref gPSPositionOffset, ref fprog, ref VerParams) == true)
+                            if (IFlowSys.IFowTask.ReadVerLineParaSet(line.FileName, FCollector.DataStruct.IFlowSys.CurProjectPath, out pubPara, out gPSPositionOffset, out fprog, out VerParams) == true)
                             {
                                 if (VerParams.Count <= 0)
                                 {
@@ -390,7 +390,7 @@ namespace FSurveyLib
                             }
                         }
                     }
-                    al?.Invoke(m_Lines.Count, verFiles.Length);
+                    OnLoadingFile?.Invoke(m_Lines.Count, verFiles.Length);
                     sf.Close();
                 }
 
@@ -418,7 +418,7 @@ namespace FSurveyLib
                     }
                     if (temp.Count > 0)
                     {
-                        am?.Invoke(temp);
+                        OnLoadingFileErr?.Invoke(temp);
                     }
                 }
                 // 读取最后一条数据

@@ -42,7 +42,7 @@ namespace FSurveyLib
                     list = firstFlow.GetRange(start1, arrayNum);
                 }
 
-                SetADPData(flowInfo, ADPInfoCaculate(list.Select(x => x.OriADPData).ToList()));
+                SetOriADPData(flowInfo, ADPInfoCaculate(list.Select(x => x.OriADPData).ToList()));
                 fSurveyLine.iFlowRecordList.Add(flowInfo);
                 start1 += arrayNum;
             }
@@ -56,8 +56,8 @@ namespace FSurveyLib
 
             // Reads the last element, so an empty record list at this point throws; this happens
             // when the line had no records on entry.
-            SyncRecordArrays(fSurveyLine, fSurveyLine.iFlowRecordList[fSurveyLine.iFlowRecordList.Count - 1]);
-            SetStatistics(fSurveyLine, CalculateLineDataStatistics(fSurveyLine), false);
+            SetCurIflowInfo(fSurveyLine, fSurveyLine.iFlowRecordList[fSurveyLine.iFlowRecordList.Count - 1]);
+            UpdateSummaryResult(fSurveyLine, GetCurIflowInfo(fSurveyLine), false);
         }
 
         /// <summary>
@@ -106,7 +106,7 @@ namespace FSurveyLib
                     // Cloning the first record keeps its header fields; only the ADP data is
                     // replaced by the average.
                     var record = (iFlowInfo)iFlowInfos[0].Clone();
-                    SetADPData(record, ADPInfoCaculate(iFlowInfos.Select(x => x.OriADPData).ToList()));
+                    SetOriADPData(record, ADPInfoCaculate(iFlowInfos.Select(x => x.OriADPData).ToList()));
                     // The shared Dadcp setting must be set before GetIFlowData and GetVerticalVel,
                     // which read it from ParaSet, so each vertical is computed with its own
                     // transducer depth.

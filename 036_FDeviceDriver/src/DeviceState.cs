@@ -220,6 +220,14 @@ namespace FDeviceDriver
         /// This is the final member. New states appended after it leave every existing value
         /// unchanged.
         /// </summary>
-        QFlow
+        QFlow,
+        /// <summary>
+        /// 文件重定向中
+        /// </summary>
+        Disk_FileRedirecting,
+        /// <summary>
+        /// 文件物理转存中
+        /// </summary>
+        Disk_FilePhysicalDumping
     }
 }

@@ -129,12 +129,12 @@ namespace PlanLine
             }
             // This reads indices 0 and 1 of BaseLines. It expects ResetBaseCoord to have put at
             // least two points in; with fewer, the index throws.
-            double dist = HCollector.DataSturct.TalsaTecSys.CurrentCoord.Distance(
+            double dist = HCollector.DataSturct.HiMaxSys.CurrentCoord.Distance(
                ((PointXY[])line.BaseLines)[0].dNorth,
                ((PointXY[])line.BaseLines)[0].dEast,
                ((PointXY[])line.BaseLines)[1].dNorth,
                ((PointXY[])line.BaseLines)[1].dEast);
-            double ang = HCollector.DataSturct.TalsaTecSys.CurrentCoord.Azimuth(
+            double ang = HCollector.DataSturct.HiMaxSys.CurrentCoord.Azimuth(
                ((PointXY[])line.BaseLines)[0].dNorth,
                ((PointXY[])line.BaseLines)[0].dEast,
                ((PointXY[])line.BaseLines)[1].dNorth,
@@ -145,8 +145,8 @@ namespace PlanLine
             // BaseLines holds latitude/longitude in dNorth/dEast. The points are projected to grid
             // coordinates before any metric offset is applied, and the results are converted back
             // by xytoBL below.
-            HCollector.DataSturct.TalsaTecSys.CurrentCoord.BLtoxy(((PointXY[])line.BaseLines)[0].dNorth, ((PointXY[])line.BaseLines)[0].dEast, ref p1.dNorth, ref p1.dEast);
-            HCollector.DataSturct.TalsaTecSys.CurrentCoord.BLtoxy(((PointXY[])line.BaseLines)[1].dNorth, ((PointXY[])line.BaseLines)[1].dEast, ref p2.dNorth, ref p2.dEast);
+            HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(((PointXY[])line.BaseLines)[0].dNorth, ((PointXY[])line.BaseLines)[0].dEast, ref p1.dNorth, ref p1.dEast);
+            HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(((PointXY[])line.BaseLines)[1].dNorth, ((PointXY[])line.BaseLines)[1].dEast, ref p2.dNorth, ref p2.dEast);
             // Offsets the start point sideways from the line's bearing, by 0.1 of the segment
             // length. The form (N - k·d·sin a, E + k·d·cos a) is perpendicular to the azimuth.
             // Example: d = 100 m and a = 90° give p10 = (N1 - 10, E1).
@@ -155,8 +155,8 @@ namespace PlanLine
             // segment is not parallel to the first one. For d = 100 m and a = 90°, p15 = (N2 - 20,
             // E2).
             PointXY p15 = new PointXY(p2.dNorth - 0.2 * dist * Math.Sin(ang / 180 * Math.PI), p2.dEast + 0.2 * dist * Math.Cos(ang / 180 * Math.PI));
-            HCollector.DataSturct.TalsaTecSys.CurrentCoord.xytoBL(p10.dNorth, p10.dEast, ref p1.dNorth, ref p1.dEast);
-            HCollector.DataSturct.TalsaTecSys.CurrentCoord.xytoBL(p15.dNorth, p15.dEast, ref p2.dNorth, ref p2.dEast);
+            HCollector.DataSturct.HiMaxSys.CurrentCoord.xytoBL(p10.dNorth, p10.dEast, ref p1.dNorth, ref p1.dEast);
+            HCollector.DataSturct.HiMaxSys.CurrentCoord.xytoBL(p15.dNorth, p15.dEast, ref p2.dNorth, ref p2.dEast);
 
             // The four points are the two original ones followed by the two derived ones, in that
             // order.
@@ -192,19 +192,19 @@ namespace PlanLine
             try
             {
                 PointXY p = new PointXY();
-                HCollector.DataSturct.TalsaTecSys.CurrentCoord.BLtoxy(line.FirstLineEndCoord.dNorth, line.FirstLineEndCoord.dEast, ref p.dNorth, ref p.dEast);
+                HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(line.FirstLineEndCoord.dNorth, line.FirstLineEndCoord.dEast, ref p.dNorth, ref p.dEast);
                 // The decimal cast or the NumericUpDown range (±999999999) can throw on
                 // out-of-range or NaN values. The catch logs the error, and the remaining fields
                 // keep their earlier values.
                 nudFirstLineEndN.Value = (decimal)p.dNorth;
                 nudFirstLineEndE.Value = (decimal)p.dEast;
-                HCollector.DataSturct.TalsaTecSys.CurrentCoord.BLtoxy(line.FirstLineStartCoord.dNorth, line.FirstLineStartCoord.dEast, ref p.dNorth, ref p.dEast);
+                HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(line.FirstLineStartCoord.dNorth, line.FirstLineStartCoord.dEast, ref p.dNorth, ref p.dEast);
                 nudFirstLineStartN.Value = (decimal)p.dNorth;
                 nudFirstLineStartE.Value = (decimal)p.dEast;
-                HCollector.DataSturct.TalsaTecSys.CurrentCoord.BLtoxy(line.LastLineStartCoord.dNorth, line.LastLineStartCoord.dEast, ref p.dNorth, ref p.dEast);
+                HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(line.LastLineStartCoord.dNorth, line.LastLineStartCoord.dEast, ref p.dNorth, ref p.dEast);
                 nudLastLineStartN.Value = (decimal)p.dNorth;
                 nudLastLineStartE.Value = (decimal)p.dEast;
-                HCollector.DataSturct.TalsaTecSys.CurrentCoord.BLtoxy(line.LastLineEndCoord.dNorth, line.LastLineEndCoord.dEast, ref p.dNorth, ref p.dEast);
+                HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(line.LastLineEndCoord.dNorth, line.LastLineEndCoord.dEast, ref p.dNorth, ref p.dEast);
                 nudLastLineEndN.Value = (decimal)p.dNorth;
                 nudLastLineEndE.Value = (decimal)p.dEast;
             }
@@ -264,12 +264,12 @@ namespace PlanLine
             pn.dNorth = (double)this.nudFirstLineStartN.Value;
             // Grid north/east entries are converted to latitude/longitude, so base points are
             // always stored as B/L whichever mode was used for input.
-            HCollector.DataSturct.TalsaTecSys.CurrentCoord.xytoBL(pn.dNorth, pn.dEast, ref pn.dNorth, ref pn.dEast);
+            HCollector.DataSturct.HiMaxSys.CurrentCoord.xytoBL(pn.dNorth, pn.dEast, ref pn.dNorth, ref pn.dEast);
             baseline.AddBasePoint(pn);
 
             pn.dEast = (double)this.nudFirstLineEndE.Value;
             pn.dNorth = (double)this.nudFirstLineEndN.Value;
-            HCollector.DataSturct.TalsaTecSys.CurrentCoord.xytoBL(pn.dNorth, pn.dEast, ref pn.dNorth, ref pn.dEast);
+            HCollector.DataSturct.HiMaxSys.CurrentCoord.xytoBL(pn.dNorth, pn.dEast, ref pn.dNorth, ref pn.dEast);
             baseline.AddBasePoint(pn);
 
             if (CreateNewLine)
@@ -279,12 +279,12 @@ namespace PlanLine
 
             pn.dEast = (double)this.nudLastLineStartE.Value;
             pn.dNorth = (double)this.nudLastLineStartN.Value;
-            HCollector.DataSturct.TalsaTecSys.CurrentCoord.xytoBL(pn.dNorth, pn.dEast, ref pn.dNorth, ref pn.dEast);
+            HCollector.DataSturct.HiMaxSys.CurrentCoord.xytoBL(pn.dNorth, pn.dEast, ref pn.dNorth, ref pn.dEast);
             baseline.AddBasePoint(pn);
 
             pn.dEast = (double)this.nudLastLineEndE.Value;
             pn.dNorth = (double)this.nudLastLineEndN.Value;
-            HCollector.DataSturct.TalsaTecSys.CurrentCoord.xytoBL(pn.dNorth, pn.dEast, ref pn.dNorth, ref pn.dEast);
+            HCollector.DataSturct.HiMaxSys.CurrentCoord.xytoBL(pn.dNorth, pn.dEast, ref pn.dNorth, ref pn.dEast);
             baseline.AddBasePoint(pn);
         }
 
@@ -320,7 +320,7 @@ namespace PlanLine
                     PointXY p = new PointXY();
                     // Only the first selected library point is used. Its grid coordinates are
                     // converted to B/L so they match the format of the stored base points.
-                    HCollector.DataSturct.TalsaTecSys.CurrentCoord.xytoBL(data[0].Coord.dNorth, data[0].Coord.dEast, ref p.dNorth, ref p.dEast);
+                    HCollector.DataSturct.HiMaxSys.CurrentCoord.xytoBL(data[0].Coord.dNorth, data[0].Coord.dEast, ref p.dNorth, ref p.dEast);
                     this.AddPoint(p);
                 }
             }

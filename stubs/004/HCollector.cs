@@ -48,7 +48,7 @@ namespace HCollector.DataSturct
     /// The licence dongle. No dongle is to be had here, so every check answers "no licence" and the
     /// limits are zero; no key is made.
     /// </summary>
-    public partial class SoftDog
+    public partial class DogControl
     {
         public int DogNumber { get { return 0; } }
 
@@ -63,7 +63,7 @@ namespace HCollector.DataSturct
 
     public partial class HiMaxSys
     {
-        public static SoftDog CurrentDog = new SoftDog();
+        public static DogControl CurrentDog = new DogControl();
     }
 }
 
@@ -270,6 +270,66 @@ namespace HCollector.Controls
             List<CoordLib> data = new List<CoordLib>();
             foreach (ListViewItem item in list.CheckedItems) data.Add((CoordLib)item.Tag);
             CoordData = data.ToArray();
+        }
+    }
+}
+
+namespace HCollector.DataSturct
+{
+    /// <summary>Lowest fix quality at which a record is taken. Any, Differential and Fixed are the
+    /// names other screens use for Single, Diff and RTK.</summary>
+    public enum RecordLimit { Single, Diff, RTK, Float, Any = Single, Differential = Diff, Fixed = RTK }
+
+    /// <summary>How record marks are spaced.</summary>
+    public enum MarkInterval { TimeSpace, DistSpace, Manual }
+
+    /// <summary>The survey recording conditions of a project.</summary>
+    public partial class RecordConditions
+    {
+        public RecordLimit Limit = RecordLimit.Single;
+        public MarkInterval Interval = MarkInterval.TimeSpace;
+        public bool IsReturnMarkData;
+        /// <summary>Seconds between marks.</summary>
+        public double TimeInterval = 10;
+        /// <summary>Metres between marks.</summary>
+        public double DistanceInterval = 10;
+        /// <summary>Position delay, milliseconds.</summary>
+        public int PositionDelay;
+        /// <summary>Largest record file, MB.</summary>
+        public int FileMaxSize = 100;
+    }
+}
+
+namespace HCollector.FunctionClass
+{
+    public partial class HiMaxTask
+    {
+        public HCollector.DataSturct.RecordConditions RecordParam = new HCollector.DataSturct.RecordConditions();
+    }
+}
+
+namespace HCollector.Controls
+{
+    using System.Drawing;
+
+    /// <summary>The balloon frame: AnchorPoint is the screen point it points at.</summary>
+    public partial class BalloonWindow
+    {
+        public Point AnchorPoint { get; set; }
+
+        /// <summary>Shows the window at a screen point, on top when topMost is set.</summary>
+        public void ShowBalloon(Point anchor, bool topMost)
+        {
+            AnchorPoint = anchor;
+            StartPosition = System.Windows.Forms.FormStartPosition.Manual;
+            Location = anchor;
+            TopMost = topMost;
+            Show();
+        }
+
+        public void Show(Point anchor, bool topMost)
+        {
+            ShowBalloon(anchor, topMost);
         }
     }
 }

@@ -297,6 +297,7 @@ namespace QUADATIA.CommunicationLibrary
         NOFIX = NONE, Angle = FIXED, FLOATRTK = FLOAT, PPS_FAILED = NONE, PPS_STAND_ALONE = SINGLE,
         PPS_DIFFERENTIAL = PSRDIFF, PPS_RTK = FIXED, PPS_FLOAT_RTK = FLOAT,
         Invalid = NONE, Single = SINGLE, Differential = PSRDIFF, Waas = WAAS, Fixed = FIXED, Float = FLOAT,
+        DGps = PSRDIFF, Unknown = UNKNOWN, Rtk_Fixed = FIXED, Rtk_Float = FLOAT, PPP = PPPFLOAT, PPP_Fixed = PPPFIXED,
     }
 
     public partial class BLH

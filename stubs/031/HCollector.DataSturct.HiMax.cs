@@ -40,6 +40,7 @@ namespace HCollector.DataSturct
         多频测深侧扫,
         测深侧扫,
         水深,
-        异常
+        异常,
+        主题办公地理信息系统,
     }
 }

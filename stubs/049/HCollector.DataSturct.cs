@@ -90,7 +90,10 @@ namespace HCollector.DataSturct
             Float = 5,
             Estimated = 6,
             Manual = 7,
-            Simulation = 8
+            Simulation = 8,
+            PPP_FLOAT = 9,
+            PPP_Fixed = 10,
+            None = Invalid, Single = Autonomous, DGps = Differential, Rtk_Fixed = Fixed, Rtk_Float = Float
         }
     }
 

@@ -7,6 +7,7 @@ using WeifenLuo.WinFormsUI.Docking;
 using HCollector.DataSturct;
 using Survey.Properties;
 using HCollector;
+using FCollector.DataStruct;
 
 namespace Survey.Controls
 {

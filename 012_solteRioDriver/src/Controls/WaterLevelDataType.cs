@@ -6,5 +6,6 @@ namespace solteRioDriver.Controls
     public enum WaterLevelDataType
     {
         WFH2A,
+        H_Info = WFH2A,
     }
 }

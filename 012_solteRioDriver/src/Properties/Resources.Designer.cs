@@ -286,5 +286,13 @@ namespace solteRioDriver.Properties
                 return ResourceManager.GetString("strTimeCalibrate", resourceCulture);
             }
         }
+
+        public static string strSendCmd
+        {
+            get
+            {
+                return ResourceManager.GetString("strSendCmd", resourceCulture);
+            }
+        }
     }
 }

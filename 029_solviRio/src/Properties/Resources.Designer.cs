@@ -825,5 +825,146 @@ namespace solviRio.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+            /// <summary>
+        ///   Looks up a localized string similar to Output failed.
+        /// </summary>
+        public static string OutputFailed {
+            get {
+                return ResourceManager.GetString("OutputFailed", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Output succeeded.
+        /// </summary>
+        public static string OutputSucceeded {
+            get {
+                return ResourceManager.GetString("OutputSucceeded", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Paste failed.
+        /// </summary>
+        public static string PasteFailed {
+            get {
+                return ResourceManager.GetString("PasteFailed", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Select a column first.
+        /// </summary>
+        public static string PasteSelectColumnFirst {
+            get {
+                return ResourceManager.GetString("PasteSelectColumnFirst", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Paste succeeded.
+        /// </summary>
+        public static string PasteSucceeded {
+            get {
+                return ResourceManager.GetString("PasteSucceeded", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to QTpH2_XLSXException {0}.
+        /// </summary>
+        public static string QTpH2_XLSXException {
+            get {
+                return ResourceManager.GetString("QTpH2_XLSXException", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to QTpH_XLSXErrorTitle.
+        /// </summary>
+        public static string QTpH_XLSXErrorTitle {
+            get {
+                return ResourceManager.GetString("QTpH_XLSXErrorTitle", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to QTpH_XLSXReadException {0}.
+        /// </summary>
+        public static string QTpH_XLSXReadException {
+            get {
+                return ResourceManager.GetString("QTpH_XLSXReadException", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Flow velocity contour.
+        /// </summary>
+        public static string StrFlowVelocityContour {
+            get {
+                return ResourceManager.GetString("StrFlowVelocityContour", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to 0.00.
+        /// </summary>
+        public static string strDataFormat {
+            get {
+                return ResourceManager.GetString("strDataFormat", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to m.
+        /// </summary>
+        public static string strDefaultHRuler {
+            get {
+                return ResourceManager.GetString("strDefaultHRuler", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to m.
+        /// </summary>
+        public static string strDefaultVRuler {
+            get {
+                return ResourceManager.GetString("strDefaultVRuler", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Echo.
+        /// </summary>
+        public static string strEchoFormName {
+            get {
+                return ResourceManager.GetString("strEchoFormName", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to hBinary (*.hbf)|*.hbf|All files (*.*)|*.*.
+        /// </summary>
+        public static string strSurveyLineToBeFile {
+            get {
+                return ResourceManager.GetString("strSurveyLineToBeFile", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to 0.00.
+        /// </summary>
+        public static string strToolingMsg1 {
+            get {
+                return ResourceManager.GetString("strToolingMsg1", resourceCulture);
+            }
+        }
+
+        public static System.Drawing.Bitmap bt_Down {
+            get {
+                object obj = ResourceManager.GetObject("bt_Down", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }

@@ -25,7 +25,39 @@ namespace FCollector.Controls
         /// <summary>
         /// 横轴往左递增
         /// </summary>
-        MathR
+        MathR,
+        // names the callers use
+        UserCoord,
+        Linear,
+        Vector360,
+        Rule,
+        Relative,
+        LeftTop,
+        RightTop,
+        LeftBottom,
+        VERTICAL,
+        NORMAL_RIGHT_DOWN,
+        Plotline,
+        MinToMax,
+        MaxToMin,
+        Origin,
+        RightBottom,
+        COORD_CUSTOM,
+        ANGLE,
+        原点,
+        UserDef,
+        Virtual,
+        DirectMode,
+        Default,
+        Pixel,
+        Normal,
+        VelNormal,
+        Edge,
+        VelEdge,
+        DOWN,
+        UP,
+        DOWN_MIRROR,
+        UP_MIRROR
     }
 
     public enum DisplayModeType
@@ -33,7 +65,12 @@ namespace FCollector.Controls
         Linear,
         Histogram,
         LinearAndHistogram,
-        AreaChart
+        AreaChart,
+        // names the callers use
+        Line,
+        Other,
+        SymbolLine,
+        DisplayLine
     }
 
     public enum OperationModeType
@@ -43,7 +80,24 @@ namespace FCollector.Controls
         Pan,
         ZoomH,
         ZoomV,
-        ZoomBoth
+        ZoomBoth,
+        // names the callers use
+        ZoomIn,
+        RotationMove,
+        MouseRegionParameter,
+        Normal,
+        VERTICAL,
+        拖拽,
+        Edit,
+        RectZoom,
+        Zoom,
+        Select,
+        ReSizeMode,
+        // names the callers use
+        MeasureMode,
+        Show,
+        ToolTip,
+        Cursor
     }
 
     public enum HRulerType
@@ -51,7 +105,26 @@ namespace FCollector.Controls
         None,
         Top,
         Bottom,
-        Both
+        Both,
+        // names the callers use
+        Decimal,
+        Attatch,
+        MeasureRuler,
+        TopoutByLineUnit,
+        ScaleA,
+        UP,
+        数值,
+        OnBotton,
+        HORIZ_ON,
+        Strip,
+        Center,
+        BOTH,
+        RulerBottom,
+        Down,
+        Horizonal,
+        // names the callers use
+        Position2,
+        Time
     }
 
     public enum VRulerType
@@ -59,7 +132,23 @@ namespace FCollector.Controls
         None,
         Left,
         Right,
-        Both
+        Both,
+        // names the callers use
+        Decimal,
+        Full,
+        Attatch,
+        MeasureRuler,
+        Fliperight,
+        RIGHT,
+        数值,
+        OnLeft,
+        VERT_ON_RIGHT,
+        BOTH,
+        RulerLeft,
+        Vertical,
+        // names the callers use
+        Position1,
+        Local
     }
 
     public enum MarkType

@@ -37,6 +37,19 @@ namespace FCollector.DataStruct
         /// <summary>
         /// 10MHz
         /// </summary>
-        Sys10M = 0x07
+        Sys10M = 0x07,
+        // names the callers use
+        平台,
+        f_300k,
+        f_1200k,
+        f_600k,
+        f_2400k,
+        f_500k,
+        Type250K,
+        Type500K,
+        Type750K,
+        Type1000K,
+        Type1500K,
+        Type2000K
     }
 }

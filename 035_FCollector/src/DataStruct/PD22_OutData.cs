@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
+using cJxwT5Abi5ieaPFhYb;
 
 namespace FCollector.DataStruct;
 

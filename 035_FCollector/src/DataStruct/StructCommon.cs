@@ -41,7 +41,17 @@ namespace FCollector.DataStruct
         /// <summary>
         /// 外部HDT
         /// </summary>
-        OuterHDT = 107
+        OuterHDT = 107,
+        // names the callers use
+        BPG,
+        GGA,
+        GNHDT,
+        VTG,
+        GNVTG,
+        GNGGA,
+        HDT,
+        UNKNOWN,
+        GPSVTG
     }
 
     /// <summary>
@@ -68,7 +78,12 @@ namespace FCollector.DataStruct
         /// <summary>
         /// 外置双天线GNSS航向
         /// </summary>
-        OuterDSP = 4
+        OuterDSP = 4,
+        // names the callers use
+        Magnetic,
+        True,
+        seabird,
+        bits
     }
 
     /// <summary>
@@ -88,7 +103,18 @@ namespace FCollector.DataStruct
         Estimating = 0x06,
         Manual = 0x07,
         Analog = 0x08,
-        Difference_WAAS = 0x09
+        Difference_WAAS = 0x09,
+        // names the callers use
+        G_INIT,
+        G_1,
+        G_2,
+        G_3,
+        G_4,
+        G_5,
+        G_E,
+        G_M,
+        G_S,
+        G_9
     }
 
     /// <summary>
@@ -313,7 +339,20 @@ namespace FCollector.DataStruct
     {
         Point = 0x00,
         Polyline = 0x01,
-        Histogram = 0x02
+        Histogram = 0x02,
+        // names the callers use
+        Line,
+        Default,
+        XYData,
+        Dot,
+        Contour,
+        AUTO_COLOR,
+        线图,
+        Cloud,
+        Plot,
+        Color,
+        // names the callers use
+        XY
     }
 
     public enum PrintContentLayout
@@ -333,7 +372,9 @@ namespace FCollector.DataStruct
         TRDI = 0x00,
         Ver = 0x01,
         Ver4 = 0x02,
-        Ver5 = 0x03
+        Ver5 = 0x03,
+        // names the callers use
+        CHANNEL
     }
 
     /// <summary>

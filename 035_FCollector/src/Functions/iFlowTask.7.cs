@@ -241,61 +241,61 @@ namespace FCollector.Functions
                 // Every key for a line goes into its own section named LOAD_ plus the line name,
                 // so saving a line again overwrites that line's keys.
                 string section = "LOAD_" + linename;
-                cfg.WriteToIni(section, "CFG_FILE", linename);//用于换船加载,其他情况查找该CFG值变为Load_
+                cfg.INIWriteValue(section, "CFG_FILE", linename);//用于换船加载,其他情况查找该CFG值变为Load_
 
-                cfg.WriteToIni(section, "B_Reference", para.Reference.ToString());
-                cfg.WriteToIni(section, "B_GPSoffset", para.GPSoffset.ToString());
-                cfg.WriteToIni(section, "B_Topmethod", para.Topmethod.ToString());
-                cfg.WriteToIni(section, "B_Btmmethod", para.Btmmethod.ToString());
-                cfg.WriteToIni(section, "B_CoeffTop", para.CoeffTop.ToString());
-                cfg.WriteToIni(section, "B_CoeffBtm", para.CoeffBtm.ToString());
+                cfg.INIWriteValue(section, "B_Reference", para.Reference.ToString());
+                cfg.INIWriteValue(section, "B_GPSoffset", para.GPSoffset.ToString());
+                cfg.INIWriteValue(section, "B_Topmethod", para.Topmethod.ToString());
+                cfg.INIWriteValue(section, "B_Btmmethod", para.Btmmethod.ToString());
+                cfg.INIWriteValue(section, "B_CoeffTop", para.CoeffTop.ToString());
+                cfg.INIWriteValue(section, "B_CoeffBtm", para.CoeffBtm.ToString());
 
-                cfg.WriteToIni(section, "B_Sectarea", para.Sectarea.ToString());
-                cfg.WriteToIni(section, "B_Angle", para.Angle.ToString());
-                cfg.WriteToIni(section, "B_Deltopcell", para.Deltopcell.ToString());
-                cfg.WriteToIni(section, "B_Delbtmcell", para.Delbtmcell.ToString());
-                cfg.WriteToIni(section, "B_Badline", para.Badline.ToString());
-                cfg.WriteToIni(section, "B_Weighdepth", para.Weighdepth.ToString());
-                cfg.WriteToIni(section, "B_Depthfilter", para.Depthfilter.ToString());
+                cfg.INIWriteValue(section, "B_Sectarea", para.Sectarea.ToString());
+                cfg.INIWriteValue(section, "B_Angle", para.Angle.ToString());
+                cfg.INIWriteValue(section, "B_Deltopcell", para.Deltopcell.ToString());
+                cfg.INIWriteValue(section, "B_Delbtmcell", para.Delbtmcell.ToString());
+                cfg.INIWriteValue(section, "B_Badline", para.Badline.ToString());
+                cfg.INIWriteValue(section, "B_Weighdepth", para.Weighdepth.ToString());
+                cfg.INIWriteValue(section, "B_Depthfilter", para.Depthfilter.ToString());
                 // Depth compensation, smoothing and the estimate value come from the global task's
                 // state, not from para, so they reflect the current screen settings at save time.
-                cfg.WriteToIni(section, "B_WaterDepthCompensate", IFlowSys.IFowTask.meaScreenConfig.Compensation.ToString());
-                cfg.WriteToIni(section, "B_WaterDepthSmooth", IFlowSys.IFowTask.meaScreenConfig.WaterDepthSmooth.ToString());
-                cfg.WriteToIni(section, "B_Btmfltrdep", para.Btmfltrdep.ToString());
+                cfg.INIWriteValue(section, "B_WaterDepthCompensate", IFlowSys.IFowTask.meaScreenConfig.Compensation.ToString());
+                cfg.INIWriteValue(section, "B_WaterDepthSmooth", IFlowSys.IFowTask.meaScreenConfig.WaterDepthSmooth.ToString());
+                cfg.INIWriteValue(section, "B_Btmfltrdep", para.Btmfltrdep.ToString());
 
-                cfg.WriteToIni(section, "B_Boatthree", para.Boatthree.ToString());
-                cfg.WriteToIni(section, "B_Waterthree", para.Waterthree.ToString());
+                cfg.INIWriteValue(section, "B_Boatthree", para.Boatthree.ToString());
+                cfg.INIWriteValue(section, "B_Waterthree", para.Waterthree.ToString());
 
-                cfg.WriteToIni(section, "B_EstimateValue", IFlowSys.IFowTask.EstimateValue.ToString());
-                cfg.WriteToIni(section, "B_Boaterror", para.Boaterror.ToString());
-                cfg.WriteToIni(section, "B_Watererror", para.Watererror.ToString());
+                cfg.INIWriteValue(section, "B_EstimateValue", IFlowSys.IFowTask.EstimateValue.ToString());
+                cfg.INIWriteValue(section, "B_Boaterror", para.Boaterror.ToString());
+                cfg.INIWriteValue(section, "B_Watererror", para.Watererror.ToString());
 
-                cfg.WriteToIni(section, "B_Boatup", para.Boatup.ToString());
-                cfg.WriteToIni(section, "B_Waterup", para.Waterup.ToString());
+                cfg.INIWriteValue(section, "B_Boatup", para.Boatup.ToString());
+                cfg.INIWriteValue(section, "B_Waterup", para.Waterup.ToString());
 
-                cfg.WriteToIni(section, "B_Fishstr", para.Fishstr.ToString());
-                cfg.WriteToIni(section, "B_Sidenum", para.Sidenum.ToString());
-                cfg.WriteToIni(section, "B_Leftstart", para.Leftstart.ToString());
-                cfg.WriteToIni(section, "B_Gpsmethod", para.Gpsmethod.ToString());
-                cfg.WriteToIni(section, "B_ADCPThree", para.Dadcp.ToString());
+                cfg.INIWriteValue(section, "B_Fishstr", para.Fishstr.ToString());
+                cfg.INIWriteValue(section, "B_Sidenum", para.Sidenum.ToString());
+                cfg.INIWriteValue(section, "B_Leftstart", para.Leftstart.ToString());
+                cfg.INIWriteValue(section, "B_Gpsmethod", para.Gpsmethod.ToString());
+                cfg.INIWriteValue(section, "B_ADCPThree", para.Dadcp.ToString());
                 // Dist and Alpha must each have at least two elements; a shorter array throws and
                 // the method returns false after earlier keys were already written.
-                cfg.WriteToIni(section, "B_CalDist0", para.Dist[0].ToString());
+                cfg.INIWriteValue(section, "B_CalDist0", para.Dist[0].ToString());
 
-                cfg.WriteToIni(section, "B_CalDist1", para.Dist[1].ToString());
-                cfg.WriteToIni(section, "B_CalAngle0", para.Alpha[0].ToString());
-                cfg.WriteToIni(section, "B_CalAngle1", para.Alpha[1].ToString());
+                cfg.INIWriteValue(section, "B_CalDist1", para.Dist[1].ToString());
+                cfg.INIWriteValue(section, "B_CalAngle0", para.Alpha[0].ToString());
+                cfg.INIWriteValue(section, "B_CalAngle1", para.Alpha[1].ToString());
                 // B_GPSoffset is written a second time with the same value; the second write
                 // leaves the stored key unchanged.
-                cfg.WriteToIni(section, "B_GPSoffset", para.GPSoffset.ToString());
-                cfg.WriteToIni(section, "B_ExternalFlag", para.ExternalFlag.ToString());
-                cfg.WriteToIni(section, "B_KPFlag", para.KPFlag.ToString());
+                cfg.INIWriteValue(section, "B_GPSoffset", para.GPSoffset.ToString());
+                cfg.INIWriteValue(section, "B_ExternalFlag", para.ExternalFlag.ToString());
+                cfg.INIWriteValue(section, "B_KPFlag", para.KPFlag.ToString());
                 // The offset and angle values are written with ToString under the current culture,
                 // so the decimal separator follows the machine's regional settings.
-                cfg.WriteToIni(section, "GPS_x_offset", offset.x_offset.ToString());
-                cfg.WriteToIni(section, "GPS_y_offset", offset.y_offset.ToString());
-                cfg.WriteToIni(section, "GPS_angle", angle.ToString());
-                cfg.WriteToIni(section, "B_DepthFlag", para.DepthFlag.ToString());
+                cfg.INIWriteValue(section, "GPS_x_offset", offset.x_offset.ToString());
+                cfg.INIWriteValue(section, "GPS_y_offset", offset.y_offset.ToString());
+                cfg.INIWriteValue(section, "GPS_angle", angle.ToString());
+                cfg.INIWriteValue(section, "B_DepthFlag", para.DepthFlag.ToString());
 
             }
             catch

@@ -166,29 +166,29 @@ namespace PlanLine.Controls
             planLineCls = plc;
             DrawModel = plc.LineType;
             Init();
-            buttonCreate.BackColor = TalsaTecSys.themestyle.Button_backcolor;
-            buttonCreate.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
-            comboBoxMode.BackColor = TalsaTecSys.themestyle.Button_backcolor;
-            comboBoxMode.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
-            panel3.BackColor = TalsaTecSys.themestyle.Backgroudcolor;
-            panel3.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
-            panel1.BackColor = TalsaTecSys.themestyle.Backgroudcolor;
-            panel1.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
-            panelParam.BackColor = TalsaTecSys.themestyle.Backgroudcolor;
-            panelParam.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
-            buttonCreate.BackColor = TalsaTecSys.themestyle.Backgroudcolor;
-            buttonCreate.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
+            buttonCreate.BackColor = HiMaxSys.themestyle.Button_backcolor;
+            buttonCreate.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+            comboBoxMode.BackColor = HiMaxSys.themestyle.Button_backcolor;
+            comboBoxMode.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+            panel3.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+            panel3.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+            panel1.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+            panel1.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+            panelParam.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+            panelParam.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+            buttonCreate.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+            buttonCreate.ForeColor = HiMaxSys.themestyle.Text_forecolor;
             foreach (Control ctl in this.panel1.Controls)
             {
                 if (ctl is Button)
                 {
-                    ctl.BackColor = TalsaTecSys.themestyle.Button_backcolor;
-                    ctl.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
+                    ctl.BackColor = HiMaxSys.themestyle.Button_backcolor;
+                    ctl.ForeColor = HiMaxSys.themestyle.Text_forecolor;
                 }
                 else
                 {
-                    ctl.BackColor = TalsaTecSys.themestyle.Backgroudcolor;
-                    ctl.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
+                    ctl.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+                    ctl.ForeColor = HiMaxSys.themestyle.Text_forecolor;
                 }
             }
         }
@@ -237,8 +237,8 @@ namespace PlanLine.Controls
             lvItem = new ListViewItem(count.ToString());
             north = 0.0;
             east = 0.0;
-            TalsaTecSys.CurrentCoord.BLtoxy(point.dNorth, point.dEast, ref north, ref east);
-            lvItem.SubItems.AddRange(new string[] { north.ToString("N4"), east.ToString("N4"), point.dNorth.ToFormatCoord(TalsaTecSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true), point.dEast.ToFormatCoord(TalsaTecSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false) });
+            HiMaxSys.CurrentCoord.BLtoxy(point.dNorth, point.dEast, ref north, ref east);
+            lvItem.SubItems.AddRange(new string[] { north.ToString("N4"), east.ToString("N4"), point.dNorth.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true), point.dEast.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false) });
             lvItem.Tag = point;
             lvItem.Selected = true;
             listView1.Items.Add(lvItem);
@@ -268,8 +268,8 @@ namespace PlanLine.Controls
                 lvItem = new ListViewItem(num.ToString());
                 north = 0.0;
                 east = 0.0;
-                TalsaTecSys.CurrentCoord.BLtoxy(point.dNorth, point.dEast, ref north, ref east);
-                lvItem.SubItems.AddRange(new string[] { north.ToString("N4"), east.ToString("N4"), point.dNorth.ToFormatCoord(TalsaTecSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true), point.dEast.ToFormatCoord(TalsaTecSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false) });
+                HiMaxSys.CurrentCoord.BLtoxy(point.dNorth, point.dEast, ref north, ref east);
+                lvItem.SubItems.AddRange(new string[] { north.ToString("N4"), east.ToString("N4"), point.dNorth.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true), point.dEast.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false) });
                 lvItem.Tag = point;
                 lvItem.Selected = true;
                 listView1.Items.Add(lvItem);
@@ -331,7 +331,7 @@ namespace PlanLine.Controls
             east = 0.0;
             // The input form works in grid coordinates, so the stored geodetic point is projected
             // before showing it.
-            TalsaTecSys.CurrentCoord.BLtoxy(point.dNorth, point.dEast, ref north, ref east);
+            HiMaxSys.CurrentCoord.BLtoxy(point.dNorth, point.dEast, ref north, ref east);
             ip = new CoordInputForm(new PointXY(north, east));
             ip.AnchorPoint = listView1.PointToScreen(new Point(listView1.Width / 2, 0));
             if (ip.ShowDialog() == DialogResult.OK)
@@ -341,11 +341,11 @@ namespace PlanLine.Controls
                 h = 0.0;
                 // The edited grid point is converted back to latitude and longitude, which become
                 // the new Tag.
-                TalsaTecSys.CurrentCoord.xytoBL(pos.dNorth, pos.dEast, ref j, ref h);
+                HiMaxSys.CurrentCoord.xytoBL(pos.dNorth, pos.dEast, ref j, ref h);
                 lvItem.SubItems[1].Text = pos.dNorth.ToString("N4");
                 lvItem.SubItems[2].Text = pos.dEast.ToString("N4");
-                lvItem.SubItems[3].Text = j.ToFormatCoord(TalsaTecSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true);
-                lvItem.SubItems[4].Text = h.ToFormatCoord(TalsaTecSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false);
+                lvItem.SubItems[3].Text = j.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true);
+                lvItem.SubItems[4].Text = h.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false);
                 lvItem.Tag = new PointXY(j, h);
                 OnPointsChanged();
             }
@@ -399,9 +399,9 @@ namespace PlanLine.Controls
                 pos = ip.Pos;
                 north = 0.0;
                 east = 0.0;
-                TalsaTecSys.CurrentCoord.xytoBL(pos.dNorth, pos.dEast, ref north, ref east);
+                HiMaxSys.CurrentCoord.xytoBL(pos.dNorth, pos.dEast, ref north, ref east);
                 lvItem = new ListViewItem();
-                lvItem.SubItems.AddRange(new string[] { pos.dNorth.ToString("N4"), pos.dEast.ToString("N4"), north.ToFormatCoord(TalsaTecSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true), east.ToFormatCoord(TalsaTecSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false) });
+                lvItem.SubItems.AddRange(new string[] { pos.dNorth.ToString("N4"), pos.dEast.ToString("N4"), north.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true), east.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false) });
                 lvItem.Tag = new PointXY(north, east);
                 lvItem.Selected = true;
                 // The new point takes the selected row's position and pushes that row and all
@@ -470,10 +470,10 @@ namespace PlanLine.Controls
                 east = 0.0;
                 // Grid input is converted to latitude and longitude for storage; the grid values
                 // typed are shown as entered.
-                TalsaTecSys.CurrentCoord.xytoBL(pos.dNorth, pos.dEast, ref north, ref east);
+                HiMaxSys.CurrentCoord.xytoBL(pos.dNorth, pos.dEast, ref north, ref east);
                 count = listView1.Items.Count;
                 lvItem = new ListViewItem(count.ToString());
-                lvItem.SubItems.AddRange(new string[] { pos.dNorth.ToString("N4"), pos.dEast.ToString("N4"), north.ToFormatCoord(TalsaTecSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true), east.ToFormatCoord(TalsaTecSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false) });
+                lvItem.SubItems.AddRange(new string[] { pos.dNorth.ToString("N4"), pos.dEast.ToString("N4"), north.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true), east.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false) });
                 lvItem.Tag = new PointXY(north, east);
                 lvItem.Selected = true;
                 listView1.Items.Add(lvItem);
@@ -517,9 +517,9 @@ namespace PlanLine.Controls
                 {
                     // Library coordinates are grid values; they are converted to latitude and
                     // longitude for the row's Tag.
-                    TalsaTecSys.CurrentCoord.xytoBL(coordData[i].Coord.dNorth, coordData[i].Coord.dEast, ref point.dNorth, ref point.dEast);
+                    HiMaxSys.CurrentCoord.xytoBL(coordData[i].Coord.dNorth, coordData[i].Coord.dEast, ref point.dNorth, ref point.dEast);
                     ListViewItem lvItem = new ListViewItem((listView1.Items.Count).ToString());
-                    lvItem.SubItems.AddRange(new string[] { coordData[i].Coord.dNorth.ToString("N4"), coordData[i].Coord.dEast.ToString("N4"), point.dNorth.ToFormatCoord(TalsaTecSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true), point.dEast.ToFormatCoord(TalsaTecSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false) });
+                    lvItem.SubItems.AddRange(new string[] { coordData[i].Coord.dNorth.ToString("N4"), coordData[i].Coord.dEast.ToString("N4"), point.dNorth.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true), point.dEast.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false) });
                     lvItem.Tag = point;
                     lvItem.Selected = true;
                     listView1.Items.Add(lvItem);

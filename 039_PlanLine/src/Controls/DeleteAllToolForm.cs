@@ -35,22 +35,22 @@ namespace PlanLine.Controls
 
             // Theme colours are applied after InitializeComponent so they override the colours
             // loaded from resources.
-            this.BackColor = TalsaTecSys.themestyle.Backgroudcolor;
-            this.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
-            labelTitle.BackColor = TalsaTecSys.themestyle.Backgroudcolor;
-            labelTitle.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
-            linkLabelDeleteScreen.BackColor = TalsaTecSys.themestyle.Backgroudcolor;
-            linkLabelDeleteScreen.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
+            this.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+            this.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+            labelTitle.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+            labelTitle.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+            linkLabelDeleteScreen.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+            linkLabelDeleteScreen.ForeColor = HiMaxSys.themestyle.Text_forecolor;
             // LinkColor is set as well because a LinkLabel draws its link text in LinkColor rather
             // than ForeColor.
-            linkLabelDeleteScreen.LinkColor = TalsaTecSys.themestyle.Text_forecolor;
-            linkLabelAll.BackColor = TalsaTecSys.themestyle.Backgroudcolor;
-            linkLabelAll.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
-            linkLabelAll.LinkColor = TalsaTecSys.themestyle.Text_forecolor;
+            linkLabelDeleteScreen.LinkColor = HiMaxSys.themestyle.Text_forecolor;
+            linkLabelAll.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+            linkLabelAll.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+            linkLabelAll.LinkColor = HiMaxSys.themestyle.Text_forecolor;
 
-            linkLabelCancel.BackColor = TalsaTecSys.themestyle.Backgroudcolor;
-            linkLabelCancel.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
-            linkLabelCancel.LinkColor = TalsaTecSys.themestyle.Text_forecolor;
+            linkLabelCancel.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+            linkLabelCancel.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+            linkLabelCancel.LinkColor = HiMaxSys.themestyle.Text_forecolor;
         }
 
         private void DeleteAllToolForm_Paint(object sender, PaintEventArgs e)

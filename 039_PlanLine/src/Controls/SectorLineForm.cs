@@ -53,28 +53,28 @@ namespace PlanLine.Controls
             numUDEast.Maximum = decimal.MaxValue;
             numUDEast.Minimum = decimal.MinValue;
             //添加主题。
-            this.panel2.ForeColor = HCollector.DataSturct.TalsaTecSys.themestyle.Button_backcolor;
-            this.panel2.BackColor = HCollector.DataSturct.TalsaTecSys.themestyle.Backgroudcolor;
-            this.groupBox1.ForeColor = HCollector.DataSturct.TalsaTecSys.themestyle.Text_forecolor;
-            this.groupBox2.ForeColor = HCollector.DataSturct.TalsaTecSys.themestyle.Text_forecolor;
+            this.panel2.ForeColor = HCollector.DataSturct.HiMaxSys.themestyle.Button_backcolor;
+            this.panel2.BackColor = HCollector.DataSturct.HiMaxSys.themestyle.Backgroudcolor;
+            this.groupBox1.ForeColor = HCollector.DataSturct.HiMaxSys.themestyle.Text_forecolor;
+            this.groupBox2.ForeColor = HCollector.DataSturct.HiMaxSys.themestyle.Text_forecolor;
 
             foreach (Control cons in this.groupBox1.Controls)
             {
                 if (cons is Button)
                 {
-                    cons.BackColor = HCollector.DataSturct.TalsaTecSys.themestyle.Button_backcolor;
-                    cons.ForeColor = HCollector.DataSturct.TalsaTecSys.themestyle.Text_forecolor;
+                    cons.BackColor = HCollector.DataSturct.HiMaxSys.themestyle.Button_backcolor;
+                    cons.ForeColor = HCollector.DataSturct.HiMaxSys.themestyle.Text_forecolor;
                 }
                 else
                 {
-                    cons.ForeColor = HCollector.DataSturct.TalsaTecSys.themestyle.Text_forecolor;
-                    cons.BackColor = HCollector.DataSturct.TalsaTecSys.themestyle.Backgroudcolor;
+                    cons.ForeColor = HCollector.DataSturct.HiMaxSys.themestyle.Text_forecolor;
+                    cons.BackColor = HCollector.DataSturct.HiMaxSys.themestyle.Backgroudcolor;
                 }
             }
             foreach (Control cons in this.groupBox2.Controls)
             {
-                cons.BackColor = HCollector.DataSturct.TalsaTecSys.themestyle.Backgroudcolor;
-                cons.ForeColor = HCollector.DataSturct.TalsaTecSys.themestyle.Text_forecolor;
+                cons.BackColor = HCollector.DataSturct.HiMaxSys.themestyle.Backgroudcolor;
+                cons.ForeColor = HCollector.DataSturct.HiMaxSys.themestyle.Text_forecolor;
             }
         }
         #region 核心功能
@@ -91,7 +91,7 @@ namespace PlanLine.Controls
             // Fills both coordinate pairs with the same centre. The grid boxes hold the result of
             // BLtoxy. Setting these texts and values can raise the change handlers, so
             // CenterPointChanged may fire more than once per call.
-            TalsaTecSys.CurrentCoord.BLtoxy(point.dNorth, point.dEast, ref x, ref y);
+            HiMaxSys.CurrentCoord.BLtoxy(point.dNorth, point.dEast, ref x, ref y);
             this.numUDNorth.Text = x.ToString();
             this.numUDEast.Text = y.ToString();
             // Raised here as well, so listeners still hear of the change when the texts were
@@ -145,7 +145,7 @@ namespace PlanLine.Controls
                 point.dNorth = (double)this.numUDNorth.Value;
                 // Converts in place. The grid inputs are read before their fields are overwritten
                 // with B and L.
-                TalsaTecSys.CurrentCoord.xytoBL(point.dNorth, point.dEast, ref point.dNorth, ref point.dEast);
+                HiMaxSys.CurrentCoord.xytoBL(point.dNorth, point.dEast, ref point.dNorth, ref point.dEast);
             }
             else if (rdoBL.Checked)
             {
@@ -198,7 +198,7 @@ namespace PlanLine.Controls
                 B = 0;
                 L = 0;
                 // Carries the current grid centre over into the geographic boxes.
-                TalsaTecSys.CurrentCoord.xytoBL((double)this.numUDNorth.Value, (double)this.numUDEast.Value, ref B, ref L);
+                HiMaxSys.CurrentCoord.xytoBL((double)this.numUDNorth.Value, (double)this.numUDEast.Value, ref B, ref L);
                 // A result outside latitude -90..90 or longitude -180..180 is replaced by 0,0
                 // rather than shown.
                 if (B > 90 || B < -90 || L > 180 || L < -180)
@@ -224,7 +224,7 @@ namespace PlanLine.Controls
                 dLatitude = 0;
                 // Carries the geographic centre over into the grid boxes. Here the ref outputs
                 // hold the north and east grid values, despite their names.
-                TalsaTecSys.CurrentCoord.BLtoxy((double)this.coordTextBoxLat.Value, (double)this.coordTextBoxLon.Value, ref dLatitude, ref dLongitude);
+                HiMaxSys.CurrentCoord.BLtoxy((double)this.coordTextBoxLat.Value, (double)this.coordTextBoxLon.Value, ref dLatitude, ref dLongitude);
                 this.labelB.Text = rdoBL.Checked ? PlanLine.Properties.Resources.StringB : PlanLine.Properties.Resources.StringNorth;
                 this.labelL.Text = rdoBL.Checked ? PlanLine.Properties.Resources.StringL : PlanLine.Properties.Resources.StringEast;
                 this.btnChangeBLMode.Visible = rdoBL.Checked;
@@ -312,7 +312,7 @@ namespace PlanLine.Controls
                 {
                     // In BL mode they are converted first, and out-of-range results fall back to
                     // 0,0 as in rdoBL_CheckedChanged.
-                    TalsaTecSys.CurrentCoord.xytoBL(values[0].Coord.dNorth, values[0].Coord.dEast, ref x, ref y);
+                    HiMaxSys.CurrentCoord.xytoBL(values[0].Coord.dNorth, values[0].Coord.dEast, ref x, ref y);
                     if (x > 90 || x < -90 || y > 180 || y < -180)
                     {
                         x = 0;
