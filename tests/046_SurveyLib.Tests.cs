@@ -53,5 +53,25 @@ namespace Tests
             Assert.Same(line, baseLine.SelectLineFromPoint(new Point((a.X + b.X) / 2, (a.Y + b.Y) / 2 + 3)));
             Assert.Null(baseLine.SelectLineFromPoint(new Point((a.X + b.X) / 2, (a.Y + b.Y) / 2 + 40)));
         }
+
+        [Fact]
+        public void CommonBaseLine_AddBaseLine_TakesLinePointsAsBasePointsAndRebuildsOneLine()
+        {
+            Line line = new Line();
+            line.Add(new PointXY(30.0, 120.0));
+            line.Add(new PointXY(30.2, 119.9));
+            line.Add(new PointXY(29.9, 120.3));
+            AreaRect bound = line.GetBound();
+            Assert.Equal(30.2, bound.ToNorth);
+            Assert.Equal(29.9, bound.ToSouth);
+            Assert.Equal(120.3, bound.ToEast);
+            Assert.Equal(119.9, bound.ToWest);
+
+            CommonBaseLine baseLine = new CommonBaseLine();
+            baseLine.AddBaseLine(line);
+            Assert.Equal(3, baseLine.BaseLines.Length);
+            Assert.Equal(1, baseLine.LineCount);
+            Assert.Equal(line.LinePoints, baseLine[0].LinePoints);
+        }
     }
 }

@@ -59,6 +59,35 @@ namespace solteRioDriver
             }
         }
 
+        /// <summary>
+        /// Disk requests the disk form makes by name; each runs the matching exchange on the link
+        /// the protocol was given: file list (ML), all files (MT), mount (MR) and chosen files (MT).
+        /// </summary>
+        public void FileQuery(ICommunication com)
+        {
+            HandshakeML(com);
+        }
+
+        public void FileSend(ICommunication com)
+        {
+            HandshakeMT(com);
+        }
+
+        public void LoadDisk(ICommunication com)
+        {
+            SendOpenDisk(com);
+        }
+
+        public void SendingDataAvailable(string typeName, string[] fileNames)
+        {
+            HandshakeMT(Comm, fileNames);
+        }
+
+        public void SendingDataInfoAvailable(string typeName)
+        {
+            SendOpenDisk(Comm);
+        }
+
         private static void ResetAdpInfo(HPD0Info info)
         {
             info.Reset();
@@ -170,9 +199,46 @@ namespace solteRioDriver
         }
     }
 
+    /// <summary>
+    /// 设备连接设置：串口名与波特率
+    /// </summary>
+    public class IFlowHConfig
+    {
+        public string SerialPort = "";
+        public int BaudRate;
+    }
+
     public partial class QuadatiaHIFlow
     {
         public QuadatiaHIFlow(ProtocolH_IFlow protocol) : base(protocol) { }
+
+        /// <summary>
+        /// 设备是否仍在连接
+        /// </summary>
+        public bool IsDeviceStilConnect
+        {
+            get { return Comm != null && Comm.IsOpen; }
+        }
+
+        /// <summary>
+        /// 设备类型名称
+        /// </summary>
+        public string TypeName
+        {
+            get { return iHFlowSys.HdeviceType.ToString(); }
+        }
+
+        /// <summary>
+        /// The port and baud rate the device was opened with ("port:baud" in DeviceSetting).
+        /// </summary>
+        public IFlowHConfig GetIFlowHConfig()
+        {
+            IFlowHConfig config = new IFlowHConfig();
+            string[] parts = (DeviceSetting ?? "").Split(':');
+            config.SerialPort = parts[0];
+            if (parts.Length > 1) int.TryParse(parts[1], out config.BaudRate);
+            return config;
+        }
 
         /// <summary>
         /// Closes the link; the device holds nothing else.

@@ -24,6 +24,27 @@ namespace SingleSurveyLib
         private const int DT_SINGLELINE = 0x20;
         private const int DT_NOCLIP = 0x100;
 
+        private CoordinateLayer coordLayer;
+        private bool enableCoordText = true;
+        private GridCoordType coordType = GridCoordType.Type_BLH;
+        private GridDrawType drawType;
+        private int gridSpace = 4;
+        /// <summary>True while north is up: labels are written unrotated.</summary>
+        protected bool NorthUpMode = true;
+        /// <summary>Pan offsets in pixels; only their remainder modulo the grid step moves the grid.</summary>
+        protected int XOffSet;
+        protected int YOffSet;
+
+        public GridLayerEx(IntPtr hwnd, CoordinateLayer coord) : base(hwnd, coord.LayerSize)
+        {
+            coordLayer = coord;
+        }
+
+        public GridLayerEx(IntPtr hwnd, CoordinateLayer coord, int id) : base(hwnd, coord.LayerSize, id)
+        {
+            coordLayer = coord;
+        }
+
         public bool EnableCoordText
         {
             set { enableCoordText = value; }

@@ -27,6 +27,47 @@ namespace SingleSurveyLib
         private const int DT_NOCLIP = 0x100;
         private const int DT_CALCRECT = 0x400;
 
+        private CoordinateLayer coordLayer;
+        private SingleSurveyLineManager surveyLineManager;
+        private RecordDisplay currentDisplay;
+        // The background pass draws into redrawMegerLayer; the finished picture and the view it was
+        // drawn at are kept in redrawChartMap.
+        private CoordinateLayer redrawMegerLayer;
+        private CoordinateLayer redrawChartMap;
+        private bool redrawChartMapFlag;
+        private Thread drawThread;
+        private ProcessStatus processStatus = ProcessStatus.Free;
+        private volatile bool restartDrawLayer;
+        private volatile bool updateDrawLayer;
+        private SingleRecord[] lastRecords;
+        private SingleRecord lastDrawRecord;
+        private int drawPointSize;
+        private int drawPointSpace;
+        private int cellCount;
+        private List<SelectRecordValue> displayRecords = new List<SelectRecordValue>();
+        private object displayRecordsLock = new object();
+        /// <summary>The view follows the boat: a scale change does not restart the background pass.</summary>
+        public bool FollowMode;
+
+        public SurveyLineLayer(IntPtr hwnd, CoordinateLayer coord, SingleSurveyLineManager manager)
+            : this(hwnd, coord, manager, -1)
+        {
+        }
+
+        public SurveyLineLayer(IntPtr hwnd, CoordinateLayer coord, SingleSurveyLineManager manager, int id)
+            : base(hwnd, coord.LayerSize, id)
+        {
+            coordLayer = coord;
+            surveyLineManager = manager;
+            surveyLineManager.AfterAddSurveyLine += surveyLineManager_AfterAddSurveyLine;
+            SingleDisplayConfig config = HiMaxSys.CurrentDisplayConfig as SingleDisplayConfig;
+            currentDisplay = config != null ? config.RecordParam : new RecordDisplay();
+            redrawMegerLayer = new CoordinateLayer(hwnd, coord.LayerSize);
+            redrawChartMap = new CoordinateLayer(hwnd, coord.LayerSize);
+            // DrawRecord reads Tag as a bool: whether the current line's name is shown at its last mark.
+            Tag = false;
+        }
+
 	    public RecordDisplay CurrentDisplayParams
 	    {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -147,7 +188,7 @@ namespace SingleSurveyLib
             }
             // Only one background pass runs at a time. If a pass is already running, the flags
             // below make it restart or loop again instead of starting a second thread.
-            if (processStatus == ProcessStatus.End)
+            if (processStatus == ProcessStatus.Free)
             {
                 drawThread = new Thread(DrawMap);
                 restartDrawLayer = false;
@@ -155,7 +196,7 @@ namespace SingleSurveyLib
                 // UI thread.
                 drawThread.CurrentCulture = Thread.CurrentThread.CurrentCulture;
                 drawThread.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
-                processStatus = ProcessStatus.In;
+                processStatus = ProcessStatus.Runing;
                 drawThread.IsBackground = true;
                 drawThread.Start();
                 return;
@@ -197,21 +238,21 @@ namespace SingleSurveyLib
                 ConvertTools.GetDepthColor(gradientValue[2], minValue, maxValue), 
                 ConvertTools.GetDepthColor(gradientValue[3], minValue, maxValue),
                 ConvertTools.GetDepthColor(gradientValue[4], minValue, maxValue) };
-            if (currentDisplay.ColorMode == RecordColorMode.Depth)
+            if (currentDisplay.ColorMode == (RecordColorMode)3) // gradient by depth: 049 has no value for it (reported)
             {
                 using (Graphics g = Graphics.FromHdc(hdc))
                 {
                     g.SmoothingMode = SmoothingMode.AntiAlias;
                     g.SmoothingMode = SmoothingMode.HighQuality;
                     g.CompositingQuality = CompositingQuality.HighQuality;
-                    using (Pen pen = new Pen(HCollector.DataSturct.TalsaTecSys.themestyle.Text_forecolor, 2))
+                    using (Pen pen = new Pen(HCollector.DataSturct.HiMaxSys.themestyle.Text_forecolor, 2))
                     {
                         using (Font font = new Font("Sarasa Mono SC", 10))
                         {
                             StringFormat stringFormat = new StringFormat();
                             stringFormat.LineAlignment = StringAlignment.Center;
 
-                            using (Brush brush = new SolidBrush(HCollector.DataSturct.TalsaTecSys.themestyle.Text_forecolor))
+                            using (Brush brush = new SolidBrush(HCollector.DataSturct.HiMaxSys.themestyle.Text_forecolor))
                             {
                                 // Four bands, each one a gradient between two neighbouring stops.
                                 // Each label sits beside the top of its band.
@@ -269,7 +310,7 @@ namespace SingleSurveyLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DrawMap()
         {
-            processStatus = ProcessStatus.In;
+            processStatus = ProcessStatus.Runing;
             while (true)
             {
                 restartDrawLayer = false;
@@ -354,7 +395,7 @@ namespace SingleSurveyLib
                 }
                 break;
             }
-            processStatus = ProcessStatus.End;
+            processStatus = ProcessStatus.Free;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -453,13 +494,13 @@ namespace SingleSurveyLib
                             {
                                 if(records[i].MarkNumber == 1 || records[i].MarkNumber == surveyLineManager.MarkNumber)
                                 {
-                                    DrawLineName(hdc, currentPoint, ColorTranslator.ToWin32(HCollector.DataSturct.TalsaTecSys.themestyle.Text_forecolor), lineName);
+                                    DrawLineName(hdc, currentPoint, ColorTranslator.ToWin32(HCollector.DataSturct.HiMaxSys.themestyle.Text_forecolor), lineName);
                                 }
                             }
                             else
                             {
                                 if (records[i].MarkNumber == 1 )
-                                    DrawLineName(hdc, currentPoint, ColorTranslator.ToWin32(HCollector.DataSturct.TalsaTecSys.themestyle.Text_forecolor), lineName);
+                                    DrawLineName(hdc, currentPoint, ColorTranslator.ToWin32(HCollector.DataSturct.HiMaxSys.themestyle.Text_forecolor), lineName);
                             }
                         }
                         else
@@ -468,7 +509,7 @@ namespace SingleSurveyLib
                             // when this is the first cell drawn for the line.
                             if (records[i].MarkNumber == 1 || (cellCount == 1 && i == records.Length - 1))
                             {
-                                DrawLineName(hdc, currentPoint, ColorTranslator.ToWin32(HCollector.DataSturct.TalsaTecSys.themestyle.Text_forecolor), lineName);
+                                DrawLineName(hdc, currentPoint, ColorTranslator.ToWin32(HCollector.DataSturct.HiMaxSys.themestyle.Text_forecolor), lineName);
                             }
                         }
                         lock (displayRecordsLock)
@@ -495,7 +536,7 @@ namespace SingleSurveyLib
             depth = sr.SampleDepthH;
             switch (colorMode)
             {
-                case RecordColorMode.Custom:
+                case RecordColorMode.Colorful:
                     rect = param.ColorTable;
                     if (param.ColorTable == null || rect.Length == 0) break;
                     foreach (ColorTable ct in rect)
@@ -512,7 +553,7 @@ namespace SingleSurveyLib
                         break;
                     color = param.ColorsTemplate[0];
                     break;
-                case RecordColorMode.Multi:
+                case RecordColorMode.Double:
                     if (param.ColorsTemplate.Length < 2)
                         break;
                     if (depth <= param.DepthThreshold)
@@ -524,7 +565,7 @@ namespace SingleSurveyLib
                         color = param.ColorsTemplate[1];
                     }
                     break;
-                case RecordColorMode.Depth:
+                case (RecordColorMode)3: // gradient by depth: 049 has no value for it (reported)
                     color = ConvertTools.GetDepthColor(depth, param.MinDepth, param.MaxDepth);
                     break;
 
@@ -542,13 +583,13 @@ namespace SingleSurveyLib
             {
                 default:
                     return;
-                case RecordDisplayType.Rect:
+                case RecordDisplayType.Rectangle:
                     DrawRectPoint(hdc, pt, drawPointSize, color);
                     break;
-                case RecordDisplayType.Ellipse://椭圆
+                case RecordDisplayType.Circle://椭圆
                     DrawEllipsePoint(hdc, pt, drawPointSize, color);
                     break;
-                case RecordDisplayType.Text:
+                case (RecordDisplayType)2: // depth text: 049 has no value for it (reported)
                     DrawTextPoint(hdc, pt, drawPointSize, color, sr);
                     break;
             }
@@ -730,7 +771,7 @@ namespace SingleSurveyLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         void DrawTrackLine(IntPtr hdc, Point pt1, Point pt2, int color)
         {
-            if (!HCollector.DataSturct.TalsaTecSys.CurrentDisplayConfig.IsShowLine)
+            if (!HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.IsShowLine)
             {
                 return;
             }

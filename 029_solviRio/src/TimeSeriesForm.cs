@@ -156,6 +156,21 @@ namespace solviRio
             this.lockData = new object();
             InitializeComponent();
         }
+
+        /// <summary>
+        /// 构造方法: the four chart windows are made by the caller and docked here, and the
+        /// charts follow the given line.
+        /// </summary>
+        public TimeSeriesForm(HSurveyLine line, PitchRollForm pitchRollForm, VelForm velForm, TemperatureForm temperatureForm, TransducerDraftForm transducerDraftForm) : this()
+        {
+            this.pitchRollForm = pitchRollForm;
+            this.velForm = velForm;
+            this.temperatureForm = temperatureForm;
+            this.transducerDraftForm = transducerDraftForm;
+            PlotViewerInit();
+            DockWindow();
+            CurrentLineChange(line);
+        }
         #endregion
 
         #region 接口方法
@@ -958,7 +973,6 @@ namespace solviRio
             // 
             // dockPanel1
             // 
-            this.dockPanel1.AllowFloatOnDoubleClick = false;
             resources.ApplyResources(this.dockPanel1, "dockPanel1");
             this.dockPanel1.DocumentStyle = WeifenLuo.WinFormsUI.Docking.DocumentStyle.DockingWindow;
             this.dockPanel1.Name = "dockPanel1";

@@ -94,6 +94,25 @@ namespace SurveyLib
             InitializeLineRuntime();
         }
 
+        /// <summary>
+        /// 线路的外包范围，由导入时的测线给出
+        /// </summary>
+        public Collector.AreaRect Bound;
+
+        public void SetBound(Collector.AreaRect bound)
+        {
+            Bound = bound;
+        }
+
+        /// <summary>
+        /// 以测线的各点作为基线点，并由基线点重新生成测线
+        /// </summary>
+        public void AddBaseLine(Line line)
+        {
+            AddBasePoints(line.LinePoints);
+            ReCompute();
+        }
+
 
         #region ({++++_____________})
 

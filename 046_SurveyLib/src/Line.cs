@@ -148,6 +148,25 @@ namespace SurveyLib
             }
         }
         /// <summary>
+        /// 测线的外包范围（北、南、东、西边界）；没有点时为空范围
+        /// </summary>
+        public AreaRect GetBound()
+        {
+            AreaRect rect = new AreaRect();
+            lock (linePointsLock)
+            {
+                for (int i = 0; i < linePoints.Count; i++)
+                {
+                    PointXY pt = linePoints[i];
+                    if (i == 0 || pt.dNorth > rect.ToNorth) rect.ToNorth = pt.dNorth;
+                    if (i == 0 || pt.dNorth < rect.ToSouth) rect.ToSouth = pt.dNorth;
+                    if (i == 0 || pt.dEast > rect.ToEast) rect.ToEast = pt.dEast;
+                    if (i == 0 || pt.dEast < rect.ToWest) rect.ToWest = pt.dEast;
+                }
+            }
+            return rect;
+        }
+        /// <summary>
         /// 清除该测线的所有点
         /// </summary>
         public void Clear()

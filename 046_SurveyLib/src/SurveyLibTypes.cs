@@ -109,6 +109,11 @@ namespace SurveyLib
         PolyLine,
         Curve,
         Circle,
+        Arc,
+        Polyline = PolyLine,
+        POLYLINE = PolyLine,
+        CURVE = Curve,
+        CIRCLE = Circle,
     }
 
     /// <summary>
@@ -119,6 +124,10 @@ namespace SurveyLib
         Polygon,
         Rectangle,
         Circle,
+        MultiLine,
+        POLYGON = Polygon,
+        RECTANGLE = Rectangle,
+        CIRCLE = Circle,
     }
 
     /// <summary>
@@ -129,6 +138,8 @@ namespace SurveyLib
         UnFill,
         Solid,
         Patten,
+        ColorFill = Solid,
+        CrossFill = Patten,
     }
 
     /// <summary>

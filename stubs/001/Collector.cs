@@ -3,6 +3,7 @@
 // keeps its size, lock and redraw event but owns no device context, so CopyTo draws nothing);
 // CoordinateLayer keeps the map view (centre, scale 1:N, angle) and moves it as the zoom, pan,
 // rotate and fly-to calls say, through a world-to-screen transform at 96 pixels per inch.
+// Operation holds the viewer's mouse modes that 001 and the chart forms of 004/020/039 name.
 using System;
 using System.Drawing;
 
@@ -12,6 +13,8 @@ namespace Collector
     {
         Free,
         Runing,
+        Running = Runing,
+        Stoped,
     }
 
     public enum Operation
@@ -34,6 +37,49 @@ namespace Collector
         SearchMap,
         SelectPoint,
         LineObjectEdit,
+        Select,
+        Edit,
+        EditCurve,
+        Undo,
+        PolyLine,
+        DrawPolygon,
+        SplitPolygon,
+        MergePolygn,
+        ChangePoint,
+        StartPointEdit,
+        Distance,
+        Measure,
+        Measure1,
+        Intersected,
+        PlanDraw,
+        PlanLine,
+        MapDraw,
+        MapShow,
+        SetMapCenter,
+        GetItem,
+        Add,
+        Browse,
+        浏览模式 = Browse,
+        PointerTool,
+        PanHint,
+        OverCatch,
+        Zoom_mode,
+        ZoomIn,
+        ZoomInHint,
+        ZoomOut,
+        ZoomOutHint,
+        MouseZoomIn,
+        MousePick,
+        MouseDistance,
+        MouseArea,
+        MarkAdd,
+        MarkMove,
+        MarkPoint,
+        MarkSelect,
+        DelMark,
+        LineLayouting,
+        L_LineClip,
+        L_CreateCLine,
     }
 
     /// <summary>A map point: northing and easting.</summary>
@@ -47,6 +93,13 @@ namespace Collector
             dNorth = north;
             dEast = east;
         }
+
+        /// <summary>Plane distance between (north1, east1) and (north2, east2).</summary>
+        public static double Distance(double north1, double east1, double north2, double east2)
+        {
+            double dn = north2 - north1, de = east2 - east1;
+            return Math.Sqrt(dn * dn + de * de);
+        }
     }
 
     /// <summary>A map extent given by its four sides.</summary>
@@ -56,6 +109,12 @@ namespace Collector
         public double ToSouth;
         public double ToEast;
         public double ToWest;
+
+        /// <summary>True when the extent has no size: both sides of each pair coincide.</summary>
+        public bool IsEmpty
+        {
+            get { return ToNorth == ToSouth && ToEast == ToWest; }
+        }
     }
 
     public partial class ChartLayer : IDisposable

@@ -2,7 +2,9 @@
 // survey model of 046 use: grid and coordinate-unit enums, the heading record, the track record
 // of one position fix, GPS fix fields, the device mounting offsets, boat size, theme colours, the
 // display settings 046 reads (coordinate unit, fixed-ship switch, ship line style) and the
-// coordinate system's plane conversions and mark file name. Written from 046's callers.
+// coordinate system's plane conversions and mark file name; the theme colours, tool strip looks
+// and coordinate text (Units.ToFormatCoord) that the chart and plan-line forms read. Written from
+// the callers.
 using System;
 using System.Drawing;
 using HCollector.FunctionClass;
@@ -14,6 +16,11 @@ namespace HCollector.DataSturct
     {
         Type_BLH,
         Type_NEH,
+        BLH = Type_BLH,
+        GeographicCoord = Type_BLH,
+        XYH = Type_NEH,
+        LongitudinalCoord = Type_NEH,
+        Type_UTMCoord = Type_NEH,
     }
 
     /// <summary>How the grid is drawn: dotted lines or crosses at the intersections.</summary>
@@ -21,6 +28,9 @@ namespace HCollector.DataSturct
     {
         Type_Dot,
         Type_Cross,
+        Line = Type_Dot,
+        WholeLine = Type_Dot,
+        Cross = Type_Cross,
     }
 
     /// <summary>How a latitude/longitude is written: degrees, degrees-minutes, degrees-minutes-seconds.</summary>
@@ -29,6 +39,9 @@ namespace HCollector.DataSturct
         Degree,
         DegreeMinuteSecond,
         DegreeMinuteSecondFormat,
+        DegreeMinute,
+        DM = DegreeMinute,
+        DMS = DegreeMinuteSecond,
     }
 
     /// <summary>One heading reading, degrees from north; Flag is the tick count when it came.</summary>
@@ -38,6 +51,22 @@ namespace HCollector.DataSturct
         {
             Invalid,
             Valid,
+            VALID = Valid,
+            None,
+            FIXED,
+            Nominal,
+            Average,
+            GPS,
+            DualAntenna,
+            RTKFixedSolution,
+            RTKFloatSolution,
+            PPPFixedSolution,
+            RTKNoCal,
+            RPH,
+            MRU,
+            FiberOpticGyro,
+            Sensor,
+            Track,
         }
 
         public double Heading;
@@ -103,12 +132,33 @@ namespace HCollector.DataSturct
             Dark,
             Black,
             白色背景,
+            Night = Dark,
+            Day = 白色背景,
         }
 
         public ThemeStyleMode Type;
 
         /// <summary>Text colour as a GDI COLORREF (0x00BBGGRR).</summary>
         public int GDI_textforecolor = 0x00F0F0F0;
+
+        /// <summary>Background of panels, tool windows and their buttons and labels.</summary>
+        public Color Backgroudcolor = Color.FromArgb(64, 64, 64);
+
+        /// <summary>Menu and tool strip bar background and text.</summary>
+        public Color MenubarbackColor = Color.FromArgb(45, 45, 48);
+        public Color MenuFont = Color.White;
+
+        /// <summary>Group boxes and inner panels, and the text of controls on them.</summary>
+        public Color panelcolor = Color.FromArgb(72, 72, 72);
+        public Color ControlForeColor = Color.White;
+    }
+
+    /// <summary>Look of one tool strip: icon size name, raised buttons, text beside the icons.</summary>
+    public partial class ToolStripDisplayParam
+    {
+        public string IconSize = "Default";
+        public bool Show3D;
+        public bool ShowText;
     }
 
     /// <summary>Units the screens write values in.</summary>
@@ -132,6 +182,11 @@ namespace HCollector.DataSturct
         public bool ShowFixShip;
 
         public ShipDisplayParam ShipParam = new ShipDisplayParam();
+
+        /// <summary>Tool strips of the plan-line, survey and result windows.</summary>
+        public ToolStripDisplayParam ToolStripPlanline = new ToolStripDisplayParam();
+        public ToolStripDisplayParam ToolStripSurvey = new ToolStripDisplayParam();
+        public ToolStripDisplayParam ToolStripResult = new ToolStripDisplayParam();
     }
 
     public partial class HiMaxSys
@@ -173,6 +228,57 @@ namespace HCollector.FunctionClass
         public void xytoBL(double x, double y, ref double B, ref double L)
         {
             TransverseMercator.Inverse(x, y - 500000, double.IsNaN(CentralMeridian) ? 0 : CentralMeridian, out B, out L);
+        }
+    }
+}
+
+namespace HCollector.DataSturct
+{
+    public partial class Units
+    {
+        /// <summary>
+        /// A latitude (isLatitude true: N/S, degrees padded to 2 digits) or longitude (E/W, 3 digits)
+        /// in the given unit: decimal degrees, degrees and decimal minutes, or degrees, minutes and
+        /// seconds. Minutes or seconds that round up to 60 carry into the next field.
+        /// </summary>
+        public static string ToFormatCoord(double value, CoordUnits unit, bool isLatitude)
+        {
+            string hemisphere = isLatitude ? (value < 0 ? "S" : "N") : (value < 0 ? "W" : "E");
+            int width = isLatitude ? 2 : 3;
+            value = Math.Round(Math.Abs(value), 10);
+            int degrees = (int)value;
+            if (unit == CoordUnits.DegreeMinute)
+            {
+                double minutes = Math.Round((value - degrees) * 60, 4);
+                if (minutes >= 60)
+                {
+                    degrees++;
+                    minutes = 0;
+                }
+                return degrees.ToString().PadLeft(width, '0') + "°" + minutes.ToString("00.0000") + "'" + hemisphere;
+            }
+            if (unit == CoordUnits.DegreeMinuteSecond || unit == CoordUnits.DegreeMinuteSecondFormat)
+            {
+                double totalSeconds = Math.Round((value - degrees) * 3600, 2);
+                if (totalSeconds >= 3600)
+                {
+                    degrees++;
+                    totalSeconds = 0;
+                }
+                int minutes = (int)(totalSeconds / 60);
+                double seconds = totalSeconds - minutes * 60;
+                return degrees.ToString().PadLeft(width, '0') + "°" + minutes.ToString("00") + "'" + seconds.ToString("00.00") + "\"" + hemisphere;
+            }
+            return value.ToString("0.00000000").PadLeft(width + 9, '0') + "°" + hemisphere;
+        }
+    }
+
+    /// <summary>Coordinate text of a latitude or longitude value, as Units.ToFormatCoord writes it.</summary>
+    public static partial class UnitsExtensions
+    {
+        public static string ToFormatCoord(this double value, CoordUnits unit, bool isLatitude)
+        {
+            return Units.ToFormatCoord(value, unit, isLatitude);
         }
     }
 }

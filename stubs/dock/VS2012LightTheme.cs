@@ -18,17 +18,18 @@ namespace WeifenLuo.WinFormsUI.Docking
 
         public VS2012LightTheme()
         {
-            Extender.DockPaneCaptionFactory = new Factory();
-            Extender.DockPaneStripFactory = new Factory();
-            Extender.AutoHideStripFactory = new Factory();
-            Extender.AutoHideWindowFactory = new Factory();
-            Extender.DockWindowFactory = new Factory();
-            Extender.DockPaneSplitterControlFactory = new Factory();
-            Extender.WindowSplitterControlFactory = new Factory();
-            Extender.DockIndicatorFactory = new Factory();
-            Extender.DockOutlineFactory = new Factory();
-            Extender.PaneIndicatorFactory = new Factory();
-            Extender.PanelIndicatorFactory = new Factory();
+            var factory = new Factory();
+            Extender.DockPaneCaptionFactory = factory;
+            Extender.DockPaneStripFactory = factory;
+            Extender.AutoHideStripFactory = factory;
+            Extender.AutoHideWindowFactory = factory;
+            Extender.DockWindowFactory = factory;
+            Extender.DockPaneSplitterControlFactory = factory;
+            Extender.WindowSplitterControlFactory = factory;
+            Extender.DockIndicatorFactory = factory;
+            Extender.DockOutlineFactory = factory;
+            Extender.PaneIndicatorFactory = factory;
+            Extender.PanelIndicatorFactory = factory;
         }
 
         private class Factory : DockPanelExtender.IDockPaneCaptionFactory, DockPanelExtender.IDockPaneStripFactory,
@@ -40,10 +41,10 @@ namespace WeifenLuo.WinFormsUI.Docking
             public DockPaneCaptionBase CreateDockPaneCaption(DockPane pane) { return new Caption(pane); }
             public DockPaneStripBase CreateDockPaneStrip(DockPane pane) { return new Strip(pane); }
             public AutoHideStripBase CreateAutoHideStrip(DockPanel panel) { return new AutoHideStrip(panel); }
-            public DockPanel.AutoHideWindowControl CreateAutoHideWindow(DockPanel panel) { return new DockPanel.AutoHideWindowControl(panel); }
+            public DockPanel.AutoHideWindowControl CreateAutoHideWindow(DockPanel panel) { return new AutoHideWindow(panel); }
             public DockWindow CreateDockWindow(DockPanel panel, DockState state) { return new Window(panel, state); }
             public DockPane.SplitterControlBase CreateSplitterControl(DockPane pane) { return new DockPane.SplitterControlBase(pane); }
-            public SplitterBase CreateSplitterControl(ISplitterHost host) { return new SplitterBase(); }
+            public SplitterBase CreateSplitterControl(ISplitterHost host) { return new WindowSplitter(host); }
             public DockPanel.DockDragHandler.DockIndicator CreateDockIndicator(DockPanel.DockDragHandler handler) { return new DockPanel.DockDragHandler.DockIndicator(handler); }
             public DockOutlineBase CreateDockOutline() { return new Outline(); }
             public DockPanel.IPaneIndicator CreatePaneIndicator(ThemeBase theme) { return new PaneIndicator(); }
@@ -53,6 +54,42 @@ namespace WeifenLuo.WinFormsUI.Docking
         private class Window : DockWindow
         {
             public Window(DockPanel panel, DockState state) : base(panel, state) { }
+        }
+
+        // The splitter on the inner edge of a dock window or an auto-hide window: dragging it resizes the window.
+        private class WindowSplitter : SplitterBase
+        {
+            private readonly ISplitterHost m_host;
+
+            public WindowSplitter(ISplitterHost host) { m_host = host; }
+
+            protected override int SplitterSize
+            {
+                get { return m_host.IsDockWindow ? m_host.DockPanel.Theme.Measures.SplitterSize : m_host.DockPanel.Theme.Measures.AutoHideSplitterSize; }
+            }
+
+            protected override void StartDrag()
+            {
+                m_host.DockPanel.BeginDrag(m_host, m_host.DragControl.RectangleToScreen(Bounds));
+            }
+        }
+
+        // The window an auto-hidden pane slides out in: the pane fills it, the splitter keeps to the side
+        // facing the middle of the dock panel.
+        private class AutoHideWindow : DockPanel.AutoHideWindowControl
+        {
+            public AutoHideWindow(DockPanel panel) : base(panel) { }
+
+            protected override void OnLayout(LayoutEventArgs levent)
+            {
+                if (DockState == DockState.DockLeftAutoHide) m_splitter.Dock = DockStyle.Right;
+                else if (DockState == DockState.DockRightAutoHide) m_splitter.Dock = DockStyle.Left;
+                else if (DockState == DockState.DockTopAutoHide) m_splitter.Dock = DockStyle.Bottom;
+                else if (DockState == DockState.DockBottomAutoHide) m_splitter.Dock = DockStyle.Top;
+                if (ActivePane != null)
+                    ActivePane.Bounds = DisplayingRectangle;
+                base.OnLayout(levent);
+            }
         }
 
         // The caption above a tool window pane: its text on the active or inactive colour.
@@ -183,7 +220,7 @@ namespace WeifenLuo.WinFormsUI.Docking
                         for (int t = 0; t < panes[p].AutoHideTabs.Count; t++)
                         {
                             Tab tab = panes[p].AutoHideTabs[t];
-                            int length = TextRenderer.MeasureText(tab.Content.DockHandler.TabText ?? "", Font).Width + 12;
+                            int length = TextRenderer.MeasureText(tab.Content.DockHandler.TabText ?? "", Font).Width + 16;
                             Rectangle r = vertical ? new Rectangle(strip.X, strip.Y + offset, strip.Width, length)
                                                    : new Rectangle(strip.X + offset, strip.Y, length, strip.Height);
                             offset += length + 2;
@@ -201,8 +238,15 @@ namespace WeifenLuo.WinFormsUI.Docking
                 {
                     using (var brush = new SolidBrush(Inactive))
                         e.Graphics.FillRectangle(brush, r);
-                    var flags = TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis;
-                    TextRenderer.DrawText(e.Graphics, tab.Content.DockHandler.TabText, Font, r, Color.Black, flags);
+                    // Tabs on the left and right edges read top to bottom.
+                    bool vertical = state == DockState.DockLeftAutoHide || state == DockState.DockRightAutoHide;
+                    GraphicsState saved = e.Graphics.Save();
+                    e.Graphics.TranslateTransform(r.X + r.Width / 2f, r.Y + r.Height / 2f);
+                    if (vertical)
+                        e.Graphics.RotateTransform(90);
+                    using (var format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+                        e.Graphics.DrawString(tab.Content.DockHandler.TabText, Font, Brushes.Black, PointF.Empty, format);
+                    e.Graphics.Restore(saved);
                     return false;
                 });
             }

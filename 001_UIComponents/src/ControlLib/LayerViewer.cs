@@ -976,6 +976,17 @@ namespace ControlLib
 		}
 
 		/// <summary>
+		/// 放弃正在进行的鼠标操作：丢弃按下的位置和图标图层上的拖动框，下一次抬起不再起作用
+		/// </summary>
+		public void AbortOperation()
+		{
+			this.isMouseDown = false;
+			this.mouseDownPoint = new Point(-1, -1);
+			this.cursorLayer.Tag = null;
+			this.cursorLayer.Invalidate();
+		}
+
+		/// <summary>
 		/// 将坐标图层和图标图层输出到屏幕
 		/// </summary>
 		/// <param name="pe">包含图形输出所需的信息</param>

@@ -236,6 +236,28 @@ namespace solteRio.Connect
 			FCollector.DataStruct.IFlowSys.IFowTask.SaveDeviceParam(path);
 		}
 
+		/// <summary>
+		/// Connects the sounder with the chosen settings, or breaks an open link.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void btnConnect_Click(object sender, EventArgs e)
+		{
+			if (this.sounder == null || !this.sounder.Comm.IsOpen)
+			{
+				this.sounder = DeviceManager.OpenQuadatiaSounder(this.sounderDevice);
+				if (this.sounder != null && this.sounder.Comm.IsOpen)
+				{
+					this.sounder.OnData += Sounder_OnData;
+				}
+			}
+			else
+			{
+				this.sounder.OnData -= Sounder_OnData;
+				this.sounder.Close();
+			}
+			ConnStatuChange(this.sounder != null && this.sounder.Comm.IsOpen);
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btnClear_Click(object sender, EventArgs e)
 		{

@@ -48,6 +48,26 @@ namespace solteRio.Connect
         }
 
         /// <summary>
+        /// Opens the dialog on the devices already connected: the flow and level pages start from them.
+        /// </summary>
+        public DeviceConnectForm(QuadatiaHIFlow adcp, QuadatiaWaterLevel level) : this()
+        {
+        	hflow = adcp;
+        	levelDevice = level;
+        	InitializeDevice();
+        }
+
+        public object GetAdcpDevice()
+        {
+        	return hflow;
+        }
+
+        public object GetLevelDevice()
+        {
+        	return levelDevice;
+        }
+
+        /// <summary>
         /// initDevice
         /// </summary>
         private void InitializeDevice()
@@ -145,6 +165,13 @@ namespace solteRio.Connect
         /// These helpers cast their object argument to the WinForms type they need. A wrong or null
         /// argument throws InvalidCastException or NullReferenceException.
         /// </summary>
+        /// <summary>
+        /// Registers the form with the obfuscator's runtime; it does no work for a job.
+        /// </summary>
+        internal static void AttachInstance(object e)
+        {
+        }
+
         internal static void SetTopLevel(object e, bool g)
         {
             ((Form)e).TopLevel = g;

@@ -81,6 +81,11 @@ namespace solteRio.Connect
             InitializeSetting();
 		}
 
+        public HADCPDevice(solteRioDriver.QuadatiaHIFlow adcp) : this()
+        {
+            adcpDevice = adcp;
+        }
+
         #region 窗体方法
 
         private void DataAnalyzer_OnReceiveSend(string obj)

@@ -95,10 +95,10 @@ namespace solteRio.TestSet
 
             this.Invoke(new EventHandler(delegate
             {
-                this.lbltsTipInfo.Text = string.Format("正在提取文件：{0}，文件大小：{1}", fileName, fileSize);
+                this.tsslProgInfo.Text = string.Format("正在提取文件：{0}，文件大小：{1}", fileName, fileSize);
                 // The bar works in units of 1000 of the reported size, and the cast truncates, so
                 // a file of 2500 gives a maximum of 2 and anything under 1000 gives 0.
-                this.tspbLoadFile.Maximum = (int)(fileSize * 0.001);
+                this.tspbProcessBar.Maximum = (int)(fileSize * 0.001);
             }));
         }
 
@@ -116,7 +116,7 @@ namespace solteRio.TestSet
                 // The received count is scaled the same way as the maximum; it must not pass the
                 // maximum set for the current file, or setting Value throws
                 // ArgumentOutOfRangeException.
-                this.tspbLoadFile.Value = (int)(arg3 * 0.001);
+                this.tspbProcessBar.Value = (int)(arg3 * 0.001);
             }));
         }
 

@@ -233,7 +233,7 @@ namespace solteRio.TestSet
             return ((FCollector.DataStruct.IFlowDevice)e).Clone();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetComm(object e)
+        internal static QUADATIA.CommunicationLibrary.ICommunication GetComm(object e)
         {
             // The cast fixes the generic arguments exactly, so any other ReceiveEx instantiation
             // throws InvalidCastException.

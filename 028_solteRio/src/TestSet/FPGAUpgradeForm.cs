@@ -26,6 +26,11 @@ namespace solteRio.TestSet
             writer.Interval = 900;
         }
 
+        public FPGAUpgradeForm(QuadatiaHIFlow iflow) : this()
+        {
+            iFlow = iflow;
+        }
+
         private void btnView_Click(object sender, EventArgs e)
         {
             OpenFileDialog openFileDialog1 = new OpenFileDialog();

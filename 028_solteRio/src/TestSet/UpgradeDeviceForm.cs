@@ -53,6 +53,14 @@ namespace solteRio.TestSet
         }
 
         /// <summary>
+        /// 构造函数：升级给定的设备
+        /// </summary>
+        public UpgradeDeviceForm(QuadatiaHIFlow iflow) : this()
+        {
+            this.iHFlow = iflow;
+        }
+
+        /// <summary>
         /// 数据输出
         /// </summary>
         private void DataAnalyzer_OnDataOutput()

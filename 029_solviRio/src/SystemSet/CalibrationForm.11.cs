@@ -28,7 +28,7 @@ namespace solviRio.SystemSet
 		{
 			// Passing false sends the paste to the right table, while the left button relies on
 			// the parameter's default.
-			PasteToClickedColumn(intLeftSide: false);
+			PasteToClickedColumn(isleft: false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

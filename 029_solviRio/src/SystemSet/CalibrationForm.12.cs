@@ -260,7 +260,7 @@ public partial class CalibrationForm : Form
 
 	internal static object SetCellString(object e, object i)
 	{
-		return ((ICell)e).SetCellValue((string)i);
+		((ICell)e).SetCellValue((string)i); return e;
 	}
 
 	internal static void SetCellStyle(object e, object i)
@@ -270,7 +270,7 @@ public partial class CalibrationForm : Form
 
 	internal static object SetCellNumber(object e, double i)
 	{
-		return ((ICell)e).SetCellValue(i);
+		((ICell)e).SetCellValue(i); return e;
 	}
 
 	internal static void WriteWorkbook(object e, object i, bool k)
@@ -390,12 +390,12 @@ public partial class CalibrationForm : Form
 	{
 		// The arguments are the offsets dx1, dy1, dx2 and dy2, followed by col1, row1, col2 and
 		// row2.
-		return ((IDrawing<IShape>)e).CreateAnchor(i, k, n, o, p, s, t, v);
+		return ((IDrawing)e).CreateAnchor(i, k, n, o, p, s, t, v);
 	}
 
 	internal static object NewPicture(object e, object i, int k)
 	{
-		return ((IDrawing<IShape>)e).CreatePicture((IClientAnchor)i, k);
+		return ((IDrawing)e).CreatePicture((IClientAnchor)i, k);
 	}
 
 	internal static void ResizePicture(object e)

@@ -33,7 +33,7 @@ namespace solviRio.SystemSet
                 }
 
                 dataTable = (DataTable)dgvDataLeft.DataSource;
-                dataL = ReadExcelToDataTable(openFileDialog.FileName);
+                dataL = ExcelDataProcess.ReadExcelData(openFileDialog.FileName);
                 rowIndex = 0;
 
                 if (dataL != null)

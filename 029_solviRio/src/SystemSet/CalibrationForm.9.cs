@@ -49,7 +49,7 @@ namespace solviRio.SystemSet
             style.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
             // The title goes in row 27 over columns 7 and 8, so the table body starts at row 28
             // and every row below uses those same two columns.
-            SetTableTitle(tablename, isheet, 27, 7, 8);
+            CreateTitle(tablename, isheet, 27, 7, 8);
 
             // GetRow before CreateRow keeps anything already written to the row in other columns.
             row = isheet.GetRow(28) ?? isheet.CreateRow(28);
@@ -174,7 +174,7 @@ namespace solviRio.SystemSet
                 chart1.SaveImage(stream, ChartImageFormat.Png);
                 bytes = stream.ToArray();
                 pictureIdx = sheet.Workbook.AddPicture(bytes, PictureType.PNG);
-                IDrawing<IShape> drawing = sheet.CreateDrawingPatriarch();
+                IDrawing drawing = sheet.CreateDrawingPatriarch();
                 // The anchor spans from the top-left of cell (col1,row1) to (col2,row2) with zero
                 // offsets.
                 IClientAnchor anchor = drawing.CreateAnchor(0, 0, 0, 0, col1, row1, col2, row2);

@@ -126,14 +126,14 @@ namespace solviRio.SystemSet
 				// Lengths and speeds are scaled by 100 before unit conversion, and the device
 				// fields take those scaled integers.
 				num = Convert.ToSingle(this.cboBlindRange.Text) * 100f;
-				num = (float)UnitConvert.LengthToMetric(num, iHFlowSys.CurUnit.LengthUnit);
+				num = (float)UnitConvert.LengthToMetric(num, iHFlowSys.CurUnit.Lengthunit);
 				this.iflowSendCMD.BlindRange = "Bld " + num.ToString();
 				this.iflowSendCMD.ImpulseNumToWater = "Inw " + this.cboImpulseNumToWater.Text;
 				num = Convert.ToSingle(this.cboCellSize.Text) * 100f;
-				num = (float)UnitConvert.LengthToMetric(num, iHFlowSys.CurUnit.LengthUnit);
+				num = (float)UnitConvert.LengthToMetric(num, iHFlowSys.CurUnit.Lengthunit);
 				this.iflowSendCMD.CellSize = "Cs " + num.ToString();
 				num = Convert.ToSingle(this.cboFuzzySpeed.Text) * 100f;
-				num = (float)UnitConvert.VelocityToMetric(num, iHFlowSys.CurUnit.VelocityUnit);
+				num = (float)UnitConvert.VelocityToMetric(num, iHFlowSys.CurUnit.Velocityunit);
 				this.iflowSendCMD.FuzzySpeed = "Vnm0 " + num.ToString();
 				this.iflowSendCMD.TimePing = this.GetTPData(this.numTimeoPing.Value);
 				this.iflowSendCMD.TimeEnsemble = this.SetTE(this.numTimeBetPings.Value);
@@ -141,10 +141,10 @@ namespace solviRio.SystemSet
 				this.iflowSendCMD.ImpulseNumToEarth = "Inm " + this.cboImpulseNumToEarth.Text;
 				this.iflowSendCMD.Bank = "Bbk " + (this.abRight.Checked ? "1" : "0");
 				num2 = (float)this.numADCPDepth.Value;
-				num2 = (float)UnitConvert.LengthToMetric(num2, iHFlowSys.CurUnit.LengthUnit);
+				num2 = (float)UnitConvert.LengthToMetric(num2, iHFlowSys.CurUnit.Lengthunit);
 				this.iflowSendCMD.ADCPDepth = "Zpk " + num2.ToString("00000") + " 0";
 				num = (float)this.numSound.Value;
-				num = (float)UnitConvert.VelocityToMetric(num, iHFlowSys.CurUnit.VelocityUnit);
+				num = (float)UnitConvert.VelocityToMetric(num, iHFlowSys.CurUnit.Velocityunit);
 				// A ticked checkbox sends "-" in place of the entered value. For salinity it sends
 				// "0".
 				this.iflowSendCMD.SoundSpeed = "Sc " + (this.chkSound.Checked ? "-" : num.ToString("0.0"));
@@ -154,7 +154,7 @@ namespace solviRio.SystemSet
 				this.iflowSendCMD.Roll = "Roll " + (this.chkRoll.Checked ? "-" : (this.numRoll.Value * 100m).ToString("0"));
 				// Transducer depth is scaled by 10, not 100, and then padded to five digits.
 				num = (float)this.numTransducerDepth.Value * 10f;
-				num = (float)UnitConvert.LengthToMetric(num, iHFlowSys.CurUnit.LengthUnit);
+				num = (float)UnitConvert.LengthToMetric(num, iHFlowSys.CurUnit.Lengthunit);
 				this.iflowSendCMD.TransducerDepth = "Xdn " + (this.chkTransducerDepthFromSensor.Checked ? "-" : num.ToString().PadLeft(5, '0'));
 				this.iflowSendCMD.DataFormat = this.cbDataFormat.Text;
 				this.iflowSendCMD.VelocityType = "Sv " + this.cbVelType.SelectedIndex.ToString() + ",0";

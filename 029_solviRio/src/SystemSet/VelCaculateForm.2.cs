@@ -74,7 +74,7 @@ namespace solviRio.SystemSet
                         try
                         {
                             //添加数据
-                            if (!StringHelper.IsNullOrEmpty(item[1].ToString()))
+                            if (!string.IsNullOrEmpty(item[1].ToString()))
                             {
                                 // Time and horizontal values are rounded to four decimals as text,
                                 // then passed through FlowSpeedProcess and parsed back before

@@ -1290,5 +1290,145 @@ namespace FCollector.Properties {
                 return ResourceManager.GetString("strInvalidDateFormat", resourceCulture);
             }
         }
+
+        public static string MeaConfigPath {
+            get {
+                return ResourceManager.GetString("MeaConfigPath", resourceCulture);
+            }
+        }
+
+        public static string MeaResultPath {
+            get {
+                return ResourceManager.GetString("MeaResultPath", resourceCulture);
+            }
+        }
+
+        public static string MeaSiteInfoPath {
+            get {
+                return ResourceManager.GetString("MeaSiteInfoPath", resourceCulture);
+            }
+        }
+
+        public static string MeaSummaryPath {
+            get {
+                return ResourceManager.GetString("MeaSummaryPath", resourceCulture);
+            }
+        }
+
+        public static string MeaTransectPath {
+            get {
+                return ResourceManager.GetString("MeaTransectPath", resourceCulture);
+            }
+        }
+
+        public static string MeaVer424Path {
+            get {
+                return ResourceManager.GetString("MeaVer424Path", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   查詢類似 Value 的當地語系化字串。
+        /// </summary>
+        public static string SValue {
+            get {
+                return ResourceManager.GetString("SValue", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   查詢類似 Item 的當地語系化字串。
+        /// </summary>
+        public static string strItemName {
+            get {
+                return ResourceManager.GetString("strItemName", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   查詢類似 DateTime 的當地語系化字串。
+        /// </summary>
+        public static string strDateTime {
+            get {
+                return ResourceManager.GetString("strDateTime", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   查詢類似 yyyy-MM-dd HH:mm:ss 的當地語系化字串。
+        /// </summary>
+        public static string strDateTimeFormat {
+            get {
+                return ResourceManager.GetString("strDateTimeFormat", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   查詢類似 yyyy-MM-dd HH:mm:ss.fff 的當地語系化字串。
+        /// </summary>
+        public static string strDateTimeFormatWithMS {
+            get {
+                return ResourceManager.GetString("strDateTimeFormatWithMS", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   查詢類似 yyyyMMddHHmmss 的當地語系化字串。
+        /// </summary>
+        public static string strDateTimeFileFormat {
+            get {
+                return ResourceManager.GetString("strDateTimeFileFormat", resourceCulture);
+            }
+        }
+
+        public static string strMatchError {
+            get {
+                return ResourceManager.GetString("strMatchError", resourceCulture);
+            }
+        }
+
+        public static string strReadTable1RowError {
+            get {
+                return ResourceManager.GetString("strReadTable1RowError", resourceCulture);
+            }
+        }
+
+        public static string strReadTable2RowError {
+            get {
+                return ResourceManager.GetString("strReadTable2RowError", resourceCulture);
+            }
+        }
+
+        public static string strRunningErrBegin {
+            get {
+                return ResourceManager.GetString("strRunningErrBegin", resourceCulture);
+            }
+        }
+
+        public static string strRunningErrEnd {
+            get {
+                return ResourceManager.GetString("strRunningErrEnd", resourceCulture);
+            }
+        }
+
+        public static string strVer {
+            get {
+                return ResourceManager.GetString("strVer", resourceCulture);
+            }
+        }
+
+        public static System.Drawing.Bitmap Horizontal_Ruler_Up {
+            get {
+                object obj = ResourceManager.GetObject("Horizontal_Ruler_Up", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap Horizontal_Ruler_Down {
+            get {
+                object obj = ResourceManager.GetObject("Horizontal_Ruler_Down", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }
