@@ -102,7 +102,7 @@ namespace Survey
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void MarkForm_Load(MarkForm fm)
         {
-            fm.MarkOperation += new MarkForm.MarkOperationHandler(SurveyMainForm_MarkOperationChanged);
+            fm.MarkOperationChanged += new MarkForm.MarkOperationHandler(SurveyMainForm_MarkOperationChanged);
             usingCatchEndPoint = true;
             fm.MarkTypeChanged += new MarkForm.MarkTypeChangedHandler(SurveyMainForm_MarkTypeChanged);
             fm.MarkAreaStatusChanged += new MarkForm.MarkAreaStatusChangedHandler(SurveyMainForm_MarkAreaStatusChanged);

@@ -107,6 +107,13 @@ namespace HCollector.Controls
             }
         }
 
+        /// <summary>The chosen colour; the same as Color.</summary>
+        public Color SelectedColor
+        {
+            get { return Color; }
+            set { Color = value; }
+        }
+
         protected override void OnDrawItem(DrawItemEventArgs e)
         {
             e.DrawBackground();
