@@ -156,6 +156,52 @@ namespace Tests
                 iHFlowSys.Param.LevelType = levelType;
             }
         }
+
+        [Fact]
+        public void CommandSet_FormSettingsAreSentAndSurviveClone()
+        {
+            iHFlowCommand cmd = new iHFlowCommand(true);
+            cmd.CellCount = "Ens 20";
+            cmd.FlowZero = "Fzf 1";
+            cmd.Code = "CMRX";
+
+            iHFlowCommand copy = (iHFlowCommand)cmd.Clone();
+            string[] sent = copy.CompareCMD();
+
+            Assert.Contains("Ens 20", sent);
+            Assert.Contains("Fzf 1", sent);
+            Assert.Equal("CMRX", copy.Code);
+            // a setting equal to its loaded default is not sent again
+            copy.ini_LV = "Fzf 1";
+            Assert.DoesNotContain("Fzf 1", copy.CompareCMD());
+        }
+
+        [Fact]
+        public void GetUnitName_NamesEachUnitKindAndNothingElse()
+        {
+            Assert.Equal("英尺", iHCollector.Functions.UnitSystem.GetUnitName(iHCollector.Functions.HLengthUnit.ft));
+            Assert.Equal("节", iHCollector.Functions.UnitSystem.GetUnitName(iHCollector.Functions.HVelocityUnit.nmileph));
+            Assert.Equal("立方米每秒", iHCollector.Functions.UnitSystem.GetUnitName(iHCollector.Functions.HFlowUnit.m3ps));
+            Assert.Equal("", iHCollector.Functions.UnitSystem.GetUnitName(1));
+            Assert.Equal("", iHCollector.Functions.UnitSystem.GetUnitName(null));
+        }
+
+        [Fact]
+        public void ConfigXML_CreatesProjectFileAtItsPath()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xpgm");
+            try
+            {
+                Assert.True(new iHCollector.DataStruct.pgmDataStruct.ConfigXML(path).CreateProjectFile());
+                System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+                doc.Load(path);
+                Assert.NotNull(doc.SelectSingleNode("/Project/Lines"));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
     }
 
     public class IPCollector027Tests

@@ -168,7 +168,7 @@ namespace Survey
 
             Point center = chartLayersViewer.CenterPoint;
             Point pt = chartLayersViewer.ScreenInstance.COJToS(measureList[0][measureList[0].Count - 1]);
-            string distStr = "总长度: " + distanceUnitConvert(Distan, HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
+            string distStr = "总长度: " + Units.ToFormatDistance(Distan, HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
             int hFont = GDI.CreateFont(18, 0, 0, 0, 400, 0, 0, 0, 1, 0, 0, 0, 32, "");
             int hBrush = GDI.CreateSolidBrush(GDI.RGB(255, 255, 225));
             int hpen = GDI.CreatePen(0, 1, GDI.RGB(255, 0, 0));

@@ -11,6 +11,7 @@ using Survey.Controls;
 using SurveyLib;
 using WeifenLuo.WinFormsUI.Docking;
 using WindowsAPI;
+using Mariner;
 
 namespace Survey
 {
@@ -29,13 +30,13 @@ namespace Survey
       // int, so a sub-pixel segment gives radius 0.
       int num = (int)Math.Sqrt((point4.X - point1.X) * (point4.X - point1.X) + (point4.Y - point1.Y) * (point4.Y - point1.Y));
       int bkMode = GDI.SetBkMode(hdc, 1);
-      IntPtr hObject = GDI.CreatePen(0, 2, ColorTranslator.ToWin32(Color.FromArgb(252, 127, 68)));
-      IntPtr ptr7 = GDI.SelectObject(hdc, hObject);
+      int hObject = GDI.CreatePen(0, 2, ColorTranslator.ToWin32(Color.FromArgb(252, 127, 68)));
+      int ptr7 = GDI.SelectObject(hdc, hObject);
       GDI.MoveTo(hdc, point4.X, point4.Y);
       GDI.LineTo(hdc, point1.X, point1.Y);
       GDI.SelectObject(hdc, ptr7);
       GDI.DeleteObject(hObject);
-      IntPtr ptr3 = GDI.SelectObject(hdc, GDI.GetStockObject(5));
+      int ptr3 = GDI.SelectObject(hdc, GDI.GetStockObject(5));
       hObject = GDI.CreatePen(0, 2, ColorTranslator.ToWin32(Color.FromArgb(0xff, 0, 0)));
       ptr7 = GDI.SelectObject(hdc, hObject);
       GDI.DrawEllipse(hdc, point4.X - 5, point4.Y - 5, point4.X + 5, point4.Y + 5);
@@ -77,11 +78,11 @@ namespace Survey
       string text = "方位角:" + num3.ToString("F4") + "°";
       string lpchText = "距离:" + dis.ToString("F3") + MapManager.RuleConvert.GetLengthUnits(HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
       string lpString = "面积:" + area.ToString("F2") + MapManager.RuleConvert.GetAreaUnits(HiMaxSys.CurrentDisplayConfig.DisplayUnits.AreaUnit);
-      IntPtr hFont = GDI.CreateFont(15, 0, 0, 0, 400, 0, 0, 0, 134, 0, 0, 0, 32, SystemFonts.DefaultFont.Name);
-      IntPtr hBrush = GDI.CreateSolidBrush(ColorTranslator.ToWin32(Color.FromArgb(0xff, 0xff, 0xe1)));
-      IntPtr ptr5 = GDI.SelectObject(hdc, GDI.GetStockObject(7));
-      IntPtr ptr6 = GDI.SelectObject(hdc, hBrush);
-      IntPtr ptr8 = GDI.SelectObject(hdc, hFont);
+      int hFont = GDI.CreateFont(15, 0, 0, 0, 400, 0, 0, 0, 134, 0, 0, 0, 32, SystemFonts.DefaultFont.Name);
+      int hBrush = GDI.CreateSolidBrush(ColorTranslator.ToWin32(Color.FromArgb(0xff, 0xff, 0xe1)));
+      int ptr5 = GDI.SelectObject(hdc, GDI.GetStockObject(7));
+      int ptr6 = GDI.SelectObject(hdc, hBrush);
+      int ptr8 = GDI.SelectObject(hdc, hFont);
       int textColor = GDI.SetTextColor(hdc, ColorTranslator.ToWin32(Color.FromArgb(0x7a, 0x7a, 0x7a)));
       RECT lpRect = new RECT();
       RECT lpRect2 = new RECT();
@@ -276,12 +277,12 @@ namespace Survey
         this.planDrawform.LinePointsChanged += new PlanDrawForm.LinePointsChangedHandler(this.drawPlanLineForm_LinePointsChanged);
 
         this.formContainer = new DrawPLContainer();
-        this.formContainer.AddForm(this.currentToolForm);
-        this.formContainer.PlanDrawPointAdd += new DrawPLContainer.LinePointAddHandler(this.planDrawform.AddPoint);
+        this.formContainer.ChildForm = this.currentToolForm;
+        this.formContainer.LinePointAdd += new DrawPLContainer.LinePointAddHandler(this.planDrawform.AddPoint);
         //LineSetForm
-        this.formContainer.PlanDrawPointAddComplete += new DrawPLContainer.LinePointsAddCompleteHandler(this.planDrawform.Save);
+        this.formContainer.LinePointsAddComplete += new DrawPLContainer.LinePointsAddCompleteHandler(this.planDrawform.Save);
         this.formContainer.FormClosing += new FormClosingEventHandler(this.formContainer_FormClosing);
-        this.formContainer.ShowForm(this);
+        this.formContainer.Show(this);
         this.formContainer.StartPosition = FormStartPosition.CenterScreen;
         this.formContainer.Focus();
 

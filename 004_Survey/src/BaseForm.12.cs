@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using Collector;
 using System.Drawing;
+using static WindowsAPI.GDI;
 
 namespace Survey
 {
@@ -223,7 +224,7 @@ namespace Survey
             hOldPen = SelectObject(hdc, hPen);
             // The line is cut to the clip box, which may split it into several parts, each drawn
             // on its own.
-            Point[][] parts = ChartViewHelper.GetPolygonPoints(Tparts.ToArray(), chartLayersViewer.ClipBox);
+            Point[][] parts = AreaClip.ClipPolyline(Tparts.ToArray(), chartLayersViewer.ClipBox);
             for (int i = 0; i < parts.Length; i++)
             {
                 Point[] pt = parts[i];
@@ -250,7 +251,7 @@ namespace Survey
         protected void LineDrawLayer_MouseMove(PointXY pos)
         {
             if (formContainer != null)
-                formContainer.ShowLocation(pos);
+                formContainer.CurPosition = pos;
 
             // The cursor position is kept in the track layer's Tag for the next refresh; other
             // handlers set it to null to clear it.

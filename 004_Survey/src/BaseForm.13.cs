@@ -41,7 +41,7 @@ namespace Survey
                     int oldMode = WindowsAPI.GDI.SetBkMode(hdc, 1);
                     // GetLines splits the segment against CanvasRect, so only the visible pieces
                     // are drawn and there may be none at all.
-                    Point[][] polyPoints = LineInfo.GetLines(new Point[] { lastPoint, cursorPoint }, chartLayersViewer.ChartLayer.CanvasRect);
+                    Point[][] polyPoints = AreaClip.ClipPolyline(new Point[] { lastPoint, cursorPoint }, chartLayersViewer.ChartLayer.CanvasRect);
                     for (int j = 0; j < polyPoints.Length; j++)
                     {
                         Point[] PI = polyPoints[j];
@@ -210,7 +210,7 @@ namespace Survey
             double distance;
             distance = Distance(start.dNorth, start.dEast, end.dNorth, end.dEast);
             string angle = Survey.Properties.Resources.倾角 + ":" + distAngle.ToString("0.00") + "°";
-            string dis = Survey.Properties.Resources.距离 + ":" + Toolsfunc.ValueWithDisplayUnit(distance, HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
+            string dis = Survey.Properties.Resources.距离 + ":" + Units.ToFormatDistance(distance, HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
 
             // A new font, brush and pen are created on every redraw, and each one is deleted at
             // the end of this method, so GDI handles do not build up while the cursor moves.

@@ -28,19 +28,19 @@ namespace Survey
         private void lineEditForm_OperationChanged(Object sender, EventArgs e)
         {
             string text;
-            switch (lineEditForm.Operate)
+            switch (lineEditForm.CurrentOperation)
             {
                 // Reverse acts at once and does not change the current edit mode or cursor.
                 case LineToolForm.Operation.Reverse:            // 反转
                     ReverseEditLine();
                     return;
                 case LineToolForm.Operation.DeletePoint:        // 删除点
-                    EditLineOperation = lineEditForm.Operate;
+                    EditLineOperation = lineEditForm.CurrentOperation;
                     chartLayersViewer.Cursor = chartViewerCursor[12];
                     text = Global.plcProduct.badCatchPoint;
                     break;
                 case LineToolForm.Operation.SetPoint:           // 增加点
-                    EditLineOperation = lineEditForm.Operate;
+                    EditLineOperation = lineEditForm.CurrentOperation;
                     chartLayersViewer.Cursor = chartViewerCursor[13];
                     text = Global.plcProduct.canCatchPoint;
                     break;
@@ -51,7 +51,7 @@ namespace Survey
                     planLineLayer.Lines.Remove(EditLine);
                     return;
                 case LineToolForm.Operation.MovePoint:          // 移动点
-                    EditLineOperation = lineEditForm.Operate;
+                    EditLineOperation = lineEditForm.CurrentOperation;
                     chartLayersViewer.Cursor = chartViewerCursor[11];
                     text = Global.plcProduct.canCatchPort;
                     break;
@@ -211,7 +211,7 @@ namespace Survey
             }
             // The polyline is split into parts clipped to the plot area, so segments leaving the
             // view are not drawn.
-            Point[][] parts = CommonMethods.GetRegionPartByRectangle(points.ToArray(), chartLayersViewer.PlotArea);
+            Point[][] parts = AreaClip.ClipPolyline(points.ToArray(), chartLayersViewer.PlotArea);
             using (Graphics g = Graphics.FromHdc(lineEditLayer.Hdc))
             {
                 using (Pen p1 = new Pen(Color.FromArgb(252, 127, 68), 2))
@@ -291,7 +291,7 @@ namespace Survey
             // Draw mode 1 is passed straight to SetROP2; the previous mode and pen are restored
             // afterwards because the cursor layer's DC is shared with other drawing.
             int oldRop = Gdi32.SetROP2(hdc, 1);
-            Point[][] parts = CommonMethods.GetRegionPartByRectangle(points.ToArray(), chartLayersViewer.PlotArea);
+            Point[][] parts = AreaClip.ClipPolyline(points.ToArray(), chartLayersViewer.PlotArea);
             for (int i = 0; i < parts.Length; i++)
             {
                 Point[] part = parts[i];

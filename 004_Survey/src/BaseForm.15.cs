@@ -113,7 +113,7 @@ namespace Survey
                             PointXY xy = new PointXY();
                             // The entered x/y is converted back to B/L before storing, keeping the
                             // list geographic.
-                            HCollector.DataSturct.HiMaxSys.CurrentCoord.xytoBL(frm.Coord.dNorth, frm.Coord.dEast
+                            HCollector.DataSturct.HiMaxSys.CurrentCoord.xytoBL(frm.Pos.dNorth, frm.Pos.dEast
                                     , ref xy.dNorth, ref xy.dEast);
                             EditLineData[index] = xy;
                             lineEditLayer.Refresh();

@@ -9,6 +9,7 @@ using Mariner;
 using ControlLib;
 using System.Runtime.CompilerServices;
 using EncViewer;
+using static WindowsAPI.GDI;
 
 namespace Survey
 {

@@ -10,6 +10,7 @@ using Collector;
 using EncViewer;
 
 using SurveyLib;
+using static WindowsAPI.GDI;
 
 using Survey.Controls;
 namespace Survey

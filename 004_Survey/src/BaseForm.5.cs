@@ -28,7 +28,7 @@ namespace Survey
             }
 
             markEditLayer = (Collector.ChartLayer)
-                chartLayersViewer.AddLayerBefor("MarkEdit", mapServer);
+                chartLayersViewer.AddLayerBefor("MarkEdit", markLayer);
             markEditLayer.RedrawEvent += new EventHandler(markEditLayer_RedrawEvent);
             // The layer is reset before MoveLayer and the first Redraw, so the first draw starts
             // from a reset state.

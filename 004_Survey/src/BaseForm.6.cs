@@ -41,7 +41,7 @@ namespace Survey
                 if (inputForm.ShowDialog() == DialogResult.OK)
                 {
                     inputPoint = new PointXY();
-                    HiMaxSys.CurrentCoord.xytoBL(inputForm.Position.dNorth, inputForm.Position.dEast, ref inputPoint.dNorth, ref inputPoint.dEast);
+                    HiMaxSys.CurrentCoord.xytoBL(inputForm.Pos.dNorth, inputForm.Pos.dEast, ref inputPoint.dNorth, ref inputPoint.dEast);
                     point.Position = inputPoint;
 
                     markEditLayer.Redraw();
@@ -90,7 +90,7 @@ namespace Survey
                     if (inputForm2.ShowDialog() == DialogResult.OK)
                     {
                         inputPoint2 = new PointXY();
-                        HiMaxSys.CurrentCoord.xytoBL(inputForm2.Position.dNorth, inputForm2.Position.dEast, ref inputPoint2.dNorth, ref inputPoint2.dEast);
+                        HiMaxSys.CurrentCoord.xytoBL(inputForm2.Pos.dNorth, inputForm2.Pos.dEast, ref inputPoint2.dNorth, ref inputPoint2.dEast);
                         
                         area.SetPosition(0, inputPoint2);
                         // The radius goes back into slot 1 in the same (radius, 0) form that the
@@ -123,7 +123,7 @@ namespace Survey
                     {
                         PointXY inputPoint;
                         inputPoint = new PointXY();
-                        HiMaxSys.CurrentCoord.xytoBL(inputForm.Position.dNorth, inputForm.Position.dEast, ref inputPoint.dNorth, ref inputPoint.dEast);
+                        HiMaxSys.CurrentCoord.xytoBL(inputForm.Pos.dNorth, inputForm.Pos.dEast, ref inputPoint.dNorth, ref inputPoint.dEast);
                         
                         line.SetPosition(0, inputPoint);
                         line.SetPosition(1, new PointXY(inputForm.Radius, 0));
@@ -253,7 +253,7 @@ namespace Survey
                     if (inputForm.ShowDialog() == DialogResult.OK)
                     {
                         inputPoint = new PointXY();
-                        HiMaxSys.CurrentCoord.xytoBL(inputForm.Position.dNorth, inputForm.Position.dEast, ref inputPoint.dNorth, ref inputPoint.dEast);
+                        HiMaxSys.CurrentCoord.xytoBL(inputForm.Pos.dNorth, inputForm.Pos.dEast, ref inputPoint.dNorth, ref inputPoint.dEast);
                         line.SetPosition(iIndex, inputPoint);
 
                         markEditLayer.Redraw();
@@ -279,7 +279,7 @@ namespace Survey
                     if (inputForm2.ShowDialog() == DialogResult.OK)
                     {
                         inputPoint2 = new PointXY();
-                        HiMaxSys.CurrentCoord.xytoBL(inputForm2.Position.dNorth, inputForm2.Position.dEast, ref inputPoint2.dNorth, ref inputPoint2.dEast);
+                        HiMaxSys.CurrentCoord.xytoBL(inputForm2.Pos.dNorth, inputForm2.Pos.dEast, ref inputPoint2.dNorth, ref inputPoint2.dEast);
                         area.SetPosition(iIndexArea, inputPoint2);
 
                         markEditLayer.Redraw();

@@ -164,7 +164,7 @@ namespace Survey
                             // A polygon is closed, so the first and last vertices are each other's
                             // neighbours; every dragged vertex, including an end one, previews two
                             // segments.
-                            int lastIndex = MarkAreaFunctions.Count(editMarkAr) - 1;
+                            int lastIndex = editMarkAr.PointsCount - 1;
                             if (index == 0)
                             {
                                 g.DrawLine(pen, mousePt, this.chartLayersViewer.BMap.GetPixelPos(editMarkAr[index + 1]));

@@ -3,7 +3,6 @@ using Survey;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using CoordLib;
 using SurveyLib;
 using ControlLib;
 using Crom.Controls.Docking;
@@ -13,6 +12,7 @@ using System.Linq.Expressions;
 using System.IO.Ports;
 using Collector;
 using HCollector.DataSturct;
+using SingleSurvey.Properties;
 
 namespace SingleSurvey
 {

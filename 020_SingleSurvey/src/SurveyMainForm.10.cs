@@ -3,26 +3,16 @@ using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using ControlLib;
 using Collector;
-using CoordLib;
 using DeviceDriver;
-using Survey.ChartViewDlg;
-using QUADATIACommLib;
-using HCameraFuction.FunctionClass;
-using HCameraFuction.Control;
 using System.Runtime.CompilerServices;
 using SurveyLib;
 using SCollector.FunctionClass;
-using SingleSurvey.file;
 using SingleSurveyLib;
 using System.Drawing;
 using HCollector.FunctionClass;
 using HCollector.DataSturct;
-using HCollector.ControlClass;
 using Crom.Controls.Docking;
 using WeifenLuo.WinFormsUI.Docking.Win32;
-using Survey.file;
-using SCollector.DataSturct;
-using SCollector.ControlClass;
 using HCollector;
 
 namespace SingleSurvey
@@ -43,7 +33,7 @@ namespace SingleSurvey
             shipLayer.SetShipPos(pos);
 
             // HeadingCorrect is added only to the GPS heading. Manual input is used as entered.
-            if (headingType == HeadingType.headingAuto)//采用GPS方位（只有GPS方位正常）
+            if (headingType == HeadingType.headingDoubleGPS)//采用GPS方位（只有GPS方位正常）
             {
                 shipLayer.SetShipRotate(heading + HeadingCorrect);
             }

@@ -6,25 +6,15 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using HCollector;
 using HCollector.DataSturct;
-using HCollector.Factory;
 using HCollector.FunctionClass;
-using HCollector.OutputObserver;
 using ControlLib;
-using ArsCharts.Layers;
-using ArsCharts.MeasureTool;
-using CoordLib;
 using SurveyLib;
 using Collector;
-using CoordLib.CoordConvert;
-using DeviceDriver.GPS_N_ZJ;
 using SingleSurvey.Controls;
 using Survey;
-using Survey.Library;
 using SCollector;
-using QUADATIA.Common;
-using ArsCharts.Models;
 using SingleSurveyLib;
-using QUADATIA.SoundounderCollection;
+using SingleSurvey.Properties;
 
 namespace SingleSurvey
 {
@@ -72,7 +62,7 @@ namespace SingleSurvey
         /// <summary>
         /// 船艏向类型
         /// </summary>
-        protected HeadingType headingType = HeadingType.headingAuto;
+        protected HeadingType headingType = HeadingType.headingDoubleGPS;
         /// <summary>
         /// 输出格式列表
         /// </summary>
@@ -96,7 +86,7 @@ namespace SingleSurvey
         {
             shipLayer.SetPosition(pos);
             //根据船艏向类型设置船图标角度
-            if (headingType == HeadingType.headingAuto)
+            if (headingType == HeadingType.headingDoubleGPS)
             {
                 // The correction value applies only to measured heading. A typed-in heading
                 // ignores the live value completely.

@@ -5,20 +5,17 @@ using System.Windows.Forms;
 
 using Collector;
 using ControlLib;
-using CoordLib;
 using DXFReader;
 using Crom.Controls.Docking;
 using HCollector;
 using HCollector.DataSturct;
-using HCollector.Hardware;
-using HCollector.Shapes;
 using MapImport;
 using Survey;
 using SingleSurvey.DataStruct;
 using SingleSurveyLib;
 using SurveyLib;
-using QUADATIACommLib;
 using QUADATIACore;
+using SingleSurvey.Properties;
 
 namespace SingleSurvey
 {

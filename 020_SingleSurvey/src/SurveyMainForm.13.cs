@@ -7,33 +7,23 @@ using Crom.Controls;
 
 using Survey;
 using SurveyLib;
-using WindowAPI;
+using WindowsAPI;
 using ControlLib;
 using HCameraFuction;
 using HCollector.DataSturct;
-using HCollector.BasicClasses;
 
 using MapImport;
-using MapLib;
 using PlanLine;
 using SingleSurveyLib;
 using HCollector;
-using QUADATIACommLib;
 
 namespace SingleSurvey
 {
-    public class SurveyMainForm :BaseForm
+    public partial class SurveyMainForm :BaseForm
     {
-        protected bool bPressManualMark = false;
-        private bool IsNeedSynchronizedClock = false;//是否需要同步时钟
 
-        protected ToolStripButton toolStripButtonRecord;
-        protected ToolStripButton toolStripButtonSwitchLine;
-        public ToolStripButton toolStripButtonStop;
 
         #region 检查线 IsNeedLine
-        private double dsLine = 0;
-        public Line CatchPlanLine = null;
         #endregion
         #region toolStripButttons
 

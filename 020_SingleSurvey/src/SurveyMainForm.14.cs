@@ -5,28 +5,19 @@ using System.Windows.Forms;
 using Survey;
 
 using HCollector.DataSturct;
-using HCollector.CollectorControl;
 using HCollector.Controls;
 using HCollector.FunctionClass;
-using Collector.FunctionClass;
 using SCollector.FunctionClass;
 
 using WeifenLuo.WinFormsUI.Docking;
 
 using Collector;
-using Collector.Controls;
-using Collector.ARCExporter;
 using System.Drawing;
-using NbSoft.H24H.QUADATIA;
 using Survey.Controls;
 using Crom.Controls;
-using Survey.Render;
 using HCameraFuction;
-using HCameraFuction.Control;
 using PlanLine;
-using PlanLine.DataStruct;
 
-using SingleSurvey.Design;
 using SingleSurvey.DataStruct;
 using SingleSurveyLib;
 namespace SingleSurvey

@@ -5,20 +5,14 @@ using System.Drawing;
 using Survey;
 using Survey.Controls;
 using HCollector.FunctionClass;
-using HCollector.DataIO;
 using HCollector.DataSturct;
 using HCameraFuction;
 using SingleSurveyLib;
 using Collector;
-using HCollector.Interfaces;
-using Survey.Controls.Sensor;
 using PlanLine;
 using Crom.Controls.Docking;
 using Crom.Controls;
-using DeviceDriver.GPSDriver;
-using QUADATIA.Common;
-using MapLib;
-using HCollector.Controls.Layout;
+using SingleSurvey.Properties;
 
 namespace SingleSurvey
 {

@@ -6,7 +6,6 @@ using Survey;
 using Survey.Controls;
 using SurveyLib;
 using HCollector.DataSturct;
-using DeviceDriver.Sounder;
 using WeifenLuo.WinFormsUI.Docking;
 using SCollector.FunctionClass;
 using Collector;
@@ -14,9 +13,8 @@ using SCollector;
 using SingleSurveyLib;
 using SingleSurvey.Controls;
 using SingleSurvey.DataStruct;
-using SCollector.FunctionClass.EventHandler;
 using DeviceDriver;
-using QUADATIA.Global;
+using SingleSurvey.Properties;
 
 
 namespace SingleSurvey

@@ -1,22 +1,17 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DeviceDriver;
-using Plotboat.RadarControl;
 using Survey;
 using Crom.Controls.Docking;
 
 using SingleSurvey.Controls;
-using DeviceDriver.Base;
 using System.Text;
 using System.Runtime.CompilerServices;
 using System.IO.Ports;
 using ControlLib;
 using HCollector;
-using BaseLib;
 
 using Crom.Controls;
-using DeviceDriver.Gps;
-using CoordLib;
 
 namespace SingleSurvey
 {

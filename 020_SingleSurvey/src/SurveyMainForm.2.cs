@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using WindowAPI;
+using WindowsAPI;
 using Survey;
 using Survey.Controls;
 using Collector;
@@ -18,17 +18,14 @@ namespace SingleSurvey
         /// <summary>
         /// 绘制功能界面控件
         /// </summary>
-        DrawPLContainer formContainer;
         /// <summary>
         /// 绘制线路功能用的图层
         /// </summary>
-        ChartLayer lineLayoutLayer;
 
         #endregion
 
         #region 测量线路
 
-        protected ToolStripButton toolStripButtonLayout;
         /// <summary>
         /// 开始测量环流线
         /// </summary>

@@ -11,7 +11,6 @@ using System.Net.Sockets;
 using System.Text;
 using System.Windows.Forms;
 using QUADATIA.CommunicationLibrary;
-using QUADATIA.QuadatiaLibrary;
 
 namespace SingleSurvey
 {

@@ -14,6 +14,7 @@ using System.Drawing;
 using Survey.Controls;
 using SurveyLib;
 using Collector;
+using SingleSurvey.Properties;
 
 namespace SingleSurvey
 {

@@ -11,48 +11,31 @@ using Survey.Controls;
 using System.Drawing;
 
 
-using HCollector.DataSturct.HiMaxSys; 
-using HCollector.Properties.Resources;
-using HCollector.Language.ResMessage;
 
 using SounderCollection;
-using WindowAPI ;
-using WindowAPI.Controls;
+using WindowsAPI ;
 using SingleSurveyLib;
 using SingleSurvey.Controls;
-using SurveyLib.NMEAData;
 using MapImport;
 using System.Media;
 using WeifenLuo.WinFormsUI.Docking;
 using HCameraFuction;
 using PlanLine;
-using QUADATIACommLib.DataStruct;
 using HCollector.DataSturct;
-using DeviceDriver.DataStruct;
 
-using DeviceDriver.DataStruct.OutputData;
-using BasicDataSturct;
 
-using DeviceDriver.DataStruct.OutputData.NMEA;
-using DeviceDriver.Manager;
 using QUADATIACore;
 using SCollector;
-using DeviceDriver.DataStruct.Config;
-using DeviceDriver.Common.Port;
 namespace SingleSurvey
 {
     public partial class SurveyMainForm : BaseForm
     {
         #region 变量
-        private int lastLayerUpdate = 0;
-        public Line CatchPlanLine;
-        protected StatusForm statusForm;
         #endregion
         #region NMEA
         #endregion
         #region  Event 型
         #region MainForm对象
-        private Point lastClientCenter;
 
 
         #endregion
@@ -60,10 +43,8 @@ namespace SingleSurvey
 
         #region lineObjectEvents
         #region 公共对象
-        private LineTool2Form lineEditForm2 = null;
         int lastMinScree = int.MaxValue;
 
-        private PointXY lastGeoCenter;
         #endregion
   
         /// <summary>

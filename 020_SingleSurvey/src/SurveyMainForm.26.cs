@@ -2,12 +2,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using HCollector.DataSturct;
-using HCollector.Serialize;
 
 using Survey;
-using SurveyLib.DataStruct;
-using CoordLib.CoordSys;
-using SurveyLib.Enum;
 
 namespace SingleSurvey
 {

@@ -8,7 +8,6 @@ using Survey;
 using Collector;
 using DeviceDriver;
 using SurveyLib;
-using MapLib;
 using PlanLine;
 using ControlLib;
 using Survey.Controls;
@@ -16,7 +15,6 @@ using SingleSurvey.Controls;
 using QUADATIA.CoordLib;
 using SounderCollection;
 using WeifenLuo.WinFormsUI.Docking;
-using QUADATIA.Common;
 
 namespace SingleSurvey
 {

@@ -20,7 +20,6 @@ namespace SingleSurvey
     using System.Collections.Generic;
     using System.Drawing;
     using System.IO;
-    using XYPlan;
     using System.Text;
 
     public partial class SurveyMainForm : BaseForm
@@ -215,7 +214,7 @@ namespace SingleSurvey
             return ((GpsPoint)point).HorizontalRms;
         }
 
-        internal static GPSInfo.GPSQuality ConvertQualityOf(object form, QUADATIA.GpsPositionType positionType)
+        internal static GPSInfo.GPSQuality ConvertQualityOf(object form, QUADATIA.CommunicationLibrary.GpsPositionType positionType)
         {
             return ((BaseForm)form).ConvertQuality(positionType);
         }

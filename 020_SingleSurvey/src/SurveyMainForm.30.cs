@@ -503,7 +503,7 @@ namespace SingleSurvey
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static HCollector.FunctionClass.CoordLib GetNavigationCoord(object args)
+        internal static HCollector.DataSturct.CoordLib GetNavigationCoord(object args)
         {
             return ((Survey.Controls.UserEventArgs)args).NavigationCoord;
         }

@@ -10,11 +10,9 @@ using Survey.Controls;
 
 using Collector;
 using ControlLib;
-using CreateMapProject;
 using HCollector.Controls;
 using MapImport;
 using PlanLine;
-using Survey.Base;
 using SingleSurvey.Controls;
 
 using SurveyLib;

@@ -12,11 +12,9 @@ using QUADATIA.CommunicationLibrary;
 
 using Collector;
 using DeviceDriver;
-using MapLib;
 using HCollector;
 using Survey;
 using PlanLine;
-using CoordLib;
 using HCameraFuction;
 using SCollector;
 using QUADATIACore;

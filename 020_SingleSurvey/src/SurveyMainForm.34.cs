@@ -6,8 +6,6 @@ using Crom.Controls.Docking;
 using DeviceDriver;
 using HCameraFuction;
 using HCollector.DataSturct;
-using HCollector.DeviceDriver.GPSDriver;
-using MapLib;
 using PlanLine;
 using Survey;
 using Survey.Controls;
@@ -15,12 +13,6 @@ using SurveyLib;
 using System.IO.Ports;
 using SingleSurveyLib;
 using SingleSurvey.Controls;
-using QUADATIA.ControlLib;
-using Solvavo.Communication;
-using SCollector.DataSturct;
-using SCollector.DataSturct.ChartLayer;
-using QUADATIA.SounderCollection;
-using QUADATIA.FmodWarpper;
 using System.Drawing;
 
 #endregion
@@ -63,7 +55,7 @@ namespace SingleSurvey
         /// 推送GGA语句显示委托。
         /// </summary>
         /// <param name="gga">标准GGA结构。</param>
-        public void SendGGAEventHandle(GPGGA gga)
+        public void SendGGAEventHandle(FCollector.DataStruct.GPGGA gga)
         {
             this.shipLayer.ShowShipPosition(gga);
             if (this.isPushOutData)

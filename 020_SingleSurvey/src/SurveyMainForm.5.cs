@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using QUADATIACommLib;
 using HCollector.DataSturct;
 using HCollector.Controls;
 using SingleSurveyLib;
@@ -11,15 +10,13 @@ using HCollector.FunctionClass;
 using Collector;
 using DeviceDriver;
 using Microsoft.Win32;
-using MapLib;
 using MapImport;
 using DeviceDriver.GpsDriver;
 using DeviceDriver.PPS;
-using HCollector.FunctionClass.Evaluation;
 using System.IO.Ports;
 using DeviceDriver.IntegratedDriver;
-using HiMAX_CoordConverter;
 using Survey;
+using SingleSurvey.Properties;
 
 namespace SingleSurvey
 {

@@ -5,31 +5,14 @@ using System.Threading;
 using System.Windows.Forms;
 using QUADATIA.CommunicationLibrary;
 
-using QUADATIA.GeometricElements;
-using QUADATIA.CoordinateSystem.Conversion;
 using SingleSurveyLib;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
-using QUADATIA.Tasks;
-using SurveyInterface;
 using DeviceDriver.GpsDriver;
 using DeviceDriver.IntegratedDriver;
-using MapInterface;
-using HCollector.ControlLib;
-using HCollector.CommonClass;
-using SounderCollection.CommonClass;
-using SounderCollection.SounderDriver.Rtk58;
-using QUADATIACore.RTK;
-using QUADATIA.Survey;
-using QUADATIA.Base;
-using SurveyLib.CommonClass;
-using BoatDriver;
-using QUADATIA.GPS.I80;
-using QUADATIACore.CoordTrans;
-using QUADATIA.CoordinateSystem.Projections;
-using QUADATIA.CoordinateSystem;
 using QUADATIACore;
 using Survey;
+using SingleSurvey.Properties;
 
 namespace SingleSurvey
 {

@@ -3,7 +3,6 @@ using HCameraFuction;
 using HCollector;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
-using HCollector.Info;
 using PlanLine;
 using PlanLine.FunctionClass;
 using SCollector;
@@ -16,7 +15,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Survey;
 using DeviceDriver;
-using DeviceDriver.SoundVelocity;
 using System.IO.Ports;
 using DeviceDriver.PPS;
 using DeviceDriver.GpsDriver;
@@ -27,13 +25,10 @@ using Collector;
 using System.ComponentModel;
 using SingleSurvey.DataStruct;
 using Survey.Controls;
-using QUADATIACommLib;
 namespace SingleSurvey
 {
     public partial class SurveyMainForm : Survey.BaseForm
     {
-        protected SingleSurveyLib.ShipLayer shipLayer;
-        protected SingleSurveyLib.SurveyLineLayer surveyLineLayer;
         protected bool trackRecordMode = false;
 
         protected Controls.AlertInfo alertInfo;
@@ -41,17 +36,10 @@ namespace SingleSurvey
         private DrawPLContainer formContainer;
         private PlanLineMainForm planLineForm;
 
-        protected bool IsNorthUp = true;
-        protected bool IsLineUp = false;
-        protected bool LockBoat = true;
-        protected bool FollowBoat = false;
         protected bool isCancelRecord = false;
         protected bool bPressManualMark = false;
         protected bool isNormalOnlineRecord = true;
 
-        protected double HeadingCorrect = 0;
-        protected double HeadingInput = 0;
-        protected HeadingType headingType = HeadingType.defaultType;
         protected HiMaxTask currentTask;
 
         private ChartLayer lineLayoutLayer;
@@ -62,7 +50,6 @@ namespace SingleSurvey
         public double OffsetX;
         public double OffsetY;
         private OperateDeceiveConfigXML deceiveConfigXML;
-        private double heading;
         private double angle;
         private double distance;
         private double OffsetX1;
@@ -90,7 +77,6 @@ namespace SingleSurvey
         #region 线路渲染
 
         private string outPutGGA, outPutRMC;
-        private List<Controls.OutPortFormat> outPutFormatList;
         public static Action<GPSInfo> GetNewData;
         #endregion
 
@@ -118,7 +104,6 @@ namespace SingleSurvey
 
         private ResetMapImportEventHandler resetMapImportHandler;
         private SingleSurvey.DataStruct.NaviRender navRender;
-        public SurveyLib.Line CatchPlanLine;
         public Action<string> LayoutSave;
         private Action simpleAction;
         private Action<string> textAction;
@@ -154,7 +139,6 @@ namespace SingleSurvey
         double CurrentAngle = 0d;
         #endregion
         #region 看门狗
-        private bool isDogMessboxPop = false;
         #endregion
         #region 调查信息
 
@@ -207,7 +191,6 @@ namespace SingleSurvey
         private Point lastMouseMovePoint;
         protected EditMode editMode = EditMode.BeginRecord;
 
-        private int lastMinScree;
 
         #region 单
 
@@ -233,12 +216,6 @@ namespace SingleSurvey
         protected ToolStripMenuItem toolStripMenuItemSemi;
         protected ToolStripMenuItem toolStripMenuItemDrawLine;
         protected ToolStripMenuItem toolStripMenuItemPlanLineForm;
-        protected ToolStripMenuItem toolStripMenuItemUp;
-        protected ToolStripMenuItem toolStripMenuItemHeadUp;
-        protected ToolStripMenuItem toolStripMenuItemLineUp;
-        protected ToolStripButton toolStripButtonUpModeMenu;
-        protected ToolStripButton toolStripButtonUpMode;
-        protected ContextMenuStrip toolUpModeMenu;
         protected ToolStripButton toolStripButtonUp;
         protected ToolStripButton toolStripButtonLineUp;
         protected ToolStripButton toolStripButtonBoat;

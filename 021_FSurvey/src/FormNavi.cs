@@ -187,12 +187,12 @@ namespace FSurvey
         /// </summary>
         private void toolStripSplitButtonLayout_Click(object sender, EventArgs e)
         {
-            if (toolStripButtonLayout.Tag == this.toolStripMenuItemChannel) { ShowLineLayouForm(DrawLineOperation.ChannelLine); return; }
-            if (toolStripButtonLayout.Tag == this.toolStripMenuItemVerticlal) { ShowLineLayouForm(DrawLineOperation.VerticalLine); return; }
-            if (toolStripButtonLayout.Tag == this.toolStripMenuItemParallel) { ShowLineLayouForm(DrawLineOperation.ParallelLine); return; }
-            if (toolStripButtonLayout.Tag == this.toolStripMenuItemSector) { ShowLineLayouForm(DrawLineOperation.SectorLine); return; }
-            if (toolStripButtonLayout.Tag == this.toolStripMenuItemSemi) { ShowLineLayouForm(DrawLineOperation.SemiCircularLine); return; }
-            if (toolStripButtonLayout.Tag == this.toolStripMenuItemArea) { ShowLineLayouForm(DrawLineOperation.RectLine); return; }
+            if (toolStripButtonLayout.Tag == this.toolStripMenuItemChannel) { ShowLineLayouForm(DrawLineOperation.DoChannelLine); return; }
+            if (toolStripButtonLayout.Tag == this.toolStripMenuItemVerticlal) { ShowLineLayouForm(DrawLineOperation.DoVerticlalLine); return; }
+            if (toolStripButtonLayout.Tag == this.toolStripMenuItemParallel) { ShowLineLayouForm(DrawLineOperation.DoParallelLine); return; }
+            if (toolStripButtonLayout.Tag == this.toolStripMenuItemSector) { ShowLineLayouForm(DrawLineOperation.DoSectorLine); return; }
+            if (toolStripButtonLayout.Tag == this.toolStripMenuItemSemi) { ShowLineLayouForm(DrawLineOperation.DoSemiLine); return; }
+            if (toolStripButtonLayout.Tag == this.toolStripMenuItemArea) { ShowLineLayouForm(DrawLineOperation.DoAreaLine); return; }
         }
 
 
@@ -202,7 +202,7 @@ namespace FSurvey
             // only one shows as checked.
             toolStripButtonDrawLine.Checked = false;
             toolStripButtonLayout.Checked = true;
-            ShowLineLayouForm(DrawLineOperation.ChannelLine);
+            ShowLineLayouForm(DrawLineOperation.DoChannelLine);
             // Tag, image and tooltip are only updated after the tool form is shown. Together they
             // make this item the default action of the split button.
             toolStripButtonLayout.Tag = sender;
@@ -216,7 +216,7 @@ namespace FSurvey
         {
             toolStripButtonDrawLine.Checked = false;
             toolStripButtonLayout.Checked = true;
-            ShowLineLayouForm(DrawLineOperation.RectLine);
+            ShowLineLayouForm(DrawLineOperation.DoAreaLine);
             toolStripButtonLayout.Tag = sender;
             toolStripButtonLayout.Image = ((ToolStripMenuItem)sender).Image;
             toolStripButtonLayout.ToolTipText = ((ToolStripMenuItem)sender).ToolTipText;
@@ -226,7 +226,7 @@ namespace FSurvey
         {
             toolStripButtonDrawLine.Checked = false;
             toolStripButtonLayout.Checked = true;
-            ShowLineLayouForm(DrawLineOperation.ParallelLine);
+            ShowLineLayouForm(DrawLineOperation.DoParallelLine);
             toolStripButtonLayout.Tag = sender;
             toolStripButtonLayout.Image = ((ToolStripMenuItem)sender).Image;
             toolStripButtonLayout.ToolTipText = ((ToolStripMenuItem)sender).ToolTipText;
@@ -236,7 +236,7 @@ namespace FSurvey
         {
             toolStripButtonDrawLine.Checked = false;
             toolStripButtonLayout.Checked = true;
-            ShowLineLayouForm(DrawLineOperation.VerticalLine);
+            ShowLineLayouForm(DrawLineOperation.DoVerticlalLine);
             toolStripButtonLayout.Tag = sender;
             toolStripButtonLayout.Image = ((ToolStripMenuItem)sender).Image;
             toolStripButtonLayout.ToolTipText = ((ToolStripMenuItem)sender).ToolTipText;
@@ -246,7 +246,7 @@ namespace FSurvey
         {
             toolStripButtonDrawLine.Checked = false;
             toolStripButtonLayout.Checked = true;
-            ShowLineLayouForm(DrawLineOperation.SectorLine);
+            ShowLineLayouForm(DrawLineOperation.DoSectorLine);
             toolStripButtonLayout.Tag = sender;
             toolStripButtonLayout.Image = ((ToolStripMenuItem)sender).Image;
             toolStripButtonLayout.ToolTipText = ((ToolStripMenuItem)sender).ToolTipText;
@@ -256,7 +256,7 @@ namespace FSurvey
         {
             toolStripButtonDrawLine.Checked = false;
             toolStripButtonLayout.Checked = true;
-            ShowLineLayouForm(DrawLineOperation.SemiCircularLine);
+            ShowLineLayouForm(DrawLineOperation.DoSemiLine);
             toolStripButtonLayout.Tag = sender;
             toolStripButtonLayout.Image = ((ToolStripMenuItem)sender).Image;
             toolStripButtonLayout.ToolTipText = ((ToolStripMenuItem)sender).ToolTipText;

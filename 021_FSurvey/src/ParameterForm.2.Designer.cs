@@ -7,11 +7,11 @@ namespace FSurvey
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SetViewColumsWidth()
         {
-            if (infoViewer1.View.Columns.Count <= 0)
+            if (infoViewer1.Columns.Count <= 0)
             {
                 return;
             }
-            foreach (object obj in infoViewer1.View.Columns)
+            foreach (object obj in infoViewer1.Columns)
             {
                 ((ColumnHeader)obj).Width = (infoViewer1.Width - 20) / 2;
             }

@@ -63,7 +63,7 @@ namespace FSurvey
                 {
                     infoList[i].SetValue(CollectorAPI.spObject.m_workPara, "");
                 }
-                infoViewer1.ShowInfo(infoList[0]);
+                infoViewer1.RefreshData();
             }
             else
             {

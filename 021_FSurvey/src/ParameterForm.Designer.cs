@@ -29,13 +29,11 @@ namespace FSurvey
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ParameterForm));
-            infoViewer1 = new FCollector.Controls.InfoViewer();
             SuspendLayout();
             // 
             // infoViewer1
             // 
             resources.ApplyResources(infoViewer1, "infoViewer1");
-            infoViewer1.AutoViewerSize = true;
             infoViewer1.BackColor = System.Drawing.Color.FromArgb(69, 71, 77);
             infoViewer1.Name = "infoViewer1";
             // 

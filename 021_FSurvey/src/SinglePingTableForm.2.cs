@@ -55,14 +55,14 @@ public partial class SinglePingTableForm : BaseGridViewer
             // All other summary columns stay blank.
             if (IFlowSys.SendCMD.Contains("GetField"))
             {
-                if (rd.Reference == ReferType.BDType)
+                if (rd.Reference == ReferType.Bottom)
                 {
                     rowText[6] = "";
                     rowText[7] = "";
                     rowText[8] = "";
                     rowText[9] = "";
                 }
-                else if (rd.Reference == ReferType.NoRefType)
+                else if (rd.Reference == ReferType.None)
                 {
                     value = 0;
                     rowText[6] = "";
@@ -131,7 +131,7 @@ public partial class SinglePingTableForm : BaseGridViewer
                 // type not listed here leaves those columns blank.
                 switch (rd.Reference)
                 {
-                    case ReferType.BDType:
+                    case ReferType.Bottom:
                         value = rd.Vearth[0];
                         if (this.IsEffective(value))
                         {
@@ -161,7 +161,7 @@ public partial class SinglePingTableForm : BaseGridViewer
                         }
 
                         break;
-                    case ReferType.RTKType:
+                    case ReferType.GGA:
                         value = rd.Vgps[0];
                         if (this.IsEffective(value))
                         {
@@ -191,7 +191,7 @@ public partial class SinglePingTableForm : BaseGridViewer
                         }
 
                         break;
-                    case ReferType.VTGType:
+                    case ReferType.VTG:
                         value = rd.Vvtg[0];
                         if (this.IsEffective(value))
                         {
@@ -223,7 +223,7 @@ public partial class SinglePingTableForm : BaseGridViewer
                         break;
                     // With no reference, zero goes through the same check and unit conversion as a
                     // real reading, so the display format matches the other cases.
-                    case ReferType.NoRefType:
+                    case ReferType.None:
                         value = 0;
                         if (this.IsEffective(value))
                         {

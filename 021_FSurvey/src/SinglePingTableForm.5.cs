@@ -33,14 +33,14 @@ namespace FSurvey
 			// every other reference leaves the row as placeholders.
 			if (IFlowSys.SendCMD.ProjectCMD.Contains("CU650"))
 			{
-				if (data.Reference == ReferType.BottomTrack)
+				if (data.Reference == ReferType.Bottom)
 				{
 					array[7] = "---";
 					array[8] = "---";
 					array[9] = "---";
 					array[10] = "---";
 				}
-				else if (data.Reference == ReferType.Calc)
+				else if (data.Reference == ReferType.None)
 				{
 					num = 0f;
 					array[7] = "---";
@@ -103,7 +103,7 @@ namespace FSurvey
 				// VTG, or zeros for Calc. Any other reference leaves them as "--".
 				switch (data.Reference)
 				{
-				case ReferType.BottomTrack:
+				case ReferType.Bottom:
 					num = data.Vearth[0];
 					if (FMath.IsValid(num))
 					{
@@ -129,7 +129,7 @@ namespace FSurvey
 						array[14] = num.ToString("0.0000");
 					}
 					break;
-				case ReferType.GPS:
+				case ReferType.GGA:
 					num = data.Vgps[0];
 					if (FMath.IsValid(num))
 					{
@@ -183,7 +183,7 @@ namespace FSurvey
 					break;
 				// Zero is passed through the speed conversion so that Calc rows show zero in the
 				// same format as the other references.
-				case ReferType.Calc:
+				case ReferType.None:
 					num = 0f;
 					if (FMath.IsValid(num))
 					{

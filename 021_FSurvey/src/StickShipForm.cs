@@ -239,7 +239,7 @@ namespace FSurvey
 
                 switch (curdata.Reference)
                 {
-                    case ReferType.BTM: //底跟踪
+                    case ReferType.Bottom: //底跟踪
                         boatPos = btmPos;
                         break;
                     case ReferType.GGA: //GPS
@@ -355,7 +355,7 @@ namespace FSurvey
                 {
                     // curdata is the last ping read. Its reference forces that track on and ticks
                     // its menu item, even if the user unticked it.
-                    if (tsmBTM.Checked || curdata.Reference == ReferType.BTM)
+                    if (tsmBTM.Checked || curdata.Reference == ReferType.Bottom)
                     {
                         allDisplayData.Add(BtmTracks);
                         tsmBTM.Checked = true;
@@ -476,7 +476,7 @@ namespace FSurvey
 
             switch (data.Reference)
             {
-                case ReferType.BTM: //底跟踪
+                case ReferType.Bottom: //底跟踪
                     boatPos = btmPos;
                     break;
                 case ReferType.GGA: //GPS
@@ -1037,7 +1037,7 @@ namespace FSurvey
 
             switch (reference)
             {
-                case ReferType.BTM:
+                case ReferType.Bottom:
                     yArray = (float[])iflows.Select(t => ((ResultData)t.CurSingleData).BottomPosTrack[1]).ToArray().Clone();
                     min = GetMin(yArray);
                     max = GetMax(yArray);
@@ -1227,7 +1227,7 @@ namespace FSurvey
         /// </summary>
         private string Reference(ReferType type) => type switch
         {
-            ReferType.BTM => Resources.strBottomTrack,
+            ReferType.Bottom => Resources.strBottomTrack,
             ReferType.GGA => Resources.strGGA,
             ReferType.VTG => Resources.strVTG,
             ReferType.None => Resources.strNone,

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using device_manage;
-using HDCommLib;
 using FCollector.DataStruct;
 using FDeviceConnect;
-using QUADATIACommLib;
 
 namespace FDeviceConnect
 {

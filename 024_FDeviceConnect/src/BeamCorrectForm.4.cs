@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using FCollector.Common;
 using FCollector.DataStruct;
 
 namespace FDeviceConnect

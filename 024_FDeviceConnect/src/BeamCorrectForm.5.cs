@@ -1,4 +1,3 @@
-using SyncProtocol;
 using System;
 using System.Linq;
 using System.Windows.Forms;

@@ -7,7 +7,6 @@ using DeviceDriver;
 using FDeviceConnect.Properties;
 using System.Collections.Concurrent;
 using System.IO.MemoryMappedFiles;
-using QUADATIACommLib;
 using Timer = System.Windows.Forms.Timer;
 
 namespace FDeviceConnect

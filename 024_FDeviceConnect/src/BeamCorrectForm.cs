@@ -5,12 +5,7 @@ using System.Timers;
 using System.Windows.Forms;
 using Timer = System.Timers.Timer;
 using FCollector.DataStruct;
-using FCollector.CommandHandlers;
-using FCollector.CallBacks;
-using FCollector.Calculations;
-using FCollector.Helper;
 using FDeviceDriver;
-using Helper = FCollector.Helper.Helper;
 using HCollector.FunctionClass;
 
 namespace FDeviceConnect

@@ -1,13 +1,9 @@
 using FCollector;
 using FCollector.DataStruct;
-using FCollector.AppSysInfos;
-using FCollector.LogAssistant;
-using FDeviceConnect.DataStruct;
 using System;
 using System.Collections.Concurrent;
 using System.Windows.Forms;
 using FDeviceDriver;
-using static FCollector.DataStruct.ChartStyle;
 using HCollector;
 
 namespace FDeviceConnect

@@ -2,13 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using FDeviceConnect.Dialog;
 using FCollector.Controls;
 using FCollector.DataStruct;
 
 using DeviceConnect;
-using CCollector.DataStruct;
-using DeviceConnect.Dialog;
 
 namespace FDeviceConnect
 {

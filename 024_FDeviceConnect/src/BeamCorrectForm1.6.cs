@@ -1,8 +1,6 @@
 using FCollector;
 using FCollector.Controls;
-using FCollector.DataManager;
 using FCollector.DataStruct;
-using FCollector.Modules;
 using FDeviceDriver;
 using System;
 using System.Collections.Generic;

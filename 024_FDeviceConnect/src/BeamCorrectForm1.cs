@@ -4,7 +4,6 @@ using FCollector.Controls;
 using FDeviceDriver;
 using FCollector;
 using FCollector.DataStruct;
-using FCollector.FunctionClass;
 using HCollector;
 
 namespace FDeviceConnect

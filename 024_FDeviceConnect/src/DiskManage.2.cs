@@ -1,4 +1,3 @@
-using ADCP_Series;
 using FCollector.DataStruct;
 using FDeviceDriver;
 using HCollector;
@@ -8,7 +7,6 @@ using System.Globalization;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-using QUADATIACommLib;
 
 namespace FDeviceConnect
 {

@@ -12,7 +12,6 @@ using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
 using FCollector.DataStruct;
-using FCollector.DataStruct.Devices;
 
 namespace FDeviceConnect;
 

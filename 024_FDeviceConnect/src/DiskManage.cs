@@ -6,8 +6,6 @@ using System.Reflection;
 using FCollector.DataStruct;
 using FDeviceDriver;
 using QUADATIA.CommunicationLibrary;
-using FCollector.FunctionClass;
-using FCollector.Check;
 using System.IO;
 using System.Threading;
 using System.Collections.Generic;

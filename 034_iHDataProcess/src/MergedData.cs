@@ -21,6 +21,16 @@ namespace iHDataProcess
         /// </summary>
         public bool IsMonthAutoFilled { get; set; }
         public bool IsDayAutoFilled { get; set; }
+        public DateTime TimeTools { get; set; }
+        public double LonTools { get; set; }
+        public double LatTools { get; set; }
+        public double DepthTools { get; set; }
+        public double dTemp { get; set; }
+        public double dVel { get; set; }
+        public double fgap { get; set; }
+        public double RhoResult { get; set; }
+        public double Vh1Result { get; set; }
+        public double Vv1Result { get; set; }
         
         public MergedData()
         {

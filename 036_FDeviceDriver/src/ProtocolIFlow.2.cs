@@ -134,14 +134,14 @@ namespace FDeviceDriver
             }
             catch (Exception ex)
             {
-                LogText(GetExceptionMessage(ex));
+                LogFunction.Log(ex.Message);
                 backThread = null;
             }
         }
 
         public void HandshakeMM(ICommunication com)
         {
-            DiskStorageQuery query = new DiskStorageQuery();
+            DiskStorageQueryWorker query = new DiskStorageQueryWorker();
             query.Device = this;
             query.Communication = com;
             try
@@ -159,7 +159,7 @@ namespace FDeviceDriver
             }
             catch (Exception ex)
             {
-                LogText(GetExceptionMessage(ex));
+                LogFunction.Log(ex.Message);
                 backThread = null;
             }
         }
@@ -185,7 +185,7 @@ namespace FDeviceDriver
             }
             catch (Exception ex)
             {
-                LogText(GetExceptionMessage(ex));
+                LogFunction.Log(ex.Message);
                 backThread = null;
             }
         }
@@ -219,7 +219,7 @@ namespace FDeviceDriver
             }
             catch (Exception ex)
             {
-                LogText(GetExceptionMessage(ex));
+                LogFunction.Log(ex.Message);
                 backThread = null;
             }
         }
@@ -244,7 +244,7 @@ namespace FDeviceDriver
             }
             catch (Exception ex)
             {
-                LogText(GetExceptionMessage(ex));
+                LogFunction.Log(ex.Message);
                 backThread = null;
             }
         }

@@ -413,7 +413,7 @@ namespace FDeviceDriver
         private void AnalysisMTAll2(List<byte> buf)
         {
             //设置该线程的UI语言  
-            Thread.CurrentThread.CurrentUICulture = new CultureInfo(IFlowSys.CurrentLanguage == (int)Languages.Chs ? "zh" : "en");
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo(IFlowSys.CurrentLanguage == 0 ? "zh" : "en");
             if (buf.Count == 0) return;
             try
             {

@@ -67,7 +67,7 @@ namespace FDeviceDriver
         {
             // Sets the UI culture each call so the looked-up status strings match the current
             // language setting.
-            Thread.CurrentThread.CurrentUICulture = new CultureInfo(IFlowSys.CurrentLanguage == 0 ? LookupString(314) : LookupString(306));
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo(IFlowSys.CurrentLanguage == 0 ? StringResources.StringTable.ol99ukmDA(314) : StringResources.StringTable.ol99ukmDA(306));
             if (dataCache.Count == 0)
                 return;
             try
@@ -85,7 +85,7 @@ namespace FDeviceDriver
                         float strArrS = received * 100f / fileSize;
                         if (SendingStrs != null)
                         {
-                            string[] strArr2 = new[] { string.Concat(new string[] { fileName, LookupString(488), GetSumSizeResource(), LookupString(488), (fileSize / 1024).ToString(), LookupString(562), GetHasReceivedFileDataResource(), LookupString(488), (received / 1024f).ToString(LookupString(494)), LookupString(572) }) };
+                            string[] strArr2 = new[] { string.Concat(new string[] { fileName, StringResources.StringTable.ol99ukmDA(488), Properties.Resources.strSumSize, StringResources.StringTable.ol99ukmDA(488), (fileSize / 1024).ToString(), StringResources.StringTable.ol99ukmDA(562), Properties.Resources.strHasReceivedFileData, StringResources.StringTable.ol99ukmDA(488), (received / 1024f).ToString(StringResources.StringTable.ol99ukmDA(494)), StringResources.StringTable.ol99ukmDA(572) }) };
                             SendingStrs(strArr2, 1);
                         }
                         if (!recStr.Contains(CTelnet.UploadSend) && curNumber > 0)
@@ -111,7 +111,7 @@ namespace FDeviceDriver
 
                     if (SendingStrs != null)
                     {
-                        string[] strArr2 = new[] { string.Concat(new string[] { fileName, LookupString(488), GetSumSizeResource(), LookupString(488), (fileSize / 1024).ToString(), LookupString(562), GetHasReceivedFileDataResource(), LookupString(488), (fileSize / 1024).ToString(LookupString(494)), LookupString(572) }) };
+                        string[] strArr2 = new[] { string.Concat(new string[] { fileName, StringResources.StringTable.ol99ukmDA(488), Properties.Resources.strSumSize, StringResources.StringTable.ol99ukmDA(488), (fileSize / 1024).ToString(), StringResources.StringTable.ol99ukmDA(562), Properties.Resources.strHasReceivedFileData, StringResources.StringTable.ol99ukmDA(488), (fileSize / 1024).ToString(StringResources.StringTable.ol99ukmDA(494)), StringResources.StringTable.ol99ukmDA(572) }) };
                         SendingStrs(strArr2, 1);
                     }
 
@@ -126,7 +126,7 @@ namespace FDeviceDriver
                     if (dataCache.Count > 0 && crc == crcs)
                     {
                         if (SendingStrs != null)
-                            SendingStrs(new[] { string.Concat(fileName, LookupString(488), GetFileCheckPassResource()) }, 1);
+                            SendingStrs(new[] { string.Concat(fileName, StringResources.StringTable.ol99ukmDA(488), Properties.Resources.strFileCheckPass) }, 1);
                         if (FileReceived != null)
                             FileReceived(strArr, fileName, fileSize);
                     }
@@ -195,17 +195,17 @@ namespace FDeviceDriver
                         }
                     }
 
-                    string tempSend = GetStartTransferResource();
+                    string tempSend = Properties.Resources.strStartTransfer;
                     if (curNumber == 1)
-                        tempSend = string.Concat(tempSend, LookupString(488), curNumber.ToString(), LookupString(530));
+                        tempSend = string.Concat(tempSend, StringResources.StringTable.ol99ukmDA(488), curNumber.ToString(), StringResources.StringTable.ol99ukmDA(530));
                     else if (curNumber == 2)
-                        tempSend = string.Concat(tempSend, LookupString(488), curNumber.ToString(), LookupString(538));
+                        tempSend = string.Concat(tempSend, StringResources.StringTable.ol99ukmDA(488), curNumber.ToString(), StringResources.StringTable.ol99ukmDA(538));
                     else if (curNumber == 3)
-                        tempSend = string.Concat(tempSend, LookupString(488), curNumber.ToString(), LookupString(546));
+                        tempSend = string.Concat(tempSend, StringResources.StringTable.ol99ukmDA(488), curNumber.ToString(), StringResources.StringTable.ol99ukmDA(546));
                     else
-                        tempSend = string.Concat(tempSend, LookupString(488), curNumber.ToString(), LookupString(554));
+                        tempSend = string.Concat(tempSend, StringResources.StringTable.ol99ukmDA(488), curNumber.ToString(), StringResources.StringTable.ol99ukmDA(554));
 
-                    string[] strArr2 = new[] { string.Concat(tempSend, LookupString(488), GetFileSumUnitResource()) };
+                    string[] strArr2 = new[] { string.Concat(tempSend, StringResources.StringTable.ol99ukmDA(488), Properties.Resources.strFileSumUnit1) };
                     if (SendingStrs != null)
                         SendingStrs(strArr2, 1);
                     // Relies on the header line starting at iPos in the cache; the body is
@@ -215,7 +215,7 @@ namespace FDeviceDriver
             }
             catch (Exception ex)
             {
-                CommLogHelper.Instance.WriteToFile(ex);
+                LogFunction.WriteRunningErrInfo("FDeviceDriver.ProtocolIFlow.subAnalysisMTAll2", ex);
             }
         }
 

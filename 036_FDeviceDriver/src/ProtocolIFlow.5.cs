@@ -142,7 +142,7 @@ namespace FDeviceDriver
             StopBackgroundThread();
             backThread = new Thread(new ThreadStart(state.RunHandshake));
             ConfigureAndStartThread();
-            LogMessage(string.Concat(IFlowSys.CurrentLanguage == 0 ? LookupString(592) : LookupString(580), LookupString(604)));
+            FCollector.Functions.LogFunction.Log(string.Concat(IFlowSys.CurrentLanguage == 0 ? StringResources.StringTable.ol99ukmDA(592) : StringResources.StringTable.ol99ukmDA(580), StringResources.StringTable.ol99ukmDA(604)));
             // Waits at most two seconds; if the handshake is still running, the result read below
             // is whatever the worker has set so far, usually false.
             backThread.Join(2000);
@@ -160,11 +160,11 @@ namespace FDeviceDriver
                     // Join only waits, it does not abort; a worker still running after one second
                     // keeps running in the background once the reference is cleared.
                     backThread.Join(1000);
-                    Logger.AddError("backThread trying to abort");
+                    FCollector.Functions.LogFunction.Log("backThread trying to abort");
                 }
                 catch (Exception ex)
                 {
-                    Logger.AddError("backThread Stop error:" + ex.Message);
+                    FCollector.Functions.LogFunction.Log("backThread Stop error:" + ex.Message);
                 }
                 finally
                 {
@@ -207,7 +207,7 @@ namespace FDeviceDriver
             backThread.IsBackground = true;
             backThread.Start();
             // Returns immediately; results arrive only through the events raised by the worker.
-            LogMessage(string.Concat(IFlowSys.CurrentLanguage == 0 ? LookupString(592) : LookupString(580), LookupString(604)));
+            FCollector.Functions.LogFunction.Log(string.Concat(IFlowSys.CurrentLanguage == 0 ? StringResources.StringTable.ol99ukmDA(592) : StringResources.StringTable.ol99ukmDA(580), StringResources.StringTable.ol99ukmDA(604)));
         }
 
         /// <summary>
@@ -230,7 +230,7 @@ namespace FDeviceDriver
             backThread.CurrentCulture = Thread.CurrentThread.CurrentCulture;
             backThread.IsBackground = true;
             backThread.Start();
-            LogMessage(string.Concat(IFlowSys.CurrentLanguage == 0 ? LookupString(592) : LookupString(580), LookupString(604)));
+            FCollector.Functions.LogFunction.Log(string.Concat(IFlowSys.CurrentLanguage == 0 ? StringResources.StringTable.ol99ukmDA(592) : StringResources.StringTable.ol99ukmDA(580), StringResources.StringTable.ol99ukmDA(604)));
         }
 
         #endregion

@@ -24,7 +24,7 @@ namespace FDeviceDriver
             worker.Communication = com;
             // The check runs on worker.Communication, which was just set from com, so it tests the
             // same link the worker will use.
-            if (!IsCommunicationOpen(worker.Communication))
+            if (!worker.Communication.IsOpen)
                 return;
             // Only one command worker runs at a time. Any worker still running, whatever command
             // it was sending, is aborted before the new one starts.
@@ -76,10 +76,9 @@ namespace FDeviceDriver
         /// <param name="com">通讯设备</param>
         public void PoseSending(ICommunication com)
         {
-            // This worker exposes the link as com, not Communication or Communicator, so it is
-            // assigned to that field.
+            // This worker holds the link as Communication, not Communicator.
             var worker = new PoseSendingState();
-            worker.com = com;
+            worker.Communication = com;
             worker.Owner = this;
             if (backThread != null)
             {
@@ -100,7 +99,7 @@ namespace FDeviceDriver
         {
             var worker = new BaudRateSendState();
             worker.Owner = this;
-            worker.com = com;
+            worker.Communication = com;
             if (backThread != null)
             {
                 backThread.Abort();

@@ -113,7 +113,7 @@ namespace FDeviceDriver
                 }
                 catch (Exception ex)
                 {
-                    LogText(ex.Message);
+                    FCollector.Functions.LogFunction.Log(ex.Message);
                     continue;
                 }
 
@@ -154,7 +154,7 @@ namespace FDeviceDriver
                                 // Makes sure both length bytes are present before they are read.
                                 if (data.Length < start + 4)
                                     continue;
-                                int frameLength = ToInt16At(new byte[] { data[start + 2], data[start + 3] }, 0);
+                                int frameLength = BitConverter.ToInt16(new byte[] { data[start + 2], data[start + 3] }, 0);
                                 // A zero or negative length would produce an empty or invalid
                                 // frame. A match like that is treated as a false header, and the
                                 // scan moves on by one byte.
@@ -165,7 +165,7 @@ namespace FDeviceDriver
                                 if (dataLength < start + frameLength + 2)
                                     continue;
                                 byte[] crcData = new byte[] { data[start + frameLength], data[start + frameLength + 1] };
-                                if (SumByteRangeBoxed(data, start, start + frameLength) != ToUInt16At(crcData, 0))
+                                if (FCollector.Functions.FMath.rdiExamine(data, start, start + frameLength) != BitConverter.ToUInt16(crcData, 0))
                                     continue;
 
                                 // The checksum bytes are copied as part of the frame.
@@ -190,12 +190,12 @@ namespace FDeviceDriver
                                             if (sendData != null)
                                             {
                                                 udpClient.Send(sendData, sendData.Length, endPoint);
-                                                LogText(LookupString(222));
+                                                FCollector.Functions.LogFunction.Log(StringResources.StringTable.ol99ukmDA(222));
                                             }
                                         }
                                         catch (Exception ex)
                                         {
-                                            LogText(ex.ToString());
+                                            FCollector.Functions.LogFunction.Log(ex.ToString());
                                         }
                                     }
                                 }
@@ -252,7 +252,7 @@ namespace FDeviceDriver
                                 if (dataLength < start + frameSize)
                                     continue;
                                 byte[] crcData = new byte[] { data[start + frameSize - 2], data[start + frameSize - 1] };
-                                if (SumByteRangeBoxed(data, start, start + frameSize - 2) != ToUInt16At(crcData, 0))
+                                if (FCollector.Functions.FMath.rdiExamine(data, start, start + frameSize - 2) != BitConverter.ToUInt16(crcData, 0))
                                     continue;
 
                                 byte[] frame = new byte[frameSize];
@@ -305,7 +305,7 @@ namespace FDeviceDriver
                                 if (dataLength < start + packetSize)
                                     continue;
                                 byte[] crcData = new byte[] { data[start + packetSize - 2], data[start + packetSize - 1] };
-                                if (SumByteRangeBoxed(data, start, start + packetSize - 2) != ToUInt16At(crcData, 0))
+                                if (FCollector.Functions.FMath.rdiExamine(data, start, start + packetSize - 2) != BitConverter.ToUInt16(crcData, 0))
                                     continue;
 
                                 byte[] frame = new byte[packetSize];

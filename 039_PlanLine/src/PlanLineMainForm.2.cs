@@ -11,6 +11,7 @@ using SurveyLib;
 using Collector;
 using System.Runtime.CompilerServices;
 using DisplayMode = SingleSurvey.DisplayMode;
+using Win32 = WindowsAPI.GDI;
 
 namespace PlanLine
 {
@@ -29,7 +30,7 @@ namespace PlanLine
             // The layer's Tag is expected to hold the list of placed points; the count check below
             // would fail if it were not set.
             List<PointXY> xys = lineLayoutLayer.Tag as List<PointXY>;
-            IntPtr hdc = lineLayoutLayer.GetHdc();
+            IntPtr hdc = lineLayoutLayer.LayerDC;
 
             // Nodes are drawn with every segment, so with N points this draws N squares and N - 1
             // segments; an empty list draws nothing and does not invalidate.
@@ -41,12 +42,12 @@ namespace PlanLine
                     DrawLineElement2(hdc, xys[i]);
                     DrawLineElement2(hdc, xys[i - 1], xys[i]);
                 }
-                lineLayoutLayer.Invalidate(false);
+                lineLayoutLayer.IsNull = false;
             }
             else if (xys.Count == 1)
             {
                 DrawLineElement2(hdc, xys[0]);
-                lineLayoutLayer.Invalidate(false);
+                lineLayoutLayer.IsNull = false;
             }
         }
 
@@ -59,15 +60,15 @@ namespace PlanLine
         private void DrawLineElement2(IntPtr hdc, PointXY start,PointXY end)
         {
             
-            Point p = chartLayersViewer.Transform.Map2Screen(start);
-            Point p2 = chartLayersViewer.Transform.Map2Screen(end);
+            Point p = chartLayersViewer.CoordinateLayer.CoordToScreen(start);
+            Point p2 = chartLayersViewer.CoordinateLayer.CoordToScreen(end);
             int hPen3 = Win32.CreatePen(0, 2, Win32.RGB(252, 127, 68));
             // 用刚创建的这个笔替换设备描述表中的旧笔;
             int hOldPen3 = Win32.SelectObject(hdc, hPen3);
             // Background mode 1 keeps the gaps in non-solid pens transparent; the previous mode is
             // restored afterwards.
             int oldBkMode = Win32.SetBkMode(hdc, 1);
-            Win32.MoveToEx(hdc, p.X, p.Y);
+            Win32.MoveTo(hdc, p.X, p.Y);
             Win32.LineTo(hdc, p2.X, p2.Y);
             Win32.SetBkMode(hdc, oldBkMode);
             //恢复设备描述表
@@ -81,7 +82,7 @@ namespace PlanLine
         /// <param name="start"></param>
         private void DrawLineElement2(IntPtr hdc, PointXY start)
         {
-            Point p = chartLayersViewer.Transform.Map2Screen(start);
+            Point p = chartLayersViewer.CoordinateLayer.CoordToScreen(start);
 
             int hPen3 = Win32.CreatePen(0, 1, Win32.RGB(252, 127, 68));
             // 用刚创建的这个笔替换设备描述表中的旧笔;
@@ -105,10 +106,10 @@ namespace PlanLine
         protected void LineLayoutLayer_MouseMove(PointXY pos)
         {
             if (null != formContainer)
-                formContainer.MouseMoveWindow(pos);
+                formContainer.CurPosition = pos;
             // The raw map position is kept in the design layer's Tag so the cursor redraw can read
             // it back and snap it.
-            chartLayersViewer.DesignLayer.Tag = pos;
+            chartLayersViewer.CursorLayer.Tag = pos;
             chartLayersViewer.Invalidate();
         }
 
@@ -120,19 +121,19 @@ namespace PlanLine
             }
             if (currentToolForm is PlanDrawForm)//平面元素
             {
-                if (null == chartLayersViewer.DesignLayer.Tag)
+                if (!(chartLayersViewer.CursorLayer.Tag is PointXY))
                 {
                     return;
                 }
-                chartLayersViewer.DesignLayer.Invalidate(false);
-                PointXY rPoint = (PointXY)chartLayersViewer.DesignLayer.Tag;
-                IntPtr hdc = chartLayersViewer.DesignLayer.GetHdc();
+                chartLayersViewer.CursorLayer.IsNull = false;
+                PointXY rPoint = (PointXY)chartLayersViewer.CursorLayer.Tag;
+                IntPtr hdc = chartLayersViewer.CursorLayer.LayerDC;
                 if (CanCatchPort)
                 {
                     //是否靠近断点
-                    if (CatchPoint2(chartLayersViewer.Transform.Map2Screen(rPoint), ref rPoint))
+                    if (CatchPoint2(chartLayersViewer.CoordinateLayer.CoordToScreen(rPoint), ref rPoint))
                     {
-                        DrawCatchPoint(hdc, chartLayersViewer.Transform.Map2Screen(rPoint));
+                        DrawCatchPoint(hdc, chartLayersViewer.CoordinateLayer.CoordToScreen(rPoint));
                     }
                 }
                 // Section base-line tools only need the snap marker; they draw no rubber-band line
@@ -144,15 +145,15 @@ namespace PlanLine
                 List<PointXY> lineXYs = (List<PointXY>)lineLayoutLayer.Tag;
                 if (lineXYs.Count > 0)
                 {
-                    Point start = chartLayersViewer.Transform.Map2Screen(lineXYs[lineXYs.Count - 1]);
-                    Point end = chartLayersViewer.Transform.Map2Screen(rPoint);
+                    Point start = chartLayersViewer.CoordinateLayer.CoordToScreen(lineXYs[lineXYs.Count - 1]);
+                    Point end = chartLayersViewer.CoordinateLayer.CoordToScreen(rPoint);
                     // Pen style 1 gives a dashed rubber-band line, unlike the solid 2-pixel pen
                     // used for placed segments.
                     int hPen = Win32.CreatePen(1, 1, Win32.RGB(252, 127, 68));
                     // 用刚创建的这个笔替换设备描述表中的旧笔;
                     int hOldPen = Win32.SelectObject(hdc, hPen);
                     int oldBkMode = Win32.SetBkMode(hdc, 1);
-                    Win32.MoveToEx(hdc, start.X, start.Y);
+                    Win32.MoveTo(hdc, start.X, start.Y);
                     Win32.LineTo(hdc, end.X, end.Y);
                     if (planDrawform is AreaSetForm)//设置区域
                     {
@@ -160,8 +161,8 @@ namespace PlanLine
                         // outline back to the first point, previewing the polygon.
                         if (lineXYs.Count > 1)
                         {
-                            Point first = chartLayersViewer.Transform.Map2Screen(lineXYs[0]);
-                            Win32.MoveToEx(hdc, first.X, first.Y);
+                            Point first = chartLayersViewer.CoordinateLayer.CoordToScreen(lineXYs[0]);
+                            Win32.MoveTo(hdc, first.X, first.Y);
                             Win32.LineTo(hdc, end.X, end.Y);
                         }
                     }
@@ -169,7 +170,7 @@ namespace PlanLine
                     Win32.SelectObject(hdc, hOldPen);
                     Win32.DeleteObject(hPen);
                     //绘制当前线段长度
-                    DrawSegmentLength(chartLayersViewer.DesignLayer.GetHdc(), lineXYs[lineXYs.Count - 1], (PointXY)chartLayersViewer.DesignLayer.Tag);
+                    DrawSegmentLength(chartLayersViewer.CursorLayer.LayerDC, lineXYs[lineXYs.Count - 1], (PointXY)chartLayersViewer.CursorLayer.Tag);
                 }
             }
         }
@@ -188,17 +189,17 @@ namespace PlanLine
                     // When base-line catching is on, a click only registers if it lands on an
                     // existing base line; a click elsewhere is ignored instead of falling back to
                     // the raw position.
-                    if (planDrawform.IsCatchBaseLine)
+                    if (planDrawform.IsDrawFromLine)
                     {
                         designLine = null;
-                        if (planLineLayer.CatchCommmonBaseLine(chartLayersViewer.Transform.Map2Screen(pos), ref designLine))
+                        if (planLineLayer.CatchCommmonBaseLine(chartLayersViewer.CoordinateLayer.CoordToScreen(pos), ref designLine))
                         {
-                            planDrawform.LineXYTemp(designLine);
+                            planDrawform.AddBaseLine(designLine);
                         }
                     }
                     else
                     {
-                        planDrawform.LineXYTemp(pos);
+                        planDrawform.AddPoint(pos);
                     }
                 }
             }
@@ -330,9 +331,9 @@ namespace PlanLine
             
             // The cursor layer's redraw handler must be attached before Init so the first paint
             // can already draw the cursor.
-            chartLayersViewer.DesignLayer.RedrawEvent += new EventHandler( CursorLayer_RedrawEvent);
+            chartLayersViewer.CursorLayer.RedrawEvent += new EventHandler( CursorLayer_RedrawEvent);
             
-            Init(GlobalSetting.Current);
+            Init(HiMaxSys.CurrentDisplayConfig);
         }
 
         public PlanLineMainForm(PLineLayer plLayer)
@@ -340,9 +341,9 @@ namespace PlanLine
             ChildType = 2;
             InitializeComponent();
 
-            chartLayersViewer.DesignLayer.RedrawEvent += new EventHandler(CursorLayer_RedrawEvent);
+            chartLayersViewer.CursorLayer.RedrawEvent += new EventHandler(CursorLayer_RedrawEvent);
             planLineLayer = plLayer;
-            Init(GlobalSetting.Current);
+            Init(HiMaxSys.CurrentDisplayConfig);
         }
 
     }

@@ -32,20 +32,20 @@ namespace PlanLine
             // With the chart layer shown, only its colour mode changes, and only for Night or Day;
             // any other mode leaves it as it is. With the layer hidden, the viewer's fore colour
             // follows the theme.
-            if (chartViewerLayer.Visible)
+            if (chartViewerLayer.CanShow)
             {
-                if (HiMaxSys.themestyle.ThemeMode == ThemeStyle.ThemeStyleMode.Night)
+                if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Night)
                 {
-                    chartViewerLayer.ColorMode = ColorMode.NIGHT;
+                    chartViewerLayer.MapColor = ColorMode.Night;
                 }
-                else if (HiMaxSys.themestyle.ThemeMode == ThemeStyle.ThemeStyleMode.Day)
+                else if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Day)
                 {
-                    chartViewerLayer.ColorMode = ColorMode.DAY;
+                    chartViewerLayer.MapColor = ColorMode.Day;
                 }
             }
             else
             {
-                this.chartLayersViewer.ForeColor = HiMaxSys.themestyle.ForeColor;
+                this.chartLayersViewer.ForeColor = HiMaxSys.themestyle.Text_forecolor;
             }
             // Only buttons are recoloured here; separators and other toolbar items keep their
             // colours.
@@ -97,12 +97,12 @@ namespace PlanLine
             AreaRect mapRect = new AreaRect();
             if (this.planLineLayer != null)
             {
-                curRect = this.planLineLayer.PLManager.AllView;
+                curRect = this.planLineLayer.PlanManager.AllView;
             }
 
             if (this.proMapLayer != null)
             {
-                mapRect = this.proMapLayer.ProMapManager.CoordRect;
+                mapRect = this.proMapLayer.ProMapLayerData.CoordRect;
 
                 // A rectangle counts as unset only when it is empty and its north and east are
                 // both zero; an empty rectangle with a non-zero corner still holds a single
@@ -143,7 +143,7 @@ namespace PlanLine
             // A rectangle with area is zoomed to directly.
             if (!curRect.IsEmpty)
             {
-                this.chartLayersViewer.ZoomTo(curRect);
+                this.chartLayersViewer.ZoomView(curRect);
                 return;
             }
 
@@ -154,7 +154,7 @@ namespace PlanLine
             }
             // An empty rectangle with a set corner is treated as a point: centre on it and keep
             // the current scale.
-            this.chartLayersViewer.ZoomTo(curRect.ToNorth, curRect.ToEast, this.chartLayersViewer.Transform.ScaleDenominator);
+            this.chartLayersViewer.FlyTo(curRect.ToNorth, curRect.ToEast, this.chartLayersViewer.CoordinateLayer.CurrentScale);
         }
 
         /// <summary>
@@ -174,34 +174,34 @@ namespace PlanLine
 
             if (delete_all_tool.ShowDialog() == DialogResult.OK)
             {
-                switch (delete_all_tool.deleteLineResult)
+                switch (delete_all_tool.ToolResult)
                 {
                     case DeleteAllToolForm.DeleteLineResult.DeleteAll:
-                        this.planLineLayer.PLManager.RemoveAll();
+                        this.planLineLayer.PlanManager.Clear();
                         break;
-                    case DeleteAllToolForm.DeleteLineResult.DeleteSelect:
+                    case DeleteAllToolForm.DeleteLineResult.DeleteScreen:
                         {
                             //第一个点
-                            circle_select_poly[0] = this.chartLayersViewer.Transform.XYFromPoint(new Point(this.Left, this.Top));
+                            circle_select_poly[0] = this.chartLayersViewer.CoordinateLayer.ScreenToCoord(new Point(this.Left, this.Top));
                             //第二个点
-                            circle_select_poly[1] = this.chartLayersViewer.Transform.XYFromPoint(new Point(this.Right, this.Top));
+                            circle_select_poly[1] = this.chartLayersViewer.CoordinateLayer.ScreenToCoord(new Point(this.Right, this.Top));
                             //第三个点
-                            circle_select_poly[2] = this.chartLayersViewer.Transform.XYFromPoint(new Point(this.Right, this.Bottom));
+                            circle_select_poly[2] = this.chartLayersViewer.CoordinateLayer.ScreenToCoord(new Point(this.Right, this.Bottom));
                             //第四个点
-                            circle_select_poly[3] = this.chartLayersViewer.Transform.XYFromPoint(new Point(this.Left, this.Bottom));
+                            circle_select_poly[3] = this.chartLayersViewer.CoordinateLayer.ScreenToCoord(new Point(this.Left, this.Bottom));
                             //第五个点
                             circle_select_poly[4] = circle_select_poly[0];
 
                             // The index only advances when the line at i is kept, because RemoveAt
                             // shifts later lines down; incrementing after a removal would skip the
                             // next line.
-                            for (int i = 0; i < this.planLineLayer.PLManager.Count;)
+                            for (int i = 0; i < this.planLineLayer.PlanManager.BaseLinesCount;)
                             {
                                 // Lines that ExistLineinPoly reports inside the area are removed;
                                 // the others are kept.
-                                if (GEO.ExistLineinPoly(this.planLineLayer.PLManager[i].Points, circle_select_poly))
+                                if (AreaClip.PolygonIntersect(this.planLineLayer.PlanManager[i].BaseLines, circle_select_poly))
                                 {
-                                    this.planLineLayer.PLManager.RemoveAt(i);
+                                    this.planLineLayer.PlanManager.RemoveAt(i);
                                 }
                                 else
                                 {
@@ -213,8 +213,8 @@ namespace PlanLine
                 }
                 // Update and both refreshes run after either delete choice, so the manager and the
                 // display show the new line set.
-                this.planLineLayer.PLManager.Update();
-                this.planLineLayer.Refresh();
+                this.planLineLayer.PlanManager.Save();
+                this.planLineLayer.Invalidate();
                 this.chartLayersViewer.Refresh();
             }
         }

@@ -33,7 +33,7 @@ namespace PlanLine
             // any other index uses the overload with false.
             if (openFileDialog.FilterIndex != 1)
             {
-                BaseLine[] array = (openFileDialog.FilterIndex == 2) ? LoadBaseLine(openFileDialog.FileName) : LoadBaseLine(openFileDialog.FileName, false);
+                BaseLine[] array = (openFileDialog.FilterIndex == 2) ? BaseLine.FromFile(openFileDialog.FileName) : BaseLine.FromFile(openFileDialog.FileName, false);
                 // A null result means the file could not be parsed. The layer is left unchanged in
                 // that case.
                 if (array == null)
@@ -41,8 +41,8 @@ namespace PlanLine
                     MessageBox.Show(StringTable.GetString("dxfdataFileFormatWarning"));
                     return;
                 }
-                planLineLayer.SetBaseLineData(array);
-                planLineLayer.Refresh();
+                planLineLayer.PlanManager.Clear(); planLineLayer.PlanManager.AddRange(array);
+                planLineLayer.Invalidate();
                 chartLayersViewer.Invalidate();
                 return;
             }
@@ -74,9 +74,9 @@ namespace PlanLine
                 // xytoBL is passed the drawing's Y first and X second. Every conversion in this
                 // method keeps that argument order.
                 CurrentCoord.xytoBL(dXFLine.p0.Y, dXFLine.p0.X, ref dB, ref dL);
-                line.AddXY(new PointXY(dB, dL));
+                line.Add(new PointXY(dB, dL));
                 CurrentCoord.xytoBL(dXFLine.p1.Y, dXFLine.p1.X, ref dB, ref dL);
-                line.AddXY(new PointXY(dB, dL));
+                line.Add(new PointXY(dB, dL));
                 commonBaseLine.SetBound(line.GetBound());
                 commonBaseLine.AddBaseLine(line);
                 list.Add(commonBaseLine);
@@ -160,7 +160,7 @@ namespace PlanLine
                 line.LineNumber = 1L;
                 for (int k = 0; k < points.Count; k++)
                 {
-                    line.AddXY(new PointXY(points[k].X, points[k].Y));
+                    line.Add(new PointXY(points[k].X, points[k].Y));
                 }
                 // A polyline that produced no points is dropped rather than added as an empty
                 // line.
@@ -172,7 +172,7 @@ namespace PlanLine
                 // end to close the ring.
                 if (dXFLWPolyline.FlagClosed == 1 || dXFLWPolyline.FlagClosed == 129)
                 {
-                    line.AddXY(line.GetXY(0));
+                    line.Add(line[0]);
                 }
                 commonBaseLine.SetBound(line.GetBound());
                 commonBaseLine.AddBaseLine(line);
@@ -197,7 +197,7 @@ namespace PlanLine
                         continue;
                     }
                     CurrentCoord.xytoBL(vertices[k].Y, vertices[k].X, ref dB, ref dL);
-                    line.AddXY(new PointXY(dB, dL));
+                    line.Add(new PointXY(dB, dL));
                 }
                 if (line.Count <= 0)
                 {
@@ -207,7 +207,7 @@ namespace PlanLine
                 // polyline does not.
                 if (dXFPolyline.FlagClosed == 1 || dXFPolyline.FlagClosed == 129 || dXFPolyline.FlagClosed == 9)
                 {
-                    line.AddXY(line.GetXY(0));
+                    line.Add(line[0]);
                 }
                 commonBaseLine.SetBound(line.GetBound());
                 commonBaseLine.AddBaseLine(line);
@@ -265,7 +265,7 @@ namespace PlanLine
                 line.LineNumber = 1L;
                 for (int k = 0; k < listB.Count; k++)
                 {
-                    line.AddXY(new PointXY(listB[k], listL[k]));
+                    line.Add(new PointXY(listB[k], listL[k]));
                 }
                 commonBaseLine.SetBound(line.GetBound());
                 commonBaseLine.AddBaseLine(line);
@@ -274,8 +274,8 @@ namespace PlanLine
 
             // The layer's data is replaced by this list even when it is empty, which clears any
             // previously imported lines.
-            planLineLayer.SetBaseLineData(list.ToArray());
-            planLineLayer.Refresh();
+            planLineLayer.PlanManager.Clear(); planLineLayer.PlanManager.AddRange(list.ToArray());
+            planLineLayer.Invalidate();
             chartLayersViewer.Invalidate();
         }
     }

@@ -174,8 +174,8 @@ namespace PlanLine
             // cancelled.
             if (!CanCloseForm())
                 e.Cancel = true;
-            if (!planLineLayer.LineData.IsSaved)
-                PlanLineFile.Save(PlanLineFile.Current);
+            if (planLineLayer.PlanManager.BaseLinesCount > 0)
+                planLineLayer.PlanManager.Save();
             base.OnClosing(e);
         }
         #endregion OnClosing
@@ -197,7 +197,7 @@ namespace PlanLine
                 }
             }
             ReleaseResources();
-            this.chartLayersViewer.Clear();
+            this.chartLayersViewer.Release();
             base.OnClosed(e);
         }
         #endregion OnClosed
@@ -254,8 +254,8 @@ namespace PlanLine
             applyDisplayMode();
             if (IsHandleCreated)
                 this.Invoke(new EventHandler(OnDisplayModeApplied));
-            if (proMapLayer != null)
-                proMapLayer.initMapLayer(proMapLayerData.ProMapLayerTable);
+            if (proMapLayer != null && proMapLayerData.LoadData())
+                proMapLayer.Invalidate();
             if (IsHandleCreated)
             {
                 // Short pause before the layer check is marshalled to the UI thread.
@@ -271,14 +271,14 @@ namespace PlanLine
         /// </summary>
         private void CursorLayer_RedrawEvent(object sender, EventArgs e)
         {
-            Collector.Operation operation = chartLayersViewer.Operation;
+            Collector.Operation operation = chartLayersViewer.CurrentOperation;
             if (operation == Collector.Operation.DrawLine)
             {
-                this.RedrawPlanLine();
+                this.LineDrawLayer_CursorRedraw();
             }
             else if (operation == Collector.Operation.MoveCurve)
             {
-                this.ResetCurtChartLayer();
+                this.LineEditLayer_CursorRedraw();
             }
             else if (operation == Collector.Operation.DrawPoint)
             {
@@ -290,7 +290,7 @@ namespace PlanLine
             }
             else if (operation == Collector.Operation.Zoom)
             {
-                this.RefreshZoomArea();
+                this.DrawCursorSelectRect();
             }
         }
         #endregion CursorLayer_RedrawEvent

@@ -42,14 +42,14 @@ namespace PlanLine
 			{
 				return;
 			}
-			coordinate = ((CoordinateLayer)chartLayersViewer.CurrentLayer).PointToXY(e.Location);
+			coordinate = chartLayersViewer.CoordinateLayer.ScreenToCoord(e.Location);
 
 			//框选状态下，更新选择框的终点。
-			if (chartLayersViewer.Operation == Operation.Select)
+			if (chartLayersViewer.CurrentOperation == Operation.Select)
 			{
-				if (chartLayersViewer.DrawingLayer.Tag != null)
+				if (chartLayersViewer.CursorLayer.Tag is List<PointXY>)
 				{
-					tempPointXYs = (List<PointXY>)chartLayersViewer.DrawingLayer.Tag;
+					tempPointXYs = (List<PointXY>)chartLayersViewer.CursorLayer.Tag;
 					if (tempPointXYs.Count > 0)
 					{
 						// The Tag list holds at most two points, the box start and its current
@@ -62,32 +62,32 @@ namespace PlanLine
 						{
 							tempPointXYs[tempPointXYs.Count - 1] = coordinate;
 						}
-						chartLayersViewer.UpdateCurrent();
+						chartLayersViewer.UpdateCursorLayerToScreen();
 					}
 				}
 			}
-			else if (chartLayersViewer.Operation == Operation.Distance)
+			else if (chartLayersViewer.CurrentOperation == Operation.Distance)
 			{
-				TrackLine(coordinate);
+				MeasureLayer_MouseMove(coordinate);
 			}
-			else if (chartLayersViewer.Operation == Operation.PolyLine)//折线设计
+			else if (chartLayersViewer.CurrentOperation == Operation.PolyLine)//折线设计
 			{
-				TrackPolyLine(coordinate);
+				LineDrawLayer_MouseMove(coordinate);
 			}
-			else if (chartLayersViewer.Operation == Operation.EditCurve)//编辑线路状态下的操作
+			else if (chartLayersViewer.CurrentOperation == Operation.EditCurve)//编辑线路状态下的操作
 			{
-				if (editBaseLine != null && editBaseLine.MoveTo(coordinate))
+				if (editBaseLine != null && editBaseLine.MouseMoveS(coordinate))
 				{
-					planLineLayer.baseLineList.Refresh(editBaseLine);
+					planLineLayer.PlanManager.ReComputeLines(editBaseLine);
 					chartLayersViewer.Refresh();
 				}
 			}
-			else if (chartLayersViewer.Operation == Operation.Zoom_mode)
+			else if (chartLayersViewer.CurrentOperation == Operation.Zoom_mode)
 			{
 				LineLayoutLayer_MouseMove(coordinate);
 			}
 
-			ToStr(coordinate);
+			UpdateCursorCoord(coordinate);
 			// Both the tick and the point are stored only here, after a move was handled, never
 			// for skipped events.
 			lastMouseMoveTick = System.Environment.TickCount;
@@ -100,13 +100,13 @@ namespace PlanLine
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void chartLayersViewer_MouseUp(object sender, MouseEventArgs e)
 		{
-			PointXY coordinate = ((CoordinateLayer)chartLayersViewer.CurrentLayer).PointToXY(e.Location);
+			PointXY coordinate = chartLayersViewer.CoordinateLayer.ScreenToCoord(e.Location);
 
 			//抬起中键时恢复光标
 			if (e.Button == MouseButtons.Middle)
 			{
 				// Pairs with the middle-button press, which switched to chartViewerCursor[1].
-				RestoreCursor();
+				UpdateViewerCursor();
 				return;
 			}
 			if (e.Button != MouseButtons.Left)
@@ -114,14 +114,14 @@ namespace PlanLine
 				return;
 			}
 
-			if (chartLayersViewer.Operation != Operation.Select)
+			if (chartLayersViewer.CurrentOperation != Operation.Select)
 			{
 				//编辑线路时，放下线路
-				if (chartLayersViewer.Operation == Operation.EditCurve)
+				if (chartLayersViewer.CurrentOperation == Operation.EditCurve)
 				{
 					if (editBaseLine != null)
 					{
-						editBaseLine.EndMove(coordinate);
+						editBaseLine.MouseUpS(coordinate);
 					}
 				}
 				// Other modes return before the Tag reset at the end, which is only used by the
@@ -130,14 +130,14 @@ namespace PlanLine
 			}
 
 			// Tag is null when the press was not a left press in Select mode.
-			if (chartLayersViewer.DrawingLayer.Tag == null)
+			if (!(chartLayersViewer.CursorLayer.Tag is List<PointXY>))
 			{
 				return;
 			}
-			List<PointXY> points = (List<PointXY>)chartLayersViewer.DrawingLayer.Tag;
+			List<PointXY> points = (List<PointXY>)chartLayersViewer.CursorLayer.Tag;
 			if (points.Count > 0)
 			{
-				Point location = ((CoordinateLayer)chartLayersViewer.CurrentLayer).XYToPoint(points[0]);
+				Point location = chartLayersViewer.CoordinateLayer.CoordToScreen(points[0]);
 				// A release within 5 pixels of the press point on both axes counts as a click, not
 				// a box drag.
 				if (Math.Abs(e.X - location.X) < 5 && Math.Abs(e.Y - location.Y) < 5)
@@ -175,7 +175,7 @@ namespace PlanLine
 						{
 							editBaseLine.Selected = true;
 							editBaseLine.coordLayer = (CoordinateLayer)chartLayersViewer.CurrentLayer;
-							chartLayersViewer.Operation = Operation.EditCurve;
+							chartLayersViewer.CurrentOperation = Operation.EditCurve;
 						}
 					}
 				}
@@ -193,7 +193,7 @@ namespace PlanLine
 					{
 						if (points.Count >= 2)
 						{
-							BaseLine[] allLines = (BaseLine[])planLineLayer.baseLineList.ToArray();
+							BaseLine[] allLines = planLineLayer.PlanManager.BaseLines;
 							// A closed ring of five corners in map coordinates, with the first
 							// corner repeated at the end, built from the north and east values of
 							// the two box corners.
@@ -206,9 +206,9 @@ namespace PlanLine
 							List<BaseLine> candidates = new List<BaseLine>();
 							foreach (BaseLine line in allLines)
 							{
-								for (int i = 0; i < line.Count; i++)
+								for (int i = 0; i < line.BaseLines.Length; i++)
 								{
-									if (CoordinateLayer.IsInPolygon(line[i].Coordinate, polygon))
+									if (AreaClip.PtInPolygon(line.BaseLines[i], polygon))
 									{
 										candidates.Add(line);
 										// Stop at the first vertex inside the box so each line is
@@ -224,11 +224,11 @@ namespace PlanLine
 							// consider lines with a vertex inside the box.
 							if (location.X >= e.X)
 							{
-								selectedLines = (Line[])planLineLayer.CatchLines(polygon, lines);
+								selectedLines = (Line[])planLineLayer.CatchLinesCrossWithRectangle(polygon, lines);
 							}
 							else
 							{
-								selectedLines = (Line[])planLineLayer.CatchLines(rectangle, lines);
+								selectedLines = (Line[])planLineLayer.CatchLinesInRectangle(rectangle, lines);
 							}
 							// s gets the result even when it is empty.
 							if (linesHandler != null)
@@ -246,7 +246,7 @@ namespace PlanLine
 						{
 							if (points.Count >= 2)
 							{
-								BaseLine[] allLines = (BaseLine[])planLineLayer.baseLineList.ToArray();
+								BaseLine[] allLines = planLineLayer.PlanManager.BaseLines;
 								PointXY[] polygon = new PointXY[]{new PointXY(points[0].dNorth, points[0].dEast),
 									new PointXY(points[0].dNorth, points[1].dEast),
 									new PointXY(points[1].dNorth, points[1].dEast),
@@ -255,9 +255,9 @@ namespace PlanLine
 								List<BaseLine> candidates = new List<BaseLine>();
 								foreach (BaseLine line in allLines)
 								{
-									for (int i = 0; i < line.Count; i++)
+									for (int i = 0; i < line.BaseLines.Length; i++)
 									{
-										if (CoordinateLayer.IsInPolygon(line[i].Coordinate, polygon))
+										if (AreaClip.PtInPolygon(line.BaseLines[i], polygon))
 										{
 											candidates.Add(line);
 											break;
@@ -269,7 +269,7 @@ namespace PlanLine
 						}
 						else
 						{
-							lines = (BaseLine[])planLineLayer.CatchXBaseLines(rectangle);
+							lines = (BaseLine[])planLineLayer.CatchBaseLines(rectangle);
 						}
 
 						if (lines.Length > 0)
@@ -281,8 +281,8 @@ namespace PlanLine
 								// see what would be deleted.
 								line.Selected = true;
 							}
-							planLineLayer.Update();
-							chartLayersViewer.UpdateDisplay();
+							planLineLayer.Invalidate();
+							chartLayersViewer.Invalidate();
 
 							//确认后删除选中的线路
 							DeleteLinesToolForm deleteForm = new DeleteLinesToolForm();
@@ -291,12 +291,12 @@ namespace PlanLine
 							{
 								foreach (BaseLine line in lines)
 								{
-									planLineLayer.baseLineList.Remove(line);
+									planLineLayer.PlanManager.Remove(line);
 								}
 								// Rebuild runs once after all removals, not after each one.
-								planLineLayer.baseLineList.Rebuild();
-								planLineLayer.Update();
-								chartLayersViewer.UpdateDisplay();
+								planLineLayer.PlanManager.ReIndex();
+								planLineLayer.Invalidate();
+								chartLayersViewer.Invalidate();
 							}
 							// The viewer can be disposed while the modal dialog is open. In that
 							// case the selection is not cleared and nothing more is drawn.
@@ -308,15 +308,15 @@ namespace PlanLine
 							{
 								line.Selected = false;
 							}
-							planLineLayer.Update();
-							chartLayersViewer.UpdateDisplay();
+							planLineLayer.Invalidate();
+							chartLayersViewer.Invalidate();
 						}
 					}
 				}
 			}
 			// Clearing Tag ends the box, so the next left press in Select mode starts a new one.
-			chartLayersViewer.DrawingLayer.Tag = null;
-			chartLayersViewer.UpdateCurrent();
+			chartLayersViewer.CursorLayer.Tag = null;
+			chartLayersViewer.UpdateCursorLayerToScreen();
 		}
 
 		/// <summary>
@@ -337,54 +337,54 @@ namespace PlanLine
 			if (e.Button == MouseButtons.Right)
 			{
 				// A right press always returns to Select, whatever the current mode.
-				chartLayersViewer.Operation = Operation.Select;
+				chartLayersViewer.CurrentOperation = Operation.Select;
 				return;
 			}
 			if (e.Button != MouseButtons.Left)
 			{
 				return;
 			}
-			coordinate = ((CoordinateLayer)chartLayersViewer.CurrentLayer).PointToXY(e.Location);//得到当前物理坐标
+			coordinate = chartLayersViewer.CoordinateLayer.ScreenToCoord(e.Location);//得到当前物理坐标
 
 			//框选的起点
-			if (chartLayersViewer.Operation == Operation.Select)
+			if (chartLayersViewer.CurrentOperation == Operation.Select)
 			{
 				points = new List<PointXY>();
 				points.Add(coordinate);
 				// The box starts as a one-point list. MouseMove adds and moves the second point,
 				// and MouseUp reads both.
-				chartLayersViewer.DrawingLayer.Tag = points;
+				chartLayersViewer.CursorLayer.Tag = points;
 				return;
 			}
-			if (chartLayersViewer.Operation == Operation.Intersected)
+			if (chartLayersViewer.CurrentOperation == Operation.Intersected)
 			{
 				FindIntersection(e.Location);
 				return;
 			}
-			if (chartLayersViewer.Operation == Operation.Distance)
+			if (chartLayersViewer.CurrentOperation == Operation.Distance)
 			{
-				DrawLine(coordinate);
+				MeasureLayer_MouseDown(coordinate);
 				return;
 			}
 			//编辑线路的情况下，开始移动线路
-			if (chartLayersViewer.Operation == Operation.EditCurve)
+			if (chartLayersViewer.CurrentOperation == Operation.EditCurve)
 			{
 				if (editBaseLine != null)
 				{
 					// BeginMove takes the screen location, while MoveTo and EndMove later take map
 					// coordinates.
-					editBaseLine.BeginMove(e.Location);
+					editBaseLine.MouseDownS(e.Location);
 				}
 				return;
 			}
-			if (chartLayersViewer.Operation == Operation.Zoom_mode)
+			if (chartLayersViewer.CurrentOperation == Operation.Zoom_mode)
 			{
 				LineLayoutLayer_MouseDown(coordinate);
 				return;
 			}
-			if (chartLayersViewer.Operation == Operation.PolyLine)
+			if (chartLayersViewer.CurrentOperation == Operation.PolyLine)
 			{
-				BuildPolyLine(coordinate);
+				LineDrawLayer_MouseDown(coordinate);
 			}
 		}
 	}

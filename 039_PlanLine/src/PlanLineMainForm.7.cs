@@ -14,12 +14,12 @@ namespace PlanLine
                 return;
             }
             // Only PlanDraw and MapDraw respond; other operations ignore the double-click.
-            if (chartLayersViewer.Operation == Operation.PlanDraw)
+            if (chartLayersViewer.CurrentOperation == Operation.PlanDraw)
             {
                 ShowPlanDrawform();
                 return;
             }
-            if (chartLayersViewer.Operation != Operation.MapDraw)
+            if (chartLayersViewer.CurrentOperation != Operation.MapDraw)
             {
                 return;
             }

@@ -196,7 +196,7 @@ namespace PlanLine
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static bool CloseToolForm(object e)
         {
-            return ((BaseForm)e).CloseCurrentToolForm();
+            return ((PlanLineMainForm)e).CloseCurrentToolForm();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -357,7 +357,7 @@ namespace PlanLine
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void DrawFocusedPointOn(object e, IntPtr g, Point m)
         {
-            ((BaseForm)e).DrawFocusedPoint(g, m);
+            ((PlanLineMainForm)e).DrawFocusedPoint(g, m);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -563,13 +563,13 @@ namespace PlanLine
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void DrawCatchPointOn(object e, IntPtr g, Point m)
         {
-            ((BaseForm)e).DrawCatchPoint(g, m);
+            ((PlanLineMainForm)e).DrawCatchPoint(g, m);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void DrawAssistElementOn(object e, IntPtr g, PointXY m, PointXY o)
         {
-            ((BaseForm)e).DrawAsisitElement(g, m, o);
+            ((PlanLineMainForm)e).DrawAsisitElement(g, m, o);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -650,7 +650,7 @@ namespace PlanLine
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetColorDisplayMode(object e, ColorMode g)
         {
-            ((ChartViewer)e).ColorDisplayMode = g;
+            ((ChartViewer)e).MapColor = g;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -36,7 +36,7 @@ namespace PlanLine
             }
 
             string FilePath = sf.FileName;
-            BaseLine[] lineArray = planLineLayer.PlanManager.BaseLineCollection;
+            BaseLine[] lineArray = planLineLayer.PlanManager.BaseLines;
 
             if (sf.FilterIndex == 1)
             {
@@ -44,7 +44,7 @@ namespace PlanLine
 
                 foreach (BaseLine line in lineArray)
                 {
-                    Line[] lineArrary = line.GetLines();
+                    Line[] lineArrary = line.Lines;
                     for (int i = 0; i < lineArrary.Length; i++)
                     {
                         Line cline = lineArrary[i];
@@ -65,7 +65,7 @@ namespace PlanLine
                         dp.Elevation = 0;
 
                         List<DXFVertex> vertlist = new List<DXFVertex>();
-                        PointXY[] points = cline.GetLinePoints();
+                        PointXY[] points = cline.LinePoints;
                         foreach (PointXY linePoint in points)
                         {
                             DXFVertex vt = new DXFVertex();
@@ -83,7 +83,7 @@ namespace PlanLine
                 writer.SetPolylines(dxfLineList.ToArray());
                 if (!writer.Write(FilePath))
                 {
-                    ShowMessage("文件已打开或者被锁定,导出失败");
+                    MessageBox.Show("文件已打开或者被锁定,导出失败");
                 }
             }
             else if (sf.FilterIndex == 2)
@@ -92,13 +92,13 @@ namespace PlanLine
                 {
                     using (FileStream fileStream = new FileStream(FilePath, FileMode.Create))
                     {
-                        byte[] filebuffer = lineArray.ToStreamBuffer();
+                        byte[] filebuffer = BaseLine.ToFileStream(lineArray);
                         fileStream.Write(filebuffer, 0, filebuffer.Length);
                     }
                 }
                 catch
                 {
-                    ShowMessage("文件已打开或者被锁定,导出失败");
+                    MessageBox.Show("文件已打开或者被锁定,导出失败");
                 }
             }
             else
@@ -107,13 +107,13 @@ namespace PlanLine
                 {
                     using (FileStream fileStream = new FileStream(FilePath, FileMode.Create))
                     {
-                        byte[] filebuffer = lineArray.ToStreamBuffer(false);
+                        byte[] filebuffer = BaseLine.ToFileStream(lineArray, false);
                         fileStream.Write(filebuffer, 0, filebuffer.Length);
                     }
                 }
                 catch
                 {
-                    ShowMessage("文件已打开或者被锁定,导出失败");
+                    MessageBox.Show("文件已打开或者被锁定,导出失败");
                 }
             }
         }
@@ -125,19 +125,19 @@ namespace PlanLine
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void toolStripButtonUndo_Click(object sender, EventArgs e)
         {
-            chartLayersViewer.ClearSelected(Operation.Undo);
+            chartLayersViewer.AbortOperation();
             planLineLayer.PlanManager.Undo();
-            planLineLayer.Refresh();
-            chartLayersViewer.ViewRefreshSelect();
+            planLineLayer.Invalidate();
+            chartLayersViewer.UpdateCursorLayerToScreen();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void toolStripButtonRedo_Click(object sender, EventArgs e)
         {
-            chartLayersViewer.ClearSelected(Operation.Undo);
+            chartLayersViewer.AbortOperation();
             planLineLayer.PlanManager.Redo();
-            planLineLayer.Refresh();
-            chartLayersViewer.ViewRefreshSelect();
+            planLineLayer.Invalidate();
+            chartLayersViewer.UpdateCursorLayerToScreen();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -160,10 +160,10 @@ namespace PlanLine
         {
             // Invalidate first so the previously drawn marker is erased before the new one is
             // drawn. The point is converted from map coordinates to pane pixels.
-            chartLayersViewer.TopLayer.Invalidate();
-            IntPtr handle = chartLayersViewer.TopLayer.Handle;
-            Point pt = chartLayersViewer.ViewTransformer.ToPane(point);
-            DrawSelectedPoint(handle, pt);
+            chartLayersViewer.CursorLayer.Invalidate();
+            IntPtr handle = chartLayersViewer.CursorLayer.LayerDC;
+            Point pt = chartLayersViewer.CoordinateLayer.CoordToScreen(point);
+            DrawFocusedPoint(handle, pt);
             chartLayersViewer.Refresh();
         }
 
@@ -172,7 +172,7 @@ namespace PlanLine
         {
             // When the tool form closes, the viewer returns to item-picking mode and the current
             // tool form is released.
-            chartLayersViewer.EntityType = Operation.GetItem;
+            chartLayersViewer.CurrentOperation = Operation.GetItem;
             this.currentToolForm = null;
         }
 
@@ -189,8 +189,8 @@ namespace PlanLine
             list.AddRange(points);
 
             lineLayoutLayer.Invalidate();
-            ((Collector.ChartLayer)chartLayersViewer.TopLayer).Tag = null;
-            chartLayersViewer.TopLayer.Invalidate();
+            ((Collector.ChartLayer)chartLayersViewer.CursorLayer).Tag = null;
+            chartLayersViewer.CursorLayer.Invalidate();
             chartLayersViewer.Refresh();
         }
 
@@ -205,8 +205,8 @@ namespace PlanLine
             list.Add(pos);
 
             lineLayoutLayer.Invalidate();
-            ((Collector.ChartLayer)chartLayersViewer.TopLayer).Tag = null;
-            chartLayersViewer.TopLayer.Invalidate();
+            ((Collector.ChartLayer)chartLayersViewer.CursorLayer).Tag = null;
+            chartLayersViewer.CursorLayer.Invalidate();
             chartLayersViewer.Refresh();
         }
 
@@ -220,7 +220,7 @@ namespace PlanLine
                 {
                     PointXY p = points[i];
 
-                    System.Drawing.Point pt = this.chartLayersViewer.ViewTransformer.ToPane(p);
+                    System.Drawing.Point pt = this.chartLayersViewer.CoordinateLayer.CoordToScreen(p);
                     Rectangle bounds = this.chartLayersViewer.ClientRectangle;
                     // A point snaps only if it is visible in the viewer and lies within 9 pixels
                     // of the cursor on both axes. The first matching point in list order wins.
@@ -245,16 +245,16 @@ namespace PlanLine
             // time, with a single redraw handler attached.
             if (lineLayoutLayer != null)
             {
-                this.chartLayersViewer.RemovedLayer(lineLayoutLayer);
+                this.chartLayersViewer.RemoveLayer(lineLayoutLayer);
                 this.lineLayoutLayer.Dispose();
                 this.lineLayoutLayer = null;
             }
-            this.lineLayoutLayer = (Collector.ChartLayer)this.chartLayersViewer.CreateLayer();
+            this.lineLayoutLayer = (Collector.ChartLayer)this.chartLayersViewer.CreateCompatibleLayer();
             this.lineLayoutLayer.RedrawEvent += new System.EventHandler(lineLayoutLayer_RedrawEvent);
             List<PointXY> lines = new List<PointXY>();
             this.lineLayoutLayer.Tag = lines;
-            this.chartLayersViewer.JoinLayer(this.lineLayoutLayer);
-            ((Collector.ChartLayer)this.chartLayersViewer.TopLayer).Tag = null;
+            this.chartLayersViewer.AddLayer(this.lineLayoutLayer);
+            ((Collector.ChartLayer)this.chartLayersViewer.CursorLayer).Tag = null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -262,19 +262,19 @@ namespace PlanLine
         {
             if (lineLayoutLayer != null)
             {
-                this.chartLayersViewer.RemovedLayer(lineLayoutLayer);
+                this.chartLayersViewer.RemoveLayer(lineLayoutLayer);
                 this.lineLayoutLayer.Dispose();
                 this.lineLayoutLayer = null;
                 // Once the preview layer is gone, clear whatever the top layer still shows.
-                this.chartLayersViewer.TopLayer.Clear();
-                ((Collector.ChartLayer)this.chartLayersViewer.TopLayer).Tag = null;
+                this.chartLayersViewer.CursorLayer.Clear();
+                ((Collector.ChartLayer)this.chartLayersViewer.CursorLayer).Tag = null;
                 this.chartLayersViewer.Refresh();
             }
             // The "is" check also rules out null. It finishes the draw form and then gives focus
             // back to this form.
             if ((currentToolForm != null) && (currentToolForm is Survey.Controls.PlanDrawForm))
             {
-                this.planDrawform.OK();
+                this.planDrawform.Save();
                 this.Activate();
             }
         }

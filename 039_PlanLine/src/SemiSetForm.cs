@@ -314,7 +314,7 @@ namespace PlanLine
             coordLibrary.FormBorderStyle = FormBorderStyle.FixedDialog;
             if (coordLibrary.ShowDialog() == DialogResult.OK)
             {
-                HCollector.FunctionClass.CoordLib[] data = (HCollector.FunctionClass.CoordLib[])coordLibrary.CoordData;
+                HCollector.DataSturct.CoordLib[] data = (HCollector.DataSturct.CoordLib[])coordLibrary.CoordData;
                 if (data.Length > 0)
                 {
                     PointXY p = new PointXY();

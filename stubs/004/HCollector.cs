@@ -340,3 +340,46 @@ namespace HCollector.Controls
         }
     }
 }
+
+namespace HCollector.DataSturct
+{
+    public partial class Units
+    {
+        /// <summary>A length in metres as text in the display unit, e.g. "1.500km".</summary>
+        public static string ToFormatDistance(double metres, DistanceUnits unit)
+        {
+            switch (unit)
+            {
+                case DistanceUnits.KM:
+                    return (metres / 1000.0).ToString("0.000", CultureInfo.InvariantCulture) + "km";
+                case DistanceUnits.NM:
+                    return (metres / 1852.0).ToString("0.000", CultureInfo.InvariantCulture) + "nm";
+                default:
+                    return metres.ToString("0.000", CultureInfo.InvariantCulture) + "m";
+            }
+        }
+
+        /// <summary>An area in square metres as text in the display unit, e.g. "2.50km²".</summary>
+        public static string ToFormatArea(double squareMetres, AreaUnits unit)
+        {
+            switch (unit)
+            {
+                case AreaUnits.KM2:
+                    return (squareMetres / 1e6).ToString("0.00", CultureInfo.InvariantCulture) + "km²";
+                case AreaUnits.NM2:
+                    return (squareMetres / (1852.0 * 1852.0)).ToString("0.00", CultureInfo.InvariantCulture) + "nm²";
+                default:
+                    return squareMetres.ToString("0.00", CultureInfo.InvariantCulture) + "m²";
+            }
+        }
+    }
+}
+
+namespace HCollector.Controls
+{
+    public partial class BalloonWindow
+    {
+        /// <summary>Draws the balloon without a frame border; a plain flag here.</summary>
+        public bool Sleek { get; set; }
+    }
+}

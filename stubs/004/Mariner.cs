@@ -71,6 +71,30 @@ namespace Mariner
 
         private readonly List<MapInfo> maps = new List<MapInfo>();
 
+        /// <summary>Unit names of the measuring ruler.</summary>
+        public static class RuleConvert
+        {
+            public static string GetLengthUnits(HCollector.DataSturct.DistanceUnits unit)
+            {
+                switch (unit)
+                {
+                    case HCollector.DataSturct.DistanceUnits.KM: return "km";
+                    case HCollector.DataSturct.DistanceUnits.NM: return "nm";
+                    default: return "m";
+                }
+            }
+
+            public static string GetAreaUnits(HCollector.DataSturct.AreaUnits unit)
+            {
+                switch (unit)
+                {
+                    case HCollector.DataSturct.AreaUnits.KM2: return "km²";
+                    case HCollector.DataSturct.AreaUnits.NM2: return "nm²";
+                    default: return "m²";
+                }
+            }
+        }
+
         public MapInfo[] MapsInformation { get { return maps.ToArray(); } }
 
         /// <summary>

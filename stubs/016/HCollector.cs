@@ -156,7 +156,7 @@ namespace HCollector.DataSturct
         A131, ARD, ASCII_EP, AUTO_TP7902, Atlas_3010, BSE, Daldatra, Depth2_3Byte, GC100_315, GYL93,
         HD216_03, HD216_06, HD216_10, HT7120, HaiDa, HaiDaSounder, MPG, NMEA_0183, Odem_Type, OtherNMEA,
         SDH_13D, SIMPLIFICATION, STATE, Sonar_MicroS315DF, SoundSpeed_Force, SoundSpeed_Rock, South,
-        USER_DEFINED_SOUNDER, UserDefined,
+        USER_DEFINED_SOUNDER, UserDefined, 测深仪22DF,
     }
 
     public enum PRHMessageType

@@ -10,7 +10,7 @@ namespace Survey.Controls
     using System.Drawing;
     using HCollector.DataSturct;
 
-    public class CommonLineSetForm : PlanDrawForm
+    public partial class CommonLineSetForm : PlanDrawForm
     {
         #region addPoint
         /// <summary>

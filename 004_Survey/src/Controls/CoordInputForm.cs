@@ -10,7 +10,7 @@ namespace Survey.Controls
     using System.Drawing;
     using System.Windows.Forms;
 
-    public class CoordInputForm : BalloonWindow
+    public partial class CoordInputForm : BalloonWindow
     {
         private PointXY pos;
         private IContainer components;

@@ -15,7 +15,7 @@ namespace Survey.Controls
     /// form (dNorth, dEast as passed to BLtoxy), while sub-items 1 and 2 show grid x and y. Column
     /// 0 is the row's zero-based position and must be kept in step with it.
     /// </summary>
-    internal class DrawPlanLine : Form
+    internal partial class DrawPlanLine : Form
     {
         internal delegate void LinePointsChangedHandler(object sender, Collector.PointXY[] points);
 

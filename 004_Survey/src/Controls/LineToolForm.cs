@@ -11,7 +11,7 @@ namespace Survey.Controls
     /// Floating tool window whose links select an editing operation for a line; TopMost keeps it
     /// above the chart.
     /// </summary>
-    public class LineToolForm : ToolForm
+    public partial class LineToolForm : ToolForm
     {
         /// <summary>
         /// Starts as MovePoint, the enum's zero value, without any event having been raised, and no

@@ -35,7 +35,7 @@ namespace Survey.Controls
                 double y = 0.0;
                 // Grid north and east are converted to geographic coordinates by the current
                 // coordinate system; x and y receive the results.
-                HiMaxSys.CurrentCoord.xytoBL(coordInputForm.dNorth, coordInputForm.dEast, ref x, ref y);
+                HiMaxSys.CurrentCoord.xytoBL(coordInputForm.Pos.dNorth, coordInputForm.Pos.dEast, ref x, ref y);
                 this.at(MarkOperation.InputAdd, new PointXY(x, y));
             }
         }

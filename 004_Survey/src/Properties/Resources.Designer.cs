@@ -1360,6 +1360,104 @@ namespace Survey.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+
+        internal static System.Drawing.Bitmap Search {
+            get {
+                object obj = ResourceManager.GetObject("Search", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Maps {
+            get {
+                object obj = ResourceManager.GetObject("Maps", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Node {
+            get {
+                object obj = ResourceManager.GetObject("Node", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Ruler {
+            get {
+                object obj = ResourceManager.GetObject("Ruler", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Select {
+            get {
+                object obj = ResourceManager.GetObject("Select", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 查询.
+        /// </summary>
+        internal static string SearchText {
+            get {
+                return ResourceManager.GetString("SearchText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 海图.
+        /// </summary>
+        internal static string MapsText {
+            get {
+                return ResourceManager.GetString("MapsText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 标注.
+        /// </summary>
+        internal static string NodeText {
+            get {
+                return ResourceManager.GetString("NodeText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 测距.
+        /// </summary>
+        internal static string RulerText {
+            get {
+                return ResourceManager.GetString("RulerText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 画线.
+        /// </summary>
+        internal static string DrawLineText {
+            get {
+                return ResourceManager.GetString("DrawLineText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 倾角.
+        /// </summary>
+        internal static string 倾角 {
+            get {
+                return ResourceManager.GetString("倾角", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 距离.
+        /// </summary>
+        internal static string 距离 {
+            get {
+                return ResourceManager.GetString("距离", resourceCulture);
+            }
+        }
     }
 }
 #pragma warning restore 1591

@@ -19,7 +19,8 @@ namespace iHCollector.DataStruct {
     /// </summary>
     public enum HDeviceType {
         IFlowH,
-        SelfContained
+        SelfContained,
+        USB, 直读, DL, HADCP, HIFlowDirect
     }
 
     public static class IHFlowFileSys {

@@ -83,6 +83,7 @@ namespace iHCollector.DataStruct
                 hpara5.EndCell = param.EndCell;
                 hpara5.Ibank = param.Ibank;
                 hpara5.Pitch = m_OriPD0Data.PD0VariableLeader.Pitch;
+                iHFlowSys.CurFlowSysData.QSpec.Sensor.Pitch = hpara5.Pitch;
                 hpara5.Roll = m_OriPD0Data.PD0VariableLeader.Roll;
                 hpara5.StartCell = param.StartCell;
                 hpara5.Theta = param.CorrAngle;

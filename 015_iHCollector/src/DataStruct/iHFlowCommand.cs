@@ -6,7 +6,7 @@ namespace iHCollector.DataStruct
     /// <summary>
     /// 客户自定义命令集
     /// </summary>
-    public class iHFlowCommand : ICloneable
+    public partial class iHFlowCommand : ICloneable
     {
         /// <summary>
         /// 参考命令序列
@@ -475,6 +475,7 @@ namespace iHCollector.DataStruct
             cmd.WS = this.WS;
             cmd.WV = this.WV;
             cmd.VP = this.VP;
+            CopySettingsTo(cmd);
             return cmd;
         }
 
@@ -581,8 +582,17 @@ namespace iHCollector.DataStruct
             lstCMD.Add(PD + space);
             if (ini_PS != PS)
                 lstCMD.Add(PS + space);
-            // VP is always sent, just before the optional CK. It is the last fixed entry.
+            // VP is always sent. It is the last fixed entry.
             lstCMD.Add(VP + space);
+            // Flow zero, result/origin saving and parameter saving are sent only when changed.
+            if (ini_LV != FlowZero)
+                lstCMD.Add(FlowZero + space);
+            if (ini_MN != MsMzNum)
+                lstCMD.Add(MsMzNum + space);
+            if (ini_FN != OriginSave)
+                lstCMD.Add(OriginSave + space);
+            if (ini_FR != SaveParam)
+                lstCMD.Add(SaveParam + space);
             // CK has no ini_ default and the constructor does not set it, so it stays null until
             // assigned. The empty check means a null or "" CK is left out, while any value is
             // always sent.

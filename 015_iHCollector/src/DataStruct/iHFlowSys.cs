@@ -18,6 +18,8 @@ namespace iHCollector.DataStruct
         public static iHDataProcess.VelParam Param;
         public static string ProjectName;
         public static string ProductVersion;
+        public static HDisplayConfig CurDisplayConfig;
+        public static HFlowSysData CurFlowSysData;
 
         /// <summary>
         /// Runs once, before any member of iHFlowSys is first used; until then none of these
@@ -33,6 +35,8 @@ namespace iHCollector.DataStruct
             CurrentLanguage = 0;
             Param = new iHDataProcess.VelParam(true);
             ProjectName = "iHCollector HPDADCP";
+            CurDisplayConfig = new HDisplayConfig(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HDisplayConfig.ini"));
+            CurFlowSysData = new HFlowSysData();
             // Assigns the backing field rather than the property, so no OnUnitTypeChange
             // notification is raised during static initialization.
             unittype = HUnitType.Metric;

@@ -315,4 +315,29 @@ public class UnitSystem
 		speedunit = HSpeedUnit.mps;
 		velocityunit = HVelocityUnit.mps;
 	}
+
+	/// <summary>
+	/// Units of the pressure and temperature readings, shown beside their labels.
+	/// </summary>
+	public string PressureUnit { get; set; } = "kPa";
+
+	public string TemperatureUnit { get; set; } = "℃";
+
+	private static readonly System.Collections.Generic.Dictionary<string, string> unitNames = new System.Collections.Generic.Dictionary<string, string>
+	{
+		{ "nmile", "海里" }, { "m", "米" }, { "mile", "英里" }, { "km", "千米" }, { "ft", "英尺" },
+		{ "nmile2", "平方海里" }, { "m2", "平方米" }, { "mile2", "平方英里" }, { "km2", "平方千米" }, { "ft2", "平方英尺" },
+		{ "nmileph", "节" }, { "mps", "米每秒" }, { "mileph", "英里每小时" }, { "kmph", "千米每小时" }, { "ftps", "英尺每秒" },
+		{ "m3ps", "立方米每秒" }, { "ft3ps", "立方英尺每秒" }
+	};
+
+	/// <summary>
+	/// The display name of a length, area, speed, velocity or flow unit; "" for anything else.
+	/// </summary>
+	public static string GetUnitName(object type)
+	{
+		if (!(type is HLengthUnit || type is HAreaUnit || type is HSpeedUnit || type is HVelocityUnit || type is HFlowUnit))
+			return "";
+		return unitNames.TryGetValue(type.ToString(), out string name) ? name : "";
+	}
 }

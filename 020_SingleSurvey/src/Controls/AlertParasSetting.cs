@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Crom.Controls.Docking;
 using HCollector.DataSturct;
-using SingleSurvey.Resources;
 namespace SingleSurvey.Controls
 {
     public class AlertParasSetting : Form

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using DORTETOR.HQMapLib.CoordSystem;
 
 namespace SingleSurvey.Controls
 {

@@ -1,8 +1,6 @@
 namespace SingleSurvey.Controls
 {
     using HCollector.DataSturct;
-    using HCollector.GPSClass;
-    using HCollector.RunningClasses;
     using SingleSurvey.Properties;
     using System;
     using System.Drawing;

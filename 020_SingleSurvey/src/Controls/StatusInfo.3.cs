@@ -5,9 +5,8 @@ using HCollector.DataSturct;
 using SingleSurveyLib;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Drawing;
-using SurveyPlanLine;
 using SurveyLib;
-using QUADATIA.Controls;
+using SingleSurvey.Properties;
 
 namespace SingleSurvey.Controls
 {

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Reflection;
 using HCollector.DataSturct;
-using HCollector.DataSturct.GPSInfo;
+using static HCollector.DataSturct.GPSInfo;
 using SingleSurveyLib;
 
 namespace SingleSurvey.Controls

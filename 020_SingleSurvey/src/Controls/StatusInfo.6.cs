@@ -8,13 +8,9 @@ using System.Windows.Forms;
 using HCollector;
 using HCollector.DataSturct;
 using WeifenLuo.WinFormsUI.Docking;
-using ZHSurvey.Constant;
-using PrileRexComm.Model;
 using SingleSurveyLib;
 using HCollector.Controls;
 using Survey;
-using SingleSurveylib;
-using QUADATIANavigatStater.Lib;
 
 namespace SingleSurvey.Controls
 {

@@ -8,10 +8,7 @@ using WeifenLuo.WinFormsUI.Docking;
 using SurveyLib;
 using HCollector.Controls;
 using HCollector.DataSturct;
-using HCollector.HTCore;
 using HCollector.FunctionClass;
-using HCollector.Packet;
-using HCollector.MapCore;
 using SingleSurvey.Properties;
 using SingleSurveyLib;
 namespace SingleSurvey.Controls

@@ -27,13 +27,6 @@ namespace SingleSurvey.Controls
                 Color = Color.Black;
             }
         }
-
-        public enum SelectType
-        {
-            SizeSelect,
-            ColorSelect,
-            CheckBold
-        }
     }
 
     public class AllStatusInfo

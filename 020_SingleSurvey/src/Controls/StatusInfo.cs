@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using SurveyLib;
-using HCollector.Enums;
 using HCollector.DataSturct;
 using HCollector;
 namespace SingleSurvey.Controls

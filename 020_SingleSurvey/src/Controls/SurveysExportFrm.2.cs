@@ -1,7 +1,4 @@
-using HDrectificatPhotoSystem;
 using HCollector.DataSturct;
-using HCollector.Osg;
-using DXF;
 using System;
 using System.Collections.Generic;
 using System.Threading;

@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using HCollector.Controls;
 using HCollector.FunctionClass;
-using HCollector.Dialogs;
-using HCollector.ControlUnits;
 using System.IO;
 
 namespace SingleSurvey.Controls {

@@ -8,12 +8,7 @@ using Survey;
 using WeifenLuo.WinFormsUI.Docking;
 using HCollector;
 using SurveyLib;
-using SurveyLib.General;
-using SurveyLib.General.PointLib;
-using DeviceDriver.Base;
-using Survey.CallBackForms;
 using System.Runtime.CompilerServices;
-using SingleSurvey.Exports;
 
 namespace SingleSurvey.Controls
 {

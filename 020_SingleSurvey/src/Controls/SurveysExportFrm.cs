@@ -7,12 +7,8 @@ using System.IO;
 using WeifenLuo.WinFormsUI.Docking;
 
 
-using S7Miser.Controls;
-using S7Miser.DataType;
-using S7Miser;
 
 
-using HCollector.Util;
 using HCollector.DataSturct;
 
 using Survey;

@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
-using SingleSurveyLib.DataStruct;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using HCollector.MapHelper;
 using HCollector.DataSturct;
 using Collector;
 

@@ -90,7 +90,7 @@ namespace FSurvey.Controls
             if (disLine == 0.0f) return;
             switch (resultData.Reference)
             {
-                case ReferType.BT:
+                case ReferType.Bottom:
                     // Under BT the calculation uses the GGA heading and distance, so a zero GGA
                     // distance stops it here and the earlier values remain on screen.
                     if (ggaDisLine == 0.0f) return;

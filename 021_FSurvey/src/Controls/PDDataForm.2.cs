@@ -59,20 +59,20 @@ namespace FSurvey.Controls
                     // Velocities are divided by VelTimes to convert them to the chosen unit. With
                     // VelTimes 1000, a raw 1234 shows as "1.2340". An invalid value shows "NaN"
                     // instead.
-                    txtPD3BtmVelNorth.Text = pd3.IsBtmTrackValid(pd3.BottomTrackNorthVel) ? (pd3.BottomTrackNorthVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD3BtmVelEast.Text = pd3.IsBtmTrackValid(pd3.BottomTrackEastVel) ? (pd3.BottomTrackEastVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD3BtmVelUp.Text = pd3.IsBtmTrackValid(pd3.BottomTrackUpVel) ? (pd3.BottomTrackUpVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD3WtmVelNorth.Text = pd3.IsBtmTrackValid(pd3.WaterTrackNorthVel) ? (pd3.WaterTrackNorthVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD3WtmVelEast.Text = pd3.IsBtmTrackValid(pd3.WaterTrackEastVel) ? (pd3.WaterTrackEastVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD3WtmVelUp.Text = pd3.IsBtmTrackValid(pd3.WaterTrackUpVel) ? (pd3.WaterTrackUpVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
+                    txtPD3BtmVelNorth.Text = pd3.IsBtmTrackValid(pd3.NorthVelBtm) ? (pd3.NorthVelBtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
+                    txtPD3BtmVelEast.Text = pd3.IsBtmTrackValid(pd3.EastVelBtm) ? (pd3.EastVelBtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
+                    txtPD3BtmVelUp.Text = pd3.IsBtmTrackValid(pd3.UpVelBtm) ? (pd3.UpVelBtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
+                    txtPD3WtmVelNorth.Text = pd3.IsBtmTrackValid(pd3.NorthVelWtm) ? (pd3.NorthVelWtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
+                    txtPD3WtmVelEast.Text = pd3.IsBtmTrackValid(pd3.EastVelWtm) ? (pd3.EastVelWtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
+                    txtPD3WtmVelUp.Text = pd3.IsBtmTrackValid(pd3.UpVelWtm) ? (pd3.UpVelWtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
                     // A depth is shown only if it passes both the record's own check and this
                     // form's IsValid. Otherwise it shows "NaN". Length conversion goes through
                     // DataConvert rather than a plain division.
-                    txtPD3Depth1.Text = pd3.IsDepthValid(pd3.Depth1) && IsValid(pd3.Depth1) ? DataConvert.LengthUnitTimesConvertToClient(pd3.Depth1, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
-                    txtPD3Depth2.Text = pd3.IsDepthValid(pd3.Depth2) && IsValid(pd3.Depth2) ? DataConvert.LengthUnitTimesConvertToClient(pd3.Depth2, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
-                    txtPD3Depth3.Text = pd3.IsDepthValid(pd3.Depth3) && IsValid(pd3.Depth3) ? DataConvert.LengthUnitTimesConvertToClient(pd3.Depth3, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
-                    txtPD3Depth4.Text = pd3.IsDepthValid(pd3.Depth4) && IsValid(pd3.Depth4) ? DataConvert.LengthUnitTimesConvertToClient(pd3.Depth4, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
-                    txtPD3DepthAvg.Text = pd3.IsDepthValid(pd3.AverageDepth) && IsValid(pd3.AverageDepth) ? DataConvert.LengthUnitTimesConvertToClient(pd3.AverageDepth, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
+                    txtPD3Depth1.Text = pd3.IsDepthValid(pd3.Bm1RngBtm) && IsValid(pd3.Bm1RngBtm) ? DataConvert.LengthUnitTimesConvertToClient(pd3.Bm1RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
+                    txtPD3Depth2.Text = pd3.IsDepthValid(pd3.Bm2RngBtm) && IsValid(pd3.Bm2RngBtm) ? DataConvert.LengthUnitTimesConvertToClient(pd3.Bm2RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
+                    txtPD3Depth3.Text = pd3.IsDepthValid(pd3.Bm3RngBtm) && IsValid(pd3.Bm3RngBtm) ? DataConvert.LengthUnitTimesConvertToClient(pd3.Bm3RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
+                    txtPD3Depth4.Text = pd3.IsDepthValid(pd3.Bm4RngBtm) && IsValid(pd3.Bm4RngBtm) ? DataConvert.LengthUnitTimesConvertToClient(pd3.Bm4RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
+                    txtPD3DepthAvg.Text = pd3.IsDepthValid(pd3.AveRngBtm) && IsValid(pd3.AveRngBtm) ? DataConvert.LengthUnitTimesConvertToClient(pd3.AveRngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
                     txtPD3Heading.Text = pd3.Heading.ToString("f4");
                     // Re-checked inside the lambda because this same block serves both PD3 and
                     // PD10.
@@ -109,26 +109,26 @@ namespace FSurvey.Controls
                     // PD5 records also display ID "0x04", because the ID is fixed here and not
                     // taken from pd5.
                     txtPD4ID.Text = "0x04";
-                    txtPD4Bytes.Text = pd4.Bytes.ToString();
+                    txtPD4Bytes.Text = pd4.BytesNum.ToString();
                     txtPD4Temperature.Text = pd4.Temperature.ToString("f4");
                     txtPD4Time.Text = pd4.Time.Year + "-" + pd4.Time.Month + "-" + pd4.Time.Day + " " + pd4.Time.Hour
                         + ":" + pd4.Time.Minute + ":" + pd4.Time.Second + ":" + pd4.Time.Millisecond;
-                    txtPD4BtmVelNorth.Text = pd4.IsVelValid(pd4.BottomTrackNorthVel) ? (pd4.BottomTrackNorthVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD4BtmVelEast.Text = pd4.IsVelValid(pd4.BottomTrackEastVel) ? (pd4.BottomTrackEastVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD4BtmVelUp.Text = pd4.IsVelValid(pd4.BottomTrackUpVel) ? (pd4.BottomTrackUpVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD4EVelBtm.Text = pd4.IsVelValid(pd4.BottomTrackEVel) ? (pd4.BottomTrackEVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD4WtmVelNorth.Text = pd4.IsVelValid(pd4.WaterTrackNorthVel) ? (pd4.WaterTrackNorthVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD4WtmVelEast.Text = pd4.IsVelValid(pd4.WaterTrackEastVel) ? (pd4.WaterTrackEastVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD4WtmVelUp.Text = pd4.IsVelValid(pd4.WaterTrackUpVel) ? (pd4.WaterTrackUpVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD4EVelWtm.Text = pd4.IsVelValid(pd4.WaterTrackEVel) ? (pd4.WaterTrackEVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD4Depth1.Text = pd4.IsDepthValid(pd4.Depth1) && IsValid(pd4.Depth1) ? DataConvert.LengthUnitTimesConvertToClient(pd4.Depth1, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
-                    txtPD4Depth2.Text = pd4.IsDepthValid(pd4.Depth2) && IsValid(pd4.Depth2) ? DataConvert.LengthUnitTimesConvertToClient(pd4.Depth2, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
-                    txtPD4Depth3.Text = pd4.IsDepthValid(pd4.Depth3) && IsValid(pd4.Depth3) ? DataConvert.LengthUnitTimesConvertToClient(pd4.Depth3, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
-                    txtPD4Depth4.Text = pd4.IsDepthValid(pd4.Depth4) && IsValid(pd4.Depth4) ? DataConvert.LengthUnitTimesConvertToClient(pd4.Depth4, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
+                    txtPD4BtmVelNorth.Text = pd4.IsVelValid(pd4.NorthVelBtm) ? (pd4.NorthVelBtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
+                    txtPD4BtmVelEast.Text = pd4.IsVelValid(pd4.EastVelBtm) ? (pd4.EastVelBtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
+                    txtPD4BtmVelUp.Text = pd4.IsVelValid(pd4.UpVelBtm) ? (pd4.UpVelBtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
+                    txtPD4EVelBtm.Text = pd4.IsVelValid(pd4.EVelBtm) ? (pd4.EVelBtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
+                    txtPD4WtmVelNorth.Text = pd4.IsVelValid(pd4.NorthVelWtm) ? (pd4.NorthVelWtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
+                    txtPD4WtmVelEast.Text = pd4.IsVelValid(pd4.EastVelWtm) ? (pd4.EastVelWtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
+                    txtPD4WtmVelUp.Text = pd4.IsVelValid(pd4.UpVelWtm) ? (pd4.UpVelWtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
+                    txtPD4EVelWtm.Text = pd4.IsVelValid(pd4.EVelWtm) ? (pd4.EVelWtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
+                    txtPD4Depth1.Text = pd4.IsDepthValid(pd4.Bm1RngBtm) && IsValid(pd4.Bm1RngBtm) ? DataConvert.LengthUnitTimesConvertToClient(pd4.Bm1RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
+                    txtPD4Depth2.Text = pd4.IsDepthValid(pd4.Bm2RngBtm) && IsValid(pd4.Bm2RngBtm) ? DataConvert.LengthUnitTimesConvertToClient(pd4.Bm2RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
+                    txtPD4Depth3.Text = pd4.IsDepthValid(pd4.Bm3RngBtm) && IsValid(pd4.Bm3RngBtm) ? DataConvert.LengthUnitTimesConvertToClient(pd4.Bm3RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
+                    txtPD4Depth4.Text = pd4.IsDepthValid(pd4.Bm4RngBtm) && IsValid(pd4.Bm4RngBtm) ? DataConvert.LengthUnitTimesConvertToClient(pd4.Bm4RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
                     // Reference layer bounds get one decimal place, where the other depths get
                     // two. They skip the IsValid check that the other depths use.
-                    txtPD4RefLayStart.Text = pd4.IsDepthValid(pd4.ReferenceLayerStart) ? DataConvert.LengthUnitTimesConvertToClient(pd4.ReferenceLayerStart, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F1") : "NaN";
-                    txtPD4RefLayEnd.Text = pd4.IsDepthValid(pd4.ReferenceLayerEnd) ? DataConvert.LengthUnitTimesConvertToClient(pd4.ReferenceLayerEnd, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F1") : "NaN";
+                    txtPD4RefLayStart.Text = pd4.IsDepthValid(pd4.RefLayStart) ? DataConvert.LengthUnitTimesConvertToClient(pd4.RefLayStart, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F1") : "NaN";
+                    txtPD4RefLayEnd.Text = pd4.IsDepthValid(pd4.RefLayEnd) ? DataConvert.LengthUnitTimesConvertToClient(pd4.RefLayEnd, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F1") : "NaN";
                     // Speed of sound is not checked for validity and is always converted with the
                     // velocity factor. With VelTimes 1000, a raw 1500 shows as "1.5".
                     txtPD4SpeedOfSound.Text = (pd4.SpeedOfSound / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F1");
@@ -141,14 +141,14 @@ namespace FSurvey.Controls
                         txtPD5Roll.Text = pd5.Roll.ToString("f4");
                         txtPD5Salinity.Text = pd5.Salinity.ToString("f4");
                         txtPD5Depth.Text = pd5.Depth.ToString("f4");
-                        txtPD5DMGBtmVelNorth.Text = pd5.IsVelValid(pd5.DMGBottomNorthVel) ? (pd5.DMGBottomNorthVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                        txtPD5DMGBtmVelEast.Text = pd5.IsVelValid(pd5.DMGBottomEastVel) ? (pd5.DMGBottomEastVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                        txtPD5DMGBtmVelUp.Text = pd5.IsVelValid(pd5.DMGBottomUpVel) ? (pd5.DMGBottomUpVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                        txtPD5DMGEVelBtm.Text = pd5.IsVelValid(pd5.DMGBottomEVel) ? (pd5.DMGBottomEVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                        txtPD5DMGWtmVelNorth.Text = pd5.IsVelValid(pd5.DMGWaterNorthVel) ? (pd5.DMGWaterNorthVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                        txtPD5DMGWtmVelEast.Text = pd5.IsVelValid(pd5.DMGWaterEastVel) ? (pd5.DMGWaterEastVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                        txtPD5DMGWtmVelUp.Text = pd5.IsVelValid(pd5.DMGWaterUpVel) ? (pd5.DMGWaterUpVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                        txtPD5DMGEVelWtm.Text = pd5.IsVelValid(pd5.DMGWaterEVel) ? (pd5.DMGWaterEVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
+                        txtPD5DMGBtmVelNorth.Text = pd5.IsVelValid(pd5.NorthDMGBtm) ? (pd5.NorthDMGBtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
+                        txtPD5DMGBtmVelEast.Text = pd5.IsVelValid(pd5.EastDMGBtm) ? (pd5.EastDMGBtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
+                        txtPD5DMGBtmVelUp.Text = pd5.IsVelValid(pd5.UpDMGBtm) ? (pd5.UpDMGBtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
+                        txtPD5DMGEVelBtm.Text = pd5.IsVelValid(pd5.ErrorDMGBtm) ? (pd5.ErrorDMGBtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
+                        txtPD5DMGWtmVelNorth.Text = pd5.IsVelValid(pd5.NorthDMGRef) ? (pd5.NorthDMGRef / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
+                        txtPD5DMGWtmVelEast.Text = pd5.IsVelValid(pd5.EastDMGRef) ? (pd5.EastDMGRef / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
+                        txtPD5DMGWtmVelUp.Text = pd5.IsVelValid(pd5.UpDMGRef) ? (pd5.UpDMGRef / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
+                        txtPD5DMGEVelWtm.Text = pd5.IsVelValid(pd5.ErrorDMGRef) ? (pd5.ErrorDMGRef / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
                     }
                 }));
                 return;

@@ -38,28 +38,28 @@ namespace FSurvey.Controls
                     txtPD3Temperature.Text = pdData.Temperature.ToString("F3");
                     // Each velocity that fails IsValid shows Strings.None. Valid ones are
                     // converted to the unit selected at display time and shown with two decimals.
-                    txtPD3BtmVelNorth.Text = pdData.NorthVelBtm.IsValid()
+                    txtPD3BtmVelNorth.Text = FMath.IsValid(pdData.NorthVelBtm)
                         ? iFlowUnit.ChangeSpeedUnit(pdData.NorthVelBtm, IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F2") : Strings.None;
-                    txtPD3BtmVelEast.Text = pdData.EastVelBtm.IsValid()
+                    txtPD3BtmVelEast.Text = FMath.IsValid(pdData.EastVelBtm)
                         ? iFlowUnit.ChangeSpeedUnit(pdData.EastVelBtm, IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F2") : Strings.None;
-                    txtPD3BtmVelUp.Text = pdData.UpVelBtm.IsValid()
+                    txtPD3BtmVelUp.Text = FMath.IsValid(pdData.UpVelBtm)
                         ? iFlowUnit.ChangeSpeedUnit(pdData.UpVelBtm, IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F2") : Strings.None;
-                    txtPD3WtmVelNorth.Text = pdData.NorthVelWtm.IsValid()
+                    txtPD3WtmVelNorth.Text = FMath.IsValid(pdData.NorthVelWtm)
                         ? iFlowUnit.ChangeSpeedUnit(pdData.NorthVelWtm, IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F2") : Strings.None;
-                    txtPD3WtmVelEast.Text = pdData.EastVelWtm.IsValid()
+                    txtPD3WtmVelEast.Text = FMath.IsValid(pdData.EastVelWtm)
                         ? iFlowUnit.ChangeSpeedUnit(pdData.EastVelWtm, IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F2") : Strings.None;
-                    txtPD3WtmVelUp.Text = pdData.UpVelWtm.IsValid()
+                    txtPD3WtmVelUp.Text = FMath.IsValid(pdData.UpVelWtm)
                         ? iFlowUnit.ChangeSpeedUnit(pdData.UpVelWtm, IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F2") : Strings.None;
                     // 距离为无效值或大于等于10E38的时候，显示空
-                    txtPD3Depth1.Text = pdData.Bm1RngBtm.IsValid() && IsValid(pdData.Bm1RngBtm)
+                    txtPD3Depth1.Text = FMath.IsValid(pdData.Bm1RngBtm) && IsValid(pdData.Bm1RngBtm)
                         ? iFlowUnit.ChangeLengthUnit(pdData.Bm1RngBtm, IFlowSys.IFowTask.CurUnit.Lengthunit).ToString("F3") : Strings.None;
-                    txtPD3Depth2.Text = pdData.Bm2RngBtm.IsValid() && IsValid(pdData.Bm2RngBtm)
+                    txtPD3Depth2.Text = FMath.IsValid(pdData.Bm2RngBtm) && IsValid(pdData.Bm2RngBtm)
                         ? iFlowUnit.ChangeLengthUnit(pdData.Bm2RngBtm, IFlowSys.IFowTask.CurUnit.Lengthunit).ToString("F3") : Strings.None;
-                    txtPD3Depth3.Text = pdData.Bm3RngBtm.IsValid() && IsValid(pdData.Bm3RngBtm)
+                    txtPD3Depth3.Text = FMath.IsValid(pdData.Bm3RngBtm) && IsValid(pdData.Bm3RngBtm)
                         ? iFlowUnit.ChangeLengthUnit(pdData.Bm3RngBtm, IFlowSys.IFowTask.CurUnit.Lengthunit).ToString("F3") : Strings.None;
-                    txtPD3Depth4.Text = pdData.Bm4RngBtm.IsValid() && IsValid(pdData.Bm4RngBtm)
+                    txtPD3Depth4.Text = FMath.IsValid(pdData.Bm4RngBtm) && IsValid(pdData.Bm4RngBtm)
                         ? iFlowUnit.ChangeLengthUnit(pdData.Bm4RngBtm, IFlowSys.IFowTask.CurUnit.Lengthunit).ToString("F3") : Strings.None;
-                    txtPD3DepthAvg.Text = pdData.AveRngBtm.IsValid() && IsValid(pdData.AveRngBtm)
+                    txtPD3DepthAvg.Text = FMath.IsValid(pdData.AveRngBtm) && IsValid(pdData.AveRngBtm)
                         ? iFlowUnit.ChangeLengthUnit(pdData.AveRngBtm, IFlowSys.IFowTask.CurUnit.Lengthunit).ToString("F3") : Strings.None;
                     // Heading, tilt and temperature are shown as received, with no unit
                     // conversion.
@@ -71,8 +71,8 @@ namespace FSurvey.Controls
                     {
                         // Depth and its spread are shown without length-unit conversion, unlike
                         // the beam ranges.
-                        txtPD10Depth.Text = pd10Data.Depth.IsValid() ? pd10Data.Depth.ToString("F3") : Strings.None;
-                        txtPD10DepthStdDev.Text = pd10Data.DepthStdDev.IsValid()
+                        txtPD10Depth.Text = FMath.IsValid(pd10Data.Depth) ? pd10Data.Depth.ToString("F3") : Strings.None;
+                        txtPD10DepthStdDev.Text = FMath.IsValid(pd10Data.DepthStdDev)
                             ? pd10Data.DepthStdDev.ToString("F3")
                             : Strings.None;
 

@@ -12,6 +12,10 @@ namespace FSurvey.Controls
 
         private sealed partial class PDDataDisplay
         {
+            internal PDDataForm po;
+            internal PD4_OutData pdData;
+            internal PD5_OutData pd5Data;
+
             /// <summary>
             /// Fills every box from the current PD4 record, then the PD5 boxes only when the
             /// profiler type is 5; the unit is read from the current task on each call.
@@ -73,14 +77,14 @@ namespace FSurvey.Controls
 
                 // The made-good values are converted and formatted as lengths, with the length
                 // unit, unlike the speed-converted velocities above.
-                po.txtPD5DMGBtmVelNorth.Text = FormatLength(pd5Data.DMGBtmVelNorth, "");
-                po.txtPD5DMGBtmVelEast.Text = FormatLength(pd5Data.DMGBtmVelEast, "");
-                po.txtPD5DMGBtmVelUp.Text = FormatLength(pd5Data.DMGBtmVelUp, "");
-                po.txtPD5DMGEVelBtm.Text = FormatLength(pd5Data.DMGEVelBtm, "");
-                po.txtPD5DMGWtmVelNorth.Text = FormatLength(pd5Data.DMGWtmVelNorth, "");
-                po.txtPD5DMGWtmVelEast.Text = FormatLength(pd5Data.DMGWtmVelEast, "");
-                po.txtPD5DMGWtmVelUp.Text = FormatLength(pd5Data.DMGWtmVelUp, "");
-                po.txtPD5DMGEVelWtm.Text = FormatLength(pd5Data.DMGEVelWtm, "");
+                po.txtPD5DMGBtmVelNorth.Text = FormatLength(pd5Data.NorthDMGBtm, "");
+                po.txtPD5DMGBtmVelEast.Text = FormatLength(pd5Data.EastDMGBtm, "");
+                po.txtPD5DMGBtmVelUp.Text = FormatLength(pd5Data.UpDMGBtm, "");
+                po.txtPD5DMGEVelBtm.Text = FormatLength(pd5Data.ErrorDMGBtm, "");
+                po.txtPD5DMGWtmVelNorth.Text = FormatLength(pd5Data.NorthDMGRef, "");
+                po.txtPD5DMGWtmVelEast.Text = FormatLength(pd5Data.EastDMGRef, "");
+                po.txtPD5DMGWtmVelUp.Text = FormatLength(pd5Data.UpDMGRef, "");
+                po.txtPD5DMGEVelWtm.Text = FormatLength(pd5Data.ErrorDMGRef, "");
             }
 
             private static string FormatSpeed(float value)

@@ -9,6 +9,10 @@ namespace FSurvey.Controls
     {
         private sealed partial class PDTextUpdater
         {
+            internal PDDataForm ps;
+            internal string showPDText;
+            internal int length;
+
             internal void ShowText(object sender, EventArgs e)
             {
                 // Clearing and repainting before assigning the new text makes the box visibly

@@ -147,7 +147,7 @@ namespace solviRio.SystemSet
 
             //存储方式 - 整编处理
             if (rbNull.Checked)
-                iHCollector.DataStruct.iHFlowFileSaveSetting.fileDivide = iHCollector.DataStruct.FileDivide.NoDivide;
+                iHCollector.DataStruct.iHFlowFileSaveSetting.fileDivide = iHCollector.DataStruct.FileDivide.None;
             else if (rbSecond.Checked)
             {
                 iHCollector.DataStruct.iHFlowFileSaveSetting.fileDivide = iHCollector.DataStruct.FileDivide.Second;
@@ -164,11 +164,11 @@ namespace solviRio.SystemSet
                 iHCollector.DataStruct.iHFlowFileSaveSetting.fileDivide = iHCollector.DataStruct.FileDivide.Year;
             //文件命名方式
             if (rbtnNoDate.Checked)
-                iHCollector.DataStruct.iHFlowFileSaveSetting.fileNameType = iHCollector.DataStruct.FileNameType.Null;
+                iHCollector.DataStruct.iHFlowFileSaveSetting.fileNameType = iHCollector.DataStruct.FileNameType.NoDate;
             else if (rbtnShortDate.Checked)
-                iHCollector.DataStruct.iHFlowFileSaveSetting.fileNameType = iHCollector.DataStruct.FileNameType.ShortTime;
+                iHCollector.DataStruct.iHFlowFileSaveSetting.fileNameType = iHCollector.DataStruct.FileNameType.ShortDate;
             else if (rbtnLongDate.Checked)
-                iHCollector.DataStruct.iHFlowFileSaveSetting.fileNameType = iHCollector.DataStruct.FileNameType.LongTime;
+                iHCollector.DataStruct.iHFlowFileSaveSetting.fileNameType = iHCollector.DataStruct.FileNameType.LongDate;
             //是否输出断面平均数据
             if (chkAVG.Checked)
                 iHCollector.DataStruct.iHFlowFileSaveSetting.AVGOutput = true;

@@ -258,8 +258,8 @@ namespace FCollector.Controls
                                 isExeChange = true;
                                 isModifyImage = true;
                             }
-                            Interval.SetInterval(chart);
-                            Interval.SetYInterval(chart);
+                            SetInterval(chart);
+                            SetYInterval(chart);
                         }
 
                         // Dragging back up and to the left, with both end values at or below the
@@ -490,8 +490,8 @@ namespace FCollector.Controls
                 area.AxisX2.LabelStyle.Format = GetString(39506);
             }
 
-            Interval.SetInterval(chart);
-            Interval.SetYInterval(chart);
+            SetInterval(chart);
+            SetYInterval(chart);
             isExeChange = true;
             isMoveStart = false;
             isModifyImage = true;
@@ -697,6 +697,20 @@ namespace FCollector.Controls
             if (area.AxisX2.Maximum - area.AxisX2.Minimum < area.AxisX2.Interval)
             {
                 area.AxisX2.Interval = area.AxisX2.Maximum - area.AxisX2.Minimum;
+            }
+        }
+
+        /// <summary>
+        /// Gives the Y axes a tenth of their range as interval when more than ten would fit,
+        /// else a sixth.
+        /// </summary>
+        void SetYInterval(Chart chart)
+        {
+            ChartArea area = chart.ChartAreas[0];
+            foreach (Axis axis in new[] { area.AxisY, area.AxisY2 })
+            {
+                double range = axis.Maximum - axis.Minimum;
+                axis.Interval = range / axis.Interval > 10 ? range / 10 : range / 6;
             }
         }
 

@@ -58,6 +58,15 @@ namespace FCollector.Controls
             columnShowIndex = 1;
         }
 
+        /// <summary>
+        /// A grid owned by a designer container, which disposes it with itself.
+        /// </summary>
+        public GridViewer(System.ComponentModel.IContainer container)
+            : this()
+        {
+            container.Add(this);
+        }
+
         #endregion
 
         #region 公开方法

@@ -33,6 +33,10 @@ namespace FCollector.Controls
         /// <param name="position"></param>
         public delegate void TooltipChangedEventHandler(PointF position);
 
+        // DrawData(Graphics) and DisplaytTooltip below repeat, in another form, the drawing of
+        // PlotViewer.5.cs (DrawData) and the tooltip of PlotViewer.8.cs (DrawToolTip), over
+        // members this class does not have; nothing calls them, so they stay out of the build.
+#if REPEAT_OF_PlotViewer_5_cs
         /// <summary>
         /// 绘制数据
         /// </summary>
@@ -123,5 +127,6 @@ namespace FCollector.Controls
             // for it.
             lblStatus.Invoke(new EventHandler((sender, e) => lblStatus.Text = displayData));
         }
+#endif
     }
 }

@@ -136,7 +136,7 @@ namespace FCollector.Controls
             {
                 // Any failure while drawing is logged and swallowed, so the control keeps its
                 // previous image instead of throwing into the caller.
-                Logger.LogError(ex.ToString());
+                FCollector.Functions.LogFunction.WriteRunningErrInfo("PlotViewer", ex);
             }
         }
 

@@ -79,9 +79,9 @@ namespace FCollector.Controls
         private void PlotViewer_Click(object sender, EventArgs e)
         {
             Checked = true;
-            if (yt != null)
+            if (CheckedChanged != null)
             {
-                yt(this);
+                CheckedChanged(this);
             }
         }
         /// <summary>
@@ -112,7 +112,7 @@ namespace FCollector.Controls
                     {
                         m_Mouse = true;
                         m_Point = point;
-                        yr(Pingnum);
+                        DownMsg(Pingnum);
                         oldPingnum = Pingnum;
                         m_Mouse = false;
                     }
@@ -167,7 +167,7 @@ namespace FCollector.Controls
             {
                 m_Point = GetLocation(e.Location);
                 m_Mouse = true;
-                yr((int)m_Point.X);
+                DownMsg((int)m_Point.X);
                 m_Mouse = false;
                 return;
             }
@@ -260,9 +260,9 @@ namespace FCollector.Controls
         /// <param name="e"></param>
         private void PlotViewer_DoubleClick(object sender, EventArgs e)
         {
-            if (ys != null)
+            if (DoubleClickMsg != null)
             {
-                ys();
+                DoubleClickMsg();
             }
             if (m_cursor == true)
             {

@@ -366,7 +366,7 @@ namespace FCollector.Controls
                     // than measured.
                     if (typeof(DisplayLineData) == data.GetType())
                     {
-                        PointF[] points = (data as DisplayLineData).GetAllPoint();
+                        PointF[] points = (data as DisplayLineData).Data;
                         // Both branches apply the same min/max rule to every point, so m_Extremum
                         // does not change the result here.
                         if (m_Extremum)

@@ -243,9 +243,9 @@ namespace FCollector.Controls
 							double num = maxX;
 							// Without mouse control, the cursor follows the right end of the
 							// visible X range.
-							m_Point = new PointF(Convert.ToSingle(num), m_DADCP);
+							m_Point = new PointF(System.Convert.ToSingle(num), m_DADCP);
 						}
-						PointF pointF = CoordToScreen(new PointF(Convert.ToSingle((double)m_Point.X - 0.5), m_DADCP));
+						PointF pointF = CoordToScreen(new PointF(System.Convert.ToSingle((double)m_Point.X - 0.5), m_DADCP));
 						// The cursor hit area is 20 px wide around the cursor. It is shifted by
 						// rect_Center.X because curserViewer is positioned relative to
 						// rect_Center, not the control.

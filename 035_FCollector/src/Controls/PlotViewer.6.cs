@@ -30,14 +30,14 @@ namespace FCollector.Controls
 					graphics.InterpolationMode = InterpolationMode.Low;
 					foreach (DisplayBaseData displayData in m_DisplayDataList)
 					{
-						if (!(displayData is DisplayHistogramData displayHistogramData) || displayHistogramData.Value.Length == 0)
+						if (!(displayData is DisplayHistogramData displayHistogramData) || displayHistogramData.SingleData.Length == 0)
 						{
 							continue;
 						}
-						CellInfo[] value = displayHistogramData.Value;
+						CellInfo[] value = displayHistogramData.SingleData;
 						foreach (CellInfo cellInfo in value)
 						{
-							PointF pointF = CoordToScreen(new PointF(cellInfo.Pos.X, cellInfo.Pos.Y));
+							PointF pointF = CoordToScreen(new PointF(cellInfo.X, cellInfo.Y));
 							if (!r.Contains(pointF))
 							{
 								continue;
@@ -45,39 +45,39 @@ namespace FCollector.Controls
 							// An infinite value is given a colour just inside the gradient range,
 							// 1E-05 from the edge. With MaxColor 100, +Infinity is coloured as 100
 							// - 0.00001.
-							if (float.IsInfinity(cellInfo.Value))
+							if (float.IsInfinity(cellInfo.FillData))
 							{
 								float num = 1E-05f;
-								if (cellInfo.Value > displayHistogramData.Gradientcolor.MaxColor)
+								if (cellInfo.FillData > displayHistogramData.Gradientcolor.MaxColor)
 								{
 									num = displayHistogramData.Gradientcolor.MaxColor - num;
-									cellInfo.Color = Convert(num, displayHistogramData.Gradientcolor);
+									cellInfo.Fillcolor = Convert(num, displayHistogramData.Gradientcolor);
 								}
-								else if (cellInfo.Value < displayHistogramData.Gradientcolor.MinColor)
+								else if (cellInfo.FillData < displayHistogramData.Gradientcolor.MinColor)
 								{
 									num = displayHistogramData.Gradientcolor.MinColor + num;
-									cellInfo.Color = Convert(num, displayHistogramData.Gradientcolor);
+									cellInfo.Fillcolor = Convert(num, displayHistogramData.Gradientcolor);
 								}
 								else
 								{
-									cellInfo.Color = Convert(cellInfo.Value, displayHistogramData.Gradientcolor);
+									cellInfo.Fillcolor = Convert(cellInfo.FillData, displayHistogramData.Gradientcolor);
 								}
 							}
 							else
 							{
-								cellInfo.Color = Convert(cellInfo.Value, displayHistogramData.Gradientcolor);
+								cellInfo.Fillcolor = Convert(cellInfo.FillData, displayHistogramData.Gradientcolor);
 							}
-							using (SolidBrush brush = new SolidBrush(cellInfo.Color))
+							using (SolidBrush brush = new SolidBrush(cellInfo.Fillcolor))
 							{
 								// In the mirrored modes the mapped point is the cell's right edge,
 								// so the rectangle is drawn leftward from it by its scaled width.
 								if (m_CoordMode != CoordModeType.PixelR && m_CoordMode != CoordModeType.MathR)
 								{
-									graphics.FillRectangle(brush, pointF.X, pointF.Y, m_HScale * cellInfo.Size.Width, m_VScale * cellInfo.Size.Height);
+									graphics.FillRectangle(brush, pointF.X, pointF.Y, m_HScale * cellInfo.RectSize.Width, m_VScale * cellInfo.RectSize.Height);
 								}
 								else
 								{
-									graphics.FillRectangle(brush, pointF.X - m_HScale * cellInfo.Size.Width, pointF.Y, m_HScale * cellInfo.Size.Width, m_VScale * cellInfo.Size.Height);
+									graphics.FillRectangle(brush, pointF.X - m_HScale * cellInfo.RectSize.Width, pointF.Y, m_HScale * cellInfo.RectSize.Width, m_VScale * cellInfo.RectSize.Height);
 								}
 							}
 						}
@@ -103,21 +103,21 @@ namespace FCollector.Controls
 				{
 					// Only X is mapped to the screen. Y is used as given, in bitmap pixels, and is
 					// not scaled by m_VScale.
-					float num2 = (cellInfo.Pos.X - translation.X) * m_HScale;
+					float num2 = (cellInfo.X - translation.X) * m_HScale;
 					if (m_CoordMode == CoordModeType.PixelR)
 					{
 						// PixelR mirrors X about the right edge. With width 200 and a scaled X of
 						// 10, the box sits at 190.
 						num2 = (float)dataViewer.Width - num2;
 					}
-					PointF point = new PointF(num2, cellInfo.Pos.Y);
+					PointF point = new PointF(num2, cellInfo.Y);
 					if (!r.Contains(point))
 					{
 						continue;
 					}
 					using (Pen pen = new Pen(Color.Black, 2f))
 					{
-						using (SolidBrush brush = new SolidBrush(cellInfo.Color))
+						using (SolidBrush brush = new SolidBrush(cellInfo.Fillcolor))
 						{
 							Font font = new Font("标楷体", 7f);
 							StringFormat format = new StringFormat
@@ -130,17 +130,17 @@ namespace FCollector.Controls
 							{
 								// Boxes are shifted right by 32 px. The filled text area sits 1 px
 								// inside the 2 px black frame.
-								graphics.DrawRectangle(pen, num2 + 32f - (float)num, cellInfo.Pos.Y, m_HScale * cellInfo.Size.Width - 1f, 1f * cellInfo.Size.Height);
-								RectangleF textRect = new RectangleF(num2 + 33f - (float)num, cellInfo.Pos.Y + 1f, m_HScale * cellInfo.Size.Width - 3f, 1f * cellInfo.Size.Height - 2f);
+								graphics.DrawRectangle(pen, num2 + 32f - (float)num, cellInfo.Y, m_HScale * cellInfo.RectSize.Width - 1f, 1f * cellInfo.RectSize.Height);
+								RectangleF textRect = new RectangleF(num2 + 33f - (float)num, cellInfo.Y + 1f, m_HScale * cellInfo.RectSize.Width - 3f, 1f * cellInfo.RectSize.Height - 2f);
 								graphics.FillRectangle(brush, textRect);
-								graphics.DrawString(cellInfo.Value.ToString("0.##"), font, textBrush, textRect, format);
+								graphics.DrawString(cellInfo.FillData.ToString("0.##"), font, textBrush, textRect, format);
 							}
 							else
 							{
-								graphics.DrawRectangle(pen, num2 - m_HScale * cellInfo.Size.Width + (float)num, cellInfo.Pos.Y, m_HScale * cellInfo.Size.Width - 1f, 1f * cellInfo.Size.Height);
-								RectangleF textRect = new RectangleF(num2 - m_HScale * cellInfo.Size.Width + (float)num, cellInfo.Pos.Y + 1f, m_HScale * cellInfo.Size.Width - 3f, 1f * cellInfo.Size.Height - 2f);
+								graphics.DrawRectangle(pen, num2 - m_HScale * cellInfo.RectSize.Width + (float)num, cellInfo.Y, m_HScale * cellInfo.RectSize.Width - 1f, 1f * cellInfo.RectSize.Height);
+								RectangleF textRect = new RectangleF(num2 - m_HScale * cellInfo.RectSize.Width + (float)num, cellInfo.Y + 1f, m_HScale * cellInfo.RectSize.Width - 3f, 1f * cellInfo.RectSize.Height - 2f);
 								graphics.FillRectangle(brush, textRect);
-								graphics.DrawString(cellInfo.Value.ToString("0.##"), font, textBrush, textRect, format);
+								graphics.DrawString(cellInfo.FillData.ToString("0.##"), font, textBrush, textRect, format);
 							}
 							// Each drawn cell moves the next one by 3 px more, so the third
 							// visible box is offset by 6 px. Skipped cells do not add to the
@@ -253,8 +253,8 @@ namespace FCollector.Controls
 						// Only main ruler marks get grid lines. Their Offset is already in pixels.
 						for (int i = 0; i < m_HRulerMarkList.Count; i++)
 						{
-							RulerMarkType type = m_HRulerMarkList[i].Type;
-							if (type != RulerMarkType.Main)
+							MarkType type = m_HRulerMarkList[i].Type;
+							if (type != MarkType.MainScale)
 							{
 								continue;
 							}
@@ -262,8 +262,8 @@ namespace FCollector.Controls
 						}
 						for (int j = 0; j < m_VRulerMarkList.Count; j++)
 						{
-							RulerMarkType type = m_VRulerMarkList[j].Type;
-							if (type != RulerMarkType.Main)
+							MarkType type = m_VRulerMarkList[j].Type;
+							if (type != MarkType.MainScale)
 							{
 								continue;
 							}

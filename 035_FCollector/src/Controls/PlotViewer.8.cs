@@ -228,9 +228,9 @@ namespace FCollector.Controls
         public event TooltipChangedEventHandler ToolTipMsg
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            add { yu += value; }
+            add { m_TooltipChanged += value; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            remove { yu -= value; }
+            remove { m_TooltipChanged -= value; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -248,7 +248,7 @@ namespace FCollector.Controls
             // Listeners receive data coordinates, or (-1,-1) when the cursor is outside the plot
             // area.
             PointF tip1 = GetLocation(tip);
-            yu?.Invoke(tip1);
+            m_TooltipChanged?.Invoke(tip1);
             m_lastposition = tip;
             if (m_toolMsgList.Count == 0)
             {
@@ -260,16 +260,16 @@ namespace FCollector.Controls
                 msg = m_toolMsgList[i];
                 if (i == 0)
                 {
-                    displayData = displayData + msg.Name + " : " + msg.Value + msg.Unit + "\r\n";
+                    displayData = displayData + msg.Name + " : " + msg.Data + msg.Unit + "\r\n";
                     continue;
                 }
                 // Entries are newline-separated; the last entry has no trailing line break.
                 if (i != m_toolMsgList.Count - 1)
                 {
-                    displayData = displayData + msg.Name + " : " + msg.Value + msg.Unit + "\r\n";
+                    displayData = displayData + msg.Name + " : " + msg.Data + msg.Unit + "\r\n";
                     continue;
                 }
-                displayData = displayData + msg.Name + " : " + msg.Value + msg.Unit;
+                displayData = displayData + msg.Name + " : " + msg.Data + msg.Unit;
             }
             if (this.InvokeRequired)
             {

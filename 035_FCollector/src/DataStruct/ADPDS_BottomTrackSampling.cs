@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-public class ADPDS_BottomTrackSampling : ADPBaseStruct
+public partial class ADPDS_BottomTrackSampling : ADPBaseStruct
 {
 
     public string data { get; set; }

@@ -12,6 +12,16 @@ namespace FCollector.DataStruct
     {
         private List<Int16> sectionList = new List<Int16>();
         public Int16[] Sections;
+        public ADPDS_Fix_Header()
+            : base()
+        {
+        }
+
+        public ADPDS_Fix_Header(byte[] data)
+            : base(data)
+        {
+        }
+
         public int OutByteCount { get; private set; }
         public override bool Analysis()
         {

@@ -13,6 +13,16 @@ namespace FCollector.DataStruct
     /// </summary>
     public class ADPDS_GNSS : ADPBaseStruct, ICloneable
     {
+        public ADPDS_GNSS()
+            : base()
+        {
+        }
+
+        public ADPDS_GNSS(byte[] data)
+            : base(data)
+        {
+        }
+
         /// <summary>
         /// GNSS 消息类型
         /// </summary>

@@ -1121,7 +1121,7 @@ namespace FCollector.DataStruct
                 // short buffer, the method still returns false, but IsAnalysis and
                 // IFlowSys.IsQFlow stay true and the fields read so far keep their new values.
                 IsAnalysis = true;
-                this.IFlowSys.IsQFlow = true;
+                IFlowSys.IsQFlow = true;
                 TimeOfDataArray = BitConverter.ToInt16(this.Data, 2);
                 // The date and time bytes come in swapped pairs: month at 4 and year at 5, hour at
                 // 6 and day at 7, second at 8 and minute at 9. Each is a single unsigned byte, so

@@ -10,7 +10,7 @@ namespace FCollector.DataStruct
     /// Parses a surface echo sampling frame into per-cell depth groups. The frame is a 2-byte
     /// header followed by 16-bit values.
     /// </summary>
-    public class ADPS_Surface_Sampling : ADPBaseStruct
+    public partial class ADPS_Surface_Sampling : ADPBaseStruct
     {
 
         /// <summary>

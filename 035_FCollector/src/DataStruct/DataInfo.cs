@@ -296,6 +296,17 @@ namespace FCollector.DataStruct
 
     public class MeasureInstrument : ICloneable
     {
+        /// <summary>
+        /// The shared settings store the identity fields are read from, by key.
+        /// </summary>
+        public static readonly Dictionary<string, object> Settings = new Dictionary<string, object>();
+
+        private static object Get(string key)
+        {
+            object value;
+            return Settings.TryGetValue(key, out value) ? value : null;
+        }
+
         public String SystemType;
         public String SerialNum;
         public String FirmVersion;

@@ -450,4 +450,27 @@ namespace FCollector.DataStruct
         DipAngle,
         Inclination
     }
+
+    public partial class Closedloop
+    {
+        /// <summary>
+        /// Starts a closed loop: no end line reached and no history project being changed.
+        /// </summary>
+        private void Init()
+        {
+            endlineflag = 0;
+            HistoryProjectUpdate = false;
+        }
+    }
+
+    public partial class ComboxItem
+    {
+        /// <summary>
+        /// An item starts without data.
+        /// </summary>
+        private void InitData()
+        {
+            Data = null;
+        }
+    }
 }

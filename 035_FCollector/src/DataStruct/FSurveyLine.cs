@@ -12,7 +12,7 @@ namespace FCollector.DataStruct
     /// <summary>
     /// 断面数据结构
     /// </summary>
-    public class FSurveyLine
+    public partial class FSurveyLine
     {
         public int lineId;
 

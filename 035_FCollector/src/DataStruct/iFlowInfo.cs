@@ -274,6 +274,14 @@ namespace FCollector.DataStruct
         {
         }
 
+        /// <summary>
+        /// A record over the given raw ensemble.
+        /// </summary>
+        public iFlowInfo(ADPInfo oriADPData) : this()
+        {
+            OriADPData = oriADPData;
+        }
+
         #region （对外）计算数据
 
         /// <summary>

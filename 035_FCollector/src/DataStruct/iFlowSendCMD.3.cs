@@ -53,139 +53,137 @@ namespace FCollector.DataStruct
                 char[] strPar = GetStrFromCommand(this.WD).ToCharArray();
                 if (strPar.Length > 11 && strPar[11] == '1')
                 {
-                    cmdList.Add(iFlowSys.WM_COPYDATA_PARAM + "BB=2");
-                    cmdList.Add(iFlowSys.WM_COPYDATA_PARAM + "BD=0");
+                    cmdList.Add(IFlowSys.WM_COPYDATA_PARAM + "BB=2");
+                    cmdList.Add(IFlowSys.WM_COPYDATA_PARAM + "BD=0");
                     // When Frequency matches CCC_2020, YC3 carries WB. In every other case YC3 is
                     // the fixed date 2028-06-01.
-                    cmdList.Add(iFlowSys.WM_COPYDATA_PARAM + (IFlowSys.Frequency == CCC_TYPE.CCC_2020.ToString() ? "YC3="+ this.WB : "YC3=2028-06-01"));
+                    cmdList.Add(IFlowSys.WM_COPYDATA_PARAM + (IFlowSys.Frequency == CCC_TYPE.CCC_2020.ToString() ? "YC3="+ this.WB : "YC3=2028-06-01"));
                 }
             }
             #region BH
-            // The prefix for all of the following entries comes from
-            // CommandHead.WM_COPYDATA_PARAM, while the USB-disk entries above use
-            // iFlowSys.WM_COPYDATA_PARAM. Both prefixes have to be kept in step.
-            string prefix = CommandHead.WM_COPYDATA_PARAM;
+            // The following entries use the same prefix as the USB-disk entries above.
+            string prefix = IFlowSys.WM_COPYDATA_PARAM;
             // Equals is called on the field itself, so every field checked in this way must be
             // non-null, or GetCMD throws a NullReferenceException.
             if (BH.Equals(ini_BH))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
 
                 cmdList.Add(prefix + "BH=" + strCmd); //报号
             }
             if (BP.Equals(ini_BP))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "BP=" + strCmd); //车牌号
             }
             if (BT.Equals(ini_BT))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "BT=" + strCmd); //台位号
             }
             if (BR.Equals(ini_BR))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "BR=" + strCmd); //报日
             }
             if (CR.Equals(ini_CR))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "CR=" + strCmd); //抽日
             }
             if (CS.Equals(ini_CS))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "CS=" + strCmd); //日抽规格号
             }
             if (CL.Equals(ini_CL))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "CL=" + strCmd); //产品名称
             }
             if (EA.Equals(ini_EA))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "EA=" + strCmd); //提单号
             }
             if (EC.Equals(ini_EC))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "EC=" + strCmd); //出境关别
             }
             if (ED.Equals(ini_ED))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "ED=" + strCmd); //原产国（地区）
             }
             if (EH.Equals(ini_EH))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "EH=" + strCmd); //合同日期
             }
             if (EN.Equals(ini_EN))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "EN=" + strCmd); //许可证编号
             }
             if (EP.Equals(ini_EP))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "EP=" + strCmd); //进出口标志
             }
             if (ER.Equals(ini_ER))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "ER=" + strCmd); //抽样单号
             }
             if (ES.Equals(ini_ES))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "ES=" + strCmd); //海关统一编号
             }
             if (ET.Equals(ini_ET))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "ET=" + strCmd); //境内目的地
             }
             if (EV.Equals(ini_EV))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "EV=" + strCmd); //独立参数附加文件（统一采类用）                     
             }
             if (EX.Equals(ini_EX))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "EX=" + strCmd); //电子数据原样转出标志（统一采类用）              
             }
             if (EZ.Equals(ini_EZ))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "EZ=" + strCmd); //抽样地点代码
             }
             if (GE.Equals(ini_GE))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "GE=" + strCmd); //生产批号（危险品）                  
             }
             if (GT.Equals(ini_GT))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "GT=" + strCmd); //企业名称（危险品）                   
             }
             if (ME.Equals(ini_ME))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "ME=" + strCmd); //检验要求
             }
             if (MM.Equals(ini_MM))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "MM=" + strCmd); //委托企业(单位)代码
             }
             if (MR.Equals(ini_MR))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "MR=" + strCmd); //委托企业（单位）联系人
             }
             // MS is sent unconditionally with the value 3, which stands for electronic sampling:
@@ -196,132 +194,132 @@ namespace FCollector.DataStruct
             cmdList.Add(prefix + "MZ=" + MZ); //电子文书目录
             if (PA.Equals(ini_PA))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "PA=" + strCmd); //证书/证明号
             }
 
             if (PC.Equals(ini_PC))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "PC=" + strCmd); //中文产品名称
             }
             if (PD.Equals(ini_PD))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "PD=" + strCmd); //进出口日期
             }
             if (PS.Equals(ini_PS))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "PS=" + strCmd); //进境转处理
             }
             if (PT55.Equals(ini_PT55))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "PT55=" + strCmd); //法定检测项目（套餐编码）
             }
             if (PT56.Equals(ini_PT56))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "PT56=" + strCmd); //非法定检测项目（套餐编码）                    
             }
             if (SV.Equals(ini_SV))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "SV=" + strCmd); //独立参数附加文件（统一采类用）
             }
             if (TB.Equals(ini_TB))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "TB=" + strCmd); //具体抽样日期
             }
             if (TC.Equals(ini_TC))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "TC=" + strCmd); //具体抽样时间
             }
             if (TE.Equals(ini_TE))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "TE=" + strCmd); //送样类型
             }
             if (TF.Equals(ini_TF))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "TF=" + strCmd); //抽样方式
             }
             if (TP.Equals(ini_TP))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "TP=" + strCmd); //送样类别
             }
             if (WA.Equals(ini_WA))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "WA=" + strCmd); //样品量
             }
             if (WC.Equals(ini_WC))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "WC=" + strCmd); //样品单位
             }
             if (WD.Equals(ini_WD))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "WD=" + strCmd); //监管部门代码
             }
             if (WE.Equals(ini_WE))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "WE=" + strCmd); //企业引用标志
             }
             if (WM.Equals(ini_WM))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "WM=" + strCmd); //样品数量
             }
 
             cmdList.Add(prefix + "WN=" + WN); //文书编号 
             if (WP.Equals(ini_WP))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "WP=" + strCmd); //生产企业名称
             }
             if (WR.Equals(ini_WR))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "WR=" + strCmd); //日抽产品编号
             }
             cmdList.Add(prefix + "WS=" + WS); //防检生产企业名称 
             cmdList.Add(prefix + "WV=" + WV); //生产企业地址 
             if (WX.Equals(ini_WX))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "WX=" + strCmd); //经办人
             }
             if (ZD.Equals(ini_ZD))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "ZD=" + strCmd); //是否网抽
             }
             if (ZP.Equals(ini_ZP))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "ZP=" + strCmd); //抽样地点
             }
             if (KP.Equals(ini_KP))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "KP=" + strCmd); //企业名称
             }
             if (KD.Equals(ini_KD))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "KD=" + strCmd); //企业联系人                     
             }
             if (QA.Equals(ini_QA))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "QA=" + strCmd); //企业纳税人识别号                    
             }
             // The trailing codes in these comments (EH, CR) are the other fields that QB and QC
@@ -330,48 +328,48 @@ namespace FCollector.DataStruct
             cmdList.Add(prefix + "QC=" + QC); //抽样登记表日期CR
             if (QD.Equals(ini_QD))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "QD=" + strCmd); //备注
             }
             if (QG.Equals(ini_QG))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "QG=" + strCmd); //商品编码（用于进出口供销类的中文证书打印）
             }
             if (QH.Equals(ini_QH))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "QH=" + strCmd); //样品名称/电子样品单编号
             }
 
             if (QK.Equals(ini_QK))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "QK=" + strCmd); //抽样基层（地域管辖）点                   
             }
             if (QL.Equals(ini_QL))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "QL=" + strCmd); //追溯码/批号                       
             }
             if (QM.Equals(ini_QM))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "QM=" + strCmd); //海关报单登记号
             }
             if (QN.Equals(ini_QN))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "QN=" + strCmd); //被抽样单位属性
             }
             if (QR.Equals(ini_QR))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "QR=" + strCmd); //文件数量 
             }
             if (QS.Equals(ini_QS))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "QS=" + strCmd); //追溯识别码_经营者代码                       
             }
             if (QV.Equals(ini_QV))
@@ -389,14 +387,14 @@ namespace FCollector.DataStruct
                 }
                 else
                 {
-                    string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                    string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                     cmdList.Add(prefix + "QV=" + strCmd); //被抽单位类型
                 }
                
             }
             if (QE.Equals(ini_QE))
             {
-                string strCmd = iFlowSys.WM_COPYDATA_NULLVALUE;
+                string strCmd = IFlowSys.WM_COPYDATA_NULLVALUE;
                 cmdList.Add(prefix + "QE=" + strCmd); //关联报告单号                   
             }
             #endregion

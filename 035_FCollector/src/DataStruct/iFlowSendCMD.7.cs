@@ -583,7 +583,7 @@ namespace FCollector.DataStruct
 		{
 			// Every entry gets this suffix. Concatenating null yields just the suffix, so an unset
 			// property that is added unconditionally becomes an entry with only the suffix.
-			string suffix = GetString(9378);
+			string suffix = (string)LhShguhD7DfO1jdu3EX(9378);
 			List<string> list = new List<string>();
 			// The initial CR value is always the first entry, whether or not anything else
 			// changed. So the array is never empty, even when no setting has been modified.
@@ -731,14 +731,14 @@ namespace FCollector.DataStruct
 			// The measurement mode selected by WM decides which extra settings go out. In either
 			// of these two modes the listed settings are sent even when unchanged. In any other
 			// mode none of them are added.
-			if (string.Equals(WM, GetString(20992)))
+			if (string.Equals(WM, (string)LhShguhD7DfO1jdu3EX(20992)))
 			{
 				list.Add(WF + suffix);
 				list.Add(WN + suffix);
 				list.Add(WS + suffix);
 				list.Add(WV + suffix);
 			}
-			else if (string.Equals(WM, GetString(21004)))
+			else if (string.Equals(WM, (string)LhShguhD7DfO1jdu3EX(21004)))
 			{
 				list.Add(KF + suffix);
 				list.Add(KN + suffix);
@@ -754,7 +754,7 @@ namespace FCollector.DataStruct
 				}
 				// In this mode WN and WV are sent only when WP differs from this value. WS is
 				// always sent, and it comes after KP and KD.
-				if (WP != GetString(20932))
+				if (WP != (string)LhShguhD7DfO1jdu3EX(20932))
 				{
 					list.Add(WN + suffix);
 					list.Add(WV + suffix);

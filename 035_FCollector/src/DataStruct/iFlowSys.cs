@@ -177,6 +177,17 @@ namespace FCollector.DataStruct
         /// 命令控制 只支持基本命令无需回调
         /// </summary>
         public static iFlowSendCMD SendCMD = new iFlowSendCMD();
+        /// <summary>
+        /// Prefix of each "CODE=value" parameter command GetCMD builds, and the value sent for a
+        /// parameter left at its initial value (the device then keeps its own). Both are empty:
+        /// a command goes out as plain "CODE=value".
+        /// </summary>
+        public const string WM_COPYDATA_PARAM = "";
+        public const string WM_COPYDATA_NULLVALUE = "";
+        /// <summary>
+        /// 用户系统业务选项
+        /// </summary>
+        public static BusiOptionSet USysBusiOption = new BusiOptionSet();
 
         /// <summary>
         /// 发送的自定义指令

@@ -708,7 +708,7 @@ namespace FCollector.Functions
             byte[] content;
             object RetObj = null;
             iFlowInfo iflowData = null;
-            ParaSet backPara = null; // 测流参数
+            ParaSet backPara = default(ParaSet); // 测流参数
 
             Seek(packetStartPos, SeekOrigin.Begin);
             ErrNum = 0;

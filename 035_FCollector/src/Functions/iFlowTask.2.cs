@@ -287,12 +287,12 @@ namespace FCollector.Functions
             key = "WaterLevel";
             str = (string)ini.GetValue(node, key);
             if (str != null && str != "")
-                measureEnvironment.WaterLevel[0] = Convert.ToDouble(str);
+                measureEnvironment.WaterLevel[0] = Convert.ToSingle(str);
 
             key = "WaterLevels";
             str = (string)ini.GetValue(node, key);
             if (str != null && str != "")
-                measureEnvironment.WaterLevel[1] = Convert.ToDouble(str);
+                measureEnvironment.WaterLevel[1] = Convert.ToSingle(str);
 
             /////发送的字符串列表
             node = "SendKeyString";
@@ -362,7 +362,7 @@ namespace FCollector.Functions
             }
             catch (Exception ex)
             {
-                exportLog.WriteLog(ex.Message);
+                LogFunction.WriteRunningErrInfo("iFlowTask.SaveParam", ex);
                 return false;
             }
         }

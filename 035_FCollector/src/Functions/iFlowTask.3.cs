@@ -181,7 +181,7 @@ namespace FCollector.Functions
             }
             try
             {
-                // Edited values are written into a new PGMInfo. UpdateNodes then rebuilds the
+                // Edited values are written into a new PGMInfo. FillBaseProjectInfo then rebuilds the
                 // header, survey and environment nodes from them.
                 DataStruct.PGMStruct.PGMInfo pgmInfo = new DataStruct.PGMStruct.PGMInfo();
                 DataStruct.PGMStruct.PGMInfo_XML pgmInfo_XML = new DataStruct.PGMStruct.PGMInfo_XML();
@@ -216,7 +216,7 @@ namespace FCollector.Functions
 
                 // This must run after every value above is set and before the nodes are queried
                 // and written. Otherwise the written nodes would miss the edits.
-                pgmInfo.UpdateNodes();
+                pgmInfo.FillBaseProjectInfo();
 
                 //header
                 DataStruct.PGMStruct.PGMNode headerNode = FileOperation.Query(pgmInfo_XML, pgmInfo.header.nodePath);
@@ -265,7 +265,7 @@ namespace FCollector.Functions
             }
             catch (Exception ex)
             {
-                ErrorLogQueue.Enqueue(ex.GetInformation());
+                LogFunction.WriteRunningErrInfo("iFlowTask.SaveParam1", ex);
                 return false;
             }
         }

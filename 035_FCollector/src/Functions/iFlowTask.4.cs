@@ -24,11 +24,11 @@ namespace FCollector.Functions
                     para = new ParaSet(true); angle = EAAngle; offset = Offset; // 初始化一个空对象，并给予offset赋值
                     return false;
                 }
-                lineXML = new PGMInfo_XML(); Functions.Tools.Serializer.FileToObject<PGMInfo_XML>(filePath, false, ref lineXML);// 读取xml文件内容到对象中
+                lineXML = new PGMInfo_XML(); lineXML.FilePath = filePath;// 读取xml文件内容到对象中
             }
             try
             {
-                lyfPgmInfo.lines = FPGMXMLToPGMLine(lineXML, lyfPgmInfo.lines.nodePath);
+                lyfPgmInfo.lines = lineXML.FindLinesNodeInfo(lyfPgmInfo.lines.nodePath);
                 PGMLineNode curLine = new PGMLineNode();
                 //查找 断面线所在的xml节点
                 if (lyfPgmInfo.lines.lineNodes.Count > 0)
@@ -80,7 +80,7 @@ namespace FCollector.Functions
                         switch (tmpValue)
                         {
                             case "开始边":
-                                paraSet.Leftstart = Convert.ToSingle(item2.value);
+                                paraSet.Leftstart = Convert.ToInt32(item2.value);
                                 paraSet.Sidenum = Convert.ToInt32(item2.attribute["边数"]);
                                 paraSet.Alpha = new float[2];
                                 paraSet.Alpha[0] = Convert.ToSingle(item2.attribute["阿尔法1"]);
@@ -92,8 +92,8 @@ namespace FCollector.Functions
                             case "流速系数":
                                 paraSet.Topmethod = Convert.ToInt32(item2.attribute["表层流速系数方式"]);
                                 paraSet.Btmmethod = Convert.ToInt32(item2.attribute["底层流速系数方式"]);
-                                paraSet.CoeffTop = Convert.ToDecimal(item2.attribute["表层流速系数"]);
-                                paraSet.CoeffBtm = Convert.ToDecimal(item2.attribute["底层流速系数"]);
+                                paraSet.CoeffTop = Convert.ToDouble(item2.attribute["表层流速系数"]);
+                                paraSet.CoeffBtm = Convert.ToDouble(item2.attribute["底层流速系数"]);
                                 break;
                             case "路线参数":
                                 paraSet.Sectarea = Convert.ToInt32(item2.attribute["法计算流量面积"]);
@@ -175,7 +175,7 @@ namespace FCollector.Functions
                                     switch (tmpValue)
                                     {
                                         case "s0点云阈值":
-                                            paraSet.Leftstart = Convert.ToSingle(item2.value); break;
+                                            paraSet.Leftstart = Convert.ToInt32(item2.value); break;
                                         case "s1原始前点云阈值":
                                             paraSet.Sidenum = Convert.ToInt32(item2.value); break;
                                         case "s2滤波后前点云阈值":
@@ -216,7 +216,7 @@ namespace FCollector.Functions
             }
             catch (Exception ex)
             {
-                Global.PromptAndWriteErrorLog(ex.ToString());
+                LogFunction.WriteRunningErrInfo("iFlowTask.ReadLineParaSet1", ex);
             }
             // Fallback settings after a failed or unmatched read: surface method 6 and bottom
             // method 7. The offset and angle are whatever the instance currently holds.
@@ -224,7 +224,7 @@ namespace FCollector.Functions
             angle = EAAngle;
             // The file at filePath is rewritten from lineXML on every path that reaches here,
             // including when the section name was simply not found.
-            XmlHelper.Serialize(lineXML, filePath);//新建文件;
+            lineXML.Doc.Save(filePath);//新建文件;
             return false;
         }
 

@@ -37,13 +37,13 @@ namespace FCollector.Functions
             }
             FCollector.DataStruct.PGMStruct.PGMInfo xml = new FCollector.DataStruct.PGMStruct.PGMInfo();
             FCollector.DataStruct.PGMStruct.PGMInfo_XML pgmReader = new FCollector.DataStruct.PGMStruct.PGMInfo_XML();
-            pgmReader.Read(filePath);
+            pgmReader.FilePath = filePath;
             paramList = new List<VerParam>();
             try
             {
                 // The node path comes from a freshly built PGMInfo, so the lookup always uses its
                 // default lines path.
-                xml.lines = pgmReader.GetLines(xml.lines.nodePath);
+                xml.lines = pgmReader.FindLinesNodeInfo(xml.lines.nodePath);
                 FCollector.DataStruct.PGMStruct.PGMLineNode lineNode = new FCollector.DataStruct.PGMStruct.PGMLineNode();
                 if (xml.lines.lineNodes.Count > 0)
                 {

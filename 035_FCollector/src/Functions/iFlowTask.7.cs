@@ -84,13 +84,13 @@ namespace FCollector.Functions
                 _para.Address.value = temp;
                 _para.Site.attribute[A_XML._site.Loc] = measureSiteInfo.MeasureLocation;
 
-                // FillPGM must run after every field is set and before the sections are added,
+                // FillBaseProjectInfo must run after every field is set and before the sections are added,
                 // since the header, environment, survey, extra and command groups are read from
                 // _para after this call.
-                _para.FillPGM();
+                _para.FillBaseProjectInfo();
                 // Each section is appended through AddElementInfo; this method does not look for
                 // existing sections the way the update methods below do.
-                PGMInfo_XML _information = new PGMInfo_XML(filePath);
+                PGMInfo_XML _information = new PGMInfo_XML { FilePath = filePath };
                 _information.AddElementInfo(_para.header);
                 _information.AddElementInfo(_para.envirInfo);
                 _information.AddElementInfo(_para.surveyInfo);
@@ -141,9 +141,9 @@ namespace FCollector.Functions
                 }
                 else
                 {
-                    // FillPGM is needed so envirInfo contains the three values just set before it
+                    // FillBaseProjectInfo is needed so envirInfo contains the three values just set before it
                     // is added.
-                    _para.FillPGM();
+                    _para.FillBaseProjectInfo();
                     _information.AddElementInfo(_para.envirInfo);
                 }
                 return true;
@@ -211,7 +211,7 @@ namespace FCollector.Functions
                     }
                     else
                     {
-                        // FillDeviceInfo, not FillPGM, builds the device group before it is
+                        // FillDeviceInfo, not FillBaseProjectInfo, builds the device group before it is
                         // appended.
                         _para.FillDeviceInfo();
                         pgm.AddElementInfo(_para.device);

@@ -128,14 +128,14 @@ namespace FCollector.Functions
                 if (File.Exists(filePath))
                 {
                     pgminfo_xml = new PGMInfo_XML();
-                    pgminfo_xml.createNew(filePath);
+                    pgminfo_xml.FilePath = filePath;
                 }
                 else
                 {
-                    pgminfo_xml = new PGMInfo_XML(filePath);
+                    pgminfo_xml = new PGMInfo_XML { FilePath = filePath };
                 }
 
-                PGMNode lineNode = pgminfo_xml.loadNode(pgm_info.lines.nodePath);
+                PGMNode lineNode = pgminfo_xml.FindLinesNodeInfo(pgm_info.lines.nodePath);
 
                 if (lineNode.name != null && lineNode.name != "")
                 {
@@ -194,7 +194,7 @@ namespace FCollector.Functions
                     {
                         // Existing section: its children are written over in place, and other
                         // sections are untouched.
-                        pgminfo_xml.setNodeStringValue(pgm_info.Line);
+                        pgminfo_xml.ModifyNodeInfo(pgm_info.Line);
                     }
                     else//如果匹配不上，说明此次计算的断面名称在pgm中未记录
                     {
@@ -228,16 +228,16 @@ namespace FCollector.Functions
 
                         // The whole lines node is deleted and written back with the new section
                         // appended, so every stored section is rewritten.
-                        pgminfo_xml.deleteNode(lineNode);
+                        pgminfo_xml.DeleteElementInfo(lineNode);
                         lineNode.lineNodes.Add(pgm_info.Line);
-                        pgminfo_xml.addnewLineNode(lineNode);
+                        pgminfo_xml.AddElementLines(lineNode);
                     }
                 }
                 else
                 {
                     //新增断面配置
-                    CreateDefaultParaplan(pgm_info);
-                    pgminfo_xml.addnewLineNode(pgm_info.lines);
+                    pgm_info.FillLineInfo();
+                    pgminfo_xml.AddElementLines(pgm_info.lines);
                 }
                 return true;
             }
@@ -264,14 +264,14 @@ namespace FCollector.Functions
                 if (File.Exists(filePath))
                 {
                     pgminfo_xml = new PGMInfo_XML();
-                    pgminfo_xml.createNew(filePath);
+                    pgminfo_xml.FilePath = filePath;
                 }
                 else
                 {
-                    pgminfo_xml = new PGMInfo_XML(filePath);
+                    pgminfo_xml = new PGMInfo_XML { FilePath = filePath };
                 }
                 PGMInfo pgm_info = new PGMInfo();
-                PGMNode lineNode = pgminfo_xml.loadNode(pgm_info.lines.nodePath);
+                PGMNode lineNode = pgminfo_xml.FindLinesNodeInfo(pgm_info.lines.nodePath);
 
                 pgm_info.VerticalParams.value = "-1";
                 pgm_info.VerticalParams.attribute["VerticalNum"] = verticalData.VerticalNum.ToString();
@@ -352,7 +352,7 @@ namespace FCollector.Functions
                     //如果能匹配上，此次计算的断面名称和垂线编号在pgm中有记录
                     if (nodeName != "" && newFlag == true)
                     {
-                        pgminfo_xml.setNodeStringValue(pgm_info.Line);
+                        pgminfo_xml.ModifyNodeInfo(pgm_info.Line);
                     }
                     else//如果匹配不上，说明此次计算的断面名称在pgm中未记录
                     {
@@ -366,7 +366,7 @@ namespace FCollector.Functions
                         pgm_info.Line.subPGMNodes.Add(pgm_info.VerticalParams);
                         // The whole lines node is rewritten with the updated section, as in the
                         // section save.
-                        pgminfo_xml.deleteNode(lineNode);
+                        pgminfo_xml.DeleteElementInfo(lineNode);
                         // Takes everything after the first four characters of the section name as
                         // its 1-based number. For example, "Line3" gives 3 and removes list index
                         // 2. The rebuilt section is then appended at the end, so its position in
@@ -374,7 +374,7 @@ namespace FCollector.Functions
                         int index = Convert.ToInt32(pgm_info.Line.name.Substring(4, pgm_info.Line.name.Length - 4));
                         lineNode.lineNodes.RemoveAt(index - 1);
                         lineNode.lineNodes.Add(pgm_info.Line);
-                        pgminfo_xml.addnewLineNode(lineNode);
+                        pgminfo_xml.AddElementLines(lineNode);
                     }
                 }
                 return true;

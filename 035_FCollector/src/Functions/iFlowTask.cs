@@ -290,7 +290,7 @@ namespace FCollector.Functions
 
         public iFlowTask()
         {
-            projectInfo = new HCollector.DataSturct.Description();
+            projectInfo = new Description();
             iFlowDevice = new FCollector.DataStruct.IFlowDevice();
             // A default SerialPort instance; the port settings used by the device are kept
             // separately in iFlowDevice below.

@@ -510,7 +510,7 @@ namespace PlanLine.Controls
             {
                 PointXY point = default(PointXY);
                 //获取选择后的目标数据
-                HCollector.FunctionClass.CoordLib[] coordData = lib.CoordData;
+                HCollector.DataSturct.CoordLib[] coordData = lib.CoordData;
 
                 //遍历加载图库数据
                 for (int i = 0; i < coordData.Length; i++)

@@ -243,16 +243,16 @@ namespace PlanLine.Controls
             switch (coordType % 3)
             {
                 case 0:
-                    coordTextBoxLon.InputMode = CoordUnits.S_d;
-                    coordTextBoxLat.InputMode = CoordUnits.S_d;
+                    coordTextBoxLon.InputMode = ControlLib.CoordinateUnitFormat.DecimalDegrees;
+                    coordTextBoxLat.InputMode = ControlLib.CoordinateUnitFormat.DecimalDegrees;
                     break;
                 case 1:
-                    coordTextBoxLon.InputMode = CoordUnits.ddmmss_dotss;
-                    coordTextBoxLat.InputMode = CoordUnits.ddmmss_dotss;
+                    coordTextBoxLon.InputMode = ControlLib.CoordinateUnitFormat.DegreesAndMinutes;
+                    coordTextBoxLat.InputMode = ControlLib.CoordinateUnitFormat.DegreesAndMinutes;
                     break;
                 case 2:
-                    coordTextBoxLon.InputMode = CoordUnits.ddmmss;
-                    coordTextBoxLat.InputMode = CoordUnits.ddmmss;
+                    coordTextBoxLon.InputMode = ControlLib.CoordinateUnitFormat.Degrees;
+                    coordTextBoxLat.InputMode = ControlLib.CoordinateUnitFormat.Degrees;
                     break;
             }
         }
@@ -621,7 +621,7 @@ namespace PlanLine.Controls
             // coordTextBoxLon
             // 
             resources.ApplyResources(this.coordTextBoxLon, "coordTextBoxLon");
-            this.coordTextBoxLon.InputMode = CoordUnits.S_d;
+            this.coordTextBoxLon.InputMode = ControlLib.CoordinateUnitFormat.DecimalDegrees;
             this.coordTextBoxLon.IsLatitude = false;
             this.coordTextBoxLon.Name = "coordTextBoxLon";
             this.coordTextBoxLon.Value = 0D;
@@ -630,7 +630,7 @@ namespace PlanLine.Controls
             // coordTextBoxLat
             // 
             resources.ApplyResources(this.coordTextBoxLat, "coordTextBoxLat");
-            this.coordTextBoxLat.InputMode = CoordUnits.S_d;
+            this.coordTextBoxLat.InputMode = ControlLib.CoordinateUnitFormat.DecimalDegrees;
             this.coordTextBoxLat.IsLatitude = true;
             this.coordTextBoxLat.Name = "coordTextBoxLat";
             this.coordTextBoxLat.Value = 0D;

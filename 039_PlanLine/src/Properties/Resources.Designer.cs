@@ -1,4 +1,4 @@
-namespace PlanLine.Properties {
+﻿namespace PlanLine.Properties {
     
     
     /// <summary>
@@ -155,6 +155,15 @@ namespace PlanLine.Properties {
             get {
                 object obj = ResourceManager.GetObject("No", Culture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 {0} 的本地化字符串。
+        /// </summary>
+        internal static string NoCross {
+            get {
+                return ResourceManager.GetString("NoCross", Culture);
             }
         }
         

@@ -30,6 +30,14 @@ namespace iHCollector.DataStruct.pgmDataStruct
         }
 
         /// <summary>
+        /// A project kept at the given file; CreateProjectFile writes it there.
+        /// </summary>
+        public ConfigXML(string xmlPath) : this()
+        {
+            XmlPath = xmlPath;
+        }
+
+        /// <summary>
         /// Builds a new project document from the current iHFlowSys.Param values and saves it to
         /// XmlPath. Returns false on any failure, including a null or unwritable XmlPath, and then
         /// the old file is left as it was.

@@ -34,6 +34,35 @@ namespace FSurvey.Controls.MDIChild
             this.tVOption.Nodes[0].Nodes.Add(FSurvey.Properties.Resources.strYProportion);
         }
 
+        /// <summary>
+        /// Opens on the settings of one chart: cur holds the values shown now, ori the automatic
+        /// ones. X and Y ranges are offered for every chart, the colour range for all but the speed
+        /// profile, the vector style for the ship-track and layer charts, the layer range for the
+        /// layer chart only.
+        /// </summary>
+        public PropertyForm(PropertyData cur, PropertyData ori, ImageCategory category) : this()
+        {
+            curProperty = cur;
+            oriProperty = ori;
+            rangeXSet = new RangeXSet();
+            rangeSet = new RangeYSet();
+            gradation = new GradationForm();
+            waterVelVector = new VelVectorForm();
+            rangeCellSet = new RangeCellSet();
+            rangeXSet.RangeXChange += RangeXSet_RangeXChange;
+            rangeSet.RangeYChange += RangeSet_RangeYChange;
+            gradation.ColorChange += Gradation_ColorChange;
+            waterVelVector.AttributeChange += VelVector_AttributeChange;
+            rangeCellSet.AttributeChange += StraityVel_AttributeChange;
+            if (category != ImageCategory.SpeedProfile)
+                this.tVOption.Nodes[0].Nodes.Add(FSurvey.Properties.Resources.strGradation);
+            if (category == ImageCategory.StickShip || category == ImageCategory.StratifyVel)
+                this.tVOption.Nodes[0].Nodes.Add(FSurvey.Properties.Resources.strWVelVector);
+            if (category == ImageCategory.StratifyVel)
+                this.tVOption.Nodes[0].Nodes.Add(FSurvey.Properties.Resources.strRangeCellSet);
+            CheckFlag = Operation.Xaxis;
+        }
+
         #region 自定义事件
         public event UpdadeData Updatedata;
 

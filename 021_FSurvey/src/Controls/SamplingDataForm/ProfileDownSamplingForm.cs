@@ -202,7 +202,7 @@ namespace FSurvey.Controls.SamplingDataForm
         private void InitializeComponent()
         {
             this.SuspendLayout();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SingleAdvance));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ProfileDownSamplingForm));
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 

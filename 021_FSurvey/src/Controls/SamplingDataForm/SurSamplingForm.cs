@@ -118,13 +118,13 @@ namespace FSurvey.Controls.SamplingDataForm
                 data = new[] { "空", "空", "空", "空", "空" };
                 data[0] = depthList[i];
                 flt = adp.SurfaceSampling.EchoSamplingList[i].Cell1;
-                if (flt.IsValid()) data[1] = flt.ToString(Resources.strLengthUnit);
+                if (FMath.IsValid(flt)) data[1] = flt.ToString(Resources.strLengthUnit);
                 flt = adp.SurfaceSampling.EchoSamplingList[i].Cell2;
-                if (flt.IsValid()) data[2] = flt.ToString(Resources.strLengthUnit);
+                if (FMath.IsValid(flt)) data[2] = flt.ToString(Resources.strLengthUnit);
                 flt = adp.SurfaceSampling.EchoSamplingList[i].Cell3;
-                if (flt.IsValid()) data[3] = flt.ToString(Resources.strLengthUnit);
+                if (FMath.IsValid(flt)) data[3] = flt.ToString(Resources.strLengthUnit);
                 flt = adp.SurfaceSampling.EchoSamplingList[i].Cell4;
-                if (flt.IsValid()) data[4] = flt.ToString(Resources.strLengthUnit);
+                if (FMath.IsValid(flt)) data[4] = flt.ToString(Resources.strLengthUnit);
                 dataViewer1.Rows[i].SetValues(data);
             }
            

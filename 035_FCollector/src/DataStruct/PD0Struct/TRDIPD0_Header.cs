@@ -12,6 +12,16 @@ namespace FCollector.DataStruct.PD0Struct
     {
         List<short> sectionList = new List<short>();
         public short[] Sections;
+        public TRDIPD0_Header()
+            : base()
+        {
+        }
+
+        public TRDIPD0_Header(byte[] data)
+            : base(data)
+        {
+        }
+
 
         public int OutByteCount { get; private set; }
 

@@ -1,0 +1,55 @@
+using System;
+using System.Reflection;
+using System.Runtime.Serialization;
+using Collector;
+using Survey;
+using Xunit;
+
+namespace Tests
+{
+    // The chart form's measuring rules, run on a form object that is never built or shown
+    // (its rules read no control, only the fields set here).
+    public class SurveyTests
+    {
+        static BaseForm Form()
+        {
+            BaseForm form = (BaseForm)FormatterServices.GetUninitializedObject(typeof(BaseForm));
+            // Never built, so it must not be finalized either.
+            GC.SuppressFinalize(form);
+            return form;
+        }
+
+        static object Call(BaseForm form, string name, params object[] args)
+        {
+            Type[] types = Array.ConvertAll(args, a => a.GetType());
+            MethodInfo m = typeof(BaseForm).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic, null, types, null);
+            return m.Invoke(form, args);
+        }
+
+        [Fact]
+        public void DistanceIsTheGaussPlaneLengthBetweenTwoFixes()
+        {
+            BaseForm form = Form();
+            // 0.01 degree of latitude at 30 N is about 1108.6 m of meridian.
+            double d = (double)Call(form, "Distance", 30.0, 120.0, 30.01, 120.0);
+            Assert.InRange(d, 1105.0, 1112.0);
+            Assert.Equal(d, (double)Call(form, "Distance", 30.01, 120.0, 30.0, 120.0), 6);
+            Assert.Equal(0.0, (double)Call(form, "Distance", 30.0, 120.0, 30.0, 120.0), 6);
+        }
+
+        [Fact]
+        public void DistanceToALineSegmentIsToItsNearestPoint()
+        {
+            BaseForm form = Form();
+            PointXY a = new PointXY(30.0, 120.0), b = new PointXY(30.0, 120.02);
+            // Beside the middle: the perpendicular, about 0.01 degree of latitude.
+            double beside = (double)Call(form, "PointToSegment", new PointXY(30.01, 120.01), a, b);
+            Assert.InRange(beside, 1100.0, 1115.0);
+            // Past the east end: the distance to that end, longer than the perpendicular.
+            double past = (double)Call(form, "PointToSegment", new PointXY(30.01, 120.04), a, b);
+            double toEnd = (double)Call(form, "Distance", 30.01, 120.04, 30.0, 120.02);
+            Assert.Equal(toEnd, past, 0);
+            Assert.True(past > beside);
+        }
+    }
+}
