@@ -41,6 +41,11 @@ namespace FDeviceConnect
             adcpSetting = IFlowSys.IFowTask.iFlowDevice;
         }
 
+        public ADCPDeviceNet(QuadatiaIFlow adcp) : this()
+        {
+            adcpDevice = adcp;
+        }
+
         /// <summary>
         /// 窗体启动
         /// </summary>
@@ -48,7 +53,7 @@ namespace FDeviceConnect
         /// <param name="e"></param>
         private void NetPortDebug_Load(object sender, EventArgs e)
         {
-            iPTextBoxExt.Text = adcpSetting.IP;
+            iPTextBoxExt.IPText = adcpSetting.IP;
             tbxPort.Text = adcpSetting.PortNumber.ToString();
 
             // On first load no device has been opened yet, so only the saved IP and port are
@@ -319,7 +324,7 @@ namespace FDeviceConnect
             System.ComponentModel.ComponentResourceManager resources = 
                 new System.ComponentModel.ComponentResourceManager(typeof(ADCPDeviceNet));
             groupBox1 = new GroupBox();
-            iPTextBoxExt = new FCollector.Controls.IPTextBoxExt();
+            iPTextBoxExt = new ControlLib.IPTextBox();
             btnNetReset = new Button();
             textBox1 = new TextBox();
             tbxPort = new TextBox();
@@ -350,7 +355,7 @@ namespace FDeviceConnect
             iPTextBoxExt.BackColor = System.Drawing.Color.Black;
             iPTextBoxExt.BorderStyle = BorderStyle.Fixed3D;
             iPTextBoxExt.Name = "iPTextBoxExt";
-            iPTextBoxExt.Value = (System.Net.IPAddress)resources.GetObject("iPTextBoxExt.Value");
+            iPTextBoxExt.IPText = resources.GetString("iPTextBoxExt.Value");
             // 
             // btnNetReset
             // 
@@ -452,7 +457,7 @@ namespace FDeviceConnect
         /// <summary>
         /// ipTextBoxExt1
         /// </summary>
-        private FCollector.Controls.IPTextBoxExt iPTextBoxExt;
+        private ControlLib.IPTextBox iPTextBoxExt;
         #endregion
     }
     #endregion

@@ -80,6 +80,11 @@ namespace FDeviceConnect
             this.InitializeSetting();
         }
 
+        public ADCPDeviceSerial(QuadatiaIFlow adcp) : this()
+        {
+            this.adcpDevice = adcp;
+        }
+
         /// <summary>
         /// 开始/连接
         /// </summary>

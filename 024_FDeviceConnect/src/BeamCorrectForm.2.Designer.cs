@@ -46,7 +46,7 @@ namespace FDeviceConnect
 			this.splitBtnDrop = new System.Windows.Forms.ContextMenuStrip(this.components);
 			this.tsmiDefault = new System.Windows.Forms.ToolStripMenuItem();
 			this.tsmi1200K = new System.Windows.Forms.ToolStripMenuItem();
-			this.sbtnDefault = new FCollector.Controls.SplitButton();
+			this.sbtnDefault = new UpgradeCollector.Controls.Component.SplitButton();
 			this.pnlCorrectSend = new System.Windows.Forms.Panel();
 			this.cbxBruning = new System.Windows.Forms.CheckBox();
 			this.gbxSendInfo = new System.Windows.Forms.GroupBox();

@@ -46,7 +46,7 @@ namespace FDeviceConnect
         private System.Windows.Forms.TextBox tbxColum01;
         private System.Windows.Forms.TextBox tbxColum00;
         private System.Windows.Forms.PictureBox pictureBox1;
-        private FCollector.Controls.SplitButton sbtnDefault;
+        private UpgradeCollector.Controls.Component.SplitButton sbtnDefault;
         private System.Windows.Forms.ContextMenuStrip splitBtnDrop;
         private System.Windows.Forms.ToolStripMenuItem tsmiDefault;
         private System.Windows.Forms.ToolStripMenuItem tsmi1200K;

@@ -14,7 +14,7 @@ namespace FDeviceConnect
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle4 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle5 = new System.Windows.Forms.DataGridViewCellStyle();
             this.gbxBeam = new System.Windows.Forms.GroupBox();
-            this.sbtnDefault = new FCollector.Controls.SplitButton();
+            this.sbtnDefault = new UpgradeCollector.Controls.Component.SplitButton();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.tsmDefault = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmTransfer = new System.Windows.Forms.ToolStripMenuItem();

@@ -122,7 +122,7 @@ namespace FDeviceConnect
         private TextBox tbxColum17;
         private TextBox tbxColum18;
         private TextBox tbxColum19;
-        public SplitButton sbtnDefault;
+        public UpgradeCollector.Controls.Component.SplitButton sbtnDefault;
         private ContextMenuStrip contextMenuStrip1;
         private ToolStripMenuItem tsmDefault;
         private ToolStripMenuItem tsmTransfer;

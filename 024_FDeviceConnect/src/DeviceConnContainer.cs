@@ -43,6 +43,25 @@ namespace FDeviceConnect
         /// </summary>
         public FCollector.DataStruct.IFlowMessageType ADCPType;
 
+        // The programs read the devices above under these names.
+        public object Gps { get { return gnssDevice; } }
+        public object Gnss { get { return gnssDevice; } }
+        public object device_GNSS { get { return gnssDevice; } }
+        public object ReadGps() { return gnssDevice; }
+        public object Compass { get { return mruDevice; } }
+        public object CompassDevice { get { return mruDevice; } }
+        public object device_MRU { get { return mruDevice; } }
+        public object ReadCompass() { return mruDevice; }
+        public object Gadget { get { return adcpDevice; } }
+        public object Iflow { get { return adcpDevice; } }
+        public object device_IFlow { get { return adcpDevice; } }
+        public object ReadADCP() { return adcpDevice; }
+        public object Sounder { get { return sounderDevice; } }
+        public object device_Sounder { get { return sounderDevice; } }
+        public object ReadSounder() { return sounderDevice; }
+        public object ADCP_Net { get { return socketDevice; } }
+        public object ReadADCPNet() { return socketDevice; }
+
         /// <summary>
         /// GNSS配置部件
         /// </summary>
@@ -58,7 +77,7 @@ namespace FDeviceConnect
         /// <summary>
         /// 测深仪配置部件
         /// </summary>
-        private SounderDevice sounderSet;
+        private solteRio.Connect.DepthDeviceForm sounderSet;
 
         /// <summary>
         /// 仪器设备配置部件
@@ -104,6 +123,21 @@ namespace FDeviceConnect
             InitializeDevice();
         }
         /// <summary>
+        /// 以当前已连接的设备构造：各配置部件沿用这些设备
+        /// </summary>
+        public DeviceConnContainer(FDeviceDriver.QuadatiaIFlow adcp, DeviceDriver.GpsDriver.QuadatiaGpsEx gnss, DeviceDriver.QuadatiaCompass mru,
+            DeviceDriver.QuadatiaSounder sounder, FDeviceDriver.QuadatiaIFlow_Server socket, FCollector.DataStruct.IFlowMessageType adcpType)
+        {
+            adcpDevice = adcp;
+            gnssDevice = gnss;
+            mruDevice = mru;
+            sounderDevice = sounder;
+            socketDevice = socket;
+            ADCPType = adcpType;
+            InitializeComponent();
+            InitializeDevice();
+        }
+        /// <summary>
         /// 设备配置容器构造时 设备部件实例化
         /// </summary>
         private void InitializeDevice()
@@ -132,7 +166,7 @@ namespace FDeviceConnect
             autoSet.FormBorderStyle = FormBorderStyle.None;
             autoSet.Visible = true;
 
-            sounderSet = new SounderDevice(sounderDevice);  //测深仪设备
+            sounderSet = new solteRio.Connect.DepthDeviceForm();  //测深仪设备
             sounderSet.TopLevel = false;                    //非独立窗体 嵌入测深仪配置Panel
             sounderSet.FormBorderStyle = FormBorderStyle.None;
             sounderSet.Visible = true;

@@ -39,7 +39,7 @@ namespace FDeviceConnect
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.CheckBox cbxInit;
         private System.Windows.Forms.TextBox tbxInfos;
-        private FCollector.Controls.SplitButton RP1200;
+        private UpgradeCollector.Controls.Component.SplitButton RP1200;
         private System.Windows.Forms.ContextMenuStrip splitBtnDrop;
         private System.Windows.Forms.ToolStripMenuItem tsmiRP300Exp;
         private System.Windows.Forms.ToolStripMenuItem tsmiRP600Exp;
@@ -546,7 +546,7 @@ namespace FDeviceConnect
             this.tsmiRP1200Exp = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiRP9Exp = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiRV10Exp = new System.Windows.Forms.ToolStripMenuItem();
-            this.RP1200 = new FCollector.Controls.SplitButton();
+            this.RP1200 = new UpgradeCollector.Controls.Component.SplitButton();
             this.splitBtnDrop.SuspendLayout();
             this.SuspendLayout();
             // 

@@ -20,6 +20,11 @@ namespace FDeviceConnect
             InitializeComponent();
         }
 
+        public PoseCalibrationForm(QuadatiaIFlow device) : this()
+        {
+            dev = device;
+        }
+
 
 
         private void btPose_Click(object sender, EventArgs e)

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using System.Collections.Generic;
 
+using solteRio.DataPut;
 namespace FDeviceConnect
 {
     public partial class SerialOutputSetting : Form

@@ -119,12 +119,12 @@ namespace FSurveyLib
         {
             if (CurSurveyFile != null)
             {
-                CurSurveyFile.Dispose();
+                CurSurveyFile.Close();
                 CurSurveyFile = null;
             }
             if (CurGNSSFile != null)
             {
-                CurGNSSFile.Dispose();
+                CurGNSSFile.Close();
                 CurGNSSFile = null;
             }
         }
@@ -138,7 +138,7 @@ namespace FSurveyLib
             // both current-file properties to null, so their change events fire with null first.
             Dispose();
             FSurveyFile fSurveyFile = new FSurveyFile();
-            if (!fSurveyFile.Open4ReadOrWrite(text, OpenMode.Create))
+            if (!fSurveyFile.Open(text, OpenMode.Create))
             {
                 return false;
             }
@@ -149,9 +149,9 @@ namespace FSurveyLib
                 // If the positioning file cannot be created, the survey file just opened is
                 // disposed and no line is added. The earlier files are already closed at this
                 // point, so both current files stay null.
-                if (!fGNSSFile.Open4ReadOrWrite(text3, OpenMode.Create))
+                if (!fGNSSFile.Open(text3, OpenMode.Create))
                 {
-                    fSurveyFile.Dispose();
+                    fSurveyFile.Close();
                     return false;
                 }
 
@@ -240,7 +240,7 @@ namespace FSurveyLib
             }
 
             FSurveyFile fSurveyFile = new FSurveyFile();
-            if (!fSurveyFile.Open4ReadOrWrite(path, OpenMode.Create))
+            if (!fSurveyFile.Open(path, OpenMode.Create))
             {
                 return false;
             }

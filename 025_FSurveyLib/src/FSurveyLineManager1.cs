@@ -47,7 +47,7 @@ namespace FSurveyLib
                     {
                         transect.MMTConfigPara = m_CurrentLine.BackPara;
                     }
-                    lne = sf.ReadMMTLine(filePath, transect);
+                    lne = sf.ReadPD0File(filePath, transect);
                 }
                 else
                 {
@@ -55,7 +55,7 @@ namespace FSurveyLib
                     {
                         return false;
                     }
-                    lne = sf.ReadLine();
+                    lne = sf.ReadSurveyFile();
                 }
             }
             else
@@ -66,7 +66,7 @@ namespace FSurveyLib
                     {
                         return false;
                     }
-                    lne = sf.ReadFile(filePath, 0, 0);
+                    lne = sf.ReadADPFile(filePath, 0, 0);
                 }
                 else
                 {
@@ -108,7 +108,7 @@ namespace FSurveyLib
                     MMTTransect transect = new MMTTransect();
                     transect.MMTConfigPara = new ParaSet(true);
 
-                    lne = sf.ReadMMTLine(filePath, transect);
+                    lne = sf.ReadPD0File(filePath, transect);
                 }
                 else
                 {
@@ -116,7 +116,7 @@ namespace FSurveyLib
                     {
                         return false;
                     }
-                    lne = sf.ReadLine();
+                    lne = sf.ReadSurveyFile();
                 }
             }
             else
@@ -127,7 +127,7 @@ namespace FSurveyLib
                     {
                         return false;
                     }
-                    lne = sf.ReadFile(filePath, 0, 0);
+                    lne = sf.ReadADPFile(filePath, 0, 0);
                 }
                 else
                 {
@@ -214,7 +214,7 @@ namespace FSurveyLib
                 line = null;
                 return line;
             }
-            line = sf.ReadLine();
+            line = sf.ReadSurveyFile();
             sf.Close();
             line.FileName = Path.GetFileNameWithoutExtension(fileName);
             line.FilePath = fileName;
@@ -230,11 +230,11 @@ namespace FSurveyLib
         public FSurveyLine GetLine(string name, string filePath)
         {
             int index;
-            MMTStruct mmt = new MMTDataParse().ReadMMTFile(IFlowSys.CurProjectPath);
+            MMTStruct mmt = new MMTDataParse().GetMeaParse(IFlowSys.CurProjectPath);
             FSurveyFile sf = new FSurveyFile();
             FSurveyLine curline = new FSurveyLine();
 
-            index = mmt.transect.FindIndex(xx => xx.MMTName == name);
+            index = mmt.transect.FindIndex(xx => xx.FileName == name);
             if (index == -1)
             {
                 return null;
@@ -245,9 +245,9 @@ namespace FSurveyLib
                 return null;
             }
 
-            curline = sf.ReadMMTLine(filePath, mmt.transect[index]);
+            curline = sf.ReadPD0File(filePath, mmt.transect[index]);
             curline.FileName = name;
-            curline.LineName = sf.ReadPara();
+            curline.LineName = sf.RunlineName;
             sf.Close();
 
             return curline;
@@ -289,12 +289,12 @@ namespace FSurveyLib
 
                     if (sf.Open(verFile.FullName, OpenMode.Read) == true)
                     {
-                        FSurveyLine line = sf.ReadLine();
+                        FSurveyLine line = sf.ReadSurveyFile();
                         line.FilePath = verFile.FullName;
                         line.FileName = Path.GetFileNameWithoutExtension(verFile.Name);
                         line.FileSize = (int)(verFile.Length / 1048576);
 
-                        line.LineName = sf.ReadPara();
+                        line.LineName = sf.RunlineName;
 
                         line.IsShow = false;
 
@@ -376,7 +376,7 @@ namespace FSurveyLib
                         }
 
                         IFlowSys.IFowTask.ParaSet = (ParaSet)line.BackPara.Clone();
-                        IFlowSys.IFowTask.SetReferType((ReferType)IFlowSys.IFowTask.ParaSet.Reference);
+                        IFlowSys.IFowTask.CurRefer = (ReferType)IFlowSys.IFowTask.ParaSet.Reference;
 
                         line.IsShow = true;
                         SurveyFileReferType(line);

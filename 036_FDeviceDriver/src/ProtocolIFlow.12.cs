@@ -30,7 +30,7 @@ namespace FDeviceDriver
                     State = DeviceState.VFSetting;
                     // Language 0 logs in Chinese. Any other value logs in English.
                     string str = ((IFlowSys.CurrentLanguage == 0) ? "发送" : "Send");
-                    com.WriteLine(IFlowSys.SendCMD.UF);
+                    Comm.WriteLine(IFlowSys.SendCMD.UF);
                     LogFunction.Log(str + " " + IFlowSys.SendCMD.UF);
 
                     // This blocks until autoEvent is signalled. If it never is, the thread stays
@@ -56,7 +56,7 @@ namespace FDeviceDriver
                 {
                     State = DeviceState.VUSetting;
                     string str = ((IFlowSys.CurrentLanguage == 0) ? "发送" : "Send");
-                    com.WriteLine(IFlowSys.SendCMD.UD);
+                    Comm.WriteLine(IFlowSys.SendCMD.UD);
                     LogFunction.Log(str + " " + IFlowSys.SendCMD.UD);
                     autoEvent.WaitOne();
                 }
@@ -85,7 +85,7 @@ namespace FDeviceDriver
                     // An empty custom command writes nothing and does not wait for a reply.
                     if (IFlowSys.CustomCMD != "")//如果自定义的数据不为空
                     {
-                        com.WriteLine(IFlowSys.CustomCMD);
+                        Comm.WriteLine(IFlowSys.CustomCMD);
                         LogFunction.Log(str + " " + IFlowSys.CustomCMD);
                         autoEvent.WaitOne();
                     }
@@ -115,14 +115,14 @@ namespace FDeviceDriver
                     if (CMDList.Contains("U"))
                     {
 
-                        com.WriteLine(IFlowSys.SendCMD.CV);
+                        Comm.WriteLine(IFlowSys.SendCMD.CV);
                         LogFunction.Log(str + " " + IFlowSys.SendCMD.CV);
                         autoEvent.WaitOne();
                     }
                     if (CMDList.Contains("V"))
                     {
 
-                        com.WriteLine(IFlowSys.SendCMD.CB);
+                        Comm.WriteLine(IFlowSys.SendCMD.CB);
                         LogFunction.Log(str + " " + IFlowSys.SendCMD.CB);
                         autoEvent.WaitOne();
                     }
@@ -171,7 +171,7 @@ namespace FDeviceDriver
                             cmd = "W0" + (i + 16).ToString("X2") + cmdData;
                         }
                         cmd = cmd + cmdEnd;
-                        com.WriteLine(cmd);
+                        Comm.WriteLine(cmd);
                         string str = ((IFlowSys.CurrentLanguage == 0) ? "发送" : "Send");
                         LogFunction.Log(str + " " + cmd);
                         beamCorrectHandler?.Invoke(cmd, true);

@@ -61,7 +61,7 @@ namespace FDeviceDriver
                     // This command is sent with Write, not WriteLine, so no line terminator is
                     // appended, unlike the other jobs.
                     Communication.Write(FCollector.DataStruct.IFlowSys.SetDipMode0);
-                    FCollector.Functions.LogFunction.Log((FCollector.DataStruct.IFlowSys.CurrentLanguage == (int)LanguageType.Chinese ? "自检开始" : "Start Self-Inspection") + "[" + FCollector.DataStruct.IFlowSys.SetDipMode0 + "]");
+                    FCollector.Functions.LogFunction.Log((FCollector.DataStruct.IFlowSys.CurrentLanguage == 0 ? "自检开始" : "Start Self-Inspection") + "[" + FCollector.DataStruct.IFlowSys.SetDipMode0 + "]");
                     // Reports the sent command to the listener with true, matching how
                     // ConnectionWorker reports outgoing commands through DataReceived.
                     if (Protocol.beamCorrectHandler != null) Protocol.beamCorrectHandler(FCollector.DataStruct.IFlowSys.SetDipMode0, true);
@@ -102,7 +102,7 @@ namespace FDeviceDriver
                     // Counted only after the command has been written, so the count reflects
                     // commands actually sent.
                     Protocol.selfCheckTimes++;
-                    FCollector.Functions.LogFunction.Log((FCollector.DataStruct.IFlowSys.CurrentLanguage == (int)LanguageType.Chinese ? "自检开始" : "Start Self-Inspection") + "[" + FCollector.DataStruct.IFlowSys.SendCMD.PTXX);
+                    FCollector.Functions.LogFunction.Log((FCollector.DataStruct.IFlowSys.CurrentLanguage == 0 ? "自检开始" : "Start Self-Inspection") + "[" + FCollector.DataStruct.IFlowSys.SendCMD.PTXX);
                     Protocol.autoEvent.WaitOne();
                 }
                 catch (Exception ex)
@@ -127,7 +127,7 @@ namespace FDeviceDriver
                 {
                     Protocol.State = DeviceState.DeviceSelfInspectAll;
                     Communication.WriteLine(FCollector.DataStruct.IFlowSys.SendCMD.PA);
-                    FCollector.Functions.LogFunction.Log((FCollector.DataStruct.IFlowSys.CurrentLanguage == (int)LanguageType.Chinese ? "自检开始" : "Start Self-Inspection") + "[" + FCollector.DataStruct.IFlowSys.SendCMD.PA);
+                    FCollector.Functions.LogFunction.Log((FCollector.DataStruct.IFlowSys.CurrentLanguage == 0 ? "自检开始" : "Start Self-Inspection") + "[" + FCollector.DataStruct.IFlowSys.SendCMD.PA);
                     Protocol.autoEvent.WaitOne();
                 }
                 catch (Exception ex)
@@ -155,7 +155,7 @@ namespace FDeviceDriver
                     {
                         Communication.WriteLine(RS422ProtocolCmd.SetDSPModeOpen);
                     }
-                    FCollector.Functions.LogFunction.Log((FCollector.DataStruct.IFlowSys.CurrentLanguage == (int)LanguageType.Chinese ? "自检开始" : "Start Self-Inspection") + "[" + RS422ProtocolCmd.SetDSPModeOpen + "]");
+                    FCollector.Functions.LogFunction.Log((FCollector.DataStruct.IFlowSys.CurrentLanguage == 0 ? "自检开始" : "Start Self-Inspection") + "[" + RS422ProtocolCmd.SetDSPModeOpen + "]");
                     Protocol.autoEvent.WaitOne();
                 }
                 catch (Exception ex)

@@ -458,7 +458,7 @@ public partial class ProtocolIFlow : Protocol<ADPInfo>
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void AnalysisSurveyData()
     {
-        ResetAdpInfo(base.Msg);
+        base.Msg.Reset();
         try
         {
             bool isQFlow;
@@ -484,21 +484,21 @@ public partial class ProtocolIFlow : Protocol<ADPInfo>
                 switch (pdType)
                 {
                     case 0:
-                        analyzed = AnalyzeAdpInfo(base.Msg, tempData);
+                        analyzed = base.Msg.Analysis(tempData);
                         break;
                     case 3:
                     case 4:
                     case 5:
                     case 10:
                     case 22:
-                        analyzed = AnalyzeAdpPacket(base.Msg, tempData, IFlowSys.PDType);
+                        analyzed = base.Msg.AnalysisPD(tempData, IFlowSys.PDType);
                         break;
                     case 6:
                     case 8:
                     case 9:
                     case 21:
                     case 23:
-                        analyzed = AnalyzeAdpPacketText(base.Msg, tempData, IFlowSys.PDType);
+                        analyzed = base.Msg.AnalysisPDStr(tempData, IFlowSys.PDType);
                         break;
                 }
 
@@ -506,13 +506,13 @@ public partial class ProtocolIFlow : Protocol<ADPInfo>
                 // than cleared.
                 if (analyzed == true)
                 {
-                    NotifyNewData(base.Msg);
+                    base.Msg.OnGetNewData();
                     tempData = null;
                 }
                 else if (analyzed == false)
                 {
                     tempData = null;
-                    ResetAdpInfo(base.Msg);
+                    base.Msg.Reset();
                 }
             }
 
@@ -525,7 +525,7 @@ public partial class ProtocolIFlow : Protocol<ADPInfo>
         catch
         {
             tempData = null;
-            ResetAdpInfo(base.Msg);
+            base.Msg.Reset();
         }
     }
 

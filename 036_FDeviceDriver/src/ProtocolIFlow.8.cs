@@ -246,7 +246,7 @@ namespace FDeviceDriver
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void OutputUpgrade1(byte[] receivedata, ICommunication com)
         {
-            if (!IsCommunicationOpen(com))
+            if (!com.IsOpen)
             {
                 return;
             }
@@ -283,15 +283,15 @@ namespace FDeviceDriver
 
             // The checksum covers the whole input, not only the remainder, and is appended after
             // the last data bytes.
-            int sum = ExamineBytes(receivedata, 0, receivedata.Length);
+            int sum = rdiExamine(receivedata, 0, receivedata.Length);
             string hexparam;
             if (sum != 0)
             {
-                hexparam = (string)ConvertHexText(sum.ToString());
+                hexparam = (string)ConvertHex(sum.ToString());
             }
             else
             {
-                hexparam = (string)LookupString(1238);
+                hexparam = (string)StringResources.StringTable.ol99ukmDA(1238);
             }
 
             string h1 = "";
@@ -334,7 +334,7 @@ namespace FDeviceDriver
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void OutputUpgrade(byte[] receivedata, ICommunication com)
         {
-            if (!IsCommunicationOpen(com))
+            if (!com.IsOpen)
             {
                 return;
             }
@@ -357,7 +357,7 @@ namespace FDeviceDriver
             }
 
             //补尾
-            byte[] buf1 = (byte[])IntToBytes(ExamineBytes(receivedata, 0, receivedata.Length));
+            byte[] buf1 = (byte[])BitConverter.GetBytes(rdiExamine(receivedata, 0, receivedata.Length));
             sendBytev.AddRange(buf1);
             com.Send(sendBytev.ToArray(), 0, sendBytev.Count);
 

@@ -20,7 +20,7 @@ namespace FDeviceDriver
       string str = Encoding.ASCII.GetString(buf.ToArray());
       if (str.Contains("MR uploader"))
 			{
-				LogFunction.Log((IFlowSys.CurrentLanguage == Language.CN ? "仪器" : "IFlow") + "反馈：" + str);
+				LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? "仪器" : "IFlow") + "反馈：" + str);
 				buf.Clear();
 				// Wakes the thread waiting for this reply. The buffer is cleared first so the same
 				// reply is not matched again.
@@ -128,7 +128,7 @@ namespace FDeviceDriver
       if (text.Contains("C5") && text.Contains("5AA5"))
 			{
 				State = DeviceState.Handshaked;
-				LogFunction.Log((IFlowSys.CurrentLanguage == Language.CN ? "仪器" : "IFlow") + "反馈：" + text);
+				LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? "仪器" : "IFlow") + "反馈：" + text);
 				buf.Clear();
 				autoEvent.Set();
 			}

@@ -109,6 +109,39 @@ namespace FDeviceDriver
             }
         }
 
+        /// <summary>
+        /// Receive loop of one connected device: each chunk read from the socket goes, as it came,
+        /// to SaveRecievedOriginalData and Display. It ends when the device closes the connection,
+        /// the socket fails or IsStartRecieve is cleared.
+        /// </summary>
+        private void Recieve(object o)
+        {
+            Socket socket = o as Socket;
+            byte[] buffer = new byte[ReseiveDataStruct.bufferSize];
+            try
+            {
+                while (isStartRecieve)
+                {
+                    int count = socket.Receive(buffer);
+                    if (count <= 0)
+                    {
+                        break;
+                    }
+                    byte[] data = new byte[count];
+                    Buffer.BlockCopy(buffer, 0, data, 0, count);
+                    receivedata = true;
+                    SaveRecievedOriginalData?.Invoke(data);
+                    Display?.Invoke(data);
+                }
+            }
+            catch (SocketException)
+            {
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+        }
+
         public void ListenClient()
         {
             int i = 0;

@@ -333,7 +333,7 @@ namespace PlanLine
             // can already draw the cursor.
             chartLayersViewer.CursorLayer.RedrawEvent += new EventHandler( CursorLayer_RedrawEvent);
             
-            Init(HiMaxSys.CurrentDisplayConfig);
+            Init(HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig);
         }
 
         public PlanLineMainForm(PLineLayer plLayer)
@@ -343,7 +343,7 @@ namespace PlanLine
 
             chartLayersViewer.CursorLayer.RedrawEvent += new EventHandler(CursorLayer_RedrawEvent);
             planLineLayer = plLayer;
-            Init(HiMaxSys.CurrentDisplayConfig);
+            Init(HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig);
         }
 
     }

@@ -17,6 +17,7 @@ namespace PlanLine
     using System.Windows.Forms;
     using QUADATIA.CoordLib;
     using PlanLine.FunctionClass;
+    using static PlanLine.ObfuscatorRuntime;
 
     /// <summary>
     /// 平面线窗口

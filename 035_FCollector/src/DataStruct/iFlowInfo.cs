@@ -1009,18 +1009,16 @@ namespace FCollector.DataStruct
             // 400, reference 2 begins 800 bytes past the base.
             for (int i = 0; i < 4; i++)
             {
-                // The base address goes through uint before the offset is added, which limits this
-                // arithmetic to 32-bit addresses.
-                IntPtr baseParaptr = new IntPtr((uint)IFlowSys.baseParaptr + i * IFlowSys.baseParaSize);
+                IntPtr baseParaptr = new IntPtr(IFlowSys.baseParaptr.ToInt64() + i * IFlowSys.baseParaSize);
                 basePara[i] = (BasePara)Marshal.PtrToStructure(baseParaptr, typeof(BasePara));
 
-                IntPtr waterParaptr = new IntPtr((uint)IFlowSys.waterParaptr + i * IFlowSys.waterParaSize);
+                IntPtr waterParaptr = new IntPtr(IFlowSys.waterParaptr.ToInt64() + i * IFlowSys.waterParaSize);
                 waterPara[i] = (WaterPara)Marshal.PtrToStructure(waterParaptr, typeof(WaterPara));
 
-                IntPtr boatParaptr = new IntPtr((uint)IFlowSys.boatParaptr + i * IFlowSys.boatParaSize);
+                IntPtr boatParaptr = new IntPtr(IFlowSys.boatParaptr.ToInt64() + i * IFlowSys.boatParaSize);
                 boatPara[i] = (BoatPara)Marshal.PtrToStructure(boatParaptr, typeof(BoatPara));
 
-                IntPtr flowParaptr = new IntPtr((uint)IFlowSys.flowParaptr + i * IFlowSys.flowParaSize);
+                IntPtr flowParaptr = new IntPtr(IFlowSys.flowParaptr.ToInt64() + i * IFlowSys.flowParaSize);
                 flowPara[i] = (FlowPara)Marshal.PtrToStructure(flowParaptr, typeof(FlowPara));
             }
 

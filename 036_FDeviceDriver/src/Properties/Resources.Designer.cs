@@ -69,6 +69,12 @@ namespace FDeviceDriver.Properties {
             }
         }
         
+        internal static string strFileCheckPass {
+            get {
+                return ResourceManager.GetString("strFileCheckPass", resourceCulture);
+            }
+        }
+        
         internal static string strFirstFile {
             get {
                 return ResourceManager.GetString("strFirstFile", resourceCulture);
@@ -126,6 +132,12 @@ namespace FDeviceDriver.Properties {
         internal static string strSecondFile {
             get {
                 return ResourceManager.GetString("strSecondFile", resourceCulture);
+            }
+        }
+        
+        internal static string strSumSize {
+            get {
+                return ResourceManager.GetString("strSumSize", resourceCulture);
             }
         }
         

@@ -243,16 +243,16 @@ namespace PlanLine.Controls
             switch (coordType % 3)
             {
                 case 0:
-                    coordTextBoxLon.InputMode = ControlLib.CoordinateUnitFormat.DecimalDegrees;
-                    coordTextBoxLat.InputMode = ControlLib.CoordinateUnitFormat.DecimalDegrees;
+                    coordTextBoxLon.InputMode = CoordUnits.Degree;
+                    coordTextBoxLat.InputMode = CoordUnits.Degree;
                     break;
                 case 1:
-                    coordTextBoxLon.InputMode = ControlLib.CoordinateUnitFormat.DegreesAndMinutes;
-                    coordTextBoxLat.InputMode = ControlLib.CoordinateUnitFormat.DegreesAndMinutes;
+                    coordTextBoxLon.InputMode = CoordUnits.DegreeMinuteSecond;
+                    coordTextBoxLat.InputMode = CoordUnits.DegreeMinuteSecond;
                     break;
                 case 2:
-                    coordTextBoxLon.InputMode = ControlLib.CoordinateUnitFormat.Degrees;
-                    coordTextBoxLat.InputMode = ControlLib.CoordinateUnitFormat.Degrees;
+                    coordTextBoxLon.InputMode = CoordUnits.DegreeMinuteSecondFormat;
+                    coordTextBoxLat.InputMode = CoordUnits.DegreeMinuteSecondFormat;
                     break;
             }
         }
@@ -621,7 +621,7 @@ namespace PlanLine.Controls
             // coordTextBoxLon
             // 
             resources.ApplyResources(this.coordTextBoxLon, "coordTextBoxLon");
-            this.coordTextBoxLon.InputMode = ControlLib.CoordinateUnitFormat.DecimalDegrees;
+            this.coordTextBoxLon.InputMode = CoordUnits.Degree;
             this.coordTextBoxLon.IsLatitude = false;
             this.coordTextBoxLon.Name = "coordTextBoxLon";
             this.coordTextBoxLon.Value = 0D;
@@ -630,7 +630,7 @@ namespace PlanLine.Controls
             // coordTextBoxLat
             // 
             resources.ApplyResources(this.coordTextBoxLat, "coordTextBoxLat");
-            this.coordTextBoxLat.InputMode = ControlLib.CoordinateUnitFormat.DecimalDegrees;
+            this.coordTextBoxLat.InputMode = CoordUnits.Degree;
             this.coordTextBoxLat.IsLatitude = true;
             this.coordTextBoxLat.Name = "coordTextBoxLat";
             this.coordTextBoxLat.Value = 0D;
