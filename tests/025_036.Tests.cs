@@ -1,10 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using FCollector.DataStruct;
 using FDeviceDriver;
 using FSurveyLib;
+using FSurveyLib.DataProcess;
+using GMap.NET;
 using Xunit;
 
 namespace Tests
@@ -35,10 +40,162 @@ namespace Tests
             ResultData result = FSurveyLineOperation.ResultDataCaculate(new List<ResultData> { Record(3f, 4f), bad });
             Assert.Equal(0f, result.Vboat);
         }
+
+        private static string NewDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "fsl_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        [Fact]
+        public void CreateFile_OpensNewSurveyFileAsCurrentLine_DeleteLineRemovesIt()
+        {
+            string dir = NewDir();
+            FSurveyLineManager manager = new FSurveyLineManager { fileDirectory = dir };
+            Assert.True(manager.CreateFile("L1"));
+            Assert.True(File.Exists(Path.Combine(dir, "L1.fts")));
+            Assert.Equal(IFlowSys.IFowTask.GNSSEnable, File.Exists(Path.Combine(dir, "L1.gnss")));
+            Assert.Equal("L1", manager.CurrentLine.FileName);
+            Assert.Single(manager.Lines);
+            manager.Dispose();
+
+            Assert.True(manager.DeleteLine("L1.fts"));
+            Assert.Empty(manager.Lines);
+        }
+
+        [Fact]
+        public void LineDataCaculate_AveragesRecordsChunkByChunk()
+        {
+            FSurveyLine line = new FSurveyLine();
+            foreach (float pitch in new[] { 1f, 3f, 5f, 7f, 9f })
+            {
+                line.iFlowRecordList.Add(new iFlowInfo(new ADPInfo { VariableLeader = new ADPDS_Fix_VariableLeader { Pitch = pitch } }));
+            }
+
+            FSurveyLineOperation.LineDataCaculate(line, 2);
+
+            Assert.Equal(new[] { 2f, 6f, 9f }, line.iFlowRecordList.ConvertAll(r => r.OriADPData.VariableLeader.Pitch).ToArray());
+            Assert.Same(line.iFlowRecordList[2], line.CurIflowInfo);
+        }
+
+        [Fact]
+        public void CreateKMZByAuto_ZipsTrackOfNonEmptyPoints()
+        {
+            string kml = Path.Combine(NewDir(), "track_" + Guid.NewGuid().ToString("N") + ".kml");
+            // The KMZ goes to the current folder, named after the KML file.
+            string kmz = Path.GetFullPath(Path.GetFileNameWithoutExtension(kml) + ".kmz");
+            try
+            {
+                Assert.True(CreateKMZ.CreateKMZByAuto(kml, new List<PointLatLng> { new PointLatLng(22.5, 113.25), PointLatLng.Empty, new PointLatLng(22.75, 113.5) }));
+                string text = File.ReadAllText(kml);
+                Assert.Contains(113.25 + "," + 22.5 + ", ," + 113.5 + "," + 22.75 + ", ", text);
+
+                string extracted = ZipHelper.ReadFileFromZip(kmz);
+                Assert.Equal(text, File.ReadAllText(extracted));
+                File.Delete(extracted);
+            }
+            finally
+            {
+                File.Delete(kmz);
+            }
+        }
     }
 
     public class FDeviceDriverTests
     {
+        /// <summary>
+        /// Feeds the chunks to a protocol in Sending state for the given PDType and returns the
+        /// frames its parsing thread hands on (the text for text frames, else the raw frame).
+        /// </summary>
+        private static List<byte[]> Parse(int pdType, int expected, params byte[][] chunks)
+        {
+            IFlowSys.PDType = pdType;
+            ProtocolIFlow protocol = new ProtocolIFlow();
+            protocol.State = DeviceState.Sending;
+            List<byte[]> frames = new List<byte[]>();
+            protocol.Msg.GetNewData += info =>
+            {
+                lock (frames) frames.Add(pdType == 6 ? Encoding.ASCII.GetBytes(info.PDStrData) : info.OriData);
+            };
+            foreach (byte[] chunk in chunks)
+            {
+                protocol.SearchOne(new List<byte>(chunk));
+            }
+            protocol.Initialize();
+            try
+            {
+                DateTime until = DateTime.Now.AddSeconds(5);
+                while (DateTime.Now < until)
+                {
+                    lock (frames) if (frames.Count >= expected) break;
+                    Thread.Sleep(20);
+                }
+                Thread.Sleep(200);
+                lock (frames) return new List<byte[]>(frames);
+            }
+            finally
+            {
+                protocol.ReleaseAnalysisThread();
+            }
+        }
+
+        [Fact]
+        public void TextFrames_AreCutAtTheEndMark_AcrossChunks()
+        {
+            List<byte[]> frames = Parse(6, 3, Encoding.ASCII.GetBytes("$PDRDI,1>$PDRDI,2>$PD"), Encoding.ASCII.GetBytes("RDI,3>"));
+            Assert.Equal(new[] { "$PDRDI,1>", "$PDRDI,2>", "$PDRDI,3>" }, frames.ConvertAll(f => Encoding.ASCII.GetString(f)).ToArray());
+        }
+
+        [Fact]
+        public void FixedFrames_WithBadChecksum_AreSkipped()
+        {
+            byte[] good = new byte[57];
+            good[0] = 0x7E;
+            for (int i = 1; i < 55; i++) good[i] = (byte)i;
+            int sum = 0;
+            for (int i = 0; i < 55; i++) sum += good[i];
+            good[55] = (byte)sum;
+            good[56] = (byte)(sum >> 8);
+            byte[] bad = (byte[])good.Clone();
+            bad[55] ^= 0x01;
+            List<byte> stream = new List<byte> { 0x00, 0x11 };
+            stream.AddRange(bad);
+            stream.AddRange(good);
+
+            List<byte[]> frames = Parse(3, 1, stream.ToArray());
+            Assert.Single(frames);
+            Assert.Equal(good, frames[0]);
+        }
+
+        [Fact]
+        public void TcpServer_HandsOnWhatTheDeviceSends()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+
+            QuadatiaIFlow_Server server = new QuadatiaIFlow_Server();
+            List<byte> got = new List<byte>();
+            server.Display += b => { lock (got) got.AddRange(b); };
+            Assert.True(server.IsBind("127.0.0.1", port));
+            server.Connect();
+            using (TcpClient client = new TcpClient())
+            {
+                client.Connect(IPAddress.Loopback, port);
+                client.GetStream().Write(new byte[] { 0x7F, 0x7F, 0x02 }, 0, 3);
+                DateTime until = DateTime.Now.AddSeconds(5);
+                while (DateTime.Now < until)
+                {
+                    lock (got) if (got.Count >= 3) break;
+                    Thread.Sleep(20);
+                }
+            }
+            server.socketWatch.Close();
+            lock (got) Assert.Equal(new byte[] { 0x7F, 0x7F, 0x02 }, got.ToArray());
+        }
+
         [Fact]
         public void TcpServer_SendsToTheConnectedClient()
         {

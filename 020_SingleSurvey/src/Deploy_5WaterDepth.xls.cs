@@ -49,23 +49,23 @@ namespace SingleSurvey
             switch (type)
             {
                 case HCollector.DataSturct.GPSInfo.GPSQuality.NoLocation:
-                    return Resources.Resource1.NoLocationValueChanged;
+                    return Resources.NoLocationValueChanged;
                 case HCollector.DataSturct.GPSInfo.GPSQuality.NoDiff:
-                    return Resources.Resource1.SingleMode;
+                    return Resources.SingleMode;
                 case HCollector.DataSturct.GPSInfo.GPSQuality.Diff:
-                    return Resources.Resource1.Diffrential;
+                    return Resources.Diffrential;
                 case HCollector.DataSturct.GPSInfo.GPSQuality.RTK:
-                    return Resources.Resource1.RTKFixed;
+                    return Resources.RTKFixed;
                 case HCollector.DataSturct.GPSInfo.GPSQuality.AccurateOrUPPDiff:
-                    return Resources.Resource1.XingmingCenter;
+                    return Resources.XingmingCenter;
                 case HCollector.DataSturct.GPSInfo.GPSQuality.PureIntegration:
-                    return Resources.Resource1.PureIntegrat;
+                    return Resources.PureIntegrat;
                 case HCollector.DataSturct.GPSInfo.GPSQuality.Manual:
-                    return Resources.Resource1.ManualMode;
+                    return Resources.ManualMode;
                 // Any quality code not listed here falls back to the same text as NoLocation, so a
                 // new or unexpected code shows as no fix instead of throwing.
                 default:
-                    return Resources.Resource1.NoLocationValueChanged;
+                    return Resources.NoLocationValueChanged;
             }
         }
 
@@ -102,7 +102,7 @@ namespace SingleSurvey
                 //刻度
                 double volume = rect.Width / 80d;//占据长度单位
                 //刻度
-                using (System.Drawing.Font fontScale = new System.Drawing.Font(Resources.Resource1._111, 9))
+                using (System.Drawing.Font fontScale = new System.Drawing.Font(Resources._111, 9))
                 {
                     System.Drawing.PointF pointScaleFrom;
                     System.Drawing.PointF pointScaleTo;
@@ -129,37 +129,37 @@ namespace SingleSurvey
                             // The left side is labelled from MinDistance (full, /10, /100 towards
                             // the centre) and the right side from MaxDistance (/100, /10, full
                             // towards the edge), matching the bands used to place the pointer.
-                            valueString = MinDistance.ToString(Resources.Resource1._112);
+                            valueString = MinDistance.ToString(Resources._112);
                         }
                         else if (i == 10)
                         {
                             value = MinDistance / 10;
-                            valueString = value.ToString(Resources.Resource1._112);
+                            valueString = value.ToString(Resources._112);
                         }
                         else if (i == 20)
                         {
                             //小端
                             value = MinDistance / 100;
-                            valueString = value.ToString(Resources.Resource1._112);
+                            valueString = value.ToString(Resources._112);
                         }
                         else if (i == 40)
                         {
-                            valueString = Resources.Resource1._112;
+                            valueString = Resources._112;
                         }
                         else if (i == 60)
                         {
                             //大端
                             value = MaxDistance / 100;
-                            valueString = value.ToString(Resources.Resource1._112);
+                            valueString = value.ToString(Resources._112);
                         }
                         else if (i == 70)
                         {
                             value = MaxDistance / 10;
-                            valueString = value.ToString(Resources.Resource1._112);
+                            valueString = value.ToString(Resources._112);
                         }
                         else if (i == 80)
                         {
-                            valueString = MaxDistance.ToString(Resources.Resource1._112);
+                            valueString = MaxDistance.ToString(Resources._112);
                         }
                         // The label is shifted left about 4 px per character to sit roughly
                         // centred under its tick.
@@ -230,18 +230,18 @@ namespace SingleSurvey
                 pointsCurrentValue[4] = new System.Drawing.PointF((float)x + 10, rect.Y);
                 g.FillPolygon(System.Drawing.Brushes.Brown, pointsCurrentValue);
                 g.DrawPolygon(System.Drawing.Pens.Black, pointsCurrentValue);
-                string strCurrentWaterValue = Resources.Resource1.DistanceLanguage + "";
+                string strCurrentWaterValue = Resources.DistanceLanguage + "";
                 // Large values are shown divided by 1000 with a different format and unit
                 // resource; otherwise the raw value is shown with its own unit.
                 if (ConvertHighToScale(CurrentDistance) > 1000d)
                 {
-                    strCurrentWaterValue = strCurrentWaterValue + (CurrentDistance / 1000d).ToString(Resources.Resource1._108) + Resources.Resource1._109;
+                    strCurrentWaterValue = strCurrentWaterValue + (CurrentDistance / 1000d).ToString(Resources._108) + Resources._109;
                 }
                 else
                 {
-                    strCurrentWaterValue = strCurrentWaterValue + (CurrentDistance).ToString(Resources.Resource1._110) + Resources.Resource1._95;
+                    strCurrentWaterValue = strCurrentWaterValue + (CurrentDistance).ToString(Resources._110) + Resources._95;
                 }
-                using (System.Drawing.Font fontTitle = new System.Drawing.Font(Resources.Resource1._111, 14, System.Drawing.FontStyle.Bold))
+                using (System.Drawing.Font fontTitle = new System.Drawing.Font(Resources._111, 14, System.Drawing.FontStyle.Bold))
                 {
                     // The title is centred over the bar at about 5 px per character and drawn 10
                     // px above the display area.
@@ -378,8 +378,8 @@ namespace SingleSurvey
                             toolStripButtonRecord.Visible = false;
 
                             if (System.Windows.Forms.MessageBox.Show(this,
-                                msg + "  " + Resources.Resource1._357,
-                                Resources.Resource1._353,
+                                msg + "  " + Resources._357,
+                                Resources._353,
                                 System.Windows.Forms.MessageBoxButtons.YesNo,
                                 System.Windows.Forms.MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.Yes)
                             {
@@ -444,14 +444,14 @@ namespace SingleSurvey
 
                     //检查当前的相关测量业务，此过程必须要做
                     toolStripButtonRecord.Visible = false;
-                    toolStripButtonRecord.Image = Resources.Resource1.RecordImage;
-                    toolStripButtonRecord.Text = Resources.Resource1.RecordText;
+                    toolStripButtonRecord.Image = Resources.RecordImage;
+                    toolStripButtonRecord.Text = Resources.RecordText;
                     if (shipLayer != null)
                         shipLayer.StartRipple = false;
 
                     if (System.Windows.Forms.MessageBox.Show(this,
-                                   msg + "  " + Resources.Resource1._357,
-                                   Resources.Resource1._353,
+                                   msg + "  " + Resources._357,
+                                   Resources._353,
                                    System.Windows.Forms.MessageBoxButtons.YesNo,
                                    System.Windows.Forms.MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.Yes)
                     {

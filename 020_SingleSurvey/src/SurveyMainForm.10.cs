@@ -51,7 +51,7 @@ namespace SingleSurvey
             // The inner rectangle is the client area with 50 px cut from each side. For example,
             // an 800x600 client gives 700x500 starting at (50,50).
             Rectangle innerRect = new Rectangle(rect.Left + 50, rect.Top + 50, rect.Width - 100, rect.Height - 100);
-            Point point = chartLayersViewer.Transform.WorldToScreen(pos);
+            Point point = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);
             bool updated = false;
             double dazimuth;
             if (LockBoat)//锁定方位
@@ -104,18 +104,18 @@ namespace SingleSurvey
                 // SetView takes radians. For example, 90 degrees becomes π/2.
                 dazimuth = dazimuth / 180 * Math.PI;
                 chartLayersViewer.ResetView();
-                chartLayersViewer.SetView(pos.dNorth, pos.dEast, chartLayersViewer.Transform.Scale, dazimuth);
+                chartLayersViewer.FlyTo(pos.dNorth, pos.dEast, chartLayersViewer.CoordinateLayer.CurrentScale, dazimuth);
                 // This puts the boat at the middle of the inner rectangle. Because the inset is
                 // the same on every side, that is also the centre of the client area.
-                chartLayersViewer.MoveView(chartLayersViewer.ViewCenter,
+                chartLayersViewer.PanView(chartLayersViewer.ClientCenter,
                     new Point((innerRect.Left + innerRect.Right) / 2, (innerRect.Top + innerRect.Bottom) / 2));
-                chartLayersViewer.UpdateAllLayers();
+                chartLayersViewer.Invalidate();
                 updated = true;
             }
             else//不锁定方位
             {
                 dazimuth = 0;
-                Point centerPoint = chartLayersViewer.ViewCenter;
+                Point centerPoint = chartLayersViewer.ClientCenter;
                 if (IsNorthUp)//正北朝上
                 {
                     if (HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.PlanLineNorthUp)
@@ -123,7 +123,7 @@ namespace SingleSurvey
                     // The target centre sits on the ray opposite the heading, clipped to the inner
                     // rectangle. This keeps the boat back from the edge and leaves more chart
                     // ahead of it.
-                    AreaClip.GetRadialPoint(innerRect, chartLayersViewer.ViewCenter, heading + 180, ref centerPoint);
+                    AreaClip.GetRadialPoint(innerRect, chartLayersViewer.ClientCenter, heading + 180, ref centerPoint);
                 }
                 else if (CatchPlanLine != null && IsLineUp)//测线朝上
                 {
@@ -166,14 +166,14 @@ namespace SingleSurvey
                     // its current centre. It is recentred only when the boat leaves the area.
                     if (rect.Contains(point))
                     {
-                        chartLayersViewer.RotateView(dazimuth, chartLayersViewer.ViewCenter);
+                        chartLayersViewer.RotateView(dazimuth, chartLayersViewer.ClientCenter);
                     }
                     else
                     {
                         chartLayersViewer.ResetView();
-                        chartLayersViewer.SetView(pos.dNorth, pos.dEast, chartLayersViewer.Transform.Scale, dazimuth);
-                        chartLayersViewer.MoveView(chartLayersViewer.ViewCenter, centerPoint);
-                        chartLayersViewer.UpdateAllLayers();
+                        chartLayersViewer.FlyTo(pos.dNorth, pos.dEast, chartLayersViewer.CoordinateLayer.CurrentScale, dazimuth);
+                        chartLayersViewer.PanView(chartLayersViewer.ClientCenter, centerPoint);
+                        chartLayersViewer.Invalidate();
                         updated = true;
                     }
                 }
@@ -186,7 +186,7 @@ namespace SingleSurvey
                 surveyLineLayer.UpdateCurrentLine();
                 shipLayer.UpdateLayer();
                 surveyLineLayer.UpdateLayer();
-                chartLayersViewer.UpdateDisplay();
+                chartLayersViewer.Invalidate();
             }
         }
 

@@ -108,7 +108,7 @@ namespace SingleSurvey
             Rectangle innerRect = new Rectangle(rect.Left + 50, rect.Top + 50, rect.Width - 100, rect.Height - 100);
             // The boat's screen position is tested against the full view rectangle, not the inner
             // one, so the view only jumps once the boat has actually left the screen.
-            Point centerScreen = chartLayersViewer.Transform.WorldToScreen(centerPSO);
+            Point centerScreen = chartLayersViewer.CoordinateLayer.CoordToScreen(centerPSO);
             bool resetMapCenter = false;
             double azimuth = 0;
             if (IsNorthUp)
@@ -165,10 +165,10 @@ namespace SingleSurvey
                 //锁定船位时，将船位移到显示区域中间
                 chartLayersViewer.BeginUpdate();
                 // Degrees are converted to radians for the viewer. For example, 90 becomes π/2.
-                chartLayersViewer.SetMapView(centerPSO.dNorth, centerPSO.dEast, chartLayersViewer.Transform.Scale, azimuth / 180 * Math.PI);
+                chartLayersViewer.FlyTo(centerPSO.dNorth, centerPSO.dEast, chartLayersViewer.CoordinateLayer.CurrentScale, azimuth / 180 * Math.PI);
                 // Because the inset is equal on all sides, the inner rectangle's centre is the
                 // view centre, so locking keeps the boat in the middle.
-                chartLayersViewer.MoveMap(chartLayersViewer.CenterPoint, new Point((innerRect.Left + innerRect.Right) / 2, (innerRect.Top + innerRect.Bottom) / 2));
+                chartLayersViewer.PanView(chartLayersViewer.ClientCenter, new Point((innerRect.Left + innerRect.Right) / 2, (innerRect.Top + innerRect.Bottom) / 2));
                 chartLayersViewer.EndUpdate();
                 resetMapCenter = true;
             }
@@ -177,17 +177,17 @@ namespace SingleSurvey
                 Point movePoint;
                 if (IsNorthUp)
                 {
-                    movePoint = chartLayersViewer.CenterPoint;
+                    movePoint = chartLayersViewer.ClientCenter;
                     // In north-up mode the boat is placed where a ray from the centre at heading +
                     // 180 meets the inner rectangle's edge. This puts it behind the centre and
                     // leaves chart ahead of it. For example, heading 0 places it at the bottom
                     // edge.
-                    AreaClip.GetRadialPoint(innerRect, chartLayersViewer.CenterPoint, heading + 180, ref movePoint);
+                    AreaClip.GetRadialPoint(innerRect, chartLayersViewer.ClientCenter, heading + 180, ref movePoint);
                 }
                 else if (CatchPlanLine != null && IsLineUp)
                 {
                     // In line-up mode the boat goes back to the view centre.
-                    movePoint = chartLayersViewer.CenterPoint;
+                    movePoint = chartLayersViewer.ClientCenter;
                 }
                 else
                 {
@@ -204,14 +204,14 @@ namespace SingleSurvey
                     if (rect.Contains(centerScreen))
                     {
                         //船位仍在显示区域内，只旋转显示
-                        chartLayersViewer.RotateMap(azimuth / 180 * Math.PI, chartLayersViewer.CenterPoint);
+                        chartLayersViewer.RotateMap(azimuth / 180 * Math.PI, chartLayersViewer.ClientCenter);
                     }
                     else
                     {
                         //船位移出显示区域，重新设置显示区域
                         chartLayersViewer.BeginUpdate();
-                        chartLayersViewer.SetMapView(centerPSO.dNorth, centerPSO.dEast, chartLayersViewer.Transform.Scale, azimuth / 180 * Math.PI);
-                        chartLayersViewer.MoveMap(chartLayersViewer.CenterPoint, movePoint);
+                        chartLayersViewer.FlyTo(centerPSO.dNorth, centerPSO.dEast, chartLayersViewer.CoordinateLayer.CurrentScale, azimuth / 180 * Math.PI);
+                        chartLayersViewer.PanView(chartLayersViewer.ClientCenter, movePoint);
                         chartLayersViewer.EndUpdate();
                         resetMapCenter = true;
                     }

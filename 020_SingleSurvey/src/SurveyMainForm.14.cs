@@ -44,8 +44,8 @@ namespace SingleSurvey
                 // colour array never throws.
                 if (rd.LineColors != null && rd.LineColors.Length > 0)
                     c = rd.LineColors[0];
-                Point ps = chartLayersViewer.ChartLayers.LatLon2Screen(lastShipPosition);
-                Point pe = chartLayersViewer.ChartLayers.LatLon2Screen(shipPostion);
+                Point ps = chartLayersViewer.MyChartLayerList.LatLon2Screen(lastShipPosition);
+                Point pe = chartLayersViewer.MyChartLayerList.LatLon2Screen(shipPostion);
                 // This Graphics is disposed in finally, so it must not be cached beyond this
                 // block.
                 Graphics sm = (Graphics)shipLayer.GetGraphicsObject();
@@ -297,9 +297,9 @@ namespace SingleSurvey
                         NaviInfo nav = new NaviInfo();
                         // The ship's screen point is recomputed for each target, using the same
                         // projection as the targets.
-                        nav.shipPostion = chartLayersViewer.ChartLayers.LatLon2Screen(shipPostion);
+                        nav.shipPostion = chartLayersViewer.MyChartLayerList.LatLon2Screen(shipPostion);
                         PointXY naviLocation = new PointXY(naviData.Location.B, naviData.Location.L);
-                        nav.naviPostion = chartLayersViewer.ChartLayers.LatLon2Screen(naviLocation);
+                        nav.naviPostion = chartLayersViewer.MyChartLayerList.LatLon2Screen(naviLocation);
                         // Targets off screen are skipped before any distance or time work. Only
                         // visible targets get a guide.
                         if (IsInScreen(nav.naviPostion))
@@ -312,10 +312,10 @@ namespace SingleSurvey
                             nav.time = ComputeEvaluateArriveTime(nav.distance);
                             // The target radius is converted to a screen length at the target's
                             // own location.
-                            nav.screenR = chartLayersViewer.ChartLayers.Distance2Screen(new PointXY(naviData.Location.B, naviData.Location.L), naviData.Radius);
+                            nav.screenR = chartLayersViewer.MyChartLayerList.Distance2Screen(new PointXY(naviData.Location.B, naviData.Location.L), naviData.Radius);
                             nav.naviName = naviData.Location.Name;
                             // The guide is drawn against the first chart layer.
-                            navRender.DrawGuide(g, nav, chartLayersViewer.ChartLayers[0]);
+                            navRender.DrawGuide(g, nav, chartLayersViewer.MyChartLayerList[0]);
                         }
                     }
                 }

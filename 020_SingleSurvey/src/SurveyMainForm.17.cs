@@ -14,7 +14,7 @@ namespace SingleSurvey
 		/// </summary>
 		protected void SurveyMainForm_LayerVisibleChanged(object sender, EventArgs e)
 		{
-			if (chartLayersViewer.ChartLayerList != null)
+			if (chartLayersViewer.MyChartLayerList != null)
 			{
 				chartLayersViewer.RefreshChart();
 				chartLayersViewer.ShowChart();
@@ -23,11 +23,11 @@ namespace SingleSurvey
 
 		protected void SurveyMainForm_LayerChanged(object sender, EventArgs e)
 		{
-			if (chartLayersViewer.ChartLayerList != null)
+			if (chartLayersViewer.MyChartLayerList != null)
 			{
 				foreach (ChartLayer layer in this.chartLayerListDefult)
 				{
-					this.chartLayersViewer.RemoveChart(layer);
+					this.chartLayersViewer.RemoveLayer(layer);
 				}
 
 				chartLayerList.Clear();

@@ -64,9 +64,9 @@ namespace SingleSurvey
         {
             // The user layer is redrawn first so an earlier selection mark is wiped before the new
             // one is drawn.
-            chartLayersViewer.GetUserLayer().Redraw();
-            IntPtr hdc = chartLayersViewer.GetUserLayer().GetGraphics();
-            Point pt = chartLayersViewer.Transform.LogicalToDevice(point);
+            chartLayersViewer.CursorLayer.Invalidate();
+            IntPtr hdc = chartLayersViewer.CursorLayer.LayerDC;
+            Point pt = chartLayersViewer.CoordinateLayer.CoordToScreen(point);
             DrawSelectedLinePoint(hdc, pt);
             chartLayersViewer.Refresh();
         }
@@ -76,7 +76,7 @@ namespace SingleSurvey
         /// </summary>
         private void layoutPlanLineForm_FormClosed(object sender, EventArgs e)
         {
-            chartLayersViewer.SetCurrentOperation(Operation.MapShow);
+            chartLayersViewer.CurrentOperation = Operation.MapShow;
             currentToolForm = null;
         }
 
@@ -98,8 +98,8 @@ namespace SingleSurvey
             temp.Clear();
             temp.AddRange(points);
             lineLayoutLayer.Redraw();
-            ((ChartLayer)chartLayersViewer.GetUserLayer()).Tag = null;
-            chartLayersViewer.GetUserLayer().Redraw();
+            ((ChartLayer)chartLayersViewer.CursorLayer).Tag = null;
+            chartLayersViewer.CursorLayer.Invalidate();
             chartLayersViewer.Refresh();
         }
 
@@ -121,8 +121,8 @@ namespace SingleSurvey
             temp.Add(pos);
 
             lineLayoutLayer.Redraw();
-            ((ChartLayer)chartLayersViewer.GetUserLayer()).Tag = null;
-            chartLayersViewer.GetUserLayer().Redraw();
+            ((ChartLayer)chartLayersViewer.CursorLayer).Tag = null;
+            chartLayersViewer.CursorLayer.Invalidate();
             chartLayersViewer.Refresh();
         }
         #endregion
@@ -143,7 +143,7 @@ namespace SingleSurvey
                 for (int t = 0; t < plan.Count - 1; t++)
                 {
                     PointXY point2 = plan[t];
-                    pt = chartLayersViewer.Transform.LogicalToDevice(point2);
+                    pt = chartLayersViewer.CoordinateLayer.CoordToScreen(point2);
                     rect = chartLayersViewer.Bounds;
                     //判断是否包含
                     if (rect.Contains(pt))
@@ -166,18 +166,18 @@ namespace SingleSurvey
             // layer stays attached to the viewer.
             if ((object)lineLayoutLayer != null)
             {
-                chartLayersViewer.RemoveChartLayer(lineLayoutLayer);
+                chartLayersViewer.RemoveLayer(lineLayoutLayer);
                 lineLayoutLayer.Dispose();
                 lineLayoutLayer = null;
             }
             // The RedrawEvent handler and the list Tag must both be set before the layer is added,
             // because its redraw casts Tag to List<PointXY>.
-            lineLayoutLayer = (ChartLayer)chartLayersViewer.AddUserLayer();
+            lineLayoutLayer = (ChartLayer)chartLayersViewer.CreateCompatibleLayer();
             lineLayoutLayer.RedrawEvent += lineLayoutLayer_RedrawEvent;
             List<PointXY> list = new List<PointXY>();
             lineLayoutLayer.Tag = list;
-            chartLayersViewer.AddChartLayer(lineLayoutLayer);
-            ((ChartLayer)chartLayersViewer.GetUserLayer()).Tag = null;
+            chartLayersViewer.AddLayer(lineLayoutLayer);
+            ((ChartLayer)chartLayersViewer.CursorLayer).Tag = null;
         }
 
         /// <summary>
@@ -187,13 +187,13 @@ namespace SingleSurvey
         {
             if ((object)lineLayoutLayer != null)
             {
-                chartLayersViewer.RemoveChartLayer(lineLayoutLayer);
+                chartLayersViewer.RemoveLayer(lineLayoutLayer);
                 lineLayoutLayer.Dispose();
                 lineLayoutLayer = null;
                 // The user layer still holds the selected-point mark and mouse position, so it is
                 // cleared as well as the layout layer.
-                chartLayersViewer.GetUserLayer().Clear();
-                ((ChartLayer)chartLayersViewer.GetUserLayer()).Tag = null;
+                chartLayersViewer.CursorLayer.Clear();
+                ((ChartLayer)chartLayersViewer.CursorLayer).Tag = null;
                 chartLayersViewer.Refresh();
             }
             // This runs even when no layout layer existed, so selected points of a plan drawing
@@ -241,8 +241,8 @@ namespace SingleSurvey
         /// <param name="end"></param>
         private void DrawLineElement2(IntPtr hdc, PointXY start, PointXY end)
         {
-            Point logicalStart = chartLayersViewer.Transform.LogicalToDevice(start);
-            Point logicalEnd = chartLayersViewer.Transform.LogicalToDevice(end);
+            Point logicalStart = chartLayersViewer.CoordinateLayer.CoordToScreen(start);
+            Point logicalEnd = chartLayersViewer.CoordinateLayer.CoordToScreen(end);
 
             // The pen is selected into the DC, restored and deleted within this call, so no GDI
             // object outlives it.
@@ -263,7 +263,7 @@ namespace SingleSurvey
         /// </summary>
         private void DrawLineElement2(IntPtr hdc, PointXY start)
         {
-            Point logicalStart = chartLayersViewer.Transform.LogicalToDevice(start);
+            Point logicalStart = chartLayersViewer.CoordinateLayer.CoordToScreen(start);
             IntPtr pen = Gdi.CreatePen(0, 1, Gdi.RGB(252, 127, 68));
             IntPtr oldpen = Gdi.SelectObject(hdc, pen);
             IntPtr brush = Gdi.CreateBrush(Gdi.RGB(252, 127, 68));
@@ -286,7 +286,7 @@ namespace SingleSurvey
             {
                 formContainer.OnMouseMove(pos);
             }
-            ((ChartLayer)chartLayersViewer.GetUserLayer()).Tag = pos;
+            ((ChartLayer)chartLayersViewer.CursorLayer).Tag = pos;
             chartLayersViewer.RefreshWindow();
         }
         #endregion

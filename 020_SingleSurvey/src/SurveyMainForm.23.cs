@@ -214,35 +214,35 @@ namespace SingleSurvey
 
         protected void CursorLayer_RedrawEvent(object sender, EventArgs e)
         {
-            if (chartLayersViewer.Operation == Operation.PlanLine)
+            if (chartLayersViewer.CurrentOperation == Operation.PlanLine)
             {
                 PlanLine_CursorRedraw();
             }
-            else if (chartLayersViewer.Operation == Operation.Measure1)
+            else if (chartLayersViewer.CurrentOperation == Operation.Measure1)
             {
                 Measure_CursorRedraw();
             }
-            else if (chartLayersViewer.Operation == Operation.DrawPolygon)
+            else if (chartLayersViewer.CurrentOperation == Operation.DrawPolygon)
             {
                 DrawPolygon_CursorRedraw();
             }
-            else if (chartLayersViewer.Operation == Operation.SplitPolygon)
+            else if (chartLayersViewer.CurrentOperation == Operation.SplitPolygon)
             {
                 SplitPolygon_CursorRedraw();
             }
-            else if (chartLayersViewer.Operation == Operation.ChangePoint)
+            else if (chartLayersViewer.CurrentOperation == Operation.ChangePoint)
             {
                 ChangePoint_CursorRedraw();
             }
-            else if (chartLayersViewer.Operation == Operation.MergePolygn)
+            else if (chartLayersViewer.CurrentOperation == Operation.MergePolygn)
             {
                 MergePolygon_CursorRedraw();
             }
-            else if (chartLayersViewer.Operation == Operation.SetMapCenter)
+            else if (chartLayersViewer.CurrentOperation == Operation.SetMapCenter)
             {
                 SetMapCenter_CursorRedraw();
             }
-            else if (chartLayersViewer.Operation == Operation.LineLayouting)
+            else if (chartLayersViewer.CurrentOperation == Operation.LineLayouting)
             {
                 LineLayoutLayer_CursorRedraw();
             }
@@ -264,7 +264,7 @@ namespace SingleSurvey
 
             PointXY coord = chartLayersViewer.CoordinateLayer.ScreenPointToMapPointXY(e.Location);
 
-            if (chartLayersViewer.Operation == Operation.PlanLine)
+            if (chartLayersViewer.CurrentOperation == Operation.PlanLine)
             {
                 ChartLayer cursorLayer = chartLayersViewer.CursorLayer as ChartLayer;
                 if (cursorLayer.Tag != null)
@@ -282,25 +282,25 @@ namespace SingleSurvey
 
                         case 1:
                             temps.Add(coord);
-                            chartLayersViewer.RedrawCursorLayer();
+                            chartLayersViewer.UpdateCursorLayerToScreen();
                             break;
 
                         default:
                             temps[temps.Count - 1] = coord;
-                            chartLayersViewer.RedrawCursorLayer();
+                            chartLayersViewer.UpdateCursorLayerToScreen();
                             break;
                     }
                 }
             }
-            else if (chartLayersViewer.Operation == Operation.Measure1)
+            else if (chartLayersViewer.CurrentOperation == Operation.Measure1)
             {
                 MeasureProcessing(coord);
             }
-            else if (chartLayersViewer.Operation == Operation.DrawPolygon)
+            else if (chartLayersViewer.CurrentOperation == Operation.DrawPolygon)
             {
                 DrawPolygonProcessing(coord);
             }
-            else if (chartLayersViewer.Operation == Operation.SplitPolygon)
+            else if (chartLayersViewer.CurrentOperation == Operation.SplitPolygon)
             {
                 // The rubber-band edit line is only shown while the cursor is on the base line
                 // being split.
@@ -311,23 +311,23 @@ namespace SingleSurvey
                     chartLayersViewer.Redraw();
                 }
             }
-            else if (chartLayersViewer.Operation == Operation.ChangePoint)
+            else if (chartLayersViewer.CurrentOperation == Operation.ChangePoint)
             {
                 ChangePointProcessing(coord);
             }
-            else if (chartLayersViewer.Operation == Operation.MergePolygn)
+            else if (chartLayersViewer.CurrentOperation == Operation.MergePolygn)
             {
                 // Merge and map-centre updates only run while the left button is held, which makes
                 // them drag operations.
                 if (e.Button == MouseButtons.Left)
                     MergePolygonProcessing(coord);
             }
-            else if (chartLayersViewer.Operation == Operation.SetMapCenter)
+            else if (chartLayersViewer.CurrentOperation == Operation.SetMapCenter)
             {
                 if (e.Button == MouseButtons.Left)
                     SetMapCenterProcessing(coord);
             }
-            else if (chartLayersViewer.Operation == Operation.LineLayouting)
+            else if (chartLayersViewer.CurrentOperation == Operation.LineLayouting)
             {
                 LineLayoutLayer_MouseMove(coord);
             }
@@ -348,15 +348,15 @@ namespace SingleSurvey
                 return;
             }
 
-            if (chartLayersViewer.Operation == Operation.Measure1)
+            if (chartLayersViewer.CurrentOperation == Operation.Measure1)
             {
                 MeasureFinished();
             }
-            else if (chartLayersViewer.Operation == Operation.DrawPolygon)
+            else if (chartLayersViewer.CurrentOperation == Operation.DrawPolygon)
             {
                 DrawPolygonFinished();
             }
-            else if (chartLayersViewer.Operation == Operation.ChangePoint)
+            else if (chartLayersViewer.CurrentOperation == Operation.ChangePoint)
             {
                 PointXY coord = chartLayersViewer.CoordinateLayer.ScreenPointToMapPointXY(e.Location);
                 ChangePointProcessingAfterLoad(coord);

@@ -82,7 +82,7 @@ namespace SingleSurvey
             // selected.
             chartLayersViewer.DeselectAll();
             editBaseLine.coordLayer = (CoordinateLayer)chartLayersViewer;
-            chartLayersViewer.Operation = Collector.Operation.LineObjectEdit;
+            chartLayersViewer.CurrentOperation = Collector.Operation.LineObjectEdit;
             editBaseLine.Selected = true;
         }
         #endregion
@@ -149,7 +149,7 @@ namespace SingleSurvey
             // Only rescales when the value differs, so a scale echoed back from the viewer does
             // not set it a second time.
             if (chartLayersViewer.BackGroundChartScale != Scale)
-                this.chartLayersViewer.SetChartScale(Scale, chartLayersViewer.ViewCenter);
+                this.chartLayersViewer.SetChartScale(Scale, chartLayersViewer.ClientCenter);
         }
 
         #region 工具界面
@@ -157,7 +157,7 @@ namespace SingleSurvey
         #region 交互绘图触发
         private void LineEditForm2_FormClosed(object sender, EventArgs e)
         {
-            chartLayersViewer.Operation = Collector.Operation.Drag;
+            chartLayersViewer.CurrentOperation = Collector.Operation.Drag;
             this.lineEditForm2 = null;
 
         }
@@ -267,7 +267,7 @@ namespace SingleSurvey
                          this.workArea.Top));
 
             }
-            lastClientCenter = chartLayersViewer.ViewCenter;
+            lastClientCenter = chartLayersViewer.ClientCenter;
         }
         private void SurveyMainForm_SizeChanged(object sender, EventArgs e)
         {
@@ -332,7 +332,7 @@ namespace SingleSurvey
             {
                 // Saves the geographic point under the view centre on each redraw while navigation
                 // is active, for the resize handler to recentre on.
-                chartLayersViewer.ScreenToCoord(chartLayersViewer.ViewCenter, ref lastGeoCenter);
+                lastGeoCenter = chartLayersViewer.CoordinateLayer.ScreenToCoord(chartLayersViewer.ClientCenter);
             }
 
            // Zero marks that no redraw has been timed yet. Math.Abs keeps the 12000 ms check

@@ -167,10 +167,10 @@ namespace SingleSurvey
             base.chartLayersViewer.KeyDown += new KeyEventHandler(this.chartLayersViewer_KeyDown);
             // Layer priorities are offsets from the first chart layer, so the survey line sits at
             // +2 and the boat at +3, which puts the boat above the lines.
-            this.surveyLineLayer = new SurveyLineLayer(base.chartLayersViewer.ChartLayerList, (CoordinateLayer)base.chartLayersViewer.CoordinateLayer, (SingleSurveyLineManager)this.surveyLineManager, ((ChartLayer)base.chartLayersViewer.ChartLayerList[0]).Priority + 2);
+            this.surveyLineLayer = new SurveyLineLayer(base.chartLayersViewer.MyChartLayerList, (CoordinateLayer)base.chartLayersViewer.CoordinateLayer, (SingleSurveyLineManager)this.surveyLineManager, ((ChartLayer)base.chartLayersViewer.MyChartLayerList[0]).Priority + 2);
             surveyLineLayer.Tag = false;
-            base.chartLayersViewer.ChartLayerList.Add(this.surveyLineLayer);
-            this.shipLayer = new ShipLayer(base.chartLayersViewer.ChartLayerList, (CoordinateLayer)base.chartLayersViewer.CoordinateLayer, ((ChartLayer)base.chartLayersViewer.ChartLayerList[0]).Priority + 3);
+            base.chartLayersViewer.MyChartLayerList.Add(this.surveyLineLayer);
+            this.shipLayer = new ShipLayer(base.chartLayersViewer.MyChartLayerList, (CoordinateLayer)base.chartLayersViewer.CoordinateLayer, ((ChartLayer)base.chartLayersViewer.MyChartLayerList[0]).Priority + 3);
             this.shipLayer.RedrawEvent += new EventHandler(this.shipLayer_RedrawEvent);
 
             // The boat shape file is read from the project's Config\Map folder and named after the
@@ -181,7 +181,7 @@ namespace SingleSurvey
             {
                 MessageBox.Show(Properties.Resources.ShipShapeLoadFailed);
             }
-            base.chartLayersViewer.ChartLayerList.Add(this.shipLayer);
+            base.chartLayersViewer.MyChartLayerList.Add(this.shipLayer);
             this.toolStripButtonSwitchLine.Enabled = false;
             this.SurveyInfo.AlarmChanged += new EventHandler(this.SurveyInfo_AlarmChanged);
             MapImortReset += new ResetMapImportEventHandler(ResetMapImport);

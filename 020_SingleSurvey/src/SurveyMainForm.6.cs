@@ -119,8 +119,8 @@ namespace SingleSurvey
             bool headingUpdated = false;
             // A sensor heading stamped within 2000 ms of this fix takes priority. Once it is this
             // fresh, no other heading source is computed below.
-            if (SurveyInfo.HeadingInfo.Quality == HeadingInfo.HeadingQuality.Sensor
-                && Math.Abs(newGpsInfo.Flag - SurveyInfo.HeadingInfo.Flag) < 2000)
+            if (SurveyInfo.Heading.Quality == HeadingInfo.HeadingQuality.Sensor
+                && Math.Abs(newGpsInfo.Flag - SurveyInfo.Heading.Flag) < 2000)
                 headingUpdated = true;
 
             // A dual-antenna heading needs the stored heading fix to fall in the same whole second
@@ -138,7 +138,7 @@ namespace SingleSurvey
                 antennaHeading.Heading = GetBearing(newGpsInfo.Latitude, newGpsInfo.Longitude, lastHeadingInfo.Latitude, lastHeadingInfo.Longitude);
                 antennaHeading.Time = newGpsInfo.Time;
                 antennaHeading.Flag = newGpsInfo.Flag;
-                SurveyInfo.HeadingInfo = antennaHeading;
+                SurveyInfo.AddBuffer(antennaHeading);
                 if (SurveyInfo.Recording)
                     surveyLineManager.AddHeading(antennaHeading);
                 if (IsHandleCreated)
@@ -149,8 +149,8 @@ namespace SingleSurvey
             // A dual-antenna heading still under 2000 ms old is kept rather than replaced by a
             // track heading.
             if (!headingUpdated
-                && SurveyInfo.HeadingInfo.Quality == HeadingInfo.HeadingQuality.DualAntenna
-                && Math.Abs(newGpsInfo.Flag - SurveyInfo.HeadingInfo.Flag) < 2000)
+                && SurveyInfo.Heading.Quality == HeadingInfo.HeadingQuality.DualAntenna
+                && Math.Abs(newGpsInfo.Flag - SurveyInfo.Heading.Flag) < 2000)
                 headingUpdated = true;
 
             // The track heading is the fallback, used when the current heading is already a track
@@ -158,16 +158,16 @@ namespace SingleSurvey
             // bearing along the course made good.
             if (!headingUpdated
                 && lastPositionInfo != null
-                && (SurveyInfo.HeadingInfo.Quality == HeadingInfo.HeadingQuality.Track
-                    || SurveyInfo.HeadingInfo.Quality == HeadingInfo.HeadingQuality.None
-                    || Math.Abs(newGpsInfo.Flag - SurveyInfo.HeadingInfo.Flag) > 2000))
+                && (SurveyInfo.Heading.Quality == HeadingInfo.HeadingQuality.Track
+                    || SurveyInfo.Heading.Quality == HeadingInfo.HeadingQuality.None
+                    || Math.Abs(newGpsInfo.Flag - SurveyInfo.Heading.Flag) > 2000))
             {
                 HeadingInfo trackHeading = new HeadingInfo();
                 trackHeading.Time = newGpsInfo.Time;
                 trackHeading.Flag = newGpsInfo.Flag;
                 trackHeading.Quality = HeadingInfo.HeadingQuality.Track;
                 trackHeading.Heading = GetBearing(lastPositionInfo.Latitude, lastPositionInfo.Longitude, newGpsInfo.Latitude, newGpsInfo.Longitude);
-                SurveyInfo.HeadingInfo = trackHeading;
+                SurveyInfo.AddBuffer(trackHeading);
                 if (SurveyInfo.Recording)
                     surveyLineManager.AddHeading(trackHeading);
                 if (IsHandleCreated)
@@ -483,7 +483,7 @@ namespace SingleSurvey
             {
                 lastUpdatePos = Environment.TickCount;
                 if (IsHandleCreated)
-                    BeginInvoke(new EventHandler(delegate { UpdateSurveyDisplay(newGpsInfo, trackPos, alarmInfo); }));
+                    BeginInvoke(new EventHandler(new GpsUpdateContext { az = this, newGpsInfo = newGpsInfo, trackPos = trackPos, alarmInfo = alarmInfo, bMarkEvent = markEvent, lastRecord = lastRecord }.OnPositionUpdated));
             }
 
             // A copy is stored so later changes to newGpsInfo, including those from queued display

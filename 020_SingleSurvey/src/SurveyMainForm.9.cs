@@ -33,7 +33,7 @@ namespace SingleSurvey
             Rectangle ClientRectangle = new Rectangle(new Point(0, 0), this.chartLayersViewer.Size),
                 boundary = new Rectangle(ClientRectangle.Left + 50, ClientRectangle.Top + 50, ClientRectangle.Width - 100, ClientRectangle.Height - 100);
             Point boarPoint = chartLayersViewer.MapTransform.FromWorldToImage(pos);
-            Point center = chartLayersViewer.Center;
+            Point center = chartLayersViewer.ClientCenter;
             bool bNeedUpdate = false;
 
             // Follow mode is switched on only for this update and switched off again at the end of
@@ -91,20 +91,20 @@ namespace SingleSurvey
                 chartLayersViewer.ResetRotate();
                 chartLayersViewer.SetViewParam(pos.dNorth, pos.dEast, chartLayersViewer.MapTransform.Scale, CurrentAngle);
                 // Moves the boat from the viewer centre to the middle of the boundary.
-                chartLayersViewer.MoveMap(chartLayersViewer.Center, new Point((boundary.Left + boundary.Right) / 2, (boundary.Top + boundary.Bottom) / 2));
+                chartLayersViewer.PanView(chartLayersViewer.ClientCenter, new Point((boundary.Left + boundary.Right) / 2, (boundary.Top + boundary.Bottom) / 2));
                 chartLayersViewer.RefreshWholeMap();
                 bNeedUpdate = true;
             }
             else
             {
-                center = chartLayersViewer.Center;
+                center = chartLayersViewer.ClientCenter;
                 if (IsNorthUp)
                 {
                     if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == HCollector.DataSturct.NorthType.PORT)
                         CurrentAngle = azimuthOffset;
                     // Places the centre on the boundary edge opposite the heading (heading + 180),
                     // so the boat sits behind centre and more chart shows ahead.
-                    Collector.AreaClip.GetRadialPoint(boundary, chartLayersViewer.Center, heading + 180, ref center);
+                    Collector.AreaClip.GetRadialPoint(boundary, chartLayersViewer.ClientCenter, heading + 180, ref center);
                 }
                 else if (planLineLayer.CurrentLine != null && IsLineUp)
                 {
@@ -148,15 +148,15 @@ namespace SingleSurvey
                     if (ClientRectangle.Contains(boarPoint))
                     {
                         CurrentAngle = CurrentAngle / 180 * Math.PI;
-                        chartLayersViewer.SetRotateRadian(CurrentAngle, chartLayersViewer.Center);
+                        chartLayersViewer.SetRotateRadian(CurrentAngle, chartLayersViewer.ClientCenter);
                     }
                     else
                     {
-                        Collector.AreaClip.GetRadialPoint(boundary, chartLayersViewer.Center, heading + 180, ref center);
+                        Collector.AreaClip.GetRadialPoint(boundary, chartLayersViewer.ClientCenter, heading + 180, ref center);
                         CurrentAngle = CurrentAngle / 180 * Math.PI;
                         chartLayersViewer.ResetRotate();
                         chartLayersViewer.SetViewParam(pos.dNorth, pos.dEast, chartLayersViewer.MapTransform.Scale, CurrentAngle);
-                        chartLayersViewer.MoveMap(chartLayersViewer.Center, center);
+                        chartLayersViewer.PanView(chartLayersViewer.ClientCenter, center);
                         chartLayersViewer.RefreshWholeMap();
                         bNeedUpdate = true;
                     }
@@ -179,8 +179,8 @@ namespace SingleSurvey
             // A FIXED heading from a dedicated source takes precedence while its Flag is within
             // 2000 of this fix. Otherwise heading is derived from consecutive fixes.
             bool needReturn = false;
-            if (SurveyInfo.HeadingInfo.Quality == HeadingInfo.HeadingQuality.FIXED
-                && Math.Abs(newGpsInfo.Flag - SurveyInfo.HeadingInfo.Flag) < 2000)
+            if (SurveyInfo.Heading.Quality == HeadingInfo.HeadingQuality.FIXED
+                && Math.Abs(newGpsInfo.Flag - SurveyInfo.Heading.Flag) < 2000)
                 needReturn = true;
             // A course is derived only when both fixes are valid and share the same hour, minute
             // and second.
@@ -197,7 +197,7 @@ namespace SingleSurvey
             tmpHeadingInfo.Heading = GetHooking(newGpsInfo.Latitude, newGpsInfo.Longitude, lastHeadingInfo.Latitude, lastHeadingInfo.Longitude);
             tmpHeadingInfo.Time = newGpsInfo.Time;
             tmpHeadingInfo.Flag = newGpsInfo.Flag;
-            SurveyInfo.HeadingInfo = tmpHeadingInfo;
+            SurveyInfo.AddBuffer(tmpHeadingInfo);
             if (this.SurveyInfo.Recording == true)
             {
                 surveyLineManager.UpdateHeadingInfo(tmpHeadingInfo);

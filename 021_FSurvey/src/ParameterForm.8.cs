@@ -60,6 +60,7 @@ namespace FSurvey
         #endregion
 
         #region SelectedInfo 类型改变回调函数
+#if FRMMAININFOR // ChangeSelectInfos: nothing calls it; it reads FrmMainInfor (a pipe-locator reading set that exists nowhere)
         /// <summary>
         /// Refreshes the text of every entry in SelectedInfo from the latest readings in
         /// FrmMainInfor. Each entry's Name is cast to AllParams to pick its source field and
@@ -484,6 +485,7 @@ namespace FSurvey
                 }
             }
         }
+#endif
         /// <summary>
         /// This only marshals Updatewight onto the UI thread when called from another thread.
         /// Invoke blocks the caller until Updatewight has finished on the UI thread.

@@ -23,18 +23,18 @@ namespace FSurveyLib
 				foreach (FileInfo fileInfo in files)
 				{
 					FSurveyFile fSurveyFile = new FSurveyFile();
-					if (fSurveyFile.FSurveyFileAssist(fileInfo.FullName, OpenMode.OpenExisting))
+					if (fSurveyFile.Open(fileInfo.FullName, OpenMode.OpenExisting))
 					{
-						FSurveyLine fSurveyLine = (FSurveyLine)fSurveyFile.LineData;
+						FSurveyLine fSurveyLine = fSurveyFile.ReadSurveyFile();
 						fSurveyLine.FilePath = fileInfo.FullName;
 						fSurveyLine.FileName = fileInfo.Name;
 						// FileSize is in whole megabytes, truncated, e.g. 3,500,000 bytes gives 3.
 						fSurveyLine.FileSize = (int)(fileInfo.Length / 1048576);
-						fSurveyLine.LineName = fSurveyFile.LineName;
+						fSurveyLine.LineName = fSurveyFile.RunlineName;
 						fSurveyLine.IsShow = true;
 						if (fSurveyLine.iFlowRecordList.Count != 0)
 						{
-							fSurveyLine.ADCP_Max_count = fSurveyLine.iFlowRecordList[fSurveyLine.iFlowRecordList.Count - 1].Ncells_Count;
+							fSurveyLine.CurIflowInfo = fSurveyLine.iFlowRecordList[fSurveyLine.iFlowRecordList.Count - 1];
 						}
 						lock (surveyDataLock)
 						{
@@ -43,14 +43,14 @@ namespace FSurveyLib
 					}
 					fSurveyFile.Close();
 				}
-				// The last line becomes current, but its ADCP_Max_count is taken from its first
-				// record rather than its last.
+				// The last line becomes current, but it points at its first record rather than
+				// its last.
 				if (Lines.Length != 0)
 				{
 					CurrentLine = Lines[Lines.Length - 1];
 					if (CurrentLine.iFlowRecordList.Count > 0)
 					{
-						CurrentLine.ADCP_Max_count = CurrentLine.iFlowRecordList[0].Ncells_Count;
+						CurrentLine.CurIflowInfo = CurrentLine.iFlowRecordList[0];
 					}
 				}
 			}
@@ -72,7 +72,7 @@ namespace FSurveyLib
 				// Strips the last five characters of fileDirectory to get the project folder that
 				// holds the .mea files.
 				FileInfo[] list = new DirectoryInfo(fileDirectory.Substring(0, fileDirectory.Length - 5)).GetFiles("*.mea");
-				MeaStruct meaStruct = new MeaParse().paserData(IFlowSys.CurProjectPath);
+				MeaStruct meaStruct = new MeaParse().GetMeaParse(IFlowSys.CurProjectPath);
 				string fileName = "";
 				string filename = "";
 				lock (surveyDataLock)
@@ -95,9 +95,9 @@ namespace FSurveyLib
 					{
 						// If a backup cannot be created because one already exists, the user
 						// chooses to overwrite it or to pick the first free numbered copy name.
-						if (!fSurveyFile.FSurveyFileAssist(filename, OpenMode.CreateNew))
+						if (!fSurveyFile.Open(filename, OpenMode.CreateNew))
 						{
-							DialogResult dialogResult = MessageBox.Show(IFlowTask.rm.GetString("DATABACKISOLD"), IFlowTask.rm.GetString("MESSAGE"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.ServiceNotification);
+							DialogResult dialogResult = MessageBox.Show(Properties.Resources.strSameFileNameTip, Properties.Resources.strTips, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.ServiceNotification);
 							if (dialogResult == DialogResult.Yes)
 							{
 								File.Delete(filename);
@@ -108,20 +108,20 @@ namespace FSurveyLib
 								while (File.Exists(filename))
 								{
 									num2++;
-									filename = IFlowSys.CurProjectPath + "\\BackUp\\Lines\\" + fileName + IFlowTask.rm.GetString("COPY") + num2 + ".back";
+									filename = IFlowSys.CurProjectPath + "\\BackUp\\Lines\\" + fileName + Properties.Resources.ResourceManager.GetString("COPY") + num2 + ".back";
 								}
 							}
-							fSurveyFile.FSurveyFileAssist(filename, OpenMode.CreateNew);
+							fSurveyFile.Open(filename, OpenMode.CreateNew);
 						}
-						FSurveyLine fSurveyLine = (FSurveyLine)fSurveyFile.FSurveyLineAssist(fileInfo.FullName, meaStruct.transect[num]);
+						FSurveyLine fSurveyLine = fSurveyFile.ReadADPFile(fileInfo.FullName, meaStruct.transect[num]);
 						fSurveyLine.FilePath = fileInfo.FullName;
 						fSurveyLine.FileName = fileName;
 						fSurveyLine.FileSize = (int)(fileInfo.Length / 1048576);
-						fSurveyLine.LineName = fSurveyFile.LineName;
+						fSurveyLine.LineName = fSurveyFile.RunlineName;
 						fSurveyLine.IsShow = true;
 						if (fSurveyLine.iFlowRecordList.Count != 0)
 						{
-							fSurveyLine.ADCP_Max_count = fSurveyLine.iFlowRecordList[fSurveyLine.iFlowRecordList.Count - 1].Ncells_Count;
+							fSurveyLine.CurIflowInfo = fSurveyLine.iFlowRecordList[fSurveyLine.iFlowRecordList.Count - 1];
 						}
 						lock (surveyDataLock)
 						{
@@ -175,7 +175,7 @@ namespace FSurveyLib
 					IFlowSys.IFowTask.ParaSet = (ParaSet)CurrentLine.BackPara.Clone();
 					if (CurrentLine.iFlowRecordList.Count > 0)
 					{
-						CurrentLine.ADCP_Max_count = CurrentLine.iFlowRecordList[CurrentLine.DataCount - 1].Ncells_Count;
+						CurrentLine.CurIflowInfo = CurrentLine.iFlowRecordList[CurrentLine.DataCount - 1];
 					}
 				}
 			}
@@ -195,8 +195,8 @@ namespace FSurveyLib
 			try
 			{
 				// Only transects with a positive time and a recorded existing file are loaded.
-				List<MMTTransect> list = (from x in new MMTDataParse().paserData(IFlowSys.CurProjectPath).transect
-										  where x.TransectTime > 0L && x.FileExist
+				List<MMTTransect> list = (from x in new MMTDataParse().GetMeaParse(IFlowSys.CurProjectPath).transect
+										  where x.TransectTime > 0L && File.Exists(x.FilePath)
 										  select x).ToList();
 				string fileName = "";
 				lock (surveyDataLock)
@@ -212,33 +212,33 @@ namespace FSurveyLib
 					{
 						FileInfo fileInfo = new FileInfo(item.FilePath);
 						num++;
-						FSurveyLine fSurveyLine = (FSurveyLine)fSurveyFile.FSurveyLineAssist(item.FilePath, item);
+						FSurveyLine fSurveyLine = fSurveyFile.ReadPD0File(item.FilePath, item);
 						// lineId is numbered from 1 in load order, counting only transects whose
 						// file still exists.
 						fSurveyLine.lineId = num;
 						fSurveyLine.FilePath = item.FilePath;
 						fSurveyLine.FileName = fileName;
 						fSurveyLine.FileSize = (int)(fileInfo.Length / 1048576);
-						fSurveyLine.LineName = fSurveyFile.LineName;
+						fSurveyLine.LineName = fSurveyFile.RunlineName;
 						// ParaSet and compass reference are taken from each line before its track
 						// is computed, since track calculation runs under the active settings.
 						IFlowSys.IFowTask.ParaSet = (ParaSet)fSurveyLine.BackPara.Clone();
-						IFlowSys.IFowTask.currentCompass = (ReferType)IFlowSys.IFowTask.ParaSet.Reference;
+						IFlowSys.IFowTask.CurRefer = (ReferType)IFlowSys.IFowTask.ParaSet.Reference;
 						if (fSurveyLine.iFlowRecordList.Count > 0)
 						{
 							int num2 = 0;
 							foreach (iFlowInfo item2 in fSurveyLine.iFlowRecordList)
 							{
-								fSurveyLine.CalculateTrack(item2, num2, 0);
+								item2.GetIFlowData(num2, 0, 0);
 								num2++;
 							}
-							fSurveyLine.SetMMTData(fSurveyLine.iFlowRecordList.Last(), isUpdateAllValidCell: false);
-							fSurveyLine.UpdateLineData(fSurveyLine.iFlowRecordList[0], startPos: false);
+							fSurveyLine.UpdateSummaryResult(fSurveyLine.iFlowRecordList.Last(), false);
+							fSurveyLine.CurIflowInfo = fSurveyLine.iFlowRecordList[0];
 						}
 						fSurveyLine.IsShow = true;
 						if (fSurveyLine.iFlowRecordList.Count != 0)
 						{
-							fSurveyLine.ADCP_Max_count = fSurveyLine.iFlowRecordList[fSurveyLine.iFlowRecordList.Count - 1].Ncells_Count;
+							fSurveyLine.CurIflowInfo = fSurveyLine.iFlowRecordList[fSurveyLine.iFlowRecordList.Count - 1];
 						}
 						lock (surveyDataLock)
 						{
@@ -288,7 +288,7 @@ namespace FSurveyLib
 					IFlowSys.IFowTask.ParaSet = (ParaSet)CurrentLine.BackPara.Clone();
 					if (CurrentLine.iFlowRecordList.Count > 0)
 					{
-						CurrentLine.ADCP_Max_count = CurrentLine.iFlowRecordList[CurrentLine.DataCount - 1].Ncells_Count;
+						CurrentLine.CurIflowInfo = CurrentLine.iFlowRecordList[CurrentLine.DataCount - 1];
 					}
 				}
 			}
@@ -336,7 +336,7 @@ namespace FSurveyLib
 				return false;
 			}
 			List<byte[]> list = (from x in iFlowList
-								 select x.OriData).ToList();
+								 select x.OriADPData.OriData).ToList();
 			ADPInfo aDPInfo = new ADPInfo();
 			int headpos = 0;
 			int fixedpos = 0;

@@ -15,20 +15,20 @@ namespace FSurveyLib
     {
         private float GetHeadingForExport(iFlowInfo info)
         {
-            // Heading priority: result-record MRU heading first, then the first Ser1 entry with a
+            // Heading priority: current result MRU heading first, then the first result entry with a
             // non-NaN MRU heading, then the last HDT heading, then the ADCP compass; NaN only when
             // there is no ADCP at all.
-            if (info.Vvtg != null)
+            if (info.CurSingleData != null)
             {
-                ResultData resultData = info.Vvtg;
+                ResultData resultData = info.CurSingleData;
                 if (resultData != null && !float.IsNaN(resultData.MRUHeading))
                 {
                     return resultData.MRUHeading;
                 }
             }
-            if (info.Ser1 != null)
+            if (info.CurResultData != null)
             {
-                ResultData[] ser = info.Ser1;
+                ResultData[] ser = info.CurResultData;
                 for (int i = 0; i < ser.Length; i++)
                 {
                     ResultData resultData2 = ser[i];
@@ -40,19 +40,19 @@ namespace FSurveyLib
             }
             // The last element is used, so the most recently received HDT heading wins over older
             // ones in the array.
-            if (info.HDT != null && ((HeadingInfo[])info.HDT).Length > 0)
+            if (info.OuterHeading != null && ((HeadingInfo[])info.OuterHeading).Length > 0)
             {
-                return (float)((HeadingInfo[])info.HDT)[((HeadingInfo[])info.HDT).Length - 1].Heading;
+                return (float)((HeadingInfo[])info.OuterHeading)[((HeadingInfo[])info.OuterHeading).Length - 1].Heading;
             }
-            if (info.ADCP != null && info.ADCP.Compass != null && !float.IsNaN(info.ADCP.Compass.Heading))
+            if (info.OriADPData != null && info.OriADPData.VariableLeader != null && !float.IsNaN(info.OriADPData.VariableLeader.HeadingInner))
             {
-                return info.ADCP.Compass.Heading;
+                return info.OriADPData.VariableLeader.HeadingInner;
             }
             // Reached only when Compass is null or its heading is NaN; with a null Compass this
             // line throws, and a NaN heading is returned unchanged.
-            if (info.ADCP != null)
+            if (info.OriADPData != null)
             {
-                return info.ADCP.Compass.Heading;
+                return info.OriADPData.VariableLeader.HeadingInner;
             }
 
             return float.NaN;
@@ -68,7 +68,7 @@ namespace FSurveyLib
             bool flag = false;
             // Without an ADCP compass there is nothing to compare against, so no external source
             // is reported even if HDT data exists.
-            if (info == null || info.ADCP == null || info.ADCP.Compass == null)
+            if (info == null || info.OriADPData == null || info.OriADPData.VariableLeader == null)
             {
                 return false;
             }
@@ -76,13 +76,13 @@ namespace FSurveyLib
             {
                 return true;
             }
-            if (info.HDT != null && ((HeadingInfo[])info.HDT).Length > 0)
+            if (info.OuterHeading != null && ((HeadingInfo[])info.OuterHeading).Length > 0)
             {
                 return true;
             }
             // A heading of exactly 0.0 is treated as absent, so a vessel pointing due north is not
             // counted here.
-            if (info.ADCP.ADPDS_GNSS?.Any((ADPDS_GNSS g) => g.Heading != 0.0) == true)
+            if (info.OriADPData.GNSS?.Any((ADPDS_GNSS g) => g.Heading != 0.0) == true)
             {
                 return true;
             }
@@ -109,7 +109,7 @@ namespace FSurveyLib
             {
                 return flag;
             }
-            headingType = info.ADCP.Compass.HeadingType;
+            headingType = info.OriADPData.VariableLeader.HeadingMode;
             if (headingType == HeadingType.seabird)
             {
                 return true;
@@ -117,19 +117,19 @@ namespace FSurveyLib
             return headingType == HeadingType.bits;
         }
         /// <summary>
-        /// A record qualifies only when its Vvtg array holds at least three values; the Vvtg record
-        /// is tried before the Ser1 entries, in array order.
+        /// A record qualifies only when its Vvtg array holds at least three values; the current result
+        /// is tried before the per-reference results, in array order.
         /// </summary>
         private ResultData GetResultForExport(iFlowInfo info)
         {
-            ResultData result = info.Vvtg;
+            ResultData result = info.CurSingleData;
             if (result != null && result.Vvtg != null && result.Vvtg.Length >= 3)
             {
                 return result;
             }
-            if (info.Ser1 != null)
+            if (info.CurResultData != null)
             {
-                ResultData[] ser = info.Ser1;
+                ResultData[] ser = info.CurResultData;
                 foreach (ResultData resultData in ser)
                 {
                     if (resultData != null && resultData.Vvtg != null && resultData.Vvtg.Length >= 3)

@@ -439,5 +439,24 @@ namespace FSurveyLib
                 FShare.FLog(ex.ToString());
             }
         }
+
+        /// <summary>
+        /// 按当前参考系重新计算测线各测点成果
+        /// </summary>
+        /// <param name="line">测线</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SurveyFileReferType(FSurveyLine line)
+        {
+            // The task's ParaSet and reference are set by the caller; each record is computed
+            // again under them. The index advances only for records that compute.
+            int dataIndex = 0;
+            foreach (iFlowInfo info in line.iFlowRecordList)
+            {
+                if (info.GetIFlowData(dataIndex, 0, 0))
+                {
+                    dataIndex++;
+                }
+            }
+        }
     }
 }

@@ -136,7 +136,7 @@ namespace FSurveyLib
                     fSurveyLine.VerticalDataList[depthIndex - 1].Direction = record.CurSingleData.DirMean;
                     fSurveyLine.VerticalDataList[depthIndex - 1].Depth = record.CurSingleData.Hmean;
                     fSurveyLine.VerticalDataList[depthIndex - 1].EchoList =
-                            record.CurEnsIndex.EnsLen.DepthEcho
+                            record.OriADPData.EchoIntensity.intensityList
                                 .ToArray();
                     fSurveyLine.VerticalDataList[depthIndex - 1].StartTime = record.CurSingleData.StartTime;
                     fSurveyLine.VerticalDataList[depthIndex - 1].Coor = IFlowSys.IFowTask.SysPara.Beamflag;

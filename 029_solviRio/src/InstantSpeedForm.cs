@@ -388,7 +388,7 @@ namespace solviRio
             curProperty.MinData = plotViewer1.GradationData.MinColor;
             curProperty.MaxData = plotViewer1.GradationData.MaxColor;
 
-            property = new PropertyForm(curProperty, oriProperty, ImageCategory.Instant);
+            property = new PropertyForm(curProperty, oriProperty, ImageCategory.SpeedProfile);
             property.Updatedata += Update;
             property.ShowDialog();
         }
@@ -402,10 +402,10 @@ namespace solviRio
 
             switch (operation)
             {
-                case Operation.Range:
+                case Operation.Xaxis:
                     ChangeXRange(curProperty.MinX, curProperty.MaxX, check);
                     break;
-                case Operation.Depth:
+                case Operation.Yaxis:
                     ChangeDepth(curProperty.MinY, curProperty.MaxY, check);
                     break;
             }

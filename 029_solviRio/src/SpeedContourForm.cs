@@ -547,13 +547,13 @@ namespace solviRio
             oriProperty = ori;
             switch (operation)
             {
-                case Operation.Depth:
+                case Operation.Yaxis:
                     ChangeDepth(curProperty.MinY, curProperty.MaxY, check);
                     break;
-                case Operation.Range:
+                case Operation.Xaxis:
                     ChangeXRange(curProperty.MinX, curProperty.MaxX, check);
                     break;
-                case Operation.Color:
+                case Operation.Gradation:
                     ChangeColor(curProperty.MinData, curProperty.MaxData, check);
                     break;
                 default:
@@ -618,7 +618,7 @@ namespace solviRio
             curProperty.MaxX = plotViewer1.MaxX;
             curProperty.MinData = histogramData.Gradientcolor.MinColor;
             curProperty.MaxData = histogramData.Gradientcolor.MaxColor;
-            property = new PropertyForm(curProperty, oriProperty, ImageCategory.Speed);
+            property = new PropertyForm(curProperty, oriProperty, ImageCategory.SpeedContour);
             property.Updatedata += new PropertyForm.UpdadeData(Update);
             property.ShowDialog();
         }

@@ -66,7 +66,8 @@ namespace FDeviceDriver
         }
 
         /// <summary>
-        /// Second argument of SendingStrs: 0 shows a sent command, 1 a device reply line.
+        /// Second argument of SendingStrs for lines the device side reports (listeners take 0 as
+        /// a sent command and 1 as a device reply).
         /// </summary>
         private enum MsgType
         {

@@ -308,8 +308,8 @@ namespace HCollector.FunctionClass
     /// </summary>
     public partial class SurveyFile
     {
-        /// <summary>The open file's name without folder and extension; empty when none is open.</summary>
-        public string RunlineName => IsOpen ? Path.GetFileNameWithoutExtension(FilePath) : "";
+        /// <summary>The name, without folder and extension, of the file opened last; empty before any.</summary>
+        public string RunlineName => Path.GetFileNameWithoutExtension(FilePath);
 
         public bool Write(SounderInfo record)
         {

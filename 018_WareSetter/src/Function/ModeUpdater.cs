@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using EnvirCollector.Function;
 using FCollector.DataStruct;
-using FCollector.Function;
 using System.IO.Compression;
 using ICSharpCode.SharpZipLib.Zip;
 

@@ -58,7 +58,8 @@ namespace SingleSurvey.Controls
 
         DepthDiff,
         Temp,
-        SoundVolocity
+        SoundVolocity,
+        NoneInfo			//未命名的读数（BaseStruct 的初值）
     }
 
     /// <summary>

@@ -19,14 +19,14 @@ namespace SingleSurvey.Controls
         {
             if (surveyInfo.SounderOpened)
             {
-                if (surveyInfo.Sounder == null)
+                if (surveyInfo.SingleSounder == null)
                     return;
                 // Flag holds the TickCount of the last sounder data, so data older than 1000 ms
                 // counts as a timeout. For example, Flag 5000 and TickCount 6200 give 1200, so the
                 // lamp goes red. C# int subtraction is unchecked by default, so the difference
                 // stays correct across the TickCount wrap as long as the gap is under about 24.9
                 // days.
-                if (Environment.TickCount - ((SounderInfo)surveyInfo.Sounder).Flag >= 1000)
+                if (Environment.TickCount - ((SounderInfo)surveyInfo.SingleSounder).Flag >= 1000)
                 {
                     // The Tag holds the current lamp state, so the image is only swapped on a
                     // state change and not on every refresh. The Tag must be set before the first
@@ -82,7 +82,7 @@ namespace SingleSurvey.Controls
                                     // The difference is Depth[1] minus Depth[0], and a negative
                                     // result is clamped to zero. For example, 12.4 minus 12.9
                                     // gives -0.5, which is shown as 0.
-                                    double num = ((SounderInfo)surveyInfo.Sounder).Depth[1] - ((SounderInfo)surveyInfo.Sounder).Depth[0];
+                                    double num = ((SounderInfo)surveyInfo.SingleSounder).Depth[1] - ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
                                     if (num < 0.0)
                                         num = 0.0;
                                     dataGridView1[1, baseStruct.Number].Value = (object)num;
@@ -91,9 +91,9 @@ namespace SingleSurvey.Controls
                                 {
                                     // When Depth is empty, this row is left unchanged and the loop
                                     // moves to the next entry.
-                                    if (((SounderInfo)surveyInfo.Sounder).Depth.Length == 0)
+                                    if (((SounderInfo)surveyInfo.SingleSounder).Depth.Length == 0)
                                         continue;
-                                    dataGridView1[1, baseStruct.Number].Value = (object)((SounderInfo)surveyInfo.Sounder).Depth[0];
+                                    dataGridView1[1, baseStruct.Number].Value = (object)((SounderInfo)surveyInfo.SingleSounder).Depth[0];
                                 }
                                 continue;
                             default:
@@ -113,11 +113,11 @@ namespace SingleSurvey.Controls
                 // The reported data type decides which depth rows hold real values. High frequency
                 // fills HighDepth, low frequency fills LowDepth, and dual frequency fills both.
                 // Any other type leaves the grid as it was.
-                if (((SounderInfo)surveyInfo.Sounder).Type == SounderInfo.SounderDataType.HighFrequency)
+                if (((SounderInfo)surveyInfo.SingleSounder).Type == SounderInfo.SounderDataType.HighFrequency)
                 {
                     // Depth[0] is read below, so an empty array skips the whole fill and the rows
                     // keep their previous contents.
-                    if (((SounderInfo)surveyInfo.Sounder).Depth.Length == 0)
+                    if (((SounderInfo)surveyInfo.SingleSounder).Depth.Length == 0)
                         return;
                     foreach (BaseStruct baseStruct in SelectedInfo)
                     {
@@ -127,9 +127,9 @@ namespace SingleSurvey.Controls
                                 // In high-frequency mode, Depth[0] is the high-frequency depth. It
                                 // is stored raw in Value and as text in the current distance unit
                                 // in ViewValue, and it is cached in HighDepth.
-                                SelectedInfo[baseStruct.Number].Value = (object)((SounderInfo)surveyInfo.Sounder).Depth[0];
-                                SelectedInfo[baseStruct.Number].ViewValue = FormatDistance(((SounderInfo)surveyInfo.Sounder).Depth[0], HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
-                                HighDepth = ((SounderInfo)surveyInfo.Sounder).Depth[0];
+                                SelectedInfo[baseStruct.Number].Value = (object)((SounderInfo)surveyInfo.SingleSounder).Depth[0];
+                                SelectedInfo[baseStruct.Number].ViewValue = FormatDistance(((SounderInfo)surveyInfo.SingleSounder).Depth[0], HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
+                                HighDepth = ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
                                 dataGridView1[1, baseStruct.Number].Value = (object)baseStruct.ViewValue;
                                 continue;
                             case AllInfo.LowDepth:
@@ -154,16 +154,16 @@ namespace SingleSurvey.Controls
                                 SelectedInfo[baseStruct.Number].ViewValue = (string)null;
                                 if (HiMaxSys.ProjectTask.DeviceSounder.Family == SounderDevice.SounderFamily.SoudingMachine)
                                 {
-                                    double num = ((SounderInfo)surveyInfo.Sounder).Depth[1] - ((SounderInfo)surveyInfo.Sounder).Depth[0];
+                                    double num = ((SounderInfo)surveyInfo.SingleSounder).Depth[1] - ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
                                     if (num < 0.0)
                                         num = 0.0;
                                     dataGridView1[1, baseStruct.Number].Value = (object)num;
                                 }
                                 else
                                 {
-                                    if (((SounderInfo)surveyInfo.Sounder).Depth.Length == 0)
+                                    if (((SounderInfo)surveyInfo.SingleSounder).Depth.Length == 0)
                                         continue;
-                                    dataGridView1[1, baseStruct.Number].Value = (object)((SounderInfo)surveyInfo.Sounder).Depth[0];
+                                    dataGridView1[1, baseStruct.Number].Value = (object)((SounderInfo)surveyInfo.SingleSounder).Depth[0];
                                 }
                                 continue;
                             default:
@@ -171,11 +171,11 @@ namespace SingleSurvey.Controls
                         }
                     }
                 }
-                else if (((SounderInfo)surveyInfo.Sounder).Type == SounderInfo.SounderDataType.LowFrequency)
+                else if (((SounderInfo)surveyInfo.SingleSounder).Type == SounderInfo.SounderDataType.LowFrequency)
                 {
                     // Depth[0] is read below, so an empty array skips the whole fill and the rows
                     // keep their previous contents.
-                    if (((SounderInfo)surveyInfo.Sounder).Depth.Length == 0)
+                    if (((SounderInfo)surveyInfo.SingleSounder).Depth.Length == 0)
                         return;
                     foreach (BaseStruct baseStruct in SelectedInfo)
                     {
@@ -192,9 +192,9 @@ namespace SingleSurvey.Controls
                             case AllInfo.LowDepth:
                                 // In low-frequency mode, the single depth arrives in Depth[0] and
                                 // is routed to the LowDepth row and field.
-                                SelectedInfo[baseStruct.Number].Value = (object)((SounderInfo)surveyInfo.Sounder).Depth[0];
-                                SelectedInfo[baseStruct.Number].ViewValue = FormatDistance(((SounderInfo)surveyInfo.Sounder).Depth[0], HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
-                                LowDepth = ((SounderInfo)surveyInfo.Sounder).Depth[0];
+                                SelectedInfo[baseStruct.Number].Value = (object)((SounderInfo)surveyInfo.SingleSounder).Depth[0];
+                                SelectedInfo[baseStruct.Number].ViewValue = FormatDistance(((SounderInfo)surveyInfo.SingleSounder).Depth[0], HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
+                                LowDepth = ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
                                 dataGridView1[1, baseStruct.Number].Value = (object)baseStruct.ViewValue;
                                 continue;
                             case AllInfo.Temp:
@@ -212,16 +212,16 @@ namespace SingleSurvey.Controls
                                 SelectedInfo[baseStruct.Number].ViewValue = (string)null;
                                 if (HiMaxSys.ProjectTask.DeviceSounder.Family == SounderDevice.SounderFamily.SoudingMachine)
                                 {
-                                    double num = ((SounderInfo)surveyInfo.Sounder).Depth[1] - ((SounderInfo)surveyInfo.Sounder).Depth[0];
+                                    double num = ((SounderInfo)surveyInfo.SingleSounder).Depth[1] - ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
                                     if (num < 0.0)
                                         num = 0.0;
                                     dataGridView1[1, baseStruct.Number].Value = (object)num;
                                 }
                                 else
                                 {
-                                    if (((SounderInfo)surveyInfo.Sounder).Depth.Length == 0)
+                                    if (((SounderInfo)surveyInfo.SingleSounder).Depth.Length == 0)
                                         continue;
-                                    dataGridView1[1, baseStruct.Number].Value = (object)((SounderInfo)surveyInfo.Sounder).Depth[0];
+                                    dataGridView1[1, baseStruct.Number].Value = (object)((SounderInfo)surveyInfo.SingleSounder).Depth[0];
                                 }
                                 continue;
                             default:
@@ -229,11 +229,11 @@ namespace SingleSurvey.Controls
                         }
                     }
                 }
-                else if (((SounderInfo)surveyInfo.Sounder).Type == SounderInfo.SounderDataType.DualFrequency)
+                else if (((SounderInfo)surveyInfo.SingleSounder).Type == SounderInfo.SounderDataType.DualFrequency)
                 {
                     // Dual frequency reads both Depth[0] and Depth[1], so at least two entries are
                     // required before anything is written.
-                    if (((SounderInfo)surveyInfo.Sounder).Depth.Length <= 1)
+                    if (((SounderInfo)surveyInfo.SingleSounder).Depth.Length <= 1)
                         return;
                     foreach (BaseStruct baseStruct in SelectedInfo)
                     {
@@ -242,15 +242,15 @@ namespace SingleSurvey.Controls
                             case AllInfo.HighDepth:
                                 // In dual mode, Depth[0] is the high-frequency depth and Depth[1]
                                 // is the low-frequency depth.
-                                SelectedInfo[baseStruct.Number].Value = (object)((SounderInfo)surveyInfo.Sounder).Depth[0];
-                                SelectedInfo[baseStruct.Number].ViewValue = FormatDistance(((SounderInfo)surveyInfo.Sounder).Depth[0], HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
-                                HighDepth = ((SounderInfo)surveyInfo.Sounder).Depth[0];
+                                SelectedInfo[baseStruct.Number].Value = (object)((SounderInfo)surveyInfo.SingleSounder).Depth[0];
+                                SelectedInfo[baseStruct.Number].ViewValue = FormatDistance(((SounderInfo)surveyInfo.SingleSounder).Depth[0], HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
+                                HighDepth = ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
                                 dataGridView1[1, baseStruct.Number].Value = (object)baseStruct.ViewValue;
                                 continue;
                             case AllInfo.LowDepth:
-                                SelectedInfo[baseStruct.Number].Value = (object)((SounderInfo)surveyInfo.Sounder).Depth[1];
-                                SelectedInfo[baseStruct.Number].ViewValue = FormatDistance(((SounderInfo)surveyInfo.Sounder).Depth[1], HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
-                                LowDepth = ((SounderInfo)surveyInfo.Sounder).Depth[1];
+                                SelectedInfo[baseStruct.Number].Value = (object)((SounderInfo)surveyInfo.SingleSounder).Depth[1];
+                                SelectedInfo[baseStruct.Number].ViewValue = FormatDistance(((SounderInfo)surveyInfo.SingleSounder).Depth[1], HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
+                                LowDepth = ((SounderInfo)surveyInfo.SingleSounder).Depth[1];
                                 dataGridView1[1, baseStruct.Number].Value = (object)baseStruct.ViewValue;
                                 continue;
                             case AllInfo.Temp:
@@ -268,16 +268,16 @@ namespace SingleSurvey.Controls
                                 SelectedInfo[baseStruct.Number].ViewValue = (string)null;
                                 if (HiMaxSys.ProjectTask.DeviceSounder.Family == SounderDevice.SounderFamily.SoudingMachine)
                                 {
-                                    double num = ((SounderInfo)surveyInfo.Sounder).Depth[1] - ((SounderInfo)surveyInfo.Sounder).Depth[0];
+                                    double num = ((SounderInfo)surveyInfo.SingleSounder).Depth[1] - ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
                                     if (num < 0.0)
                                         num = 0.0;
                                     dataGridView1[1, baseStruct.Number].Value = (object)num;
                                 }
                                 else
                                 {
-                                    if (((SounderInfo)surveyInfo.Sounder).Depth.Length == 0)
+                                    if (((SounderInfo)surveyInfo.SingleSounder).Depth.Length == 0)
                                         continue;
-                                    dataGridView1[1, baseStruct.Number].Value = (object)((SounderInfo)surveyInfo.Sounder).Depth[0];
+                                    dataGridView1[1, baseStruct.Number].Value = (object)((SounderInfo)surveyInfo.SingleSounder).Depth[0];
                                 }
                                 continue;
                             default:

@@ -21,14 +21,14 @@ namespace SingleSurvey.Controls
         /// </summary>
         private void UpdateHeadingStatus()
         {
-            if (surveyInfo.HeadingInfo == null)
+            if (surveyInfo.Heading == null)
             {
                 return;
             }
             // Flag holds the Environment.TickCount value from the last heading update. Subtracting
             // gives elapsed milliseconds, and the int subtraction still works after TickCount
             // wraps around. Heading counts as stale after 2000 ms.
-            if (Environment.TickCount - surveyInfo.HeadingInfo.Flag >= 2000)//航向数据超时
+            if (Environment.TickCount - surveyInfo.Heading.Flag >= 2000)//航向数据超时
             {
                 foreach (var info in SelectedInfo)
                 {
@@ -41,13 +41,13 @@ namespace SingleSurvey.Controls
                         // number while the data is stale.
                         SelectedInfo[info.Number].ViewValue = DBNull.Value.ToString();
                         // A stale heading also resets the quality cell to the plain GPS label.
-                        dataGridView1.Rows[info.Number].Cells[0].Value = Resources.Resources.Device_Status_GpsValue;
+                        dataGridView1.Rows[info.Number].Cells[0].Value = Resources.Device_Status_GpsValue;
                         dataGridView1.Rows[info.Number].Cells[1].Value = info.ViewValue;
                     }
                 }
                 return;
             }
-            double val = surveyInfo.HeadingInfo.Heading;//航向角
+            double val = surveyInfo.Heading.Heading;//航向角
             // In true-north mode the azimuth offset is removed and the result folded back into one
             // turn. For example, a heading of 5 with an offset of 10 gives -5, which becomes 355.
             if (HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.TrueNorth)
@@ -75,26 +75,26 @@ namespace SingleSurvey.Controls
                 dataGridView1.Rows[info.Number].Cells[1].Value = info.ViewValue;
                 // Column 0 shows the solution quality of the heading, and column 1 shows its
                 // value.
-                switch (surveyInfo.HeadingInfo.Quality)
+                switch (surveyInfo.Heading.Quality)
                 {
                     case HeadingInfo.HeadingQuality.RTKFixedSolution:
                     case HeadingInfo.HeadingQuality.PPPFixedSolution:
-                        dataGridView1.Rows[info.Number].Cells[0].Value = Resources.Resources.Device_Status_RtkHighValue;
+                        dataGridView1.Rows[info.Number].Cells[0].Value = Resources.Device_Status_RtkHighValue;
                         // On an integrated device, a fixed solution shows the integrated label
                         // instead of the RTK label.
                         if (HiMaxSys.ProjectTask.IsIntegratedDeviece)
                         {
-                            dataGridView1.Rows[info.Number].Cells[0].Value = Resources.Resources.Device_Status_IntegratedValue;
+                            dataGridView1.Rows[info.Number].Cells[0].Value = Resources.Device_Status_IntegratedValue;
                         }
                         break;
                     case HeadingInfo.HeadingQuality.RTKFloatSolution:
-                        dataGridView1.Rows[info.Number].Cells[0].Value = Resources.Resources.Device_Status_RTKValue;
+                        dataGridView1.Rows[info.Number].Cells[0].Value = Resources.Device_Status_RTKValue;
                         break;
                     case HeadingInfo.HeadingQuality.RTKNoCal:
-                        dataGridView1.Rows[info.Number].Cells[0].Value = Resources.Resources.Device_Status_RtkNocalcludValue;
+                        dataGridView1.Rows[info.Number].Cells[0].Value = Resources.Device_Status_RtkNocalcludValue;
                         break;
                     default:
-                        dataGridView1.Rows[info.Number].Cells[0].Value = Resources.Resources.Device_Status_GpsValue;
+                        dataGridView1.Rows[info.Number].Cells[0].Value = Resources.Device_Status_GpsValue;
                         break;
                 }
             }
@@ -104,36 +104,36 @@ namespace SingleSurvey.Controls
         /// </summary>
         private void UpdateRPHStatus()
         {
-            if (surveyInfo.RPHInfo == null)
+            if (surveyInfo.RPH == null)
             {
                 return;
             }
 
             // Roll, pitch and heave are fresh only within 1000 ms of the last update, which is a
             // tighter limit than for heading.
-            if (Environment.TickCount - surveyInfo.RPHInfo.Flag < 1000)
+            if (Environment.TickCount - surveyInfo.RPH.Flag < 1000)
             {
                 foreach (var info in SelectedInfo)
                 {
                     switch (info.Name)
                     {
                         case AllInfo.Heave:
-                            SelectedInfo[info.Number].Value = surveyInfo.RPHInfo.Heave;
-                            SelectedInfo[info.Number].ViewValue = surveyInfo.RPHInfo.Heave.ToString(HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
+                            SelectedInfo[info.Number].Value = surveyInfo.RPH.Heave;
+                            SelectedInfo[info.Number].ViewValue = surveyInfo.RPH.Heave.ToString(HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
                             break;
                         case AllInfo.Pitch://纵摇
-                            SelectedInfo[info.Number].Value = surveyInfo.RPHInfo.Pitch;
-                            SelectedInfo[info.Number].ViewValue = surveyInfo.RPHInfo.Pitch.ToString(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit);
+                            SelectedInfo[info.Number].Value = surveyInfo.RPH.Pitch;
+                            SelectedInfo[info.Number].ViewValue = surveyInfo.RPH.Pitch.ToString(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit);
                             break;
                         case AllInfo.Roll://横摇
-                            SelectedInfo[info.Number].Value = surveyInfo.RPHInfo.Roll;
-                            SelectedInfo[info.Number].ViewValue = surveyInfo.RPHInfo.Roll.ToString(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit);
+                            SelectedInfo[info.Number].Value = surveyInfo.RPH.Roll;
+                            SelectedInfo[info.Number].ViewValue = surveyInfo.RPH.Roll.ToString(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit);
                             break;
                         case AllInfo.Draught://吃水
-                            SelectedInfo[info.Number].Value = surveyInfo.RPHInfo.Heave;
+                            SelectedInfo[info.Number].Value = surveyInfo.RPH.Heave;
                             // Draught keeps the raw heave in Value but shows its negation. A heave
                             // of 0.30 is shown as -0.30.
-                            SelectedInfo[info.Number].ViewValue = (-surveyInfo.RPHInfo.Heave).ToString(HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
+                            SelectedInfo[info.Number].ViewValue = (-surveyInfo.RPH.Heave).ToString(HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
                             break;
                         default:
                             // Rows that are not motion values skip the grid write below.
@@ -178,7 +178,7 @@ namespace SingleSurvey.Controls
                     // before the first call, because Equals is called on it.
                     if (AssistLight.Tag.Equals(DeviceStatus.Error) == false)
                     {
-                        AssistLight.Image = Resources.Resources.ledred;
+                        AssistLight.Image = Resources.ledred;
                         AssistLight.Tag = DeviceStatus.Error;
                     }
                 }
@@ -186,7 +186,7 @@ namespace SingleSurvey.Controls
                 {
                     if (AssistLight.Tag.Equals(DeviceStatus.Normal) == false)
                     {
-                        AssistLight.Image = Resources.Resources.ledgreen;
+                        AssistLight.Image = Resources.ledgreen;
                         AssistLight.Tag = DeviceStatus.Normal;
                     }
                 }
@@ -196,7 +196,7 @@ namespace SingleSurvey.Controls
                 // A closed device shows grey whatever its last data time was.
                 if (AssistLight.Tag.Equals(DeviceStatus.Invalid) == false)
                 {
-                    AssistLight.Image = Resources.Resources.ledgray;
+                    AssistLight.Image = Resources.ledgray;
                     AssistLight.Tag = DeviceStatus.Invalid;
                 }
             }
@@ -208,7 +208,7 @@ namespace SingleSurvey.Controls
                 {
                     if (AssistLight.Tag.Equals(DeviceStatus.Error) == false)
                     {
-                        AssistLight.Image = Resources.Resources.ledred;
+                        AssistLight.Image = Resources.ledred;
                         AssistLight.Tag = DeviceStatus.Error;
                     }
                 }
@@ -216,7 +216,7 @@ namespace SingleSurvey.Controls
                 {
                     if (AssistLight.Tag.Equals(DeviceStatus.Normal) == false)
                     {
-                        AssistLight.Image = Resources.Resources.ledgreen;
+                        AssistLight.Image = Resources.ledgreen;
                         AssistLight.Tag = DeviceStatus.Normal;
                     }
                 }
@@ -225,7 +225,7 @@ namespace SingleSurvey.Controls
             {
                 if (AssistLight.Tag.Equals(DeviceStatus.Invalid) == false)
                 {
-                    AssistLight.Image = Resources.Resources.ledgray;
+                    AssistLight.Image = Resources.ledgray;
                     AssistLight.Tag = DeviceStatus.Invalid;
                 }
             }

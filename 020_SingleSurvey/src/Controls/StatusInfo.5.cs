@@ -242,7 +242,7 @@ namespace SingleSurvey.Controls
                         row.DefaultCellStyle.ForeColor = ((HCollector.DataSturct.ConditionPara)(info.GetValue(HiMaxSys.CurrentDisplayConfig.Condition))).fontColor;
                         // The ForeColor now depends on the theme: the saved colour under
                         // DarkStyle, and white under any other theme.
-                        if (HiMaxSys.themestyle == ThemeStyle.ThemeStyleMode.DarkStyle)
+                        if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Dark)
                         {
                             row.DefaultCellStyle.ForeColor = ((HCollector.DataSturct.ConditionPara)(info.GetValue(HiMaxSys.CurrentDisplayConfig.Condition))).fontColor;
                         }

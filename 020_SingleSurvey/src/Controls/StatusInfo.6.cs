@@ -11,6 +11,7 @@ using WeifenLuo.WinFormsUI.Docking;
 using SingleSurveyLib;
 using HCollector.Controls;
 using Survey;
+using PrileRexComm.Model;
 
 namespace SingleSurvey.Controls
 {
@@ -42,7 +43,7 @@ namespace SingleSurvey.Controls
                     if (p.Name == SelectedInfo[i].Name.ToString())
                     {
                         #region Set FontColor
-                        (dataGridView1.Rows[i] as DataGridViewRow).DefaultCellStyle.Font = new Font(HCollector.Program.CurrentDisplayConfig.font.fontName, ((ConditionPara)p.GetValue(HiMaxSys.CurrentDisplayConfig.Condition)).fontSize, FontStyle.Regular);
+                        (dataGridView1.Rows[i] as DataGridViewRow).DefaultCellStyle.Font = new Font(HiMaxSys.CurrentDisplayConfig.font.fontName, ((ConditionPara)p.GetValue(HiMaxSys.CurrentDisplayConfig.Condition)).fontSize, FontStyle.Regular);
                         (dataGridView1.Rows[i] as DataGridViewRow).DefaultCellStyle.ForeColor = ((ConditionPara)p.GetValue(HiMaxSys.CurrentDisplayConfig.Condition)).fontColor;
                         #endregion
                         break;
@@ -306,7 +307,7 @@ namespace SingleSurvey.Controls
                             SosunderData sosunderInfo = SoundList.GetInstance().Sound.Dequeue();
                             if (sosunderInfo.FilType == '5')
                             {
-                                SoundPlayer player = new SoundPlayer(GetSounderByte(sosunderInfo.UDataStream));
+                                SoundPlayer player = new SoundPlayer(new System.IO.MemoryStream(GetSounderByte(sosunderInfo.UDataStream)));
                                 player.Play();
                             }
                             else

@@ -179,7 +179,7 @@ namespace SingleSurvey.Controls
         public int Number = 0;      // 排序号
         public string Text;         // 文字
         public AllInfo Name;        // 文字对应的枚举名
-        public double Value = 0.0;  // 统计信息值，用于判断是否进行信息更新
+        public object Value = 0.0;  // 统计信息值，用于判断是否进行信息更新
         public string ViewValue;    // 视图中显示的字符串文字
         public bool IsSelected;     // 是否显示
 
@@ -198,6 +198,12 @@ namespace SingleSurvey.Controls
         {
             Name = name;
             Text = text;
+        }
+
+        /// <summary>Label of the draught readout.</summary>
+        public static string Get_Draught()
+        {
+            return SingleSurvey.Properties.Resources.StrDraught;
         }
     }
 }

@@ -38,13 +38,13 @@ namespace SingleSurvey.Controls
                 }
             }
 
-            if (surveyInfo.GpsFlag == null)
+            if (surveyInfo.Position == null)
                 return;
 
             // A fix older than 2000 ms of Environment.TickCount counts as stale. Subtracting ticks
             // keeps working across the wrap of TickCount, since the difference of two wrapped ints
             // still gives the elapsed milliseconds when under about 24 days.
-            if (Environment.TickCount - surveyInfo.GpsFlag.Flag >= 2000)
+            if (Environment.TickCount - surveyInfo.Position.Flag >= 2000)
             {
                 if (!tslblGpsLight.Tag.Equals(DeviceStatus.Error))
                 {
@@ -88,7 +88,7 @@ namespace SingleSurvey.Controls
                         // comes from the sound head parameters rather than the receiver.
                         // SoundHeadParam must be an RPHInfo here or the cast throws.
                         case AllInfo.Draught:
-                            double heave = ((RPHInfo)surveyInfo.SoundHeadParam).Heave;
+                            double heave = ((RPHInfo)surveyInfo.RPH).Heave;
                             SelectedInfo[bs.Number].Value = heave;
                             SelectedInfo[bs.Number].ViewValue = heave.ToString("0.00000000");
                             dataGridView1.Rows[bs.Number].Cells[1].Value = bs.ViewValue;
@@ -109,8 +109,8 @@ namespace SingleSurvey.Controls
             // Projected coordinates are only computed for a valid quality; otherwise lat, lon and
             // alt stay 0 and N, E, Height, WaterLevel and BottomElevation show zero rather than
             // "N/A".
-            if (surveyInfo.GpsFlag.Quality != GPSInfo.GPSQuality.Invalid)
-                HiMaxSys.CurrentCoord.BLHtoxyh(surveyInfo.GpsFlag.Latitude, surveyInfo.GpsFlag.Longitude, surveyInfo.GpsFlag.Heigh, ref lat, ref lon, ref alt);
+            if (surveyInfo.Position.Quality != GPSInfo.GPSQuality.Invalid)
+                HiMaxSys.CurrentCoord.BLHtoxyh(surveyInfo.Position.Latitude, surveyInfo.Position.Longitude, surveyInfo.Position.Heigh, ref lat, ref lon, ref alt);
 
             // Water level is taken as the projected height, and bottom elevation is that minus
             // HighDepth; for example alt 12.5 with HighDepth 8.2 gives 4.3.
@@ -122,16 +122,16 @@ namespace SingleSurvey.Controls
                 switch (bs.Name)
                 {
                     case AllInfo.B:
-                        SelectedInfo[bs.Number].Value = surveyInfo.GpsFlag.Latitude;
+                        SelectedInfo[bs.Number].Value = surveyInfo.Position.Latitude;
                         // The boolean selects latitude formatting here and longitude formatting
                         // for L.
-                        SelectedInfo[bs.Number].ViewValue = surveyInfo.GpsFlag.Latitude.ToString(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true);
+                        SelectedInfo[bs.Number].ViewValue = surveyInfo.Position.Latitude.ToString(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true);
                         dataGridView1.Rows[bs.Number].Cells[1].Value = bs.ViewValue;
                         break;
 
                     case AllInfo.L:
-                        SelectedInfo[bs.Number].Value = surveyInfo.GpsFlag.Longitude;
-                        SelectedInfo[bs.Number].ViewValue = surveyInfo.GpsFlag.Longitude.ToString(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false);
+                        SelectedInfo[bs.Number].Value = surveyInfo.Position.Longitude;
+                        SelectedInfo[bs.Number].ViewValue = surveyInfo.Position.Longitude.ToString(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false);
                         dataGridView1.Rows[bs.Number].Cells[1].Value = bs.ViewValue;
                         break;
 
@@ -150,10 +150,10 @@ namespace SingleSurvey.Controls
                         break;
 
                     case AllInfo.StarNum:
-                        SelectedInfo[bs.Number].Value = surveyInfo.GpsFlag.StarNum;
+                        SelectedInfo[bs.Number].Value = surveyInfo.Position.StarNum;
                         // A satellite count of zero is shown as "N/A", while Value still stores 0.
-                        if (surveyInfo.GpsFlag.StarNum != 0)
-                            SelectedInfo[bs.Number].ViewValue = surveyInfo.GpsFlag.StarNum.ToString();
+                        if (surveyInfo.Position.StarNum != 0)
+                            SelectedInfo[bs.Number].ViewValue = surveyInfo.Position.StarNum.ToString();
                         else
                             SelectedInfo[bs.Number].ViewValue = "N/A";
                         dataGridView1.Rows[bs.Number].Cells[1].Value = bs.ViewValue;
@@ -163,32 +163,32 @@ namespace SingleSurvey.Controls
                         // Status rows keep Value at 0.0; only the quality text carries the
                         // information.
                         SelectedInfo[bs.Number].Value = 0.0;
-                        SelectedInfo[bs.Number].ViewValue = ConvertTypeToString(surveyInfo.GpsFlag.Quality);
+                        SelectedInfo[bs.Number].ViewValue = ConvertTypeToString(surveyInfo.Position.Quality);
                         dataGridView1.Rows[bs.Number].Cells[1].Value = bs.ViewValue;
                         break;
 
                     case AllInfo.Time:
                         // Time only updates the displayed text; Value keeps whatever was stored
                         // earlier, which is 0.0 after a stale period.
-                        SelectedInfo[bs.Number].ViewValue = surveyInfo.GpsFlag.Time.ToString();
+                        SelectedInfo[bs.Number].ViewValue = surveyInfo.Position.Time.ToString();
                         dataGridView1.Rows[bs.Number].Cells[1].Value = bs.ViewValue;
                         break;
 
                     case AllInfo.Speed:
-                        SelectedInfo[bs.Number].Value = surveyInfo.GpsFlag.Speed;
-                        SelectedInfo[bs.Number].ViewValue = surveyInfo.GpsFlag.Speed.ToString(HiMaxSys.CurrentDisplayConfig.DisplayUnits.SpeedUnit);
+                        SelectedInfo[bs.Number].Value = surveyInfo.Position.Speed;
+                        SelectedInfo[bs.Number].ViewValue = surveyInfo.Position.Speed.ToString(HiMaxSys.CurrentDisplayConfig.DisplayUnits.SpeedUnit);
                         dataGridView1.Rows[bs.Number].Cells[1].Value = bs.ViewValue;
                         break;
 
                     case AllInfo.H:
-                        SelectedInfo[bs.Number].Value = surveyInfo.GpsFlag.Heigh;
-                        SelectedInfo[bs.Number].ViewValue = surveyInfo.GpsFlag.Heigh.ToString(HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
+                        SelectedInfo[bs.Number].Value = surveyInfo.Position.Heigh;
+                        SelectedInfo[bs.Number].ViewValue = surveyInfo.Position.Heigh.ToString(HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
                         dataGridView1.Rows[bs.Number].Cells[1].Value = bs.ViewValue;
                         break;
 
                     case AllInfo.PDOP:
-                        SelectedInfo[bs.Number].Value = surveyInfo.GpsFlag.PDOP;
-                        SelectedInfo[bs.Number].ViewValue = surveyInfo.GpsFlag.PDOP.ToString("0.000");
+                        SelectedInfo[bs.Number].Value = surveyInfo.Position.PDOP;
+                        SelectedInfo[bs.Number].ViewValue = surveyInfo.Position.PDOP.ToString("0.000");
                         dataGridView1.Rows[bs.Number].Cells[1].Value = bs.ViewValue;
                         break;
 
@@ -211,8 +211,8 @@ namespace SingleSurvey.Controls
                         break;
 
                     case AllInfo.LOG:
-                        SelectedInfo[bs.Number].Value = surveyInfo.GpsFlag.LOG;
-                        SelectedInfo[bs.Number].ViewValue = surveyInfo.GpsFlag.LOG.ToString("0.000");
+                        SelectedInfo[bs.Number].Value = surveyInfo.Position.LOG;
+                        SelectedInfo[bs.Number].ViewValue = surveyInfo.Position.LOG.ToString("0.000");
                         dataGridView1.Rows[bs.Number].Cells[1].Value = bs.ViewValue;
                         break;
                 }

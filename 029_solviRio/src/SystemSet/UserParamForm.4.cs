@@ -52,46 +52,46 @@ namespace solviRio.SystemSet
 		private void GetValue(string section)
 		{
 			LastConfig lastConfig = new LastConfig(System.IO.Directory.GetCurrentDirectory() + "solviRioConfig.ini");
-			this.iflowSendCMD.Code = lastConfig.ReadValue(null, section, "Code");
-			this.iflowSendCMD.MaxPDOP = lastConfig.ReadValue(null, section, "Max_PDOP");
-			this.iflowSendCMD.Mode = lastConfig.ReadValue(null, section, "Mode");
-			this.iflowSendCMD.CodeEpochInterval = lastConfig.ReadValue(null, section, "Code_Epoch_Interval");
-			this.iflowSendCMD.Residual_Rtk = lastConfig.ReadValue(null, section, "Residual_Rtk");
-			this.iflowSendCMD.Interval = lastConfig.ReadValue(null, section, "Interval");
-			this.iflowSendCMD.PositionEpochInterval = lastConfig.ReadValue(null, section, "Position_Epoch_Interval");
-			this.iflowSendCMD.Residual_Network = lastConfig.ReadValue(null, section, "Residual_Network");
-			this.iflowSendCMD.Sensitivity = lastConfig.ReadValue(null, section, "Sensitivity");
-			this.iflowSendCMD.BubbleType = lastConfig.ReadValue(null, section, "BubbleType");
-			this.iflowSendCMD.MaxAccuracy = lastConfig.ReadValue(null, section, "Max_Accuracy");
-			this.iflowSendCMD.MinEffecSats = lastConfig.ReadValue(null, section, "Min_Effec_Sats");
-			this.iflowSendCMD.ReceiverElevationCutoffAngle = lastConfig.ReadValue(null, section, "Reciever_Elevation_CutOff_Angle");
-			this.iflowSendCMD.MaxMinEffecSats = lastConfig.ReadValue(null, section, "Max_Min_Effec_Sats");
-			this.iflowSendCMD.GrossErrorDetection = lastConfig.ReadValue(null, section, "Gross_Error_Detection");
-			this.iflowSendCMD.BubbleSensitiveArea = lastConfig.ReadValue(null, section, "BubbleSensitiveArea");
-			this.iflowSendCMD.MinGrossErrDetSats = lastConfig.ReadValue(null, section, "Min_Gross_Err_Det_Sats");
-			this.iflowSendCMD.EpochInterval = lastConfig.ReadValue(null, section, "Epoch_Interval");
-			this.iflowSendCMD.Min_Ele_Sats = lastConfig.ReadValue(null, section, "Min_Ele_Sats");
-			this.iflowSendCMD.DifferentialDataPort = lastConfig.ReadValue(null, section, "Differential_Data_Port");
-			this.iflowSendCMD.PDOP_Switch = lastConfig.ReadValue(null, section, "PDOP_Switch");
-			this.iflowSendCMD.MaxSdne = lastConfig.ReadValue(null, section, "MaxSDNE");
-			this.iflowSendCMD.MaxSdne1 = lastConfig.ReadValue(null, section, "MaxSDNE1");
-			this.iflowSendCMD.MaxSdne2 = lastConfig.ReadValue(null, section, "MaxSDNE2");
-			this.iflowSendCMD.MaxSdne3 = lastConfig.ReadValue(null, section, "MaxSDNE3");
-			this.iflowSendCMD.LevelTypeBB = lastConfig.ReadValue(null, section, "LevelTypeBB");
-			this.iflowSendCMD.Velocity = lastConfig.ReadValue(null, section, "Velocity");
+			this.iflowSendCMD.Code = lastConfig.LoadLastPara(null, section, "Code");
+			this.iflowSendCMD.MaxPDOP = lastConfig.LoadLastPara(null, section, "Max_PDOP");
+			this.iflowSendCMD.Mode = lastConfig.LoadLastPara(null, section, "Mode");
+			this.iflowSendCMD.CodeEpochInterval = lastConfig.LoadLastPara(null, section, "Code_Epoch_Interval");
+			this.iflowSendCMD.Residual_Rtk = lastConfig.LoadLastPara(null, section, "Residual_Rtk");
+			this.iflowSendCMD.Interval = lastConfig.LoadLastPara(null, section, "Interval");
+			this.iflowSendCMD.PositionEpochInterval = lastConfig.LoadLastPara(null, section, "Position_Epoch_Interval");
+			this.iflowSendCMD.Residual_Network = lastConfig.LoadLastPara(null, section, "Residual_Network");
+			this.iflowSendCMD.Sensitivity = lastConfig.LoadLastPara(null, section, "Sensitivity");
+			this.iflowSendCMD.BubbleType = lastConfig.LoadLastPara(null, section, "BubbleType");
+			this.iflowSendCMD.MaxAccuracy = lastConfig.LoadLastPara(null, section, "Max_Accuracy");
+			this.iflowSendCMD.MinEffecSats = lastConfig.LoadLastPara(null, section, "Min_Effec_Sats");
+			this.iflowSendCMD.ReceiverElevationCutoffAngle = lastConfig.LoadLastPara(null, section, "Reciever_Elevation_CutOff_Angle");
+			this.iflowSendCMD.MaxMinEffecSats = lastConfig.LoadLastPara(null, section, "Max_Min_Effec_Sats");
+			this.iflowSendCMD.GrossErrorDetection = lastConfig.LoadLastPara(null, section, "Gross_Error_Detection");
+			this.iflowSendCMD.BubbleSensitiveArea = lastConfig.LoadLastPara(null, section, "BubbleSensitiveArea");
+			this.iflowSendCMD.MinGrossErrDetSats = lastConfig.LoadLastPara(null, section, "Min_Gross_Err_Det_Sats");
+			this.iflowSendCMD.EpochInterval = lastConfig.LoadLastPara(null, section, "Epoch_Interval");
+			this.iflowSendCMD.Min_Ele_Sats = lastConfig.LoadLastPara(null, section, "Min_Ele_Sats");
+			this.iflowSendCMD.DifferentialDataPort = lastConfig.LoadLastPara(null, section, "Differential_Data_Port");
+			this.iflowSendCMD.PDOP_Switch = lastConfig.LoadLastPara(null, section, "PDOP_Switch");
+			this.iflowSendCMD.MaxSdne = lastConfig.LoadLastPara(null, section, "MaxSDNE");
+			this.iflowSendCMD.MaxSdne1 = lastConfig.LoadLastPara(null, section, "MaxSDNE1");
+			this.iflowSendCMD.MaxSdne2 = lastConfig.LoadLastPara(null, section, "MaxSDNE2");
+			this.iflowSendCMD.MaxSdne3 = lastConfig.LoadLastPara(null, section, "MaxSDNE3");
+			this.iflowSendCMD.LevelTypeBB = lastConfig.LoadLastPara(null, section, "LevelTypeBB");
+			this.iflowSendCMD.Velocity = lastConfig.LoadLastPara(null, section, "Velocity");
 			// Only Velocity and SatDataWriteInterval fall back to an empty string when ReadValue
 			// returns null; every other key keeps whatever ReadValue returns.
 			if (this.iflowSendCMD.Velocity == null)
 			{
 				this.iflowSendCMD.Velocity = "";
 			}
-			this.iflowSendCMD.SatDataWriteInterval = lastConfig.ReadValue(null, section, "SatDataWriteInterval");
+			this.iflowSendCMD.SatDataWriteInterval = lastConfig.LoadLastPara(null, section, "SatDataWriteInterval");
 			if (this.iflowSendCMD.SatDataWriteInterval == null)
 			{
 				this.iflowSendCMD.SatDataWriteInterval = "";
 			}
 			// LevelType is kept on the form itself rather than on the command object.
-			this.LevelType = (string)lastConfig.ReadValue(null, section, "LevelType");
+			this.LevelType = (string)lastConfig.LoadLastPara(null, section, "LevelType");
 		}
 	}
 }

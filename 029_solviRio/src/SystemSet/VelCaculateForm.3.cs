@@ -22,9 +22,9 @@ namespace solviRio.SystemSet
 			}
 			string strFileName = Application.StartupPath + "\\Config\\VelParam.dat";
 			LastConfig lastConfig = new LastConfig(strFileName);
-			lastConfig.SetParameter("Commands", "Command", iHFlowSys.Command.Method.ToString());
-			lastConfig.SetParameter("Commands", "GetMethod", iHFlowSys.Command.Coeff.ToString());
-			lastConfig.SetParameter("Commands", "Cell", iHFlowSys.Command.Cell.ToString());
+			lastConfig.INIWriteValue("Commands", "Command", iHFlowSys.Command.Method.ToString());
+			lastConfig.INIWriteValue("Commands", "GetMethod", iHFlowSys.Command.Coeff.ToString());
+			lastConfig.INIWriteValue("Commands", "Cell", iHFlowSys.Command.Cell.ToString());
 		}
 
 		public void GetParam()
