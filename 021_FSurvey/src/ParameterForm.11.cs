@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Windows.Forms;
 using FCollector.DataStruct;
 using FCollector.Functions;
 
@@ -106,5 +107,102 @@ namespace FSurvey
         internal static double ConvertDistance(double value, LengthUnit unit) => ToLengthUnit(value, unit);
         internal static VelocityUnit BoatSpeedUnit(object units) => GetVelocityUnit(units);
         internal static double ConvertBoatSpeed(double value, VelocityUnit unit) => ToVelocityUnit(value, unit);
+        bool loaded;
+        /// <summary>Reads the saved display configuration the first time the form loads.</summary>
+        void loadOnce()
+        {
+            if (loaded) return;
+            loaded = true;
+            IFlowSys.CurrentDispalyConfig?.LoadParam();
+        }
+
+        /// <summary>One row per selected parameter, in SelectedInfo's order, so infoList[i] shows SelectedInfo[i].</summary>
+        void DataSet()
+        {
+            foreach (BaseStruct item in SelectedInfo)
+            {
+                InfoDataStruct info = new InfoDataStruct(item.Text, item.ViewValue ?? "");
+                infoViewer1.AddData(info);
+                infoList.Add(info);
+            }
+        }
+
+        void OnShowSurfaceInvoked(object sender, EventArgs e) => RefrashPramsInfos();
+        void OnHideSurfaceInvoked(object sender, EventArgs e) => RefrashPramsInfos();
+
+        /// <summary>Unit change: the rows are rebuilt so their labels follow the new units.</summary>
+        void Updatewight(object sender, EventArgs e)
+        {
+            if (surveyLine != null) RefrashPramsInfos();
+        }
+
+        /// <summary>Puts the configure item on the viewer's context menu.</summary>
+        static void ConfigToolsMenu(ContextMenuStrip menu, ToolStripItem item) => menu.Items.Add(item);
+        /// <summary>Shows the toolbar on the form.</summary>
+        static void RegisterMenu(Control owner, ToolStrip strip) => owner.Controls.Add(strip);
+    }
+
+    /// <summary>
+    /// Names of the selectable parameters as SelectedInfo holds them (AllParams names), for the
+    /// display-status switch of RefrashPramsInfos.
+    /// </summary>
+    internal static class ParameterString
+    {
+        public const string OrigPingNum = nameof(AllParams.AllParams_PingCollectNum);
+        public const string PingNum = nameof(AllParams.AllParams_PingNum1);
+        public const string ValidPing = nameof(AllParams.AllParams_EffectivePing);
+        public const string BadPing = nameof(AllParams.AllParams_BadPing);
+        public const string ValidCell = nameof(AllParams.AllParams_ValidaCell);
+        public const string CurTime = nameof(AllParams.AllParams_CurTime);
+        public const string Time = nameof(AllParams.AllParams_SectionTime);
+        public const string StartTime = nameof(AllParams.AllParams_StartTime);
+        public const string HmeanStatus = nameof(AllParams.AllParams_WaterDepth1);
+        public const string VerticalDepth = nameof(AllParams.AllParams_VerticalDepth);
+        public const string QTT = nameof(AllParams.AllParams_TotalQ1);
+        public const string QT = nameof(AllParams.AllParams_TopQ1);
+        public const string QR = nameof(AllParams.AllParams_qReal);
+        public const string QB = nameof(AllParams.AllParams_BottomQ);
+        public const string QS = nameof(AllParams.AllParams_LeftQ1);
+        public const string QE = nameof(AllParams.AllParams_RightQ1);
+        public const string CurVel = nameof(AllParams.AllParams_CurWaterVel);
+        public const string CurDir = nameof(AllParams.AllParams_CurWaterDir);
+        public const string Vb = nameof(AllParams.AllParams_CurBoatVel);
+        public const string DirVboat = nameof(AllParams.AllParams_CurBoatDir);
+        public const string Distrack = nameof(AllParams.AllParams_PathLength1);
+        public const string Disline = nameof(AllParams.AllParams_LineDis);
+        public const string Drtrack = nameof(AllParams.AllParams_Drtrack);
+        public const string Longitude = nameof(AllParams.AllParams_Longitude1);
+        public const string Latitude = nameof(AllParams.AllParams_Latitude1);
+        public const string Heading = nameof(AllParams.AllParams_Head);
+        public const string Pitch = nameof(AllParams.AllParams_Pitch);
+        public const string Roll = nameof(AllParams.AllParams_Roll);
+        public const string Temperature = nameof(AllParams.AllParams_Temperature);
+        public const string Dadcp = nameof(AllParams.AllParams_Dadcp);
+        public const string Blank = nameof(AllParams.AllParams_Blank);
+        public const string BinsNum = nameof(AllParams.AllParams_BinsNum);
+        public const string CellSize = nameof(AllParams.AllParams_CellSize);
+        public const string FuzzySpeed = nameof(AllParams.AllParams_FuzzySpeed);
+        public const string ImpulseNumToWater = nameof(AllParams.AllParams_ImpulseNumToWater);
+        public const string ImpulseNumToEarth = nameof(AllParams.AllParams_ImpulseNumToEarth);
+        public const string PingNumOfFifthBeam = nameof(AllParams.AllParams_PingNumOfFifthBeam);
+        public const string PingSurface = nameof(AllParams.AllParams_PingSurface);
+        public const string TimeBetPings = nameof(AllParams.AllParams_TimeBetPings);
+        public const string GroupBytes = nameof(AllParams.AllParams_MiddleGroupBytes);
+        public const string WidthSectionTotal = nameof(AllParams.AllParams_MiddleWide);
+        public const string SumArea = nameof(AllParams.AllParams_MiddleSumArea);
+        public const string QP = nameof(AllParams.AllParams_MiddleQPerS);
+        public const string StartDis = nameof(AllParams.AllParams_BankLeftDistance);
+        public const string StartVel = nameof(AllParams.AllParams_BankLeftVelocity);
+        public const string StartDepth = nameof(AllParams.AllParams_BankLeftDepth);
+        public const string StartArea = nameof(AllParams.AllParams_BankLeftArea);
+        public const string EndDis = nameof(AllParams.AllParams_BankRightDistance);
+        public const string EndVel = nameof(AllParams.AllParams_BankRightVelocity);
+        public const string EndDepth = nameof(AllParams.AllParams_BankRightDepth);
+        public const string EndArea = nameof(AllParams.AllParams_BankRightArea);
+        public const string DeviceModel = nameof(AllParams.AllParams_Model);
+        public const string DeviceSerialNum = nameof(AllParams.AllParams_DeviceSerialNum);
+        public const string Voltage = nameof(AllParams.AllParams_Voltage);
+        public const string SurfaceBinsNum = nameof(AllParams.AllParams_MiddleSurfaceBinsNum);
+        public const string SurfaceCellSize = nameof(AllParams.AllParams_MiddleSurfaceCellSize);
     }
 }

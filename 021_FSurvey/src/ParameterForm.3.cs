@@ -54,14 +54,14 @@ namespace FSurvey
 
                 // This applies the current flow state at once instead of waiting for the next
                 // change.
-                SurveyLine_OnCurIflowInfoChange(surveyLine, surveyLine.GetCurIflowInfo());
+                SurveyLine_OnCurIflowInfoChange(surveyLine, surveyLine.CurIflowInfo);
             }
 
             if (infoList.Count > 0)
             {
                 for (var i = 0; i < infoList.Count; i++)
                 {
-                    infoList[i].SetValue(CollectorAPI.spObject.m_workPara, "");
+                    infoList[i].Value = "";
                 }
                 infoViewer1.RefreshData();
             }

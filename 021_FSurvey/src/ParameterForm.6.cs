@@ -22,13 +22,13 @@ namespace FSurvey
             // The viewer rows and infoList are both emptied before DataSet runs, so the rebuild
             // starts from nothing and no rows or entries from the previous selection are left
             // over.
-            infoViewer1.Rows.Clear();
+            infoViewer1.Items.Clear();
             infoList.Clear();
             DataSet();
             // The reset must come before the loop. If it ran after, every flag set below would be
             // cleared again; if it were left out, parameters that are no longer selected would
             // stay visible.
-            IFlowSys.CurrentDispalyConfig.ResetShowStatus();
+            IFlowSys.CurrentDispalyConfig.ParamStatusReset();
 
             // An empty SelectedInfo skips the loop, so after the reset no parameter is marked
             // visible and that empty choice is what gets saved.
@@ -203,7 +203,7 @@ namespace FSurvey
                     // Text is replaced by GetVoltageText every time the display is rebuilt.
                     case ParameterString.Voltage:
                         IFlowSys.CurrentDispalyConfig.VoltageStatus.isShow = true;
-                        SelectedInfo[i].Text = GetVoltageText();
+                        SelectedInfo[i].Text = (string)GetVoltageText();
                         break;
                     case ParameterString.PingNum:
                         IFlowSys.CurrentDispalyConfig.PingNumStatus.isShow = true;
@@ -227,10 +227,10 @@ namespace FSurvey
 
             // Saving comes after the loop so that the stored configuration holds the final set of
             // visible flags, not the intermediate state left by the reset.
-            IFlowSys.CurrentDispalyConfig.Save();
+            IFlowSys.CurrentDispalyConfig.SaveParam();
             // The refresh runs after the save and re-feeds the line's current flow info, so the
             // cleared viewer is refilled under the new visibility flags.
-            SurveyLine_OnCurIflowInfoChange(surveyLine, surveyLine.CurFlowInfo);
+            SurveyLine_OnCurIflowInfoChange(surveyLine, surveyLine.CurIflowInfo);
         }
     }
 }

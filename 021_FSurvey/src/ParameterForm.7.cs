@@ -16,7 +16,7 @@ namespace FSurvey
         /// </summary>
         void ParameterForm_Load(object sender, System.EventArgs e)
         {
-            for (int i = 0; i < this.infoViewer1.Count; i++)
+            for (int i = 0; i < this.infoViewer1.Items.Count; i++)
             {
                 // Every entry is switched to plain text display before loadOnce runs.
                 this.infoViewer1.SetStatus(i, FCollector.DataStruct.EndViewType.Text);

@@ -30,6 +30,12 @@ namespace FSurvey
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ParameterForm));
             SuspendLayout();
+            toolStrip1 = new System.Windows.Forms.ToolStrip();
+            tsbConfigure = new System.Windows.Forms.ToolStripButton { Name = "tsbConfigure", Text = "Configure" };
+            tsmiConfig = new System.Windows.Forms.ToolStripMenuItem { Name = "tsmiConfig", Text = "Configure" };
+            toolStrip1.Items.Add(tsbConfigure);
+            tsbConfigure.Click += tsbConfigure_Click;
+            tsmiConfig.Click += tsmiConfig_Click;
             // 
             // infoViewer1
             // 

@@ -52,7 +52,7 @@ namespace FSurvey
                 surveyLine.OnCurIflowInfoChange += new Action<object, iFlowInfo>(SurveyLine_OnCurIflowInfoChange);
                 // Raise the handler once by hand so the form shows the new line's current flow
                 // step at once, without waiting for the next change event.
-                SurveyLine_OnCurIflowInfoChange(surveyLine, surveyLine.CurIFlowInfo);
+                SurveyLine_OnCurIflowInfoChange(surveyLine, surveyLine.CurIflowInfo);
             }
         }
         bool showSurface;

@@ -85,7 +85,7 @@ namespace FlowSurvey
         /// </summary>
         private void GetLastLanguageSetting(String config)
         {
-            string code = (string)new LastConfig(Application.StartupPath + @"\ConfigTemp" + config).LoadLastPara(null, @"\GetLastSetting.ini", @"Language");
+            string code = (string)new LastConfig(Application.StartupPath + @"\ConfigTemp" + config + @"\GetLastSetting.ini").LoadLastPara(null, @"LastPara", @"Language");
             if (code == "简体中文")
             {
                 FCollector.DataStruct.IFlowSys.CurrentLanguage = iFlowLanguage.ChineseSimplified;
@@ -109,7 +109,7 @@ namespace FlowSurvey
         /// </summary>
         private void GetLastSoftwareSetting(String config)
         {
-            string code = (string)new LastConfig(Application.StartupPath + @"\ConfigTemp" + config).LoadLastPara(null, @"\GetLastSetting.ini", @"TaskSoftware");
+            string code = (string)new LastConfig(Application.StartupPath + @"\ConfigTemp" + config + @"\GetLastSetting.ini").LoadLastPara(null, @"LastPara", @"TaskSoftware");
             if (code == "Hi-FlowLabSurvey")
             {
                 GetLastLanguageSetting(null);

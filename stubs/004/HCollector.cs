@@ -11,7 +11,7 @@ using Collector;
 
 namespace HCollector.DataSturct
 {
-    public enum SpeedUnits { MS, KMH, KN }
+    public enum SpeedUnits { MS, KMH, KN, MilesPerHours, KmPerHour = KMH, Kn = KN }
 
     public enum DistanceUnits { Meter, KM, NM }
 

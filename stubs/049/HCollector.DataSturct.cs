@@ -93,7 +93,8 @@ namespace HCollector.DataSturct
             Simulation = 8,
             PPP_FLOAT = 9,
             PPP_Fixed = 10,
-            None = Invalid, Single = Autonomous, DGps = Differential, Rtk_Fixed = Fixed, Rtk_Float = Float
+            None = Invalid, Single = Autonomous, DGps = Differential, Rtk_Fixed = Fixed, Rtk_Float = Float,
+            NoPosition = Invalid, NoPositioning = Invalid, OnlyGps = Autonomous, DDGPS = Differential, FIXED = Fixed, FLOAT = Float, DR = Estimated
         }
     }
 

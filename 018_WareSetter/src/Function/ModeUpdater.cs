@@ -120,5 +120,15 @@ namespace WareSetter.Function
             return key;
         }
 
+        /// <summary>
+        /// 生成开发者密钥文件
+        /// The developer key stays in force: no key is made here, nothing is written and the
+        /// answer is false (no key file).
+        /// </summary>
+        public static bool CreateDeveloperKeyFile(string filePath)
+        {
+            return false;
+        }
+
     }
 }

@@ -42,6 +42,10 @@ namespace FCollector.DataStruct
             IntPtr paraSet, IntPtr sysPara, IntPtr origPara, IntPtr basePara, IntPtr waterPara, IntPtr boatPara,
             IntPtr flowPara, float[] ratioArea, float[] z, IntPtr optPara)
         {
+            // The result blocks are allocated by the program (IFlowSys.*Paraptr); without them
+            // there is nothing to write to.
+            if (basePara == IntPtr.Zero || waterPara == IntPtr.Zero || boatPara == IntPtr.Zero || flowPara == IntPtr.Zero)
+                return;
             ParaSet para = (ParaSet)Marshal.PtrToStructure(paraSet, typeof(ParaSet));
             SysPara sys = (SysPara)Marshal.PtrToStructure(sysPara, typeof(SysPara));
             OrigPara orig = (OrigPara)Marshal.PtrToStructure(origPara, typeof(OrigPara));
