@@ -22,11 +22,11 @@ namespace Survey
             // registered with the viewer.
             if (measureLayer != null)
             {
-                chartLayersViewer.DeleteLayer(measureLayer);
+                chartLayersViewer.RemoveLayer(measureLayer);
                 measureLayer.Dispose();
                 measureLayer = null;
             }
-            measureLayer = (ChartLayer)chartLayersViewer.CreateLayer();
+            measureLayer = (ChartLayer)chartLayersViewer.CreateCompatibleLayer();
             measureLayer.RedrawEvent += new EventHandler(measureLayer_RedrawEvent);
             // The layer's Tag holds a list of point lists. The path being picked is always element
             // 0 and is empty after init.
@@ -40,13 +40,13 @@ namespace Survey
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void toolStripButtonRuler_Click(object sender, EventArgs e)
         {
-            chartLayersViewer.Operation = Operation.Measure;
+            chartLayersViewer.CurrentOperation = Operation.Measure;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void MeasureLayer_Dispose()
         {
-            chartLayersViewer.DeleteLayer(measureLayer);
+            chartLayersViewer.RemoveLayer(measureLayer);
             measureLayer.Dispose();
             measureLayer = null;
             chartLayersViewer.CurrentLayer.Clear();
@@ -113,8 +113,8 @@ namespace Survey
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected double Azimuth(double B1, double L1, double B2, double L2)
         {
-            PointXY pt1 = chartLayersViewer.ScreenInstance.GetGaussLocalCoord(B1, L1);
-            PointXY pt2 = chartLayersViewer.ScreenInstance.GetGaussLocalCoord(B2, L2);
+            PointXY pt1 = chartLayersViewer.CoordinateLayer.CoordToGrid(B1, L1);
+            PointXY pt2 = chartLayersViewer.CoordinateLayer.CoordToGrid(B2, L2);
             double dbDiffN = pt2.dNorth - pt1.dNorth;
             double dbDiffE = pt2.dEast - pt1.dEast;
             double dDist = Math.Sqrt(dbDiffN * dbDiffN + dbDiffE * dbDiffE);
@@ -166,8 +166,8 @@ namespace Survey
             if (measureList.Count <= 1)
                 return;
 
-            Point center = chartLayersViewer.CenterPoint;
-            Point pt = chartLayersViewer.ScreenInstance.COJToS(measureList[0][measureList[0].Count - 1]);
+            Point center = chartLayersViewer.ClientCenter;
+            Point pt = chartLayersViewer.CoordinateLayer.CoordToScreen(measureList[0][measureList[0].Count - 1]);
             string distStr = "总长度: " + Units.ToFormatDistance(Distan, HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
             int hFont = GDI.CreateFont(18, 0, 0, 0, 400, 0, 0, 0, 1, 0, 0, 0, 32, "");
             int hBrush = GDI.CreateSolidBrush(GDI.RGB(255, 255, 225));
@@ -222,8 +222,8 @@ namespace Survey
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DrawMeasureElement(IntPtr hdc, PointXY start)
         {
-            Point pt1 = chartLayersViewer.ScreenInstance.COJToS(start);
-            Point center = chartLayersViewer.CenterPoint;
+            Point pt1 = chartLayersViewer.CoordinateLayer.CoordToScreen(start);
+            Point center = chartLayersViewer.ClientCenter;
             int hPen = GDI.CreatePen(0, 2, GDI.RGB(255, 0, 0));
             int hOldpen = GDI.SelectObject(hdc, hPen);
             // Stock object 0 is the white brush, so the point marker is a filled circle.

@@ -23,9 +23,9 @@ namespace Survey
     #region Measure
     private void DrawMeasureElement(IntPtr hdc, PointXY start, PointXY end)
     {
-      Point point2 = chartLayersViewer.getCenterPoint();
-      Point point4 = chartLayersViewer.getChartLayer().getPoint(start);
-      Point point1 = chartLayersViewer.getChartLayer().getPoint(end);
+      Point point2 = chartLayersViewer.ClientCenter;
+      Point point4 = chartLayersViewer.CoordinateLayer.CoordToScreen(start);
+      Point point1 = chartLayersViewer.CoordinateLayer.CoordToScreen(end);
       // Screen pixel length of the segment, used as the radius of the range circle. Truncated to
       // int, so a sub-pixel segment gives radius 0.
       int num = (int)Math.Sqrt((point4.X - point1.X) * (point4.X - point1.X) + (point4.Y - point1.Y) * (point4.Y - point1.Y));
@@ -44,7 +44,7 @@ namespace Survey
       GDI.SelectObject(hdc, ptr7);
       GDI.DeleteObject(hObject);
       //光标图层上绘制以起点为圆心的范围圈
-      if (hdc == ((ChartLayer)chartLayersViewer.Tag).getDC())
+      if (hdc == ((ChartLayer)chartLayersViewer.CursorLayer).getDC())
       {
         hObject = GDI.CreatePen(2, 1, ColorTranslator.ToWin32(Color.FromArgb(0xff, 0, 0)));
         ptr7 = GDI.SelectObject(hdc, hObject);
@@ -152,14 +152,14 @@ namespace Survey
       // rubber-band segment from the last point.
       if (list.Count > 0)
       {
-        ((ChartLayer)chartLayersViewer.Tag).Tag = pos;
-        chartLayersViewer.ReDraw();
+        ((ChartLayer)chartLayersViewer.CursorLayer).Tag = pos;
+        chartLayersViewer.Invalidate();
       }
     }
 
     protected void MeasureLayer_CursorRedraw()
     {
-      ChartLayer cursorLayer = (ChartLayer)this.chartLayersViewer.Tag;
+      ChartLayer cursorLayer = (ChartLayer)this.chartLayersViewer.CursorLayer;
       List<List<PointXY>> tag = (List<List<PointXY>>)this.measureLayer.Tag;
       List<PointXY> list = tag[tag.Count - 1];
       // Tag stays null until the first mouse move, so nothing is drawn before that.
@@ -184,8 +184,8 @@ namespace Survey
       list = tag[tag.Count - 1];
       if (list.Count > 0)
       {
-        Point point = chartLayersViewer.getChartLayer().getPoint(list[list.Count - 1]);//上一个点的屏幕坐标
-        Point point2 = chartLayersViewer.getChartLayer().getPoint(pos);//本次点击点的屏幕坐标
+        Point point = chartLayersViewer.CoordinateLayer.CoordToScreen(list[list.Count - 1]);//上一个点的屏幕坐标
+        Point point2 = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);//本次点击点的屏幕坐标
         // A click landing on the same screen pixel as the last point is ignored, so no zero-length
         // segment or duplicate point is added.
         if (point == point2)
@@ -219,7 +219,7 @@ namespace Survey
         tag[tag.Count - 1] = new List<PointXY>();
       }
       measureLayer.ReDraw();
-      ((ChartLayer)chartLayersViewer.Tag).ReDraw();
+      ((ChartLayer)chartLayersViewer.CursorLayer).ReDraw();
       chartLayersViewer.Refresh();
     }
 
@@ -237,10 +237,10 @@ namespace Survey
 
     protected void PlanLineLayerInit()
     {
-      this.planLineLayer = new PLineLayer(chartLayersViewer.getDC(), (CoordinateLayer)chartLayersViewer.getChartLayer(), planLineLayerData, chartLayersViewer.getScales()[0] + 5);
-      this.planLineLayer.setVisible(true);
+      this.planLineLayer = new PLineLayer(chartLayersViewer.Handle, (CoordinateLayer)chartLayersViewer.CoordinateLayer, planLineLayerData, chartLayersViewer.MyChartLayerList[0].LayerID + 5);
+      this.planLineLayer.CanShow = true;
 
-      this.chartLayersViewer.Add(this.planLineLayer);
+      this.chartLayersViewer.AddLayer(this.planLineLayer);
     }
 
     /// <summary>线路设计按钮事件</summary>
@@ -257,15 +257,15 @@ namespace Survey
       // A new plan line starts only if the current tool form was closed.
       if (this.CloseCurrentToolForm())
       {
-        if (this.chartLayersViewer.getOperation() == Operation.L_LineClip)
+        if (this.chartLayersViewer.CurrentOperation == Operation.L_LineClip)
         {
-          this.chartLayersViewer.setOperation(Operation.None);
+          this.chartLayersViewer.CurrentOperation = Operation.None;
         }
 
         this.editBaseLine = new CommonBaseLine();
         this.editBaseLine.lineType = 1;//线路是直线形状
         // The default name gets the current count of plan lines as a suffix.
-        editBaseLine.lineName = editBaseLine.lineName + planLineLayer.getPLineLayerData().Count.ToString();
+        editBaseLine.lineName = editBaseLine.lineName + planLineLayer.PlanManager.BaseLinesCount.ToString();
 
         this.planDrawform = new CommonLineSetForm(editBaseLine);
         this.planDrawform.CreateNewLine = true;
@@ -288,7 +288,7 @@ namespace Survey
 
         // The viewer switches to line creation last, after the form and its handlers are wired, so
         // clicks are routed to it.
-        this.chartLayersViewer.setOperation(Operation.L_CreateCLine);
+        this.chartLayersViewer.CurrentOperation = Operation.L_CreateCLine;
       }
     }
     #endregion

@@ -26,22 +26,22 @@ namespace Survey
                 // A new line was never added to the manager, so only an existing one is removed.
                 if (!e.IsNewLine)
                 {
-                    planLineLayer.Manager.RemoveBaseLine(editBaseLine);
+                    planLineLayer.PlanManager.Remove(editBaseLine);
                 }
-                planLineLayer.Manager.CurrentBaseLine = null;
+                planLineLayer.PlanManager.CurrentBaseLine = null;
                 editBaseLine = null;
             }
             else //  保存线数据到XML文件中
             {
                 // The line raising the event is the sender, cast to BaseLine; a sender of any
                 // other type throws here.
-                planLineLayer.Manager.SavePlanLineToXmlFile((BaseLine)sender);
+                planLineLayer.PlanManager.Save();
                 // A new line is saved first and only then added, after which the manager's lines
                 // are initialised again.
                 if (e.IsNewLine)
                 {
-                    planLineLayer.Manager.AddBaseLine(editBaseLine);
-                    planLineLayer.Manager.InitBaseLine();
+                    planLineLayer.PlanManager.Add(editBaseLine);
+                    planLineLayer.PlanManager.ReIndex();
                 }
             }
 
@@ -52,13 +52,13 @@ namespace Survey
         // 关闭窗口
         protected void formContainer_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (chartLayersViewer.Action == Collector.Operation.SelectPoint
-                || chartLayersViewer.Action == Collector.Operation.DrawLine)
+            if (chartLayersViewer.CurrentOperation == Collector.Operation.SelectPoint
+                || chartLayersViewer.CurrentOperation == Collector.Operation.DrawLine)
             {
                 // Setting Null before Default makes the viewer see a change even when the action
                 // is already Default, so the chart tool is reset.
-                chartLayersViewer.Action = Collector.Operation.Null;
-                chartLayersViewer.Action = Collector.Operation.Default;
+                chartLayersViewer.CurrentOperation = Collector.Operation.Null;
+                chartLayersViewer.CurrentOperation = Collector.Operation.Default;
             }
         }
 
@@ -106,11 +106,11 @@ namespace Survey
         // 输入地形特征点
         private void drawPlanLineForm_LinePointsSelected(object sender, PointXY point)
         {
-            chartLayersViewer.TrackLayer.Refresh();
+            chartLayersViewer.CursorLayer.Refresh();
             // The track layer is refreshed first so earlier focus marks are cleared before the new
             // one is drawn.
-            IntPtr hdc = chartLayersViewer.TrackLayer.BeginPaint();
-            DrawFocusedPoint(hdc, chartLayersViewer.Transform.WorldCoordToLogicalCoord(point));
+            IntPtr hdc = chartLayersViewer.CursorLayer.BeginPaint();
+            DrawFocusedPoint(hdc, chartLayersViewer.CoordinateLayer.CoordToScreen(point));
             chartLayersViewer.Refresh();
         }
 
@@ -127,7 +127,7 @@ namespace Survey
             }
             // Closing the drawing window clears the drawn points and puts the viewer back to
             // browsing.
-            this.chartLayersViewer.Action = Operation.Browse;
+            this.chartLayersViewer.CurrentOperation = Operation.Browse;
             currentToolForm = null;
         }
 
@@ -146,8 +146,8 @@ namespace Survey
             ptlist.AddRange(points);
 
             lineDrawLayer.Refresh();
-            chartLayersViewer.TrackLayer.Tag = null;
-            chartLayersViewer.TrackLayer.Refresh();
+            chartLayersViewer.CursorLayer.Tag = null;
+            chartLayersViewer.CursorLayer.Refresh();
             chartLayersViewer.Refresh();
         }
 
@@ -156,13 +156,13 @@ namespace Survey
         {
             if (lineDrawLayer != null)
             {
-                chartLayersViewer.RemoveLayerAllTypeByType(lineDrawLayer);
+                chartLayersViewer.RemoveLayer(lineDrawLayer);
                 lineDrawLayer.Dispose();
                 lineDrawLayer = null;
             }
             // The earlier layer is removed and disposed first so only one drawing layer is in the
             // viewer.
-            lineDrawLayer = (ChartLayer)chartLayersViewer.GetCurrentEditableLayer();
+            lineDrawLayer = (ChartLayer)chartLayersViewer.CreateCompatibleLayer();
 
             //  添加重绘事件
             lineDrawLayer.RedrawEvent += new EventHandler(lineDrawLayer_RedrawEvent);
@@ -173,7 +173,7 @@ namespace Survey
             lineDrawLayer.Tag = ptlist;
             //  添加分界线/剖面线
             chartLayersViewer.AddLayer(lineDrawLayer);
-            chartLayersViewer.TrackLayer.Tag = null;
+            chartLayersViewer.CursorLayer.Tag = null;
         }
 
         protected void LineDrawLayer_Dispose()
@@ -186,11 +186,11 @@ namespace Survey
                 {
                     planDrawform.Dispose();
                 }
-                chartLayersViewer.RemoveLayerAllTypeByType(lineDrawLayer);
+                chartLayersViewer.RemoveLayer(lineDrawLayer);
                 lineDrawLayer.Dispose();
                 lineDrawLayer = null;
-                chartLayersViewer.TrackLayer.Clear();
-                chartLayersViewer.TrackLayer.Tag = null;
+                chartLayersViewer.CursorLayer.Clear();
+                chartLayersViewer.CursorLayer.Tag = null;
                 chartLayersViewer.Refresh();
             }
 
@@ -211,7 +211,7 @@ namespace Survey
             List<Point> Tparts = new List<Point>();
             foreach (PointXY point in ptlist)
             {
-                Tparts.Add(chartLayersViewer.Transform.WorldCoordToLogicalCoord(point));
+                Tparts.Add(chartLayersViewer.CoordinateLayer.CoordToScreen(point));
             }
 
             hdc = lineDrawLayer.BeginPaint();
@@ -224,7 +224,7 @@ namespace Survey
             hOldPen = SelectObject(hdc, hPen);
             // The line is cut to the clip box, which may split it into several parts, each drawn
             // on its own.
-            Point[][] parts = AreaClip.ClipPolyline(Tparts.ToArray(), chartLayersViewer.ClipBox);
+            Point[][] parts = AreaClip.ClipPolyline(Tparts.ToArray(), chartLayersViewer.ClientRectangle);
             for (int i = 0; i < parts.Length; i++)
             {
                 Point[] pt = parts[i];
@@ -238,7 +238,7 @@ namespace Survey
             {
                 // Only points inside the clip box get a 6-pixel dot, from (x-3, y-3) to (x+3,
                 // y+3).
-                if (!chartLayersViewer.ClipBox.Contains(p)) continue;
+                if (!chartLayersViewer.ClientRectangle.Contains(p)) continue;
 
                 Ellipse(hdc, p.X - 3, p.Y - 3, p.X + 3, p.Y + 3);
             }
@@ -255,8 +255,8 @@ namespace Survey
 
             // The cursor position is kept in the track layer's Tag for the next refresh; other
             // handlers set it to null to clear it.
-            chartLayersViewer.TrackLayer.Tag = pos;
-            chartLayersViewer.RefreshLayer();
+            chartLayersViewer.CursorLayer.Tag = pos;
+            chartLayersViewer.Invalidate();
         }
     }
 }

@@ -19,29 +19,29 @@ namespace Survey
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void LineDrawLayer_CursorRedraw()
         {
-            if (chartLayersViewer.ChartLayer.Tag != null)
+            if (chartLayersViewer.CursorLayer.Tag != null)
             {
-                chartLayersViewer.ChartLayer.UpdateMapPoint(false);//更新绘制方式为返回绘制
-                PointXY data = (PointXY)chartLayersViewer.ChartLayer.Tag;
-                IntPtr hdc = chartLayersViewer.ChartLayer.GetLayerhdc;
+                chartLayersViewer.CursorLayer.setRedraw(false);//更新绘制方式为返回绘制
+                PointXY data = (PointXY)chartLayersViewer.CursorLayer.Tag;
+                IntPtr hdc = chartLayersViewer.CursorLayer.LayerDC;
                 // The snapped point replaces the cursor position in data, so the dashed guide is
                 // drawn to the snapped vertex rather than the raw cursor. The label below,
                 // however, still reads the original Tag.
-                if (CanCatchPort && CatchPoint(chartLayersViewer.ChartLayer.GetPoint(data), ref data))
+                if (CanCatchPort && CatchPoint(chartLayersViewer.CoordinateLayer.CoordToScreen(data), ref data))
                 {
-                    DrawCatchPoint(hdc, chartLayersViewer.ChartLayer.GetPoint(data));
+                    DrawCatchPoint(hdc, chartLayersViewer.CoordinateLayer.CoordToScreen(data));
                 }
                 List<PointXY> points = (List<PointXY>)lineDrawLayer.Tag;
                 if (points.Count > 0)
                 {
-                    Point lastPoint = chartLayersViewer.ChartLayer.GetPoint(points[points.Count - 1]);
-                    Point cursorPoint = chartLayersViewer.ChartLayer.GetPoint(data);
+                    Point lastPoint = chartLayersViewer.CoordinateLayer.CoordToScreen(points[points.Count - 1]);
+                    Point cursorPoint = chartLayersViewer.CoordinateLayer.CoordToScreen(data);
                     int hotPen = WindowsAPI.GDI.CreatePen(WindowsAPI.PenStyle.Dash, 1, System.Drawing.ColorTranslator.ToWin32(Color.FromArgb(252, 127, 68)));
                     int oldPen = WindowsAPI.GDI.SelectObject(hdc, hotPen);
                     int oldMode = WindowsAPI.GDI.SetBkMode(hdc, 1);
                     // GetLines splits the segment against CanvasRect, so only the visible pieces
                     // are drawn and there may be none at all.
-                    Point[][] polyPoints = AreaClip.ClipPolyline(new Point[] { lastPoint, cursorPoint }, chartLayersViewer.ChartLayer.CanvasRect);
+                    Point[][] polyPoints = AreaClip.ClipPolyline(new Point[] { lastPoint, cursorPoint }, chartLayersViewer.ClientRectangle);
                     for (int j = 0; j < polyPoints.Length; j++)
                     {
                         Point[] PI = polyPoints[j];
@@ -52,7 +52,7 @@ namespace Survey
                     WindowsAPI.GDI.SetBkMode(hdc, oldMode);
                     WindowsAPI.GDI.SelectObject(hdc, oldPen);
                     WindowsAPI.GDI.DeleteObject(hotPen);
-                    DrawAsisitElement(chartLayersViewer.ChartLayer.GetLayerhdc, points[points.Count - 1], (PointXY)chartLayersViewer.ChartLayer.Tag);
+                    DrawAsisitElement(chartLayersViewer.CursorLayer.LayerDC, points[points.Count - 1], (PointXY)chartLayersViewer.CursorLayer.Tag);
                 }
             }
         }
@@ -66,7 +66,7 @@ namespace Survey
         {
             if ((currentToolForm != null) && (currentToolForm is PlanDrawForm))
             {
-                Point p = chartLayersViewer.ChartLayer.GetPoint(pos);
+                Point p = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);
                 if (CanCatchPort)
                 {
                     CatchPoint(p, ref pos);
@@ -96,23 +96,23 @@ namespace Survey
                 CommonBaseLine baseLine = new CommonBaseLine();
                 // The name suffix is the count before this line is added, so the first line gets
                 // 0.
-                baseLine.lineName += planLineLayer.Lines.TotalCount.ToString();
-                baseLine.SetPoints(points.ToArray());
+                baseLine.lineName += planLineLayer.PlanManager.BaseLinesCount.ToString();
+                baseLine.AddBasePoints(points.ToArray());
                 Line line = new Line();
                 line.LineNumber = 1;
                 line.AddRange(points.ToArray());
-                baseLine.SetLine(line);
-                planLineLayer.Lines.Add(baseLine);
+                baseLine.AddLine(line);
+                planLineLayer.PlanManager.Add(baseLine);
                 // The layer is saved to XML on every finished line, so a line is stored as soon as
                 // it is created.
-                planLineLayer.Lines.SaveToXML();
+                planLineLayer.PlanManager.Save();
                 planLineLayer.RefreshMap();
             }
             // The drawing buffer is replaced with a new list, not cleared, so any list taken out
             // of Tag earlier is left unchanged.
             lineDrawLayer.Tag = new List<PointXY>();
             lineDrawLayer.RefreshMap();
-            chartLayersViewer.ChartLayer.RefreshMap();
+            chartLayersViewer.CursorLayer.RefreshMap();
             chartLayersViewer.Refresh();
         }
 
@@ -128,8 +128,8 @@ namespace Survey
                 for (int i = 0; i < points.Count - 1; i++)
                 {
                     PointXY p = points[i];
-                    Point result2 = chartLayersViewer.ChartLayer.GetPoint(p);
-                    Rectangle rect = chartLayersViewer.ChartLayer.CanvasRect;
+                    Point result2 = chartLayersViewer.CoordinateLayer.CoordToScreen(p);
+                    Rectangle rect = chartLayersViewer.ClientRectangle;
                     if (rect.Contains(result2))
                     {
                         // Snapping uses a 10 px square around the cursor in screen pixels, so its
@@ -148,8 +148,8 @@ namespace Survey
                 for (int i = 0; i < EditLineData.Count; i++)
                 {
                     PointXY p = EditLineData[i];
-                    Point result2 = chartLayersViewer.ChartLayer.GetPoint(p);
-                    Rectangle rect = chartLayersViewer.ChartLayer.CanvasRect;
+                    Point result2 = chartLayersViewer.CoordinateLayer.CoordToScreen(p);
+                    Rectangle rect = chartLayersViewer.ClientRectangle;
                     if (rect.Contains(result2))
                     {
                         if (Math.Abs(result2.X - point.X) < 10 && Math.Abs(result2.Y - point.Y) < 10)
@@ -169,9 +169,9 @@ namespace Survey
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void DrawAsisitElement(IntPtr hdc, PointXY start, PointXY end)
         {
-            Point center = chartLayersViewer.CenterPoint;
-            Point startPoint = chartLayersViewer.ChartLayer.GetPoint(start);
-            Point endPoint = chartLayersViewer.ChartLayer.GetPoint(end);
+            Point center = chartLayersViewer.ClientCenter;
+            Point startPoint = chartLayersViewer.CoordinateLayer.CoordToScreen(start);
+            Point endPoint = chartLayersViewer.CoordinateLayer.CoordToScreen(end);
 
             int r = (int)Math.Sqrt((startPoint.X - endPoint.X) * (startPoint.X - endPoint.X) + (startPoint.Y - endPoint.Y) * (startPoint.Y - endPoint.Y));
             int oldMode = WindowsAPI.GDI.SetBkMode(hdc, 1);
@@ -182,7 +182,7 @@ namespace Survey
             int oldBrush = WindowsAPI.GDI.SelectObject(hdc, WindowsAPI.GDI.GetStockObject(5));
             // The radius circle is drawn only on the chart layer's own device context; a caller
             // passing any other hdc gets the label box without the circle.
-            if (hdc == chartLayersViewer.ChartLayer.GetLayerhdc)
+            if (hdc == chartLayersViewer.CursorLayer.LayerDC)
             {
                 int dotPen = WindowsAPI.GDI.CreatePen(WindowsAPI.PenStyle.Dot, 1, System.Drawing.ColorTranslator.ToWin32(Color.FromArgb(255, 0, 0)));
                 int prevPen = WindowsAPI.GDI.SelectObject(hdc, dotPen);
@@ -293,7 +293,7 @@ namespace Survey
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LineEditForm_FormClosed(object sender, EventArgs e)
         {
-            chartLayersViewer.SetLayerOperation(Operation.浏览模式);
+            chartLayersViewer.CurrentOperation = Operation.浏览模式;
             lineEditForm = null;
         }
     }

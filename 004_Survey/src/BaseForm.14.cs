@@ -48,7 +48,7 @@ namespace Survey
                     // Delete removes the line from the plan layer only; the edit layer and
                     // EditLineData stay until editing ends.
                     if (EditLine == null) return;
-                    planLineLayer.Lines.Remove(EditLine);
+                    planLineLayer.PlanManager.Remove(EditLine);
                     return;
                 case LineToolForm.Operation.MovePoint:          // 移动点
                     EditLineOperation = lineEditForm.CurrentOperation;
@@ -70,7 +70,7 @@ namespace Survey
                 return;
             EditLineData.Reverse();
             lineEditLayer.Refresh();
-            chartLayersViewer.ClearHotSpots();
+            chartLayersViewer.AbortOperation();
         }
 
         /// <summary>
@@ -92,19 +92,19 @@ namespace Survey
             // Edits work on a copy of the vertices; the line itself keeps its points until
             // LineEditLayer_Dispose saves them.
             EditLineData = new List<PointXY>();
-            EditLineData.AddRange(EditLine.pointPos);
-            EditLine.IsCopy = false;
+            EditLineData.AddRange(EditLine.LinePoints);
+            EditLine.IsDisplay = false;
             // Editing always starts in move-point mode.
             EditLineOperation = Survey.Controls.LineToolForm.Operation.MovePoint;
 
-            lineEditLayer = (ChartLayer)chartLayersViewer.CreateLayer();
+            lineEditLayer = (ChartLayer)chartLayersViewer.CreateCompatibleLayer();
             lineEditLayer.RedrawEvent += new EventHandler(lineEditLayer_RedrawEvent);
             lineEditLayer.Tag = null;
             chartLayersViewer.AddLayer(lineEditLayer);
             ((ChartLayer)chartLayersViewer.CursorLayer).Tag = null;
             lineEditLayer.Refresh();
             planLineLayer.Refresh();
-            chartLayersViewer.ClearHotSpots();
+            chartLayersViewer.AbortOperation();
 
             if (initForm == true)
             {
@@ -136,16 +136,16 @@ namespace Survey
                     // from the plan layer instead of being saved.
                     if (EditLineData.Count >= 2)
                     {
-                        EditLine.ModifyPionts();
-                        EditLine.SaveToDB(EditLineData.ToArray());
+                        EditLine.Clear();
+                        EditLine.AddRange(EditLineData.ToArray());
                         // IsCopy is cleared while editing starts and set again only after a
                         // successful save.
-                        EditLine.IsCopy = true;
+                        EditLine.IsDisplay = true;
                     }
                     else
-                        planLineLayer.Lines.Remove(EditLine);
+                        planLineLayer.PlanManager.Remove(EditLine);
                     planLineLayer.Refresh();
-                    planLineLayer.Lines.Refresh();
+                    planLineLayer.PlanManager.Save();
                 }
                 chartLayersViewer.RemoveLayer(lineEditLayer);
                 lineEditLayer.Dispose();
@@ -156,7 +156,7 @@ namespace Survey
                 // layer that drove it is gone.
                 chartLayersViewer.CursorLayer.Clear();
                 ((ChartLayer)chartLayersViewer.CursorLayer).Tag = null;
-                chartLayersViewer.ClearHotSpots();
+                chartLayersViewer.AbortOperation();
                 // Removing a new delegate instance works because delegates compare by target and
                 // method, so the handler added in LineEditLayer_Init is detached.
                 ViewerCursorChanged -= new EventHandler(PlanLine_ViewerCursorChanged);
@@ -174,7 +174,7 @@ namespace Survey
         private void PlanLine_ViewerCursorChanged(object sender, EventArgs e)
         {
             // The cursor and tip are only overridden while the viewer is in catch-hover mode.
-            if (chartLayersViewer.ViewerOpertion != Operation.OverCatch)
+            if (chartLayersViewer.CurrentOperation != Operation.OverCatch)
                 return;
             switch (EditLineOperation)
             {
@@ -207,11 +207,11 @@ namespace Survey
             List<Point> points = new List<Point>();
             foreach (PointXY p in EditLineData)
             {
-                points.Add(chartLayersViewer.ChartViewer.ToImagePoint(p));
+                points.Add(chartLayersViewer.CoordinateLayer.CoordToScreen(p));
             }
             // The polyline is split into parts clipped to the plot area, so segments leaving the
             // view are not drawn.
-            Point[][] parts = AreaClip.ClipPolyline(points.ToArray(), chartLayersViewer.PlotArea);
+            Point[][] parts = AreaClip.ClipPolyline(points.ToArray(), chartLayersViewer.ClientRectangle);
             using (Graphics g = Graphics.FromHdc(lineEditLayer.Hdc))
             {
                 using (Pen p1 = new Pen(Color.FromArgb(252, 127, 68), 2))
@@ -233,7 +233,7 @@ namespace Survey
             foreach (Point p in points)
             {
                 // Vertex markers are drawn only for points inside the plot area.
-                if (chartLayersViewer.PlotArea.Contains(p))
+                if (chartLayersViewer.ClientRectangle.Contains(p))
                     DrawFocusedPoint(lineEditLayer.Hdc, p);
             }
         }
@@ -245,7 +245,7 @@ namespace Survey
         protected void LineEditLayer_MouseMove(PointXY pos)
         {
             ((ChartLayer)chartLayersViewer.CursorLayer).Tag = pos;
-            chartLayersViewer.ViewerUpdate();
+            chartLayersViewer.UpdateCursorLayerToScreen();
         }
 
         /// <summary>
@@ -262,8 +262,8 @@ namespace Survey
             if (lineEditLayer.Tag == null) return;
             // When snapping succeeds, pt is replaced by the caught position, so the rubber-band
             // segments below end at the snapped point rather than the raw cursor.
-            if (CanCatchPort && CatchPoint(chartLayersViewer.ChartViewer.ToImagePoint(pt), ref pt))
-                DrawCatchPoint(hdc, chartLayersViewer.ChartViewer.ToImagePoint(pt));
+            if (CanCatchPort && CatchPoint(chartLayersViewer.CoordinateLayer.CoordToScreen(pt), ref pt))
+                DrawCatchPoint(hdc, chartLayersViewer.CoordinateLayer.CoordToScreen(pt));
 
             int index = (int)lineEditLayer.Tag;
             // Guards against a stale index left in Tag after points were deleted or the line was
@@ -274,13 +274,13 @@ namespace Survey
             // segment; a middle vertex gives two, e.g. index 3 draws points 2 → cursor → 4.
             if (index - 1 >= 0)
             {
-                points.Add(chartLayersViewer.ChartViewer.ToImagePoint(EditLineData[index - 1]));
+                points.Add(chartLayersViewer.CoordinateLayer.CoordToScreen(EditLineData[index - 1]));
             }
-            points.Add(chartLayersViewer.ChartViewer.ToImagePoint(pt));
+            points.Add(chartLayersViewer.CoordinateLayer.CoordToScreen(pt));
 
             if (index + 1 < EditLineData.Count)
             {
-                points.Add(chartLayersViewer.ChartViewer.ToImagePoint(EditLineData[index + 1]));
+                points.Add(chartLayersViewer.CoordinateLayer.CoordToScreen(EditLineData[index + 1]));
             }
             // A one-point line has no neighbours to connect, and Polyline needs at least two
             // points.
@@ -291,7 +291,7 @@ namespace Survey
             // Draw mode 1 is passed straight to SetROP2; the previous mode and pen are restored
             // afterwards because the cursor layer's DC is shared with other drawing.
             int oldRop = Gdi32.SetROP2(hdc, 1);
-            Point[][] parts = AreaClip.ClipPolyline(points.ToArray(), chartLayersViewer.PlotArea);
+            Point[][] parts = AreaClip.ClipPolyline(points.ToArray(), chartLayersViewer.ClientRectangle);
             for (int i = 0; i < parts.Length; i++)
             {
                 Point[] part = parts[i];

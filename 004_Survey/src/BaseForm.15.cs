@@ -59,12 +59,12 @@ namespace Survey
         {
             // The click is converted to view pixels so the pick tolerance below is in screen
             // pixels at every zoom level.
-            Point point = chartLayersViewer.ToImageViewPoint(pos);
+            Point point = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);
             if (EditLineData == null)
                 return;
 
             int index = 0;
-            Rectangle rect = chartLayersViewer.ProjectionRectangle;
+            Rectangle rect = chartLayersViewer.ClientRectangle;
             PointXY temp = new PointXY();
             Point tempPoint;
 
@@ -74,7 +74,7 @@ namespace Survey
             for (; index < EditLineData.Count; index++)
             {
                 temp = EditLineData[index];
-                tempPoint = chartLayersViewer.ToImageViewPoint(temp);
+                tempPoint = chartLayersViewer.CoordinateLayer.CoordToScreen(temp);
 
                 if (rect.Contains(tempPoint))
                 {
@@ -107,7 +107,7 @@ namespace Survey
                         HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(temp.dNorth, temp.dEast
                             , ref coord.dNorth, ref coord.dEast);
                         CoordInputForm frm = new CoordInputForm(coord);
-                        frm.SetCoord(chartLayersViewer.ToProjectionPoint(point));
+                        frm.SetCoord(chartLayersViewer.CoordinateLayer.ScreenToGrid(point));
                         if (frm.ShowDialog() == DialogResult.OK)
                         {
                             PointXY xy = new PointXY();
@@ -128,7 +128,7 @@ namespace Survey
         protected void LineEditLayer_MouseUp(PointXY pos)
         {
             int p;
-            Point point = chartLayersViewer.ToImageViewPoint(pos);
+            Point point = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);
             // When snapping is enabled, pos may be replaced by a caught point before it is stored.
             if (CanCatchPort)
                 CatchPoint(point, ref pos);
@@ -214,7 +214,7 @@ namespace Survey
             this.CursorValid = false;
             // The viewer is switched to the default cursor before the handles are destroyed, so it
             // never holds a destroyed cursor.
-            this.chartLayersViewer.SetMouseCursor(Cursors.Default);
+            this.chartLayersViewer.Cursor = Cursors.Default;
             for (int i = 0; i < this.chartViewerCursor.Length; i++)
             {
                 DestroyIcon(this.chartViewerCursor[i].Handle);
@@ -228,55 +228,55 @@ namespace Survey
             {
                 return;
             }
-            Operation operation = this.chartLayersViewer.Operation;
+            Operation operation = this.chartLayersViewer.CurrentOperation;
             switch (operation)
             {
                 case Operation.MousePick:
-                    this.chartLayersViewer.SetMouseCursor(this.chartViewerCursor[5]);
+                    this.chartLayersViewer.Cursor = this.chartViewerCursor[5];
                     toolStripStatusLabelTip.Text = "";
                     break;
                 case Operation.MouseDistance:
-                    this.chartLayersViewer.SetMouseCursor(this.chartViewerCursor[2]);
+                    this.chartLayersViewer.Cursor = this.chartViewerCursor[2];
                     toolStripStatusLabelTip.Text = "";
                     break;
                 case Operation.MouseArea:
-                    this.chartLayersViewer.SetMouseCursor(this.chartViewerCursor[3]);
+                    this.chartLayersViewer.Cursor = this.chartViewerCursor[3];
                     toolStripStatusLabelTip.Text = "";
                     break;
                 case Operation.Pan:
-                    this.chartLayersViewer.SetMouseCursor(this.chartViewerCursor[1]);
+                    this.chartLayersViewer.Cursor = this.chartViewerCursor[1];
                     toolStripStatusLabelTip.Text = "";
                     break;
                 case Operation.DrawLine:
-                    this.chartLayersViewer.SetMouseCursor(this.chartViewerCursor[4]);
+                    this.chartLayersViewer.Cursor = this.chartViewerCursor[4];
                     toolStripStatusLabelTip.Text = "";
                     break;
                 case Operation.Zoom:
-                    this.chartLayersViewer.SetMouseCursor(this.chartViewerCursor[7]);
+                    this.chartLayersViewer.Cursor = this.chartViewerCursor[7];
                     toolStripStatusLabelTip.Text = "";
                     break;
                 case Operation.MouseZoomIn:
-                    this.chartLayersViewer.SetMouseCursor(this.chartViewerCursor[7]);
+                    this.chartLayersViewer.Cursor = this.chartViewerCursor[7];
                     toolStripStatusLabelTip.Text = "";
                     break;
                 case Operation.Edit:
-                    this.chartLayersViewer.SetMouseCursor(this.chartViewerCursor[11]);
+                    this.chartLayersViewer.Cursor = this.chartViewerCursor[11];
                     toolStripStatusLabelTip.Text = "";
                     break;
                 case Operation.PanHint:
-                    this.chartLayersViewer.SetMouseCursor(this.chartViewerCursor[8]);
+                    this.chartLayersViewer.Cursor = this.chartViewerCursor[8];
                     toolStripStatusLabelTip.Text = "";
                     break;
                 case Operation.ZoomInHint:
-                    this.chartLayersViewer.SetMouseCursor(this.chartViewerCursor[9]);
+                    this.chartLayersViewer.Cursor = this.chartViewerCursor[9];
                     toolStripStatusLabelTip.Text = "";
                     break;
                 case Operation.ZoomOutHint:
-                    this.chartLayersViewer.SetMouseCursor(this.chartViewerCursor[10]);
+                    this.chartLayersViewer.Cursor = this.chartViewerCursor[10];
                     toolStripStatusLabelTip.Text = "";
                     break;
                 default:
-                    this.chartLayersViewer.SetMouseCursor(this.chartViewerCursor[0]);
+                    this.chartLayersViewer.Cursor = this.chartViewerCursor[0];
                     toolStripStatusLabelTip.Text = "";
                     break;
             }

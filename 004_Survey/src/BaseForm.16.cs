@@ -54,12 +54,12 @@ namespace Survey
             // tool windows are centred against this rectangle.
             workArea = new Rectangle(this.ClientRectangle.Left, this.ClientRectangle.Top + toolStrip1.Height, this.ClientRectangle.Width, this.ClientRectangle.Height - toolStrip1.Height - panelStatus.Height);
 
-            this.chartLayersViewer.ViewSize = workArea.Size;
+            this.chartLayersViewer.Size = workArea.Size;
             this.Refresh();
         }
         protected override void OnShown(EventArgs e)
         {
-            this.chartLayersViewer.RefreshLayer();
+            this.chartLayersViewer.Invalidate();
 
             base.OnShown(e);
         }
@@ -143,23 +143,23 @@ namespace Survey
         {
             if (sender == this.toolStripButtonSelect)
             {
-                this.chartLayersViewer.OnOperationClick(Operation.Select);
+                this.chartLayersViewer.CurrentOperation = Operation.Select;
             }
             else if (sender == this.toolStripButtonZoomIn)
             {
-                this.chartLayersViewer.OnOperationClick(Operation.ZoomIn);
+                this.chartLayersViewer.CurrentOperation = Operation.ZoomIn;
                 // A smaller scale value zooms in: halving it at the current view centre doubles
                 // the magnification, and doubling it halves the magnification.
-                this.chartLayersViewer.ZoomTo(this.chartLayersViewer.ViewTransform.Scale / 2, this.chartLayersViewer.ViewCenter);
+                this.chartLayersViewer.ZoomView(this.chartLayersViewer.CoordinateLayer.CurrentScale / 2, this.chartLayersViewer.ClientCenter);
             }
             else if (sender == this.toolStripButtonZoomOut)
             {
-                this.chartLayersViewer.OnOperationClick(Operation.ZoomOut);
-                this.chartLayersViewer.ZoomTo(this.chartLayersViewer.ViewTransform.Scale * 2, this.chartLayersViewer.ViewCenter);
+                this.chartLayersViewer.CurrentOperation = Operation.ZoomOut;
+                this.chartLayersViewer.ZoomView(this.chartLayersViewer.CoordinateLayer.CurrentScale * 2, this.chartLayersViewer.ClientCenter);
             }
             else if (sender == this.toolStripButtonPan)
             {
-                this.chartLayersViewer.OnOperationClick(Operation.Pan);
+                this.chartLayersViewer.CurrentOperation = Operation.Pan;
             }
         }
 
@@ -172,17 +172,17 @@ namespace Survey
         #region 绘图
         protected void DrawCursorSelectRect()
         {
-            if (this.chartLayersViewer.drawingToolLayer.Tag != null)
+            if (this.chartLayersViewer.CursorLayer.Tag != null)
             {
-                List<PointXY> points = (List<PointXY>)this.chartLayersViewer.drawingToolLayer.Tag;
+                List<PointXY> points = (List<PointXY>)this.chartLayersViewer.CursorLayer.Tag;
                 if (points.Count <= 1)
                 {
                     return;
                 }
-                Point a = this.chartLayersViewer.ViewTransform.ConvertCoord(points[0]);
-                Point b = this.chartLayersViewer.ViewTransform.ConvertCoord(points[1]);
+                Point a = this.chartLayersViewer.CoordinateLayer.CoordToScreen(points[0]);
+                Point b = this.chartLayersViewer.CoordinateLayer.CoordToScreen(points[1]);
 
-                IntPtr hdc = this.chartLayersViewer.drawingToolLayer.Hdc;
+                IntPtr hdc = this.chartLayersViewer.CursorLayer.Hdc;
                 // Width and height are signed differences, so dragging up or left gives a negative
                 // size; the GDI call then draws from Left/Top to Right/Bottom in either direction.
                 Rectangle rect = new Rectangle(a, new Size(b.X - a.X, b.Y - a.Y));
@@ -209,7 +209,7 @@ namespace Survey
 
                 // The tool layer is disabled once the rectangle has been drawn, so a later frame
                 // redraws it only if the layer is enabled again.
-                this.chartLayersViewer.drawingToolLayer.Enable(false);
+                this.chartLayersViewer.CursorLayer.setRedraw(false);
             }
         }
         #endregion
@@ -226,8 +226,8 @@ namespace Survey
 
         private void chartLayersViewer_MouseLeave(object sender, EventArgs e)
         {
-            this.chartLayersViewer.drawingToolLayer.Clear();
-            this.chartLayersViewer.OnMouseLeave();
+            this.chartLayersViewer.CursorLayer.Clear();
+            this.chartLayersViewer.AbortOperation();
         }
 
         protected override bool ProcessDialogKey(Keys keyData)
@@ -238,16 +238,16 @@ namespace Survey
                     // Arrow keys move the view by a quarter of the viewer size. The offset has the
                     // opposite sign to the key (Left adds to X), so the chart content moves the
                     // way the arrow points. Example: width 800 moves the centre by 200 pixels.
-                    this.chartLayersViewer.MoveViewCenter(this.chartLayersViewer.ViewCenter, new Point(this.chartLayersViewer.ViewCenter.X + this.chartLayersViewer.Size.Width / 4, this.chartLayersViewer.ViewCenter.Y));
+                    this.chartLayersViewer.PanView(this.chartLayersViewer.ClientCenter, new Point(this.chartLayersViewer.ClientCenter.X + this.chartLayersViewer.Size.Width / 4, this.chartLayersViewer.ClientCenter.Y));
                     return true;
                 case Keys.Up:
-                    this.chartLayersViewer.MoveViewCenter(this.chartLayersViewer.ViewCenter, new Point(this.chartLayersViewer.ViewCenter.X, this.chartLayersViewer.ViewCenter.Y + this.chartLayersViewer.Size.Height / 4));
+                    this.chartLayersViewer.PanView(this.chartLayersViewer.ClientCenter, new Point(this.chartLayersViewer.ClientCenter.X, this.chartLayersViewer.ClientCenter.Y + this.chartLayersViewer.Size.Height / 4));
                     return true;
                 case Keys.Right:
-                    this.chartLayersViewer.MoveViewCenter(this.chartLayersViewer.ViewCenter, new Point(this.chartLayersViewer.ViewCenter.X - this.chartLayersViewer.Size.Width / 4, this.chartLayersViewer.ViewCenter.Y));
+                    this.chartLayersViewer.PanView(this.chartLayersViewer.ClientCenter, new Point(this.chartLayersViewer.ClientCenter.X - this.chartLayersViewer.Size.Width / 4, this.chartLayersViewer.ClientCenter.Y));
                     return true;
                 case Keys.Down:
-                    this.chartLayersViewer.MoveViewCenter(this.chartLayersViewer.ViewCenter, new Point(this.chartLayersViewer.ViewCenter.X, this.chartLayersViewer.ViewCenter.Y - this.chartLayersViewer.Size.Height / 4));
+                    this.chartLayersViewer.PanView(this.chartLayersViewer.ClientCenter, new Point(this.chartLayersViewer.ClientCenter.X, this.chartLayersViewer.ClientCenter.Y - this.chartLayersViewer.Size.Height / 4));
                     return true;
             }
             // Keys other than the four arrows go on to normal dialog processing, so Tab and
@@ -261,11 +261,11 @@ namespace Survey
             // as the toolbar buttons.
             if (e.KeyCode == Keys.Add)
             {
-                this.chartLayersViewer.ZoomTo(this.chartLayersViewer.ViewTransform.Scale / 2, this.chartLayersViewer.ViewCenter);
+                this.chartLayersViewer.ZoomView(this.chartLayersViewer.CoordinateLayer.CurrentScale / 2, this.chartLayersViewer.ClientCenter);
             }
             else if (e.KeyCode == Keys.Subtract)
             {
-                this.chartLayersViewer.ZoomTo(this.chartLayersViewer.ViewTransform.Scale * 2, this.chartLayersViewer.ViewCenter);
+                this.chartLayersViewer.ZoomView(this.chartLayersViewer.CoordinateLayer.CurrentScale * 2, this.chartLayersViewer.ClientCenter);
             }
         }
 

@@ -23,7 +23,7 @@ namespace Survey
         /// </summary>
         protected bool GetOffsetInfo(Line line, PointXY shipPosition, double heading, ref double distacne, ref double angle)
         {
-            if (line == null || line.PointCollection.Count < 2)
+            if (line == null || line.Count < 2)
             {
                 return false;
             }
@@ -32,9 +32,9 @@ namespace Survey
                 double min_offset = 0;
                 int minIndex = 0;
 
-                for (int begIndex = 1; begIndex < line.PointCollection.Count; begIndex++)
+                for (int begIndex = 1; begIndex < line.Count; begIndex++)
                 {
-                    double current_offset = PointToSegment(shipPosition, line.PointCollection[begIndex - 1], line.PointCollection[begIndex]);
+                    double current_offset = PointToSegment(shipPosition, line[begIndex - 1], line[begIndex]);
                     // The first segment always seeds the minimum. On a tie the earlier segment is
                     // kept, because only a strictly smaller distance replaces it.
                     if (begIndex == 1 || min_offset > current_offset)
@@ -46,8 +46,8 @@ namespace Survey
 
                 // minIndex is at least 1 here, because the loop runs at least once when there are
                 // two or more points.
-                PointXY startPt = line.PointCollection[minIndex - 1];
-                PointXY endPt = line.PointCollection[minIndex];
+                PointXY startPt = line[minIndex - 1];
+                PointXY endPt = line[minIndex];
 
                 // The difference of two azimuths lies within 0–360 after Math.Abs, so the next
                 // check only matters at exactly 360 or beyond. Folding above 180 treats a segment
@@ -97,7 +97,7 @@ namespace Survey
         /// </summary>
         protected bool GetOffsetInfo(Line line, PointXY shipPosition, double heading, ref double plHeading, ref double distacne, ref double angle)
         {
-            if (line == null || line.PointCollection.Count < 2)
+            if (line == null || line.Count < 2)
             {
                 return false;
             }
@@ -106,9 +106,9 @@ namespace Survey
                 double min_offset = 0;
                 int minIndex = 0;
 
-                for (int begIndex = 1; begIndex < line.PointCollection.Count; begIndex++)
+                for (int begIndex = 1; begIndex < line.Count; begIndex++)
                 {
-                    double current_offset = PointToSegment(shipPosition, line.PointCollection[begIndex - 1], line.PointCollection[begIndex]);
+                    double current_offset = PointToSegment(shipPosition, line[begIndex - 1], line[begIndex]);
                     if (begIndex == 1 || min_offset > current_offset)
                     {
                         min_offset = current_offset;
@@ -116,8 +116,8 @@ namespace Survey
                     }
                 }
 
-                PointXY startPt = line.PointCollection[minIndex - 1];
-                PointXY endPt = line.PointCollection[minIndex];
+                PointXY startPt = line[minIndex - 1];
+                PointXY endPt = line[minIndex];
 
                 // plHeading is written before the later steps that can throw, so it may already be
                 // set even when the method returns false.

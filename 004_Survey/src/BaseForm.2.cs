@@ -37,7 +37,7 @@ namespace Survey
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void toolStripSearchButton_Click(object sender, EventArgs e)
         {
-            chartLayersViewer.Operation = Collector.Operation.SearchMap;
+            chartLayersViewer.CurrentOperation = Collector.Operation.SearchMap;
         }
 
         //绑定地图范围改变事件
@@ -46,7 +46,7 @@ namespace Survey
         {
             // The requested scale is doubled before zooming; for example, a scale of 5000 zooms
             // the chart view to 10000.
-            chartLayersViewer.ZoomMap(pos.dNorth, pos.dEast, scale * 2);
+            chartLayersViewer.FlyTo(pos.dNorth, pos.dEast, scale * 2);
         }
 
         //各种地图功能的工具框
@@ -93,7 +93,7 @@ namespace Survey
             else
                 chartViewerLayer.IsShow = true;
 
-            chartLayersViewer.DrawNextLayerReady();
+            chartLayersViewer.Update();
         }
 
         /// <summary>
@@ -124,7 +124,7 @@ namespace Survey
             // Settings are copied first and the layer is redrawn afterwards, so the redraw uses
             // the new values.
             chartViewerLayer.DrawLayerReady();
-            chartLayersViewer.DrawNextLayerReady();
+            chartLayersViewer.Update();
         }
 
         #region 地图搜索表格事件
@@ -139,7 +139,7 @@ namespace Survey
                 // The selected feature is kept in Tag and drawn by searchLayer_RedrawEvent.
                 searchLayer.Tag = e;
                 searchLayer.DrawLayerReady();
-                chartLayersViewer.DrawNextLayerReady();
+                chartLayersViewer.Update();
             }
         }
 
@@ -157,7 +157,7 @@ namespace Survey
                 chartLayersViewer.RemoveLayer(searchLayer);
                 searchLayer.Dispose();
                 searchLayer = null;
-                chartLayersViewer.DrawNextLayerReady();
+                chartLayersViewer.Update();
             }
         }
 
@@ -182,12 +182,12 @@ namespace Survey
                     if (featureQuery.Code == 129)
                     {
                         Vector3DPoint[] points3d = (Vector3DPoint[])featureQuery.vectorPoints;
-                        DrawSearchPoint(searchLayer.GetDC(), chartLayersViewer.MapPorj.CoordToScreen(new PointXY(points3d[0].B, points3d[0].L)));
+                        DrawSearchPoint(searchLayer.GetDC(), chartLayersViewer.CoordinateLayer.CoordToScreen(new PointXY(points3d[0].B, points3d[0].L)));
                     }
                     else
                     {
                         Vector2DPoint[] points2d = (Vector2DPoint[])featureQuery.vectorPoints;
-                        DrawSearchPoint(searchLayer.GetDC(), chartLayersViewer.MapPorj.CoordToScreen(new PointXY(points2d[0].B, points2d[0].L)));
+                        DrawSearchPoint(searchLayer.GetDC(), chartLayersViewer.CoordinateLayer.CoordToScreen(new PointXY(points2d[0].B, points2d[0].L)));
                     }
                     break;
                 case FeatureType.eLine:         //线物标
@@ -197,7 +197,7 @@ namespace Survey
                     for (int j = 0; j < vLinePoints.Length; j++)
                     {
                         Point i = new Point();
-                        ((Collector.CoordinateLayer)chartLayersViewer.MapPorj).CoordToScreen(vLinePoints[j].B, vLinePoints[j].L, ref i);
+                        ((Collector.CoordinateLayer)chartLayersViewer.CoordinateLayer).CoordToScreen(vLinePoints[j].B, vLinePoints[j].L, ref i);
                         if (collection.Count > 0)
                         {
                             Point pt = collection[collection.Count - 1];
@@ -231,7 +231,7 @@ namespace Survey
                         for (int j = 0; j < vAreaPointX.Length; j++)
                         {
                             Point xol = new Point();
-                            ((Collector.CoordinateLayer)chartLayersViewer.MapPorj).CoordToScreen(vAreaPointX[j].B, vAreaPointX[j].L, ref xol);
+                            ((Collector.CoordinateLayer)chartLayersViewer.CoordinateLayer).CoordToScreen(vAreaPointX[j].B, vAreaPointX[j].L, ref xol);
                             // Same thinning as for lines: a vertex is kept only when it lies more
                             // than 3 pixels from the last kept one on either axis, counted within
                             // the current ring only, because vcOutLine is replaced after each

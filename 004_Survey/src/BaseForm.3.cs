@@ -80,10 +80,10 @@ namespace Survey
         {
             // A fresh search layer is added on every query; its Tag starts null until a result is
             // selected.
-            searchLayer = (ChartLayer)chartLayersViewer.CreateLayer();
+            searchLayer = (ChartLayer)chartLayersViewer.CreateCompatibleLayer();
             searchLayer.RedrawEvent += new EventHandler(searchLayer_RedrawEvent);
             searchLayer.Tag = null;
-            chartLayersViewer.Add(searchLayer);
+            chartLayersViewer.AddLayer(searchLayer);
 
             // The query result from QuePoint is cast to MapQue[]; the list form opens at the click
             // point converted to screen coordinates.
@@ -133,8 +133,8 @@ namespace Survey
             // The layer's key is derived from the first existing layer's hash code plus 4, so it
             // depends on the layer list not being empty when this runs; an empty Layers array
             // throws here.
-            markLayer = new MarkLayer(chartLayersViewer.InnerView, (CoordinateLayer)chartLayersViewer.ReferLayer, markLayerData, ((object[])chartLayersViewer.Layers)[0].GetHashCode() + 4);
-            chartLayersViewer.Add(markLayer);
+            markLayer = new MarkLayer(chartLayersViewer.Handle, (CoordinateLayer)chartLayersViewer.CoordinateLayer, markLayerData, ((object[])chartLayersViewer.MyChartLayerList)[0].GetHashCode() + 4);
+            chartLayersViewer.AddLayer(markLayer);
         }
 
         /// <summary>
@@ -201,19 +201,19 @@ namespace Survey
             // one RedrawEvent subscription stay live.
             if (markDrawLayer != null)
             {
-                chartLayersViewer.Remove(markDrawLayer);
+                chartLayersViewer.RemoveLayer(markDrawLayer);
                 markDrawLayer.Dispose();
                 markDrawLayer = null;
             }
-            markDrawLayer = (ChartLayer)chartLayersViewer.CreateLayer();
+            markDrawLayer = (ChartLayer)chartLayersViewer.CreateCompatibleLayer();
             markDrawLayer.RedrawEvent += new EventHandler(markDrawLayer_RedrawEvent);
             List<Mark> ms = new List<Mark>();
             // The layer Tag holds the list of marks drawn in this session; the redraw handler and
             // the dispose step both cast it back to List<Mark>.
             markDrawLayer.Tag = ms;
             MarkLayer_Reset();
-            chartLayersViewer.Add(markDrawLayer);
-            ((ChartLayer)chartLayersViewer.DefaultLayer).Tag = null;
+            chartLayersViewer.AddLayer(markDrawLayer);
+            ((ChartLayer)chartLayersViewer.CursorLayer).Tag = null;
         }
 
         /// <summary>
@@ -238,7 +238,7 @@ namespace Survey
                     if (item is MarkLine)
                     {
                         MarkLine l = (MarkLine)item;
-                        if (l.Shape == MarkLineShape.Curve)
+                        if (l.ShapeType == MarkLineShape.Curve)
                         {
                             CutCurveLine(ref l);
                         }
@@ -246,21 +246,21 @@ namespace Survey
                 }
                 // Marks move to the manager, are redrawn and then saved in that order; nothing is
                 // saved when the drawing list is empty, but the layer is still torn down below.
-                markLayer.Manager.AddRange(ms.ToArray());
+                markLayer.MarkLayerData.AddNewMarks(ms.ToArray());
                 markLayer.Redraw();
-                markLayer.Manager.Save();
+                markLayer.MarkLayerData.Save();
             }
             // Teardown order matters: the draw layer is removed and disposed before the pending
             // mark is reset, and the cursor layer's Tag is cleared so the cursor redraw stops
             // drawing the eraser preview.
-            chartLayersViewer.Remove(markDrawLayer);
+            chartLayersViewer.RemoveLayer(markDrawLayer);
             markDrawLayer.Dispose();
             markDrawLayer = null;
             editMark = null;
             MarkLayer_Reset();
-            chartLayersViewer.DefaultLayer.Clear();
-            ((ChartLayer)chartLayersViewer.DefaultLayer).Tag = null;
-            chartLayersViewer.RedrawMap();
+            chartLayersViewer.CursorLayer.Clear();
+            ((ChartLayer)chartLayersViewer.CursorLayer).Tag = null;
+            chartLayersViewer.Invalidate();
         }
 
         /// <summary>
@@ -275,7 +275,7 @@ namespace Survey
             {
                 foreach (var item in ms)
                 {
-                    item.Draw(hdc, chartLayersViewer.ReferLayer);
+                    item.Draw(hdc, chartLayersViewer.CoordinateLayer);
                 }
                 // NeedRedraw is cleared only when marks were drawn, so an empty list leaves the
                 // layer flagged for redraw.
@@ -313,7 +313,7 @@ namespace Survey
                     break;
             }
             markDrawLayer.Redraw();
-            chartLayersViewer.RedrawMap();
+            chartLayersViewer.Invalidate();
         }
 
         /// <summary>
@@ -323,10 +323,10 @@ namespace Survey
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void markDrawLayer_MouseMove(PointXY pos)
         {
-            ((ChartLayer)chartLayersViewer.DefaultLayer).Tag = pos;
+            ((ChartLayer)chartLayersViewer.CursorLayer).Tag = pos;
             // Only the cursor is redrawn on mouse move; the stored position is read back by the
             // cursor redraw.
-            chartLayersViewer.RedrawCursor();
+            chartLayersViewer.UpdateCursorLayerToScreen();
         }
 
         /// <summary>
@@ -337,14 +337,14 @@ namespace Survey
         {
             // A null Tag means no mouse position has been recorded yet, so there is nothing to
             // preview.
-            if (((ChartLayer)chartLayersViewer.DefaultLayer).Tag == null)
+            if (((ChartLayer)chartLayersViewer.CursorLayer).Tag == null)
             {
                 return;
             }
-            PointXY pos = (PointXY)((ChartLayer)chartLayersViewer.DefaultLayer).Tag;
+            PointXY pos = (PointXY)((ChartLayer)chartLayersViewer.CursorLayer).Tag;
             // Point marks get no preview; only lines and areas draw an eraser segment to the
             // cursor.
-            chartLayersViewer.DefaultLayer.NeedRedraw = false;
+            chartLayersViewer.CursorLayer.NeedRedraw = false;
             switch (markTp)
             {
                 case MarkType.Line:
@@ -389,7 +389,7 @@ namespace Survey
                     break;
             }
             markLayer.Redraw();
-            chartLayersViewer.RedrawMap();
+            chartLayersViewer.Invalidate();
         }
         #endregion
     }

@@ -17,7 +17,7 @@ namespace Survey
             // The layer's Tag is expected to hold the shared List<Mark> of finished marks. The
             // cast throws if it holds anything else.
             List<Mark> markList = (List<Mark>)this.markDrawLayer.Tag;
-            markPt.Add(pos);
+            markPt.Position = pos;
             markList.Add(markPt);
 
             this.addMark = (MarkPoint)markPt.Clone();
@@ -26,7 +26,7 @@ namespace Survey
         
         protected void markDrawLayer_MouseDown_Line(PointXY pos, MarkLine markLn)
         {
-            switch (markLn.Shape)
+            switch (markLn.ShapeType)
             {
                 case MarkLineShape.POLYLINE:
                     this.AddPolyLine(pos, markLn);
@@ -44,7 +44,7 @@ namespace Survey
 
         protected void markDrawLayer_MouseDown_Area(PointXY pos, MarkArea markAr)
         {
-            switch (markAr.Shape)
+            switch (markAr.ShapeType)
             {
                 case MarkAreaShape.POLYGON:                    
                     this.AddPolygonArea(pos, markAr);
@@ -63,7 +63,7 @@ namespace Survey
         protected void markDrawLayer_MouseDoubleClick_Line(PointXY pos, MarkLine markLn)
         {
             // A circle is finished by its second click, so a double-click has nothing to end.
-            if (markLn.Shape == MarkLineShape.CIRCLE)
+            if (markLn.ShapeType == MarkLineShape.CIRCLE)
                 return;
             this.MarkLayer_Reset();
         }
@@ -72,19 +72,19 @@ namespace Survey
         {
             // Only the polygon is open-ended. Rectangles and circles are finished by their second
             // click.
-            if (markAr.Shape != MarkAreaShape.POLYGON)
+            if (markAr.ShapeType != MarkAreaShape.POLYGON)
                 return;
             this.MarkLayer_Reset();
         }
 
         private void AddCircleLine(PointXY pos, MarkLine markLn)
         {
-            switch (markLn.Count)
+            switch (markLn.PointsCount)
             {
                 // The first click stores only the centre and returns, so the mark is neither
                 // listed nor copied into addMark until the second click.
                 case 0:
-                    markLn.Add(pos);
+                    markLn.AddNewPoint(pos);
                     return;
                 default:
                     List<Mark> markList = (List<Mark>)this.markDrawLayer.Tag;
@@ -92,7 +92,7 @@ namespace Survey
                     // becomes the radius, stored as the second entry, e.g. centre (0,0) and click
                     // (3,4) give radius 5.
                     double radius = PointXY.Distance(markLn[0].dNorth, markLn[0].dEast, pos.dNorth, pos.dEast);
-                    markLn.Add(new PointXY(radius, 0));
+                    markLn.AddNewPoint(new PointXY(radius, 0));
                     // The mark is listed only once the circle is complete, so a single click never
                     // leaves a one-point circle in the list.
                     markList.Add(markLn);
@@ -111,11 +111,11 @@ namespace Survey
             {
                 this.CatchPoint2(ref pos);
             }
-            markLn.Add(pos);
+            markLn.AddNewPoint(pos);
 
             // The line is listed exactly when its second point arrives. Later clicks extend the
             // same object already in the list, so it is not added twice.
-            if (markLn.Count == 2)
+            if (markLn.PointsCount == 2)
             {
                 markList.Add(markLn);
             }
@@ -134,10 +134,10 @@ namespace Survey
             {
                 this.CatchPoint2(ref pos);
             }
-            markLn.Add(pos);
+            markLn.AddNewPoint(pos);
 
             //检验是否达到4个点
-            if (markLn.Count == 4)
+            if (markLn.PointsCount == 4)
             {
                 markList.Add(markLn);
             }
@@ -145,27 +145,27 @@ namespace Survey
         private void AddPolygonArea(PointXY pos, MarkArea markAr)
         {
             List<Mark> markList = (List<Mark>)this.markDrawLayer.Tag;
-            markAr.Add(pos);
+            markAr.AddNewPoint(pos);
 
             // Three points is the fewest that enclose an area, so the polygon is listed at that
             // moment and then grows in place.
-            if (markAr.Count == 3)
+            if (markAr.PointsCount == 3)
             {
                 markList.Add(markAr);
             }
         }
         private void AddRectangleArea(PointXY pos, MarkArea markAr)
         {
-            switch (markAr.Count)
+            switch (markAr.PointsCount)
             {
                 case 0:
-                    markAr.Add(pos);
+                    markAr.AddNewPoint(pos);
                     return;
                 default:
-                    if (markAr.Count != 0) 
+                    if (markAr.PointsCount != 0) 
                     { 
                         List<Mark> markList = (List<Mark>)this.markDrawLayer.Tag;
-                        markAr.Add(pos);
+                        markAr.AddNewPoint(pos);
                         markList.Add(markAr);
                     }
                     break;
@@ -176,17 +176,17 @@ namespace Survey
 
         private void AddCircleArea(PointXY pos, MarkArea markAr)
         {
-            switch (markAr.Count)
+            switch (markAr.PointsCount)
             {
                 case 0:
-                    markAr.Add(pos);
+                    markAr.AddNewPoint(pos);
                     return;
                 default:
-                    if (markAr.Count != 0) 
+                    if (markAr.PointsCount != 0) 
                     { 
                         List<Mark> markList = (List<Mark>)this.markDrawLayer.Tag;
                         double radius = PointXY.Distance(markAr[0].dNorth, markAr[0].dEast, pos.dNorth, pos.dEast);
-                        markAr.Add(new PointXY(radius, 0));
+                        markAr.AddNewPoint(new PointXY(radius, 0));
                         markList.Add(markAr);
                     }
                     break;
@@ -213,15 +213,15 @@ namespace Survey
                     pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
 
                     //得到移动过程中动态鼠标位置的Point
-                    Point end = chartLayersViewer.BasicMap.FromCoordinateLayerDotToCoordinate(endPos);
+                    Point end = chartLayersViewer.CoordinateLayer.CoordToScreen(endPos);
 
                     //检验是否要进行捕捉特殊点
                     if (usingCatchEndPoint && this.CatchPoint2(ref endPos))
                     {
                         //捕捉到的点不是线条尾部时，显示白框
-                        if (markLn.Count == 0 || !endPos.Equals(markLn[markLn.Count - 1]))
+                        if (markLn.PointsCount == 0 || !endPos.Equals(markLn[markLn.PointsCount - 1]))
                         {
-                            Point end1 = chartLayersViewer.BasicMap.FromCoordinateLayerDotToCoordinate(endPos);
+                            Point end1 = chartLayersViewer.CoordinateLayer.CoordToScreen(endPos);
                             // The box is 2 * POINTMOVE wide, 20 px, centred on the snapped point.
                             Rectangle rectWhite = new Rectangle(end1.X - POINTMOVE, end1.Y - POINTMOVE,
                                 2 * POINTMOVE, 2 * POINTMOVE);
@@ -231,35 +231,35 @@ namespace Survey
 
                     // The snap box is drawn before this check, so it also shows before the first
                     // point is placed.
-                    if (markLn.Count == 0)
+                    if (markLn.PointsCount == 0)
                         return;
 
                     //定义 检测区域矩形
-                    Rectangle clipRectangle = new Rectangle(new Point(0, 0), this.chartLayersViewer.BasicMap.DrawSize);
+                    Rectangle clipRectangle = new Rectangle(new Point(0, 0), this.chartLayersViewer.CoordinateLayer.DrawSize);
 
                     //实时显示从线条尾部到鼠标位置的动态线条
-                    Point p = chartLayersViewer.BasicMap.FromCoordinateLayerDotToCoordinate(markLn[markLn.Count - 1]);
+                    Point p = chartLayersViewer.CoordinateLayer.CoordToScreen(markLn[markLn.PointsCount - 1]);
                     // Both ends are clipped in place to the draw area before drawing.
                     Collector.AreaClip.Cohen_SuntherLand(ref p, ref end, clipRectangle);
                     grh.DrawLine(pen, p, end);
-                    this.DrawLinePoint(grh, p, (CoordinateLayer)this.chartLayersViewer.BasicMap, pen);
+                    this.DrawLinePoint(grh, p, (CoordinateLayer)this.chartLayersViewer.CoordinateLayer, pen);
 
-                    if (markLn.Shape == MarkLineShape.CIRCLE)
+                    if (markLn.ShapeType == MarkLineShape.CIRCLE)
                     {
                         // The screen distance to the cursor is the preview radius, and the ellipse
                         // is centred on the last point.
                         float dis = (float)Math.Sqrt((p.X - end.X) * (p.X - end.X) + (p.Y - end.Y) * (p.Y - end.Y));
                         grh.DrawEllipse(pen, p.X - dis, p.Y - dis, 2f * dis, 2f * dis);
                     }
-                    else if (markLn.Shape == MarkLineShape.CURVE)
+                    else if (markLn.ShapeType == MarkLineShape.CURVE)
                     {
                         //如果是曲线 两点之间有辅助点
-                        int subk = (markLn.Count - 1) / 3;
+                        int subk = (markLn.PointsCount - 1) / 3;
 
-                        for (int n = 3 * subk; n < markLn.Count; n++)
+                        for (int n = 3 * subk; n < markLn.PointsCount; n++)
                         {
-                            Point pt = chartLayersViewer.BasicMap.FromCoordinateLayerDotToCoordinate(markLn[n]);
-                            this.DrawLinePoint(grh, pt, (CoordinateLayer)this.chartLayersViewer.BasicMap, pen);
+                            Point pt = chartLayersViewer.CoordinateLayer.CoordToScreen(markLn[n]);
+                            this.DrawLinePoint(grh, pt, (CoordinateLayer)this.chartLayersViewer.CoordinateLayer, pen);
                         }
                     }
                 }
@@ -306,7 +306,7 @@ namespace Survey
         private void DrawEraserArea_Add(PointXY endPos, MarkArea markAr)
         {
             // No preview is drawn until the first point exists.
-            if ((markAr.Count == 0))
+            if ((markAr.PointsCount == 0))
                 return;
             Graphics grh = this.chartLayersViewer.CreateGraphics();
             try
@@ -316,22 +316,22 @@ namespace Survey
                 {
                     pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
 
-                    Rectangle rectangle = new Rectangle(new Point(0, 0), this.chartLayersViewer.BasicMap.DrawSize);
-                    PointXY last = markAr[markAr.Count - 1];
-                    Point p = this.chartLayersViewer.BasicMap.FromCoordinateLayerDotToCoordinate(last);//得到在Control上的绘图点是多少
-                    Point p1 = this.chartLayersViewer.BasicMap.FromCoordinateLayerDotToCoordinate(endPos);
+                    Rectangle rectangle = new Rectangle(new Point(0, 0), this.chartLayersViewer.CoordinateLayer.DrawSize);
+                    PointXY last = markAr[markAr.PointsCount - 1];
+                    Point p = this.chartLayersViewer.CoordinateLayer.CoordToScreen(last);//得到在Control上的绘图点是多少
+                    Point p1 = this.chartLayersViewer.CoordinateLayer.CoordToScreen(endPos);
                     Collector.AreaClip.Cohen_SuntherLand(ref p, ref p1, rectangle);
 
                     //只有一个点时，按区域形状绘制
-                    if (markAr.Count == 1)
+                    if (markAr.PointsCount == 1)
                     {
-                        this.DrawLinePoint(grh, p, (CoordinateLayer)this.chartLayersViewer.BasicMap, pen);
+                        this.DrawLinePoint(grh, p, (CoordinateLayer)this.chartLayersViewer.CoordinateLayer, pen);
 
-                        if (markAr.Shape == MarkAreaShape.POLYGON)
+                        if (markAr.ShapeType == MarkAreaShape.POLYGON)
                         {
                             grh.DrawLine(pen, p, p1);
                         }
-                        else if (markAr.Shape == MarkAreaShape.RECTANGLE)
+                        else if (markAr.ShapeType == MarkAreaShape.RECTANGLE)
                         {
                             // DrawRectangle needs the top-left corner and a non-negative size.
                             // With p=(50,40) and p1=(20,60) it draws at (20,40) with size 30x20.
@@ -349,7 +349,7 @@ namespace Survey
 
                     //绘制终点到鼠标位置，以及起点到鼠标位置
                     PointXY ori = markAr[0];
-                    Point p2 = this.chartLayersViewer.BasicMap.FromCoordinateLayerDotToCoordinate(ori);
+                    Point p2 = this.chartLayersViewer.CoordinateLayer.CoordToScreen(ori);
                     // p1 was already clipped against the last point. This clips it again, in
                     // place, against the first point.
                     Collector.AreaClip.Cohen_SuntherLand(ref p2, ref p1, rectangle);
@@ -359,13 +359,13 @@ namespace Survey
                     grh.DrawLine(pen, p2, p1);
 
                     //两个点时，连接终点和起点
-                    if (markAr.Count == 2)
+                    if (markAr.PointsCount == 2)
                     {
                         // With two points placed, the edge between them closes the preview
                         // triangle.
                         grh.DrawLine(pen, p, p2);
-                        this.DrawLinePoint(grh, p, (CoordinateLayer)this.chartLayersViewer.BasicMap, pen);
-                        this.DrawLinePoint(grh, p2, (CoordinateLayer)this.chartLayersViewer.BasicMap, pen);
+                        this.DrawLinePoint(grh, p, (CoordinateLayer)this.chartLayersViewer.CoordinateLayer, pen);
+                        this.DrawLinePoint(grh, p2, (CoordinateLayer)this.chartLayersViewer.CoordinateLayer, pen);
                     }
                 }
                 finally

@@ -28,14 +28,14 @@ namespace Survey
             }
 
             markEditLayer = (Collector.ChartLayer)
-                chartLayersViewer.AddLayerBefor("MarkEdit", markLayer);
+                chartLayersViewer.CreateCompatibleLayer();
             markEditLayer.RedrawEvent += new EventHandler(markEditLayer_RedrawEvent);
             // The layer is reset before MoveLayer and the first Redraw, so the first draw starts
             // from a reset state.
             MarkLayer_Reset();
-            chartLayersViewer.MoveLayer(markEditLayer);
+            chartLayersViewer.AddLayer(markEditLayer);
             ((Collector.ChartLayer)chartLayersViewer.
-            GetLayerByName("MarkEdit")).Tag = null;
+            CursorLayer).Tag = null;
             markEditLayer.Redraw();
             chartLayersViewer.Refresh();
 
@@ -59,22 +59,22 @@ namespace Survey
             {
                 if (editMark != null)
                 {
-                    editMark.Visible = true;
-                    editMark.EditStatus = false;
+                    editMark.IsDisplay = true;
+                    editMark.IsSeleted = false;
 
                     // Curve lines are trimmed to whole segments before the edit ends, so a curve
                     // left with a partial segment is cut down rather than kept.
                     if (editMark is SurveyLib.MarkLine)
                     {
                         SurveyLib.MarkLine line = (SurveyLib.MarkLine)editMark;
-                        if (line.LineShape == SurveyLib.MarkLineShape.Curve)
+                        if (line.ShapeType == SurveyLib.MarkLineShape.Curve)
                             CutCurveLine(ref line);
                     }
 
                     // The mark layer is redrawn while editMark is still in MarkObjectList, and
                     // only then is it removed from that list.
                     markLayer.Redraw();
-                    markLayer.MarkObjectList.Remove(editMark);
+                    markLayer.MarkLayerData.DeleteMark(editMark);
                 }
 
                 chartLayersViewer.RemoveLayer(markEditLayer);
@@ -85,9 +85,9 @@ namespace Survey
                 // a tool box for the old mark.
                 editMark = null;
 
-                chartLayersViewer.GetLayerByName("MarkEdit").Clear();
+                chartLayersViewer.CursorLayer.Clear();
                 ((Collector.ChartLayer)chartLayersViewer.
-                GetLayerByName("MarkEdit")).Tag = null;
+                CursorLayer).Tag = null;
                 chartLayersViewer.Refresh();
 
                 // Unsubscribing needs only a matching target and method, so a new delegate
@@ -117,13 +117,13 @@ namespace Survey
         /// </summary>
         private void CutCurveLine(ref SurveyLib.MarkLine line)
         {
-            int surplus = (line.Count - 1) % 3;
+            int surplus = (line.PointsCount - 1) % 3;
             // Counts of 1, 4, 7 and so on are already complete, and the loop is skipped.
             if (surplus == 0) return;
             for (int i = 0; i < surplus; i++)
             {
                 // Always removes the last node, so the surviving nodes keep their order.
-                line.Remove(line.Count - 1);//去掉多余节点
+                line.RemovePoint(line.PointsCount - 1);//去掉多余节点
             }
         }
         #endregion
@@ -135,7 +135,7 @@ namespace Survey
         /// </summary>
         private void Mark_ViewerCursorChanged(Object sender, EventArgs e)
         {
-            if (chartLayersViewer.CursorType != Collector.Operation.EditMark)
+            if (chartLayersViewer.CurrentOperation != Collector.Operation.EditMark)
                 return;
 
             if (markToolForm == null)
@@ -143,14 +143,14 @@ namespace Survey
 
             if (markToolForm.SelectedOperation == Survey.Controls.MarkToolForm.Operation.Select)
             {
-                chartLayersViewer.ViewerCursor = chartViewerCursor[11];
+                chartLayersViewer.Cursor = chartViewerCursor[11];
                 toolStripStatusLabelTip.Text = ConstResource.Info.ChooseOper;
                 return;
             }
 
             if (markToolForm.SelectedOperation == Survey.Controls.MarkToolForm.Operation.DeletePoint)
             {
-                chartLayersViewer.ViewerCursor = chartViewerCursor[12];
+                chartLayersViewer.Cursor = chartViewerCursor[12];
                 toolStripStatusLabelTip.Text = ConstResource.Info.ChoosePointToDeleteIt;
                 return;
             }
@@ -158,7 +158,7 @@ namespace Survey
             if (markToolForm.SelectedOperation ==
                 Survey.Controls.MarkToolForm.Operation.SetPoint)
             {
-                chartLayersViewer.ViewerCursor = chartViewerCursor[13];
+                chartLayersViewer.Cursor = chartViewerCursor[13];
 
                 toolStripStatusLabelTip.Text = ConstResource.Info.ChoosePointPosition;
             }
@@ -173,11 +173,11 @@ namespace Survey
         {
             if (editMark != null)
             {
-                editMark.EditStatus = true;
-                editMark.Visible = true;
+                editMark.IsSeleted = true;
+                editMark.IsDisplay = true;
                 // Visible must be true only for the duration of this Draw call.
-                editMark.Draw(markEditLayer.Hdc, chartLayersViewer.Navigation);
-                editMark.Visible = false;
+                editMark.Draw(markEditLayer.Hdc, chartLayersViewer.CoordinateLayer);
+                editMark.IsDisplay = false;
                 markEditLayer.ReOverDraw = false;
             }
         }
@@ -189,7 +189,7 @@ namespace Survey
         /// </summary>
         private void toolForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            chartLayersViewer.CursorType = Collector.Operation.None;
+            chartLayersViewer.CurrentOperation = Collector.Operation.None;
             markToolForm = null;
         }
 
@@ -241,7 +241,7 @@ namespace Survey
             {
                 // Arc lines share the circle tool box, and other line shapes use the line tool
                 // box.
-                if (((SurveyLib.MarkLine)editMark).LineShape ==
+                if (((SurveyLib.MarkLine)editMark).ShapeType ==
                     SurveyLib.MarkLineShape.Arc)
                 {
                     markToolForm = new Survey.Controls.CircleToolForm();
@@ -254,7 +254,7 @@ namespace Survey
             else
             {
                 SurveyLib.MarkAreaShape areaShape =
-                    ((SurveyLib.MarkArea)editMark).AreaShape;
+                    ((SurveyLib.MarkArea)editMark).ShapeType;
                 switch (areaShape)
                 {
                     case SurveyLib.MarkAreaShape.Polygon:
@@ -303,7 +303,7 @@ namespace Survey
                 {
                     // Delete removes the mark from the list at once. editMark itself stays set
                     // until MarkEditLayer_Dispose runs.
-                    markLayer.MarkObjectList.Remove(editMark);
+                    markLayer.MarkLayerData.DeleteMark(editMark);
                     markLayer.Redraw();
                     chartLayersViewer.Refresh();
                 }
@@ -314,7 +314,7 @@ namespace Survey
             if (markToolForm.SelectedOperation ==
                 Survey.Controls.MarkToolForm.Operation.Select)
             {
-                chartLayersViewer.ViewerCursor = chartViewerCursor[11];
+                chartLayersViewer.Cursor = chartViewerCursor[11];
                 toolStripStatusLabelTip.Text = ConstResource.Info.ChooseOper;
                 return;
             }
@@ -323,7 +323,7 @@ namespace Survey
             if (markToolForm.SelectedOperation ==
                 Survey.Controls.MarkToolForm.Operation.DeletePoint)
             {
-                chartLayersViewer.ViewerCursor = chartViewerCursor[12];
+                chartLayersViewer.Cursor = chartViewerCursor[12];
                 toolStripStatusLabelTip.Text =
                     (ConstResource.Info.ChoosePointToDeleteIt);
                 return;
@@ -333,7 +333,7 @@ namespace Survey
             if (markToolForm.SelectedOperation ==
                 Survey.Controls.MarkToolForm.Operation.SetPoint)
             {
-                chartLayersViewer.ViewerCursor = chartViewerCursor[13];
+                chartLayersViewer.Cursor = chartViewerCursor[13];
                 toolStripStatusLabelTip.Text =
                     (ConstResource.Info.ChoosePointPosition);
                 // The coordinate helper is chosen by the tool box type, not the mark type, so arc

@@ -28,7 +28,7 @@ namespace Survey
             if (editMark is MarkPoint)
             {
                 point = (MarkPoint)editMark;
-                p = chartLayersViewer.WorldToScreen(point.Position);
+                p = chartLayersViewer.CoordinateLayer.CoordToScreen(point.Position);
 
                 BLpoint = new PointXY();
                 // The stored position is in BL form, but the dialog edits x/y values, so the
@@ -74,16 +74,16 @@ namespace Survey
             if (editMark is MarkArea)
             {
                 area = (MarkArea)editMark;
-                if (area.Shape == MarkAreaShape.Circle)
+                if (area.ShapeType == MarkAreaShape.Circle)
                 {
-                    p2 = chartLayersViewer.WorldToScreen(area.GetPosition(0));
+                    p2 = chartLayersViewer.CoordinateLayer.CoordToScreen(area[0]);
 
                     BLpoint2 = new PointXY();
-                    HiMaxSys.CurrentCoord.BLtoxy(area.GetPosition(0).dNorth, area.GetPosition(0).dEast, ref BLpoint2.dNorth, ref BLpoint2.dEast);
+                    HiMaxSys.CurrentCoord.BLtoxy(area[0].dNorth, area[0].dEast, ref BLpoint2.dNorth, ref BLpoint2.dEast);
                     // A circle is stored as two positions: index 0 is the centre, and index 1
                     // carries the radius in its dNorth field while dEast stays 0, so a radius of
                     // 250 is stored as (250, 0).
-                    r2 = area.GetPosition(1).dNorth;
+                    r2 = area[1].dNorth;
                     inputForm2 = new CircleCoordInputForm(BLpoint2, r2);
                     inputForm2.Location = chartLayersViewer.PointToScreen(p2);
 
@@ -92,10 +92,10 @@ namespace Survey
                         inputPoint2 = new PointXY();
                         HiMaxSys.CurrentCoord.xytoBL(inputForm2.Pos.dNorth, inputForm2.Pos.dEast, ref inputPoint2.dNorth, ref inputPoint2.dEast);
                         
-                        area.SetPosition(0, inputPoint2);
+                        area[0] = inputPoint2;
                         // The radius goes back into slot 1 in the same (radius, 0) form that the
                         // dialog read it from, so the stored circle keeps its two-position layout.
-                        area.SetPosition(1, new PointXY(inputForm2.Radius, 0));
+                        area[1] = new PointXY(inputForm2.Radius, 0);
 
                         markEditLayer.Redraw();
                         chartLayersViewer.Refresh();
@@ -109,13 +109,13 @@ namespace Survey
             else if (editMark is MarkLine)
             {
                 line = (MarkLine)editMark;
-                if (line.Shape == MarkLineShape.Circle)
+                if (line.ShapeType == MarkLineShape.Circle)
                 {
-                    p = chartLayersViewer.WorldToScreen(line.GetPosition(0));
+                    p = chartLayersViewer.CoordinateLayer.CoordToScreen(line[0]);
 
                     BLpoint = new PointXY();
-                    HiMaxSys.CurrentCoord.BLtoxy(line.GetPosition(0).dNorth, line.GetPosition(0).dEast, ref BLpoint.dNorth, ref BLpoint.dEast);
-                    r = line.GetPosition(1).dNorth;
+                    HiMaxSys.CurrentCoord.BLtoxy(line[0].dNorth, line[0].dEast, ref BLpoint.dNorth, ref BLpoint.dEast);
+                    r = line[1].dNorth;
                     CircleCoordInputForm inputForm = new CircleCoordInputForm(BLpoint, r);
                     inputForm.Location = chartLayersViewer.PointToScreen(p);
 
@@ -125,8 +125,8 @@ namespace Survey
                         inputPoint = new PointXY();
                         HiMaxSys.CurrentCoord.xytoBL(inputForm.Pos.dNorth, inputForm.Pos.dEast, ref inputPoint.dNorth, ref inputPoint.dEast);
                         
-                        line.SetPosition(0, inputPoint);
-                        line.SetPosition(1, new PointXY(inputForm.Radius, 0));
+                        line[0] = inputPoint;
+                        line[1] = new PointXY(inputForm.Radius, 0);
 
                         markEditLayer.Redraw();
                         chartLayersViewer.Refresh();
@@ -161,24 +161,24 @@ namespace Survey
                 line = (MarkLine)editMark;
                 // Circle lines are skipped because their two positions are the centre and the
                 // radius, not vertices that can be deleted.
-                if (line.Shape != MarkLineShape.Circle)
+                if (line.ShapeType != MarkLineShape.Circle)
                 {
                     //获得鼠标位置的矩形
-                    p = chartLayersViewer.WorldToScreen(clickPos);
+                    p = chartLayersViewer.CoordinateLayer.CoordToScreen(clickPos);
                     // The hit box is 20 by 20 pixels, centred on the click in screen space, so
                     // vertex picking is always 10 pixels either side of the click at any zoom
                     // level.
                     r = new Rectangle(p.X - 10, p.Y - 10, 20, 20);
 
-                    iIndex = line.GetPointBoundIndex(r, chartLayersViewer.WorldToScreen);
+                    iIndex = line.FindPointInRect(r, chartLayersViewer.CoordinateLayer);
                     if (iIndex != -1)
                     {
                         line.RemovePoint(iIndex);
                         // A line needs at least two vertices, so after a removal that leaves only
                         // one, the whole mark is removed from the layer.
-                        if (line.PointNumber < 2)
+                        if (line.PointsCount < 2)
                         {
-                            markLayer.Marks.Remove(editMark);
+                            markLayer.MarkLayerData.DeleteMark(editMark);
                         }
                     }
                 }
@@ -186,22 +186,22 @@ namespace Survey
             else if (editMark is MarkArea)
             {
                 area = (MarkArea)editMark;
-                if (area.Shape == MarkAreaShape.MultiLine)
+                if (area.ShapeType == MarkAreaShape.MultiLine)
                 {
                     //获得鼠标位置的矩形
-                    p = chartLayersViewer.WorldToScreen(clickPos);
+                    p = chartLayersViewer.CoordinateLayer.CoordToScreen(clickPos);
                     r = new Rectangle(p.X - 10, p.Y - 10, 20, 20);
 
-                    iIndexArea = area.GetPointBoundIndex(r, chartLayersViewer.WorldToScreen);
+                    iIndexArea = area.FindPointInRect(r, chartLayersViewer.CoordinateLayer);
                     if (iIndexArea != -1)
                     {
                         area.RemovePoint(iIndexArea);
 
                         // An area needs at least three vertices, so it is removed from the layer
                         // as soon as it drops below three.
-                        if (area.PointNumber < 3)
+                        if (area.PointsCount < 3)
                         {
-                            markLayer.Marks.Remove(editMark);
+                            markLayer.MarkLayerData.DeleteMark(editMark);
                         }
                     }
                 }
@@ -231,21 +231,21 @@ namespace Survey
             if (editMark == null)
                 return;
             //获得鼠标位置的矩形
-            p = chartLayersViewer.WorldToScreen(clickPos);
+            p = chartLayersViewer.CoordinateLayer.CoordToScreen(clickPos);
             r = new Rectangle(p.X - 10, p.Y - 10, 20, 20);
             if (editMark is MarkLine)
             {
                 line = (MarkLine)editMark;
-                if (line.Shape != MarkLineShape.Circle)
+                if (line.ShapeType != MarkLineShape.Circle)
                 {
-                    iIndex = line.GetPointBoundIndex(r, chartLayersViewer.WorldToScreen);
+                    iIndex = line.FindPointInRect(r, chartLayersViewer.CoordinateLayer);
                     // Nothing is done when no vertex lies within the box around the click, and no
                     // dialog is opened.
                     if (iIndex == -1)
                         return;
 
                     BLpoint = new PointXY();
-                    position = line.GetPosition(iIndex);
+                    position = line[iIndex];
                     HiMaxSys.CurrentCoord.BLtoxy(position.dNorth, position.dEast, ref BLpoint.dNorth, ref BLpoint.dEast);
                     inputForm = new Survey.Controls.CoordInputForm(BLpoint);
                     inputForm.Location = chartLayersViewer.PointToScreen(p);
@@ -254,7 +254,7 @@ namespace Survey
                     {
                         inputPoint = new PointXY();
                         HiMaxSys.CurrentCoord.xytoBL(inputForm.Pos.dNorth, inputForm.Pos.dEast, ref inputPoint.dNorth, ref inputPoint.dEast);
-                        line.SetPosition(iIndex, inputPoint);
+                        line[iIndex] = inputPoint;
 
                         markEditLayer.Redraw();
                         chartLayersViewer.Refresh();
@@ -264,14 +264,14 @@ namespace Survey
             else if (editMark is MarkArea)
             {
                 area = (MarkArea)editMark;
-                if (area.Shape == MarkAreaShape.MultiLine)
+                if (area.ShapeType == MarkAreaShape.MultiLine)
                 {
-                    iIndexArea = area.GetPointBoundIndex(r, chartLayersViewer.WorldToScreen);
+                    iIndexArea = area.FindPointInRect(r, chartLayersViewer.CoordinateLayer);
                     if (iIndexArea == -1)
                         return;
 
                     BLpoint2 = new PointXY();
-                    position2 = area.GetPosition(iIndexArea);
+                    position2 = area[iIndexArea];
                     HiMaxSys.CurrentCoord.BLtoxy(position2.dNorth, position2.dEast, ref BLpoint2.dNorth, ref BLpoint2.dEast);
                     inputForm2 = new Survey.Controls.CoordInputForm(BLpoint2);
                     inputForm2.Location = chartLayersViewer.PointToScreen(p);
@@ -280,7 +280,7 @@ namespace Survey
                     {
                         inputPoint2 = new PointXY();
                         HiMaxSys.CurrentCoord.xytoBL(inputForm2.Pos.dNorth, inputForm2.Pos.dEast, ref inputPoint2.dNorth, ref inputPoint2.dEast);
-                        area.SetPosition(iIndexArea, inputPoint2);
+                        area[iIndexArea] = inputPoint2;
 
                         markEditLayer.Redraw();
                         chartLayersViewer.Refresh();
@@ -310,7 +310,7 @@ namespace Survey
                 {
                     // Both layers are redrawn so the mark disappears from markLayer and shows up
                     // on the edit layer within one refresh.
-                    editMark.Visible = false;
+                    editMark.IsDisplay = false;
                     markLayer.Redraw();
                     markEditLayer.Redraw();
                     chartLayersViewer.Refresh();

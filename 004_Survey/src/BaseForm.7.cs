@@ -26,13 +26,13 @@ namespace Survey
             {
                 return;
             }
-            else if (chartLayersViewer.acLyr.Tag != null)
+            else if (chartLayersViewer.CursorLayer.Tag != null)
             {
                 // The 3D layer is turned off before the rubber band is drawn.
                 chartLayersViewer.Show3DLayer = false;
                 // The active layer's Tag holds the current cursor position as a PointXY. When it
                 // is null, nothing is drawn.
-                PointXY scrPos = (PointXY)chartLayersViewer.acLyr.Tag;
+                PointXY scrPos = (PointXY)chartLayersViewer.CursorLayer.Tag;
                 // The exact type is compared, so subclasses of MarkPoint or MarkLine fall through
                 // to the final branch.
                 if (editMark.GetType() == typeof(MarkPoint))
@@ -58,26 +58,26 @@ namespace Survey
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void markEditLayer_MouseUp_Point(PointXY pos, MarkPoint editMarkPt)
         {
-            Point scrHintPos = chartLayersViewer.ActiveChartGraph.GetScrPos(pos);
+            Point scrHintPos = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);
 
-            Point newPt = chartLayersViewer.ActiveChartGraph.GetScrPos(editMarkPt.GetPosition());
+            Point newPt = chartLayersViewer.CoordinateLayer.CoordToScreen(editMarkPt.Position);
             double dist = Math.Sqrt((scrHintPos.X - newPt.X) * (scrHintPos.X - newPt.X) + (scrHintPos.Y - newPt.Y) * (scrHintPos.Y - newPt.Y));
             // The move is applied only when the release point lies farther than 15 times DotSize
             // pixels from the point's current screen position. DrawEraserPoint_Edit uses the same
             // radius to suppress the rubber band.
-            if (dist > 15.0 * editMarkPt.DotSize)
+            if (dist > 15.0 * editMarkPt.Scale)
             {
-                editMarkPt.SetPosition(pos);
+                editMarkPt.Position = pos;
             }
         }
     
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void markEditLayer_MouseUp_Line(PointXY pos, MarkLine editMarkLn)
         {
-            Point scrHintPos = chartLayersViewer.ActiveChartGraph.GetScrPos(pos);
-            chartLayersViewer.ActiveChartGraph.GetScrPos(editMarkLn.GetPosition(0));
+            Point scrHintPos = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);
+            chartLayersViewer.CoordinateLayer.CoordToScreen(editMarkLn[0]);
 
-            Point clickPt = chartLayersViewer.ActiveChartGraph.GetScrPos(clickPos);
+            Point clickPt = chartLayersViewer.CoordinateLayer.CoordToScreen(clickPos);
             double dist = Math.Sqrt((scrHintPos.X - clickPt.X) * (scrHintPos.X - clickPt.X) + (scrHintPos.Y - clickPt.Y) * (scrHintPos.Y - clickPt.Y));
             // A release less than 20 pixels from the press point counts as a click, not a drag, so
             // the mark is not edited.
@@ -85,7 +85,7 @@ namespace Survey
             {
                 return;
             }
-            else if (editMarkLn.Shape != MarkLineShape.Circle)
+            else if (editMarkLn.ShapeType != MarkLineShape.Circle)
             {
                 //线状物
                 EditPolyLine(pos, clickPt, editMarkLn);
@@ -99,9 +99,9 @@ namespace Survey
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void markEditLayer_MouseUp_Area(PointXY pos, MarkArea editMarkAr)
         {
-            Point newPt = chartLayersViewer.ActiveChartGraph.GetScrPos(pos);
+            Point newPt = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);
 
-            Point clickPt = chartLayersViewer.ActiveChartGraph.GetScrPos(clickPos);
+            Point clickPt = chartLayersViewer.CoordinateLayer.CoordToScreen(clickPos);
             // Same 20 pixel click threshold as for lines, measured on screen between press and
             // release.
             if (Math.Sqrt((newPt.X - clickPt.X) * (newPt.X - clickPt.X) + (newPt.Y - clickPt.Y) * (newPt.Y - clickPt.Y))
@@ -111,7 +111,7 @@ namespace Survey
             }
             else
             {
-                MarkAreaShape editShape = editMarkAr.Shape;
+                MarkAreaShape editShape = editMarkAr.ShapeType;
                 switch (editShape)
                 {
                     case MarkAreaShape.Polygon:
@@ -153,15 +153,15 @@ namespace Survey
                 case MarkEditOperation.ChangeSize:
                     {
                         // 需要把地理长度转换成实际显示长度
-                        editMarkLn.SetPosition(1, new PointXY(Distance(editMarkLn.GetPosition(0).dNorth,
-                            editMarkLn.GetPosition(0).dEast, pos.dNorth, pos.dEast), 0));
+                        editMarkLn[1] = new PointXY(Distance(editMarkLn[0].dNorth,
+                            editMarkLn[0].dEast, pos.dNorth, pos.dEast), 0);
                         break;
                     }
                 case MarkEditOperation.Move:
                     {
                         // Moving replaces only the centre, so the radius kept at index 1 stays the
                         // same.
-                        editMarkLn.SetPosition(0, pos);
+                        editMarkLn[0] = pos;
                         break;
                     }
                 default:
@@ -181,12 +181,12 @@ namespace Survey
             // A 20x20 pixel box around the press point picks the vertex to drag. If no vertex lies
             // inside, GetVerticeIndex returns -1 and the line is left as it was.
             Rectangle nearRect = new Rectangle(clickPt.X - 10, clickPt.Y - 10, 20, 20);
-            int posIndex = editMarkLn.GetVerticeIndex(nearRect, chartLayersViewer.ActiveChartGraph);    //点的序列号
+            int posIndex = editMarkLn.FindPointInRect(nearRect, chartLayersViewer.CoordinateLayer);    //点的序列号
 
             if (posIndex != -1)
             {
                 //编辑点的位置
-                editMarkLn.SetPosition(posIndex, pos);
+                editMarkLn[posIndex] = pos;
             }
         }
 
@@ -203,11 +203,11 @@ namespace Survey
             // The same 20x20 pick box as for polylines. A press that is not on a vertex changes
             // nothing.
             Rectangle nearRect = new Rectangle(clickPt.X - 10, clickPt.Y - 10, 20, 20);
-            int posIndex = editMarkAr.GetVerticeIndex(nearRect, chartLayersViewer.ActiveChartGraph);    //点的序列号
+            int posIndex = editMarkAr.FindPointInRect(nearRect, chartLayersViewer.CoordinateLayer);    //点的序列号
             if (posIndex != -1)
             {
                 //编辑顶点的位置
-                editMarkAr.SetPosition(posIndex, pos);
+                editMarkAr[posIndex] = pos;
             }
         }
 
@@ -226,8 +226,8 @@ namespace Survey
             {
                 case MarkEditOperation.ChangeSize:
                     {
-                        Point minPos = chartLayersViewer.ActiveChartGraph.GetScrPos(editMarkAr.GetPosition(0));
-                        Point maxPos = chartLayersViewer.ActiveChartGraph.GetScrPos(editMarkAr.GetPosition(1));
+                        Point minPos = chartLayersViewer.CoordinateLayer.CoordToScreen(editMarkAr[0]);
+                        Point maxPos = chartLayersViewer.CoordinateLayer.CoordToScreen(editMarkAr[1]);
                         int minX = Math.Min(minPos.X, maxPos.X);
                         int minY = Math.Min(minPos.Y, maxPos.Y);
                         int maxX = Math.Max(minPos.X, maxPos.X);
@@ -255,30 +255,30 @@ namespace Survey
                         {
                             // The stored corners are cleared first so the rebuilt rectangle
                             // replaces them instead of being appended.
-                            editMarkAr.ClearPosition();
-                            editMarkAr.SetPosition(GetRectPoints(newPt, rectPoints[2]));
+                            editMarkAr.RemoveAllPoints();
+                            editMarkAr.AddNewPoints(GetRectPoints(newPt, rectPoints[2]));
                         }
                         else if (rightUpDragRect.Contains(clickPt))
                         {
-                            editMarkAr.ClearPosition();
-                            editMarkAr.SetPosition(GetRectPoints(newPt, rectPoints[3]));
+                            editMarkAr.RemoveAllPoints();
+                            editMarkAr.AddNewPoints(GetRectPoints(newPt, rectPoints[3]));
                         }
                         else if (rightBtnDragRect.Contains(clickPt))
                         {
-                            editMarkAr.ClearPosition();
-                            editMarkAr.SetPosition(GetRectPoints(newPt, rectPoints[0]));
+                            editMarkAr.RemoveAllPoints();
+                            editMarkAr.AddNewPoints(GetRectPoints(newPt, rectPoints[0]));
                         }
                         else if (leftBtnDragRect.Contains(clickPt))
                         {
-                            editMarkAr.ClearPosition();
-                            editMarkAr.SetPosition(GetRectPoints(newPt, rectPoints[1]));
+                            editMarkAr.RemoveAllPoints();
+                            editMarkAr.AddNewPoints(GetRectPoints(newPt, rectPoints[1]));
                         }
                         break;
                     }
                 case MarkEditOperation.Move:
                     {
-                        Point orPt = chartLayersViewer.ActiveChartGraph.GetScrPos(editMarkAr.GetPosition(0));
-                        Point maxPt = chartLayersViewer.ActiveChartGraph.GetScrPos(editMarkAr.GetPosition(1));
+                        Point orPt = chartLayersViewer.CoordinateLayer.CoordToScreen(editMarkAr[0]);
+                        Point maxPt = chartLayersViewer.CoordinateLayer.CoordToScreen(editMarkAr[1]);
                         // The offset from the rectangle's screen centre to the release point, in
                         // pixels. For a rectangle from (100,100) to (200,160) released at
                         // (300,300), the centre is (150,130), so the gap is (-150,-170) and the
@@ -288,10 +288,10 @@ namespace Survey
                         // Both corners shift by the same pixel offset and are converted back to
                         // chart positions, so the size on screen is kept and the centre lands on
                         // the release point.
-                        editMarkAr.SetPosition(0, chartLayersViewer.ActiveChartGraph.GetPosition(
-                            new Point(orPt.X - xGap1, orPt.Y - yGap1)));
-                        editMarkAr.SetPosition(1, chartLayersViewer.ActiveChartGraph.GetPosition(
-                            new Point(maxPt.X - xGap1, maxPt.Y - yGap1)));
+                        editMarkAr[0] = chartLayersViewer.CoordinateLayer.ScreenToCoord(
+                            new Point(orPt.X - xGap1, orPt.Y - yGap1));
+                        editMarkAr[1] = chartLayersViewer.CoordinateLayer.ScreenToCoord(
+                            new Point(maxPt.X - xGap1, maxPt.Y - yGap1));
                         break;
                     }
                 default:
@@ -316,14 +316,14 @@ namespace Survey
                     {
                         // Same layout as a circle line: the radius measured from the centre is
                         // kept in the first coordinate of index 1.
-                        editMarkAr.SetPosition(1, new PointXY(Distance(editMarkAr.GetPosition(0).dNorth,
-                            editMarkAr.GetPosition(0).dEast, pos.dNorth, pos.dEast), 0));
+                        editMarkAr[1] = new PointXY(Distance(editMarkAr[0].dNorth,
+                            editMarkAr[0].dEast, pos.dNorth, pos.dEast), 0);
                         break;
                     }
                 case MarkEditOperation.Move:
                     {
                         // Only the centre changes, so the circle keeps its radius.
-                        editMarkAr.SetPosition(0, pos);
+                        editMarkAr[0] = pos;
                         break;
                     }
                 default:
@@ -339,15 +339,15 @@ namespace Survey
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DrawEraserPoint_Edit(PointXY pos, MarkPoint editMarkPt)
         {
-            Rectangle activeRect = new Rectangle(new Point(0, 0), chartLayersViewer.ActiveChartGraph.GetGsize());
-            Point editPtScrPos = chartLayersViewer.ActiveChartGraph.GetScrPos(editMarkPt.GetPosition());
-            Point crtMousePtScrPos = chartLayersViewer.ActiveChartGraph.GetScrPos(pos);
+            Rectangle activeRect = new Rectangle(new Point(0, 0), chartLayersViewer.CoordinateLayer.LayerSize);
+            Point editPtScrPos = chartLayersViewer.CoordinateLayer.CoordToScreen(editMarkPt.Position);
+            Point crtMousePtScrPos = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);
 
             double dist = Math.Sqrt((editPtScrPos.X - crtMousePtScrPos.X) * (editPtScrPos.X - crtMousePtScrPos.X)
                 + (editPtScrPos.Y - crtMousePtScrPos.Y) * (editPtScrPos.Y - crtMousePtScrPos.Y));
             // Inside 15 times DotSize pixels of the point, no band is drawn. This matches the
             // threshold that decides whether the release moves the point.
-            if (dist < 15.0 * editMarkPt.DotSize)
+            if (dist < 15.0 * editMarkPt.Scale)
             {
                 return;
             }
@@ -357,7 +357,7 @@ namespace Survey
             AreaClip.Cohen_SuntherLand(ref editPtScrPos, ref crtMousePtScrPos, activeRect);
 
             // The Graphics from the hook layer is disposed once the line has been drawn.
-            using (Graphics gr = (Graphics)chartLayersViewer.acLyr.Graph.HookScrGraph.Graph)
+            using (Graphics gr = (Graphics)chartLayersViewer.CreateGraphics())
             {
                 using (Pen p = new Pen(ColorTranslator.FromWin32(0x3879E6), 2.0f))
                 {

@@ -26,17 +26,17 @@ namespace Survey
             {
                 pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
 
-                Point mousePt = this.chartLayersViewer.BMap.GetPixelPos(pos);
-                Point clickPt = this.chartLayersViewer.BMap.GetPixelPos(this.clickPos);
+                Point mousePt = this.chartLayersViewer.CoordinateLayer.CoordToScreen(pos);
+                Point clickPt = this.chartLayersViewer.CoordinateLayer.CoordToScreen(this.clickPos);
 
-                if (editMarkLn.LineShape == MarkLineShape.Circle)
+                if (editMarkLn.ShapeType == MarkLineShape.Circle)
                 {
-                    Point pt = this.chartLayersViewer.BMap.GetPixelPos(editMarkLn[0]);
+                    Point pt = this.chartLayersViewer.CoordinateLayer.CoordToScreen(editMarkLn[0]);
 
                     // The stored radius is editMarkLn[1].dNorth converted to pixels; dividing by
                     // √2 places the four corner handles on the circle at 45°, e.g. a 100 px radius
                     // gives halfSide 70, so the handles sit at (±70, ±70) from the centre.
-                    int halfSide = (int)(GetScreenLength(editMarkLn[0], editMarkLn[1].dNorth, (CoordinateLayer)this.chartLayersViewer.BMap) / Math.Sqrt(2d));
+                    int halfSide = (int)(GetScreenLength(editMarkLn[0], editMarkLn[1].dNorth, (CoordinateLayer)this.chartLayersViewer.CoordinateLayer) / Math.Sqrt(2d));
                     Point[] circlePoints = new Point[4];
                     circlePoints[0] = new Point(pt.X - halfSide, pt.Y - halfSide);
                     circlePoints[1] = new Point(pt.X + halfSide, pt.Y - halfSide);
@@ -102,7 +102,7 @@ namespace Survey
                     // up within a 20×20 pixel box around the click, the same tolerance the handles
                     // use.
                     Rectangle clickRect = new Rectangle(clickPt.X - 10, clickPt.Y - 10, 20, 20);
-                    int index = editMarkLn.GetPointIndex(clickRect, chartLayersViewer.BMap);
+                    int index = editMarkLn.FindPointInRect(clickRect, chartLayersViewer.CoordinateLayer);
                     // -1 means no vertex lies near the click, so there is no rubber band to draw.
                     if (index == -1)
                     {
@@ -114,16 +114,16 @@ namespace Survey
                     // vertex would make editMarkLn[index + 1] go out of range.
                     if (index == 0)
                     {
-                        g.DrawLine(pen, mousePt, this.chartLayersViewer.BMap.GetPixelPos(editMarkLn[index + 1]));
+                        g.DrawLine(pen, mousePt, this.chartLayersViewer.CoordinateLayer.CoordToScreen(editMarkLn[index + 1]));
                     }
-                    else if (index == editMarkLn.Count - 1)
+                    else if (index == editMarkLn.PointsCount - 1)
                     {
-                        g.DrawLine(pen, mousePt, this.chartLayersViewer.BMap.GetPixelPos(editMarkLn[index - 1]));
+                        g.DrawLine(pen, mousePt, this.chartLayersViewer.CoordinateLayer.CoordToScreen(editMarkLn[index - 1]));
                     }
                     else
                     {
-                        g.DrawLine(pen, mousePt, this.chartLayersViewer.BMap.GetPixelPos(editMarkLn[index + 1]));
-                        g.DrawLine(pen, mousePt, this.chartLayersViewer.BMap.GetPixelPos(editMarkLn[index - 1]));
+                        g.DrawLine(pen, mousePt, this.chartLayersViewer.CoordinateLayer.CoordToScreen(editMarkLn[index + 1]));
+                        g.DrawLine(pen, mousePt, this.chartLayersViewer.CoordinateLayer.CoordToScreen(editMarkLn[index - 1]));
                     }
                 }
             }
@@ -147,15 +147,15 @@ namespace Survey
             {
                 pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
 
-                Point mousePt = this.chartLayersViewer.BMap.GetPixelPos(pos);
-                Point clickPt = this.chartLayersViewer.BMap.GetPixelPos(this.clickPos);
+                Point mousePt = this.chartLayersViewer.CoordinateLayer.CoordToScreen(pos);
+                Point clickPt = this.chartLayersViewer.CoordinateLayer.CoordToScreen(this.clickPos);
 
-                switch (editMarkAr.AreaShape)
+                switch (editMarkAr.ShapeType)
                 {
                     case MarkAreaShape.Polygon:
                         {
                             Rectangle clickRect = new Rectangle(clickPt.X - 10, clickPt.Y - 10, 20, 20);
-                            int index = editMarkAr.GetPointIndex(clickRect, chartLayersViewer.BMap);
+                            int index = editMarkAr.FindPointInRect(clickRect, chartLayersViewer.CoordinateLayer);
                             if (index == -1)
                             {
                                 return;
@@ -167,25 +167,25 @@ namespace Survey
                             int lastIndex = editMarkAr.PointsCount - 1;
                             if (index == 0)
                             {
-                                g.DrawLine(pen, mousePt, this.chartLayersViewer.BMap.GetPixelPos(editMarkAr[index + 1]));
-                                g.DrawLine(pen, mousePt, this.chartLayersViewer.BMap.GetPixelPos(editMarkAr[lastIndex]));
+                                g.DrawLine(pen, mousePt, this.chartLayersViewer.CoordinateLayer.CoordToScreen(editMarkAr[index + 1]));
+                                g.DrawLine(pen, mousePt, this.chartLayersViewer.CoordinateLayer.CoordToScreen(editMarkAr[lastIndex]));
                             }
                             else if (index == lastIndex)
                             {
-                                g.DrawLine(pen, mousePt, this.chartLayersViewer.BMap.GetPixelPos(editMarkAr[index - 1]));
-                                g.DrawLine(pen, mousePt, this.chartLayersViewer.BMap.GetPixelPos(editMarkAr[0]));
+                                g.DrawLine(pen, mousePt, this.chartLayersViewer.CoordinateLayer.CoordToScreen(editMarkAr[index - 1]));
+                                g.DrawLine(pen, mousePt, this.chartLayersViewer.CoordinateLayer.CoordToScreen(editMarkAr[0]));
                             }
                             else
                             {
-                                g.DrawLine(pen, mousePt, this.chartLayersViewer.BMap.GetPixelPos(editMarkAr[index + 1]));
-                                g.DrawLine(pen, mousePt, this.chartLayersViewer.BMap.GetPixelPos(editMarkAr[index - 1]));
+                                g.DrawLine(pen, mousePt, this.chartLayersViewer.CoordinateLayer.CoordToScreen(editMarkAr[index + 1]));
+                                g.DrawLine(pen, mousePt, this.chartLayersViewer.CoordinateLayer.CoordToScreen(editMarkAr[index - 1]));
                             }
                         }
                         break;
                     case MarkAreaShape.Rectangle:
                         {
-                            Point firstPt = this.chartLayersViewer.BMap.GetPixelPos(editMarkAr[0]);
-                            Point secondPt = this.chartLayersViewer.BMap.GetPixelPos(editMarkAr[1]);
+                            Point firstPt = this.chartLayersViewer.CoordinateLayer.CoordToScreen(editMarkAr[0]);
+                            Point secondPt = this.chartLayersViewer.CoordinateLayer.CoordToScreen(editMarkAr[1]);
 
                             int MinX = Math.Min(firstPt.X, secondPt.X);
                             int MinY = Math.Min(firstPt.Y, secondPt.Y);
@@ -253,12 +253,12 @@ namespace Survey
                         break;
                     case MarkAreaShape.Circle:
                         {
-                            Point pt = this.chartLayersViewer.BMap.GetPixelPos(editMarkAr[0]);
+                            Point pt = this.chartLayersViewer.CoordinateLayer.CoordToScreen(editMarkAr[0]);
 
                             // Same handle layout as the line circle: the radius from
                             // editMarkAr[1].dNorth divided by √2 places the corner handles at 45°
                             // on the circle.
-                            int halfSide = (int)(GetScreenLength(editMarkAr[0], editMarkAr[1].dNorth, (CoordinateLayer)this.chartLayersViewer.BMap) / Math.Sqrt(2d));
+                            int halfSide = (int)(GetScreenLength(editMarkAr[0], editMarkAr[1].dNorth, (CoordinateLayer)this.chartLayersViewer.CoordinateLayer) / Math.Sqrt(2d));
                             Point[] circlePoints = new Point[4];
                             circlePoints[0] = new Point(pt.X - halfSide, pt.Y - halfSide);
                             circlePoints[1] = new Point(pt.X + halfSide, pt.Y - halfSide);

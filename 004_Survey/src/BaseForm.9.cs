@@ -25,8 +25,8 @@ namespace Survey
             int minY = Math.Min(mousePt.Y, rectPt.Y);
             int maxX = Math.Max(mousePt.X, rectPt.X);
             int maxY = Math.Max(mousePt.Y, rectPt.Y);
-            pts.Add(chartLayersViewer.ToPointXY(new Point(minX, minY)));
-            pts.Add(chartLayersViewer.ToPointXY(new Point(maxX, maxY)));
+            pts.Add(chartLayersViewer.CoordinateLayer.ScreenToCoord(new Point(minX, minY)));
+            pts.Add(chartLayersViewer.CoordinateLayer.ScreenToCoord(new Point(maxX, maxY)));
             return pts.ToArray();
         }
         protected void MarkLayer_MouseDown_Delete(PointXY pos)
@@ -38,33 +38,33 @@ namespace Survey
         {
             // The tag holds the current drag corner and is read back by the cursor redraw. It
             // stays null while no drag is in progress.
-            chartLayersViewer.MarkDrawLayer.Tag = pos;
-            chartLayersViewer.MakeDirty();
+            chartLayersViewer.CursorLayer.Tag = pos;
+            chartLayersViewer.Invalidate();
         }
 
         protected void MarkLayer_CursorRedraw_Delete()
         {
             // The tag is null before the first move of a drag and after mouse-up, so there is
             // nothing to draw.
-            if (chartLayersViewer.MarkDrawLayer.Tag == null)
+            if (chartLayersViewer.CursorLayer.Tag == null)
                 return;
-            PointXY pos = (PointXY)chartLayersViewer.MarkDrawLayer.Tag;
+            PointXY pos = (PointXY)chartLayersViewer.CursorLayer.Tag;
             DrawEraserLine_Delete(pos);
         }
 
         protected void MarkLayer_MouseUp_Delete(PointXY pos)
         {
-            Point mousePt = chartLayersViewer.ToScreenPoint(pos);
-            Point clickPt = chartLayersViewer.ToScreenPoint(clickPos);
+            Point mousePt = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);
+            Point clickPt = chartLayersViewer.CoordinateLayer.CoordToScreen(clickPos);
             // A mouse-up within 10 screen pixels of the mouse-down counts as a click and deletes
             // the single mark under the cursor. A longer drag deletes by the eraser rectangle
             // instead. Measuring in pixels keeps the threshold the same at every zoom level.
             if (Math.Sqrt((mousePt.X - clickPt.X) * (mousePt.X - clickPt.X) + (mousePt.Y - clickPt.Y) * (mousePt.Y - clickPt.Y)) < 10)
             {
-                Mark hitMark = markLayer.QueryMark(pos);
+                Mark hitMark = markLayer.CatchMark(pos);
                 if (hitMark != null)
                 {
-                    markLayer.DelMark(hitMark);
+                    markLayer.MarkLayerData.DeleteMark(hitMark);
                 }
             }
             else
@@ -75,24 +75,24 @@ namespace Survey
             }
             // Clearing the tag stops MarkLayer_CursorRedraw_Delete from drawing a stale eraser box
             // after the drag ends.
-            chartLayersViewer.MarkDrawLayer.Tag = null;
-            chartLayersViewer.MakeDirty();
+            chartLayersViewer.CursorLayer.Tag = null;
+            chartLayersViewer.Invalidate();
             markLayer.MakeDirty();
-            chartLayersViewer.MakeDirty();
+            chartLayersViewer.Invalidate();
         }
 
         private void DrawEraserLine_Delete(PointXY pos)
         {
-            chartLayersViewer.MarkDrawLayer.VirtualMap = false;
-            using (Graphics g = chartLayersViewer.MarkDrawLayer.BeginPaint())
+            chartLayersViewer.CursorLayer.VirtualMap = false;
+            using (Graphics g = chartLayersViewer.CreateGraphics())
             {
                 using (Pen pen = new Pen(Color.FromArgb(219, 70, 165), 2))
                 {
                     pen.DashStyle = DashStyle.Dash;
                     PointXY fromPos = clickPos;
-                    PointXY toPos = (PointXY)chartLayersViewer.MarkDrawLayer.Tag;
-                    Point fromPoint = chartLayersViewer.ToScreenPoint(fromPos);
-                    Point toPoint = chartLayersViewer.ToScreenPoint(toPos);
+                    PointXY toPos = (PointXY)chartLayersViewer.CursorLayer.Tag;
+                    Point fromPoint = chartLayersViewer.CoordinateLayer.CoordToScreen(fromPos);
+                    Point toPoint = chartLayersViewer.CoordinateLayer.CoordToScreen(toPos);
                     // Takes the smaller corner and absolute sizes, because DrawRectangle needs a
                     // top-left origin and a non-negative width and height whatever direction the
                     // user drags.
@@ -112,7 +112,7 @@ namespace Survey
         /// </summary>
         private bool CatchPoint2(ref PointXY pos)
         {
-            Point mousePt = chartLayersViewer.ToScreenPoint(pos);
+            Point mousePt = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);
             Rectangle catchRc = new Rectangle(mousePt.X - 10, mousePt.Y - 10, 20, 20);
             if (markDrawLayer != null)
                 foreach (Mark mark in (List<Mark>)markDrawLayer.Tag)
@@ -121,7 +121,7 @@ namespace Survey
                     // here.
                     if (mark.GetType() == typeof(MarkLine))
                     {
-                        if (((MarkLine)mark).CatchEndPoint(ref pos, catchRc, chartLayersViewer))
+                        if (((MarkLine)mark).CatchEndPoint(ref pos, catchRc, chartLayersViewer.CoordinateLayer))
                             return true;
                     }
                 }
@@ -153,10 +153,10 @@ namespace Survey
                 if (editMark.GetType() == typeof(MarkPoint))
                 {
                     MarkPoint p = (MarkPoint)editMark;
-                    p.ClickDown = pt.ClickDown;
-                    p.Text = pt.Text;
-                    p.DisPlayTextWhilePointClick = pt.DisPlayTextWhilePointClick;
-                    p.PointFontMaxSize = pt.PointFontMaxSize;
+                    p.MarkType = pt.MarkType;
+                    p.Message = pt.Message;
+                    p.MarkColor = pt.MarkColor;
+                    p.Scale = pt.Scale;
                     if (markDrawLayer != null)
                     {
                         markDrawLayer.MakeDirty();
@@ -165,7 +165,7 @@ namespace Survey
                     {
                         markEditLayer.MakeDirty();
                     }
-                    chartLayersViewer.MakeDirty();
+                    chartLayersViewer.Invalidate();
                 }
             }
         }
@@ -179,11 +179,11 @@ namespace Survey
                     MarkLine lnToAdd = (MarkLine)addMark;
                     // The end type is written only when it differs. The other fields are copied
                     // every time.
-                    if (lnToAdd.LineEndType != ln.LineEndType)
-                        lnToAdd.LineEndType = ln.LineEndType;
-                    lnToAdd.FillColor = ln.FillColor;
+                    if (lnToAdd.ShapeType != ln.ShapeType)
+                        lnToAdd.ShapeType = ln.ShapeType;
+                    lnToAdd.LineColor = ln.LineColor;
                     lnToAdd.LineWidth = ln.LineWidth;
-                    lnToAdd.ShowPosAndDepth = ln.ShowPosAndDepth;
+                    lnToAdd.LineStyle = ln.LineStyle;
                 }
             }
             if (editMark != null)
@@ -191,9 +191,9 @@ namespace Survey
                 if (editMark.GetType() == typeof(MarkLine))
                 {
                     MarkLine mkLn = (MarkLine)editMark;
-                    mkLn.FillColor = ln.FillColor;
+                    mkLn.LineColor = ln.LineColor;
                     mkLn.LineWidth = ln.LineWidth;
-                    mkLn.ShowPosAndDepth = ln.ShowPosAndDepth;
+                    mkLn.LineStyle = ln.LineStyle;
                 }
             }
             if (markDrawLayer != null)
@@ -204,7 +204,7 @@ namespace Survey
             {
                 markEditLayer.MakeDirty();
             }
-            chartLayersViewer.MakeDirty();
+            chartLayersViewer.Invalidate();
         }
 
         private void SurveyMainForm_MarkAreaStatusChanged(MarkArea ar)
@@ -216,12 +216,12 @@ namespace Survey
                     MarkArea arToAdd = (MarkArea)addMark;
                     // The area type applies only to an area being added. An edited area keeps its
                     // own type.
-                    if (arToAdd.AreaType != ar.AreaType)
-                        arToAdd.AreaType = ar.AreaType;
-                    arToAdd.FillColor = ar.FillColor;
-                    arToAdd.LineColor = ar.LineColor;
+                    if (arToAdd.ShapeType != ar.ShapeType)
+                        arToAdd.ShapeType = ar.ShapeType;
+                    arToAdd.ColorArea = ar.ColorArea;
+                    arToAdd.ColorLine = ar.ColorLine;
                     arToAdd.LineWidth = ar.LineWidth;
-                    arToAdd.Tag = ar.Tag;
+                    arToAdd.AreaStyle = ar.AreaStyle;
                     arToAdd.LineStyle = ar.LineStyle;
                 }
             }
@@ -230,10 +230,10 @@ namespace Survey
                 if (editMark.GetType() == typeof(MarkArea))
                 {
                     MarkArea mkAr = (MarkArea)editMark;
-                    mkAr.FillColor = ar.FillColor;
-                    mkAr.LineColor = ar.LineColor;
+                    mkAr.ColorArea = ar.ColorArea;
+                    mkAr.ColorLine = ar.ColorLine;
                     mkAr.LineWidth = ar.LineWidth;
-                    mkAr.Tag = ar.Tag;
+                    mkAr.AreaStyle = ar.AreaStyle;
                     mkAr.LineStyle = ar.LineStyle;
                 }
             }
@@ -245,7 +245,7 @@ namespace Survey
             {
                 markEditLayer.MakeDirty();
             }
-            chartLayersViewer.MakeDirty();
+            chartLayersViewer.Invalidate();
         }
 
         private void SurveyMainForm_MarkOperationChanged(MarkOperation operation, PointXY pos)
@@ -253,16 +253,16 @@ namespace Survey
             switch (operation)
             {
                 case MarkOperation.Add:
-                    chartLayersViewer.Operation = Operation.MarkPoint;
+                    chartLayersViewer.CurrentOperation = Operation.MarkPoint;
                     break;
                 case MarkOperation.Edit:
-                    chartLayersViewer.Operation = Operation.MarkSelect;
+                    chartLayersViewer.CurrentOperation = Operation.MarkSelect;
                     break;
                 case MarkOperation.Delete:
-                    chartLayersViewer.Operation = Operation.DelMark;
+                    chartLayersViewer.CurrentOperation = Operation.DelMark;
                     break;
                 case MarkOperation.DeleteAll:
-                    chartLayersViewer.Operation = Operation.DelMark;
+                    chartLayersViewer.CurrentOperation = Operation.DelMark;
                     // DeleteAll switches to delete mode even when the user cancels the prompt.
                     if (MessageBox.Show(this, "删除标记?", "确定", MessageBoxButtons.OKCancel) == DialogResult.OK)
                     {
@@ -270,16 +270,16 @@ namespace Survey
                     }
                     break;
                 case MarkOperation.InputAdd:
-                    chartLayersViewer.Operation = Operation.MarkPoint;
+                    chartLayersViewer.CurrentOperation = Operation.MarkPoint;
                     // Lets a typed-in coordinate go through the same path as a mouse click.
                     markDrawLayer_MouseDown(pos);
                     break;
                 case MarkOperation.End:
-                    chartLayersViewer.Operation = Operation.Pan;
+                    chartLayersViewer.CurrentOperation = Operation.Pan;
                     break;
             }
             markLayer.MakeDirty();
-            chartLayersViewer.MakeDirty();
+            chartLayersViewer.Invalidate();
         }
         private void fm_MarkLinePointCatchStatusChanged(bool isUsingPointCatch)
         {

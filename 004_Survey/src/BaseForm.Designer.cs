@@ -244,9 +244,9 @@ namespace Survey
             // 
             // chartLayersViewer
             // 
-            this.chartLayersViewer.CommandMode = Collector.Operation.Pan;
+            this.chartLayersViewer.CurrentOperation = Collector.Operation.Pan;
             resources.ApplyResources(this.chartLayersViewer, "chartLayersViewer");
-            this.chartLayersViewer.Layers = new Collector.ChartLayer[0];
+            this.chartLayersViewer.MyChartLayerList = new Collector.ChartLayer[0];
             this.chartLayersViewer.Name = "chartLayersViewer";
             this.chartLayersViewer.MouseEnter += new System.EventHandler(this.chartLayersViewer_MouseEnter);
             this.chartLayersViewer.MouseLeave += new System.EventHandler(this.chartLayersViewer_MouseLeave);

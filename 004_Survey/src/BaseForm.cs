@@ -176,9 +176,9 @@ namespace Survey
                 headingInfo.Heading = Azimuth(lastPositionInfo.Latitude, lastPositionInfo.Longitude, lastHeadingInfo.Latitude, lastHeadingInfo.Longitude);
                 headingInfo.Time = lastHeadingInfo.Time;
                 headingInfo.Flag = lastHeadingInfo.Flag;
-                SurveyInfo.UpdateHeadingInfo(headingInfo);
+                SurveyInfo.AddBuffer(headingInfo);
                 if (SurveyInfo.Recording)
-                    surveyLineManager.UpdateLineInfo(headingInfo);
+                    surveyLineManager.AddRecord(headingInfo);
                 // The UI is refreshed only while no earlier refresh is pending and the window
                 // handle exists, because Invoke needs a created handle.
                 if (!updateHeadingFlag && this.Created)
@@ -203,23 +203,23 @@ namespace Survey
                 // When a PPS reference exists, the time is rebuilt as PPS time plus the tick-count
                 // gap since that pulse. For example, PPS Flag 1000 and heading Flag 1250 give PPS
                 // time + 250 ms.
-                if (SurveyInfo.PPSInfoo != null)
+                if (SurveyInfo.PPS != null)
                 {//保证记录时有PPS时间
                     try
                     {
                         // A failure here is swallowed, and the compass's own time stays in the
                         // record.
-                        headinginfo.Time = SurveyInfo.PPSInfoo.Time.AddMilliseconds(headinginfo.Flag - SurveyInfo.PPSInfoo.Flag);
+                        headinginfo.Time = SurveyInfo.PPS.Time.AddMilliseconds(headinginfo.Flag - SurveyInfo.PPS.Flag);
                     }
                     catch
                     {
                     }
                 }
-                SurveyInfo.UpdateHeadingInfo(headinginfo);
+                SurveyInfo.AddBuffer(headinginfo);
                 // Line records are written only while recording and only with a PPS reference, so
                 // every stored compass sample has a PPS-based time.
-                if (SurveyInfo.Recording && SurveyInfo.PPSInfoo != null)
-                    surveyLineManager.UpdateLineInfo(headinginfo);
+                if (SurveyInfo.Recording && SurveyInfo.PPS != null)
+                    surveyLineManager.AddRecord(headinginfo);
                 // UI updates are throttled to one every 100 ms or more. Math.Abs keeps the test
                 // working after Environment.TickCount wraps to negative values, about every 24.9
                 // days.
@@ -237,21 +237,21 @@ namespace Survey
             {
                 return;
             }
-            if (SurveyInfo.PPSInfoo != null)
+            if (SurveyInfo.PPS != null)
             {//保证记录时有PPS时间
                 try
                 {
                     // The same PPS re-timing as for the heading, applied to the full attitude
                     // record.
-                    Info.Time = SurveyInfo.PPSInfoo.Time.AddMilliseconds(Info.Flag - SurveyInfo.PPSInfoo.Flag);
+                    Info.Time = SurveyInfo.PPS.Time.AddMilliseconds(Info.Flag - SurveyInfo.PPS.Flag);
                 }
                 catch
                 {
                 }
             }
-            SurveyInfo.UpdateHeadingInfo(Info);
-            if (SurveyInfo.Recording && SurveyInfo.PPSInfoo != null)
-                surveyLineManager.UpdateLineInfo(Info);
+            SurveyInfo.AddBuffer(Info);
+            if (SurveyInfo.Recording && SurveyInfo.PPS != null)
+                surveyLineManager.AddRecord(Info);
             // The attitude display has its own 100 ms throttle and pending flag, separate from the
             // heading display.
             if (Math.Abs(Environment.TickCount - lastUpdateRPH) > 100 && !updateRPHFlag)
@@ -274,8 +274,8 @@ namespace Survey
             if (lastHeadingInfo != null) return;
             // A compass heading less than 2000 ms older than the last PPS pulse takes priority
             // over this source.
-            if (SurveyInfo.HeadingInfo.Quality == HeadingInfo.HeadingQuality.RPH
-                && Math.Abs(SurveyInfo.PPSInfoo.Flag - SurveyInfo.HeadingInfo.Flag) < 2 * 1000)
+            if (SurveyInfo.Heading.Quality == HeadingInfo.HeadingQuality.RPH
+                && Math.Abs(SurveyInfo.PPS.Flag - SurveyInfo.Heading.Flag) < 2 * 1000)
                 return;
 
             HeadingInfo headinginfo = new HeadingInfo();
@@ -284,20 +284,20 @@ namespace Survey
             // Without a PPS reference, the time stays at DateTime's default value.
             headinginfo.Time = default(DateTime);
             headinginfo.Flag = Environment.TickCount;
-            if (SurveyInfo.PPSInfoo != null)
+            if (SurveyInfo.PPS != null)
             {//保证记录时有PPS时间
                 try
                 {
-                    headinginfo.Time = SurveyInfo.PPSInfoo.Time.AddMilliseconds(headinginfo.Flag - SurveyInfo.PPSInfoo.Flag);
+                    headinginfo.Time = SurveyInfo.PPS.Time.AddMilliseconds(headinginfo.Flag - SurveyInfo.PPS.Flag);
                 }
                 catch
                 {
 
                 }
             }
-            SurveyInfo.UpdateHeadingInfo(headinginfo);
+            SurveyInfo.AddBuffer(headinginfo);
             if (SurveyInfo.Recording)
-                surveyLineManager.UpdateLineInfo(headinginfo);
+                surveyLineManager.AddRecord(headinginfo);
 
             if (Math.Abs(Environment.TickCount - lastUpdateHeading) > 100 && !updateHeadingFlag)
             {
@@ -404,11 +404,11 @@ namespace Survey
         {
             // The chart viewer shares the dispatcher and coordinate layer of the layer viewer, so
             // both draw in the same coordinate frame.
-            chartViewerLayer = new ChartViewer(chartLayersViewer.Dispatcher, (CoordinateLayer)chartLayersViewer.CoordinateLayer);
+            chartViewerLayer = new ChartViewer(chartLayersViewer, (CoordinateLayer)chartLayersViewer.CoordinateLayer);
             chartViewerLayer.Cursor = Cursors.Default;
             // The chart starts unrotated.
             chartViewerLayer.RotateAngle = 0;
-            chartLayersViewer.ExpandViewer = chartViewerLayer;
+            chartLayersViewer.AddLayerToFirst(chartViewerLayer);
             // currentMaps may still be unset here. ChartDataInit assigns the maps again once the
             // library has loaded.
             chartViewerLayer.MapInfo = currentMaps;

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using FCollector.Controls;
 using FCollector.DataStruct;
+using FCollector.Functions;
 
 namespace FSurvey;
 
@@ -24,17 +25,17 @@ public partial class SinglePingTableForm : BaseGridViewer
                 return;
             }
 
-            var rd = (ResultData)MIS.GetResultData(obj);
+            var rd = (ResultData)obj.CurSingleData;
             // Row 0 is the summary row, so the grid has one data row per depth layer plus one.
             // When the counts differ, the rows are rebuilt and the count is read again, because
             // the loops below index the rows directly.
             var depthLayerCount = this.GetDisplayLayerCount(rd);
             //判断显示行数是否和数据行数是否一致，不一致时重新获取
-            int rowLayerCount = dataViewer1.GrdData.RowCount - 1;
+            int rowLayerCount = dataViewer1.RowCount - 1;
             if (depthLayerCount != rowLayerCount)
             {
                 this.ResetGrdDataRow(rd);
-                rowLayerCount = dataViewer1.GrdData.RowCount - 1;
+                rowLayerCount = dataViewer1.RowCount - 1;
             }
 
             //判断数据结果是否有效
@@ -53,7 +54,7 @@ public partial class SinglePingTableForm : BaseGridViewer
             // In GetField mode only the reference velocity columns of row 0 are set. With no
             // reference they get literal zeros, with no IsEffective check and no unit conversion.
             // All other summary columns stay blank.
-            if (IFlowSys.SendCMD.Contains("GetField"))
+            if (IFlowSys.SendCMD.ProjectCMD.Contains("GetField"))
             {
                 if (rd.Reference == ReferType.Bottom)
                 {
@@ -81,42 +82,42 @@ public partial class SinglePingTableForm : BaseGridViewer
             {
                 //艏向值
                 value = rd.Hmean;
-                if (this.IsEffective(value))
+                if (FMath.IsValid(value))
                 {
                     // Heading is converted with the length unit CurUnit. The columns after it use
                     // the velocity unit.
-                    value = (float)value.ToUnitDispData(HDataUnit.CurUnit);
+                    value = (float)iFlowUnit.ChangeLengthUnit(value, IFlowSys.IFowTask.CurUnit.Lengthunit);
                     rowText[1] = value.ToString("F4");
                 }
 
                 //指向角
                 if (rd.BeamFlag == 0)
                 {
-                    value = adp.Beams.Beam1;
-                    if (this.IsEffective(value))
+                    value = adp.Bottom.Velocity.Beam1;
+                    if (FMath.IsValid(value))
                     {
-                        value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                        value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                         rowText[2] = value.ToString("F4");
                     }
 
-                    value = adp.Beams.Beam2;
-                    if (this.IsEffective(value))
+                    value = adp.Bottom.Velocity.Beam2;
+                    if (FMath.IsValid(value))
                     {
-                        value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                        value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                         rowText[3] = value.ToString("F4");
                     }
 
-                    value = adp.Beams.Beam3;
-                    if (this.IsEffective(value))
+                    value = adp.Bottom.Velocity.Beam3;
+                    if (FMath.IsValid(value))
                     {
-                        value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                        value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                         rowText[4] = value.ToString("F4");
                     }
 
-                    value = adp.Beams.Beam4;
-                    if (this.IsEffective(value))
+                    value = adp.Bottom.Velocity.Beam4;
+                    if (FMath.IsValid(value))
                     {
-                        value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                        value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                         rowText[5] = value.ToString("F4");
                     }
                 }
@@ -133,90 +134,90 @@ public partial class SinglePingTableForm : BaseGridViewer
                 {
                     case ReferType.Bottom:
                         value = rd.Vearth[0];
-                        if (this.IsEffective(value))
+                        if (FMath.IsValid(value))
                         {
-                            value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                            value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                             rowText[10] = value.ToString("F4");
                         }
 
                         value = rd.Vearth[1];
-                        if (this.IsEffective(value))
+                        if (FMath.IsValid(value))
                         {
-                            value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                            value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                             rowText[11] = value.ToString("F4");
                         }
 
                         value = rd.Vearth[2];
-                        if (this.IsEffective(value))
+                        if (FMath.IsValid(value))
                         {
-                            value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                            value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                             rowText[12] = value.ToString("F4");
                         }
 
                         value = rd.Vearth[3];
-                        if (this.IsEffective(value))
+                        if (FMath.IsValid(value))
                         {
-                            value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                            value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                             rowText[13] = value.ToString("F4");
                         }
 
                         break;
                     case ReferType.GGA:
                         value = rd.Vgps[0];
-                        if (this.IsEffective(value))
+                        if (FMath.IsValid(value))
                         {
-                            value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                            value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                             rowText[10] = value.ToString("F4");
                         }
 
                         value = rd.Vgps[1];
-                        if (this.IsEffective(value))
+                        if (FMath.IsValid(value))
                         {
-                            value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                            value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                             rowText[11] = value.ToString("F4");
                         }
 
                         value = rd.Vgps[2];
-                        if (this.IsEffective(value))
+                        if (FMath.IsValid(value))
                         {
-                            value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                            value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                             rowText[12] = value.ToString("F4");
                         }
 
                         value = rd.Vgps[3];
-                        if (this.IsEffective(value))
+                        if (FMath.IsValid(value))
                         {
-                            value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                            value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                             rowText[13] = value.ToString("F4");
                         }
 
                         break;
                     case ReferType.VTG:
                         value = rd.Vvtg[0];
-                        if (this.IsEffective(value))
+                        if (FMath.IsValid(value))
                         {
-                            value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                            value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                             rowText[10] = value.ToString("F4");
                         }
 
                         value = rd.Vvtg[1];
-                        if (this.IsEffective(value))
+                        if (FMath.IsValid(value))
                         {
-                            value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                            value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                             rowText[11] = value.ToString("F4");
                         }
 
                         value = rd.Vvtg[2];
-                        if (this.IsEffective(value))
+                        if (FMath.IsValid(value))
                         {
-                            value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                            value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                             rowText[12] = value.ToString("F4");
                         }
 
                         value = rd.Vvtg[3];
-                        if (this.IsEffective(value))
+                        if (FMath.IsValid(value))
                         {
-                            value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                            value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                             rowText[13] = value.ToString("F4");
                         }
 
@@ -225,30 +226,30 @@ public partial class SinglePingTableForm : BaseGridViewer
                     // real reading, so the display format matches the other cases.
                     case ReferType.None:
                         value = 0;
-                        if (this.IsEffective(value))
+                        if (FMath.IsValid(value))
                         {
-                            value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                            value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                             rowText[10] = value.ToString("F4");
                         }
 
                         value = 0;
-                        if (this.IsEffective(value))
+                        if (FMath.IsValid(value))
                         {
-                            value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                            value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                             rowText[11] = value.ToString("F4");
                         }
 
                         value = 0;
-                        if (this.IsEffective(value))
+                        if (FMath.IsValid(value))
                         {
-                            value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                            value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                             rowText[12] = value.ToString("F4");
                         }
 
                         value = 0;
-                        if (this.IsEffective(value))
+                        if (FMath.IsValid(value))
                         {
-                            value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                            value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                             rowText[13] = value.ToString("F4");
                         }
 
@@ -257,65 +258,65 @@ public partial class SinglePingTableForm : BaseGridViewer
 
                 //船速及其方向
                 value = rd.Vboat;
-                if (this.IsEffective(value))
+                if (FMath.IsValid(value))
                 {
-                    value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                    value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                     rowText[14] = value.ToString("F4");
                 }
 
                 // Boat direction is shown without unit conversion, unlike boat speed.
                 value = rd.DirVboat;
-                if (this.IsEffective(value))
+                if (FMath.IsValid(value))
                 {
                     rowText[15] = value.ToString("F4");
                 }
 
                 //底跟踪数据
-                value = adp.BtBeams.Beam1;
-                if (this.IsEffective(value))
+                value = adp.Bottom.Relevance.Beam1;
+                if (FMath.IsValid(value))
                 {
                     rowText[16] = value.ToString("F3");
                 }
 
-                value = adp.BtBeams.Beam2;
-                if (this.IsEffective(value))
+                value = adp.Bottom.Relevance.Beam2;
+                if (FMath.IsValid(value))
                 {
                     rowText[17] = value.ToString("F3");
                 }
 
-                value = adp.BtBeams.Beam3;
-                if (this.IsEffective(value))
+                value = adp.Bottom.Relevance.Beam3;
+                if (FMath.IsValid(value))
                 {
                     rowText[18] = value.ToString("F3");
                 }
 
-                value = adp.BtBeams.Beam4;
-                if (this.IsEffective(value))
+                value = adp.Bottom.Relevance.Beam4;
+                if (FMath.IsValid(value))
                 {
                     rowText[19] = value.ToString("F3");
                 }
 
                 //BT速度
-                value = adp.BOTrackInfo.BT_Vel.Beam1;
-                if (this.IsEffective(value))
+                value = adp.Bottom.Intensity.Beam1;
+                if (FMath.IsValid(value))
                 {
                     rowText[20] = value.ToString("F3");
                 }
 
-                value = adp.BOTrackInfo.BT_Vel.Beam2;
-                if (this.IsEffective(value))
+                value = adp.Bottom.Intensity.Beam2;
+                if (FMath.IsValid(value))
                 {
                     rowText[21] = value.ToString("F3");
                 }
 
-                value = adp.BOTrackInfo.BT_Vel.Beam3;
-                if (this.IsEffective(value))
+                value = adp.Bottom.Intensity.Beam3;
+                if (FMath.IsValid(value))
                 {
                     rowText[22] = value.ToString("F3");
                 }
 
-                value = adp.BOTrackInfo.BT_Vel.Beam4;
-                if (this.IsEffective(value))
+                value = adp.Bottom.Intensity.Beam4;
+                if (FMath.IsValid(value))
                 {
                     rowText[23] = value.ToString("F3");
                 }
@@ -324,9 +325,9 @@ public partial class SinglePingTableForm : BaseGridViewer
             // Column 24 holds a per-cell value only, so it stays blank in the summary row.
             rowText[24] = "";
             //更新第一行数据
-            dataViewer1.GrdData.Rows[0].SetValues(rowText);
+            dataViewer1.Rows[0].SetValues(rowText);
             //遍历数据并赋值
-            int dataCount = Math.Min(adp.FixedLeader.CellCount, rowLayerCount);
+            int dataCount = Math.Min(adp.SurfaceLeader.CellCount, rowLayerCount);
             
             for (var i = 0; i < dataCount; i++)
             {
@@ -334,7 +335,7 @@ public partial class SinglePingTableForm : BaseGridViewer
                 // Row labels count from 1, while cell indices count from 0.
                 rowText[0] = (i + 1).ToString();
                 value = depthList[i];
-                value = (float)value.ToUnitDispData(HDataUnit.CurUnit);
+                value = (float)iFlowUnit.ChangeLengthUnit(value, IFlowSys.IFowTask.CurUnit.Lengthunit);
                 // In this loop depth has one decimal. The second loop uses two.
                 rowText[1] = value.ToString("F1");
 
@@ -347,33 +348,33 @@ public partial class SinglePingTableForm : BaseGridViewer
                     {
                         // The beam columns are written only when BeamCell has an entry for this
                         // cell. Otherwise columns 2 to 5 stay blank.
-                        if (adp.BeamCell.Length > i)
+                        if (adp.SurfaceVelocity.Velocity.Length > i)
                         {
-                            value = adp.BeamCell[i].Cell1;
-                            if (this.IsEffective(value))
+                            value = adp.SurfaceVelocity.Velocity[i].Cell1;
+                            if (FMath.IsValid(value))
                             {
-                                value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                                value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                                 rowText[2] = value.ToString("F4");
                             }
 
-                            value = adp.BeamCell[i].Cell2;
-                            if (this.IsEffective(value))
+                            value = adp.SurfaceVelocity.Velocity[i].Cell2;
+                            if (FMath.IsValid(value))
                             {
-                                value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                                value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                                 rowText[3] = value.ToString("F4");
                             }
 
-                            value = adp.BeamCell[i].Cell3;
-                            if (this.IsEffective(value))
+                            value = adp.SurfaceVelocity.Velocity[i].Cell3;
+                            if (FMath.IsValid(value))
                             {
-                                value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                                value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                                 rowText[4] = value.ToString("F4");
                             }
 
-                            value = adp.BeamCell[i].Cell4;
-                            if (this.IsEffective(value))
+                            value = adp.SurfaceVelocity.Velocity[i].Cell4;
+                            if (FMath.IsValid(value))
                             {
-                                value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                                value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                                 rowText[5] = value.ToString("F4");
                             }
                         }
@@ -395,95 +396,95 @@ public partial class SinglePingTableForm : BaseGridViewer
 
                 //流速
                 value = rd.ReVflow[4 * i];
-                if (this.IsEffective(value))
+                if (FMath.IsValid(value))
                 {
-                    value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                    value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                     rowText[6] = value.ToString("F4");
                 }
 
                 value = rd.ReVflow[4 * i + 1];
-                if (this.IsEffective(value))
+                if (FMath.IsValid(value))
                 {
-                    value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                    value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                     rowText[7] = value.ToString("F4");
                 }
 
                 value = rd.ReVflow[4 * i + 2];
-                if (this.IsEffective(value))
+                if (FMath.IsValid(value))
                 {
-                    value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                    value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                     rowText[8] = value.ToString("F4");
                 }
 
                 value = rd.ReVflow[4 * i + 3];
-                if (this.IsEffective(value))
+                if (FMath.IsValid(value))
                 {
-                    value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                    value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                     rowText[9] = value.ToString("F4");
                 }
 
                 value = rd.Ecell[4 * i];
-                if (this.IsEffective(value))
+                if (FMath.IsValid(value))
                 {
-                    value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                    value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                     rowText[10] = value.ToString("F4");
                 }
 
                 value = rd.Ecell[4 * i + 1];
-                if (this.IsEffective(value))
+                if (FMath.IsValid(value))
                 {
-                    value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                    value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                     rowText[11] = value.ToString("F4");
                 }
 
                 value = rd.Ecell[4 * i + 2];
-                if (this.IsEffective(value))
+                if (FMath.IsValid(value))
                 {
-                    value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                    value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                     rowText[12] = value.ToString("F4");
                 }
 
                 value = rd.Ecell[4 * i + 3];
-                if (this.IsEffective(value))
+                if (FMath.IsValid(value))
                 {
-                    value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                    value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                     rowText[13] = value.ToString("F4");
                 }
 
                 value = rd.Vcell[4 * i];
-                if (this.IsEffective(value))
+                if (FMath.IsValid(value))
                 {
-                    value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                    value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                     rowText[14] = value.ToString("F4");
                 }
 
                 // The second Vcell value is shown without unit conversion and with one decimal.
                 value = rd.Vcell[4 * i + 1];
-                if (this.IsEffective(value))
+                if (FMath.IsValid(value))
                 {
                     rowText[15] = value.ToString("F1");
                 }
 
-                value = adp.BeamCell[i].Cell1;
-                if (this.IsEffective(value))
+                value = adp.SurfaceRelevance.Relevance[i].Cell1;
+                if (FMath.IsValid(value))
                 {
                     rowText[16] = value.ToString("F3");
                 }
 
-                value = adp.BeamCell[i].Cell2;
-                if (this.IsEffective(value))
+                value = adp.SurfaceRelevance.Relevance[i].Cell2;
+                if (FMath.IsValid(value))
                 {
                     rowText[17] = value.ToString("F3");
                 }
 
-                value = adp.BeamCell[i].Cell3;
-                if (this.IsEffective(value))
+                value = adp.SurfaceRelevance.Relevance[i].Cell3;
+                if (FMath.IsValid(value))
                 {
                     rowText[18] = value.ToString("F3");
                 }
 
-                value = adp.BeamCell[i].Cell4;
-                if (this.IsEffective(value))
+                value = adp.SurfaceRelevance.Relevance[i].Cell4;
+                if (FMath.IsValid(value))
                 {
                     rowText[19] = value.ToString("F3");
                 }
@@ -491,45 +492,45 @@ public partial class SinglePingTableForm : BaseGridViewer
                 // When Beam1_Arr is empty, -32768 takes the place of the reading and goes through
                 // the same IsEffective check as a real value. Beam1_Arr supplies all four
                 // bottom-track velocity columns, 20 to 23, through Cell1 to Cell4.
-                value = adp.BOTrackInfo.BT_Vel.Beam1_Arr.Length == 0
+                value = adp.SurfaceEchoIntensity.EchoIntensity.Length == 0
                     ? -32768
-                    : adp.BOTrackInfo.BT_Vel.Beam1_Arr[i].Cell1;
-                if (this.IsEffective(value))
+                    : adp.SurfaceEchoIntensity.EchoIntensity[i].Cell1;
+                if (FMath.IsValid(value))
                 {
                     rowText[20] = value.ToString("F3");
                 }
 
-                value = adp.BOTrackInfo.BT_Vel.Beam1_Arr.Length == 0
+                value = adp.SurfaceEchoIntensity.EchoIntensity.Length == 0
                     ? -32768
-                    : adp.BOTrackInfo.BT_Vel.Beam1_Arr[i].Cell2;
-                if (this.IsEffective(value))
+                    : adp.SurfaceEchoIntensity.EchoIntensity[i].Cell2;
+                if (FMath.IsValid(value))
                 {
                     rowText[21] = value.ToString("F3");
                 }
 
-                value = adp.BOTrackInfo.BT_Vel.Beam1_Arr.Length == 0
+                value = adp.SurfaceEchoIntensity.EchoIntensity.Length == 0
                     ? -32768
-                    : adp.BOTrackInfo.BT_Vel.Beam1_Arr[i].Cell3;
-                if (this.IsEffective(value))
+                    : adp.SurfaceEchoIntensity.EchoIntensity[i].Cell3;
+                if (FMath.IsValid(value))
                 {
                     rowText[22] = value.ToString("F3");
                 }
 
-                value = adp.BOTrackInfo.BT_Vel.Beam1_Arr.Length == 0
+                value = adp.SurfaceEchoIntensity.EchoIntensity.Length == 0
                     ? -32768
-                    : adp.BOTrackInfo.BT_Vel.Beam1_Arr[i].Cell4;
-                if (this.IsEffective(value))
+                    : adp.SurfaceEchoIntensity.EchoIntensity[i].Cell4;
+                if (FMath.IsValid(value))
                 {
                     rowText[23] = value.ToString("F3");
                 }
 
                 value = rd.QCell[i];
-                if (this.IsEffective(value))
+                if (FMath.IsValid(value))
                 {
                     rowText[24] = value.ToString("F4");
                 }
 
-                dataViewer1.GrdData.Rows[i + 1].SetValues(rowText);
+                dataViewer1.Rows[i + 1].SetValues(rowText);
             }
 
             // Rows past dataCount still get filled. Depth, ReVflow, Ecell, Vcell and QCell keep
@@ -551,39 +552,39 @@ public partial class SinglePingTableForm : BaseGridViewer
                     value = 0;
                 }
 
-                value = (float)value.ToUnitDispData(HDataUnit.CurUnit);
+                value = (float)iFlowUnit.ChangeLengthUnit(value, IFlowSys.IFowTask.CurUnit.Lengthunit);
                 rowText[1] = value.ToString("F2");
                 if (rd.BeamFlag == 0)
                 {
                     // The beam columns in these extra rows come from Vabs, not BeamCell. They are
                     // filled only while Vabs has an entry at the shifted index.
-                    if (adp.Vabs.Length > i - dataCount)
+                    if (adp.RelativeVelocity.Velocity.Length > i - dataCount)
                     {
-                        value = adp.Vabs[i - dataCount].Cell1;
-                        if (this.IsEffective(value))
+                        value = adp.RelativeVelocity.Velocity[i - dataCount].Cell1;
+                        if (FMath.IsValid(value))
                         {
-                            value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                            value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                             rowText[2] = value.ToString("F4");
                         }
 
-                        value = adp.Vabs[i - dataCount].Cell2;
-                        if (this.IsEffective(value))
+                        value = adp.RelativeVelocity.Velocity[i - dataCount].Cell2;
+                        if (FMath.IsValid(value))
                         {
-                            value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                            value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                             rowText[3] = value.ToString("F4");
                         }
 
-                        value = adp.Vabs[i - dataCount].Cell3;
-                        if (this.IsEffective(value))
+                        value = adp.RelativeVelocity.Velocity[i - dataCount].Cell3;
+                        if (FMath.IsValid(value))
                         {
-                            value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                            value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                             rowText[4] = value.ToString("F4");
                         }
 
-                        value = adp.Vabs[i - dataCount].Cell4;
-                        if (this.IsEffective(value))
+                        value = adp.RelativeVelocity.Velocity[i - dataCount].Cell4;
+                        if (FMath.IsValid(value))
                         {
-                            value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                            value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                             rowText[5] = value.ToString("F4");
                         }
                     }
@@ -591,102 +592,102 @@ public partial class SinglePingTableForm : BaseGridViewer
 
                 //流速
                 value = rd.ReVflow[4 * i];
-                if (this.IsEffective(value))
+                if (FMath.IsValid(value))
                 {
-                    value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                    value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                     rowText[6] = value.ToString("F4");
                 }
 
                 value = rd.ReVflow[4 * i + 1];
-                if (this.IsEffective(value))
+                if (FMath.IsValid(value))
                 {
-                    value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                    value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                     rowText[7] = value.ToString("F4");
                 }
 
                 value = rd.ReVflow[4 * i + 2];
-                if (this.IsEffective(value))
+                if (FMath.IsValid(value))
                 {
-                    value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                    value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                     rowText[8] = value.ToString("F4");
                 }
 
                 value = rd.ReVflow[4 * i + 3];
-                if (this.IsEffective(value))
+                if (FMath.IsValid(value))
                 {
-                    value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                    value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                     rowText[9] = value.ToString("F4");
                 }
 
                 //东速
                 value = rd.Ecell[4 * i];
-                if (this.IsEffective(value))
+                if (FMath.IsValid(value))
                 {
-                    value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                    value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                     rowText[10] = value.ToString("F4");
                 }
 
                 //北速
                 value = rd.Ecell[4 * i + 1];
-                if (this.IsEffective(value))
+                if (FMath.IsValid(value))
                 {
-                    value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                    value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                     rowText[11] = value.ToString("F4");
                 }
 
                 //垂直联速
                 value = rd.Ecell[4 * i + 2];
-                if (this.IsEffective(value))
+                if (FMath.IsValid(value))
                 {
-                    value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                    value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                     rowText[12] = value.ToString("F4");
                 }
 
                 //误差速度
                 value = rd.Ecell[4 * i + 3];
-                if (this.IsEffective(value))
+                if (FMath.IsValid(value))
                 {
-                    value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                    value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                     rowText[13] = value.ToString("F4");
                 }
 
                 value = rd.Vcell[4 * i];
-                if (this.IsEffective(value))
+                if (FMath.IsValid(value))
                 {
-                    value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                    value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                     rowText[14] = value.ToString("F4");
                 }
 
                 value = rd.Vcell[4 * i + 1];
-                if (this.IsEffective(value))
+                if (FMath.IsValid(value))
                 {
                     rowText[15] = value.ToString("F1");
                 }
 
                 // Columns 16 to 19 are filled only while BeamCell has an entry at the shifted
                 // index. Otherwise they stay blank.
-                if (adp.BeamCell.Length > i - dataCount)
+                if (adp.Relevance.Relevances.Length > i - dataCount)
                 {
-                    value = adp.BeamCell[i - dataCount].Cell1;
-                    if (this.IsEffective(value))
+                    value = adp.Relevance.Relevances[i - dataCount].Cell1;
+                    if (FMath.IsValid(value))
                     {
                         rowText[16] = value.ToString("F3");
                     }
 
-                    value = adp.BeamCell[i - dataCount].Cell2;
-                    if (this.IsEffective(value))
+                    value = adp.Relevance.Relevances[i - dataCount].Cell2;
+                    if (FMath.IsValid(value))
                     {
                         rowText[17] = value.ToString("F3");
                     }
 
-                    value = adp.BeamCell[i - dataCount].Cell3;
-                    if (this.IsEffective(value))
+                    value = adp.Relevance.Relevances[i - dataCount].Cell3;
+                    if (FMath.IsValid(value))
                     {
                         rowText[18] = value.ToString("F3");
                     }
 
-                    value = adp.BeamCell[i - dataCount].Cell4;
-                    if (this.IsEffective(value))
+                    value = adp.Relevance.Relevances[i - dataCount].Cell4;
+                    if (FMath.IsValid(value))
                     {
                         rowText[19] = value.ToString("F3");
                     }
@@ -694,36 +695,36 @@ public partial class SinglePingTableForm : BaseGridViewer
 
                 // The length guard already keeps the index inside Beam1_Arr. When the array is
                 // empty the guard fails, so columns 20 to 23 stay blank.
-                if (i - dataCount < adp.BOTrackInfo.BT_Vel.Beam1_Arr.Length)
+                if (i - dataCount < adp.EchoIntensity.Intensity.Length)
                 {
-                    value = adp.BOTrackInfo.BT_Vel.Beam1_Arr.Length == 0
+                    value = adp.EchoIntensity.Intensity.Length == 0
                         ? -32768
-                        : adp.BOTrackInfo.BT_Vel.Beam1_Arr[i - dataCount].Cell1;
-                    if (this.IsEffective(value))
+                        : adp.EchoIntensity.Intensity[i - dataCount].Cell1;
+                    if (FMath.IsValid(value))
                     {
                         rowText[20] = value.ToString("F3");
                     }
 
-                    value = adp.BOTrackInfo.BT_Vel.Beam1_Arr.Length == 0
+                    value = adp.EchoIntensity.Intensity.Length == 0
                         ? -32768
-                        : adp.BOTrackInfo.BT_Vel.Beam1_Arr[i - dataCount].Cell2;
-                    if (this.IsEffective(value))
+                        : adp.EchoIntensity.Intensity[i - dataCount].Cell2;
+                    if (FMath.IsValid(value))
                     {
                         rowText[21] = value.ToString("F3");
                     }
 
-                    value = adp.BOTrackInfo.BT_Vel.Beam1_Arr.Length == 0
+                    value = adp.EchoIntensity.Intensity.Length == 0
                         ? -32768
-                        : adp.BOTrackInfo.BT_Vel.Beam1_Arr[i - dataCount].Cell3;
-                    if (this.IsEffective(value))
+                        : adp.EchoIntensity.Intensity[i - dataCount].Cell3;
+                    if (FMath.IsValid(value))
                     {
                         rowText[22] = value.ToString("F3");
                     }
 
-                    value = adp.BOTrackInfo.BT_Vel.Beam1_Arr.Length == 0
+                    value = adp.EchoIntensity.Intensity.Length == 0
                         ? -32768
-                        : adp.BOTrackInfo.BT_Vel.Beam1_Arr[i - dataCount].Cell4;
-                    if (this.IsEffective(value))
+                        : adp.EchoIntensity.Intensity[i - dataCount].Cell4;
+                    if (FMath.IsValid(value))
                     {
                         rowText[23] = value.ToString("F3");
                     }
@@ -732,13 +733,13 @@ public partial class SinglePingTableForm : BaseGridViewer
                 // In these extra rows QCell is converted with the velocity unit before it is
                 // formatted.
                 value = rd.QCell[i];
-                if (this.IsEffective(value))
+                if (FMath.IsValid(value))
                 {
-                    value = (float)value.ToUnitDispData(HDataUnit.CurVelocityUnit);
+                    value = (float)iFlowUnit.ChangeVelocityUnit(value, IFlowSys.IFowTask.CurUnit.Velocityunit);
                     rowText[24] = value.ToString("F4");
                 }
 
-                dataViewer1.GrdData.Rows[i + 1].SetValues(rowText);
+                dataViewer1.Rows[i + 1].SetValues(rowText);
             }
         }
         catch (Exception e)

@@ -145,9 +145,9 @@ namespace FSurvey
             // The valid-cell filter changes which rows exist, not just which columns show, so the
             // current ping is reloaded. This happens only when a survey line is open and has a
             // current ping; otherwise only the column visibility below is refreshed.
-            if (tmp.Name == tsmiOnlyShowValidCell.Name && null != surveyLine && null != surveyLine.CurPlay())
+            if (tmp.Name == tsmiOnlyShowValidCell.Name && null != surveyLine && null != surveyLine.CurIflowInfo)
             {
-                SurveyLine_OnCurIflowInfoChange(surveyLine, surveyLine.CurPlay());
+                SurveyLine_OnCurIflowInfoChange(surveyLine, surveyLine.CurIflowInfo);
             }
             // Runs on every toggle, including group and filter entries, so columns always match
             // the menu after a click.

@@ -247,16 +247,16 @@ namespace FSurvey
 
                 // ADPInfo is indexed by sheet number. A measurement whose array has no entry for
                 // this sheet, or whose entry is null, adds no rows to the sheet.
-                if (iflow.ADPInfo != null && ((Array)iflow.ADPInfo).Length > refindex)
+                if (iflow.CurResultData != null && ((Array)iflow.CurResultData).Length > refindex)
                 {
-                    ResultData pingData = (ResultData)((object[])iflow.ADPInfo)[refindex];
+                    ResultData pingData = (ResultData)((object[])iflow.CurResultData)[refindex];
                     if (pingData == null)
                     {
                         continue;
                     }
 
                     List<float> depthList = iflow.DepthList;
-                    var adpInfo = (ADPInfo)iflow.ADPData;
+                    var adpInfo = (ADPInfo)iflow.OriADPData;
 
                     if (pingData.Mcell != null && pingData.Mcell.Count() > 0)
                     {
@@ -270,13 +270,13 @@ namespace FSurvey
 
                         if (tsmiOnlyShowValidCell.Checked)
                         {
-                            // The "only valid cells" option caps the rows at the first ValidCell
+                            // The "only valid cells" option caps the rows at the ValidCell
                             // count as well as at the depth count.
-                            rowcount = Math.Min(rowcount, pingData.ValidCell[0]);
+                            rowcount = Math.Min(rowcount, pingData.ValidCell);
                         }
 
                         //表层扫描点
-                        int surfaceCount = Math.Min(adpInfo.SstwRecordList.Count, rowcount);
+                        int surfaceCount = Math.Min(adpInfo.SurfaceVelocity.Velocity.Length, rowcount);
                         for (int r = 0; r < surfaceCount; r++)
                         {
                             IRow dataRow = sheet.CreateRow(rowIndex++);
@@ -284,11 +284,11 @@ namespace FSurvey
                         }
 
                         //水层检测
-                        int totalCount = Math.Min(adpInfo.SslwRecordList.Count + adpInfo.SstwRecordList.Count, rowcount);
+                        int totalCount = Math.Min(adpInfo.RelativeVelocity.Velocity.Length + adpInfo.SurfaceVelocity.Velocity.Length, rowcount);
                         // Water-layer rows continue the same index after the surface records, and
                         // the cap covers both together. With 3 surface records, 5 water records
                         // and a cap of 6, surface rows are 0–2 and water rows are 3–5.
-                        for (int r = adpInfo.SstwRecordList.Count; r < totalCount; r++)
+                        for (int r = adpInfo.SurfaceVelocity.Velocity.Length; r < totalCount; r++)
                         {
                             IRow dataRow = sheet.CreateRow(rowIndex++);
                             SetWaterLayerExportData(dataRow, pingData, adpInfo, depthList, r, refindex);

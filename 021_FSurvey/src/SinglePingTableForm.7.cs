@@ -90,7 +90,7 @@ namespace FSurvey
             this.tsmiErrRelativeVel});
             this.tsmiRelativeVel.Name = "tsmiRelativeVel";
             resources.ApplyResources(this.tsmiRelativeVel, "tsmiRelativeVel");
-            this.tsmiRelativeVel.Click += new System.EventHandler(this.RefreshTable_Click1);
+            this.tsmiRelativeVel.Click += new System.EventHandler(this.RefreshTable_Click);
             // 
             // tsmiNRelativeVel
             // 
@@ -135,7 +135,7 @@ namespace FSurvey
             this.tsmiErrorVel});
             this.tsmiEarthVel.Name = "tsmiEarthVel";
             resources.ApplyResources(this.tsmiEarthVel, "tsmiEarthVel");
-            this.tsmiEarthVel.Click += new System.EventHandler(this.RefreshTable_Click1);
+            this.tsmiEarthVel.Click += new System.EventHandler(this.RefreshTable_Click);
             // 
             // tsmiNorthVel
             // 
@@ -180,7 +180,7 @@ namespace FSurvey
             this.tsmiBeamVel4});
             this.tsmiBeamVel.Name = "tsmiBeamVel";
             resources.ApplyResources(this.tsmiBeamVel, "tsmiBeamVel");
-            this.tsmiBeamVel.Click += new System.EventHandler(this.RefreshTable_Click1);
+            this.tsmiBeamVel.Click += new System.EventHandler(this.RefreshTable_Click);
             // 
             // tsmiBeamVel1
             // 
@@ -223,7 +223,7 @@ namespace FSurvey
             this.tsmiVelocityDir});
             this.tsmiVector.Name = "tsmiVector";
             resources.ApplyResources(this.tsmiVector, "tsmiVector");
-            this.tsmiVector.Click += new System.EventHandler(this.RefreshTable_Click1);
+            this.tsmiVector.Click += new System.EventHandler(this.RefreshTable_Click);
             // 
             // tsmiVelocityDir
             // 
@@ -244,7 +244,7 @@ namespace FSurvey
             this.tsmiRelevance4});
             this.tsmiRelevance.Name = "tsmiRelevance";
             resources.ApplyResources(this.tsmiRelevance, "tsmiRelevance");
-            this.tsmiRelevance.Click += new System.EventHandler(this.RefreshTable_Click1);
+            this.tsmiRelevance.Click += new System.EventHandler(this.RefreshTable_Click);
             // 
             // tsmiRelevance1
             // 
@@ -289,7 +289,7 @@ namespace FSurvey
             this.tsmiEchoIntensity4});
             this.tsmiEchoIntensity.Name = "tsmiEchoIntensity";
             resources.ApplyResources(this.tsmiEchoIntensity, "tsmiEchoIntensity");
-            this.tsmiEchoIntensity.Click += new System.EventHandler(this.RefreshTable_Click1);
+            this.tsmiEchoIntensity.Click += new System.EventHandler(this.RefreshTable_Click);
             // 
             // tsmiEchoIntensity1
             // 

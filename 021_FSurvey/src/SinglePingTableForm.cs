@@ -28,16 +28,16 @@ namespace FSurvey
             // arrays must match the column count of headerData.
             if (IFlowSys.CurrentLanguage == 0)
             {
-                dataViewer1.SetColumnWidth(headerWidth );
+                dataViewer1.HeadWidth = headerWidth ;
             }
             else
             {
-                dataViewer1.SetColumnWidth(headerWidthEnglish);
+                dataViewer1.HeadWidth = headerWidthEnglish;
             }
 
             // Autosizing is turned off so the fixed widths set above are not overridden.
             dataViewer1.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.None;
-            dataViewer1.SetColumnHeader(headerData);
+            dataViewer1.GridHeader = headerData;
 
             int rowCount = 0;
             // Row count is the first two characters of the instrument command read as an integer,
@@ -74,7 +74,7 @@ namespace FSurvey
             surveyLine.OnCurIflowInfoChange += this.SurveyLine_OnCurIflowInfoChange;
             // The grid is filled right away from the new line's current reading instead of waiting
             // for the next change event.
-            this.SurveyLine_OnCurIflowInfoChange(this.surveyLine, (iFlowInfo)surveyLine.Currentppaddriver);
+            this.SurveyLine_OnCurIflowInfoChange(this.surveyLine, (iFlowInfo)surveyLine.CurIflowInfo);
 
         }
 
@@ -87,7 +87,7 @@ namespace FSurvey
             // read from the sender rather than from arg2.
             if (!(arg1 is FSurveyLine sender))
                 return;
-            depthList = ((iFlowInfo)sender.Currentppaddriver).DepthList;
+            depthList = ((iFlowInfo)sender.CurIflowInfo).DepthList;
 
 
 
@@ -97,14 +97,14 @@ namespace FSurvey
             {
                 this.Invoke(new EventHandler((le, ae) =>
                 {
-                    SetDisplayData(arg2.ADPInfo, arg2);
+                    SetDisplayData(arg2.OriADPData, arg2);
 
                 }));
 
             }
             else
             {
-                SetDisplayData(arg2.ADPInfo, arg2);
+                SetDisplayData(arg2.OriADPData, arg2);
 
             }
 

@@ -76,7 +76,7 @@ namespace Survey.Controls
         /// </summary>
         private void SaveMarksToDXF(string path)
         {
-            if (!this.markLayer.WriteToDXF(path))
+            if (!this.markLayer.MarkLayerData.ExportToDxf(path))
             {
                 MessageBox.Show("保存DXF出现错误。", "测量航迹与系统");
                 return;

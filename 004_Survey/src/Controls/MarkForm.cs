@@ -152,25 +152,25 @@ namespace Survey.Controls
 
             // The stored colour is cast to int with its alpha byte included, so a value with zero
             // alpha shows as fully transparent.
-            this.colorPicker.SelectedColor = Color.FromArgb((int)pt.Color);
+            this.colorPicker.SelectedColor = Color.FromArgb((int)pt.MarkColor);
 
             // Rotation is mapped onto picker indices in two ranges. Below 90 the index is shifted
             // up by 3, so a rotation of 0 gives index 3. From 90 upward, 90 is subtracted, so 90
             // gives index 0 and 92 gives index 2. The picker must have enough entries for every
             // rotation used, or SelectedIndex throws.
-            if (pt.MarkRotation < 90)
+            if (pt.MarkType < 90)
             {
-                this.markPicker.SelectedIndex = (int)pt.MarkRotation + 3;
+                this.markPicker.SelectedIndex = (int)pt.MarkType + 3;
             }
             else
             {
-                this.markPicker.SelectedIndex = (int)pt.MarkRotation - 90;
+                this.markPicker.SelectedIndex = (int)pt.MarkType - 90;
             }
 
             // NumericUpDown throws ArgumentOutOfRangeException when the value is outside its
             // Minimum and Maximum, so a stored scale beyond the designer limits fails here.
             this.numScale.Value = (decimal)pt.Scale;
-            this.txtTxt.Text = pt.Text;
+            this.txtTxt.Text = pt.Message;
         }
 
         /// <summary>
@@ -184,7 +184,7 @@ namespace Survey.Controls
 
             // There is no default case. A shape outside the three listed leaves whichever radio
             // button was checked before.
-            switch (line.Shape)
+            switch (line.ShapeType)
             {
                 case MarkLineShape.Polyline:
                     this.rdbtnPolyLine.Checked = true;
@@ -197,10 +197,10 @@ namespace Survey.Controls
                     break;
             }
 
-            this.colorPickerLine.SelectedColor = Color.FromArgb((int)line.Color);
+            this.colorPickerLine.SelectedColor = Color.FromArgb((int)line.LineColor);
             // Style is used directly as the list index, so the picker entries must follow the enum
             // order.
-            this.lineStylePicker.SelectedIndex = (int)line.Style;
+            this.lineStylePicker.SelectedIndex = (int)line.LineStyle;
             this.numLineWidth.Value = (decimal)line.LineWidth;
         }
 
@@ -214,7 +214,7 @@ namespace Survey.Controls
             this.tabControlMark.SelectedTab = this.tabPageArea;
 
             // Unknown fill styles fall back to unfilled, so some button is always checked.
-            switch (area.BackStyle)
+            switch (area.AreaStyle)
             {
                 case MarkAreaStyle.UnFill:
                     this.rdbtnUnFill.Checked = true;
@@ -231,7 +231,7 @@ namespace Survey.Controls
             }
 
             // Unknown shapes fall back to polygon, like the fill style above.
-            switch (area.Shape)
+            switch (area.ShapeType)
             {
                 case MarkAreaShape.Polygon:
                     this.rdbtnPolygon.Checked = true;
@@ -247,12 +247,12 @@ namespace Survey.Controls
                     break;
             }
 
-            this.colorPickerArea.SelectedColor = Color.FromArgb((int)area.BackColor);
-            this.colorPickerAreaLine.SelectedColor = Color.FromArgb((int)area.Color);
+            this.colorPickerArea.SelectedColor = Color.FromArgb((int)area.ColorArea);
+            this.colorPickerAreaLine.SelectedColor = Color.FromArgb((int)area.ColorLine);
             // This throws the same way as the point scale if the line width is outside the
             // control's range.
             this.numAreaLine.Value = (decimal)area.LineWidth;
-            this.AreaLineStylePicker.SelectedIndex = (int)area.Style;
+            this.AreaLineStylePicker.SelectedIndex = (int)area.LineStyle;
         }
         #endregion
 

@@ -3,7 +3,7 @@ namespace FCollector.DataStruct
     /// <summary>
     ///     数据分解结构
     /// </summary>
-    public class ADPBaseStruct
+    public partial class ADPBaseStruct
     {
         /// <summary>
         ///     头文件结构

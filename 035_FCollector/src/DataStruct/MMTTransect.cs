@@ -6,7 +6,7 @@ namespace FCollector.DataStruct
     /// Copying this struct shares its reference fields, such as the configuration, between the
     /// copies.
     /// </summary>
-    public struct MMTTransect
+    public partial struct MMTTransect
     {
         public string indexArt;
         public string checkedArt;

@@ -7,7 +7,7 @@ namespace FCollector.DataStruct
     /// Decoded view of one output record whose first byte is the record id. Fields are
     /// little-endian Int16 values scaled to floats, followed by single-byte time and sensor fields.
     /// </summary>
-    public class PD3_OutData : ADPBaseStruct
+    public partial class PD3_OutData : ADPBaseStruct
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PD3_OutData()

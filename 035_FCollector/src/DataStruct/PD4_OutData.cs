@@ -6,7 +6,7 @@ namespace FCollector.DataStruct
     /// id 125(0x7D)
     /// 此数据结构反映出的ADP报文，大多数的数值为整数，在图形上显示直接带入各变量范围即可
     /// </summary>
-    public class PD4_OutData : ADPBaseStruct
+    public partial class PD4_OutData : ADPBaseStruct
     {
         public const short Data_ID = 125;
 

@@ -5,7 +5,7 @@ namespace FCollector.DataStruct
     /// <summary>
     /// 单个PING在某一参考下的计算结果
     /// </summary>
-    public class ResultData : ICloneable
+    public partial class ResultData : ICloneable
     {
         public ReferType Reference;
         public int PingNum;

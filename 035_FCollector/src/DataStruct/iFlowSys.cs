@@ -12,7 +12,7 @@ namespace FCollector.DataStruct
     /// <summary>
     /// 系统全局变量静态类
     /// </summary>
-    public static class IFlowSys
+    public static partial class IFlowSys
     {
         /// <summary>
         /// 当前软件版本号

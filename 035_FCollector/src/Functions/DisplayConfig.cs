@@ -75,7 +75,7 @@ namespace FCollector.Functions
         public ConditionPara VoltageStatus;
         public ConditionPara WaterLevelStatus;
 
-        private string displayfilePath;
+        protected string displayfilePath;
         /// <summary>
         /// Builds every status object, then sets default visibility. The filepath is only stored
         /// here; no file is read until LoadParam is called.

@@ -16,7 +16,7 @@ namespace FCollector.Functions
     /// <summary>
     /// 數學函數
     /// </summary>
-    public static class FMath
+    public static partial class FMath
     {
         #region rdi - Run Check
 

@@ -7,7 +7,7 @@ namespace FCollector.Functions
     /// return the metric base unit (metres, square metres, cubic metres, m/s, m³/s), so converting
     /// between two non-metric units goes through metres first.
     /// </summary>
-    public class UnitSystem
+    public partial class UnitSystem
     {
         public LengthUnit Lengthunit { get { return lengthunit; } set { lengthunit = value; } }
 
