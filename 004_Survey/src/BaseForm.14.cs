@@ -138,7 +138,7 @@ namespace Survey
                     {
                         EditLine.Clear();
                         EditLine.AddRange(EditLineData.ToArray());
-                        // IsCopy is cleared while editing starts and set again only after a
+                        // IsDisplay is cleared while editing starts and set again only after a
                         // successful save.
                         EditLine.IsDisplay = true;
                     }

@@ -30,7 +30,7 @@ namespace Survey
             markEditLayer = (Collector.ChartLayer)
                 chartLayersViewer.CreateCompatibleLayer();
             markEditLayer.RedrawEvent += new EventHandler(markEditLayer_RedrawEvent);
-            // The layer is reset before MoveLayer and the first Redraw, so the first draw starts
+            // The layer is reset before AddLayer and the first Redraw, so the first draw starts
             // from a reset state.
             MarkLayer_Reset();
             chartLayersViewer.AddLayer(markEditLayer);
@@ -71,7 +71,7 @@ namespace Survey
                             CutCurveLine(ref line);
                     }
 
-                    // The mark layer is redrawn while editMark is still in MarkObjectList, and
+                    // The mark layer is redrawn while editMark is still in MarkLayerData, and
                     // only then is it removed from that list.
                     markLayer.Redraw();
                     markLayer.MarkLayerData.DeleteMark(editMark);

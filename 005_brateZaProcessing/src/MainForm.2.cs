@@ -1,4 +1,3 @@
-using CSUSOpenLib;
 using iPCollector;
 using iPCollector.DataStruct;
 using iPCollector.Functions;

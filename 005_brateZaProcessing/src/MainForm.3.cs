@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.ComponentModel;
 using WeifenLuo.WinFormsUI.Docking;
 using FCollector.DataStruct;
-using iPCollector.Controls;
 using iPCollector.DataStruct;
 using iPAssistTools;
 using HCollector;
@@ -14,7 +13,6 @@ using iPDataProcess.Controls;
 using iPDataProcess.Controls.SystemSet;
 using iPDataProcess.Function;
 using iPDataOutput.Controls;
-using iPDataOutput.Function;
 using HCollector.FunctionClass;
 using iPDataOutput;
 

@@ -8,7 +8,6 @@ using iPAssistTools.Functions;
 using iPCollector.DataStruct;
 using iPCollector.Functions;
 
-using iPCollector.Controls.TextControl;
 
 using iPDataProcess.Controls;
 
@@ -17,7 +16,6 @@ using iPrint = System.Drawing.Printing;
 using iText = iTextSharp.text;
 using iTextPdf = iTextSharp.text.pdf;
 using System.IO;
-using iPDataProcess.Controls.Measure;
 using iPDataProcess.Controls.SystemSet;
 using System.Security.Policy;
 
@@ -326,7 +324,7 @@ namespace brateZaProcessing
         {
             // Setting this flag makes later previews skip the active-window search.
             isInPageSetting = true;
-            printer.PageSetupDialog.ShowDialog();
+            printer.PrinterSetting.ShowPageSetting();
         }
 
         private void tsmiWareSetting_Click(object sender, EventArgs e)

@@ -4,33 +4,14 @@ using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using iPDataProcess.Functions;
 using iPCollector.DataStruct;
-using iPAssist.AssistTools;
-using iPAssist.DataStruct;
 using iPDataProcess.Controls;
-using XPlotType = iPDataOutput.Plots.EmptyPlot.XPlotType;
 using HotKey = iPCollector.Functions.HotKey;
-using iPDataProcess.VisualTools;
 using WeifenLuo.WinFormsUI;
 
-using XPlotModule = iPDataOutput.Plots.XPlotModule;
-using iPAssist.PlotLabs;
 using System.Threading;
 using System.Globalization;
 using FCollector.DataStruct;
-using FCollector.DataStruct.HCollector;
-using iPDataOutput.Action.ActionSet;
-using FCollector.Action.ActionSet;
-using iPDataProcess.Forms;
-using iPCollector.PlotLabs;
-using iPCollector.Action.ActionSet;
-using iPAssist.DataOuput.DataOuputSet;
-using FCollector.DataOutput.DataOuputSet;
-using iPDataProcess.FormBuilder;
-using iPDataOutput.Action.ColorBarGen;
-using iPAssist.Forms;
-using iPDataOutput.AnimeGen;
 
 namespace brateZaProcessing
 {

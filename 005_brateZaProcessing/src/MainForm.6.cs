@@ -5,25 +5,10 @@ using System.Windows.Forms;
 using iPCollector.DataStruct;
 using FCollector.Functions;
 using HCollector.FunctionClass;
-using brateZaProcessing.MapForm;
-using brateZaProcessing.AboutForm;
 using System.IO;
 using System.Diagnostics;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using FCollector.RecordSys.OPRecord;
-using iPCollector.Actors.brateZaActor;
-using brateZaProcessing.FormForPaperQc;
-using FCollector.Functions.Database;
-using FCollector.DataStruct.IFlowSys.IFowTask;
-using brateZaProcessing.FormForPlotVisualization;
-using brateZaProcessing.FormForTrackShow;
-using brateZaProcessing.FormForPrintExportExport;
-using brateZaProcessing.FormForMidiumEntity;
-using brateZaProcessing.FormForCurveGraphSetting;
-using iPCollector.FormForMapGraph;
-using brateZaProcessing.GraphersForm;
-using FCollector.DataStruct.MGraph;
 
 namespace brateZaProcessing
 {
@@ -226,7 +211,7 @@ namespace brateZaProcessing
                 if (iPSurveyFile.Open(filePath, OpenMode.FileRead))
                 {
                     Temp.ResultDatas = iPSurveyFile.ReadSurveyFile();
-                    PostManger.CurParaSet.ReferHeading = ParaSet.ExternalFlag;
+                    PostManger.CurParaSet.ReferHeading = FCollector.DataStruct.IFlowSys.IFowTask.ParaSet.ExternalFlag;
                 }
                 else
                 {
@@ -243,7 +228,7 @@ namespace brateZaProcessing
                     // reader. In both branches ReferHeading is switched to the external flag after
                     // loading.
                     Temp.LoadRawFile(filePath);
-                    PostManger.CurParaSet.ReferHeading = ParaSet.ExternalFlag;
+                    PostManger.CurParaSet.ReferHeading = FCollector.DataStruct.IFlowSys.IFowTask.ParaSet.ExternalFlag;
                 }
             }
             Temp.LineName = Path.GetFileNameWithoutExtension(filePath);

@@ -15,6 +15,7 @@ using FCollector.Functions;
 using iPAssistTools.Functions;
 using iPCollector.DataStruct;
 using iPCollector.Functions;
+using PrintFunction = iPCollector.Functions.PrintFunction;
 using brateZaProcessing.Properties;
 using WeifenLuo.WinFormsUI.Docking;
 

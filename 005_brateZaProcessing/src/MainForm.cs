@@ -1,6 +1,3 @@
-using Core;
-using Core.ASCIIFileProcess.Common.ASCIIFiles;
-using Core.DataFileRead;
 using FCollector.DataStruct;
 using FCollector.Functions;
 using System;
@@ -14,6 +11,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using iPCollector;
 using iPCollector.Functions;
+using PrintFunction = iPCollector.Functions.PrintFunction;
 using iPCollector.DataStruct;
 using iPDataProcess.Function;
 using iPDataProcess.Controls;

@@ -5,7 +5,6 @@ using FCollector.Functions;
 using FCollector.DataStruct;
 using System.Diagnostics;
 using System.Threading;
-using FCollector.Dictionary;
 using System.Net.NetworkInformation;
 using Microsoft.Win32;
 using System.Globalization;

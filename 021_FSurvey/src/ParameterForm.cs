@@ -33,7 +33,7 @@ namespace FSurvey
             {
                 RegisterMenu(this, this.toolStrip1);
             }
-            IFlowSys.IFowTask.EUpdateInfoView += new Action(ChangeUnitLabelInfos);
+            IFlowSys.IFowTask.OnUnitTypeChange += new Action(ChangeUnitLabelInfos);
 
             SetViewColumsWidth();
         }

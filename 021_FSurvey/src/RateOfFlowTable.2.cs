@@ -202,7 +202,7 @@ namespace FSurvey
                     }
                     return str;
                 });
-                disDataTable.AddRow(strData);
+                disDataTable.AddData(strData);
             }
             // Runs once after all rows are added, and also when the list is empty so the cleared
             // table is shown.

@@ -1,5 +1,6 @@
 using FCollector.Controls;
 using FCollector.DataStruct;
+using FCollector.Functions;
 using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -21,78 +22,78 @@ namespace FSurvey
             // This array is handed to DisplayDataTable together with headerData and the header
             // widths, so each entry's position matters. Note that ToolTip71 and ToolTip72 sit
             // between ToolTip60 and ToolTip61. Keep that placement if columns are added or moved.
-            // The unit texts (xyUnit, SpeedUnit, AreaUnit, DebitUnit, LCDDescription) are read
+            // The unit texts (length, speed, area and flow unit names) are read
             // once here. If the current unit changes, this method must run again before the
             // tooltips reflect it.
             this.tooltipList = new string[] {
                 "RateOfFlow_ToolTip01".BeLang(),
                 "RateOfFlow_ToolTip02".BeLang(),
-                string.Format("RateOfFlow_ToolTip03".BeLang(), IFlowSys.IFowTask.CurUnit.xyUnit.BeLang(), "RateOfFlow_ToolTip03_Param".BeLang()),
+                string.Format("RateOfFlow_ToolTip03".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit), "RateOfFlow_ToolTip03_Param".BeLang()),
                 "RateOfFlow_ToolTip04".BeLang(),
                 "RateOfFlow_ToolTip05".BeLang(),
-                string.Format("RateOfFlow_ToolTip06".BeLang(), IFlowSys.IFowTask.CurUnit.xyUnit.BeLang(), "RateOfFlow_ToolTip06_Param".BeLang()),
-                string.Format("RateOfFlow_ToolTip07".BeLang(), IFlowSys.IFowTask.CurUnit.LCDDescription(), "RateOfFlow_ToolTip07_Param".BeLang()),
+                string.Format("RateOfFlow_ToolTip06".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit), "RateOfFlow_ToolTip06_Param".BeLang()),
+                string.Format("RateOfFlow_ToolTip07".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit), "RateOfFlow_ToolTip07_Param".BeLang()),
                 "RateOfFlow_ToolTip08".BeLang(),
                 "RateOfFlow_ToolTip09".BeLang(),
                 "RateOfFlow_ToolTip10".BeLang(),
                 "RateOfFlow_ToolTip11".BeLang(),
                 "RateOfFlow_ToolTip12".BeLang(),
-                string.Format("RateOfFlow_ToolTip13".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.SpeedUnit()),
-                string.Format("RateOfFlow_ToolTip14".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.SpeedUnit()),
-                string.Format("RateOfFlow_ToolTip15".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.SpeedUnit()),
-                string.Format("RateOfFlow_ToolTip16".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.SpeedUnit()),
-                string.Format("RateOfFlow_ToolTip17".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.SpeedUnit()),
-                string.Format("RateOfFlow_ToolTip18".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.SpeedUnit()),
-                string.Format("RateOfFlow_ToolTip19".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.SpeedUnit()),
-                string.Format("RateOfFlow_ToolTip20".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.SpeedUnit()),
-                string.Format("RateOfFlow_ToolTip21".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.SpeedUnit(), IFlowSys.IFowTask.CurUnit.IagButOri.AreaUnit()),
-                string.Format("RateOfFlow_ToolTip22".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.SpeedUnit()),
-                string.Format("RateOfFlow_ToolTip23".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.SpeedUnit(), IFlowSys.IFowTask.CurUnit.IagButOri.AreaUnit()),
-                string.Format("RateOfFlow_ToolTip24".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.SpeedUnit(), IFlowSys.IFowTask.CurUnit.IagButOri.AreaUnit()),
-                string.Format("RateOfFlow_ToolTip25".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.SpeedUnit(), IFlowSys.IFowTask.CurUnit.IagButOri.AreaUnit()),
-                string.Format("RateOfFlow_ToolTip26".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.SpeedUnit()),
+                string.Format("RateOfFlow_ToolTip13".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Speedunit)),
+                string.Format("RateOfFlow_ToolTip14".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Speedunit)),
+                string.Format("RateOfFlow_ToolTip15".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Speedunit)),
+                string.Format("RateOfFlow_ToolTip16".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Speedunit)),
+                string.Format("RateOfFlow_ToolTip17".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Speedunit)),
+                string.Format("RateOfFlow_ToolTip18".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Speedunit)),
+                string.Format("RateOfFlow_ToolTip19".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Speedunit)),
+                string.Format("RateOfFlow_ToolTip20".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Speedunit)),
+                string.Format("RateOfFlow_ToolTip21".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Speedunit), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Areaunit)),
+                string.Format("RateOfFlow_ToolTip22".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Speedunit)),
+                string.Format("RateOfFlow_ToolTip23".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Speedunit), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Areaunit)),
+                string.Format("RateOfFlow_ToolTip24".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Speedunit), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Areaunit)),
+                string.Format("RateOfFlow_ToolTip25".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Speedunit), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Areaunit)),
+                string.Format("RateOfFlow_ToolTip26".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Speedunit)),
                 "RateOfFlow_ToolTip27".BeLang(),
-                string.Format("RateOfFlow_ToolTip28".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.DebitUnit()),
-                string.Format("RateOfFlow_ToolTip29".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.DebitUnit()),
+                string.Format("RateOfFlow_ToolTip28".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit)),
+                string.Format("RateOfFlow_ToolTip29".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit)),
                 "RateOfFlow_ToolTip30".BeLang("类型"),
                 "RateOfFlow_ToolTip31".BeLang("类型"),
                 "RateOfFlow_ToolTip32".BeLang("类型"),
                 "RateOfFlow_ToolTip33".BeLang("类型"),
                 "RateOfFlow_ToolTip34".BeLang(),
-                string.Format("RateOfFlow_ToolTip35".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.DebitUnit()),
-                string.Format("RateOfFlow_ToolTip36".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.DebitUnit()),
-                string.Format("RateOfFlow_ToolTip37".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.DebitUnit()),
-                string.Format("RateOfFlow_ToolTip38".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.DebitUnit()),
-                string.Format("RateOfFlow_ToolTip39".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.DebitUnit()),
-                string.Format("RateOfFlow_ToolTip40".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.DebitUnit()),
-                string.Format("RateOfFlow_ToolTip41".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.DebitUnit()),
-                string.Format("RateOfFlow_ToolTip42".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.DebitUnit(), IFlowSys.IFowTask.CurUnit.IagButOri.DebitUnit()),
-                string.Format("RateOfFlow_ToolTip43".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.DebitUnit()),
-                string.Format("RateOfFlow_ToolTip44".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.DebitUnit(), IFlowSys.IFowTask.CurUnit.IagButOri.DebitUnit()),
-                string.Format("RateOfFlow_ToolTip45".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.DebitUnit()),
-                string.Format("RateOfFlow_ToolTip46".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.DebitUnit()),
-                string.Format("RateOfFlow_ToolTip47".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.DebitUnit()),
-                string.Format("RateOfFlow_ToolTip48".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.DebitUnit()),
+                string.Format("RateOfFlow_ToolTip35".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit)),
+                string.Format("RateOfFlow_ToolTip36".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit)),
+                string.Format("RateOfFlow_ToolTip37".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit)),
+                string.Format("RateOfFlow_ToolTip38".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit)),
+                string.Format("RateOfFlow_ToolTip39".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit)),
+                string.Format("RateOfFlow_ToolTip40".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit)),
+                string.Format("RateOfFlow_ToolTip41".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit)),
+                string.Format("RateOfFlow_ToolTip42".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit)),
+                string.Format("RateOfFlow_ToolTip43".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit)),
+                string.Format("RateOfFlow_ToolTip44".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit)),
+                string.Format("RateOfFlow_ToolTip45".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit)),
+                string.Format("RateOfFlow_ToolTip46".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit)),
+                string.Format("RateOfFlow_ToolTip47".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit)),
+                string.Format("RateOfFlow_ToolTip48".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit)),
                 "RateOfFlow_ToolTip49".BeLang(),
                 "RateOfFlow_ToolTip50".BeLang(),
-                string.Format("RateOfFlow_ToolTip51".BeLang(), IFlowSys.IFowTask.CurUnit.xyUnit.BeLang()),
+                string.Format("RateOfFlow_ToolTip51".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit)),
                 "RateOfFlow_ToolTip52".BeLang(),
                 "RateOfFlow_ToolTip53".BeLang(),
-                 string.Format("RateOfFlow_ToolTip54".BeLang(), IFlowSys.IFowTask.CurUnit.xyUnit.BeLang()),
+                 string.Format("RateOfFlow_ToolTip54".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit)),
                 "RateOfFlow_ToolTip55".BeLang(),
-                string.Format("RateOfFlow_ToolTip56".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.DebitUnit()),
-                 string.Format("RateOfFlow_ToolTip57".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.SpeedUnit()),
+                string.Format("RateOfFlow_ToolTip56".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit)),
+                 string.Format("RateOfFlow_ToolTip57".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Speedunit)),
                 "RateOfFlow_ToolTip58".BeLang(),
-                string.Format("RateOfFlow_ToolTip59".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.AreaUnit()),
+                string.Format("RateOfFlow_ToolTip59".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Areaunit)),
                 "RateOfFlow_ToolTip60".BeLang(),
-                string.Format("RateOfFlow_ToolTip71".BeLang(), IFlowSys.IFowTask.CurUnit.xyUnit.BeLang()),
-                 string.Format("RateOfFlow_ToolTip72".BeLang(), IFlowSys.IFowTask.CurUnit.IagButOri.DebitUnit()),
+                string.Format("RateOfFlow_ToolTip71".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit)),
+                 string.Format("RateOfFlow_ToolTip72".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit)),
                 "RateOfFlow_ToolTip61".BeLang(),
                 "RateOfFlow_ToolTip62".BeLang(),
                 "RateOfFlow_ToolTip63".BeLang(),
                 "RateOfFlow_ToolTip64".BeLang(),
-                string.Format("RateOfFlow_ToolTip65".BeLang(), IFlowSys.IFowTask.CurUnit.xyUnit.BeLang()),
-                 string.Format("RateOfFlow_ToolTip66".BeLang(), IFlowSys.IFowTask.CurUnit.xyUnit.BeLang()),
+                string.Format("RateOfFlow_ToolTip65".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit)),
+                 string.Format("RateOfFlow_ToolTip66".BeLang(), UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit)),
                 "RateOfFlow_ToolTip67".BeLang(),
                 "RateOfFlow_ToolTip68".BeLang(),
                 "RateOfFlow_ToolTip69".BeLang(),
@@ -105,7 +106,7 @@ namespace FSurvey
         void DataShow()
         {
             // When the handle exists, the work is marshalled to the UI thread with a synchronous
-            // Invoke and this method returns. The null check and UpdateDataTable below therefore
+            // Invoke and this method returns. The null check and SetDataDisplay below therefore
             // run only while no handle has been created yet.
             if (this.IsHandleCreated)
             {
@@ -115,9 +116,9 @@ namespace FSurvey
             }
 
             //Check that the data not are null
-            if (this.disDataTable == null || this.disDataTable.Table == null) return;
+            if (this.disDataTable == null || this.disDataTable.rowDataArray == null) return;
 
-            dataViewer1.UpdateDataTable(this.disDataTable);
+            dataViewer1.SetDataDisplay(this.disDataTable);
         }
 
         /// <summary>
@@ -161,7 +162,7 @@ namespace FSurvey
             // only.
             if (!object.ReferenceEquals(line, null))
             {
-                this.SurveyLine_OnCurIflowInfoChange(line, line.IFowTask);
+                this.SurveyLine_OnCurIflowInfoChange(line, line.CurIflowInfo);
             }
         }
 
@@ -174,7 +175,7 @@ namespace FSurvey
             this.flowData = null;
 
             //2 The initial header information
-            if (IFlowSys.CurrentLanguage == Language.Chinese)
+            if (IFlowSys.CurrentLanguage == 0)
                 this.disDataTable = new DisplayDataTable(this.headerData, this.headerWidth, this.tooltipList);
             else
                 this.disDataTable = new DisplayDataTable(this.headerData, this.headerWidthEnglish, this.tooltipList);

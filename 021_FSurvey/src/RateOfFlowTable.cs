@@ -103,60 +103,60 @@ namespace FSurvey
 			// Each entry is the unit hint for the column at the same index, so inserting or
 			// removing a column means inserting or removing the matching entry here. An empty
 			// string means that column has no unit hint.
-			tooltipList = new string[73]
+			tooltipList = new string[]
 			{
 				(string)GetTimeTooltip(),
 				"",
-				(string)UnitToText(GetLengthUnit(IFlowSys.IFowTask.CurUnit)),
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit),
 				"",
 				"",
-				(string)UnitToText(GetLengthUnit(IFlowSys.IFowTask.CurUnit)),
-				(string)UnitToText(GetLengthUnit(IFlowSys.IFowTask.CurUnit)),
-				"",
-				"",
-				"",
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit),
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit),
 				"",
 				"",
 				"",
 				"",
 				"",
 				"",
-				(string)UnitToText(GetFlowUnit(IFlowSys.IFowTask.CurUnit)),
-				(string)UnitToText(GetAreaUnit(IFlowSys.IFowTask.CurUnit)),
-				(string)UnitToText(GetFlowUnit(IFlowSys.IFowTask.CurUnit)),
-				(string)UnitToText(GetFlowUnit(IFlowSys.IFowTask.CurUnit)),
-				(string)UnitToText(GetFlowUnit(IFlowSys.IFowTask.CurUnit)),
-				(string)UnitToText(GetFlowUnit(IFlowSys.IFowTask.CurUnit)),
-				(string)UnitToText(GetFlowUnit(IFlowSys.IFowTask.CurUnit)),
-				(string)UnitToText(GetFlowUnit(IFlowSys.IFowTask.CurUnit)),
-				(string)UnitToText(GetLengthUnit(IFlowSys.IFowTask.CurUnit)),
-				(string)UnitToText(GetLengthUnit(IFlowSys.IFowTask.CurUnit)),
-				(string)UnitToText(GetLengthUnit(IFlowSys.IFowTask.CurUnit)),
+				"",
+				"",
+				"",
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit),
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Areaunit),
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit),
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit),
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit),
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit),
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit),
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit),
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit),
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit),
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit),
 				(string)GetAngleUnitText(),
 				"",
-				(string)UnitToText(GetLengthUnit(IFlowSys.IFowTask.CurUnit)),
-				(string)UnitToText(GetVelocityUnit(IFlowSys.IFowTask.CurUnit)),
-				(string)UnitToText(GetLengthUnit(IFlowSys.IFowTask.CurUnit)),
-				(string)UnitToText(GetVelocityUnit(IFlowSys.IFowTask.CurUnit)),
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit),
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Velocityunit),
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit),
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Velocityunit),
 				(string)GetAngleUnitText(),
-				(string)UnitToText(GetVelocityUnit(IFlowSys.IFowTask.CurUnit)),
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Velocityunit),
 				(string)GetAngleUnitText(),
-				(string)UnitToText(GetLengthUnit(IFlowSys.IFowTask.CurUnit)),
-				(string)UnitToText(GetVelocityUnit(IFlowSys.IFowTask.CurUnit)),
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit),
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Velocityunit),
 				(string)GetAngleUnitText(),
-				(string)UnitToText(GetVelocityUnit(IFlowSys.IFowTask.CurUnit)),
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Velocityunit),
 				(string)GetAngleUnitText(),
 				(string)GetAngleUnitText(),
 				(string)GetAngleUnitText(),
 				(string)GetAngleUnitText(),
 				(string)GetTemperatureUnitText(),
-				(string)UnitToText(GetLengthUnit(IFlowSys.IFowTask.CurUnit)),
-				(string)UnitToText(GetLengthUnit(IFlowSys.IFowTask.CurUnit)),
-				(string)UnitToText(GetLengthUnit(IFlowSys.IFowTask.CurUnit)),
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit),
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit),
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit),
 				"",
-				(string)UnitToText(GetLengthUnit(IFlowSys.IFowTask.CurUnit)),
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit),
 				"",
-				(string)UnitToText(GetFuzzySpeedUnit(IFlowSys.IFowTask.CurUnit)),
+				UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Velocityunit),
 				"",
 				"",
 				"",
@@ -180,7 +180,7 @@ namespace FSurvey
 				surveyLine.OnCurIflowInfoChange += new Action<object, iFlowInfo>(SurveyLine_OnCurIflowInfoChange);
 				// Refresh straight away with the new line's current flow info, instead of waiting
 				// for that line's next change event.
-				SurveyLine_OnCurIflowInfoChange(surveyLine, (iFlowInfo)GetCurIflowInfo(surveyLine));
+				SurveyLine_OnCurIflowInfoChange(surveyLine, (iFlowInfo)surveyLine.CurIflowInfo);
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -196,7 +196,7 @@ namespace FSurvey
 			// No refresh happens while a survey is running, or when IsQFlow is false. Changes
 			// arriving in those states are not replayed later, so the grid stays stale until the
 			// next event or line switch.
-			if (IFlowSys.IFowTask.Status == SurveyStatusType.Start || !IFlowSys.IsQFlow)
+			if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Recording || !IFlowSys.IsQFlow)
 			{
 				return;
 			}

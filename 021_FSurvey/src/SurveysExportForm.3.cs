@@ -1,4 +1,5 @@
 using FCollector.DataStruct;
+using FCollector.Functions;
 using HCollector.DataSturct;
 using static HCollector.DataSturct.HiMaxSys;
 using NPOI.HSSF.Util;
@@ -111,11 +112,11 @@ namespace FSurvey
                         for (int i = 0; i < fSurveyLine.DataCount; i++)
                         {
                             value.Clear();
-                            // This row treats ResultDatas as a single ResultData. The Vgps1, Vgps2
+                            // This row treats the current ResultData as a single ResultData. The Vgps1, Vgps2
                             // and Disline1 cases read the same property as an object array and
                             // take element 1.
-                            var resultData = (ResultData)fSurveyLine.iFlowRecordList[i].ResultDatas;
-                            var pAdpInfo = (ADPInfo)fSurveyLine.iFlowRecordList[i].ADPInfos;
+                            var resultData = (ResultData)fSurveyLine.iFlowRecordList[i].CurSingleData;
+                            var pAdpInfo = (ADPInfo)fSurveyLine.iFlowRecordList[i].OriADPData;
 
                             // All six date parts below come from this one conversion, so they
                             // always agree within a row.
@@ -161,19 +162,19 @@ namespace FSurvey
                                         break;
                                     case RecordAttr.Pitch:
                                         if (i == 0) header.Add("横滚");
-                                        value.Add(resultData.Pitch.ToString("0.#"));
+                                        value.Add(pAdpInfo.VariableLeader.Pitch.ToString("0.#"));
                                         break;
                                     case RecordAttr.Roll:
                                         if (i == 0) header.Add("纵摇");
-                                        value.Add(resultData.Roll.ToString("0.#"));
+                                        value.Add(pAdpInfo.VariableLeader.Roll.ToString("0.#"));
                                         break;
                                     case RecordAttr.Course:
                                         if (i == 0) header.Add("北向角");
-                                        value.Add(resultData.Course.ToString("0.#"));
+                                        value.Add(resultData.Hmean.ToString("0.#"));
                                         break;
                                     case RecordAttr.Temperature:
                                         if (i == 0) header.Add("声速");
-                                        value.Add(resultData.Temperature.ToString("0.#"));
+                                        value.Add(pAdpInfo.VariableLeader.Temperature.ToString("0.#"));
                                         break;
                                     case RecordAttr.Vearth0:
                                         if (i == 0) header.Add("E");
@@ -181,81 +182,81 @@ namespace FSurvey
                                         // Only values that pass OnFlag are converted. Values that
                                         // fail it are written raw with the same format, unlike the
                                         // per-cell columns below, which write "NaN".
-                                        if (EarthCalculator.OnFlag(bt))
+                                        if (FMath.IsValid(bt))
                                         {
-                                            bt = (float)UnitConverter.ConvertVelocity(bt, IFowTask.CurUnit.VelocityUnit);
+                                            bt = (float)iFlowUnit.ChangeVelocityUnit(bt, IFowTask.CurUnit.Velocityunit);
                                         }
                                         value.Add(bt.ToString("0.##"));
                                         break;
                                     case RecordAttr.Vearth1:
                                         if (i == 0) header.Add("N");
                                         bt = resultData.Vearth[1];
-                                        if (EarthCalculator.OnFlag(bt))
+                                        if (FMath.IsValid(bt))
                                         {
-                                            bt = (float)UnitConverter.ConvertVelocity(bt, IFowTask.CurUnit.VelocityUnit);
+                                            bt = (float)iFlowUnit.ChangeVelocityUnit(bt, IFowTask.CurUnit.Velocityunit);
                                         }
                                         value.Add(bt.ToString("0.##"));
                                         break;
                                     case RecordAttr.Vearth2:
                                         if (i == 0) header.Add("Z");
                                         bt = resultData.Vearth[2];
-                                        if (EarthCalculator.OnFlag(bt))
+                                        if (FMath.IsValid(bt))
                                         {
-                                            bt = (float)UnitConverter.ConvertVelocity(bt, IFowTask.CurUnit.VelocityUnit);
+                                            bt = (float)iFlowUnit.ChangeVelocityUnit(bt, IFowTask.CurUnit.Velocityunit);
                                         }
                                         value.Add(bt.ToString("0.##"));
                                         break;
                                     case RecordAttr.Vearth3:
                                         if (i == 0) header.Add("V");
                                         bt = resultData.Vearth[3];
-                                        if (EarthCalculator.OnFlag(bt))
+                                        if (FMath.IsValid(bt))
                                         {
-                                            bt = (float)UnitConverter.ConvertVelocity(bt, IFowTask.CurUnit.VelocityUnit);
+                                            bt = (float)iFlowUnit.ChangeVelocityUnit(bt, IFowTask.CurUnit.Velocityunit);
                                         }
                                         value.Add(bt.ToString("0.##"));
                                         break;
                                     case RecordAttr.Beam1:
                                         if (i == 0) header.Add("声速1");
-                                        bt = pAdpInfo.Beam1;
-                                        if (EarthCalculator.OnFlag(bt))
+                                        bt = pAdpInfo.Bottom.Depth.Beam1;
+                                        if (FMath.IsValid(bt))
                                         {
-                                            bt = (float)UnitConverter.ConvertLength(bt, IFowTask.CurUnit.LengthUnit);
+                                            bt = (float)iFlowUnit.ChangeLengthUnit(bt, IFowTask.CurUnit.Lengthunit);
                                         }
                                         value.Add(bt.ToString("0.##"));
                                         break;
                                     case RecordAttr.Beam2:
                                         if (i == 0) header.Add("声速2");
-                                        bt = pAdpInfo.Beam2;
-                                        if (EarthCalculator.OnFlag(bt))
+                                        bt = pAdpInfo.Bottom.Depth.Beam2;
+                                        if (FMath.IsValid(bt))
                                         {
-                                            bt = (float)UnitConverter.ConvertLength(bt, IFowTask.CurUnit.LengthUnit);
+                                            bt = (float)iFlowUnit.ChangeLengthUnit(bt, IFowTask.CurUnit.Lengthunit);
                                         }
                                         value.Add(bt.ToString("0.##"));
                                         break;
                                     case RecordAttr.Beam3:
                                         if (i == 0) header.Add("声速3");
-                                        bt = pAdpInfo.Beam3;
-                                        if (EarthCalculator.OnFlag(bt))
+                                        bt = pAdpInfo.Bottom.Depth.Beam3;
+                                        if (FMath.IsValid(bt))
                                         {
-                                            bt = (float)UnitConverter.ConvertLength(bt, IFowTask.CurUnit.LengthUnit);
+                                            bt = (float)iFlowUnit.ChangeLengthUnit(bt, IFowTask.CurUnit.Lengthunit);
                                         }
                                         value.Add(bt.ToString("0.##"));
                                         break;
                                     case RecordAttr.Beam4:
                                         if (i == 0) header.Add("声速4");
-                                        bt = pAdpInfo.Beam4;
-                                        if (EarthCalculator.OnFlag(bt))
+                                        bt = pAdpInfo.Bottom.Depth.Beam4;
+                                        if (FMath.IsValid(bt))
                                         {
-                                            bt = (float)UnitConverter.ConvertLength(bt, IFowTask.CurUnit.LengthUnit);
+                                            bt = (float)iFlowUnit.ChangeLengthUnit(bt, IFowTask.CurUnit.Lengthunit);
                                         }
                                         value.Add(bt.ToString("0.##"));
                                         break;
                                     case RecordAttr.Distrack:
                                         if (i == 0) header.Add("测线距离");
                                         bt = resultData.Distrack;
-                                        if (EarthCalculator.OnFlag(bt))
+                                        if (FMath.IsValid(bt))
                                         {
-                                            bt = (float)UnitConverter.ConvertLength(bt, IFowTask.CurUnit.LengthUnit);
+                                            bt = (float)iFlowUnit.ChangeLengthUnit(bt, IFowTask.CurUnit.Lengthunit);
                                         }
                                         value.Add(bt.ToString("0.##"));
                                         break;
@@ -268,71 +269,71 @@ namespace FSurvey
                                         bt = resultData.BottomPosTrack[0];
                                         // This value is converted with no OnFlag check, so any
                                         // flag value passes through the unit conversion as well.
-                                        bt = (float)UnitConverter.ConvertLength(bt, IFowTask.CurUnit.LengthUnit);
+                                        bt = (float)iFlowUnit.ChangeLengthUnit(bt, IFowTask.CurUnit.Lengthunit);
                                         value.Add(bt.ToString("0.##"));
                                         break;
                                     case RecordAttr.BottomPosTrack1:
                                         if (i == 0) header.Add("底跟N");
                                         bt = resultData.BottomPosTrack[1];
-                                        bt = (float)UnitConverter.ConvertLength(bt, IFowTask.CurUnit.LengthUnit);
+                                        bt = (float)iFlowUnit.ChangeLengthUnit(bt, IFowTask.CurUnit.Lengthunit);
                                         value.Add(bt.ToString("0.##"));
                                         break;
                                     case RecordAttr.Disline0:
                                         if (i == 0) header.Add("偏距");
                                         bt = resultData.Disline;
-                                        bt = (float)UnitConverter.ConvertLength(bt, IFowTask.CurUnit.LengthUnit);
+                                        bt = (float)iFlowUnit.ChangeLengthUnit(bt, IFowTask.CurUnit.Lengthunit);
                                         value.Add(bt.ToString("0.##"));
                                         break;
                                     case RecordAttr.Latitude:
                                         if (i == 0) header.Add("纬度");
-                                        value.Add(IsExceptionGGA(((GGA)fSurveyLine.iFlowRecordList[i].Gga).Latitude, "0.########"));
+                                        value.Add(IsExceptionGGA(((GPGGA)fSurveyLine.iFlowRecordList[i].GNSSData).Latitude, "0.########"));
                                         break;
                                     case RecordAttr.Longitude:
                                         if (i == 0) header.Add("经度");
-                                        value.Add(IsExceptionGGA(((GGA)fSurveyLine.iFlowRecordList[i].Gga).Longitude, "0.########"));
+                                        value.Add(IsExceptionGGA(((GPGGA)fSurveyLine.iFlowRecordList[i].GNSSData).Longitude, "0.########"));
                                         break;
                                     case RecordAttr.Vgps1:
                                         if (i == 0) header.Add("东向速度");
                                         // The east speed column reads Vgps[1] and the north speed
                                         // column reads Vgps[0].
-                                        bt = ((ResultData)(((object[])fSurveyLine.iFlowRecordList[i].ResultDatas))[1]).Vgps[1];
-                                        bt = (float)UnitConverter.ConvertVelocity(bt, IFowTask.CurUnit.VelocityUnit);
+                                        bt = ((ResultData)(((object[])fSurveyLine.iFlowRecordList[i].CurResultData))[1]).Vgps[1];
+                                        bt = (float)iFlowUnit.ChangeVelocityUnit(bt, IFowTask.CurUnit.Velocityunit);
                                         value.Add(bt.ToString());
                                         break;
                                     case RecordAttr.Vgps2:
                                         if (i == 0) header.Add("北向速度");
-                                        bt = ((ResultData)(((object[])fSurveyLine.iFlowRecordList[i].ResultDatas))[1]).Vgps[0];
-                                        bt = (float)UnitConverter.ConvertVelocity(bt, IFowTask.CurUnit.VelocityUnit);
+                                        bt = ((ResultData)(((object[])fSurveyLine.iFlowRecordList[i].CurResultData))[1]).Vgps[0];
+                                        bt = (float)iFlowUnit.ChangeVelocityUnit(bt, IFowTask.CurUnit.Velocityunit);
                                         value.Add(bt.ToString());
                                         break;
                                     case RecordAttr.Disline1:
                                         if (i == 0) header.Add("计划线段号");
-                                        bt = ((ResultData)(((object[])fSurveyLine.iFlowRecordList[i].ResultDatas))[1]).Disline;
-                                        bt = (float)UnitConverter.ConvertLength(bt, IFowTask.CurUnit.LengthUnit);
+                                        bt = ((ResultData)(((object[])fSurveyLine.iFlowRecordList[i].CurResultData))[1]).Disline;
+                                        bt = (float)iFlowUnit.ChangeLengthUnit(bt, IFowTask.CurUnit.Lengthunit);
                                         value.Add(bt.ToString("0.##"));
                                         break;
                                     case RecordAttr.QReal:
                                         if (i == 0) header.Add("流量不确定度");
                                         bt = resultData.QReal;
-                                        bt = (float)UnitConverter.ConvertDischarge(bt, IFowTask.CurUnit.DischargeUnit);
+                                        bt = (float)iFlowUnit.ChangeFlowUnit(bt, IFowTask.CurUnit.Flowunit);
                                         value.Add(bt.ToString("0.######"));
                                         break;
                                     case RecordAttr.QTop:
                                         if (i == 0) header.Add("表面流量不确定度");
                                         bt = resultData.QTop;
-                                        bt = (float)UnitConverter.ConvertDischarge(bt, IFowTask.CurUnit.DischargeUnit);
+                                        bt = (float)iFlowUnit.ChangeFlowUnit(bt, IFowTask.CurUnit.Flowunit);
                                         value.Add(bt.ToString("0.######"));
                                         break;
                                     case RecordAttr.QBottom:
                                         if (i == 0) header.Add("背景流量不确定度");
                                         bt = resultData.QBottom;
-                                        bt = (float)UnitConverter.ConvertDischarge(bt, IFowTask.CurUnit.DischargeUnit);
+                                        bt = (float)iFlowUnit.ChangeFlowUnit(bt, IFowTask.CurUnit.Flowunit);
                                         value.Add(bt.ToString("0.######"));
                                         break;
                                     case RecordAttr.QStart:
                                         if (i == 0) header.Add("起点流量不确定度");
                                         bt = resultData.QStart;
-                                        bt = (float)UnitConverter.ConvertDischarge(bt, IFowTask.CurUnit.DischargeUnit);
+                                        bt = (float)iFlowUnit.ChangeFlowUnit(bt, IFowTask.CurUnit.Flowunit);
                                         value.Add(bt.ToString("0.######"));
                                         break;
                                     case RecordAttr.Dist0:
@@ -340,31 +341,31 @@ namespace FSurvey
                                         // Dist comes from the line's BackPara, not from the
                                         // record, so every row repeats the same two values.
                                         bt = fSurveyLine.BackPara.Dist[0];
-                                        bt = (float)UnitConverter.ConvertLength(bt, IFowTask.CurUnit.LengthUnit);
+                                        bt = (float)iFlowUnit.ChangeLengthUnit(bt, IFowTask.CurUnit.Lengthunit);
                                         value.Add(bt.ToString("0.######"));
                                         break;
                                     case RecordAttr.QEnd:
                                         if (i == 0) header.Add("终点流量不确定度");
                                         bt = resultData.QEnd;
-                                        bt = (float)UnitConverter.ConvertDischarge(bt, IFowTask.CurUnit.DischargeUnit);
+                                        bt = (float)iFlowUnit.ChangeFlowUnit(bt, IFowTask.CurUnit.Flowunit);
                                         value.Add(bt.ToString("0.######"));
                                         break;
                                     case RecordAttr.Dist1:
                                         if (i == 0) header.Add("距离1");
                                         bt = fSurveyLine.BackPara.Dist[1];
-                                        bt = (float)UnitConverter.ConvertLength(bt, IFowTask.CurUnit.LengthUnit);
+                                        bt = (float)iFlowUnit.ChangeLengthUnit(bt, IFowTask.CurUnit.Lengthunit);
                                         value.Add(bt.ToString("0.######"));
                                         break;
                                     case RecordAttr.Dtop:
                                         if (i == 0) header.Add("表面深度");
                                         bt = resultData.Dtop;
-                                        bt = (float)UnitConverter.ConvertLength(bt, IFowTask.CurUnit.LengthUnit);
+                                        bt = (float)iFlowUnit.ChangeLengthUnit(bt, IFowTask.CurUnit.Lengthunit);
                                         value.Add(bt.ToString("0.##"));
                                         break;
                                     case RecordAttr.Dbottom:
                                         if (i == 0) header.Add("背景深度");
                                         bt = resultData.Dbottom;
-                                        bt = (float)UnitConverter.ConvertLength(bt, IFowTask.CurUnit.LengthUnit);
+                                        bt = (float)iFlowUnit.ChangeLengthUnit(bt, IFowTask.CurUnit.Lengthunit);
                                         value.Add(bt.ToString("0.##"));
                                         break;
                                     case RecordAttr.CellNumHv:
@@ -378,14 +379,14 @@ namespace FSurvey
                                     case RecordAttr.DtopWaterLayerThickness:
                                         if (i == 0) header.Add("冰厚");
                                         bt = resultData.DtopWaterLayerThickness;
-                                        bt = (float)UnitConverter.ConvertLength(bt, IFowTask.CurUnit.LengthUnit);
+                                        bt = (float)iFlowUnit.ChangeLengthUnit(bt, IFowTask.CurUnit.Lengthunit);
                                         value.Add(bt.ToString("0.##"));
                                         break;
                                     case RecordAttr.EastCoor:
                                         if (i == 0) header.Add("东坐标");
                                         double xp = 0;
                                         double yp = 0;
-                                        CurrentCoord.BLtoxy(Convert.ToDouble(IsExceptionGGA(((GGA)fSurveyLine.iFlowRecordList[i].Gga).Latitude, "0.########")), Convert.ToDouble(IsExceptionGGA(((GGA)fSurveyLine.iFlowRecordList[i].Gga).Longitude, "0.########")), ref xp, ref yp);
+                                        HiMaxSys.CurrentCoord.BLtoxy(Convert.ToDouble(IsExceptionGGA(((GPGGA)fSurveyLine.iFlowRecordList[i].GNSSData).Latitude, "0.########")), Convert.ToDouble(IsExceptionGGA(((GPGGA)fSurveyLine.iFlowRecordList[i].GNSSData).Longitude, "0.########")), ref xp, ref yp);
                                         // The east coordinate is taken from yp and the north
                                         // coordinate from xp. The projection fills them in that
                                         // order.
@@ -395,25 +396,25 @@ namespace FSurvey
                                         if (i == 0) header.Add("北坐标");
                                         xp = 0;
                                         yp = 0;
-                                        CurrentCoord.BLtoxy(Convert.ToDouble(IsExceptionGGA(((GGA)fSurveyLine.iFlowRecordList[i].Gga).Latitude, "0.########")), Convert.ToDouble(IsExceptionGGA(((GGA)fSurveyLine.iFlowRecordList[i].Gga).Longitude, "0.########")), ref xp, ref yp);
+                                        HiMaxSys.CurrentCoord.BLtoxy(Convert.ToDouble(IsExceptionGGA(((GPGGA)fSurveyLine.iFlowRecordList[i].GNSSData).Latitude, "0.########")), Convert.ToDouble(IsExceptionGGA(((GPGGA)fSurveyLine.iFlowRecordList[i].GNSSData).Longitude, "0.########")), ref xp, ref yp);
                                         value.Add(xp.ToString("0.#"));
                                         break;
                                     case RecordAttr.Waterlevel:
                                         if (i == 0) header.Add("水位");
-                                        bt = (float)((GGA)fSurveyLine.iFlowRecordList[i].Gga).Waterlevel;
-                                        bt = (float)UnitConverter.ConvertLength(bt, IFowTask.CurUnit.LengthUnit);
+                                        bt = (float)((GPGGANE)fSurveyLine.iFlowRecordList[i].GNSSDataNE).Waterlevel;
+                                        bt = (float)iFlowUnit.ChangeLengthUnit(bt, IFowTask.CurUnit.Lengthunit);
                                         value.Add(bt.ToString("0.##"));
                                         break;
                                     case RecordAttr.Antennaheight:
                                         if (i == 0) header.Add("天线高");
-                                        bt = (float)((GGA)fSurveyLine.iFlowRecordList[i].Gga).Altitude;
-                                        bt = (float)UnitConverter.ConvertLength(bt, IFowTask.CurUnit.LengthUnit);
+                                        bt = (float)((GPGGANE)fSurveyLine.iFlowRecordList[i].GNSSDataNE).Altitude;
+                                        bt = (float)iFlowUnit.ChangeLengthUnit(bt, IFowTask.CurUnit.Lengthunit);
                                         value.Add(bt.ToString("0.##"));
                                         break;
                                     case RecordAttr.Depth:
                                         if (i == 0) header.Add("测线高");
                                         bt = (float)resultData.Hmean;
-                                        bt = (float)UnitConverter.ConvertLength(bt, IFowTask.CurUnit.LengthUnit);
+                                        bt = (float)iFlowUnit.ChangeLengthUnit(bt, IFowTask.CurUnit.Lengthunit);
                                         value.Add(bt.ToString("0.##"));
                                         break;
                                     case RecordAttr.BtmElevation:
@@ -421,8 +422,8 @@ namespace FSurvey
                                         // Elevation is water level minus mean depth in source
                                         // units, before conversion. For example, 12.5 - 3.2 gives
                                         // 9.3, which is then converted to the current length unit.
-                                        bt = (float)(((GGA)fSurveyLine.iFlowRecordList[i].Gga).Waterlevel - resultData.Hmean);
-                                        bt = (float)UnitConverter.ConvertLength(bt, IFowTask.CurUnit.LengthUnit);
+                                        bt = (float)(((GPGGANE)fSurveyLine.iFlowRecordList[i].GNSSDataNE).Waterlevel - resultData.Hmean);
+                                        bt = (float)iFlowUnit.ChangeLengthUnit(bt, IFowTask.CurUnit.Lengthunit);
                                         value.Add(bt.ToString("0.##"));
                                         break;
                                     default:
@@ -433,7 +434,7 @@ namespace FSurvey
                             // The column count per cell type is the largest CellNumH over the
                             // whole line, so every row has the same width. This is recomputed on
                             // every row, so the cost grows with the square of the record count.
-                            int VcellMax = fSurveyLine.iFlowRecordList.Select(p => ((ResultData)p.ResultDatas).CellNumH).ToList().Max();
+                            int VcellMax = fSurveyLine.iFlowRecordList.Select(p => ((ResultData)p.CurSingleData).CellNumH).ToList().Max();
                             // Records with fewer cells than VcellMax are still indexed up to
                             // VcellMax. Their Vcell, Ecell and QCell arrays must be long enough,
                             // or an index exception ends the export.
@@ -448,14 +449,14 @@ namespace FSurvey
                                     // component k sits at 4*j + k. For example, cell 3, component
                                     // 1 is at index 13.
                                     bt = resultData.Vcell[4 * j];
-                                    if (EarthCalculator.OnFlag(bt))
+                                    if (FMath.IsValid(bt))
                                     {
-                                        bt = (float)UnitConverter.ConvertCellVelocity(bt, IFowTask.CurUnit.CellVelocityUnit);
+                                        bt = (float)iFlowUnit.ChangeVelocityUnit(bt, IFowTask.CurUnit.Velocityunit);
                                     }
                                     // OnFlag is tested again after conversion, so a converted
                                     // value that fails the flag is also written as "NaN". Valid
                                     // values are scaled by 100 after conversion.
-                                    value.Add(EarthCalculator.OnFlag(bt)
+                                    value.Add(FMath.IsValid(bt)
                                         ? (bt * 100).ToString("0.##")
                                         : "NaN");
                                 }
@@ -464,7 +465,7 @@ namespace FSurvey
                                     // The Vcell1 columns share the "Vcell{j}" names with Vcell0.
                                     // They are not converted or scaled.
                                     if (i == 0) header.Add($"Vcell{j}");
-                                    value.Add(EarthCalculator.OnFlag(resultData.Vcell[4 * j + 1])
+                                    value.Add(FMath.IsValid(resultData.Vcell[4 * j + 1])
                                         ? resultData.Vcell[4 * j + 1].ToString("0.##")
                                         : "NaN");
                                 }
@@ -474,82 +475,82 @@ namespace FSurvey
                                     // more than one is chosen, the header has duplicate names.
                                     if (i == 0) header.Add($"Ecell{j}");
                                     bt = resultData.Ecell[4 * j];
-                                    if (EarthCalculator.OnFlag(bt))
+                                    if (FMath.IsValid(bt))
                                     {
-                                        bt = (float)UnitConverter.ConvertCellVelocity(bt, IFowTask.CurUnit.CellVelocityUnit);
+                                        bt = (float)iFlowUnit.ChangeVelocityUnit(bt, IFowTask.CurUnit.Velocityunit);
                                     }
-                                    value.Add(EarthCalculator.OnFlag(bt) ? (bt * 100).ToString("0.######") : "NaN");
+                                    value.Add(FMath.IsValid(bt) ? (bt * 100).ToString("0.######") : "NaN");
                                 }
                                 if ((myo_item.SingleOrDefault(p => (RecordAttr)(p.Data) == RecordAttr.Ecell1)) != null)
                                 {
                                     if (i == 0) header.Add($"Ecell{j}");
                                     bt = resultData.Ecell[4 * j + 1];
-                                    if (EarthCalculator.OnFlag(bt))
+                                    if (FMath.IsValid(bt))
                                     {
-                                        bt = (float)UnitConverter.ConvertCellVelocity(bt, IFowTask.CurUnit.CellVelocityUnit);
+                                        bt = (float)iFlowUnit.ChangeVelocityUnit(bt, IFowTask.CurUnit.Velocityunit);
                                     }
-                                    value.Add(EarthCalculator.OnFlag(bt) ? (bt * 100).ToString("0.######") : "NaN");
+                                    value.Add(FMath.IsValid(bt) ? (bt * 100).ToString("0.######") : "NaN");
                                 }
                                 if ((myo_item.SingleOrDefault(p => (RecordAttr)(p.Data) == RecordAttr.Ecell2)) != null)
                                 {
                                     if (i == 0) header.Add($"Ecell{j}");
                                     bt = resultData.Ecell[4 * j + 2];
-                                    if (EarthCalculator.OnFlag(bt))
+                                    if (FMath.IsValid(bt))
                                     {
-                                        bt = (float)UnitConverter.ConvertCellVelocity(bt, IFowTask.CurUnit.CellVelocityUnit);
+                                        bt = (float)iFlowUnit.ChangeVelocityUnit(bt, IFowTask.CurUnit.Velocityunit);
                                     }
-                                    value.Add(EarthCalculator.OnFlag(bt) ? (bt * 100).ToString("0.######") : "NaN");
+                                    value.Add(FMath.IsValid(bt) ? (bt * 100).ToString("0.######") : "NaN");
                                 }
                                 if ((myo_item.SingleOrDefault(p => (RecordAttr)(p.Data) == RecordAttr.Ecell3)) != null)
                                 {
                                     if (i == 0) header.Add($"Ecell{j}");
                                     bt = resultData.Ecell[4 * j + 3];
-                                    if (EarthCalculator.OnFlag(bt))
+                                    if (FMath.IsValid(bt))
                                     {
-                                        bt = (float)UnitConverter.ConvertCellVelocity(bt, IFowTask.CurUnit.CellVelocityUnit);
+                                        bt = (float)iFlowUnit.ChangeVelocityUnit(bt, IFowTask.CurUnit.Velocityunit);
                                     }
-                                    value.Add(EarthCalculator.OnFlag(bt) ? (bt * 100).ToString("0.######") : "NaN");
+                                    value.Add(FMath.IsValid(bt) ? (bt * 100).ToString("0.######") : "NaN");
                                 }
                                 if ((myo_item.SingleOrDefault(p => (RecordAttr)(p.Data) == RecordAttr.IntensityEcell0)) != null)
                                 {
                                     if (i == 0) header.Add($"IntensityEcell{j}");
                                     // Smoothing5 runs again for every cell of every row, and the
                                     // result is cast to DepthCellStruct[] before cell j is read.
-                                    value.Add(((DepthCellStruct[])MathTool.Smoothing5(pAdpInfo.EarthPar))[j].Cell1.ToString("0.######"));
+                                    value.Add(((DepthCellStruct[])MathTool.Smoothing5(pAdpInfo.EchoIntensity.Intensity))[j].Cell1.ToString("0.######"));
                                 }
                                 if ((myo_item.SingleOrDefault(p => (RecordAttr)(p.Data) == RecordAttr.IntensityEcell1)) != null)
                                 {
                                     if (i == 0) header.Add($"IntensityEcell{j}");
-                                    value.Add(((DepthCellStruct[])MathTool.Smoothing5(pAdpInfo.EarthPar))[j].Cell2.ToString("0.######"));
+                                    value.Add(((DepthCellStruct[])MathTool.Smoothing5(pAdpInfo.EchoIntensity.Intensity))[j].Cell2.ToString("0.######"));
                                 }
                                 if ((myo_item.SingleOrDefault(p => (RecordAttr)(p.Data) == RecordAttr.IntensityEcell2)) != null)
                                 {
                                     if (i == 0) header.Add($"IntensityEcell{j}");
-                                    value.Add(((DepthCellStruct[])MathTool.Smoothing5(pAdpInfo.EarthPar))[j].Cell3.ToString("0.######"));
+                                    value.Add(((DepthCellStruct[])MathTool.Smoothing5(pAdpInfo.EchoIntensity.Intensity))[j].Cell3.ToString("0.######"));
                                 }
                                 if ((myo_item.SingleOrDefault(p => (RecordAttr)(p.Data) == RecordAttr.IntensityEcell3)) != null)
                                 {
                                     if (i == 0) header.Add($"IntensityEcell{j}");
-                                    value.Add(((DepthCellStruct[])MathTool.Smoothing5(pAdpInfo.EarthPar))[j].Cell4.ToString("0.######"));
+                                    value.Add(((DepthCellStruct[])MathTool.Smoothing5(pAdpInfo.EchoIntensity.Intensity))[j].Cell4.ToString("0.######"));
                                 }
                                 if ((myo_item.SingleOrDefault(p => (RecordAttr)(p.Data) == RecordAttr.RelevancesCell)) != null)
                                 {
                                     if (i == 0) header.Add($"RelevancesCell{j}");
                                     // This writes 0 when Cell4 fails OnFlag and 100 otherwise. It
-                                    // reads the unsmoothed EarthPar.
-                                    value.Add((!EarthCalculator.OnFlag(((DepthCellStruct[])pAdpInfo.EarthPar)[j].Cell4) ? 0 : 100).ToString());
+                                    // reads the unsmoothed correlation.
+                                    value.Add((!FMath.IsValid(((DepthCellStruct[])pAdpInfo.Relevance.Relevances)[j].Cell4) ? 0 : 100).ToString());
                                 }
                                 if ((myo_item.SingleOrDefault(p => (RecordAttr)(p.Data) == RecordAttr.QCell)) != null)
                                 {
                                     if (i == 0) header.Add($"QCell{j}");
                                     bt = resultData.QCell[j];
-                                    if (EarthCalculator.OnFlag(bt))
+                                    if (FMath.IsValid(bt))
                                     {
-                                        bt = (float)UnitConverter.ConvertDischarge(bt, IFowTask.CurUnit.DischargeUnit);
+                                        bt = (float)iFlowUnit.ChangeFlowUnit(bt, IFowTask.CurUnit.Flowunit);
                                     }
                                     // The "NaN" test uses the raw QCell value, not the converted
                                     // one, which differs from the Vcell and Ecell columns.
-                                    value.Add((!EarthCalculator.OnFlag(resultData.QCell[j]) ? "NaN" : bt.ToString("0.##")).ToString());
+                                    value.Add((!FMath.IsValid(resultData.QCell[j]) ? "NaN" : bt.ToString("0.##")).ToString());
                                 }
                             }
                             // The header is written only once, after record 0 has filled it. With

@@ -313,124 +313,124 @@ namespace FSurvey
                 // does not shift the others. Indices 6, 8, 13, 18 to 21, 26, 32, 38, 48 and 55
                 // have no removal here and are always written, even when listed.
                 if (deletelist.Contains(0))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 0; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 0; });
                 if (deletelist.Contains(1))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 1; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 1; });
                 if (deletelist.Contains(2))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 2; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 2; });
                 if (deletelist.Contains(3))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 3; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 3; });
                 if (deletelist.Contains(4))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 4; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 4; });
                 if (deletelist.Contains(5))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 5; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 5; });
                 if (deletelist.Contains(7))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 7; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 7; });
                 if (deletelist.Contains(9))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 9; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 9; });
                 if (deletelist.Contains(10))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 10; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 10; });
                 if (deletelist.Contains(11))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 11; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 11; });
                 if (deletelist.Contains(12))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 12; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 12; });
                 if (deletelist.Contains(14))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 14; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 14; });
                 if (deletelist.Contains(15))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 15; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 15; });
                 if (deletelist.Contains(16))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 16; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 16; });
                 if (deletelist.Contains(17))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 17; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 17; });
                 if (deletelist.Contains(22))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 22; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 22; });
                 if (deletelist.Contains(23))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 23; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 23; });
                 if (deletelist.Contains(24))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 24; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 24; });
                 if (deletelist.Contains(25))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 25; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 25; });
                 if (deletelist.Contains(27))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 27; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 27; });
                 if (deletelist.Contains(28))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 28; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 28; });
                 if (deletelist.Contains(29))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 29; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 29; });
                 if (deletelist.Contains(30))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 30; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 30; });
                 if (deletelist.Contains(31))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 31; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 31; });
                 if (deletelist.Contains(33))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 33; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 33; });
                 if (deletelist.Contains(34))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 34; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 34; });
                 if (deletelist.Contains(35))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 35; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 35; });
                 if (deletelist.Contains(36))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 36; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 36; });
                 if (deletelist.Contains(37))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 37; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 37; });
                 if (deletelist.Contains(39))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 39; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 39; });
                 if (deletelist.Contains(40))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 40; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 40; });
                 if (deletelist.Contains(41))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 41; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 41; });
                 if (deletelist.Contains(42))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 42; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 42; });
                 if (deletelist.Contains(43))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 43; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 43; });
                 if (deletelist.Contains(44))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 44; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 44; });
                 if (deletelist.Contains(45))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 45; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 45; });
                 if (deletelist.Contains(46))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 46; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 46; });
                 if (deletelist.Contains(47))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 47; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 47; });
                 if (deletelist.Contains(49))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 49; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 49; });
                 if (deletelist.Contains(50))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 50; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 50; });
                 if (deletelist.Contains(51))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 51; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 51; });
                 if (deletelist.Contains(52))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 52; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 52; });
                 if (deletelist.Contains(53))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 53; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 53; });
                 if (deletelist.Contains(54))
-                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 54; });
+                    singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 54; });
                 // A per-cell column is chosen once by its first-cell index (56 to 68) and removed
                 // from every cell. For example, listing 57 removes 57, 71, 85 and so on. Index 69
                 // + 14 * i has no removal, so it is always written.
                 for (int i = 0; i < tempresult.CellNumH; i++)
                 {
                     if (deletelist.Contains(56))
-                        singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 56 + 14 * i; });//深度标签i
+                        singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 56 + 14 * i; });//深度标签i
                     if (deletelist.Contains(57))
-                        singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 57 + 14 * i; });//CEll层水平流速i
+                        singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 57 + 14 * i; });//CEll层水平流速i
                     if (deletelist.Contains(58))
-                        singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 58 + 14 * i; });//CEll层水平流向i
+                        singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 58 + 14 * i; });//CEll层水平流向i
                     if (deletelist.Contains(59))
-                        singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 59 + 14 * i; });//CEll层东向速i
+                        singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 59 + 14 * i; });//CEll层东向速i
                     if (deletelist.Contains(60))
-                        singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 60 + 14 * i; });//CEll层北向速i
+                        singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 60 + 14 * i; });//CEll层北向速i
                     if (deletelist.Contains(61))
-                        singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 61 + 14 * i; });//CEll层垂向速i
+                        singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 61 + 14 * i; });//CEll层垂向速i
                     if (deletelist.Contains(62))
-                        singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 62 + 14 * i; });//CEll层误差速i
+                        singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 62 + 14 * i; });//CEll层误差速i
                     if (deletelist.Contains(63))
-                        singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 63 + 14 * i; });//回波强度标签i
+                        singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 63 + 14 * i; });//回波强度标签i
                     if (deletelist.Contains(64))
-                        singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 64 + 14 * i; });
+                        singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 64 + 14 * i; });
                     if (deletelist.Contains(65))
-                        singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 65 + 14 * i; });
+                        singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 65 + 14 * i; });
                     if (deletelist.Contains(66))
-                        singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 66 + 14 * i; });
+                        singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 66 + 14 * i; });
                     if (deletelist.Contains(67))
-                        singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 67 + 14 * i; });
+                        singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 67 + 14 * i; });
                     if (deletelist.Contains(68))
-                        singledata.RemoveAll(delegate (ParNameAndData a) { return a.Index == 68 + 14 * i; });
+                        singledata.RemoveAll(delegate (ParNameAndData a) { return a.Data == 68 + 14 * i; });
                 }
                 // Ensemble blocks are appended in record order. After removal, block lengths can
                 // differ only through CellNumH, because the same column removals apply to every

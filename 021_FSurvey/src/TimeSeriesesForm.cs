@@ -987,7 +987,7 @@ namespace FSurvey
             // 
             // dockPanel1
             // 
-            dockPanel1.AllowFloatOnDoubleClick = false;
+            // dockPanel1.AllowFloatOnDoubleClick = false; (no such property in the DockPanelSuite 3.1.1 served here)
             resources.ApplyResources(dockPanel1, "dockPanel1");
             dockPanel1.DocumentStyle = DocumentStyle.DockingWindow;
             dockPanel1.Name = "dockPanel1";

@@ -29,18 +29,20 @@ namespace FSurveyLib
                 data.GNSS[0].Latitude = fixes.Average(g => g.Latitude);
                 data.GNSS[0].Longitude = fixes.Average(g => g.Longitude);
             }
-            if (data.RelativeVelocityADD != null && data.RelativeVelocityADD.Velocity != null)
+            if (data.RelativeVelocityADD != null && data.RelativeVelocityADD.velocityList != null)
             {
-                DepthCellStruct[] cells = data.RelativeVelocityADD.Velocity;
-                for (int i = 0; i < cells.Length; i++)
+                List<DepthCellStruct> cells = data.RelativeVelocityADD.velocityList;
+                for (int i = 0; i < cells.Count; i++)
                 {
                     DepthCellSelector selector = new DepthCellSelector { i = i };
-                    List<ADPInfo> samples = dataArray.Where(x => x.RelativeVelocityADD != null && x.RelativeVelocityADD.Velocity != null
-                        && x.RelativeVelocityADD.Velocity.Length > i).ToList();
-                    cells[i].Cell1 = GetAverage(samples.Select(selector.GetCell1).ToList());
-                    cells[i].Cell2 = GetAverage(samples.Select(selector.GetCell2).ToList());
-                    cells[i].Cell3 = GetAverage(samples.Select(selector.GetCell3).ToList());
-                    cells[i].Cell4 = GetAverage(samples.Select(selector.GetCell4).ToList());
+                    List<ADPInfo> samples = dataArray.Where(x => x.RelativeVelocityADD != null && x.RelativeVelocityADD.velocityList != null
+                        && x.RelativeVelocityADD.velocityList.Count > i).ToList();
+                    DepthCellStruct cell = cells[i];
+                    cell.Cell1 = GetAverage(samples.Select(selector.GetCell1).ToList());
+                    cell.Cell2 = GetAverage(samples.Select(selector.GetCell2).ToList());
+                    cell.Cell3 = GetAverage(samples.Select(selector.GetCell3).ToList());
+                    cell.Cell4 = GetAverage(samples.Select(selector.GetCell4).ToList());
+                    cells[i] = cell;
                 }
             }
             return data;
@@ -82,7 +84,7 @@ namespace FSurveyLib
 
             internal float GetCell1(ADPInfo t)
             {
-                return t.RelativeVelocityADD.Velocity[i].Cell1;
+                return t.RelativeVelocityADD.velocityList[i].Cell1;
             }
         }
     }

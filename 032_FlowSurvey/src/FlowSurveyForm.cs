@@ -85,7 +85,7 @@ namespace FlowSurvey
         /// </summary>
         private void GetLastLanguageSetting(String config)
         {
-            string code = (string)new LastConfig(Application.StartupPath + @"\ConfigTemp" + config + @"\GetLastSetting.ini").LoadLastPara(null, @"LastPara", @"Language");
+            string code = (string)new LastConfig(Path.Combine(Application.StartupPath, "ConfigTemp" + config, "GetLastSetting.ini")).LoadLastPara(null, @"LastPara", @"Language");
             if (code == "简体中文")
             {
                 FCollector.DataStruct.IFlowSys.CurrentLanguage = iFlowLanguage.ChineseSimplified;
@@ -109,11 +109,11 @@ namespace FlowSurvey
         /// </summary>
         private void GetLastSoftwareSetting(String config)
         {
-            string code = (string)new LastConfig(Application.StartupPath + @"\ConfigTemp" + config + @"\GetLastSetting.ini").LoadLastPara(null, @"LastPara", @"TaskSoftware");
+            string code = (string)new LastConfig(Path.Combine(Application.StartupPath, "ConfigTemp" + config, "GetLastSetting.ini")).LoadLastPara(null, @"LastPara", @"TaskSoftware");
             if (code == "Hi-FlowLabSurvey")
             {
                 GetLastLanguageSetting(null);
-                string url = Application.StartupPath + @"\Survey.exe";
+                string url = Path.Combine(Application.StartupPath, "Survey.exe");
                 if (File.Exists(url))
                 {
                     Process.Start(url);
@@ -121,7 +121,7 @@ namespace FlowSurvey
             }
             else if (code == "Hi-FlowLab")
             {
-                string url = Application.StartupPath + @"\index.html";
+                string url = Path.Combine(Application.StartupPath, "index.html");
                 if (File.Exists(url))
                 {
                     Process.Start(url);
@@ -130,7 +130,7 @@ namespace FlowSurvey
             else if (code == "Hi-FlowForum")
             {
                 this.Hide();
-                string url = Application.StartupPath + @"\HtmlFile\index.html";
+                string url = Path.Combine(Application.StartupPath, "HtmlFile", "index.html");
                 if (File.Exists(url))
                 {
                     Process.Start(url);
@@ -146,7 +146,7 @@ namespace FlowSurvey
                 GetLastLanguageSetting(null);
                 FCollector.DataStruct.IFlowSys.IFowTask = new iFlowTask();
                 FCollector.DataStruct.IFlowSys.SoftwareType = iFlowType.Win;
-                string url = Application.StartupPath + @"\FlowWin.exe";
+                string url = Path.Combine(Application.StartupPath, "FlowWin.exe");
                 if (File.Exists(url))
                 {
                     Process.Start(url);

@@ -1,4 +1,5 @@
 using FCollector.Controls;
+using iPDataOutput.Function;
 using System.ComponentModel;
 using System.Windows.Forms;
 
@@ -9,6 +10,12 @@ namespace iPDataOutput.Controls
         public FileProcessForm()
         {
             InitializeComponent();
+        }
+
+        public FileProcessForm(FileFunc fileFunc) : this()
+        {
+            pageIndex = (int)fileFunc;
+            InitializeFileProcess();
         }
 
         private DataTransferForm dataTransfer;

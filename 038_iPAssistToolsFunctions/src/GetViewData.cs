@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 
-using iPAssistTools.Properties;
 using System.Windows.Forms;
 
 using FCollector.Controls;

@@ -159,6 +159,16 @@ namespace SurveyLib
         }
 
         /// <summary>
+        /// 删除两点所围矩形内的标志物，返回被删除的标志物（没有则为空数组）
+        /// </summary>
+        public Mark[] DelMark(PointXY point1, PointXY point2)
+        {
+            Mark[] marks = CatchMarks(point1, point2);
+            markLayerData.DeleteMarks(marks);
+            return marks;
+        }
+
+        /// <summary>
         /// Snaps pos to a line endpoint within a 20 by 20 px box around the click. Only MarkLine
         /// marks are considered, the first hit wins, and pos is changed only when the method
         /// returns true.

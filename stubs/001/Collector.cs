@@ -126,6 +126,9 @@ namespace Collector
         public bool CanShow = true;
         public object Tag;
 
+        /// <summary>Draw through an off-screen copy of the layer; the stand-in has none and only keeps the flag.</summary>
+        public bool VirtualMap = true;
+
         /// <summary>Raised by Invalidate, so a listener draws the layer anew.</summary>
         public event EventHandler RedrawEvent;
 

@@ -28,6 +28,11 @@ namespace ControlLib
 		public Collector.ChartLayer CurrentLayer;
 		public List<int> LayerId;
 
+		/// <summary>
+		/// 是否显示三维图层。本视图只渲染二维图层，该开关只被保存
+		/// </summary>
+		public bool Show3DLayer;
+
 		private bool isReleased;
 		private ProcessStatus renderStatus;
 		private bool renderRestart;
@@ -181,6 +186,8 @@ namespace ControlLib
 
 			cursorLayer = new ChartLayer(Handle, clientRect.Size);
 			cursorLayer.TransparentColor = coordinateLayer.TransparentColor;
+			// 当前图层即图标图层：调用者把鼠标位置放在它的Tag中，在它重绘时画出跟随鼠标的图形
+			CurrentLayer = cursorLayer;
 
 			this.bufferLayer = new ChartLayer(this.Handle, this.clientRect.Size);
 			this.bufferLayer.TransparentColor = this.coordinateLayer.TransparentColor;

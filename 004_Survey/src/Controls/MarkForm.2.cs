@@ -72,7 +72,7 @@ namespace Survey.Controls
 
         /// <summary>
         /// Shows a message box either way, so the user always learns whether the DXF write
-        /// succeeded; a false return from WriteToDXF is the only failure signal handled here.
+        /// succeeded; a false return from ExportToDxf is the only failure signal handled here.
         /// </summary>
         private void SaveMarksToDXF(string path)
         {

@@ -5,11 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using FCollector.Controls;
-using FCollector.DataBase;
-using FCollector.Files;
-using FCollector.Function;
-using FCollector.Function.ReFunction;
-using FCollector.Function.ReFunction.Win;
 using iPCollector.DataStruct;
 
 namespace iPDataProcess.Controls

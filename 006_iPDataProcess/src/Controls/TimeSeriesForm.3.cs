@@ -5,7 +5,6 @@ using iPCollector.DataStruct;
 using FCollector.Controls;
 using FCollector.DataStruct;
 using System.Windows.Forms.DataVisualization.Charting;
-using iPDataProcess.Utils;
 
 namespace iPDataProcess.Controls
 {

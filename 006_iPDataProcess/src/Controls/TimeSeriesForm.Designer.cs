@@ -2,12 +2,10 @@ namespace iPDataProcess.Controls
 {
     public partial class TimeSeriesForm : FCollector.Controls.BaseWindow
     {
-        private iPCollector.DataStruct.brateZaManager bratezaManager;
 
         /// <summary> 
         /// 必需的设计器变量。
         /// </summary>
-        private System.ComponentModel.IContainer components = null;
         
         /// <summary>
         /// 图表点的设置
@@ -149,6 +147,5 @@ namespace iPDataProcess.Controls
 
         #endregion
 
-        private System.Windows.Forms.ToolStripMenuItem tsmiGroupId;
     }
 }

@@ -552,56 +552,5 @@ namespace iPDataProcess.Controls
 
         #endregion
 
-        private System.Windows.Forms.DataGridView dataGridView1;
-        private System.Windows.Forms.ContextMenuStrip cmsTable;
-        private System.Windows.Forms.ToolStripMenuItem tsmiGroupId;
-        private System.Windows.Forms.ToolStripMenuItem tsmiTime;
-        private System.Windows.Forms.ToolStripMenuItem tsmiWaterVel0;
-        private System.Windows.Forms.ToolStripMenuItem tsmiVelY0;
-        private System.Windows.Forms.ToolStripMenuItem tsmiVelX0;
-        private System.Windows.Forms.ToolStripMenuItem tsmiVel0;
-        private System.Windows.Forms.ToolStripMenuItem tsmiDir0;
-        private System.Windows.Forms.ToolStripMenuItem tsmiWaterVel0_2;
-        private System.Windows.Forms.ToolStripMenuItem tsmiVelY0_2;
-        private System.Windows.Forms.ToolStripMenuItem tsmiVelX0_2;
-        private System.Windows.Forms.ToolStripMenuItem tsmiVel0_2;
-        private System.Windows.Forms.ToolStripMenuItem tsmiDir0_2;
-        private System.Windows.Forms.ToolStripMenuItem tsmiWaterVel0_4;
-        private System.Windows.Forms.ToolStripMenuItem tsmiVelY0_4;
-        private System.Windows.Forms.ToolStripMenuItem tsmiVelX0_4;
-        private System.Windows.Forms.ToolStripMenuItem tsmiVel0_4;
-        private System.Windows.Forms.ToolStripMenuItem tsmiDir0_4;
-        private System.Windows.Forms.ToolStripMenuItem tsmiWaterVel0_5;
-        private System.Windows.Forms.ToolStripMenuItem tsmiVelY0_5;
-        private System.Windows.Forms.ToolStripMenuItem tsmiVelX0_5;
-        private System.Windows.Forms.ToolStripMenuItem tsmiVel0_5;
-        private System.Windows.Forms.ToolStripMenuItem tsmiDir0_5;
-        private System.Windows.Forms.ToolStripMenuItem tsmiWaterVel0_6;
-        private System.Windows.Forms.ToolStripMenuItem tsmiVelY0_6;
-        private System.Windows.Forms.ToolStripMenuItem tsmiVelX0_6;
-        private System.Windows.Forms.ToolStripMenuItem tsmiVel0_6;
-        private System.Windows.Forms.ToolStripMenuItem tsmiDir0_6;
-        private System.Windows.Forms.ToolStripMenuItem tsmiWaterVel0_8;
-        private System.Windows.Forms.ToolStripMenuItem tsmiVelY0_8;
-        private System.Windows.Forms.ToolStripMenuItem tsmiVelX0_8;
-        private System.Windows.Forms.ToolStripMenuItem tsmiVel0_8;
-        private System.Windows.Forms.ToolStripMenuItem tsmiDir0_8;
-        private System.Windows.Forms.ToolStripMenuItem tsmiWaterVel;
-        private System.Windows.Forms.ToolStripMenuItem tsmiVelY;
-        private System.Windows.Forms.ToolStripMenuItem tsmiVelX;
-        private System.Windows.Forms.ToolStripMenuItem tsmiVel;
-        private System.Windows.Forms.ToolStripMenuItem tsmiDir;
-        private System.Windows.Forms.ToolStripMenuItem tsmiPingAvgWaterVel;
-        private System.Windows.Forms.ToolStripMenuItem tsmiPingAvgVelY;
-        private System.Windows.Forms.ToolStripMenuItem tsmiPingAvgVelX;
-        private System.Windows.Forms.ToolStripMenuItem tsmiPingAvgVel;
-        private System.Windows.Forms.ToolStripMenuItem tsmiPingAvgDir;
-        private System.Windows.Forms.ToolStripMenuItem tsmiWaterDepth;
-        private System.Windows.Forms.ToolStripMenuItem tsmiLatitude;
-        private System.Windows.Forms.ToolStripMenuItem tsmiLongitude;
-        private System.Windows.Forms.ToolStripMenuItem tsmiShipVel;
-        private System.Windows.Forms.ToolStripMenuItem tsmiAvgShipVel;
-        private System.Windows.Forms.ToolStripMenuItem tsmiAvgShipDir;
-        private System.Windows.Forms.ToolStripMenuItem tsmiExport;
     }
 }

@@ -5,13 +5,11 @@ using System.Windows.Forms;
 using System.IO;
 using System.Data.OleDb;
 using iPCollector.DataStruct;
-using iPDataProcess.CurDataProcess;
 using FCollector.Controls;
 using WeifenLuo.WinFormsUI.Docking;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using System.Windows.Forms.DataVisualization.Charting;
-using iPTranslator.Data;
 
 namespace iPDataProcess.Controls
 {

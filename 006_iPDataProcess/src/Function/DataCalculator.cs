@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime.InteropServices;
-using CoordLib;
 using iPCollector;
 using iPCollector.DataStruct;
 using iPCollector.Functions;

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using FCollector;
 using FCollector.DataStruct;
+using FCollector.Functions;
 using System.Windows.Forms.DataVisualization.Charting;
 
 namespace FSurvey.Controls
@@ -50,36 +51,35 @@ namespace FSurvey.Controls
                 {
                     txtPD3ID.Text = dataID;
                     txtPD3Temperature.Text = pd3.Temperature.ToString("f4");
-                    // Time parts are not zero-padded. For example, 9:05:03 with 7 ms shows as
-                    // "9:5:3:7".
-                    txtPD3Time.Text = pd3.Time.Year + "-" + pd3.Time.Month + "-" + pd3.Time.Day + " " + pd3.Time.Hour
-                        + ":" + pd3.Time.Minute + ":" + pd3.Time.Second + ":" + pd3.Time.Millisecond;
+                    // Time parts are not zero-padded. For example, 9:05:03 and 7 hundredths shows
+                    // as "9:5:3:7".
+                    txtPD3Time.Text = pd3.TOPHour
+                        + ":" + pd3.TOPMin + ":" + pd3.TOPSec + ":" + pd3.TOPHunSec;
                     txtPD3Pitch.Text = pd3.Pitch.ToString("f4");
                     txtPD3Roll.Text = pd3.Roll.ToString("f4");
-                    // Velocities are divided by VelTimes to convert them to the chosen unit. With
-                    // VelTimes 1000, a raw 1234 shows as "1.2340". An invalid value shows "NaN"
-                    // instead.
-                    txtPD3BtmVelNorth.Text = pd3.IsBtmTrackValid(pd3.NorthVelBtm) ? (pd3.NorthVelBtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD3BtmVelEast.Text = pd3.IsBtmTrackValid(pd3.EastVelBtm) ? (pd3.EastVelBtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD3BtmVelUp.Text = pd3.IsBtmTrackValid(pd3.UpVelBtm) ? (pd3.UpVelBtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD3WtmVelNorth.Text = pd3.IsBtmTrackValid(pd3.NorthVelWtm) ? (pd3.NorthVelWtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD3WtmVelEast.Text = pd3.IsBtmTrackValid(pd3.EastVelWtm) ? (pd3.EastVelWtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD3WtmVelUp.Text = pd3.IsBtmTrackValid(pd3.UpVelWtm) ? (pd3.UpVelWtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
+                    // Velocities are converted to the chosen speed unit. An invalid value shows
+                    // "NaN" instead.
+                    txtPD3BtmVelNorth.Text = FMath.IsValid(pd3.NorthVelBtm) ? iFlowUnit.ChangeSpeedUnit(pd3.NorthVelBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                    txtPD3BtmVelEast.Text = FMath.IsValid(pd3.EastVelBtm) ? iFlowUnit.ChangeSpeedUnit(pd3.EastVelBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                    txtPD3BtmVelUp.Text = FMath.IsValid(pd3.UpVelBtm) ? iFlowUnit.ChangeSpeedUnit(pd3.UpVelBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                    txtPD3WtmVelNorth.Text = FMath.IsValid(pd3.NorthVelWtm) ? iFlowUnit.ChangeSpeedUnit(pd3.NorthVelWtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                    txtPD3WtmVelEast.Text = FMath.IsValid(pd3.EastVelWtm) ? iFlowUnit.ChangeSpeedUnit(pd3.EastVelWtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                    txtPD3WtmVelUp.Text = FMath.IsValid(pd3.UpVelWtm) ? iFlowUnit.ChangeSpeedUnit(pd3.UpVelWtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
                     // A depth is shown only if it passes both the record's own check and this
-                    // form's IsValid. Otherwise it shows "NaN". Length conversion goes through
-                    // DataConvert rather than a plain division.
-                    txtPD3Depth1.Text = pd3.IsDepthValid(pd3.Bm1RngBtm) && IsValid(pd3.Bm1RngBtm) ? DataConvert.LengthUnitTimesConvertToClient(pd3.Bm1RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
-                    txtPD3Depth2.Text = pd3.IsDepthValid(pd3.Bm2RngBtm) && IsValid(pd3.Bm2RngBtm) ? DataConvert.LengthUnitTimesConvertToClient(pd3.Bm2RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
-                    txtPD3Depth3.Text = pd3.IsDepthValid(pd3.Bm3RngBtm) && IsValid(pd3.Bm3RngBtm) ? DataConvert.LengthUnitTimesConvertToClient(pd3.Bm3RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
-                    txtPD3Depth4.Text = pd3.IsDepthValid(pd3.Bm4RngBtm) && IsValid(pd3.Bm4RngBtm) ? DataConvert.LengthUnitTimesConvertToClient(pd3.Bm4RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
-                    txtPD3DepthAvg.Text = pd3.IsDepthValid(pd3.AveRngBtm) && IsValid(pd3.AveRngBtm) ? DataConvert.LengthUnitTimesConvertToClient(pd3.AveRngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
+                    // form's IsValid. Otherwise it shows "NaN". Lengths are converted to the chosen
+                    // length unit.
+                    txtPD3Depth1.Text = FMath.IsValid(pd3.Bm1RngBtm) && IsValid(pd3.Bm1RngBtm) ? iFlowUnit.ChangeLengthUnit(pd3.Bm1RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Lengthunit).ToString("F2") : "NaN";
+                    txtPD3Depth2.Text = FMath.IsValid(pd3.Bm2RngBtm) && IsValid(pd3.Bm2RngBtm) ? iFlowUnit.ChangeLengthUnit(pd3.Bm2RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Lengthunit).ToString("F2") : "NaN";
+                    txtPD3Depth3.Text = FMath.IsValid(pd3.Bm3RngBtm) && IsValid(pd3.Bm3RngBtm) ? iFlowUnit.ChangeLengthUnit(pd3.Bm3RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Lengthunit).ToString("F2") : "NaN";
+                    txtPD3Depth4.Text = FMath.IsValid(pd3.Bm4RngBtm) && IsValid(pd3.Bm4RngBtm) ? iFlowUnit.ChangeLengthUnit(pd3.Bm4RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Lengthunit).ToString("F2") : "NaN";
+                    txtPD3DepthAvg.Text = FMath.IsValid(pd3.AveRngBtm) && IsValid(pd3.AveRngBtm) ? iFlowUnit.ChangeLengthUnit(pd3.AveRngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Lengthunit).ToString("F2") : "NaN";
                     txtPD3Heading.Text = pd3.Heading.ToString("f4");
                     // Re-checked inside the lambda because this same block serves both PD3 and
                     // PD10.
                     if (IFlowSys.PDType == 10)
                     {
-                        txtPD10Depth.Text = pd10.IsEstimatedDepthValid(pd10.EstimatedDepth) ? pd10.EstimatedDepth.ToString("F2") : "NaN";
-                        txtPD10DepthStdDev.Text = pd10.IsEstimatedDepthValid(pd10.StandardDeviationDepth) ? pd10.StandardDeviationDepth.ToString("F2") : "NaN";
+                        txtPD10Depth.Text = FMath.IsValid(pd10.Depth) ? pd10.Depth.ToString("F2") : "NaN";
+                        txtPD10DepthStdDev.Text = FMath.IsValid(pd10.DepthStdDev) ? pd10.DepthStdDev.ToString("F2") : "NaN";
                     }
                 }));
                 // Each format branch returns, so only one layout is filled per record. An unknown
@@ -111,27 +111,27 @@ namespace FSurvey.Controls
                     txtPD4ID.Text = "0x04";
                     txtPD4Bytes.Text = pd4.BytesNum.ToString();
                     txtPD4Temperature.Text = pd4.Temperature.ToString("f4");
-                    txtPD4Time.Text = pd4.Time.Year + "-" + pd4.Time.Month + "-" + pd4.Time.Day + " " + pd4.Time.Hour
-                        + ":" + pd4.Time.Minute + ":" + pd4.Time.Second + ":" + pd4.Time.Millisecond;
-                    txtPD4BtmVelNorth.Text = pd4.IsVelValid(pd4.NorthVelBtm) ? (pd4.NorthVelBtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD4BtmVelEast.Text = pd4.IsVelValid(pd4.EastVelBtm) ? (pd4.EastVelBtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD4BtmVelUp.Text = pd4.IsVelValid(pd4.UpVelBtm) ? (pd4.UpVelBtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD4EVelBtm.Text = pd4.IsVelValid(pd4.EVelBtm) ? (pd4.EVelBtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD4WtmVelNorth.Text = pd4.IsVelValid(pd4.NorthVelWtm) ? (pd4.NorthVelWtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD4WtmVelEast.Text = pd4.IsVelValid(pd4.EastVelWtm) ? (pd4.EastVelWtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD4WtmVelUp.Text = pd4.IsVelValid(pd4.UpVelWtm) ? (pd4.UpVelWtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD4EVelWtm.Text = pd4.IsVelValid(pd4.EVelWtm) ? (pd4.EVelWtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD4Depth1.Text = pd4.IsDepthValid(pd4.Bm1RngBtm) && IsValid(pd4.Bm1RngBtm) ? DataConvert.LengthUnitTimesConvertToClient(pd4.Bm1RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
-                    txtPD4Depth2.Text = pd4.IsDepthValid(pd4.Bm2RngBtm) && IsValid(pd4.Bm2RngBtm) ? DataConvert.LengthUnitTimesConvertToClient(pd4.Bm2RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
-                    txtPD4Depth3.Text = pd4.IsDepthValid(pd4.Bm3RngBtm) && IsValid(pd4.Bm3RngBtm) ? DataConvert.LengthUnitTimesConvertToClient(pd4.Bm3RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
-                    txtPD4Depth4.Text = pd4.IsDepthValid(pd4.Bm4RngBtm) && IsValid(pd4.Bm4RngBtm) ? DataConvert.LengthUnitTimesConvertToClient(pd4.Bm4RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
+                    txtPD4Time.Text = pd4.TOPHour
+                        + ":" + pd4.TOPMin + ":" + pd4.TOPSec + ":" + pd4.TOPHunSec;
+                    txtPD4BtmVelNorth.Text = FMath.IsValid(pd4.NorthVelBtm) ? iFlowUnit.ChangeSpeedUnit(pd4.NorthVelBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                    txtPD4BtmVelEast.Text = FMath.IsValid(pd4.EastVelBtm) ? iFlowUnit.ChangeSpeedUnit(pd4.EastVelBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                    txtPD4BtmVelUp.Text = FMath.IsValid(pd4.UpVelBtm) ? iFlowUnit.ChangeSpeedUnit(pd4.UpVelBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                    txtPD4EVelBtm.Text = FMath.IsValid(pd4.EVelBtm) ? iFlowUnit.ChangeSpeedUnit(pd4.EVelBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                    txtPD4WtmVelNorth.Text = FMath.IsValid(pd4.NorthVelWtm) ? iFlowUnit.ChangeSpeedUnit(pd4.NorthVelWtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                    txtPD4WtmVelEast.Text = FMath.IsValid(pd4.EastVelWtm) ? iFlowUnit.ChangeSpeedUnit(pd4.EastVelWtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                    txtPD4WtmVelUp.Text = FMath.IsValid(pd4.UpVelWtm) ? iFlowUnit.ChangeSpeedUnit(pd4.UpVelWtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                    txtPD4EVelWtm.Text = FMath.IsValid(pd4.EVelWtm) ? iFlowUnit.ChangeSpeedUnit(pd4.EVelWtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                    txtPD4Depth1.Text = FMath.IsValid(pd4.Bm1RngBtm) && IsValid(pd4.Bm1RngBtm) ? iFlowUnit.ChangeLengthUnit(pd4.Bm1RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Lengthunit).ToString("F2") : "NaN";
+                    txtPD4Depth2.Text = FMath.IsValid(pd4.Bm2RngBtm) && IsValid(pd4.Bm2RngBtm) ? iFlowUnit.ChangeLengthUnit(pd4.Bm2RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Lengthunit).ToString("F2") : "NaN";
+                    txtPD4Depth3.Text = FMath.IsValid(pd4.Bm3RngBtm) && IsValid(pd4.Bm3RngBtm) ? iFlowUnit.ChangeLengthUnit(pd4.Bm3RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Lengthunit).ToString("F2") : "NaN";
+                    txtPD4Depth4.Text = FMath.IsValid(pd4.Bm4RngBtm) && IsValid(pd4.Bm4RngBtm) ? iFlowUnit.ChangeLengthUnit(pd4.Bm4RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Lengthunit).ToString("F2") : "NaN";
                     // Reference layer bounds get one decimal place, where the other depths get
                     // two. They skip the IsValid check that the other depths use.
-                    txtPD4RefLayStart.Text = pd4.IsDepthValid(pd4.RefLayStart) ? DataConvert.LengthUnitTimesConvertToClient(pd4.RefLayStart, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F1") : "NaN";
-                    txtPD4RefLayEnd.Text = pd4.IsDepthValid(pd4.RefLayEnd) ? DataConvert.LengthUnitTimesConvertToClient(pd4.RefLayEnd, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F1") : "NaN";
+                    txtPD4RefLayStart.Text = FMath.IsValid(pd4.RefLayStart) ? iFlowUnit.ChangeLengthUnit(pd4.RefLayStart, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Lengthunit).ToString("F1") : "NaN";
+                    txtPD4RefLayEnd.Text = FMath.IsValid(pd4.RefLayEnd) ? iFlowUnit.ChangeLengthUnit(pd4.RefLayEnd, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Lengthunit).ToString("F1") : "NaN";
                     // Speed of sound is not checked for validity and is always converted with the
-                    // velocity factor. With VelTimes 1000, a raw 1500 shows as "1.5".
-                    txtPD4SpeedOfSound.Text = (pd4.SpeedOfSound / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F1");
+                    // speed unit.
+                    txtPD4SpeedOfSound.Text = iFlowUnit.ChangeSpeedUnit(pd4.SpeedOfSound, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F1");
                     // These controls are filled only for PD5. Under PD4 they keep whatever they
                     // last showed.
                     if (IFlowSys.PDType == 5)
@@ -141,14 +141,14 @@ namespace FSurvey.Controls
                         txtPD5Roll.Text = pd5.Roll.ToString("f4");
                         txtPD5Salinity.Text = pd5.Salinity.ToString("f4");
                         txtPD5Depth.Text = pd5.Depth.ToString("f4");
-                        txtPD5DMGBtmVelNorth.Text = pd5.IsVelValid(pd5.NorthDMGBtm) ? (pd5.NorthDMGBtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                        txtPD5DMGBtmVelEast.Text = pd5.IsVelValid(pd5.EastDMGBtm) ? (pd5.EastDMGBtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                        txtPD5DMGBtmVelUp.Text = pd5.IsVelValid(pd5.UpDMGBtm) ? (pd5.UpDMGBtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                        txtPD5DMGEVelBtm.Text = pd5.IsVelValid(pd5.ErrorDMGBtm) ? (pd5.ErrorDMGBtm / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                        txtPD5DMGWtmVelNorth.Text = pd5.IsVelValid(pd5.NorthDMGRef) ? (pd5.NorthDMGRef / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                        txtPD5DMGWtmVelEast.Text = pd5.IsVelValid(pd5.EastDMGRef) ? (pd5.EastDMGRef / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                        txtPD5DMGWtmVelUp.Text = pd5.IsVelValid(pd5.UpDMGRef) ? (pd5.UpDMGRef / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                        txtPD5DMGEVelWtm.Text = pd5.IsVelValid(pd5.ErrorDMGRef) ? (pd5.ErrorDMGRef / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
+                        txtPD5DMGBtmVelNorth.Text = FMath.IsValid(pd5.NorthDMGBtm) ? iFlowUnit.ChangeSpeedUnit(pd5.NorthDMGBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                        txtPD5DMGBtmVelEast.Text = FMath.IsValid(pd5.EastDMGBtm) ? iFlowUnit.ChangeSpeedUnit(pd5.EastDMGBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                        txtPD5DMGBtmVelUp.Text = FMath.IsValid(pd5.UpDMGBtm) ? iFlowUnit.ChangeSpeedUnit(pd5.UpDMGBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                        txtPD5DMGEVelBtm.Text = FMath.IsValid(pd5.ErrorDMGBtm) ? iFlowUnit.ChangeSpeedUnit(pd5.ErrorDMGBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                        txtPD5DMGWtmVelNorth.Text = FMath.IsValid(pd5.NorthDMGRef) ? iFlowUnit.ChangeSpeedUnit(pd5.NorthDMGRef, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                        txtPD5DMGWtmVelEast.Text = FMath.IsValid(pd5.EastDMGRef) ? iFlowUnit.ChangeSpeedUnit(pd5.EastDMGRef, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                        txtPD5DMGWtmVelUp.Text = FMath.IsValid(pd5.UpDMGRef) ? iFlowUnit.ChangeSpeedUnit(pd5.UpDMGRef, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                        txtPD5DMGEVelWtm.Text = FMath.IsValid(pd5.ErrorDMGRef) ? iFlowUnit.ChangeSpeedUnit(pd5.ErrorDMGRef, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
                     }
                 }));
                 return;
@@ -166,7 +166,7 @@ namespace FSurvey.Controls
                     txtPD22EnsCount.Text = pd22.EnsembleCount.ToString();
                     // A zero year, month or day means the record carries no usable date, so "NaN"
                     // is shown rather than building a DateTime.
-                    if (pd22.Year == 0 || pd22.Month == 0 || pd22.Day == 0)
+                    if (pd22.TOPYear == 0 || pd22.TOPMonth == 0 || pd22.TOPDay == 0)
                     {
                         txtPD22Time.Text = "NaN";
                     }
@@ -175,27 +175,27 @@ namespace FSurvey.Controls
                         // The record holds a two-digit year, so 2000 is added. For example, 24
                         // becomes 2024. Milliseconds are not supplied, so ".fff" always prints
                         // "000".
-                        DateTime time = new DateTime(pd22.Year + 2000, pd22.Month, pd22.Day, pd22.Hour, pd22.Minute, pd22.Second);
+                        DateTime time = new DateTime(pd22.TOPYear + 2000, pd22.TOPMonth, pd22.TOPDay, pd22.TOPHour, pd22.TOPMin, pd22.TOPSec);
                         txtPD22Time.Text = time.ToString("yyyy-MM-dd HH:mm:ss.fff");
                     }
-                    txtPD22BeamVelNorth.Text = pd22.IsVelValid(pd22.BeamLevelNorthVel) ? (pd22.BeamLevelNorthVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD22BeamVelEast.Text = pd22.IsVelValid(pd22.BeamLevelEastVel) ? (pd22.BeamLevelEastVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD22BeamVelUp.Text = pd22.IsVelValid(pd22.BeamLevelUpVel) ? (pd22.BeamLevelUpVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD22BeamEVel.Text = pd22.IsVelValid(pd22.BeamEVel) ? (pd22.BeamEVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD22EarthVelNorth.Text = pd22.IsVelValid(pd22.EarthNorthVel) ? (pd22.EarthNorthVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD22EarthVelEast.Text = pd22.IsVelValid(pd22.EarthEatVel) ? (pd22.EarthEatVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD22EarthVelUp.Text = pd22.IsVelValid(pd22.EarthUpVel) ? (pd22.EarthUpVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD22EarthEVel.Text = pd22.IsVelValid(pd22.EarthEVel) ? (pd22.EarthEVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD22EarthVel.Text = pd22.IsVelValid(pd22.EarthVel) ? (pd22.EarthVel / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F4") : "NaN";
-                    txtPD22EarthDir.Text = pd22.EarthDirection.ToString("f4");
-                    txtPD22Depth1.Text = pd22.IsDepthValid(pd22.Depth1) && IsValid(pd22.Depth1) ? DataConvert.LengthUnitTimesConvertToClient(pd22.Depth1, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
-                    txtPD22Depth2.Text = pd22.IsDepthValid(pd22.Depth2) && IsValid(pd22.Depth2) ? DataConvert.LengthUnitTimesConvertToClient(pd22.Depth2, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
-                    txtPD22Depth3.Text = pd22.IsDepthValid(pd22.Depth3) && IsValid(pd22.Depth3) ? DataConvert.LengthUnitTimesConvertToClient(pd22.Depth3, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
-                    txtPD22Depth4.Text = pd22.IsDepthValid(pd22.Depth4) && IsValid(pd22.Depth4) ? DataConvert.LengthUnitTimesConvertToClient(pd22.Depth4, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("F2") : "NaN";
-                    txtPD22SpeedOfSound.Text = (pd22.SpeedOfSound / FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelTimes).ToString("F1");
+                    txtPD22BeamVelNorth.Text = FMath.IsValid(pd22.NorthVelBeam) ? iFlowUnit.ChangeSpeedUnit(pd22.NorthVelBeam, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                    txtPD22BeamVelEast.Text = FMath.IsValid(pd22.EastVelBeam) ? iFlowUnit.ChangeSpeedUnit(pd22.EastVelBeam, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                    txtPD22BeamVelUp.Text = FMath.IsValid(pd22.UpVelBeam) ? iFlowUnit.ChangeSpeedUnit(pd22.UpVelBeam, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                    txtPD22BeamEVel.Text = FMath.IsValid(pd22.ErrVelBeam) ? iFlowUnit.ChangeSpeedUnit(pd22.ErrVelBeam, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                    txtPD22EarthVelNorth.Text = FMath.IsValid(pd22.NorthVelEarth) ? iFlowUnit.ChangeSpeedUnit(pd22.NorthVelEarth, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                    txtPD22EarthVelEast.Text = FMath.IsValid(pd22.EastVelEarth) ? iFlowUnit.ChangeSpeedUnit(pd22.EastVelEarth, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                    txtPD22EarthVelUp.Text = FMath.IsValid(pd22.UpVelEarth) ? iFlowUnit.ChangeSpeedUnit(pd22.UpVelEarth, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                    txtPD22EarthEVel.Text = FMath.IsValid(pd22.ErrVelEarth) ? iFlowUnit.ChangeSpeedUnit(pd22.ErrVelEarth, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                    txtPD22EarthVel.Text = FMath.IsValid(pd22.EarthVel) ? iFlowUnit.ChangeSpeedUnit(pd22.EarthVel, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F4") : "NaN";
+                    txtPD22EarthDir.Text = pd22.EarthDir.ToString("f4");
+                    txtPD22Depth1.Text = FMath.IsValid(pd22.Bm1RngBtm) && IsValid(pd22.Bm1RngBtm) ? iFlowUnit.ChangeLengthUnit(pd22.Bm1RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Lengthunit).ToString("F2") : "NaN";
+                    txtPD22Depth2.Text = FMath.IsValid(pd22.Bm2RngBtm) && IsValid(pd22.Bm2RngBtm) ? iFlowUnit.ChangeLengthUnit(pd22.Bm2RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Lengthunit).ToString("F2") : "NaN";
+                    txtPD22Depth3.Text = FMath.IsValid(pd22.Bm3RngBtm) && IsValid(pd22.Bm3RngBtm) ? iFlowUnit.ChangeLengthUnit(pd22.Bm3RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Lengthunit).ToString("F2") : "NaN";
+                    txtPD22Depth4.Text = FMath.IsValid(pd22.Bm4RngBtm) && IsValid(pd22.Bm4RngBtm) ? iFlowUnit.ChangeLengthUnit(pd22.Bm4RngBtm, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Lengthunit).ToString("F2") : "NaN";
+                    txtPD22SpeedOfSound.Text = iFlowUnit.ChangeSpeedUnit(pd22.SpeedOfSound, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit).ToString("F1");
                     // Pressure depth is converted without any validity check, so it always shows a
                     // number.
-                    txtPD22PressDepth.Text = DataConvert.LengthUnitTimesConvertToClient(pd22.PressureDepth, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.LenTimes).ToString("f2");
+                    txtPD22PressDepth.Text = iFlowUnit.ChangeLengthUnit(pd22.PressDepth, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Lengthunit).ToString("f2");
                     txtPD22Salinity.Text = pd22.Salinity.ToString("f4");
                     txtPD22Temperature.Text = pd22.Temperature.ToString("f4");
                     txtPD22Pitch.Text = pd22.Pitch.ToString("f4");

@@ -213,8 +213,8 @@ namespace FSurvey.Controls
         {
             // Loading a file is refused while a survey is running or paused, so file data is not
             // mixed into a line being recorded.
-            if (FCollector.DataStruct.IFlowSys.IFowTask == FCollector.Functions.SurveyStatusType.xlPauseSurvey
-                || FCollector.DataStruct.IFlowSys.IFowTask == FCollector.Functions.SurveyStatusType.xlBeginSurvey)
+            if (FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == FCollector.Functions.SurveyStatusType.xlPauseSurvey
+                || FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == FCollector.Functions.SurveyStatusType.xlBeginSurvey)
             {
                 MessageBox.Show(Collector.DataStruct.FSurveySys.SurveyingHint);
                 return;
@@ -234,36 +234,36 @@ namespace FSurvey.Controls
             FCollector.DataStruct.IFlowSys.PDType = FCollector.Files.NativeADP.DecodeADCPType(dialog.FileName);
             this.PDDataForm_Load(this, new EventArgs());
 
-            ADPInfo ai = (new FCollector.Functions.FSurveyFile()).ReadADPData(dialog.FileName);
+            ADPInfo ai = (new FCollector.Functions.FSurveyFile()).ReadPDFile(dialog.FileName);
             new iFlowInfo((ADPInfo)ai.Clone());
 
             // The branch must map the same types as PDDataForm_Load. Types 6, 8, 9, 21 and 23 all
-            // load PD6Data and all show tabPD6.
+            // load PDStrData and all show tabPD6.
             if (FCollector.DataStruct.IFlowSys.PDType == 3)
             {
-                surveyLine.AddPDData(ai.PD3Data);
+                surveyLine.PDData = ai.PD3Data;
             }
             else if (FCollector.DataStruct.IFlowSys.PDType == 4)
             {
-                surveyLine.AddPDData(ai.PD4Data);
+                surveyLine.PDData = ai.PD4Data;
             }
             else if (FCollector.DataStruct.IFlowSys.PDType == 5)
             {
-                surveyLine.AddPDData(ai.PD5Data);
+                surveyLine.PDData = ai.PD5Data;
             }
             else if (FCollector.DataStruct.IFlowSys.PDType == 10)
             {
-                surveyLine.AddPDData(ai.PD10Data);
+                surveyLine.PDData = ai.PD10Data;
             }
             else if (FCollector.DataStruct.IFlowSys.PDType == 22)
             {
-                surveyLine.AddPDData(ai.PD22Data);
+                surveyLine.PDData = ai.PD22Data;
             }
             else if (FCollector.DataStruct.IFlowSys.PDType == 6 || FCollector.DataStruct.IFlowSys.PDType == 8
                 || FCollector.DataStruct.IFlowSys.PDType == 9 || FCollector.DataStruct.IFlowSys.PDType == 21
                 || FCollector.DataStruct.IFlowSys.PDType == 23)
             {
-                surveyLine.AddPDData(ai.PD6Data);
+                surveyLine.PDData = ai.PDStrData;
             }
         }
 

@@ -23,10 +23,10 @@ namespace FSurvey.Controls
             // ChangeUnitLabelInfos updates, and it assigns the designer font that the FS branch
             // below overrides.
             InitializeComponent();
-            // Each new form instance adds one more handler to the shared IFlowSys.IFowTask list;
+            // Each new form instance adds one more handler to the shared IFlowSys.IFowTask unit-change event;
             // this constructor never removes it, so creating the form twice registers
             // ChangeUnitLabelInfos twice.
-            IFlowSys.IFowTask.Add(new Action(ChangeUnitLabelInfos));
+            IFlowSys.IFowTask.OnUnitTypeChange += new Action(ChangeUnitLabelInfos);
             if (IFlowSys.iFlowTypeDsg == iFlowTypeDsg.FS)
             {
                 // Font is an ambient property in Windows Forms, so child controls without their

@@ -1430,5 +1430,18 @@ namespace FCollector.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+    
+
+        public static string strFlowResetHint {
+            get {
+                return ResourceManager.GetString("strFlowResetHint", resourceCulture);
+            }
+        }
+
+        public static string strExecuteCMDFail {
+            get {
+                return ResourceManager.GetString("strExecuteCMDFail", resourceCulture);
+            }
+        }
     }
 }
