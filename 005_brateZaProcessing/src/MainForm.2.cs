@@ -248,7 +248,7 @@ namespace brateZaProcessing
                 propertiesForm.SaveSetPara();
             }
             // Hot keys are released only when the module registered them.
-            if (((brateZaSys)SysConfig.Module).UseHotKey)
+            if (brateZaSys.getInstance.UseHotKey)
             {
                 UnRegisterAndBindHotKey();
             }

@@ -85,7 +85,7 @@ namespace brateZaProcessing
                 {
                     // The count in the log message is the number of lines chosen in the dialog,
                     // not the number that load.
-                    sendLogInfoHandler?.Invoke("正在导入文件...共计" + dlg.lines.Count.ToString());
+                    SendLogInfo?.Invoke("正在导入文件...共计" + dlg.lines.Count.ToString());
                     List<iPSurveyLine> testLines = dlg.lines;
                     //遍历文件
                     iPCollector.DataStruct.PSurveyFile PFile = new iPCollector.DataStruct.PSurveyFile();
@@ -142,14 +142,14 @@ namespace brateZaProcessing
 
                     // All lines from the dialog are bound, including those whose raw file failed
                     // to open and were skipped above. Binding happens even when the list is empty.
-                    PostManger.BindTestingData(dlg.lines.ToArray());
+                    PostManger.AddLines(dlg.lines.ToArray());
                     // The views refresh through the same item-click handler as the menu, so newly
                     // bound data is redrawn with the current selection.
                     Tsmi_OnItemClick(sender, e);
                     // The loaded notification is raised only after binding, so listeners see the
                     // new lines.
                     PostManager_FileLoaded();
-                    sendLogInfoHandler?.Invoke("文件导入成功");
+                    SendLogInfo?.Invoke("文件导入成功");
                 }
             }
         }
@@ -204,14 +204,14 @@ namespace brateZaProcessing
                 {
                     // After the parameters change, every bound line is calibrated again, so the
                     // new settings reach data that was already loaded.
-                    int count = PostManger.TestingSurveyLines.Length;
+                    int count = PostManger.Lines.Length;
                     for (int i = 0; i < count; i++)
                     {
-                        CaliParaFileProcess(PostManger.TestingSurveyLines[i]);
+                        CaliParaFileProcess(PostManger.Lines[i]);
                     }
 
                     Tsmi_OnItemClick(sender, e);
-                    sendLogInfoHandler?.Invoke("设置修改生效");
+                    SendLogInfo?.Invoke("设置修改生效");
                 }
             }
         }
@@ -235,7 +235,7 @@ namespace brateZaProcessing
 
                     // Control points are switched on only when data is loaded and at least one
                     // point exists. An empty list never switches the flag off again.
-                    if (this.PostManger.TestingSurveyLines.Length != 0)
+                    if (this.PostManger.Lines.Length != 0)
                     {
                         if (this.PostManger.CurParaSet.CtrlPoints.Count > 0)
                         {
@@ -246,7 +246,7 @@ namespace brateZaProcessing
                     // flag changed.
                     Tsmi_OnItemClick(sender, e);
 
-                    sendLogInfoHandler?.Invoke("控制点文件导入成功");
+                    SendLogInfo?.Invoke("控制点文件导入成功");
                 }
             }
         }
@@ -264,7 +264,7 @@ namespace brateZaProcessing
         {
             // The hotkey registration is undone only when it was enabled, matching the condition
             // under which it was registered.
-            if ((MainApp.CurManagerapp as brateZaSys).UseHotKey)
+            if (brateZaSys.getInstance.UseHotKey)
             {
                 UnRegisterAndBindHotKey();
             }

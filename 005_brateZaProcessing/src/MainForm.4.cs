@@ -153,7 +153,7 @@ namespace brateZaProcessing
                 System.Reflection.MethodBase method = System.Reflection.MethodBase.GetCurrentMethod();
                 string msg = method.DeclaringType.Namespace + "，" + method.DeclaringType.FullName + "，"
                     + method.Name;
-                errorReporter?.Invoke(msg, ex);
+                SendRunnningErrInfo?.Invoke(msg, ex);
             }
 
         }

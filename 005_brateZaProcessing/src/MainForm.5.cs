@@ -29,13 +29,13 @@ namespace brateZaProcessing
             iPCollector.Functions.LastConfig.GetLastConfig("MemoryDectedSetInfo", "UseMemoryDected", ref setvalue);
             // The comparison is exact and case-sensitive, so only the lowercase text "true"
             // (surrounding spaces trimmed) turns the memory limit on; "True" or "1" leaves it off.
-            brateZaSys.GetiPostSys.EnableMemoryDected = setvalue.Trim().Equals("true");//是否启用内存限制
+            brateZaSys.getInstance.EnableMemoryDected = setvalue.Trim().Equals("true");//是否启用内存限制
             iPCollector.Functions.LastConfig.GetLastConfig("MemoryDectedSetInfo", "MinMemory", ref setvalue);
             // setvalue is reused, so it now holds the MinMemory entry. float.Parse uses the
             // current culture and throws on empty or non-numeric text. Example: "512" gives 512.0,
             // a floor on free memory in the counter's unit (MB).
-            brateZaSys.GetiPostSys.MinMemory = float.Parse(setvalue);//剩余内存下限
-            if (brateZaSys.GetiPostSys.EnableMemoryDected)
+            brateZaSys.getInstance.MinMemory = float.Parse(setvalue);//剩余内存下限
+            if (brateZaSys.getInstance.EnableMemoryDected)
             {
                 MemoryMonitor monitor = new MemoryMonitor();
                 // "Available MBytes" reports free physical memory in megabytes, the same unit as
@@ -67,31 +67,31 @@ namespace brateZaProcessing
         {
             string setvalue = "";
             iPCollector.Functions.LastConfig.GetLastConfig("HotKeySetInfo", "UseHotKey", ref setvalue);
-            brateZaSys.GetiPostSys.UseHotKey = setvalue.Trim().Equals("true");
+            brateZaSys.getInstance.UseHotKey = setvalue.Trim().Equals("true");
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RegisterAndBindHotKey()
         {
-            this.hotkey.RegisterHotKeyAndBind(new HotKey.KeyItem(Keys.F1, Keys.None), new HotKey.HotkeyEventHandler(this.F1_OnHotKey));
-            this.hotkey.RegisterHotKeyAndBind(new HotKey.KeyItem(Keys.F2, Keys.None), new HotKey.HotkeyEventHandler(this.F2_OnHotKey));
-            this.hotkey.RegisterHotKeyAndBind(new HotKey.KeyItem(Keys.F3, Keys.None), new HotKey.HotkeyEventHandler(this.F3_OnHotKey));
-            this.hotkey.RegisterHotKeyAndBind(new HotKey.KeyItem(Keys.F4, Keys.None), new HotKey.HotkeyEventHandler(this.F4_OnHotKey));
-            this.hotkey.RegisterHotKeyAndBind(new HotKey.KeyItem(Keys.F5, Keys.None), new HotKey.HotkeyEventHandler(this.F5_OnHotKey));
-            this.hotkey.RegisterHotKeyAndBind(new HotKey.KeyItem(Keys.F6, Keys.None), new HotKey.HotkeyEventHandler(this.F6_OnHotKey));
-            this.hotkey.RegisterHotKeyAndBind(new HotKey.KeyItem(Keys.P, Keys.Control), new HotKey.HotkeyEventHandler(this.Ctrl_P_OnHotKey));
+            this.hotkey.RegisterHotKey(new HotKey.KeyItem(Keys.F1, Keys.None), new HotKey.HotkeyEventHandler(this.F1_OnHotKey));
+            this.hotkey.RegisterHotKey(new HotKey.KeyItem(Keys.F2, Keys.None), new HotKey.HotkeyEventHandler(this.F2_OnHotKey));
+            this.hotkey.RegisterHotKey(new HotKey.KeyItem(Keys.F3, Keys.None), new HotKey.HotkeyEventHandler(this.F3_OnHotKey));
+            this.hotkey.RegisterHotKey(new HotKey.KeyItem(Keys.F4, Keys.None), new HotKey.HotkeyEventHandler(this.F4_OnHotKey));
+            this.hotkey.RegisterHotKey(new HotKey.KeyItem(Keys.F5, Keys.None), new HotKey.HotkeyEventHandler(this.F5_OnHotKey));
+            this.hotkey.RegisterHotKey(new HotKey.KeyItem(Keys.F6, Keys.None), new HotKey.HotkeyEventHandler(this.F6_OnHotKey));
+            this.hotkey.RegisterHotKey(new HotKey.KeyItem(Keys.P, Keys.Control), new HotKey.HotkeyEventHandler(this.Ctrl_P_OnHotKey));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UnRegisterAndBindHotKey()
         {
             // Each entry must use the same key and handler as in RegisterAndBindHotKey so the
             // matching binding is removed.
-            this.hotkey.UnRegisterHotKeyAndBind(new HotKey.KeyItem(Keys.F1, Keys.None), new HotKey.HotkeyEventHandler(this.F1_OnHotKey));
-            this.hotkey.UnRegisterHotKeyAndBind(new HotKey.KeyItem(Keys.F2, Keys.None), new HotKey.HotkeyEventHandler(this.F2_OnHotKey));
-            this.hotkey.UnRegisterHotKeyAndBind(new HotKey.KeyItem(Keys.F3, Keys.None), new HotKey.HotkeyEventHandler(this.F3_OnHotKey));
-            this.hotkey.UnRegisterHotKeyAndBind(new HotKey.KeyItem(Keys.F4, Keys.None), new HotKey.HotkeyEventHandler(this.F4_OnHotKey));
-            this.hotkey.UnRegisterHotKeyAndBind(new HotKey.KeyItem(Keys.F5, Keys.None), new HotKey.HotkeyEventHandler(this.F5_OnHotKey));
-            this.hotkey.UnRegisterHotKeyAndBind(new HotKey.KeyItem(Keys.F6, Keys.None), new HotKey.HotkeyEventHandler(this.F6_OnHotKey));
-            this.hotkey.UnRegisterHotKeyAndBind(new HotKey.KeyItem(Keys.P, Keys.Control), new HotKey.HotkeyEventHandler(this.Ctrl_P_OnHotKey));
+            this.hotkey.UnRegisterHotKey(new HotKey.KeyItem(Keys.F1, Keys.None), new HotKey.HotkeyEventHandler(this.F1_OnHotKey));
+            this.hotkey.UnRegisterHotKey(new HotKey.KeyItem(Keys.F2, Keys.None), new HotKey.HotkeyEventHandler(this.F2_OnHotKey));
+            this.hotkey.UnRegisterHotKey(new HotKey.KeyItem(Keys.F3, Keys.None), new HotKey.HotkeyEventHandler(this.F3_OnHotKey));
+            this.hotkey.UnRegisterHotKey(new HotKey.KeyItem(Keys.F4, Keys.None), new HotKey.HotkeyEventHandler(this.F4_OnHotKey));
+            this.hotkey.UnRegisterHotKey(new HotKey.KeyItem(Keys.F5, Keys.None), new HotKey.HotkeyEventHandler(this.F5_OnHotKey));
+            this.hotkey.UnRegisterHotKey(new HotKey.KeyItem(Keys.F6, Keys.None), new HotKey.HotkeyEventHandler(this.F6_OnHotKey));
+            this.hotkey.UnRegisterHotKey(new HotKey.KeyItem(Keys.P, Keys.Control), new HotKey.HotkeyEventHandler(this.Ctrl_P_OnHotKey));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void F1_OnHotKey(object sender, EventArgs e)
@@ -133,13 +133,13 @@ namespace brateZaProcessing
         {
             // Hotkeys are released when the window loses focus and registered again when it
             // regains it, so the function keys act only while this window is active.
-            if (brateZaSys.GetiPostSys.UseHotKey)
+            if (brateZaSys.getInstance.UseHotKey)
                 this.UnRegisterAndBindHotKey();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void MainForm_Activated(object sender, EventArgs e)
         {
-            if (brateZaSys.GetiPostSys.UseHotKey)
+            if (brateZaSys.getInstance.UseHotKey)
                 this.RegisterAndBindHotKey();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -150,8 +150,8 @@ namespace brateZaProcessing
             if (!this.tsmiChinese.Checked)
             {
                 FCollector.DataStruct.IFlowSys.CurrentLanguage = (int)GetLanguage.Chinese; LanguageSet("zh-CN");
-                this.tsmiEnglish.SetCheckState(false);
-                this.tsmiChinese.SetCheckState(true);
+                this.tsmiEnglish.Checked = false;
+                this.tsmiChinese.Checked = true;
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -161,8 +161,8 @@ namespace brateZaProcessing
             {
                 FCollector.DataStruct.IFlowSys.CurrentLanguage = (int)GetLanguage.English;
                 LanguageSet("en-US");
-                this.tsmiEnglish.SetCheckState(true);
-                this.tsmiChinese.SetCheckState(false);
+                this.tsmiEnglish.Checked = true;
+                this.tsmiChinese.Checked = false;
             }
         }
 
@@ -211,7 +211,7 @@ namespace brateZaProcessing
             // rebuild.
             this.MainForm_Load(this, new EventArgs());
 
-            (new LastConfig(Environment.CurrentDirectory + "..\\..\\Config\\SystemSetInfo.ini")).WC("FlowConfig", "CurrentLanguage", FCollector.DataStruct.IFlowSys.CurrentLanguage.ToString());
+            (new LastConfig(Environment.CurrentDirectory + "..\\..\\Config\\SystemSetInfo.ini")).INIWriteValue("FlowConfig", "CurrentLanguage", FCollector.DataStruct.IFlowSys.CurrentLanguage.ToString());
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ReleaseEvent()

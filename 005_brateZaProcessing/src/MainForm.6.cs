@@ -27,7 +27,7 @@ namespace brateZaProcessing
             // The config value is written before the target file is checked, so it changes even
             // when nothing is launched.
             FCollector.Functions.LastConfig configfile1 = new FCollector.Functions.LastConfig((string)Properties.Settings.Default[cM3wcRUoWRWnIjgmPg5(764)]);
-            configfile1.WriteConfigValue(cM3wcRUoWRWnIjgmPg5(844), cM3wcRUoWRWnIjgmPg5(870), cM3wcRUoWRWnIjgmPg5(890));
+            configfile1.INIWriteValue(cM3wcRUoWRWnIjgmPg5(844), cM3wcRUoWRWnIjgmPg5(870), cM3wcRUoWRWnIjgmPg5(890));
             string filepath = (string)Properties.Settings.Default[cM3wcRUoWRWnIjgmPg5(896)];
             // The program is started only if the file exists and no process with the same
             // executable name is already running. Only then does this window close; otherwise the
@@ -53,7 +53,7 @@ namespace brateZaProcessing
             FCollector.Functions.LastConfig configfile1 = new FCollector.Functions.LastConfig((string)Properties.Settings.Default[cM3wcRUoWRWnIjgmPg5(764)]);
             // Writes the same config entry as the other launch handler but with a different value,
             // then starts the program from its own settings path.
-            configfile1.WriteConfigValue(cM3wcRUoWRWnIjgmPg5(844), cM3wcRUoWRWnIjgmPg5(870), cM3wcRUoWRWnIjgmPg5(920));
+            configfile1.INIWriteValue(cM3wcRUoWRWnIjgmPg5(844), cM3wcRUoWRWnIjgmPg5(870), cM3wcRUoWRWnIjgmPg5(920));
             string filepath = (string)Properties.Settings.Default[cM3wcRUoWRWnIjgmPg5(926)];
             // Same launch rule: start only if the file exists and no process with that name is
             // running, and close this window only after starting it.
@@ -144,7 +144,7 @@ namespace brateZaProcessing
             }
             else
             {
-                FileOutput.GetInstance().SaveLogError(info);
+                iPCollector.DataStruct.Logger.getInstance.Log(info);
             }
         }
         #endregion
@@ -166,7 +166,7 @@ namespace brateZaProcessing
             }
             else
             {
-                FileOutput.GetInstance().SaveRunningErrorInfoAsText(location, info);
+                iPCollector.DataStruct.Logger.getInstance.WriteRunningErrInfo(location, info);
             }
         }
         #endregion
@@ -189,8 +189,8 @@ namespace brateZaProcessing
                 return;
             }
             List<iPSurveyLine> sls = new List<iPSurveyLine>();//此处用于判断sls中是否包含同一个文件路径的线的检测,若果有则后来文件加载不进来
-            sls.AddRange(PostManger.SurveyLines);
-            if (PostManger.SurveyLines.Length != 0)
+            sls.AddRange(PostManger.Lines);
+            if (PostManger.Lines.Length != 0)
             {
                 // A file is loaded at most once: if any existing line already has this exact path,
                 // the drop does nothing. The comparison is an ordinary string match, so the same
@@ -238,8 +238,8 @@ namespace brateZaProcessing
             // curLineIndex is reset to 0 rather than pointing at the new line.
             sls.Add((iPSurveyLine)Temp.Clone());
             PostManger.curLineIndex = 0;
-            PostManger.SurveyLines = sls.ToArray();
-            PostManger.UpdateUI(sender, e);
+            PostManger.Lines = sls.ToArray();
+            PostManger.RefreshLineAndChartInfo(sender, e);
             DefineFileSectionProcess.Dispose();
         }
         #endregion

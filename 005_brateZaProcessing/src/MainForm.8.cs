@@ -15,6 +15,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
+using Logger = iPCollector.DataStruct.Logger;
 namespace brateZaProcessing
 {
     public partial class MainForm : Form

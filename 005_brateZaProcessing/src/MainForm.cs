@@ -256,7 +256,7 @@ namespace brateZaProcessing
             printer = new PrintFunction();
             InitParaSet();
             // Hotkeys are registered only when the system setting enables them.
-            if (brateZaSys.UseHotKey)
+            if (brateZaSys.getInstance.UseHotKey)
             {
                 RegisterAndBindHotKey();
             }
@@ -280,7 +280,7 @@ namespace brateZaProcessing
 
             // Any language other than Chinese checks the English menu item, so exactly one of the
             // two items is checked at load.
-            if (IFlowSys.CurrentLanguage == Language.Chinese)
+            if (IFlowSys.CurrentLanguage == (int)GetLanguage.Chinese)
             {
                 tsmiChinese.Checked = true;
 
@@ -302,15 +302,15 @@ namespace brateZaProcessing
         /// </summary>
         private void InitIntPtr()
         {
-            IFlowSys.boatParaSize = Marshal.SizeOf(typeof(BoatHeader));
+            IFlowSys.boatParaSize = Marshal.SizeOf(typeof(BoatPara));
             // The buffer is Marshal.SizeOf(BoatHeader) × 4 bytes. For a 64-byte struct that is 256
             // bytes, enough room for four BoatHeader copies.
             IFlowSys.boatParaptr = Marshal.AllocHGlobal(IFlowSys.boatParaSize * 4);
-            IFlowSys.flowParaSize = Marshal.SizeOf(typeof(brateZaParamsAdvanced));
+            IFlowSys.flowParaSize = Marshal.SizeOf(typeof(FlowPara));
             IFlowSys.flowParaptr = Marshal.AllocHGlobal(IFlowSys.flowParaSize * 4);
-            IFlowSys.baseParaSize = Marshal.SizeOf(typeof(BaseHeader));
+            IFlowSys.baseParaSize = Marshal.SizeOf(typeof(BasePara));
             IFlowSys.baseParaptr = Marshal.AllocHGlobal(IFlowSys.baseParaSize * 4);
-            IFlowSys.waterParaSize = Marshal.SizeOf(typeof(WaterHeader));//raw水文仪器数据类型
+            IFlowSys.waterParaSize = Marshal.SizeOf(typeof(WaterPara));//raw水文仪器数据类型
             IFlowSys.waterParaptr = Marshal.AllocHGlobal(IFlowSys.waterParaSize * 4);
         }
         /// <summary>
@@ -349,7 +349,7 @@ namespace brateZaProcessing
                 PostManger = new brateZaManager();
                 // Nothing is read if the dialog is cancelled, and the previous manager stays in
                 // place.
-                PostManger.ReadAllFile(manager.PathList.ToList<string>());
+                PostManger.AddLines(manager.PathList.ToArray());
             }
         }
         /// <summary>

@@ -24,6 +24,11 @@ namespace FResult.Controls
             cbDepth.SelectedIndex = 0;
         }
 
+        public AreaDataOutputForm(FSurveyLine surveyLine) : this()
+        {
+            fSurveyLine = surveyLine;
+        }
+
         /// <summary>
         /// Clamps the step at zero. The designer already sets a minimum of 0 and a maximum of 1000.
         /// </summary>

@@ -575,9 +575,9 @@ namespace FSurvey
             {
                 // The title repeats the namespace, because FullName already includes it. For
                 // example, it gives "FSurvey.FSurvey.SurveysExportForm.ExportRecords".
-                var t1 = CurMethodInfo.DeclaringType.Namespace;
-                var t2 = CurMethodInfo.DeclaringType.FullName;
-                var t3 = CurMethodInfo.Name;
+                var t1 = System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Namespace;
+                var t2 = System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.FullName;
+                var t3 = System.Reflection.MethodBase.GetCurrentMethod().Name;
                 var errTitle = t1 + '.' + t2 + '.' + t3;
                 // Errors are only reported to the host, never rethrown. With no subscriber, the
                 // failure goes unseen.

@@ -129,7 +129,7 @@ namespace FlowSurvey
             }
             else if (code == "Hi-FlowForum")
             {
-                this.Hide();
+                this.Invoke(new MethodInvoker(this.Hide));
                 string url = Path.Combine(Application.StartupPath, "HtmlFile", "index.html");
                 if (File.Exists(url))
                 {
@@ -138,7 +138,7 @@ namespace FlowSurvey
             }
             else if (code == "Hi-FlowWin")
             {
-                this.Hide();
+                this.Invoke(new MethodInvoker(this.Hide));
                 // This runs before GetLastLanguageSetting on purpose, so the invariant culture is
                 // set first and the saved language then replaces the UI culture of the calling
                 // thread.

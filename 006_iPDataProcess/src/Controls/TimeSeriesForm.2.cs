@@ -122,7 +122,7 @@ namespace iPDataProcess.Controls
             if (tsmiHeader.Checked)
             {
                 tsmiHeader.Checked = false;
-                if (data.resultData.Length > 0)
+                if (data.resultData.Count > 0)
                 {
                     chartVel.Series[k].Enabled = false;
                     chartDir.Series[k].Enabled = false;
@@ -159,7 +159,7 @@ namespace iPDataProcess.Controls
             else
             {
                 tsmiHeader.Checked = true;
-                if (data.resultData.Length > 0)
+                if (data.resultData.Count > 0)
                 {
                     // Removes the "--时间--" series from both charts before the layer is shown
                     // again.

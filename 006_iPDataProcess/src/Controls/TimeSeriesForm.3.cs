@@ -5,6 +5,7 @@ using iPCollector.DataStruct;
 using FCollector.Controls;
 using FCollector.DataStruct;
 using System.Windows.Forms.DataVisualization.Charting;
+using iPDataProcess.Utils;
 
 namespace iPDataProcess.Controls
 {
@@ -21,7 +22,6 @@ namespace iPDataProcess.Controls
                 item.ChartAreas[0].AxisX.Interval = 100;
                 item.ChartAreas[0].AxisX.MajorGrid.Interval = 1;
                 item.ChartAreas[0].AxisX.MaximumAutoSize = 95;
-                item.ChartAreas[0].AxisX.MinimumAutoSize = 20;
                 // Y does not start at zero, so small changes in speed or direction fill the plot
                 // height instead of being squeezed against a zero baseline.
                 item.ChartAreas[0].AxisY.IsStartedFromZero = false;
@@ -121,7 +121,7 @@ namespace iPDataProcess.Controls
                 // 20 set on the primary axis above do not govern the depth series' own scale.
                 chartDepth.Series[0].YAxisType = AxisType.Secondary;
 
-                chartDepth.ChartAreas[0].AxisY2.Visible = true;
+                chartDepth.ChartAreas[0].AxisY2.Enabled = AxisEnabled.True;
                 // The secondary axis draws no grid, so only the primary axis grid lines show and
                 // the two sets of lines do not overlap.
                 chartDepth.ChartAreas[0].AxisY2.MajorGrid.Enabled = false;

@@ -547,7 +547,7 @@ namespace iPDataProcess.Controls
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetResourceCulture()
         {
-            return Resources.Culture;
+            return Resources.get_Culture();
         }
 
         /// <summary>
@@ -606,7 +606,7 @@ namespace iPDataProcess.Controls
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void DisposeBaseWindow(object window, bool disposing)
         {
-            ((BaseWindow)window).Dispose(disposing);
+            ((TimeSeriesForm)window).Dispose(disposing);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -206,8 +206,8 @@ namespace iPDataProcess.Controls
             }
 
             // 寻找深度的最大值和最小值
-            chartDepth.ChartAreas[0].AxisY.Minimum = Math.Floor(data.resultData.Min(p => p.resDepth));
-            chartDepth.ChartAreas[0].AxisY.Maximum = Math.Ceiling(data.resultData.Max(p => p.resDepth));
+            chartDepth.ChartAreas[0].AxisY.Minimum = Math.Floor(data.resultData.Min(p => p.WaterDepth));
+            chartDepth.ChartAreas[0].AxisY.Maximum = Math.Ceiling(data.resultData.Max(p => p.WaterDepth));
 
             chartDepth.Series[0].BorderWidth = 2;    // 线宽度 
             chartDepth.Series[0].ChartType = SeriesChartType.Line;    // 指定为曲线图

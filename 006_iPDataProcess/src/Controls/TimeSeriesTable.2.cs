@@ -93,7 +93,7 @@ namespace iPDataProcess.Controls
             // reports at that moment.
             historyDirectory = new HistoryDirectory();
             SaveFileDialog saveFileDialog = new SaveFileDialog();
-            saveFileDialog.InitialDirectory = historyDirectory.GetHistoryInfoPath();
+            saveFileDialog.InitialDirectory = historyDirectory.GetHistoryFilePath();
             // The dialog offers only the .xml pattern, so the chosen name carries that extension
             // unless the user types another.
             saveFileDialog.Filter = "XML文件|*.xml";

@@ -10,6 +10,7 @@ using WeifenLuo.WinFormsUI.Docking;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using System.Windows.Forms.DataVisualization.Charting;
+using iPTranslator.Data;
 
 namespace iPDataProcess.Controls
 {

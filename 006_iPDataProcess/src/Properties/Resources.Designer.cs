@@ -787,6 +787,174 @@ namespace iPDataProcess.Properties {
             }
         }
         
+        internal static string strDataFile {
+            get {
+                return ResourceManager.GetString("strDataFile", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string strDataPointFile {
+            get {
+                return ResourceManager.GetString("strDataPointFile", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string strAGSISDataFile {
+            get {
+                return ResourceManager.GetString("strAGSISDataFile", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string strIPSWSDataFile {
+            get {
+                return ResourceManager.GetString("strIPSWSDataFile", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string strIPSGeoLoadFile {
+            get {
+                return ResourceManager.GetString("strIPSGeoLoadFile", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string PostExcelFilter {
+            get {
+                return ResourceManager.GetString("PostExcelFilter", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string strpsend {
+            get {
+                return ResourceManager.GetString("strpsend", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string strData {
+            get {
+                return ResourceManager.GetString("strData", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string str0 {
+            get {
+                return ResourceManager.GetString("str0", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string str11_25 {
+            get {
+                return ResourceManager.GetString("str11_25", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string str33_75 {
+            get {
+                return ResourceManager.GetString("str33_75", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string str56_25 {
+            get {
+                return ResourceManager.GetString("str56_25", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string str78_75 {
+            get {
+                return ResourceManager.GetString("str78_75", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string str101_25 {
+            get {
+                return ResourceManager.GetString("str101_25", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string str123_75 {
+            get {
+                return ResourceManager.GetString("str123_75", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string str146_25 {
+            get {
+                return ResourceManager.GetString("str146_25", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string str168_75 {
+            get {
+                return ResourceManager.GetString("str168_75", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string str191_25 {
+            get {
+                return ResourceManager.GetString("str191_25", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string str213_75 {
+            get {
+                return ResourceManager.GetString("str213_75", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string str236_25 {
+            get {
+                return ResourceManager.GetString("str236_25", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string str258_75 {
+            get {
+                return ResourceManager.GetString("str258_75", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string str281_25 {
+            get {
+                return ResourceManager.GetString("str281_25", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string str303_75 {
+            get {
+                return ResourceManager.GetString("str303_75", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string str326_25 {
+            get {
+                return ResourceManager.GetString("str326_25", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string strN {
+            get {
+                return ResourceManager.GetString("strN", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string strW {
+            get {
+                return ResourceManager.GetString("strW", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string strE {
+            get {
+                return ResourceManager.GetString("strE", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
+        internal static string strS {
+            get {
+                return ResourceManager.GetString("strS", (System.Globalization.CultureInfo)resourceCulture);
+            }
+        }
+        
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void EnsureRuntimeInitialized() {
             cJxwT5Abi5ieaPFhYb.VGBw0HDkD6ecRxNgrT.iB1S8LezG4x9Q();

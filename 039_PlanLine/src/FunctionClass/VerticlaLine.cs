@@ -66,7 +66,7 @@ namespace PlanLine.FunctionClass
                     double length = 0;
                     //第一个点
                     start = planStartLine[i];
-                    while (length <= Distance(planStartLine[i], planStartLine[i + 1]))
+                    while (length < Distance(planStartLine[i], planStartLine[i + 1]))
                     {
                         tmpL = default(PointXY);
                         tmpR = default(PointXY);

@@ -36,7 +36,7 @@ namespace iPDataProcess.Controls.MDIParam
         private System.Windows.Forms.Label label8;
         private System.Windows.Forms.ComboBox cmbLonType;
         private System.Windows.Forms.ComboBox cmbLatType;
-        brateZaPoint point = null;
+        brateZaPoint point;
 
         public PointValueOpera()
         {

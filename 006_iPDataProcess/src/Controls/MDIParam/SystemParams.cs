@@ -37,13 +37,13 @@ namespace iPDataProcess.Controls.MDIParam
             ParaSet = paraSet;
             switch ((ReferType)ParaSet.Reference)
             {
-                case ReferType.RefBottom:
+                case ReferType.Btm:
                     rbBottom.Checked = true;
                     break;
-                case ReferType.RefGPS:
+                case ReferType.GGA:
                     rbGGA.Checked = true;
                     break;
-                case ReferType.RefGPS2:
+                case ReferType.VTG:
                     rbVTG.Checked = true;
                     break;
                 default:
@@ -71,13 +71,13 @@ namespace iPDataProcess.Controls.MDIParam
         public void GetSetting(ref ParaSetting ParaSet)
         {
             if (rbBottom.Checked)
-                ParaSet.Reference = (int)ReferType.RefBottom;
+                ParaSet.Reference = (int)ReferType.Btm;
             else if (rbGGA.Checked)
-                ParaSet.Reference = (int)ReferType.RefGPS;
+                ParaSet.Reference = (int)ReferType.GGA;
             else if (rbVTG.Checked)
-                ParaSet.Reference = (int)ReferType.RefGPS2;
+                ParaSet.Reference = (int)ReferType.VTG;
             else
-                ParaSet.Reference = (int)ReferType.RefNone;
+                ParaSet.Reference = (int)ReferType.None;
             ParaSet.ReferHeading = rbInnerCompass.Checked ? 0 : 1;
             ParaSet.Draught = (float)numDadcp.Value;
             ParaSet.Declination = (float)numAngle.Value;

@@ -51,16 +51,16 @@ namespace iPDataProcess.Controls.SystemSet
             // GetParam then matches no branch, and Reference keeps its old value.
             switch ((ReferType)manager.CurParaSet.Reference)
             {
-                case ReferType.RefBottom:
+                case ReferType.Btm:
                     rbBottom.Checked = true;
                     break;
-                case ReferType.RefGPS:
+                case ReferType.GGA:
                     rbGGA.Checked = true;
                     break;
-                case ReferType.RefGPS2:
+                case ReferType.VTG:
                     rbVTG.Checked = true;
                     break;
-                case ReferType.RefNone:
+                case ReferType.None:
                     rbNone.Checked = true;
                     break;
             }
@@ -225,19 +225,19 @@ namespace iPDataProcess.Controls.SystemSet
             #region 获取参考系统
             if (this.rbBottom.Checked)
             {
-                manager.CurParaSet.Reference = (int)ReferType.RefBottom;
+                manager.CurParaSet.Reference = (int)ReferType.Btm;
             }
             else if (this.rbGGA.Checked)
             {
-                manager.CurParaSet.Reference = (int)ReferType.RefGPS;
+                manager.CurParaSet.Reference = (int)ReferType.GGA;
             }
             else if (this.rbVTG.Checked)
             {
-                manager.CurParaSet.Reference = (int)ReferType.RefGPS2;
+                manager.CurParaSet.Reference = (int)ReferType.VTG;
             }
             else if (this.rbNone.Checked)
             {
-                manager.CurParaSet.Reference = (int)ReferType.RefNone;
+                manager.CurParaSet.Reference = (int)ReferType.None;
             }
 
             #endregion
