@@ -34,7 +34,7 @@ namespace brateZaProcessing
             // setvalue is reused, so it now holds the MinMemory entry. float.Parse uses the
             // current culture and throws on empty or non-numeric text. Example: "512" gives 512.0,
             // a floor on free memory in the counter's unit (MB).
-            brateZaSys.getInstance.MinMemory = float.Parse(setvalue);//剩余内存下限
+            brateZaSys.getInstance.MinMemory = (int)float.Parse(setvalue);//剩余内存下限
             if (brateZaSys.getInstance.EnableMemoryDected)
             {
                 MemoryMonitor monitor = new MemoryMonitor();

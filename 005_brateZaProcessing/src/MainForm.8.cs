@@ -15,7 +15,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using Logger = iPCollector.DataStruct.Logger;
 namespace brateZaProcessing
 {
     public partial class MainForm : Form
@@ -33,13 +32,13 @@ namespace brateZaProcessing
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetLogger()
         {
-            return Logger.getInstance;
+            return iPCollector.DataStruct.Logger.getInstance;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void StartLogger(object logger)
         {
-            ((Logger)logger).StartLog();
+            ((iPCollector.DataStruct.Logger)logger).StartLog();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -16,7 +16,6 @@ using iPAssistTools.Functions;
 using iPCollector.DataStruct;
 using iPCollector.Functions;
 using PrintFunction = iPCollector.Functions.PrintFunction;
-using Logger = iPCollector.DataStruct.Logger;
 using LastConfig = FCollector.Functions.LastConfig;
 using brateZaProcessing.Properties;
 using WeifenLuo.WinFormsUI.Docking;
@@ -678,13 +677,13 @@ namespace brateZaProcessing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void LogMessage(object logger, object message)
 		{
-			((Logger)logger).Log((string)message);
+			((iPCollector.DataStruct.Logger)logger).Log((string)message);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void LogRunningError(object logger, object message, object exception)
 		{
-			((Logger)logger).WriteRunningErrInfo((string)message, (Exception)exception);
+			((iPCollector.DataStruct.Logger)logger).WriteRunningErrInfo((string)message, (Exception)exception);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -6,6 +6,9 @@ namespace FSurvey
 {
     public partial class RateOfFlowTable : BaseGridViewer
     {
+        FCollector.DataStruct.ADPDS_RateOfFlow flowData;
+        DisplayDataTable disDataTable;
+
         /// <summary>
         /// 在界面线程上显示表格数据
         /// </summary>

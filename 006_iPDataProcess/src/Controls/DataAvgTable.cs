@@ -43,6 +43,12 @@ namespace iPDataProcess.Controls
             DataGridViewInit();
         }
 
+        public DataAvgTable(iPCollector.DataStruct.brateZaManager manager) : this()
+        {
+            bratezaManager = manager;
+            bratezaManager.OnAvgDataOutPutChange += projectMangerAvgTable_OnCurLineChange;
+        }
+
         /// <summary>
         /// 窗口停靠状态变化时刷新主菜单显示。
         /// </summary>

@@ -43,6 +43,12 @@ namespace iPDataProcess.Controls
         {
             InitializeComponent();
         }
+
+        public ProfileTableForm(brateZaManager manager) : this()
+        {
+            bratezaManager = manager;
+            bratezaManager.OnCurLineChange += SurveyLine_OnCurLineChange;
+        }
         /// <summary>
         /// ページ大きさ変更イベント
         /// </summary>

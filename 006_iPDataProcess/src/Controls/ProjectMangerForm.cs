@@ -29,6 +29,11 @@ namespace iPDataProcess.Controls
             InitializeComponent();
         }
 
+        public ProjectMangerForm(brateZaManager manager) : this()
+        {
+            SetLineManager(manager);
+        }
+
         /// <summary>
         /// 设置工区文件管理器
         /// </summary>

@@ -45,6 +45,12 @@ namespace iPDataProcess.Controls
             tsmiCheck = tsmiPingAvgVel;
         }
 
+        public RadarChart(iPCollector.DataStruct.brateZaManager manager) : this()
+        {
+            bratezaManager = manager;
+            bratezaManager.OnDataOutPutChange += radarChart_OnCurLineChange;
+        }
+
         /// <summary>
         /// 初始化图表样式
         /// </summary>

@@ -14,6 +14,53 @@ namespace iPDataProcess.Controls
             InitializeComponent();
         }
 
+        public TimeSeriesTable(brateZaManager manager) : this()
+        {
+            bratezaManager = manager;
+            DataGridViewInit();
+            bratezaManager.OnDataOutPutChange += projectMangerTable_OnCurLineChange;
+        }
+
+        /// <summary>
+        /// 数据输出变化: shows the extraction results; called from any thread.
+        /// </summary>
+        public void projectMangerTable_OnCurLineChange(DataOutPut data)
+        {
+            if (data == null)
+            {
+                data = new DataOutPut(true);
+            }
+            if (this.InvokeRequired)
+            {
+                Invoke(new MethodInvoker(() => UpdateTableInfo(data)));
+            }
+            else
+            {
+                UpdateTableInfo(data);
+            }
+        }
+
+        /// <summary>
+        /// Gives the grid exactly rowCount empty rows and shows the columns the menu has checked.
+        /// </summary>
+        void ColumnRefresh(int rowCount)
+        {
+            DataTable dt = dataGridView1.DataSource as DataTable;
+            if (dt == null)
+            {
+                return;
+            }
+            dt.Rows.Clear();
+            for (int i = 0; i < rowCount; i++)
+            {
+                dt.Rows.Add(dt.NewRow());
+            }
+            if (bratezaManager != null)
+            {
+                DataDisplay();
+            }
+        }
+
         brateZaManager bratezaManager;
         HistoryDirectory historyDirectory;
         

@@ -50,6 +50,12 @@ namespace iPDataProcess.Controls
             tsmiPingAvgVel.Checked = true;
             tsmiCheck = tsmiPingAvgVel;
         }
+
+        public VectorChart(brateZaManager manager) : this()
+        {
+            bratezaManager = manager;
+            bratezaManager.OnDataOutPutChange += vectorChart_OnCurLineChange;
+        }
         #region 事件
         public void vectorChart_OnCurLineChange(DataOutPut data)
         {

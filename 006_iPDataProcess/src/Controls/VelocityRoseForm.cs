@@ -56,6 +56,12 @@ namespace iPDataProcess.Controls
 			tsmiCheck = tsmiPingAvgVel;
 		}
 
+		public VelocityRoseForm(brateZaManager manager) : this()
+		{
+			bratezaManager = manager;
+			bratezaManager.OnDataOutPutChange += radarChart_OnCurLineChange;
+		}
+
 		private void ChartInit()
 		{
 			chartRose.BackColor = Color.Transparent;

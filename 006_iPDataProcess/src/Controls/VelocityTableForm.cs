@@ -57,6 +57,12 @@ namespace iPDataProcess.Controls
         {
             InitializeComponent();
         }
+
+        public VelocityTableForm(brateZaManager manager) : this()
+        {
+            bratezaManager = manager;
+            bratezaManager.OnDataOutPutChange += VelocityTable_OnCurLineChange;
+        }
         /// <summary>
         /// 当停靠如果隐藏了该窗口，那么将替换掉菜单打开矢量表的为true的值，
         /// </summary>

@@ -1096,6 +1096,153 @@ namespace iPDataProcess.Function
         }
 
         /// <summary>
+        /// 五点法: velocities at 0, 0.2, 0.6, 0.8 and 1.0 of the depth (slots 0-4), then the vertical
+        /// average (5) and the boat velocity (6).
+        /// </summary>
+        public void AverageFiveSpeed(ORIDATA oriData, ref ADCPTEMPVEL tempVel)
+        {
+            AverageLayerSpeed(oriData, ref tempVel, new float[] { 0, 0.2f, 0.6f, 0.8f, 1.0f });
+        }
+
+        /// <summary>
+        /// 六点法: velocities at 0, 0.2, 0.4, 0.6, 0.8 and 1.0 of the depth (slots 0-5), then the
+        /// vertical average (6) and the boat velocity (7).
+        /// </summary>
+        public void AverageSixSpeed(ORIDATA oriData, ref ADCPTEMPVEL tempVel)
+        {
+            AverageLayerSpeed(oriData, ref tempVel, new float[] { 0, 0.2f, 0.4f, 0.6f, 0.8f, 1.0f });
+        }
+
+        /// <summary>
+        /// The n-point layer method of AverageThreeSpeed for the depth fractions mxs: slot i holds
+        /// point i, slot n the vertical average and slot n + 1 the boat velocity.
+        /// </summary>
+        void AverageLayerSpeed(ORIDATA oriData, ref ADCPTEMPVEL tempVel, float[] mxs)
+        {
+            int n = mxs.Length;
+            float[] UArray = new float[n];
+            float[] VArray = new float[n];
+            float sumU = 0;
+            float sumV = 0;
+            int ValidNumber = 0;
+            int lastCell = 0;
+            float[][] oriVel = TransferArray(oriData.EnuSpeedArray, 4);
+            float ADCPDepth = oriData.Hmean;
+            float minDepth = 0;
+            GetMinBottomDepth(oriData.Depth, out minDepth);
+            float topBlank = (float)(oriData.DF - 0.5 * oriData.WS);
+            float bottomBlank = BottomBlank(minDepth, 0f);
+            int cellCount = RealCellNumsPP(topBlank, bottomBlank, oriData.WS);
+            if (cellCount > 0)
+            {
+                //各点流速
+                for (int i = 0; i < n; i++)
+                {
+                    for (int cell = lastCell; cell < cellCount; cell++)
+                    {
+                        if (mxs[i] * ADCPDepth <= topBlank)
+                        {
+                            UArray[i] = oriVel[0][0];
+                            VArray[i] = oriVel[0][1];
+                            lastCell = cell;
+                            break;
+                        }
+                        if (mxs[i] * ADCPDepth > topBlank + cell * oriData.WS && mxs[i] * ADCPDepth <= topBlank + (cell + 1) * oriData.WS)
+                        {
+                            UArray[i] = oriVel[cell][0];
+                            VArray[i] = oriVel[cell][1];
+                            lastCell = cell;
+                            break;
+                        }
+                        if (mxs[i] * ADCPDepth > bottomBlank)
+                        {
+                            UArray[i] = oriVel[cellCount - 1][0];
+                            VArray[i] = oriVel[cellCount - 1][1];
+                            lastCell = cell;
+                        }
+                    }
+                    if (UArray[i] > -32.76 && VArray[i] > -32.76)
+                    {
+                        tempVel.SumNum[i]++;
+                        tempVel.SumVX[i] = tempVel.SumVX[i] + UArray[i];
+                        tempVel.SumVY[i] = tempVel.SumVY[i] + VArray[i];
+                    }
+                }
+
+                //垂线平均流速和方向
+                for (int i = 0; i < cellCount; i++)
+                {
+                    if (oriVel[i][0] > -32.76 && oriVel[i][1] > -32.76)
+                    {
+                        ValidNumber++;
+                        sumU += oriVel[i][0];
+                        sumV += oriVel[i][1];
+                    }
+                }
+                if (ValidNumber > 0)
+                {
+                    float Ux = sumU / ValidNumber;
+                    float Vy = sumV / ValidNumber;
+                    double vd = Math.Pow((Ux * Ux + Vy * Vy), 0.5);
+                    double angle = Math.Atan2(Vy, Ux) * 180 / Math.PI;
+                    double di = angle > 0 ? angle : angle + 360;
+                    tempVel.SumNum[n] = tempVel.SumNum[n] + 1;
+                    tempVel.SumVX[n] = tempVel.SumVX[n] + Ux;
+                    tempVel.SumVY[n] = tempVel.SumVY[n] + Vy;
+                    tempVel.SumV[n] = tempVel.SumV[n] + vd;
+                    tempVel.SumVd[n] = tempVel.SumVd[n] + di;
+                }
+
+                //合速度
+                if (oriData.Vearth[0] > -32.76 && oriData.Vearth[1] > -32.76)
+                {
+                    float Us = oriData.Vearth[0];
+                    float Vs = oriData.Vearth[1];
+                    double vs = Math.Pow((Us * Us + Vs * Vs), 0.5);
+                    double angle = Math.Atan2(Vs, Us) * 180 / Math.PI;
+                    double vsi = angle > 0 ? angle : angle + 360;
+                    tempVel.SumNum[n + 1] = tempVel.SumNum[n + 1] + 1;
+                    tempVel.SumVY[n + 1] = tempVel.SumVY[n + 1] + Vs;
+                    tempVel.SumVX[n + 1] = tempVel.SumVX[n + 1] + Us;
+                    tempVel.SumV[n + 1] = tempVel.SumV[n + 1] + vs;
+                    tempVel.SumVd[n + 1] = tempVel.SumVd[n + 1] + vsi;
+                }
+            }
+
+            //各点平均值
+            for (int i = 0; i < n + 2; i++)
+            {
+                float u = 0;
+                float v = 0;
+                double vel = 0;
+                double dir = 0;
+                if (tempVel.SumNum[i] > 0)
+                {
+                    u = tempVel.SumVX[i] / tempVel.SumNum[i];
+                    v = tempVel.SumVY[i] / tempVel.SumNum[i];
+                    vel = Math.Pow((u * u + v * v), 0.5);
+                    double angle = Math.Atan2(v, u) * 180 / Math.PI;
+                    dir = angle > 0 ? angle : angle + 360;
+                }
+                tempVel.Vdlx[i] = u;
+                tempVel.Vdly[i] = v;
+                tempVel.Vsix[i] = vel;
+                tempVel.Dsix[i] = dir;
+            }
+
+            //平均深度计算
+            if (ADCPDepth > -327.6)
+            {
+                tempVel.SumDepth += ADCPDepth;
+                tempVel.DepthPingCount++;
+            }
+            if (tempVel.DepthPingCount > 0)
+            {
+                tempVel.MeanDepth = tempVel.SumDepth / tempVel.DepthPingCount;
+            }
+        }
+
+        /// <summary>
         /// 将一维转成二维
         /// </summary>
         /// <param name="oriData"></param>

@@ -15,6 +15,18 @@ namespace iPDataProcess.Controls.MDIParam
             InitializeComponent();
         }
 
+        public CollectionMode(iPCollector.DataStruct.ParaSetting paraSet) : this()
+        {
+            ParaSet = paraSet;
+            rbSurface.Checked = ParaSet.InsDisType == 0;
+            rbSeaBed.Checked = ParaSet.InsDisType != 0;
+            rbGo.Checked = ParaSet.DataColWay == 0;
+            rbFixedPoint.Checked = ParaSet.DataColWay != 0;
+            cbxCtrlPoint.Checked = ParaSet.UseCtrlPoint;
+            numCtrlRange.Value = System.Math.Max(numCtrlRange.Minimum, System.Math.Min(numCtrlRange.Maximum, (decimal)ParaSet.CtrlRange));
+            UpdateCtrlPointStatus();
+        }
+
         /// <summary>
         /// ParaSet is a struct passed by ref, so the caller's copy is written directly.
         /// </summary>

@@ -14,6 +14,24 @@ namespace iPDataProcess.Controls.MDIParam
         {
             InitializeComponent();
         }
+        public ScreenSetting(ParaSetting paraSet) : this()
+        {
+            ParaSet = paraSet;
+            if (ParaSet.DepthFilter != null && ParaSet.DepthFilter.Length == 3)
+            {
+                cbWeightDepth.Checked = ParaSet.DepthFilter[0] == 1;
+                cbFiliter.Checked = ParaSet.DepthFilter[1] == 1;
+                cbBtmFiliter.Checked = ParaSet.DepthFilter[2] == 1;
+            }
+            numLowCor.Value = Math.Max(numLowCor.Minimum, Math.Min(numLowCor.Maximum, ParaSet.LowCorr));
+            numBtmCorr.Value = Math.Max(numBtmCorr.Minimum, Math.Min(numBtmCorr.Maximum, ParaSet.LowCorrBtm));
+            rdoIsEstimate.Checked = ParaSet.IsEstimate == 1;
+            rdoUnEstimate.Checked = ParaSet.IsEstimate != 1;
+            rdoBottomDepth.Checked = ParaSet.Badline == 0;
+            rdoRiverBottomDepth.Checked = ParaSet.Badline == 1;
+            rdoMaxBottom.Checked = ParaSet.Badline != 0 && ParaSet.Badline != 1;
+            cbxThreeBeam.Checked = ParaSet.ThreeBeam == 0;
+        }
         public void GetSetting(ref ParaSetting ParaSet)
         {
             // Flag order is fixed: weighted depth, filter, bottom filter, each 1 or 0.

@@ -28,6 +28,21 @@ namespace iPDataProcess.Controls.MDIParam
             InitializeComponent();
         }
 
+        public ThreshlodSetting(ParaSetting paraSet) : this()
+        {
+            ParaSet = paraSet;
+            numBtmErrVel.Value = Limit(numBtmErrVel, ParaSet.BtmErrVel);
+            numVerVel.Value = Limit(numVerVel, ParaSet.MaxVerVel);
+            numSpeedErr.Value = Limit(numSpeedErr, ParaSet.MaxErrVel);
+            numBtmMaxVel.Value = Limit(numBtmMaxVel, ParaSet.BtmMaxVel);
+            numWaterMaxVel.Value = Limit(numWaterMaxVel, ParaSet.WaterMaxVel);
+        }
+
+        private static decimal Limit(NumericUpDown num, float value)
+        {
+            return System.Math.Max(num.Minimum, System.Math.Min(num.Maximum, (decimal)value));
+        }
+
         /// <summary>
         /// Copies the five limits from the controls into ParaSet; every control allows 0 to 10, so
         /// each limit lands in that range. decimal to float conversion can round, e.g. a 4-decimal

@@ -45,6 +45,11 @@ namespace iPDataProcess.Controls.SystemSet
 		private System.Windows.Forms.Label label5;
 		private System.Windows.Forms.NumericUpDown numLayer;
 
+		public DataAverageForm(brateZaManager manager) : this()
+		{
+			this.manager = manager;
+		}
+
 		public DataAverageForm()
 		{
 			InitializeComponent();

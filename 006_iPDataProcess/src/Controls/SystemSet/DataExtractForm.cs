@@ -18,6 +18,16 @@ namespace iPDataProcess.Controls.SystemSet
             InitializeComponent();
         }
 
+        /// <summary>
+        /// pageIndex: 0 velocity extraction, 1 depth extraction, 2 averages.
+        /// </summary>
+        public DataExtractForm(brateZaManager manager, int pageIndex) : this()
+        {
+            this.manager = manager;
+            this.pageIndex = pageIndex;
+            InitializeDataExtract();
+        }
+
         private void InitializeDataExtract()
         {
             velExtract = new VelExtractForm(manager);

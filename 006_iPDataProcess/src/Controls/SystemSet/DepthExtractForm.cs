@@ -20,6 +20,11 @@ namespace iPDataProcess.Controls.SystemSet
         private Button btTrabsfer;
         private Button btClear;
 
+        public DepthExtractForm(brateZaManager manager) : this()
+        {
+            this.manager = manager;
+        }
+
         public DepthExtractForm()
         {
             InitializeComponent();

@@ -30,6 +30,11 @@ namespace iPDataProcess.Controls.SystemSet
             InitializeComponent();
             AddAllCheckBox();
         }
+
+        public FileImportForm(brateZaManager manager) : this()
+        {
+            this.manager = manager;
+        }
         //添加
         private void btAdd_Click(object sender, EventArgs e)
         {

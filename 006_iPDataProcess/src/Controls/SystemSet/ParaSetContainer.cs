@@ -34,6 +34,11 @@ namespace iPDataProcess.Controls.SystemSet
             tvParamMenu.ExpandAll();
         }
 
+        public ParaSetContainer(ref brateZaManager manager) : this()
+        {
+            this.manager = manager;
+        }
+
         /// <summary>
         /// 替换FORM
         /// </summary>

@@ -55,6 +55,11 @@ namespace iPDataProcess.Controls.SystemSet
         /// <summary>
         /// 构造器
         /// </summary>
+        public VelExtractForm(brateZaManager manager) : this()
+        {
+            this.manager = manager;
+        }
+
         public VelExtractForm()
         {
             // The history folder is needed before any export, because it supplies the dialog's
