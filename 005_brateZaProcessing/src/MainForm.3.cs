@@ -13,6 +13,7 @@ using iPDataProcess.Controls;
 using iPDataProcess.Controls.SystemSet;
 using iPDataProcess.Function;
 using iPDataOutput.Controls;
+using iPDataOutput.Function;
 using HCollector.FunctionClass;
 using iPDataOutput;
 

@@ -648,10 +648,11 @@ namespace brateZaProcessing
             // 
             // dockPanel1
             // 
-            this.dockPanel1.AllowFloatOnDoubleClick = false;
+            // this.dockPanel1.AllowFloatOnDoubleClick = false; (no such property in the DockPanelSuite 3.1.1 served here)
             resources.ApplyResources(this.dockPanel1, "dockPanel1");
             this.dockPanel1.DocumentStyle = WeifenLuo.WinFormsUI.Docking.DocumentStyle.DockingWindow;
             this.dockPanel1.Name = "dockPanel1";
+            this.dockPanel1.Theme = new WeifenLuo.WinFormsUI.Docking.VS2012LightTheme();
             // 
             // toolStripStatusLabel1
             // 

@@ -207,7 +207,7 @@ namespace SingleSurvey {
         }
 
         internal static Color GetButtonBackColor(object theme) {
-            return ((HCollector.Controls.ThemeStyle)theme).Button_backcolor;
+            return ((HCollector.DataSturct.ThemeStyle)theme).Button_backcolor;
         }
 
         internal static object GetWindowsText() {

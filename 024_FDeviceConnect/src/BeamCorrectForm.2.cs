@@ -6,6 +6,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using FDeviceDriver;
+using FCollector.Functions;
 
 namespace FDeviceConnect
 {
@@ -57,22 +58,22 @@ namespace FDeviceConnect
         {
             // Index i of MatrixCorrect always comes from box tbxColumNN with the same number,
             // matching the order used by ShowMatrixValue1.
-            MatrixCorrect[0] = tbxColum00.Text.ToSingle();
-            MatrixCorrect[1] = tbxColum01.Text.ToSingle();
-            MatrixCorrect[2] = tbxColum02.Text.ToSingle();
-            MatrixCorrect[3] = tbxColum03.Text.ToSingle();
-            MatrixCorrect[4] = tbxColum04.Text.ToSingle();
-            MatrixCorrect[5] = tbxColum05.Text.ToSingle();
-            MatrixCorrect[6] = tbxColum06.Text.ToSingle();
-            MatrixCorrect[7] = tbxColum07.Text.ToSingle();
-            MatrixCorrect[8] = tbxColum08.Text.ToSingle();
-            MatrixCorrect[9] = tbxColum09.Text.ToSingle();
-            MatrixCorrect[10] = tbxColum10.Text.ToSingle();
-            MatrixCorrect[11] = tbxColum11.Text.ToSingle();
-            MatrixCorrect[12] = tbxColum12.Text.ToSingle();
-            MatrixCorrect[13] = tbxColum13.Text.ToSingle();
-            MatrixCorrect[14] = tbxColum14.Text.ToSingle();
-            MatrixCorrect[15] = tbxColum15.Text.ToSingle();
+            MatrixCorrect[0] = tbxColum00.Text.ToFloat();
+            MatrixCorrect[1] = tbxColum01.Text.ToFloat();
+            MatrixCorrect[2] = tbxColum02.Text.ToFloat();
+            MatrixCorrect[3] = tbxColum03.Text.ToFloat();
+            MatrixCorrect[4] = tbxColum04.Text.ToFloat();
+            MatrixCorrect[5] = tbxColum05.Text.ToFloat();
+            MatrixCorrect[6] = tbxColum06.Text.ToFloat();
+            MatrixCorrect[7] = tbxColum07.Text.ToFloat();
+            MatrixCorrect[8] = tbxColum08.Text.ToFloat();
+            MatrixCorrect[9] = tbxColum09.Text.ToFloat();
+            MatrixCorrect[10] = tbxColum10.Text.ToFloat();
+            MatrixCorrect[11] = tbxColum11.Text.ToFloat();
+            MatrixCorrect[12] = tbxColum12.Text.ToFloat();
+            MatrixCorrect[13] = tbxColum13.Text.ToFloat();
+            MatrixCorrect[14] = tbxColum14.Text.ToFloat();
+            MatrixCorrect[15] = tbxColum15.Text.ToFloat();
         }
         #endregion
 
@@ -323,7 +324,7 @@ namespace FDeviceConnect
                 return;
             }
 
-            float ValueF = tbx.Text.ToSingle();
+            float ValueF = tbx.Text.ToFloat();
 
             // Out-of-range input is not clamped to ±3 but replaced by ±0.000003, so typing 5
             // leaves 0.000003 in the box.

@@ -348,19 +348,19 @@ namespace FDeviceConnect
             iFlowWorkMode sys = IFlowSys.WorkMode;
             switch (sys)
             {
-                case iFlowWorkMode.voyage:
+                case iFlowWorkMode.RP300:
                     mycommd = IFlowSys.SendCMD.GetCMD_300K();
                     break;
-                case iFlowWorkMode.UP_32:
+                case iFlowWorkMode.RP600:
                     mycommd = IFlowSys.SendCMD.GetCMD_600K();
                     break;
-                case iFlowWorkMode.UP_64:
+                case iFlowWorkMode.RP1200:
                     mycommd = IFlowSys.SendCMD.GetCMD_1200K();
                     break;
-                case iFlowWorkMode.UP_128:
+                case iFlowWorkMode.RP9High:
                     mycommd = IFlowSys.SendCMD.GetCMD_3000K_High();
                     break;
-                case iFlowWorkMode.UP_256:
+                case iFlowWorkMode.RP9Low:
                     mycommd = IFlowSys.SendCMD.GetCMD_3000K_Low();
                     break;
                 default:

@@ -44,6 +44,56 @@ namespace iPDataProcess.Controls
         public TimeSeriesForm()
         {
             InitializeComponent();
+            dockPanel1.Theme = new VS2012LightTheme();
+        }
+
+        public TimeSeriesForm(brateZaManager manager, ChartVelForm velForm, ChartDirForm dirForm, ChartDepthForm depthForm) : this()
+        {
+            bratezaManager = manager;
+            chartVelForm = velForm;
+            chartDirForm = dirForm;
+            chartDepthForm = depthForm;
+            chartVel = velForm.chartVel;
+            chartDir = dirForm.chartDir;
+            chartDepth = depthForm.chartDepth;
+            Charts = new Chart[] { chartVel, chartDir, chartDepth };
+            velMaxMinValue = new Dictionary<string, double>();
+            dirMaxMinValue = new Dictionary<string, double>();
+            foreach (Chart chart in Charts)
+            {
+                // x axis by group number until the menu switches a chart to time
+                chart.Tag = true;
+                chart.ContextMenuStrip = cmsChart;
+                chart.GetToolTipText += chartVel_GetToolTipText;
+                chart.MouseUp += chartVel_MouseUp;
+                chart.MouseEnter += chartVel_MouseEnter;
+            }
+            bratezaManager.OnDataOutPutChange += projectMangerForm_OnCurLineChange;
+        }
+
+        /// <summary>
+        /// 重新布置图表: docks the direction and depth charts as the menu has them and draws the
+        /// current data again.
+        /// </summary>
+        public void LoadSeries(bool dirState, bool depthState)
+        {
+            if (chartVelForm.DockPanel != null)
+            {
+                DockWindowRefresh(dirState, depthState);
+            }
+            projectMangerForm_OnCurLineChange(data);
+        }
+
+        /// <summary>
+        /// 显示时间: every chart takes the observation time as its x axis.
+        /// </summary>
+        public void timerShowday()
+        {
+            foreach (Chart chart in Charts)
+            {
+                chart.Tag = false;
+                ChangeChart(chart, false, false);
+            }
         }
 
         /// <summary>

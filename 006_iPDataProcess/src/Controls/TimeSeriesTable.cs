@@ -26,7 +26,7 @@ namespace iPDataProcess.Controls
         /// </summary>
         public void projectMangerTable_OnCurLineChange(DataOutPut data)
         {
-            if (data == null)
+            if (data.resultData == null)
             {
                 data = new DataOutPut(true);
             }
