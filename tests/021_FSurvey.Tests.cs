@@ -21,6 +21,36 @@ namespace Tests
             Assert.True(form.IsValid(0f));
         }
 
+        // Opening a PD file on the PD panel first takes the file's output type from its frames:
+        // a binary frame whose checksum holds gives its type, the "$PDRDI" text gives type 6.
+        [Fact]
+        public void PDFile_type_is_read_from_its_frames()
+        {
+            string path = System.IO.Path.GetTempFileName();
+            try
+            {
+                byte[] frame = new byte[47];
+                frame[0] = 125;
+                for (int i = 1; i < 45; i++) frame[i] = (byte)i;
+                ushort crc = FCollector.Functions.FMath.rdiExamine(frame, 0, 45);
+                frame[45] = (byte)crc;
+                frame[46] = (byte)(crc >> 8);
+                System.IO.File.WriteAllBytes(path, new byte[] { 1, 2, 3 }.Concat(frame).ToArray());
+                Assert.Equal(4, FCollector.Files.NativeADP.DecodeADCPType(path));
+
+                frame[46] ^= 0xFF;
+                System.IO.File.WriteAllBytes(path, frame);
+                Assert.NotEqual(4, FCollector.Files.NativeADP.DecodeADCPType(path));
+
+                System.IO.File.WriteAllText(path, "$PDRDI,1,2,3>");
+                Assert.Equal(6, FCollector.Files.NativeADP.DecodeADCPType(path));
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
+        }
+
         // The chart property dialog offers the settings the chart has: ranges always, colour range
         // except on the speed profile, vector style on ship-track and layer charts, layers on the layer chart.
         [Theory]

@@ -3,9 +3,8 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using HCollector;
 using FCollector.DataStruct;
-using FCollector.DSP;
 using FCollector;
-using FCollector.DataStruct.IFlowSys;
+using static FCollector.DataStruct.IFlowSys;
 
 namespace ParamManager
 {

@@ -1,8 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
-using FComDataStruct;
-using FCollector.DataStruct.IFlowSys;
+using static FCollector.DataStruct.IFlowSys;
 
 namespace ParamManager
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using QUADATIA.Common;
 using HCollector;
-using QUADATIA.Calculator;
 
 namespace ParamManager
 {

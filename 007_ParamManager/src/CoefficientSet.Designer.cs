@@ -5,7 +5,6 @@ namespace ParamManager
         /// <summary>
         /// 必需的设计器变量。
         /// </summary>
-        private System.ComponentModel.IContainer components = null;
 
         #region Windows Form Designer generated code
 
@@ -21,7 +20,7 @@ namespace ParamManager
             this.btOK = new System.Windows.Forms.Button();
             this.btApply = new System.Windows.Forms.Button();
             this.gbxBeamCorrect = new System.Windows.Forms.GroupBox();
-            this.sbtnDefault = new FCollector.Controls.SplitButton();
+            this.sbtnDefault = new UpgradeCollector.Controls.Component.SplitButton();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.tsmiDefault = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiTransfer = new System.Windows.Forms.ToolStripMenuItem();
@@ -519,60 +518,5 @@ namespace ParamManager
 
         #endregion
 
-        private System.Windows.Forms.NumericUpDown numBtmCoff;
-        private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
-        private System.Windows.Forms.TextBox tbxColum00;
-        private System.Windows.Forms.TextBox tbxColum01;
-        private System.Windows.Forms.TextBox tbxColum02;
-        private System.Windows.Forms.TextBox tbxColum03;
-        private System.Windows.Forms.TextBox tbxColum04;
-        private System.Windows.Forms.TextBox tbxColum05;
-        private System.Windows.Forms.TextBox tbxColum06;
-        private System.Windows.Forms.TextBox tbxColum07;
-        private System.Windows.Forms.TextBox tbxColum08;
-        private System.Windows.Forms.TextBox tbxColum09;
-        private System.Windows.Forms.TextBox tbxColum10;
-        private System.Windows.Forms.TextBox tbxColum11;
-        private System.Windows.Forms.TextBox tbxColum12;
-        private System.Windows.Forms.TextBox tbxColum13;
-        private System.Windows.Forms.TextBox tbxColum14;
-        private System.Windows.Forms.TextBox tbxColum15;
-        private System.Windows.Forms.TextBox tbxColum16;
-        private System.Windows.Forms.TextBox tbxColum17;
-        private System.Windows.Forms.TextBox tbxColum18;
-        private System.Windows.Forms.TextBox tbxColum19;
-        private System.Windows.Forms.TextBox tbxColum20;
-        private System.Windows.Forms.TextBox tbxColum21;
-        private System.Windows.Forms.TextBox tbxColum22;
-        private System.Windows.Forms.TextBox tbxColum23;
-        private System.Windows.Forms.TextBox tbxColum24;
-        private System.Windows.Forms.TextBox tbxColum25;
-        private System.Windows.Forms.TextBox tbxColum26;
-        private System.Windows.Forms.TextBox tbxColum27;
-        private System.Windows.Forms.TextBox tbxColum28;
-        private System.Windows.Forms.TextBox tbxColum29;
-        private System.Windows.Forms.TextBox tbxColum30;
-        private System.Windows.Forms.TextBox tbxColum31;
-        private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.NumericUpDown numWaterCoff;
-        private System.Windows.Forms.GroupBox gbxBeamCorrect;
-        private System.Windows.Forms.TabControl tabMatrixCorrect;
-        private System.Windows.Forms.TabPage tabMain;
-        private System.Windows.Forms.TabPage tabMinor;
-        private System.Windows.Forms.Button btOK;
-        private System.Windows.Forms.Button btApply;
-        private System.Windows.Forms.ContextMenuStrip cmsRightClickMenu;
-        private System.Windows.Forms.ToolStripMenuItem tsmiCopy;
-        private System.Windows.Forms.ToolStripMenuItem tsmiFillin;
-        private System.Windows.Forms.ToolStripMenuItem tsmiTransfer;
-        private System.Windows.Forms.PictureBox pictureBox1;
-        private System.Windows.Forms.PictureBox pictureBox2;
-        private System.Windows.Forms.PictureBox pictureBox3;
-        private System.Windows.Forms.PictureBox pictureBox4;
-        private FCollector.Controls.SplitButton sbtnDefault;
-        private System.Windows.Forms.CheckBox cbxBeamCorrect;
-        private System.Windows.Forms.ToolStripMenuItem tsmiDefault;
     }
 }

@@ -1,5 +1,4 @@
 using FCollector.DataStruct;
-using FCollector.Utils;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -59,7 +58,7 @@ namespace ParamManager
         private TextBox tbxColum00;
         private ContextMenuStrip contextMenuStrip1;
         private ToolStripMenuItem tsmiDefault;
-        public SplitButton sbtnDefault;
+        public UpgradeCollector.Controls.Component.SplitButton sbtnDefault;
         private ContextMenuStrip cmsRightClickMenu;
         private ToolStripMenuItem tsmiCopy;
         private ToolStripMenuItem tsmiFillin;

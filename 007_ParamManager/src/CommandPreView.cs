@@ -36,19 +36,19 @@ namespace ParamManager
             {
                 switch (IFlowSys.WorkMode)
                 {
-                    case iFlowWorkMode.R300:
+                    case iFlowWorkMode.RP300:
                         temp = IFlowSys.SendCMD.GetDefault_300K();
                         break;
-                    case iFlowWorkMode.R600:
+                    case iFlowWorkMode.RP600:
                         temp = IFlowSys.SendCMD.GetDefault_600K();
                         break;
-                    case iFlowWorkMode.R1200:
+                    case iFlowWorkMode.RP1200:
                         temp = IFlowSys.SendCMD.GetDefault_1200K();
                         break;
-                    case iFlowWorkMode.R3000:
+                    case iFlowWorkMode.RP9High:
                         temp = IFlowSys.SendCMD.GetDefault_3000K_High();
                         break;
-                    case iFlowWorkMode.Vib:
+                    case iFlowWorkMode.RP9Low:
                         temp = IFlowSys.SendCMD.GetDefault_3000K_Low();
                         break;
                     default:
@@ -87,23 +87,23 @@ namespace ParamManager
             string[] comm = new string[] { };
             // Only created and prepared projects get commands. In any other state the editor stays
             // empty apart from the "!STNO" line.
-            if (IFlowSys.IFowTask.ProjectStatus == ProjectStatusType.Created)
+            if (IFlowSys.IFowTask.ProjectStatus == ProjectStatusType.NewProject)
             {
                 switch (IFlowSys.WorkMode)
                 {
-                    case iFlowWorkMode.R300:
+                    case iFlowWorkMode.RP300:
                         comm = IFlowSys.SendCMD.GetCMD_300K();
                         break;
-                    case iFlowWorkMode.R600:
+                    case iFlowWorkMode.RP600:
                         comm = IFlowSys.SendCMD.GetCMD_600K();
                         break;
-                    case iFlowWorkMode.R1200:
+                    case iFlowWorkMode.RP1200:
                         comm = IFlowSys.SendCMD.GetCMD_1200K();
                         break;
-                    case iFlowWorkMode.R3000:
+                    case iFlowWorkMode.RP9High:
                         comm = IFlowSys.SendCMD.GetCMD_3000K_High();
                         break;
-                    case iFlowWorkMode.Vib:
+                    case iFlowWorkMode.RP9Low:
                         comm = IFlowSys.SendCMD.GetCMD_3000K_Low();
                         break;
                     default:
@@ -123,7 +123,7 @@ namespace ParamManager
                     UserCommand.AppendText(item);
                 }
             }
-            else if (IFlowSys.IFowTask.ProjectStatus == ProjectStatusType.Prepared)
+            else if (IFlowSys.IFowTask.ProjectStatus == ProjectStatusType.Config)
             {
                 if (Path.GetExtension(IFlowSys.CurrentData).ToLowerInvariant() == "SmartEM")
                     comm = IFlowSys.MMTUCommd.ToArray();

@@ -1,20 +1,13 @@
 using FCollector;
 using FCollector.DataStruct;
 using FCollector.Functions;
-using FDeviceDriver.Command;
-using FDeviceDriver.Device;
-using FDeviceDriver.Parameter;
-using FDeviceDriver.WireMileDll;
 using FSurveyLib;
 using HCollector;
-using HCollector.Functions;
-using HCollector.Services;
 using NPOI.XSSF.UserModel;
 using ParamManager.Properties;
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using QUADATIACommLib.Data;
 namespace ParamManager
 {
     public partial class ParameterSet : Form
@@ -32,36 +25,36 @@ namespace ParamManager
                 // Application.StartupPath.
                 var lastConfig = new LastConfig(Application.StartupPath + "/會쉕姜匡夆.ini");
 
-                lastConfig.WriteValue(section, "Ping杵닸", $"{this.iflowSendCMD.GetPingInterval()}");
-                lastConfig.WriteValue(section, "廬뗍읹몽촤", $"{this.iflowSendCMD.GetBreakthroughCount()}");
-                lastConfig.WriteValue(section, "界엥", $"{this.iflowSendCMD.GetOffline()}");
-                lastConfig.WriteValue(section, "땲相", $"{this.iflowSendCMD.GetMemOrdWatIntensity()}");
-                lastConfig.WriteValue(section, "땲相횅", $"{this.iflowSendCMD.GetMemOrdWatMul()}");
-                lastConfig.WriteValue(section, "渴놔", $"{this.iflowSendCMD.GetFilterCoe()}");
-                lastConfig.WriteValue(section, "침湳暠", $"{this.iflowSendCMD.GetGetWaterSpeed()}");
-                lastConfig.WriteValue(section, "뗍땲친駕", $"{this.iflowSendCMD.GetImpulseNumToWater()}");
-                lastConfig.WriteValue(section, "넋埼꼇횅", $"{this.iflowSendCMD.GetVerticalMul()}");
-                lastConfig.WriteValue(section, "TMSages", $"{this.iflowSendCMD.GetTMSAgeS()}");
-                lastConfig.WriteValue(section, "緞奎鸞뵀", $"{this.iflowSendCMD.GetCorAutoThreshold()}");
-                lastConfig.WriteValue(section, "齡똘듐", $"{this.iflowSendCMD.GetWideCorMinCor()}");
-                lastConfig.WriteValue(section, "HokuyoZeroHeight", $"{this.iflowSendCMD.GetHokuyoZeroHeight()}");
-                lastConfig.WriteValue(section, "XOffsetDirSign", $"{this.iflowSendCMD.GetXOffsetDirSign()}");
-                lastConfig.WriteValue(section, "婁똑殿隙", $"{this.iflowSendCMD.GetWaterSpeedMode()}");
-                lastConfig.WriteValue(section, "럽宅화긍", $"{this.iflowSendCMD.GetQueryAngle()}");
-                lastConfig.WriteValue(section, "궐藁斂뻠蕨", $"{this.iflowSendCMD.GetBottomSmooth()}");
-                lastConfig.WriteValue(section, "游턍怜뇹잿잼솰", $"{this.iflowSendCMD.GetBottomProcessNumber()}");
-                lastConfig.WriteValue(section, "꼇땡듐", $"{this.iflowSendCMD.GetWTCorMinCor()}");
-                lastConfig.WriteValue(section, "땍屢꼇땡檄죗", $"{this.iflowSendCMD.GetWTCorTime()}");
+                lastConfig.INIWriteValue(section, "Ping杵닸", $"{this.iflowSendCMD.GetPingInterval()}");
+                lastConfig.INIWriteValue(section, "廬뗍읹몽촤", $"{this.iflowSendCMD.GetBreakthroughCount()}");
+                lastConfig.INIWriteValue(section, "界엥", $"{this.iflowSendCMD.GetOffline()}");
+                lastConfig.INIWriteValue(section, "땲相", $"{this.iflowSendCMD.GetMemOrdWatIntensity()}");
+                lastConfig.INIWriteValue(section, "땲相횅", $"{this.iflowSendCMD.GetMemOrdWatMul()}");
+                lastConfig.INIWriteValue(section, "渴놔", $"{this.iflowSendCMD.GetFilterCoe()}");
+                lastConfig.INIWriteValue(section, "침湳暠", $"{this.iflowSendCMD.GetGetWaterSpeed()}");
+                lastConfig.INIWriteValue(section, "뗍땲친駕", $"{this.iflowSendCMD.GetImpulseNumToWater()}");
+                lastConfig.INIWriteValue(section, "넋埼꼇횅", $"{this.iflowSendCMD.GetVerticalMul()}");
+                lastConfig.INIWriteValue(section, "TMSages", $"{this.iflowSendCMD.GetTMSAgeS()}");
+                lastConfig.INIWriteValue(section, "緞奎鸞뵀", $"{this.iflowSendCMD.GetCorAutoThreshold()}");
+                lastConfig.INIWriteValue(section, "齡똘듐", $"{this.iflowSendCMD.GetWideCorMinCor()}");
+                lastConfig.INIWriteValue(section, "HokuyoZeroHeight", $"{this.iflowSendCMD.GetHokuyoZeroHeight()}");
+                lastConfig.INIWriteValue(section, "XOffsetDirSign", $"{this.iflowSendCMD.GetXOffsetDirSign()}");
+                lastConfig.INIWriteValue(section, "婁똑殿隙", $"{this.iflowSendCMD.GetWaterSpeedMode()}");
+                lastConfig.INIWriteValue(section, "럽宅화긍", $"{this.iflowSendCMD.GetQueryAngle()}");
+                lastConfig.INIWriteValue(section, "궐藁斂뻠蕨", $"{this.iflowSendCMD.GetBottomSmooth()}");
+                lastConfig.INIWriteValue(section, "游턍怜뇹잿잼솰", $"{this.iflowSendCMD.GetBottomProcessNumber()}");
+                lastConfig.INIWriteValue(section, "꼇땡듐", $"{this.iflowSendCMD.GetWTCorMinCor()}");
+                lastConfig.INIWriteValue(section, "땍屢꼇땡檄죗", $"{this.iflowSendCMD.GetWTCorTime()}");
                 // SaveResultOrigin is the one entry read from IFlowSys and not from the command
                 // object.
-                lastConfig.WriteValue(section, "SaveResultOrigin", $"{IFlowSys.SaveResultOrigin}");
-                lastConfig.WriteValue(section, "딥珂浬鱗", $"{this.iflowSendCMD.GetBinHRatio()}");
-                lastConfig.WriteValue(section, "槨君黨밑앙", $"{this.iflowSendCMD.GetProfileNum()}");
-                lastConfig.WriteValue(section, "鑒퐈杵닸", $"{this.iflowSendCMD.GetCellCountToSec()}");
-                lastConfig.WriteValue(section, "홈꽝鑒", $"{this.iflowSendCMD.GetCellSize()}");
-                lastConfig.WriteValue(section, "FuzzySpeed", $"{this.iflowSendCMD.GetWorkingFuzzySpeed()}");
+                lastConfig.INIWriteValue(section, "SaveResultOrigin", $"{IFlowSys.SaveResultOrigin}");
+                lastConfig.INIWriteValue(section, "딥珂浬鱗", $"{this.iflowSendCMD.GetBinHRatio()}");
+                lastConfig.INIWriteValue(section, "槨君黨밑앙", $"{this.iflowSendCMD.GetProfileNum()}");
+                lastConfig.INIWriteValue(section, "鑒퐈杵닸", $"{this.iflowSendCMD.GetCellCountToSec()}");
+                lastConfig.INIWriteValue(section, "홈꽝鑒", $"{this.iflowSendCMD.GetCellSize()}");
+                lastConfig.INIWriteValue(section, "FuzzySpeed", $"{this.iflowSendCMD.GetWorkingFuzzySpeed()}");
                 // The field holds metres, so this stores it times 100, after a fixed prefix.
-                lastConfig.WriteValue(section, "낀폅景", "낀폅景" + $"{this.distance * 100f}");
+                lastConfig.INIWriteValue(section, "낀폅景", "낀폅景" + $"{this.distance * 100f}");
             }
             catch
             {

@@ -1,6 +1,5 @@
 using FCollector.DataStruct;
 using FCollector.Functions;
-using FCollector.Modle;
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -322,46 +321,46 @@ namespace ParamManager
         {
             //若前面没有处理过，则，取下位机配置文件
             LastConfig lastConfig = new LastConfig(Elements.IFlowPath + "config\\Sip\\lastConfig.cfg");
-            iflowSendCMD.SensorDriver = lastConfig.GetValue(null, section, "SensorDriver");
-            iflowSendCMD.SystemConfig = lastConfig.GetValue(null, section, "SystemConfig");
-            iflowSendCMD.DataConfig = lastConfig.GetValue(null, section, "DataConfig");
-            iflowSendCMD.Magnification = lastConfig.GetValue(null, section, "Magnification");
-            iflowSendCMD.Discar = lastConfig.GetValue(null, section, "Discar");
-            iflowSendCMD.ExpSyste = lastConfig.GetValue(null, section, "ExpSyste");
-            iflowSendCMD.Depth = lastConfig.GetValue(null, section, "Depth");
-            iflowSendCMD.EX = lastConfig.GetValue(null, section, "EX");
-            iflowSendCMD.Phase = lastConfig.GetValue(null, section, "Phase");
-            iflowSendCMD.RollOff = lastConfig.GetValue(null, section, "RollOff");
-            iflowSendCMD.Output = lastConfig.GetValue(null, section, "Output");
-            iflowSendCMD.T = lastConfig.GetValue(null, section, "T");
-            iflowSendCMD.F = lastConfig.GetValue(null, section, "F");
-            iflowSendCMD.Mode = lastConfig.GetValue(null, section, "Mode");
-            iflowSendCMD.Simrate = lastConfig.GetValue(null, section, "Simrate");
-            iflowSendCMD.ADCPForecastDistance = lastConfig.GetValue(null, section, "ADCPForecastDistance");
-            iflowSendCMD.ADCPUnitLayerHeight = lastConfig.GetValue(null, section, "ADCPUnitLayerHeight");
-            iflowSendCMD.ADCPBlankDistance = lastConfig.GetValue(null, section, "ADCPBlankDistance");
-            iflowSendCMD.ADCPTrackDepth = lastConfig.GetValue(null, section, "ADCPTrackDepth");
-            iflowSendCMD.SystemConfigOne = lastConfig.GetValue(null, section, "SystemConfigOne");
-            iflowSendCMD.SetSynTime = lastConfig.GetValue(null, section, "SetSynTime");
-            iflowSendCMD.GetSynTime = lastConfig.GetValue(null, section, "GetSynTime");
-            iflowSendCMD.ADVManAliasDis = lastConfig.GetValue(null, section, "ADVManAliasDis");
-            iflowSendCMD.PluseMode = lastConfig.GetValue(null, section, "PluseMode");
+            iflowSendCMD.SensorDriver = lastConfig.LoadLastPara(null, section, "SensorDriver");
+            iflowSendCMD.SystemConfig = lastConfig.LoadLastPara(null, section, "SystemConfig");
+            iflowSendCMD.DataConfig = lastConfig.LoadLastPara(null, section, "DataConfig");
+            iflowSendCMD.Magnification = lastConfig.LoadLastPara(null, section, "Magnification");
+            iflowSendCMD.Discar = lastConfig.LoadLastPara(null, section, "Discar");
+            iflowSendCMD.ExpSyste = lastConfig.LoadLastPara(null, section, "ExpSyste");
+            iflowSendCMD.Depth = lastConfig.LoadLastPara(null, section, "Depth");
+            iflowSendCMD.EX = lastConfig.LoadLastPara(null, section, "EX");
+            iflowSendCMD.Phase = lastConfig.LoadLastPara(null, section, "Phase");
+            iflowSendCMD.RollOff = lastConfig.LoadLastPara(null, section, "RollOff");
+            iflowSendCMD.Output = lastConfig.LoadLastPara(null, section, "Output");
+            iflowSendCMD.T = lastConfig.LoadLastPara(null, section, "T");
+            iflowSendCMD.F = lastConfig.LoadLastPara(null, section, "F");
+            iflowSendCMD.Mode = lastConfig.LoadLastPara(null, section, "Mode");
+            iflowSendCMD.Simrate = lastConfig.LoadLastPara(null, section, "Simrate");
+            iflowSendCMD.ADCPForecastDistance = lastConfig.LoadLastPara(null, section, "ADCPForecastDistance");
+            iflowSendCMD.ADCPUnitLayerHeight = lastConfig.LoadLastPara(null, section, "ADCPUnitLayerHeight");
+            iflowSendCMD.ADCPBlankDistance = lastConfig.LoadLastPara(null, section, "ADCPBlankDistance");
+            iflowSendCMD.ADCPTrackDepth = lastConfig.LoadLastPara(null, section, "ADCPTrackDepth");
+            iflowSendCMD.SystemConfigOne = lastConfig.LoadLastPara(null, section, "SystemConfigOne");
+            iflowSendCMD.SetSynTime = lastConfig.LoadLastPara(null, section, "SetSynTime");
+            iflowSendCMD.GetSynTime = lastConfig.LoadLastPara(null, section, "GetSynTime");
+            iflowSendCMD.ADVManAliasDis = lastConfig.LoadLastPara(null, section, "ADVManAliasDis");
+            iflowSendCMD.PluseMode = lastConfig.LoadLastPara(null, section, "PluseMode");
             // DockingPlace and TransducerCenterSpacing are loaded only as a pair, and only when
             // the saved docking value has no "-"; otherwise both keep their current values.
-            if (!lastConfig.GetValue(null, section, "DockingPlace").Contains("-"))
+            if (!lastConfig.LoadLastPara(null, section, "DockingPlace").Contains("-"))
             {
-                iflowSendCMD.DockingPlace = lastConfig.GetValue(null, section, "DockingPlace");
-                iflowSendCMD.TransducerCenterSpacing = lastConfig.GetValue(null, section, "TransducerCenterSpacing");
+                iflowSendCMD.DockingPlace = lastConfig.LoadLastPara(null, section, "DockingPlace");
+                iflowSendCMD.TransducerCenterSpacing = lastConfig.LoadLastPara(null, section, "TransducerCenterSpacing");
             }
 
-            iflowSendCMD.StartingDistance = lastConfig.GetValue(null, section, "StartingDistance");
-            iflowSendCMD.Department = lastConfig.GetValue(null, section, "Department");
-            iflowSendCMD.Config = lastConfig.GetValue(null, section, "Config");
-            iflowSendCMD.Salinity = lastConfig.GetValue(null, section, "Salinity");
+            iflowSendCMD.StartingDistance = lastConfig.LoadLastPara(null, section, "StartingDistance");
+            iflowSendCMD.Department = lastConfig.LoadLastPara(null, section, "Department");
+            iflowSendCMD.Config = lastConfig.LoadLastPara(null, section, "Config");
+            iflowSendCMD.Salinity = lastConfig.LoadLastPara(null, section, "Salinity");
             // 是否漂移订正
-            IFlowSys.SaveResultOrigin = GetNumFromCommand(lastConfig.GetValue(null, section, "IfADCPFlowAdjust"));
+            IFlowSys.SaveResultOrigin = GetNumFromCommand(lastConfig.LoadLastPara(null, section, "IfADCPFlowAdjust"));
             // 读取distance
-            distance = GetNumFromCommand(lastConfig.GetValue(null, section, "Gpsdistance")) / 100f;
+            distance = GetNumFromCommand(lastConfig.LoadLastPara(null, section, "Gpsdistance")) / 100f;
         }
 
     }

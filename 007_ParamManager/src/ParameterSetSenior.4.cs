@@ -1,7 +1,6 @@
 using FCollector.DataStruct;
 using FCollector.Properties;
 using FSurveyLib;
-using FSurveyLib.SeaC100;
 using System;
 using System.Threading.Tasks;
 using System.Windows.Forms;

@@ -1,8 +1,7 @@
 using FCollector.DataStruct;
-using FCollector.DataStruct.IFlowSys;
+using static FCollector.DataStruct.IFlowSys;
 using System;
 using System.Windows.Forms;
-using QUADATIA.Serial;
 
 namespace ParamManager
 {

@@ -2,14 +2,12 @@ using FCollector;
 using FCollector.DataStruct;
 using FCollector.Functions;
 using FDeviceDriver;
-using PubFun;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Resources;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using ThridPartyCommunication;
 using QUADATIA.CommunicationLibrary;
 
 namespace ParamManager

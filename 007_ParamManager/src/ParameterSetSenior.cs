@@ -1,5 +1,4 @@
 using FCollector.DataStruct;
-using FCommon;
 using FDeviceDriver;
 using System;
 using System.Collections.Generic;

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Security.Policy;
 using System.Windows.Forms;
-using QUADATIA.DeviceDriver;
-using QUADATIA.UI;
 
 namespace ParamManager
 {

@@ -11,7 +11,6 @@ using FSurvey;
 using FSurvey.Controls;
 using HCollector.DataSturct.HiMaxSys.ProjectTask;
 using PlanLine;
-using ShareResource;
 using SingleSurvey.Controls;
 using QUADATIACore;
 
@@ -25,6 +24,7 @@ namespace IFlow
         /// <summary>
         /// 打开常规模式
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // tsmiCommonMode_Click, DockClose, tsmiDockMode_Click: the fuller copy in 045 MainForm.6.cs is built
         private void tsmiCommonMode_Click(object sender, EventArgs e)
         {
             modeFlag = 0;
@@ -74,6 +74,7 @@ namespace IFlow
             this.IsMdiContainer = true;
             DockWindow();
         }
+#endif
 
         /// <summary>
         /// 创建新工程
@@ -89,6 +90,7 @@ namespace IFlow
         /// <summary>
         /// 中间容器模式--bar显示--主界面模式切换的功能
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // tsmiPlanLine_Click: the fuller copy in 045 MainForm.6.cs is built
         private void tsmiPlanLine_Click(object sender, EventArgs e)
         {
             if (ProjectInfo.CurrentProjectPath == null)
@@ -102,6 +104,7 @@ namespace IFlow
             plf.Size = this.Size;
             plf.Show();
         }
+#endif
 
         /// <summary>
         /// 导航--用dock方式
@@ -307,6 +310,7 @@ namespace IFlow
         /// <summary>
         /// 调用坐标转换打开转换的坐标系
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // tsmiMapSet_Click, mnsPlayBack_Click, tsmiVesionInfo_Click: the fuller copy in 045 MainForm.7.cs is built
         private void tsmiMapSet_Click(object sender, EventArgs e)
         {
             if (ProjectInfo.CurrentProjectPath == "")
@@ -360,6 +364,7 @@ namespace IFlow
         {
             new WareSetter.Controls.WareVersionForm().Show();
         }
+#endif
 
         /// <summary>
         /// 处理握手状态--

@@ -10,8 +10,6 @@ using HCollector.FunctionClass;
 using QUADATIACore;
 using FProjectTask;
 using ParamManager;
-using QUADATIATask;
-using ShareResource;
 using FCollector.DataStruct;
 using FDeviceDriver;
 
@@ -42,7 +40,7 @@ namespace IFlow
                 return false;
             }
 
-            currentState = iflowDevice.DataAnalyzer.GetCurrentState();
+            currentState = iflowDevice.DataAnalyzer.State;
             if (currentState == DeviceState.HandshakeRight || currentState == DeviceState.Continuous || currentState == DeviceState.Recording)
             {
                 return true;
@@ -89,6 +87,7 @@ namespace IFlow
         /// <param name="sender">触发事件的对象</param>
         /// <param name="e">触发事件的对象的数据</param>
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // tsbDeviceConnect_Click: the fuller copy in 045 MainForm.8.cs is built
         private void tsbDeviceConnect_Click(object sender, EventArgs e)
         {
             if (iflowComSetting == null)
@@ -139,14 +138,14 @@ namespace IFlow
                     // Re-applying the current state raises the state-change handlers just
                     // subscribed, so the UI reflects a device that was already handshaken before
                     // the dialog closed.
-                    iflowDevice.DataAnalyzer.ChangeState(iflowDevice.DataAnalyzer.GetCurrentState());
+                    iflowDevice.DataAnalyzer.State = iflowDevice.DataAnalyzer.State;
                 }
                 else if (cct.ADCPType == IFlowMessageType.ADCP_Ex)
                 {
                     iflowDevice = (QuadatiaIFlow)cct.Gadget;
                     iflowDevice.DataAnalyzer.Msg.GetNewData -= Msg_ADCPGetNewData;
                     iflowDevice.DataAnalyzer.Msg.GetNewData += Msg_ADCPGetNewData;
-                    iflowDevice.DataAnalyzer.ChangeState(iflowDevice.DataAnalyzer.GetCurrentState());
+                    iflowDevice.DataAnalyzer.State = iflowDevice.DataAnalyzer.State;
                     // With a reopen pending, the new project is reopened only once the device is
                     // connected; otherwise the new-project action is started directly.
                     if (reopenNewProjectAfterDeviceConnect)
@@ -167,9 +166,9 @@ namespace IFlow
                     iflowDevice.DataAnalyzer.Msg.GetNewData -= Msg_ADCPGetNewData;
                     iflowDevice.DataAnalyzer.Msg.GetNewData += Msg_ADCPGetNewData;
                     iflowDevice.DataAnalyzer.OnStateChange += new Action<DeviceState>(DataAnalyzer_OnStateChange);
-                    iflowDevice.DataAnalyzer.ChangeState(iflowDevice.DataAnalyzer.GetCurrentState());
+                    iflowDevice.DataAnalyzer.State = iflowDevice.DataAnalyzer.State;
                     // Recording is enabled here only if the handshake has already succeeded.
-                    if (iflowDevice.DataAnalyzer.GetCurrentState() == DeviceState.HandshakeRight)
+                    if (iflowDevice.DataAnalyzer.State == DeviceState.HandshakeRight)
                     {
                         tsbRecord.Enabled = true;
                         tsmiRecord.Enabled = true;
@@ -198,8 +197,8 @@ namespace IFlow
             if (cct.ADCP_Net != null)
             {
                 adcpNetDevice = (QuadatiaIFlow_Server)cct.ADCP_Net;
-                adcpNetDevice.OnData -= new QuadatiaIFlow_Server.RecieveDataDisplayHandler(adcpNetDevice_OnData);
-                adcpNetDevice.OnData += new QuadatiaIFlow_Server.RecieveDataDisplayHandler(adcpNetDevice_OnData);
+                adcpNetDevice.Display -= new QuadatiaIFlow_Server.RecieveDataDisplayHandler(adcpNetDevice_OnData);
+                adcpNetDevice.Display += new QuadatiaIFlow_Server.RecieveDataDisplayHandler(adcpNetDevice_OnData);
                 adcpNetDevice.SaveRecievedOriginalData -= new Action<byte[]>(adcpNetDevice_OnDataSave);
                 adcpNetDevice.SaveRecievedOriginalData += new Action<byte[]>(adcpNetDevice_OnDataSave);
             }
@@ -213,6 +212,7 @@ namespace IFlow
                 reopenNewProjectAfterDeviceConnect = false;
             }
         }
+#endif
 
         /// <summary>
         /// Runs as a polling loop every 2 seconds until the port is found missing, closed or
@@ -252,7 +252,7 @@ namespace IFlow
                 {
                     // Order matters: the state is set to Discharge and the analyzer reset before
                     // the references are cleared, since iflowDevice is null afterwards.
-                    iflowDevice.DataAnalyzer.ChangeState(DeviceState.Discharge);
+                    iflowDevice.DataAnalyzer.State = DeviceState.Discharge;
                     iflowDevice.DataAnalyzer.Reset();
                     FCollector.DataStruct.IFlowSys.IFowTask.devicePort = null;
                     iflowDevice = null;
@@ -263,6 +263,7 @@ namespace IFlow
             }
         }
 
+#if REPEAT_OF_FULLER_COPY // ResetButtonStatus: the fuller copy in 045 MainForm.8.cs is built
         private void ResetButtonStatus()
         {
             // The UI update is skipped when the form has no handle yet or anymore, because
@@ -273,5 +274,6 @@ namespace IFlow
                 BeginInvoke(new Action(UpdateToolStripState));
             }
         }
+#endif
     }
 }

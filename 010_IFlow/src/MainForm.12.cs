@@ -1,31 +1,17 @@
-using DigitalSurtufMatch;
-using ExceptionRuler;
 using FCollector;
 using FCollector.DataStruct;
-using FControl;
 using FDeviceConnect;
 using FDeviceDriver;
 using FProjectTask;
 using FReport;
 using FSurvey;
 using FSurveyLib;
-using Geo;
-using Geo.Coordinates;
-using Geo.Geometries;
-using Geo.IO;
-using Geo.IO.Dll;
-using Geo.Reflection;
-using Geo.Utilities;
 using HCollector;
-using HCollector.Connect;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
-using HCollector.HydroProject;
-using iFlowParam;
 using Logger;
 using MapImport;
 using PlanLine;
-using ShareResource;
 using SingleSurvey;
 using System;
 using System.Collections.Generic;
@@ -41,9 +27,7 @@ using System.Security.Policy;
 using System.Threading;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using WFTask.HydroProject;
 using QUADATIA.CommunicationLibrary;
-using QUADATIACore.External;
 using static HCollector.FunctionClass.ReceiveEx<FDeviceDriver.ProtocolIFlow, FCollector.DataStruct.ADPInfo>;
 
 namespace IFlow
@@ -297,6 +281,7 @@ namespace IFlow
             }
         }
 
+#if REPEAT_OF_FULLER_COPY // CheckADCPDialogue, CloseComm: the fuller copy in 045 MainForm.9.cs is built
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CheckADCPDialogue()
         {
@@ -325,6 +310,7 @@ namespace IFlow
             // method moves on.
             Thread.Sleep(500);
         }
+#endif
         #endregion
 
         #region 设备事件处理
@@ -380,6 +366,7 @@ namespace IFlow
         /// 获得数字期望
         /// </summary>
         /// <returns></returns>
+#if REPEAT_OF_FULLER_COPY // GetSounderDepthEffectValue: the fuller copy in 045 MainForm.9.cs is built
         [MethodImpl(MethodImplOptions.NoInlining)]
         private double[] GetSounderDepthEffectValue()
         {
@@ -436,6 +423,7 @@ namespace IFlow
             quality.Clear();
             return depthValues.ToArray();
         }
+#endif
         #endregion
 
         #region ADCP端网络版返回数据

@@ -1,29 +1,11 @@
-using FCollector.DataSturct;
 using FCollector.DataStruct;
-using FCollector.FunctionClass;
-using FCollector.FunctionClass.HDCS;
-using FCollector.FunctionClass.HIPS;
-using FCollector.FunctionClass.HIPS.DataImportNew;
 using FDeviceConnect;
 using FDeviceDriver;
-using FDeviceDriver.ADCP;
 using FResult.DataStruct;
-using FSettings;
 using FSurveyLib;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
-using HDataFilter;
-using HDevices.DeviceSettings;
-using HDevices.Forms;
-using IFlow.DataImport;
-using IFlow.DataPlot;
-using IFlow.int2;
 using IFlow.Properties;
-using IFlow.Sounder;
-using IFlow.Tides;
-using protocol;
-using reachTech.demo.classwork;
-using reachTech.demo.classwork.ADCPControl;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -31,11 +13,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using QUADATIACommLib;
-using static ADCPSystem.ADCPConnected;
-using static FDeviceDriver.ADCP.AdcpNetDevice;
-using static FDeviceDriver.ADCP.AdcpSerialDevice;
-using static IFlow.MainFormUI;
 using Form = System.Windows.Forms.Form;
 
 namespace IFlow
@@ -43,6 +20,7 @@ namespace IFlow
     public partial class MainForm : Form
     {
         //网络数据保存
+#if REPEAT_OF_FULLER_COPY // adcpNetDevice_OnDataSave: the fuller copy in 045 MainForm.ADCP.cs is built
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void adcpNetDevice_OnDataSave(byte[] buffer)
         {
@@ -92,6 +70,7 @@ namespace IFlow
                 IFlowSys.SendCurRunnningErrInfo?.Invoke(position, exc);
             }
         }
+#endif
 
         //重置数据存储目录
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -126,6 +105,7 @@ namespace IFlow
         }
 
         //ADCP数据保存
+#if REPEAT_OF_FULLER_COPY // adcpDevice_OnPD7Save: the fuller copy in 045 MainForm.ADCP.cs is built
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void adcpDevice_OnPD7Save(byte[] data)
         {
@@ -164,6 +144,7 @@ namespace IFlow
                 IFlowSys.SendCurRunnningErrInfo?.Invoke(position, exc);
             }
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private List<string> GetDeviceInfoList()
@@ -221,6 +202,7 @@ namespace IFlow
         /// <param name="spancer"></param>
         /// <param name="names"></param>
         /// <returns></returns>
+#if REPEAT_OF_FULLER_COPY // GetNextEnableLineNum: the fuller copy in 045 MainForm.TopButtons.cs is built
         [MethodImpl(MethodImplOptions.NoInlining)]
         private int GetNextEnableLineNum(string prefix, string spancer, List<string> names)
         {
@@ -252,6 +234,7 @@ namespace IFlow
             }
             return res;
         }
+#endif
 
         /// <summary>
         /// 更新前端测线起始和结束水位信息 
@@ -280,9 +263,11 @@ namespace IFlow
         /// <summary>
         /// 停止发送
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // tsbStopSend_Click: the fuller copy in 045 MainForm.TopButtons.cs is built
         private void tsbStopSend_Click(object sender, EventArgs e)
         {
             StopSendingCore();
         }
+#endif
     }
 }

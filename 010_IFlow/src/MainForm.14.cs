@@ -2,11 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using FSurvey;
-using WeifenLuo.WinFormsUI.Docking.FormDocking;
 using FProjectTask;
 using ParamManager;
-using ParamManager.Param;
-using QUADATIA.Shared.Coord;
 using WeifenLuo.WinFormsUI.Docking;
 using Logger;
 namespace IFlow
@@ -16,6 +13,7 @@ namespace IFlow
         /// <summary>
         /// 停止后恢复菜单及工具栏状态
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // ResetStopStatus, tsbPlay_Click, ShowOrClosePalyForm, CloseProjet, PlayBackButtonIsConn,...: the fuller copy in 045 MainForm.11.cs, 045 MainForm.TopButtons.cs is built
         private void ResetStopStatus()
         {
             // With no survey manager, no project is open, so the state returns to viewing;
@@ -162,6 +160,7 @@ namespace IFlow
                 tssSpancer.Visible = false;
             }
         }
+#endif
 
         /// <summary>总流量计算</summary>
         private void tsbSumFlow_Click(object sender, EventArgs e)

@@ -3,7 +3,6 @@ using FCollector.Functions;
 using FSurvey.Controls;
 using FSurveyLib;
 using FProjectTask;
-using ShareResource;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -23,6 +22,7 @@ namespace IFlow
     public partial class MainForm : Form
     {
         #region iFlow专用
+#if REPEAT_OF_FULLER_COPY // tsmiFPGAUpgrade_Click: the fuller copy in 045 MainForm.11.cs is built
         private void tsmiFPGAUpgrade_Click(object sender, EventArgs e)
         {
             //FPGA升级
@@ -43,6 +43,7 @@ namespace IFlow
                 lastConfig.SaveConfigLastFPGACachePath = IFlowSys.FPGACachePath;
             }
         }
+#endif
         #endregion
 
         #region 工作模式
@@ -121,6 +122,7 @@ namespace IFlow
         #endregion
 
         #region 端口管理
+#if REPEAT_OF_FULLER_COPY // tsmiCommPort_Click: the fuller copy in 045 MainForm.12.cs is built
         private void tsmiCommPort_Click(object sender, EventArgs e)
         {
             if (IFlowSys.IFowTask.CurStatus == SurveyStatusType.eWorkingSurvey || IFlowSys.IFowTask.CurStatus == SurveyStatusType.eRecordingSurvey_Work)
@@ -132,6 +134,7 @@ namespace IFlow
             var form = new CommunicationManage(iflowDevice);
             form.ShowDialog();
         }
+#endif
         #endregion
 
 
@@ -139,6 +142,7 @@ namespace IFlow
         /// <summary>
         /// 导出当前测线数据到选择的文件夹
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // tsmiMeaProjectData_Click: the fuller copy in 045 MainForm.12.cs is built
         private void tsmiMeaProjectData_Click(object sender, EventArgs e)
         {
             if (surveyManager == null)
@@ -207,6 +211,7 @@ namespace IFlow
                 Pub_Class.ShowMessageBox(Pub_Class.CreateInstance().ChineseLanguageSet("保存失败!"));
             }
         }
+#endif
         #endregion
         #region 语言切换
         private void tsmEnglish_Click(object sender, EventArgs e)
@@ -247,6 +252,7 @@ namespace IFlow
             lastConfig.SaveConfigLanguage = IFlowSys.CurrentLanguage.ToString();
         }
 
+#if REPEAT_OF_FULLER_COPY // resetMainWindows: the fuller copy in 045 MainForm.12.cs is built
         private void resetMainWindows()
         {
             // Plots are disconnected before the controls are torn down, so no update reaches a
@@ -294,6 +300,7 @@ namespace IFlow
                     surveyLine.RefreshMap(surveyLine.iFlowRecordList);
             }
         }
+#endif
         #endregion
     }
 }

@@ -12,6 +12,7 @@ namespace IFlow
 {
 	public partial class MainForm : Form
 	{
+#if REPEAT_OF_FULLER_COPY // ReleaseAllControls: the fuller copy in 045 MainForm.13.cs is built
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ReleaseAllControls()
 		{
@@ -176,6 +177,7 @@ namespace IFlow
 			tsmiPD0 = null;
 			tsmiSelfInspection = null;
 		}
+#endif
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ControlDispose(Control ctr)
@@ -228,6 +230,7 @@ namespace IFlow
 			resetForAllLanguage();
 		}
 
+#if REPEAT_OF_FULLER_COPY // tsmChinese_Click, tsmExcel_Click, tsmClassicData_Click: the fuller copy in 045 MainForm.13.cs is built
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void tsmChinese_Click(object sender, EventArgs e)
 		{
@@ -297,6 +300,7 @@ namespace IFlow
 			aSCIIClassicData.SaveData(text, saveFileDialog.FileName);
 			MessageBox.Show(Properties.Resources.ExportSucceeded);
 		}
+#endif
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void MainForm_Deactivate(object sender, EventArgs e)

@@ -1,39 +1,19 @@
-using C3D;
 using FCollector.DataStruct;
 using FCollector.Functions;
 using FDeviceConnect;
 using FDeviceDriver;
-using FDeviceDriver.DConfig;
-using FDeviceDriver.DConfig.AutoSN;
-using FDeviceDriver.DConfig.BatteryLevel;
-using FDeviceDriver.DConfig.DeviceHumidity;
-using FDeviceDriver.DConfig.VoltageValue;
-using FDeviceDriver.Driver;
-using FDeviceDriver.INSStatus;
-using FDeviceDriver.ToRoda;
-using FExtend;
 using FProjectTask;
-using FProjectTask.UTask;
-using FProjectTask.UTask.Controls;
 using FReport;
-using FReport.Icon;
-using FReport.SurveyParamNew;
-using FSettingEdit;
 using FSurvey;
 using FSurvey.Controls;
 using FSurveyLib;
-using FUamSetting;
-using FVideoLib;
-using FWireLibrary;
 using HCollector;
 using Logger;
-using Logger.LogFile;
 using System;
 using System.IO;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using QUADATIALicensing;
 
 namespace IFlow
 {
@@ -111,6 +91,7 @@ namespace IFlow
         /// <summary>
         /// PD/RMS Profile（在界面线程中打开）
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // tsmiPDData_Click: the fuller copy in 045 MainForm.14.cs is built
         public void tsmiPDData_Click()
         {
             // The work is marshalled to the UI thread so this can be called from other threads;
@@ -120,6 +101,7 @@ namespace IFlow
                 Invoke(new EventHandler(OnPdDataClick));
             }
         }
+#endif
 
         #endregion
 
@@ -369,6 +351,7 @@ namespace IFlow
         /// <summary>
         /// 项目另存到用户选择的路径
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // SaveProjectInfoByCustomPath: the fuller copy in 045 MainForm.14.cs is built
         private void SaveProjectInfoByCustomPath()
         {
             string curProjectName = "";
@@ -394,6 +377,7 @@ namespace IFlow
             }
             StatusTip.MessageTipShow(DevCommStrings.saveSuccess);
         }
+#endif
         /// <summary>
         /// 设备序列码
         /// </summary>

@@ -2,48 +2,31 @@ using System;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using IFlow.Components;
 using FProjectTask;
 using FSurvey;
 using FDeviceConnect;
 using FCollector;
 using FResult;
-using QUADATIA.UControls;
 using FCollector.DataStruct;
 using FReport.Functions;
 using System.IO;
-using Systemshare = ShareResource.Resource;
 using MessageBox = System.Windows.Forms.MessageBox;
 using System.Reflection;
 using WeifenLuo.WinFormsUI.Docking;
-using FSurvey.Controls.SurveyDataForm;
-using FSurvey.Controls.ControlBarDataForm;
-using FCollector.DataStruct.Loger;
-using FDeviceConnect.Controls;
-using FDeviceConnect.DataStruct;
-using FDeviceConnect.Functions;
-using FResult.Functions;
 using FResult.Controls;
 using FResult.DataStruct;
 using FReport.Controls;
 using FSurveyLib;
-using FCollector.SeamlessLineCollect;
-using FSurvey.WorkStates;
 using System.Collections.Concurrent;
-using FCollector.iFlowSys;
-using FCollector.AdcpMsgCollect;
 using System.Linq;
 using HCollector;
 using FSurvey.Controls.SamplingDataForm;
-using QUADATIACommLib.StdInterface.DataType;
-using FSurvey.MnuSys.PlanLine.PointPlan.Forms;
-using FSurvey.MnuSys.PlanLine.PolygonPlan.PointPlan;
-using IFlow.Controls;
 
 namespace IFlow
 {
     public partial class MainForm : Form
     {
+#if REPEAT_OF_FULLER_COPY // tsmiDataCut_Click, tsmiPD0Output_Click: the fuller copy in 045 MainForm.14.cs is built
         private void tsmiDataCut_Click(object sender, EventArgs e)
         {
             // The cut tool is looked for next to the application executable; if it is missing,
@@ -93,6 +76,7 @@ namespace IFlow
                 IFlowSys.SendCurRunnningErrInfo?.Invoke(error, ex);
             }
         }
+#endif
         private void tsmiMMT_Click(object sender, EventArgs e)
         {
             string savePath = null;
@@ -147,10 +131,12 @@ namespace IFlow
         /// Exports every line held by the survey manager, selected or not; the MMT path passes only
         /// the selected lines to the two-argument overload.
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // SaveWinriverIIPD0File: the fuller copy in 045 MainForm.15.cs is built
         private void SaveWinriverIIPD0File(string savePath)
         {
             SaveWinriverIIPD0File(savePath, surveyManager.ToArray());
         }
+#endif
         private void SaveWinriverIIPD0File(string savePath, FSurveyLine[] surveyLines)
         {
             string filename;
@@ -211,6 +197,7 @@ namespace IFlow
             }
 
         }
+#if REPEAT_OF_FULLER_COPY // tsmiPD7DataSave_Click: the fuller copy in 045 MainForm.15.cs is built
         private void tsmiPD7DataSave_Click(object sender, EventArgs e)
         {
             ResultDataSave resultDataSaveDialog = new ResultDataSave(PD7DataSaveParams.IsSave, PD7DataSaveParams.FileSaveDirectory);
@@ -245,6 +232,7 @@ namespace IFlow
                     resultDataSaveDialog.Dispose();
             }
         }
+#endif
 
         private void tsmClbOutput_Click(object sender, EventArgs e)
         {

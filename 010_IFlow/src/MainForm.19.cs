@@ -9,18 +9,14 @@ using FCollector;
 using FCollector.Controls;
 using FCollector.DataStruct;
 using FCollector.Functions;
-using FCollector.Interfaces;
 using FDeviceConnect;
 using FReport;
 using FReport.Functions;
 using FSurvey;
 using FSurvey.Controls;
 using FSurvey.Controls.SamplingDataForm;
-using FSurvey.Report;
-using FSurvey.Report.Functions;
 using FSurveyLib;
 using ParamManager;
-using FCollector.Common;
 using WeifenLuo.WinFormsUI.Docking;
 using WareSetter;
 
@@ -30,6 +26,7 @@ namespace IFlow
     public partial class MainForm : Form
     {
         public int modeFlag;
+#if REPEAT_OF_FULLER_COPY // singlePingTableForm, sequentialForm, gpsTableForm, profileAverageForm, proSampling, ver...: the fuller copy in 010 MainForm.5.cs is built
         private SinglePingTableForm singlePingTableForm;
         private SequentialForm sequentialForm;
         private GPSTableForm gpsTableForm;
@@ -47,6 +44,7 @@ namespace IFlow
 
         // 打印预览控件
         private PrintPreviewDialog recordPrintPreviewDialog;
+#endif
         // 当前打印页面图片
         private Bitmap printImage;
 
@@ -158,12 +156,14 @@ namespace IFlow
         }
 
         // 流量文件导出
+#if REPEAT_OF_FULLER_COPY // tsmiDefineOut_Click: the fuller copy in 045 MainForm.15.cs is built
         private void tsmiDefineOut_Click(object sender, System.EventArgs e)
         {
             SurveysExportForm surveysExportForm = new SurveysExportForm(surveyLine);
             surveysExportForm.StartPosition = FormStartPosition.CenterScreen;
             surveysExportForm.Show();
         }
+#endif
 
         /// <summary>
         /// 全部信息打印
@@ -285,6 +285,7 @@ namespace IFlow
         /// <summary>
         /// 仅打印流量统计信息
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // PrintResultReport, printDocumentForFlowSummary_PrintPage1: the fuller copy in 045 MainForm.15.cs is built
         private void PrintResultReport(object sender, EventArgs e)
         {
             PrintDialog printDlg = new PrintDialog();
@@ -304,6 +305,7 @@ namespace IFlow
         {
             new FlowSummaryPrintHelper().PrintPage(sender, e, this.winRiverIIReport);
         }
+#endif
 
         // 导出
         private void Export(object sender, EventArgs e)
@@ -365,6 +367,7 @@ namespace IFlow
             }
         }
 
+#if REPEAT_OF_FULLER_COPY // tsmFlowRecord_Click1: the fuller copy in 045 MainForm.16.cs is built
         private void tsmFlowRecord_Click1(object sender, EventArgs e)
         {
             WinRiverIIReport dialogReport;
@@ -457,6 +460,7 @@ namespace IFlow
                 if (dialogReport != null) dialogReport.Dispose();
             }
         }
+#endif
 
         private void printPreviewDialog_FormClosing(object sender, FormClosingEventArgs e)
         {

@@ -6,7 +6,6 @@ namespace IFlow
   using FProjectTask;
   using FSurvey.Controls;
   using FSurveyLib;
-  using ShareResource;
   using System;
   using System.Drawing;
   using System.Drawing.Drawing2D;
@@ -82,6 +81,7 @@ namespace IFlow
     /// The title shows the project path and stage only while a survey manager exists and the stage
     /// is not well setting; otherwise only the bare title is shown.
     /// </summary>
+#if REPEAT_OF_FULLER_COPY // ShowProjectInfoInWindowsFormTittle: the fuller copy in 045 MainForm.16.cs is built
     private void ShowProjectInfoInWindowsFormTittle()
     {
       string end = "";
@@ -118,6 +118,7 @@ namespace IFlow
           ShareResourceManager.SE_GetString(SE_Flag.MainWindowTitle) ,
           IFlowSys.CurProjectPath) + "-" + end;
     }
+#endif
 
     /// <summary>
     /// Only the first dropped file is handled; any others are ignored.
@@ -158,6 +159,7 @@ namespace IFlow
     /// With no survey manager, a project is created first, in a folder named from Unix seconds,
     /// e.g. "Project_1700000000".
     /// </summary>
+#if REPEAT_OF_FULLER_COPY // DragDropAddLineFile, InitProject, MainForm_DragEnter: the fuller copy in 045 MainForm.17.cs is built
     private void DragDropAddLineFile(string filePath)
     {
       if (this.surveyManager == null)
@@ -228,6 +230,7 @@ namespace IFlow
         e.Effect = DragDropEffects.None;
       }
     }
+#endif
 
 
     /// <summary>
@@ -271,6 +274,7 @@ namespace IFlow
     /// The selected value is compared with the current language: 0 switches to Chinese, 1 to
     /// English, and any other value is ignored.
     /// </summary>
+#if REPEAT_OF_FULLER_COPY // tsmSetting_Click: the fuller copy in 045 MainForm.17.cs is built
     private void tsmSetting_Click(object sender , EventArgs e)
     {
       using (GeneralSettingForm generalSettingForm = new GeneralSettingForm())
@@ -278,9 +282,9 @@ namespace IFlow
         generalSettingForm.ShowDialog();
         if (generalSettingForm.DialogResult != DialogResult.OK)
           return;
-        if (generalSettingForm.TgCoordinateSystem == IFlowSys.CurrentLanguage)
+        if (generalSettingForm.LanguageIdx == IFlowSys.CurrentLanguage)
           return;
-        int num = generalSettingForm.TgCoordinateSystem;
+        int num = generalSettingForm.LanguageIdx;
         if (num == 0)
         {
           this.tsmChinese_Click(sender , e);
@@ -293,5 +297,6 @@ namespace IFlow
         }
       }
     }
+#endif
   }
 }

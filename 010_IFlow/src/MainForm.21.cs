@@ -1,14 +1,10 @@
 using FCollector.Functions;
 using FCollector.DataStruct;
-using ShareResource.CommonForms;
-using ShareResource.Read;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
 using FDeviceConnect;
 using FSurvey.Controls;
-using MapImport.Dal;
-using QUADATIACommLib.DataStructs;
 using static FCollector.DataStruct.IFlowSys;
 using FSurveyLib;
 using FDeviceDriver;
@@ -24,6 +20,7 @@ namespace IFlow
         /// 单位设置 工具栏切换
         /// </summary>
         /// <param name="UnitTypeNum">更改的单位</param>
+#if REPEAT_OF_FULLER_COPY // SwitchingUnitSystem: the fuller copy in 045 MainForm.18.cs is built
         private void SwitchingUnitSystem(int UnitTypeNum)
         {
             // Negative values are ignored and leave the menu checks exactly as they were.
@@ -64,11 +61,13 @@ namespace IFlow
                     break;
             }
         }
+#endif
     
         /// <summary>
         /// Units only change when the dialog returns OK. Cancel leaves the current units and menu
         /// checks untouched.
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // tsmiUnitCustom_Click: the fuller copy in 045 MainForm.17.cs is built
         private void tsmiUnitCustom_Click(object sender, EventArgs e)
         {
             // 任务处于载入时不允许切
@@ -94,7 +93,9 @@ namespace IFlow
                 }
             }
         }
+#endif
 
+#if REPEAT_OF_FULLER_COPY // tsmiUnitMetric_Click: the fuller copy in 045 MainForm.17.cs is built
         private void tsmiUnitMetric_Click(object sender, EventArgs e)
         {
             // 任务处于载入时不允许切
@@ -121,7 +122,9 @@ namespace IFlow
             IFowTask.SetUnitType(UnitType.Metric);
             SavingUnitSetInfos();
         }
+#endif
 
+#if REPEAT_OF_FULLER_COPY // tsmiUnitEnglish_Click: the fuller copy in 045 MainForm.18.cs is built
         private void tsmiUnitEnglish_Click(object sender, EventArgs e)
         {
             // 任务处于载入时不允许切
@@ -144,7 +147,9 @@ namespace IFlow
             IFowTask.SetUnitType(UnitType.English);
             SavingUnitSetInfos();
         }
+#endif
 
+#if REPEAT_OF_FULLER_COPY // tsmiUnitNautical_Click: the fuller copy in 045 MainForm.18.cs is built
         private void tsmiUnitNautical_Click(object sender, EventArgs e)
         {
             // 任务处于载入时不允许切
@@ -169,6 +174,7 @@ namespace IFlow
             IFowTask.SetUnitType(UnitType.Nautical);
             SavingUnitSetInfos();
         }
+#endif
 
         #endregion
 
@@ -176,6 +182,7 @@ namespace IFlow
         /// <summary>
         /// 命令工具测试
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // tsmiPortTest_Click: the fuller copy in 045 MainForm.17.cs is built
         private void tsmiPortTest_Click(object sender, EventArgs e)
         {
             // The command console is refused while a survey line is in editing or paused state.
@@ -194,12 +201,14 @@ namespace IFlow
             }
 
         }
+#endif
         #endregion
 
         #region 归航屏幕
         /// <summary>
         /// 刷新归航屏幕
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // RefreshCurPinPlayBack: the fuller copy in 045 MainForm.17.cs is built
         private void RefreshCurPinPlayBack(int CurIndex)
         {
             // Only a call from a non-UI thread refreshes anything. Invoke marshals the work to the
@@ -221,6 +230,7 @@ namespace IFlow
                 }));
             }
         }
+#endif
 
 
         #endregion
@@ -230,6 +240,7 @@ namespace IFlow
         /// its bottom-right corner sits above the cursor. Example: cursor (800,600), popup 200x150,
         /// button height 25 gives location (600,425).
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // tsbDownList_MouseDown: the fuller copy in 045 MainForm.17.cs is built
         private void tsbDownList_MouseDown(object sender, MouseEventArgs e)
         {
             // Before the playback popup exists, the button does nothing.
@@ -249,6 +260,7 @@ namespace IFlow
             playBackForm.Owner = this;
             playBackForm.Visible = true;
         }
+#endif
 
         #region 纠偏表
 

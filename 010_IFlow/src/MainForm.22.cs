@@ -1,27 +1,16 @@
-using FCollector.AgentFactory;
 using FCollector.DataStruct;
-using FCollector.DataStruct.IFlow;
-using FCollector.DisplayFactory;
 using FCollector.Functions;
-using FCollector.Functions.DataIO;
-using FCollector.Monitor;
 using FDeviceConnect;
 using FDeviceDriver;
 using FDeviceDriver.DataStruct;
-using FDeviceDriver.EnvirDevice.EnvirSurveyClassic;
 using FProjectTask;
 using FReport;
 using FResult.Controls;
-using FResult.Controls.Charts;
 using FSurvey;
 using FSurvey.Controls;
 using FSurveyLib;
-using HydroCollector.AgentFactory;
-using HydroCollector.Document;
 using IFlow.Properties;
-using param;
 using ParamManager;
-using ParamManager.param;
 using ResourceLibrary;
 using ResourceLibrary.Common;
 using System;
@@ -29,7 +18,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using WaterProject;
 using static FCollector.DataStruct.IFlowSys;
 using Globalsetting = FCollector.Functions.Globalsetting;
 
@@ -37,6 +25,7 @@ namespace IFlow
 {
     public partial class MainForm : Form
     {
+#if REPEAT_OF_FULLER_COPY // GetLastUnitSetting: the fuller copy in 045 MainForm.18.cs is built
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void GetLastUnitSetting(int UnitLengthNum, int UnitAreaNum, int UnitSpeedNum, int UnitVelocityNum, int UnitFlowNum)
         {
@@ -143,6 +132,7 @@ namespace IFlow
                 IFowTask.CurUnit.voulme = FlowUnit.ft3;
             }
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SavingUnitSetInfos()
@@ -322,7 +312,7 @@ namespace IFlow
         private void tsmiPD0Transfer_Click(object sender, EventArgs e)
         {
             // 数据互传配置
-            IpPortSettings dataTrans = new IpPortSettings(IPAndPortType.DataTransfer);
+            IpPortSettings dataTrans = new IpPortSettings(IPAndPortType.PD0Transfer);
             dataTrans.StartPosition = FormStartPosition.CenterScreen;
             dataTrans.ShowDialog();
         }

@@ -2,7 +2,6 @@ using FCollector.DataStruct;
 using FCollector.Functions;
 using FDeviceDriver;
 using HCollector.FunctionClass;
-using ShareResource;
 using System;
 using System.IO;
 using System.Threading;
@@ -220,6 +219,7 @@ namespace IFlow
             }
         }
 
+#if REPEAT_OF_FULLER_COPY // Dispose: the fuller copy in 045 MainForm.18.cs is built
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -228,5 +228,6 @@ namespace IFlow
             }
             base.Dispose(disposing);
         }
+#endif
     }
 }

@@ -1,34 +1,19 @@
 using FCollector.DataStruct;
 using FCollector.Functions;
 using FDeviceConnect;
-using FDeviceConnect.DataStruct;
 using FDeviceDriver;
-using FDeviceDriver.Functions;
-using FDeviceDriver.Pages;
 using FProjectTask;
 using FReport;
 using FSurvey.Controls;
 using FSurveyLib;
 using Logger;
-using Logger.DataStruct;
-using PlanLine.DataStruct;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using WareSetter.DataStruct;
 using WareSetter.Functions;
 using WeifenLuo.WinFormsUI.Docking;
-using QUADATIACommLib.Functions;
-using QUADATIACommLib.Options.DataStruct;
-using QUADATIACommLib.Options.DataStruct.Enums;
 using QUADATIACore;
-using QUADATIACore.DataStruct;
-using ShareResource.Resources;
 using CoordSys;
-using CoordSys.EllpsClass;
-using QUADATIACommLib;
-using FDeviceConnect.Functions.PortEventArgs;
-using ShareResource;
 namespace IFlow
 {
     public partial class MainForm : Form
@@ -194,28 +179,29 @@ namespace IFlow
         /// <summary>
         /// 2015-1-14,创建菜单内的快捷键和按钮的快捷键
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // RegisterAndBindHotKey, UnRegisterAndBindHotKey: the fuller copy in 045 MainForm.19.cs is built
         private void RegisterAndBindHotKey()
         {
             // Each handler here must be passed to UnRegister with an identical key and modifier
             // pair, or the binding stays active after UnRegisterAndBindHotKey runs.
-            hotkey.Register(new ShortcutKey.KeyItem(Keys.F1, Keys.None), F1_OnHotKey);
-            hotkey.Register(new ShortcutKey.KeyItem(Keys.F5, Keys.None), F5_OnHotKey);
-            hotkey.Register(new ShortcutKey.KeyItem(Keys.F6, Keys.None), F6_OnHotKey);
-            hotkey.Register(new ShortcutKey.KeyItem(Keys.F10, Keys.None), F10_OnHotKey);
+            hotkey.RegisterHotKey(new ShortcutKey.KeyItem(Keys.F1, Keys.None), F1_OnHotKey);
+            hotkey.RegisterHotKey(new ShortcutKey.KeyItem(Keys.F5, Keys.None), F5_OnHotKey);
+            hotkey.RegisterHotKey(new ShortcutKey.KeyItem(Keys.F6, Keys.None), F6_OnHotKey);
+            hotkey.RegisterHotKey(new ShortcutKey.KeyItem(Keys.F10, Keys.None), F10_OnHotKey);
 
             // Ctrl combinations open project commands and dialogs. Plain F-keys trigger recording,
             // sending, help and the summary.
-            hotkey.Register(new ShortcutKey.KeyItem(Keys.W, Keys.Control), Ctrl_W_OnHotKey);
-            hotkey.Register(new ShortcutKey.KeyItem(Keys.O, Keys.Control), Ctrl_O_OnHotKey);
-            hotkey.Register(new ShortcutKey.KeyItem(Keys.P, Keys.Control), Ctrl_P_OnHotKey);
-            hotkey.Register(new ShortcutKey.KeyItem(Keys.B, Keys.Control), Ctrl_B_OnHotKey);
-            hotkey.Register(new ShortcutKey.KeyItem(Keys.V, Keys.Control), Ctrl_V_OnHotKey);
-            hotkey.Register(new ShortcutKey.KeyItem(Keys.G, Keys.Control), Ctrl_G_OnHotKey);
-            hotkey.Register(new ShortcutKey.KeyItem(Keys.N, Keys.Control), Ctrl_N_OnHotKey);
+            hotkey.RegisterHotKey(new ShortcutKey.KeyItem(Keys.W, Keys.Control), Ctrl_W_OnHotKey);
+            hotkey.RegisterHotKey(new ShortcutKey.KeyItem(Keys.O, Keys.Control), Ctrl_O_OnHotKey);
+            hotkey.RegisterHotKey(new ShortcutKey.KeyItem(Keys.P, Keys.Control), Ctrl_P_OnHotKey);
+            hotkey.RegisterHotKey(new ShortcutKey.KeyItem(Keys.B, Keys.Control), Ctrl_B_OnHotKey);
+            hotkey.RegisterHotKey(new ShortcutKey.KeyItem(Keys.V, Keys.Control), Ctrl_V_OnHotKey);
+            hotkey.RegisterHotKey(new ShortcutKey.KeyItem(Keys.G, Keys.Control), Ctrl_G_OnHotKey);
+            hotkey.RegisterHotKey(new ShortcutKey.KeyItem(Keys.N, Keys.Control), Ctrl_N_OnHotKey);
 
             // Add and Subtract are numeric keypad keys, bound with no modifier.
-            hotkey.Register(new ShortcutKey.KeyItem(Keys.Add, Keys.None), Add_OnHotKey);
-            hotkey.Register(new ShortcutKey.KeyItem(Keys.Subtract, Keys.None), Subtract_OnHotKey);
+            hotkey.RegisterHotKey(new ShortcutKey.KeyItem(Keys.Add, Keys.None), Add_OnHotKey);
+            hotkey.RegisterHotKey(new ShortcutKey.KeyItem(Keys.Subtract, Keys.None), Subtract_OnHotKey);
         }
 
         /// <summary>
@@ -226,24 +212,25 @@ namespace IFlow
             // Releases every binding made in RegisterAndBindHotKey. The order differs from
             // registration, but the set of pairs is the same; a key added there needs a matching
             // line here.
-            hotkey.UnRegister(new ShortcutKey.KeyItem(Keys.F1, Keys.None), F1_OnHotKey);
-            hotkey.UnRegister(new ShortcutKey.KeyItem(Keys.F5, Keys.None), F5_OnHotKey);
-            hotkey.UnRegister(new ShortcutKey.KeyItem(Keys.F6, Keys.None), F6_OnHotKey);
-            hotkey.UnRegister(new ShortcutKey.KeyItem(Keys.F10, Keys.None), F10_OnHotKey);
+            hotkey.UnRegisterHotKey(new ShortcutKey.KeyItem(Keys.F1, Keys.None), F1_OnHotKey);
+            hotkey.UnRegisterHotKey(new ShortcutKey.KeyItem(Keys.F5, Keys.None), F5_OnHotKey);
+            hotkey.UnRegisterHotKey(new ShortcutKey.KeyItem(Keys.F6, Keys.None), F6_OnHotKey);
+            hotkey.UnRegisterHotKey(new ShortcutKey.KeyItem(Keys.F10, Keys.None), F10_OnHotKey);
 
-            hotkey.UnRegister(new ShortcutKey.KeyItem(Keys.W, Keys.Control), Ctrl_W_OnHotKey);
-            hotkey.UnRegister(new ShortcutKey.KeyItem(Keys.O, Keys.Control), Ctrl_O_OnHotKey);
-            hotkey.UnRegister(new ShortcutKey.KeyItem(Keys.P, Keys.Control), Ctrl_P_OnHotKey);
+            hotkey.UnRegisterHotKey(new ShortcutKey.KeyItem(Keys.W, Keys.Control), Ctrl_W_OnHotKey);
+            hotkey.UnRegisterHotKey(new ShortcutKey.KeyItem(Keys.O, Keys.Control), Ctrl_O_OnHotKey);
+            hotkey.UnRegisterHotKey(new ShortcutKey.KeyItem(Keys.P, Keys.Control), Ctrl_P_OnHotKey);
 
-            hotkey.UnRegister(new ShortcutKey.KeyItem(Keys.Add, Keys.None), Add_OnHotKey);
-            hotkey.UnRegister(new ShortcutKey.KeyItem(Keys.Subtract, Keys.None), Subtract_OnHotKey);
+            hotkey.UnRegisterHotKey(new ShortcutKey.KeyItem(Keys.Add, Keys.None), Add_OnHotKey);
+            hotkey.UnRegisterHotKey(new ShortcutKey.KeyItem(Keys.Subtract, Keys.None), Subtract_OnHotKey);
 
             // Ctrl+B, V, G and N are released last. They are still part of the registered set.
-            hotkey.UnRegister(new ShortcutKey.KeyItem(Keys.B, Keys.Control), Ctrl_B_OnHotKey);
-            hotkey.UnRegister(new ShortcutKey.KeyItem(Keys.V, Keys.Control), Ctrl_V_OnHotKey);
-            hotkey.UnRegister(new ShortcutKey.KeyItem(Keys.G, Keys.Control), Ctrl_G_OnHotKey);
-            hotkey.UnRegister(new ShortcutKey.KeyItem(Keys.N, Keys.Control), Ctrl_N_OnHotKey);
+            hotkey.UnRegisterHotKey(new ShortcutKey.KeyItem(Keys.B, Keys.Control), Ctrl_B_OnHotKey);
+            hotkey.UnRegisterHotKey(new ShortcutKey.KeyItem(Keys.V, Keys.Control), Ctrl_V_OnHotKey);
+            hotkey.UnRegisterHotKey(new ShortcutKey.KeyItem(Keys.G, Keys.Control), Ctrl_G_OnHotKey);
+            hotkey.UnRegisterHotKey(new ShortcutKey.KeyItem(Keys.N, Keys.Control), Ctrl_N_OnHotKey);
         }
+#endif
 
         /// <summary>
         /// The hotkey handlers reuse the click path of existing menu and toolbar items, so shortcut
@@ -290,6 +277,7 @@ namespace IFlow
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
+#if REPEAT_OF_FULLER_COPY // Add_OnHotKey: the fuller copy in 045 MainForm.19.cs is built
         private void Add_OnHotKey(object sender, EventArgs e)
         {
             // Fast-forward acts only while the task status is Log; in every other state the key is
@@ -307,6 +295,7 @@ namespace IFlow
                 this.playBackForm.TbPlyabackBar_KeyDown(sender, e);//TbPlyabackBar键盘按下的响应方法
             }
         }
+#endif
         #endregion
     }
 }

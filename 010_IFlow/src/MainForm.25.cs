@@ -13,7 +13,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using QUADATIA.Common;
 namespace IFlow
 {
     public partial class MainForm : System.Windows.Forms.Form
@@ -64,6 +63,7 @@ namespace IFlow
 			IFlowSys.UseHotKey = new LastConfig(AppDomain.CurrentDomain.BaseDirectory + "Ini/System.ini").GetValue(null, "HOTKEYSET", "usehotkey").ToString() == "1";
 		}
 
+#if REPEAT_OF_FULLER_COPY // SetCurrentLineReference: the fuller copy in 045 MainForm.20.cs is built
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void SetCurrentLineReference(int type)
 		{
@@ -98,6 +98,7 @@ namespace IFlow
 			// form; the worker is started first so the dialog can be dismissed from it.
 			refresher.form.ShowDialog();
 		}
+#endif
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void ChangeReference(int type, FSurveyLine[] lines)
@@ -157,6 +158,7 @@ namespace IFlow
 			}
 		}
 
+#if REPEAT_OF_FULLER_COPY // InitSysParam: the fuller copy in 045 MainForm.21.cs is built
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void InitSysParam()
 		{
@@ -235,6 +237,7 @@ namespace IFlow
 			// directly.
 			Task.Run(new Action(LoadAppSettings));
 		}
+#endif
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void InitAndLoadingNewProject()
@@ -326,16 +329,16 @@ namespace IFlow
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void InitIntPtr()
 		{
-			IFlowSys.baseParaSize = Marshal.SizeOf(typeof(BaseSecPara));
+			IFlowSys.baseParaSize = Marshal.SizeOf(typeof(BasePara));
 			// Each buffer is Marshal.SizeOf times sizeof(int) bytes, so a 40-byte struct gets a
 			// 160-byte block. AllocHGlobal memory is unmanaged and stays allocated until
 			// Marshal.FreeHGlobal is called on it.
 			IFlowSys.baseParaptr = Marshal.AllocHGlobal(IFlowSys.baseParaSize * sizeof(int));
-			IFlowSys.waterParaSize = Marshal.SizeOf(typeof(WaterSecPara));
+			IFlowSys.waterParaSize = Marshal.SizeOf(typeof(WaterPara));
 			IFlowSys.waterParaptr = Marshal.AllocHGlobal(IFlowSys.waterParaSize * sizeof(int));
-			IFlowSys.boatParaSize = Marshal.SizeOf(typeof(BoatSecPara));
+			IFlowSys.boatParaSize = Marshal.SizeOf(typeof(BoatPara));
 			IFlowSys.boatParaptr = Marshal.AllocHGlobal(IFlowSys.boatParaSize * sizeof(int));
-			IFlowSys.flowParaSize = Marshal.SizeOf(typeof(FlowSecPara));
+			IFlowSys.flowParaSize = Marshal.SizeOf(typeof(FlowPara));
 			IFlowSys.flowParaptr = Marshal.AllocHGlobal(IFlowSys.flowParaSize * sizeof(int));
 		}
 	}

@@ -1,13 +1,10 @@
 using FCollector.Controls;
 using FCollector.DataStruct;
-using FCollector.FunctionClass;
 using FDeviceConnect;
 using FDeviceDriver;
-using FDeviceDriver.DbHelper;
 using FProjectTask;
 using FSurvey;
 using FSurvey.Controls;
-using FSurvey.FunctionClass;
 using FSurveyLib;
 using HCollector.FunctionClass;
 using System;
@@ -55,6 +52,7 @@ namespace IFlow
         /// <summary>
         /// 设置窗口菜单
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // SetfFormView, SetChildFormView, GetFormName, LoadWindow, LoadWindow, SaveWindow, InitDe...: the fuller copy in 045 MainForm.22.cs is built
         private void SetfFormView()
         {
             // Windows are matched by their Text, so two menu forms with the same title are both
@@ -267,6 +265,7 @@ namespace IFlow
                 return false;
             }
         }
+#endif
 
         private void DataAnalyzer_OnStateChange(DeviceState obj)
         {

@@ -1,4 +1,3 @@
-using FCollector.Applications;
 using FCollector.Controls;
 using FCollector.DataStruct;
 using FCollector.Functions;
@@ -11,7 +10,6 @@ using FSurveyLib;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
 using ParamManager;
-using ShareResource;
 using SingleSurvey.Controls;
 using SingleSurvey.DataStruct;
 using System;
@@ -20,8 +18,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using WeifenLuo.WinFormsUI.Docking;
-using QUADATIA.Unit;
-using QUADATIA.Unit.Extension;
 
 namespace IFlow
 {
@@ -129,6 +125,7 @@ namespace IFlow
         /// </summary>
         /// <param name="flag"></param>
         /// <param name="content"></param>
+#if REPEAT_OF_FULLER_COPY // Print: the fuller copy in 045 MainForm.23.cs is built
         private void Print(bool flag, object content)
         {
             // Content that is neither a grid viewer nor a graph viewer is silently ignored.
@@ -155,6 +152,7 @@ namespace IFlow
                     this.printer.PrintPreview(v);
             }
         }
+#endif
         #endregion
 
         #region 菜单控制

@@ -5,19 +5,12 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using QUADATIA.Common;
 using QUADATIA.CommunicationLibrary;
-using QUADATIA.DeviceDrivers;
-using QUADATIA.DeviceDrivers.MotionSensorDriver;
-using QUADATIA.DeviceDrivers.GpsDriver;
 using Logger;
-using QUADATIA.Registe;
 using WeifenLuo.WinFormsUI.Docking;
 using FCollector;
 using FCollector.Functions;
 using FCollector.DataStruct;
-using HCollector.Global;
-using HCollector.ManageMent;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
 using FDeviceConnect;
@@ -27,38 +20,12 @@ using FSurvey;
 using FResult;
 using FReport;
 using FProjectTask;
-using ParamManager.PanelComponents.BeamCorrectPanel;
-using ShareResource.Resources.Vectors;
-using QUADATIA.UCSControls;
-using MenuEvent = ShareResource.Resources.MenuEvent;
-using PressureEvent = ShareResource.Resources.PressureEvent;
-using QUADATIA.Common.Protocol4444;
-using QUADATIA.DeviceDrivers.AttitudeSensorDriver;
-using QUADATIA.Ducer;
-using QUADATIA.DeviceDrivers.TemperatureSensorDriver;
 using System.Net.Sockets;
-using HCollector.ManageMent.DataPackageOption;
 using DeviceDriver;
-using QUADATIA.Semantic;
-using FCollector.DataStruct.Menu;
-using ParamManager.PanelComponents.DeviceMiscellaneous;
 using FSurvey.Controls;
-using ShareResource;
 using FSurvey.Controls.SamplingDataForm;
-using MainMenuEvent = ShareResource.Resources.MainMenuEvent;
-using FSurvey.Controls.Tools;
-using ParamManager.PanelComponents.BottomTrack;
-using ParamManager.PanelComponents.ADCP;
-using FCollector.Functions.Collector;
-using QUADATIA.DataStructConvert;
-using ShareResource.Resources;
 using System.Windows;
-using FSurvey.Controls.SeriesData;
-using QUADATIA.Formula;
 using DeviceDriver.GpsDriver;
-using FSurvey.SettingsForm;
-using HCollector.Memento;
-using FCollector.Resources;
 
 namespace IFlow
 {
@@ -87,6 +54,7 @@ namespace IFlow
             }
         }
 
+#if REPEAT_OF_FULLER_COPY // GnssDevice_OnData, GetGnssDeviceEffectValue: the fuller copy in 045 MainForm.24.cs, 045 MainForm.25.cs is built
         private void GnssDevice_OnData(DeviceDriver.GpsDriver.GpsDataEx m, byte[] commData)
         {
             primarySerialSender?.Invoke(commData);
@@ -105,6 +73,7 @@ namespace IFlow
             }
             return datas.ToArray();
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SurveyManager_OnCurLineChange(FCollector.DataStruct.FSurveyLine obj)
@@ -207,6 +176,7 @@ namespace IFlow
         /// <summary>
         /// 转发iFlowinfo通过串口
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // ForwardingiFlowInfoBySerialPort: the fuller copy in 045 MainForm.25.cs is built
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ForwardingiFlowInfoBySerialPort(iFlowInfo data)
         {
@@ -228,5 +198,6 @@ namespace IFlow
                 }
             }
         }
+#endif
     }
 }

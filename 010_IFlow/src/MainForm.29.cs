@@ -14,7 +14,6 @@ using FSurvey;
 using FSurvey.Controls;
 using FSurveyLib;
 using IFlow.Properties;
-using QUADATIACore.FuncEx.BaseEx;
 
 namespace IFlow
 {
@@ -23,6 +22,7 @@ namespace IFlow
         /// <summary>
         /// 更新输出端口配置
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // UpdateOutputDeviceSetting: the fuller copy in 045 MainForm.25.cs is built
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateOutputDeviceSetting()
         {
@@ -80,6 +80,7 @@ namespace IFlow
                 }
             }
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OpenLogFile()

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using DockSample;
 using FCollector.Functions;
 using FDeviceConnect;
 using FDeviceDriver;
@@ -9,7 +8,6 @@ using FProjectTask;
 using FReport;
 using FResult;
 using FSurvey;
-using FCollector.Interfaces;
 using WeifenLuo.WinFormsUI.Docking;
 using IFlow.Properties;
 using Logger;

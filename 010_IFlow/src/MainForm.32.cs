@@ -126,7 +126,7 @@ namespace IFlow
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsResultSaved(object save) { return ((ResultDataSave)save).IsSave; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResultSavePath(object save) { return ((ResultDataSave)save).SavePath; }
+        internal static object GetResultSavePath(object save) { return ((ResultDataSave)save).PD7SaveDirectory; }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SaveClbFile(object clbData, object line, object path) { ((ClbData)clbData).SaveClbDataFile((FSurveyLine)line, (string)path); }
         [MethodImpl(MethodImplOptions.NoInlining)]

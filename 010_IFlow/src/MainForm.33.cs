@@ -8,8 +8,6 @@ namespace IFlow
     using FCollector.DataStruct;
     using FCollector.Functions;
     using System.IO;
-    using FCollector.Lib;
-    using QUADATIA.Common;
     using FReport;
 
     public partial class MainForm : Form

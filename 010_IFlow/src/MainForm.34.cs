@@ -328,6 +328,7 @@ namespace IFlow {
             ((SaveiFlowInfoDatas) a).Invoke((byte[]) e);
         }
 
+#if REPEAT_OF_FULLER_COPY // SetSerialPortName, SetSerialBoundRate: the fuller copy in 045 MainForm.3.Designer.cs is built
         internal static void SetSerialPortName(object a, object e) {
             ((SerialOutput) a).PortName = (string) e;
         }
@@ -335,6 +336,7 @@ namespace IFlow {
         internal static void SetSerialBoundRate(object a, int e) {
             ((SerialOutput) a).BoundRate = e;
         }
+#endif
 
         internal static object GetAssemblyLocation(object a) {
             return ((Assembly) a).Location;

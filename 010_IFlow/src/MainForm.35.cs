@@ -8,19 +8,11 @@ using FCollector.DataStruct;
 using FCollector.Functions;
 using FSurveyLib;
 using WareSetter;
-using FSurvey.Dlgs;
-using FResult.Dlgs;
-using FReport.Dlgs;
-using FProjectTask.Dlgs;
-using Param.Dlgs;
 using HCollector;
 using FSurvey.Controls;
-using HControl;
 using DeviceDriver;
 using FDeviceDriver;
 using FCollector;
-using FDevConCore.Dlgs;
-using SingleSurvey.Dlgs;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace IFlow

@@ -1,26 +1,17 @@
 using System;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using FDataChk;
 using WeifenLuo.WinFormsUI.Docking;
 using FSurveyLib;
 using FCollector;
 using HCollector;
-using FParamManager;
 using FDeviceDriver;
 using FSurvey;
-using FProject;
 using FReport;
 using FCollector.DataStruct;
-using FDataDealChk;
-using FDataDevice;
 using FResult;
-using FSendItemChk;
-using FDataChkAna;
 
-using ShareResource;
 using HCollector.FunctionClass;
-using iFlow;
 using FDeviceConnect;
 using FProjectTask;
 

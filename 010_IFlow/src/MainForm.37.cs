@@ -4,15 +4,10 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using QUADATIACommLib;
 using QUADATIA.CommunicationLibrary;
 using HCollector;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
-using PELVOTRO.Basic.IO;
-using QUADATIA.Logger;
-using HCollector.DataSturct.DisplaySetting;
-using QUADATIA.Common;
 using FCollector.DataStruct;
 using FProjectTask;
 using ParamManager;
@@ -55,8 +50,8 @@ namespace IFlow
             // The first operand uses ?. but the second does not, so a null iflowDevice is
             // dereferenced by the second comparison. Only the NoSending and NoConnect states take
             // the start branch; every other state falls to the edge handling below.
-            if (iflowDevice?.DataAnalyzer.CurrentState == FDeviceDriver.DeviceState.NoSending
-                || iflowDevice.DataAnalyzer.CurrentState == FDeviceDriver.DeviceState.NoConnect)
+            if (iflowDevice?.DataAnalyzer.State == FDeviceDriver.DeviceState.NoSending
+                || iflowDevice.DataAnalyzer.State == FDeviceDriver.DeviceState.NoConnect)
             {
                 pingIndex = 0;
                 IFlowSys.SetEdgeFlag = 0;
@@ -498,7 +493,7 @@ namespace IFlow
                 {
                     // Only reports completion and re-enables new-project creation; the edge check
                     // below still runs in the same click.
-                    if (iflowDevice.DataAnalyzer.CurrentState == FDeviceDriver.DeviceState.EndRecord
+                    if (iflowDevice.DataAnalyzer.State == FDeviceDriver.DeviceState.EndRecord
                         && IFlowSys.IFowTask.Statue == FCollector.Functions.SurveyStatusType.EndMeasure)
                     {
                         this.toolStripStatusMessage.Text = IFlowDevicePrompt.mess_3;

@@ -8,7 +8,6 @@ namespace IFlow
 	using FDeviceConnect;
 	using ParamManager;
 	using FCollector;
-	using ShareResource;
 
 	public partial class MainForm : System.Windows.Forms.Form
 	{

@@ -1,8 +1,6 @@
 using FCollector;
 using FProjectTask;
 using FReport;
-using HCollector.DataStruct;
-using iFlow.Properties;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,7 +11,6 @@ using FDeviceDriver;
 using FCollector.DataStruct;
 using HCollector.FunctionClass;
 using System.Threading;
-using ShareResource.Global;
 using FSurveyLib;
 using FCollector.Functions;
 using FResult.Controls;
@@ -144,6 +141,7 @@ namespace IFlow
             projectInfo.Show();
 
         }
+#if REPEAT_OF_FULLER_COPY // ProjectInfo_OnProjectChange: the fuller copy in 045 MainForm.4.cs is built
         private void ProjectInfo_OnProjectChange()
         {
             InitProject();
@@ -159,6 +157,7 @@ namespace IFlow
 
             thread.Start();
         }
+#endif
         private void SurveyManager_OnLoadingFile(int arg1, int arg2)
         {
             // The progress bar is updated only when the event comes from another thread; calls on
@@ -242,6 +241,7 @@ namespace IFlow
 
         #endregion
         #region 设置菜单下拉项点击事件
+#if REPEAT_OF_FULLER_COPY // tsmiSaveSetting_Click: the fuller copy in 045 MainForm.4.cs is built
         private void tsmiSaveSetting_Click(object sender, EventArgs e)
         {
             using (StorageSetting setting = new StorageSetting())
@@ -249,6 +249,7 @@ namespace IFlow
                 setting.ShowDialog();
             }
         }
+#endif
         /// <summary>
         /// 缓存管理设置
         /// </summary>
@@ -261,6 +262,7 @@ namespace IFlow
         }
         #endregion
         #region 测深菜单下拉项点击事件
+#if REPEAT_OF_FULLER_COPY // tsmiCollectData_Click: the fuller copy in 045 MainForm.4.cs is built
         private void tsmiCollectData_Click(object sender, EventArgs e)
         {
             // The ping count is reset each time a new collection window is opened.
@@ -278,6 +280,7 @@ namespace IFlow
                 FloatPanelShow(collectData);
             }
         }
+#endif
         #endregion
 
         #region 设备菜单下拉项点击事件
@@ -338,6 +341,7 @@ namespace IFlow
             projectInfo.Show(dockPanel1, WeifenLuo.WinFormsUI.Docking.DockState.DockLeft);
         }
         #endregion
+#if REPEAT_OF_FULLER_COPY // tsmiSummary_Click: the fuller copy in 045 MainForm.4.cs is built
         private void tsmiSummary_Click(object sender, EventArgs e)
         {
             if (surveyManager == null)
@@ -390,6 +394,7 @@ namespace IFlow
             }
 
         }
+#endif
         #endregion
 
         #region 速度切片图点击事件

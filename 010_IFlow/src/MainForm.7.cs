@@ -4,18 +4,9 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using FCollector.DataStruct;
-using FCollector.SamplePacker.V2008.DataPacket20;
 using FSurvey;
 using FSurvey.Controls;
-using ShareResource;
 using WeifenLuo.WinFormsUI.Docking;
-using QUADATIACore.CreateOpreation;
-using QUADATIACore.Data;
-using QUADATIACore.DataBase;
-using QUADATIACore.DataOpreation;
-using QUADATIACore.DataOpreation.DataStruct;
-using QUADATIACore.FileOpreation;
-using QUADATIACore.FileOpreation.SVP;
 
 
 namespace IFlow
@@ -146,6 +137,7 @@ namespace IFlow
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
+#if REPEAT_OF_FULLER_COPY // tsmiChildTimeSeries_Click: the fuller copy in 045 MainForm.4.cs is built
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void tsmiChildTimeSeries_Click(object sender,EventArgs e)
         {
@@ -213,6 +205,7 @@ namespace IFlow
             // Redraws the host so it reflects the panels now shown or hidden.
             timeSeriesesForm.Refresh();
         }
+#endif
 
         /// <summary>
         /// 航迹图显示事件处理

@@ -9,7 +9,6 @@ using FCollector.DataStruct;
 using HCollector;
 using ParamManager;
 using DeviceDriver;
-using ShareResource;
 
 namespace IFlow
 {
@@ -276,6 +275,7 @@ namespace IFlow
         }
         #endregion
         #region 功能菜单
+#if REPEAT_OF_FULLER_COPY // tsmiLoadWorkForm_Click: the fuller copy in 045 MainForm.5.cs is built
         private void tsmiLoadWorkForm_Click(object sender, EventArgs e)
         {
             OpenFileDialog loadDataCDialog = new OpenFileDialog();
@@ -295,6 +295,7 @@ namespace IFlow
                 LoadWindow(loadDataCDialog.FileName);
             }
         }
+#endif
         private void tsmiParameter_Click(object sender, EventArgs e)
         {
 
@@ -309,6 +310,7 @@ namespace IFlow
             this.parameterForm.Show();
 
         }
+#if REPEAT_OF_FULLER_COPY // tsmiSaveWorkForm_Click: the fuller copy in 045 MainForm.5.cs is built
         private void tsmiSaveWorkForm_Click(object sender, EventArgs e)
         {
             SaveFileDialog saveDataCDialog = new SaveFileDialog();
@@ -320,6 +322,7 @@ namespace IFlow
                 SaveWindow(saveDataCDialog.FileName);
             }
         }
+#endif
         private void tsmiPrint_Click(object sender, EventArgs e)
         {
             // Prints the active docked document; true is passed as the first argument to Print.

@@ -1,15 +1,9 @@
 using FCollector.DataStruct;
-using FCollector.ParamManager.Forms;
-using FlowCal.mission.CollectMission;
 using FReport;
 using FReport.Controls;
 using FReport.Functions;
 using FSurvey;
-using FSurvey.Implements;
 using FSurveyLib;
-using FSurveyLogFile;
-using IFlow.Status;
-using IFlow.Threads;
 using Logger;
 using System;
 using System.Diagnostics;
@@ -20,7 +14,6 @@ using System.Windows.Forms;
 using WareSetter;
 using WareSetter.Controls;
 using WeifenLuo.WinFormsUI.Docking;
-using QUADATIA.MapView;
 
 namespace IFlow
 {
@@ -131,6 +124,7 @@ namespace IFlow
             }
         }
 
+#if REPEAT_OF_FULLER_COPY // tsmiDeveloperMode_Click, tsmiUpdateCheck_Click, UpdateSorftwareDeveloperMode: the fuller copy in 045 MainForm.5.cs, 045 MainForm.6.cs is built
         private void tsmiDeveloperMode_Click(object sender, EventArgs e)
         {
             using (ModeSwitchForm modeSwitchForm = new ModeSwitchForm())
@@ -139,9 +133,9 @@ namespace IFlow
                 {
 
                     //模式有变动时
-                    if ((modeSwitchForm.DevelopMode != FCollector.DataStruct.iFlowWareSetting.DeveloperMode))
+                    if ((modeSwitchForm.CurSet != FCollector.DataStruct.iFlowWareSetting.DeveloperMode))
                     {
-                        FCollector.DataStruct.iFlowWareSetting.DeveloperMode = modeSwitchForm.DevelopMode;
+                        FCollector.DataStruct.iFlowWareSetting.DeveloperMode = modeSwitchForm.CurSet;
                         UpdateSorftwareDeveloperMode();
                     }
                 }
@@ -221,6 +215,7 @@ namespace IFlow
                 }
             }
         }
+#endif
 
         private void tsmiPrintPreview_Click(object sender, EventArgs e)
         {

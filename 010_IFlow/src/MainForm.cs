@@ -1,8 +1,6 @@
 using FCollector;
 using FCollector.DataStruct;
-using FCollector.Forms;
 using FCollector.Functions;
-using FCollector.Messages;
 using FDeviceConnect;
 using FDeviceDriver;
 using FProjectTask;
@@ -16,7 +14,6 @@ using System.IO;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using QUADATIACommLib.Comm;
 using EnvirCollector;
 
 namespace IFlow
@@ -202,6 +199,7 @@ namespace IFlow
         /// <summary>
         /// 获取最近使用的工程信息
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // GetLastPathsInfo, GetCacheSetting, SaveLastPathsInfo: the fuller copy in 045 MainForm.cs is built
         private void GetLastPathsInfo()
         {
             // Each method builds its own LastConfig on LastConfig.LastConfigPath, so all of them
@@ -232,6 +230,7 @@ namespace IFlow
             lastConfig.SaveParamSetNodeValue("iFlowParan", "DSPCachePath", IFlowSys.DSPCachePath);
             lastConfig.SaveParamSetNodeValue("iFlowParan", "FPGACachePath", IFlowSys.FPGACachePath);
         }
+#endif
         /// <summary>
         /// 加载工程信息
         /// </summary>
@@ -303,6 +302,7 @@ namespace IFlow
         /// <summary>
         /// 显示历史文件信息
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // DisplayHistoryPath, MenuItem_Click, ShowNMEA_formState, ShowBottomForm_formState, Compa...: the fuller copy in 045 MainForm.cs is built
         private void DisplayHistoryPath()
         {
             // Items are removed from the last index down to zero, so each RemoveAt leaves the
@@ -365,5 +365,6 @@ namespace IFlow
         private void ProjectInfo_FormClosing(object sender, FormClosingEventArgs e)
         {
         }
+#endif
     }
 }

@@ -36,7 +36,7 @@ namespace SingleSurvey
             chartLayersViewer.RotateTo(azm, chartLayersViewer.RotateCenter);
             CheckMenuItem(toolStripMenuItemUp, sender);
             this.toolStripButtonUpMode.Image = Properties.Resources.northup;
-            this.toolStripButtonUpMode.Text = Strings.NorthUp;
+            this.toolStripButtonUpMode.Text = Properties.Resources.StringNorthUp;
         }
         /// <summary>
         /// Only NaviRender.IsHeadUp is set; no rotation is done here.
@@ -47,14 +47,14 @@ namespace SingleSurvey
 			NaviRender.IsHeadUp = true;
             CheckMenuItem(toolStripMenuItemHeadUp, sender);
             this.toolStripButtonUpMode.Image = Properties.Resources.headup;
-            this.toolStripButtonUpMode.Text = Strings.HeadUp;
+            this.toolStripButtonUpMode.Text = Properties.Resources.StringHeadUp;
         }
         /// <summary>
         /// Line-up needs a caught plan line, otherwise the mode stays unchanged.
         /// </summary>
         protected void toolStripMeauItemLineUp_Click(object sender, EventArgs e) {
             if (CatchPlanLine == null) {
-                XtraMessageBox.Show(Strings.NoSetPlanLine);
+                MessageBox.Show(Properties.Resources.StrChoseLineErro);
                 return;
             }
             IsNorthUp = false;
@@ -62,7 +62,7 @@ namespace SingleSurvey
             NaviRender.IsHeadUp = false;
             CheckMenuItem(toolStripMenuItemLineUp, sender);
             this.toolStripButtonUpMode.Image = Properties.Resources.lineup;
-            this.toolStripButtonUpMode.Text = Strings.LineUp;
+            this.toolStripButtonUpMode.Text = Properties.Resources.StringLineUp;
         }
         /// <summary>
         /// Toolbar toggle between north-up and head-up. Line-up is disabled while north-up is off,
@@ -76,9 +76,9 @@ namespace SingleSurvey
 				toolStripButtonLineUp.Enabled = false;
 				btnSender.Image = Properties.Resources.headup;
 				if (HiMaxSys.SoftwareType == HiMaxType.CrossJb4) {
-					btnSender.Text = Strings.HeadUp;
+					btnSender.Text = Properties.Resources.StringHeadUp;
 				} else {
-					btnSender.Text = Strings.HeadUp + "";
+					btnSender.Text = Properties.Resources.StringHeadUp + "";
 				}
 				// NaviRender.IsHeadUp stays false on this path too, unlike the head-up menu item.
 				NaviRender.IsHeadUp = false;
@@ -88,9 +88,9 @@ namespace SingleSurvey
 			toolStripButtonLineUp.Enabled = true;
 			btnSender.Image = Properties.Resources.northup;
 			if (HiMaxSys.SoftwareType == HiMaxType.CrossJb4) {
-				btnSender.Text = Strings.NorthUp;
+				btnSender.Text = Properties.Resources.StringNorthUp;
 			} else {
-				btnSender.Text = Strings.NorthUp + "";
+				btnSender.Text = Properties.Resources.StringNorthUp + "";
 			}
 			double azm = 0;
 			if (HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.正北) {
@@ -106,7 +106,7 @@ namespace SingleSurvey
         protected void toolStripButtonLineUp_Click(object sender, EventArgs e) {
             ToolStripButton btnSender = (ToolStripButton)sender;
             if (CatchPlanLine == null) {
-                XtraMessageBox.Show(Strings.NoSetPlanLine);
+                MessageBox.Show(Properties.Resources.StrChoseLineErro);
                 return;
             }
 			if (IsNorthUp)
@@ -116,11 +116,11 @@ namespace SingleSurvey
 				toolStripButtonUp.Enabled = false;
 				btnSender.Image = Properties.Resources.lineup;
 				if (HiMaxSys.SoftwareType == HiMaxType.CrossJb4) {
-					btnSender.Text = Strings.LineUp;
+					btnSender.Text = Properties.Resources.StringLineUp;
 				}
 				else
 				{
-					btnSender.Text = Strings.LineUp + "";
+					btnSender.Text = Properties.Resources.StringLineUp + "";
 				}
 				return;
 			}
@@ -128,14 +128,14 @@ namespace SingleSurvey
 			IsLineUp = false;
 			toolStripButtonUp.Enabled = true;
 			// Overwritten below with the same value, since btnSender is this button.
-			this.toolStripButtonLineUp.Text = Strings.NorthUp;
+			this.toolStripButtonLineUp.Text = Properties.Resources.StringNorthUp;
 			btnSender.Image = Properties.Resources.lineup1;
 			if (HiMaxSys.SoftwareType == HiMaxType.CrossJb4) {
-				btnSender.Text = Strings.NorthUp;
+				btnSender.Text = Properties.Resources.StringNorthUp;
 			}
 			else
 			{
-				btnSender.Text = Strings.NorthUp + "";
+				btnSender.Text = Properties.Resources.StringNorthUp + "";
 			}
 			double azm = 0;
 			if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.正北) {
@@ -151,20 +151,20 @@ namespace SingleSurvey
         /// </summary>
         protected void toolStripButtonRecord_Click(object sender, EventArgs e) {
             ToolStripButton btnSender = toolStripButtonRecord;
-            if (SurveyInfo.Recording == true || toolStripButtonStop.Text == Strings.Continue)
+            if (SurveyInfo.Recording == true || toolStripButtonStop.Text == Properties.Resources.Restart)
 			{
                 // Answering No keeps the record open and re-enables the Pause/Continue button, so
                 // a paused record can still be resumed.
-                if (XtraMessageBox.Show(Strings.IsRecording, Strings.Prompt, MessageBoxButtons.YesNo,
+                if (MessageBox.Show(Properties.Resources.StringStopRecordMsg, Properties.Resources.StringTip, MessageBoxButtons.YesNo,
                    MessageBoxIcon.Warning) == DialogResult.Yes)
                 {
                     SurveyInfo.Recording = false;
                     IsNeedSynchronizedClock = true;
                     ((SingleSurveyLineManager)surveyLineManager).StopRecord();
                     btnSender.Image = Properties.Resources.write;
-                    btnSender.Text = Strings.Record;
+                    btnSender.Text = Properties.Resources.StringStartRecord;
                     btnSender.BackColor = HColors.GetThemeColor(HiMaxSys.themestyle);
-                    tsslRecordStatus.Text = Strings.NoRecordState;
+                    tsslRecordStatus.Text = Properties.Resources.StringNoRecord;
                     tsslRecordStatus.ForeColor = HColors.Red;
                     // The old font is held and disposed only after the new one is assigned, so the
                     // button never refers to a disposed font.
@@ -179,7 +179,7 @@ namespace SingleSurvey
                     toolStripButtonStop.Image = Properties.Resources.pause;
                     // Pause/Continue is reset to Pause so the next record starts from the
                     // non-paused state.
-                    toolStripButtonStop.Text = Strings.Pause;
+                    toolStripButtonStop.Text = Properties.Resources.StringPauseRecord;
                 }
                 else{
                     isCancelRecord = true;
@@ -201,7 +201,7 @@ namespace SingleSurvey
             // A failed StartRecord only warns that the name already exists; recording still starts
             // below.
             if (!((SingleSurveyLineManager)surveyLineManager).StartRecord(recordName)) {
-                XtraMessageBox.Show("" + recordName + "" + Strings.AlreadyExists);
+                MessageBox.Show("" + recordName + "" + Properties.Resources.StringLineSaveErr);
             }
             // Line numbers here are one-based, while totalNum is zero-based; for lineN 5 the match
             // is the segment with totalNum 4.
@@ -225,9 +225,9 @@ namespace SingleSurvey
             isNormalOnlineRecord = true;
             SurveyInfo.Recording = true;
             btnSender.Image = Properties.Resources.stop;
-            btnSender.Text = Strings.Stop;
+            btnSender.Text = Properties.Resources.StrStop;
             btnSender.BackColor = HColors.DarkGreen;
-            this.tsslRecordStatus.Text = Strings.RecordState;
+            this.tsslRecordStatus.Text = Properties.Resources.StringRecording;
             this.tsslRecordStatus.ForeColor = HColors.DarkGreen;
             toolStripButtonStop.Enabled = true;
             // surveyLineLayer.Tag is false while a record is open and true once it ends.
@@ -250,18 +250,18 @@ namespace SingleSurvey
             {
                 SurveyInfo.Recording = false;
                 toolStripButtonStop.Image = Properties.Resources.play;
-                toolStripButtonStop.Text = Strings.Continue;
-                this.tsslRecordStatus.Text = Strings.NoRecordState;
+                toolStripButtonStop.Text = Properties.Resources.Restart;
+                this.tsslRecordStatus.Text = Properties.Resources.StringNoRecord;
                 this.tsslRecordStatus.ForeColor = HColors.Red;
                 return;
             }
 
-            if (toolStripButtonRecord.Text == Strings.Stop)
+            if (toolStripButtonRecord.Text == Properties.Resources.StrStop)
             {
                 SurveyInfo.Recording = true;
                 toolStripButtonStop.Image = Properties.Resources.pause;
-                toolStripButtonStop.Text = Strings.Pause;
-                this.tsslRecordStatus.Text = Strings.RecordState;
+                toolStripButtonStop.Text = Properties.Resources.StringPauseRecord;
+                this.tsslRecordStatus.Text = Properties.Resources.StringRecording;
                 this.tsslRecordStatus.ForeColor = HColors.DarkGreen;
             }
 

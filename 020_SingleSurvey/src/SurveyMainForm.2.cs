@@ -246,16 +246,16 @@ namespace SingleSurvey
 
             // The pen is selected into the DC, restored and deleted within this call, so no GDI
             // object outlives it.
-            IntPtr hpen = Gdi.CreatePen(0, 2, Gdi.RGB(252, 127, 68));
-            IntPtr oldpen = Gdi.SelectObject(hdc, hpen);
+            int hpen = GDI.CreatePen(0, 2, GDI.RGB(252, 127, 68));
+            int oldpen = GDI.SelectObject(hdc, hpen);
             // Mode 1 is transparent background; the previous mode is restored after drawing.
-            int oldBkMode = Gdi.SetBkMode(hdc, 1);
+            int oldBkMode = GDI.SetBkMode(hdc, 1);
 
-            Gdi.MoveTo(hdc, logicalStart.X, logicalStart.Y);
-            Gdi.LineTo(hdc, logicalEnd.X, logicalEnd.Y);
-            Gdi.SetBkMode(hdc, oldBkMode);
-            Gdi.SelectObject(hdc, oldpen);
-            Gdi.DeleteObject(hpen);
+            GDI.MoveTo(hdc, logicalStart.X, logicalStart.Y);
+            GDI.LineTo(hdc, logicalEnd.X, logicalEnd.Y);
+            GDI.SetBkMode(hdc, oldBkMode);
+            GDI.SelectObject(hdc, oldpen);
+            GDI.DeleteObject(hpen);
         }
 
         /// <summary>
@@ -264,17 +264,17 @@ namespace SingleSurvey
         private void DrawLineElement2(IntPtr hdc, PointXY start)
         {
             Point logicalStart = chartLayersViewer.CoordinateLayer.CoordToScreen(start);
-            IntPtr pen = Gdi.CreatePen(0, 1, Gdi.RGB(252, 127, 68));
-            IntPtr oldpen = Gdi.SelectObject(hdc, pen);
-            IntPtr brush = Gdi.CreateBrush(Gdi.RGB(252, 127, 68));
-            IntPtr oldbrush = Gdi.SelectObject(hdc, brush);
+            int pen = GDI.CreatePen(0, 1, GDI.RGB(252, 127, 68));
+            int oldpen = GDI.SelectObject(hdc, pen);
+            int brush = GDI.CreateSolidBrush(GDI.RGB(252, 127, 68));
+            int oldbrush = GDI.SelectObject(hdc, brush);
             // The square is 10 device pixels wide, centred on the point, e.g. a point at (100,50)
             // fills (95,45)-(105,55).
-            Gdi.Rectangle(hdc, logicalStart.X - 5, logicalStart.Y - 5, logicalStart.X + 5, logicalStart.Y + 5);
-            Gdi.SelectObject(hdc, oldpen);
-            Gdi.SelectObject(hdc, oldbrush);
-            Gdi.DeleteObject(pen);
-            Gdi.DeleteObject(brush);
+            GDI.Rectangle(hdc, logicalStart.X - 5, logicalStart.Y - 5, logicalStart.X + 5, logicalStart.Y + 5);
+            GDI.SelectObject(hdc, oldpen);
+            GDI.SelectObject(hdc, oldbrush);
+            GDI.DeleteObject(pen);
+            GDI.DeleteObject(brush);
         }
 
         /// <summary>

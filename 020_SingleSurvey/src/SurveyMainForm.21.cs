@@ -76,7 +76,7 @@ namespace SingleSurvey
             surveyLineManager = new SingleSurveyLineManager();
             chartLayersViewer.MouseWheelFrequencyLimit = 50;
 
-            if (HiMaxSys.themestyle == HCollector.Controls.ThemeStyle.ThemeStyleMode.DarkBlue)
+            if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Black)
             {
                 // The toolbar icon follows the current theme; Image.FromFile throws if the file is
                 // missing under the app folder.

@@ -79,7 +79,7 @@ namespace SingleSurvey
 
             // The toolbar button shows the icon and tooltip of the theme that is currently active;
             // every value other than Classic falls back to the Win7 look.
-            if (HiMaxSys.themestyle == HCollector.Controls.ThemeStyle.ThemeStyleMode.ThemeStyleClassic)
+            if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Dark)
             {
                 toolStripButtonThemeChange.ToolTipText = Properties.Resources.ThemeStyleClassicText;
                 toolStripButtonThemeChange.Image = Properties.Resources.ThemeStyleClassic;
@@ -176,33 +176,33 @@ namespace SingleSurvey
             if (chartViewerLayer.IsHasValidUpdateData)
             {
                 chartViewerLayer.TransparentColor = chartLayersViewer.BaseLayer.TransparentColor;
-                if (HiMaxSys.themestyle == HCollector.Controls.ThemeStyle.ThemeStyleMode.ThemeStyleWin7)
+                if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Day)
                 {
                     chartViewerLayer.SetColorMode(Collector.ColorMode.ModeGray);
                 }
-                else if (HiMaxSys.themestyle == HCollector.Controls.ThemeStyle.ThemeStyleMode.ThemeStyleClassic)
+                else if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Dark)
                 {
                     chartViewerLayer.SetColorMode(Collector.ColorMode.ModeHimax);
                 }
             }
             else
             {
-                chartLayersViewer.BackColor = HCollector.Controls.ThemeStyle.GetKeyColor(HiMaxSys.themestyle);
+                chartLayersViewer.BackColor = HiMaxSys.themestyle.ChartlayerviewrColor;
             }
-            toolStrip1.OverflowButton.DropDown.BackColor = HCollector.Controls.ThemeStyle.GetBackColor(HiMaxSys.themestyle);
+            toolStrip1.OverflowButton.DropDown.BackColor = HiMaxSys.themestyle.Backgroudcolor;
 
             //工具栏背景色设置
             foreach (ToolStripItem item in toolStrip1.Items)
             {
                 if (item is ToolStripButton)
                 {
-                    item.ForeColor = HCollector.Controls.ThemeStyle.GetForeColor(HiMaxSys.themestyle);
-                    item.BackColor = HCollector.Controls.ThemeStyle.GetBackColor(HiMaxSys.themestyle);
+                    item.ForeColor = HiMaxSys.themestyle.ControlForeColor;
+                    item.BackColor = HiMaxSys.themestyle.Backgroudcolor;
                 }
                 else if (item is ToolStripSplitButton)
                 {
-                    item.ForeColor = HCollector.Controls.ThemeStyle.GetForeColor(HiMaxSys.themestyle);
-                    item.BackColor = HCollector.Controls.ThemeStyle.GetBackColor(HiMaxSys.themestyle);
+                    item.ForeColor = HiMaxSys.themestyle.ControlForeColor;
+                    item.BackColor = HiMaxSys.themestyle.Backgroudcolor;
                     // Split buttons switch to the light drop-down arrow when the theme text is
                     // white, so that the arrow remains visible on a dark background.
                     if (item.ForeColor == Color.White)
@@ -217,8 +217,8 @@ namespace SingleSurvey
                     // item type in a split button's drop-down would throw here.
                     foreach (ToolStripMenuItem menuItem in ((ToolStripSplitButton)item).DropDownItems)
                     {
-                        menuItem.ForeColor = HCollector.Controls.ThemeStyle.GetForeColor(HiMaxSys.themestyle);
-                        menuItem.BackColor = HCollector.Controls.ThemeStyle.GetBackColor(HiMaxSys.themestyle);
+                        menuItem.ForeColor = HiMaxSys.themestyle.ControlForeColor;
+                        menuItem.BackColor = HiMaxSys.themestyle.Backgroudcolor;
                     }
                 }
             }
@@ -228,13 +228,13 @@ namespace SingleSurvey
             {
                 this.toolStripButtonRecord.ForeColor = Color.Red;
             }
-            this.statusStrip1.BackColor = HCollector.Controls.ThemeStyle.GetBackColor(HiMaxSys.themestyle);
+            this.statusStrip1.BackColor = HiMaxSys.themestyle.Backgroudcolor;
             foreach (ToolStripItem ctrl in this.statusStrip1.Items)
             {
                 if (ctrl is ToolStripStatusLabel)
                 {
-                    ctrl.ForeColor = HCollector.Controls.ThemeStyle.GetForeColor(HiMaxSys.themestyle);
-                    ctrl.BackColor = HCollector.Controls.ThemeStyle.GetBackColor(HiMaxSys.themestyle);
+                    ctrl.ForeColor = HiMaxSys.themestyle.ControlForeColor;
+                    ctrl.BackColor = HiMaxSys.themestyle.Backgroudcolor;
                 }
             }
             // Only the form's direct child controls are recoloured here; nested controls keep
@@ -242,16 +242,16 @@ namespace SingleSurvey
             foreach (Control ctrl in this.Controls)
             {
                 //设置界面该控件的颜色
-                ctrl.ForeColor = HCollector.Controls.ThemeStyle.GetForeColor(HiMaxSys.themestyle);
+                ctrl.ForeColor = HiMaxSys.themestyle.ControlForeColor;
                 //设置界面该控件的风格
-                ctrl.BackColor = HCollector.Controls.ThemeStyle.GetBackColor(HiMaxSys.themestyle);
+                ctrl.BackColor = HiMaxSys.themestyle.Backgroudcolor;
             }
             foreach (ToolStripItem control in layoutMenu.Items)
             {
                 if (control is ToolStripMenuItem)
                 {
-                    control.ForeColor = HCollector.Controls.ThemeStyle.GetForeColor(HiMaxSys.themestyle);
-                    control.BackColor = HCollector.Controls.ThemeStyle.GetBackColor(HiMaxSys.themestyle);
+                    control.ForeColor = HiMaxSys.themestyle.ControlForeColor;
+                    control.BackColor = HiMaxSys.themestyle.Backgroudcolor;
                 }
             }
         }

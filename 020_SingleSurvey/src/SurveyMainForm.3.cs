@@ -5,6 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using Collector;
+using static WindowsAPI.GDI;
 
 namespace SingleSurvey
 {
@@ -31,26 +32,26 @@ namespace SingleSurvey
                 return;
             }
 
-            if (chartLayersViewer.ActiveLayer.Tag == null)
+            if (chartLayersViewer.CursorLayer.Tag == null)
             {
                 return;
             }
 
             // Repaints the layer before drawing, so the previous guide line and snap marker are
             // erased and only the current ones stay on screen.
-            chartLayersViewer.ActiveLayer.Invalidate(false);
+            chartLayersViewer.CursorLayer.Invalidate();
 
             // Tag holds the cursor position in WGS84; it may be replaced below by a snapped point,
             // which then becomes the end of the guide line.
-            overPos = (Collector.PointXY)chartLayersViewer.ActiveLayer.Tag;
+            overPos = (Collector.PointXY)chartLayersViewer.CursorLayer.Tag;
 
-            rawPtr = chartLayersViewer.ActiveLayer.GetDC();
+            rawPtr = chartLayersViewer.CursorLayer.LayerDC;
 
             if (CanCatchPort)
             {
-                if (CatchPoint2(Coord.CoordTransform.GCS_WGS84_To_ScreenPoint(chartLayersViewer.mapControl.MapRect, chartLayersViewer.DisVPT, overPos), out overPos))
+                if (CatchPoint2(chartLayersViewer.CoordinateLayer.CoordToScreen(overPos), ref overPos))
                 {
-                    DrawCatchPoint(rawPtr, Coord.CoordTransform.GCS_WGS84_To_ScreenPoint(chartLayersViewer.mapControl.MapRect, chartLayersViewer.DisVPT, overPos));
+                    DrawCatchPoint(rawPtr, chartLayersViewer.CoordinateLayer.CoordToScreen(overPos));
                 }
             }
 
@@ -65,8 +66,8 @@ namespace SingleSurvey
 
             if (lst.Count > 0)
             {
-                lastPoint = Coord.CoordTransform.GCS_WGS84_To_ScreenPoint(chartLayersViewer.mapControl.MapRect, chartLayersViewer.DisVPT, lst[lst.Count - 1]);
-                overPoint = Coord.CoordTransform.GCS_WGS84_To_ScreenPoint(chartLayersViewer.mapControl.MapRect, chartLayersViewer.DisVPT, overPos);
+                lastPoint = chartLayersViewer.CoordinateLayer.CoordToScreen(lst[lst.Count - 1]);
+                overPoint = chartLayersViewer.CoordinateLayer.CoordToScreen(overPos);
 
                 pen = CreatePen(1, 1, RGB(252, 127, 68));
                 oldPen = SelectObject(rawPtr, pen);
@@ -84,7 +85,7 @@ namespace SingleSurvey
                 {
                     if (lst.Count > 1)
                     {
-                        firstPoint = Coord.CoordTransform.GCS_WGS84_To_ScreenPoint(chartLayersViewer.mapControl.MapRect, chartLayersViewer.DisVPT, lst[0]);
+                        firstPoint = chartLayersViewer.CoordinateLayer.CoordToScreen(lst[0]);
                         MoveTo(rawPtr, firstPoint.X, firstPoint.Y);
                         LineTo(rawPtr, overPoint.X, overPoint.Y);
                     }
@@ -98,7 +99,7 @@ namespace SingleSurvey
 
                 // A second device context is taken here and passed on, and the end point and the
                 // raw cursor position from Tag are used, not the snapped position.
-                snapPoint(chartLayersViewer.ActiveLayer.GetDC(), lst[lst.Count - 1], (Collector.PointXY)chartLayersViewer.ActiveLayer.Tag);
+                DrawLineElement2(chartLayersViewer.CursorLayer.LayerDC, lst[lst.Count - 1], (Collector.PointXY)chartLayersViewer.CursorLayer.Tag);
             }
         }
 
@@ -122,7 +123,7 @@ namespace SingleSurvey
             if (planDrawform.IsCatchEntity)
             {
                 baseLine = null;
-                pt = Coord.CoordTransform.GCS_WGS84_To_ScreenPoint(chartLayersViewer.mapControl.MapRect, chartLayersViewer.DisVPT, pos);
+                pt = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);
 
                 if (planLineLayer.CatchCommmonBaseLine(pt, out baseLine))
                 {

@@ -289,6 +289,7 @@ namespace SingleSurvey
 			this.toolStripButtonThemeChange.ImageTransparentColor = GetAlternateTransparentColor();
 			this.toolStripButtonThemeChange.Text = GetThemeChangeText();
 			this.toolStripButtonThemeChange.Image = GetThemeChangeImage();
+			this.toolStripButtonThemeChange.Tag = "New";
 			this.toolStripButtonThemeChange.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
 			this.toolStripButtonThemeChange.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
 			this.toolStripButtonThemeChange.BackColor = GetThemeBackColor(HCollector.DataSturct.HiMaxSys.themestyle);

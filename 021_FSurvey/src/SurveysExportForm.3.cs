@@ -15,6 +15,7 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 using static FCollector.DataStruct.IFlowSys;
+using static iHCollector.Functions.ToolFunction;
 using Convert = System.Convert;
 
 namespace FSurvey
@@ -378,7 +379,7 @@ namespace FSurvey
                                         break;
                                     case RecordAttr.DtopWaterLayerThickness:
                                         if (i == 0) header.Add("冰厚");
-                                        bt = resultData.DtopWaterLayerThickness;
+                                        bt = resultData.Dtop;
                                         bt = (float)iFlowUnit.ChangeLengthUnit(bt, IFowTask.CurUnit.Lengthunit);
                                         value.Add(bt.ToString("0.##"));
                                         break;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Runtime.CompilerServices;
+using static iHCollector.Functions.ToolFunction;
 
 namespace FSurvey
 {

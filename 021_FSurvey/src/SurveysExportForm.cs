@@ -54,7 +54,7 @@ namespace FSurvey
             {
                 // Loads the first *.json in the Coord folder; if there is none, CurrentCoord keeps
                 // whatever it already held.
-                HCollector.DataSturct.HiMaxSys.CurrentCoord.Load(files[0].FullName);
+                HCollector.DataSturct.HiMaxSys.CurrentCoord.LoadParam(files[0].FullName);
             }
         }
         private bool IsExporting = false;    // 导出flag

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using FCollector;
 using FCollector.DataStruct;
 using FCollector.Functions;
-using FReport.BLL;
 using FReport.Functions;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;

@@ -1,15 +1,10 @@
 using FCollector.DataStruct;
-using FCollector.InstrumentForm.Setting;
-using FSurveyLib.BaseType;
-using FSurveyLib.Dataset;
 using System.Collections.Generic;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
-using ShareResource;
 using Spire.Xls;
 using System.Windows.Forms;
 using FCollector;
-using FCollector.InstrumentForm.MainForm.MainFormCusFunctionMenu;
 using Font = System.Drawing.Font;
 using Spire.Pdf;
 using System.Drawing.Drawing2D;
@@ -19,8 +14,6 @@ using Spire.Pdf.Security;
 using System.Runtime.CompilerServices;
 using DataTable = System.Data.DataTable;
 using ListViewItem = System.Windows.Forms.ListViewItem;
-using FCollector.InstrumentForm.Setting.SettingFunction;
-using static FCollector.InstrumentForm.MainForm.MainFormCusFunctionMenu.AboutSoftware;
 using Newtonsoft.Json;
 
 

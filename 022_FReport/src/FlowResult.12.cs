@@ -1,10 +1,6 @@
 using FCollector;
-using FCollector.Classes;
 using FCollector.DataStruct;
-using FCollector.DataStruct.IFlowSys;
-using FCollector.DataStruct.IFlowSys.AnalysisFile;
-using FCollector.DataStruct.IFlowSys.IFlowSery.FlowData;
-using FCollector.DataStruct.IFlowSys.IFlowSery.FlowData.Custom;
+using static FCollector.DataStruct.IFlowSys;
 using FCollector.Functions;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;

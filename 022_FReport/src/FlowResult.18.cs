@@ -2,7 +2,6 @@ using FCollector.DataStruct;
 using FCollector.Functions;
 using FReport.Functions;
 using FReport.Properties;
-using FReport.UserControls;
 using Newtonsoft.Json;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;

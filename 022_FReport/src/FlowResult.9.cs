@@ -6,18 +6,8 @@ using System.Windows.Forms;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using FCollector;
-using FCollector.BCollectorPro;
 using FCollector.DataStruct;
-using FCollector.FWorkFlow;
-using FCollector.IInterFace;
-using FCollector.Manage;
-using FCollector.DataStruct.Enum;
-using FCollector.DataStruct.FwStruct;
-using FCollector.DataStruct.IFs;
-using FCollector.DataStruct.PropertyStruct;
 using FSurveyLib;
-using ShareResource;
-using static FReport.FReportUtils;
 
 
 namespace FReport

@@ -3,12 +3,8 @@ using System.Data;
 using System.Linq;
 using WeifenLuo.WinFormsUI.Docking;
 using FCollector.DataStruct;
-using FCollector.Rivers;
 using System.Windows.Forms;
-using ShareResource.Servers;
 using System.Runtime.CompilerServices;
-using FReport.Routines;
-using ShareResource.Helper;
 
 namespace FReport
 {

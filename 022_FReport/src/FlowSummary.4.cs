@@ -5,8 +5,6 @@ using WeifenLuo.WinFormsUI.Docking;
 using FCollector.DataStruct;
 using FCollector.Functions;
 using System.Linq;
-using ShareResource;
-using FReport.process;
 
 namespace FReport
 {

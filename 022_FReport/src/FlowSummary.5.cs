@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using ShareResource;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Collections.Generic;
 using System.Drawing;

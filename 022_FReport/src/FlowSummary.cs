@@ -8,9 +8,7 @@ using FCollector.DataStruct;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.Drawing.Printing;
-using FCollector.FlowProcess;
 using FCollector;
-using ShareResource;
 
 namespace FReport
 {

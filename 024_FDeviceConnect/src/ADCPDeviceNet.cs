@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using FCollector.DataStruct;
 using FCollector.Functions;
 using FDeviceDriver;
+using QUADATIA.CommunicationLibrary;
 using FDeviceConnect.Properties;
 
 namespace FDeviceConnect
@@ -180,7 +181,7 @@ namespace FDeviceConnect
                 if (sectorNum == DeviceState.NetDeviceException)
                 {
                     this.picStatus.Image = Properties.Resources.InValid;
-                    IFlowSys.DeviceState = DeviceState.NetDeviceException;
+                    IFlowSys.DeviceState = (int)DeviceState.NetDeviceException;
                     return;
                 }
 
@@ -195,7 +196,7 @@ namespace FDeviceConnect
                         + IFlowSys.DSPSoftVersion + Properties.Resources.strBracketRight + Properties.Resources.StrFPGA 
                         + IFlowSys.FPGASoftVersion;
 
-                    IFlowSys.DeviceState = DeviceState.Normal;
+                    IFlowSys.DeviceState = (int)DeviceState.Normal;
                     return;
                 }
 

@@ -1,6 +1,7 @@
 namespace FDeviceConnect
 {
     using FDeviceDriver;
+    using QUADATIA.CommunicationLibrary;
     using System;
     using System.ComponentModel;
     using System.IO.Ports;

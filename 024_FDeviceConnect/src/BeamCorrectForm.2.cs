@@ -101,7 +101,7 @@ namespace FDeviceConnect
                     // reads it.
                     GetMatrixValue1();
                     SendTimes = 0;
-                    dev.DataAnalyzer.MatrixCorrectSet(DeviceState.BeamCorrectMode);
+                    dev.DataAnalyzer.State = DeviceState.BeamCorrectMode;
 
                     float DSPSoftVer;
                     float.TryParse(FCollector.DataStruct.IFlowSys.DSPSoftVersion, out DSPSoftVer);
@@ -111,11 +111,11 @@ namespace FDeviceConnect
                     // ConvertMatrixCorrect; 5.0 and later gets the raw values.
                     if (DSPSoftVer >= 4.0 && DSPSoftVer < 5.0)// i口雷达系统DSP版本在4.0与5.0之间，上传转换后的校正参数
                     {
-                        dev.DataAnalyzer.MatrixCorrectSave(dev.DeviceType, ConvertMatrixCorrect(MatrixCorrect), 0);
+                        dev.DataAnalyzer.SendBeamMatrixCorrect(dev.Comm, ConvertMatrixCorrect(MatrixCorrect), 0);
                     }
                     else if (DSPSoftVer >= 5.0)  //i口雷达系统DSP版本大于等于5.0，上传矫正后的矩阵
                     {
-                        dev.DataAnalyzer.MatrixCorrectSave(dev.DeviceType, MatrixCorrect, 0);
+                        dev.DataAnalyzer.SendBeamMatrixCorrect(dev.Comm, MatrixCorrect, 0);
                     }
                 }
             }
@@ -139,10 +139,10 @@ namespace FDeviceConnect
                     // In send mode the values are not re-read and redisplayed, because calling the
                     // read and ShowMatrixValue1 at the same time here caused an invalid
                     // cross-thread operation.
-                    if (Issend == false)//发送模式下此参数不刷新：校正参数点击读取信息和ShowMatrixValue1((dev.DataAnalyzer as QuadatiaIFlow).matrixCorrect)同时调用时,会出现跨线程操作无效的情况
+                    if (Issend == false)//发送模式下此参数不刷新：校正参数点击读取信息和ShowMatrixValue1()同时调用时,会出现跨线程操作无效的情况
                     {
-                        (dev.DataAnalyzer as QuadatiaIFlow).GetMatrixCorrect(dev.DeviceType);
-                        ShowMatrixValue1((dev.DataAnalyzer as QuadatiaIFlow).matrixCorrect);
+                        dev.DataAnalyzer.ReadingBeamMatrixCorrect(dev.Comm);
+                        ShowMatrixValue1();
 
                     }
 
@@ -249,8 +249,8 @@ namespace FDeviceConnect
                     }
                     // Beam-correct mode is set before the read request, the same order used for
                     // sending.
-                    dev.DataAnalyzer.MatrixCorrectSet(DeviceState.BeamCorrectMode);
-                    dev.DataAnalyzer.GetMatrixCorrect(dev.DeviceType);
+                    dev.DataAnalyzer.State = DeviceState.BeamCorrectMode;
+                    dev.DataAnalyzer.ReadingBeamMatrixCorrect(dev.Comm);
                 }
             }
         }
@@ -269,7 +269,7 @@ namespace FDeviceConnect
 
                 // The values are read from matrixCorrect after the marshalled call runs, not from
                 // buf.
-                this.BeginInvoke(new EventHandler(delegate { ShowMatrixValue1((dev.DataAnalyzer as QuadatiaIFlow).matrixCorrect); }));
+                this.BeginInvoke(new EventHandler(delegate { ShowMatrixValue1(); }));
             }
         }
         #endregion

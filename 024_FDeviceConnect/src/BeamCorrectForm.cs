@@ -219,7 +219,7 @@ namespace FDeviceConnect
                 {
                     // The command is sent once, and the close goes ahead whatever the device does
                     // with it.
-                    dev.DataAnalyzer.CmdSend(DeviceState.ClearData);
+                    dev.DataAnalyzer.StopSending(dev.Comm);
                 }
             }
         }

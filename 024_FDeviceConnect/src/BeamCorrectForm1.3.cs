@@ -105,7 +105,7 @@ namespace FDeviceConnect
         /// </summary>
         private void btnSending_Click(object sender, EventArgs e)
         {
-            DialogResult result = MessageBox.Show("下发 校 正 值?", LanguageSwitch.XGDesktop1, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+            DialogResult result = MessageBox.Show("下发 校 正 值?", Properties.Resources.strTip, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
 
             if (result != DialogResult.OK)
             {
@@ -120,7 +120,7 @@ namespace FDeviceConnect
                 return;
             }
             // The adapter code must be non-empty here, and it is read again for the send call.
-            if (string.IsNullOrEmpty(dev.getCurAdapterCode()))
+            if (string.IsNullOrEmpty(FCollector.DataStruct.IFlowSys.Frequency))
             {
                 return;
             }
@@ -142,13 +142,13 @@ namespace FDeviceConnect
                     }
                     else if (IsZeroMatrix(MatrixCorrect))
                     {
-                        messageBox.Show(LanguageSwitch.XGDesktop1, "校正值超过上限，不能下发.", 3);
+                        messageBox.Show(Properties.Resources.strTip, "校正值超过上限，不能下发.", 3);
                         return;
                     }
                     // The send counter restarts at zero for each new send.
                     SendTimes = 0;
-                    dev.DataAnalyzer.SetDeviceState(DeviceState.BeamCorrect);
-                    dev.DataAnalyzer.SendCmdRean(dev.getCurAdapterCode(), MatrixCorrect, 0);
+                    dev.DataAnalyzer.State = DeviceState.BeamCorrect;
+                    dev.DataAnalyzer.SendBeamMatrixCorrect(dev.Comm, MatrixCorrect, 0);
                     break;
                 default:
                     GetMatrixValue2();
@@ -163,12 +163,12 @@ namespace FDeviceConnect
                     }
                     else if (IsZeroMatrix(MatrixCorrectLow))
                     {
-                        messageBox.Show(LanguageSwitch.XGDesktop1, "校正值超过上限，不能下发.", 3);
+                        messageBox.Show(Properties.Resources.strTip, "校正值超过上限，不能下发.", 3);
                         return;
                     }
                     SendTimes = 0;
-                    dev.DataAnalyzer.SetDeviceState(DeviceState.BeamCorrect);
-                    dev.DataAnalyzer.SendCmdRean(dev.getCurAdapterCode(), MatrixCorrectLow, 1);
+                    dev.DataAnalyzer.State = DeviceState.BeamCorrect;
+                    dev.DataAnalyzer.SendBeamMatrixCorrect(dev.Comm, MatrixCorrectLow, 1);
                     break;
             }
         }

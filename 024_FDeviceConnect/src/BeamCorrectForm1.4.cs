@@ -145,12 +145,12 @@ namespace FDeviceConnect
                 return;
             }
             // Nothing is sent if no device, no analyzer or no ADPGroup is present.
-            if (dev.ADPGroup != null)
+            if (dev.Comm != null)
             {
                 // The state is set before Transmit so that the analyzer can tell what the device's
                 // reply belongs to.
                 dev.DataAnalyzer.State = DeviceState.ReadADPInfo;
-                dev.DataAnalyzer.Transmit(dev.ADPGroup);
+                dev.DataAnalyzer.ReadDeviceInfo(dev.Comm);
             }
         }
 

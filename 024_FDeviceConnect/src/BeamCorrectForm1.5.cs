@@ -261,7 +261,7 @@ namespace FDeviceConnect
             // When nothing is selected, the user is told and nothing is removed.
             if (selectedRows.Count <= 0)
             {
-                messageBox.ShowMessageBox(Program.LanguageInfoFD.FormMsgInfo.ErrTitle, Program.LanguageInfoFD.FormMsgInfo.DataMeasureNoEnoughRow, 3);
+                messageBox.Show(Program.LanguageInfoFD.FormMsgInfo.ErrTitle, Program.LanguageInfoFD.FormMsgInfo.DataMeasureNoEnoughRow, 3);
                 return;
             }
             else
@@ -281,7 +281,7 @@ namespace FDeviceConnect
             // An empty table is rejected before any result buffers are created.
             if (this.rowMergeView1.Rows.Count <= 0)
             {
-                messageBox.ShowMessageBox(Program.LanguageInfoFD.FormMsgInfo.ErrTitle, Program.LanguageInfoFD.FormMsgInfo.DataMeasureNoRow, 3);
+                messageBox.Show(Program.LanguageInfoFD.FormMsgInfo.ErrTitle, Program.LanguageInfoFD.FormMsgInfo.DataMeasureNoRow, 3);
                 return;
             }
 
@@ -327,11 +327,11 @@ namespace FDeviceConnect
             float[] matrixValue = new float[16];
             float[] alpha_Dev = new float[4];
             float[] beta_Dev = new float[4];
-            // The three arrays are filled by MeasureResultAnalysis, so they must be allocated with
+            // The three arrays are filled by CalculateBeamCoorectMatrix, so they must be allocated with
             // these sizes first.
-            if (!ADCP_ShipMain.ADCP_BeamCal.MeasureResultAnalysis(this.MeasureResult, matrixValue, alpha_Dev, beta_Dev))
+            if (!FCollector.Functions.DeviceTest.CalculateBeamCoorectMatrix(this.MeasureResult, matrixValue, alpha_Dev, beta_Dev))
             {
-                messageBox.ShowMessageBox(Program.LanguageInfoFD.FormMsgInfo.ErrTitle, Program.LanguageInfoFD.FormMsgInfo.CalErr, 3);
+                messageBox.Show(Program.LanguageInfoFD.FormMsgInfo.ErrTitle, Program.LanguageInfoFD.FormMsgInfo.CalErr, 3);
                 return;
             }
 
@@ -354,7 +354,7 @@ namespace FDeviceConnect
         // Every validation failure above jumps here; the success path returns before reaching this
         // label.
         ERROR_PROCESS:
-            messageBox.ShowMessageBox(Program.LanguageInfoFD.FormMsgInfo.ErrTitle, Program.LanguageInfoFD.FormMsgInfo.DataErr, 3);
+            messageBox.Show(Program.LanguageInfoFD.FormMsgInfo.ErrTitle, Program.LanguageInfoFD.FormMsgInfo.DataErr, 3);
         }
 
 

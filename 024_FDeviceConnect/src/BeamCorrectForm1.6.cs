@@ -28,7 +28,7 @@ namespace FDeviceConnect
 				The_finalString(messageBox, sMsg2(), Total_Lanaguage(), 3);
 				return false;
 			}
-			List<bool> validList = a.Select((CorrectData x) => x.IsValid).ToList();
+			List<bool> validList = a.Select((CorrectData x) => x.isValid).ToList();
 			if (validList.Contains(false))
 			{
 				// Only the first invalid row is reported, identified by its SurNum.
@@ -48,20 +48,20 @@ namespace FDeviceConnect
 			// ignored. Rows at any other angle never reach a measurement record.
 			if (angles.Contains(90f) && angles.Contains(0f))
 			{
-				vgga0 = a.Where((CorrectData x) => x.Angle == 0f).Select((CorrectData x) => x.VGGA).ToList();
-				vbtm0 = a.Where((CorrectData x) => x.Angle == 0f).Select((CorrectData x) => x.VBTM).ToList();
+				vgga0 = a.Where((CorrectData x) => x.Angle == 0f).Select((CorrectData x) => x.BoatVel_GGA).ToList();
+				vbtm0 = a.Where((CorrectData x) => x.Angle == 0f).Select((CorrectData x) => x.BoatVel_Btm).ToList();
 				heading0 = a.Where((CorrectData x) => x.Angle == 0f).Select((CorrectData x) => x.Heading).ToList();
-				vgga1 = a.Where((CorrectData x) => x.Angle == 90f).Select((CorrectData x) => x.VGGA).ToList();
-				vbtm1 = a.Where((CorrectData x) => x.Angle == 90f).Select((CorrectData x) => x.VBTM).ToList();
+				vgga1 = a.Where((CorrectData x) => x.Angle == 90f).Select((CorrectData x) => x.BoatVel_GGA).ToList();
+				vbtm1 = a.Where((CorrectData x) => x.Angle == 90f).Select((CorrectData x) => x.BoatVel_Btm).ToList();
 				heading1 = a.Where((CorrectData x) => x.Angle == 90f).Select((CorrectData x) => x.Heading).ToList();
 			}
 			else if (angles.Contains(45f) && angles.Contains(135f))
 			{
-				vgga0 = a.Where((CorrectData x) => x.Angle == 45f).Select((CorrectData x) => x.VGGA).ToList();
-				vbtm0 = a.Where((CorrectData x) => x.Angle == 45f).Select((CorrectData x) => x.VBTM).ToList();
+				vgga0 = a.Where((CorrectData x) => x.Angle == 45f).Select((CorrectData x) => x.BoatVel_GGA).ToList();
+				vbtm0 = a.Where((CorrectData x) => x.Angle == 45f).Select((CorrectData x) => x.BoatVel_Btm).ToList();
 				heading0 = a.Where((CorrectData x) => x.Angle == 45f).Select((CorrectData x) => x.Heading).ToList();
-				vgga1 = a.Where((CorrectData x) => x.Angle == 135f).Select((CorrectData x) => x.VGGA).ToList();
-				vbtm1 = a.Where((CorrectData x) => x.Angle == 135f).Select((CorrectData x) => x.VBTM).ToList();
+				vgga1 = a.Where((CorrectData x) => x.Angle == 135f).Select((CorrectData x) => x.BoatVel_GGA).ToList();
+				vbtm1 = a.Where((CorrectData x) => x.Angle == 135f).Select((CorrectData x) => x.BoatVel_Btm).ToList();
 				heading1 = a.Where((CorrectData x) => x.Angle == 135f).Select((CorrectData x) => x.Heading).ToList();
 			}
 			else
@@ -165,7 +165,8 @@ namespace FDeviceConnect
 			// converted.
 			if (MatrixCorrect[0] != 0f)
 			{
-				MatrixCorrect = new ADCPDriver().BeamCorrectMatrix2Tf(MatrixCorrect);
+				// The beam correction matrix becomes the BJ-BI-BK-BT transform (BeamTransfer).
+				MatrixCorrect = BeamTransfer.iFlowTransfer(MatrixCorrect);
 				ShowMatrixValue1(MatrixCorrect);
 				return;
 			}

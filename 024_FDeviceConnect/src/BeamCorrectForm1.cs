@@ -220,7 +220,7 @@ namespace FDeviceConnect
             else
             {
                 // Sets the text, not SelectedIndex, so the selected item is left as it was.
-                cbWorkMode.Text = ConstPara.CustomAdjustTxt;
+                cbWorkMode.Text = CustomAdjustTxt;
             }
         }
 
@@ -300,7 +300,7 @@ namespace FDeviceConnect
                 if (dev.DataAnalyzer != null)
                 {
                     // Puts the device back into its waiting radio state before the form goes away.
-                    dev.DataAnalyzer.DeviceState = FDeviceDriver.DeviceState.Wait_RadioMode;
+                    dev.DataAnalyzer.State = FDeviceDriver.DeviceState.Wait_RadioMode;
                 }
             }
 

@@ -213,7 +213,7 @@ namespace FDeviceConnect
 			if (iFlow != null && ((ReceiveEx<ProtocolIFlow, ADPInfo>)(object)iFlow).DataAnalyzer != null)
 			{
 				((ReceiveEx<ProtocolIFlow, ADPInfo>)(object)iFlow).DataAnalyzer.OnCommSettingReturnInfo -= ShowCommSettingReturnInfo;
-				((ReceiveEx<ProtocolIFlow, ADPInfo>)(object)iFlow).DataAnalyzer.State = DeviceState.NoWork;
+				((ReceiveEx<ProtocolIFlow, ADPInfo>)(object)iFlow).DataAnalyzer.State = FDeviceDriver.DeviceState.NoWork;
 			}
 		}
 

@@ -58,7 +58,7 @@ namespace FDeviceConnect
             InitializeComponent();
             // Only for the Def design type is the serial label's caption replaced with "SN:";
             // otherwise it keeps its resource text.
-            if (IFlowSys.iFlowTypeDsg == DataStruct.iFlowTypeDsg.Def)
+            if (IFlowSys.iFlowTypeDsg == FCollector.DataStruct.iFlowTypeDsg.Def)
             {
                 label1.Text = "SN:";
             }
@@ -455,50 +455,50 @@ namespace FDeviceConnect
         {
             // The device reports its model through the frequency string. An unknown value leaves
             // the model box as it was, while an empty one clears it.
-            if (DataStruct.IFlowSys.Frequency == "")
+            if (FCollector.DataStruct.IFlowSys.Frequency == "")
             {
                 this.txttype.Text = "";
             }
-            else if (DataStruct.IFlowSys.Frequency == "2.5m")
+            else if (FCollector.DataStruct.IFlowSys.Frequency == "2.5m")
             {
                 this.txttype.Text = "RP600";
             }
-            else if (DataStruct.IFlowSys.Frequency == "5.0m")
+            else if (FCollector.DataStruct.IFlowSys.Frequency == "5.0m")
             {
                 this.txttype.Text = "RP1200";
             }
-            else if (DataStruct.IFlowSys.Frequency == "1.25m")
+            else if (FCollector.DataStruct.IFlowSys.Frequency == "1.25m")
             {
                 this.txttype.Text = "RP300";
             }
-            else if (DataStruct.IFlowSys.Frequency == "1m")
+            else if (FCollector.DataStruct.IFlowSys.Frequency == "1m")
             {
                 this.txttype.Text = "RP9";
             }
-            else if (DataStruct.IFlowSys.Frequency == "10m")
+            else if (FCollector.DataStruct.IFlowSys.Frequency == "10m")
             {
                 this.txttype.Text = "RV10";
             }
 
-            if (DataStruct.IFlowSys.SerialNum != "")
+            if (FCollector.DataStruct.IFlowSys.SerialNum != "")
             {
-                this.txtserialnum.Text = DataStruct.IFlowSys.SerialNum;
+                this.txtserialnum.Text = FCollector.DataStruct.IFlowSys.SerialNum;
             }
             else
             {
                 this.txtserialnum.Text = "";
             }
-            if (DataStruct.IFlowSys.DSPSoftVersion != "")
+            if (FCollector.DataStruct.IFlowSys.DSPSoftVersion != "")
             {
-                this.txtdsp.Text = DataStruct.IFlowSys.DSPSoftVersion;
+                this.txtdsp.Text = FCollector.DataStruct.IFlowSys.DSPSoftVersion;
             }
             else
             {
                 this.txtdsp.Text = "";
             }
-            if (DataStruct.IFlowSys.FPGASoftVersion != "")
+            if (FCollector.DataStruct.IFlowSys.FPGASoftVersion != "")
             {
-                this.txtfpga.Text = DataStruct.IFlowSys.FPGASoftVersion;
+                this.txtfpga.Text = FCollector.DataStruct.IFlowSys.FPGASoftVersion;
             }
             else
             {

@@ -16,7 +16,7 @@ namespace FDeviceConnect
         {
             if (adcpDevice == null || adcpDevice.DataAnalyzer == null)
                 return;
-            if (!adcpDevice.CommPort.IsOpen)
+            if (!adcpDevice.Comm.IsOpen)
                 return;
 
             if (MessageBox.Show(Common.GetSpecialLangauage("请检查设备是否符合格式化要求，跳转后格式化时间较长，请耐心等候"), Common.GetSpecialLangauage("警告"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
@@ -24,7 +24,7 @@ namespace FDeviceConnect
                 //断开与前页面连接事件
                 DisConnectTextShow();
                 adcpDevice.DataAnalyzer.SendingStrs += ShowFormatText;
-                adcpDevice.DataAnalyzer.FormatDisk(adcpDevice.CommPort);
+                adcpDevice.DataAnalyzer.Format(adcpDevice.Comm);
             }
         }
 
@@ -64,7 +64,7 @@ namespace FDeviceConnect
                 return;
             // The device is put back into command mode whenever the form closes, whichever
             // operation ran.
-            adcpDevice.DataAnalyzer.SetDeviceState(DeviceState.CommandMode);
+            adcpDevice.DataAnalyzer.State = DeviceState.CommandMode;
             adcpDevice.DataAnalyzer.OnOpenDiskDisplay -= OpenDiskDisplay;
         }
 
@@ -181,7 +181,7 @@ namespace FDeviceConnect
             if (adcpDevice == null || adcpDevice.DataAnalyzer == null)
                 return;
             // Export needs an open port; otherwise the click does nothing.
-            if (!adcpDevice.CommPort.IsOpen)
+            if (!adcpDevice.Comm.IsOpen)
                 return;
             // Every handler is detached before the export handlers are attached, so a second
             // export never leaves two handlers on one event. A duplicate SendFileDataContext
@@ -192,7 +192,7 @@ namespace FDeviceConnect
             adcpDevice.DataAnalyzer.SendFileDataContext += DataAnalyzer_OnGetSerialPortAllData1;
             adcpDevice.DataAnalyzer.FileDataCheckError += DataAnalyzer_FileDataCheckError;
             adcpDevice.DataAnalyzer.UpdateReceiveFileInfos += ShowProgressBarStatus;
-            adcpDevice.DataAnalyzer.OutputAllSelectedFile(adcpDevice.CommPort);
+            adcpDevice.DataAnalyzer.HandshakeMT(adcpDevice.Comm);
         }
 
         private void DataAnalyzer_FileDataCheckError(string obj)
@@ -221,8 +221,8 @@ namespace FDeviceConnect
 
         private void tsbtnCommandDown_Click(object sender, EventArgs e)
         {
-            // -1 is passed straight to DownloadCommand.
-            DownloadCommand(-1);
+            // The command-download button opens the device's disk (OpenDisk).
+            OpenDisk();
         }
         private void OpenDiskDisplay(bool isSuccess)
         {

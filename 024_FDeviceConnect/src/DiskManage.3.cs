@@ -13,12 +13,12 @@ namespace FDeviceConnect
         {
             if (adcpDevice != null && adcpDevice.DataAnalyzer != null)
             {
-                if (FDevProComm.IsLink(adcpDevice.objProtocol))
+                if (adcpDevice.Comm.IsOpen)
                 {
                     DisConnectTextShow();
                     adcpDevice.DataAnalyzer.SendingStrs -= new Action<string[], int>(ShowStorageProgressTip);
                     adcpDevice.DataAnalyzer.SendFileInfoList += new Action<string>(ShowFileQueryResult);
-                    adcpDevice.DataAnalyzer.QueryFileList(adcpDevice.objProtocol);
+                    adcpDevice.DataAnalyzer.DiskFileNamesQuery(adcpDevice.Comm);
                 }
             }
         }
@@ -118,14 +118,14 @@ namespace FDeviceConnect
             {
                 return;
             }
-            if (FDevProComm.IsLink(adcpDevice.objProtocol))
+            if (adcpDevice.Comm.IsOpen)
             {
                 DisConnectTextShow();
                 adcpDevice.DataAnalyzer.SendFileDataInfo += new Action<string, int>(UpdateCurrentFileInfo);
                 adcpDevice.DataAnalyzer.SendingStrs -= new Action<string[], int>(ShowStorageProgressTip);
                 adcpDevice.DataAnalyzer.SendSerialPortFileData += new Action<byte[], string, int>(DataAnalyzer_OnGetSerialPortData);
                 adcpDevice.DataAnalyzer.SendDataVerificationResult += new Action<string, bool>(ShowDataVerificationResult);
-                adcpDevice.DataAnalyzer.ExportFiles(adcpDevice.objProtocol, array);
+                adcpDevice.DataAnalyzer.HandshakeMT(adcpDevice.Comm, array);
             }
         }
 
@@ -165,12 +165,12 @@ namespace FDeviceConnect
             dtpDateTimeSet.Value = DateTime.Now.ToLocalTime();
             if (adcpDevice != null && adcpDevice.DataAnalyzer != null)
             {
-                if (FDevProComm.IsLink(adcpDevice.objProtocol))
+                if (adcpDevice.Comm.IsOpen)
                 {
                     // Stage 0 is the open-disk tip, and the query result uses stage 1.
                     ShowStorageProgressTip(new string[] { Properties.Resources.OpenDiskTip }, 0);
                     adcpDevice.DataAnalyzer.OnOpenDiskDisplay += new Action<bool>(OpenDiskDisplay);
-                    adcpDevice.DataAnalyzer.OpenDisk(adcpDevice.objProtocol);
+                    adcpDevice.DataAnalyzer.SendOpenDisk(adcpDevice.Comm);
                 }
             }
         }

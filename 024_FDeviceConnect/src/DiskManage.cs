@@ -255,22 +255,22 @@ namespace FDeviceConnect
             // Do nothing unless a device, its analyzer and a live connection are all present.
             if (adcpDevice == null) return;
             if (adcpDevice.DataAnalyzer == null) return;
-            if (!IsConnected(adcpDevice.Communication)) return;            //设备连接状态确认
+            if (!adcpDevice.Comm.IsOpen) return;            //设备连接状态确认
             DisConnectTextShow();
 
             // Subscribe before sending so that replies arriving right after the send are not
             // missed.
             adcpDevice.DataAnalyzer.OnGetYModemData += DataAnalyzer_OnGetYModemData;                    //增加事件
 
-            adcpDevice.DataAnalyzer.SetSysDateTime(dtpDateTimeSet.Value);                              //时间设置及同步
-            adcpDevice.DataAnalyzer.SendSysDateTime(adcpDevice.Communication);
+            adcpDevice.DataAnalyzer.YM_StartTime = dtpDateTimeSet.Value;                              //时间设置及同步
+            adcpDevice.DataAnalyzer.YMServerDataTranfer(adcpDevice.Comm);
         }
         #endregion
 
         #region 取消按钮的click事件
         private void btnDisconnect_Click(object sender, EventArgs e)
         {
-            adcpDevice.DataAnalyzer.DisconnectAdcpDevice(adcpDevice.Communication);           //取消按钮          
+            adcpDevice.DataAnalyzer.StopSending(adcpDevice.Comm);           //取消按钮          
         }
         #endregion
 
@@ -292,9 +292,9 @@ namespace FDeviceConnect
         {
             var str = new List<string>();
             var cmd = IFlowSys.SendCMD;
-            if (cmd.Length != 0)
+            if (cmd.ToArray().Length != 0)
             {
-                str.AddRange(cmd);
+                str.AddRange(cmd.ToArray());
                 // Walk backwards so that removing an entry does not shift the ones still to be
                 // checked. Every command containing "WATCH" is dropped and the rest keep their
                 // order. An empty SendCMD leaves the list empty, and the handshake is still sent
@@ -304,7 +304,7 @@ namespace FDeviceConnect
                         str.Remove(str[i]);
 
             }
-            adcpDevice.DataAnalyzer.HandshakeTF2(adcpDevice.Communication, str);
+            adcpDevice.DataAnalyzer.HandshakeTF2(adcpDevice.Comm, str);
             // The list is emptied once the handshake call returns.
             str.Clear();
         }
@@ -315,12 +315,12 @@ namespace FDeviceConnect
         {
             if (adcpDevice == null) return;
             if (adcpDevice.DataAnalyzer == null) return;
-            if (!IsConnected(adcpDevice.Communication)) return;
+            if (!adcpDevice.Comm.IsOpen) return;
             DisConnectTextShow();
             // The handler is attached before the request goes out so that the storage reply is
             // caught.
             adcpDevice.DataAnalyzer.SendingStrs += ShowStorageText;
-            adcpDevice.DataAnalyzer.AcqSysInfo(adcpDevice.Communication);
+            adcpDevice.DataAnalyzer.DiskStorageQuery(adcpDevice.Comm);
         }
 
         private void ShowStorageText(string[] storageStrs, int startindex)

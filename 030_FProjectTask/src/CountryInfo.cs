@@ -1,4 +1,3 @@
-using Localization;
 using Bootstrap;
 
 namespace FProjectTask

@@ -5,18 +5,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using FCollector.DataStruct;
-using FCollector.Debug;
 using FCollector.Functions;
 using ResourceLibrary.Properties;
-using FSurvey.HelpFunction;
 using FCollector;
 using FCollector.Controls;
 using FSurveyLib;
-using UICollector.ModuleNavigations;
-using QUADATIA.Public;
-using File.CreatFile;
-using ParamManager.AdcpParameters;
-using File;
 
 namespace FProjectTask
 {

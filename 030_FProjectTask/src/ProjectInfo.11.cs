@@ -1,13 +1,9 @@
 using FCollector.Controls;
 using FCollector.DataStruct;
 using FCollector.Functions;
-using FCommon.DataStruct;
-using FCoord.FunctionClass;
-using FDataLoader.DataStruct;
 using FProjectTask.Properties;
 using FSurvey.Controls;
 using FSurveyLib;
-using FSurveyLib.Functions;
 using HCollector.FunctionClass;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using FCollector.DataStruct;
 using FCollector.Functions;
 using FDeviceDriver;
 using FSurveyLib;
-using Localization;
 using ParamManager;
 using System;
 using System.Drawing;

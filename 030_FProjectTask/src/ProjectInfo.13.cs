@@ -6,14 +6,9 @@ using System.Runtime.InteropServices;
 
 using WeifenLuo.WinFormsUI.Docking;
 
-using FCollector.LogTrace;
-using FCollector.FrmManager;
 using FCollector.Controls;
 using FCollector.Functions;
 using FCollector.DataStruct;
-using FProjectTask.Functions;
-using FProjectTask.Controls;
-using ShareResource.HCollector;
 
 using FSurveyLib;
 
@@ -30,10 +25,8 @@ namespace FProjectTask
         /// Tree-building state; Index runs across all lines and is never reset here, so repeated
         /// calls keep counting from where the last one stopped.
         /// </summary>
-        private sealed class LanguageContext
+        private sealed partial class LanguageContext
         {
-            public ProjectInfo Owner;
-            public int Index;
 
             /// <summary>
             /// Signature fits an EventHandler so it can be run as a delegate.

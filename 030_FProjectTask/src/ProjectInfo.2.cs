@@ -1,15 +1,10 @@
 using FCollector.DataStruct;
-using FCollector.Forms;
 using FSurvey;
 using FSurveyLib;
-using HCollector.Utils;
 using System;
 using System.Windows.Forms;
 using FCollector.Controls;
 using FCollector.Functions;
-using FCollector.Common;
-using ShareResource.UI;
-using FCollector.Comm;
 using ParamManager;
 
 namespace FProjectTask

@@ -7,15 +7,10 @@ using FCollector.Controls;
 using FCollector.DataStruct;
 using FCollector.Functions;
 using FSurveyLib;
-using FCollector.Helpers;
 using System.Collections.Generic;
 using static FCollector.DataStruct.FSurveyLine;
 using System.IO;
 using System.Linq;
-using FCollector.GeodeticCalc;
-using FSurveyLib.Calculator;
-using LauncherRst;
-using FSurveyLib.PDAdapter;
 using static FProjectTask.ExportTaskLogForDelayDialog;
 
 namespace FProjectTask

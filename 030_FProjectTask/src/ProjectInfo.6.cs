@@ -1,11 +1,9 @@
 using FCollector.Controls;
 using FCollector.DataStruct;
 using FCollector.Functions;
-using FSurvey.FSurveySys;
 using FSurveyLib;
 using HCollector.DataSturct;
 using ParamManager;
-using ShareResource.AppResource;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -2,7 +2,6 @@ using FCollector.Controls;
 using FCollector.DataStruct;
 using FCollector.Functions;
 using FSurveyLib;
-using ShareResource;
 using System;
 using System.Linq;
 using System.Windows.Forms;

@@ -41,7 +41,6 @@ namespace FProjectTask {
         public Action<bool> CloseAndDeviceConn;
         public string historyFilePath = Application.StartupPath + Path.DirectorySeparatorChar + "HistoryFiles";
         //多控接收线程加载进度
-        delegate void SendLoadingInfo(string Count);
 
         private event SendLoadingInfo sendLoadingInfo;
         bool IsSelfCreated = false;

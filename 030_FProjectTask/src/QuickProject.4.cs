@@ -12,11 +12,8 @@ using NPOI.XSSF.UserModel;
 #endregion
 namespace FProjectTask
 {
-    public class QuickProject : Form
+    public partial class QuickProject : Form
     {
-        private System.ComponentModel.IContainer components;
-        private PictureBox pictureBox1;
-        private ToolTip toolTip1;
 
         #region(加载断面)
         private void btImportSection_Click(object sender, EventArgs e)

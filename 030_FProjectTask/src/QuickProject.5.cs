@@ -17,7 +17,6 @@ namespace FProjectTask
 {
     public partial class QuickProject : Form
     {
-        private string FileName;
 
         /// <summary>
         /// Every helper here takes object and casts to the expected type. A value of another type

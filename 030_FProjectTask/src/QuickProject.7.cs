@@ -6,7 +6,6 @@ using WeifenLuo.WinFormsUI.Docking;
 using FSurvey;
 using FSurveyLib;
 using Timer = System.Windows.Forms.Timer;
-using FCollector.MSC;
 using NPOI.SS.Formula.Functions;
 using System.CodeDom.Compiler;
 using NPOI.SS.UserModel;
@@ -15,8 +14,7 @@ using System.Security.Cryptography;
 using NPOI.HSSF.Record.Chart;
 using System.Diagnostics.Contracts;
 using NPOI.SS.Formula.PTG;
-using static FCollector.DataStruct;
-using static FSurvey.FDriftSurvey;
+using FCollector.DataStruct;
 using System.Runtime.Remoting.Activation;
 namespace FProjectTask
 {

@@ -4,7 +4,6 @@ namespace FProjectTask
 
     partial class QuickProject
     {
-        private System.ComponentModel.IContainer components = null;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private void InitializeComponent()
         {

@@ -1,13 +1,11 @@
 using FCollector.DataStruct;
 using FCollector.Functions;
-using FCollectorControl;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
-using FCollector.Dock;
 using FSurvey;
 
 namespace FProjectTask

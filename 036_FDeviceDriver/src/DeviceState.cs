@@ -228,6 +228,13 @@ namespace FDeviceDriver
         /// <summary>
         /// 文件物理转存中
         /// </summary>
-        Disk_FilePhysicalDumping
+        Disk_FilePhysicalDumping,
+        // States 024 (FDeviceConnect) names that no value above stands for: FPGA loading, error, link breaking, remote end closed
+        FPGA_Load, Error, Breaking, NetRemoteClosed,
+        // Names 024 uses for the states above: link down; connected and idle (command mode); collecting; debug; jobs
+        DisConnect = NoConnect, NetDeviceException = NoConnect,
+        Connected = Handshaked, Normal = Handshaked, Idle = Handshaked, Connect = Handshaked, NoWork = Handshaked, WaitState = Handshaked, Wait_RadioMode = Handshaked, CommandMode = Handshaked, Standby_Start = Handshaked,
+        Receiving = Sending, Normal_Start = Sending, Debug = SPortDebug, ReadADPInfo = DeviceInfo, Pose = PoseTesting, BeamCorrectMode = BeamCorrect, InitDevice = DeviceInit,
+        StorageQuery = Disk_StorageQuery, StorageQueryEnd = Disk_StorageQueryComleted, FormatDisk = Disk_Formatting, FormatDiskEnd = Disk_Formatted
     }
 }

@@ -14,6 +14,7 @@ namespace IFlow
     {
         #region 事件
 
+#if REPEAT_OF_FULLER_COPY // tsbRecord_Click: the fuller copy in 010 MainForm.37.cs is built
         private void tsbRecord_Click(object sender, EventArgs e)
         {
             InfoReminder infor = null;
@@ -318,6 +319,7 @@ namespace IFlow
             UpdateWaterLevelInfo();
             #endregion
         }
+#endif
 
         #endregion
 

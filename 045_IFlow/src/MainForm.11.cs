@@ -76,6 +76,7 @@ namespace IFlow
             }
         }
 
+#if REPEAT_OF_FULLER_COPY // tsbSumFlow_Click, tsmiOpenProject_Click, tsmiCloseProjet_Click, tsmiAttitude_Click, tsm...: the fuller copy in 010 MainForm.14.cs is built
         private void tsbSumFlow_Click(object sender, EventArgs e)
         {
             tsmiSummary.PerformClick();
@@ -206,6 +207,7 @@ namespace IFlow
                 lastConfig1.WriteConfigByName(this.Text, "FirmwarePath", IFlowSys.DSPCachePath);
             }
         }
+#endif
 
         private void tsmiFPGAUpgrade_Click(object sender, EventArgs e)
         {
@@ -228,6 +230,7 @@ namespace IFlow
 
         #region 工作方式菜单
 
+#if REPEAT_OF_FULLER_COPY // tsmiWorkMode_Click: the fuller copy in 010 MainForm.15.cs is built
         private void tsmiWorkMode_Click(object sender, EventArgs e)
         {
             #region 工作方式
@@ -254,8 +257,10 @@ namespace IFlow
             }
             #endregion
         }
+#endif
         #endregion
 
+#if REPEAT_OF_FULLER_COPY // tsbModify_Click: the fuller copy in 010 MainForm.15.cs is built
         private void tsbModify_Click(object sender, EventArgs e)
         {
             // Only one compass correction window is kept: the old one is disposed before a new one
@@ -269,7 +274,9 @@ namespace IFlow
             compassCorrectForm.Owner = this;
             compassCorrectForm.Show();
         }
+#endif
 
+#if REPEAT_OF_FULLER_COPY // tsmDefaultLayout_Click: the fuller copy in 010 MainForm.15.cs is built
         private void tsmDefaultLayout_Click(object sender, EventArgs e)
         {
             // Restoring the default layout turns the form back into an MDI container with the dock
@@ -280,7 +287,9 @@ namespace IFlow
             this.IsMdiContainer = true;
             DockWindow2(); //恢复默认模式
         }
+#endif
 
+#if REPEAT_OF_FULLER_COPY // tsmBaudRate_Click: the fuller copy in 010 MainForm.15.cs is built
         private void tsmBaudRate_Click(object sender, EventArgs e)
         {
             if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.InSurvey
@@ -291,5 +300,6 @@ namespace IFlow
             }
             new BaudrateSetting(iflowDevice).ShowDialog();
         }
+#endif
     }
 }

@@ -9,7 +9,6 @@ using FDeviceConnect;
 using FCollector.Functions;
 using FSurveyLib;
 using FCollector;
-using QUADATIACommLib;
 using FCollector.DataStruct;
 
 namespace IFlow
@@ -120,6 +119,7 @@ namespace IFlow
         #endregion
 
         #region 语言选项
+#if REPEAT_OF_FULLER_COPY // tsmEnglish_Click, resetForAllLanguage: the fuller copy in 010 MainForm.15.cs is built
         private void tsmEnglish_Click(object sender, EventArgs e)
         {
             if (tsmEnglish.Checked)
@@ -159,6 +159,7 @@ namespace IFlow
             resetMainWindows();
             new LastConfig(Application.StartupPath + @"\config\currun.lconfig").WriteValue("Config", "G_Language", FCollector.DataStruct.IFlowSys.CurrentLanguage.ToString());
         }
+#endif
 
         /// <summary>
         /// 重新设置主窗口的控件

@@ -101,6 +101,7 @@ namespace IFlow
         /// other applications. This handler and Activated must stay paired on the same UseHotKey
         /// flag.
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // MainForm_Deactivate, MainForm_Activated: the fuller copy in 010 MainForm.16.cs is built
         private void MainForm_Deactivate(object sender, EventArgs e)
         {
             if (FCollector.DataStruct.IFlowSys.UseHotKey)
@@ -120,6 +121,7 @@ namespace IFlow
                 this.RegisterAndBindHotKey();
             }
         }
+#endif
 
         /// <summary>
         /// This only drops the form's references to its menu, toolbar, status and panel items so
@@ -296,6 +298,7 @@ namespace IFlow
         /// Descends depth first so that nested containers are handled before the control that holds
         /// them, and ctr itself is disposed last.
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // ControlDispose, LanguageSet: the fuller copy in 010 MainForm.16.cs is built
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ControlDispose(System.Windows.Forms.Control ctr)
         {
@@ -330,5 +333,6 @@ namespace IFlow
 
             resetForAllLanguage();
         }
+#endif
     }
 }

@@ -14,6 +14,7 @@ namespace IFlow
     {
         #region 菜单功能
 
+#if REPEAT_OF_FULLER_COPY // tsmBottom_Click, tsmiPDData_Click: the fuller copy in 010 MainForm.17.cs is built
         private void tsmBottom_Click(object sender, EventArgs e)
         {
             // When modeFlag is 0 the panel is parented to this form and shown every time, without
@@ -65,6 +66,7 @@ namespace IFlow
                 SetMenuItemChecked(tsmiPDData, true);
             }
         }
+#endif
 
         public void tsmiPDData_Click()
         {
@@ -81,6 +83,7 @@ namespace IFlow
         /// <summary>
         /// Fires when the timed survey runs out and marks the current survey as finished.
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // timer1_Tick, timer2_Tick, tsmSaveProject_Click: the fuller copy in 010 MainForm.17.cs is built
         private void timer1_Tick(object sender, EventArgs e)
         {
             //结束当前测验
@@ -131,6 +134,7 @@ namespace IFlow
                 SetTaskSurveyProjectInfo(IFlowSys.IFowTask, SurveyPath, l.BackPara, l.FileName, l.BackGPSOffset, l.BackEA);
             }
         }
+#endif
 
         //保存工程文件
         private void SaveProjectInfoByCustomPath()
@@ -171,6 +175,7 @@ namespace IFlow
         /// <summary>
         /// 设备序列号
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // tsmiDeviceSerialNum_Click, tsmiDiskManage_Click: the fuller copy in 010 MainForm.17.cs is built
         private void tsmiDeviceSerialNum_Click(object sender, EventArgs e)
         {
             // A Finished survey is blocked as well as a Running one, so the device dialogs open
@@ -203,6 +208,7 @@ namespace IFlow
             SetFormOwner(test, this);
             ShowFormDialog(test);
         }
+#endif
 
         private void tsmiDataCut_Click(object sender, EventArgs e)
         {
@@ -267,6 +273,7 @@ namespace IFlow
 
 
         // MMT导出
+#if REPEAT_OF_FULLER_COPY // tsmiMMT_Click: the fuller copy in 010 MainForm.18.cs is built
         private void tsmiMMT_Click(object sender, EventArgs e)
         {
             if (surveyManager == null)
@@ -308,6 +315,7 @@ namespace IFlow
                 SaveWinriverIIPD0File(MmtPath);
             }
         }
+#endif
 
     }
 }

@@ -6,40 +6,22 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.IO;
 using System.Reflection;
-using QUADATIA.LevelConvert;
 
 using FCollector.DataStruct;
 using FReport;
 using FReport.Functions;
 using FSurvey;
 using FSurvey.Controls.SamplingDataForm;
-using IFlow.Controls.CoefficientSelect;
 using System.Linq;
 using FDeviceConnect;
 using FDeviceDriver;
-using FStructure;
-using FStructure.Classes;
 using FSurveyLib;
 using WeifenLuo.WinFormsUI.Docking;
-using FCollector.DataEdit.iFlow;
-using QUADATIALib;
-using FResult.Classes;
 using FResult.Controls;
-using EngineeringManager = QUADATIA.Engineeringmode.EngineeringManager;
-using QUADATIA.Comparehgt.UI.Forms;
 using FResult;
-using QUADATIACoordSys;
-using QUADATIACommLib;
-using FDeviceDriver.Classes;
 using System.Runtime.CompilerServices;
-using QUADATIA.ConvertDatasFormat;
 using System.Xml.Linq;
 using FCollector;
-using DataWarehouse;
-using System.Data.SQLite;
-using FResult.Controls.pd6Explorer;
-using QUADATIA.PlanLineFormat;
-using FDeviceDriver.Connect.PortReconnect;
 
 namespace IFlow
 {
@@ -128,7 +110,7 @@ namespace IFlow
                     // attached twice and never removed when absent.
                     if (FResult.DataStruct.PD7DataSaveParams.IsSave)
                     {
-                        if (!pd7DataSaveForm.IsSavePD7)
+                        if (!pd7DataSaveForm.IsSave)
                         {
                             // Unsubscribing stops further .pd7 writes. IsSave is cleared in the
                             // same step so it stays in step with the subscription.
@@ -136,7 +118,7 @@ namespace IFlow
                             FResult.DataStruct.PD7DataSaveParams.IsSave = false;
                         }
                     }
-                    else if (pd7DataSaveForm.IsSavePD7)
+                    else if (pd7DataSaveForm.IsSave)
                     {
                         // Subscribing starts .pd7 writes. The new files are also shown in the file
                         // tree.
@@ -145,9 +127,9 @@ namespace IFlow
                     }
                     // The folder is updated independently of the on/off choice, so it can be
                     // changed while saving continues.
-                    if (!string.Equals(pd7DataSaveForm.FolderName, FResult.DataStruct.PD7DataSaveParams.FileSaveDirectory))
+                    if (!string.Equals(pd7DataSaveForm.PD7SaveDirectory, FResult.DataStruct.PD7DataSaveParams.FileSaveDirectory))
                     {
-                        FResult.DataStruct.PD7DataSaveParams.FileSaveDirectory = pd7DataSaveForm.FolderName;
+                        FResult.DataStruct.PD7DataSaveParams.FileSaveDirectory = pd7DataSaveForm.PD7SaveDirectory;
                     }
                 }
             }
@@ -158,6 +140,7 @@ namespace IFlow
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
+#if REPEAT_OF_FULLER_COPY // tsmClbOutput_Click, tsmBtmSample_Click, tsmProSample_Click, tsmVelSample_Click, tsmSurS...: the fuller copy in 010 MainForm.18.cs, 010 MainForm.19.cs is built
         private void tsmClbOutput_Click(object sender, EventArgs e)
         {
             // 创建导出窗体
@@ -340,6 +323,7 @@ namespace IFlow
             surSampling.Show();
 
         }
+#endif
 
         /// <summary>
         /// 自定义数据格式转换窗体
@@ -360,6 +344,7 @@ namespace IFlow
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
+#if REPEAT_OF_FULLER_COPY // printDocumentForAll_PrintPage: the fuller copy in 010 MainForm.19.cs is built
         private void printDocumentForAll_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
             var point = new System.Drawing.Point();
@@ -384,6 +369,7 @@ namespace IFlow
                 grp.DrawImage(printImage, point);
             }
         }
+#endif
 
         /// <summary>
         /// 输出结果报表打印表格

@@ -5,20 +5,18 @@ using System.Windows.Forms;
 using FCollector;
 using FCollector.DataStruct;
 using FCollector.Functions;
-using FCollector.Loger;
 using FReport;
 using FSurvey;
 using FSurveyLib;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using FCollector.Class;
 using WeifenLuo.WinFormsUI.Docking;
-using FCollector.Class;
 using System.Drawing.Printing;
 namespace IFlow
 {
     public partial class MainForm : Form
     {
+#if REPEAT_OF_FULLER_COPY // Export: the fuller copy in 010 MainForm.19.cs is built
         private void Export(object sender, EventArgs e)
         {
             GetViewData getViewData = new GetViewData();
@@ -61,6 +59,7 @@ namespace IFlow
             }
             
         }
+#endif
 
         /// <summary>
         /// 测验报告
@@ -157,6 +156,7 @@ namespace IFlow
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
+#if REPEAT_OF_FULLER_COPY // printPreviewDialog_FormClosing, printPreviewDialog_FormClosing1, ExportPDF: the fuller copy in 010 MainForm.19.cs, 010 MainForm.20.cs is built
         private void printPreviewDialog_FormClosing(object sender, FormClosingEventArgs e)
         {
             printImage = null;
@@ -210,6 +210,7 @@ namespace IFlow
             //关闭document对象，保存表格
             document.Close();
         }
+#endif
 
         /// <summary>
         /// 显示项目信息
@@ -263,6 +264,7 @@ namespace IFlow
             this.Text = LoadeRes.GetString("HydrolgicFlowMonitoring") + " - [" + IFlowSys.CurProjectPath + " - " + strProjectTypeInfo + "]";
         }
 
+#if REPEAT_OF_FULLER_COPY // MainForm_DragDrop: the fuller copy in 010 MainForm.20.cs is built
         private void MainForm_DragDrop(object sender, DragEventArgs e)
         {
             // Only the first dropped file is handled; any further files in the same drop are
@@ -299,5 +301,6 @@ namespace IFlow
                 return;
             }            
         }
+#endif
     }
 }

@@ -119,6 +119,7 @@ namespace IFlow
         }
         #endregion
         #region menu open
+#if REPEAT_OF_FULLER_COPY // tsmiOpenLineData_Click: the fuller copy in 010 MainForm.20.cs is built
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void tsmiOpenLineData_Click(
              object sender,
@@ -167,6 +168,7 @@ namespace IFlow
                     OpenProjectLinesFile(projectInfo, fileName, index);
             }
         }
+#endif
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void tsmSetting_Click(
@@ -201,6 +203,7 @@ namespace IFlow
 
         #endregion
       
+#if REPEAT_OF_FULLER_COPY // tsmiCompassCorr_Click: the fuller copy in 010 MainForm.21.cs is built
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void tsmiCompassCorr_Click(
              object sender, EventArgs e)
@@ -227,6 +230,7 @@ namespace IFlow
                 tsmiCompassCorr.Checked = true;
             }
         }
+#endif
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void RefreshCurPinPlayBack(int CurIndex)

@@ -4,7 +4,6 @@ using Microsoft.Win32;
 using WeifenLuo.WinFormsUI.Docking;
 using FCollector.DataStruct;
 using FCollector.Functions;
-using FCollector.CoordTrans;
 
 namespace IFlow
 {
@@ -221,6 +220,7 @@ namespace IFlow
 		/// Writes all six values on every call. Each click handler calls it only after both the
 		/// ticks and the units are set.
 		/// </summary>
+#if REPEAT_OF_FULLER_COPY // SavingUnitSetInfos, GettingUnitSetInfos: the fuller copy in 010 MainForm.22.cs is built
 		private void SavingUnitSetInfos()
 		{
 			// The settings file sits next to the executable, and the same path is read by
@@ -255,6 +255,7 @@ namespace IFlow
                 this.GetLastUnitSetting(UnitLengthNum, UnitAreaNum, UnitSpeedNum, UnitVelocityNum, UnitFlowNum);
             }
 		}
+#endif
 
 		
 		/// <summary>

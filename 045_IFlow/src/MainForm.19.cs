@@ -17,6 +17,7 @@ namespace IFlow
 
         public delegate void SendSerialPortDatas(OutputDeviceType deviceType, double[] nmeadatas);
 
+#if REPEAT_OF_FULLER_COPY // SendGNSSDatas, SendPD8Datas, SendPD7Datas, delegate SaveiFlowInfoDatas, SavePD7Datas, d...: the fuller copy in 010 MainForm.24.cs, 010 MainForm.38.cs is built
         public event SendSerialPortDatas SendGNSSDatas
         {
             // Accessors are written out so every subscriber is chained onto one backing delegate;
@@ -72,6 +73,7 @@ namespace IFlow
             add { saveGNSSDatasHandler = (SaveGNSSDatas)Delegate.Combine(saveGNSSDatasHandler, value); }
             remove { saveGNSSDatasHandler = (SaveGNSSDatas)Delegate.Remove(saveGNSSDatasHandler, value); }
         }
+#endif
         #endregion
         #region 全局热键设置
 
@@ -121,6 +123,7 @@ namespace IFlow
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
+#if REPEAT_OF_FULLER_COPY // F1_OnHotKey, F5_OnHotKey, F6_OnHotKey, F10_OnHotKey, Ctrl_W_OnHotKey, Ctrl_O_OnHotKey, ...: the fuller copy in 010 MainForm.24.cs is built
         private void F1_OnHotKey(object sender, EventArgs e)                     //--> 打开操作指南窗口
         {
             // Hotkeys go through ClickToolStripItem, so they run the same path as the matching
@@ -158,6 +161,7 @@ namespace IFlow
         {
             ClickToolStripItem(tsmiPrintPreview);
         }
+#endif
 
         void Add_OnHotKey(object sender, System.EventArgs e)            //回放快进
         {

@@ -5,10 +5,8 @@ using System.Threading;
 using System.Reflection;
 using Microsoft.Win32;
 
-using DockPanels;
 
 using FCollector;
-using FCollector.Function;
 using FCollector.Functions;
 using FCollector.DataStruct;
 
@@ -20,25 +18,12 @@ using FReport;
 
 using ParamManager;
 
-using FileProcess;
 using FSurvey;
 using FSurvey.Controls;
 
 using FSurveyLib;
-using FCollector.Configuration;
-using SLTide;
 using FResult;
-using FDriverDockMdi;
-using FDockMdi;
-using FSurvey.SLSystemSets;
-using FEchangeCSVReader;
-using FSurvey.SLProjExchange;
-using FSurvey.FSentenc;
-using comOpenCoord;
 using FDeviceDriver;
-using FHelp;
-using Header;
-using FCommControl;
 using System.Xml.Serialization;
 using CoordSys;
 
@@ -52,6 +37,7 @@ namespace IFlow
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
+#if REPEAT_OF_FULLER_COPY // Subtract_OnHotKey, Ctrl_B_OnHotKey, Ctrl_G_OnHotKey, Ctrl_V_OnHotKey, Ctrl_N_OnHotKey, ...: the fuller copy in 010 MainForm.25.cs is built
         private void Subtract_OnHotKey(object sender, EventArgs e)
         {
             // The key only acts during playback; in any other survey state it does nothing.
@@ -122,6 +108,7 @@ namespace IFlow
                 IFlowSys.UseHotKey = false;
             }
         }
+#endif
         #endregion
         #region 热键相关的事件
         /// <summary>
@@ -201,6 +188,7 @@ namespace IFlow
         /// </summary>
         /// <param name="type">参考变量0:软延时关;1:GPS延时;2:VRU延时;3:HEADING_ROLL延时</param>
         /// <param name="lines"></param>
+#if REPEAT_OF_FULLER_COPY // ChangeReference: the fuller copy in 010 MainForm.25.cs is built
         private void ChangeReference(int type, FSurveyLine[] lines)
         {
             // Expects Reference values 0 to 3. They are later cast straight to ReferType.
@@ -259,6 +247,7 @@ namespace IFlow
                 surveyLine.RecalcLastCoordData(surveyLine.iFlowRecordList[surveyLine.DataCount - 1]);
             }
         }
+#endif
         #endregion
     }
 }

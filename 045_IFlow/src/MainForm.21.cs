@@ -6,20 +6,16 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using FReport;
 using FCollector.DataStruct;
-using FCollector.DataStruct.ShipData;
 using FProjectTask;
 using FSurvey;
 using FCollector;
 using FSurvey.Controls;
 using WeifenLuo.WinFormsUI.Docking;
 using ParamManager;
-using FDeviceConnect.Discrete.GPS;
 using FSurvey.Controls.SamplingDataForm;
 using FSurveyLib;
 using SingleSurvey.Controls;
 using System.Security.Cryptography;
-using FReport.Props;
-using FReport.Helper;
 
 namespace IFlow {
     public partial class MainForm : Form {
@@ -170,6 +166,7 @@ namespace IFlow {
         /// <summary>
         /// 关闭当前工程并加载新工程
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // InitAndLoadingNewProject, ResetAllSubWindowsStatus, InitIntPtr, DisposeIntPtr: the fuller copy in 010 MainForm.25.cs, 010 MainForm.26.cs is built
         private void InitAndLoadingNewProject() {
             // On the first load surveyManager is still null, so there is nothing to dispose and no
             // views to reset; InitProject then runs on either path.
@@ -221,16 +218,16 @@ namespace IFlow {
         private void InitIntPtr() {
             // The sizes are stored next to the pointers so that code copying structs in and out of
             // these blocks can use the same byte counts.
-            IFlowSys.baseParaSize = Marshal.SizeOf(typeof(BaseParameterSet));
+            IFlowSys.baseParaSize = Marshal.SizeOf(typeof(BasePara));
             // Each block is four times the struct size, e.g. a 100-byte struct gets 400 bytes.
             // AllocHGlobal does not zero the memory, and every block stays reserved until
             // DisposeIntPtr frees it.
             IFlowSys.baseParaptr = Marshal.AllocHGlobal(IFlowSys.baseParaSize * 4);
-            IFlowSys.waterParaSize = Marshal.SizeOf(typeof(WaterTypeParas));
+            IFlowSys.waterParaSize = Marshal.SizeOf(typeof(WaterPara));
             IFlowSys.waterParaptr = Marshal.AllocHGlobal(IFlowSys.waterParaSize * 4);
-            IFlowSys.boatParaSize = Marshal.SizeOf(typeof(BoatParaSet));
+            IFlowSys.boatParaSize = Marshal.SizeOf(typeof(BoatPara));
             IFlowSys.boatParaptr = Marshal.AllocHGlobal(IFlowSys.boatParaSize * 4);
-            IFlowSys.flowParaSize = Marshal.SizeOf(typeof(FlowParameterSet));
+            IFlowSys.flowParaSize = Marshal.SizeOf(typeof(FlowPara));
             IFlowSys.flowParaptr = Marshal.AllocHGlobal(IFlowSys.flowParaSize * 4);
         }
 
@@ -257,6 +254,7 @@ namespace IFlow {
                 MessageBox.Show(ex.Message);
             }
         }
+#endif
         #endregion
     }
 }

@@ -257,6 +257,7 @@ namespace IFlow
         /// <summary>
         /// 监控设备当前状态，并修改对应控件属性
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // DataAnalyzer_OnStateChange, FormStateOnNoConnect: the fuller copy in 010 MainForm.26.cs, 010 MainForm.27.cs is built
         private void DataAnalyzer_OnStateChange(DeviceState obj)
         {
             // The argument is ignored; the analyzer's current state is read instead. States other
@@ -295,5 +296,6 @@ namespace IFlow
                 tsmiConnect.Enabled = true;
             }
         }
+#endif
     }
 }

@@ -18,6 +18,7 @@ namespace IFlow
 {
     public partial class MainForm : Form
     {
+#if REPEAT_OF_FULLER_COPY // FormStateOnHandshaked, FormStateOnSending, FormStateOnNormal, InitSurveyManager: the fuller copy in 010 MainForm.27.cs is built
         private void FormStateOnHandshaked()
         {
             // Off the UI thread this method does not call itself again: it posts UpdateRecordState
@@ -108,6 +109,7 @@ namespace IFlow
 
             InitIntPtr();
         }
+#endif
 
         private void Print(bool flag, object content)
         {
@@ -160,6 +162,7 @@ namespace IFlow
             }
         }
 
+#if REPEAT_OF_FULLER_COPY // FormtoMenu, YawForm_FormClosing, surveyForm_YawEvent, FloatPanelShow: the fuller copy in 010 MainForm.27.cs is built
         private void FormtoMenu(object sender)
         {
             // The sender must be a ToolStripMenuItem, because its Name is read without a null
@@ -216,5 +219,6 @@ namespace IFlow
 
             dockForm.DockState = DockState.Float;
         }
+#endif
     }
 }

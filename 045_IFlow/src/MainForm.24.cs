@@ -9,10 +9,8 @@ using QUADATIA.CommunicationLibrary;
 
 using FCollector.Functions;
 using FCollector.DataStruct;
-using FProjectTask.DataStruct;
 
 using DeviceDriver.GpsDriver;
-using DeviceDriver.ADCPDriver;
 
 using FDeviceDriver;
 using FDeviceConnect;
@@ -257,6 +255,7 @@ namespace IFlow
         /// Msgs the mru new data.
         /// </summary>
         /// <param name="compInfo">The comp information.</param>
+#if REPEAT_OF_FULLER_COPY // Msg_MRUGetNewData, Position_GetNewData: the fuller copy in 010 MainForm.27.cs, 010 MainForm.28.cs is built
         private void Msg_MRUGetNewData(CompassInfo compInfo)
         {
             CompassInfo compassInfo;
@@ -336,6 +335,7 @@ namespace IFlow
             if ((GetSurveyStatus(IFlowSys.IFowTask) == SurveyStatusType.ssSurveying))
                 WriteGpsInfo(surveyFile, info);
         }
+#endif
 
         private void GnssDevice_OnData(GpsDataEx m, byte[] commData)
         {

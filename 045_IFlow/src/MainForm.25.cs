@@ -15,7 +15,6 @@ using FDeviceDriver;
 using FDeviceConnect;
 using WeifenLuo.WinFormsUI.Docking;
 using FReport;
-using FReport.UserCtrls;
 
 namespace IFlow
 {
@@ -153,6 +152,7 @@ namespace IFlow
         /// 改变当前测线时显示不同的测线参数
         /// </summary>
         /// <param name="obj"></param>
+#if REPEAT_OF_FULLER_COPY // SurveyManager_OnCurLineChange, SurveyManager_OnCurSurveyFileChange, SurveyManager_OnCur...: the fuller copy in 010 MainForm.28.cs is built
         void SurveyManager_OnCurLineChange(FCollector.DataStruct.FSurveyLine obj)
         {
             // Every view gets the same line reference, which may be null when no line is current.
@@ -223,6 +223,7 @@ namespace IFlow
         {
             gnssFile = obj;
         }
+#endif
 
         #endregion
 

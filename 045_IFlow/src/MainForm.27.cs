@@ -13,6 +13,7 @@ namespace IFlow
 {
     public partial class MainForm : Form
     {
+#if REPEAT_OF_FULLER_COPY // type ColorHelpers: the fuller copy in 045 MainForm.3.Designer.cs is built
         private sealed partial class ColorHelpers
         {
             internal static void SetForeColor(object item, Color color)
@@ -35,6 +36,7 @@ namespace IFlow
                 return Color.Black;
             }
         }
+#endif
 
         // 文件加载进度
         private sealed class LoadingFileState

@@ -58,6 +58,7 @@ namespace IFlow
             ((YawForm)form).EndDistance = value;
         }
 
+#if REPEAT_OF_FULLER_COPY // CloneAdpInfo, GetAdpGnss, GetAsciiEncoding, GetGnssMessage: the fuller copy in 010 MainForm.34.cs is built
         internal static object CloneAdpInfo(object info)
         {
             return ((ADPInfo)info).Clone();
@@ -77,6 +78,7 @@ namespace IFlow
         {
             return ((ADPDS_GNSS)gnss).Message;
         }
+#endif
 
         internal static object EncodeAscii(object encoding, object text)
         {
@@ -93,10 +95,12 @@ namespace IFlow
             ((iFlowInfo)info).SetOuterGNSS((byte[])data);
         }
 
+#if REPEAT_OF_FULLER_COPY // HeadingListToArray: the fuller copy in 010 MainForm.34.cs is built
         internal static object HeadingListToArray(object list)
         {
             return ((List<HeadingInfo>)list).ToArray();
         }
+#endif
 
         internal static void SetOuterHeading2(object info, object headings)
         {
@@ -108,10 +112,12 @@ namespace IFlow
             ((iFlowInfo)info).SetOuterDepth((double[])depths);
         }
 
+#if REPEAT_OF_FULLER_COPY // GetCurSingleData: the fuller copy in 010 MainForm.34.cs is built
         internal static object GetCurSingleData(object info)
         {
             return ((iFlowInfo)info).CurSingleData;
         }
+#endif
 
         internal static void AddSurveyLineInfo(object line, object info)
         {
@@ -143,26 +149,31 @@ namespace IFlow
             return ((List<byte>)list).ToArray();
         }
 
+#if REPEAT_OF_FULLER_COPY // WriteGnssFile: the fuller copy in 010 MainForm.34.cs is built
         internal static bool WriteGnssFile(object file, uint pingNum, object data)
         {
             return ((FGNSSFile)file).Write(pingNum, (byte[])data);
         }
+#endif
 
         internal static object ClonePdAdpInfo(object info)
         {
             return ((ADPInfo)info).ClonePD();
         }
 
+#if REPEAT_OF_FULLER_COPY // GetPd3Data: the fuller copy in 010 MainForm.34.cs is built
         internal static object GetPd3Data(object info)
         {
             return ((ADPInfo)info).PD3Data;
         }
+#endif
 
         internal static void SetSurveyLinePdData(object line, object data)
         {
             ((FSurveyLine)line).PDData = data;
         }
 
+#if REPEAT_OF_FULLER_COPY // GetPd4Data, GetPd5Data, GetPd10Data, GetPd22Data, GetPdStrData, GetOriData, WritePdData...: the fuller copy in 010 MainForm.34.cs is built
         internal static object GetPd4Data(object info)
         {
             return ((ADPInfo)info).PD4Data;
@@ -197,6 +208,7 @@ namespace IFlow
         {
             ((FSurveyLineManager)manager).WritePDData((byte[])data, (string)fileName);
         }
+#endif
 
         internal static object GetSurveyLinePdData(object line)
         {
@@ -208,6 +220,7 @@ namespace IFlow
             ((FSurveyLineManager)manager).WritePDData1((string)data, (string)fileName);
         }
 
+#if REPEAT_OF_FULLER_COPY // CloneRphInfo, GetHeadingCount, RemoveHeadingRange: the fuller copy in 010 MainForm.34.cs is built
         internal static object CloneRphInfo(object info)
         {
             return ((RPHInfo)info).Clone();
@@ -222,6 +235,7 @@ namespace IFlow
         {
             ((List<HeadingInfo>)list).RemoveRange(index, count);
         }
+#endif
 
         internal static bool WriteHeading(object file, object heading)
         {
@@ -233,6 +247,7 @@ namespace IFlow
             return ((RealTimeDataEx<double>)data).GetNew;
         }
 
+#if REPEAT_OF_FULLER_COPY // GetHorizontalRms, GetTickCount, WriteGpsInfo, RemoveByteRange: the fuller copy in 010 MainForm.34.cs is built
         internal static double GetHorizontalRms(object point)
         {
             return ((GpsPoint)point).HorizontalRms;
@@ -252,6 +267,7 @@ namespace IFlow
         {
             ((List<byte>)list).RemoveRange(index, count);
         }
+#endif
 
         internal static void SetSpeedContourLine(object form, object line)
         {

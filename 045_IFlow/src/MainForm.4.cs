@@ -6,7 +6,6 @@ using WeifenLuo.WinFormsUI.Docking;
 
 using System.Linq;
 
-using DataEvents;
 using DeviceDriver;
 using FCollector.DataStruct;
 using FCollector.Functions;
@@ -16,7 +15,6 @@ using FReport;
 using FSurvey;
 using FSurvey.Controls;
 using FSurveyLib;
-using Guard;
 using HCollector;
 using ParamManager;
 using WareSetter;
@@ -45,6 +43,7 @@ namespace IFlow
         }
 
         //显示文件加载进度
+#if REPEAT_OF_FULLER_COPY // SurveyManager_OnLoadingFile, SurveyManager_OnLoadingFileErrTip: the fuller copy in 010 MainForm.6.cs is built
         void SurveyManager_OnLoadingFile(int arg1, int arg2)
         {
             // Progress is only applied when raised from a worker thread. A call made on the UI
@@ -77,6 +76,7 @@ namespace IFlow
                 }));
 
         }
+#endif
         /// <summary>
         /// Releases the current survey manager, if any.
         /// </summary>
@@ -88,6 +88,7 @@ namespace IFlow
 
         #region 菜单事件
 
+#if REPEAT_OF_FULLER_COPY // tsmiConnect_Click, tsmiSerialOutput_Click, tsmiNetDataSave_Click: the fuller copy in 010 MainForm.6.cs is built
         private void tsmiConnect_Click(object sender, EventArgs e)
         {
             tsbDeviceConnect.PerformClick();
@@ -114,6 +115,7 @@ namespace IFlow
                 f.ShowDialog();
             }
         }
+#endif
 
         private void tsmiSaveSetting_Click(object sender, EventArgs e)
         {
@@ -123,6 +125,7 @@ namespace IFlow
             }
         }
 
+#if REPEAT_OF_FULLER_COPY // tsmiCacheSetting_Click: the fuller copy in 010 MainForm.6.cs is built
         private void tsmiCacheSetting_Click(object sender, EventArgs e)
         {
             using (CacheSettingForm f = new CacheSettingForm())
@@ -130,6 +133,7 @@ namespace IFlow
                 f.ShowDialog();
             }
         }
+#endif
 
         private void tsmiCollectData_Click(object sender, EventArgs e)
         {
@@ -149,6 +153,7 @@ namespace IFlow
             }
         }
 
+#if REPEAT_OF_FULLER_COPY // tsmiCommandLog_Click, tsmiCurrentConfig_Click, tsmiMeasureManage_Click: the fuller copy in 010 MainForm.6.cs is built
         private void tsmiCommandLog_Click(object sender, EventArgs e)
         {
             CommandLogForm m = new CommandLogForm();
@@ -192,6 +197,7 @@ namespace IFlow
                 projectInfo.Show();
             }
         }
+#endif
         #endregion
         #region 生成报告
         private void tsmiSummary_Click(object sender, EventArgs e)
@@ -241,6 +247,7 @@ namespace IFlow
         }
         #endregion
         #region 流速平面
+#if REPEAT_OF_FULLER_COPY // tsmiSpeedContour_Click: the fuller copy in 010 MainForm.6.cs is built
         private void tsmiSpeedContour_Click(object sender, EventArgs e)
         {
             if (this.modeFlag != 0)
@@ -255,10 +262,12 @@ namespace IFlow
 
 
         }
+#endif
 
         #endregion
         #region 流速剖面
 
+#if REPEAT_OF_FULLER_COPY // tsmiProfile_Click: the fuller copy in 010 MainForm.7.cs is built
         private void tsmiProfile_Click(object sender, EventArgs e)
         {
             if (this.modeFlag != 0)
@@ -269,8 +278,10 @@ namespace IFlow
                 profileForm.Show();
             }
         }
+#endif
         #endregion
         #region 水底真速
+#if REPEAT_OF_FULLER_COPY // tsmiBottom_Click: the fuller copy in 010 MainForm.7.cs is built
         private void tsmiBottom_Click(object sender, EventArgs e)
         {
             if (this.modeFlag != 0)
@@ -281,8 +292,10 @@ namespace IFlow
                 bottomForm.Show();
             }
         }
+#endif
         #endregion
         #region 流速时序
+#if REPEAT_OF_FULLER_COPY // tsmiTimeSeries_Click: the fuller copy in 010 MainForm.7.cs is built
         private void tsmiTimeSeries_Click(object sender, EventArgs e)
         {
             if (this.modeFlag != 0)
@@ -296,6 +309,7 @@ namespace IFlow
             }
 
         }
+#endif
         #endregion
 
         private void tsmiChildTimeSeries_Click(object sender, EventArgs e)
@@ -337,6 +351,7 @@ namespace IFlow
             timeSeriesesForm.Activate();
         }
 
+#if REPEAT_OF_FULLER_COPY // tsmiNavigation_Click, tsmiSpeedProfile_Click: the fuller copy in 010 MainForm.7.cs is built
         private void tsmiNavigation_Click(object sender, EventArgs e)
         {
             if (this.modeFlag != 0)
@@ -362,5 +377,6 @@ namespace IFlow
                 speedProfileForm.Show();
             }
         }
+#endif
     }
 }

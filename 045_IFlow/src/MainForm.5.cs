@@ -4,9 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using FSurvey.Controls;
 using WeifenLuo.WinFormsUI.Docking;
-using FSurvey.Functions;
 using WareSetter;
-using QUADATIACommLib;
 using FCollector.Functions;
 using System.Drawing.Printing;
 using MapImport;
@@ -17,8 +15,6 @@ using FSurvey;
 using FSurvey.Properties;
 using FProjectTask;
 using ParamManager;
-using ParamManager.Functions;
-using FProjectTask.DataStruct;
 
 namespace IFlow
 {
@@ -28,6 +24,7 @@ namespace IFlow
 
 
         #region HeadingForm
+#if REPEAT_OF_FULLER_COPY // tsmiHeading_Click: the fuller copy in 010 MainForm.7.cs is built
         private void tsmiHeading_Click(object sender, EventArgs e)
         {
             // In a non-zero mode the click goes to FormtoMenu instead of making the form an MDI
@@ -42,8 +39,10 @@ namespace IFlow
             headingForm.MdiParent = this;
             headingForm.Show();
         }
+#endif
         #endregion
         #region 分层流速表
+#if REPEAT_OF_FULLER_COPY // tsmiStratifiedVel_Click: the fuller copy in 010 MainForm.7.cs is built
         private void tsmiStratifiedVel_Click(object sender, EventArgs e)
         {
             if (modeFlag != 0)
@@ -54,8 +53,10 @@ namespace IFlow
             stratifyVelForm.MdiParent = this;
             stratifyVelForm.Show();
         }
+#endif
         #endregion
         #region 噪声分析
+#if REPEAT_OF_FULLER_COPY // tsmiFourNoise_Click: the fuller copy in 010 MainForm.8.cs is built
         private void tsmiFourNoise_Click(object sender, EventArgs e)
         {
             if (modeFlag != 0)
@@ -66,8 +67,10 @@ namespace IFlow
             originalData.MdiParent = this;
             originalData.Show();
         }
+#endif
         #endregion
         #region 流量计算参数
+#if REPEAT_OF_FULLER_COPY // tsmiParameter_Click: the fuller copy in 010 MainForm.8.cs is built
         private void tsmiParameter_Click(object sender, EventArgs e)
         {
             if (modeFlag != 0)
@@ -78,6 +81,7 @@ namespace IFlow
             parameterForm.MdiParent = this;
             parameterForm.Show();
         }
+#endif
 
 
         #endregion
@@ -134,6 +138,7 @@ namespace IFlow
         }
         #endregion
         #region 页面设置
+#if REPEAT_OF_FULLER_COPY // tsmiPageSet_Click: the fuller copy in 010 MainForm.9.cs is built
         private void tsmiPageSet_Click(object sender, EventArgs e)
         {
             // The flag is raised before the modal dialog opens, so code that runs while the dialog
@@ -142,7 +147,9 @@ namespace IFlow
 
             this.printer.PrintSetting.ShowDialog();
         }
+#endif
 
+#if REPEAT_OF_FULLER_COPY // tsmiPageSet_Click1: the fuller copy in 010 MainForm.9.cs is built
         private void tsmiPageSet_Click1(object sender, EventArgs e)
         {
             isInPageSetting = true;
@@ -162,16 +169,20 @@ namespace IFlow
                 recordPrintPreviewDialog.Refresh();
             }
         }
+#endif
 
         #endregion
         #region 打印
+#if REPEAT_OF_FULLER_COPY // tsmiPrint_Click: the fuller copy in 010 MainForm.8.cs is built
         private void tsmiPrint_Click(object sender, EventArgs e)
         {
             // Prints the document that is active in the dock panel at the moment of the click.
             Print(true, dockPanel1.ActiveDocument);
         }
+#endif
         #endregion
         #region set default style
+#if REPEAT_OF_FULLER_COPY // tsmiDefault_Click: the fuller copy in 010 MainForm.9.cs is built
         private void tsmiDefault_Click(object sender, EventArgs e)
         {
             // Every current window is closed first, so the default layout starts from an empty
@@ -187,43 +198,53 @@ namespace IFlow
             // Called with no file argument, unlike the load from a chosen file above.
             LoadWindow();
         }
+#endif
         #endregion
         #region Lanuch
+#if REPEAT_OF_FULLER_COPY // tsmiLanuch_Click: the fuller copy in 010 MainForm.9.cs is built
         private void tsmiLanuch_Click(object sender, EventArgs e)
         {
             this.tsbRecord.PerformClick();
         }
+#endif
         #endregion
 
         #region Record
+#if REPEAT_OF_FULLER_COPY // tsmiRecord_Click: the fuller copy in 010 MainForm.9.cs is built
         private void tsmiRecord_Click(object sender, EventArgs e)
         {
             // Recording is routed through the toolbar button so that the menu and the button share
             // one code path and one state.
             this.tsbRecord.PerformClick();
         }
+#endif
         #endregion
 
         #region StopRecord
+#if REPEAT_OF_FULLER_COPY // tsmiStopRecord_Click: the fuller copy in 010 MainForm.9.cs is built
         private void tsmiStopRecord_Click(object sender, EventArgs e)
         {
             // Stopping clicks the same button as starting, so that button's handler has to decide
             // between start and stop.
             this.tsbRecord.PerformClick();
         }
+#endif
         #endregion
 
         #region StopLanuch
+#if REPEAT_OF_FULLER_COPY // tsmiStopLanuch_Click: the fuller copy in 010 MainForm.9.cs is built
         private void tsmiStopLanuch_Click(object sender, EventArgs e)
         {
             // Stopping the send uses its own toolbar button, unlike record and stop record.
             this.tsbStopSend.PerformClick();
         }
+#endif
         #endregion
 
         /// <summary>
         /// 用户使用指南
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // tsmiUserGuide_Click: the fuller copy in 010 MainForm.9.cs is built
         private void tsmiUserGuide_Click(object sender, EventArgs e)
         {
             try
@@ -251,6 +272,7 @@ namespace IFlow
                 FCollector.DataStruct.IFlowSys.SendCurRunnningErrInfo?.Invoke(methodLocation, err);
             }
         }
+#endif
 
         /// <summary>
         /// 开发模式切换
@@ -264,15 +286,16 @@ namespace IFlow
                 {
                     // The mode is updated only when it actually changes, so choosing the current
                     // setting again does not trigger UpdateSorftwareDeveloperMode.
-                    if (FCollector.DataStruct.iFlowWareSetting.DeveloperMode != modeSwitchForm.CurrentSet)
+                    if (FCollector.DataStruct.iFlowWareSetting.DeveloperMode != modeSwitchForm.CurSet)
                     {
-                        FCollector.DataStruct.iFlowWareSetting.DeveloperMode = modeSwitchForm.CurrentSet;     //设置标志
+                        FCollector.DataStruct.iFlowWareSetting.DeveloperMode = modeSwitchForm.CurSet;     //设置标志
                         UpdateSorftwareDeveloperMode();
                     }
                 }
             }
         }
 
+#if REPEAT_OF_FULLER_COPY // tsmiBeamCorrectMatrix_Click: the fuller copy in 010 MainForm.8.cs is built
         private void tsmiBeamCorrectMatrix_Click(object sender, EventArgs e)
         {
             if (modeFlag != 0)
@@ -295,7 +318,9 @@ namespace IFlow
             this.beamCorrectMatrix.MdiParent = this;
             this.beamCorrectMatrix.Show();
         }
+#endif
 
+#if REPEAT_OF_FULLER_COPY // tsmiGPSTable_Click: the fuller copy in 010 MainForm.8.cs is built
         private void tsmiGPSTable_Click(object sender, EventArgs e)
         {
             if (modeFlag != 0)
@@ -306,7 +331,9 @@ namespace IFlow
             gpsTableForm.MdiParent = this;
             gpsTableForm.Show();
         }
+#endif
 
+#if REPEAT_OF_FULLER_COPY // tsmiSingePing_Click: the fuller copy in 010 MainForm.8.cs is built
         private void tsmiSingePing_Click(object sender, EventArgs e)
         {
             if (modeFlag != 0)
@@ -317,7 +344,9 @@ namespace IFlow
             singlePingTableForm.MdiParent = this;
             singlePingTableForm.Show();
         }
+#endif
 
+#if REPEAT_OF_FULLER_COPY // tsmiSequential_Click: the fuller copy in 010 MainForm.8.cs is built
         private void tsmiSequential_Click(object sender, EventArgs e)
         {
             if (modeFlag != 0)
@@ -328,7 +357,9 @@ namespace IFlow
             sequentialForm.MdiParent = this;
             sequentialForm.Show();
         }
+#endif
 
+#if REPEAT_OF_FULLER_COPY // tsmiAveragePro_Click: the fuller copy in 010 MainForm.8.cs is built
         private void tsmiAveragePro_Click(object sender, EventArgs e)
         {
             if (modeFlag != 0)
@@ -339,7 +370,9 @@ namespace IFlow
             profileAverageForm.MdiParent = this;
             profileAverageForm.Show();
         }
+#endif
 
+#if REPEAT_OF_FULLER_COPY // tsmiRateOfFlowTable_Click: the fuller copy in 010 MainForm.8.cs is built
         private void tsmiRateOfFlowTable_Click(object sender, EventArgs e)
         {
             if (modeFlag != 0)
@@ -350,9 +383,11 @@ namespace IFlow
             rateOfFlowTable.MdiParent = this;
             rateOfFlowTable.Show();
         }
+#endif
         #endregion
 
         #region 显示NMEA GPS数据
+#if REPEAT_OF_FULLER_COPY // tsmiShowNMEA_Click: the fuller copy in 010 MainForm.8.cs is built
         private void tsmiShowNMEA_Click(object sender, EventArgs e)
         {
             if (modeFlag != 0)
@@ -374,25 +409,33 @@ namespace IFlow
             showNMEA.MdiParent = this;
             showNMEA.Show();
         }
+#endif
         #endregion
 
+#if REPEAT_OF_FULLER_COPY // tsmiStack_Click: the fuller copy in 010 MainForm.8.cs is built
         private void tsmiStack_Click(object sender, EventArgs e)
         {
             // These layout commands arrange only MDI children. Docked panes are not affected.
             LayoutMdi(MdiLayout.Cascade);
         }
+#endif
 
+#if REPEAT_OF_FULLER_COPY // tsmiHorizontal_Click: the fuller copy in 010 MainForm.8.cs is built
         private void tsmiHorizontal_Click(object sender, EventArgs e)
         {
             LayoutMdi(MdiLayout.TileHorizontal);
         }
+#endif
 
+#if REPEAT_OF_FULLER_COPY // tsmiVertical_Click: the fuller copy in 010 MainForm.8.cs is built
         private void tsmiVertical_Click(object sender, EventArgs e)
         {
             LayoutMdi(MdiLayout.TileVertical);
         }
+#endif
 
 
+#if REPEAT_OF_FULLER_COPY // tsmiAcquireControl_Click: the fuller copy in 010 MainForm.8.cs is built
         private void tsmiAcquireControl_Click(object sender, EventArgs e)
         {
             if (modeFlag != 0)
@@ -403,5 +446,6 @@ namespace IFlow
             acquireControl.MdiParent = this;
             acquireControl.Show();
         }
+#endif
     }
 }

@@ -1,18 +1,11 @@
-using DeviceDriver.HCollector.GPS;
 using FCollector;
 using FCollector.Controls;
 using FCollector.DataStruct;
-using FCollector.DataSource.Common;
-using FDevAdpt.DeviceCmmManager.PhysicalConnector;
-using FDevAdpt.DeviceDriver.WaveCollector;
 using FProjectTask;
 using FReport;
 using FSurvey;
 using FSurveyLib;
-using ITPowerCommander.DataGetter;
-using ITPowerCommander.DataStruct.Base;
 using PlanLine;
-using SingleSurvey.HydroFlow;
 using System;
 using System.Diagnostics;
 using System.Drawing.Printing;
@@ -21,11 +14,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using QUADATIA.Collect;
-using QUADATIA.Collect.STEC;
-using QUADATIA.ComIO.Ctrls;
-using QUADATIA.Core;
-using QUADATIA.Core.Data.Event;
 using PrintService = FReport.Functions.PrintService;
 using PrintSettings = FReport.Functions.PrintSettings;
 
@@ -129,6 +117,7 @@ namespace IFlow
 		/// <summary>
 		/// 打印预览
 		/// </summary>
+#if REPEAT_OF_FULLER_COPY // tsmiPrintPreview_Click, tsmiFlowTable_Click, FlowResult_FormClosed: the fuller copy in 010 MainForm.9.cs is built
 		private void tsmiPrintPreview_Click(object sender, System.EventArgs e)
 		{
 			try
@@ -285,6 +274,7 @@ namespace IFlow
 		{
 			flowResult = null;
 		}
+#endif
 		/// <summary>
 		/// 通用模式
 		/// </summary>
@@ -341,10 +331,12 @@ namespace IFlow
 		/// <summary>
 		/// 新建 —— 工程
 		/// </summary>
+#if REPEAT_OF_FULLER_COPY // tsmiNewProject_Click: the fuller copy in 010 MainForm.10.cs is built
 		private void tsmiNewProject_Click(object sender, System.EventArgs e)
 		{
 			projectInfo.newProject.PerformClick();
 		}
+#endif
 		/// <summary>
 		/// 规划断面
 		/// </summary>

@@ -9,24 +9,14 @@ using FSurvey;
 using FSurvey.Controls;
 using FReport;
 using FCollector;
-using QUADATIACommLib.Module.DeviceConnect;
 using FDeviceDriver;
 using HCollector.DataSturct.HiMaxSys.PrjSet;
-using ParamManager.Controls;
-using FCollector.FileReports;
 using WeifenLuo.WinFormsUI.Docking;
-using QUADATIACommLib.Module.DeviceDriver;
-using FCollector.DataBase.TableDefine;
 using HCollector.DataSturct.HiMaxSys.ProjectTask;
-using HCollector.Classes;
-using WareSetter.Common;
 using FSurveyLib;
-using FSurveyLib.FSurveyLeveling;
 using System.Runtime.CompilerServices;
 using MapImport;
 using CoordSys;
-using FSurvey.Classes;
-using QUADATIACore.Helpers;
 using WareSetter.Controls;
 
 namespace IFlow
@@ -35,6 +25,7 @@ namespace IFlow
     {
 
 
+#if REPEAT_OF_FULLER_COPY // tsmiSurveyNavigation_Click, tsmiRtCamera_Click, tsmiCoordSet_Click: the fuller copy in 010 MainForm.10.cs is built
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void tsmiSurveyNavigation_Click(object sender, EventArgs e)
         {
@@ -163,6 +154,7 @@ namespace IFlow
                 FCollector.DataStruct.IFlowSys.SendCurRunnningErrInfo?.Invoke(logName, ex);
             }
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void tsmiMapSet_Click(object sender, EventArgs e)

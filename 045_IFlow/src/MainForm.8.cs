@@ -7,13 +7,11 @@ using System.Xml.Serialization;
 using WeifenLuo.WinFormsUI.Docking;
 using FCollector.DataStruct;
 using FProjectTask;
-using SingleSurvey.Forms;
 using DeviceDriver;
 using DeviceDriver.GpsDriver;
 using FDeviceDriver;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
-using WareSetter.WareCtrls;
 using WareSetter;
 
 namespace IFlow
@@ -156,14 +154,15 @@ namespace IFlow
             if (DeviceConnContainer.ReadADCPNet() != null)
             {
                 adcpNetDevice = (DeviceConnContainer.ReadADCPNet() as QuadatiaIFlow_Server);
-                adcpNetDevice.OnData -= new QuadatiaIFlow_Server.RecieveDataDisplayHandler(adcpNetDevice_OnData);
-                adcpNetDevice.OnData += new QuadatiaIFlow_Server.RecieveDataDisplayHandler(adcpNetDevice_OnData);
+                adcpNetDevice.Display -= new QuadatiaIFlow_Server.RecieveDataDisplayHandler(adcpNetDevice_OnData);
+                adcpNetDevice.Display += new QuadatiaIFlow_Server.RecieveDataDisplayHandler(adcpNetDevice_OnData);
                 adcpNetDevice.SaveRecievedOriginalData -= new Action<byte[]>(adcpNetDevice_OnDataSave);
                 adcpNetDevice.SaveRecievedOriginalData += new Action<byte[]>(adcpNetDevice_OnDataSave);
             }
         }
 
         /// 监测端口状态
+#if REPEAT_OF_FULLER_COPY // MonitorPort: the fuller copy in 010 MainForm.11.cs is built
         private void MonitorPort()
         {
             // Polls every 2 seconds until the port disappears, closes, or throws, then releases
@@ -210,6 +209,7 @@ namespace IFlow
                 Thread.Sleep(2000);
             }
         }
+#endif
 
         //iflow串口断开后，复位窗口按钮
         void ResetButtonStatus()

@@ -20,6 +20,7 @@ namespace IFlow
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
+#if REPEAT_OF_FULLER_COPY // tsbQuickConnect_Click: the fuller copy in 010 MainForm.12.cs is built
         void tsbQuickConnect_Click(object sender, EventArgs e)
         {
             // Any monitor thread from an earlier connection is stopped first, so it is not
@@ -78,7 +79,7 @@ namespace IFlow
             if (coms.Contains(iflowComSetting.PortName))
             {
                 CheckADCPDialogue();
-                if (((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer.CurrentState == DeviceState.Readay)
+                if (((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer.State == DeviceState.Readay)
                 {
                     connect = true;
                 }
@@ -98,7 +99,7 @@ namespace IFlow
                     iflowComSetting.PortName = selctCom;
                     iflowComSetting.BaudRate = 115200;
                     CheckADCPDialogue();
-                    if (((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer.CurrentState == DeviceState.Readay)
+                    if (((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer.State == DeviceState.Readay)
                     {
                         connect = true;
                         break;
@@ -142,7 +143,7 @@ namespace IFlow
             ((Protocol<ADPInfo>)((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer).Msg.GetNewData -= new ADPInfo.GetNewDataHandle(Msg_ADCPGetNewData);
             ((Protocol<ADPInfo>)((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer).Msg.GetNewData += new ADPInfo.GetNewDataHandle(Msg_ADCPGetNewData);
             ((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer.OnStateChange += DataAnalyzer_OnStateChange;
-            SetProtocolState(((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer, ((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer.CurrentState);
+            SetProtocolState(((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer, ((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer.State);
             //本地保存连接设备
             IFlowSys.IFowTask.iFlowDevice = iflowComSetting;
             string paramPath = Application.StartupPath + "";
@@ -165,6 +166,7 @@ namespace IFlow
                 projectInfo.newProject.PerformClick();
             }
         }
+#endif
 
         private void CheckADCPDialogue()
         {
@@ -200,6 +202,7 @@ namespace IFlow
         }
 
         #region 测深仪数据获取
+#if REPEAT_OF_FULLER_COPY // SounderDevice_OnData: the fuller copy in 010 MainForm.12.cs is built
         void SounderDevice_OnData(SounderInfo m, byte[] commData)
         {
             // Errors are swallowed so the sounder callback never throws back into the driver.
@@ -243,6 +246,7 @@ namespace IFlow
             catch
             { }
         }
+#endif
         /// <summary>
         /// 获取10个有效水深值
         /// </summary>

@@ -11,6 +11,7 @@ namespace IFlow
 {
     public partial class MainForm
     {
+#if REPEAT_OF_FULLER_COPY // adcpNetDevice_OnData: the fuller copy in 010 MainForm.12.cs is built
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void adcpNetDevice_OnData(byte[] buffer)
         {
@@ -23,6 +24,7 @@ namespace IFlow
             originalData.RealTimeDisplay2(buffer);
             GetBeamPFValue(buffer);
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void adcpNetDevice_OnDataSave(byte[] buffer)
@@ -99,6 +101,7 @@ namespace IFlow
         /// 自动调整数据保存文件
         /// </summary>
         /// <param name="folder"></param>
+#if REPEAT_OF_FULLER_COPY // ResetDataSavePath: the fuller copy in 010 MainForm.13.cs is built
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ResetDataSavePath(string folder)
         {
@@ -133,6 +136,7 @@ namespace IFlow
             //将 .raw 结尾改为 filesize 结尾
             NetDataSaveParams.CurFilePath = NetDataSaveParams.CurFilePath + ".filesize";
         }
+#endif
         #endregion 
 
         /// <summary>
@@ -181,6 +185,7 @@ namespace IFlow
             }
         }
 
+#if REPEAT_OF_FULLER_COPY // GetDeviceInfoList: the fuller copy in 010 MainForm.13.cs is built
         [MethodImpl(MethodImplOptions.NoInlining)]
         private List<string> GetDeviceInfoList()
         {
@@ -236,6 +241,7 @@ namespace IFlow
             }
             return result;
         }
+#endif
 
     }
 }

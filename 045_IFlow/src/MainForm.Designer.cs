@@ -1,4 +1,3 @@
-using LanguageLib;
 using FCollector;
 using FCollector.DataStruct;
 

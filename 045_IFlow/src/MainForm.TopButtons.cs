@@ -4,13 +4,10 @@ using System.Windows.Forms;
 using System.Timers;
 using FCollector.DataStruct;
 using FCollector.Functions;
-using FDeviceDriver.ControSet;
 using FDeviceDriver;
 using FDeviceConnect;
 using System.Threading;
-using FParamManager.FProject;
 using HCollector.FunctionClass;
-using WareSetup;
 
 
 namespace IFlow
@@ -73,6 +70,7 @@ namespace IFlow
         /// <summary>
         /// 更新断面左右水位信息
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // UpdateWaterLevelInfo: the fuller copy in 010 MainForm.13.cs is built
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateWaterLevelInfo()
         {
@@ -93,6 +91,7 @@ namespace IFlow
                 SaveFlowTask(IFlowSys.IFowTask, IFlowSys.CurProjectPath);
             }
         }
+#endif
         /// <summary>
         /// 停止发送
         /// </summary>
@@ -159,6 +158,7 @@ namespace IFlow
         /// <summary>
         /// 初始化定时检查停止命令是否成功
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // InitTimer, StopSendTimer_Tick, TimerUp, ResetStopSendBtn, InitQflowTimer, QFlowTimer_Tick: the fuller copy in 010 MainForm.en.cs is built
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitTimer()
         {
@@ -271,6 +271,7 @@ namespace IFlow
             QFlowTimer.Stop();
             SetProtocolState(((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer, DeviceState.Stop);
         }
+#endif
         /// <summary>
         /// 确保在停止发送命令，正确接收到信号.
         /// </summary>

@@ -8,18 +8,14 @@ using System.IO.Pipes;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Net.Sockets;
-using QuadatiaCore;
-using QuadatiaCore.CTools;
 
 using SingleSurvey;
 
 using HCollector.FunctionClass;
 
 using FCollector.Controls;
-using HCollector.ParamManager;
 
 using FCollector;
-using FCollector.Forms;
 using FCollector.DataStruct;
 
 using FDeviceConnect;
@@ -31,7 +27,6 @@ using FSurvey;
 using FReport;
 using FSurveyLib;
 using FCollector.Functions;
-using QuadatiaCore.CApi;
 using FResult;
 using EnvirCollector;
 
@@ -46,6 +41,7 @@ namespace IFlow
 
         #region 工程管理保存处理
 
+#if REPEAT_OF_FULLER_COPY // IFowTask_OnSurveyStatusChange, IFowTask_OnReferTypeChange: the fuller copy in 010 MainForm.cs is built
         [MethodImpl(MethodImplOptions.NoInlining)]
         void IFowTask_OnSurveyStatusChange(SurveyStatusType obj)
         {
@@ -133,6 +129,7 @@ namespace IFlow
             if (this.InvokeRequired == true)
                 this.BeginInvoke(new EventHandler(referState.HandleReferenceClick));
         }
+#endif
         #endregion
 
         #region 一些设置加载函数
@@ -186,6 +183,7 @@ namespace IFlow
         /// <summary>
         /// 设置工程文件的目录名和文件名
         /// </summary>
+#if REPEAT_OF_FULLER_COPY // InitProjectInfo: the fuller copy in 010 MainForm.cs is built
         [MethodImpl(MethodImplOptions.NoInlining)]
         void InitProjectInfo()
         {
@@ -228,6 +226,7 @@ namespace IFlow
             IFlowSys.CurrentDispalyConfig =
                 new FCollector.Functions.DisplayConfig(Path.Combine(Application.StartupPath, "DisplayConfig.ini"));
         }
+#endif
         #endregion
 
         #region 窗口相关源码
@@ -239,6 +238,8 @@ namespace IFlow
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void MainForm_Load(object sender, EventArgs e)
         {
+            // DockPanelSuite shows no window before its panel has a theme (a new panel after resetMainWindows too).
+            dockPanel1.Theme = new WeifenLuo.WinFormsUI.Docking.VS2012LightTheme();
             dockPanel1.AllowEndUserDocking = true;
             DockWindow();
             SetfFormView();
@@ -293,6 +294,7 @@ namespace IFlow
             }
         }
 
+#if REPEAT_OF_FULLER_COPY // ShowLogFile: the fuller copy in 010 MainForm.cs is built
         [MethodImpl(MethodImplOptions.NoInlining)]
         void ShowLogFile()
         {
@@ -313,6 +315,7 @@ namespace IFlow
             DisplayHistoryPath();
             #endregion
         }
+#endif
         /// <summary>
         /// 显示历史工程路径
         /// </summary>

@@ -50,6 +50,12 @@ namespace iPDataProcess.Controls
             {
                 return;
             }
+            // A grid bound before it had a binding context (Mono) has made no columns yet: bind it again.
+            if (dataGridView1.Columns.Count == 0)
+            {
+                dataGridView1.DataSource = null;
+                dataGridView1.DataSource = dt;
+            }
             dt.Rows.Clear();
             for (int i = 0; i < rowCount; i++)
             {

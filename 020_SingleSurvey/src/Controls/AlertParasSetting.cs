@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Crom.Controls.Docking;
 using HCollector.DataSturct;
+using FCollector.DataStruct;
 namespace SingleSurvey.Controls
 {
     public class AlertParasSetting : Form

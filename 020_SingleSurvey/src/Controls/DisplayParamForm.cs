@@ -11,6 +11,7 @@ using SCollector.FunctionClass;
 using SingleSurvey.Properties;
 using QUADATIA.TalsaTec.SounderCollection;
 using System.Runtime.CompilerServices;
+using FCollector.DataStruct;
 
 namespace SingleSurvey.Controls
 {

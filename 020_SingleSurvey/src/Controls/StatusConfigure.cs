@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using HCollector.DataSturct;
 using SingleSurvey.Properties;
+using FCollector.DataStruct;
 
 namespace SingleSurvey.Controls
 {

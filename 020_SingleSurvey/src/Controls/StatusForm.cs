@@ -48,8 +48,8 @@ namespace SingleSurvey.Controls
 
         public void SetTheme()
         {
-            BackColor = HiMaxSys.themestyle.FormBackColor;
-            ForeColor = HiMaxSys.themestyle.FormForeColor;
+            BackColor = HiMaxSys.themestyle.FormBackgroundcolor;
+            ForeColor = HiMaxSys.themestyle.Text_forecolor;
         }
     }
 }

@@ -63,7 +63,7 @@ namespace SingleSurvey.Controls
             BackColor = m_SysStyle.Backgroudcolor;
             ForeColor = m_SysStyle.Text_forecolor;
             toolStripStatusInfo.BackColor = m_SysStyle.Button_backcolor;
-            toolStripStatusInfo.ForeColor = m_SysStyle.Suverycolor;
+            toolStripStatusInfo.ForeColor = m_SysStyle.Backgroudcolor;
             dataViewGrid.BackgroundColor = m_SysStyle.Backgroudcolor;
             if (m_SysStyle.Type == ThemeStyle.ThemeStyleMode.White)
             {
@@ -125,7 +125,7 @@ namespace SingleSurvey.Controls
             foreach (ToolStripItem item in toolStripStatusInfo.Items)
             {
                 item.BackColor = m_SysStyle.Button_backcolor;
-                item.ForeColor = m_SysStyle.Suverycolor;
+                item.ForeColor = m_SysStyle.Backgroudcolor;
                 if ("btnGPSStatus" == Convert.ToString(item.Tag))
                 {
                     if (SingleSurveyInfo.Instance.GPSValidation)

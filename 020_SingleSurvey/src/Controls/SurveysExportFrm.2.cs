@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
 using Crom.Controls.Docking;
+using FCollector.DataStruct;
 
 namespace SingleSurvey.Controls
 {

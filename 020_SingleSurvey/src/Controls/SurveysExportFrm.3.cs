@@ -36,11 +36,11 @@ namespace SingleSurvey.Controls {
 						using (StreamWriter writer = new StreamWriter(e.saveFile, false, Encoding.Default)) {
 							// The header lists the checked column names in list order, joined by
 							// headerSeparator with none after the last one.
-							for (int modeIndex = 0; modeIndex < listBoxMode.CheckedItems.Count; modeIndex++) {
-								if (modeIndex < listBoxMode.CheckedItems.Count - 1) {
-									writer.Write(listBoxMode.CheckedItems[modeIndex].ToString() + headerSeparator);
+							for (int modeIndex = 0; modeIndex < listBoxMode.Items.Count; modeIndex++) {
+								if (modeIndex < listBoxMode.Items.Count - 1) {
+									writer.Write(listBoxMode.Items[modeIndex].ToString() + headerSeparator);
 								} else {
-									writer.Write(listBoxMode.CheckedItems[modeIndex].ToString());
+									writer.Write(listBoxMode.Items[modeIndex].ToString());
 								}
 							}
 							writer.WriteLine(string.Empty);
@@ -54,7 +54,7 @@ namespace SingleSurvey.Controls {
 							// and azimuth never span two surveys.
 							string filePath = Path.Combine(Path.Combine(SystemPath.UserDataPath, "HiSurvey"), e.Files[i] + Keywords.Survey + HCollector.Keywords.file.pf);
 							if (fileInfo.Open(filePath, OpenMode.Read)) {
-								var records = (Array)fileInfo.GetAllRecords();
+								var records = (Array)fileInfo.ReadRecords();
 								string[] attributes = new string[19];
 								int startRecord = 1;
 								attributes[0] = "";
@@ -80,16 +80,16 @@ namespace SingleSurvey.Controls {
 
 									if (recordType.Equals(typeof(SingleRecord))) {
 										SingleRecord sr = (SingleRecord)onerecord;
-										attributes[(int)RecordAttr.LineNo] = startRecord.ToString();
-										attributes[(int)RecordAttr.X] = sr.SampleNorth.ToString(readerFormat);
-										attributes[(int)RecordAttr.Y] = sr.SampleEast.ToString(readerFormat);
-										attributes[(int)RecordAttr.WH] = sr.WaterHeight.ToString(readerFormat);
-										attributes[(int)RecordAttr.Lat] = TypeConvert.DegreeToString(sr.SampleB, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true);
-										attributes[(int)RecordAttr.Lng] = TypeConvert.DegreeToString(sr.SampleL, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false);
-										attributes[(int)RecordAttr.H] = sr.Height.ToString(readerFormat);
-										attributes[(int)RecordAttr.Depth] = sr.SampleDepthH.ToString(readerFormat);
-										attributes[(int)RecordAttr.CDepth] = sr.SampleDepthL.ToString(readerFormat);
-										attributes[(int)RecordAttr.Time] = TypeConvert.DateTimeToString(sr.Time);
+										attributes[(int)RecordAttr.code] = startRecord.ToString();
+										attributes[(int)RecordAttr.North] = sr.SampleNorth.ToString(readerFormat);
+										attributes[(int)RecordAttr.East] = sr.SampleEast.ToString(readerFormat);
+										attributes[(int)RecordAttr.H] = sr.WaterHeight.ToString(readerFormat);
+										attributes[(int)RecordAttr.B] = Units.ToFormatCoord(sr.SampleB, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true);
+										attributes[(int)RecordAttr.L] = Units.ToFormatCoord(sr.SampleL, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false);
+										attributes[(int)RecordAttr.Height] = sr.Height.ToString(readerFormat);
+										attributes[(int)RecordAttr.DepthH] = sr.SampleDepthH.ToString(readerFormat);
+										attributes[(int)RecordAttr.DepthL] = sr.SampleDepthL.ToString(readerFormat);
+										attributes[(int)RecordAttr.Time] = sr.Time.ToString(dateTimeFormat);
 										// A heading from a HeadingInfo record takes priority. Only
 										// when none is held is the azimuth computed from the
 										// previous position to this one.
@@ -116,7 +116,7 @@ namespace SingleSurvey.Controls {
 										// With OnlyMark set, unmarked points are read for state
 										// but not written, and startRecord does not advance. The
 										// exported line numbers stay consecutive.
-										if (e.OnlyMark && ((sr.SampleQuality & RecordFlag.Mark) == 0)) {
+										if (e.OnlyMark && ((sr.SampleQuality & SingleRecord.DepthQuality.Mark) == 0)) {
 											continue;
 										}
 										string line = "";
@@ -159,14 +159,14 @@ namespace SingleSurvey.Controls {
 										}
 									} else if (recordType.Equals(typeof(TrackRecord))) {
 										TrackRecord tr = (TrackRecord)onerecord;
-										attributes[(int)RecordAttr.LineNo] = startRecord.ToString();
-										attributes[(int)RecordAttr.X] = tr.SampleNorth.ToString(readerFormat);
-										attributes[(int)RecordAttr.Y] = tr.SampleEast.ToString(readerFormat);
-										attributes[(int)RecordAttr.WH] = tr.WaterHeight.ToString(readerFormat);
-										attributes[(int)RecordAttr.Lat] = TypeConvert.DegreeToString(tr.SampleB, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true);
-										attributes[(int)RecordAttr.Lng] = TypeConvert.DegreeToString(tr.SampleL, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false);
-										attributes[(int)RecordAttr.H] = tr.Height.ToString(readerFormat);
-										attributes[(int)RecordAttr.Time] = TypeConvert.DateTimeToString(tr.Time);
+										attributes[(int)RecordAttr.code] = startRecord.ToString();
+										attributes[(int)RecordAttr.North] = tr.SampleNorth.ToString(readerFormat);
+										attributes[(int)RecordAttr.East] = tr.SampleEast.ToString(readerFormat);
+										attributes[(int)RecordAttr.H] = tr.WaterHeight.ToString(readerFormat);
+										attributes[(int)RecordAttr.B] = Units.ToFormatCoord(tr.SampleB, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true);
+										attributes[(int)RecordAttr.L] = Units.ToFormatCoord(tr.SampleL, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false);
+										attributes[(int)RecordAttr.Height] = tr.Height.ToString(readerFormat);
+										attributes[(int)RecordAttr.Time] = tr.Time.ToString(dateTimeFormat);
 										if (lastTime == default(DateTime)) {
 											attributes[(int)RecordAttr.Speed] = zeroText;
 											if (attributes[(int)RecordAttr.Heading] == null) {
@@ -185,7 +185,7 @@ namespace SingleSurvey.Controls {
 										lastAEL = tr.SampleL;
 										// Track points are filtered on RecordFlag.TrackMark rather
 										// than RecordFlag.Mark.
-										if (e.OnlyMark && ((tr.SampleQuality & RecordFlag.TrackMark) == 0)) {
+										if (e.OnlyMark && (tr.MarkNumber == 0)) {
 											continue;
 										}
 										string line = "";
@@ -227,8 +227,8 @@ namespace SingleSurvey.Controls {
 										attributes[(int)RecordAttr.PDOP] = gi.PDOP.ToString(angleFormat);
 										// gi.StarNum is formatted with zeroText as its format
 										// string.
-										attributes[(int)RecordAttr.SatellitesInView] = gi.StarNum.ToString(zeroText);
-										attributes[(int)RecordAttr.PositionQuality] = gi.Quality.ToString();
+										attributes[(int)RecordAttr.GpsNum] = gi.StarNum.ToString(zeroText);
+										attributes[(int)RecordAttr.GpsStatus] = gi.Quality.ToString();
 									}
 								}
 							}
@@ -244,11 +244,11 @@ namespace SingleSurvey.Controls {
 					// In combined mode one header is written, and all surveys are appended under
 					// it in e.Files order.
 					using (StreamWriter writer = new StreamWriter(e.saveFile, false, Encoding.Default)) {
-						for (int modeIndex = 0; modeIndex < listBoxMode.CheckedItems.Count; modeIndex++) {
-							if (modeIndex < listBoxMode.CheckedItems.Count - 1) {
-								writer.Write(listBoxMode.CheckedItems[modeIndex].ToString() + headerSeparator);
+						for (int modeIndex = 0; modeIndex < listBoxMode.Items.Count; modeIndex++) {
+							if (modeIndex < listBoxMode.Items.Count - 1) {
+								writer.Write(listBoxMode.Items[modeIndex].ToString() + headerSeparator);
 							} else {
-								writer.Write(listBoxMode.CheckedItems[modeIndex].ToString());
+								writer.Write(listBoxMode.Items[modeIndex].ToString());
 							}
 						}
 						writer.WriteLine(string.Empty);
@@ -265,7 +265,7 @@ namespace SingleSurvey.Controls {
 							// still reported for it.
 							string filePath = Path.Combine(Path.Combine(SystemPath.UserDataPath, "HiSurvey"), e.Files[fileEvent.Index] + Keywords.Survey + HCollector.Keywords.file.pf);
 							if (fileInfo.Open(filePath, OpenMode.Read)) {
-								var records = (Array)fileInfo.GetAllRecords();
+								var records = (Array)fileInfo.ReadRecords();
 								// Attribute state is reset per survey, so held heading and motion
 								// values never carry from one survey into the next.
 								string[] attributes = new string[20];
@@ -288,20 +288,20 @@ namespace SingleSurvey.Controls {
 
 									if (recordType.Equals(typeof(SingleRecord))) {
 										SingleRecord sr = (SingleRecord)onerecord;
-										attributes[(int)RecordAttr.LineNo] = startRecord.ToString();
-										attributes[(int)RecordAttr.X] = sr.SampleNorth.ToString(readerFormat);
-										attributes[(int)RecordAttr.Y] = sr.SampleEast.ToString(readerFormat);
-										attributes[(int)RecordAttr.WH] = sr.WaterHeight.ToString(readerFormat);
-										attributes[(int)RecordAttr.Lat] = TypeConvert.DegreeToString(sr.SampleB, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true);
-										attributes[(int)RecordAttr.Lng] = TypeConvert.DegreeToString(sr.SampleL, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false);
-										attributes[(int)RecordAttr.H] = sr.Height.ToString(readerFormat);
-										attributes[(int)RecordAttr.Depth] = sr.SampleDepthH.ToString(readerFormat);
-										attributes[(int)RecordAttr.CDepth] = sr.SampleDepthL.ToString(readerFormat);
+										attributes[(int)RecordAttr.code] = startRecord.ToString();
+										attributes[(int)RecordAttr.North] = sr.SampleNorth.ToString(readerFormat);
+										attributes[(int)RecordAttr.East] = sr.SampleEast.ToString(readerFormat);
+										attributes[(int)RecordAttr.H] = sr.WaterHeight.ToString(readerFormat);
+										attributes[(int)RecordAttr.B] = Units.ToFormatCoord(sr.SampleB, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true);
+										attributes[(int)RecordAttr.L] = Units.ToFormatCoord(sr.SampleL, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false);
+										attributes[(int)RecordAttr.Height] = sr.Height.ToString(readerFormat);
+										attributes[(int)RecordAttr.DepthH] = sr.SampleDepthH.ToString(readerFormat);
+										attributes[(int)RecordAttr.DepthL] = sr.SampleDepthL.ToString(readerFormat);
 										// In combined mode DepthErr is filled as the low-frequency
 										// depth minus the high-frequency depth. For example, 12.40
 										// - 12.35 gives 0.05.
-										attributes[(int)RecordAttr.DepthErr] = (sr.SampleDepthL - sr.SampleDepthH).ToString(readerFormat);
-										attributes[(int)RecordAttr.Time] = TypeConvert.DateTimeToString(sr.Time);
+										attributes[(int)RecordAttr.DepthD] = (sr.SampleDepthL - sr.SampleDepthH).ToString(readerFormat);
+										attributes[(int)RecordAttr.Time] = sr.Time.ToString(dateTimeFormat);
 										if (lastTime == default(DateTime)) {
 											attributes[(int)RecordAttr.Speed] = zeroText;
 											if (attributes[(int)RecordAttr.Heading] == null) {
@@ -318,7 +318,7 @@ namespace SingleSurvey.Controls {
 										lastE = sr.SampleEast;
 										lastAEH = sr.SampleB;
 										lastAEL = sr.SampleL;
-										if (e.OnlyMark && ((sr.SampleQuality & RecordFlag.Mark) == 0)) {
+										if (e.OnlyMark && ((sr.SampleQuality & SingleRecord.DepthQuality.Mark) == 0)) {
 											continue;
 										}
 										string line = "";
@@ -347,14 +347,14 @@ namespace SingleSurvey.Controls {
 										}
 									} else if (recordType.Equals(typeof(TrackRecord))) {
 										TrackRecord tr = (TrackRecord)onerecord;
-										attributes[(int)RecordAttr.LineNo] = startRecord.ToString();
-										attributes[(int)RecordAttr.X] = tr.SampleNorth.ToString(readerFormat);
-										attributes[(int)RecordAttr.Y] = tr.SampleEast.ToString(readerFormat);
-										attributes[(int)RecordAttr.WH] = tr.WaterHeight.ToString(readerFormat);
-										attributes[(int)RecordAttr.Lat] = TypeConvert.DegreeToString(tr.SampleB, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true);
-										attributes[(int)RecordAttr.Lng] = TypeConvert.DegreeToString(tr.SampleL, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false);
-										attributes[(int)RecordAttr.H] = tr.Height.ToString(readerFormat);
-										attributes[(int)RecordAttr.Time] = TypeConvert.DateTimeToString(tr.Time);
+										attributes[(int)RecordAttr.code] = startRecord.ToString();
+										attributes[(int)RecordAttr.North] = tr.SampleNorth.ToString(readerFormat);
+										attributes[(int)RecordAttr.East] = tr.SampleEast.ToString(readerFormat);
+										attributes[(int)RecordAttr.H] = tr.WaterHeight.ToString(readerFormat);
+										attributes[(int)RecordAttr.B] = Units.ToFormatCoord(tr.SampleB, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true);
+										attributes[(int)RecordAttr.L] = Units.ToFormatCoord(tr.SampleL, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false);
+										attributes[(int)RecordAttr.Height] = tr.Height.ToString(readerFormat);
+										attributes[(int)RecordAttr.Time] = tr.Time.ToString(dateTimeFormat);
 										if (lastTime == default(DateTime)) {
 											attributes[(int)RecordAttr.Speed] = zeroText;
 											if (attributes[(int)RecordAttr.Heading] == null) {
@@ -371,7 +371,7 @@ namespace SingleSurvey.Controls {
 										lastE = tr.SampleEast;
 										lastAEH = tr.SampleB;
 										lastAEL = tr.SampleL;
-										if (e.OnlyMark && ((tr.SampleQuality & RecordFlag.TrackMark) == 0)) {
+										if (e.OnlyMark && (tr.MarkNumber == 0)) {
 											continue;
 										}
 										string line = "";
@@ -411,8 +411,8 @@ namespace SingleSurvey.Controls {
 									} else if (recordType.Equals(typeof(GPSInfo))) {
 										GPSInfo gi = (GPSInfo)onerecord;
 										attributes[(int)RecordAttr.PDOP] = gi.PDOP.ToString(angleFormat);
-										attributes[(int)RecordAttr.SatellitesInView] = gi.StarNum.ToString(zeroText);
-										attributes[(int)RecordAttr.PositionQuality] = gi.Quality.ToString();
+										attributes[(int)RecordAttr.GpsNum] = gi.StarNum.ToString(zeroText);
+										attributes[(int)RecordAttr.GpsStatus] = gi.Quality.ToString();
 									}
 								}
 							}
@@ -425,11 +425,11 @@ namespace SingleSurvey.Controls {
 				// EndEvent is raised only if both loops finished without throwing, including after
 				// a cancel.
 				if (InvokeRequired) {
-					Invoke(new EventHandler(ExportEvent.EndEvent));
+					Invoke(new EventHandler(e.EndEvent));
 				}
 			} catch {
 				if (InvokeRequired) {
-					Invoke(new EventHandler(ExportEvent.FatalEvent));
+					Invoke(new EventHandler(e.FatalEvent));
 				}
 			}
 			// FinishEvent and the reset of IsExporting run on success, cancel and failure alike.

@@ -12,6 +12,7 @@ using WeifenLuo.WinFormsUI.Docking;
 using HCollector.DataSturct;
 
 using Survey;
+using FCollector.DataStruct;
 namespace SingleSurvey.Controls
 {
     public partial class SurveysExportFrm : HCollector.Controls.SkinForm
@@ -32,21 +33,21 @@ namespace SingleSurvey.Controls
             }
             this.textBoxFiles.Text = infoFileNames;
 
-            this.groupBoxUser.BackColor = HiMaxSys.themestyle.FormBackColor;
-            this.groupBoxUser.ForeColor = HiMaxSys.themestyle.FormForeColor;
-            this.BackColor = HiMaxSys.themestyle.FormBackColor;
-            this.ForeColor = HiMaxSys.themestyle.FormForeColor;
+            this.groupBoxUser.BackColor = HiMaxSys.themestyle.FormBackgroundcolor;
+            this.groupBoxUser.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+            this.BackColor = HiMaxSys.themestyle.FormBackgroundcolor;
+            this.ForeColor = HiMaxSys.themestyle.Text_forecolor;
 
             foreach (Control control in this.Controls)
             {
                 if (control is Button)
                 {
-                    control.BackColor = HiMaxSys.themestyle.FlatColor1Ctrl;
-                    control.ForeColor = HiMaxSys.themestyle.FormForeColor;
+                    control.BackColor = HiMaxSys.themestyle.Button_backcolor;
+                    control.ForeColor = HiMaxSys.themestyle.Text_forecolor;
                     continue;
                 }
-                control.BackColor = HiMaxSys.themestyle.FormBackColor;
-                control.ForeColor = HiMaxSys.themestyle.FormForeColor;
+                control.BackColor = HiMaxSys.themestyle.FormBackgroundcolor;
+                control.ForeColor = HiMaxSys.themestyle.Text_forecolor;
             }
 
             // Controls inside the group box are not in this.Controls, so they need their own pass
@@ -55,12 +56,12 @@ namespace SingleSurvey.Controls
             {
                 if (control is Button)
                 {
-                    control.BackColor = HiMaxSys.themestyle.FlatColor1Ctrl;
-                    control.ForeColor = HiMaxSys.themestyle.FormForeColor;
+                    control.BackColor = HiMaxSys.themestyle.Button_backcolor;
+                    control.ForeColor = HiMaxSys.themestyle.Text_forecolor;
                     continue;
                 }
-                control.BackColor = HiMaxSys.themestyle.FormBackColor;
-                control.ForeColor = HiMaxSys.themestyle.FormForeColor;
+                control.BackColor = HiMaxSys.themestyle.FormBackgroundcolor;
+                control.ForeColor = HiMaxSys.themestyle.Text_forecolor;
             }
         }
 

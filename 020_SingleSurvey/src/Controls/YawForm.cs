@@ -55,22 +55,22 @@ namespace SingleSurvey.Controls
             this.ForeColor = HiMaxSys.themestyle.Text_forecolor;
             this.panel1.BackColor = HiMaxSys.themestyle.Backgroudcolor;
             this.panel1.ForeColor = HiMaxSys.themestyle.Text_forecolor;
-            this.pictureBox1.BackColor = HiMaxSys.themestyle.Suverycolor;
+            this.pictureBox1.BackColor = HiMaxSys.themestyle.Backgroudcolor;
             this.pictureBox1.ForeColor = HiMaxSys.themestyle.Text_forecolor;
-            this.toolStrip1.BackColor = HiMaxSys.themestyle.SurveryToolcolor;
+            this.toolStrip1.BackColor = HiMaxSys.themestyle.MenubarbackColor;
             this.toolStrip1.ForeColor = HiMaxSys.themestyle.Text_forecolor;
-            this.statusStrip1.BackColor = HiMaxSys.themestyle.SurveryToolcolor;
+            this.statusStrip1.BackColor = HiMaxSys.themestyle.MenubarbackColor;
             this.statusStrip1.ForeColor = HiMaxSys.themestyle.Text_forecolor;
 
             foreach (ToolStripItem item in this.toolStrip1.Items)
             {
                 item.ForeColor = HiMaxSys.themestyle.Text_forecolor;
-                item.BackColor = HiMaxSys.themestyle.SurveryToolcolor;
+                item.BackColor = HiMaxSys.themestyle.MenubarbackColor;
             }
             foreach (ToolStripItem item in this.statusStrip1.Items)
             {
                 item.ForeColor = HiMaxSys.themestyle.Text_forecolor;
-                item.BackColor = HiMaxSys.themestyle.SurveryToolcolor;
+                item.BackColor = HiMaxSys.themestyle.MenubarbackColor;
             }
             // Redraw so the bar's tick labels and readout pick up the new text colour.
             FreshInfo();
@@ -378,7 +378,7 @@ namespace SingleSurvey.Controls
                         else
 
                             sDrawValue = "";
-                        if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.light)
+                        if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Day)
                         {
                             // Length * 4 roughly centres the 9pt label under its tick.
                             g.DrawString(sDrawValue, fontOrder, Brushes.Black, new PointF(
@@ -479,7 +479,7 @@ namespace SingleSurvey.Controls
                 fontSize = fontSize < 50.0f ? fontSize : 50.0f;
                 using (Font valueFont = new Font("宋体", fontSize, FontStyle.Bold))
                 {
-                    if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.light)
+                    if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Day)
                     {
                         // Length * 5 * multtimes roughly centres the bold readout over the bar's
                         // middle.

@@ -33,5 +33,19 @@ namespace FSurvey
                 }
             }
         }
+
+        /// <summary>
+        /// Sets how entry index shows its value; with EndViewType.Text (the only kind this viewer
+        /// draws) the value column shows the entry's value as plain text.
+        /// </summary>
+        internal static void SetStatus(this InfoViewer viewer, int index, EndViewType viewType)
+        {
+            ListViewItem item = viewer.Items[index];
+            InfoDataStruct info = item.Tag as InfoDataStruct;
+            if (viewType == EndViewType.Text && info != null)
+            {
+                item.SubItems[1].Text = info.Value;
+            }
+        }
     }
 }

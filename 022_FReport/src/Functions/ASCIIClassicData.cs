@@ -289,16 +289,13 @@ namespace FReport.Functions
             string reStr = "False";
             switch (type)
             {
-                case ReferType.Nohave:
+                case ReferType.None:
                     reStr = "False";
                     break;
                 case ReferType.Bottom:
                     reStr = "True";
                     break;
-                case ReferType.Water:
-                    reStr = "Error";
-                    break;
-                case ReferType.Gps:
+                case ReferType.GGA:
                     reStr = "True";
                     break;
             }

@@ -52,7 +52,7 @@ namespace FReport.Functions
 			_marginTop = 15f;
 			_marginBottom = 15f;
 			// Default is portrait. Rotate() in Render swaps width and height for landscape.
-			_pageSize = PageSize.NOTE; //大型笔记
+			_pageSize = new Rectangle(540f, 720f); //大型笔记 (NOTE, 540 x 720 pt: the LGPL iTextSharp has no PageSize.NOTE)
 		}
 
 

@@ -5,8 +5,8 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
 using FReport.Functions;
-using FReport.Controls;
 using FReport.Properties;
+using FReport.Controls;
 
 namespace FReport.Functions
 {

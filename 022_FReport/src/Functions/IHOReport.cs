@@ -1,6 +1,5 @@
 using FCollector.DataStruct;
 using FCollector.Functions;
-using FReport.Controls;
 using FReport.Properties;
 using FSurveyLib;
 using iTextSharp.text;
@@ -11,8 +10,9 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using FReport.Controls;
 using Font = iTextSharp.text.Font;
-using IFowTask = FCollector.DataStruct.IFlowSys.IFowTask;
+using static FCollector.DataStruct.IFlowSys;
 
 namespace FReport.Functions
 {
@@ -51,7 +51,7 @@ namespace FReport.Functions
                 bfChinese = BaseFont.CreateFont("C:\\Windows\\Fonts\\simfang.ttf", BaseFont.IDENTITY_H, false);
                 fontChinese = new Font(bfChinese, 7f, Font.NORMAL, new BaseColor(0, 0, 0));
                 fontChinese1 = new Font(bfChinese, 8f, Font.NORMAL, new BaseColor(0, 0, 0));
-                document = new Document(PageSize.NOTE);
+                document = new Document(new iTextSharp.text.Rectangle(540f, 720f)); // NOTE size (540 x 720 pt): the LGPL iTextSharp has no PageSize.NOTE
                 // FileMode.Create overwrites any existing file of the same name. The writer must
                 // be bound to the document before Open, or the document has nowhere to write.
                 writer = PdfWriter.GetInstance(document, new FileStream(fileName, FileMode.Create));
@@ -810,7 +810,8 @@ namespace FReport.Functions
         {
             if (bitmap != null)
             {
-                iTextSharp.text.Image instance = iTextSharp.text.Image.GetInstance(bitmap, new BaseColor(Color.Transparent));
+                MemoryStream png = new MemoryStream(); bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png); // the LGPL iTextSharp takes image bytes, not a Bitmap; PNG keeps the transparency
+                iTextSharp.text.Image instance = iTextSharp.text.Image.GetInstance(png.ToArray());
                 instance.ScaleToFit(width, height);
                 instance.Alignment = 5;
                 document.Add(instance);

@@ -42,14 +42,14 @@ namespace iFlow_H
                 // public-unit menu item.
                 case 0:
                     {
-                        SetSystemUnitType(HUnitType.iM);
+                        SetSystemUnitType(HUnitType.Metric);
                         tsmUnitPublic.Checked = true;
                         break;
                     }
 
                 case 1:
                     {
-                        SetSystemUnitType(HUnitType.iM);
+                        SetSystemUnitType(HUnitType.Metric);
                         tsmUnitPublic.Checked = true;
                         break;
                     }
@@ -58,21 +58,21 @@ namespace iFlow_H
                     {
                         // Value 2 sets the unit on the current task rather than the system-wide
                         // unit type, and checks the custom-unit item.
-                        SetTaskUnitType(IFlowSys.IFowTask, UnitType.METERS_S);
+                        SetTaskUnitType(IFlowSys.IFowTask, UnitType.Custom);
                         tsmiUnitCustom.Checked = true;
                         break;
                     }
 
                 case 3:
                     {
-                        SetSystemUnitType(HUnitType.ft);
+                        SetSystemUnitType(HUnitType.English);
                         tsmUnitEn.Checked = true;
                         break;
                     }
 
                 default:
                     {
-                        SetSystemUnitType(HUnitType.iM);
+                        SetSystemUnitType(HUnitType.Metric);
                         tsmUnitPublic.Checked = true;
                         break;
                     }

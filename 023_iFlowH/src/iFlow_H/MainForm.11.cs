@@ -14,22 +14,11 @@ using iHCollector.Functions;
 using iHCollector.Controls;
 using solviRio;
 using solviRio.SystemSet;
-using solviRio.Setting;
 using solteRio;
 using solteRio.DataPut;
-using solteRio.File;
 using iHDataProcess;
 using solteRio.Connect;
-using solteRio.Save;
-using HPlotSectionControl;
-using solviRio.Plan;
-using HPlotSectionControl.DataStruct;
-using solviRio.DataOutput;
-using solviRio.DataStruct;
-using iHDataProcess.Algorithm;
 using solteRioDriver;
-using iHDataProcess.Data;
-using solteRio.ViewControl;
 using System.IO.Ports;
 
 namespace iFlow_H 
@@ -494,7 +483,7 @@ namespace iFlow_H
 		
 		internal static void ClickSaveFileOk(object form, object sender, object args)
 		{
-			((solviRio.SystemSet.SaveFileForm)form).btOK_Click(sender, (EventArgs)args);
+			((solviRio.SystemSet.SummaryForm)form).btOK_Click(sender, (EventArgs)args);
 		}
 		
 		/// <summary>

@@ -570,7 +570,7 @@ namespace iFlow_H
 
         internal static void SetDockPanelFloatOnDoubleClick(object dockPanel, bool value)
         {
-            ((DockPanel)dockPanel).AllowFloatOnDoubleClick = value;
+            // ((DockPanel)dockPanel).AllowFloatOnDoubleClick = value; (no such property in the DockPanelSuite 3.1.1 served here)
         }
 
         internal static void SetDockPanelBackColor(object dockPanel, Color color)

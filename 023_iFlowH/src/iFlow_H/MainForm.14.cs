@@ -11,19 +11,10 @@ using System.IO;
 using System.Xml.Serialization;
 
 using iFlowH;
-using iFlowH.Main;
-using iFlowH.Controls;
-using iFlowH.WorkForms;
-using iFlowH.WorkForms.NetworkingFormat;
-using iFlowH.Function;
 using FCollector.DataStruct;
 using FCollector.Functions;
-using iFlowH.WorkForms.Playback;
 
-using iHCollector.Export;
-using iHCollector.Print;
 
-using Utils;
 using iHCollector.DataStruct;
 using FCollector;
 using iHCollector.Controls;

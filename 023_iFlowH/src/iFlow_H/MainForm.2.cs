@@ -257,9 +257,9 @@ namespace iFlow_H
                 ControlState(true);
                 // For the HOne device type, connecting also saves the file, completes project
                 // creation and enables the further controls in a single step.
-                if (iHCollector.DataStruct.iHFlowSys.HdeviceType == iHCollector.DataStruct.HDeviceType.HOne)
+                if (iHCollector.DataStruct.iHFlowSys.HdeviceType == iHCollector.DataStruct.HDeviceType.USB)
                 {
-                    ClickSaveFileOk(new SaveFileForm(), sender, e);
+                    ClickSaveFileOk(new SummaryForm(surveyLine, 0), sender, e);
                     MainForm_ProjectCreateCompleted(true);
                     InvokeAction(completionAction);
                     ControlState1(true);
@@ -299,7 +299,7 @@ namespace iFlow_H
             {
                 if (s.ShowDialog() == DialogResult.OK)
                 {
-                    outDataPorts = s.GetOutDataPorts();
+                    outDataPorts = (OutDataPort[])GetOutDataPorts(s);
                     UpdateOutputDeviceSetting();
                 }
             }

@@ -45,7 +45,7 @@ namespace iFlow_H
                 {
                     firstPingTime = GetRtcTime(GetPd0VariableLeader(Info));
                 }
-                if (iHFlowFileSaveSetting.fileDivide == FileDivide.interval)
+                if (iHFlowFileSaveSetting.fileDivide == FileDivide.Second)
                 {
                     // Interval split: when the record time reaches the reference plus
                     // divideSecond, e.g. 08:00:00 + 3600 s, a record stamped at or after 09:00:00
@@ -56,7 +56,7 @@ namespace iFlow_H
                         WriteNewFile();
                     }
                 }
-                else if (iHFlowFileSaveSetting.fileDivide == FileDivide.time)
+                else if (iHFlowFileSaveSetting.fileDivide == FileDivide.Day)
                 {
                     // Date split: a new file starts on the first record whose RTC calendar date
                     // differs from the reference record's date.
@@ -66,7 +66,7 @@ namespace iFlow_H
                         WriteNewFile();
                     }
                 }
-                else if (iHFlowFileSaveSetting.fileDivide == FileDivide.number)
+                else if (iHFlowFileSaveSetting.fileDivide == FileDivide.Month)
                 {
                     // Both times are formatted with the same resource string, and a new file
                     // starts when the formatted texts differ, so the split granularity is set by
@@ -77,7 +77,7 @@ namespace iFlow_H
                         WriteNewFile();
                     }
                 }
-                else if (iHFlowFileSaveSetting.fileDivide == FileDivide.year)
+                else if (iHFlowFileSaveSetting.fileDivide == FileDivide.Year)
                 {
                     if (firstPingTime.Year != GetRtcTime(GetPd0VariableLeader(Info)).Year)
                     {
@@ -181,12 +181,12 @@ namespace iFlow_H
             string newFileName = "";
             string currents = "";
             DateTime now;
-            if (iHFlowFileSaveSetting.fileNameType == FileNameType.time)
+            if (iHFlowFileSaveSetting.fileNameType == FileNameType.LongDate)
             {
                 now = GetCurrentDateTime();
                 currents = (string)ConcatStrings(now.ToString((string)GetResourceString(1900)), GetResourceString(1920));
             }
-            else if (iHFlowFileSaveSetting.fileNameType == FileNameType.prefix)
+            else if (iHFlowFileSaveSetting.fileNameType == FileNameType.ShortDate)
             {
                 now = GetCurrentDateTime();
                 currents = (string)ConcatStrings(now.ToString((string)GetResourceString(1926)), GetResourceString(1920));
@@ -255,7 +255,7 @@ namespace iFlow_H
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void tsmStop_Click(object sender, EventArgs e)
         {
-            if (iHFlowSys.HdeviceType == HDeviceType.Sender)
+            if (iHFlowSys.HdeviceType == HDeviceType.直读)
             {
                 // While the device is a sender, stopping needs confirmation and switches the type
                 // back to ADCP; Cancel leaves the measurement running.
@@ -263,7 +263,7 @@ namespace iFlow_H
                 {
                     return;
                 }
-                iHFlowSys.HdeviceType = HDeviceType.ADCP;
+                iHFlowSys.HdeviceType = HDeviceType.HADCP;
             }
             SetSurveyStatus(FCollector.DataStruct.IFlowSys.IFowTask, FCollector.Functions.SurveyStatusType.COMPLETE);
             HPD0InfoList.Clear();

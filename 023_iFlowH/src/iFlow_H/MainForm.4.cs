@@ -87,7 +87,7 @@ namespace iFlow_H
             surveyManager.OnCurLineChange += new Action<HSurveyLine>(SurveyManager_OnCurLineChange);
             // The task state is set only when a device exists and its analyzer reports the
             // occupied state. Otherwise the state is left as it was.
-            if (adcpDevice != null && GetProtocolState(adcpDevice.DataAnalyzer) == HDeviceState.占用)
+            if (adcpDevice != null && GetProtocolState(adcpDevice.DataAnalyzer) == HDeviceState.Sending)
             {
                 SetSurveyStatus(IFlowSys.IFowTask, SurveyStatusType.设定任务);
             }

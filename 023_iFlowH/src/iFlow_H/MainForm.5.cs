@@ -33,7 +33,7 @@ namespace iFlow_H
 				// A missing file is dropped from the menu only, not from historyFilePathArr. Later
 				// items then sit one position lower than their paths in the array.
 				this.tsmOpenProject.DropDownItems.RemoveAt(historyFileIdx);
-				MessageBox.Show(GetErrorFileText());
+				MessageBox.Show((string)GetErrorFileText());
 			}
 		}
 
@@ -61,17 +61,17 @@ namespace iFlow_H
 			// attempt.
 			if (hDeviceState == HDeviceState.Disconnected || hDeviceState == HDeviceState.ConnectFailed)
 			{
-				this.tssDeviceStatus.Image = GetInvalidImage();
+				this.tssDeviceStatus.Image = (System.Drawing.Image)GetInvalidImage();
 				this.tsConnect.Enabled = true;
 			}
 			else if (hDeviceState == HDeviceState.Muting)
 			{
-				this.tssDeviceStatus.Image = GetWarnImage();
+				this.tssDeviceStatus.Image = (System.Drawing.Image)GetWarnImage();
 				this.tsConnect.Enabled = true;
 			}
 			else
 			{
-				this.tssDeviceStatus.Image = GetNormalImage();
+				this.tssDeviceStatus.Image = (System.Drawing.Image)GetNormalImage();
 				// Connected states enable stop but never disable connect here.
 				this.tsbStop.Enabled = true;
 			}
@@ -82,7 +82,7 @@ namespace iFlow_H
 		{
 			InitSurveyManager();
 			SetProjectLineManager(projectInfo, surveyManager);
-			thread = new Thread(delegate
+			thread = new Thread(delegate()
 			{
 				RunProjectInitWorkflow(obj);
 			});

@@ -10,28 +10,22 @@ using WeifenLuo.WinFormsUI.Docking;
 using iHCollector.Controls;
 using iHCollector.DataStruct;
 using iHCollector.Functions;
-using iHCollector.Forms;
 
 using FCollector.DataStruct;
 using FCollector.Functions;
-using FCollector.Communications;
-using FCollector.Forms;
 
 using solteRioDriver;
 using solteRio;
 using solteRio.TestSet;
 
 using solviRio;
-using solviRio.SupportClass;
 using solviRio.SystemSet;
+using WareSetter.Controls;
 using FCollector;
 using System.Security.Cryptography;
-using FCollector.Functions.CoordinateTransform;
-using solviRio.MessageInfo;
 using System.Media;
 using System.Runtime.ConstrainedExecution;
 using System.Diagnostics.Eventing.Reader;
-using solviRio.HelpSet;
 
 namespace iFlow_H
 {
@@ -45,24 +39,23 @@ namespace iFlow_H
         {
             ToolStripMenuItem tsmiChart = sender as ToolStripMenuItem;
             // The checked state tells whether the pane is showing now: checked hides it, unchecked
-            // shows it. One handler serves all four menu items and tells them apart by Name, so
-            // renaming an item in the designer breaks its branch without any error.
+            // shows it. One handler serves all four menu items and tells them apart by Name.
             if (tsmiChart.Checked)
             {
                 string name = tsmiChart.Name;
-                if (name == "tsmiChildPitchRoll")
+                if (name == "tsmiPitchRoll")
                 {
                     pitchRollForm.Hide();
                 }
-                else if (name == "tsmiChildVelocity")
+                else if (name == "tsmiVel")
                 {
                     velForm.Hide();
                 }
-                else if (name == "tsmiChildTemperature")
+                else if (name == "tsmiTemperature")
                 {
                     temperatureForm.Hide();
                 }
-                else if (name == "tsmiChildTransducer")
+                else if (name == "tsmiTransducerDraft")
                 {
                     transducerDraftForm.Hide();
                 }
@@ -72,19 +65,19 @@ namespace iFlow_H
             else
             {
                 string name = tsmiChart.Name;
-                if (name == "tsmiChildPitchRoll")
+                if (name == "tsmiPitchRoll")
                 {
                     pitchRollForm.Show();
                 }
-                else if (name == "tsmiChildVelocity")
+                else if (name == "tsmiVel")
                 {
                     velForm.Show();
                 }
-                else if (name == "tsmiChildTemperature")
+                else if (name == "tsmiTemperature")
                 {
                     temperatureForm.Show();
                 }
-                else if (name == "tsmiChildTransducer")
+                else if (name == "tsmiTransducerDraft")
                 {
                     transducerDraftForm.Show();
                 }
@@ -145,7 +138,7 @@ namespace iFlow_H
                 // Convert.ToInt32 throws on text that isn't a whole number; range checking is left
                 // to the leave handler.
                 surveyLine.m_CurIndex = Convert.ToInt32(tsbPingNum.Text) - 1;
-                surveyLine.ResetLineChart();
+                surveyLine.RefreshInterface();
                 return;
             }
         }
@@ -227,8 +220,8 @@ namespace iFlow_H
                 return;
             }
 
-            var messsage = classicOutput.VecRawMessage(surveyLine);
-            classicOutput.SaveFileData(messsage, dialog.FileName, GetResourceString(2334));
+            var messsage = classicOutput.ClassicDataOutput(surveyLine);
+            classicOutput.FileDataSave(messsage, dialog.FileName, (string)GetResourceString(2334));
             MessageBox.Show(MessageInfo.SaveFileSucceed);
         }
         #endregion
@@ -270,19 +263,19 @@ namespace iFlow_H
             var avg = new StringBuilder();
             // Start and end times come from the first and last records; an empty record list on
             // the current line would throw here, because only the line count is checked above.
-            string startTime = surveyManager.CurrentLine.HFlowRecordList[0].CurrentHResultData.StartTime.ToString(GetResourceString(1844));
+            string startTime = surveyManager.CurrentLine.HFlowRecordList[0].CurHResultData.StartTime.ToString((string)GetResourceString(1844));
             // The last index is taken from surveyLine's list while indexing the current line's
             // list, so both must hold the same records or the end time comes from the wrong record
             // or goes out of range.
-            string endTime = surveyManager.CurrentLine.HFlowRecordList[surveyLine.HFlowRecordList.Count - 1].CurrentHResultData.StartTime.ToString(GetResourceString(1844));
-            avg.Append(averageFunction.AverageFileHead(surveyManager.CurrentLine.FileName, surveyManager.CurrentLine.HflowInfo, startTime, endTime));
+            string endTime = surveyManager.CurrentLine.HFlowRecordList[surveyLine.HFlowRecordList.Count - 1].CurHResultData.StartTime.ToString((string)GetResourceString(1844));
+            avg.Append(averageFunction.GetAVGFileHead(surveyManager.CurrentLine.FileName, surveyManager.CurrentLine.CurHflowInfo, startTime, endTime));
             // After the header, one averaged block is written for each record, in record order.
             foreach (var item in surveyManager.CurrentLine.HFlowRecordList)
             {
-                avg.Append(averageFunction.CollerationAverage(item));
+                avg.Append(averageFunction.GetAVGFileBody(item));
             }
 
-            classicOutput.SaveFileData(avg.ToString(), dialog.FileName, "-ForAvg");
+            classicOutput.FileDataSave(avg.ToString(), dialog.FileName, "-ForAvg");
             MessageBox.Show(MessageInfo.SaveFileSucceed);
         }
         #endregion
@@ -326,9 +319,9 @@ namespace iFlow_H
                 {
                     // Nothing changes when the chosen mode equals the current one, so refreshing
                     // the UI and touching files happen only on a real switch.
-                    if (modeSwitchForm.ModeSetting != iHFlowWareSetting.DeveloperMode)
+                    if (modeSwitchForm.CurSet != iHFlowWareSetting.DeveloperMode)
                     {
-                        iHFlowWareSetting.DeveloperMode = modeSwitchForm.ModeSetting;
+                        iHFlowWareSetting.DeveloperMode = modeSwitchForm.CurSet;
                         UpdateSorftwareDeveloperMode();
                     }
                 }

@@ -1,15 +1,9 @@
-using FCollector.BaseSet;
 using FCollector.DataStruct;
 using FCollector.Functions;
-using FCollector.IFlowAdcpModel;
-using FCollector.MathUnit;
 using iHCollector;
 using iHCollector.Controls;
 using iHCollector.DataStruct;
-using iHCollector.Dock;
 using iHCollector.Properties;
-using iHCollector.Survey;
-using iHCollector.Tools;
 using solteRio;
 using solteRio.TestSet;
 using solteRioDriver;
@@ -45,7 +39,7 @@ namespace iFlow_H
                 return;
             }
 
-            foreach (FSurveyLine fLine in surveyManager.Lines)
+            foreach (HSurveyLine fLine in surveyManager.Lines)
             {
                 if (fLine.IsSelect)
                 {
@@ -86,7 +80,7 @@ namespace iFlow_H
         {
             // Storage management is blocked while online as well as while measuring; FPGA upgrade
             // below is blocked only while measuring.
-            if (IFlowSys.IFowTask.GetSurveyStatus == SurveyStatusType.状态在线 || IFlowSys.IFowTask.GetSurveyStatus == SurveyStatusType.状态在测)
+            if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.状态在线 || IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.状态在测)
             {
                 MessageBox.Show(GetWorkingNotOperateText().ToString());
                 return;
@@ -138,7 +132,7 @@ namespace iFlow_H
                 return;
             }
 
-            if (IFlowSys.IFowTask.GetSurveyStatus == SurveyStatusType.状态在测)
+            if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.状态在测)
             {
                 MessageBox.Show(GetWorkingNotOperateText().ToString());
                 return;
@@ -159,25 +153,25 @@ namespace iFlow_H
 
             // Switching is refused while online, measuring or replaying, because the rebuild
             // closes forms and plot connections in use.
-            if (IFlowSys.IFowTask.GetSurveyStatus == SurveyStatusType.状态在测 || IFlowSys.IFowTask.GetSurveyStatus == SurveyStatusType.状态在线)
+            if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.状态在测 || IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.状态在线)
             {
                 MessageBox.Show(GetRecordingText().ToString());
                 return;
             }
 
-            if (IFlowSys.IFowTask.GetSurveyStatus == SurveyStatusType.状态自动回放 || IFlowSys.IFowTask.GetSurveyStatus == SurveyStatusType.状态回放)
+            if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.状态自动回放 || IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.状态回放)
             {
                 MessageBox.Show(GetPlaybackAutoText().ToString());
                 return;
             }
 
-            iHFlowSys.CurrentLanguage = eLanguageType.Chinese;
+            iHFlowSys.CurrentLanguage = (int)LangType.Chinese;
             LanguageSet("zh-CN");
             this.tsmEnglish.Checked = false;
             this.tsmChinese.Checked = true;
             // Reapplies the state-dependent menu and control states to the freshly created
             // controls for the current survey status.
-            IFowTask_OnSurveyStatusChange(IFlowSys.IFowTask.GetSurveyStatus);
+            IFowTask_OnSurveyStatusChange(IFlowSys.IFowTask.SurveyStatus);
         }
 
         /// <summary>

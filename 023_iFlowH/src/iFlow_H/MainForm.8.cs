@@ -7,6 +7,7 @@ using FCollector.Functions;
 using iHCollector.Controls;
 using solteRio.TestSet;
 using solviRio.SystemSet;
+using WareSetter.Controls;
 
 namespace iFlow_H
 {

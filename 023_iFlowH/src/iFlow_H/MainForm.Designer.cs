@@ -118,6 +118,7 @@ namespace iFlow_H{
             this.dockPanel1.DocumentStyle = WeifenLuo.WinFormsUI.Docking.DocumentStyle.DockingSdi;
             this.dockPanel1.Name = "dockPanel1";
             this.dockPanel1.ShowAutoHideContentOnHover = false;
+            this.dockPanel1.Theme = new WeifenLuo.WinFormsUI.Docking.VS2012LightTheme();
             // 
             // statusStripMain
             // 
@@ -683,7 +684,7 @@ namespace iFlow_H{
             this.tsmiiFlowSoftware,
             this.tsmiiVertical,
             this.tsmiiPostProcessing});
-            this.tsmiSoftwareTransfer.Image = GetTransferImage();
+            this.tsmiSoftwareTransfer.Image = (System.Drawing.Image)GetTransferImage();
             this.tsmiSoftwareTransfer.Name = "tsmiSoftwareTransfer";
             resources.ApplyResources(this.tsmiSoftwareTransfer, "tsmiSoftwareTransfer");
             // 

@@ -242,7 +242,7 @@ namespace iFlow_H
         public MainForm()
         {
             surveyLine = new HSurveyLine();
-            historyFilePath = GetStartupPath() + GetResourceString(1754);
+            historyFilePath = (string)GetStartupPath() + GetResourceString(1754);
             sounderSetting = new SounderDevice();
             hotkey = new HotKey();
             HPD0InfoList = new List<HPD0Info>();
@@ -265,7 +265,7 @@ namespace iFlow_H
             // touches dockPanel1, status labels or menus must come after this call.
             InitializeComponent();
             StartLogging();
-            string deviceParamPath = GetStartupPath() + GetResourceString(1788);
+            string deviceParamPath = (string)GetStartupPath() + GetResourceString(1788);
             // The device parameter file is read first; if reading throws for any reason, the
             // current in-memory parameters are written to the same path so later starts find a
             // file. A failing save here is not caught and stops construction.
@@ -279,7 +279,7 @@ namespace iFlow_H
             }
             dockPanel1.Visible = true;
             InitSysParam();
-            tssCurrentPath.Text = GetCurrentProjectPath();
+            tssCurrentPath.Text = (string)GetCurrentProjectPath();
             tssVersionNum.Text = IFlowSys.SoftwareVersion;
             StartDeviceLog($"{GetResourceString(1812)}{tssVersionNum.Text}");
             // Hot keys are registered only when the system setting turns them on.

@@ -7,7 +7,6 @@ using FCollector.DataStruct;
 using System.Threading;
 using System.IO;
 using System.Globalization;
-using QUADATIACommLib;
 using iHCollector.Functions;
 using iHCollector.DataStruct;
 using System.Net.NetworkInformation;

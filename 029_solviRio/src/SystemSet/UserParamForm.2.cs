@@ -168,7 +168,7 @@ namespace solviRio.SystemSet
 				{
 					// Without the checkbox, StartTime is left at whatever the new command holds by
 					// default.
-					this.iflowSendCMD.StartTime = FCollector.DataStruct.IFlowSys.SendCMD.GetTimeCommand(this.dateTime_Start.Value);
+					this.iflowSendCMD.StartTime = FCollector.DataStruct.IFlowSys.SendCMD.GetTFCommand(this.dateTime_Start.Value);
 				}
 				if (this.rbOpen.Checked)
 				{

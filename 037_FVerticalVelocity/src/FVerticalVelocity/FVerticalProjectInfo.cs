@@ -6,11 +6,8 @@ using System.Windows.Forms;
 using FCollector.Controls;
 using FCollector.DataStruct;
 using FCollector.Functions;
-using FCollector.NmeaParser;
 using FProjectTask;
 using FSurveyLib;
-using static FCollector.Controls.MessageUI;
-using static FCollector.FMessageBox.FMessageBoxLibrary.MessageBoxEx;
 namespace FVerticalVelocity
 {
     public partial class FVerticalProjectInfo : BaseWindow

@@ -1,19 +1,14 @@
 using FCollector.Controls;
 using FCollector.DataStruct;
-using ShareResource;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using WeifenLuo.WinFormsUI.Controls;
 using WeifenLuo.WinFormsUI.Docking;
-using ShareResource.Windows;
 using System.Drawing;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using NPOI.SS.Formula.Functions;
 using NPOI.HSSF.Record;
-using static ShareResource.DataConvert;
-using FCollector.DevControl;
 using NPOI.SS.UserModel;
 
 

@@ -3,13 +3,11 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using FDeviceConnect.Simulate;
 using SurveyLib;
 using Collector;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using FCollector.Functions;
-using FCollector.Export;
 
 namespace FVerticalVelocity
 {

@@ -7,23 +7,15 @@ using NPOI.SS.Formula.Functions;
 using NPOI.SS.Util;
 using NPOI.SS.UserModel;
 using SurveyLib;
-using ShareResource.ServiceReference;
-using ShareResource;
 using System.Net.NetworkInformation;
 using GMap.NET;
-using GMap.NET.WindowsForms;
-using GMap.NET.WindowsForms.Markers;
-using GMap.NET.WindowsForms.ToolTips;
 using System.Security.Cryptography;
-using Collector.shareResource;
 using FSurvey;
 using FCollector.DataStruct;
-using WareSetter.View;
 using System.Data.SqlTypes;
 using System.Reflection.Emit;
 using Collector;
 using FVerticalVelocity;
-using ShareResource.DataStruct;
 
 namespace FVerticalVelocity
 {

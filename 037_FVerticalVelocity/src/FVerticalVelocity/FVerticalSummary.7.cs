@@ -6,10 +6,6 @@ namespace FVerticalVelocity
   using FSurveyLib;
   using FVerticalVelocity.Properties;
   using GMap.NET;
-  using GMap.NET.WindowsForms;
-  using GMap.NET.WindowsForms.Markers;
-  using GMap.NET.WindowsForms.ToolTips;
-  using ShareResource;
   using System;
   using System.Collections;
   using System.Collections.Generic;
@@ -91,10 +87,12 @@ namespace FVerticalVelocity
     {
     }
 
+#if REPEAT_OF_FULLER_COPY // dataGridView1_Scroll: the fuller copy in FVerticalSummary.10.cs is built
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void dataGridView1_Scroll(object sender, ScrollEventArgs e)
     {
     }
+#endif
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void RefreshTable_Click(object sender, EventArgs e)

@@ -10,7 +10,6 @@ using NPOI.Util;
 using NPOI.HSSF.Util;
 using NPOI.HSSF.UserModel;
 using FSurveyLib;//20250818
-using Spire.Xls.Core;
 using NPOI.OpenXmlFormats.Dml;
 using System.Linq;//20250812 新增结果过滤相关引用
 

@@ -3,7 +3,6 @@ using FCollector.Functions;
 using FSurveyLib;
 using FVerticalVelocity;
 using GMap.NET;
-using GMap.NET.WindowsForms.Markers;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
 using System;
@@ -14,18 +13,8 @@ using System.Windows.Forms;
 using DeviceDriver;
 using DeviceDriver.GpsDriver;
 using FDeviceDriver;
-using FSurveyLib.TopChart;
-using FCollector.Entity;
 using FCollector.Properties;
-using FDeviceDriver.Util;
-using static FProjectTask.Manage.ProjectConfig;
-using ObLib;
-using FCollector.Entity.Vertical;
 using Collector;
-using FProjectTask.Server;
-using FSurvey.Pobulic;
-using FSurveyLib.EDSurvey;
-using HydroDevice;
 
 namespace IFlow
 {

@@ -1,18 +1,14 @@
 using System;
 using System.Windows.Forms;
 using Collector;
-using ShareRS;
 
-using NetSea_DB;
 
 using FSurveyLib;
 using WareSetter;
-using QUADATIA.WinDataInterface;
 using FCollector;
 using DeviceDriver;
 using FSurvey;
 using SurveyLib;
-using QUADATIAProc.XMLProcess.IFlowFile;
 
 namespace IFlow
 {

@@ -3,11 +3,9 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
-using ControlTools;
 
 using DeviceDriver;
 using FDeviceDriver;
-using FCollector.VerticalPointCollector;
 using FCollector.DataStruct;
 using FCollector.Functions;
 using FSurveyLib;

@@ -1,4 +1,3 @@
-using FCollector.Graph;
 namespace IFlow
 {
     partial class FixedPointOfVerticalForm
@@ -17,6 +16,7 @@ namespace IFlow
             tsmiOpenProject = new System.Windows.Forms.ToolStripMenuItem();
             tsmiCloseProjet = new System.Windows.Forms.ToolStripMenuItem();
             tsmSaveProject = new System.Windows.Forms.ToolStripMenuItem();
+            tsmiResult = new System.Windows.Forms.ToolStripMenuItem();
             mnsConfig = new System.Windows.Forms.ToolStripMenuItem();
             tsmiConnect = new System.Windows.Forms.ToolStripMenuItem();
             tsmiUnitSet = new System.Windows.Forms.ToolStripMenuItem();
@@ -120,7 +120,7 @@ namespace IFlow
             // 
             // mnsFile
             // 
-            mnsFile.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { tsmiNewProject, tsmiOpenProject, tsmiCloseProjet, tsmSaveProject });
+            mnsFile.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { tsmiNewProject, tsmiOpenProject, tsmiCloseProjet, tsmSaveProject, tsmiResult });
             resources.ApplyResources(mnsFile, "mnsFile");
             mnsFile.Name = "mnsFile";
             // 
@@ -149,6 +149,12 @@ namespace IFlow
             tsmSaveProject.Name = "tsmSaveProject";
             resources.ApplyResources(tsmSaveProject, "tsmSaveProject");
             tsmSaveProject.Click += tsmSaveProject_Click;
+            // 
+            // tsmiResult
+            // 
+            tsmiResult.Name = "tsmiResult";
+            resources.ApplyResources(tsmiResult, "tsmiResult");
+            tsmiResult.Click += tsmiResult_Click;
             // 
             // mnsConfig
             // 
@@ -689,6 +695,7 @@ namespace IFlow
         private System.Windows.Forms.ToolStripMenuItem tsmiOpenProject;
         private System.Windows.Forms.ToolStripMenuItem tsmiCloseProjet;
         private System.Windows.Forms.ToolStripMenuItem tsmSaveProject;
+        private System.Windows.Forms.ToolStripMenuItem tsmiResult;
         private System.Windows.Forms.ToolStripMenuItem mnsConfig;
         private System.Windows.Forms.ToolStripMenuItem tsmiConnect;
         private System.Windows.Forms.ToolStripMenuItem tsmiUnitSet;

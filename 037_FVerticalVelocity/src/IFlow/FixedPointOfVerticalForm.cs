@@ -5,7 +5,6 @@ using FSurvey.Controls;
 using FSurveyLib;
 using FVerticalVelocity;
 using HCollector.DataSturct;
-using ShareResource;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -33,6 +32,7 @@ namespace IFlow
             fVerticalProfileTable.ResetSystemStatus(line);
         }
 
+#if REPEAT_OF_FULLER_COPY // SurveyManager_OnLoadingFile: the fuller copy in FixedPointOfVerticalForm_.cs is built
         private void SurveyManager_OnLoadingFile(int arg1, int arg2)
         {
             if (InvokeRequired)
@@ -52,6 +52,8 @@ namespace IFlow
                 }));
             }
         }
+#endif
+#if REPEAT_OF_FULLER_COPY // SurveyManager_OnLoadingFileErrTip: the fuller copy in FixedPointOfVerticalForm_.cs is built
         /// <summary>
         /// 读文件时报错的行号和内容等数据填充入列表框
         /// </summary>
@@ -70,6 +72,7 @@ namespace IFlow
 
 
         }
+#endif
         /// <summary>
         /// 打开新项目的设置窗口，DockContent方式打开 【文件】-【新建工程】
         /// </summary>

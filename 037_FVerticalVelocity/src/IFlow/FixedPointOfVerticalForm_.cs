@@ -7,9 +7,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 
 using GMap.NET;
-using GMap.NET.WindowsForms;
-using GMap.NET.WindowsForms.Markers;
-using GMap.NET.WindowsForms.ToolTips;
 
 using FSurveyLib;
 

@@ -4,9 +4,8 @@ using WeifenLuo.WinFormsUI.Docking;
 using FSurveyLib;
 using FCollector.DataStruct;
 using FCollector.Functions;
-using FCollector.FunctionForms;
 
-namespace DraviTix
+namespace IFlow
 {
     /// <summary>
     /// 定点垂直流速仪

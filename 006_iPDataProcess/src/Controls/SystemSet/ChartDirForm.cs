@@ -56,11 +56,11 @@ namespace iPDataProcess.Controls.SystemSet
             chartArea.AxisY.MajorGrid.LineColor = System.Drawing.Color.Gray;
             chartArea.AxisY.MajorGrid.LineDashStyle = ChartDashStyle.Dot;
             chartArea.AxisY.MajorTickMark.TickMarkStyle = TickMarkStyle.None;
-            chartArea.Name = "ChartArea_Flow";
+            chartArea.Name = "ChartArea1";
             this.chartDir.ChartAreas.Add(chartArea);
             resources.ApplyResources(this.chartDir, "chartDir");
             this.chartDir.Name = "chartDir";
-            series.ChartArea = "ChartArea_Flow";
+            series.ChartArea = "ChartArea1";
             series.ChartType = SeriesChartType.FastLine;
             series.Name = "lsFlow";
             dataPoint.IsEmpty = true;

@@ -58,11 +58,11 @@ namespace iPDataProcess.Controls.SystemSet
             chartArea.AxisY.MajorGrid.LineColor = System.Drawing.Color.Gray;
             chartArea.AxisY.MajorGrid.LineDashStyle = ChartDashStyle.Dot;
             chartArea.AxisY.MajorTickMark.TickMarkStyle = TickMarkStyle.None;
-            chartArea.Name = "ChartArea_Flow";
+            chartArea.Name = "ChartArea1";
             this.chartVel.ChartAreas.Add(chartArea);
             this.chartVel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.chartVel.Name = "chartVel";
-            series.ChartArea = "ChartArea_Flow";
+            series.ChartArea = "ChartArea1";
             series.ChartType = SeriesChartType.FastLine;
             series.Name = "lsFlow";
             dataPoint.IsEmpty = true;

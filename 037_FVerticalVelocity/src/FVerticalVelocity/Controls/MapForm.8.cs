@@ -15,11 +15,13 @@ namespace FVerticalVelocity.Controls
     {
         private delegate void DrawtailDele(PointLatLngAlt p);
 
+#if REPEAT_OF_FULLER_COPY // SendToUSVPlan: MapForm.cs declares it with the event that uses it
         /// <summary>
         /// Public, so code outside this form can supply a handler that receives the whole list of
         /// route points.
         /// </summary>
         public delegate void SendToUSVPlan(List<PointLatLngAlt> Points);
+#endif
 
         private delegate void SetMapPlaneDele(PointLatLngAlt location, float yaw);
     }

@@ -116,7 +116,7 @@ namespace FVerticalVelocity.FunctionClass
                         tempQ += FMath.IsValid(lineList[lineList.Length - 1].FlowData) ? lineList[lineList.Length - 1].FlowData : 0;
                         break;
                     }
-                case FlowMethod.Mid:
+                case FlowMethod.Middle:
                     {
                         MIDStartSide(lineList[0], lineList[1]);
                         tempQ += lineList[0].FlowData;

@@ -1,0 +1,27 @@
+using WareSetter.Functions;
+
+namespace IFlow
+{
+    // Private helpers that the form's members call but neither copy holds, written from their callers.
+    public partial class MainForm
+    {
+        // The shortcut-key table of the window (F1/F5/F6/F10, Ctrl+W/O/P/N/B/G/V, +/-): a message filter.
+        private ShortcutKey hotkey = new ShortcutKey();
+
+        // Neither copy holds the constructor: the designer's controls; MainForm_Load (Load event) does the rest.
+        public MainForm()
+        {
+            InitializeComponent();
+        }
+
+        private static void RegisterShortcutHotKey(ShortcutKey keys, ShortcutKey.KeyItem key, ShortcutKey.HotkeyEventHandler handler)
+        {
+            keys.RegisterHotKey(key, handler);
+        }
+
+        private static void UnregisterShortcutHotKey(ShortcutKey keys, ShortcutKey.KeyItem key, ShortcutKey.HotkeyEventHandler handler)
+        {
+            keys.UnRegisterHotKey(key, handler);
+        }
+    }
+}

@@ -1,0 +1,183 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Threading;
+using iPCollector.DataStruct;
+using iPDataProcess.Controls.MDIParam;
+using iPDataProcess.Function;
+using Xunit;
+
+namespace Tests
+{
+    public class iPDataProcessTests
+    {
+        // One ping: 20 cells of 0.5 m from 1.0 m, 10 m deep on all beams; east velocity 0.1 m/s per cell
+        // (cell 0: 0.1, cell 8: 0.9, ...), north 0; boat velocity east 0.6, north 0.8.
+        private static ORIDATA Ping(double lat, double lon, int second)
+        {
+            ORIDATA ping = new ORIDATA();
+            ping.WN = 20;
+            ping.WS = 0.5f;
+            ping.DF = 1.0f;
+            ping.Hmean = 10f;
+            ping.Depth = new float[] { 10f, 10f, 10f, 10f };
+            ping.Vearth = new float[] { 0.6f, 0.8f, 0f, 0f };
+            ping.EnuSpeedArray = new float[20 * 4];
+            for (int cell = 0; cell < 20; cell++)
+            {
+                ping.EnuSpeedArray[cell * 4] = 0.1f * (cell + 1);
+            }
+            ping.Latitude = lat;
+            ping.Longitude = lon;
+            ping.RTCTime = new DateTime(2024, 5, 1, 8, 0, second);
+            return ping;
+        }
+
+        private static PostResultData[] Extract(int cacuType)
+        {
+            brateZaManager manager = new brateZaManager();
+            manager.extractSet.CacuType = cacuType;
+            manager.extractSet.PingNum = 2;
+            DataCalculator calculator = new DataCalculator(manager);
+            ORIDATA[] pings = Enumerable.Range(0, 4).Select(i => Ping(30.0, 114.0, i)).ToArray();
+            return calculator.CaculateData(manager.extractSet, pings);
+        }
+
+        [Fact]
+        public void VelocityExtraction_ThreePointMethod_TakesSurfaceHalfDepthAndBottom()
+        {
+            PostResultData[] results = Extract(0);
+
+            // four pings averaged by two give two groups, timed by the last ping of each
+            Assert.Equal(2, results.Length);
+            PostResultData r = results[1];
+            Assert.Equal(2, r.DataGroupId);
+            Assert.Equal(new DateTime(2024, 5, 1, 8, 0, 3), r.ObserveTime);
+            Assert.Equal(0.1, r.Vel0, 2);      // cell 0 (surface)
+            Assert.Equal(0.9, r.Vel0_5, 2);    // 5.0 m lies in cell 8
+            Assert.Equal(1.7, r.Vel, 2);       // last cell above 0.94 of the depth
+            Assert.Equal(0.9, r.PingAvgVel, 2);
+            Assert.Equal(1.0, r.ShipVel, 2);
+            Assert.Equal(53.13, r.ShipDir, 2);
+            Assert.Equal(10.0, r.WaterDepth, 2);
+        }
+
+        [Fact]
+        public void VelocityExtraction_FiveAndSixPointMethods_FillTheirLayers()
+        {
+            PostResultData five = Extract(1)[0];
+            Assert.Equal(0.1, five.Vel0, 2);
+            Assert.Equal(0.3, five.Vel0_2, 2);
+            Assert.Equal(0f, five.Vel0_4);
+            Assert.Equal(1.1, five.Vel0_6, 2);
+            Assert.Equal(1.5, five.Vel0_8, 2);
+            Assert.Equal(1.7, five.Vel, 2);
+            Assert.Equal(0.9, five.PingAvgVel, 2);
+            Assert.Equal(1.0, five.ShipVel, 2);
+
+            PostResultData six = Extract(2)[0];
+            Assert.Equal(0.3, six.Vel0_2, 2);
+            Assert.Equal(0.7, six.Vel0_4, 2);
+            Assert.Equal(1.1, six.Vel0_6, 2);
+            Assert.Equal(1.5, six.Vel0_8, 2);
+            Assert.Equal(1.7, six.Vel, 2);
+            Assert.Equal(1.0, six.ShipVel, 2);
+        }
+
+        [Fact]
+        public void Calculation_WithControlPoints_KeepsOnlyPingsWithinTheRadius()
+        {
+            brateZaManager manager = new brateZaManager();
+            iPSurveyLine line = new iPSurveyLine();
+            line.oriData.Add(Ping(30.0, 114.0, 0));
+            line.oriData.Add(Ping(30.0002, 114.0, 1));   // about 22 m north
+            line.oriData.Add(Ping(30.01, 114.0, 2));     // about 1.1 km north
+            manager.AddLines(new[] { line });
+            brateZaPoint center = new brateZaPoint(true);
+            center.B = 30.0;
+            center.L = 114.0;
+            manager.CurParaSet.CtrlPoints.Add(center);
+            manager.CurParaSet.UseCtrlPoint = true;
+            manager.CurParaSet.CtrlRange = 100f;
+
+            DataCalculator calculator = new DataCalculator(manager);
+            BackgroundWorker worker = new BackgroundWorker { WorkerReportsProgress = true };
+            worker.DoWork += calculator.brateZaManager_DataCalculate;
+            using (ManualResetEvent done = new ManualResetEvent(false))
+            {
+                worker.RunWorkerCompleted += (s, e) => done.Set();
+                worker.RunWorkerAsync();
+                Assert.True(done.WaitOne(30000));
+            }
+
+            List<PostResultData> results = manager.DataOutPut.resultData;
+            Assert.Equal(2, results.Count);
+            Assert.Equal(new[] { 0, 1 }, results.Select(r => r.ObserveTime.Second).ToArray());
+        }
+
+        [Fact]
+        public void ParameterPages_ApplyWritesBackWhatTheyWereOpenedWith()
+        {
+            ParaSetting source = new ParaSetting(true);
+            source.Reference = (int)ReferType.VTG;
+            source.ReferHeading = 1;
+            source.Draught = 0.5f;
+            source.Declination = -3.25f;
+            source.bDelBeam = 0;
+            source.DelBeam = 4;
+            source.DepthSelect = 2;
+            source.DepthRange = new float[] { 1f, 20f };
+            source.InsDisType = 0;
+            source.DataColWay = 0;
+            source.UseCtrlPoint = true;
+            source.CtrlRange = 25f;
+            source.LowCorr = 64;
+            source.LowCorrBtm = 100;
+            source.DepthFilter = new[] { 1, 0, 1 };
+            source.IsEstimate = 1;
+            source.Badline = 1;
+            source.ThreeBeam = 0;
+            source.WaterMaxVel = 5f;
+            source.BtmMaxVel = 4f;
+            source.BtmErrVel = 0.5f;
+            source.MaxErrVel = 0.25f;
+            source.MaxVerVel = 0.75f;
+
+            ParaSetting applied = new ParaSetting(true);
+            using (SystemParams systemParams = new SystemParams(source))
+            using (CollectionMode collectionMode = new CollectionMode(source))
+            using (ScreenSetting screenSetting = new ScreenSetting(source))
+            using (ThreshlodSetting threshlodSetting = new ThreshlodSetting(source))
+            {
+                systemParams.GetSetting(ref applied);
+                collectionMode.GetSetting(ref applied);
+                screenSetting.GetSetting(ref applied);
+                threshlodSetting.GetSetting(ref applied);
+            }
+
+            Assert.Equal((int)ReferType.VTG, applied.Reference);
+            Assert.Equal(1, applied.ReferHeading);
+            Assert.Equal(0.5f, applied.Draught);
+            Assert.Equal(-3.25f, applied.Declination);
+            Assert.Equal(0, applied.bDelBeam);
+            Assert.Equal(4, applied.DelBeam);
+            Assert.Equal(2, applied.DepthSelect);
+            Assert.Equal(new float[] { 1f, 20f }, applied.DepthRange);
+            Assert.True(applied.UseCtrlPoint);
+            Assert.Equal(25f, applied.CtrlRange);
+            Assert.Equal(0, applied.DataColWay);
+            Assert.Equal(64, applied.LowCorr);
+            Assert.Equal(100, applied.LowCorrBtm);
+            Assert.Equal(new[] { 1, 0, 1 }, applied.DepthFilter);
+            Assert.Equal(1u, applied.IsEstimate);
+            Assert.Equal(1, applied.Badline);
+            Assert.Equal(0, applied.ThreeBeam);
+            Assert.Equal(5f, applied.WaterMaxVel);
+            Assert.Equal(4f, applied.BtmMaxVel);
+            Assert.Equal(0.5f, applied.BtmErrVel);
+            Assert.Equal(0.25f, applied.MaxErrVel);
+            Assert.Equal(0.75f, applied.MaxVerVel);
+        }
+    }
+}
