@@ -1,31 +1,42 @@
 using System;
 using System.Windows.Forms;
+using FCollector.DataStruct;
+using FDeviceDriver;
 
 namespace FDeviceConnect
 {
     /// <summary>
     /// Helpers the beam-correction and disk windows call that no file of the part held.
     /// </summary>
-    public partial class BeamCorrectForm
-    {
-        /// <summary>Writes a text into a cell of the result table.</summary>
-        private void SetCellValue(DataGridViewCell cell, string value)
-        {
-            cell.Value = value;
-        }
-
-        /// <summary>
-        /// One stored correction value of the device reply: a little-endian Int16 at offset
-        /// (the caller scales it by 1/10000).
-        /// </summary>
-        private static float ReadRawValue(byte[] buf, int offset)
-        {
-            return BitConverter.ToInt16(buf, offset);
-        }
-    }
-
     public partial class BeamCorrectForm1
     {
+        /// <summary>Columns of the measurement table (rowMergeView1).</summary>
+        private enum FColumn
+        {
+            Surnum = 0,
+            GGASpeed = 1,
+            BottomSpeed = 2,
+            Heading = 3
+        }
+
+        /// <summary>The window over a connected device (the main windows open it so).</summary>
+        public BeamCorrectForm1(QuadatiaIFlow device) : this()
+        {
+            dev = device;
+        }
+
+        /// <summary>Default button: puts the factory matrix (ConstPara.BEAMCORREACT) back into the shown tab.</summary>
+        private void sbtnDefault_Click(object sender, EventArgs e)
+        {
+            float[] matrix = new float[16];
+            Array.Copy(ConstPara.BEAMCORREACT, matrix, Math.Min(16, ConstPara.BEAMCORREACT.Length));
+            if (0 != tabData.SelectedIndex)
+                MatrixCorrectLow = matrix;
+            else
+                MatrixCorrect = matrix;
+            ShowMatrixValue1(matrix);
+        }
+
         /// <summary>Matrix read-back handler (BeamCorrectForm1.10): the window and the device reply.</summary>
         private sealed partial class g
         {
@@ -67,6 +78,12 @@ namespace FDeviceConnect
 
     public partial class DiskManage
     {
+        /// <summary>The window over a connected device (the main window opens it so).</summary>
+        public DiskManage(QuadatiaIFlow device) : this()
+        {
+            adcpDevice = device;
+        }
+
         /// <summary>File header handler (DiskManage.6): the window and the announced file.</summary>
         private sealed partial class ab
         {

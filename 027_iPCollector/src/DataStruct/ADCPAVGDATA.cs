@@ -36,5 +36,7 @@ namespace iPCollector.DataStruct
         public List<float[]> AvgVcell;
 
         public int SumNum;
+
+        public int ValidCell;                // 有效层数
     }
 }

@@ -51,5 +51,7 @@ namespace iPCollector.DataStruct
         public List<float> DepthList;        // 水深列表
 
         public DateTime RTCTime;             // RTC时间
+
+        public int ValidCell;                // 有效层数
     }
 }

@@ -408,6 +408,7 @@ namespace iPCollector.DataStruct
             {
                 item.Hmean = ((ResultData)info.CurSingleData).Hmean;
                 item.Disline = ((ResultData)info.CurSingleData).Disline;
+                item.ValidCell = ((ResultData)info.CurSingleData).ValidCell;
                 if (((ResultData)info.CurSingleData).Ecell != null)
                 {
                     // Four values are kept per cell, for the water layers plus the surface cells.

@@ -140,7 +140,40 @@ namespace FCollector.DataStruct
         /// Codes follow the order of the added modes, not the frequency; keep existing values
         /// fixed.
         /// </summary>
-        RV10 = 0x09
+        RV10 = 0x09,
+        // modes the parameter screens name (horizontal / double-transducer installations, surface
+        // instrument modes, measurement switches, ADCP survey modes); appended, codes follow on
+        HorizStreamPro,
+        HorizStreamProTop,
+        HorizOnVessel,
+        HorizHigh,
+        HorizLow,
+        DoubleHorizStreamPro,
+        DoubleHorizStreamProBackward,
+        DoubleHorizOnVessel,
+        DoubleVerticalTransducer,
+        DoubleAutoTrack,
+        Fixed,
+        iFlowWorkModeSurface,
+        iflowWorkModeStreamFollow,
+        iflowWorkModeUnderWater,
+        iflowWorkModeBottomTrack,
+        iflowWorkModeBottomArea,
+        iflowWorkModeOther,
+        e_水流水体On,
+        e_水流单频On,
+        e_水温On,
+        e_水体水温On,
+        e_12通道泥沙浓度On,
+        e_水流On,
+        e_水体X方向泥沙混频测量On,
+        e_水体Y方向泥沙混频测量On,
+        e_水体Z方向泥沙混频测量On,
+        e_未知,
+        ADCPTrack,
+        ADCPNav,
+        ADCPCross,
+        Hydrology
     }
 
     /// <summary>
@@ -175,7 +208,8 @@ namespace FCollector.DataStruct
         StickShip,
         ADCPDsg,
         华东,
-        H2
+        H2,
+        Def
     }
 
     public enum IFlowMessageType

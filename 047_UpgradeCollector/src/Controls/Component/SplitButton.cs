@@ -18,12 +18,21 @@ namespace UpgradeCollector.Controls.Component
         /// </summary>
         public bool AlwaysDropDown { get; set; }
 
+        /// <summary>
+        /// 点击按钮部分(箭头区域以外)
+        /// </summary>
+        public event System.EventHandler ButtonClick;
+
         protected override void OnMouseUp(MouseEventArgs mevent)
         {
             if (mevent.Button == MouseButtons.Left && ContextMenuStrip != null
                 && (AlwaysDropDown || mevent.X >= Width - SplitWidth))
             {
                 ContextMenuStrip.Show(this, new Point(0, Height));
+            }
+            else if (mevent.Button == MouseButtons.Left && ClientRectangle.Contains(mevent.Location))
+            {
+                ButtonClick?.Invoke(this, System.EventArgs.Empty);
             }
             base.OnMouseUp(mevent);
         }
