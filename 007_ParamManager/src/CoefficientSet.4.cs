@@ -16,22 +16,22 @@ namespace ParamManager
 			if (flag)
 			{
 				this.MatrixCorrect = new float[16];
-				this.MatrixCorrect[0] = CustMtxInfo.String2Float(this.tbxColum00.Text);
-				this.MatrixCorrect[1] = CustMtxInfo.String2Float(this.tbxColum01.Text);
-				this.MatrixCorrect[2] = CustMtxInfo.String2Float(this.tbxColum02.Text);
-				this.MatrixCorrect[3] = CustMtxInfo.String2Float(this.tbxColum03.Text);
-				this.MatrixCorrect[4] = CustMtxInfo.String2Float(this.tbxColum04.Text);
-				this.MatrixCorrect[5] = CustMtxInfo.String2Float(this.tbxColum05.Text);
-				this.MatrixCorrect[6] = CustMtxInfo.String2Float(this.tbxColum06.Text);
-				this.MatrixCorrect[7] = CustMtxInfo.String2Float(this.tbxColum07.Text);
-				this.MatrixCorrect[8] = CustMtxInfo.String2Float(this.tbxColum08.Text);
-				this.MatrixCorrect[9] = CustMtxInfo.String2Float(this.tbxColum09.Text);
-				this.MatrixCorrect[10] = CustMtxInfo.String2Float(this.tbxColum10.Text);
-				this.MatrixCorrect[11] = CustMtxInfo.String2Float(this.tbxColum11.Text);
-				this.MatrixCorrect[12] = CustMtxInfo.String2Float(this.tbxColum12.Text);
-				this.MatrixCorrect[13] = CustMtxInfo.String2Float(this.tbxColum13.Text);
-				this.MatrixCorrect[14] = CustMtxInfo.String2Float(this.tbxColum14.Text);
-				this.MatrixCorrect[15] = CustMtxInfo.String2Float(this.tbxColum15.Text);
+				this.MatrixCorrect[0] = FCollector.Functions.TextValues.ToFloat(this.tbxColum00.Text);
+				this.MatrixCorrect[1] = FCollector.Functions.TextValues.ToFloat(this.tbxColum01.Text);
+				this.MatrixCorrect[2] = FCollector.Functions.TextValues.ToFloat(this.tbxColum02.Text);
+				this.MatrixCorrect[3] = FCollector.Functions.TextValues.ToFloat(this.tbxColum03.Text);
+				this.MatrixCorrect[4] = FCollector.Functions.TextValues.ToFloat(this.tbxColum04.Text);
+				this.MatrixCorrect[5] = FCollector.Functions.TextValues.ToFloat(this.tbxColum05.Text);
+				this.MatrixCorrect[6] = FCollector.Functions.TextValues.ToFloat(this.tbxColum06.Text);
+				this.MatrixCorrect[7] = FCollector.Functions.TextValues.ToFloat(this.tbxColum07.Text);
+				this.MatrixCorrect[8] = FCollector.Functions.TextValues.ToFloat(this.tbxColum08.Text);
+				this.MatrixCorrect[9] = FCollector.Functions.TextValues.ToFloat(this.tbxColum09.Text);
+				this.MatrixCorrect[10] = FCollector.Functions.TextValues.ToFloat(this.tbxColum10.Text);
+				this.MatrixCorrect[11] = FCollector.Functions.TextValues.ToFloat(this.tbxColum11.Text);
+				this.MatrixCorrect[12] = FCollector.Functions.TextValues.ToFloat(this.tbxColum12.Text);
+				this.MatrixCorrect[13] = FCollector.Functions.TextValues.ToFloat(this.tbxColum13.Text);
+				this.MatrixCorrect[14] = FCollector.Functions.TextValues.ToFloat(this.tbxColum14.Text);
+				this.MatrixCorrect[15] = FCollector.Functions.TextValues.ToFloat(this.tbxColum15.Text);
 			}
 			// The low matrix uses boxes 16 to 31 in the same row-by-row order, and is gated only
 			// by box 16.
@@ -39,22 +39,22 @@ namespace ParamManager
 			if (flag2)
 			{
 				this.MatrixCorrectLow = new float[16];
-				this.MatrixCorrectLow[0] = CustMtxInfo.String2Float(this.tbxColum16.Text);
-				this.MatrixCorrectLow[1] = CustMtxInfo.String2Float(this.tbxColum17.Text);
-				this.MatrixCorrectLow[2] = CustMtxInfo.String2Float(this.tbxColum18.Text);
-				this.MatrixCorrectLow[3] = CustMtxInfo.String2Float(this.tbxColum19.Text);
-				this.MatrixCorrectLow[4] = CustMtxInfo.String2Float(this.tbxColum20.Text);
-				this.MatrixCorrectLow[5] = CustMtxInfo.String2Float(this.tbxColum21.Text);
-				this.MatrixCorrectLow[6] = CustMtxInfo.String2Float(this.tbxColum22.Text);
-				this.MatrixCorrectLow[7] = CustMtxInfo.String2Float(this.tbxColum23.Text);
-				this.MatrixCorrectLow[8] = CustMtxInfo.String2Float(this.tbxColum24.Text);
-				this.MatrixCorrectLow[9] = CustMtxInfo.String2Float(this.tbxColum25.Text);
-				this.MatrixCorrectLow[10] = CustMtxInfo.String2Float(this.tbxColum26.Text);
-				this.MatrixCorrectLow[11] = CustMtxInfo.String2Float(this.tbxColum27.Text);
-				this.MatrixCorrectLow[12] = CustMtxInfo.String2Float(this.tbxColum28.Text);
-				this.MatrixCorrectLow[13] = CustMtxInfo.String2Float(this.tbxColum29.Text);
-				this.MatrixCorrectLow[14] = CustMtxInfo.String2Float(this.tbxColum30.Text);
-				this.MatrixCorrectLow[15] = CustMtxInfo.String2Float(this.tbxColum31.Text);
+				this.MatrixCorrectLow[0] = FCollector.Functions.TextValues.ToFloat(this.tbxColum16.Text);
+				this.MatrixCorrectLow[1] = FCollector.Functions.TextValues.ToFloat(this.tbxColum17.Text);
+				this.MatrixCorrectLow[2] = FCollector.Functions.TextValues.ToFloat(this.tbxColum18.Text);
+				this.MatrixCorrectLow[3] = FCollector.Functions.TextValues.ToFloat(this.tbxColum19.Text);
+				this.MatrixCorrectLow[4] = FCollector.Functions.TextValues.ToFloat(this.tbxColum20.Text);
+				this.MatrixCorrectLow[5] = FCollector.Functions.TextValues.ToFloat(this.tbxColum21.Text);
+				this.MatrixCorrectLow[6] = FCollector.Functions.TextValues.ToFloat(this.tbxColum22.Text);
+				this.MatrixCorrectLow[7] = FCollector.Functions.TextValues.ToFloat(this.tbxColum23.Text);
+				this.MatrixCorrectLow[8] = FCollector.Functions.TextValues.ToFloat(this.tbxColum24.Text);
+				this.MatrixCorrectLow[9] = FCollector.Functions.TextValues.ToFloat(this.tbxColum25.Text);
+				this.MatrixCorrectLow[10] = FCollector.Functions.TextValues.ToFloat(this.tbxColum26.Text);
+				this.MatrixCorrectLow[11] = FCollector.Functions.TextValues.ToFloat(this.tbxColum27.Text);
+				this.MatrixCorrectLow[12] = FCollector.Functions.TextValues.ToFloat(this.tbxColum28.Text);
+				this.MatrixCorrectLow[13] = FCollector.Functions.TextValues.ToFloat(this.tbxColum29.Text);
+				this.MatrixCorrectLow[14] = FCollector.Functions.TextValues.ToFloat(this.tbxColum30.Text);
+				this.MatrixCorrectLow[15] = FCollector.Functions.TextValues.ToFloat(this.tbxColum31.Text);
 			}
 		}
 		private void SetBeamCorrectMatrixEnable(bool Enable)
@@ -147,7 +147,7 @@ namespace ParamManager
 			}
 			else
 			{
-				float num = CustMtxInfo.String2Float(tbx.Text);
+				float num = FCollector.Functions.TextValues.ToFloat(tbx.Text);
 				bool flag = num == 0f;
 				if (flag)
 				{

@@ -57,7 +57,7 @@ namespace ParamManager
                 this.GetValue(text);
                 // Bottom track sends a ping count of 4 to the device, and bottom area below sends
                 // 0. The other modes send no ping command.
-                this.iflowSendCMD("CSET,PINGNUM,4");
+                this.iflowSendCMD.SendCmd("CSET,PINGNUM,4");
                 IFlowSys.WorkMode = iFlowWorkMode.iflowWorkModeBottomTrack;
                 this.cboPingNumOfFifthBeam.Enabled = true;
                 this.cbSurface.Enabled = true;
@@ -68,7 +68,7 @@ namespace ParamManager
             {
                 text = "0.272";
                 this.GetValue(text);
-                this.iflowSendCMD("CSET,PINGNUM,0");
+                this.iflowSendCMD.SendCmd("CSET,PINGNUM,0");
                 IFlowSys.WorkMode = iFlowWorkMode.iflowWorkModeBottomArea;
                 this.cboPingNumOfFifthBeam.Enabled = true;
                 this.cbSurface.Enabled = true;

@@ -243,7 +243,7 @@ namespace ParamManager
             float Value = (float)numericUpDown.Value;
             // The entered depth is converted by the current unit factor before encoding, so both
             // depth commands share the same base value.
-            Value = Value * IFlowSys.IFowTask.CurUnit;
+            Value = Value * (float)IFlowSys.IFowTask.CurUnit.LenTimes;
 
             // Depth is sent in hundredths, zero-padded to five characters; e.g. 1.5 becomes
             // "ED00150". Values with a fraction left after scaling keep a decimal point and

@@ -172,7 +172,7 @@ namespace ParamManager
                             ProtocolIFlow analyzer = adcpDevice.DataAnalyzer;
                             if (analyzer != null)
                             {
-                                DataStruct.IFlowSys.SendCurShowingTipEventHandler?.Invoke(new ImportanceDataDiectInfo
+                                FCollector.DataStruct.IFlowSys.SendCurShowingTipEventHandler?.Invoke(new ImportanceDataDiectInfo
                                 {
                                     Infomation = BuilderPwrDwnCtrl.ActionString,
                                     Intensity = (int)IFlowStatusInfo.ControlSta
@@ -180,22 +180,22 @@ namespace ParamManager
                             }
 
                             // 查询完成后根据 SaveResultOrigin 设置默认保存位置
-                            if (DataStruct.IFlowSys.SaveResultOrigin == 0)
+                            if (FCollector.DataStruct.IFlowSys.SaveResultOrigin == 0)
                             {
                                 // 本地
-                                DataStruct.IFlowSys.IsUDiskResult = false;
+                                FCollector.DataStruct.IFlowSys.IsUDiskResult = false;
                                 // When saving locally, both U-disk flags are cleared before the
                                 // checkbox is unchecked; with SaveResultOrigin 1 only the checkbox
                                 // changes.
-                                DataStruct.IFlowSys.IsUDiskOrigin = false;
+                                FCollector.DataStruct.IFlowSys.IsUDiskOrigin = false;
                                 // This runs on the Task.Run worker thread, not the UI thread, so
                                 // the checkbox is set from outside the thread that owns the form.
-                                chkUDisk.Checked = false;
+                                checkBox1.Checked = false;
                             }
-                            else if (DataStruct.IFlowSys.SaveResultOrigin == 1)
+                            else if (FCollector.DataStruct.IFlowSys.SaveResultOrigin == 1)
                             {
                                 // U盘
-                                chkUDisk.Checked = true;
+                                checkBox1.Checked = true;
                             }
 
                             // Returning here ends the retry loop on the first attempt that
@@ -342,7 +342,7 @@ namespace ParamManager
                 {
                     // A null device is treated like a device in Work state, so the U-disk query
                     // never starts without a device.
-                    if (adcpDevice == null || adcpDevice.DataAnalyzer.State == FDeviceDriver.DeviceState.Work)
+                    if (adcpDevice == null || adcpDevice.DataAnalyzer.State == FDeviceDriver.DeviceState.Sending)
                     {
                         if (MessageBox.Show(
                                       FixParamStrings.UDiskUiChangeWhenMeasuringIsWorking,
@@ -389,7 +389,7 @@ namespace ParamManager
                             {
                                 // The query starts only when the analyzer exists and the serial
                                 // port is open; otherwise Load continues without U-disk data.
-                                if (adcpDevice.DataAnalyzer != null && adcpDevice.ComPort.IsOpen)
+                                if (adcpDevice.DataAnalyzer != null && adcpDevice.Comm.IsOpen)
                                 {
                                     StartBackgroundUDiskQuery(3, 5000);
                                 }
@@ -579,7 +579,7 @@ namespace ParamManager
 
                 // These controls are only hidden outside developer mode; their Checked values
                 // still go into the generated commands.
-                if (!DataStruct.iFlowWareSetting.DeveloperMode)
+                if (!FCollector.DataStruct.iFlowWareSetting.DeveloperMode)
                 {
                     cbxBottomNoiseModel.Visible = false;
                     cbxZeroCorr.Visible = false;

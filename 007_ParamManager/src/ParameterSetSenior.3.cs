@@ -46,7 +46,7 @@ namespace ParamManager
 			// Character 9 of btmselect1 supplies the bottom flag; btmselect1 must be at least 10
 			// characters long or Substring throws. A disabled beam-correction or bottom-echo box
 			// always sends 0, whatever it shows.
-			this.iflowSendCMD.WD(this.SetWD(this.chkBeamSpeedOut.Checked || this.chkENUSpeedOut.Checked, this.chkRelevanceOut.Checked, this.chkEchoIntensityOut.Checked, this.chkAvailabilityOut.Checked, false, this.chkWaterDesampleOut.Checked, this.chkEarthDesampleOut.Checked, this.iflowSendCMD.btmselect1.Substring(9, 1) == "1", this.cbxGNSSEnable.Checked, this.cbxBeamCorrectOut.Enabled ? this.cbxBeamCorrectOut.Checked : false, this.cbxBtmEchoIntensity.Enabled ? this.cbxBtmEchoIntensity.Checked : false, this.cbQflow.Checked));
+			this.iflowSendCMD.WD = this.SetWD(this.chkBeamSpeedOut.Checked || this.chkENUSpeedOut.Checked, this.chkRelevanceOut.Checked, this.chkEchoIntensityOut.Checked, this.chkAvailabilityOut.Checked, false, this.chkWaterDesampleOut.Checked, this.chkEarthDesampleOut.Checked, this.iflowSendCMD.btmselect1.Substring(9, 1) == "1", this.cbxGNSSEnable.Checked, this.cbxBeamCorrectOut.Enabled ? this.cbxBeamCorrectOut.Checked : false, this.cbxBtmEchoIntensity.Enabled ? this.cbxBtmEchoIntensity.Checked : false, this.cbQflow.Checked);
 		}
 
 		/// <summary>
@@ -236,12 +236,12 @@ namespace ParamManager
 			bool flag2 = FCollector.DataStruct.IFlowSys.IsUDiskOrigin;
 			if (flag2)
 			{
-				this.iflowSendCMD.MT("MT" + this.SampleNumberBox.Value.ToString().PadLeft(3, '0'));
+				this.iflowSendCMD.MT = "MT" + this.SampleNumberBox.Value.ToString().PadLeft(3, '0');
 			}
 			bool flag3 = FCollector.DataStruct.IFlowSys.IsUDiskResult;
 			if (flag3)
 			{
-				this.iflowSendCMD.DM("DM" + this.SampleNumberBox.Value.ToString().PadLeft(3, '0'));
+				this.iflowSendCMD.DM = "DM" + this.SampleNumberBox.Value.ToString().PadLeft(3, '0');
 			}
 		}
 
@@ -268,7 +268,7 @@ namespace ParamManager
 			}
 			// Reads the Text rather than Value, so typed text goes out even before it is
 			// committed; 12 gives "VH012".
-			this.iflowSendCMD.VH("VH" + Convert.ToInt32(this.WaterCurrentBox.Text).ToString().PadLeft(3, '0'));
+			this.iflowSendCMD.VH = "VH" + Convert.ToInt32(this.WaterCurrentBox.Text).ToString().PadLeft(3, '0');
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -287,7 +287,7 @@ namespace ParamManager
 			// The box value is scaled by 1000 before sending, so 0.2 gives "ST200".
 			num = Convert.ToSingle(this.ErrorVelocityBox.Text) * 1000f;
 			num = (float)Math.Round(num, Convert.ToInt32(FCollector.DataStruct.IFlowSys.IFowTask.CurUnit));
-			this.iflowSendCMD.STcmd("ST" + num.ToString());
+			this.iflowSendCMD.ST = "ST" + num.ToString();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -355,14 +355,14 @@ namespace ParamManager
 			bool flag = @checked;
 			if (flag)
 			{
-				this.iflowSendCMD.TPcmd("TP" + this.dateTimePicker3.Value.ToString("yyyy-MM-dd HH:mm:ss"));
+				this.iflowSendCMD.TP = "TP" + this.dateTimePicker3.Value.ToString("yyyy-MM-dd HH:mm:ss");
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void dateTimePicker4_ValueChanged(object sender, EventArgs e)
 		{
-			this.iflowSendCMD.BEcmd("BE" + this.dateTimePicker4.Value.ToString("yyyy-MM-dd HH:mm:ss"));
+			this.iflowSendCMD.BE = "BE" + this.dateTimePicker4.Value.ToString("yyyy-MM-dd HH:mm:ss");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -373,11 +373,11 @@ namespace ParamManager
 			if (flag)
 			{
 				// An empty string is passed in place of the ED command while cbTime is checked.
-				this.iflowSendCMD.EDcmd("");
+				this.iflowSendCMD.ED = "";
 			}
 			else
 			{
-				this.iflowSendCMD.EDcmd("ED" + this.dateTimePicker5.Value.ToString("yyyy-MM-dd HH:mm:ss"));
+				this.iflowSendCMD.ED = "ED" + this.dateTimePicker5.Value.ToString("yyyy-MM-dd HH:mm:ss");
 			}
 		}
 
@@ -388,11 +388,11 @@ namespace ParamManager
 			bool flag = @checked;
 			if (flag)
 			{
-				this.iflowSendCMD.SDcmd("SD" + this.dateTime_Start.Value.ToString("yyyy-MM-dd HH:mm:ss"));
+				this.iflowSendCMD.SD = "SD" + this.dateTime_Start.Value.ToString("yyyy-MM-dd HH:mm:ss");
 			}
 			else
 			{
-				this.iflowSendCMD.SDcmd("");
+				this.iflowSendCMD.SD = "";
 			}
 		}
 	}

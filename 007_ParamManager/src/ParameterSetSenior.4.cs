@@ -45,7 +45,7 @@ namespace ParamManager
             // Unit mode 0 and any unrecognised mode send the number as entered.
             value = (float)nudDepthEstimate.Value;
 
-            switch (FCollector.DataStruct.IFlowSys.IFowTask.CurUnit)
+            switch (FCollector.DataStruct.IFlowSys.IFowTask.Unittype == FCollector.Functions.UnitType.English ? 1 : 0)
             {
                 case 0:
                     break;
@@ -281,7 +281,7 @@ namespace ParamManager
 
                 datum = (float)this.nudSoundSpeedSet.Value;
 
-                switch (FCollector.DataStruct.IFlowSys.IFowTask.CurUnit)
+                switch (FCollector.DataStruct.IFlowSys.IFowTask.Unittype == FCollector.Functions.UnitType.English ? 1 : 0)
                 {
                     case 0:
                         break;

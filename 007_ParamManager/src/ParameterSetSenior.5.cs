@@ -75,7 +75,7 @@ namespace ParamManager
         private void EnvironParamsInit()
         {
             float temp = 0;
-            if (IFowTask.CurUnit == (int)UnitType.UT_English)
+            if (IFowTask.Unittype == FCollector.Functions.UnitType.English)
             {
                 // In English units the stored sound speed is converted back through YdToM before
                 // it is shown. nudSoundSpeedSet_Leave does the reverse with MToYd when it saves.
@@ -144,7 +144,7 @@ namespace ParamManager
             float lngthevalue = 0;
             decimal decimalnum;
 
-            if (IFowTask.CurUnit == (int)UnitType.UT_English)
+            if (IFowTask.Unittype == FCollector.Functions.UnitType.English)
             {
                 decimalnum = numY.Value;
 
@@ -173,7 +173,7 @@ namespace ParamManager
             float lngthevalue = 0;
             decimal decimalnum;
 
-            if (IFowTask.CurUnit == (int)UnitType.UT_English)
+            if (IFowTask.Unittype == FCollector.Functions.UnitType.English)
             {
                 decimalnum = numX.Value;
 
@@ -236,7 +236,7 @@ namespace ParamManager
             float soundSpeedValue;
             UpDownBase numupdown;
 
-            if (IFowTask.CurUnit == (int)UnitType.UT_English)
+            if (IFowTask.Unittype == FCollector.Functions.UnitType.English)
             {
                 // The default is 1500 converted with the metre-to-foot factor 3.28084, which gives
                 // about 4921.26.
@@ -256,7 +256,7 @@ namespace ParamManager
             }
 
             soundSpeedValue = (float)nudSoundSpeedSet.Value;
-            if (IFowTask.CurUnit == (int)UnitType.UT_English)
+            if (IFowTask.Unittype == FCollector.Functions.UnitType.English)
             {
                 soundSpeedValue = (float)UnitChanged.MToYd(soundSpeedValue);
 

@@ -80,7 +80,7 @@ namespace ParamManager
             float z;
             decimal tempz;
             tempz = numZ.Value;
-            if(IFlowSys.IFowTask.CurUnit == SysEnum.LengthUnit.Foot)
+            if(IFlowSys.IFowTask.CurUnit.Lengthunit == FCollector.Functions.LengthUnit.ft)
             {
                 // Feet to metres: 3.2808399 ft per metre, so 10 ft gives about 3.048 m. Dividing
                 // as decimal before the float cast keeps the conversion exact until the final

@@ -20,8 +20,8 @@ namespace ParamManager
         {
             // Throws InvalidCastException unless adcpDevice is a ProtocolIFlow; the open-disk call
             // runs before the handshake, both on the same analyzer and link.
-            SendOpenDisk2(((ProtocolIFlow)adcpDevice).DataAnalyzer, ((ProtocolIFlow)adcpDevice).Comm);
-            HandshakeProtocol(((ProtocolIFlow)adcpDevice).DataAnalyzer, ((ProtocolIFlow)adcpDevice).Comm);
+            SendOpenDisk2(adcpDevice.DataAnalyzer, adcpDevice.Comm);
+            HandshakeProtocol(adcpDevice.DataAnalyzer, adcpDevice.Comm);
         }
         /// <summary>
         /// 关闭设备

@@ -181,7 +181,7 @@ namespace ParamManager
 
                 // With no open, analysing device connection, "F274" is used as the default; "54"
                 // is chosen only when a known firmware version is below 5.
-                if (adcpDevice == null || adcpDevice.DataAnalyzer == null || !adcpDevice.CommPort.IsOpen)
+                if (adcpDevice == null || adcpDevice.DataAnalyzer == null || !adcpDevice.Comm.IsOpen)
                 {
                     iflowSendCMD.UpdateString("F274");
                 }

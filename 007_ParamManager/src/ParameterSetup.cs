@@ -93,7 +93,7 @@ namespace ParamManager
             nudFuzzySpeedK.Value = (decimal)SystemCommand.CalUnitConvert(speedFuzzy, IFlowSys.IFowTask.CurUnit);
             // The speed limit is sent scaled by 100, so 0.25 goes out as "25". The raw value is
             // sent, not the unit-converted one shown on screen.
-            iflowSendCMD.EncapsulateCmd(GetString(4174) + (speedFuzzy * 100).ToString());
+            iflowSendCMD.SendCmd(GetString(4174) + (speedFuzzy * 100).ToString());
             // The native routine may change the distance. Writing it back raises ValueChanged
             // again only if the value differs, so the second pass sends the commands again with
             // the adjusted distance.
@@ -122,7 +122,7 @@ namespace ParamManager
         private void cbSality_CheckedChanged(object sender, EventArgs e)
         {
             // Position 7 of the switch string holds this flag as '1' or '0'.
-            iflowSendCMD.EncapsulatePackage(GetStrReplace(iflowSendCMD.SatelliteswitchData, 7, cbSality.Checked ? '1' : '0'));
+            iflowSendCMD.SendCmd(GetStrReplace(iflowSendCMD.SatelliteswitchData, 7, cbSality.Checked ? '1' : '0'));
         }
         /// <summary>
         /// Digits and control keys such as Backspace pass through. Any other key is dropped by
@@ -290,7 +290,7 @@ namespace ParamManager
                     }
                     if (cbSurface.Checked)
                     {
-                        iflowSendCMD.TransmissionCommand(GetString(4204));
+                        iflowSendCMD.SendCmd(GetString(4204));
                         cboPingSurface.Text = GetString(4216);
                         cboPingSurface.Enabled = true;
                     }
@@ -298,7 +298,7 @@ namespace ParamManager
                     {
                         cboPingSurface.Enabled = false;
                         cboPingSurface.Text = GetString(14);
-                        iflowSendCMD.TransmissionCommand(GetString(4192));
+                        iflowSendCMD.SendCmd(GetString(4192));
                         // Turning surface off forces water-column on, so one measurement always
                         // stays active. This raises cbWater_CheckedChanged.
                         cbWater.Checked = true;
@@ -307,7 +307,7 @@ namespace ParamManager
                 default:
                     cboPingSurface.Text = GetString(14);
                     cboPingSurface.Enabled = false;
-                    iflowSendCMD.TransmissionCommand(GetString(4192));
+                    iflowSendCMD.SendCmd(GetString(4192));
                     gbSurfaceSet.Enabled = cbSurface.Checked;
                     break;
             }

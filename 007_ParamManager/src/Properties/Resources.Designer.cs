@@ -364,5 +364,30 @@ namespace ParamManager.Properties {
                 return ResourceManager.GetString("strVerticalAngel", resourceCulture);
             }
         }
+            internal static string CellCountZero {
+            get {
+                return ResourceManager.GetString("CellCountZero", resourceCulture);
+            }
+        }
+        
+        internal static string Tips {
+            get {
+                return ResourceManager.GetString("Tips", resourceCulture);
+            }
+        }
+        
+        internal static System.Drawing.Bitmap good {
+            get {
+                object obj = ResourceManager.GetObject("good", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap exception {
+            get {
+                object obj = ResourceManager.GetObject("exception", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }

@@ -1,6 +1,6 @@
 namespace FCollector.Controls
 {
-    public class BaseGraphViewer : BaseWindow
+    public partial class BaseGraphViewer : BaseWindow
     {
         private System.ComponentModel.IContainer components;
 

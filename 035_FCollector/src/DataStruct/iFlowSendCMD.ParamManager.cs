@@ -110,6 +110,7 @@ namespace FCollector.DataStruct
         public void SetWorkingCellSize(string value) { workingValues["WorkingCellSize"] = value; }
         public void SetCellCountToSec(string value) { workingValues["CellCountToSec"] = value; }
         public void SetWorkingFuzzySpeed(string value) { workingValues["WorkingFuzzySpeed"] = value; }
+        public void SetPingNumOfFifthBeam(string value) { workingValues["PingNumOfFifthBeam"] = value; }
 
         /// <summary>
         /// U-disk storage: the storage mode command and the raw-data / result file commands.

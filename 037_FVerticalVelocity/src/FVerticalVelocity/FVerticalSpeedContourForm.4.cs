@@ -186,7 +186,7 @@ namespace FVerticalVelocity
             {
                 // The speed is converted to the current unit only when it is valid, so the invalid
                 // marker is still recognised in the checks below.
-                v = (float)FCollector.DataStruct.Comutils.StrToDouble2SpeedUnit(v + "", IFlowSys.IFowTask.CurUnit);
+                v = (float)FCollector.DataStruct.iFlowUnit.ChangeSpeedUnit(v, IFlowSys.IFowTask.CurUnit.Speedunit);
             }
             toolTip.Content = IsValidValue(v) ? v + "" : InvalidValueText();
             toolTip.UnitChar = IsValidValue(v) ? GlobalData.GetSpeedStr(IFlowSys.IFowTask.CurUnit) : "";
@@ -288,7 +288,7 @@ namespace FVerticalVelocity
             float v = lastV.Velocity;
             if (IsValidValue(v))
             {
-                v = (float)FCollector.DataStruct.Comutils.StrToDouble2SpeedUnit(v + "", IFlowSys.IFowTask.CurUnit);
+                v = (float)FCollector.DataStruct.iFlowUnit.ChangeSpeedUnit(v, IFlowSys.IFowTask.CurUnit.Speedunit);
             }
             toolTip.Content = IsValidValue(v) ? v + "" : InvalidValueText();
             toolTip.UnitChar = IsValidValue(v) ? GlobalData.GetSpeedStr(IFlowSys.IFowTask.CurUnit) : "";

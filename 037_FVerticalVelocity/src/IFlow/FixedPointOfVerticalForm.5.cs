@@ -49,7 +49,7 @@ namespace IFlow
 
             // Cancelling the edge dialog clears the flag, but the vertical-info and quick-connect
             // buttons stay disabled.
-            if (new VerticalEdgeSetForm(surveyLine).ShowDialog() != DialogResult.OK)//设置起点安装偏角和仪器偏心
+            if (new ParamManager.EdgeSet(surveyLine).ShowDialog() != DialogResult.OK)//设置起点安装偏角和仪器偏心
             {
                 isSettingEdge = false;
                 return;

@@ -38,7 +38,7 @@ namespace IFlow
             // isSettingEdge makes tsbVertical_Click refuse to start while the edge dialog is open.
             // On cancel it stays true, so that refusal continues.
             isSettingEdge = true;
-            if (new VerticalEdgeSetForm(this.surveyLine).ShowDialog() != DialogResult.OK)
+            if (new ParamManager.EdgeSet(this.surveyLine).ShowDialog() != DialogResult.OK)
             {
                 return;
             }
@@ -263,7 +263,7 @@ namespace IFlow
                 surveyLine.BackPara = (ParaSet)IFlowSys.IFowTask.ParaSet.Clone();
                 if (this.iflowDevice == null)
                 {
-                    new VerticalEdgeSetForm(this.surveyLine).ShowDialog();
+                    new ParamManager.EdgeSet(this.surveyLine).ShowDialog();
                 }
                 var d = FalshProjectData();
                 surveyLine.CurParaSet = (ParaSet)IFlowSys.IFowTask.ParaSet.Clone();

@@ -83,7 +83,7 @@ namespace IFlow
         {
             // The field is copied and cleared before Dispose, so any code reached during disposal
             // already sees projectInfo as null.
-            IFlowProject projectInfo1 = projectInfo;
+            FVerticalVelocity.FVerticalProjectInfo projectInfo1 = projectInfo;
             if (projectInfo != null)
             {
                 projectInfo = null;

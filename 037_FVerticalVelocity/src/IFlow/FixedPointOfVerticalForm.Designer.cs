@@ -126,14 +126,14 @@ namespace IFlow
             // 
             // tsmiNewProject
             // 
-            tsmiNewProject.Image = Properties.Resources.NewProject_16x;
+            tsmiNewProject.Image = FVerticalVelocity.Properties.Resources.NewProject_16x;
             tsmiNewProject.Name = "tsmiNewProject";
             resources.ApplyResources(tsmiNewProject, "tsmiNewProject");
             tsmiNewProject.Click += tsmiNewProject_Click;
             // 
             // tsmiOpenProject
             // 
-            tsmiOpenProject.Image = Properties.Resources.OpenProject_16x;
+            tsmiOpenProject.Image = FVerticalVelocity.Properties.Resources.OpenProject_16x;
             tsmiOpenProject.Name = "tsmiOpenProject";
             resources.ApplyResources(tsmiOpenProject, "tsmiOpenProject");
             tsmiOpenProject.Click += tsmiOpenProject_Click;
@@ -164,7 +164,7 @@ namespace IFlow
             // 
             // tsmiConnect
             // 
-            tsmiConnect.Image = Properties.Resources.DeviceConnect_32px;
+            tsmiConnect.Image = FVerticalVelocity.Properties.Resources.DeviceConnect_32px;
             tsmiConnect.Name = "tsmiConnect";
             resources.ApplyResources(tsmiConnect, "tsmiConnect");
             tsmiConnect.Click += tsmiConnect_Click;
@@ -270,7 +270,7 @@ namespace IFlow
             // 
             // tsbDeviceConnect
             // 
-            tsbDeviceConnect.Image = Properties.Resources.DeviceConnect_32px;
+            tsbDeviceConnect.Image = FVerticalVelocity.Properties.Resources.DeviceConnect_32px;
             resources.ApplyResources(tsbDeviceConnect, "tsbDeviceConnect");
             tsbDeviceConnect.Name = "tsbDeviceConnect";
             tsbDeviceConnect.Click += tsbDeviceConnect_Click;
@@ -278,21 +278,21 @@ namespace IFlow
             // tsbRecord
             // 
             resources.ApplyResources(tsbRecord, "tsbRecord");
-            tsbRecord.Image = Properties.Resources.Survey_32px;
+            tsbRecord.Image = FVerticalVelocity.Properties.Resources.Survey_32px;
             tsbRecord.Name = "tsbRecord";
             tsbRecord.Click += tsbRecord_Click;
             // 
             // tsbStopSend
             // 
             resources.ApplyResources(tsbStopSend, "tsbStopSend");
-            tsbStopSend.Image = Properties.Resources.StopSurvey;
+            tsbStopSend.Image = FVerticalVelocity.Properties.Resources.StopSurvey;
             tsbStopSend.Name = "tsbStopSend";
             tsbStopSend.Click += tsbStopSend_Click;
             // 
             // tsbVertical
             // 
             resources.ApplyResources(tsbVertical, "tsbVertical");
-            tsbVertical.Image = Properties.Resources.SendDownDate;
+            tsbVertical.Image = FVerticalVelocity.Properties.Resources.SendDownDate;
             tsbVertical.Name = "tsbVertical";
             tsbVertical.Click += tsbVertical_Click;
             // 
@@ -304,7 +304,7 @@ namespace IFlow
             // 
             // tsbQuickConnect
             // 
-            tsbQuickConnect.Image = Properties.Resources.Launch_32x;
+            tsbQuickConnect.Image = FVerticalVelocity.Properties.Resources.Launch_32x;
             resources.ApplyResources(tsbQuickConnect, "tsbQuickConnect");
             tsbQuickConnect.Name = "tsbQuickConnect";
             tsbQuickConnect.Click += tsbQuickConnect_Click;
@@ -316,35 +316,35 @@ namespace IFlow
             // 
             // tsbToStart
             // 
-            tsbToStart.Image = Properties.Resources.FlowBegin_32px;
+            tsbToStart.Image = FVerticalVelocity.Properties.Resources.FlowBegin_32px;
             resources.ApplyResources(tsbToStart, "tsbToStart");
             tsbToStart.Name = "tsbToStart";
             tsbToStart.Click += tsbToStart_Click;
             // 
             // tsbBackward
             // 
-            tsbBackward.Image = Properties.Resources.BackFlow_26px;
+            tsbBackward.Image = FVerticalVelocity.Properties.Resources.BackFlow_26px;
             resources.ApplyResources(tsbBackward, "tsbBackward");
             tsbBackward.Name = "tsbBackward";
             tsbBackward.Click += tsbBackward_Click;
             // 
             // tsbPlay
             // 
-            tsbPlay.Image = Properties.Resources.SendDownDate;
+            tsbPlay.Image = FVerticalVelocity.Properties.Resources.SendDownDate;
             resources.ApplyResources(tsbPlay, "tsbPlay");
             tsbPlay.Name = "tsbPlay";
             tsbPlay.Click += tsbPlay_Click;
             // 
             // tsbForward
             // 
-            tsbForward.Image = Properties.Resources.FastForwardFlow_26px;
+            tsbForward.Image = FVerticalVelocity.Properties.Resources.FastForwardFlow_26px;
             resources.ApplyResources(tsbForward, "tsbForward");
             tsbForward.Name = "tsbForward";
             tsbForward.Click += tsbForward_Click;
             // 
             // tsbToEnd
             // 
-            tsbToEnd.Image = Properties.Resources.FlowEnd_32px;
+            tsbToEnd.Image = FVerticalVelocity.Properties.Resources.FlowEnd_32px;
             resources.ApplyResources(tsbToEnd, "tsbToEnd");
             tsbToEnd.Name = "tsbToEnd";
             tsbToEnd.Click += tsbToEnd_Click;
@@ -490,21 +490,21 @@ namespace IFlow
             // tsmiRecord
             // 
             resources.ApplyResources(tsmiRecord, "tsmiRecord");
-            tsmiRecord.Image = Properties.Resources.Survey_32px;
+            tsmiRecord.Image = FVerticalVelocity.Properties.Resources.Survey_32px;
             tsmiRecord.Name = "tsmiRecord";
             tsmiRecord.Click += tsmiRecord_Click;
             // 
             // tsmiStopSend
             // 
             resources.ApplyResources(tsmiStopSend, "tsmiStopSend");
-            tsmiStopSend.Image = Properties.Resources.StopSurvey;
+            tsmiStopSend.Image = FVerticalVelocity.Properties.Resources.StopSurvey;
             tsmiStopSend.Name = "tsmiStopSend";
             tsmiStopSend.Click += tsmiStopSend_Click;
             // 
             // tsmiVertical
             // 
             resources.ApplyResources(tsmiVertical, "tsmiVertical");
-            tsmiVertical.Image = Properties.Resources.SendDownDate;
+            tsmiVertical.Image = FVerticalVelocity.Properties.Resources.SendDownDate;
             tsmiVertical.Name = "tsmiVertical";
             tsmiVertical.Click += tsmiVertical_Click;
             // 
@@ -517,7 +517,7 @@ namespace IFlow
             // tsmiSoftwareTransfer
             // 
             tsmiSoftwareTransfer.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { tsmiiFlowSoftware, tsmiiFlowH, tsmiiPostProcessing });
-            tsmiSoftwareTransfer.Image = Properties.Resources.ClaimBenefit_16px;
+            tsmiSoftwareTransfer.Image = FVerticalVelocity.Properties.Resources.ClaimBenefit_16px;
             tsmiSoftwareTransfer.Name = "tsmiSoftwareTransfer";
             resources.ApplyResources(tsmiSoftwareTransfer, "tsmiSoftwareTransfer");
             // 

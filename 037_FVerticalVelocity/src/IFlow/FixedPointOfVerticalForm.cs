@@ -137,7 +137,7 @@ namespace IFlow
 
             // A device whose analyzer is not an Analyzer has no readable state, so it is treated
             // as offline.
-            if (!(iflowDevice.DataAnalyzer is Analyzer analyzer))
+            if (!(iflowDevice.DataAnalyzer is ProtocolIFlow analyzer))
                 return false;
 
             DeviceState state = analyzer.State;
