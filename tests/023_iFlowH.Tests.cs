@@ -12,6 +12,7 @@ using iHDataProcess;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using solviRio;
+using solviRio.SystemSet;
 using Xunit;
 
 namespace Tests
@@ -33,6 +34,64 @@ namespace Tests
             info.CurHResultData.CurAverageVel = vel;
             info.CurHResultData.TotalFlow = q;
             return info;
+        }
+
+        // New project: the wizard's last page, as the main window presses it, writes
+        // folder/name/name.hsp (XML) and makes it the current project; the project's parameters read back
+        // from it (as opening the project does) are those it wrote.
+        [Fact]
+        public void NewProject_WritesNameHspThatOpenReads()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "iflowh-new-" + Guid.NewGuid().ToString("N"));
+            string oldHistory = FCollector.DataStruct.IFlowSys.FileHistoryPath;
+            FCollector.DataStruct.IFlowSys.FileHistoryPath = dir;
+            iHCollector.DataStruct.iHFlowSys.Param.StartCell = 3;
+            iHCollector.DataStruct.iHFlowSys.Param.EndCell = 17;
+            try
+            {
+                using (var summary = new SummaryForm(new HSurveyLine(), 0))
+                    CallMainForm("ClickSaveFileOk", summary, null, EventArgs.Empty);
+                string hsp = Path.Combine(dir, "站点1", "站点1.hsp");
+                Assert.True(File.Exists(hsp));
+                Assert.Equal(hsp, FCollector.DataStruct.IFlowSys.CurProjectPath);
+                var read = new VelParam(true);
+                Assert.True(new iHCollector.DataStruct.pgmDataStruct.ConfigXML(hsp).GetParamConfig(ref read));
+                Assert.Equal(3, read.StartCell);
+                Assert.Equal(17, read.EndCell);
+            }
+            finally
+            {
+                FCollector.DataStruct.IFlowSys.FileHistoryPath = oldHistory;
+                if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            }
+        }
+
+        // Recent files: the open-project menu keeps the 5 newest existing paths, newest first; a
+        // path opened again moves to the front instead of standing twice.
+        [Fact]
+        public void RecentFiles_KeepFiveNewestFirst()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "iflowh-recent-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                var recent = new FCollector.Functions.RecentFile(Path.Combine(dir, "history.txt"), 5);
+                CallMainForm("GetRecentFileList", recent);
+                var paths = new List<string>();
+                for (int i = 0; i < 7; i++)
+                {
+                    paths.Add(Path.Combine(dir, i + ".hsp"));
+                    File.WriteAllText(paths[i], "");
+                    CallMainForm("SaveRecentFile", recent, paths[i]);
+                }
+                CallMainForm("SaveRecentFile", recent, paths[3]);
+                string[] list = (string[])CallMainForm("GetRecentFileList", recent);
+                Assert.Equal(new[] { paths[3], paths[6], paths[5], paths[4], paths[2] }, list);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
         }
 
         // Flow report: one row per line with the means of its records and the volume passed

@@ -47,7 +47,8 @@ namespace brateZaProcessing
                 brateZaPoint point = new brateZaPoint(true);
                 double e, n, u = 0;
                 if (!double.TryParse(Convert.ToString(row.Cells[1].Value, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out e)
-                    || !double.TryParse(Convert.ToString(row.Cells[2].Value, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out n))
+                    || !double.TryParse(Convert.ToString(row.Cells[2].Value, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out n)
+                    || double.IsNaN(e) || double.IsNaN(n))
                     continue;
                 double.TryParse(Convert.ToString(row.Cells[3].Value, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out u);
                 point.PointName = Convert.ToString(row.Cells[0].Value);

@@ -131,13 +131,13 @@ namespace brateZaProcessing
             //创建设置界面
             propertiesForm = new PropertiesForm(PostManger);
             //创建海流数据界面
-            chartVelForm = new ChartVelForm();
+            chartVelForm = BuildWindow(() => new ChartVelForm());
             // All three chart forms must exist before TimeSeriesForm is built, because its
             // constructor receives them.
-            chartDirForm = new ChartDirForm();
-            chartDepthForm = new ChartDepthForm();
+            chartDirForm = BuildWindow(() => new ChartDirForm());
+            chartDepthForm = BuildWindow(() => new ChartDepthForm());
             //创建时序图表界面
-            timeSeriesForm = new TimeSeriesForm(PostManger, chartVelForm, chartDirForm, chartDepthForm);
+            timeSeriesForm = chartVelForm == null || chartDirForm == null || chartDepthForm == null ? null : new TimeSeriesForm(PostManger, chartVelForm, chartDirForm, chartDepthForm);
 
             // Sets each chart menu tick from its form's hidden state right after construction, so
             // the menu starts in step with the panels.
@@ -173,13 +173,13 @@ namespace brateZaProcessing
             //创建轮廓列表界面
             profileTableForm = new ProfileTableForm(PostManger);
             //创建雷达图界面
-            radarChart = new RadarChart(PostManger);
+            radarChart = BuildWindow(() => new RadarChart(PostManger));
             //创建矢量图界面
-            vectorChart = new VectorChart(PostManger);
+            vectorChart = BuildWindow(() => new VectorChart(PostManger));
             //创建流速列表界面
             velocityTableForm = new VelocityTableForm(PostManger);
             //创建流速玫瑰界面
-            velocityRoseForm = new VelocityRoseForm(PostManger);
+            velocityRoseForm = BuildWindow(() => new VelocityRoseForm(PostManger));
             //创建计算器
             Calculator = new DataCalculator(PostManger);
             //设置所有菜单与ILook的绑定
@@ -196,26 +196,35 @@ namespace brateZaProcessing
                 {tsmiVelocityTable,velocityTableForm},
                 {tsmiRoseVel,velocityRoseForm},
             };
+            // Windows that could not be built (see BuildWindow) leave the menu: their items are disabled.
+            foreach (ToolStripMenuItem item in MenuitemForm.Where(p => p.Value == null).Select(p => p.Key).ToList())
+            {
+                MenuitemForm.Remove(item);
+                item.Enabled = false;
+            }
+            tsmiVelocity.Enabled = chartVelForm != null;
+            tsmiDirection.Enabled = chartDirForm != null;
+            tsmiDepth.Enabled = chartDepthForm != null;
 
             //设置视图菜单界面事件触发的方法
             projectMangerForm.ChangeMenuView = SetfFormView;
             // Every panel in MenuitemForm calls back into SetfFormView, so a panel closed or
             // hidden from its own window also updates its menu tick.
             propertiesForm.ChangeMenuView = SetfFormView;
-            timeSeriesForm.ChangeMenuView = SetfFormView;
+            if (timeSeriesForm != null) timeSeriesForm.ChangeMenuView = SetfFormView;
             timeSeriesTable.ChangeMenuView = SetfFormView;
-            radarChart.ChangeMenuView = SetfFormView;
-            vectorChart.ChangeMenuView = SetfFormView;
+            if (radarChart != null) radarChart.ChangeMenuView = SetfFormView;
+            if (vectorChart != null) vectorChart.ChangeMenuView = SetfFormView;
             dataAvgTable.ChangeMenuView = SetfFormView;
             profileTableForm.ChangeMenuView = SetfFormView;
             velocityTableForm.ChangeMenuView = SetfFormView;
-            velocityRoseForm.ChangeMenuView = SetfFormView;
+            if (velocityRoseForm != null) velocityRoseForm.ChangeMenuView = SetfFormView;
 
             // The three chart panels use SetChartView instead, because their ticks also drive
             // which series the time-series view loads.
-            chartDirForm.ChangeMenuView = SetChartView;
-            chartVelForm.ChangeMenuView = SetChartView;
-            chartDepthForm.ChangeMenuView = SetChartView;
+            if (chartDirForm != null) chartDirForm.ChangeMenuView = SetChartView;
+            if (chartVelForm != null) chartVelForm.ChangeMenuView = SetChartView;
+            if (chartDepthForm != null) chartDepthForm.ChangeMenuView = SetChartView;
 
             //热键注册
             GettingHotKeySetInfos();

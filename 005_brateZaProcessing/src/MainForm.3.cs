@@ -35,7 +35,7 @@ namespace brateZaProcessing
             //显示Docking停靠窗口 
             DockWindow();
             //显示时间
-            timeSeriesForm.timerShowday();
+            timeSeriesForm?.timerShowday();
             //设置分析图表
             SetfFormView();
             //打开测流
@@ -128,7 +128,7 @@ namespace brateZaProcessing
                             {
                                 // For these formats only the maximum values are taken from a
                                 // temporary ini file. ResultDatas is not filled here.
-                                line.GetMaxValue(line.FilePath);//通过读取ini临时文件赋值原始数据最大值
+                                line.ReadSurveyLine(line.FilePath);//通过读取ini临时文件赋值原始数据最大值
                                 PostManger.CurParaSet.ReferHeading = IFlowSys.IFowTask.ParaSet.ExternalFlag;
                             }
 

@@ -49,13 +49,13 @@ namespace brateZaProcessing
                 toolStrip.Items[0].Visible = false;
 
                 ToolStripButton tsbPrint = new ToolStripButton();
-                tsbPrint.Image = global::iPDataProcess.Properties.Resources.打印;
+                tsbPrint.Image = Properties.Resources.PrintPrint;
                 tsbPrint.Text = StringOp.GetStringFromID("M_Print");
                 tsbPrint.Click += new EventHandler(PrintResultReport);
                 toolStrip.Items.Insert(0, tsbPrint);
 
                 ToolStripButton tsbExport = new ToolStripButton();
-                tsbExport.Image = global::iPDataProcess.Properties.Resources.PDF;
+                tsbExport.Image = Properties.Resources.PDF;
                 tsbExport.Text = StringOp.GetStringFromID("M_PDF");
                 tsbExport.Click += new EventHandler(Export);
                 toolStrip.Items.Insert(1, tsbExport);
@@ -95,34 +95,34 @@ namespace brateZaProcessing
                     string ctext = activeContent.Text;
                     if (ctext.Equals(StringOp.GetStringFromID("M_Profile")))
                     {
-                        PrintService printService = new PrintService();
+                        iHCollector.Functions.PrintService printService = new iHCollector.Functions.PrintService();
                         GetViewData getProfileData = new GetViewData();
 
                         // For the four table views the preview shows a separate document built
                         // from the grid data, not the shared document drawn by
                         // printDocumentForAll_PrintPage.
-                        printPreviewDialog.Document = printService.SetPrintContent(getProfileData.GetDataTable(profileTableForm.dataGridView1));
+                        printPreviewDialog.Document = printService.PrintDataTable(getProfileData.ViewData(profileTableForm.dataGridView1));
                     }
                     else if (ctext.Equals(StringOp.GetStringFromID("M_Average")))
                     {
-                        PrintService printService = new PrintService();
+                        iHCollector.Functions.PrintService printService = new iHCollector.Functions.PrintService();
                         GetViewData getAverageData = new GetViewData();
 
-                        printPreviewDialog.Document = printService.SetPrintContent(getAverageData.GetDataTable(dataAvgTable.dataGridView1));
+                        printPreviewDialog.Document = printService.PrintDataTable(getAverageData.ViewData(dataAvgTable.dataGridView1));
                     }
                     else if (ctext.Equals(StringOp.GetStringFromID("M_Fluctuate")))
                     {
-                        PrintService printService = new PrintService();
+                        iHCollector.Functions.PrintService printService = new iHCollector.Functions.PrintService();
                         GetViewData getFluctData = new GetViewData();
 
-                        printPreviewDialog.Document = printService.SetPrintContent(getFluctData.GetDataTable(velocityTableForm.dataGridView1));
+                        printPreviewDialog.Document = printService.PrintDataTable(getFluctData.ViewData(velocityTableForm.dataGridView1));
                     }
                     else if (ctext.Equals(StringOp.GetStringFromID("M_DataList")))
                     {
-                        PrintService printService = new PrintService();
+                        iHCollector.Functions.PrintService printService = new iHCollector.Functions.PrintService();
                         GetViewData getDataList = new GetViewData();
 
-                        printPreviewDialog.Document = printService.SetPrintContent(getDataList.GetDataTable(timeSeriesTable.dataGridView1));
+                        printPreviewDialog.Document = printService.PrintDataTable(getDataList.ViewData(timeSeriesTable.dataGridView1));
                     }
                 }
 
@@ -329,7 +329,7 @@ namespace brateZaProcessing
 
         private void tsmiWareSetting_Click(object sender, EventArgs e)
         {
-            SoftwareSetForm softwareSetForm = new SoftwareSetForm();
+            solviRio.SystemSet.SoftwareSetForm softwareSetForm = new solviRio.SystemSet.SoftwareSetForm();
             softwareSetForm.ShowDialog();
         }
         #endregion

@@ -32,9 +32,10 @@ namespace brateZaProcessing
             brateZaSys.getInstance.EnableMemoryDected = setvalue.Trim().Equals("true");//是否启用内存限制
             iPCollector.Functions.LastConfig.GetLastConfig("MemoryDectedSetInfo", "MinMemory", ref setvalue);
             // setvalue is reused, so it now holds the MinMemory entry. float.Parse uses the
-            // current culture and throws on empty or non-numeric text. Example: "512" gives 512.0,
-            // a floor on free memory in the counter's unit (MB).
-            brateZaSys.getInstance.MinMemory = (int)float.Parse(setvalue);//剩余内存下限
+            // current culture and throws on non-numeric text; an absent entry (no Display.ini)
+            // sets no floor. Example: "512" gives 512.0, a floor on free memory in the counter's
+            // unit (MB).
+            brateZaSys.getInstance.MinMemory = setvalue.Trim().Length == 0 ? 0 : (int)float.Parse(setvalue);//剩余内存下限
             if (brateZaSys.getInstance.EnableMemoryDected)
             {
                 MemoryMonitor monitor = new MemoryMonitor();
@@ -218,13 +219,13 @@ namespace brateZaProcessing
         {
             this.PostManger.OnCurLineChange -= this.projectMangerForm.brateZaManager_OnCurLineChange;
             this.PostManger.OnCurLineChange -= this.profileTableForm.SurveyLine_OnCurLineChange;
-            this.PostManger.OnDataOutPutChange -= this.timeSeriesForm.projectMangerForm_OnCurLineChange;
+            if (this.timeSeriesForm != null) this.PostManger.OnDataOutPutChange -= this.timeSeriesForm.projectMangerForm_OnCurLineChange;
             this.PostManger.OnDataOutPutChange -= this.timeSeriesTable.projectMangerTable_OnCurLineChange;
             this.PostManger.OnAvgDataOutPutChange -= this.dataAvgTable.projectMangerAvgTable_OnCurLineChange;
-            this.PostManger.OnDataOutPutChange -= this.vectorChart.vectorChart_OnCurLineChange;
+            if (this.vectorChart != null) this.PostManger.OnDataOutPutChange -= this.vectorChart.vectorChart_OnCurLineChange;
             this.PostManger.OnDataOutPutChange -= this.velocityTableForm.VelocityTable_OnCurLineChange;
-            this.PostManger.OnDataOutPutChange -= this.velocityRoseForm.radarChart_OnCurLineChange;
-            this.PostManger.OnDataOutPutChange -= this.radarChart.radarChart_OnCurLineChange;
+            if (this.velocityRoseForm != null) this.PostManger.OnDataOutPutChange -= this.velocityRoseForm.radarChart_OnCurLineChange;
+            if (this.radarChart != null) this.PostManger.OnDataOutPutChange -= this.radarChart.radarChart_OnCurLineChange;
         }
 
         /// <summary>

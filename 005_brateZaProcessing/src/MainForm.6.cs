@@ -227,12 +227,12 @@ namespace brateZaProcessing
                     // ADP and text files go through the raw-file loader instead of the survey-file
                     // reader. In both branches ReferHeading is switched to the external flag after
                     // loading.
-                    Temp.LoadRawFile(filePath);
+                    Temp.ReadSurveyLine(filePath);
                     PostManger.CurParaSet.ReferHeading = FCollector.DataStruct.IFlowSys.IFowTask.ParaSet.ExternalFlag;
                 }
             }
             Temp.LineName = Path.GetFileNameWithoutExtension(filePath);
-            Temp.Initialize();
+            Temp.CalculateFlowResult();
             // A clone of the prepared line is added, not Temp itself, and the whole array is
             // replaced with the new list. The first element of SurveyLines stays selected, because
             // curLineIndex is reset to 0 rather than pointing at the new line.
@@ -240,7 +240,7 @@ namespace brateZaProcessing
             PostManger.curLineIndex = 0;
             PostManger.Lines = sls.ToArray();
             PostManger.RefreshLineAndChartInfo(sender, e);
-            DefineFileSectionProcess.Dispose();
+            GCCollect.ClearMemory();
         }
         #endregion
 

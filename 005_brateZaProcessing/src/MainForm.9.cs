@@ -16,6 +16,8 @@ using iPAssistTools.Functions;
 using iPCollector.DataStruct;
 using iPCollector.Functions;
 using PrintFunction = iPCollector.Functions.PrintFunction;
+using PrintService = iHCollector.Functions.PrintService;
+using PrintPreviewDialogEx = iHCollector.Functions.PrintPreviewDialogEx;
 using LastConfig = FCollector.Functions.LastConfig;
 using brateZaProcessing.Properties;
 using WeifenLuo.WinFormsUI.Docking;

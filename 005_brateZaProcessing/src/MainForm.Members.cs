@@ -40,12 +40,29 @@ namespace brateZaProcessing
 
         /// <summary>
         /// Applies the current calibration parameters to the task the calculation reads and marks
-        /// the line as taking part in it.
+        /// the line as taking part in it, then computes the line's per-ping results with them.
         /// </summary>
         private void CaliParaFileProcess(iPSurveyLine line)
         {
             iPCollector.Functions.LastConfig.SetCurParam(PostManger.CurParaSet);
             line.IsSelect = true;
+            line.CalculateFlowResult();
+        }
+
+        /// <summary>
+        /// Builds a docked window. One whose chart control this runtime cannot create (Mono's
+        /// charting throws NotImplementedException) stays out: null, and its menu item is disabled.
+        /// </summary>
+        private static T BuildWindow<T>(Func<T> build) where T : class
+        {
+            try
+            {
+                return build();
+            }
+            catch (NotImplementedException)
+            {
+                return null;
+            }
         }
 
         /// <summary>

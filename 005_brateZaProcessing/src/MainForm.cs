@@ -349,7 +349,7 @@ namespace brateZaProcessing
                 PostManger = new brateZaManager();
                 // Nothing is read if the dialog is cancelled, and the previous manager stays in
                 // place.
-                PostManger.AddLines(manager.PathList.ToArray());
+                PostManger.ReadAllFile(manager.PathList.ToList<string>());
             }
         }
         /// <summary>
@@ -361,13 +361,13 @@ namespace brateZaProcessing
             dockPanel1.SuspendLayout(true);
             // The document tabs open in this order. timeSeriesForm is activated afterwards so it
             // is the visible tab whatever was shown last.
-            timeSeriesForm.Show(dockPanel1, DockState.Document);
+            timeSeriesForm?.Show(dockPanel1, DockState.Document);
             timeSeriesTable.Show(dockPanel1, DockState.Document);
             dataAvgTable.Show(dockPanel1, DockState.Document);
             profileTableForm.Show(dockPanel1, DockState.Document);
-            radarChart.Show(dockPanel1, DockState.Document);
-            vectorChart.Show(dockPanel1, DockState.Document);
-            velocityRoseForm.Show(dockPanel1, DockState.Document);
+            radarChart?.Show(dockPanel1, DockState.Document);
+            vectorChart?.Show(dockPanel1, DockState.Document);
+            velocityRoseForm?.Show(dockPanel1, DockState.Document);
             velocityTableForm.Show(dockPanel1, DockState.Document);
             // The project manager must be shown before propertiesForm, because the properties
             // window docks into its pane.
@@ -376,7 +376,7 @@ namespace brateZaProcessing
             projectMangerForm.DockPanel.DockLeftPortion = 0.17;
             // Properties takes the bottom 40% of the project manager's pane.
             propertiesForm.Show(projectMangerForm.Pane, DockAlignment.Bottom, 0.4);
-            timeSeriesForm.Activate();
+            timeSeriesForm?.Activate();
             dockPanel1.ResumeLayout(true, true);
         }
         /// <summary>
@@ -388,17 +388,17 @@ namespace brateZaProcessing
         {
             projectMangerForm.DockPanel = null;
             propertiesForm.DockPanel = null;
-            timeSeriesForm.DockPanel = null;
+            if (timeSeriesForm != null) timeSeriesForm.DockPanel = null;
             timeSeriesTable.DockPanel = null;
             dataAvgTable.DockPanel = null;
             profileTableForm.DockPanel = null;
-            radarChart.DockPanel = null;
-            vectorChart.DockPanel = null;
+            if (radarChart != null) radarChart.DockPanel = null;
+            if (vectorChart != null) vectorChart.DockPanel = null;
             velocityTableForm.DockPanel = null;
-            velocityRoseForm.DockPanel = null;
-            chartVelForm.DockPanel = null;
-            chartDirForm.DockPanel = null;
-            chartDepthForm.DockPanel = null;
+            if (velocityRoseForm != null) velocityRoseForm.DockPanel = null;
+            if (chartVelForm != null) chartVelForm.DockPanel = null;
+            if (chartDirForm != null) chartDirForm.DockPanel = null;
+            if (chartDepthForm != null) chartDepthForm.DockPanel = null;
 
             projectMangerForm = null;
             propertiesForm = null;

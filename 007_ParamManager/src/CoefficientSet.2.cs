@@ -81,12 +81,12 @@ namespace ParamManager
                     this.MatrixCorrect = (float[])this.fSurveyLine.MatrixCorrectHigh.Clone();
                 }
                 else if ((this.fSurveyLine != null)
-                    && (this.fSurveyLine.SurveyParam.PDSParam.GetMatrixCorrect() != null)
+                    && (this.fSurveyLine.LastPingData != null) && (this.fSurveyLine.LastPingData.OriADPData.CorrMatrix != null)
                     && (this.workmode != iFlowWorkMode.ADCPCross)
                     && (this.workmode != iFlowWorkMode.ADCPNav)
                     && (this.workmode != iFlowWorkMode.ADCPTrack))
                 {
-                    this.MatrixCorrect = (float[])((ADPDS_CorrMatrix)this.fSurveyLine.SurveyParam.PDSParam.GetMatrixCorrect()).Value.Clone();
+                    this.MatrixCorrect = (float[])this.fSurveyLine.LastPingData.OriADPData.CorrMatrix.Value.Clone();
                 }
                 else
                 {

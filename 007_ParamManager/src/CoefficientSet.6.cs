@@ -185,7 +185,7 @@ namespace ParamManager
                 // the matrix is written back into the boxes so the user sees the values that were
                 // sent.
                 if (GNSSController.SetMatrixCorrect(MatrixCorrect))
-                    MessageBox.Open(messageBox, Info.MatrixInfo15, Info.MatrixInfo15, 3);
+                    messageBox.Show(Info.MatrixInfo15, Info.MatrixInfo15, 3);
                 else
                     ShowMatrixValue();
             }

@@ -154,7 +154,7 @@ namespace ParamManager
             // 
             resources.ApplyResources(this.sbtnDefault, "sbtnDefault");
             this.sbtnDefault.BackColor = System.Drawing.SystemColors.ButtonFace;
-            this.sbtnDefault.MenuStrip = this.contextMenuStrip1;
+            this.sbtnDefault.ContextMenuStrip = this.contextMenuStrip1;
             this.sbtnDefault.Name = "sbtnDefault";
             this.sbtnDefault.UseVisualStyleBackColor = false;
             this.sbtnDefault.Click += new System.EventHandler(this.btnDefault_Click);

@@ -14,7 +14,7 @@ namespace ParamManager
 	/// Dialog for one survey line's edge values; reads from CurParaSet or BackPara depending on
 	/// flag, and always writes into BackPara.
 	/// </summary>
-	public class EdgeSet : Form
+	public partial class EdgeSet : Form
 	{
 		public EdgeSet()
 		{

@@ -13,7 +13,7 @@ namespace ParamManager
 	/// turn red when their value differs from the line's CurParaSet. The fields line and
 	/// fSurveyLineManager must be set before the form loads, because every handler reads line.
 	/// </summary>
-	public class FlowSet : Form
+	public partial class FlowSet : Form
 	{
 		private FSurveyLineManager fSurveyLineManager;
 		private FSurveyLine line;

@@ -9,7 +9,7 @@ using FSurveyLib;
 
 namespace ParamManager
 {
-    public class SystemSet : Form
+    public partial class SystemSet : Form
     {
         #region 自定义属性
         FSurveyLineManager fSurveyLineManager;

@@ -11,7 +11,7 @@ namespace ParamManager
     /// <summary>
     /// 设置阈值，可应用于当前测线或应用于所有测线
     /// </summary>
-    public class ThresholdSet : Form
+    public partial class ThresholdSet : Form
     {
         private FSurveyLineManager fSurveyLineManager; //测线管理器
         private FSurveyLine line;//采集数据

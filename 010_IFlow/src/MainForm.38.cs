@@ -14,8 +14,6 @@ namespace IFlow
         /// <summary>
         /// Callback that writes raw bytes to the serial port.
         /// </summary>
-#if REPEAT_OF_FULLER_COPY // delegate SendSerialPortDatas: the fuller copy in 045 MainForm.19.cs is built
         public delegate void SendSerialPortDatas(byte[] data);
-#endif
     }
 }

@@ -16,6 +16,8 @@ using FCollector.Functions;
 using FResult.Controls;
 using WareSetter.Controls;
 
+using IFlow.Properties;
+
 namespace IFlow
 {
     public partial class MainForm : Form
@@ -166,18 +168,18 @@ namespace IFlow
             {
                 Invoke(new EventHandler((s, e) =>
                 {
-                    toolStripProgressBar.ProgressBar.Minimum = 0;
-                    toolStripProgressBar.ProgressBar.Maximum = arg1;
+                    tspbFileLoadingbar.ProgressBar.Minimum = 0;
+                    tspbFileLoadingbar.ProgressBar.Maximum = arg1;
                     // The step is 0.05% of the total, at least 1; for example, 10000 lines gives a
                     // step of 5, and 1000 lines gives 0.5, which truncates to 0 and is raised to
                     // 1.
-                    toolStripProgressBar.ProgressBar.Step = (int)(arg1 * 0.0005);
-                    if (toolStripProgressBar.ProgressBar.Step < 1)
+                    tspbFileLoadingbar.ProgressBar.Step = (int)(arg1 * 0.0005);
+                    if (tspbFileLoadingbar.ProgressBar.Step < 1)
                     {
-                        toolStripProgressBar.ProgressBar.Step = 1;
+                        tspbFileLoadingbar.ProgressBar.Step = 1;
                     }
-                    toolStripProgressBar.ProgressBar.Value = arg2;
-                    toolStripStatusLabel1.Text = string.Format("{0}/{1}", arg2, arg1);
+                    tspbFileLoadingbar.ProgressBar.Value = arg2;
+                    toolStripStatusLabel3.Text = string.Format("{0}/{1}", arg2, arg1);
                 }));
             }
         }

@@ -15,6 +15,8 @@ using WareSetter;
 using WareSetter.Controls;
 using WeifenLuo.WinFormsUI.Docking;
 
+using IFlow.Properties;
+
 namespace IFlow
 {
     /// <summary>
@@ -247,19 +249,19 @@ namespace IFlow
                 ToolStripButton toolStripButton = new ToolStripButton
                 {
                     Text = "DigitalFlow",
-                    Image = Resources.Resources.Digital_Flow
+                    Image = Resources.Digital_Flow
                 };
                 toolStripButton.Click += PrintResultReport;
                 toolStrip.Items.Insert(0, toolStripButton);
                 ToolStripButton toolStripButton2 = new ToolStripButton
                 {
                     Text = "Export",
-                    Image = Resources.Resources.导出
+                    Image = Resources.导出
                 };
                 toolStripButton2.Click += Export;
                 toolStrip.Items.Insert(1, toolStripButton2);
 
-                printPreviewDialog.Icon = Resources.Resources.PrintIcon;
+                printPreviewDialog.Icon = Resources.PrintIcon;
                 printPreviewDialog.ShowInTaskbar = false;
 
                 // Walk the dock contents from last to first. A floating window that is activated
@@ -330,22 +332,22 @@ namespace IFlow
                 }
                 else if (this.activeContent == null || this.activeContent.Name == "")
                 {
-                    MessageBox.Show(Resources.Resources.NoPrintWindowTip);
+                    MessageBox.Show(Resources.NoPrintWindowTip);
                 }
                 else
                 {
                     string name = this.activeContent.Name;
                     if (name == "flowResult")
                     {
-                        MessageBox.Show(Resources.Resources.FlowResultPrintTip);
+                        MessageBox.Show(Resources.FlowResultPrintTip);
                     }
                     else if (name == "radarPicture")
                     {
-                        MessageBox.Show(Resources.Resources.RadarPicturePrintTip);
+                        MessageBox.Show(Resources.RadarPicturePrintTip);
                     }
                     else if (name == "mapViewForm")
                     {
-                        MessageBox.Show(Resources.Resources.MapViewPrintTip);
+                        MessageBox.Show(Resources.MapViewPrintTip);
                     }
                 }
             }

@@ -9,6 +9,8 @@ using System.Windows.Forms;
 
 
 
+using DataStruct = FCollector.DataStruct;
+
 namespace IFlow
 {
     /// <summary>

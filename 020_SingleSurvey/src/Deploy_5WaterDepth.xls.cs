@@ -48,17 +48,17 @@ namespace SingleSurvey
             // the UI language rather than the enum names.
             switch (type)
             {
-                case HCollector.DataSturct.GPSInfo.GPSQuality.NoLocation:
+                case HCollector.DataSturct.GPSInfo.GPSQuality.Invalid:
                     return Resources.NoLocationValueChanged;
-                case HCollector.DataSturct.GPSInfo.GPSQuality.NoDiff:
+                case HCollector.DataSturct.GPSInfo.GPSQuality.Autonomous:
                     return Resources.SingleMode;
-                case HCollector.DataSturct.GPSInfo.GPSQuality.Diff:
+                case HCollector.DataSturct.GPSInfo.GPSQuality.Differential:
                     return Resources.Diffrential;
-                case HCollector.DataSturct.GPSInfo.GPSQuality.RTK:
+                case HCollector.DataSturct.GPSInfo.GPSQuality.Fixed:
                     return Resources.RTKFixed;
-                case HCollector.DataSturct.GPSInfo.GPSQuality.AccurateOrUPPDiff:
+                case HCollector.DataSturct.GPSInfo.GPSQuality.PPP_Fixed:
                     return Resources.XingmingCenter;
-                case HCollector.DataSturct.GPSInfo.GPSQuality.PureIntegration:
+                case HCollector.DataSturct.GPSInfo.GPSQuality.Estimated:
                     return Resources.PureIntegrat;
                 case HCollector.DataSturct.GPSInfo.GPSQuality.Manual:
                     return Resources.ManualMode;
@@ -286,7 +286,7 @@ namespace SingleSurvey
             lastPositionInfo.Flag = true;
             lastPositionInfo.Heigh = 5;
             lastPositionInfo.PDOP = 1;
-            lastPositionInfo.Quality = HCollector.DataSturct.GPSInfo.GPSQuality.Diff;
+            lastPositionInfo.Quality = HCollector.DataSturct.GPSInfo.GPSQuality.Differential;
             lastPositionInfo.StarNum = 8;
             lastPositionInfo.Time = DateTime.Now;
 
@@ -367,7 +367,7 @@ namespace SingleSurvey
                         // is read below.
                         this.Invoke(new System.EventHandler(delegate
                         {
-                            ak(false);
+                            dogEventHandler?.Invoke(false);
 
                             //==以下代码运行在界面线程中==
 
@@ -429,7 +429,7 @@ namespace SingleSurvey
                 // Runs once at start-up on the UI thread, so controls are touched directly.
                 if (HCollector.DataSturct.HiMaxSys.CurrentDog.CheckDog(t, ref msg))
                 {
-                    ak(true);
+                    dogEventHandler?.Invoke(true);
 
                     //检查当前的相关测量业务，此过程必须要做
                     toolStripButtonRecord.Visible = true;
@@ -461,7 +461,7 @@ namespace SingleSurvey
                     }
                     else
                     {
-                        ak(false);
+                        dogEventHandler?.Invoke(false);
                     }
 
                     // Marks that the key warning was already shown at start-up.
@@ -499,7 +499,7 @@ namespace SingleSurvey
 
                     if (HCollector.DataSturct.HiMaxSys.CurrentDog.CheckDog(t, ref msg))
                     {
-                        ak(true);
+                        dogEventHandler?.Invoke(true);
                         toolStripButtonRecord.Visible = true;
                         if (shipLayer != null)
                             shipLayer.StartRipple = true;
@@ -514,7 +514,7 @@ namespace SingleSurvey
                         {
                             this.Invoke(new System.EventHandler(delegate
                             {
-                                ak(false);
+                                dogEventHandler?.Invoke(false);
                                 toolStripButtonRecord.Visible = false;
                                 if (shipLayer != null)
                                     shipLayer.StartRipple = false;

@@ -30,21 +30,21 @@ namespace SingleSurvey
         [MethodImpl(MethodImplOptions.NoInlining)]//这个方法用于禁止内联
         protected void UpdateBoatPos(PointXY pos, double heading)
         {
-            shipLayer.SetShipPos(pos);
+            shipLayer.AntennaPos = pos;
 
             // HeadingCorrect is added only to the GPS heading. Manual input is used as entered.
             if (headingType == HeadingType.headingDoubleGPS)//采用GPS方位（只有GPS方位正常）
             {
-                shipLayer.SetShipRotate(heading + HeadingCorrect);
+                shipLayer.Heading = heading + HeadingCorrect;
             }
             else if (headingType == HeadingType.headingInput)//采用罗经方位（只有室内进行无GPS测试）
             {
-                shipLayer.SetShipRotate(HeadingInput);
+                shipLayer.Heading = HeadingInput;
             }
             else//不采用方位
             {
                 // With no heading mode, the raw heading still turns the icon.
-                shipLayer.SetShipRotate(heading);
+                shipLayer.Heading = heading;
             }
 
             Rectangle rect = chartLayersViewer.ClientRectangle;
@@ -67,17 +67,17 @@ namespace SingleSurvey
                 {
                     int minIndex = 0;
                     double minDistance = 0;
-                    for (int i = 1; i < CatchPlanLine.PointCount; i++)
+                    for (int i = 1; i < CatchPlanLine.Count; i++)
                     {
                         // The converter is built from the boat's easting on every pass, so the
                         // boat and both segment ends are projected with the same parameter and the
                         // distances can be compared with each other.
                         HCollector.FunctionClass.CoordConvert coordConvert = new HCollector.FunctionClass.CoordConvert(pos.dEast);
-                        PointXY posXY = coordConvert.DoCoordConvert(pos.dNorth, pos.dEast);
-                        PointXY lp = coordConvert.DoCoordConvert(CatchPlanLine.GetPoint(i - 1).dNorth,
-                                CatchPlanLine.GetPoint(i - 1).dEast);
-                        PointXY nLp = coordConvert.DoCoordConvert(CatchPlanLine.GetPoint(i).dNorth,
-                            CatchPlanLine.GetPoint(i).dEast);
+                        PointXY posXY = coordConvert.BLtoxy(pos.dNorth, pos.dEast);
+                        PointXY lp = coordConvert.BLtoxy(CatchPlanLine[i - 1].dNorth,
+                                CatchPlanLine[i - 1].dEast);
+                        PointXY nLp = coordConvert.BLtoxy(CatchPlanLine[i].dNorth,
+                            CatchPlanLine[i].dEast);
                         double distance = Function.PointToLineDistance(posXY.dNorth, posXY.dEast, lp.dNorth, lp.dEast, nLp.dNorth, nLp.dEast);
                         // Each index i stands for the segment from point i-1 to point i. The i ==
                         // 1 test seeds the minimum, so the starting value of 0 is never compared.
@@ -89,8 +89,8 @@ namespace SingleSurvey
                     }
                     // minIndex is the end point of the nearest segment, and the view turns to that
                     // segment's direction.
-                    PointXY startPoint = CatchPlanLine.GetPoint(minIndex - 1);
-                    PointXY endPoint = CatchPlanLine.GetPoint(minIndex);
+                    PointXY startPoint = CatchPlanLine[minIndex - 1];
+                    PointXY endPoint = CatchPlanLine[minIndex];
                     dazimuth = Function.RadianToDegree(CalcAzimuth(startPoint.dNorth, startPoint.dEast, endPoint.dNorth, endPoint.dEast));
                     // This only handles values above 360. For example, 370 becomes 10.
                     if (dazimuth > 360)
@@ -129,14 +129,14 @@ namespace SingleSurvey
                 {
                     int minIndex = 0;
                     double minDistance = 0;
-                    for (int i = 1; i < CatchPlanLine.PointCount; i++)
+                    for (int i = 1; i < CatchPlanLine.Count; i++)
                     {
                         HCollector.FunctionClass.CoordConvert coordConvert = new HCollector.FunctionClass.CoordConvert(pos.dEast);
-                        PointXY posXY = coordConvert.DoCoordConvert(pos.dNorth, pos.dEast);
-                        PointXY lp = coordConvert.DoCoordConvert(CatchPlanLine.GetPoint(i - 1).dNorth,
-                                CatchPlanLine.GetPoint(i - 1).dEast);
-                        PointXY nLp = coordConvert.DoCoordConvert(CatchPlanLine.GetPoint(i).dNorth,
-                            CatchPlanLine.GetPoint(i).dEast);
+                        PointXY posXY = coordConvert.BLtoxy(pos.dNorth, pos.dEast);
+                        PointXY lp = coordConvert.BLtoxy(CatchPlanLine[i - 1].dNorth,
+                                CatchPlanLine[i - 1].dEast);
+                        PointXY nLp = coordConvert.BLtoxy(CatchPlanLine[i].dNorth,
+                            CatchPlanLine[i].dEast);
                         double distance = Function.PointToLineDistance(posXY.dNorth, posXY.dEast, lp.dNorth, lp.dEast, nLp.dNorth, nLp.dEast);
                         if (i == 1 || minDistance > distance)
                         {
@@ -144,8 +144,8 @@ namespace SingleSurvey
                             minIndex = i;
                         }
                     }
-                    PointXY startPoint = CatchPlanLine.GetPoint(minIndex - 1);
-                    PointXY endPoint = CatchPlanLine.GetPoint(minIndex);
+                    PointXY startPoint = CatchPlanLine[minIndex - 1];
+                    PointXY endPoint = CatchPlanLine[minIndex];
                     dazimuth = Function.RadianToDegree(CalcAzimuth(startPoint.dNorth, startPoint.dEast, endPoint.dNorth, endPoint.dEast));
                     if (dazimuth > 360)
                         dazimuth -= 360;
@@ -184,7 +184,7 @@ namespace SingleSurvey
             if (!updated)
             {
                 surveyLineLayer.UpdateCurrentLine();
-                shipLayer.UpdateLayer();
+                shipLayer.Invalidate();
                 surveyLineLayer.UpdateLayer();
                 chartLayersViewer.Invalidate();
             }

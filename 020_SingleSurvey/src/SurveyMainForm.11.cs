@@ -84,22 +84,22 @@ namespace SingleSurvey
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void UpdateBoatPos(PointXY pos, double heading, PointXY centerPSO)
         {
-            shipLayer.SetPosition(pos);
+            shipLayer.AntennaPos = pos;
             //根据船艏向类型设置船图标角度
             if (headingType == HeadingType.headingDoubleGPS)
             {
                 // The correction value applies only to measured heading. A typed-in heading
                 // ignores the live value completely.
-                shipLayer.SetHeading(heading + HeadingCorrect);
+                shipLayer.Heading = heading + HeadingCorrect;
             }
             else if (headingType == HeadingType.headingInput)
             {
-                shipLayer.SetHeading(HeadingInput);
+                shipLayer.Heading = HeadingInput;
             }
             else
             {
                 // Any other heading type uses the raw value with no correction.
-                shipLayer.SetHeading(heading);
+                shipLayer.Heading = heading;
             }
             // The inner rectangle is the view inset by 50 px on every side. For example, an
             // 800x600 viewer gives a 700x500 area starting at (50,50). A viewer narrower or
@@ -132,9 +132,9 @@ namespace SingleSurvey
                     // both segment ends are projected the same way and their angles can be
                     // compared.
                     HCollector.FunctionClass.CoordConvert cc = new HCollector.FunctionClass.CoordConvert(pos.dEast);
-                    PointXY Pos = cc.MapLatLon2XY(pos.dNorth, pos.dEast);
-                    PointXY p1 = cc.MapLatLon2XY(CatchPlanLine[i - 1].dNorth, CatchPlanLine[i - 1].dEast);
-                    PointXY p2 = cc.MapLatLon2XY(CatchPlanLine[i].dNorth, CatchPlanLine[i].dEast);
+                    PointXY Pos = cc.BLtoxy(pos.dNorth, pos.dEast);
+                    PointXY p1 = cc.BLtoxy(CatchPlanLine[i - 1].dNorth, CatchPlanLine[i - 1].dEast);
+                    PointXY p2 = cc.BLtoxy(CatchPlanLine[i].dNorth, CatchPlanLine[i].dEast);
                     double angle = GetAngle(Pos.dNorth, Pos.dEast, p1.dNorth, p1.dEast, p2.dNorth, p2.dEast);
                     // The first segment always sets the starting minimum, so minAngle's initial 0
                     // never wins.
@@ -239,7 +239,7 @@ namespace SingleSurvey
             if (currentToolForm == null || !(currentToolForm.GetType() == typeof(ParamsForm)))
             {
                 // If the current tool refuses to close, no new form is opened.
-                if (CloseCurrentTool())
+                if (CloseCurrentToolForm())
                 {
                     currentToolForm = new ParamsForm(outPutFormatList);
                     // Making this form the owner keeps the tool window above the main form.
@@ -253,7 +253,7 @@ namespace SingleSurvey
                 }
             }
             else
-                CloseCurrentTool();
+                CloseCurrentToolForm();
         }
 
         /// <summary>

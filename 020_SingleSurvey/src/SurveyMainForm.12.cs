@@ -30,7 +30,7 @@ namespace SingleSurvey
             IsLineUp = false;
 			NaviRender.IsHeadUp = false;
             double azm = 0;
-            if (HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.正北) {
+            if (HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.TrueNorth) {
 				azm = azimuthOffset / 180 * Math.PI;
             }
             chartLayersViewer.RotateTo(azm, chartLayersViewer.RotateCenter);
@@ -93,7 +93,7 @@ namespace SingleSurvey
 				btnSender.Text = Properties.Resources.StringNorthUp + "";
 			}
 			double azm = 0;
-			if (HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.正北) {
+			if (HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.TrueNorth) {
 				azm = azimuthOffset / 180 * Math.PI;
 			}
 			chartLayersViewer.RotateTo(azm, chartLayersViewer.RotateCenter);
@@ -138,7 +138,7 @@ namespace SingleSurvey
 				btnSender.Text = Properties.Resources.StringNorthUp + "";
 			}
 			double azm = 0;
-			if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.正北) {
+			if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.TrueNorth) {
 				azm = azimuthOffset / 180 * Math.PI;
 			}
 			chartLayersViewer.RotateTo(azm, chartLayersViewer.RotateCenter);

@@ -48,7 +48,7 @@ namespace SingleSurvey
                 Point pe = chartLayersViewer.MyChartLayerList.LatLon2Screen(shipPostion);
                 // This Graphics is disposed in finally, so it must not be cached beyond this
                 // block.
-                Graphics sm = (Graphics)shipLayer.GetGraphicsObject();
+                Graphics sm = chartLayersViewer.CreateGraphics();
                 try
                 {
                     sm.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -80,10 +80,10 @@ namespace SingleSurvey
                 {
                     double offsetDis = 0, offsetAngle = 0;
                     double plHeading = 0.0;
-                    if (base.GetOffsetInfo(CatchPlanLine, shipPostion, shipLayer.ShipHeadingAngle, ref plHeading, ref offsetDis, ref offsetAngle))
+                    if (base.GetOffsetInfo(CatchPlanLine, shipPostion, shipLayer.Heading, ref plHeading, ref offsetDis, ref offsetAngle))
                     {
                         bool isPositiveAngle = offsetAngle >= 0;
-                        yawData.BoatHeading = NormalAngle(shipLayer.ShipHeadingAngle);
+                        yawData.BoatHeading = NormalAngle(shipLayer.Heading);
                         yawData.PLineHeading = NormalAngle(plHeading);
                         yawData.AngleOffset = NormalAngle(offsetAngle);
 
@@ -96,12 +96,12 @@ namespace SingleSurvey
                         // plan-line ends are projected with it. This keeps all three points in the
                         // same UTM frame before planar distances are taken.
                         HCollector.FunctionClass.CoordConvert coord = new HCollector.FunctionClass.CoordConvert(shipPostion.dEast);
-                        PointXY ct = coord.Blh2Utm(shipPostion.dNorth, shipPostion.dEast);
+                        PointXY ct = coord.BLtoxy(shipPostion.dNorth, shipPostion.dEast);
                         // Only the first and last plan-line points are used. Start and end
                         // distances are straight-line distances to those ends, not distances along
                         // the line.
-                        PointXY sp = coord.Blh2Utm(CatchPlanLine[0].dNorth, CatchPlanLine[0].dEast);
-                        PointXY ep = coord.Blh2Utm(CatchPlanLine[CatchPlanLine.Count - 1].dNorth,
+                        PointXY sp = coord.BLtoxy(CatchPlanLine[0].dNorth, CatchPlanLine[0].dEast);
+                        PointXY ep = coord.BLtoxy(CatchPlanLine[CatchPlanLine.Count - 1].dNorth,
                                                    CatchPlanLine[CatchPlanLine.Count - 1].dEast);
                         // 计算到起始点距离
                         double startDistance = Math.Sqrt((sp.dEast - ct.dEast) * (sp.dEast - ct.dEast) + (sp.dNorth - ct.dNorth) * (sp.dNorth - ct.dNorth));
@@ -126,7 +126,7 @@ namespace SingleSurvey
                 // types use one depth row, which combines both values for dual frequency.
                 if (HiMaxSys.SoftwareType != HiMaxType.SingleSingleExtend)
                 {
-                    Graphics g = (Graphics)shipLayer.GetGraphicsObject();
+                    Graphics g = chartLayersViewer.CreateGraphics();
                     try
                     {
                         g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -204,7 +204,7 @@ namespace SingleSurvey
                 }
                 else
                 {
-                    Graphics g = (Graphics)shipLayer.GetGraphicsObject();
+                    Graphics g = chartLayersViewer.CreateGraphics();
                     try
                     {
                         g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -286,7 +286,7 @@ namespace SingleSurvey
             #region 地图绘制显示导航船
             if (HiMaxSys.CurrentDisplayConfig.AutoCatchNaviCoordLib)
             {
-                Graphics g = (Graphics)shipLayer.GetGraphicsObject();
+                Graphics g = chartLayersViewer.CreateGraphics();
                 try
                 {
                     // Local copy of the array reference. If alldata is reassigned during the loop,
@@ -298,7 +298,7 @@ namespace SingleSurvey
                         // The ship's screen point is recomputed for each target, using the same
                         // projection as the targets.
                         nav.shipPostion = chartLayersViewer.MyChartLayerList.LatLon2Screen(shipPostion);
-                        PointXY naviLocation = new PointXY(naviData.Location.B, naviData.Location.L);
+                        PointXY naviLocation = new PointXY(naviData.NavigationCoord.B, naviData.NavigationCoord.L);
                         nav.naviPostion = chartLayersViewer.MyChartLayerList.LatLon2Screen(naviLocation);
                         // Targets off screen are skipped before any distance or time work. Only
                         // visible targets get a guide.
@@ -307,13 +307,13 @@ namespace SingleSurvey
                             // The distance uses geographic coordinates, latitude first. The ship
                             // is passed as the second point here, but as the first point in
                             // GetAngle, so the argument order matters.
-                            nav.distance = GetDistance(naviData.Location.B, naviData.Location.L, shipPostion.dNorth, shipPostion.dEast);
-                            nav.angle = GetAngle(shipPostion.dNorth, shipPostion.dEast, naviData.Location.B, naviData.Location.L);
+                            nav.distance = GetDistance(naviData.NavigationCoord.B, naviData.NavigationCoord.L, shipPostion.dNorth, shipPostion.dEast);
+                            nav.angle = GetAngle(shipPostion.dNorth, shipPostion.dEast, naviData.NavigationCoord.B, naviData.NavigationCoord.L);
                             nav.time = ComputeEvaluateArriveTime(nav.distance);
                             // The target radius is converted to a screen length at the target's
                             // own location.
-                            nav.screenR = chartLayersViewer.MyChartLayerList.Distance2Screen(new PointXY(naviData.Location.B, naviData.Location.L), naviData.Radius);
-                            nav.naviName = naviData.Location.Name;
+                            nav.screenR = chartLayersViewer.MyChartLayerList.Distance2Screen(new PointXY(naviData.NavigationCoord.B, naviData.NavigationCoord.L), naviData.Radius);
+                            nav.naviName = naviData.NavigationCoord.Name;
                             // The guide is drawn against the first chart layer.
                             navRender.DrawGuide(g, nav, chartLayersViewer.MyChartLayerList[0]);
                         }

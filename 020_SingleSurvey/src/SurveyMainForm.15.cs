@@ -25,12 +25,12 @@ namespace SingleSurvey
             // instead of opening another copy.
             if (currentToolForm != null && currentToolForm.GetType() == typeof(Controls.SurveyFilesFrm))
             {
-                ShowDockForm();
+                CloseCurrentToolForm();
                 return;
             }
 
             // A new window opens only when the dock form can be shown.
-            if (ShowDockForm())
+            if (CloseCurrentToolForm())
             {
                 SurveyLine[] surveyLines = surveyLineManager.SurveyLines;
 
@@ -69,11 +69,11 @@ namespace SingleSurvey
         {
             if (currentToolForm != null && currentToolForm.GetType() == typeof(Controls.LayersForm))
             {
-                ShowDockForm();
+                CloseCurrentToolForm();
                 return;
             }
 
-            if (!ShowDockForm())
+            if (!CloseCurrentToolForm())
             {
                 return;
             }
@@ -94,11 +94,11 @@ namespace SingleSurvey
         {
             if (currentToolForm != null && currentToolForm.GetType() == typeof(NavigationForm))
             {
-                ShowDockForm();
+                CloseCurrentToolForm();
                 return;
             }
 
-            if (!ShowDockForm())
+            if (!CloseCurrentToolForm())
             {
                 return;
             }
@@ -129,7 +129,7 @@ namespace SingleSurvey
                 // existing note says, to keep the camera closable when opening it fails.
                 cameraPreview.FormClosed += WindowsView_FormClosed;//此事件应放在LOAD后，为了解决光标点击，打开摄像头报异常，无法关闭摄像头的功能。
 
-                ah(cameraPreview, e);
+                commonEventHandler?.Invoke(cameraPreview, e);
             }
         }
 
@@ -140,11 +140,11 @@ namespace SingleSurvey
         {
             if (currentToolForm != null && currentToolForm.GetType() == typeof(MapImport.MapImportForm))
             {
-                ShowDockForm();
+                CloseCurrentToolForm();
                 return;
             }
 
-            if (!ShowDockForm())
+            if (!CloseCurrentToolForm())
             {
                 return;
             }
@@ -164,9 +164,9 @@ namespace SingleSurvey
             currentToolForm.Show();
 
             // Runs after the import window is shown, and only when something is attached.
-            if (ae != null)
+            if (resetMapImportHandler != null)
             {
-                ae();
+                resetMapImportHandler();
             }
         }
 
@@ -285,7 +285,7 @@ namespace SingleSurvey
             CloseOtherForm();
             // Copied to a local before the null check so the handler cannot change between the
             // check and the call.
-            System.Action resetLayout = af;
+            System.Action resetLayout = simpleAction;
             if (resetLayout == null)
                 return;
             resetLayout();
@@ -316,7 +316,7 @@ namespace SingleSurvey
 
             if (layoutPersistor.LoadLayout(fileName))
             {
-                System.Action<string> tempfunc = ag;
+                System.Action<string> tempfunc = textAction;
                 if (tempfunc != null)
                 {
                     tempfunc(layoutName);
@@ -351,7 +351,7 @@ namespace SingleSurvey
 
             if (layoutPersistor.LoadLayout(layoutName))
             {
-                System.Action<string> tempfunc = ag;
+                System.Action<string> tempfunc = textAction;
                 if (tempfunc != null)
                 {
                     tempfunc(str);
@@ -376,7 +376,7 @@ namespace SingleSurvey
         public void ResetDefaultLayout()
         {
             // Unlike the reset menu item, this does not close tool windows first.
-            System.Action resetLayout = af;
+            System.Action resetLayout = simpleAction;
             if (resetLayout == null)
                 return;
             resetLayout();

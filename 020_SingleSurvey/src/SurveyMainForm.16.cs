@@ -141,7 +141,7 @@ namespace SingleSurvey
 
                     // After a deletion the caught line is now null, and passing null clears the
                     // highlighted selection.
-                    this.planLineLayer.SelectPlanLine(this.CatchPlanLine);
+                    this.planLineLayer.CatchPlanLine = this.CatchPlanLine;
                 }
 
                 this.chartLayersViewer.Invalidate();
@@ -158,8 +158,8 @@ namespace SingleSurvey
             if (CatchPlanLine != null)
             {
                 this.CatchPlanLine = (Line)this.surveyLineLayer.pm.Previous(CatchPlanLine);
-                this.planLineLayer.SelectPlanLine(CatchPlanLine);
-                this.chartLayersViewer.Redraw(this.planLineLayer);
+                this.planLineLayer.CatchPlanLine = CatchPlanLine;
+                this.chartLayersViewer.Invalidate();
             }
         }
 
@@ -172,9 +172,9 @@ namespace SingleSurvey
         {
             if (CatchPlanLine != null)
             {
-                this.CatchPlanLine.ReverseHead();
+                this.CatchPlanLine.Reverse();
 
-                this.planLineLayer.SelectPlanLine(CatchPlanLine);
+                this.planLineLayer.CatchPlanLine = CatchPlanLine;
 
                 this.chartLayersViewer.Invalidate();
             }
@@ -194,8 +194,8 @@ namespace SingleSurvey
             }
 
 
-            this.planLineLayer.SelectPlanLine(CatchPlanLine);
-            this.chartLayersViewer.Redraw(this.planLineLayer);
+            this.planLineLayer.CatchPlanLine = CatchPlanLine;
+            this.chartLayersViewer.Invalidate();
         }
         /// <summary>
         /// 导航状态改变
@@ -254,7 +254,7 @@ namespace SingleSurvey
         /// <param name="e"></param>
         private void shipLayer_navigation_RedrawEvent(object sender, EventArgs e)
         {
-            using (Graphics grap = this.shipLayer.GetGraphics())
+            using (Graphics grap = this.chartLayersViewer.CreateGraphics())
             {
                 double deviceNorth;
                 double deviceEast;
@@ -308,11 +308,11 @@ namespace SingleSurvey
                 {
                     return;
                 }
-                myNaviInfo.naviPostion = this.chartLayersViewer.BlToScreen(new Collector.PointXY(this.userEventArgs.Point.B, this.userEventArgs.Point.L));
-                myNaviInfo.screenR = this.chartLayersViewer.GetShowRect(new Collector.PointXY(this.userEventArgs.Point.B, this.userEventArgs.Point.L), this.userEventArgs.ShowHe);
-                myNaviInfo.distance = Getdis(this.userEventArgs.Point.B, this.userEventArgs.Point.L, now.dNorth, now.dEast);
+                myNaviInfo.naviPostion = this.chartLayersViewer.BlToScreen(new Collector.PointXY(this.userEventArgs.NavigationCoord.B, this.userEventArgs.NavigationCoord.L));
+                myNaviInfo.screenR = this.chartLayersViewer.GetShowRect(new Collector.PointXY(this.userEventArgs.NavigationCoord.B, this.userEventArgs.NavigationCoord.L), this.userEventArgs.Radius);
+                myNaviInfo.distance = Getdis(this.userEventArgs.NavigationCoord.B, this.userEventArgs.NavigationCoord.L, now.dNorth, now.dEast);
                 //计算角度
-                myNaviInfo.angle = Gethe(now.dNorth, now.dEast, this.userEventArgs.Point.B, this.userEventArgs.Point.L);
+                myNaviInfo.angle = Gethe(now.dNorth, now.dEast, this.userEventArgs.NavigationCoord.B, this.userEventArgs.NavigationCoord.L);
                 myNaviInfo.time = this.ComputeEvaluateArriveTime(myNaviInfo.distance);
                 this.navRender.Render(grap, myNaviInfo, this.chartLayersViewer.MapBounds);
             }
@@ -413,7 +413,7 @@ namespace SingleSurvey
                 this.alertInfo.FormBorderStyle = FormBorderStyle.SizableToolWindow;
                 this.alertInfo.FormClosed += new FormClosedEventHandler(this.WindowsView_FormClosed);
                 //触发自定义事件
-                if (this.ah != null) this.ah(this.alertInfo, e);
+                if (this.commonEventHandler != null) this.commonEventHandler(this.alertInfo, e);
             }
         }
         /// <summary>

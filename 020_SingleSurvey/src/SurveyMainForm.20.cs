@@ -61,7 +61,7 @@ namespace SingleSurvey
             // The projection is built from this fix's own longitude, so the forward and inverse
             // Gauss projections below use the same zone.
             CoordConvert cc = new CoordConvert(oldEast);
-            PointXY pt0 = cc.gauss_inv(oldNorth, oldEast);
+            PointXY pt0 = cc.BLtoxy(oldNorth, oldEast);
             DevicePosition position = HiMaxSys.ProjectTask.DevicePositionParam;
             // Y is the across-ship axis and X the along-ship axis. The difference between antenna
             // and transducer is subtracted in projected metres, with no rotation by heading.
@@ -69,7 +69,7 @@ namespace SingleSurvey
             double offAntForDist= position.GpsPosX - position.TransducerPosX;
             pt0.dEast -= offAntHorDist;
             pt0.dNorth -= offAntForDist;
-            PointXY newPos = cc.inv_gauss(pt0.dNorth, pt0.dEast);
+            PointXY newPos = cc.xyToBL(pt0.dNorth, pt0.dEast);
 
             double nx = Math.Floor(newPos.dNorth);
             double ex = Math.Floor(newPos.dEast);
@@ -180,7 +180,7 @@ namespace SingleSurvey
             {
                 // If ZDA time arrives on the GNSS port, the time comes from the GNSS driver's own
                 // PPS messages. Otherwise a separate ZDA device is opened below.
-                if (currentTask.DevicePPS.ZDAPort == ((GpsDevice)currentTask.DeviceParasGNSS).PortName)
+                if (currentTask.DevicePPS.ZDAPort == ((GpsDevice)currentTask.DeviceGPS).PortName)
                 {
                     gps.DataAnalyzer.Msg.PPS.GetNewData += new DeviceDriver.GpsDriver.RealTimeDataEx<PPSInfo>.GetNewDataHandler(PPSZDADevice_GetNewData);
                     // An empty PPSPort means the pulse arrives on the ring line of the port that

@@ -107,7 +107,7 @@ namespace SingleSurvey
             // moment and gps1 as the closest fix before it; fixes with no quality are skipped.
             for (int i = buffer.Length - 1; i >= 0; i--)
             {
-                if (buffer[i].Quality == GPSInfo.GPSQuality.NONE)
+                if (buffer[i].Quality == GPSInfo.GPSQuality.None)
                     continue;
 
                 TimeSpan ts = buffer[i].Time.Subtract(time);
@@ -177,8 +177,8 @@ namespace SingleSurvey
         /// </summary>
         public event SurveyEventHandler SurveyEvent
         {
-            add { ai += value; }
-            remove { ai -= value; }
+            add { surveyEventHandler += value; }
+            remove { surveyEventHandler -= value; }
         }
 
         /// <summary>
@@ -187,8 +187,8 @@ namespace SingleSurvey
         /// </summary>
         public event YawEventHandler YawEvent
         {
-            add { aj += value; }
-            remove { aj -= value; }
+            add { yawEventHandler += value; }
+            remove { yawEventHandler -= value; }
         }
 
         /// <summary>
@@ -196,14 +196,14 @@ namespace SingleSurvey
         /// </summary>
         public event DogEventHandler DogEvent
         {
-            add { ak += value; }
-            remove { ak -= value; }
+            add { dogEventHandler += value; }
+            remove { dogEventHandler -= value; }
         }
 
         public event MyOwn ThemeChange
         {
-            add { al += value; }
-            remove { al -= value; }
+            add { myOwn += value; }
+            remove { myOwn -= value; }
         }
 
         #region 单波束头的方向显示。

@@ -138,11 +138,11 @@ namespace SingleSurvey
             if (IsHandleCreated)
             {
                 ((SingleSurveyInfo)SurveyInfo).SounderStatusChanged += new EventHandler(DrawSounderStatus);
-                ai((SingleSurveyInfo)SurveyInfo);
+                surveyEventHandler?.Invoke((SingleSurveyInfo)SurveyInfo);
             }
             if (IsHandleCreated)
             {
-                ak(false);
+                dogEventHandler?.Invoke(false);
             }
             chartLayersViewer.BtnZoomOut();
 

@@ -98,7 +98,7 @@ namespace SingleSurvey
                         }
                         else if (pts.Count >= 2)
                         {
-                            SurveyLib.BaseLine[] allLines = this.planLineLayer.PlanLines.ToArray();
+                            SurveyLib.BaseLine[] allLines = this.planLineLayer.PlanManager.BaseLines;
                             // Closed ring through the four corners of the box set by the first two
                             // collected points, with the first corner repeated at the end to close
                             // it.
@@ -162,9 +162,9 @@ namespace SingleSurvey
                                                 {
                                                     // Each removal changes only the in-memory list; Save
                                                     // writes it once after the loop.
-                                                    this.planLineLayer.PlanLines.Remove(selectedLines[i]);
+                                                    this.planLineLayer.PlanManager.Remove(selectedLines[i]);
                                                 }
-                                                this.planLineLayer.PlanLines.Save();
+                                                this.planLineLayer.PlanManager.Save();
                                             }
                                             break;
                                         case Survey.Controls.DeleteToolForm.DeleteToolResult.mark:
@@ -179,9 +179,9 @@ namespace SingleSurvey
                                             {
                                                 for (int i = 0; i < selectedLines.Length; i++)
                                                 {
-                                                    this.planLineLayer.PlanLines.Remove(selectedLines[i]);
+                                                    this.planLineLayer.PlanManager.Remove(selectedLines[i]);
                                                 }
-                                                this.planLineLayer.PlanLines.Save();
+                                                this.planLineLayer.PlanManager.Save();
                                             }
                                             if (selectedMarks.Length > 0)
                                             {
@@ -295,7 +295,7 @@ namespace SingleSurvey
                 editBaseLine.SetOrigin(this.CatchPlanLine.StartPoint);
             }
             this.chartLayersViewer.Refresh();
-            this.planLineLayer.PlanLines.Save();
+            this.planLineLayer.PlanManager.Save();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -110,7 +110,7 @@ namespace SingleSurvey
                 Line line = (Line)baseline.GetLine(CatchPlanLine.addNum);
                 CatchPlanLine = line == null ? null : (Line)line.Clone();
 
-                planLineLayer.UpdatePlanLine(CatchPlanLine);
+                planLineLayer.CatchPlanLine = CatchPlanLine;
             }
 
         }
@@ -211,7 +211,7 @@ namespace SingleSurvey
                     {
                         this.CatchPlanLine = null;
                     }
-                    planLineLayer.UpdatePlanLine(CatchPlanLine);
+                    planLineLayer.CatchPlanLine = CatchPlanLine;
                 }
                 else if (lineEditForm2.Operation == LineTool2Form.Operation.Cancel)
                 {

@@ -31,13 +31,13 @@ namespace SingleSurvey
         #region 事件
         private void SurveyMainForm_ResizeEnd(object sender, EventArgs e)
         {
-            al();
+            myOwn?.Invoke();
             chartLayersViewer.Invalidate();
         }
 
         private void SurveyMainForm_MaximumSizeChanged(object sender, EventArgs e)
         {
-            al();
+            myOwn?.Invoke();
             chartLayersViewer.Invalidate();
         }
 
@@ -47,7 +47,7 @@ namespace SingleSurvey
             // recorded, then cleared, marking that span as an update in progress.
             updateSoundeFlag = true;
             HiaRx1G89hVudwcchiG((SingleSurveyInfo)SurveyInfo);
-            lastUpdateSounder = dvE9BV8WV6bOTE9kvUQ();
+            lastUpdateSounder = Environment.TickCount;
             updateSoundeFlag = false;
         }
 
@@ -62,7 +62,7 @@ namespace SingleSurvey
             // The ship layer may still be null here, so it is made visible only once it exists.
             if (shipLayer != null)
             {
-                pP0UGvvWiM8636SEv7q(shipLayer, true);
+                shipLayer.CanShow = true;
             }
         }
 
@@ -87,7 +87,7 @@ namespace SingleSurvey
             // The chart viewer is refreshed only if at least one of the two layers was present.
             if (flag)
             {
-                JMU3vewGlOU7Z3RkKhJ(chartLayersViewer);
+                chartLayersViewer.Invalidate();
             }
         }
 
@@ -143,38 +143,38 @@ namespace SingleSurvey
             PointXY viewCoord, coord;
             double azimuth;
 
-            dDvHobGCRov9TVw0vgq(this);
-            mUIYrRGmWET7KJVw2Sh(this);
+            CallInitViewerCursor(this);
+            CallChartMapInit(this);
 
             // The project map layer's index is one above the first chart layer's, and the grid
             // layer below uses that index plus 6, so the grid is placed relative to the same base
             // layer.
-            proMapLayer = new ProMapLayer(DydhmpaEHDQ839yH7rV(chartLayersViewer), (CoordinateLayer)th8IeIwCaBf48FONYeq(chartLayersViewer), proMapLayerData, xZM8EraRHAcvRIqOXKh(((ChartLayer[])f2Ky0Sa1JYYLCfolj2i(chartLayersViewer))[0]) + 1);
-            Pws76jw9qOJFl9BssVa(chartLayersViewer, proMapLayer);
+            proMapLayer = new ProMapLayer(chartLayersViewer.Handle, chartLayersViewer.CoordinateLayer, proMapLayerData, chartLayersViewer.MyChartLayerList[0].LayerID + 1);
+            chartLayersViewer.AddLayer(proMapLayer);
 
             RecordInit();
-            GKqxHuGgeDS97xK812h(this);
-            AoGfLMGGsLBI3WFbhUW(markLayerData);
-            Ry6hArGxFEAuU44RTUX(this);
+            CallMarkToolInit(this);
+            LoadMarks(markLayerData);
+            CallPlanLineInit(this);
 
             planLineLayerData.Load();
             planLineLayer.PlanManager.BaseLineRemove += new Action<BaseLine>(PlanManager_BaseLineRemove);
 
             //添加网格图层
-            gridLayer = new GridLayer(DydhmpaEHDQ839yH7rV(chartLayersViewer), (CoordinateLayer)th8IeIwCaBf48FONYeq(chartLayersViewer), xZM8EraRHAcvRIqOXKh(((ChartLayer[])f2Ky0Sa1JYYLCfolj2i(chartLayersViewer))[0]) + 6);
-            pP0UGvvWiM8636SEv7q(gridLayer, HiMaxSys.CurrentDisplayConfig.IsShowGrid);
-            y24C01vzZ1oWY5kP4TV(gridLayer, ((SingleDisplayConfig)HiMaxSys.CurrentDisplayConfig).RecordParam.ShowBLHGrid ? GridCoordType.BLH : GridCoordType.XYH);
-            UWZXVXWM1bctZAU4FFn(gridLayer, ((SingleDisplayConfig)HiMaxSys.CurrentDisplayConfig).RecordParam.ShowCrossGrid ? GridDrawType.Cross : GridDrawType.Line);
-            Pws76jw9qOJFl9BssVa(chartLayersViewer, gridLayer);
+            gridLayer = new GridLayer(chartLayersViewer.Handle, chartLayersViewer.CoordinateLayer, chartLayersViewer.MyChartLayerList[0].LayerID + 6);
+            gridLayer.CanShow = HiMaxSys.CurrentDisplayConfig.IsShowGrid;
+            gridLayer.CoordType = ((SingleDisplayConfig)HiMaxSys.CurrentDisplayConfig).RecordParam.ShowBLHGrid ? GridCoordType.BLH : GridCoordType.XYH;
+            gridLayer.DrawType = ((SingleDisplayConfig)HiMaxSys.CurrentDisplayConfig).RecordParam.ShowCrossGrid ? GridDrawType.Cross : GridDrawType.Line;
+            chartLayersViewer.AddLayer(gridLayer);
 
-            G2PcJ7GLT8Lfo73SrZZ(th8IeIwCaBf48FONYeq(chartLayersViewer), new EventHandler(CoordinateLayer_ScaleChanged));
-            AWDsanwT2xbUsnCbjEs(VtSKEJwNOO3JhZ6ND8H(chartLayersViewer), new EventHandler(CursorLayer_RedrawEvent));
+            AddScaleChanged(chartLayersViewer.CoordinateLayer, new EventHandler(CoordinateLayer_ScaleChanged));
+            chartLayersViewer.CursorLayer.RedrawEvent += new EventHandler(CursorLayer_RedrawEvent);
 
-            ((CoordinateLayer)th8IeIwCaBf48FONYeq(chartLayersViewer)).MinScale = 20;
+            (chartLayersViewer.CoordinateLayer).MinScale = 20;
 
             // Each existing chart layer is added to both the working list and the default list, so
             // the default list keeps the layer set as it stood after loading.
-            foreach (ChartLayer item in (ChartLayer[])f2Ky0Sa1JYYLCfolj2i(chartLayersViewer))
+            foreach (ChartLayer item in chartLayersViewer.MyChartLayerList)
             {
                 chartLayerList.Add(item);
                 chartLayerListDefult.Add(item);
@@ -185,16 +185,16 @@ namespace SingleSurvey
             // The stored azimuthOffset is in degrees and is converted to radians only for true
             // north; for any other north type the view keeps an azimuth of 0 (for example, 90
             // gives π/2).
-            if (HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.True)
+            if (HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.TrueNorth)
             {
                 azimuth = azimuthOffset / 180.0 * Math.PI;
             }
 
-            viewCoord = MZR3civa0wSp5FfnAK2(th8IeIwCaBf48FONYeq(chartLayersViewer), Jn3yJ3FrFMqQ2usoxhu(chartLayersViewer));
+            viewCoord = chartLayersViewer.CoordinateLayer.ScreenToCoord(chartLayersViewer.ClientCenter);
             coord = viewCoord;
 
             //设置比例尺范围
-            lowerCoord = ((QUADATIA.CoordLib.QUADATIADatumPar)XjCOKLGhyuK2eNKHBJU(HiMaxSys.CurrentCoord)).PPs.Lo / Math.PI * 180.0;
+            lowerCoord = ((QUADATIA.CoordLib.QUADATIADatumPar)GetDatumPar(HiMaxSys.CurrentCoord)).PPs.Lo / Math.PI * 180.0;
             // Resets the east coordinate only when the view centre lies more than 3 units from the
             // projection's central meridian, taken from PPs.Lo in radians and converted to degrees
             // (for example, Lo = 2.0944 rad gives 120, so any east value outside 117 to 123 is
@@ -204,7 +204,7 @@ namespace SingleSurvey
             {
                 coord.dEast = lowerCoord;
             }
-            dJjEOFFBYiBFUmmBilR(chartLayersViewer, coord.dNorth, coord.dEast, cv4JWSF4bV79pcwiAkS(th8IeIwCaBf48FONYeq(chartLayersViewer)), azimuth);
+            chartLayersViewer.FlyTo(coord.dNorth, coord.dEast, chartLayersViewer.CoordinateLayer.CurrentScale, azimuth);
         }
 
         private void SurveyMainForm_ThemeChanged(object sender, EventArgs e)

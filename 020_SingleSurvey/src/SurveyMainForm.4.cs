@@ -25,7 +25,7 @@ namespace SingleSurvey
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void InitDevices()
         {
-            string gpsport = ((GpsDevice)currentTask.DeviceParasGNSS).PortName;
+            string gpsport = ((GpsDevice)currentTask.DeviceGPS).PortName;
             //-------------------------初始化PPS设备----------------------------
             try
             {
@@ -125,7 +125,7 @@ namespace SingleSurvey
             checkDogEvent.Reset();
 
             //-------------------------模拟数据-------------------------------
-            if (gpsport == Lang.CurrentCulture() && currentTask.DeviceParasGNSS.CommType == 0)
+            if (gpsport == Lang.CurrentCulture() && currentTask.DeviceGPS.CommType == 0)
             {
                 // A one-second tick drives simulated data when no receiver is used. The early
                 // return skips the receiver, sounder, heading devices and the licence check, so
@@ -137,7 +137,7 @@ namespace SingleSurvey
             }
 
             //-------------------------初始化GPS设备----------------------------
-            if (HiMaxSys.ProjectTask.DeviceParasGNSS.CommType == 0 && HiMaxSys.ProjectTask.IsIntegratedDeviece)
+            if (HiMaxSys.ProjectTask.DeviceGPS.CommType == 0 && HiMaxSys.ProjectTask.IsIntegratedDeviece)
             {
                 // A combined unit replaces the separate receiver. Its open result goes to
                 // IntegratedDeviceOpened, not GpsOpened.
@@ -145,11 +145,11 @@ namespace SingleSurvey
                 integratedDevice.OnData += integratedDevice_OnData;
                 SurveyInfo.IntegratedDeviceOpened = integratedDevice.commObject.Open();
             }
-            else if (HiMaxSys.ProjectTask.DeviceParasGNSS.CommType != 0
-                || Uart.FindPort(((GpsDevice)HiMaxSys.ProjectTask.DeviceParasGNSS).PortName, Lang.ResString("zdaport")))
+            else if (HiMaxSys.ProjectTask.DeviceGPS.CommType != 0
+                || Uart.FindPort(((GpsDevice)HiMaxSys.ProjectTask.DeviceGPS).PortName, Lang.ResString("zdaport")))
             {
-                GpsDevice gpsDevice = (GpsDevice)currentTask.DeviceParasGNSS;
-                gps = new QuadatiaGpsEx(gpsDevice, HiMaxSys.ProjectTask.DeviceParasGNSS.CommType);
+                GpsDevice gpsDevice = (GpsDevice)currentTask.DeviceGPS;
+                gps = new QuadatiaGpsEx(gpsDevice, HiMaxSys.ProjectTask.DeviceGPS.CommType);
                 gps.OnData += GetGPSCommData;
                 gps.DataAnalyzer.Msg.Position.GetNewData += Position_GetNewData;
                 gps.DataAnalyzer.Msg.AziDegree.GetNewData += base.AziDegree_GetNewData;
@@ -170,7 +170,7 @@ namespace SingleSurvey
             //-------------------------打开罗盘设备---------------------------
             if (PRH.Family(currentTask.DevicePRH) == HCollector.DataSturct.PRHDevice.AssistFamily.None)
             {
-                headingGps = (QuadatiaGpsEx)PRH.Create(currentTask.DeviceParasGNSS, currentTask.DevicePRH);
+                headingGps = (QuadatiaGpsEx)PRH.Create(currentTask.DeviceGPS, currentTask.DevicePRH);
                 headingGps.DataAnalyzer.Msg.Position.GetNewData += HeadingPosition_GetNewData;
                 SurveyInfo.AssistDeviceOpened = headingGps.commObject.Open();
             }
@@ -185,7 +185,7 @@ namespace SingleSurvey
             // and open flag.
             if (PRH.Family(currentTask.DevicePRH2) == HCollector.DataSturct.PRHDevice.AssistFamily.None)
             {
-                headingGps2 = (QuadatiaGpsEx)PRH.Create(currentTask.DeviceParasGNSS, currentTask.DevicePRH2);
+                headingGps2 = (QuadatiaGpsEx)PRH.Create(currentTask.DeviceGPS, currentTask.DevicePRH2);
                 headingGps2.DataAnalyzer.Msg.Position.GetNewData += HeadingPosition2_GetNewData;
                 SurveyInfo.AssistDevice2Opened = headingGps2.commObject.Open();
             }

@@ -83,7 +83,7 @@ namespace SingleSurvey
                 if (gpsData.Position.Data.PositionType == QUADATIA.GpsPositionType.QuadatiaGeoEx)
                     return;
                 UpdateHeadingInfo(gpsData);
-                SurveyInfo.AssistFlag = Global.GetGpsServerDoubleTime();
+                SurveyInfo.AssistFlag = Environment.TickCount;
             }
         }
 
@@ -103,7 +103,7 @@ namespace SingleSurvey
                 if (gpsData.Position.Data.PositionType == QUADATIA.GpsPositionType.QuadatiaGeoEx)
                     return;
                 UpdateHeadingInfo(gpsData);
-                SurveyInfo.Assist2Flag = Global.GetGpsServerDoubleTime();
+                SurveyInfo.Assist2Flag = Environment.TickCount;
             }
         }
 
@@ -174,14 +174,14 @@ namespace SingleSurvey
                 }
                 // Display refresh is throttled to one per 100 ms of GPS server time; the reading
                 // is still stored and recorded above before this check.
-                if (Math.Abs(Global.GetGpsServerDoubleTime() - lastUpdateSounder) <= 100)
+                if (Math.Abs(Environment.TickCount - lastUpdateSounder) <= 100)
                     return;
                 // Skips the refresh while a previous sounder display update is flagged as running.
                 if (updateSoundeFlag)
                 {
                     return;
                 }
-                lastUpdateSounder = Global.GetGpsServerDoubleTime();
+                lastUpdateSounder = Environment.TickCount;
                 if (IsHandleCreated)
                 {
                     Invoke(new EventHandler(UpdateSounderDisplay));
@@ -217,9 +217,9 @@ namespace SingleSurvey
 
                 // Position-dependent work runs at most once per 100 ms of GPS server time; fixes
                 // in between update only speed and heading.
-                if (Math.Abs(Global.GetGpsServerDoubleTime() - lastUpdatePos) > 100)
+                if (Math.Abs(Environment.TickCount - lastUpdatePos) > 100)
                 {
-                    lastUpdatePos = Global.GetGpsServerDoubleTime();
+                    lastUpdatePos = Environment.TickCount;
                     updateGPSFlag = true;
                     if (UpdateAlarmInfo(newGpsInfo))
                     {
@@ -233,7 +233,7 @@ namespace SingleSurvey
                         // later fixes is measured from the last accepted fix.
                         lastPositionInfo = (GPSInfo)newGpsInfo.Clone();
                     }
-                    lastUpdatePos = Global.GetGpsServerDoubleTime();
+                    lastUpdatePos = Environment.TickCount;
                     updateGPSFlag = false;
                 }
             }
@@ -286,9 +286,9 @@ namespace SingleSurvey
             }
             if (updateBoatSpace > 2000)
                 updateBoatSpace = 2000;
-            if (Math.Abs(Global.GetGpsServerDoubleTime() - lastUpdateBoat) > updateBoatSpace)
+            if (Math.Abs(Environment.TickCount - lastUpdateBoat) > updateBoatSpace)
             {
-                int start = Global.GetGpsServerDoubleTime();
+                int start = Environment.TickCount;
                 PointXY curBoatPos = new PointXY(newGpsInfo.Latitude, newGpsInfo.Longitude);
                 UpdateBoatPos(curBoatPos, SurveyInfo.Heading.Heading);
                 if (currentToolForm != null)
@@ -297,8 +297,8 @@ namespace SingleSurvey
                 }
                 // The next interval is four times what this redraw took, e.g. a 150 ms redraw
                 // gives 600 ms, then clamped on the next call.
-                updateBoatSpace = Math.Abs(Global.GetGpsServerDoubleTime() - start) * 4;
-                lastUpdateBoat = Global.GetGpsServerDoubleTime();
+                updateBoatSpace = Math.Abs(Environment.TickCount - start) * 4;
+                lastUpdateBoat = Environment.TickCount;
             }
         }
 

@@ -73,7 +73,7 @@ namespace SingleSurvey
                     case RecordLimit.Range:
                         doOutput = newGpsInfo.Quality != GPSInfo.GPSQuality.Invalid
                             && newGpsInfo.Quality != GPSInfo.GPSQuality.Autonomous
-                            && newGpsInfo.Quality != GPSInfo.GPSQuality.RTKFixed
+                            && newGpsInfo.Quality != GPSInfo.GPSQuality.Fixed
                             && lastPositionInfo.Quality != GPSInfo.GPSQuality.Invalid
                             && lastPositionInfo.Quality != GPSInfo.GPSQuality.Autonomous;
                         if (!doOutput)

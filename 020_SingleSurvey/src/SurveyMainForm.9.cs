@@ -25,9 +25,9 @@ namespace SingleSurvey
         /// </summary>
         public void UpdateBoatPos(PointXY pos, double heading, SurveyLib.Line catchLine)
         {
-            planLineLayer.SetCurrentLine(catchLine);
-            shipLayer.SetBoatPos(pos);
-            shipLayer.SetHeading(heading);
+            planLineLayer.CatchPlanLine = catchLine;
+            shipLayer.AntennaPos = pos;
+            shipLayer.Heading = heading;
             // The boundary is the view inset by 50 pixels on each side. The boat is kept inside it
             // when the view has to be re-centred.
             Rectangle ClientRectangle = new Rectangle(new Point(0, 0), this.chartLayersViewer.Size),
@@ -46,7 +46,7 @@ namespace SingleSurvey
                     if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == HCollector.DataSturct.NorthType.PORT)
                         CurrentAngle = azimuthOffset;
                 }
-                else if (planLineLayer.CurrentLine != null && IsLineUp)
+                else if (planLineLayer.CatchPlanLine != null && IsLineUp)
                 {
                     // Picks the plan line segment closest to the boat, so that line-up mode aligns
                     // the view with the leg being run rather than the first leg. The search starts
@@ -54,14 +54,14 @@ namespace SingleSurvey
                     // no segment is found, nearestIndex stays 0, and GetPoint(-1) is requested.
                     int nearestIndex = 0;
                     double minDistance = 0;
-                    for (int i = 1; i < planLineLayer.CurrentLine.PointCount; i++)
+                    for (int i = 1; i < planLineLayer.CatchPlanLine.Count; i++)
                     {
                         // The boat and both segment ends go through one converter built from the
                         // boat's easting, so all distances share a single local frame.
                         CoordConvert co2 = new CoordConvert(pos.dEast);
-                        PointXY DrawPoint = co2.ConvertWGS84ToLocal(pos.dNorth, pos.dEast);
-                        PointXY Line1Point = co2.ConvertWGS84ToLocal(planLineLayer.CurrentLine.GetPoint(i - 1).dNorth, planLineLayer.CurrentLine.GetPoint(i - 1).dEast);
-                        PointXY Line2Point = co2.ConvertWGS84ToLocal(planLineLayer.CurrentLine.GetPoint(i).dNorth, planLineLayer.CurrentLine.GetPoint(i).dEast);
+                        PointXY DrawPoint = co2.BLtoxy(pos.dNorth, pos.dEast);
+                        PointXY Line1Point = co2.BLtoxy(planLineLayer.CatchPlanLine[i - 1].dNorth, planLineLayer.CatchPlanLine[i - 1].dEast);
+                        PointXY Line2Point = co2.BLtoxy(planLineLayer.CatchPlanLine[i].dNorth, planLineLayer.CatchPlanLine[i].dEast);
 
                         double distance = DistanceFromLineToPoint(DrawPoint.dNorth, DrawPoint.dEast, Line1Point.dNorth, Line1Point.dEast, Line2Point.dNorth, Line2Point.dEast);
                         // On the first pass minDistance is seeded unconditionally, because its
@@ -72,8 +72,8 @@ namespace SingleSurvey
                             nearestIndex = i;
                         }
                     }
-                    PointXY start = planLineLayer.CurrentLine.GetPoint(nearestIndex - 1);
-                    PointXY end = planLineLayer.CurrentLine.GetPoint(nearestIndex);
+                    PointXY start = planLineLayer.CatchPlanLine[nearestIndex - 1];
+                    PointXY end = planLineLayer.CatchPlanLine[nearestIndex];
                     // A single subtraction of 360 keeps results up to 720 inside 0–360.
                     CurrentAngle = Math.Abs(GetHooking(start.dNorth, start.dEast, end.dNorth, end.dEast));
                     if (CurrentAngle > 360)
@@ -106,16 +106,16 @@ namespace SingleSurvey
                     // so the boat sits behind centre and more chart shows ahead.
                     Collector.AreaClip.GetRadialPoint(boundary, chartLayersViewer.ClientCenter, heading + 180, ref center);
                 }
-                else if (planLineLayer.CurrentLine != null && IsLineUp)
+                else if (planLineLayer.CatchPlanLine != null && IsLineUp)
                 {
                     int nLine = 0;
                     double minDistance = 0;
-                    for (int i = 1; i < planLineLayer.CurrentLine.PointCount; i++)
+                    for (int i = 1; i < planLineLayer.CatchPlanLine.Count; i++)
                     {
                         CoordConvert co2 = new CoordConvert(pos.dEast);
-                        PointXY Ship_Point = co2.ConvertWGS84ToLocal(pos.dNorth, pos.dEast);
-                        PointXY Line1Point = co2.ConvertWGS84ToLocal(planLineLayer.CurrentLine.GetPoint(i - 1).dNorth, planLineLayer.CurrentLine.GetPoint(i - 1).dEast);
-                        PointXY Line2Point = co2.ConvertWGS84ToLocal(planLineLayer.CurrentLine.GetPoint(i).dNorth, planLineLayer.CurrentLine.GetPoint(i).dEast);
+                        PointXY Ship_Point = co2.BLtoxy(pos.dNorth, pos.dEast);
+                        PointXY Line1Point = co2.BLtoxy(planLineLayer.CatchPlanLine[i - 1].dNorth, planLineLayer.CatchPlanLine[i - 1].dEast);
+                        PointXY Line2Point = co2.BLtoxy(planLineLayer.CatchPlanLine[i].dNorth, planLineLayer.CatchPlanLine[i].dEast);
 
                         double distance = DistanceFromLineToPoint(Ship_Point.dNorth, Ship_Point.dEast, Line1Point.dNorth, Line1Point.dEast, Line2Point.dNorth, Line2Point.dEast);
                         if (i == 1 || minDistance > distance)
@@ -124,8 +124,8 @@ namespace SingleSurvey
                             nLine = i;
                         }
                     }
-                    PointXY start = planLineLayer.CurrentLine.GetPoint(nLine - 1);
-                    PointXY end = planLineLayer.CurrentLine.GetPoint(nLine);
+                    PointXY start = planLineLayer.CatchPlanLine[nLine - 1];
+                    PointXY end = planLineLayer.CatchPlanLine[nLine];
                     CurrentAngle = Math.Abs(GetHooking(start.dNorth, start.dEast, end.dNorth, end.dEast));
                     if (CurrentAngle > 360)
                     {
@@ -168,7 +168,7 @@ namespace SingleSurvey
             // only when no refresh happened.
             if (!bNeedUpdate)
             {
-                shipLayer.Refresh();
+                shipLayer.Invalidate();
                 chartLayersViewer.Refresh();
             }
             surveyLineLayer.FollowMode = false;
@@ -184,8 +184,8 @@ namespace SingleSurvey
                 needReturn = true;
             // A course is derived only when both fixes are valid and share the same hour, minute
             // and second.
-            if (needReturn || lastHeadingInfo == null || newGpsInfo.Quality == GPSInfo.GPSQuality.INVALID
-                || lastHeadingInfo.Quality == GPSInfo.GPSQuality.INVALID
+            if (needReturn || lastHeadingInfo == null || newGpsInfo.Quality == GPSInfo.GPSQuality.Invalid
+                || lastHeadingInfo.Quality == GPSInfo.GPSQuality.Invalid
                 || lastHeadingInfo.Time.Hour != newGpsInfo.Time.Hour || lastHeadingInfo.Time.Minute != newGpsInfo.Time.Minute
                 || lastHeadingInfo.Time.Second != newGpsInfo.Time.Second)
                 return;

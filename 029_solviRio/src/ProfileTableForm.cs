@@ -302,11 +302,11 @@ namespace solviRio
         {
             InitializeComponent();
             //剖面窗口表头和列宽度
+            // These widths follow the header order and must stay 13 long, matching the row array.
+            this.dataViewer1.HeadWidth = headerWidth = new int[] { 32, 48, 48, 40, 52, 52, 52, 52, 32, 32, 32, 32, 32 };
             this.dataViewer1.GridHeader = headerData = new string[] {  "#", Resources.strDistance, Resources.strBeam1, Resources.strBeam2,
                 Resources.strVelX, Resources.strVelY, Resources.strCellVel, Resources.strCellDir, Resources.strCor1, Resources.strCor2, 
                 Resources.strEcho1, Resources.strEcho2, Resources.StrCell};
-            // These widths follow the header order and must stay 13 long, matching the row array.
-            this.dataViewer1.HeadWidth = headerWidth = new int[] { 32, 48, 48, 40, 52, 52, 52, 52, 32, 32, 32, 32, 32 };
             this.dataViewer1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCellsExceptHeader;
             this.dataViewer1.BackgroundColor = Color.White;
             for (int i = 0; i < dataViewer1.Columns.Count; i++)

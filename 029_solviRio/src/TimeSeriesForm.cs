@@ -975,6 +975,7 @@ namespace solviRio
             // 
             resources.ApplyResources(this.dockPanel1, "dockPanel1");
             this.dockPanel1.DocumentStyle = WeifenLuo.WinFormsUI.Docking.DocumentStyle.DockingWindow;
+            this.dockPanel1.Theme = new WeifenLuo.WinFormsUI.Docking.VS2012LightTheme();
             this.dockPanel1.Name = "dockPanel1";
             // 
             // TimeSeriesForm

@@ -73,7 +73,7 @@ namespace FProjectTask
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static object LookupString(int id)
 		{
-			return ResourceLookup.ol99ukmDA(id);
+			return Localization.ResourceLookup.ol99ukmDA(id);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

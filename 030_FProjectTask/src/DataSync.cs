@@ -588,7 +588,7 @@ namespace FProjectTask
                         // The GPS sample is matched by the record's Unix time in seconds and
                         // written right after its record. Records with no exact match get no GPS
                         // entry.
-                        DateTime gpsTime = TimestampHelper.FromUnixTimeSeconds(record.CurSingleData.CurTime);
+                        DateTime gpsTime = TimestampHelper.FromUnixTimeSeconds((long)record.CurSingleData.CurTime);
                         if (cachedGpsSamples.TryGetValue(gpsTime, out var cachedGps))
                         {
                             tmpFile.Write(cachedGps);

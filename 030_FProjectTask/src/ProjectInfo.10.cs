@@ -147,9 +147,9 @@ namespace FProjectTask
         }
         private void RunPendingAction(object sender, EventArgs e)
         {
-            // Copying to a local means a concurrent clear of pendingAction cannot null it between
+            // Copying to a local means a concurrent clear of StopDataAutoPalying cannot null it between
             // the check and the call.
-            Action action = pendingAction;
+            Action action = StopDataAutoPalying;
             if (action == null) return;
             action();
         }

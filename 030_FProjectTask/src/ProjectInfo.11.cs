@@ -435,7 +435,7 @@ namespace FProjectTask
 		/// </summary>
 		internal static void DisposeWindow(object window, bool disposing)
 		{
-			((BaseWindow)window).Dispose(disposing);
+			((ProjectInfo)window).Dispose(disposing);
 		}
 
 		internal static RuntimeTypeHandle ResolveTypeHandle(int token)

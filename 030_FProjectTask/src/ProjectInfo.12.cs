@@ -111,7 +111,7 @@ namespace FProjectTask
 
             private static string GetStringById(int id)
             {
-                return ResourceLookup.ol99ukmDA(id);
+                return Localization.ResourceLookup.ol99ukmDA(id);
             }
         }
 

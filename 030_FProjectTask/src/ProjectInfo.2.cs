@@ -144,13 +144,13 @@ namespace FProjectTask
             // on.
             if (GetSurveyStatus(IFlowSys.IFowTask) == SurveyStatusType.MagneticField)
             {
-                this.lineResetAction?.Invoke();
+                this.RequestStopSending?.Invoke();
             }
             // Pilot mode only closes the current project and returns. The project status is not
             // set to New and no setup dialog opens.
             if (GetSurveyStatus(IFlowSys.IFowTask) == SurveyStatusType.Pilot)
             {
-                this.closeCurProjectDelegate?.Invoke();
+                this.CloseCurProject?.Invoke();
                 return;
             }
             SetProjectStatus(IFlowSys.IFowTask, ProjectStatusType.New);
@@ -170,13 +170,13 @@ namespace FProjectTask
                     infoReminder?.Dispose();
                 }
                 InitializeFlowTaskState();
-                this.closeCurProjectDelegate?.Invoke();
-                this.lineSelectedAction?.Invoke(null, false);
+                this.CloseCurProject?.Invoke();
+                this.ShowOrClosePlayForm?.Invoke(null, false);
             }
 
             SetupDialog dlg = new SetupDialog(this.surveyLineManager);
             AttachSetupDialog(dlg);
-            dlg.CreateProjectCompleted += Form_ProjectCreateCompleted;
+            dlg.ProjectCreateCompleted += Form_ProjectCreateCompleted;
             // In auto mode the setup dialog is never shown. Its OK handler runs directly, the
             // state moves to Survey and a survey file is created at once.
             if (IFlowSys.IFowTask.IsAuto)
@@ -193,7 +193,7 @@ namespace FProjectTask
             if (pdType == 3 || pdType == 4 || pdType == 5 || pdType == 6 || pdType == 8 ||
                 pdType == 9 || pdType == 10 || pdType == 21 || pdType == 22 || pdType == 23)
             {
-                this.onOpenPDDataFormDelegate?.Invoke();
+                this.OnOpenPDDataForm?.Invoke();
             }
         }
         private void tsbQuickProject_Click(object sender, EventArgs e)
@@ -212,14 +212,14 @@ namespace FProjectTask
                 {
                     infoReminder?.Dispose();
                 }
-                this.closeCurProjectDelegate?.Invoke();
-                this.lineSelectedAction?.Invoke(null, false);
+                this.CloseCurProject?.Invoke();
+                this.ShowOrClosePlayForm?.Invoke(null, false);
             }
 
             // Handlers are attached before ShowDialog so that completion raised while the dialog
             // is open still reaches this window.
             QuickProject dlg = new QuickProject(0);
-            dlg.CreateProjectCompleted += Form_ProjectCreateCompleted;
+            dlg.ProjectCreateCompleted += Form_ProjectCreateCompleted;
             if (dlg.ShowDialog() != DialogResult.OK) return;
             // When QuickProjectFlag is 2, the quick project continues into the full new-project
             // flow, which checks the survey status again.

@@ -34,7 +34,7 @@ namespace FProjectTask
                     node1.Text = GetNextMeasurementText() + measurenum;
                     childnode.Nodes.Add(node1);
                     TreeNode node2 = new TreeNode();
-                    node2.Text = GetLocalizedText(4916);
+                    node2.Text = (string)GetLocalizedText(4916);
                     node1.Nodes.Add(node2);
                 }
             }
@@ -89,9 +89,9 @@ namespace FProjectTask
             // which must have a parent directory.
             string text = new DirectoryInfo((string)GetCurrentProjectPath()).Parent.Name;
             projectTreeView.Nodes[0].Text = text;
-            if (initNewProjectDelegate != null)
+            if (InitNewProjectAndLoading != null)
             {
-                initNewProjectDelegate();
+                InitNewProjectAndLoading();
             }
         }
 
@@ -200,7 +200,7 @@ namespace FProjectTask
                 SetControlHeight(loadingBar, e.Node.Parent.Bounds.Height - 2);
                 SetControlWidth(loadingBar, 50);
                 AddControlToCollection(e.Node.Parent.TreeView.Controls, loadingBar);
-                InvokeLoadingInfo(loadingInfoSender, 5, 100);
+                InvokeLoadingInfo(sendLoadingInfo, 5, 100);
                 int textLength = e.Node.Text.Length;
                 // The last 14 characters of the node text are treated as a fixed suffix and
                 // dropped to get the line file name; text shorter than 14 characters throws
@@ -236,7 +236,7 @@ namespace FProjectTask
             SetControlHeight(loadingBar, e.Node.Bounds.Height - 2);
             SetControlWidth(loadingBar, 50);
             AddControlToCollection(e.Node.TreeView.Controls, loadingBar);
-            InvokeLoadingInfo(loadingInfoSender, 5, 100);
+            InvokeLoadingInfo(sendLoadingInfo, 5, 100);
             int firstTextLength = e.Node.FirstNode.Text.Length;
             // Same fixed 14-character suffix rule as for a single line, applied to the first
             // child; a node with no children makes FirstNode null and throws.

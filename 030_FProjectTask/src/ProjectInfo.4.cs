@@ -297,7 +297,7 @@ namespace FProjectTask
             }
 
             //判断文件是否已经存在
-            if (surveyLineManager.GetCurrentLines().Select(item => item.FilePath).ToArray().Contains(filePath))
+            if (surveyLineManager.Lines.Select(item => item.FilePath).ToArray().Contains(filePath))
             {
                 MessageBox.Show(GetSameLineText());
                 return;
@@ -326,14 +326,14 @@ namespace FProjectTask
                 isHCFile = true;
             }
 
-            if (!surveyLineManager.AddLine(pd0Temp, isHCFile))
+            if (!surveyLineManager.OpenFile(pd0Temp, isHCFile))
             {
                 return;
             }
 
             // The line just added is expected to be returned first by the manager; the rest of
             // this method treats it as the newly loaded line.
-            FSurveyLine currentLine = surveyLineManager.GetFirstLine();
+            FSurveyLine currentLine = surveyLineManager.CurrentLine;
             EnsureLineResultData(currentLine);
             int recordCount = currentLine.iFlowRecordList.Count;
             // A line with no flow records is loaded but not made current and no selection callback
@@ -351,9 +351,9 @@ namespace FProjectTask
             // released before the new one is announced.
             if (GetSurveyStatus(IFlowSys.IFowTask) == SurveyStatusType.Surveying)
             {
-                lineSelectedAction?.Invoke(null, false);
+                ShowOrClosePlayForm?.Invoke(null, false);
             }
-            lineSelectedAction?.Invoke(currentLine, true);
+            ShowOrClosePlayForm?.Invoke(currentLine, true);
         }
 
         #endregion

@@ -111,10 +111,10 @@ namespace FProjectTask
                 // deselect before the new line arrives.
                 if (GetSurveyStatus(IFlowSys.IFowTask) == SurveyStatusType.TiminCorrect)
                 {
-                    lineSelectedAction?.Invoke(null, false);
+                    ShowOrClosePlayForm?.Invoke(null, false);
                 }
 
-                lineSelectedAction?.Invoke(line, true);
+                ShowOrClosePlayForm?.Invoke(line, true);
             }
             catch (Exception)
             {
@@ -251,7 +251,7 @@ namespace FProjectTask
                 LoadCoordParam(HiMaxSys.CurrentCoord, damPath);
             }
 
-            onProjectChangeDelegate?.Invoke();
+            OnProjectChange?.Invoke();
 
             recentFile = new RecentFile(historyFilePath, 5);
 
@@ -275,7 +275,7 @@ namespace FProjectTask
             IFlowSys.IFowTask.SysPara.Trans_Matrix = ConstPara.BEAMCORREACT.ToArray();
             IFlowSys.IFowTask.Trans_Matrix_Low = ConstPara.BEAMCORREACT.ToArray();
 
-            lineSelectedAction?.Invoke(null, false);
+            ShowOrClosePlayForm?.Invoke(null, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -132,10 +132,10 @@ namespace FProjectTask
                     GetSurveyStatus(IFlowSys.IFowTask) == SurveyStatusType.Stop)
                 {
                     // 将测线对象重新添加到界面中
-                    lineSelectedAction?.Invoke(null, false);
+                    ShowOrClosePlayForm?.Invoke(null, false);
                     // Clearing with null and false first, then adding the line with true, makes
                     // the panel reload the line instead of keeping its old state.
-                    lineSelectedAction?.Invoke((FSurveyLine)GetCurrentLine(surveyLineManager), true);
+                    ShowOrClosePlayForm?.Invoke((FSurveyLine)GetCurrentLine(surveyLineManager), true);
                 }
             }
             // 最后清除掉
@@ -405,8 +405,8 @@ namespace FProjectTask
             }
 
             // 将测线对象重新添加到界面中
-            lineSelectedAction?.Invoke(null, false);
-            lineSelectedAction?.Invoke((FSurveyLine)GetCurrentLine(surveyLineManager), true);
+            ShowOrClosePlayForm?.Invoke(null, false);
+            ShowOrClosePlayForm?.Invoke((FSurveyLine)GetCurrentLine(surveyLineManager), true);
         }
         #endregion
     }

@@ -14,7 +14,7 @@ namespace FProjectTask
         /// </summary>
         private void deleteLine_Click(object sender, EventArgs e)
         {
-            if (MessageBox.Show(GetDeleteText(), GetStringTipText(), MessageBoxButtons.YesNo) == DialogResult.Yes)
+            if (MessageBox.Show((string)GetDeleteText(), GetStringTipText(), MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
                 projectTreeView.Nodes[0].Nodes[1].Nodes[measureIndex].Remove();
             }
@@ -37,17 +37,17 @@ namespace FProjectTask
 
         private void deleteLine_Click1(object sender, EventArgs e)
         {
-            if (IFlowSys.IFowTask.SurveyType == SurveyStatusType.PlayBack)
+            if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.PlayBack)
             {
-                MessageBox.Show(GetDataBackPlayText());
+                MessageBox.Show((string)GetDataBackPlayText());
                 return;
             }
-            if (MessageBox.Show(GetDeleteText(), GetStringTipText(), MessageBoxButtons.YesNo) == DialogResult.Yes)
+            if (MessageBox.Show((string)GetDeleteText(), GetStringTipText(), MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
 
                 try
                 {
-                    FSurveyLine[] SurveyLineList = surveyLineManager.SurveyLineArray;
+                    FSurveyLine[] SurveyLineList = surveyLineManager.Lines;
                     FSurveyLine nextLine = null;
 
                     if (SurveyLineList != null && SurveyLineList.Length > 0)
@@ -58,7 +58,7 @@ namespace FProjectTask
                             // localized text 234 and is also the current line, so deleting a line
                             // that is not current picks no replacement and skips the switch below.
                             if (SurveyLineList[fileIndex].FileName + GetLocalizedText(234) == lineName.Trim() &&
-                                surveyLineManager.CurSurveyLine.FileName == SurveyLineList[fileIndex].FileName)
+                                surveyLineManager.CurrentLine.FileName == SurveyLineList[fileIndex].FileName)
                             {
                                 // With one line or none left, deletion is abandoned and the survey
                                 // manager is closed instead, so the last line's tree node and data
@@ -103,18 +103,18 @@ namespace FProjectTask
                         // Uses DataCount - 1 as the index into the record list, so DataCount must
                         // be at least 1 and no larger than the list's count, or this throws and
                         // the delete below never runs.
-                        SetCurrentFlowInfo(surveyLineManager.CurSurveyLine, lstFlow[nextLine.DataCount - 1]);
+                        SetCurrentFlowInfo(surveyLineManager.CurrentLine, lstFlow[nextLine.DataCount - 1]);
 
-                        if (IFlowSys.IFowTask.SurveyType == SurveyStatusType.Survey)
+                        if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Survey)
                         {
                             // In survey mode the selection is first cleared with null, then set to
                             // the new current line, so listeners see a full reselect.
-                            if (lineSelectedAction != null)
-                                lineSelectedAction.Invoke(null, false);
+                            if (ShowOrClosePlayForm != null)
+                                ShowOrClosePlayForm.Invoke(null, false);
                         }
-                        if (lineSelectedAction != null)
+                        if (ShowOrClosePlayForm != null)
                         {
-                            lineSelectedAction.Invoke(surveyLineManager.CurSurveyLine, true);
+                            ShowOrClosePlayForm.Invoke(surveyLineManager.CurrentLine, true);
                         }
                     }
 
@@ -128,7 +128,7 @@ namespace FProjectTask
                     }
                     else
                     {
-                        MessageBox.Show(GetDeleteFileTips());
+                        MessageBox.Show((string)GetDeleteFileTips());
                     }
                 }
                 catch (Exception ex)
@@ -152,35 +152,35 @@ namespace FProjectTask
         {
             if (null == surveyLineManager)
             {
-                MessageBox.Show(GetSurveyManageNullText());
+                MessageBox.Show((string)GetSurveyManageNullText());
                 return;
             }
-            if (SurveyStatusType.PlayBack == IFlowSys.IFowTask.SurveyType)
+            if (SurveyStatusType.PlayBack == IFlowSys.IFowTask.SurveyStatus)
             {
-                MessageBox.Show(GetDataBackPlayText());
+                MessageBox.Show((string)GetDataBackPlayText());
                 return;
             }
-            if (SurveyStatusType.OnlyRecord == IFlowSys.IFowTask.SurveyType || SurveyStatusType.Record == IFlowSys.IFowTask.SurveyType)
+            if (SurveyStatusType.OnlyRecord == IFlowSys.IFowTask.SurveyStatus || SurveyStatusType.Record == IFlowSys.IFowTask.SurveyStatus)
             {
-                MessageBox.Show(GetNotSupportLinesText());
+                MessageBox.Show((string)GetNotSupportLinesText());
                 return;
             }
             // Restores the current line's backed-up parameters into the task before averaging, so
             // the dialog works from that line's settings.
-            IFlowSys.IFowTask.ParaSet = (ParaSet)surveyLineManager.CurSurveyLine.BackPara.Clone();
-            var dataAverage = new MeasureDataAverage(surveyLineManager.CurSurveyLine);
+            IFlowSys.IFowTask.ParaSet = (ParaSet)surveyLineManager.CurrentLine.BackPara.Clone();
+            var dataAverage = new MeasureDataAverage(surveyLineManager.CurrentLine);
             try
             {
                 dataAverage.StartPosition = FormStartPosition.CenterScreen;
                 dataAverage.ShowDialog();
                 // Reselection fires only when averaging was confirmed and the task is in survey
                 // mode; a cancelled dialog leaves listeners untouched.
-                if (dataAverage.DialogResult == DialogResult.OK && SurveyStatusType.Survey == IFlowSys.IFowTask.SurveyType)
+                if (dataAverage.DialogResult == DialogResult.OK && SurveyStatusType.Survey == IFlowSys.IFowTask.SurveyStatus)
                 {
-                    if (lineSelectedAction != null)
-                        lineSelectedAction.Invoke(null, false);
-                    if (lineSelectedAction != null)
-                        lineSelectedAction.Invoke(surveyLineManager.CurSurveyLine, true);
+                    if (ShowOrClosePlayForm != null)
+                        ShowOrClosePlayForm.Invoke(null, false);
+                    if (ShowOrClosePlayForm != null)
+                        ShowOrClosePlayForm.Invoke(surveyLineManager.CurrentLine, true);
                 }
             }
             finally
@@ -195,21 +195,21 @@ namespace FProjectTask
             {
                 if (surveyLineManager == null)
                 {
-                    MessageBox.Show(GetSurveyManageNullText());
+                    MessageBox.Show((string)GetSurveyManageNullText());
                     return;
                 }
-                if (SurveyStatusType.PlayBack == IFlowSys.IFowTask.SurveyType)
+                if (SurveyStatusType.PlayBack == IFlowSys.IFowTask.SurveyStatus)
                 {
-                    MessageBox.Show(GetDataBackPlayText());
+                    MessageBox.Show((string)GetDataBackPlayText());
                     return;
                 }
-                if (SurveyStatusType.OnlyRecord == IFlowSys.IFowTask.SurveyType || SurveyStatusType.Record == IFlowSys.IFowTask.SurveyType)
+                if (SurveyStatusType.OnlyRecord == IFlowSys.IFowTask.SurveyStatus || SurveyStatusType.Record == IFlowSys.IFowTask.SurveyStatus)
                 {
-                    MessageBox.Show(GetNotSupportLinesText());
+                    MessageBox.Show((string)GetNotSupportLinesText());
                     return;
                 }
 
-                var curSurvey = surveyLineManager.CurSurveyLine;
+                var curSurvey = surveyLineManager.CurrentLine;
                 // With no original records there is nothing to restore, and the method returns
                 // before the ping-number reset and any reselection.
                 if (curSurvey.OriFlowRecordList.Count > 0)
@@ -240,13 +240,13 @@ namespace FProjectTask
                 // Ping numbering is reset only after the records are restored.
                 DS_PingNumReset();
 
-                if (SurveyStatusType.Survey != IFlowSys.IFowTask.SurveyType)
+                if (SurveyStatusType.Survey != IFlowSys.IFowTask.SurveyStatus)
                     return;
-                if (lineSelectedAction != null)
-                    lineSelectedAction.Invoke(null, false);
-                if (lineSelectedAction != null)
+                if (ShowOrClosePlayForm != null)
+                    ShowOrClosePlayForm.Invoke(null, false);
+                if (ShowOrClosePlayForm != null)
                 {
-                    lineSelectedAction.Invoke(surveyLineManager.CurSurveyLine, true);
+                    ShowOrClosePlayForm.Invoke(surveyLineManager.CurrentLine, true);
                 }
             }
         }

@@ -2,6 +2,7 @@ using FCollector.Controls;
 using FCollector.DataStruct;
 using FCollector.Functions;
 using FSurveyLib;
+using ShareResource;
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -70,7 +71,7 @@ namespace FProjectTask
             }
             // The check runs only after collection has finished; playback and the paused or
             // measuring states are rejected with a message.
-            SurveyStatusType status = IFlowSys.IFowTask.ifowTaskType;
+            SurveyStatusType status = IFlowSys.IFowTask.SurveyStatus;
             if (status == SurveyStatusType.回放)
             {
                 MessageBox.Show(LibStrDic.Str("测流桥底值判读没有有效断面，不能判读流桥数据"));
@@ -82,7 +83,7 @@ namespace FProjectTask
                 return;
             }
 
-            FSurveyLine line = surveyLineManager.CurSurveyLine;
+            FSurveyLine line = surveyLineManager.CurrentLine;
             // The dialog works on a clone, so cancelling leaves the line's BackPara unchanged;
             // results are copied back field by field only on OK or Yes.
             ParaSet ps = (ParaSet)line.BackPara.Clone();
@@ -140,17 +141,17 @@ namespace FProjectTask
 
                         surveyLineManager.OnCurLineChange += SurveyLineManager_OnCurLineChange;
                         IsSelfCreated = true;
-                        line.CurFlowInfo = info;
+                        line.CurIflowInfo = info;
                     }
 
                     //重新计算测流结果
-                    IFlowSys.IFowTask.UpdateInfoToProject((ReferType)IFlowSys.IFowTask.ParaSet.Reference);
+                    IFlowSys.IFowTask.CurRefer = (ReferType)IFlowSys.IFowTask.ParaSet.Reference;
 
                     // In the passed state the selection is cleared first, so the following call
                     // re-selects this line rather than being treated as a repeat.
-                    if (IFlowSys.IFowTask.ifowTaskType == SurveyStatusType.通过)
-                        lineSelectedAction?.Invoke(null, false);
-                    lineSelectedAction?.Invoke(line, true);
+                    if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.通过)
+                        ShowOrClosePlayForm?.Invoke(null, false);
+                    ShowOrClosePlayForm?.Invoke(line, true);
                 }
                 else if (mbd.DialogResult == DialogResult.Yes)
                 {
@@ -175,9 +176,9 @@ namespace FProjectTask
             // matched through the text of the node's first child.
             if (e.Node.Tag.ToString() != GetLocalizedText(210))
                 return;
-            for (int i = 0; i < surveyLineManager.ToArray().Length; i++)
+            for (int i = 0; i < surveyLineManager.Lines.Length; i++)
             {
-                FSurveyLine line = surveyLineManager.ToArray()[i];
+                FSurveyLine line = surveyLineManager.Lines[i];
                 if (e.Node.FirstNode.Text == line.FileName + GetLocalizedText(4782))
                 {
                     line.IsSelect = e.Node.Checked;
@@ -193,7 +194,7 @@ namespace FProjectTask
         {
             if (surveyLineManager == null)
                 return;
-            FSurveyLine line = surveyLineManager.CurSurveyLine;
+            FSurveyLine line = surveyLineManager.CurrentLine;
             // Subsection lines keep their ping range.
             if (line == null || line.IsSubsection)
                 return;

@@ -3,6 +3,7 @@ using FCollector.DataStruct;
 using FCollector.Functions;
 using FDeviceConnect;
 using FDeviceDriver;
+using ShareResource;
 using System;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
@@ -207,7 +208,7 @@ namespace FProjectTask
 		{
 			// Depth is converted with the current unit and scaled by 10, e.g. 1.5 at unit 1 gives
 			// "15", padded to "00015".
-			double num = (double)this.nudTransducerDepthSet.Value * (double)IFlowSys.IFowTask.CurUnit * 10.0;
+			double num = (double)this.nudTransducerDepthSet.Value * IFlowSys.IFowTask.CurUnit.LenTimes * 10.0;
 			string text = num.ToString();
 			if (!this.chkTransducerDepthFromSensor.Checked)
 			{
@@ -286,7 +287,7 @@ namespace FProjectTask
 				this.nudTransducerDepthSet.Text = "0";
 			}
 			float num = (float)this.nudTransducerDepthSet.Value;
-			num = (float)((double)num * (double)IFlowSys.IFowTask.CurUnit);
+			num = (float)((double)num * IFlowSys.IFowTask.CurUnit.LenTimes);
 			IFlowSys.IFowTask.ParaSet.Dadcp = num;
 			this.iflowSendCMD.SetValue = "*SET,S,D," + Convert.ToDouble(num * 10f).ToString().PadLeft(5, '0');
 		}

@@ -30,8 +30,8 @@ namespace FProjectTask
             // The file name is appended directly, so FCollectorAppDataPath must end with a path
             // separator.
             LastConfig config = new LastConfig(FCollector.DataStruct.IFlowSys.FCollectorAppDataPath + "LastConfig.Ini");
-            config.WriteValues(section, "DataAcquire", iflowSendCMD.iDataAcquire.ToString());
-            config.WriteValues(section, "StartCollect", iflowSendCMD.iStartCollect.ToString());
+            config.INIWriteValue(section, "DataAcquire", iflowSendCMD.iDataAcquire.ToString());
+            config.INIWriteValue(section, "StartCollect", iflowSendCMD.iStartCollect.ToString());
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace FProjectTask
                 Directory.CreateDirectory(path + "\\");
                 // The project file path is added to the recent-files list kept at historyFilePath,
                 // with a limit argument of 5.
-                new RecentFile(historyFilePath, 5).AddFile(FCollector.DataStruct.IFlowSys.CurProjectPath);
+                new RecentFile(historyFilePath, 5).WriteRecentFile(FCollector.DataStruct.IFlowSys.CurProjectPath);
                 FCollector.DataStruct.IFlowSys.OpenFileInitPath = FCollector.DataStruct.IFlowSys.CurProjectPath;
                 FCollector.DataStruct.IFlowSys.IFowTask.PD0FileSet.Spancer = spacer;
                 return true;

@@ -2,6 +2,7 @@
 #region 命名空间引用
 using FCollector;
 using FCollector.DataStruct;
+using ShareResource;
 using System;
 using System.IO;
 using System.Windows.Forms;
@@ -102,7 +103,7 @@ namespace FProjectTask
 
                             if (workbook == null)
                             {
-                                MessageBoxHelp.Show(ShareResource.Instance.FlowData.LoadSectionDataFail);
+                                MessageBoxHelp.Show(ShareResource.ShareResource.Instance.FlowData.LoadSectionDataFail);
                                 return;
                             }
                             else
@@ -111,14 +112,14 @@ namespace FProjectTask
                                 dataTableSection = new DataTable();
                                 if (sheet == null)
                                 {
-                                    MessageBoxHelp.Show(ShareResource.Instance.FlowData.LoadSectionDataFail);
+                                    MessageBoxHelp.Show(ShareResource.ShareResource.Instance.FlowData.LoadSectionDataFail);
                                     return;
                                 }
                                 // A LastRowNum of 0 means the sheet has at most one row, so a
                                 // sheet with only a header is rejected.
                                 if (sheet.LastRowNum <= 0)
                                 {
-                                    MessageBoxHelp.Show(ShareResource.Instance.FlowData.LoadSectionDataFail);
+                                    MessageBoxHelp.Show(ShareResource.ShareResource.Instance.FlowData.LoadSectionDataFail);
                                     return;
                                 }
                                 IRow headerRow = sheet.GetRow(0);
@@ -218,11 +219,11 @@ namespace FProjectTask
                     {
                         IFlowSys.dataTableSection = dataTableSection;
                     }
-                    MessageBoxHelp.Show(ShareResource.Instance.FlowData.LoadSectionDataSuc);
+                    MessageBoxHelp.Show(ShareResource.ShareResource.Instance.FlowData.LoadSectionDataSuc);
                 }
                 catch (Exception)
                 {
-                    MessageBoxHelp.Show(ShareResource.Instance.FlowData.LoadSectionDataFail);
+                    MessageBoxHelp.Show(ShareResource.ShareResource.Instance.FlowData.LoadSectionDataFail);
                     if (fileStream != null)
                     {
                         fileStream.Close();
@@ -234,7 +235,7 @@ namespace FProjectTask
         #region(提示按钮)
         private void picHelp_Click(object sender, EventArgs e)
         {
-            string txt = ShareResource.Instance.FlowData.HelpDescribe;
+            string txt = ShareResource.ShareResource.Instance.FlowData.HelpDescribe;
             // The tooltip text is attached on click, so hovering shows the help only after the
             // icon has been clicked once.
             toolTip1.SetToolTip(pictureBox1, txt);

@@ -128,13 +128,13 @@ namespace FProjectTask
             // The section table is cleared so a section imported for an earlier project is not
             // reused by this one.
             IFlowSys.dataTableSection = null;
-            pictureBox1.Image = Resource.开关;
+            pictureBox1.Image = Properties.Resources.开关;
             pictureBox1.Cursor = Cursors.Hand;
             pictureBox1.Click += new EventHandler(picHelp_Click);
             pictureBox1.MouseHover += new EventHandler(picHelp_Click);
             toolTip1.IsBalloon = true;
             toolTip1.ToolTipIcon = ToolTipIcon.Info;
-            toolTip1.ToolTipTitle = Resource.TipTitle;
+            toolTip1.ToolTipTitle = Properties.Resources.strToolTipTitle;
             if (iFlowSoftType == 0)
             {
                 lblNum.Visible = true;
@@ -181,8 +181,8 @@ namespace FProjectTask
             }
             else if (iFlowSoftType == 1)
             {
-                lblStartDist.Text = Resource.StartDistText;
-                lblEndDist.Text = Resource.EndDistText;
+                lblStartDist.Text = Properties.Resources.strStartDist;
+                lblEndDist.Text = Properties.Resources.strEndDist;
                 lblNum.Visible = false;
                 txtNum.Visible = false;
                 lblFlowCaculate.Visible = true;
@@ -251,14 +251,14 @@ namespace FProjectTask
             // the caption before the output parameters are parsed from it.
             LastConfig ln = new LastConfig(Application.StartupPath + @"\init.ini");
             iflowSendCMD = IFlowSys.SendCMD;
-            iflowSendCMD.SetCaptionText(ln.ReadValue(null, "Text", "PreviousFilePath"));
+            iflowSendCMD.SetCaptionText(ln.LoadLastPara(null, "Text", "PreviousFilePath"));
             EZToDataOutParams(iflowSendCMD.GetCaptionText());
             tbxFrequency.Visible = false;
             tbxFrequency.Text = IFlowSys.Frequency;
             tbxSerialNumber.Visible = false;
             tbxSerialNumber.Text = IFlowSys.SerialNum;
             InitStartEdgeSet();
-            IFlowSys.FileHistoryPath = ln.ReadValue(null, "Text", "FileHistoryPath");
+            IFlowSys.FileHistoryPath = ln.LoadLastPara(null, "Text", "FileHistoryPath");
             // An empty stored history path keeps the current filePath, which starts as an empty
             // string unless set elsewhere.
             if (IFlowSys.FileHistoryPath != "")
@@ -278,10 +278,10 @@ namespace FProjectTask
             switch (IFlowSys.DeviceState)
             {
                 case 5:
-                    picStatus.Image = Resource.停;
+                    picStatus.Image = Properties.Resources.停;
                     break;
                 case 0:
-                    picStatus.Image = Resource.断开;
+                    picStatus.Image = Properties.Resources.断开;
                     break;
                 default:
                     break;

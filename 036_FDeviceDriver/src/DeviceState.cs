@@ -235,6 +235,8 @@ namespace FDeviceDriver
         DisConnect = NoConnect, NetDeviceException = NoConnect,
         Connected = Handshaked, Normal = Handshaked, Idle = Handshaked, Connect = Handshaked, NoWork = Handshaked, WaitState = Handshaked, Wait_RadioMode = Handshaked, CommandMode = Handshaked, Standby_Start = Handshaked,
         Receiving = Sending, Normal_Start = Sending, Debug = SPortDebug, ReadADPInfo = DeviceInfo, Pose = PoseTesting, BeamCorrectMode = BeamCorrect, InitDevice = DeviceInit,
-        StorageQuery = Disk_StorageQuery, StorageQueryEnd = Disk_StorageQueryComleted, FormatDisk = Disk_Formatting, FormatDiskEnd = Disk_Formatted
+        StorageQuery = Disk_StorageQuery, StorageQueryEnd = Disk_StorageQueryComleted, FormatDisk = Disk_Formatting, FormatDiskEnd = Disk_Formatted,
+        // Name 030 (FProjectTask) uses for the idle state a link returns to after a data sync
+        Start = Handshaked
     }
 }

@@ -53,6 +53,15 @@ namespace iPAssistTools.Functions
         }
 
         /// <summary>
+        /// Captures any docked window (unlike DocumentImage, which takes only the four named forms) scaled to inputSize;
+        /// null for no window.
+        /// </summary>
+        public Bitmap GetMessagePrintImage(Form frm, Size inputSize)
+        {
+            return frm == null ? null : PicSized(formImage(frm), inputSize);
+        }
+
+        /// <summary>
         /// [メソッド: formImage]
         /// 指定したフォームからビットマップを取得します
         /// </summary>

@@ -15,7 +15,9 @@ namespace IFlow
 
         //向GPS模块发送数据的委托，所有订阅此委托的GPS模块都接收
 
+#if REPEAT_OF_FULLER_COPY // delegate SendSerialPortDatas: 010 MainForm.38.cs is built (the byte[] form every subscriber, WriteDataToPort, takes)
         public delegate void SendSerialPortDatas(OutputDeviceType deviceType, double[] nmeadatas);
+#endif
 
 #if REPEAT_OF_FULLER_COPY // SendGNSSDatas, SendPD8Datas, SendPD7Datas, delegate SaveiFlowInfoDatas, SavePD7Datas, d...: the fuller copy in 010 MainForm.24.cs, 010 MainForm.38.cs is built
         public event SendSerialPortDatas SendGNSSDatas

@@ -173,6 +173,15 @@ namespace brateZaProcessing.Properties
             }
         }
 
+        // The PDF-export button image of the print preview (its caller named it among another part's images).
+        internal static System.Drawing.Bitmap PDF
+        {
+            get
+            {
+                return (System.Drawing.Bitmap)ResourceManager.GetObject("PDF", Culture);
+            }
+        }
+
         internal static System.Drawing.Bitmap savefile
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

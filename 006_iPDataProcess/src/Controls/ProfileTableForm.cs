@@ -42,6 +42,7 @@ namespace iPDataProcess.Controls
         public ProfileTableForm()
         {
             InitializeComponent();
+            DataGridViewInit();
         }
 
         public ProfileTableForm(brateZaManager manager) : this()

@@ -149,7 +149,7 @@ namespace iFlow_H
                 // Language code 1 means English. The updater launch reads the same field and maps
                 // 1 to "english".
                 iHCollector.DataStruct.iHFlowSys.CurrentLanguage = 1;
-                LanguageSet("English");
+                LanguageSet("en");
                 tsmEnglish.Checked = true;
                 tsmChinese.Checked = false;
                 // Re-applies the current status after the texts are swapped, so that status-bound

@@ -481,6 +481,42 @@ namespace iPCollector.DataStruct
         }
 
         /// <summary>
+        /// 读取全部文件: reads each data file of a new project into a line (survey files through
+        /// PSurveyFile, raw ensemble files .adp/.txt through ReadSurveyLine), computes its per-ping
+        /// results and appends it. A survey file that fails to open, or any other extension, is skipped.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void ReadAllFile(List<string> files)
+        {
+            foreach (string file in files)
+            {
+                iPSurveyLine line = new iPSurveyLine();
+                line.FilePath = file;
+                line.FileName = Path.GetFileName(file);
+                line.LineName = Path.GetFileNameWithoutExtension(file);
+                string ext = Path.GetExtension(file);
+                if (string.Equals(ext, brateZaFileSys.DataExt, StringComparison.OrdinalIgnoreCase))
+                {
+                    PSurveyFile dataFile = new PSurveyFile();
+                    if (!dataFile.Open(file, HCollector.FunctionClass.OpenMode.ReadOnly))
+                        continue;
+                    line.ResultDatas = dataFile.ReadSurveyFile();
+                    dataFile.Close();
+                }
+                else if (string.Equals(ext, brateZaFileSys.ADPExt, StringComparison.OrdinalIgnoreCase) || string.Equals(ext, brateZaFileSys.TextExt, StringComparison.OrdinalIgnoreCase))
+                {
+                    line.ReadSurveyLine(file);
+                }
+                else
+                {
+                    continue;
+                }
+                line.CalculateFlowResult();
+                m_Lines.Add(line);
+            }
+        }
+
+        /// <summary>
         /// Appends without the LineName check curLine uses, so duplicate names can coexist; only
         /// the first of them is ever selected by name.
         /// </summary>

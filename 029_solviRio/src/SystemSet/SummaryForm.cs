@@ -129,7 +129,7 @@ namespace solviRio.SystemSet
             }
             // CreateDirectory succeeds quietly if the folder already exists, so a project name
             // that is already in use goes on to reuse that folder.
-            Directory.CreateDirectory(filePath + @"\" + projectName);
+            Directory.CreateDirectory(Path.Combine(filePath, projectName));
             //保存路径
             string wnewFile = Path.Combine(filePath, projectName, projectName + ".hsp");
 

@@ -13,7 +13,7 @@ namespace FProjectTask.Properties {
     // (以 /str 作为命令选项)，或重新生成 VS 项目。
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "18.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    internal class Resources {
+    internal partial class Resources {
         
         /// <summary>
         /// Holds the ResourceManager once it has been built. It is typed object, so every reader

@@ -209,7 +209,12 @@ namespace FCollector.DataStruct
         ADCPDsg,
         华东,
         H2,
-        Def
+        Def,
+        // names 030 (FProjectTask) uses
+        测量建站,
+        RG12,
+        Coherent,
+        驱动
     }
 
     public enum IFlowMessageType

@@ -33,6 +33,11 @@ namespace FCollector.DataStruct
         /// is empty until a settings load or a caller assigns it.
         /// </summary>
         public static string SetDipMode0 = "";
+
+        /// <summary>
+        /// Debug mode: when set, the post-processing program also writes its info messages to the log file.
+        /// </summary>
+        public static bool DebugMode;
     }
 
     /// <summary>

@@ -69,7 +69,10 @@ namespace FCollector.Functions
     public enum ProjectStatusType
     {
         NewProject = 1,
-        Config = 2
+        Config = 2,
+        // names 030 (FProjectTask) uses: a new project; a line chosen for playback
+        New = NewProject,
+        PlayingSelected = 3
     }
 
     /// <summary>

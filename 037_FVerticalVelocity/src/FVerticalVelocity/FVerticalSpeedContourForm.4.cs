@@ -302,7 +302,7 @@ namespace FVerticalVelocity
         protected override void OnMouseWheel(MouseEventArgs e)
         {
            
-            plotViewer1.OnMouseWheel(e);
+            plotViewer1.MouseWheelFunc(e);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

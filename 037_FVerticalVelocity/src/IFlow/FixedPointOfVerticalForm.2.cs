@@ -30,12 +30,12 @@ namespace IFlow
 			tsmiUnitEnglish.Checked = false;
 			// Units are set before ChangeUnitType, and the choice is saved last so the file
 			// records the new state.
-			UnitFactory.SetLengthUnit(IFlowSys.IFowTask.CurUnit, LengthUnit.Meter);
-			UnitFactory.SetAreaUnit(IFlowSys.IFowTask.CurUnit, AreaUnit.SquareMeter);
-			UnitFactory.SetSpeedUnit(IFlowSys.IFowTask.CurUnit, SpeedUnit.MeterPerSecond);
-			UnitFactory.SetVelocityUnit(IFlowSys.IFowTask.CurUnit, VelocityUnit.MeterPerSecond);
-			UnitFactory.SetFlowUnit(IFlowSys.IFowTask.CurUnit, FlowUnit.CubicMeterPerSecond);
-			UnitFactory.ChangeUnitType(IFlowSys.IFowTask, UnitType.Metric);
+			SetLengthUnit(IFlowSys.IFowTask.CurUnit, LengthUnit.m);
+			SetAreaUnit(IFlowSys.IFowTask.CurUnit, AreaUnit.m2);
+			SetSpeedUnit(IFlowSys.IFowTask.CurUnit, SpeedUnit.mps);
+			SetVelocityUnit(IFlowSys.IFowTask.CurUnit, VelocityUnit.mps);
+			SetFlowUnit(IFlowSys.IFowTask.CurUnit, FlowUnit.m3ps);
+			SetTaskUnitType(IFlowSys.IFowTask, UnitType.Metric);
 			SavingUnitSetInfos();
 		}
 
@@ -50,12 +50,12 @@ namespace IFlow
 			tsmiUnitNautical.Checked = false;
 			tsmiUnitMetric.Checked = false;
 			tsmiUnitCustom.Checked = false;
-			UnitFactory.SetLengthUnit(IFlowSys.IFowTask.CurUnit, LengthUnit.Foot);
-			UnitFactory.SetAreaUnit(IFlowSys.IFowTask.CurUnit, AreaUnit.SquareFoot);
-			UnitFactory.SetSpeedUnit(IFlowSys.IFowTask.CurUnit, SpeedUnit.FootPerSecond);
-			UnitFactory.SetVelocityUnit(IFlowSys.IFowTask.CurUnit, VelocityUnit.FootPerSecond);
-			UnitFactory.SetFlowUnit(IFlowSys.IFowTask.CurUnit, FlowUnit.CubicFootPerSecond);
-			UnitFactory.ChangeUnitType(IFlowSys.IFowTask, UnitType.English);
+			SetLengthUnit(IFlowSys.IFowTask.CurUnit, LengthUnit.ft);
+			SetAreaUnit(IFlowSys.IFowTask.CurUnit, AreaUnit.ft2);
+			SetSpeedUnit(IFlowSys.IFowTask.CurUnit, SpeedUnit.ftps);
+			SetVelocityUnit(IFlowSys.IFowTask.CurUnit, VelocityUnit.ftps);
+			SetFlowUnit(IFlowSys.IFowTask.CurUnit, FlowUnit.ft3ps);
+			SetTaskUnitType(IFlowSys.IFowTask, UnitType.English);
 			SavingUnitSetInfos();
 		}
 
@@ -70,14 +70,14 @@ namespace IFlow
 			tsmiUnitNautical.Checked = true;
 			tsmiUnitCustom.Checked = false;
 			tsmiUnitEnglish.Checked = false;
-			UnitFactory.SetLengthUnit(IFlowSys.IFowTask.CurUnit, LengthUnit.NauticalMile);
-			UnitFactory.SetAreaUnit(IFlowSys.IFowTask.CurUnit, AreaUnit.SquareNauticalMile);
-			UnitFactory.SetSpeedUnit(IFlowSys.IFowTask.CurUnit, SpeedUnit.Knot);
-			UnitFactory.SetVelocityUnit(IFlowSys.IFowTask.CurUnit, VelocityUnit.Knot);
+			SetLengthUnit(IFlowSys.IFowTask.CurUnit, LengthUnit.nmile);
+			SetAreaUnit(IFlowSys.IFowTask.CurUnit, AreaUnit.nmile2);
+			SetSpeedUnit(IFlowSys.IFowTask.CurUnit, SpeedUnit.nmileph);
+			SetVelocityUnit(IFlowSys.IFowTask.CurUnit, VelocityUnit.nmileph);
 			// The nautical system keeps cubic meters per second for flow, because there is no
 			// nautical flow unit.
-			UnitFactory.SetFlowUnit(IFlowSys.IFowTask.CurUnit, FlowUnit.CubicMeterPerSecond);
-			UnitFactory.ChangeUnitType(IFlowSys.IFowTask, UnitType.Nautical);
+			SetFlowUnit(IFlowSys.IFowTask.CurUnit, FlowUnit.m3ps);
+			SetTaskUnitType(IFlowSys.IFowTask, UnitType.Nautical);
 			SavingUnitSetInfos();
 		}
 
@@ -99,23 +99,23 @@ namespace IFlow
 			switch (UnitTypeNum)
 			{
 			case 0:
-				UnitFactory.ChangeUnitType(IFlowSys.IFowTask, UnitType.Nautical);
+				SetTaskUnitType(IFlowSys.IFowTask, UnitType.Nautical);
 				tsmiUnitNautical.Checked = true;
 				break;
 			case 1:
-				UnitFactory.ChangeUnitType(IFlowSys.IFowTask, UnitType.Metric);
+				SetTaskUnitType(IFlowSys.IFowTask, UnitType.Metric);
 				tsmiUnitMetric.Checked = true;
 				break;
 			case 2:
-				UnitFactory.ChangeUnitType(IFlowSys.IFowTask, UnitType.Custom);
+				SetTaskUnitType(IFlowSys.IFowTask, UnitType.Custom);
 				tsmiUnitCustom.Checked = true;
 				break;
 			case 3:
-				UnitFactory.ChangeUnitType(IFlowSys.IFowTask, UnitType.English);
+				SetTaskUnitType(IFlowSys.IFowTask, UnitType.English);
 				tsmiUnitEnglish.Checked = true;
 				break;
 			default:
-				UnitFactory.ChangeUnitType(IFlowSys.IFowTask, UnitType.Metric);
+				SetTaskUnitType(IFlowSys.IFowTask, UnitType.Metric);
 				tsmiUnitMetric.Checked = true;
 				break;
 			}
@@ -135,22 +135,22 @@ namespace IFlow
 			switch (UnitLengthNum)
 			{
 			case 0:
-				UnitFactory.SetLengthUnit(IFlowSys.IFowTask.CurUnit, LengthUnit.NauticalMile);
+				SetLengthUnit(IFlowSys.IFowTask.CurUnit, LengthUnit.nmile);
 				break;
 			case 1:
-				UnitFactory.SetLengthUnit(IFlowSys.IFowTask.CurUnit, LengthUnit.Meter);
+				SetLengthUnit(IFlowSys.IFowTask.CurUnit, LengthUnit.m);
 				break;
 			case 2:
-				UnitFactory.SetLengthUnit(IFlowSys.IFowTask.CurUnit, LengthUnit.Centimeter);
+				SetLengthUnit(IFlowSys.IFowTask.CurUnit, LengthUnit.Centimeter);
 				break;
 			case 3:
-				UnitFactory.SetLengthUnit(IFlowSys.IFowTask.CurUnit, LengthUnit.Kilometer);
+				SetLengthUnit(IFlowSys.IFowTask.CurUnit, LengthUnit.km);
 				break;
 			case 4:
-				UnitFactory.SetLengthUnit(IFlowSys.IFowTask.CurUnit, LengthUnit.Foot);
+				SetLengthUnit(IFlowSys.IFowTask.CurUnit, LengthUnit.ft);
 				break;
 			default:
-				UnitFactory.SetLengthUnit(IFlowSys.IFowTask.CurUnit, LengthUnit.Meter);
+				SetLengthUnit(IFlowSys.IFowTask.CurUnit, LengthUnit.m);
 				break;
 			}
 			// Same order as length: 0 to 4 map to square nautical mile, square meter, square
@@ -158,66 +158,66 @@ namespace IFlow
 			switch (UnitAreaNum)
 			{
 			case 0:
-				UnitFactory.SetAreaUnit(IFlowSys.IFowTask.CurUnit, AreaUnit.SquareNauticalMile);
+				SetAreaUnit(IFlowSys.IFowTask.CurUnit, AreaUnit.nmile2);
 				break;
 			case 1:
-				UnitFactory.SetAreaUnit(IFlowSys.IFowTask.CurUnit, AreaUnit.SquareMeter);
+				SetAreaUnit(IFlowSys.IFowTask.CurUnit, AreaUnit.m2);
 				break;
 			case 2:
-				UnitFactory.SetAreaUnit(IFlowSys.IFowTask.CurUnit, AreaUnit.SquareCentimeter);
+				SetAreaUnit(IFlowSys.IFowTask.CurUnit, AreaUnit.SquareCentimeter);
 				break;
 			case 3:
-				UnitFactory.SetAreaUnit(IFlowSys.IFowTask.CurUnit, AreaUnit.SquareKilometer);
+				SetAreaUnit(IFlowSys.IFowTask.CurUnit, AreaUnit.km2);
 				break;
 			case 4:
-				UnitFactory.SetAreaUnit(IFlowSys.IFowTask.CurUnit, AreaUnit.SquareFoot);
+				SetAreaUnit(IFlowSys.IFowTask.CurUnit, AreaUnit.ft2);
 				break;
 			default:
-				UnitFactory.SetAreaUnit(IFlowSys.IFowTask.CurUnit, AreaUnit.SquareMeter);
+				SetAreaUnit(IFlowSys.IFowTask.CurUnit, AreaUnit.m2);
 				break;
 			}
 			// 0 to 4 map to knot, m/s, cm/s, km/h and ft/s. Any other code gives m/s.
 			switch (UnitSpeedNum)
 			{
 			case 0:
-				UnitFactory.SetSpeedUnit(IFlowSys.IFowTask.CurUnit, SpeedUnit.Knot);
+				SetSpeedUnit(IFlowSys.IFowTask.CurUnit, SpeedUnit.nmileph);
 				break;
 			case 1:
-				UnitFactory.SetSpeedUnit(IFlowSys.IFowTask.CurUnit, SpeedUnit.MeterPerSecond);
+				SetSpeedUnit(IFlowSys.IFowTask.CurUnit, SpeedUnit.mps);
 				break;
 			case 2:
-				UnitFactory.SetSpeedUnit(IFlowSys.IFowTask.CurUnit, SpeedUnit.CentimeterPerSecond);
+				SetSpeedUnit(IFlowSys.IFowTask.CurUnit, SpeedUnit.CentimeterPerSecond);
 				break;
 			case 3:
-				UnitFactory.SetSpeedUnit(IFlowSys.IFowTask.CurUnit, SpeedUnit.KilometerPerHour);
+				SetSpeedUnit(IFlowSys.IFowTask.CurUnit, SpeedUnit.kmph);
 				break;
 			case 4:
-				UnitFactory.SetSpeedUnit(IFlowSys.IFowTask.CurUnit, SpeedUnit.FootPerSecond);
+				SetSpeedUnit(IFlowSys.IFowTask.CurUnit, SpeedUnit.ftps);
 				break;
 			default:
-				UnitFactory.SetSpeedUnit(IFlowSys.IFowTask.CurUnit, SpeedUnit.MeterPerSecond);
+				SetSpeedUnit(IFlowSys.IFowTask.CurUnit, SpeedUnit.mps);
 				break;
 			}
 			// Velocity uses the same code order as speed.
 			switch (UnitVelocityNum)
 			{
 			case 0:
-				UnitFactory.SetVelocityUnit(IFlowSys.IFowTask.CurUnit, VelocityUnit.Knot);
+				SetVelocityUnit(IFlowSys.IFowTask.CurUnit, VelocityUnit.nmileph);
 				break;
 			case 1:
-				UnitFactory.SetVelocityUnit(IFlowSys.IFowTask.CurUnit, VelocityUnit.MeterPerSecond);
+				SetVelocityUnit(IFlowSys.IFowTask.CurUnit, VelocityUnit.mps);
 				break;
 			case 2:
-				UnitFactory.SetVelocityUnit(IFlowSys.IFowTask.CurUnit, VelocityUnit.CentimeterPerSecond);
+				SetVelocityUnit(IFlowSys.IFowTask.CurUnit, VelocityUnit.CentimeterPerSecond);
 				break;
 			case 3:
-				UnitFactory.SetVelocityUnit(IFlowSys.IFowTask.CurUnit, VelocityUnit.KilometerPerHour);
+				SetVelocityUnit(IFlowSys.IFowTask.CurUnit, VelocityUnit.kmph);
 				break;
 			case 4:
-				UnitFactory.SetVelocityUnit(IFlowSys.IFowTask.CurUnit, VelocityUnit.FootPerSecond);
+				SetVelocityUnit(IFlowSys.IFowTask.CurUnit, VelocityUnit.ftps);
 				break;
 			default:
-				UnitFactory.SetVelocityUnit(IFlowSys.IFowTask.CurUnit, VelocityUnit.MeterPerSecond);
+				SetVelocityUnit(IFlowSys.IFowTask.CurUnit, VelocityUnit.mps);
 				break;
 			}
 			// Flow has only two choices here: 1 gives cubic feet per second, and every other code
@@ -225,10 +225,10 @@ namespace IFlow
 			switch (UnitFlowNum)
 			{
 			case 1:
-				UnitFactory.SetFlowUnit(IFlowSys.IFowTask.CurUnit, FlowUnit.CubicFootPerSecond);
+				SetFlowUnit(IFlowSys.IFowTask.CurUnit, FlowUnit.ft3ps);
 				break;
 			default:
-				UnitFactory.SetFlowUnit(IFlowSys.IFowTask.CurUnit, FlowUnit.CubicMeterPerSecond);
+				SetFlowUnit(IFlowSys.IFowTask.CurUnit, FlowUnit.m3ps);
 				break;
 			}
 		}
@@ -241,12 +241,12 @@ namespace IFlow
 			LastConfig con = new LastConfig(CombinePath(GetConfigDirectory(), GetString(1682)));
 			// The stored numbers are the enum values cast to int, so reordering the UnitType or
 			// unit enums changes what a saved file means.
-			WriteConfigValue(con, GetString(1822), GetString(1840), Convert.ToInt32(GetUnitType(IFlowSys.IFowTask)).ToString());
-			WriteConfigValue(con, GetString(1822), GetString(1860), Convert.ToInt32(GetLengthUnit(IFlowSys.IFowTask.CurUnit)).ToString());
-			WriteConfigValue(con, GetString(1822), GetString(1884), Convert.ToInt32(GetAreaUnit(IFlowSys.IFowTask.CurUnit)).ToString());
-			WriteConfigValue(con, GetString(1822), GetString(1904), Convert.ToInt32(GetSpeedUnit(IFlowSys.IFowTask.CurUnit)).ToString());
-			WriteConfigValue(con, GetString(1822), GetString(1926), Convert.ToInt32(GetVelocityUnit(IFlowSys.IFowTask.CurUnit)).ToString());
-			WriteConfigValue(con, GetString(1822), GetString(1954), Convert.ToInt32(GetFlowUnit(IFlowSys.IFowTask.CurUnit)).ToString());
+			WriteIniValue(con, GetString(1822), GetString(1840), Convert.ToInt32(GetUnitType(IFlowSys.IFowTask)).ToString());
+			WriteIniValue(con, GetString(1822), GetString(1860), Convert.ToInt32(GetLengthUnit(IFlowSys.IFowTask.CurUnit)).ToString());
+			WriteIniValue(con, GetString(1822), GetString(1884), Convert.ToInt32(GetAreaUnit(IFlowSys.IFowTask.CurUnit)).ToString());
+			WriteIniValue(con, GetString(1822), GetString(1904), Convert.ToInt32(GetSpeedUnit(IFlowSys.IFowTask.CurUnit)).ToString());
+			WriteIniValue(con, GetString(1822), GetString(1926), Convert.ToInt32(GetVelocityUnit(IFlowSys.IFowTask.CurUnit)).ToString());
+			WriteIniValue(con, GetString(1822), GetString(1954), Convert.ToInt32(GetFlowUnit(IFlowSys.IFowTask.CurUnit)).ToString());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -255,12 +255,12 @@ namespace IFlow
 			LastConfig con = new LastConfig(CombinePath(GetConfigDirectory(), GetString(1682)));
 			// Each key is read and converted to int. A negative value in any unit key makes
 			// GetLastUnitSetting leave every unit unchanged.
-			int unitType = Convert.ToInt32(ReadConfigValue(con, null, GetString(1822), GetString(1840)));
-			int lengthUnit = Convert.ToInt32(ReadConfigValue(con, null, GetString(1822), GetString(1860)));
-			int areaUnit = Convert.ToInt32(ReadConfigValue(con, null, GetString(1822), GetString(1884)));
-			int speedUnit = Convert.ToInt32(ReadConfigValue(con, null, GetString(1822), GetString(1904)));
-			int velocityUnit = Convert.ToInt32(ReadConfigValue(con, null, GetString(1822), GetString(1926)));
-			int flowUnit = Convert.ToInt32(ReadConfigValue(con, null, GetString(1822), GetString(1954)));
+			int unitType = Convert.ToInt32(LoadLastPara(con, null, GetString(1822), GetString(1840)));
+			int lengthUnit = Convert.ToInt32(LoadLastPara(con, null, GetString(1822), GetString(1860)));
+			int areaUnit = Convert.ToInt32(LoadLastPara(con, null, GetString(1822), GetString(1884)));
+			int speedUnit = Convert.ToInt32(LoadLastPara(con, null, GetString(1822), GetString(1904)));
+			int velocityUnit = Convert.ToInt32(LoadLastPara(con, null, GetString(1822), GetString(1926)));
+			int flowUnit = Convert.ToInt32(LoadLastPara(con, null, GetString(1822), GetString(1954)));
 			// Unit details are applied before the unit type is switched, and SwitchingUnitSystem
 			// only changes the type and menu checks, so a custom system keeps the lengths, areas
 			// and speeds just read from the file.
