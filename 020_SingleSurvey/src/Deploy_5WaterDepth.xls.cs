@@ -258,6 +258,7 @@ namespace SingleSurvey
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+#if OTHER_MAP_ENGINE // timerSimulate_Tick: only InitDevices (out) binds it
         private void timerSimulate_Tick(object sender, EventArgs e)
         {
             Collector.PointXY xy = new Collector.PointXY();
@@ -321,6 +322,7 @@ namespace SingleSurvey
             // The boat is drawn at the simulated coordinates with the same 45 degree heading.
             UpdateBoatPos(xy, 45);
         }
+#endif
 
         /// <summary>
         /// 检查加密锁线程，单线程检查

@@ -23,6 +23,7 @@ namespace SingleSurvey
     {
         public void ResetMapImport()
         {
+#if OTHER_MAP_ENGINE // ResetMapImport's body is written against another map engine (HiMaxSys.MapImport, IsFirmOpen, LoadingForm, RHelper); the MapImortReset event it is bound to is never raised here
             LoadingForm loadF = new LoadingForm();
             loadF.Text = "正在加载数据，请稍后……";
             loadF.AutoClose = false;
@@ -97,6 +98,7 @@ namespace SingleSurvey
             loadT.CurrentUICulture = System.Threading.Thread.CurrentThread.CurrentUICulture;
             loadT.Start();
             loadF.ShowDialog();
+#endif
         }
 
 

@@ -173,6 +173,7 @@ namespace SingleSurvey
             return stringBuilder.ToString();
         }
 
+#if OTHER_MAP_ENGINE // OpenPPS: uncalled; written against another device library (PPSDevice.GetPPSDeviceInstanceDefine, SetDeviceParams, AutoReconnect)
         public bool OpenPPS()
         {
             bool result;
@@ -272,6 +273,7 @@ namespace SingleSurvey
             }
             return result;
         }
+#endif
 
         private void PPSPulseDevcie_PinChanged(object sender, SerialPinChangedEventArgs e)
         {

@@ -144,6 +144,7 @@ namespace SingleSurvey
         }
         #endregion
     
+#if OTHER_MAP_ENGINE // statusForm_ScaleChangedEvent: uncalled; written against another map engine (BackGroundChartScale, SetChartScale)
         private void statusForm_ScaleChangedEvent(object sender, int Scale)
         {
             // Only rescales when the value differs, so a scale echoed back from the viewer does
@@ -151,6 +152,7 @@ namespace SingleSurvey
             if (chartLayersViewer.BackGroundChartScale != Scale)
                 this.chartLayersViewer.SetChartScale(Scale, chartLayersViewer.ClientCenter);
         }
+#endif
 
         #region 工具界面
 
@@ -161,6 +163,7 @@ namespace SingleSurvey
             this.lineEditForm2 = null;
 
         }
+#if OTHER_MAP_ENGINE // lineEditForm2_OperationChanged: uncalled; written against another line tool form (Operation.DeleteLine/CreateLine..., IsCatch, Survey.Cursors)
         /// <summary>
         /// Maps the tool panel's operation onto the chart's edit mode, cursor and status hint.
         /// Delete and create return early, so they do not share the later branches.
@@ -219,6 +222,7 @@ namespace SingleSurvey
                 }
             }
         }
+#endif
         #endregion
    
        
@@ -348,6 +352,7 @@ namespace SingleSurvey
         #endregion
 
         #region//图标大小设置
+#if REPEAT_OF_BASEFORM // cmstsmiBigIcon_Click: uncalled repeat of 004's BaseForm.17.cs handler, which BaseForm's designer wires
         /// <summary>
         /// The click has already flipped Checked. The other sizes are unchecked first, and if
         /// DisplayIcon fails the item is checked again so the menu always shows a size.
@@ -373,6 +378,8 @@ namespace SingleSurvey
 
 
         }
+#endif
+#if REPEAT_OF_BASEFORM // cmstsmiMidIcon_Click: uncalled repeat of 004's BaseForm.17.cs handler, which BaseForm's designer wires
         private void cmstsmiMidIcon_Click(object sender, EventArgs e)
         {
             if (cmstsmiMidIcon.Checked)
@@ -391,6 +398,8 @@ namespace SingleSurvey
                 cmstsmiMidIcon.Checked = true;
             }
         }
+#endif
+#if REPEAT_OF_BASEFORM // cmstsmiSmallIcon_Click: uncalled repeat of 004's BaseForm.17.cs handler, which BaseForm's designer wires
         /// <summary>
         /// Same pattern as the other sizes, with 20 by 20 icons.
         /// </summary>
@@ -414,6 +423,8 @@ namespace SingleSurvey
 
 
         }
+#endif
+#if REPEAT_OF_BASEFORM // cmstsmiDisplayText_Click: uncalled repeat of 004's BaseForm.17.cs handler, which BaseForm's designer wires
         private void cmstsmiDisplayText_Click(object sender, EventArgs e)
         {
 
@@ -426,11 +437,14 @@ namespace SingleSurvey
                 CurrentDisplayConfig.ToolStripSurvey.ShowText = cmstsmiDisplayText.Checked;
             }
         }
+#endif
+#if REPEAT_OF_BASEFORM // cmstsmiDisplayBackground_Click: uncalled repeat of 004's BaseForm.17.cs handler, which BaseForm's designer wires
         private void cmstsmiDisplayBackground_Click(object sender, EventArgs e)
         {
             DisplayBackground(cmstsmiDisplayBackground.Checked);
             CurrentDisplayConfig.ToolStripSurvey.Show3D = cmstsmiDisplayBackground.Checked;
         }
+#endif
         #endregion
 
         #endregion

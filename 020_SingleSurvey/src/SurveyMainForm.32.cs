@@ -403,9 +403,11 @@ namespace SingleSurvey {
             ((SurveyMainForm)form).SurveyInit();
         }
 
+#if OTHER_MAP_ENGINE // CallInitDevices: uncalled; calls InitDevices, which stays out
         internal static void CallInitDevices(object form) {
             ((SurveyMainForm)form).InitDevices();
         }
+#endif
 
         /// <summary>
         /// Replaces the display config the persistor uses for later saves and loads.

@@ -51,6 +51,7 @@ namespace SingleSurvey
             }));
         }
 
+#if OTHER_MAP_ENGINE // SendGGAEventHandle: uncalled; written against another ship layer and sender (ShowShipPosition, isPushOutData, gpsDataSender)
         /// <summary>
         /// 推送GGA语句显示委托。
         /// </summary>
@@ -86,6 +87,7 @@ namespace SingleSurvey
                 }
             }
         }
+#endif
 
         /// <summary>
         /// 询问退出系统。

@@ -23,6 +23,7 @@ namespace SingleSurvey
     public partial class SurveyMainForm : BaseForm
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
+#if OTHER_MAP_ENGINE // InitDevices: uncalled (only CallInitDevices names it, and nothing calls that); written against another device library (PRH/Sounder/PPS factories, Uart, Lang, commObject, a QuadatiaGpsEx(GpsDevice, CommType) constructor, DeviceIntegrated) that 016 does not offer
         protected virtual void InitDevices()
         {
             string gpsport = ((GpsDevice)currentTask.DeviceGPS).PortName;
@@ -214,6 +215,7 @@ namespace SingleSurvey
                 dogTread.Start();
             }
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SurveyMainForm_GetNewData(GPSInfo obj)

@@ -22,6 +22,7 @@ namespace SingleSurvey
 {
     public partial class SurveyMainForm : BaseForm
     {
+#if OTHER_MAP_ENGINE // DevicesDispose: uncalled; undoes InitDevices, which stays out
         protected virtual void DevicesDispose()
         {
             this.timerSimulate.Enabled = false;
@@ -89,6 +90,7 @@ namespace SingleSurvey
                 this.integratedDevice.Dispose();
             }
         }
+#endif
 
         protected virtual string GetRecordName(ref int selectLineNum, bool bSwitch)
         {
@@ -221,6 +223,7 @@ namespace SingleSurvey
             }
         }
 
+#if OTHER_MAP_ENGINE // ToGpsData: only Position_GetNewData(GpsPoint) (out) calls it
         private DeviceDriver.GpsDriver.GpsDataEx ToGpsData(IntegratedInfo info)
         {
             GpsDataEx dataEx = new GpsDataEx();
@@ -268,5 +271,6 @@ namespace SingleSurvey
             dataEx.Pdop.IsValid = false;
             return dataEx;
         }
+#endif
     }
 }

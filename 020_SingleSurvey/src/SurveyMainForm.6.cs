@@ -19,6 +19,7 @@ namespace SingleSurvey
     public partial class SurveyMainForm : BaseForm
     {
         //GPS定位显示
+#if OTHER_MAP_ENGINE // Position_GetNewData(GpsPoint): only InitDevices/integratedDevice_OnData (out) call it; written against another survey library (PositionInfos, AddTrackRecord, CurrentLineMarkCount, MarkInterval.Time...)
         protected void Position_GetNewData(GpsPoint m)
         {
             GpsDataEx bd = null;
@@ -490,5 +491,6 @@ namespace SingleSurvey
             // calls, cannot alter the previous fix.
             lastPositionInfo = (GPSInfo)newGpsInfo.Clone();
         }
+#endif
     }
 }

@@ -65,6 +65,7 @@ namespace SingleSurvey
             }
         }
 
+#if OTHER_MAP_ENGINE // HeadingPosition_GetNewData: only InitDevices/DevicesDispose (out) bind it
         protected void HeadingPosition_GetNewData(QUADATIA.CommunicationLibrary.GpsPoint m)
         {
             if (!headingGps.Port.IsOpen)
@@ -86,7 +87,9 @@ namespace SingleSurvey
                 SurveyInfo.AssistFlag = Environment.TickCount;
             }
         }
+#endif
 
+#if OTHER_MAP_ENGINE // HeadingPosition2_GetNewData: only InitDevices/DevicesDispose (out) bind it
         protected void HeadingPosition2_GetNewData(QUADATIA.CommunicationLibrary.GpsPoint m)
         {
             if (!headingGps2.Port.IsOpen)
@@ -106,7 +109,9 @@ namespace SingleSurvey
                 SurveyInfo.Assist2Flag = Environment.TickCount;
             }
         }
+#endif
 
+#if OTHER_MAP_ENGINE // sounderDevice_WavaData: uncalled
         protected void sounderDevice_WavaData(byte[] commData)
         {
             if (commData != null && IsHandleCreated)
@@ -120,7 +125,9 @@ namespace SingleSurvey
                 }));
             }
         }
+#endif
 
+#if OTHER_MAP_ENGINE // sounderDevice_USVData: uncalled
         protected void sounderDevice_USVData(byte[] commData)
         {
             if (commData != null && IsHandleCreated)
@@ -134,6 +141,7 @@ namespace SingleSurvey
                 }));
             }
         }
+#endif
         string GetWaveDataMessageAcsII(byte[] commData)
         {
             var sb = new StringBuilder();

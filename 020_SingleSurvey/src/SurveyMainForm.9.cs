@@ -210,6 +210,7 @@ namespace SingleSurvey
             }
         }
 
+#if OTHER_MAP_ENGINE // integratedDevice_OnData: only InitDevices/DevicesDispose (out) bind it; written against another device library (PRH/Sounder/PPS factories, Uart, Lang, commObject, a QuadatiaGpsEx(GpsDevice, CommType) constructor, DeviceIntegrated) that 016 does not offer
         protected void integratedDevice_OnData(IntegratedInfo gpsInfo, byte[] commData)
         {
             if (null != gpsInfo)
@@ -220,5 +221,6 @@ namespace SingleSurvey
                 Position_GetNewData(new GpsPoint());
             }
         }
+#endif
     }
 }

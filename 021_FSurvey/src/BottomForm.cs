@@ -16,7 +16,7 @@ namespace FSurvey
     /// <summary>
     /// 底跟踪数据图
     /// </summary>
-    public class BottomForm : BaseGraphViewer
+    public partial class BottomForm : BaseGraphViewer
     {
         private FSurveyLine surveyLine = null;
         private List<DisplayBaseData> allDisplayData = new List<DisplayBaseData>();

@@ -17,7 +17,7 @@ namespace FSurvey
     /// <summary>
     /// 自身属性Pro.中已经绑定此Form为测线表使用。
     /// </summary>
-    public class GPSTableForm : BaseGridViewer
+    public partial class GPSTableForm : BaseGridViewer
     {
         #region 全局变量
 

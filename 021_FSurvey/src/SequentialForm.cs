@@ -9,7 +9,7 @@ using NPOI.HSSF.UserModel;
 
 namespace FSurvey
 {
-    public class SequentialForm : BaseGridViewer
+    public partial class SequentialForm : BaseGridViewer
     {
         private FSurveyLine surveyLine;
         private ResultData referData;

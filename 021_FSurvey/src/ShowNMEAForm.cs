@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace FSurvey
 {
-    public class ShowNMEAForm : WeifenLuo.WinFormsUI.Docking.DockContent
+    public partial class ShowNMEAForm : WeifenLuo.WinFormsUI.Docking.DockContent
     {
         public event NMEAStates formState;
 

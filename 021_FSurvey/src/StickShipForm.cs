@@ -17,7 +17,7 @@ namespace FSurvey
     /// Dockable chart of the boat track and water velocity vectors for the current survey line. All
     /// plot contents are rebuilt from the line's full record list on each record change.
     /// </summary>
-    public class StickShipForm : BaseGraphViewer
+    public partial class StickShipForm : BaseGraphViewer
     {
         /// <summary>
         /// While this is true, Shown and SizeChanged skip refitting the axes. CompleteInitialLayout

@@ -17,7 +17,7 @@ namespace FSurvey
     /// <summary>
     /// 时序图界面
     /// </summary>
-    public class TimeSeriesesForm : FCollector.Controls.BaseWindow
+    public partial class TimeSeriesesForm : FCollector.Controls.BaseWindow
     {
         /// <summary>
         /// The line whose OnCurIflowInfoChange handler is attached. At most one line is subscribed

@@ -14,7 +14,7 @@ namespace FSurvey
     /// <summary>
     /// Speed contours.
     /// </summary>
-    public class VerticalSpeedContourForm : FCollector.Controls.BaseGraphViewer
+    public partial class VerticalSpeedContourForm : FCollector.Controls.BaseGraphViewer
     {
 
         /// <summary>

@@ -152,10 +152,13 @@ namespace FReport
 		/// <summary>
 		/// GetSheet returns null when no sheet has this name. The name must match exactly.
 		/// </summary>
+// Repeat: FlowResult.16.cs holds the fuller GetWorkbookSheet (any IWorkbook); this HSSF-only copy stays out.
+#if REPEAT_OF_FULLER_COPY
 		internal static object GetWorkbookSheet(object workbook, object name)
 		{	
 			return ((NPOI.HSSF.UserModel.HSSFWorkbook)workbook).GetSheet((string)name);
 		}
+#endif
 		/// <summary>
 		/// FirstCellNum is -1 for a row with no cells. Using it directly as an index fails on empty
 		/// rows.
@@ -179,10 +182,13 @@ namespace FReport
 		/// <summary>
 		/// With leaveOpen true, the caller still owns the stream and must close it.
 		/// </summary>
+// Repeat: FlowResult.16.cs holds the fuller WriteWorkbook (any IWorkbook); this HSSF-only copy stays out.
+#if REPEAT_OF_FULLER_COPY
 		internal static void WriteWorkbook(object workbook, object stream, bool leaveOpen)
 		{	
 			((NPOI.HSSF.UserModel.HSSFWorkbook)workbook).Write((System.IO.Stream)stream, leaveOpen);
 		}
+#endif
 		internal static object ToLowerInvariant(object text)
 		{	
 			return ((string)text).ToLowerInvariant();

@@ -36,8 +36,11 @@ namespace FReport
         /// Directory.GetParent returns null for a root path, so callers that pass the result on to
         /// GetFileSystemFullName must expect a null parent.
         /// </summary>
+// Repeat: FlowResult.16.cs holds GetParentDirectory (same signature); this copy stays out.
+#if REPEAT_OF_FULLER_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetParentDirectory(object a) => (object)Directory.GetParent((string)a);
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetFileSystemFullName(object a) => (object)((FileSystemInfo)a).FullName;
@@ -65,8 +68,11 @@ namespace FReport
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object CreateRichText(object a, object b) => (object)((ICreationHelper)a).CreateRichTextString((string)b);
 
+// Repeat: FlowResult.17.cs holds the fuller CreateDataFormat (any IWorkbook); this XSSF-only copy stays out.
+#if REPEAT_OF_FULLER_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object CreateDataFormat(object a) => (object)((XSSFWorkbook)a).CreateDataFormat();
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetStrRight1() => (object)Resources.strRight1;
@@ -241,7 +247,7 @@ namespace FReport
         internal static SystemModeStruct GetSystemMode(object a) => ((ADPDS_Fix_FixLeader)a).SystemMode;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static GPGGA GetGnssData(object a) => ((iFlowInfo)a).GNSSData;
+        internal static FCollector.DataStruct.GPGGA GetGnssData(object a) => ((iFlowInfo)a).GNSSData;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetVelmeniaSoftVer() => (object)Resources.VelmeniaSoftVer;

@@ -17,7 +17,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using VectorF = FCollector.DataStruct.Vector3DF;
 
 
 namespace FReport

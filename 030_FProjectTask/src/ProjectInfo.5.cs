@@ -171,7 +171,7 @@ namespace FProjectTask
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool HasCurrentResultData(iFlowInfo info)
         {
-            return info != null && info.GetCurrentOnOrderResult() != null;
+            return info != null && info.CurSingleData != null;
         }
 
         /// <summary>

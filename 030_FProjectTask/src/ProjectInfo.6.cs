@@ -12,7 +12,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using static FCollector.DataStruct.IFlowSys;
-using static FSurvey.FSurveySys.FSurveyManager;
 
 namespace FProjectTask
 {

@@ -234,3 +234,17 @@ namespace FProjectTask
 		internal static object GetPlayingBackText() { return Resources.strPlayingBack; }
 	}
 }
+
+namespace FProjectTask
+{
+	public partial class ProjectInfo
+	{
+		private sealed partial class ClosureState
+		{
+			// Stand-in for an obfuscator runtime hook the constructor calls; it does no work for any job.
+			private static void InitializeHelpers()
+			{
+			}
+		}
+	}
+}

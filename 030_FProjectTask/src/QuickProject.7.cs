@@ -15,6 +15,7 @@ using NPOI.HSSF.Record.Chart;
 using System.Diagnostics.Contracts;
 using NPOI.SS.Formula.PTG;
 using FCollector.DataStruct;
+using FDeviceDriver;
 using System.Runtime.Remoting.Activation;
 namespace FProjectTask
 {

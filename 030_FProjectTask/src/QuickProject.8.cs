@@ -93,7 +93,7 @@ namespace FProjectTask
             }
             // The measurement number is zero-padded to three digits, so 7 becomes "007"; numbers
             // of 1000 or more keep all their digits.
-            int msNum = await ResolveNextMsNumAsync();
+            int msNum = await GetNextMsNumAsync();
             string msText = Localization.ResourceLookup.ol99ukmDA(19606) + msNum.ToString().PadLeft(3, '0');
             iflowSendCMD.MS = msText;
             commandLines.Add(msText);

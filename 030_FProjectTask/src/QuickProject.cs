@@ -290,7 +290,7 @@ namespace FProjectTask
             IFlowSys.QuickProjectFlag = 0;
             // The next measurement number is fetched in the background so the form is not blocked;
             // _nextMsNum stays -1 until it arrives.
-            WarmUpNextMsNumAsync();
+            _ = EnsureNextMsNumAsync();
         }
     }
 }

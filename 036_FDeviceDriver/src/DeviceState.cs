@@ -237,6 +237,8 @@ namespace FDeviceDriver
         Receiving = Sending, Normal_Start = Sending, Debug = SPortDebug, ReadADPInfo = DeviceInfo, Pose = PoseTesting, BeamCorrectMode = BeamCorrect, InitDevice = DeviceInit,
         StorageQuery = Disk_StorageQuery, StorageQueryEnd = Disk_StorageQueryComleted, FormatDisk = Disk_Formatting, FormatDiskEnd = Disk_Formatted,
         // Name 030 (FProjectTask) uses for the idle state a link returns to after a data sync
-        Start = Handshaked
+        Start = Handshaked,
+        // Name 030 (FProjectTask) uses for the state the command set's flow is reset to before a query
+        InitState = Handshaked
     }
 }

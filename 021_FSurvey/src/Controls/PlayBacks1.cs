@@ -9,7 +9,7 @@ using FCollector.Functions;
 
 namespace FSurvey.Controls
 {
-    public class PlayBacks1 : Form
+    public partial class PlayBacks1 : Form
     {
         FSurveyLine surveyLine;
         public int m_CurIndex;

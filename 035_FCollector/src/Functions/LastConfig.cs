@@ -8,7 +8,7 @@ namespace FCollector.Functions
     /// The last-used settings of a program, kept in an INI file ([section] key=value) whose path is
     /// given to the constructor.
     /// </summary>
-    public class LastConfig
+    public partial class LastConfig
     {
         private readonly INIClass ini;
 

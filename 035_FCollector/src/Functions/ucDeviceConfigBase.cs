@@ -24,7 +24,10 @@ namespace FCollector.Functions
         m = 1,
         mile = 2,
         km = 3,
-        ft = 4
+        ft = 4,
+        // units IFlow's unit menu (045) also offers: yard, inch
+        yd = 5,
+        inch = 6
     }
 
     public enum AreaUnit
@@ -33,7 +36,10 @@ namespace FCollector.Functions
         m2 = 1,
         mile2 = 2,
         km2 = 3,
-        ft2 = 4
+        ft2 = 4,
+        // units IFlow's unit menu (045) also offers: square yard, acre
+        squreyd = 5,
+        acre = 6
     }
 
     /// <summary>
@@ -45,7 +51,10 @@ namespace FCollector.Functions
         mps = 1,
         mileph = 2,
         kmph = 3,
-        ftps = 4
+        ftps = 4,
+        // units IFlow's unit menu (045) also offers: m/min, mm/s
+        mmpm = 5,
+        mmpssec = 6
     }
 
     public enum VelocityUnit
@@ -54,7 +63,10 @@ namespace FCollector.Functions
         mps = 1,
         mileph = 2,
         kmph = 3,
-        ftps = 4
+        ftps = 4,
+        // units IFlow's unit menu (045) also offers: cm/s, in/s
+        cm = 5,
+        inch = 6
     }
 
     /// <summary>

@@ -25,11 +25,11 @@ namespace IFlow
         #region 事件
         private void ResetAllSubWindowsStatus(FSurveyLine line)
         {
-            fVerticalSpeedContourForm.ResetSystemStatus(line);
-            fVerticalSpeedProfileForm.ResetSystemStatus(line);
-            fVerticalProfileForm.ResetSystemStatus(line);
-            fVerticalParameterForm.ResetSystemStatus(line);
-            fVerticalProfileTable.ResetSystemStatus(line);
+            fVerticalSpeedContourForm.ResetFormToInitState(line);
+            fVerticalSpeedProfileForm.ResetFormToInitState(line);
+            fVerticalProfileForm.ResetFormToInitState(line);
+            fVerticalParameterForm.ResetFormToInitState(line);
+            fVerticalProfileTable.ResetFormToInitState(line);
         }
 
 #if REPEAT_OF_FULLER_COPY // SurveyManager_OnLoadingFile: the fuller copy in FixedPointOfVerticalForm_.cs is built

@@ -100,9 +100,9 @@ namespace IFlow
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RefreshDockedGraphViews()
         {
-            fVerticalSpeedContourForm.RefreshForm();
-            fVerticalProfileForm.RefreshForm();
-            fVerticalSpeedProfileForm.RefreshForm();
+            fVerticalSpeedContourForm.Refresh();
+            fVerticalProfileForm.RefreshLayoutView();
+            fVerticalSpeedProfileForm.RefreshLayoutView();
         }
 
         #region 控制窗口显示与隐藏
@@ -207,10 +207,10 @@ namespace IFlow
             surveyLine = obj;
 
             fVerticalSpeedContourForm.SetSurveyLine(surveyLine);
-            fVerticalProfileForm.SetSurveyLine(surveyLine);
-            fVerticalSpeedProfileForm.SetSurveyLine(surveyLine);
-            fVerticalParameterForm.SetSurveyLine(surveyLine);
-            fVerticalProfileTable.SetSurveyLine(surveyLine);
+            fVerticalProfileForm.CurrentLineChange(surveyLine);
+            fVerticalSpeedProfileForm.CurrentLineChange(surveyLine);
+            fVerticalParameterForm.CurrentLineChange(surveyLine);
+            fVerticalProfileTable.CurrentLineChange(surveyLine);
             // A null line leaves the status bar text empty rather than showing the previous file
             // name.
             if (surveyLine != null)

@@ -50,13 +50,13 @@ namespace FVerticalVelocity
             //剖面线水面深度
             surfaceDepth = new DisplayLineData();
             surfaceDepth.Name = Resources.strSurfaceDepth;
-            surfaceDepth.DisplayType = DisplayModeType.None;
+            surfaceDepth.DisplayType = DisplayModeType.Line;
             surfaceDepth.PenColor = System.Drawing.Color.BlueViolet;
 
             //剖面线底部深度
             bottomDepth = new DisplayLineData();
             bottomDepth.Name = Resources.strBottomDepth;
-            bottomDepth.DisplayType = DisplayModeType.None;
+            bottomDepth.DisplayType = DisplayModeType.Line;
             bottomDepth.PenColor = System.Drawing.Color.SandyBrown;
 
             allDisplayData = new List<DisplayBaseData>();
@@ -786,7 +786,7 @@ namespace FVerticalVelocity
 
             this.curProperty.MaxData = this.histogramData.Gradientcolor.MaxColor;
 
-            property = new PropertyForm(curProperty, oriProperty, ImageCategory.Velocity);
+            property = new PropertyForm(curProperty, oriProperty, ImageCategory.SpeedContour);
 
             property.Updatedata += this.Update;
 
@@ -805,13 +805,13 @@ namespace FVerticalVelocity
             this.curProperty = cur;
             switch (operation)
             {
-                case Operation.Xcoordinate:
+                case Operation.Xaxis:
                     this.ChangeXRange(curProperty.MinX, curProperty.MaxX, check);
                     return;
-                case Operation.Ycoordinate:
+                case Operation.Yaxis:
                     ChangeDepth(curProperty.MinY, curProperty.MaxY, check);
                     return;
-                case Operation.Colorconfig:
+                case Operation.Gradation:
                     ChangeColor(curProperty.MinData, curProperty.MaxData, check);
                     return;
                 default:

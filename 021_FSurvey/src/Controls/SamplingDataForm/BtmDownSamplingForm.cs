@@ -19,7 +19,7 @@ namespace FSurvey.Controls.SamplingDataForm
 	/// it hides instead of closing and redraws whenever the bound line's current measurement
 	/// changes.
 	/// </summary>
-	public class BtmDownSamplingForm : BaseGridViewer
+	public partial class BtmDownSamplingForm : BaseGridViewer
 	{
 		private FSurveyLine surveyLine;
 

@@ -20,7 +20,7 @@ namespace FSurvey.Controls.SamplingDataForm
     /// 自定义表格的形式
     /// </summary>
     /// 
-    public class ProfileDownSamplingForm : BaseGridViewer
+    public partial class ProfileDownSamplingForm : BaseGridViewer
     {
         FSurveyLine surveyLine;
         public MethodInvoker ChangeMenuView;

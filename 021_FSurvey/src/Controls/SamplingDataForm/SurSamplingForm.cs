@@ -15,7 +15,7 @@ namespace FSurvey.Controls.SamplingDataForm
     /// <summary>
     /// 表层采样数据的展示界面
     /// </summary>
-    public class SurSamplingForm : BaseGridViewer
+    public partial class SurSamplingForm : BaseGridViewer
     {
         public SurSamplingForm()
         {

@@ -11,7 +11,7 @@ using FSurvey.Properties;
 
 namespace FSurvey.Controls.SamplingDataForm
 {
-    public class VelSamplingForm : BaseGridViewer
+    public partial class VelSamplingForm : BaseGridViewer
     {
         FSurveyLine surveyLine;
         public MethodInvoker ChangeMenuView;

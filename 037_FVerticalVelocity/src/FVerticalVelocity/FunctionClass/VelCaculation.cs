@@ -28,7 +28,7 @@ namespace FVerticalVelocity.FunctionClass
             }
             // The first record is cloned so the list entries are not changed; only its averaged
             // ADP data is replaced before single-ping values are derived from it.
-            iFlowInfo temp = iFlowInfoList[0].Clone();
+            iFlowInfo temp = (iFlowInfo)iFlowInfoList[0].Clone();
             temp.OriADPData = FSurveyLineOperation.ADPInfoCaculate(iFlowInfoList.Select(it => it.OriADPData).ToList());
             if (temp.OriADPData != null)
             {

@@ -1,0 +1,17 @@
+using FCollector.DataStruct;
+
+namespace FSurvey.Controls.SamplingDataForm
+{
+    public partial class BtmDownSamplingForm
+    {
+        public BtmDownSamplingForm()
+        {
+        }
+
+        /// <summary>A view opened on a survey line: shows that line.</summary>
+        public BtmDownSamplingForm(FSurveyLine line) : this()
+        {
+            CurrentLineChange(line);
+        }
+    }
+}

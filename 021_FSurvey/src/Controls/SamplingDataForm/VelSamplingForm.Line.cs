@@ -1,0 +1,17 @@
+using FCollector.DataStruct;
+
+namespace FSurvey.Controls.SamplingDataForm
+{
+    public partial class VelSamplingForm
+    {
+        public VelSamplingForm()
+        {
+        }
+
+        /// <summary>A view opened on a survey line: shows that line.</summary>
+        public VelSamplingForm(FSurveyLine line) : this()
+        {
+            CurrentLineChange(line);
+        }
+    }
+}

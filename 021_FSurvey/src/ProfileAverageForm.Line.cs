@@ -1,0 +1,17 @@
+using FCollector.DataStruct;
+
+namespace FSurvey
+{
+    public partial class ProfileAverageForm
+    {
+        public ProfileAverageForm()
+        {
+        }
+
+        /// <summary>A view opened on a survey line: shows that line.</summary>
+        public ProfileAverageForm(FSurveyLine line) : this()
+        {
+            CurrentLineChange(line);
+        }
+    }
+}
