@@ -56,6 +56,27 @@ namespace Tests
             finally { Directory.Delete(dir, true); }
         }
 
+        // The summary table: a row per line, the deviation from the mean of all lines, then the means.
+        [Fact]
+        public void FlowSummary_ListsLinesDeviationAndMean()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "frep" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                using (var summary = new FlowSummary(TwoLines(dir).Lines.ToList()))
+                {
+                    summary.Display();
+                    var grid = (System.Windows.Forms.DataGridView)summary.Controls.Find("dataGridView1", true).Single();
+                    Assert.Equal("左岸", grid.Rows[0].Cells[2].Value);      // a left-bank start
+                    Assert.Equal("10.00", grid.Rows[0].Cells[5].Value);     // discharge, m3/s
+                    Assert.Equal("-16.6667", grid.Rows[0].Cells[6].Value);  // (10 - 12) / 12: 10 % or more gets four decimals
+                    Assert.Equal("12.000", grid.Rows[2].Cells[5].Value);    // mean discharge of the selected lines
+                }
+            }
+            finally { Directory.Delete(dir, true); }
+        }
+
         // The JSON record keeps the field names as spelled and lists the runs.
         [Fact]
         public void ExportJson_RoundTripsRuns()

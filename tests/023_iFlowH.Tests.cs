@@ -4,6 +4,8 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using iFlow_H;
 using iHCollector.Controls;
@@ -12,6 +14,7 @@ using iHDataProcess;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using solviRio;
+using solteRioDriver;
 using solviRio.SystemSet;
 using Xunit;
 
@@ -187,6 +190,86 @@ namespace Tests
             var t0 = new DateTime(2024, 5, 1, 8, 0, 0);
             Assert.True((bool)CallMainForm("IsTimeNotLater", t0.AddSeconds(3600), t0.AddSeconds(3600)));
             Assert.False((bool)CallMainForm("IsTimeNotLater", t0.AddSeconds(3600), t0.AddSeconds(3599)));
+        }
+
+        // Collect: while sending, the H-ADCP stream is framed on the analysis thread: a PD0
+        // ensemble behind junk and split over two reads comes out once; with PD19 output each
+        // LF-ended line is one record of its own text and a line without LF waits.
+        [Fact]
+        public void Collect_FramesPd0EnsemblesAndPd19Lines()
+        {
+            int pdType = iHFlowSys.HPDType;
+            var got = new List<string>();
+            var p = new ProtocolH_IFlow();
+            p.Msg.GetNewPD0Data += m => { lock (got) got.Add(m.NMEAData + "|" + m.SurfaceTrackStatus.CorrectedDepth.ToString("0.0000")); };
+            Func<int, bool> waitFor = n => { for (int i = 0; i < 500 && got.Count < n; i++) Thread.Sleep(10); return got.Count == n; };
+            try
+            {
+                iHFlowSys.HPDType = 0;
+                p.State = HDeviceState.Sending;
+                p.Initialize();
+                byte[] ens = Pd0.Ensemble(Pd0.SurfaceTrack(123456));
+                var stream = new List<byte> { 0x7F, 0x01, 0x02 };
+                stream.AddRange(ens);
+                p.Receive(stream.GetRange(0, 13).ToArray());
+                p.Receive(stream.GetRange(13, stream.Count - 13).ToArray());
+                Assert.True(waitFor(1));
+                Assert.Equal("|12.3456", got[0]);
+
+                iHFlowSys.HPDType = 19;
+                p.Receive(Encoding.ASCII.GetBytes("$PD19,1.5,0.2\r\n$PD19,1.6,0.3\r\n$PD19,1."));
+                Assert.True(waitFor(3));
+                Thread.Sleep(50);
+                Assert.Equal(new[] { "$PD19,1.5,0.2\r\n|0.0000", "$PD19,1.6,0.3\r\n|0.0000" }, got.GetRange(1, 2));
+                Assert.Equal(3, got.Count);
+            }
+            finally
+            {
+                iHFlowSys.HPDType = pdType;
+            }
+        }
+
+        /// <summary>The H-ADCP's serial link: what the program writes is kept.</summary>
+        private class SentLink : QUADATIA.CommunicationLibrary.ICommunication
+        {
+            public readonly StringBuilder Sent = new StringBuilder();
+            public bool IsOpen { get { return true; } }
+            public event Action<byte[]> BytesReceived;
+            public bool Open() { return true; }
+            public void Close() { }
+            public void Write(byte[] data, int offset, int count) { lock (Sent) Sent.Append(Encoding.ASCII.GetString(data, offset, count)); }
+        }
+
+        // Storage download (MT, all files): the program asks for every file; each file's body is
+        // checked against the checksum in its trailer (good: verified, bad: not) and EOT ends it.
+        [Fact]
+        public void StorageDownload_ChecksFileTrailers()
+        {
+            var p = new ProtocolH_IFlow();
+            var link = new SentLink();
+            var results = new List<string>();
+            p.SendingStrs = (lines, kind) => { };
+            p.SendDataVerificationResult += (name, ok) => results.Add(name + "=" + ok);
+            p.FileSend(link);
+            for (int i = 0; i < 500 && !link.Sent.ToString().Contains("<2384>"); i++) Thread.Sleep(10);
+            Assert.Equal(HDeviceState.Disk_AllDataSending, p.State);
+
+            var stream = new List<byte>(Encoding.ASCII.GetBytes("MT000\r\nNP000>"));
+            stream.AddRange(new byte[] { 2, 0, 0 });
+            foreach (var file in new[] { new[] { "FILE001", "hello world" }, new[] { "FILE002", "0123456789" } })
+            {
+                byte[] body = Encoding.ASCII.GetBytes(file[1]);
+                ushort sum = FCollector.Functions.FMath.rdiExamine(body, 0, body.Length);
+                if (file[0] == "FILE002") sum++;
+                stream.AddRange(Encoding.ASCII.GetBytes(file[0] + "@NPC" + body.Length + "\r\n"));
+                stream.AddRange(body);
+                stream.AddRange(Encoding.ASCII.GetBytes("NPC\0\0\0"));
+                stream.AddRange(BitConverter.GetBytes(sum));
+            }
+            stream.AddRange(Encoding.ASCII.GetBytes("EOT"));
+            p.Receive(stream.ToArray());
+            Assert.Equal(new[] { "FILE001@NPC=True", "FILE002@NPC=False" }, results);
+            Assert.Equal(HDeviceState.Disk_AllDataSendCompeted, p.State);
         }
     }
 }

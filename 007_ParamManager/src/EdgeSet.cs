@@ -81,6 +81,9 @@ namespace ParamManager
 				num3 = (float)this.numEndCoeff.Value;
 			}
 			this.line.BackPara.Alpha[1] = num3;
+			// Shown as a dialog (EdgeSet(line)), OK ends it with OK.
+			if (this.Modal)
+				this.DialogResult = DialogResult.OK;
 		}
 
 		/// <summary>

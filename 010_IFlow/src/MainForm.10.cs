@@ -9,7 +9,6 @@ using FCollector.Functions;
 using FProjectTask;
 using FSurvey;
 using FSurvey.Controls;
-using HCollector.DataSturct.HiMaxSys.ProjectTask;
 using PlanLine;
 using SingleSurvey.Controls;
 using QUADATIACore;
@@ -93,7 +92,7 @@ namespace IFlow
 #if REPEAT_OF_FULLER_COPY // tsmiPlanLine_Click: the fuller copy in 045 MainForm.6.cs is built
         private void tsmiPlanLine_Click(object sender, EventArgs e)
         {
-            if (ProjectInfo.CurrentProjectPath == null)
+            if (IFlowSys.CurrentProjectPath == null)
             {
                 MessageBox.Show(C3D.AppTxt.ProjectNotOpen);
                 return;
@@ -116,7 +115,7 @@ namespace IFlow
                 MessageBox.Show(C3D.AppTxt.SurveyLineNotExist);
                 return;
             }
-            if (IFlowSys.IFowTask() == SurveyStatusType.Stop)
+            if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Stop)
             {
                 MessageBox.Show(C3D.AppTxt.SurveyLineNotExist);
                 return;
@@ -140,7 +139,7 @@ namespace IFlow
             }
             // This check only catches the empty string. A null path passes here, unlike the null
             // check in the plan-line handler.
-            if (ProjectInfo.CurrentProjectPath == "")//当前工程路径为空
+            if (IFlowSys.CurrentProjectPath == "")//当前工程路径为空
             {
                 MessageBox.Show(C3D.AppTxt.ProjectNotOpen);
                 return;
@@ -216,12 +215,12 @@ namespace IFlow
                 MessageBox.Show(C3D.AppTxt.SurveyLineNotExist);
                 return;
             }
-            if (IFlowSys.IFowTask() == SurveyStatusType.Stop)
+            if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Stop)
             {
                 MessageBox.Show(C3D.AppTxt.SurveyLineNotExist);
                 return;
             }
-            if (ProjectInfo.CurrentProjectPath == "")
+            if (IFlowSys.CurrentProjectPath == "")
             {
                 MessageBox.Show(C3D.AppTxt.ProjectNotOpen);
                 return;
@@ -229,7 +228,7 @@ namespace IFlow
             // Changing the coordinate system during a live or paused survey is refused. The same
             // task status is read up to three times in this handler, so it can change between the
             // checks.
-            if (IFlowSys.IFowTask() == SurveyStatusType.Survey || IFlowSys.IFowTask() == SurveyStatusType.Pause)
+            if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Survey || IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Pause)
             {
                 MessageBox.Show(C3D.AppTxt.CloseSurveyLine);
                 return;
@@ -238,16 +237,16 @@ namespace IFlow
             {
                 // The project path is a folder inside a parent directory. The coordinate library
                 // lives in a subfolder named after that parent, e.g. D:\Dam1\Proj → D:\Dam1\Dam1\.
-                DirectoryInfo dir = new DirectoryInfo(ProjectInfo.CurrentProjectPath).Parent;
+                DirectoryInfo dir = new DirectoryInfo(IFlowSys.CurrentProjectPath).Parent;
                 if (dir == null)
                     return;
                 string coordName = dir.Name;
                 string firstDir = dir.FullName;
                 IFlowSys.CoordLibPath = firstDir + "\\" + coordName + "\\";
-                if (string.IsNullOrWhiteSpace(IFlowSys.ProjectPath))
+                if (string.IsNullOrWhiteSpace(IFlowSys.CurProjectPath))
                 {
-                    LastConfig lastView = new LastConfig(IFlowSys.ProjectPath);
-                    coordName = lastView.GetAppointConfig(null, "Project", "CoordAxisPath");
+                    LastConfig lastView = new LastConfig(IFlowSys.CurProjectPath);
+                    coordName = lastView.LoadLastPara(null, "Project", "CoordAxisPath");
                 }
                 else
                 {
@@ -273,11 +272,11 @@ namespace IFlow
                 if (!string.IsNullOrWhiteSpace(coordPath))
                 {
                     coordName = Path.GetFileNameWithoutExtension(coordPath);
-                    HCollector.DataSturct.HiMaxSys.CurrentCoord.Load(coordPath);
+                    HCollector.DataSturct.HiMaxSys.CurrentCoord.LoadParam(coordPath);
                 }
                 // The name chosen here is written back to the project config as CoordAxisPath
                 // after the form opens, so the next session starts from the same axis.
-                ProjectCoord.DamName = coordName;
+                HCollector.DataSturct.HiMaxSys.ProjectTask.ProjectCoord.DamName = coordName;
 
                 CoordSys.CoordForm form = new CoordSys.CoordForm();
                 form.ControlBox = false;
@@ -289,10 +288,10 @@ namespace IFlow
                 form.FormBorderStyle = FormBorderStyle.FixedToolWindow;
                 form.Show();
 
-                string damName = ProjectCoord.DamName;
+                string damName = HCollector.DataSturct.HiMaxSys.ProjectTask.ProjectCoord.DamName;
                 if (!string.IsNullOrWhiteSpace(damName))
                 {
-                    new LastConfig(IFlowSys.ProjectPath).SetAppointConfig("Project", "CoordAxisPath", damName);
+                    new LastConfig(IFlowSys.CurProjectPath).INIWriteValue("Project", "CoordAxisPath", damName);
                 }
             }
             catch (Exception ex)
@@ -313,7 +312,7 @@ namespace IFlow
 #if REPEAT_OF_FULLER_COPY // tsmiMapSet_Click, mnsPlayBack_Click, tsmiVesionInfo_Click: the fuller copy in 045 MainForm.7.cs is built
         private void tsmiMapSet_Click(object sender, EventArgs e)
         {
-            if (ProjectInfo.CurrentProjectPath == "")
+            if (IFlowSys.CurrentProjectPath == "")
             {
                 MessageBox.Show(C3D.AppTxt.ProjectNotOpen);
                 return;
@@ -321,7 +320,7 @@ namespace IFlow
 
             // If the project path is null this throws, because the check above only tests for the
             // empty string. A root directory has no Parent, so a root path also fails here.
-            DirectoryInfo dir = new DirectoryInfo(ProjectInfo.CurrentProjectPath);
+            DirectoryInfo dir = new DirectoryInfo(IFlowSys.CurrentProjectPath);
             string coordName = dir.Parent.Name;
             IFlowSys.CoordLibPath = dir.Parent.FullName + "\\" + coordName + "\\";
 
@@ -379,7 +378,7 @@ namespace IFlow
                 // throws if the window handle is not yet created or is already destroyed.
                 this.Invoke(new Action(UpdateRecordButtons));
                 FCollector.DataStruct.iFlowAcquireStatue.HeadingStatus = true;
-                FCollector.DataStruct.iFlowAcquireStatue.NotifyStatusChanged();
+                FCollector.DataStruct.iFlowAcquireStatue.StatusChange();
             }
         }
     }

@@ -41,14 +41,14 @@ namespace IFlow
             }
 
             currentState = iflowDevice.DataAnalyzer.State;
-            if (currentState == DeviceState.HandshakeRight || currentState == DeviceState.Continuous || currentState == DeviceState.Recording)
+            if (currentState == DeviceState.Handshaked || currentState == DeviceState.Sending || currentState == DeviceState.Sending)
             {
                 return true;
             }
 
             // Only reached for states outside handshake, continuous and recording, so an open
             // read-back port is also required here.
-            if (iflowDevice.Datareadback == null || !iflowDevice.Datareadback.IsOpen)
+            if (iflowDevice.Comm == null || !iflowDevice.Comm.IsOpen)
             {
                 return false;
             }
@@ -253,7 +253,7 @@ namespace IFlow
                     // Order matters: the state is set to Discharge and the analyzer reset before
                     // the references are cleared, since iflowDevice is null afterwards.
                     iflowDevice.DataAnalyzer.State = DeviceState.Discharge;
-                    iflowDevice.DataAnalyzer.Reset();
+                    iflowDevice.DataAnalyzer.BufferClear();
                     FCollector.DataStruct.IFlowSys.IFowTask.devicePort = null;
                     iflowDevice = null;
                     ResetButtonStatus();

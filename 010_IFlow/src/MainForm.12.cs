@@ -47,7 +47,7 @@ namespace IFlow
         {
             try
             {
-                if(iflowDevice != null && iflowDevice.IsConnected && iflowComSetting.DeviceType == IFlowMessageType.Adcp)
+                if(iflowDevice != null && iflowDevice.Comm.IsOpen && iflowComSetting.DeviceType == IFlowMessageType.Adcp)
                 {
                     if (IFlowSys.Frequency == IFlowFrequency.F600KHz || IFlowSys.Frequency == IFlowFrequency.F1500KHz)
                     {
@@ -56,7 +56,7 @@ namespace IFlow
                             // A quick project starts only when the device is already profiling or
                             // running a planned measurement. Otherwise the normal new-project
                             // dialog opens.
-                            if (iflowDevice.DataAnalyzer.DeviceState == DeviceState.Profiling || iflowDevice.DataAnalyzer.DeviceState == DeviceState.PlanningMeasurement)
+                            if (iflowDevice.DataAnalyzer.State == DeviceState.Sending || iflowDevice.DataAnalyzer.State == DeviceState.Sending)
                             {
                                 // The new CRC and the processing flag are set only for 1500 kHz
                                 // units with DSP version 5.31 or later. Process is 1 only in
@@ -141,7 +141,7 @@ namespace IFlow
                     if (comStrs.Contains(iflowComSetting.PortName))
                     {
                         CheckADCPDialogue();
-                        if(iflowDevice.DataAnalyzer.DeviceState == DeviceState.Profiling)
+                        if(iflowDevice.DataAnalyzer.State == DeviceState.Sending)
                         {
                             isOpen = true;
                         }
@@ -160,7 +160,7 @@ namespace IFlow
                             iflowComSetting.PortName = comStr;
                             iflowComSetting.BaudRate = 115200;
                             CheckADCPDialogue();
-                            if (iflowDevice.DataAnalyzer.DeviceState == DeviceState.Profiling)
+                            if (iflowDevice.DataAnalyzer.State == DeviceState.Sending)
                             {
                                 isOpen = true;
                                 break;
@@ -217,14 +217,14 @@ namespace IFlow
                         iflowDevice.DataAnalyzer.Msg.GetNewDataHandle += new ADPInfo.GetNewDataHandle(this.Msg_ADCPGetNewData);
                         iflowDevice.DataAnalyzer.Msg.GetNewData += new ADPInfo.GetNewDataHandle(this.Msg_ADCPGetNewData);
                         iflowDevice.DataAnalyzer.OnStateChange +=  new Action<DeviceState>(DataAnalyzer_OnStateChange);
-                        iflowDevice.DataAnalyzer.DeviceState = iflowDevice.DataAnalyzer.DeviceState;
+                        iflowDevice.DataAnalyzer.State = iflowDevice.DataAnalyzer.State;
                         IFlowSys.IFowTask.iFlowDevice = iflowComSetting;
 
                         String path = Path.Combine(Application.StartupPath, Strings.Calibration);
                         IFlowSys.IFowTask.FTPExtracrcPath = path;
                         iFlowAcquireStatue.HeadingStatus = true;
                         SetEnableStartRecord();
-                        IFlowSys.DeviceState = (int)DeviceState.Profiling;
+                        IFlowSys.DeviceState = (int)DeviceState.Sending;
                         tsbRecord.Enabled = tsmiRecord.Enabled = true;
                         // Only 600 kHz and 1500 kHz units with DSP version 5.2 or later get the
                         // quick project. Every other unit falls back to the new-project dialog.
@@ -288,7 +288,7 @@ namespace IFlow
             // The new device is stored both in the field and in IFlowSys.Device, so the rest of
             // the program sees the same instance.
             IFlowSys.Device = iflowDevice = new QuadatiaIFlow(iflowComSetting);
-            if (iflowDevice.IsConnected)
+            if (iflowDevice.Comm.IsOpen)
             {
                 iflowDevice.DataAnalyzer.OnStateChange += new Action<DeviceState>(DataAnalyzer_OnStateChange);
                 // The state is set to Profiling only when the connection opened. The port scan
@@ -339,7 +339,7 @@ namespace IFlow
                 {
                     if (m.Depth.Length >= 2 || m.Quality.Length >= 2)
                     {
-                        if (IFlowSys.IFowTask.DaldaTraDepthType == 0)
+                        if (IFlowSys.IFowTask.HaiDaDepthType == 0)
                         {
                             if (m.Depth.Length >= 1 || m.Quality.Length >= 1)
                             {

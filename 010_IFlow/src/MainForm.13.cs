@@ -155,8 +155,8 @@ namespace IFlow
             List<string> infos = new List<string>();
             infos.Add(IFlowSys.SoftwareType.ToString());  
             infos.Add("--测深仪");                                                                              //1.测深仪
-            infos.Add("   串口:" + iflowDevice.CommPort.ToString());
-            infos.Add(iflowDevice.Baudrate.ToString());                                                         //2.1测深仪通信
+            infos.Add("   串口:" + iflowDevice.Comm.ToString());
+            infos.Add(iflowDevice.DeviceSetting.ToString());                                                         //2.1测深仪通信
             infos.Add(IFlowSys.SerialNum);                                                                      //2.2序列号
             infos.Add(IFlowSys.DSPSoftVersion);                                                                 //3.固件号
             infos.Add("--差分GPS接收机");
@@ -170,16 +170,16 @@ namespace IFlow
             else
             {
                 infos.Add("有差分GPS接收机");
-                infos.Add("   串口:" + gnssDevice.CommPort.ToString());
-                infos.Add(gnssDevice.Baudrate.ToString());
+                infos.Add("   串口:" + gnssDevice.Comm.ToString());
+                infos.Add(gnssDevice.DeviceSetting.ToString());
             }
             infos.Add(mruSeting.DeviceType.ToString());                                                        //5.姿态仪
             if (mruDevice == null) { infos.Add("无姿态仪"); infos.Add(""); infos.Add(""); }
             else
             {
                 infos.Add("有姿态仪");
-                infos.Add("   串口:" + mruDevice.CommPort.ToString());
-                infos.Add(mruDevice.Baudrate.ToString());
+                infos.Add("   串口:" + mruDevice.Comm.ToString());
+                infos.Add(mruDevice.DeviceSetting.ToString());
             }
 
             infos.Add(sounderSetting.DeviceType.ToString());                                                   //6.声速仪
@@ -187,8 +187,8 @@ namespace IFlow
             else
             {
                 infos.Add("有声速仪");
-                infos.Add("   串口:" + sounderDevice.CommPort.ToString());
-                infos.Add(sounderDevice.Baudrate.ToString());
+                infos.Add("   串口:" + sounderDevice.Comm.ToString());
+                infos.Add(sounderDevice.DeviceSetting.ToString());
             }
 
 
@@ -243,21 +243,21 @@ namespace IFlow
         private void UpdateWaterLevelInfo()
         {
             //读取当前目录测线
-            if (surveyManager.GetSurveyLines().Length == 0) return;
-            if (surveyManager.CurSurveyLine == null) return;
+            if (surveyManager.Lines.Length == 0) return;
+            if (surveyManager.CurrentLine == null) return;
 
             // A level of zero is treated as unset, so the stored level is kept and a real level of
             // exactly zero is never copied.
-            if (surveyManager.CurSurveyLine.StartWaterLevel != 0)
+            if (surveyManager.CurrentLine.StartWaterLevel != 0)
             {
-                FCollector.DataStruct.IFlowSys.IFowTask.measureEnvironment.WaterLevel[0] = surveyManager.CurSurveyLine.StartWaterLevel;
+                FCollector.DataStruct.IFlowSys.IFowTask.measureEnvironment.WaterLevel[0] = surveyManager.CurrentLine.StartWaterLevel;
             }
-            if (surveyManager.CurSurveyLine.EndWaterLevel != 0)
+            if (surveyManager.CurrentLine.EndWaterLevel != 0)
             {
-                FCollector.DataStruct.IFlowSys.IFowTask.measureEnvironment.WaterLevel[1] = surveyManager.CurSurveyLine.EndWaterLevel;
+                FCollector.DataStruct.IFlowSys.IFowTask.measureEnvironment.WaterLevel[1] = surveyManager.CurrentLine.EndWaterLevel;
             }
             // The project is saved even when neither level changed.
-            FProjectIO.SaveMeasureInfo(FCollector.DataStruct.IFlowSys.IFowTask, FCollector.DataStruct.IFlowSys.CurProjectPath);
+            FCollector.DataStruct.IFlowSys.IFowTask.UpDateEnvironment(FCollector.DataStruct.IFlowSys.CurProjectPath);
         }
 
         /// <summary>

@@ -19,9 +19,9 @@ namespace IFlow
             // With no survey manager, no project is open, so the state returns to viewing;
             // otherwise the project stays loaded in the stopped state.
             if (surveyManager == null)
-                FCollector.DataStruct.IFlowSys.IFowTask = FCollector.Functions.SurveyStatusType.查看状态;
+                FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus = FCollector.Functions.SurveyStatusType.查看状态;
             else
-                FCollector.DataStruct.IFlowSys.IFowTask = FCollector.Functions.SurveyStatusType.停止状态;
+                FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus = FCollector.Functions.SurveyStatusType.停止状态;
             // Restores every control that is disabled while recording, so a new recording,
             // connection or project change is possible again.
             tsmiConnect.Enabled = tsbDeviceConnect.Enabled = tsbQuickConnect.Enabled = tsbRecord.Enabled = tsmiRecord.Enabled = true;
@@ -174,13 +174,13 @@ namespace IFlow
         private void tsmiOpenProject_Click(object sender, EventArgs e)
         {
             // Projects cannot be switched while the device is connected.
-            if (FCollector.DataStruct.IFlowSys.IFowTask == FCollector.Functions.SurveyStatusType.建立连接)
+            if (FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == FCollector.Functions.SurveyStatusType.建立连接)
             {
                 FormMsgPromptTheard.ShowPromptMsg(StationResource.Instance.GetMsgStr("DisconnectDeviceFirst"));
                 return;
             }
             // Clears the file view before the open dialog runs, then reloads the log view.
-            mnsFile.Clear();
+            mnsFile.DropDownItems.Clear();
             projectInfo.tsnOpenProject.PerformClick();
             ShowLogFile();
         }
@@ -192,18 +192,18 @@ namespace IFlow
         {
             // Closing is refused while connected; the same rule applies when called through
             // CloseProjet.
-            if (FCollector.DataStruct.IFlowSys.IFowTask == FCollector.Functions.SurveyStatusType.建立连接)
+            if (FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == FCollector.Functions.SurveyStatusType.建立连接)
             {
                 FormMsgPromptTheard.ShowPromptMsg(StationResource.Instance.GetMsgStr("DisconnectDeviceFirst"));
                 return;
             }
             InitProject();
-            projectInfo.Clear();
+            projectInfo.InitTreeViewNode();
             // Survey lines and directory are reset before Dispose; the field is then nulled even
             // if it was already null.
             if (surveyManager != null)
             {
-                surveyManager.SurveyLines = null;
+                surveyManager.Lines = null;
                 surveyManager.fileDirectory = "";
                 surveyManager.Dispose();
             }
@@ -216,7 +216,7 @@ namespace IFlow
             PlayBackButtonIsable(false);
             // Sets the stopped state even though no project remains, unlike ResetStopStatus, which
             // uses the viewing state when surveyManager is null.
-            FCollector.DataStruct.IFlowSys.IFowTask = FCollector.Functions.SurveyStatusType.停止状态;
+            FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus = FCollector.Functions.SurveyStatusType.停止状态;
         }
 
         /// <summary>
@@ -226,8 +226,8 @@ namespace IFlow
         {
             // Calibration is blocked in the two viewing states, which prompt that a connected
             // device is needed.
-            if (FCollector.DataStruct.IFlowSys.IFowTask == FCollector.Functions.SurveyStatusType.状态查看数据 ||
-                FCollector.DataStruct.IFlowSys.IFowTask == FCollector.Functions.SurveyStatusType.状态查看工程)
+            if (FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == FCollector.Functions.SurveyStatusType.状态查看数据 ||
+                FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == FCollector.Functions.SurveyStatusType.状态查看工程)
             {
                 FormMsgPromptTheard.ShowPromptMsg(StationResource.Instance.GetMsgStr("DeviceIsConnected"));
                 return;
@@ -258,26 +258,26 @@ namespace IFlow
             // Runs only when a project is loaded and has at least one line; otherwise the form
             // opens with CorrectionData unset. SurveyLines must not be null here, since Length is
             // read directly.
-            if (surveyManager != null && surveyManager.SurveyLines.Length != 0)
+            if (surveyManager != null && surveyManager.Lines.Length != 0)
             {
                 beamCorrectForm.CorrectionData = new float[4, 4];
                 int row = 0;
                 //算法：均值GC、BM水速差值
-                for (int i = 0; i < surveyManager.SurveyLines.Length; i++)
+                for (int i = 0; i < surveyManager.Lines.Length; i++)
                 {
                     // At most four selected lines fill the 4x4 table; once row reaches 4, further
                     // selected lines are skipped. Unselected lines never take a row.
-                    if (row > 3 || !surveyManager.SurveyLines[i].IsSelect)
+                    if (row > 3 || !surveyManager.Lines[i].IsSelect)
                         continue;
                     // Column 0 takes MeanBoatVel[1] and column 1 takes MeanBoatVel[0], so the
                     // component order is swapped relative to the source array.
-                    beamCorrectForm.CorrectionData[row, 0] = surveyManager.SurveyLines[i].summaryResult.MeanBoatVel[1];
-                    beamCorrectForm.CorrectionData[row, 1] = surveyManager.SurveyLines[i].summaryResult.MeanBoatVel[0];
-                    beamCorrectForm.CorrectionData[row, 2] = surveyManager.SurveyLines[i].summaryResult.DirectionBTM;
+                    beamCorrectForm.CorrectionData[row, 0] = surveyManager.Lines[i].summaryResult.MeanBoatVel[1];
+                    beamCorrectForm.CorrectionData[row, 1] = surveyManager.Lines[i].summaryResult.MeanBoatVel[0];
+                    beamCorrectForm.CorrectionData[row, 2] = surveyManager.Lines[i].summaryResult.DirectionBTM;
                     float avrgGC;
                     float avrgBM;
-                    avrgGC = surveyManager.SurveyLines[i].summaryResult.GC_BC[0];
-                    avrgBM = surveyManager.SurveyLines[i].summaryResult.GC_BC[1];
+                    avrgGC = surveyManager.Lines[i].summaryResult.GC_BC[0];
+                    avrgBM = surveyManager.Lines[i].summaryResult.GC_BC[1];
                     // The ratio is formed only when both means are positive, which avoids division
                     // by zero and sign flips. For example, GC 1.02 and BM 0.98 give about 1.041;
                     // any zero or negative value stores 0.
@@ -301,8 +301,8 @@ namespace IFlow
         {
             // Same viewing-state check as attitude calibration; the upgrade needs a connected
             // device.
-            if (FCollector.DataStruct.IFlowSys.IFowTask == FCollector.Functions.SurveyStatusType.状态查看数据 ||
-                FCollector.DataStruct.IFlowSys.IFowTask == FCollector.Functions.SurveyStatusType.状态查看工程)
+            if (FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == FCollector.Functions.SurveyStatusType.状态查看数据 ||
+                FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == FCollector.Functions.SurveyStatusType.状态查看工程)
             {
                 FormMsgPromptTheard.ShowPromptMsg(StationResource.Instance.GetMsgStr("DeviceIsConnected"));      //升级请先连接设备
                 return;

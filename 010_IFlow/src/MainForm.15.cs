@@ -109,7 +109,7 @@ namespace IFlow
         #region 端口设置
         private void tsmBaudRate_Click(object sender, EventArgs e)
         {
-            if (IFlowSys.IFowTask.CurStatus == SurveyStatusType.eWorkingSurvey || IFlowSys.IFowTask.CurStatus == SurveyStatusType.eRecordingSurvey_Work)
+            if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.eWorkingSurvey || IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.eRecordingSurvey_Work)
             {
                 Pub_Class.ShowMessageBox("Tips","Operation is not allowed when measuring!");
                 return;
@@ -181,19 +181,19 @@ namespace IFlow
                 {
                     // Only the line open in the window is first saved to the project folder, so
                     // the export carries its unsaved records.
-                    if (surveyManager[i].LineName != surveyLine.LineName)
+                    if (surveyManager.Lines[i].LineName != surveyLine.LineName)
                     {
-                        handle.Save(i + 1, surveyManager[i]);
+                        handle.Save(i + 1, surveyManager.Lines[i]);
                     }
                     else
                     {
-                        surveyManager[i].SaveFile(IFlowSys.CurProjectPath);
-                        handle.Save(i + 1, surveyManager[i]);
+                        surveyManager.Lines[i].SaveFile(IFlowSys.CurProjectPath);
+                        handle.Save(i + 1, surveyManager.Lines[i]);
                     }
                     // Each line also gets a raw .fsl file named after the line, placed in the
                     // folder chosen in the dialog.
-                    file = Path.Combine(Path.GetDirectoryName(fileDialog.FileName), ((FSurveyLine)surveyManager[i]).FileName + ".fsl");
-                    data = ((FSurveyLine)surveyManager[i]).iFlowRecordList.Select(k => k.ToBytes()).ToList();
+                    file = Path.Combine(Path.GetDirectoryName(fileDialog.FileName), (surveyManager.CurrentLine[i]).FileName + ".fsl");
+                    data = (surveyManager.CurrentLine[i]).iFlowRecordList.Select(k => k.ToBytes()).ToList();
 
                     surveyManager.SaveByteFile(data, file);
                 }
@@ -221,16 +221,16 @@ namespace IFlow
 
             // Language change also refuses the block state, and is refused during parameter or
             // code download, because the window is rebuilt.
-            if (IFlowSys.IFowTask.CurStatus == SurveyStatusType.eRecordingSurvey_Work ||
-                  IFlowSys.IFowTask.CurStatus == SurveyStatusType.eWorkingSurvey ||
-                  IFlowSys.IFowTask.CurStatus == SurveyStatusType.eBlock)
+            if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.eRecordingSurvey_Work ||
+                  IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.eWorkingSurvey ||
+                  IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.eBlock)
             {
                 Pub_Class.ShowMessageBox("Tips","Operation is not allowed when measuring!");
                 return;
             }
 
-            if (IFlowSys.IFowTask.CurStatus == SurveyStatusType.eDownloadingParam ||
-                  IFlowSys.IFowTask.CurStatus == SurveyStatusType.eDownloadingCode)
+            if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.eDownloadingParam ||
+                  IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.eDownloadingCode)
             {
                 Pub_Class.ShowMessageBox("Tips","Operation is not allowed when downloading!");
                 return;
@@ -242,7 +242,7 @@ namespace IFlow
             tsmChinese.Checked = false;
 
             // The status handler runs again so the rebuilt controls show the current survey state.
-            IFowTask_OnSurveyStatusChange(IFlowSys.IFowTask.CurStatus);
+            IFowTask_OnSurveyStatusChange(IFlowSys.IFowTask.SurveyStatus);
         }
 
         private void resetForAllLanguage()

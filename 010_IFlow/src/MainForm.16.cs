@@ -289,7 +289,7 @@ namespace IFlow
 			saveFileDialog.RestoreDirectory = true;
 			// Suggests the current line's file name. Appending "" turns a null name into an empty
 			// string.
-			saveFileDialog.FileName = ((FSurveyLine)surveyManager.CurrentLine).FileName + "";
+			saveFileDialog.FileName = (surveyManager.CurrentLine.CurrentLine).FileName + "";
 			if (saveFileDialog.ShowDialog() != DialogResult.OK)
 			{
 				return;

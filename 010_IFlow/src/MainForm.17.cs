@@ -114,7 +114,7 @@ namespace IFlow
         {
             // One-shot start timeout: the task is recorded as started and the timer is turned off
             // so it fires only once.
-            FCollector.DataStruct.IFlowSys.IFowTask.SaveState(SurveyStatusType.Start);
+            FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus = SurveyStatusType.Start;
             timer1.Stop();
             timer1.Enabled = false;
             StatusTip.MessageTipShow(DevCommStrings.deviceStatusTip);
@@ -207,11 +207,11 @@ namespace IFlow
             bool connectionSuccess = false;
             try
             {
-                connectionSuccess = iflowDevice?.CommPort?.IsOpen ?? false;
+                connectionSuccess = iflowDevice?.Comm?.IsOpen ?? false;
             }
             catch
             { }
-            Logs.LogFile.WriteLine($"{DateTime.Now}:connectCmd:{connectionSuccess} State:{iflowDevice?.DataAnalyzer?.DeviceState}");
+            Logs.LogFile.WriteLine($"{DateTime.Now}:connectCmd:{connectionSuccess} State:{iflowDevice?.DataAnalyzer?.State}");
             // Without an analyzer there is nothing to watch, so the timer stops for good and the
             // collect status is refreshed on the UI thread.
             if (iflowDevice?.DataAnalyzer == null)
@@ -225,7 +225,7 @@ namespace IFlow
             }
             // Once the survey has ended this watchdog has no further work, so it stops instead of
             // trying to reopen the port.
-            if (iflowDevice.DataAnalyzer.DeviceState == DeviceState.SurveyEnd)
+            if (iflowDevice.DataAnalyzer.State == DeviceState.SurveyEnd)
             {
                 srrTimer.Stop();
                 return;
@@ -234,9 +234,9 @@ namespace IFlow
             bool portOpened = false;
             try
             {
-                if (iflowDevice?.CommPort != null)
+                if (iflowDevice?.Comm != null)
                 {
-                    portOpened = iflowDevice.CommPort.IsOpen;
+                    portOpened = iflowDevice.Comm.IsOpen;
                 }
             }
             catch
@@ -249,7 +249,7 @@ namespace IFlow
             }
 
             //连接失败，尝试重新打开通信口
-            if (iflowDevice?.CommPort != null)
+            if (iflowDevice?.Comm != null)
             {
                 try
                 {
@@ -258,8 +258,8 @@ namespace IFlow
                     {
                         // If the port reopens, the survey keeps running and the watchdog stays
                         // active for the next tick.
-                        iflowDevice.CommPort.Open();
-                        if (iflowDevice.CommPort.IsOpen)
+                        iflowDevice.Comm.Open();
+                        if (iflowDevice.Comm.IsOpen)
                         {
                             Logs.LogFile.WriteLine($"{DateTime.Now}:重新打开通信口成功！");
                             return;
@@ -279,8 +279,8 @@ namespace IFlow
             }
             // Setting SurveyEnd here also makes later ticks return early if the timer is started
             // again.
-            iflowDevice.DataAnalyzer.DeviceState = DeviceState.SurveyEnd;
-            FCollector.DataStruct.IFlowSys.IFowTask.SaveState(SurveyStatusType.Stop);
+            iflowDevice.DataAnalyzer.State = DeviceState.SurveyEnd;
+            FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus = SurveyStatusType.Stop;
             FCollector.DataStruct.iFlowAcquireStatue.ADCPStatus = false;
             FCollector.DataStruct.iFlowAcquireStatue.OriDataStatus = false;
             ScreenShotHelper.StopRecording();
@@ -306,7 +306,7 @@ namespace IFlow
             StartFlag = false;
             timer2.Enabled = false;
             StatusTip.MessageTipShow(DevCommStrings.deviceStatusTip);
-            iflowDevice.DataAnalyzer.DeviceState = DeviceState.Idle;
+            iflowDevice.DataAnalyzer.State = DeviceState.Idle;
         }
 
 
@@ -338,13 +338,13 @@ namespace IFlow
                 return;
             }
             string curProjectPath = FCollector.DataStruct.IFlowSys.CurProjectPath;
-            FCollector.DataStruct.IFlowSys.IFowTask.SaveProjectInfo(curProjectPath);
+            FCollector.DataStruct.IFlowSys.IFowTask.SaveParam(curProjectPath);
 
             // Backup data is saved per line next to the project file, after the project info, so
             // each line's parameters, offsets and file name are kept with it.
-            foreach (FSurveyLine line in (FSurveyLine[])surveyManager.GetAllLines())
+            foreach (FSurveyLine line in (FSurveyLine[])surveyManager.Lines)
             {
-                FCollector.DataStruct.IFlowSys.IFowTask.SaveBackupInfo(curProjectPath, line.BackPara, line.FileName, line.BackGPSOffset, line.BackEA, line.lineId);
+                FCollector.DataStruct.IFlowSys.IFowTask.SaveLineParam1(curProjectPath, line.BackPara, line.FileName, line.BackGPSOffset, line.BackEA, line.lineId);
             }
         }
 
@@ -369,11 +369,11 @@ namespace IFlow
                 return;
             }
             curProjectName = saveFileDialog.FileName;
-            FCollector.DataStruct.IFlowSys.IFowTask.SaveProjectInfo(curProjectName);
+            FCollector.DataStruct.IFlowSys.IFowTask.SaveParam(curProjectName);
 
             foreach (FSurveyLine line in (FSurveyLine[])surveyManager.GetAllLines())
             {
-                FCollector.DataStruct.IFlowSys.IFowTask.SaveBackupInfo(curProjectName, line.BackPara, line.FileName, line.BackGPSOffset, line.BackEA, line.lineId);
+                FCollector.DataStruct.IFlowSys.IFowTask.SaveLineParam1(curProjectName, line.BackPara, line.FileName, line.BackGPSOffset, line.BackEA, line.lineId);
             }
             StatusTip.MessageTipShow(DevCommStrings.saveSuccess);
         }
@@ -385,7 +385,7 @@ namespace IFlow
         {
             // Serial-number editing is refused while the task is starting or surveying, so device
             // settings are not changed mid-acquisition.
-            if (FCollector.DataStruct.IFlowSys.IFowTask.GetCurrentStatus() == SurveyStatusType.Start || FCollector.DataStruct.IFlowSys.IFowTask.GetCurrentStatus() == SurveyStatusType.Survey)
+            if (FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Start || FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Survey)
             {
                 StatusTip.MessageTipShow(DevCommStrings.damageSucc);
                 return;
@@ -402,7 +402,7 @@ namespace IFlow
         {
             // The disk dialog is blocked during Start or Survey for the same reason as the
             // serial-number dialog.
-            if (FCollector.DataStruct.IFlowSys.IFowTask.GetCurrentStatus() == SurveyStatusType.Start || FCollector.DataStruct.IFlowSys.IFowTask.GetCurrentStatus() == SurveyStatusType.Survey)
+            if (FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Start || FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Survey)
             {
                 StatusTip.MessageTipShow(DevCommStrings.damageSucc);
                 return;

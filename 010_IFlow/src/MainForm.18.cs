@@ -45,7 +45,7 @@ namespace IFlow
                 MessageBox.Show("请先创建项目");
                 return;
             }
-            if (surveyManager.ToArray().Length == 0)
+            if (surveyManager.Lines.Length == 0)
             {
                 MessageBox.Show("请选中有效测线");
                 return;
@@ -88,7 +88,7 @@ namespace IFlow
                 MessageBox.Show("请先创建项目");
                 return;
             }
-            if (surveyManager.ToArray().Length == 0)
+            if (surveyManager.Lines.Length == 0)
             {
                 MessageBox.Show("请选中有效测线");
                 return;
@@ -107,7 +107,7 @@ namespace IFlow
             }
             // Selection is checked after the dialog, so the user can pick a file and still be told
             // no line is selected.
-            surveyLines = surveyManager.ToArray().Where(x => x.IsSelect == true).ToArray();
+            surveyLines = surveyManager.Lines.Where(x => x.IsSelect == true).ToArray();
             if (surveyLines.Length==0)
             {
                 MessageBox.Show("请选中有效测线");
@@ -124,7 +124,7 @@ namespace IFlow
             {
                 File.Delete(savePath);
             }
-            mmtContent.WriteMMTFile(savePath, surveyLines, saveDirectory);
+            mmtContent.Save(savePath, surveyLines, saveDirectory);
             SaveWinriverIIPD0File(saveDirectory, surveyLines);
         }
         /// <summary>
@@ -134,7 +134,7 @@ namespace IFlow
 #if REPEAT_OF_FULLER_COPY // SaveWinriverIIPD0File: the fuller copy in 045 MainForm.15.cs is built
         private void SaveWinriverIIPD0File(string savePath)
         {
-            SaveWinriverIIPD0File(savePath, surveyManager.ToArray());
+            SaveWinriverIIPD0File(savePath, surveyManager.Lines);
         }
 #endif
         private void SaveWinriverIIPD0File(string savePath, FSurveyLine[] surveyLines)
@@ -148,7 +148,7 @@ namespace IFlow
                 filename = savePath + "\\WinRiverII 5.10" + "\\" + surveyLines[i].FileName + ".PD0";
                 // Both branches make the same recalculation call; the comparison with the first
                 // line only matters again after a successful write.
-                if (surveyManager[0].FileName != surveyLines[i].FileName)
+                if (surveyManager.Lines[0].FileName != surveyLines[i].FileName)
                 {
                     RecalculateLineForWinRiverIIExport(surveyLines[i]);//自测线数据后的所有测线进行重计算处理
                 }
@@ -164,7 +164,7 @@ namespace IFlow
                     {
                         // Only lines other than the first one are parsed again after their export,
                         // so the first line keeps the state the export recalculation left.
-                        if (surveyManager[0].FileName != surveyLines[i].FileName)
+                        if (surveyManager.Lines[0].FileName != surveyLines[i].FileName)
                         {
                             RecalculateLineForReParsingQ9FilesWithHCollector(surveyLines[i]);
                         }
@@ -239,7 +239,7 @@ namespace IFlow
             FolderBrowserDialog folderBrowserDialog = null;
             // FirstOrDefault returning null covers an empty line list as well as a first entry
             // that is null.
-            if (surveyManager == null || surveyManager.ToArray().FirstOrDefault() == null)
+            if (surveyManager == null || surveyManager.Lines.FirstOrDefault() == null)
             {
                 MessageBox.Show("请先创建项目");
                 return;
@@ -261,18 +261,18 @@ namespace IFlow
                 List<string> badLines = new List<string>();
                 // The line array is fetched again on every access; the loop relies on it keeping
                 // the same order and length throughout.
-                for (int i = 0; i < surveyManager.ToArray().Length; i++)
+                for (int i = 0; i < surveyManager.Lines.Length; i++)
                 {
-                    if (surveyManager.ToArray()[i].IsSelect == true)
+                    if (surveyManager.Lines[i].IsSelect == true)
                     {
-                        if (surveyManager[0].FileName != surveyManager.ToArray()[i].FileName)
+                        if (surveyManager.Lines[0].FileName != surveyManager.Lines[i].FileName)
                         {
-                            if (surveyManager.ToArray()[i].iFlowRecordList.Count > 0)
+                            if (surveyManager.Lines[i].iFlowRecordList.Count > 0)
                             {
                                 // ensIndex counts the records for which Distance returns true; the
                                 // count itself is not used afterwards.
                                 int ensIndex = 0;
-                                foreach (var item in surveyManager.ToArray()[i].iFlowRecordList)
+                                foreach (var item in surveyManager.Lines[i].iFlowRecordList)
                                 {
                                     if (item.Distance(ensIndex, 0, 0))
                                     {
@@ -280,31 +280,31 @@ namespace IFlow
                                     }
                                 }
                             }
-                            filename = savePath + "\\WinRiverII 5.10" + "\\" + surveyManager.ToArray()[i].FileName + ".CLB";
-                            if (surveyManager.ToArray()[i].iFlowRecordList.Count > 0)
+                            filename = savePath + "\\WinRiverII 5.10" + "\\" + surveyManager.Lines[i].FileName + ".CLB";
+                            if (surveyManager.Lines[i].iFlowRecordList.Count > 0)
                             {
-                                clbs.WriteClbFile(surveyManager.ToArray()[i], filename);
+                                clbs.WriteClbFile(surveyManager.Lines[i], filename);
                                 // As with the PD0 export, only lines other than the first one are
                                 // parsed again after their CLB file is written.
-                                RecalculateLineForReParsingQ9FilesWithHCollector(surveyManager.ToArray()[i]);
+                                RecalculateLineForReParsingQ9FilesWithHCollector(surveyManager.Lines[i]);
                             }
                             else
                             {
                                 // Failed CLB entries use LineName, while the PD0 list uses
                                 // FileName.
-                                badLines.Add(surveyManager.ToArray()[i].LineName + ".CLB");
+                                badLines.Add(surveyManager.Lines[i].LineName + ".CLB");
                             }
                         }
                         else
                         {
-                            filename = savePath + "\\WinRiverII 5.10" + "\\" + surveyManager.ToArray()[i].FileName + ".CLB";
-                            if (surveyManager.ToArray()[i].iFlowRecordList.Count > 0)
+                            filename = savePath + "\\WinRiverII 5.10" + "\\" + surveyManager.Lines[i].FileName + ".CLB";
+                            if (surveyManager.Lines[i].iFlowRecordList.Count > 0)
                             {
-                                clbs.WriteClbFile(surveyManager.ToArray()[i], filename);
+                                clbs.WriteClbFile(surveyManager.Lines[i], filename);
                             }
                             else
                             {
-                                badLines.Add(surveyManager.ToArray()[i].LineName + ".CLB");
+                                badLines.Add(surveyManager.Lines[i].LineName + ".CLB");
                             }
                         }
                     }

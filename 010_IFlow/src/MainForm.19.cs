@@ -224,7 +224,7 @@ namespace IFlow
                         {
                             // PrintWindow may return null; the fallback below renders the form
                             // with DrawToBitmap and stretches it to the page area instead.
-                            dataImage = (Bitmap)printClass.PrintWindow(content, new Size(width, height));
+                            dataImage = (Bitmap)printClass.DocumentImage(content, new Size(width, height));
                             if (dataImage != null)
                             {
                                 bgraphics.DrawImage(dataImage, new Rectangle(0, 0, width, height));

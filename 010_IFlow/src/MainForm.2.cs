@@ -16,13 +16,13 @@ namespace IFlow
             {
                 info.FormClosing += ProjectInfo_FormClosing;
                 info.OnProjectChange += ProjectInfo_OnProjectChange;
-                info.CallStartAcquire += tsmiPDData_Click;
-                info.CallReLoadAndInitPlay += InitAndLoadingNewProject;
+                info.OnOpenPDDataForm += tsmiPDData_Click;
+                info.InitNewProjectAndLoading += InitAndLoadingNewProject;
                 info.CloseAndDeviceConn += MainForm_OnCloseAndDeviceConn;
                 info.ShowOrClosePlayForm += ShowOrClosePalyForm;
-                info.CallClosePorject += CloseProjet;
-                info.CallSDACKMark += tsbPlay_Click;
-                info.CallStopAcquire += StopSendingCore;
+                info.CloseCurProject += CloseProjet;
+                info.StopDataAutoPalying += tsbPlay_Click;
+                info.RequestStopSending += StopSendingCore;
             } 
         }
         /// <summary>
@@ -35,13 +35,13 @@ namespace IFlow
             {
                 info.FormClosing -= ProjectInfo_FormClosing;
                 info.OnProjectChange -= ProjectInfo_OnProjectChange;
-                info.CallStartAcquire -= tsmiPDData_Click;
-                info.CallReLoadAndInitPlay -= InitAndLoadingNewProject;
+                info.OnOpenPDDataForm -= tsmiPDData_Click;
+                info.InitNewProjectAndLoading -= InitAndLoadingNewProject;
                 info.CloseAndDeviceConn -= MainForm_OnCloseAndDeviceConn;
                 info.ShowOrClosePlayForm -= ShowOrClosePalyForm;
-                info.CallClosePorject -= CloseProjet;
-                info.CallSDACKMark -= tsbPlay_Click;
-                info.CallStopAcquire -= StopSendingCore;
+                info.CloseCurProject -= CloseProjet;
+                info.StopDataAutoPalying -= tsbPlay_Click;
+                info.RequestStopSending -= StopSendingCore;
             }
         } 
 

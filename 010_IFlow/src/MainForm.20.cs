@@ -141,18 +141,18 @@ namespace IFlow
         return;
       }
       // Loading data is refused while surveying or while a survey is starting or navigating.
-      if (IFlowSys.IFowTask.Status == SurveyStatusType.Surveying)
+      if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Surveying)
       {
         MessageBox.Show(ShareResourceManager.SE_GetString(SE_Flag.OpenDataFileDeniedWhenSurveying));
         return;
       }
-      if (IFlowSys.IFowTask.Status == SurveyStatusType.StartSurvey
-          || IFlowSys.IFowTask.Status == SurveyStatusType.Navigating)
+      if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.StartSurvey
+          || IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Navigating)
       {
         MessageBox.Show(ShareResourceManager.SE_GetString(SE_Flag.PreOpenDataFileDenied));
         return;
       }
-      this.projectInfo.LoadRoadFile(filePath);
+      this.projectInfo.FileOpen(filePath);
     }
 
     /// <summary>
@@ -239,7 +239,7 @@ namespace IFlow
     /// </summary>
     private void tsmiOpenLineData_Click(object sender , EventArgs e)
     {
-      if (IFlowSys.IFowTask.Status == SurveyStatusType.Surveying)
+      if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Surveying)
       {
         MessageBox.Show(ShareResourceManager.SE_GetString(SE_Flag.OpenLineDataDenied));
         return;
@@ -250,24 +250,24 @@ namespace IFlow
         return;
       // This status check runs again because the file dialog may have stayed open while the status
       // changed.
-      if (this.surveyManager != null && this.surveyManager.SurveyLines.Count<FSurveyLine>() > 0)
+      if (this.surveyManager != null && this.surveyManager.Lines.Count<FSurveyLine>() > 0)
       {
-        if (IFlowSys.IFowTask.Status == SurveyStatusType.Surveying)
+        if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Surveying)
         {
           MessageBox.Show(ShareResourceManager.SE_GetString(SE_Flag.OpenDataFileDeniedWhenSurveying));
           return;
         }
-        if (IFlowSys.IFowTask.Status == SurveyStatusType.StartSurvey
-            || IFlowSys.IFowTask.Status == SurveyStatusType.Navigating)
+        if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.StartSurvey
+            || IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Navigating)
         {
           MessageBox.Show(ShareResourceManager.SE_GetString(SE_Flag.PreOpenDataFileDenied));
           return;
         }
-        this.projectInfo.PreLoadRoadFileData(pd0FilePath , index);
+        this.projectInfo.OpenLinesFile(pd0FilePath , index);
         return;
       }
       this.InitProject();
-      this.projectInfo.CreateNewProjectAndCopyPD0File(pd0FilePath , index);
+      this.projectInfo.AddLinesFile(pd0FilePath , index);
     }
 
     /// <summary>

@@ -270,7 +270,7 @@ namespace IFlow
             // form.
             if(modeFlag == 0)
             {
-                compassCorrectTable.SetSurveyManager(surveyManager);
+                compassCorrectTable.CurrentLineChange(surveyManager);
                 compassCorrectTable.Show(this);
                 compassCorrectTable.Activate();
                 return;
@@ -285,7 +285,7 @@ namespace IFlow
 
             // Otherwise a new table is created for each open and shown in a float panel.
             compassCorrectTable = new FSurvey.CompassCorrectForm();
-            compassCorrectTable.SetSurveyManager(surveyManager);
+            compassCorrectTable.CurrentLineChange(surveyManager);
             compassCorrectTable.ChangeMenuView = SetfFormView;
             FloatPanelShow(compassCorrectTable);
 

@@ -141,12 +141,12 @@ namespace IFlow
             // Each unit is saved as its enum's integer value, and GetLastUnitSetting reads it back
             // through fixed case numbers. The enum numbering and those case numbers must agree, or
             // a saved unit comes back as a different one.
-            lastConfig.Set(Resources.info, Resources.MeasureSys, ((int)IFowTask.MeasureSys).ToString());
-            lastConfig.Set(Resources.info, Resources.LengthUnit, ((int)IFowTask.CurUnit.LenUnit).ToString());
-            lastConfig.Set(Resources.info, Resources.AreaUnit, ((int)IFowTask.CurUnit.AreaUnit).ToString());
-            lastConfig.Set(Resources.info, Resources.SpeedUnit, ((int)IFowTask.CurUnit.SpeedUnit).ToString());
-            lastConfig.Set(Resources.info, Resources.VelocityUnit, ((int)IFowTask.CurUnit.VelocityUnit).ToString());
-            lastConfig.Set(Resources.info, Resources.FlowUnit, ((int)IFowTask.CurUnit.voulme).ToString());
+            lastConfig.INIWriteValue(Resources.info, Resources.MeasureSys, ((int)IFowTask.Unittype).ToString());
+            lastConfig.INIWriteValue(Resources.info, Resources.LengthUnit, ((int)IFowTask.CurUnit.Lengthunit).ToString());
+            lastConfig.INIWriteValue(Resources.info, Resources.AreaUnit, ((int)IFowTask.CurUnit.Areaunit).ToString());
+            lastConfig.INIWriteValue(Resources.info, Resources.SpeedUnit, ((int)IFowTask.CurUnit.Speedunit).ToString());
+            lastConfig.INIWriteValue(Resources.info, Resources.VelocityUnit, ((int)IFowTask.CurUnit.Velocityunit).ToString());
+            lastConfig.INIWriteValue(Resources.info, Resources.FlowUnit, ((int)IFowTask.CurUnit.Flowunit).ToString());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -156,12 +156,12 @@ namespace IFlow
             // Convert.ToInt32 turns a null string into 0 but throws on text that is not a number.
             // A hand-edited or damaged value here ends the load with an exception rather than a
             // fallback.
-            int measureSys = Convert.ToInt32(config.Get(null, Resources.info, Resources.MeasureSys));
-            int unitLengthNum = Convert.ToInt32(config.Get(null, Resources.info, Resources.LengthUnit));
-            int unitSpeedNum = Convert.ToInt32(config.Get(null, Resources.info, Resources.SpeedUnit));
-            int unitVelocityNum = Convert.ToInt32(config.Get(null, Resources.info, Resources.VelocityUnit));
-            int unitAreaNum = Convert.ToInt32(config.Get(null, Resources.info, Resources.AreaUnit));
-            int unitFlowNum = Convert.ToInt32(config.Get(null, Resources.info, Resources.FlowUnit));
+            int measureSys = Convert.ToInt32(config.LoadLastPara(null, Resources.info, Resources.MeasureSys));
+            int unitLengthNum = Convert.ToInt32(config.LoadLastPara(null, Resources.info, Resources.LengthUnit));
+            int unitSpeedNum = Convert.ToInt32(config.LoadLastPara(null, Resources.info, Resources.SpeedUnit));
+            int unitVelocityNum = Convert.ToInt32(config.LoadLastPara(null, Resources.info, Resources.VelocityUnit));
+            int unitAreaNum = Convert.ToInt32(config.LoadLastPara(null, Resources.info, Resources.AreaUnit));
+            int unitFlowNum = Convert.ToInt32(config.LoadLastPara(null, Resources.info, Resources.FlowUnit));
             // The individual units are restored before the unit system is switched, so
             // SwitchingUnitSystem always runs on the restored units.
             GetLastUnitSetting(unitLengthNum, unitAreaNum, unitSpeedNum, unitVelocityNum, unitFlowNum);
@@ -179,7 +179,7 @@ namespace IFlow
             // The chosen program type is saved before the file and process checks. It stays
             // recorded even when the program is missing or already running and nothing is
             // launched.
-            new LastConfig(CommonFuncs.GetCurPath() + Resources.LastUI).Set(Resources.SoftInfo, Resources.SoftType, Resources.SoftTypeFlowH);
+            new LastConfig(CommonFuncs.GetCurPath() + Resources.LastUI).INIWriteValue(Resources.SoftInfo, Resources.SoftType, Resources.SoftTypeFlowH);
             string file = CommonFuncs.GetCurPath() + Resources.FlowHExe;
             if (!File.Exists(file))
             {
@@ -204,7 +204,7 @@ namespace IFlow
                 return;
             }
             // Same steps as the FlowH switch, with the vertical program's type and file.
-            new LastConfig(CommonFuncs.GetCurPath() + Resources.LastUI).Set(Resources.SoftInfo, Resources.SoftType, Resources.SoftTypeVertical);
+            new LastConfig(CommonFuncs.GetCurPath() + Resources.LastUI).INIWriteValue(Resources.SoftInfo, Resources.SoftType, Resources.SoftTypeVertical);
             string file = CommonFuncs.GetCurPath() + Resources.VerticalExe;
             if (!File.Exists(file))
             {
@@ -226,7 +226,7 @@ namespace IFlow
                 return;
             }
             // Same steps as the FlowH switch, with the post-processing program's type and file.
-            new LastConfig(CommonFuncs.GetCurPath() + Resources.LastUI).Set(Resources.SoftInfo, Resources.SoftType, Resources.SoftTypePostProcessing);
+            new LastConfig(CommonFuncs.GetCurPath() + Resources.LastUI).INIWriteValue(Resources.SoftInfo, Resources.SoftType, Resources.SoftTypePostProcessing);
             string file = CommonFuncs.GetCurPath() + Resources.PostProcessingExe;
             if (!File.Exists(file))
             {
@@ -262,13 +262,13 @@ namespace IFlow
                 return;
             }
 
-            if (surveyManager.Data == null)
+            if (surveyManager.Lines == null)
             {
                 MessageBox.Show(Resources.NoFlowData);
                 return;
             }
 
-            if (surveyManager.Data.Length == 0)// 用来判断是否有流量测验数据
+            if (surveyManager.Lines.Length == 0)// 用来判断是否有流量测验数据
             {
                 MessageBox.Show(Resources.NoFlowData);
                 return;
@@ -289,7 +289,7 @@ namespace IFlow
                     FReport.Functions.SumData sumData = new FReport.Functions.SumData();
                     // The report is written straight into the chosen folder. Any exception from
                     // the writer is reported as a failed export and does not reach the caller.
-                    sumData.Report_Form_HADCP(surveyManager.Data, sumsummary.SelectedPath);
+                    sumData.SaveSumDataFile(surveyManager.Lines, sumsummary.SelectedPath);
                     MessageBox.Show(Resources.ExportSucceeded);
                 }
                 catch (Exception ex)

@@ -23,20 +23,20 @@ namespace IFlow
                 return;
             }
 
-            if (((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer.State == DeviceState.Disconnected)
+            if (((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer.State == DeviceState.DisConnect)
             {
                 MessageBox.Show(FComLib.SBBXJYQ, FComLib.ts, MessageBoxButtons.OK);
                 return;
             }
 
-            if (IFlowSys.IFowTask.Status == SurveyStatusType.PlayBack)
+            if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.PlayBack)
             {
                 MessageBox.Show(ComLib.zh, ComLib.inform, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
 
             // A sync is refused while a survey is running or paused.
-            if (IFlowSys.IFowTask.Status == SurveyStatusType.Pause || IFlowSys.IFowTask.Status == SurveyStatusType.Start)
+            if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Pause || IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Start)
             {
                 MessageBox.Show(FComLib.QXTZCL, FComLib.ts, MessageBoxButtons.OK);
                 return;
@@ -63,7 +63,7 @@ namespace IFlow
             }
 
             string projectPath = IFlowSys.CurProjectPath;
-            string projectDataPath = IFlowSys.CurProjectDataPath;
+            string projectDataPath = IFlowSys.PDDataPath;
 
             // The project is closed before the files are renamed, and its path is captured first,
             // since closing may release handles on the data files and the path is needed to reopen
@@ -81,7 +81,7 @@ namespace IFlow
             // runs.
             projectInfo.OnProjectChange -= ProjectInfo_OnProjectChange;
             projectInfo.OnProjectChange += ProjectInfo_OnProjectChange;
-            projectInfo.OpenProject(projectPath);
+            projectInfo.FileOpen(projectPath);
 
             ShowLogFile();
         }
@@ -187,7 +187,7 @@ namespace IFlow
             }
 
             verticalSpeedContourForm = new FSurvey.VerticalSpeedContourForm(surveyLine);
-            verticalSpeedContourForm.SetSurveyLine(surveyLine);
+            verticalSpeedContourForm.CurrentLineChange(surveyLine);
             verticalSpeedContourForm.ChangeMenuView = new MethodInvoker(this.SetfFormView);
             verticalSpeedContourForm.Show(this.dockPanel1, DockState.Document);
 

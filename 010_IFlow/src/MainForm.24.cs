@@ -282,7 +282,7 @@ namespace IFlow
         {
             // Fast-forward acts only while the task status is Log; in every other state the key is
             // ignored.
-            if (FCollector.DataStruct.IFlowSys.IFowTask == SurveyStatusType.Log)
+            if (FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Log)
             {
                 // The playback form is created on first use and then reused, so playback position
                 // and bar state carry over between key presses.

@@ -20,13 +20,13 @@ namespace IFlow
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void Subtract_OnHotKey(object sender, global::System.EventArgs e)
 		{
-			if (IFlowSys.IFowTask.CurSurveyStatus != SurveyStatusType.PlayBack)
+			if (IFlowSys.IFowTask.SurveyStatus != SurveyStatusType.PlayBack)
 			{
 				return;
 			}
 			if (playBackForm == null)
 			{
-				playBackForm = new PlayBacks1((FSurveyLine)surveyManager, tbPlyabackBar, tsbPlay);
+				playBackForm = new PlayBacks1(surveyManager.CurrentLine, tbPlyabackBar, tsbPlay);
 			}
 			playBackForm.KeyDowm(sender, e);
 		}
@@ -60,7 +60,7 @@ namespace IFlow
 		{
 			// The hotkeys are on only when the HOTKEYSET/usehotkey value in Ini/System.ini is
 			// exactly "1"; any other text turns them off.
-			IFlowSys.UseHotKey = new LastConfig(AppDomain.CurrentDomain.BaseDirectory + "Ini/System.ini").GetValue(null, "HOTKEYSET", "usehotkey").ToString() == "1";
+			IFlowSys.UseHotKey = new LastConfig(AppDomain.CurrentDomain.BaseDirectory + "Ini/System.ini").LoadLastPara(null, "HOTKEYSET", "usehotkey").ToString() == "1";
 		}
 
 #if REPEAT_OF_FULLER_COPY // SetCurrentLineReference: the fuller copy in 045 MainForm.20.cs is built
@@ -130,9 +130,9 @@ namespace IFlow
 				}
 				// Only lines other than the one currently shown in the survey manager are reloaded
 				// from the project directory; the shown line already holds its data.
-				if (fsurveyLine.FileName != ((FSurveyLine)surveyManager).FileName)
+				if (fsurveyLine.FileName != (surveyManager.CurrentLine).FileName)
 				{
-					fsurveyLine.LoadData(Path.GetDirectoryName(IFlowSys.CurProjectPath));
+					fsurveyLine.ReloadRecordListData();
 					if (fsurveyLine.iFlowRecordList.Count <= 0)
 					{
 						// A line that loads no records stops the pass, because the steps below
@@ -146,13 +146,13 @@ namespace IFlow
 				IFlowSys.IFowTask.ParaSet.Reference = fsurveyLine.BackPara.Reference;
 				// A type outside 0 to 3 leaves the line's reference unchanged, but the task still
 				// takes whatever reference the line already has.
-				IFlowSys.IFowTask.Reference = (ReferType)fsurveyLine.BackPara.Reference;
-				if (((FSurveyLine)surveyManager).FileName == fsurveyLine.FileName)
+				IFlowSys.IFowTask.CurRefer = (ReferType)fsurveyLine.BackPara.Reference;
+				if ((surveyManager.CurrentLine).FileName == fsurveyLine.FileName)
 				{
-					surveyManager.SetSurveyLine(fsurveyLine);
+					surveyManager.CurrentLine = fsurveyLine;
 					// The view is refreshed with the last record, index DataCount - 1; with 20
 					// records that is record 19.
-					surveyManager.UpdateRecord(((FSurveyLine)surveyManager).iFlowRecordList[fsurveyLine.DataCount - 1]);
+					surveyManager.UpdateRecord((surveyManager.CurrentLine).iFlowRecordList[fsurveyLine.DataCount - 1]);
 				}
 				fsurveyLine.PreViewEdit(fsurveyLine.iFlowRecordList[fsurveyLine.DataCount - 1], false);
 			}
@@ -246,7 +246,7 @@ namespace IFlow
 			// and the new line replace them.
 			if (surveyManager != null)
 			{
-				surveyManager.Clear();
+				surveyManager.LinesClear();
 				ResetAllSubWindowsStatus(surveyLine);
 			}
 			InitProject();
@@ -256,7 +256,7 @@ namespace IFlow
 			{
 				surveyManager.fileDirectory = IFlowSys.CurProjectPath;
 			}
-			surveyManager.SetSurveyLine(surveyLine);
+			surveyManager.CurrentLine = surveyLine;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -264,19 +264,19 @@ namespace IFlow
 		{
 			if (verticalSpeedContourForm != null)
 			{
-				verticalSpeedContourForm.ResetStatus(line);
+				verticalSpeedContourForm.ResetFormToInitState(line);
 			}
 			if (speedContourForm != null)
 			{
-				speedContourForm.ResetStatus(line);
+				speedContourForm.ResetFormToInitState(line);
 			}
 			if (speedProfileForm != null)
 			{
-				speedProfileForm.ResetStatus(line);
+				speedProfileForm.ResetFormToInitState(line);
 			}
 			if (stickShipForm != null)
 			{
-				stickShipForm.ResetStatus(line);
+				stickShipForm.ResetFormToInitState(line);
 			}
 			if (profileForm != null)
 			{
@@ -284,45 +284,45 @@ namespace IFlow
 			}
 			if (bottomForm != null)
 			{
-				bottomForm.ResetStatus(line);
+				bottomForm.ResetFormToInitState(line);
 			}
 			if (timeSeriesesForm != null)
 			{
-				timeSeriesesForm.ResetStatus(line);
+				timeSeriesesForm.ResetFormToInitState(line);
 			}
 			if (parameterForm != null)
 			{
-				parameterForm.ResetStatus(line);
+				parameterForm.ResetFormToInitState(line);
 			}
 			if (singlePingTableForm != null)
 			{
-				singlePingTableForm.ResetStatus(line);
+				singlePingTableForm.ResetFormToInitState(line);
 			}
 			if (sequentialForm != null)
 			{
 				// The sequential and average-profile windows take the line through ImportReference
 				// and ChangeSource instead of ResetStatus.
-				sequentialForm.ImportReference(line);
+				sequentialForm.CurrentLineChange(line);
 			}
 			if (gpsTableForm != null)
 			{
-				gpsTableForm.ResetStatus(line);
+				gpsTableForm.ResetFormToInitState(line);
 			}
 			if (profileAverageForm != null)
 			{
-				profileAverageForm.ChangeSource(line);
+				profileAverageForm.CurrentLineChange(line);
 			}
 			if (showNMEA != null)
 			{
-				showNMEA.ResetStatus(line);
+				showNMEA.ResetFormToInitState(line);
 			}
 			if (bottomTrackForm != null)
 			{
-				bottomTrackForm.ResetStatus(line);
+				bottomTrackForm.ResetFormToInitState(line);
 			}
 			if (rateOfFlowTable != null)
 			{
-				rateOfFlowTable.ResetStatus(line);
+				rateOfFlowTable.ResetFormToInitState(line);
 			}
 		}
 

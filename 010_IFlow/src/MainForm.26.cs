@@ -29,10 +29,10 @@ namespace IFlow
             {
                 // All four buffers share one try, so if an earlier Dispose throws, the ones after
                 // it are not freed.
-                IFlowSys.baseParaptr.Dispose();
-                IFlowSys.waterParaptr.Dispose();
-                IFlowSys.boatParaptr.Dispose();
-                IFlowSys.flowParaptr.Dispose();
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(IFlowSys.baseParaptr);
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(IFlowSys.waterParaptr);
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(IFlowSys.boatParaptr);
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(IFlowSys.flowParaptr);
             }
             catch (Exception ex)
             {
@@ -272,7 +272,7 @@ namespace IFlow
             // Reads the analyzer's current State and ignores the passed obj, so the two may differ
             // if the state changes again.
             var state = iflowDevice.DataAnalyzer.State;
-            if (state == DeviceState.FAILED)
+            if (state == DeviceState.Error)
             {
                 FormStateOnNoConnect();
                 return;
@@ -290,7 +290,7 @@ namespace IFlow
             }
             // Only HANDSHAKE has a handler among the states above ASK; any others cause no change
             // to the form.
-            if (state == DeviceState.HANDSHAKE)
+            if (state == DeviceState.Handshaking)
             {
                 FormStateOnHandshaked();
                 return;

@@ -110,7 +110,7 @@ namespace IFlow
                 {
                     // A new manager starts waiting for a new line only when the device is already
                     // connected.
-                    FCollector.DataStruct.IFlowSys.IFowTask.SetSurveyState(SurveyStatusType.WaitNewLine);
+                    FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus = SurveyStatusType.WaitNewLine;
                 }
             }
 
@@ -252,7 +252,7 @@ namespace IFlow
             iFlow.UseOuterDepth = FCollector.DataStruct.IFlowSys.IFowTask.ParaSet.DepthFlag == 1;
 
             #region 外置GNSS
-            var ADPDS_Gnss = Info.ADPDS_GNSS;
+            var ADPDS_Gnss = Info.GNSS;
             if (ADPDS_Gnss != null && ADPDS_Gnss.Length > 0)
             {
                 // Every raw GNSS sentence in the ping is relayed as ASCII, whether or not outer
@@ -266,20 +266,20 @@ namespace IFlow
             }
 
             if (iFlow.UseOuterGNSS)
-                iFlow.GNSS = this.GetGnssDeviceEffectValue();
+                iFlow.SetOuterGNSS(this.GetGnssDeviceEffectValue());
             #endregion
 
             #region 外置船行向的数据使用
             if (iFlow.UseOuterHeading)
-                iFlow.Compass = HCollector.DataSturct.HeadingInfo.Interpose(iFlow.Time, this.headingBuffer);
+                iFlow.SetOuterHeading(this.headingBuffer.ToArray());
             #endregion
 
             if (iFlow.UseOuterDepth)
-                iFlow.Depth = this.GetSounderDepthEffectValue();
+                iFlow.SetOuterDepth(this.GetSounderDepthEffectValue());
 
             // When RaiseEvent returns false, the ping is neither forwarded nor added to the line,
             // and pingIndex is left unchanged.
-            if (!iFlow.RaiseEvent(pingIndex, FCollector.DataStruct.IFlowSys.IFowTask.Closedloop.endlineflag, lineId))
+            if (!iFlow.GetIFlowData(pingIndex, FCollector.DataStruct.IFlowSys.IFowTask.Closedloop.endlineflag, lineId))
                 return iFlow;
 
             ForwardingiFlowInfoBySerialPort(iFlow);
@@ -287,7 +287,7 @@ namespace IFlow
             // PingNum is expected to be one ahead of pingIndex. With pingIndex 5, only PingNum 6
             // is accepted. A gap or restart resets the counter to 0 and leaves this ping out of
             // surveyLine, though it has already been forwarded.
-            if (iFlow.PingNum - 1 != this.pingIndex)
+            if (iFlow.CurSingleData.PingNum - 1 != this.pingIndex)
             {
                 pingIndex = 0;
                 return iFlow;
@@ -328,7 +328,7 @@ namespace IFlow
 
             // Headings are buffered at all times but written to the survey file only during data
             // collection.
-            if(FCollector.DataStruct.IFlowSys.IFowTask.SurveyState == SurveyStatusType.CollectData)
+            if(FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.CollectData)
             {
                 //测量记录数据时记录船行向，船行向有效
                 if (this.surveyFile != null)

@@ -40,7 +40,7 @@ namespace IFlow
             gpsInfo.Heigh = gpsDataEx.Position.Data.Blh84.H;
             gpsInfo.Time = DateTime.Now;
             gpsInfo.LOG = gpsDataEx.Position.Data.log;
-            if (gpsDataEx.Pdop.IsValid)
+            if (gpsDataEx.Pdop.GetNew)
                 gpsInfo.PDOP = gpsDataEx.Pdop.Data;
             else
                 gpsInfo.PDOP = gpsDataEx.Position.Data.GetPDOP();
@@ -50,7 +50,7 @@ namespace IFlow
             if (FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.SurveyState)
             {
                 if (surveyFile != null)
-                    surveyFile.WriteGpsData(gpsInfo);
+                    surveyFile.Write(gpsInfo);
             }
         }
 
@@ -79,33 +79,33 @@ namespace IFlow
         private void SurveyManager_OnCurLineChange(FCollector.DataStruct.FSurveyLine obj)
         {
             surveyLine = obj;
-            verticalSpeedContourForm?.SetSurveyLine(surveyLine);
-            speedContourForm?.SetSurveyLine(surveyLine);
+            verticalSpeedContourForm?.CurrentLineChange(surveyLine);
+            speedContourForm?.CurrentLineChange(surveyLine);
             profileForm?.SetSurveyLine(surveyLine);
-            bottomForm?.SetSurveyLine(surveyLine);
-            stickShipForm?.SetSurveyLine(surveyLine);
-            speedProfileForm?.SetSurveyLine(surveyLine);
-            stratifyVelForm?.SetSurveyLine(surveyLine);
-            parameterForm?.SetSurveyLine(surveyLine);
-            singlePingTableForm?.SetSurveyLine(surveyLine);
-            sequentialForm?.SetSurveyLine(surveyLine);
-            gpsTableForm?.SetSurveyLine(surveyLine);
-            profileAverageForm?.SetSurveyLine(surveyLine);
+            bottomForm?.CurrentLineChange(surveyLine);
+            stickShipForm?.CurrentLineChange(surveyLine);
+            speedProfileForm?.CurrentLineChange(surveyLine);
+            stratifyVelForm?.CurrentLineChange(surveyLine);
+            parameterForm?.CurrentLineChange(surveyLine);
+            singlePingTableForm?.CurrentLineChange(surveyLine);
+            sequentialForm?.CurrentLineChange(surveyLine);
+            gpsTableForm?.CurrentLineChange(surveyLine);
+            profileAverageForm?.CurrentLineChange(surveyLine);
             showNMEA?.SetSurveyLine(surveyLine);
-            timeSeriesesForm?.SetSurveyLine(surveyLine);
+            timeSeriesesForm?.CurrentLineChange(surveyLine);
             formNavi?.SetSurveyLine(surveyLine);
             edgePrompt?.SetSurveyLine(surveyLine);
-            bottomTrackForm?.SetSurveyLine(surveyLine);
-            compassCorrectTable?.SetSurveyManager(surveyManager);
-            btmSampling?.SetSurveyLine(surveyLine);
-            proSampling?.SetSurveyLine(surveyLine);
-            verSampling?.SetSurveyLine(surveyLine);
-            surSampling?.SetSurveyLine(surveyLine);
+            bottomTrackForm?.CurrentLineChange(surveyLine);
+            compassCorrectTable?.CurrentLineChange(surveyManager);
+            btmSampling?.CurrentLineChange(surveyLine);
+            proSampling?.CurrentLineChange(surveyLine);
+            verSampling?.CurrentLineChange(surveyLine);
+            surSampling?.CurrentLineChange(surveyLine);
             beamCorrectMatrix?.SetSurveyLine(surveyLine);
-            pdDataForm?.SetSurveyLine(surveyLine);
-            rateOfFlowTable?.SetSurveyLine(surveyLine);
+            pdDataForm?.CurrentLineChange(surveyLine);
+            rateOfFlowTable?.CurrentLineChange(surveyLine);
             if (compassCorrectForm != null)
-                compassCorrectForm.SetSurveyLine(surveyLine);
+                compassCorrectForm.CurrentLineChange(surveyLine);
 
             if (this.InvokeRequired)
             {

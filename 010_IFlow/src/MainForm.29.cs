@@ -180,7 +180,7 @@ namespace IFlow
             surveyManager.OnLoadingFileErr -= SurveyManager_OnLoadingFileErrTip;
 
             // With no lines there is nothing to check or replay.
-            if (surveyManager.SurveyLines.Length == 0)
+            if (surveyManager.Lines.Length == 0)
                 return;
 
             // The error check and replay window run only after the survey has ended, not while
@@ -190,7 +190,7 @@ namespace IFlow
 
             //统计错误数据比例过高的测线
             int errorLineCount = 0;
-            FSurveyLine[] lines = surveyManager.SurveyLines;
+            FSurveyLine[] lines = surveyManager.Lines;
             for (int i = 0; i < lines.Length; i++)
             {
                 FSurveyLine line = lines[i];
@@ -207,7 +207,7 @@ namespace IFlow
 
             // The replay window is opened only after the warning box has been dismissed, since
             // MessageBox.Show blocks.
-            ShowOrClosePalyForm(surveyManager.SurveyLine, true);
+            ShowOrClosePalyForm(surveyManager.CurrentLine, true);
         }
 
         /// <summary>
@@ -272,8 +272,8 @@ namespace IFlow
                     {
                         // Removing before adding keeps exactly one subscription, however often
                         // this method runs.
-                        iflowDevice.DataAnalyzer.Msg.GetNewDataEvent -= Msg_ADCPGetNewData;
-                        iflowDevice.DataAnalyzer.Msg.GetNewDataEvent += Msg_ADCPGetNewData;
+                        iflowDevice.DataAnalyzer.Msg.GetNewData -= Msg_ADCPGetNewData;
+                        iflowDevice.DataAnalyzer.Msg.GetNewData += Msg_ADCPGetNewData;
                     }
                 }
                 catch
@@ -286,7 +286,7 @@ namespace IFlow
                     {
                         // Each window is guarded on its own so one failure does not stop the
                         // others from being handled.
-                        speedContourForm.RefushFowChartAfterLoadLineFile(surveyLine);
+                        speedContourForm.CurrentLineChange(surveyLine);
                     }
                     catch
                     {
@@ -300,7 +300,7 @@ namespace IFlow
                 {
                     try
                     {
-                        timeSeriesesForm.RefushFowChartAfterLoadLineFile();
+                        timeSeriesesForm.CurrentLineChange(surveyManager.CurrentLine);
                     }
                     catch
                     {

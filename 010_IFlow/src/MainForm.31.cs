@@ -21,6 +21,7 @@ using FSurveyLib;
 using WareSetter.Controls;
 using IFlow.Properties;
 
+using PrintService = iHCollector.Functions.PrintService;
 namespace IFlow
 {
 	public partial class MainForm : Form

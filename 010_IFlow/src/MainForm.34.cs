@@ -176,7 +176,7 @@ namespace IFlow {
         }
 
         internal static double GetHorizontalRms(object a) {
-            return ((QUADATIA.CommunicationLibrary.GpsPoint) a).HorizontalRms;
+            return ((QUADATIA.CommunicationLibrary.GpsPoint) a).HRms;
         }
 
         internal static int GetTickCount() {
@@ -379,7 +379,7 @@ namespace IFlow {
         }
 
         internal static void LoadSurveyFilesIntoLineManager(object a) {
-            ((FSurveyLib.FSurveyLineManager) a).LoadSurveyFiles();
+            ((FSurveyLib.FSurveyLineManager) a).LoadSurveyFiles("*.ADP");
         }
 
         internal static object GetDataLostInfoText() {

@@ -262,7 +262,7 @@ namespace IFlow
                         Owner.tssReference.Text = GetLocalizedText(15064);
                         Owner.tssReference.ForeColor = Color.Red;
                         break;
-                    case ReferType.BottomTrack:
+                    case ReferType.Bottom:
                         Owner.tssReference.Text = GetLocalizedText(15074);
                         Owner.tssReference.ForeColor = Color.Green;
                         break;

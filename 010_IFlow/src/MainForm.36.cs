@@ -39,7 +39,7 @@ namespace IFlow
             {
                 // TrySetResult, not SetResult: a repeated OpenedState event after completion is
                 // ignored instead of throwing.
-                if (state == DeviceState.OpenedState) tcs.TrySetResult(true);
+                if (state == DeviceState.COMConn) tcs.TrySetResult(true);
             };
             da.OnStateChange += onState;
 

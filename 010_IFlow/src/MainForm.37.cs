@@ -27,7 +27,7 @@ namespace IFlow
         {
             // Leaving playback needs user confirmation; any result other than OK aborts the whole
             // click before depth, quality or the save path are touched.
-            if (IFlowSys.IFowTask.Statue == FCollector.Functions.SurveyStatusType.PlayBack)
+            if (IFlowSys.IFowTask.SurveyStatus == FCollector.Functions.SurveyStatusType.PlayBack)
             {
                 using (InfoReminder reminder = new InfoReminder(IFlowDevicePrompt.mess_4))
                 {
@@ -83,7 +83,7 @@ namespace IFlow
                 // Awaiting here yields the UI thread, so a second click can re-enter this handler
                 // before the device answers. The flags below are set only when SetSending reports
                 // success, but the state, project and menu changes that follow run either way.
-                var result = await iflowDevice.DataAnalyzer.SetSending(iflowDevice.Device);
+                var result = await iflowDevice.DataAnalyzer.SetSending(iflowDevice.Comm);
                 if (result == true)
                 {
                     StartFlag = false;
@@ -97,11 +97,11 @@ namespace IFlow
                 // branch of a later click is never taken.
                 if (surveyManager != null)
                 {
-                    IFlowSys.IFowTask.Statue = FCollector.Functions.SurveyStatusType.SelectLine;
+                    IFlowSys.IFowTask.SurveyStatus = FCollector.Functions.SurveyStatusType.SelectLine;
                 }
                 else
                 {
-                    IFlowSys.IFowTask.Statue = FCollector.Functions.SurveyStatusType.EndMeasure;
+                    IFlowSys.IFowTask.SurveyStatus = FCollector.Functions.SurveyStatusType.EndMeasure;
                 }
 
                 this.NoSending = true;
@@ -128,7 +128,7 @@ namespace IFlow
                 {
                     if (Directory.Exists(Path.GetDirectoryName(IFlowSys.CurProjectPath)) == false)
                     {
-                        IFlowSys.IFowTask.InitADCP(Path.GetDirectoryName(IFlowSys.CurProjectPath), Path.GetFileNameWithoutExtension(IFlowSys.CurProjectPath));
+                        IFlowSys.IFowTask.CreateNewProject(Path.GetDirectoryName(IFlowSys.CurProjectPath), Path.GetFileNameWithoutExtension(IFlowSys.CurProjectPath));
                     }
 
                     //缓存设备信息到工程
@@ -149,9 +149,9 @@ namespace IFlow
                     // The number starts at 0 unless existing line file names exist, in which case
                     // GetNextEnableLineNum chooses the next free number for this prefix and
                     // spacer.
-                    if (surveyManager != null && surveyManager.UserLineManager != null && surveyManager.UserLineManager.Length > 0)
+                    if (surveyManager != null && surveyManager.Lines != null && surveyManager.Lines.Length > 0)
                     {
-                        List<string> Names = surveyManager.UserLineManager.Select(a => a.FileName).ToList();
+                        List<string> Names = surveyManager.Lines.Select(a => a.FileName).ToList();
                         if (Names != null && Names.Count() > 0)
                         {
                             initNum = GetNextEnableLineNum(IFlowSys.IFowTask.PD0FileSet.Prefix, IFlowSys.IFowTask.PD0FileSet.Spancer, Names);
@@ -161,9 +161,9 @@ namespace IFlow
 
                     // surveyManager is dereferenced here without the null check used a few lines
                     // above.
-                    if (surveyManager.SetSurveyLine(initFileName) == false)
+                    if (surveyManager.GetLine(initFileName) == null)
                     {
-                        this.toolStripStatusMessage.Text = IFlowDevicePrompt.mess_0;
+                        this.tssEquipmentState.Text = IFlowDevicePrompt.mess_0;
                     }
                 }
                 else
@@ -235,7 +235,7 @@ namespace IFlow
 
                         if (Directory.Exists(Path.GetDirectoryName(IFlowSys.CurProjectPath)) == false)
                         {
-                            IFlowSys.IFowTask.InitADCP(Path.GetDirectoryName(IFlowSys.CurProjectPath), Path.GetFileNameWithoutExtension(IFlowSys.CurProjectPath));
+                            IFlowSys.IFowTask.CreateNewProject(Path.GetDirectoryName(IFlowSys.CurProjectPath), Path.GetFileNameWithoutExtension(IFlowSys.CurProjectPath));
                         }
                         //缓存设备信息到工程
                         List<string> devInfo = GetDeviceInfoList();
@@ -256,9 +256,9 @@ namespace IFlow
                         }
 
                         int initNum = 0;
-                        if (surveyManager != null && surveyManager.UserLineManager != null && surveyManager.UserLineManager.Length > 0)
+                        if (surveyManager != null && surveyManager.Lines != null && surveyManager.Lines.Length > 0)
                         {
-                            List<string> Names = surveyManager.UserLineManager.Select(a => a.FileName).ToList();
+                            List<string> Names = surveyManager.Lines.Select(a => a.FileName).ToList();
                             if (Names != null && Names.Count() > 0)
                             {
                                 initNum = GetNextEnableLineNum(IFlowSys.IFowTask.PD0FileSet.Prefix, IFlowSys.IFowTask.PD0FileSet.Spancer, Names);
@@ -295,16 +295,16 @@ namespace IFlow
 
                         // The previous line's ID and the start time are taken before
                         // SetSurveyLine, which may switch the surveyLine being read.
-                        int lastLineId = (int)(surveyLine?.ResultReport?.LineID.ToInt_Hex()).GetValueOrDefault(0);
+                        int lastLineId = (int)(surveyLine?.lineId).GetValueOrDefault(0);
                         DateTime startTime = DateTime.Now;
 
                         pingIndex = 0;
 
                         // If the line cannot be created the handler returns with the data handler
                         // already detached and OriDataStatus already true.
-                        if (surveyManager.SetSurveyLine(initFileName) == false)
+                        if (surveyManager.GetLine(initFileName) == null)
                         {
-                            this.toolStripStatusMessage.Text = IFlowDevicePrompt.mess_0;
+                            this.tssEquipmentState.Text = IFlowDevicePrompt.mess_0;
 
                             return;
                         }
@@ -326,7 +326,7 @@ namespace IFlow
 
                         // StartLine together with SetEdgeFlag 1 marks the line as recording; the
                         // next click is then routed to the end-edge branch.
-                        IFlowSys.IFowTask.Statue = FCollector.Functions.SurveyStatusType.StartLine;
+                        IFlowSys.IFowTask.SurveyStatus = FCollector.Functions.SurveyStatusType.StartLine;
 
                         //开始记录数据
                         IFlowSys.SetEdgeFlag = 1;
@@ -344,7 +344,7 @@ namespace IFlow
                         tsmiRecord.Image = Properties.Resources.recordoff;
                         tsmiRecord.Text = IFlowDevicePrompt.recordText_LineVelocityOff;
 
-                        DataBaseVarSave.UpdateIFlowEA(IFlowSys.IFowTask, IFlowSys.CurProjectPath, IFlowSys.IFowTask.ParaSet, surveyLine.FileName,
+                        IFlowSys.IFowTask.SaveLineParam1(IFlowSys.CurProjectPath, IFlowSys.IFowTask.ParaSet, surveyLine.FileName,
                             IFlowSys.IFowTask.Offset, IFlowSys.IFowTask.EAAngle, 0);
                     }
                 }
@@ -353,7 +353,7 @@ namespace IFlow
             {
                 // isSettingEdge blocks a second edge dialog while one is open, and is reset on
                 // both OK and cancel.
-                if (IFlowSys.IFowTask.Statue == FCollector.Functions.SurveyStatusType.SelectLine && isSettingEdge == false)
+                if (IFlowSys.IFowTask.SurveyStatus == FCollector.Functions.SurveyStatusType.SelectLine && isSettingEdge == false)
                 {
                     //因为线路时间短不能产生结束线，所以直接并把终点设置转移到起点设置
                     IFlowSys.IFowTask.Closedloop.endlineflag = 0;
@@ -364,7 +364,7 @@ namespace IFlow
                     // later reuses the same instance.
                     if (new StartEdgeSetForm(surveyLine, edgePrompt).ShowDialog() == DialogResult.OK)
                     {
-                        int lastLineId = (int)(surveyLine?.ResultReport?.LineID.ToInt_Hex()).GetValueOrDefault(0);
+                        int lastLineId = (int)(surveyLine?.lineId).GetValueOrDefault(0);
                         DateTime startTime = DateTime.Now;
 
                         tsmiNewProject.Enabled = false;
@@ -372,7 +372,7 @@ namespace IFlow
 
                         if (Directory.Exists(Path.GetDirectoryName(IFlowSys.CurProjectPath)) == false)
                         {
-                            IFlowSys.IFowTask.InitADCP(Path.GetDirectoryName(IFlowSys.CurProjectPath), Path.GetFileNameWithoutExtension(IFlowSys.CurProjectPath));
+                            IFlowSys.IFowTask.CreateNewProject(Path.GetDirectoryName(IFlowSys.CurProjectPath), Path.GetFileNameWithoutExtension(IFlowSys.CurProjectPath));
                         }
 
                         //缓存设备信息到工程, 因为从断连切换到完整模式，设备信息需要重新获取，
@@ -395,9 +395,9 @@ namespace IFlow
 
                         //添加编号
                         int initNum = 0;
-                        if (surveyManager != null && surveyManager.UserLineManager != null && surveyManager.UserLineManager.Length > 0)
+                        if (surveyManager != null && surveyManager.Lines != null && surveyManager.Lines.Length > 0)
                         {
-                            List<string> Names = surveyManager.UserLineManager.Select(a => a.FileName).ToList();
+                            List<string> Names = surveyManager.Lines.Select(a => a.FileName).ToList();
                             if (Names != null && Names.Count() > 0)
                             {
                                 initNum = GetNextEnableLineNum(IFlowSys.IFowTask.PD0FileSet.Prefix, IFlowSys.IFowTask.PD0FileSet.Spancer, Names);
@@ -432,9 +432,9 @@ namespace IFlow
                         //重新初始化数据管理器，确保中间数据丢失，采集中转发线程完整重新数据不会出现问题。
                         pingIndex = 0;
 
-                        if (surveyManager.SetSurveyLine(initFileName) == false)
+                        if (surveyManager.GetLine(initFileName) == null)
                         {
-                            this.toolStripStatusMessage.Text = IFlowDevicePrompt.mess_0;
+                            this.tssEquipmentState.Text = IFlowDevicePrompt.mess_0;
 
                             return;
                         }
@@ -462,7 +462,7 @@ namespace IFlow
                         surveyLine.ResultReport = IFlowSys.LineResultData;
 
                         //新建线，更新Statue
-                        IFlowSys.IFowTask.Statue = FCollector.Functions.SurveyStatusType.StartLine;
+                        IFlowSys.IFowTask.SurveyStatus = FCollector.Functions.SurveyStatusType.StartLine;
 
                         //开始记录数据
                         IFlowSys.SetEdgeFlag = 1;
@@ -478,7 +478,7 @@ namespace IFlow
 
                         tsmFlowRecord.Enabled = false;
 
-                        DataBaseVarSave.UpdateIFlowEA(IFlowSys.IFowTask, IFlowSys.CurProjectPath, IFlowSys.IFowTask.ParaSet, surveyLine.FileName,
+                        IFlowSys.IFowTask.SaveLineParam1(IFlowSys.CurProjectPath, IFlowSys.IFowTask.ParaSet, surveyLine.FileName,
                             IFlowSys.IFowTask.Offset, IFlowSys.IFowTask.EAAngle, surveyLine.lineId);
 
                         //更新水尺监测
@@ -494,14 +494,14 @@ namespace IFlow
                     // Only reports completion and re-enables new-project creation; the edge check
                     // below still runs in the same click.
                     if (iflowDevice.DataAnalyzer.State == FDeviceDriver.DeviceState.EndRecord
-                        && IFlowSys.IFowTask.Statue == FCollector.Functions.SurveyStatusType.EndMeasure)
+                        && IFlowSys.IFowTask.SurveyStatus == FCollector.Functions.SurveyStatusType.EndMeasure)
                     {
-                        this.toolStripStatusMessage.Text = IFlowDevicePrompt.mess_3;
+                        this.tssEquipmentState.Text = IFlowDevicePrompt.mess_3;
                         tsmiNewProject.Enabled = true;
                         projectInfo.newProject.Enabled = true;
                     }
 
-                    if (IFlowSys.IFowTask.Statue == FCollector.Functions.SurveyStatusType.StartLine && isSettingEdge == false)
+                    if (IFlowSys.IFowTask.SurveyStatus == FCollector.Functions.SurveyStatusType.StartLine && isSettingEdge == false)
                     {
                         isSettingEdge = true;
                         // The end edge uses the same StartEdgeSetForm with the start-edge prompt.
@@ -509,7 +509,7 @@ namespace IFlow
                         {
                             // The end line ID is read from the current report, which on line start
                             // was set to IFlowSys.LineResultData.
-                            surveyLine.SetLineEndData((int)(surveyLine?.ResultReport?.LineID.ToInt_Hex()).GetValueOrDefault(0));
+                            surveyLine.SetLineEndData((int)(surveyLine?.lineId).GetValueOrDefault(0));
                             surveyLine.SetLineEndData(DateTime.Now);
                             IFlowSys.IFowTask.Closedloop.endlineflag = 1;
 
@@ -534,7 +534,7 @@ namespace IFlow
 
                             isSettingEdge = false;
 
-                            DataBaseVarSave.UpdateIFlowEA(IFlowSys.IFowTask, IFlowSys.CurProjectPath, IFlowSys.IFowTask.ParaSet, surveyLine.FileName,
+                            IFlowSys.IFowTask.SaveLineParam1(IFlowSys.CurProjectPath, IFlowSys.IFowTask.ParaSet, surveyLine.FileName,
                                 IFlowSys.IFowTask.Offset, IFlowSys.IFowTask.EAAngle, surveyLine.lineId);
 
                             //更新水尺检测
@@ -542,7 +542,7 @@ namespace IFlow
 
                             // Returning to SelectLine lets the next click start another line in
                             // the same project.
-                            IFlowSys.IFowTask.Statue = FCollector.Functions.SurveyStatusType.SelectLine;
+                            IFlowSys.IFowTask.SurveyStatus = FCollector.Functions.SurveyStatusType.SelectLine;
                         }
                         else
                         {

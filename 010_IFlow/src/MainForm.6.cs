@@ -33,10 +33,10 @@ namespace IFlow
             {
                 // Measuring, playback, sending and connecting all count as busy; in any of these
                 // the close is cancelled and nothing below runs.
-                if (iflowDevice.DataAnalyzer.DeviceGetState == DeviceState.MeasuringState
-                    || iflowDevice.DataAnalyzer.DeviceGetState == DeviceState.PlayBackState
-                    || iflowDevice.DataAnalyzer.DeviceGetState == DeviceState.SendingState
-                    || iflowDevice.DataAnalyzer.DeviceGetState == DeviceState.ConnectingState)
+                if (iflowDevice.DataAnalyzer.State == DeviceState.Sending
+                    || iflowDevice.DataAnalyzer.State == DeviceState.PlayBackState
+                    || iflowDevice.DataAnalyzer.State == DeviceState.Sending
+                    || iflowDevice.DataAnalyzer.State == DeviceState.Handshaking)
                 {
                     MessageBox.Show(Resources.StopSendBeforeCloseTip);
                     //等确认关闭停止发送仪器，再关闭程序
@@ -62,13 +62,13 @@ namespace IFlow
             // Handlers are removed and the port is closed only in the registered state; in any
             // other non-busy state the subscriptions and port are left as they are.
             if (iflowDevice != null && iflowDevice.DataAnalyzer != null
-                && iflowDevice.DataAnalyzer.DeviceGetState == DeviceState.RegisterSuccess)
+                && iflowDevice.DataAnalyzer.State == DeviceState.Handshaked)
             {
-                iflowDevice.DataAnalyzer.Msg.ADCPGetNewData -= Msg_ADCPGetNewData;
+                iflowDevice.DataAnalyzer.Msg.GetNewData -= Msg_ADCPGetNewData;
                 iflowDevice.DataAnalyzer.OnStateChange -= DataAnalyzer_OnStateChange;
-                if (iflowDevice.DataAnalyzer.Port.IsOpen)
+                if (iflowDevice.DataAnalyzer.Comm.IsOpen)
                 {
-                    iflowDevice.DataAnalyzer.Port.Close();
+                    iflowDevice.DataAnalyzer.Comm.Close();
                 }
             }
 
@@ -78,11 +78,11 @@ namespace IFlow
             // saved value.
             if (IFlowSys.OpenFileInitPath != null)
             {
-                LastConfig.IniWriteValue("系统设置", "配置保存的路径", IFlowSys.OpenFileInitPath);
+                LastConfig.INIWriteValue("系统设置", "配置保存的路径", IFlowSys.OpenFileInitPath);
             }
             if (IFlowSys.OpenSurveyFileInitPath != null)
             {
-                LastConfig.IniWriteValue("系统设置", "主窗口默认的文件路径", IFlowSys.OpenSurveyFileInitPath);
+                LastConfig.INIWriteValue("系统设置", "主窗口默认的文件路径", IFlowSys.OpenSurveyFileInitPath);
             }
             if (IFlowSys.UseHotKey)
             {
@@ -113,7 +113,7 @@ namespace IFlow
                     // Each port is closed only after its handler has left all three send events,
                     // so no further data is routed to it; the slot is then nulled so a later pass
                     // skips it.
-                    OutputDevice[i].Close();
+                    OutputDevice[i].Output_Clear();
                     OutputDevice[i] = null;
                 }
             }
@@ -225,7 +225,7 @@ namespace IFlow
             {
                 if (setting.ShowDialog() == DialogResult.OK)
                 {
-                    outDataPorts = (OutDataPort[])setting.GetSetValue();
+                    outDataPorts = (OutDataPort[])setting.OutDataPorts();
                     UpdateOutputDeviceSetting();
                 }
             }
@@ -412,7 +412,7 @@ namespace IFlow
             }
 
             FormtoMenu(sender);
-            speedContourForm.SurveyLine = surveyLine;
+            speedContourForm.CurrentLineChange(surveyLine);
         }
         #endregion
     }

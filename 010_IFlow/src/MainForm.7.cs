@@ -257,7 +257,7 @@ namespace IFlow
             this.speedProfileForm = new SpeedProfileForm(surveyLine);
             // The survey line is handed over twice, through the constructor and again here; both
             // calls get the same object.
-            speedProfileForm.SetQSurveyLine(surveyLine);
+            speedProfileForm.CurrentLineChange(surveyLine);
             this.speedProfileForm.ChangeMenuView = new MethodInvoker(this.SetfFormView);
             speedProfileForm.Show(dockPanel1, DockState.Document);
 

@@ -99,7 +99,7 @@ namespace IFlow
             // surveyLine is passed to the constructor and passed again through SetSurveyLine
             // together with its shipIndex, so it must be non-null here.
             singlePingTableForm = new FSurvey.SinglePingTableForm(surveyLine);
-            singlePingTableForm.SetSurveyLine(surveyLine, surveyLine.shipIndex);
+            singlePingTableForm.CurrentLineChange(surveyLine);
             singlePingTableForm.ChangeMenuView = new MethodInvoker(this.SetfFormView);
             singlePingTableForm.Show(dockPanel1, DockState.Document);
 
@@ -124,7 +124,7 @@ namespace IFlow
                 return;
             }
             sequentialForm = new FSurvey.SequentialForm(surveyLine);
-            sequentialForm.SetSurveyLine(surveyLine);
+            sequentialForm.CurrentLineChange(surveyLine);
             sequentialForm.ChangeMenuView = new MethodInvoker(this.SetfFormView);
             sequentialForm.Show(dockPanel1, DockState.Document);
 
@@ -173,7 +173,7 @@ namespace IFlow
                 return;
             }
             profileAverageForm = new FSurvey.ProfileAverageForm(surveyLine);
-            profileAverageForm.SetSurveyLine(surveyLine, surveyLine.shipIndex);
+            profileAverageForm.CurrentLineChange(surveyLine);
             profileAverageForm.ChangeMenuView = new MethodInvoker(this.SetfFormView);
             profileAverageForm.Show(dockPanel1, DockState.Document);
 

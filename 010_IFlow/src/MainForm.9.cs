@@ -17,6 +17,7 @@ using WeifenLuo.WinFormsUI.Docking;
 
 using IFlow.Properties;
 
+using PrintService = iHCollector.Functions.PrintService;
 namespace IFlow
 {
     /// <summary>
@@ -226,12 +227,12 @@ namespace IFlow
                 PrintPreviewDialog printPreviewDialog = new PrintPreviewDialog();
                 printPreviewDialog.Document = this.printdocument;
 
-                this.printdocument.DefaultPageSettings.Margins = PrintSettings.Settings.PrintDocumentForAll.DefaultPageSettings.Margins;
+                this.printdocument.DefaultPageSettings.Margins = PrintSettings.Instance.PrintDocumentForAll.DefaultPageSettings.Margins;
                 // Landscape is always forced here, whatever the shared print settings say.
                 // Margins, paper size and OriginAtMargins are copied from PrintSettings.
                 this.printdocument.DefaultPageSettings.Landscape = true;
-                this.printdocument.DefaultPageSettings.PaperSize = PrintSettings.Settings.PrintDocumentForAll.DefaultPageSettings.PaperSize;
-                this.printdocument.OriginAtMargins = PrintSettings.Settings.PrintDocumentForAll.OriginAtMargins;
+                this.printdocument.DefaultPageSettings.PaperSize = PrintSettings.Instance.PrintDocumentForAll.DefaultPageSettings.PaperSize;
+                this.printdocument.OriginAtMargins = PrintSettings.Instance.PrintDocumentForAll.OriginAtMargins;
                 // Removing the handler before adding it keeps exactly one PrintPage subscription
                 // on the shared printdocument. Without this, each preview would add one more
                 // handler, and every page would be drawn once per earlier preview.
@@ -299,23 +300,23 @@ namespace IFlow
                     // printdocument set up above stays as the document.
                     if (name == "singlePingTableForm")
                     {
-                        printPreviewDialog.Document = printService.PrintDataView(getViewData.GetGridViewData(this.singlePingTableForm.dataViewer1));
+                        printPreviewDialog.Document = printService.PrintDataTable(getViewData.ViewData(this.singlePingTableForm.dataViewer1));
                     }
                     else if (name == "gpsTableForm")
                     {
-                        printPreviewDialog.Document = printService.PrintDataView(getViewData.GetGridViewData(this.gpsTableForm.dataViewer1));
+                        printPreviewDialog.Document = printService.PrintDataTable(getViewData.ViewData(this.gpsTableForm.dataViewer1));
                     }
                     else if (name == "sequentialForm")
                     {
-                        printPreviewDialog.Document = printService.PrintDataView(getViewData.GetGridViewData(this.sequentialForm.dataViewer1));
+                        printPreviewDialog.Document = printService.PrintDataTable(getViewData.ViewData(this.sequentialForm.dataViewer1));
                     }
                     else if (name == "profileAverageForm")
                     {
-                        printPreviewDialog.Document = printService.PrintDataView(getViewData.GetGridViewData(this.profileAverageForm.dataViewer1));
+                        printPreviewDialog.Document = printService.PrintDataTable(getViewData.ViewData(this.profileAverageForm.dataViewer1));
                     }
                     else if (name == "rateOfFlowTable")
                     {
-                        printPreviewDialog.Document = printService.PrintDataView(getViewData.GetGridViewData(this.rateOfFlowTable.dataViewer1));
+                        printPreviewDialog.Document = printService.PrintDataTable(getViewData.ViewData(this.rateOfFlowTable.dataViewer1));
                     }
                 }
 

@@ -107,7 +107,7 @@ namespace IFlow
                         // The record button is shown and stop-send hidden only while the device is
                         // sending or receiving; in other device states the buttons keep their
                         // current state.
-                        if (iflowDevice.DataAnalyzer.DeviceState == DeviceState.Sending || iflowDevice.DataAnalyzer.DeviceState == DeviceState.Receiving)
+                        if (iflowDevice.DataAnalyzer.State == DeviceState.Sending || iflowDevice.DataAnalyzer.State == DeviceState.Receiving)
                         {
                             this.tsbRecord.Available = true;
                             this.tsbStopSend.Available = false;
@@ -127,7 +127,7 @@ namespace IFlow
                     this.tssCollectState.ForeColor = Color.Black;
                     if (iflowDevice != null)
                     {
-                        if (iflowDevice.DataAnalyzer.DeviceState == DeviceState.Receiving)
+                        if (iflowDevice.DataAnalyzer.State == DeviceState.Receiving)
                         {
                             this.tsbRecord.Available = true;
                             this.tsmiRecord.Available = true;
@@ -143,7 +143,7 @@ namespace IFlow
                     {
                         // On stop, all record and stop-send items are hidden, but only when the
                         // device is still receiving.
-                        if (iflowDevice.DataAnalyzer.DeviceState == DeviceState.Receiving)
+                        if (iflowDevice.DataAnalyzer.State == DeviceState.Receiving)
                         {
                             this.tsbRecord.Available = false;
                             this.tsmiRecord.Available = false;
@@ -178,14 +178,13 @@ namespace IFlow
                         case ReferType.Click:
                             this.tsbShareCodeFile.Available = true;
                             break;
-                        case ReferType.Location_GGA:
-                        case ReferType.Location_GNGGA:
+                        case ReferType.GGA:
                             this.tsbStopSend.Available = false;
                             break;
                         default:
                             if (iflowDevice != null)
                             {
-                                if (iflowDevice.DataAnalyzer.DeviceState == DeviceState.Waiting)
+                                if (iflowDevice.DataAnalyzer.State == DeviceState.WaitState)
                                 {
                                     this.tsbShareCodeFile.Available = true;
                                 }
@@ -297,7 +296,7 @@ namespace IFlow
             }
             // The recent-file list is built on historyFilePath with a size of 5.
             recentFile = new RecentFile(historyFilePath, 5);
-            historyFilePathArr = (string[])recentFile.Read();
+            historyFilePathArr = (string[])recentFile.GetFileStringList();
         }
         /// <summary>
         /// 显示历史文件信息

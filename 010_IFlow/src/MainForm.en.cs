@@ -86,7 +86,7 @@ namespace IFlow
 
                 isSettingEdge = false;
 
-                FSurveyLineManager.StopSample(IFlowSys.IFowTask, IFlowSys.CurProjectPath, IFlowSys.IFowTask.ParaSet, surveyLine.FileName, IFlowSys.IFowTask.Offset, IFlowSys.IFowTask.EAAngle, 0);
+                IFlowSys.IFowTask.SaveLineParam1(IFlowSys.CurProjectPath, IFlowSys.IFowTask.ParaSet, surveyLine.FileName, IFlowSys.IFowTask.Offset, IFlowSys.IFowTask.EAAngle, 0);
 
                 UpdateWaterLevelInfo();
             }
@@ -103,7 +103,7 @@ namespace IFlow
             // several times.
             iflowDevice.DataAnalyzer.ReturnStopSendingInfo -= new Action<bool>(ResetStopSendBtn);
             iflowDevice.DataAnalyzer.ReturnStopSendingInfo += new Action<bool>(ResetStopSendBtn);
-            iflowDevice.DataAnalyzer.BeginStopSending(iflowDevice.Protocol);
+            iflowDevice.DataAnalyzer.StopSending(iflowDevice.Comm);
 
             // Clearing these before StopSendTimer starts means a confirmation left over from an
             // earlier run cannot end this one early.
@@ -167,7 +167,7 @@ namespace IFlow
             // The interval is the GetTE seconds of the send command plus 20 s, never below 20 s.
             // For example, "00:01:30" gives 90 * 1000 + 20000 = 110000 ms, and a string without
             // three ':' fields gives 0, so 20000 ms.
-            srrTimer.Interval = Convert.ToInt32(GetTE(IFlowSys.SendCMD.ToStringUtf8())) * 1000 + 20000 <= 20000 ? 20000 : Convert.ToInt32(GetTE(IFlowSys.SendCMD.ToStringUtf8())) * 1000 + 20000;
+            srrTimer.Interval = Convert.ToInt32(GetTE(IFlowSys.SendCMD.TE)) * 1000 + 20000 <= 20000 ? 20000 : Convert.ToInt32(GetTE(IFlowSys.SendCMD.TE)) * 1000 + 20000;
             srrTimer.Tick += new System.EventHandler(this.srrTimer_Tick);
         }
 
@@ -444,7 +444,7 @@ namespace IFlow
             if (QFlowTimer != null)
             {
                 QFlowTimer.Stop();
-                iflowDevice.DataAnalyzer.CurADCPdeviceState = FDeviceDriver.DeviceState.Stopped;
+                iflowDevice.DataAnalyzer.State = FDeviceDriver.DeviceState.Idle;
             }
 
         }

@@ -62,7 +62,7 @@ namespace IFlow
                 }
 
                 /// 创建上次配置路径
-                new LastConfig(Path.Combine(Application.StartupPath, @"Dll\Config\Last.ini")).INIWriteValue("Last", "Path", DataStruct.SetWin10Path);
+                new LastConfig(Path.Combine(Application.StartupPath, @"Dll\Config\Last.ini")).INIWriteValue("Last", "Path", DataStruct.IFlowSys.SetWin10Path);
 
                 ///加载iTask窗口实例化，以防iTask窗口加载属性值没有设置。该处只是窗口实例化，并不是真正的窗口可见化访问
                 DataStruct.IFlowSys.IFowTask = new iFlowTask();

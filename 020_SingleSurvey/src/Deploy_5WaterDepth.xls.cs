@@ -257,8 +257,8 @@ namespace SingleSurvey
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
 #if OTHER_MAP_ENGINE // timerSimulate_Tick: only InitDevices (out) binds it
+        [MethodImpl(MethodImplOptions.NoInlining)]
         private void timerSimulate_Tick(object sender, EventArgs e)
         {
             Collector.PointXY xy = new Collector.PointXY();

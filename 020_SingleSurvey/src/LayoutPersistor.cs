@@ -1,6 +1,8 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 
 using HCollector.DataSturct;
 
@@ -61,6 +63,60 @@ namespace SingleSurvey
                     content.DockHandler.Form.Close();
             }
             ContentFromPersist.Clear();
+        }
+
+        /// <summary>
+        /// 布局恢复时，persistString 为菜单编号(MenuID)的窗口由点击该菜单项打开。
+        /// </summary>
+        public Dictionary<string, ToolStripMenuItem> PerformClickPersist = new Dictionary<string, ToolStripMenuItem>();
+
+        /// <summary>布局载入到的停靠面板。</summary>
+        public DockPanel DockPanel;
+
+        /// <summary>读取显示配置（当前布局名）。</summary>
+        public void LoadConfig(DisplayConfig config)
+        {
+            CurDisplay = config;
+        }
+
+        /// <summary>
+        /// 载入布局文件到停靠面板；文件不存在、无面板或文件无法解析时返回 false。
+        /// </summary>
+        public bool LoadLayout(string fileName)
+        {
+            if (DockPanel == null || !File.Exists(fileName))
+                return false;
+            try
+            {
+                DockPanel.LoadFromXml(fileName, new DeserializeDockContent(GetContentFromPersistString));
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        private IDockContent GetContentFromPersistString(string persistString)
+        {
+            IDockContent content;
+            ToolStripMenuItem item;
+            if (!ContentFromPersist.TryGetValue(persistString, out content) && PerformClickPersist.TryGetValue(persistString, out item))
+            {
+                item.PerformClick();
+                ContentFromPersist.TryGetValue(persistString, out content);
+            }
+            return content;
+        }
+
+        /// <summary>
+        /// 目录下的布局文件名（不含扩展名）；目录不存在时为空。
+        /// </summary>
+        public static List<string> GetDirFileList(string dir)
+        {
+            if (!Directory.Exists(dir))
+                return new List<string>();
+            return Directory.GetFiles(dir, "*.lyt").Select(f => Path.GetFileNameWithoutExtension(f)).ToList();
         }
     }
 }

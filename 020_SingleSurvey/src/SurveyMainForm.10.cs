@@ -103,7 +103,7 @@ namespace SingleSurvey
 
                 // SetView takes radians. For example, 90 degrees becomes π/2.
                 dazimuth = dazimuth / 180 * Math.PI;
-                chartLayersViewer.ResetView();
+                chartLayersViewer.Invalidate();
                 chartLayersViewer.FlyTo(pos.dNorth, pos.dEast, chartLayersViewer.CoordinateLayer.CurrentScale, dazimuth);
                 // This puts the boat at the middle of the inner rectangle. Because the inset is
                 // the same on every side, that is also the centre of the client area.
@@ -170,7 +170,7 @@ namespace SingleSurvey
                     }
                     else
                     {
-                        chartLayersViewer.ResetView();
+                        chartLayersViewer.Invalidate();
                         chartLayersViewer.FlyTo(pos.dNorth, pos.dEast, chartLayersViewer.CoordinateLayer.CurrentScale, dazimuth);
                         chartLayersViewer.PanView(chartLayersViewer.ClientCenter, centerPoint);
                         chartLayersViewer.Invalidate();
@@ -185,7 +185,7 @@ namespace SingleSurvey
             {
                 surveyLineLayer.UpdateCurrentLine();
                 shipLayer.Invalidate();
-                surveyLineLayer.UpdateLayer();
+                surveyLineLayer.Invalidate();
                 chartLayersViewer.Invalidate();
             }
         }

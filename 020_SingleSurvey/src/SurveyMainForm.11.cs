@@ -163,13 +163,13 @@ namespace SingleSurvey
             if (LockBoat)
             {
                 //锁定船位时，将船位移到显示区域中间
-                chartLayersViewer.BeginUpdate();
+                chartLayersViewer.BeginInvalidate();
                 // Degrees are converted to radians for the viewer. For example, 90 becomes π/2.
                 chartLayersViewer.FlyTo(centerPSO.dNorth, centerPSO.dEast, chartLayersViewer.CoordinateLayer.CurrentScale, azimuth / 180 * Math.PI);
                 // Because the inset is equal on all sides, the inner rectangle's centre is the
                 // view centre, so locking keeps the boat in the middle.
                 chartLayersViewer.PanView(chartLayersViewer.ClientCenter, new Point((innerRect.Left + innerRect.Right) / 2, (innerRect.Top + innerRect.Bottom) / 2));
-                chartLayersViewer.EndUpdate();
+                chartLayersViewer.EndInvalidate();
                 resetMapCenter = true;
             }
             else
@@ -204,15 +204,15 @@ namespace SingleSurvey
                     if (rect.Contains(centerScreen))
                     {
                         //船位仍在显示区域内，只旋转显示
-                        chartLayersViewer.RotateMap(azimuth / 180 * Math.PI, chartLayersViewer.ClientCenter);
+                        chartLayersViewer.RotateView(azimuth - chartLayersViewer.CoordinateLayer.CurrentAngle, chartLayersViewer.ClientCenter);
                     }
                     else
                     {
                         //船位移出显示区域，重新设置显示区域
-                        chartLayersViewer.BeginUpdate();
+                        chartLayersViewer.BeginInvalidate();
                         chartLayersViewer.FlyTo(centerPSO.dNorth, centerPSO.dEast, chartLayersViewer.CoordinateLayer.CurrentScale, azimuth / 180 * Math.PI);
                         chartLayersViewer.PanView(chartLayersViewer.ClientCenter, movePoint);
-                        chartLayersViewer.EndUpdate();
+                        chartLayersViewer.EndInvalidate();
                         resetMapCenter = true;
                     }
                 }

@@ -33,7 +33,7 @@ namespace SingleSurvey
             if (HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.TrueNorth) {
 				azm = azimuthOffset / 180 * Math.PI;
             }
-            chartLayersViewer.RotateTo(azm, chartLayersViewer.RotateCenter);
+            chartLayersViewer.RotateView(azm * 180 / Math.PI - chartLayersViewer.CoordinateLayer.CurrentAngle, chartLayersViewer.ClientCenter);
             CheckMenuItem(toolStripMenuItemUp, sender);
             this.toolStripButtonUpMode.Image = Properties.Resources.northup;
             this.toolStripButtonUpMode.Text = Properties.Resources.StringNorthUp;
@@ -96,7 +96,7 @@ namespace SingleSurvey
 			if (HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.TrueNorth) {
 				azm = azimuthOffset / 180 * Math.PI;
 			}
-			chartLayersViewer.RotateTo(azm, chartLayersViewer.RotateCenter);
+			chartLayersViewer.RotateView(azm * 180 / Math.PI - chartLayersViewer.CoordinateLayer.CurrentAngle, chartLayersViewer.ClientCenter);
 			NaviRender.IsHeadUp = false;
         }
         /// <summary>
@@ -141,7 +141,7 @@ namespace SingleSurvey
 			if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.TrueNorth) {
 				azm = azimuthOffset / 180 * Math.PI;
 			}
-			chartLayersViewer.RotateTo(azm, chartLayersViewer.RotateCenter);
+			chartLayersViewer.RotateView(azm * 180 / Math.PI - chartLayersViewer.CoordinateLayer.CurrentAngle, chartLayersViewer.ClientCenter);
         }
 
         /// <summary>

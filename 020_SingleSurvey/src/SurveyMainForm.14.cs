@@ -32,7 +32,7 @@ namespace SingleSurvey
         /// </summary>
         public void shipLayer_RedrawEvent(object sender, EventArgs e)
         {
-            PointXY shipPostion = new PointXY(SurveyInfo.GPS.Latitude, SurveyInfo.GPS.Longitude);
+            PointXY shipPostion = new PointXY(SurveyInfo.Position.Latitude, SurveyInfo.Position.Longitude);
             // A segment is drawn only when a previous position exists. The default PointXY acts as
             // a "no previous fix" sentinel, so the first redraw after start draws nothing and only
             // seeds lastShipPosition.
@@ -42,10 +42,10 @@ namespace SingleSurvey
                 Color c = Color.Black;
                 // Falls back to black when no line colour is configured, so an empty or null
                 // colour array never throws.
-                if (rd.LineColors != null && rd.LineColors.Length > 0)
-                    c = rd.LineColors[0];
-                Point ps = chartLayersViewer.MyChartLayerList.LatLon2Screen(lastShipPosition);
-                Point pe = chartLayersViewer.MyChartLayerList.LatLon2Screen(shipPostion);
+                if (rd.ColorsTemplate != null && rd.ColorsTemplate.Length > 0)
+                    c = rd.ColorsTemplate[0];
+                Point ps = chartLayersViewer.CoordinateLayer.CoordToScreen(lastShipPosition);
+                Point pe = chartLayersViewer.CoordinateLayer.CoordToScreen(shipPostion);
                 // This Graphics is disposed in finally, so it must not be cached beyond this
                 // block.
                 Graphics sm = chartLayersViewer.CreateGraphics();
@@ -138,9 +138,9 @@ namespace SingleSurvey
                         // The first brush is replaced, not disposed, when the theme is Black or
                         // White. Only the last brush assigned is disposed further down.
                         Brush brush = new SolidBrush(Color.Black);
-                        if (HiMaxSys.themestyle == ThemeStyle.ThemeStyleMode.Black)
+                        if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Black)
                             brush = new SolidBrush(Color.White);
-                        else if (HiMaxSys.themestyle == ThemeStyle.ThemeStyleMode.White)
+                        else if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Day)
                             brush = new SolidBrush(Color.Black);
                         font = new Font(YaHeiTypeText, 18, FontStyle.Bold);
 
@@ -149,8 +149,8 @@ namespace SingleSurvey
                         SingleSurveyInfo single = (SingleSurveyInfo)SurveyInfo;
                         // Stays "--" if the sounder type matches no case below.
                         depth = "水深一：--";
-                        double[] depths = single.Sounder.Depth;
-                        switch (single.Sounder.Type)
+                        double[] depths = single.SingleSounder.Depth;
+                        switch (single.SingleSounder.Type)
                         {
                             case SounderInfo.SounderDataType.HighFrequency:
                                 // Single-frequency types need at least one reading. Dual frequency
@@ -173,8 +173,8 @@ namespace SingleSurvey
                                     depth = "水深：--";
                                 break;
                         }
-                        gpsQuality = "定位：" + ConvertTypeToString(single.GPS.Quality);
-                        speed = "航速：" + SpeedUnitAndSpeedToString(single.GPS.Speed, HiMaxSys.CurrentDisplayConfig.DisplayUnits.SpeedUnit);
+                        gpsQuality = "定位：" + ConvertTypeToString(single.Position.Quality);
+                        speed = "航速：" + HCollector.DataSturct.Units.ToFormatSpeed(single.Position.Speed, HiMaxSys.CurrentDisplayConfig.DisplayUnits.SpeedUnit);
 
                         // The same strings go into ExtendTextInfo before being drawn. The text
                         // list is kept in step with what appears on the map.
@@ -216,9 +216,9 @@ namespace SingleSurvey
                         string gpsQuality = "", speed = "", depth1 = "", depth2 = "";
                         Font font;
                         Brush brush = new SolidBrush(Color.Black);
-                        if (HiMaxSys.themestyle == ThemeStyle.ThemeStyleMode.Black)
+                        if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Black)
                             brush = new SolidBrush(Color.White);
-                        else if (HiMaxSys.themestyle == ThemeStyle.ThemeStyleMode.White)
+                        else if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Day)
                             brush = new SolidBrush(Color.Black);
                         font = new Font(YaHeiTypeText, 18, FontStyle.Bold);
 
@@ -227,8 +227,8 @@ namespace SingleSurvey
                         int left = 60;
                         Point pointGps = new Point(left, 10);
                         SingleSurveyInfo single = (SingleSurveyInfo)SurveyInfo;
-                        double[] depths = single.Sounder.Depth;
-                        switch (single.Sounder.Type)
+                        double[] depths = single.SingleSounder.Depth;
+                        switch (single.SingleSounder.Type)
                         {
                             case SounderInfo.SounderDataType.HighFrequency:
                                 if (depths.GetLength(0) > 0)
@@ -255,8 +255,8 @@ namespace SingleSurvey
                                 }
                                 break;
                         }
-                        gpsQuality = "定位：" + ConvertTypeToString(single.GPS.Quality);
-                        speed = "航速：" + SpeedUnitAndSpeedToString(single.GPS.Speed, HiMaxSys.CurrentDisplayConfig.DisplayUnits.SpeedUnit);
+                        gpsQuality = "定位：" + ConvertTypeToString(single.Position.Quality);
+                        speed = "航速：" + HCollector.DataSturct.Units.ToFormatSpeed(single.Position.Speed, HiMaxSys.CurrentDisplayConfig.DisplayUnits.SpeedUnit);
 
                         ExtendText ext = this.ExtendTextInfo;
                         ext.AddColorText(gpsQuality, font);
@@ -297,9 +297,9 @@ namespace SingleSurvey
                         NaviInfo nav = new NaviInfo();
                         // The ship's screen point is recomputed for each target, using the same
                         // projection as the targets.
-                        nav.shipPostion = chartLayersViewer.MyChartLayerList.LatLon2Screen(shipPostion);
+                        nav.shipPostion = chartLayersViewer.CoordinateLayer.CoordToScreen(shipPostion);
                         PointXY naviLocation = new PointXY(naviData.NavigationCoord.B, naviData.NavigationCoord.L);
-                        nav.naviPostion = chartLayersViewer.MyChartLayerList.LatLon2Screen(naviLocation);
+                        nav.naviPostion = chartLayersViewer.CoordinateLayer.CoordToScreen(naviLocation);
                         // Targets off screen are skipped before any distance or time work. Only
                         // visible targets get a guide.
                         if (IsInScreen(nav.naviPostion))
@@ -307,15 +307,15 @@ namespace SingleSurvey
                             // The distance uses geographic coordinates, latitude first. The ship
                             // is passed as the second point here, but as the first point in
                             // GetAngle, so the argument order matters.
-                            nav.distance = GetDistance(naviData.NavigationCoord.B, naviData.NavigationCoord.L, shipPostion.dNorth, shipPostion.dEast);
-                            nav.angle = GetAngle(shipPostion.dNorth, shipPostion.dEast, naviData.NavigationCoord.B, naviData.NavigationCoord.L);
+                            nav.distance = HiMaxSys.CurrentCoord.Distance(naviData.NavigationCoord.B, naviData.NavigationCoord.L, shipPostion.dNorth, shipPostion.dEast);
+                            nav.angle = HiMaxSys.CurrentCoord.Azimuth(shipPostion.dNorth, shipPostion.dEast, naviData.NavigationCoord.B, naviData.NavigationCoord.L);
                             nav.time = ComputeEvaluateArriveTime(nav.distance);
                             // The target radius is converted to a screen length at the target's
                             // own location.
-                            nav.screenR = chartLayersViewer.MyChartLayerList.Distance2Screen(new PointXY(naviData.NavigationCoord.B, naviData.NavigationCoord.L), naviData.Radius);
+                            nav.screenR = chartLayersViewer.CoordinateLayer.GetScreenLength(naviData.Radius);
                             nav.naviName = naviData.NavigationCoord.Name;
                             // The guide is drawn against the first chart layer.
-                            navRender.DrawGuide(g, nav, chartLayersViewer.MyChartLayerList[0]);
+                            navRender.DrawNavigationLibArea(g, nav, chartLayersViewer.ClientRectangle);
                         }
                     }
                 }

@@ -159,7 +159,7 @@ namespace SingleSurvey
         {
             if (CatchPlanLine != null)
             {
-                this.CatchPlanLine = (Line)this.surveyLineLayer.pm.Previous(CatchPlanLine);
+                this.CatchPlanLine = (Line)this.planLineLayer.PlanManager.GetPreLine(CatchPlanLine);
                 this.planLineLayer.CatchPlanLine = CatchPlanLine;
                 this.chartLayersViewer.Invalidate();
             }
@@ -192,7 +192,7 @@ namespace SingleSurvey
             {
                 // When no line is caught, the current selection (null) is still passed on and the
                 // layer is still redrawn, unlike the previous-line button.
-                this.CatchPlanLine = (Line)this.surveyLineLayer.pm.Next(CatchPlanLine);
+                this.CatchPlanLine = (Line)this.planLineLayer.PlanManager.GetNextLine(CatchPlanLine);
             }
 
 
@@ -215,7 +215,7 @@ namespace SingleSurvey
                 // every navigation state change. MeasureDirection 1 and 2 choose between the two
                 // work configurations, and any other value means no offset.
                 str = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "SysCfg\\CorrectEngine.cfg");
-                deceiveConfigXML.loadConfig(str);
+                deceiveConfigXML.ReadXML(str);
                 if (HiMaxSys.MeasureDirection == 1)
                 {
                     OffsetX = deceiveConfigXML.cfgWork1.DevicePosx;
@@ -239,11 +239,11 @@ namespace SingleSurvey
             // The handler is always removed before it may be added again. This way repeated state
             // changes never subscribe it twice, and when navigation is closed it stays
             // unsubscribed.
-            this.shipLayer.navigation_RedrawEvent -= new EventHandler(this.shipLayer_navigation_RedrawEvent);
+            this.shipLayer.RedrawEvent -= new EventHandler(this.shipLayer_navigation_RedrawEvent);
 
             if (userEventArgs.IsOpen)
             {
-                this.shipLayer.navigation_RedrawEvent += new EventHandler(this.shipLayer_navigation_RedrawEvent);
+                this.shipLayer.RedrawEvent += new EventHandler(this.shipLayer_navigation_RedrawEvent);
             }
         }
 
@@ -262,7 +262,7 @@ namespace SingleSurvey
                 double deviceEast;
                 Collector.PointXY now;
                 Collector.PointXY devicepoint;
-                heading = ((HeadingInfo)this.SurveyInfo.GetInfo((int)InfoType.Heading)).Heading;
+                heading = this.SurveyInfo.Heading.Heading;
                 // Heading is taken in degrees and converted to radians here because Math.Cos and
                 // Math.Sin expect radians, for example 90 degrees becomes about 1.5708.
                 angle = this.heading / 180 * Math.PI;
@@ -290,7 +290,7 @@ namespace SingleSurvey
                 // The GPS latitude and longitude are projected to plane coordinates first, because
                 // the offset is in metres and can only be added in the plane. The result is then
                 // projected back to latitude and longitude for the screen transform.
-                HiMaxSys.CurrentCoord.BLtoxy(this.SurveyInfo.GPSInfo.Latitude, this.SurveyInfo.GPSInfo.Longitude, ref devicepoint.dNorth, ref devicepoint.dEast);
+                HiMaxSys.CurrentCoord.BLtoxy(this.SurveyInfo.Position.Latitude, this.SurveyInfo.Position.Longitude, ref devicepoint.dNorth, ref devicepoint.dEast);
 
                 deviceEast = devicepoint.dEast + OffsetX1;
                 deviceNorth = devicepoint.dNorth + OffsetY1;
@@ -302,21 +302,21 @@ namespace SingleSurvey
                 grap.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
                 grap.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
                 NaviInfo myNaviInfo = new NaviInfo();
-                NaviRender.BoatHeading = ((HeadingInfo)this.SurveyInfo.GetInfo((int)InfoType.Heading)).Heading;
-                myNaviInfo.shipPostion = this.chartLayersViewer.BlToScreen(new Collector.PointXY(now.dNorth, now.dEast));
+                NaviRender.BoatHeading = this.SurveyInfo.Heading.Heading;
+                myNaviInfo.shipPostion = this.chartLayersViewer.CoordinateLayer.CoordToScreen(new Collector.PointXY(now.dNorth, now.dEast));
                 // When the device position falls outside the map bounds, nothing is drawn at all,
                 // including the navigation target and distance.
                 if (!this.IsInScreen(myNaviInfo.shipPostion))
                 {
                     return;
                 }
-                myNaviInfo.naviPostion = this.chartLayersViewer.BlToScreen(new Collector.PointXY(this.userEventArgs.NavigationCoord.B, this.userEventArgs.NavigationCoord.L));
-                myNaviInfo.screenR = this.chartLayersViewer.GetShowRect(new Collector.PointXY(this.userEventArgs.NavigationCoord.B, this.userEventArgs.NavigationCoord.L), this.userEventArgs.Radius);
-                myNaviInfo.distance = Getdis(this.userEventArgs.NavigationCoord.B, this.userEventArgs.NavigationCoord.L, now.dNorth, now.dEast);
+                myNaviInfo.naviPostion = this.chartLayersViewer.CoordinateLayer.CoordToScreen(new Collector.PointXY(this.userEventArgs.NavigationCoord.B, this.userEventArgs.NavigationCoord.L));
+                myNaviInfo.screenR = this.chartLayersViewer.CoordinateLayer.GetScreenLength(this.userEventArgs.Radius);
+                myNaviInfo.distance = HiMaxSys.CurrentCoord.Distance(this.userEventArgs.NavigationCoord.B, this.userEventArgs.NavigationCoord.L, now.dNorth, now.dEast);
                 //计算角度
-                myNaviInfo.angle = Gethe(now.dNorth, now.dEast, this.userEventArgs.NavigationCoord.B, this.userEventArgs.NavigationCoord.L);
+                myNaviInfo.angle = HiMaxSys.CurrentCoord.Azimuth(now.dNorth, now.dEast, this.userEventArgs.NavigationCoord.B, this.userEventArgs.NavigationCoord.L);
                 myNaviInfo.time = this.ComputeEvaluateArriveTime(myNaviInfo.distance);
-                this.navRender.Render(grap, myNaviInfo, this.chartLayersViewer.MapBounds);
+                this.navRender.DrawSingleNavigationArea(grap, myNaviInfo, this.chartLayersViewer.ClientRectangle);
             }
         }
         /// <summary>
@@ -329,9 +329,9 @@ namespace SingleSurvey
             int time;
             // When speed is zero or negative the time is reported as 0 rather than dividing by
             // zero. For example, 300 m at 2.5 gives 120, assuming speed is in metres per second.
-            if (this.SurveyInfo.GPSInfo.Speed > 0)
+            if (this.SurveyInfo.Position.Speed > 0)
             {
-                time = (int)(distance / this.SurveyInfo.GPSInfo.Speed);
+                time = (int)(distance / this.SurveyInfo.Position.Speed);
             }
             else
             {
@@ -346,7 +346,7 @@ namespace SingleSurvey
         /// <returns></returns>
         private bool IsInScreen(Point pt)
         {
-            return this.chartLayersViewer.MapBounds.Contains(pt);
+            return this.chartLayersViewer.ClientRectangle.Contains(pt);
         }
         /// <summary>
         /// 定位到网格中
@@ -354,7 +354,7 @@ namespace SingleSurvey
         /// <param name="rect"></param>
         private void SurveyMainForm_SurveyLineGoto(AreaRect rect)
         {
-            this.chartLayersViewer.CenterToBo(rect);
+            this.chartLayersViewer.ZoomView(rect);
         }
         /// <summary>
         /// 网格图层显示状态改变
@@ -365,10 +365,10 @@ namespace SingleSurvey
         {
             if (this.gridLayer != null)
             {
-                this.gridLayer.IsSelected = HiMaxSys.CurrentDisplayConfig.IsShowGrid;
-                this.gridLayer.ShowType = ((SingleDisplayConfig)HiMaxSys.CurrentDisplayConfig).RecordParam.ShowBLHGrid ? GridCoordType.GeographicCoord : GridCoordType.LongitudinalCoord;
+                this.gridLayer.CanShow = HiMaxSys.CurrentDisplayConfig.IsShowGrid;
+                this.gridLayer.CoordType = ((SingleDisplayConfig)HiMaxSys.CurrentDisplayConfig).RecordParam.ShowBLHGrid ? GridCoordType.GeographicCoord : GridCoordType.LongitudinalCoord;
                 this.gridLayer.DrawType = ((SingleDisplayConfig)HiMaxSys.CurrentDisplayConfig).RecordParam.ShowCrossGrid ? GridDrawType.Cross : GridDrawType.WholeLine;
-                this.gridLayer.UpdateLayer();
+                this.gridLayer.Invalidate();
 
                 this.chartLayersViewer.Refresh();
             }
@@ -407,7 +407,7 @@ namespace SingleSurvey
                 {
                     return;
                 }
-                if (SurveyInfo.Alarms.Length == 0)
+                if (SurveyInfo.AlarmTexts.Length == 0)
                 {
                     return;
                 }
@@ -461,7 +461,7 @@ namespace SingleSurvey
             {
                 this.chartViewerLayer.NorthOffset = offsetRadian;
             }
-            this.chartLayersViewer.SetNorthOffset(offsetRadian, this.chartLayersViewer.ClientRectangle);
+            this.chartLayersViewer.RotateView(offsetRadian * 180 / Math.PI - this.chartLayersViewer.CoordinateLayer.CurrentAngle, this.chartLayersViewer.ClientCenter);
         }
         #region  图层显示状态改变
 
@@ -474,7 +474,7 @@ namespace SingleSurvey
         {
             if (this.surveyLineLayer != null)
             {
-                this.surveyLineLayer.UpdateLayer();
+                this.surveyLineLayer.Invalidate();
 
                 this.chartLayersViewer.Refresh();
             }

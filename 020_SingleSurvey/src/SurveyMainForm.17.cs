@@ -16,8 +16,8 @@ namespace SingleSurvey
 		{
 			if (chartLayersViewer.MyChartLayerList != null)
 			{
-				chartLayersViewer.RefreshChart();
-				chartLayersViewer.ShowChart();
+				chartLayersViewer.Invalidate();
+				chartLayersViewer.Refresh();
 			}
 		}
 
@@ -36,12 +36,12 @@ namespace SingleSurvey
 				// LayerId order, but adds charts to the viewer last-first.
 				for (int i = chartLayersViewer.LayerId.Count - 1; i >= 0; --i)
 				{
-					chartLayersViewer.AddChart(this.chartLayerListDefult[chartLayersViewer.LayerId[i]]);
+					chartLayersViewer.AddLayer(this.chartLayerListDefult[chartLayersViewer.LayerId[i]]);
 					chartLayerList.Insert(0, this.chartLayerListDefult[chartLayersViewer.LayerId[i]]);
 				}
 
-				chartLayersViewer.RefreshChart();
-				chartLayersViewer.ShowChart();
+				chartLayersViewer.Invalidate();
+				chartLayersViewer.Refresh();
 			}
 		}
 		private void ClosePortList()
@@ -67,6 +67,7 @@ namespace SingleSurvey
 		}
 
 
+#if OTHER_MAP_ENGINE // GetGPSCommData: only InitDevices/DevicesDispose/OpenPPS (out) bind it
 		private void GetGPSCommData(DeviceDriver.GpsDriver.GpsDataEx m, byte[] commData)
 		{
 			string b = null;
@@ -110,6 +111,7 @@ namespace SingleSurvey
 			}
 
 		}
+#endif
 
 
 	}

@@ -35,7 +35,7 @@ namespace SingleSurvey
             toolStripButtonDrawLine.Checked = false;
             toolStripButtonLayout.Checked = true;
 
-            ShowLineLayouForm(DrawLineOperation.DrawSectorLine);
+            ShowLineLayouForm(DrawLineOperation.DoSectorLine);
             // Tag, image and text record which menu item started the layout, so the layout button
             // shows the active tool.
             toolStripButtonLayout.Tag = sender;
@@ -50,7 +50,7 @@ namespace SingleSurvey
         {
             toolStripButtonDrawLine.Checked = false;
             toolStripButtonLayout.Checked = true;
-            ShowLineLayouForm(DrawLineOperation.DrawSemicirLine);
+            ShowLineLayouForm(DrawLineOperation.DoSemiLine);
             toolStripButtonLayout.Tag = sender;
             toolStripButtonLayout.Image = ((ToolStripMenuItem)sender).Image;
             toolStripButtonLayout.Text = ((ToolStripMenuItem)sender).Text;
@@ -284,10 +284,10 @@ namespace SingleSurvey
         {
             if ((object)formContainer != null)
             {
-                formContainer.OnMouseMove(pos);
+                formContainer.CurPosition = pos;
             }
             ((ChartLayer)chartLayersViewer.CursorLayer).Tag = pos;
-            chartLayersViewer.RefreshWindow();
+            chartLayersViewer.Refresh();
         }
         #endregion
 

@@ -275,6 +275,7 @@ namespace SingleSurvey
         }
 #endif
 
+#if OTHER_MAP_ENGINE // PPSPulseDevcie_PinChanged: only InitDevices/DevicesDispose/OpenPPS (out) bind it
         private void PPSPulseDevcie_PinChanged(object sender, SerialPinChangedEventArgs e)
         {
             // Only the Ring line carries the pulse. The pulse's tick count is stored so that the
@@ -285,7 +286,9 @@ namespace SingleSurvey
                 currentPPS.NewD = true;
             }
         }
+#endif
 
+#if OTHER_MAP_ENGINE // PPSZDADevice_GetNewData: only InitDevices/DevicesDispose/OpenPPS (out) bind it
         private void PPSZDADevice_GetNewData(PPSInfo Info)
         {
             if (!currentPPS.NewD || !Info.NewD)
@@ -322,6 +325,7 @@ namespace SingleSurvey
                 }
             }
         }
+#endif
 
     }
 }

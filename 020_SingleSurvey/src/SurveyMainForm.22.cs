@@ -137,17 +137,17 @@ namespace SingleSurvey
             // DrawSounderStatus updates the form.
             if (IsHandleCreated)
             {
-                ((SingleSurveyInfo)SurveyInfo).SounderStatusChanged += new EventHandler(DrawSounderStatus);
+                ((SingleSurveyInfo)SurveyInfo).SingleSounderChanged += new EventHandler(DrawSounderStatus);
                 surveyEventHandler?.Invoke((SingleSurveyInfo)SurveyInfo);
             }
             if (IsHandleCreated)
             {
                 dogEventHandler?.Invoke(false);
             }
-            chartLayersViewer.BtnZoomOut();
+            chartLayersViewer.ZoomView(chartLayersViewer.CoordinateLayer.CurrentScale * 2, chartLayersViewer.ClientCenter);
 
             //启动时钟同步线程
-            surveyInit = new Thread(new ThreadStart(this.Start));
+            surveyInit = new Thread(new ThreadStart(this.SurveyInit));
             // The worker copies the UI thread's culture explicitly, because a new thread on .NET
             // Framework 4.0 does not inherit it; without this, number and date formatting while
             // loading survey files could differ from the UI thread.
@@ -173,16 +173,16 @@ namespace SingleSurvey
         {
             // When the chart layer has valid data, it takes its colour mode from the theme;
             // otherwise only the viewer background is recoloured.
-            if (chartViewerLayer.IsHasValidUpdateData)
+            if (chartViewerLayer.MapInfo.Length > 0)
             {
-                chartViewerLayer.TransparentColor = chartLayersViewer.BaseLayer.TransparentColor;
+                chartViewerLayer.TransparentColor = chartLayersViewer.CoordinateLayer.TransparentColor;
                 if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Day)
                 {
-                    chartViewerLayer.SetColorMode(Collector.ColorMode.ModeGray);
+                    chartViewerLayer.MapColor = Collector.ColorMode.Day;
                 }
                 else if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Dark)
                 {
-                    chartViewerLayer.SetColorMode(Collector.ColorMode.ModeHimax);
+                    chartViewerLayer.MapColor = Collector.ColorMode.Night;
                 }
             }
             else
@@ -271,8 +271,8 @@ namespace SingleSurvey
             }
             // Survey lines are initialised before the chart files are opened; SurveyInitProgress
             // is only raised after both have finished.
-            surveyLineManager.Initialize();
-            OpenFiles();
+            surveyLineManager.LoadRecordData();
+            Invoke(new Func<bool>(ChartDataInit));
             if (IsHandleCreated)
             {
                 Invoke(new EventHandler(SurveyInitProgress));
@@ -281,7 +281,7 @@ namespace SingleSurvey
             // from the last downloaded file.
             if (proMapLayer != null)
             {
-                proMapLayer.UpdtataFile(proMapLayerData.LastDownLoadFile);
+                if (proMapLayerData.LoadData()) proMapLayer.Invalidate();
             }
             if (IsHandleCreated)
             {

@@ -39,28 +39,28 @@ namespace SingleSurvey
             }
             // CanCloseForm is only consulted if the user has not already cancelled. Any veto stops
             // all of the saving and shutdown below.
-            if (!e.Cancel && !CanCloseForm())
+            if (!e.Cancel && !CloseCurrentToolForm())
             {
                 e.Cancel = true;
             }
             if (!e.Cancel)
             {
                 //保存地图显示状态
-                HiMaxSys.CurrentDisplayConfig.Save();
+                HiMaxSys.CurrentDisplayConfig.SaveParam();
                 (surveyLineLayer as ChartLayer).Tag = true;
                 // Recording is cleared before the line manager is closed and the ports are shut,
                 // so nothing keeps writing to them during teardown.
                 SurveyInfo.Recording = false;
 
                 SingleSurveyLib.SingleSurveyLineManager lineManager = (SingleSurveyLib.SingleSurveyLineManager)surveyLineManager;
-                lineManager.Close();
+                lineManager.FlushBuffer();
 
                 ClosePortList();
                 // Handlers are detached before disposal so theme or sounder events raised during
                 // shutdown do not reach a form that is closing.
                 ThemeChange -= new MyOwn(ThemeSet);
-                (SurveyInfo as SingleSurveyInfo).SounderStatusChanged -= new EventHandler(DrawSounderStatus);
-                SaveCurrentIni();
+                (SurveyInfo as SingleSurveyInfo).SingleSounderChanged -= new EventHandler(DrawSounderStatus);
+                HiMaxSys.ProjectTask.SaveParam(HiMaxSys.CurrentProjectPath);
                 // Disposal comes last because Close on the same manager and SaveCurrentIni run
                 // earlier in this sequence.
                 surveyLineManager.Dispose();
@@ -143,30 +143,30 @@ namespace SingleSurvey
             AreaRect selfRect = new AreaRect();
             AreaRect tempRect = new AreaRect();
 
-            if (planLineLayer != null && planLineLayer.Visible)
+            if (planLineLayer != null && planLineLayer.CanShow)
             {
-                tempRect = (planLineLayer as PLManager).AllView;
+                tempRect = planLineLayer.PlanManager.AllView;
                 if (!tempRect.IsEmpty)
                     selfRect = finalAreaRect(selfRect, tempRect);
             }
 
-            if (proMapLayer != null && proMapLayer.Visible)
+            if (proMapLayer != null && proMapLayer.CanShow)
             {
-                tempRect = (proMapLayer as ProMapManager).CoordRect;
+                tempRect = proMapLayer.ProMapLayerData.CoordRect;
                 if (!tempRect.IsEmpty)
                     selfRect = finalAreaRect(selfRect, tempRect);
             }
 
-            if (surveyLineLayer != null && surveyLineLayer.Visible)
+            if (surveyLineLayer != null && surveyLineLayer.CanShow)
             {
-                tempRect = (surveyLineManager as SingleSurveyLineManager).GetSurveyLinesRect();
+                tempRect = (surveyLineManager as SingleSurveyLineManager).TotalRect;
                 if (!tempRect.IsEmpty)
                     selfRect = finalAreaRect(selfRect, tempRect);
             }
 
-            if (markLayer != null && markLayer.Visible)
+            if (markLayer != null && markLayer.CanShow)
             {
-                tempRect = (markLayer as MarkManager).DisplayRect;
+                tempRect = markLayer.GetAreaRect();
                 if (!tempRect.IsEmpty)
                     selfRect = finalAreaRect(selfRect, tempRect);
             }
@@ -176,7 +176,7 @@ namespace SingleSurvey
             if (selfRect.IsEmpty)
                 return;
 
-            chartLayersViewer.ZoomAll(selfRect);
+            chartLayersViewer.ZoomView(selfRect);
         }
 
         /// <summary>
@@ -209,19 +209,20 @@ namespace SingleSurvey
         {
             //更改控制器上显示的数据
             if (statusForm != null)
-                statusForm.ShowLayerScale = chartLayersViewer.CoordinateLayer.CurrentViewScale;
+                statusForm.ShowLayerScale = chartLayersViewer.CoordinateLayer.CurrentScale;
         }
 
         protected void CursorLayer_RedrawEvent(object sender, EventArgs e)
         {
             if (chartLayersViewer.CurrentOperation == Operation.PlanLine)
             {
-                PlanLine_CursorRedraw();
+                LineDrawLayer_CursorRedraw();
             }
             else if (chartLayersViewer.CurrentOperation == Operation.Measure1)
             {
-                Measure_CursorRedraw();
+                MeasureLayer_CursorRedraw();
             }
+#if OTHER_MAP_ENGINE // no code sets these operations; their handlers (polygon drawing, split, point change, merge, map centre) belong to another map engine
             else if (chartLayersViewer.CurrentOperation == Operation.DrawPolygon)
             {
                 DrawPolygon_CursorRedraw();
@@ -242,6 +243,7 @@ namespace SingleSurvey
             {
                 SetMapCenter_CursorRedraw();
             }
+#endif
             else if (chartLayersViewer.CurrentOperation == Operation.LineLayouting)
             {
                 LineLayoutLayer_CursorRedraw();
@@ -262,7 +264,7 @@ namespace SingleSurvey
             if (Math.Abs(Environment.TickCount - lastMouseMoveTick) < 25)
                 return;
 
-            PointXY coord = chartLayersViewer.CoordinateLayer.ScreenPointToMapPointXY(e.Location);
+            PointXY coord = chartLayersViewer.CoordinateLayer.ScreenToCoord(e.Location);
 
             if (chartLayersViewer.CurrentOperation == Operation.PlanLine)
             {
@@ -294,8 +296,9 @@ namespace SingleSurvey
             }
             else if (chartLayersViewer.CurrentOperation == Operation.Measure1)
             {
-                MeasureProcessing(coord);
+                MeasureLayer_MouseMove(coord);
             }
+#if OTHER_MAP_ENGINE // no code sets these operations; their handlers (polygon drawing, split, point change, merge, map centre) belong to another map engine
             else if (chartLayersViewer.CurrentOperation == Operation.DrawPolygon)
             {
                 DrawPolygonProcessing(coord);
@@ -327,12 +330,13 @@ namespace SingleSurvey
                 if (e.Button == MouseButtons.Left)
                     SetMapCenterProcessing(coord);
             }
+#endif
             else if (chartLayersViewer.CurrentOperation == Operation.LineLayouting)
             {
                 LineLayoutLayer_MouseMove(coord);
             }
 
-            ShowPosMethod(coord);
+            UpdateCursorCoord(coord);
             // The tick and point are only updated here, after a move has been handled. A move that
             // returns early therefore never resets the throttle.
             lastMouseMoveTick = Environment.TickCount;
@@ -350,17 +354,19 @@ namespace SingleSurvey
 
             if (chartLayersViewer.CurrentOperation == Operation.Measure1)
             {
-                MeasureFinished();
+                MeasureLayer_MouseDoubleClick();
             }
+#if OTHER_MAP_ENGINE // no code sets these operations; their handlers (polygon drawing, split, point change, merge, map centre) belong to another map engine
             else if (chartLayersViewer.CurrentOperation == Operation.DrawPolygon)
             {
                 DrawPolygonFinished();
             }
             else if (chartLayersViewer.CurrentOperation == Operation.ChangePoint)
             {
-                PointXY coord = chartLayersViewer.CoordinateLayer.ScreenPointToMapPointXY(e.Location);
+                PointXY coord = chartLayersViewer.CoordinateLayer.ScreenToCoord(e.Location);
                 ChangePointProcessingAfterLoad(coord);
             }
+#endif
         }
         #endregion
 

@@ -23,11 +23,11 @@ namespace SingleSurvey
         {
             // Converted before the button checks so the mark-move, mark-add and start-point tools
             // below all receive the release position in chart coordinates.
-            PointXY point = this.chartLayersViewer.CoordinateLayer.ClientToGeodetic(e.Location);
+            PointXY point = this.chartLayersViewer.CoordinateLayer.ScreenToCoord(e.Location);
             //中键设置为浏览
             if (e.Button == MouseButtons.Middle)
             {
-                this.SetBrowseMode();
+                this.chartLayersViewer.CurrentOperation = Operation.Browse;
                 return;
             }
             // Only the left button drives the edit tools; right and other buttons fall through
@@ -44,7 +44,7 @@ namespace SingleSurvey
                 {
                     // The press point is taken back to screen pixels so the click-or-drag test
                     // works at any zoom level.
-                    Point ptMouse = this.chartLayersViewer.CoordinateLayer.GeodeticToClient(pts[0]);
+                    Point ptMouse = this.chartLayersViewer.CoordinateLayer.CoordToScreen(pts[0]);
                     // A release within 4 pixels of the press on both axes counts as a click; for
                     // example, a press at (100,100) and a release at (104,97) is a click, while a
                     // release at (105,100) starts a box selection.
@@ -62,7 +62,7 @@ namespace SingleSurvey
                             {
                                 this.LineObjectSelectOperation(e.Location, baseLines);
                             }
-                            else if (this.editMode == EditMode.Exploring)
+                            else if (this.editMode == EditMode.Line)
                             {
                                 this.LineSelectOperation(e.Location, baseLines);
                             }
@@ -73,7 +73,7 @@ namespace SingleSurvey
                             // The mark is hidden while it is moved and the tool switches to
                             // MarkMove, so the next left release goes to MoveEditMark instead of
                             // the pointer branch.
-                            this.editMark.Visible = false;
+                            this.editMark.IsDisplay = false;
                             this.markLayer.Redraw();
                             this.chartLayersViewer.CurrentOperation = Operation.MarkMove;
                         }
@@ -94,7 +94,7 @@ namespace SingleSurvey
                         // dragged area.
                         if (ptMouse.X < e.X)
                         {
-                            selectedLines = this.planLineLayer.CatchSelectBaseLines(selectRect);
+                            selectedLines = this.planLineLayer.CatchBaseLines(selectRect);
                         }
                         else if (pts.Count >= 2)
                         {
@@ -108,12 +108,12 @@ namespace SingleSurvey
                             for (int i = 0; i < allLines.Length; i++)
                             {
                                 SurveyLib.BaseLine line = allLines[i];
-                                for (int j = 0; j < line.ArithmCount; j++)
+                                for (int j = 0; j < line.LineCount; j++)
                                 {
                                     // Only each arithm's start point is tested. A line with
                                     // several start points inside is added once for each, so it
                                     // can appear more than once in the selection.
-                                    if (line.GetArithm(j).StartPoint.InPolygon(pts1))
+                                    if (AreaClip.PtInPolygon(line[j][0], pts1))
                                     {
                                         crossLines.Add(line);
                                     }
@@ -139,13 +139,13 @@ namespace SingleSurvey
                         {
                             for (int i = 0; i < selectedMarks.Length; i++)
                             {
-                                selectedMarks[i].Selected = true;
+                                selectedMarks[i].IsSeleted = true;
                             }
                             this.markLayer.Redraw();
                         }
                         if (selectedLines.Length + selectedMarks.Length > 0)
                         {
-                            this.chartLayersViewer.RefreshScreen();
+                            this.chartLayersViewer.Refresh();
                             // Placed at the release point so the delete choice opens beside the
                             // selection.
                             using (Survey.Controls.DeleteToolForm form = new Survey.Controls.DeleteToolForm())
@@ -153,9 +153,9 @@ namespace SingleSurvey
                                 form.Location = this.chartLayersViewer.PointToScreen(e.Location);
                                 if (form.ShowDialog() == DialogResult.OK)
                                 {
-                                    switch (form.SelctedType)
+                                    switch (form.ToolResult)
                                     {
-                                        case Survey.Controls.DeleteToolForm.DeleteToolResult.baseline:
+                                        case Survey.Controls.DeleteToolForm.DeleteToolResult.DeletePlanLine:
                                             if (selectedLines.Length > 0)
                                             {
                                                 for (int i = 0; i < selectedLines.Length; i++)
@@ -167,14 +167,14 @@ namespace SingleSurvey
                                                 this.planLineLayer.PlanManager.Save();
                                             }
                                             break;
-                                        case Survey.Controls.DeleteToolForm.DeleteToolResult.mark:
+                                        case Survey.Controls.DeleteToolForm.DeleteToolResult.DeleteMark:
                                             if (selectedMarks.Length > 0)
                                             {
-                                                this.markLayer.Marks.Delete(selectedMarks);
-                                                this.markLayer.Marks.Save();
+                                                this.markLayer.MarkLayerData.DeleteMarks(selectedMarks);
+                                                this.markLayer.MarkLayerData.Save();
                                             }
                                             break;
-                                        case Survey.Controls.DeleteToolForm.DeleteToolResult.all:
+                                        case Survey.Controls.DeleteToolForm.DeleteToolResult.DeleteAll:
                                             if (selectedLines.Length > 0)
                                             {
                                                 for (int i = 0; i < selectedLines.Length; i++)
@@ -185,8 +185,8 @@ namespace SingleSurvey
                                             }
                                             if (selectedMarks.Length > 0)
                                             {
-                                                this.markLayer.Marks.Delete(selectedMarks);
-                                                this.markLayer.Marks.Save();
+                                                this.markLayer.MarkLayerData.DeleteMarks(selectedMarks);
+                                                this.markLayer.MarkLayerData.Save();
                                             }
                                             break;
                                         default:
@@ -214,13 +214,13 @@ namespace SingleSurvey
                         {
                             for (int i = 0; i < selectedMarks.Length; i++)
                             {
-                                selectedMarks[i].Selected = false;
+                                selectedMarks[i].IsSeleted = false;
                             }
                             this.markLayer.Redraw();
                         }
                         if (selectedLines.Length + selectedMarks.Length > 0)
                         {
-                            this.chartLayersViewer.RefreshScreen();
+                            this.chartLayersViewer.Refresh();
                         }
                     }
                 }
@@ -231,11 +231,11 @@ namespace SingleSurvey
             }
             else if (this.chartLayersViewer.CurrentOperation == Operation.MarkMove)
             {
-                this.MoveEditMark(point);
+                this.markEditLayer_MouseUp(point);
             }
             else if (this.chartLayersViewer.CurrentOperation == Operation.MarkAdd)
             {
-                this.AddMark(point);
+                this.markDrawLayer_MouseDown(point);
             }
             //起点编辑
             else if (this.chartLayersViewer.CurrentOperation == Operation.StartPointEdit)
@@ -244,7 +244,7 @@ namespace SingleSurvey
                 // overloaded equality operator on the line type.
                 if ((object)this.editBaseLine != null)
                 {
-                    this.editBaseLine.SetStartPoint(point);
+                    this.editBaseLine.SetIndexCoord(0, point);
                 }
             }
         }
@@ -263,7 +263,7 @@ namespace SingleSurvey
                 // The coordinate layer is attached only while CatchLine runs and is detached on a
                 // miss; the caught baseline keeps it for the editing that follows.
                 tempBaseline.coordLayer = (CoordinateLayer)this.chartLayersViewer.CoordinateLayer;
-                catchTempLine = (SurveyLib.Line)tempBaseline.CatchLine(pt);
+                catchTempLine = CatchLineOf(tempBaseline, pt);
                 if (catchTempLine != null)
                 {
                     editBaseLine = tempBaseline;
@@ -279,7 +279,7 @@ namespace SingleSurvey
             {
                 this.CatchPlanLine = catchTempLine;
             }
-            this.planLineLayer.SetEditLine(this.CatchPlanLine);
+            this.planLineLayer.CatchPlanLine = this.CatchPlanLine;
             this.GetCatchLineWidth(editBaseLine);
             this.chartLayersViewer.Refresh();
             //显示线编辑信息
@@ -292,7 +292,7 @@ namespace SingleSurvey
             // closes, then everything is saved.
             if (editBaseLine.lineType == 1)
             {
-                editBaseLine.SetOrigin(this.CatchPlanLine.StartPoint);
+                editBaseLine.SetIndexCoord(0, this.CatchPlanLine[0]);
             }
             this.chartLayersViewer.Refresh();
             this.planLineLayer.PlanManager.Save();
@@ -316,8 +316,8 @@ namespace SingleSurvey
                     CatchPlanLine.LineWidth = (int)parrCrossLine.ParallPar.LineWidth;
                     break;
                 default:
-                    // Any other type must itself be a Line, or this cast throws.
-                    CatchPlanLine.LineWidth = (int)((Line)baseline).LineWidth;
+                    // Any other type takes the base line's own width.
+                    CatchPlanLine.LineWidth = (int)baseline.LineWidth;
                     break;
             }
         }

@@ -63,13 +63,13 @@ namespace SingleSurvey
             }
             else
             {
-                using (SelectLineForm sForm=new SelectLineForm(lines))
+                using (PlanLine.Controls.SelectLineForm sForm=new PlanLine.Controls.SelectLineForm(lines))
                 {
                     sForm.StartPosition = FormStartPosition.Manual;
                     sForm.Location = chartLayersViewer.PointToScreen(pt);
                     if (sForm.ShowDialog() == DialogResult.OK)
                     {
-                        editBaseLine = lines[sForm.index];
+                        editBaseLine = lines[sForm.choosedIndex];
                     }
                 }
             }
@@ -80,8 +80,8 @@ namespace SingleSurvey
                 return;
             // Only one line is selected at a time; the edit mode is set before the line is marked
             // selected.
-            chartLayersViewer.DeselectAll();
-            editBaseLine.coordLayer = (CoordinateLayer)chartLayersViewer;
+            foreach (BaseLine selected in planLineLayer.PlanManager.BaseLines) selected.Selected = false;
+            editBaseLine.coordLayer = chartLayersViewer.CoordinateLayer;
             chartLayersViewer.CurrentOperation = Collector.Operation.LineObjectEdit;
             editBaseLine.Selected = true;
         }
@@ -98,7 +98,7 @@ namespace SingleSurvey
             // thread before touching the layer.
             if (this.InvokeRequired)
             {
-                this.Invoke(new SurveyLib.UpdateGroupMember(lineSet_DataChangeEventHander), new object[] { baseline });
+                this.Invoke(new Action<BaseLine>(lineSet_DataChangeEventHander), new object[] { baseline });
                 return;
             }
 
@@ -107,7 +107,7 @@ namespace SingleSurvey
             // is gone the capture is cleared.
             if (CatchPlanLine != null && CatchPlanLine.Container == baseline)
             {
-                Line line = (Line)baseline.GetLine(CatchPlanLine.addNum);
+                Line line = baseline.CatchLine(CatchPlanLine.addNum);
                 CatchPlanLine = line == null ? null : (Line)line.Clone();
 
                 planLineLayer.CatchPlanLine = CatchPlanLine;
@@ -311,13 +311,13 @@ namespace SingleSurvey
                    // Scale grows in proportion to how much the short side shrank: at scale 1000,
                    // going from 800 to 400 pixels gives 1000 * 800 / 400 = 2000, so the same area
                    // still fits. Integer division truncates.
-                   int scale = chartLayersViewer.BackGroundChartScale * lastMinScree / minScree;
+                   int scale = chartLayersViewer.CoordinateLayer.CurrentScale * lastMinScree / minScree;
 
                    chartLayersViewer.Invalidate();
                    // Recentres on the geographic point saved at the last redraw, so the chart
                    // keeps the same place in the middle after a resize instead of drifting with
                    // the pixel centre.
-                   chartLayersViewer.AdjustChartCenterSync(lastGeoCenter.dNorth, lastGeoCenter.dEast, scale);
+                   chartLayersViewer.FlyTo(lastGeoCenter.dNorth, lastGeoCenter.dEast, scale);
                    chartLayersViewer.Refresh();
                    chartLayersViewer.PauseDraw();
                    lastMinScree = minScree;
@@ -332,7 +332,7 @@ namespace SingleSurvey
 
         private void chartLayersViewer_RedrawEvent(IntPtr hdc)
         {
-            if (mapNav != null)
+            if (userEventArgs != null && userEventArgs.IsOpen)
             {
                 // Saves the geographic point under the view centre on each redraw while navigation
                 // is active, for the resize handler to recentre on.

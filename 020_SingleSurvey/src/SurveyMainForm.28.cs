@@ -41,6 +41,7 @@ namespace SingleSurvey
             chartLayersViewer.Invalidate();
         }
 
+#if OTHER_MAP_ENGINE // UpdateCloseMessage: uncalled; written against members this build's classes lack
         private void UpdateCloseMessage(object sender, EventArgs e)
         {
             // The flag is raised only while the survey info is applied and the sounder count is
@@ -50,12 +51,16 @@ namespace SingleSurvey
             lastUpdateSounder = Environment.TickCount;
             updateSoundeFlag = false;
         }
+#endif
 
+#if OTHER_MAP_ENGINE // DrawForm_FormClosed: uncalled; written against members this build's classes lack
         private void DrawForm_FormClosed(object sender, EventArgs e)
         {
             J4bn3RvNYZZFY0rfNCy(SurveyInfo);
         }
+#endif
 
+#if OTHER_MAP_ENGINE // UpdateRecordPerspective: uncalled; written against members this build's classes lack
         private void UpdateRecordPerspective(object sender, EventArgs e)
         {
             homw6TadG3ar4slwE65(toolStripButtonRecord, true);
@@ -65,12 +70,14 @@ namespace SingleSurvey
                 shipLayer.CanShow = true;
             }
         }
+#endif
 
         private void lastAlarmInfo_Click(object sender, EventArgs e)
         {
             toolStripButtonAlarmInfo_Click(this, new EventArgs());
         }
 
+#if OTHER_MAP_ENGINE // toolStripRemove_Click: uncalled; written against members this build's classes lack
         private void toolStripRemove_Click(object sender, EventArgs e)
         {
             bool flag = false;
@@ -90,7 +97,9 @@ namespace SingleSurvey
                 chartLayersViewer.Invalidate();
             }
         }
+#endif
 
+#if OTHER_MAP_ENGINE // LayoutPersistor_LayoutSerialized: uncalled; written against members this build's classes lack
         private void LayoutPersistor_LayoutSerialized()
         {
             dXeqUsGFSRAV03c1dEX(this);
@@ -100,7 +109,9 @@ namespace SingleSurvey
                 vZfEgX8MM0k7DICMSvR(this, new EventHandler(LayoutPersistor_LayoutDeserialized));
             }
         }
+#endif
 
+#if OTHER_MAP_ENGINE // LayoutPersistor_LayoutDeserialized: only LayoutPersistor_LayoutSerialized (uncalled, out) binds it; written against another layout persistor (obfuscated calls)
         private void LayoutPersistor_LayoutDeserialized(object sender, EventArgs e)
         {
             // Any exception from this step is swallowed, so restoring the layout still goes on
@@ -136,6 +147,7 @@ namespace SingleSurvey
                 ResetDefaultLayout();
             }
         }
+#endif
 
         private void ChartLayersViewer_Load(object sender, EventArgs e)
         {

@@ -209,19 +209,21 @@ namespace SingleSurvey
             return ((RealTimeDataEx<double>)data).GetNew;
         }
 
+#if OTHER_MAP_ENGINE // GetHorizontalRms: uncalled; written against members this build's classes lack
         internal static double GetHorizontalRms(object point)
         {
             return ((GpsPoint)point).HorizontalRms;
         }
+#endif
 
         internal static GPSInfo.GPSQuality ConvertQualityOf(object form, QUADATIA.CommunicationLibrary.GpsPositionType positionType)
         {
-            return ((BaseForm)form).ConvertQuality(positionType);
+            return ((SurveyMainForm)form).ConvertQuality(positionType);
         }
 
         internal static double DistanceOf(object form, double x1, double y1, double x2, double y2)
         {
-            return ((BaseForm)form).Distance(x1, y1, x2, y2);
+            return ((SurveyMainForm)form).Distance(x1, y1, x2, y2);
         }
 
         internal static object GetSurveyHeading(object surveyInfo)
@@ -231,7 +233,7 @@ namespace SingleSurvey
 
         internal static double AzimuthOf(object form, double x1, double y1, double x2, double y2)
         {
-            return ((BaseForm)form).Azimuth(x1, y1, x2, y2);
+            return ((SurveyMainForm)form).Azimuth(x1, y1, x2, y2);
         }
 
         internal static void AddHeadingBuffer(object surveyInfo, object heading)
@@ -406,19 +408,21 @@ namespace SingleSurvey
             return ((GPSInfo)gps).Clone();
         }
 
+#if OTHER_MAP_ENGINE // CloneRphInfo: uncalled; written against members this build's classes lack
         internal static object CloneRphInfo(object rph)
         {
             return ((RPHInfo)rph).Clone();
         }
+#endif
 
         internal static void CallCompassDeviceMessage(object form, object compass)
         {
-            ((BaseForm)form).compassDeviceMessage((CompassInfo)compass);
+            ((SurveyMainForm)form).compassDeviceMessage((CompassInfo)compass);
         }
 
         internal static void CallHeadingGpsMessage(object form, object gpsData)
         {
-            ((BaseForm)form).HeadingGPSMessage((GpsDataEx)gpsData);
+            ((SurveyMainForm)form).HeadingGPSMessage((GpsDataEx)gpsData);
         }
 
         internal static object GetAsciiEncoding()
@@ -443,10 +447,12 @@ namespace SingleSurvey
             return ((StringBuilder)builder).Append((string)text);
         }
 
+#if OTHER_MAP_ENGINE // CloneSounderInfo: uncalled; written against members this build's classes lack
         internal static object CloneSounderInfo(object sounder)
         {
             return ((SounderInfo)sounder).Clone();
         }
+#endif
 
         internal static object GetSurveyPps(object surveyInfo)
         {
@@ -623,15 +629,19 @@ namespace SingleSurvey
             ((LayerViewer)viewer).RotateView(angle, center);
         }
 
+#if OTHER_MAP_ENGINE // RedrawLayer: uncalled; written against members this build's classes lack
         internal static void RedrawLayer(object layer)
         {
             ((ChartLayer)layer).OnRedraw();
         }
+#endif
 
+#if OTHER_MAP_ENGINE // ToCompassInfoOf: uncalled; written against members this build's classes lack
         internal static object ToCompassInfoOf(object integrated)
         {
             return ((IntegratedInfo)integrated).ToCompassInfo();
         }
+#endif
 
         internal static void CallCompassDeviceOnData(object form, object compass, object buffer)
         {

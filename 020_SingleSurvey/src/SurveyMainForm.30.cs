@@ -718,10 +718,12 @@ namespace SingleSurvey
             ((Control)control).Visible = visible;
         }
 
+#if OTHER_MAP_ENGINE // AddLinesVisibleChanged: uncalled; written against members this build's classes lack
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void AddLinesVisibleChanged(object form, object handler)
         {
             ((SingleSurvey.Controls.SurveyFilesFrm)form).LinesVisibleChanged += (EventHandler)handler;
         }
+#endif
     }
 }

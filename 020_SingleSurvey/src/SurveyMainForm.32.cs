@@ -425,15 +425,15 @@ namespace SingleSurvey {
         }
 
         internal static void CallInitViewerCursor(object form) {
-            ((BaseForm)form).InitViewerCursor();
+            ((SurveyMainForm)form).InitViewerCursor();
         }
 
         internal static void CallChartMapInit(object form) {
-            ((BaseForm)form).ChartMapInit();
+            ((SurveyMainForm)form).ChartMapInit();
         }
 
         internal static void CallMarkToolInit(object form) {
-            ((BaseForm)form).MarkToolInit();
+            ((SurveyMainForm)form).MarkToolInit();
         }
 
         /// <summary>
@@ -445,7 +445,7 @@ namespace SingleSurvey {
         }
 
         internal static void CallPlanLineInit(object form) {
-            ((BaseForm)form).PlanLineInit();
+            ((SurveyMainForm)form).PlanLineInit();
         }
 
         /// <summary>
@@ -471,6 +471,7 @@ namespace SingleSurvey {
             public bool bMarkEvent;
             public SingleRecord lastRecord;
 
+#if OTHER_MAP_ENGINE // SurveyInfoChanged: uncalled; written against members this build's classes lack
             /// <summary>
             /// This handler and SurveyInfoRefreshed do the same refresh, so either event brings the
             /// display up to date with the form's current SurveyInfo.
@@ -478,11 +479,15 @@ namespace SingleSurvey {
             internal void SurveyInfoChanged(object sender, EventArgs e) {
                 RefreshSurveyInfo(this.form.SurveyInfo);
             }
+#endif
 
+#if OTHER_MAP_ENGINE // SurveyInfoRefreshed: uncalled; RefreshSurveyInfo is no member here
             internal void SurveyInfoRefreshed(object sender, EventArgs e) {
                 RefreshSurveyInfo(this.form.SurveyInfo);
             }
+#endif
 
+#if OTHER_MAP_ENGINE // SendOutputMessages: uncalled; written against members this build's classes lack
             /// <summary>
             /// Runs after each survey update and sends the current track position to the output
             /// ports. The index passed is the current data index plus one, so a current index of 0
@@ -505,6 +510,7 @@ namespace SingleSurvey {
                     }
                 }
             }
+#endif
         }
     }
 }

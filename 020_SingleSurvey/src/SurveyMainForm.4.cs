@@ -22,8 +22,8 @@ namespace SingleSurvey
 {
     public partial class SurveyMainForm : BaseForm
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
 #if OTHER_MAP_ENGINE // InitDevices: uncalled (only CallInitDevices names it, and nothing calls that); written against another device library (PRH/Sounder/PPS factories, Uart, Lang, commObject, a QuadatiaGpsEx(GpsDevice, CommType) constructor, DeviceIntegrated) that 016 does not offer
+        [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void InitDevices()
         {
             string gpsport = ((GpsDevice)currentTask.DeviceGPS).PortName;

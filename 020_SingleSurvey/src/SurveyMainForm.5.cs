@@ -99,11 +99,11 @@ namespace SingleSurvey
             if (!bSwitch)
             {
                 RecordNameFrm frm = new RecordNameFrm();
-                frm.Init(selectLineNum, bSwitch);
+                frm.SetLineNum(selectLineNum, bSwitch);
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
-                    selectLineNum = frm.iCode;
-                    return frm.txtFileName.Text;
+                    selectLineNum = frm.SelectedLine;
+                    return frm.LineName;
                 }
                 else
                 {
@@ -152,7 +152,7 @@ namespace SingleSurvey
             selectLineNum = sln.Code;
             // The project file is saved on every automatic name, so the advanced code survives a
             // restart.
-            HiMaxSys.ProjectTask.Save(HiMaxSys.ProjectFile);
+            HiMaxSys.ProjectTask.SaveParam(HiMaxSys.CurrentProjectPath);
 
             return defaultName;
         }
@@ -169,21 +169,21 @@ namespace SingleSurvey
             base.chartLayersViewer.KeyDown += new KeyEventHandler(this.chartLayersViewer_KeyDown);
             // Layer priorities are offsets from the first chart layer, so the survey line sits at
             // +2 and the boat at +3, which puts the boat above the lines.
-            this.surveyLineLayer = new SurveyLineLayer(base.chartLayersViewer.MyChartLayerList, (CoordinateLayer)base.chartLayersViewer.CoordinateLayer, (SingleSurveyLineManager)this.surveyLineManager, ((ChartLayer)base.chartLayersViewer.MyChartLayerList[0]).Priority + 2);
+            this.surveyLineLayer = new SurveyLineLayer(base.chartLayersViewer.Handle, (CoordinateLayer)base.chartLayersViewer.CoordinateLayer, (SingleSurveyLineManager)this.surveyLineManager, ((ChartLayer)base.chartLayersViewer.MyChartLayerList[0]).LayerID + 2);
             surveyLineLayer.Tag = false;
-            base.chartLayersViewer.MyChartLayerList.Add(this.surveyLineLayer);
-            this.shipLayer = new ShipLayer(base.chartLayersViewer.MyChartLayerList, (CoordinateLayer)base.chartLayersViewer.CoordinateLayer, ((ChartLayer)base.chartLayersViewer.MyChartLayerList[0]).Priority + 3);
+            base.chartLayersViewer.AddLayer(this.surveyLineLayer);
+            this.shipLayer = new ShipLayer(base.chartLayersViewer.Handle, (CoordinateLayer)base.chartLayersViewer.CoordinateLayer, ((ChartLayer)base.chartLayersViewer.MyChartLayerList[0]).LayerID + 3);
             this.shipLayer.RedrawEvent += new EventHandler(this.shipLayer_RedrawEvent);
 
             // The boat shape file is read from the project's Config\Map folder and named after the
             // boat contour.
-            string mapConfigPath = HiMaxSys.ProjectTask.ProjPath + @"\Config\Map\" + HiMaxSys.ProjectTask.BoatShape.ContourName + ".cfg";
+            string mapConfigPath = System.IO.Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + @"\Config\Map\" + HiMaxSys.ProjectTask.BoatShape.ContourName + ".cfg";
             // A failed load is only reported, and the ship layer is still added.
-            if (!this.shipLayer.Load(mapConfigPath))
+            if (!this.shipLayer.LoadBoatShape(mapConfigPath))
             {
                 MessageBox.Show(Properties.Resources.ShipShapeLoadFailed);
             }
-            base.chartLayersViewer.MyChartLayerList.Add(this.shipLayer);
+            base.chartLayersViewer.AddLayer(this.shipLayer);
             this.toolStripButtonSwitchLine.Enabled = false;
             this.SurveyInfo.AlarmChanged += new EventHandler(this.SurveyInfo_AlarmChanged);
             MapImortReset += new ResetMapImportEventHandler(ResetMapImport);
@@ -202,13 +202,13 @@ namespace SingleSurvey
                 this.toolStripButtonThemeChange.Tag = "Old";
                 HiMaxSys.themestyle = ThemeStyle.New;
                 this.toolStripButtonThemeChange.Image = Properties.Resources.ThemeOld;
-                this.al.ChangeTheme();
+                this.ThemeSet();
                 if (this.IsHandleCreated)
                 {
                     // The redraw is queued with BeginInvoke so it runs after this click handler
                     // returns. It is skipped while the form has no window handle, because
                     // BeginInvoke needs one.
-                    this.BeginInvoke(new EventHandler(this.am));
+                    this.BeginInvoke(new EventHandler(this.SurveyMainForm_ResizeEnd));
                 }
             }
             else if (this.toolStripButtonThemeChange.Tag.ToString() == "Old")
@@ -218,7 +218,7 @@ namespace SingleSurvey
                 this.toolStripButtonThemeChange.Image = Properties.Resources.ThemeNew;
                 if (this.IsHandleCreated)
                 {
-                    this.BeginInvoke(new EventHandler(this.an));
+                    this.BeginInvoke(new EventHandler(this.SurveyMainForm_MaximumSizeChanged));
                 }
             }
         }

@@ -52,6 +52,7 @@ namespace SingleSurvey
             }
         }
 
+#if OTHER_MAP_ENGINE // compassDevice2_OnData: only InitDevices/DevicesDispose/OpenPPS (out) bind it
         protected void compassDevice2_OnData(HCollector.DataSturct.CompassInfo m, byte[] commData)
         {
             if (m != null)
@@ -64,6 +65,7 @@ namespace SingleSurvey
                 }
             }
         }
+#endif
 
 #if OTHER_MAP_ENGINE // HeadingPosition_GetNewData: only InitDevices/DevicesDispose (out) bind it
         protected void HeadingPosition_GetNewData(QUADATIA.CommunicationLibrary.GpsPoint m)
@@ -148,6 +150,7 @@ namespace SingleSurvey
             sb.Append(System.Text.Encoding.ASCII.GetString(commData));
             return sb.ToString();
         }
+#if OTHER_MAP_ENGINE // sounderDevice_OnData: only InitDevices/DevicesDispose/OpenPPS (out) bind it
         protected void sounderDevice_OnData(HCollector.DataSturct.SounderInfo m, byte[] commData)
         {
             if (m != null)
@@ -196,6 +199,7 @@ namespace SingleSurvey
                 }
             }
         }
+#endif
         public void Position_GetNewData(HCollector.DataSturct.GPSInfo newGpsInfo)
         {
             Thread.CurrentThread.CurrentCulture = currentCultureInfo;

@@ -32,7 +32,7 @@ namespace SingleSurvey
             // when the view has to be re-centred.
             Rectangle ClientRectangle = new Rectangle(new Point(0, 0), this.chartLayersViewer.Size),
                 boundary = new Rectangle(ClientRectangle.Left + 50, ClientRectangle.Top + 50, ClientRectangle.Width - 100, ClientRectangle.Height - 100);
-            Point boarPoint = chartLayersViewer.MapTransform.FromWorldToImage(pos);
+            Point boarPoint = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);
             Point center = chartLayersViewer.ClientCenter;
             bool bNeedUpdate = false;
 
@@ -88,11 +88,11 @@ namespace SingleSurvey
                 CurrentAngle = CurrentAngle / 180 * Math.PI;
                 // The rotation is reset before SetViewParam so the new angle is applied
                 // absolutely, not added to the old rotation.
-                chartLayersViewer.ResetRotate();
-                chartLayersViewer.SetViewParam(pos.dNorth, pos.dEast, chartLayersViewer.MapTransform.Scale, CurrentAngle);
+                chartLayersViewer.CoordinateLayer.CurrentAngle = 0;
+                chartLayersViewer.FlyTo(pos.dNorth, pos.dEast, chartLayersViewer.CoordinateLayer.CurrentScale, CurrentAngle * 180 / Math.PI);
                 // Moves the boat from the viewer centre to the middle of the boundary.
                 chartLayersViewer.PanView(chartLayersViewer.ClientCenter, new Point((boundary.Left + boundary.Right) / 2, (boundary.Top + boundary.Bottom) / 2));
-                chartLayersViewer.RefreshWholeMap();
+                chartLayersViewer.Invalidate();
                 bNeedUpdate = true;
             }
             else
@@ -148,16 +148,16 @@ namespace SingleSurvey
                     if (ClientRectangle.Contains(boarPoint))
                     {
                         CurrentAngle = CurrentAngle / 180 * Math.PI;
-                        chartLayersViewer.SetRotateRadian(CurrentAngle, chartLayersViewer.ClientCenter);
+                        chartLayersViewer.RotateView(CurrentAngle * 180 / Math.PI - chartLayersViewer.CoordinateLayer.CurrentAngle, chartLayersViewer.ClientCenter);
                     }
                     else
                     {
                         Collector.AreaClip.GetRadialPoint(boundary, chartLayersViewer.ClientCenter, heading + 180, ref center);
                         CurrentAngle = CurrentAngle / 180 * Math.PI;
-                        chartLayersViewer.ResetRotate();
-                        chartLayersViewer.SetViewParam(pos.dNorth, pos.dEast, chartLayersViewer.MapTransform.Scale, CurrentAngle);
+                        chartLayersViewer.CoordinateLayer.CurrentAngle = 0;
+                        chartLayersViewer.FlyTo(pos.dNorth, pos.dEast, chartLayersViewer.CoordinateLayer.CurrentScale, CurrentAngle * 180 / Math.PI);
                         chartLayersViewer.PanView(chartLayersViewer.ClientCenter, center);
-                        chartLayersViewer.RefreshWholeMap();
+                        chartLayersViewer.Invalidate();
                         bNeedUpdate = true;
                     }
                 }

@@ -27,7 +27,7 @@ namespace SingleSurvey
         {
             if (e.Button != MouseButtons.Left)
                 return;
-            PointXY point = this.chartLayersViewer.CoordinateLayer.ClientToGeodetic(e.Location);
+            PointXY point = this.chartLayersViewer.CoordinateLayer.ScreenToCoord(e.Location);
             if (this.chartLayersViewer.CurrentOperation == Operation.PointerTool)
             {
                 this.chartLayersViewer.Tag = new List<PointXY> { point };

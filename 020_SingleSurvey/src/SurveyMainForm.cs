@@ -355,37 +355,37 @@ namespace SingleSurvey
             // object, or left null, matches no branch and nothing opens.
             if (toolStripButtonLayout.Tag == toolStripMenuItemChannel)
             {
-                ShowLineLayouForm(DrawLineOperation.Channel);
+                ShowLineLayouForm(DrawLineOperation.DoChannelLine);
 
                 return;
             }
 
             if (toolStripButtonLayout.Tag == toolStripMenuItemArea)
             {
-                ShowLineLayouForm(DrawLineOperation.Area);
+                ShowLineLayouForm(DrawLineOperation.DoAreaLine);
                 return;
             }
             if (toolStripButtonLayout.Tag == toolStripMenuItemParallel)
             {
-                ShowLineLayouForm(DrawLineOperation.Parallel);
+                ShowLineLayouForm(DrawLineOperation.DoParallelLine);
                 return;
             }
 
             if (toolStripButtonLayout.Tag == toolStripMenuItemVerticlal)
             {
-                ShowLineLayouForm(DrawLineOperation.Vertical);
+                ShowLineLayouForm(DrawLineOperation.DoVerticlalLine);
                 return;
             }
             if (toolStripButtonLayout.Tag == toolStripMenuItemSector)
             {
-                ShowLineLayouForm(DrawLineOperation.Sector);
+                ShowLineLayouForm(DrawLineOperation.DoSectorLine);
                 return;
             }
 
-            // The Semi item opens the Rectangle operation, not a separate semi operation.
+            // The Semi item opens the semicircle layout.
             if (toolStripButtonLayout.Tag == toolStripMenuItemSemi)
             {
-                ShowLineLayouForm(DrawLineOperation.Rectangle);
+                ShowLineLayouForm(DrawLineOperation.DoSemiLine);
 
             }
         }
@@ -397,7 +397,7 @@ namespace SingleSurvey
             // shows in its place; toolStripMenuItemDrawLine_Click does the reverse.
             toolStripButtonDrawLine.Visible = false;
             toolStripButtonLayout.Visible = true;
-            ShowLineLayouForm(DrawLineOperation.Channel);
+            ShowLineLayouForm(DrawLineOperation.DoChannelLine);
             // Tag, Image and Text are set after the layout window is shown. The button then
             // carries the chosen item, and toolStripSplitButtonLayout_Click reopens the same
             // layout type from it.
@@ -413,7 +413,7 @@ namespace SingleSurvey
         {
             toolStripButtonDrawLine.Visible = false;
             toolStripButtonLayout.Visible = true;
-            ShowLineLayouForm(DrawLineOperation.Area);
+            ShowLineLayouForm(DrawLineOperation.DoAreaLine);
             toolStripButtonLayout.Tag = sender;
             toolStripButtonLayout.Image = ((ToolStripMenuItem)sender).Image;
             toolStripButtonLayout.Text = ((ToolStripMenuItem)sender).Text;
@@ -424,7 +424,7 @@ namespace SingleSurvey
         {
             toolStripButtonDrawLine.Visible = false;
             toolStripButtonLayout.Visible = true;
-            ShowLineLayouForm(DrawLineOperation.Parallel);
+            ShowLineLayouForm(DrawLineOperation.DoParallelLine);
             toolStripButtonLayout.Tag = sender;
             toolStripButtonLayout.Image = ((ToolStripMenuItem)sender).Image;
             toolStripButtonLayout.Text = ((ToolStripMenuItem)sender).Text;
@@ -436,7 +436,7 @@ namespace SingleSurvey
         {
             toolStripButtonDrawLine.Visible = false;
             toolStripButtonLayout.Visible = true;
-            ShowLineLayouForm(DrawLineOperation.Vertical);
+            ShowLineLayouForm(DrawLineOperation.DoVerticlalLine);
             toolStripButtonLayout.Tag = sender;
             toolStripButtonLayout.Image = ((ToolStripMenuItem)sender).Image;
             toolStripButtonLayout.Text = ((ToolStripMenuItem)sender).Text;

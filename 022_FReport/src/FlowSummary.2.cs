@@ -18,36 +18,36 @@ namespace FReport
         [MethodImpl(MethodImplOptions.NoInlining)]
         private DataTable BindDataTable()
         {
-            DataTable dataTable = new DataTable();
+            dataTable = new DataTable();
             dataTable.Columns.Add("选择", typeof(bool));
             dataTable.Columns.Add("文件名", typeof(string));
             dataTable.Columns.Add("起点岸", typeof(string));
             dataTable.Columns.Add("数据个数", typeof(string));
             dataTable.Columns.Add("开始时间", typeof(string));
-            dataTable.Columns.Add($"流量({IFlowSys.IFowTask.CurUnit.FlowUnit})", typeof(string));
+            dataTable.Columns.Add($"流量({IFlowSys.IFowTask.CurUnit.Flowunit})", typeof(string));
             dataTable.Columns.Add($"超差比率(%)", typeof(string));
-            dataTable.Columns.Add($"断面面积({IFlowSys.IFowTask.CurUnit.AreaUnit})", typeof(string));
-            dataTable.Columns.Add($"平均流速(S)({IFlowSys.IFowTask.CurUnit.VelocityUnit})", typeof(string));
-            dataTable.Columns.Add($"平均速度({IFlowSys.IFowTask.CurUnit.VelocityUnit})", typeof(string));
+            dataTable.Columns.Add($"断面面积({IFlowSys.IFowTask.CurUnit.Areaunit})", typeof(string));
+            dataTable.Columns.Add($"平均流速(S)({IFlowSys.IFowTask.CurUnit.Velocityunit})", typeof(string));
+            dataTable.Columns.Add($"平均速度({IFlowSys.IFowTask.CurUnit.Velocityunit})", typeof(string));
             dataTable.Columns.Add($"平均流向(°)", typeof(string));
-            dataTable.Columns.Add($"最大速度({IFlowSys.IFowTask.CurUnit.VelocityUnit})", typeof(string));
-            dataTable.Columns.Add($"平均船速({IFlowSys.IFowTask.CurUnit.BoatSpeedUnit})", typeof(string));
+            dataTable.Columns.Add($"最大速度({IFlowSys.IFowTask.CurUnit.Velocityunit})", typeof(string));
+            dataTable.Columns.Add($"平均船速({IFlowSys.IFowTask.CurUnit.Speedunit})", typeof(string));
             dataTable.Columns.Add($"轨迹流向(°)", typeof(string));
-            dataTable.Columns.Add($"断面平均水深({IFlowSys.IFowTask.CurUnit.LengthUnit})", typeof(string));
+            dataTable.Columns.Add($"断面平均水深({IFlowSys.IFowTask.CurUnit.Lengthunit})", typeof(string));
             dataTable.Columns.Add($"面积比", typeof(string));
-            dataTable.Columns.Add($"平均水深({IFlowSys.IFowTask.CurUnit.LengthUnit})", typeof(string));
-            dataTable.Columns.Add($"最大水深({IFlowSys.IFowTask.CurUnit.LengthUnit})", typeof(string));
-            dataTable.Columns.Add($"水面宽({IFlowSys.IFowTask.CurUnit.LengthUnit})", typeof(string));
-            dataTable.Columns.Add($"轨迹线长({IFlowSys.IFowTask.CurUnit.LengthUnit})", typeof(string));
-            dataTable.Columns.Add($"线长({IFlowSys.IFowTask.CurUnit.LengthUnit})", typeof(string));
-            dataTable.Columns.Add($"左距离({IFlowSys.IFowTask.CurUnit.LengthUnit})", typeof(string));
-            dataTable.Columns.Add($"右距离({IFlowSys.IFowTask.CurUnit.LengthUnit})", typeof(string));
+            dataTable.Columns.Add($"平均水深({IFlowSys.IFowTask.CurUnit.Lengthunit})", typeof(string));
+            dataTable.Columns.Add($"最大水深({IFlowSys.IFowTask.CurUnit.Lengthunit})", typeof(string));
+            dataTable.Columns.Add($"水面宽({IFlowSys.IFowTask.CurUnit.Lengthunit})", typeof(string));
+            dataTable.Columns.Add($"轨迹线长({IFlowSys.IFowTask.CurUnit.Lengthunit})", typeof(string));
+            dataTable.Columns.Add($"线长({IFlowSys.IFowTask.CurUnit.Lengthunit})", typeof(string));
+            dataTable.Columns.Add($"左距离({IFlowSys.IFowTask.CurUnit.Lengthunit})", typeof(string));
+            dataTable.Columns.Add($"右距离({IFlowSys.IFowTask.CurUnit.Lengthunit})", typeof(string));
             dataTable.Columns.Add($"参考", typeof(string));
             dataTable.Columns.Add($"无效数据", typeof(string));
-            dataTable.Columns.Add($"上部流量({IFlowSys.IFowTask.CurUnit.FlowUnit})", typeof(string));
-            dataTable.Columns.Add($"底部流量({IFlowSys.IFowTask.CurUnit.FlowUnit})", typeof(string));
-            dataTable.Columns.Add($"断面左流量({IFlowSys.IFowTask.CurUnit.FlowUnit})", typeof(string));
-            dataTable.Columns.Add($"右断面流量({IFlowSys.IFowTask.CurUnit.FlowUnit})", typeof(string));
+            dataTable.Columns.Add($"上部流量({IFlowSys.IFowTask.CurUnit.Flowunit})", typeof(string));
+            dataTable.Columns.Add($"底部流量({IFlowSys.IFowTask.CurUnit.Flowunit})", typeof(string));
+            dataTable.Columns.Add($"断面左流量({IFlowSys.IFowTask.CurUnit.Flowunit})", typeof(string));
+            dataTable.Columns.Add($"右断面流量({IFlowSys.IFowTask.CurUnit.Flowunit})", typeof(string));
 
             string array2 = "F2";
             string array3 = "F3";
@@ -81,7 +81,7 @@ namespace FReport
                 {
                     startBank = "左岸";
                 }
-                string badline = item.CurParaSet.Badline.SarToSa();
+                string badline = BadlineToString(item.CurParaSet.Badline);
                 // Section mean depth is area divided by water surface width, still in source
                 // units, and is converted further down. A zero width gives an infinity or NaN
                 // here, not an exception, because the division is float.
@@ -116,18 +116,18 @@ namespace FReport
 
                 // The deviation above uses raw QTotal against QTotalMean, while the displayed and
                 // collected flow is converted to the current unit.
-                float qTotal = (float)UnitConvert.ConvertFlow(item.summaryResult.result.QTotal, IFlowSys.IFowTask.CurUnit.FlowUnit);
-                float sArea = (float)UnitConvert.ConvertArea(item.summaryResult.result.SArea, IFlowSys.IFowTask.CurUnit.AreaUnit);
-                float qPerS = (float)UnitConvert.ConvertVelocity(item.summaryResult.result.QPerS, IFlowSys.IFowTask.CurUnit.VelocityUnit);
-                float velMean = (float)UnitConvert.ConvertVelocity(item.summaryResult.result.VelMean, IFlowSys.IFowTask.CurUnit.VelocityUnit);
-                float velMax = (float)UnitConvert.ConvertVelocity(item.summaryResult.VelWaterMax, IFlowSys.IFowTask.CurUnit.VelocityUnit);
-                float boatSpeed = (float)UnitConvert.ConvertBoatSpeed(item.summaryResult.result.VboatMean, IFlowSys.IFowTask.CurUnit.BoatSpeedUnit);
-                meanDepthByArea = (float)UnitConvert.ConvertLength(meanDepthByArea, IFlowSys.IFowTask.CurUnit.LengthUnit);
-                double depthMean = UnitConvert.ConvertLength(item.summaryResult.WaterDepthMean, IFlowSys.IFowTask.CurUnit.LengthUnit);
-                float depthMax = (float)UnitConvert.ConvertLength(item.summaryResult.WaterDepthMax, IFlowSys.IFowTask.CurUnit.LengthUnit);
-                float wide = (float)UnitConvert.ConvertLength(item.summaryResult.result.Wide, IFlowSys.IFowTask.CurUnit.LengthUnit);
-                float trackLength = (float)UnitConvert.ConvertLength(item.summaryResult.result.Distrack, IFlowSys.IFowTask.CurUnit.LengthUnit);
-                float lineLength = (float)UnitConvert.ConvertLength(item.summaryResult.result.Disline, IFlowSys.IFowTask.CurUnit.LengthUnit);
+                float qTotal = (float)iFlowUnit.ChangeFlowUnit(item.summaryResult.result.QTotal, IFlowSys.IFowTask.CurUnit.Flowunit);
+                float sArea = (float)iFlowUnit.ChangeAreaUnit(item.summaryResult.result.SArea, IFlowSys.IFowTask.CurUnit.Areaunit);
+                float qPerS = (float)iFlowUnit.ChangeVelocityUnit(item.summaryResult.result.QPerS, IFlowSys.IFowTask.CurUnit.Velocityunit);
+                float velMean = (float)iFlowUnit.ChangeVelocityUnit(item.summaryResult.result.VelMean, IFlowSys.IFowTask.CurUnit.Velocityunit);
+                float velMax = (float)iFlowUnit.ChangeVelocityUnit(item.summaryResult.VelWaterMax, IFlowSys.IFowTask.CurUnit.Velocityunit);
+                float boatSpeed = (float)iFlowUnit.ChangeSpeedUnit(item.summaryResult.result.VboatMean, IFlowSys.IFowTask.CurUnit.Speedunit);
+                meanDepthByArea = (float)iFlowUnit.ChangeLengthUnit(meanDepthByArea, IFlowSys.IFowTask.CurUnit.Lengthunit);
+                double depthMean = iFlowUnit.ChangeLengthUnit(item.summaryResult.WaterDepthMean, IFlowSys.IFowTask.CurUnit.Lengthunit);
+                float depthMax = (float)iFlowUnit.ChangeLengthUnit(item.summaryResult.WaterDepthMax, IFlowSys.IFowTask.CurUnit.Lengthunit);
+                float wide = (float)iFlowUnit.ChangeLengthUnit(item.summaryResult.result.Wide, IFlowSys.IFowTask.CurUnit.Lengthunit);
+                float trackLength = (float)iFlowUnit.ChangeLengthUnit(item.summaryResult.result.Distrack, IFlowSys.IFowTask.CurUnit.Lengthunit);
+                float lineLength = (float)iFlowUnit.ChangeLengthUnit(item.summaryResult.result.Disline, IFlowSys.IFowTask.CurUnit.Lengthunit);
 
                 // Dist and the edge flows are stored in start/end order. With a right-bank start,
                 // Dist[1] is the left distance. When Leftstart is 1, index 0 is the left distance.
@@ -138,13 +138,13 @@ namespace FReport
                     leftDistance = item.BackPara.Dist[0];
                     rightDistance = item.BackPara.Dist[1];
                 }
-                leftDistance = UnitConvert.ConvertLength(leftDistance, IFlowSys.IFowTask.CurUnit.LengthUnit);
-                rightDistance = UnitConvert.ConvertLength(rightDistance, IFlowSys.IFowTask.CurUnit.LengthUnit);
+                leftDistance = iFlowUnit.ChangeLengthUnit(leftDistance, IFlowSys.IFowTask.CurUnit.Lengthunit);
+                rightDistance = iFlowUnit.ChangeLengthUnit(rightDistance, IFlowSys.IFowTask.CurUnit.Lengthunit);
 
                 // Top and bottom flows pass through float before widening to double, so they carry
                 // float precision like the other columns.
-                double qTop = (float)UnitConvert.ConvertFlow(item.summaryResult.result.QTop, IFlowSys.IFowTask.CurUnit.FlowUnit);
-                double qBottom = (float)UnitConvert.ConvertFlow(item.summaryResult.result.QBottom, IFlowSys.IFowTask.CurUnit.FlowUnit);
+                double qTop = (float)iFlowUnit.ChangeFlowUnit(item.summaryResult.result.QTop, IFlowSys.IFowTask.CurUnit.Flowunit);
+                double qBottom = (float)iFlowUnit.ChangeFlowUnit(item.summaryResult.result.QBottom, IFlowSys.IFowTask.CurUnit.Flowunit);
 
                 // The left-edge flow is QEnd for a right-bank start and QStart for a left-bank
                 // start. The right-edge flow below is the mirror of this.
@@ -153,13 +153,13 @@ namespace FReport
                 {
                     num = item.summaryResult.result.QStart;
                 }
-                double num2 = (float)UnitConvert.ConvertFlow(num, IFlowSys.IFowTask.CurUnit.FlowUnit);
+                double num2 = (float)iFlowUnit.ChangeFlowUnit(num, IFlowSys.IFowTask.CurUnit.Flowunit);
                 num = item.summaryResult.result.QStart;
                 if (item.BackPara.Leftstart == 1)
                 {
                     num = item.summaryResult.result.QEnd;
                 }
-                double num3 = (float)UnitConvert.ConvertFlow(num, IFlowSys.IFowTask.CurUnit.FlowUnit);
+                double num3 = (float)iFlowUnit.ChangeFlowUnit(num, IFlowSys.IFowTask.CurUnit.Flowunit);
 
                 // Values must follow the column order declared above, since Rows.Add fills the
                 // columns by position.
@@ -168,31 +168,31 @@ namespace FReport
                     item.FileName,
                     startBank,
                     item.DataCount.ToString(),
-                    item.summaryResult.result.StartTime.SecondsToDateTime().ToString("yyyy-MM-dd HH:mm:ss"),
-                    qTotal.ToString(array2).CorrectStringDatas(),
-                    rateText.CorrectStringDatas(),
-                    sArea.ToString(array2).CorrectStringDatas(),
-                    qPerS.ToString(array2).CorrectStringDatas(),
-                    velMean.ToString(array2).CorrectStringDatas(),
-                    item.summaryResult.result.DirMean.ToString(array3).CorrectStringDatas(),
-                    velMax.ToString(array2).CorrectStringDatas(),
-                    boatSpeed.ToString(array2).CorrectStringDatas(),
-                    item.summaryResult.result.Drtrack.ToString(array3).CorrectStringDatas(),
-                    meanDepthByArea.ToString(array2).CorrectStringDatas(),
-                    item.summaryResult.result.RatioArea.ToString(array3).CorrectStringDatas(),
-                    depthMean.ToString(array3).CorrectStringDatas(),
-                    depthMax.ToString(array3).CorrectStringDatas(),
-                    wide.ToString(array3).CorrectStringDatas(),
-                    trackLength.ToString(array3).CorrectStringDatas(),
-                    lineLength.ToString(array3).CorrectStringDatas(),
-                    leftDistance.ToString(array3).CorrectStringDatas(),
-                    rightDistance.ToString(array3).CorrectStringDatas(),
-                    ConverToString(Convert.ToInt32(item.summaryResult.result.Reference)),
+                    SecondsToDateTime(item.summaryResult.result.StartTime).ToString("yyyy-MM-dd HH:mm:ss"),
+                    CorrectStringDatas(qTotal.ToString(array2)),
+                    CorrectStringDatas(rateText),
+                    CorrectStringDatas(sArea.ToString(array2)),
+                    CorrectStringDatas(qPerS.ToString(array2)),
+                    CorrectStringDatas(velMean.ToString(array2)),
+                    CorrectStringDatas(item.summaryResult.result.DirMean.ToString(array3)),
+                    CorrectStringDatas(velMax.ToString(array2)),
+                    CorrectStringDatas(boatSpeed.ToString(array2)),
+                    CorrectStringDatas(item.summaryResult.result.Drtrack.ToString(array3)),
+                    CorrectStringDatas(meanDepthByArea.ToString(array2)),
+                    CorrectStringDatas(item.summaryResult.result.RatioArea.ToString(array3)),
+                    CorrectStringDatas(depthMean.ToString(array3)),
+                    CorrectStringDatas(depthMax.ToString(array3)),
+                    CorrectStringDatas(wide.ToString(array3)),
+                    CorrectStringDatas(trackLength.ToString(array3)),
+                    CorrectStringDatas(lineLength.ToString(array3)),
+                    CorrectStringDatas(leftDistance.ToString(array3)),
+                    CorrectStringDatas(rightDistance.ToString(array3)),
+                    ReferenceToString(Convert.ToInt32(item.summaryResult.result.Reference)),
                     badline,
-                    qTop.ToString(array2).CorrectStringDatas(),
-                    qBottom.ToString(array2).CorrectStringDatas(),
-                    num2.ToString(array2).CorrectStringDatas(),
-                    num3.ToString(array2).CorrectStringDatas());
+                    CorrectStringDatas(qTop.ToString(array2)),
+                    CorrectStringDatas(qBottom.ToString(array2)),
+                    CorrectStringDatas(num2.ToString(array2)),
+                    CorrectStringDatas(num3.ToString(array2)));
 
                 // Only selected lines feed the statistic lists, while unselected lines still
                 // appear in the table.

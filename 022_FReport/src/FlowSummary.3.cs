@@ -24,7 +24,7 @@ namespace FReport
 		private string CorrectStringDatas(string str)
 		{
 			double num = 0.0;
-			if (str.Contains("_"))
+			if (str.Contains("_") || str == "")
 			{
 				return "";
 			}
@@ -81,25 +81,25 @@ namespace FReport
 			// The speed columns pass skipzero true and the other columns pass false, so zero
 			// speeds are handled differently from zeros in area, depth or distance. Each standard
 			// deviation below uses the same setting as its average.
-			double avgFlow = GetAverage(flow, skipzero: false);
-			double avgArea = GetAverage(area, skipzero: false);
-			double avgAreaa = GetAverage(areaa, skipzero: false);
-			double avgSpeed = GetAverage(speed, skipzero: true);
-			double avgMaxSpeed = GetAverage(maxspeed, skipzero: true);
-			double avgBoatSpeed = GetAverage(boatspeed, skipzero: true);
-			double avgAreaWide = GetAverage(areawide, skipzero: false);
-			double avgRatioArea = GetAverage(ratioArea, skipzero: false);
-			double avgDepth = GetAverage(depth, skipzero: false);
-			double avgMaxDepth = GetAverage(maxdepth, skipzero: false);
-			double avgRiverWide = GetAverage(riverwide, skipzero: false);
-			double avgTrackLength = GetAverage(tracklength, skipzero: false);
-			double avgLineLength = GetAverage(linelength, skipzero: false);
-			double avgLeftDis = GetAverage(leftdis, skipzero: false);
-			double avgRightDis = GetAverage(rightdis, skipzero: false);
-			double avgFlowTop = GetAverage(flowtop, skipzero: false);
-			double avgFlowBtm = GetAverage(flowbtm, skipzero: false);
-			double avgFlowLeft = GetAverage(flowleft, skipzero: false);
-			double avgFlowRight = GetAverage(flowright, skipzero: false);
+			double avgFlow = GetAverage(flow, check: false);
+			double avgArea = GetAverage(area, check: false);
+			double avgAreaa = GetAverage(areaa, check: false);
+			double avgSpeed = GetAverage(speed, check: true);
+			double avgMaxSpeed = GetAverage(maxspeed, check: true);
+			double avgBoatSpeed = GetAverage(boatspeed, check: true);
+			double avgAreaWide = GetAverage(areawide, check: false);
+			double avgRatioArea = GetAverage(ratioArea, check: false);
+			double avgDepth = GetAverage(depth, check: false);
+			double avgMaxDepth = GetAverage(maxdepth, check: false);
+			double avgRiverWide = GetAverage(riverwide, check: false);
+			double avgTrackLength = GetAverage(tracklength, check: false);
+			double avgLineLength = GetAverage(linelength, check: false);
+			double avgLeftDis = GetAverage(leftdis, check: false);
+			double avgRightDis = GetAverage(rightdis, check: false);
+			double avgFlowTop = GetAverage(flowtop, check: false);
+			double avgFlowBtm = GetAverage(flowbtm, check: false);
+			double avgFlowLeft = GetAverage(flowleft, check: false);
+			double avgFlowRight = GetAverage(flowright, check: false);
 
 			// All three summary rows hold 29 cells in the grid's column order; the empty strings
 			// are columns that have no summary value.
@@ -136,25 +136,25 @@ namespace FReport
 				CorrectStringDatas(Math.Round(avgFlowRight, 3).ToString("0.000"))
 			});
 
-			double sdFlow = GetStandardDeviation(flow, avgFlow, skipzero: false);
-			double sdArea = GetStandardDeviation(area, avgArea, skipzero: false);
-			double sdAreaa = GetStandardDeviation(areaa, avgAreaa, skipzero: false);
-			double sdSpeed = GetStandardDeviation(speed, avgSpeed, skipzero: true);
-			double sdMaxSpeed = GetStandardDeviation(maxspeed, avgMaxSpeed, skipzero: true);
-			double sdBoatSpeed = GetStandardDeviation(boatspeed, avgBoatSpeed, skipzero: true);
-			double sdAreaWide = GetStandardDeviation(areawide, avgAreaWide, skipzero: false);
-			double sdRatioArea = GetStandardDeviation(ratioArea, avgRatioArea, skipzero: false);
-			double sdDepth = GetStandardDeviation(depth, avgDepth, skipzero: false);
-			double sdMaxDepth = GetStandardDeviation(maxdepth, avgMaxDepth, skipzero: false);
-			double sdRiverWide = GetStandardDeviation(riverwide, avgRiverWide, skipzero: false);
-			double sdTrackLength = GetStandardDeviation(tracklength, avgTrackLength, skipzero: false);
-			double sdLineLength = GetStandardDeviation(linelength, avgLineLength, skipzero: false);
-			double sdLeftDis = GetStandardDeviation(leftdis, avgLeftDis, skipzero: false);
-			double sdRightDis = GetStandardDeviation(rightdis, avgRightDis, skipzero: false);
-			double sdFlowTop = GetStandardDeviation(flowtop, avgFlowTop, skipzero: false);
-			double sdFlowBtm = GetStandardDeviation(flowbtm, avgFlowBtm, skipzero: false);
-			double sdFlowLeft = GetStandardDeviation(flowleft, avgFlowLeft, skipzero: false);
-			double sdFlowRight = GetStandardDeviation(flowright, avgFlowRight, skipzero: false);
+			double sdFlow = GetStandardDeviation(flow, avgFlow, check: false);
+			double sdArea = GetStandardDeviation(area, avgArea, check: false);
+			double sdAreaa = GetStandardDeviation(areaa, avgAreaa, check: false);
+			double sdSpeed = GetStandardDeviation(speed, avgSpeed, check: true);
+			double sdMaxSpeed = GetStandardDeviation(maxspeed, avgMaxSpeed, check: true);
+			double sdBoatSpeed = GetStandardDeviation(boatspeed, avgBoatSpeed, check: true);
+			double sdAreaWide = GetStandardDeviation(areawide, avgAreaWide, check: false);
+			double sdRatioArea = GetStandardDeviation(ratioArea, avgRatioArea, check: false);
+			double sdDepth = GetStandardDeviation(depth, avgDepth, check: false);
+			double sdMaxDepth = GetStandardDeviation(maxdepth, avgMaxDepth, check: false);
+			double sdRiverWide = GetStandardDeviation(riverwide, avgRiverWide, check: false);
+			double sdTrackLength = GetStandardDeviation(tracklength, avgTrackLength, check: false);
+			double sdLineLength = GetStandardDeviation(linelength, avgLineLength, check: false);
+			double sdLeftDis = GetStandardDeviation(leftdis, avgLeftDis, check: false);
+			double sdRightDis = GetStandardDeviation(rightdis, avgRightDis, check: false);
+			double sdFlowTop = GetStandardDeviation(flowtop, avgFlowTop, check: false);
+			double sdFlowBtm = GetStandardDeviation(flowbtm, avgFlowBtm, check: false);
+			double sdFlowLeft = GetStandardDeviation(flowleft, avgFlowLeft, check: false);
+			double sdFlowRight = GetStandardDeviation(flowright, avgFlowRight, check: false);
 
 			dataTable.Rows.Add(new object[29]
 			{

@@ -178,26 +178,26 @@ namespace FReport
 
                     tl = surveyline.summaryResult.result.QTotal;
                     l = surveyline.summaryResult.result.QPerS;
-                    tl = (float)UnitConvert.ConvertFlow(tl, FReport.CommonFunctions.GetFlowOutputCurSetting());
-                    l = (float)UnitConvert.ConvertSpeed(l, FReport.CommonFunctions.GetVelocityOutputCurSetting());
+                    tl = (float)iFlowUnit.ChangeFlowUnit(tl, FReport.CommonFunctions.GetFlowOutputCurSetting());
+                    l = (float)iFlowUnit.ChangeVelocityUnit(l, FReport.CommonFunctions.GetVelocityOutputCurSetting());
                     pn = surveyline.summaryResult.result.RatioArea;
                     ar = surveyline.summaryResult.result.SArea;
-                    ar = (float)UnitConvert.ConvertArea(ar, FReport.CommonFunctions.GetAreaOutputCurSetting());
+                    ar = (float)iFlowUnit.ChangeAreaUnit(ar, FReport.CommonFunctions.GetAreaOutputCurSetting());
                     a = surveyline.summaryResult.result.VelMean;
                     s = surveyline.summaryResult.VelWaterMax;
                     mxs = surveyline.summaryResult.result.VboatMean;
-                    a = (float)UnitConvert.ConvertSpeed(a, FReport.CommonFunctions.GetVelocityOutputCurSetting());
-                    s = (float)UnitConvert.ConvertSpeed(s, FReport.CommonFunctions.GetVelocityOutputCurSetting());
-                    mxs = (float)UnitConvert.ConvertSpeed(mxs, FReport.CommonFunctions.GetVelocityOutputCurSetting());
+                    a = (float)iFlowUnit.ChangeVelocityUnit(a, FReport.CommonFunctions.GetVelocityOutputCurSetting());
+                    s = (float)iFlowUnit.ChangeVelocityUnit(s, FReport.CommonFunctions.GetVelocityOutputCurSetting());
+                    mxs = (float)iFlowUnit.ChangeVelocityUnit(mxs, FReport.CommonFunctions.GetVelocityOutputCurSetting());
                     // Mean depth as area over width, e.g. 50 over 25 gives 2; it is computed from
                     // raw values and only then converted as a length. A zero width yields infinity
                     // or NaN.
                     w = surveyline.summaryResult.result.SArea / surveyline.summaryResult.result.Wide;
-                    w = (float)UnitConvert.ConvertDepth(w, FReport.CommonFunctions.GetLengthOutputCurSetting());
+                    w = (float)iFlowUnit.ChangeLengthUnit(w, FReport.CommonFunctions.GetLengthOutputCurSetting());
                     d = surveyline.summaryResult.WaterDepthMean;
                     mxd = surveyline.summaryResult.WaterDepthMax;
-                    d = (float)UnitConvert.ConvertDepth(d, FReport.CommonFunctions.GetLengthOutputCurSetting());
-                    mxd = (float)UnitConvert.ConvertDepth(mxd, FReport.CommonFunctions.GetLengthOutputCurSetting());
+                    d = (float)iFlowUnit.ChangeLengthUnit(d, FReport.CommonFunctions.GetLengthOutputCurSetting());
+                    mxd = (float)iFlowUnit.ChangeLengthUnit(mxd, FReport.CommonFunctions.GetLengthOutputCurSetting());
                     // Dist[0] and Dist[1] follow the start and end of the run, so when the run did
                     // not start on the left bank the pair is swapped to keep left and right fixed.
                     if (surveyline.BackPara.Leftstart == 1)
@@ -210,14 +210,14 @@ namespace FReport
                         ld = surveyline.BackPara.Dist[1];
                         rd = surveyline.BackPara.Dist[0];
                     }
-                    ld = UnitConvert.ConvertDepth(ld, FReport.CommonFunctions.GetLengthOutputCurSetting());
-                    rd = UnitConvert.ConvertDepth(rd, FReport.CommonFunctions.GetLengthOutputCurSetting());
+                    ld = iFlowUnit.ChangeLengthUnit(ld, FReport.CommonFunctions.GetLengthOutputCurSetting());
+                    rd = iFlowUnit.ChangeLengthUnit(rd, FReport.CommonFunctions.GetLengthOutputCurSetting());
                     rw = surveyline.summaryResult.result.Wide;
-                    rw = (float)UnitConvert.ConvertDepth(rw, FReport.CommonFunctions.GetLengthOutputCurSetting());
+                    rw = (float)iFlowUnit.ChangeLengthUnit(rw, FReport.CommonFunctions.GetLengthOutputCurSetting());
                     tp = surveyline.summaryResult.result.QTop;
-                    tp = (float)UnitConvert.ConvertFlow(tp, FReport.CommonFunctions.GetFlowOutputCurSetting());
+                    tp = (float)iFlowUnit.ChangeFlowUnit(tp, FReport.CommonFunctions.GetFlowOutputCurSetting());
                     b = surveyline.summaryResult.result.QBottom;
-                    b = (float)UnitConvert.ConvertFlow(b, FReport.CommonFunctions.GetFlowOutputCurSetting());
+                    b = (float)iFlowUnit.ChangeFlowUnit(b, FReport.CommonFunctions.GetFlowOutputCurSetting());
                     // Start and end edge flows are mapped to banks by the same rule as the
                     // distances above.
                     if (surveyline.BackPara.Leftstart == 1)
@@ -230,16 +230,16 @@ namespace FReport
                         left = surveyline.summaryResult.result.QEnd;
                         right = surveyline.summaryResult.result.QStart;
                     }
-                    left = (float)UnitConvert.ConvertFlow(left, FReport.CommonFunctions.GetFlowOutputCurSetting());
-                    right = (float)UnitConvert.ConvertFlow(right, FReport.CommonFunctions.GetFlowOutputCurSetting());
+                    left = (float)iFlowUnit.ChangeFlowUnit(left, FReport.CommonFunctions.GetFlowOutputCurSetting());
+                    right = (float)iFlowUnit.ChangeFlowUnit(right, FReport.CommonFunctions.GetFlowOutputCurSetting());
                     // Ratio of this line's raw discharge to the raw mean computed above, so units
                     // cancel; e.g. 105 over a mean of 100 gives 1.05. A zero mean makes this
                     // infinite or NaN.
                     flowrate.Add(surveyline.summaryResult.result.QTotal / QTotalMean);
                     riverdis = surveyline.summaryResult.result.Disline;
-                    riverdis = (float)UnitConvert.ConvertDepth(riverdis, FReport.CommonFunctions.GetLengthOutputCurSetting());
+                    riverdis = (float)iFlowUnit.ChangeLengthUnit(riverdis, FReport.CommonFunctions.GetLengthOutputCurSetting());
                     trkl = surveyline.summaryResult.result.Distrack;
-                    trkl = (float)UnitConvert.ConvertDepth(trkl, FReport.CommonFunctions.GetLengthOutputCurSetting());
+                    trkl = (float)iFlowUnit.ChangeLengthUnit(trkl, FReport.CommonFunctions.GetLengthOutputCurSetting());
                     // Each list gets exactly one entry per checked line in the same order, so
                     // index k refers to the same transect in every list.
                     area.Add(ar);

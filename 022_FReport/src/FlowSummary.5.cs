@@ -26,7 +26,7 @@ namespace FReport
             }
             // This check comes before any write, so a file held open elsewhere is reported instead
             // of failing partway.
-            if (PublicFn.IsFileLocked(dialog.FileName))
+            if (ResourceLibrary.Common.FileOperateHelper.IsFileLocked(dialog.FileName))
             {
                 MessageBox.Show(R.T("File may be opening, please check and retry"), R.T("提示"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;

@@ -119,7 +119,7 @@ namespace FReport
             checklist = new List<bool>();
             // The select-all header is only attached after the form is first shown, and only for
             // this flow type; other types never get the header checkbox.
-            if (IFlowSys.iFlowTypeDsg == iFlowTypeDsg.ManboShipFlaw)
+            if (IFlowSys.iFlowTypeDsg.ToString() == "ManboShipFlaw") // 035's iFlowTypeDsg has no ManboShipFlaw value (yet)
             {
                 Shown += FlowSummary_Shown;
             }

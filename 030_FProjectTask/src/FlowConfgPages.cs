@@ -28,7 +28,7 @@ namespace FProjectTask
             ParaSet para = IFlowSys.IFowTask.ParaSet;
             cboTopMethod.SelectedIndex = Math.Max(0, Math.Min(cboTopMethod.Items.Count - 1, para.Topmethod));
             cboBtmMethod.SelectedIndex = Math.Max(0, Math.Min(cboBtmMethod.Items.Count - 1, para.Btmmethod));
-            cboStartEdge.SelectedIndex = para.Leftstart == 0 ? 0 : 1;
+            cboStartEdge.SelectedIndex = para.Leftstart == 1 ? 1 : 0;
             numSidePing.Value = Math.Max(numSidePing.Minimum, Math.Min(numSidePing.Maximum, para.Sidenum));
             if (para.Dist != null && para.Dist.Length >= 2)
             {
@@ -68,7 +68,8 @@ namespace FProjectTask
             SuspendLayout();
             cboTopMethod.Items.AddRange(new object[] { "Constant", "Power", "3-point slope" });
             cboBtmMethod.Items.AddRange(new object[] { "Power", "No slip" });
-            cboStartEdge.Items.AddRange(new object[] { "Left bank", "Right bank" });
+            // Leftstart 1: the section starts at the left bank.
+            cboStartEdge.Items.AddRange(new object[] { "Right bank", "Left bank" });
             foreach (ComboBox c in new[] { cboTopMethod, cboBtmMethod, cboStartEdge })
                 c.DropDownStyle = ComboBoxStyle.DropDownList;
             numSidePing.Maximum = 1000;

@@ -248,3 +248,41 @@ namespace FProjectTask
 		}
 	}
 }
+
+namespace FProjectTask
+{
+	public partial class ProjectInfo
+	{
+		/// <summary>
+		/// Opens the survey line a tree node names (its data file name): it becomes the current
+		/// line, the task takes its pending parameters, its last record becomes the current one and
+		/// the display is told to show it. A name no line has does nothing.
+		/// </summary>
+		private void OpenLineDataByNodeInfo(object sender, TreeNodeMouseClickEventArgs e, string lineFileName)
+		{
+			if (surveyLineManager == null || surveyLineManager.Lines == null)
+				return;
+			FSurveyLine line = null;
+			foreach (FSurveyLine item in surveyLineManager.Lines)
+			{
+				if (item.FileName == lineFileName)
+				{
+					line = item;
+					break;
+				}
+			}
+			if (line == null)
+				return;
+			SetCurrentLine(surveyLineManager, line);
+			IFlowSys.IFowTask.ParaSet = (ParaSet)line.BackPara.Clone();
+			if (line.DataCount > 0 && line.DataCount <= line.iFlowRecordList.Count)
+			{
+				SetCurrentFlowInfo(line, line.iFlowRecordList[line.DataCount - 1]);
+				UpdateLineSummaryResult(line, GetLineCurrentFlowInfo(line), false);
+			}
+			InvokeLoadingInfo(sendLoadingInfo, 100, 100);
+			ShowOrClosePlayForm?.Invoke(null, false);
+			ShowOrClosePlayForm?.Invoke(line, true);
+		}
+	}
+}

@@ -3,7 +3,6 @@ using FCollector.DataStruct;
 using FCollector.Functions;
 using FDeviceConnect;
 using FDeviceDriver;
-using ShareResource;
 using System;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
@@ -133,7 +132,7 @@ namespace FProjectTask
 				IFlowSys.FileHistoryPath = folderBrowserDialog.SelectedPath;
 				// Persist the folder before refreshing the preview so the next session opens in
 				// the same place.
-				ReservoirBoatProCommHelper.SaveProjectParmeterConfig(new LastConfig(Application.StartupPath + "\\iFlowConfig.ini"), "iFlowPara", "ProjectPath", IFlowSys.FileHistoryPath.ToString());
+				new LastConfig(Application.StartupPath + "\\iFlowConfig.ini").INIWriteValue("iFlowPara", "ProjectPath", IFlowSys.FileHistoryPath.ToString());
 				this.UpdateFilePreviewInfo();
 			}
 		}

@@ -239,6 +239,16 @@ namespace FDeviceDriver
         // Name 030 (FProjectTask) uses for the idle state a link returns to after a data sync
         Start = Handshaked,
         // Name 030 (FProjectTask) uses for the state the command set's flow is reset to before a query
-        InitState = Handshaked
+        InitState = Handshaked,
+        // Names 037 (FVerticalVelocity) uses: idle and answering (Ready, Answered, Free, CONNECTED), collecting (Send, Sended,
+        // Collecting, Pinging, Actived, RECEIVEDATA), stopped after a reset (Stop), port open (Opened)
+        Ready = Handshaked, Answered = Handshaked, Free = Handshaked, CONNECTED = Handshaked,
+        Send = Sending, Sended = Sending, Collecting = Sending, Pinging = Sending, Actived = Sending, RECEIVEDATA = Sending,
+        Stop = Reseted, Opened = COMConn,
+        // Names IFlow (010/045) uses: started sending (SEND_ZERO_SUCCESS), connected and not sending (NoSending), the last state
+        // its state handler ignores (ASK: every state up to the reset, below the handshake); and states of its own: survey
+        // ended, link let go after a failed connect, record ended, playing back a file
+        SEND_ZERO_SUCCESS = Sending, NoSending = Handshaked, ASK = Reseted,
+        SurveyEnd = NetRemoteClosed + 1, Discharge = NetRemoteClosed + 2, EndRecord = NetRemoteClosed + 3, PlayBackState = NetRemoteClosed + 4
     }
 }

@@ -329,7 +329,7 @@ namespace IFlow
             // info below has a place to be stored.
             if (!DirectoryExists(GetDirectoryName(IFlowSys.CurProjectPath)))
             {
-                SaveTaskFile(IFlowSys.IFowTask, GetDirectoryName(IFlowSys.CurProjectPath), GetFileNameWithoutExtension(IFlowSys.CurProjectPath));
+                IFlowSys.IFowTask.SaveParam(IFlowSys.CurProjectPath);
             }
             List<string> deviceInfos = GetDeviceInfoList();
             IFlowSys.IFowTask.UpDateDevicesInfo(IFlowSys.CurProjectPath, deviceInfos);

@@ -224,7 +224,7 @@ namespace IFlow
             if (IFlowSys.FPGACachePath != "" && IFlowSys.FPGACachePath != null)
             {
                 LastConfig lastConfig1 = new LastConfig(Application.StartupPath + "\\Config\\LastConfig.xml");
-                lastConfig1.WriteConfigByName(this.Text, "FPGAPath", IFlowSys.FPGACachePath);
+                lastConfig1.INIWriteValue(this.Text, "FPGAPath", IFlowSys.FPGACachePath);
             }
         }
 

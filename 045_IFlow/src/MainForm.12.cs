@@ -45,7 +45,7 @@ namespace IFlow
                 return;
             }
 
-            if (surveyManager.Length == 0)
+            if (surveyManager.Lines.Length == 0)
             {
                 UIOperations.ShowToast(LanguageLib.Language.String("003042"));  //还没有任何测线
                 return;
@@ -71,33 +71,33 @@ namespace IFlow
                 ///数据导出处理
                 ///
                 MeaHandle meaHandle = new MeaHandle();
-                meaHandle.MHInitialize(sfd.FileName);
-                for (int t = 0; t < surveyManager.Length; t++)
+                meaHandle.CreateMeaStruct(sfd.FileName);
+                for (int t = 0; t < surveyManager.Lines.Length; t++)
                 {
                     // The line currently open in surveyManager.surveyLine already has its records
                     // in memory, so it is exported as is and neither reloaded from the project
                     // path nor released afterwards.
-                    if (surveyManager[t].LineName == surveyManager.surveyLine.LineName)
+                    if (surveyManager.Lines[t].LineName == surveyManager.CurrentLine.LineName)
                     {
                         // Entries in the export file are numbered from 1, so line index t is
                         // written as t + 1.
-                        meaHandle.MHUpdateContent(t + 1, surveyManager[t]);
+                        meaHandle.AddTransect(t + 1, surveyManager.Lines[t]);
                         // Each line's records go to a separate file named after the line's
                         // FileName plus "Data", in a Files folder beside the chosen export file.
-                        datafile = string.Concat(Path.GetDirectoryName(sfd.FileName), "\\Files\\", surveyManager[t].FileName, "Data");
-                        lineData = (from s in surveyManager[t].iFlowRecordList select s.LineDataToBytes()).ToList();
+                        datafile = string.Concat(Path.GetDirectoryName(sfd.FileName), "\\Files\\", surveyManager.Lines[t].FileName, "Data");
+                        lineData = (from s in surveyManager.Lines[t].iFlowRecordList select s.LineDataToBytes()).ToList();
                         surveyManager.SaveByteFile(lineData, datafile);
                         continue;
                     }
                     // Other lines keep no records in memory; they are loaded here only for the
                     // export and released after their data file is written, so at most one extra
                     // line's records are held at a time.
-                    surveyManager[t].LoadRecordFile(IFlowSys.CurProjectPath);
-                    meaHandle.MHUpdateContent(t + 1, surveyManager[t]);
-                    datafile = string.Concat(Path.GetDirectoryName(sfd.FileName), "\\Files\\", surveyManager[t].FileName, "Data");
-                    lineData = (from s in surveyManager[t].iFlowRecordList select s.LineDataToBytes()).ToList();
+                    surveyManager.Lines[t].ReloadRecordListData();
+                    meaHandle.AddTransect(t + 1, surveyManager.Lines[t]);
+                    datafile = string.Concat(Path.GetDirectoryName(sfd.FileName), "\\Files\\", surveyManager.Lines[t].FileName, "Data");
+                    lineData = (from s in surveyManager.Lines[t].iFlowRecordList select s.LineDataToBytes()).ToList();
                     surveyManager.SaveByteFile(lineData, datafile);
-                    surveyManager[t].ReleaseRecords();
+                    surveyManager.Lines[t].RecordListDataClear();
                 }
                 UIOperations.ShowToast(LanguageLib.Language.String("003071"));  //数据导出完成！
             }
@@ -198,7 +198,7 @@ namespace IFlow
             // only the project data is refreshed.
             if (surveyManager == null)
                 return;
-            projectInfo.UpdateProjectData();
+            projectInfo.InitTreeViewNode();
             if (surveyLine == null)
                 return;
             if (surveyLine.OpenOptions != null)

@@ -22,7 +22,7 @@ namespace IFlow
             }
 
             // The status is read once so that both busy checks below judge the same value.
-            FCollector.Functions.SurveyStatusType status = FCollector.DataStruct.IFlowSys.IFowTask.Status;
+            FCollector.Functions.SurveyStatusType status = FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus;
             // The language cannot change while a survey is running or paused. The interface is
             // rebuilt on a switch, and that would disturb live collection.
             if (status == FCollector.Functions.SurveyStatusType.Pause || status == FCollector.Functions.SurveyStatusType.Play)
@@ -49,7 +49,7 @@ namespace IFlow
             // Replaying the current status refreshes the status-dependent texts and states in the
             // new language. Without it they would keep the old wording until the next status
             // change.
-            this.IFowTask_OnSurveyStatusChange(FCollector.DataStruct.IFlowSys.IFowTask.Status);
+            this.IFowTask_OnSurveyStatusChange(FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -90,8 +90,8 @@ namespace IFlow
                 FReport.Functions.ASCIIClassicData ascii = new FReport.Functions.ASCIIClassicData();
                 // DoWork builds the whole export as text from this form's survey line, and
                 // SaveToFile then writes that text to the chosen path.
-                string strFile = ascii.DoWork(surveyLine);
-                ascii.SaveToFile(strFile, saveFileDialog.FileName);
+                string strFile = ascii.ClassicDataOutput(surveyLine);
+                ascii.AllASCIISave(strFile, saveFileDialog.FileName);
                 MessageBox.Show(GetTransformDoneMessage());
             }
         }
@@ -185,7 +185,7 @@ namespace IFlow
             this.tsmiRecord = null;
             this.tsmiStopSend = null;
             this.tsmiUserGuide = null;
-            this.tsmiVesionInfo = null;
+            this.tsmiVersionInfo = null;
             this.tsmiResult = null;
             this.tsmiNewProject = null;
             this.tsmiCommonMode = null;
@@ -198,8 +198,8 @@ namespace IFlow
             this.tssEquipmentState = null;
             this.toolStripStatusLabel7 = null;
             this.tssCollectState = null;
-            this.tsslVertionLable = null;
-            this.tsslVertion = null;
+            this.tsslVersionLable = null;
+            this.tsslVersion = null;
             this.tspexRight = null;
             this.tspexLeft = null;
             this.tspexBottom = null;

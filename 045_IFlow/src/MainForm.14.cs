@@ -131,7 +131,7 @@ namespace IFlow
             for (int i = 0; i < surveyLines.Length; i++)
             {
                 FSurveyLine l = surveyLines[i];
-                SetTaskSurveyProjectInfo(IFlowSys.IFowTask, SurveyPath, l.BackPara, l.FileName, l.BackGPSOffset, l.BackEA);
+                IFlowSys.IFowTask.SaveLineParam(SurveyPath, l.BackPara, l.FileName, l.BackGPSOffset, l.BackEA);
             }
         }
 #endif
@@ -159,13 +159,13 @@ namespace IFlow
             SurveyPath = (string)GetDialogFileName(saveFileDialog);
             // The new project path goes to the task before the per-line loop, so every line below
             // is saved against the path chosen here.
-            SetTaskEnvirProjectInfo(IFlowSys.IFowTask, SurveyPath);
+            IFlowSys.IFowTask.UpDateEnvironment(SurveyPath);
 
             FSurveyLine[] surveyLines = (FSurveyLine[])GetSurveyLines(surveyManager);
             for (int i = 0; i < surveyLines.Length; i++)
             {
                 FSurveyLine l = surveyLines[i];
-                SetTaskSurveyProjectInfo(IFlowSys.IFowTask, SurveyPath, l.BackPara, l.FileName, l.BackGPSOffset, l.BackEA);
+                IFlowSys.IFowTask.SaveLineParam(SurveyPath, l.BackPara, l.FileName, l.BackGPSOffset, l.BackEA);
             }
 
             ShowMessage(GetSaveFinishedMessage());

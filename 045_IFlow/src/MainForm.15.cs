@@ -38,40 +38,40 @@ namespace IFlow
             // selected.
             string fileName = "";
             List<string> lineNameList = new List<string>();
-            for (int i = 0; i < surveyManager.SurveyLines.Length; i++)
+            for (int i = 0; i < surveyManager.Lines.Length; i++)
             {
                 // The current line's records are already loaded and in use, so they are saved as
                 // they are and not released.
-                if (string.Equals(surveyManager.CurrentSurveyLine.FileName, surveyManager.SurveyLines[i].FileName))
+                if (string.Equals(surveyManager.CurrentLine.FileName, surveyManager.Lines[i].FileName))
                 {
-                    fileName = savePath + "\\" + surveyManager.SurveyLines[i].FileName + ".000";
+                    fileName = savePath + "\\" + surveyManager.Lines[i].FileName + ".000";
                     //合并所有测线数据保存文件
-                    if (surveyManager.SurveyLines[i].iFlowRecordList.Count > 0)
+                    if (surveyManager.Lines[i].iFlowRecordList.Count > 0)
                     {
-                        surveyManager.SaveBytePD0File(surveyManager.SurveyLines[i].iFlowRecordList, fileName);
+                        surveyManager.SaveBytePD0File(surveyManager.Lines[i].iFlowRecordList, fileName);
                     }
                     else
                     {
                         // Lines with no records produce no file. Their names are collected so the
                         // user sees which exports were skipped.
-                        lineNameList.Add(surveyManager.SurveyLines[i].FileName + ".000");
+                        lineNameList.Add(surveyManager.Lines[i].FileName + ".000");
                     }
                 }
                 else
                 {
                     // Other lines are loaded from the project directory only for this export and
                     // released after saving, so only one extra line's records are held at a time.
-                    FSurveyLineManager.LoadIFlowRecordList(surveyManager.SurveyLines[i], Path.GetDirectoryName(IFlowSys.CurProjectPath));
-                    fileName = savePath + "\\" + surveyManager.SurveyLines[i].FileName + ".000";
+                    surveyManager.Lines[i].ReloadRecordListData();
+                    fileName = savePath + "\\" + surveyManager.Lines[i].FileName + ".000";
                     //合并所有测线数据保存文件
-                    if (surveyManager.SurveyLines[i].iFlowRecordList.Count > 0)
+                    if (surveyManager.Lines[i].iFlowRecordList.Count > 0)
                     {
-                        surveyManager.SaveBytePD0File(surveyManager.SurveyLines[i].iFlowRecordList, fileName);
-                        FSurveyLineManager.DisPoseIFlowRecordList(surveyManager.SurveyLines[i]);
+                        surveyManager.SaveBytePD0File(surveyManager.Lines[i].iFlowRecordList, fileName);
+                        surveyManager.Lines[i].RecordListDataClear();
                     }
                     else
                     {
-                        lineNameList.Add(surveyManager.SurveyLines[i].FileName + ".000");
+                        lineNameList.Add(surveyManager.Lines[i].FileName + ".000");
                     }
                 }
             }

@@ -73,7 +73,7 @@ namespace IFlow
                 ExtToolFunction.ShowMessage(LoadeRes.GetString("PlanLineInfo_002"));
                 return;
             }
-            if (surveyManager.SurveyLines.Length==0)
+            if (surveyManager.Lines.Length==0)
             {
                 ExtToolFunction.ShowMessage(LoadeRes.GetString("PlanLineInfo_029"));
                 return;
@@ -245,12 +245,12 @@ namespace IFlow
             }
             // Unknow state, a new project not yet created, or a state without text shows only the
             // application name, without a project path.
-            if (IFlowSys.IFowTask == SurveyStatusType.Unknow)
+            if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Unknow)
             {
                 this.Text = LoadeRes.GetString("HydrolgicFlowMonitoring");
                 return;
             }
-            if (IFlowSys.IFowTask == SurveyStatusType.CreateProject && surveyManager == null)
+            if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.CreateProject && surveyManager == null)
             {
                 this.Text = LoadeRes.GetString("HydrolgicFlowMonitoring");
                 return;
@@ -283,12 +283,12 @@ namespace IFlow
             {
                 // Project files cannot be opened while a finished survey is being played back, or
                 // while a project is already open or data has been imported.
-                if (IFlowSys.IFowTask == SurveyStatusType.FinishSurvey)
+                if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.FinishSurvey)
                 {
                     ExtToolFunction.ShowMessage(GetPlayingbackText());
                     return;
                 }
-                if (IFlowSys.IFowTask == SurveyStatusType.OpenProject || IFlowSys.IFowTask == SurveyStatusType.ImportData)
+                if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.OpenProject || IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.ImportData)
                 {
                     ExtToolFunction.ShowMessage(LoadeRes.GetString("MsgShow_32"));
                     return;

@@ -74,7 +74,7 @@ namespace IFlow
              )
         {
             InitSurveyManager();
-            AssignProjectLineManager(projectInfo, surveyManager);
+            projectInfo.SetLineManager(surveyManager);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -358,11 +358,11 @@ namespace IFlow
 
             // All five unit kinds are set before the task type changes to Metric, so the saved
             // settings never hold mixed units under the Metric type.
-            SetUnitSystemLengthUnit(IFlowSys.IFowTask.CurUnit, LengthUnit.Meter);
-            SetUnitSystemAreaUnit(IFlowSys.IFowTask.CurUnit, AreaUnit.Meter);
-            SetUnitSystemSpeedUnit(IFlowSys.IFowTask.CurUnit, SpeedUnit.MeterPerSecond);
-            SetUnitSystemVelocityUnit(IFlowSys.IFowTask.CurUnit, VelocityUnit.MeterPerSecond);
-            SetUnitSystemFlowUnit(IFlowSys.IFowTask.CurUnit, FlowUnit.CubicMetersPerSecond);
+            SetUnitSystemLengthUnit(IFlowSys.IFowTask.CurUnit, LengthUnit.m);
+            SetUnitSystemAreaUnit(IFlowSys.IFowTask.CurUnit, AreaUnit.m2);
+            SetUnitSystemSpeedUnit(IFlowSys.IFowTask.CurUnit, SpeedUnit.mps);
+            SetUnitSystemVelocityUnit(IFlowSys.IFowTask.CurUnit, VelocityUnit.mps);
+            SetUnitSystemFlowUnit(IFlowSys.IFowTask.CurUnit, FlowUnit.m3ps);
             SetTaskUnitType(IFlowSys.IFowTask, UnitType.Metric);
 
             SavingUnitSetInfos();

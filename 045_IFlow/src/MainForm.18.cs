@@ -13,7 +13,7 @@ namespace IFlow
 		{
             // Unit changes are refused while the survey status is UnDefault. The menu ticks and
             // the task units stay untouched.
-            if (IFlowSys.IFowTask.SurveyStatusType == SurveyStatusType.UnDefault)
+            if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.UnDefault)
             {
                 MessageBox.Show(Properties.Resources.UnitLockedTip);
                 return;
@@ -29,17 +29,17 @@ namespace IFlow
             (tsmiUnitCustom).Checked = false;
 			// The English preset sets inch length, ft/s speed and velocity, acre area and cfs
 			// flow. These become the values saved below.
-			IFlowSys.IFowTask.UnitType = UnitType.english;
-			IFlowSys.IFowTask.CurUnit.LengthUnit = LengthUnit.inch;
-			IFlowSys.IFowTask.CurUnit.SpeedUnit = SpeedUnit.ftpsec;
-			IFlowSys.IFowTask.CurUnit.AreaUnit = AreaUnit.acre;
-            IFlowSys.IFowTask.CurUnit.VelocityUnit = VelocityUnit.ftpsec;
-            IFlowSys.IFowTask.CurUnit.FlowUnit = FlowUnit.cfs;
+			IFlowSys.IFowTask.Unittype = UnitType.English;
+			IFlowSys.IFowTask.CurUnit.Lengthunit = LengthUnit.inch;
+			IFlowSys.IFowTask.CurUnit.Speedunit = SpeedUnit.ftps;
+			IFlowSys.IFowTask.CurUnit.Areaunit = AreaUnit.acre;
+            IFlowSys.IFowTask.CurUnit.Velocityunit = VelocityUnit.ftps;
+            IFlowSys.IFowTask.CurUnit.Flowunit = FlowUnit.ft3ps;
             this.SavingUnitSetInfos();
 		}
         private void tsmiUnitNautical_Click(object sender, System.EventArgs e)
         {
-            if (IFlowSys.IFowTask.SurveyStatusType == SurveyStatusType.UnDefault)
+            if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.UnDefault)
             {
                 MessageBox.Show(Properties.Resources.UnitLockedTip);
                 return;
@@ -54,12 +54,12 @@ namespace IFlow
             (tsmiUnitCustom).Checked = false;
 			// The nautical preset sets metre length, ktem speed, m velocity, square-metre area and
 			// cms flow.
-			IFlowSys.IFowTask.UnitType = UnitType.nautical;
-			IFlowSys.IFowTask.CurUnit.LengthUnit = LengthUnit.m;
-			IFlowSys.IFowTask.CurUnit.SpeedUnit = SpeedUnit.ktem;
-			IFlowSys.IFowTask.CurUnit.AreaUnit = AreaUnit.squrem;
-            IFlowSys.IFowTask.CurUnit.VelocityUnit = VelocityUnit.m;
-            IFlowSys.IFowTask.CurUnit.FlowUnit = FlowUnit.cms;
+			IFlowSys.IFowTask.Unittype = UnitType.Nautical;
+			IFlowSys.IFowTask.CurUnit.Lengthunit = LengthUnit.m;
+			IFlowSys.IFowTask.CurUnit.Speedunit = SpeedUnit.kmph;
+			IFlowSys.IFowTask.CurUnit.Areaunit = AreaUnit.m2;
+            IFlowSys.IFowTask.CurUnit.Velocityunit = VelocityUnit.mps;
+            IFlowSys.IFowTask.CurUnit.Flowunit = FlowUnit.m3ps;
 			this.SavingUnitSetInfos();
 		}
 		/// <summary>
@@ -74,32 +74,32 @@ namespace IFlow
 			}
 			switch(UnitTypeNum)
 			{
-				case (int)UnitType.metric:
+				case (int)UnitType.Metric:
 				// Any value not matched by another case falls through to metric, so an unknown
 				// stored number still leaves exactly one menu item ticked.
 				default:
-					IFlowSys.IFowTask.UnitType = UnitType.metric;
+					IFlowSys.IFowTask.Unittype = UnitType.Metric;
 					(tsmiUnitMetric).Checked = true;
 					(tsmiUnitNautical).Checked = false;
 					(tsmiUnitEnglish).Checked = false;
                     (tsmiUnitCustom).Checked = false;
 					break;
-				case (int)UnitType.nautical:
-					IFlowSys.IFowTask.UnitType = UnitType.nautical;
+				case (int)UnitType.Nautical:
+					IFlowSys.IFowTask.Unittype = UnitType.Nautical;
 					(tsmiUnitMetric).Checked = false;
 					(tsmiUnitNautical).Checked = true;
 					(tsmiUnitEnglish).Checked = false;
                     (tsmiUnitCustom).Checked = false;
 					break;
-				case (int)UnitType.english:
-					IFlowSys.IFowTask.UnitType = UnitType.english;
+				case (int)UnitType.English:
+					IFlowSys.IFowTask.Unittype = UnitType.English;
 					(tsmiUnitMetric).Checked = false;
 					(tsmiUnitNautical).Checked = false;
 					(tsmiUnitEnglish).Checked = true;
                     (tsmiUnitCustom).Checked = false;
 					break;
-                case (int)UnitType.custom:
-                    IFlowSys.IFowTask.UnitType = UnitType.custom;
+                case (int)UnitType.Custom:
+                    IFlowSys.IFowTask.Unittype = UnitType.Custom;
                     (tsmiUnitMetric).Checked = false;
                     (tsmiUnitNautical).Checked = false;
                     (tsmiUnitEnglish).Checked = false;
@@ -119,100 +119,97 @@ namespace IFlow
 			{
 
 				case (int)LengthUnit.m:
-					IFlowSys.IFowTask.CurUnit.LengthUnit = LengthUnit.m;
+					IFlowSys.IFowTask.CurUnit.Lengthunit = LengthUnit.m;
 					break;
 				case (int)LengthUnit.ft:
-					IFlowSys.IFowTask.CurUnit.LengthUnit = LengthUnit.ft;
+					IFlowSys.IFowTask.CurUnit.Lengthunit = LengthUnit.ft;
 					break;
 				case (int)LengthUnit.yd:
-					IFlowSys.IFowTask.CurUnit.LengthUnit = LengthUnit.yd;
+					IFlowSys.IFowTask.CurUnit.Lengthunit = LengthUnit.yd;
 					break;
 				case (int)LengthUnit.mile:
-					IFlowSys.IFowTask.CurUnit.LengthUnit = LengthUnit.mile;
+					IFlowSys.IFowTask.CurUnit.Lengthunit = LengthUnit.mile;
 					break;
 				case (int)LengthUnit.inch:
-					IFlowSys.IFowTask.CurUnit.LengthUnit = LengthUnit.inch;
+					IFlowSys.IFowTask.CurUnit.Lengthunit = LengthUnit.inch;
 					break;
 				// Unknown stored numbers fall back per quantity. Length falls back to ft here,
 				// area to square feet, speed to kn, velocity to ft and flow to cms, which is not
 				// one consistent system.
 				default:
-					IFlowSys.IFowTask.CurUnit.LengthUnit = LengthUnit.ft;
+					IFlowSys.IFowTask.CurUnit.Lengthunit = LengthUnit.ft;
 					break;
 			}
 			switch(UnitAreaNum)
 			{
-				case (int)AreaUnit.squrem:
-					IFlowSys.IFowTask.CurUnit.AreaUnit = AreaUnit.squrem;
+				case (int)AreaUnit.m2:
+					IFlowSys.IFowTask.CurUnit.Areaunit = AreaUnit.m2;
 					break;
-				case (int)AreaUnit.squreft:
-					IFlowSys.IFowTask.CurUnit.AreaUnit = AreaUnit.squreft;
+				case (int)AreaUnit.ft2:
+					IFlowSys.IFowTask.CurUnit.Areaunit = AreaUnit.ft2;
 					break;
 				case (int)AreaUnit.squreyd:
-					IFlowSys.IFowTask.CurUnit.AreaUnit = AreaUnit.squreyd;
+					IFlowSys.IFowTask.CurUnit.Areaunit = AreaUnit.squreyd;
 					break;
-				case (int)AreaUnit.squremi:
-					IFlowSys.IFowTask.CurUnit.AreaUnit = AreaUnit.squremi;
+				case (int)AreaUnit.mile2:
+					IFlowSys.IFowTask.CurUnit.Areaunit = AreaUnit.mile2;
 					break;
 				case (int)AreaUnit.acre:
-					IFlowSys.IFowTask.CurUnit.AreaUnit = AreaUnit.acre;
+					IFlowSys.IFowTask.CurUnit.Areaunit = AreaUnit.acre;
 					break;
 				default:
-					IFlowSys.IFowTask.CurUnit.AreaUnit = AreaUnit.squreft;
+					IFlowSys.IFowTask.CurUnit.Areaunit = AreaUnit.ft2;
 					break;
 			}
 			switch(UnitSpeedNum)
 			{
-				case (int)SpeedUnit.ktem:
-					IFlowSys.IFowTask.CurUnit.SpeedUnit = SpeedUnit.ktem;
+				case (int)SpeedUnit.kmph:
+					IFlowSys.IFowTask.CurUnit.Speedunit = SpeedUnit.kmph;
 					break;
-				case (int)SpeedUnit.kn:
-					IFlowSys.IFowTask.CurUnit.SpeedUnit = SpeedUnit.kn;
+				case (int)SpeedUnit.nmileph:
+					IFlowSys.IFowTask.CurUnit.Speedunit = SpeedUnit.nmileph;
 					break;
 				case (int)SpeedUnit.mmpm:
-					IFlowSys.IFowTask.CurUnit.SpeedUnit = SpeedUnit.mmpm;
+					IFlowSys.IFowTask.CurUnit.Speedunit = SpeedUnit.mmpm;
 					break;
 				case (int)SpeedUnit.mmpssec:
-					IFlowSys.IFowTask.CurUnit.SpeedUnit = SpeedUnit.mmpssec;
+					IFlowSys.IFowTask.CurUnit.Speedunit = SpeedUnit.mmpssec;
 					break;
-				case (int)SpeedUnit.ftpsec:
-					IFlowSys.IFowTask.CurUnit.SpeedUnit = SpeedUnit.ftpsec;
+				case (int)SpeedUnit.ftps:
+					IFlowSys.IFowTask.CurUnit.Speedunit = SpeedUnit.ftps;
 					break;
 				default:
-					IFlowSys.IFowTask.CurUnit.SpeedUnit = SpeedUnit.kn;
+					IFlowSys.IFowTask.CurUnit.Speedunit = SpeedUnit.nmileph;
 					break;
 			}
 			switch(UnitVelocityNum)
 			{
-				case (int)VelocityUnit.m:
-					IFlowSys.IFowTask.CurUnit.VelocityUnit = VelocityUnit.m;
+				case (int)VelocityUnit.mps:
+					IFlowSys.IFowTask.CurUnit.Velocityunit = VelocityUnit.mps;
 					break;
-				case (int)VelocityUnit.ft:
-					IFlowSys.IFowTask.CurUnit.VelocityUnit = VelocityUnit.ft;
+				case (int)VelocityUnit.ftps:
+					IFlowSys.IFowTask.CurUnit.Velocityunit = VelocityUnit.ftps;
 					break;
 				case (int)VelocityUnit.cm:
-					IFlowSys.IFowTask.CurUnit.VelocityUnit = VelocityUnit.cm;
+					IFlowSys.IFowTask.CurUnit.Velocityunit = VelocityUnit.cm;
 					break;
 				case (int)VelocityUnit.inch:
-					IFlowSys.IFowTask.CurUnit.VelocityUnit = VelocityUnit.inch;
-					break;
-				case (int)VelocityUnit.ftpsec:
-					IFlowSys.IFowTask.CurUnit.VelocityUnit = VelocityUnit.ftpsec;
+					IFlowSys.IFowTask.CurUnit.Velocityunit = VelocityUnit.inch;
 					break;
 				default:
-					IFlowSys.IFowTask.CurUnit.VelocityUnit = VelocityUnit.ft;
+					IFlowSys.IFowTask.CurUnit.Velocityunit = VelocityUnit.ftps;
 					break;
 			}
 			switch(UnitFlowNum)
 			{
-				case (int)FlowUnit.cms:
-					IFlowSys.IFowTask.CurUnit.FlowUnit = FlowUnit.cms;
+				case (int)FlowUnit.m3ps:
+					IFlowSys.IFowTask.CurUnit.Flowunit = FlowUnit.m3ps;
 					break;
-				case (int)FlowUnit.cfs:
-					IFlowSys.IFowTask.CurUnit.FlowUnit = FlowUnit.cfs;
+				case (int)FlowUnit.ft3ps:
+					IFlowSys.IFowTask.CurUnit.Flowunit = FlowUnit.ft3ps;
 					break;
 				default:
-					IFlowSys.IFowTask.CurUnit.FlowUnit = FlowUnit.cms;
+					IFlowSys.IFowTask.CurUnit.Flowunit = FlowUnit.m3ps;
 					break;
 			}	
 		}

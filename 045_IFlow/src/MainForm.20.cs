@@ -118,7 +118,7 @@ namespace IFlow
         private void SetCurrentLineReference(int type)
         {
             // No reference switching while the survey is stopped.
-            if (IFlowSys.IFowTask.SurvyStatus == SurveyStatusType.停止)
+            if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.停止)
             {
                 return;
             }
@@ -148,13 +148,13 @@ namespace IFlow
                         {
                             // In line-number mode only the filtered lines are switched. Otherwise
                             // every survey line is.
-                            if (IFlowSys.IFowTask.PointNumberMode == PointNumberModeType.线号模式)            //如果使用线号计数模式
+                            if ((PointNumberModeType)IFlowSys.IFowTask.PointNumberMode == PointNumberModeType.线号模式)            //如果使用线号计数模式
                             {
                                 ChangeReference(type, surveyManager.FilterFSurvey.ToArray());      //更改该线的参考系
                             }
                             else
                             {
-                                ChangeReference(type, surveyManager.GetSurveyLines());
+                                ChangeReference(type, surveyManager.Lines);
                             }
                         }
                     });

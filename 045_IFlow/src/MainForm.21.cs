@@ -59,11 +59,11 @@ namespace IFlow {
             // bound to this form's handlers right after it is created.
             projectInfo = new ProjectInfo(surveyManager);
             projectInfo.OnProjectChange += ProjectInfo_OnProjectChange;
-            projectInfo.ClosePlaybackFormEvent += tsbPlay_Click;
-            projectInfo.FindMxD += tsmiPDData_Click;
-            projectInfo.InitNewProject += InitAndLoadingNewProject;
+            projectInfo.StopDataAutoPalying += tsbPlay_Click;
+            projectInfo.OnOpenPDDataForm += tsmiPDData_Click;
+            projectInfo.InitNewProjectAndLoading += InitAndLoadingNewProject;
             projectInfo.ShowOrClosePlayForm += ShowOrClosePalyForm;
-            projectInfo.CloseProject += CloseProjet;
+            projectInfo.CloseCurProject += CloseProjet;
             projectInfo.FormClosing += ProjectInfo_FormClosing;
 
             flowSummary = new FlowSummary();

@@ -124,14 +124,14 @@ namespace IFlow
                 // the cast fails, so the last matching window wins.
                 if (item.OuterXml.Contains("XiaoLongComponent"))
                 {
-                    win = (BaseWindow)BaseWindow.CreateWindow(item, toolitems, this.Width, this.Height, new object[] { surveyManager });
+                    win = (BaseWindow)BaseWindow.CreateInstance(item, toolitems, this.Width, this.Height, new object[] { surveyManager });
                     projectInfo = (object)win as FProjectTask.ProjectInfo;
                 }
                 else
-                    win = (BaseWindow)BaseWindow.CreateWindow(item, toolitems, this.Width, this.Height);
+                    win = (BaseWindow)BaseWindow.CreateInstance(item, toolitems, this.Width, this.Height);
 
                 win.MdiParent = this;
-                win.ShowWindow(true);
+                win.Show(true);
             }
         }
         private void LoadWindow(string path)
@@ -151,14 +151,14 @@ namespace IFlow
                 // manager and sets projectInfo.
                 if (item.OuterXml.Contains("XiaoLongComponent"))
                 {
-                    win = (BaseWindow)BaseWindow.CreateWindow(item, toolitems, this.Width, this.Height, new object[] { surveyManager });
+                    win = (BaseWindow)BaseWindow.CreateInstance(item, toolitems, this.Width, this.Height, new object[] { surveyManager });
                     projectInfo = (object)win as FProjectTask.ProjectInfo;
                 }
                 else
-                    win = (BaseWindow)BaseWindow.CreateWindow(item, toolitems, this.Width, this.Height);
+                    win = (BaseWindow)BaseWindow.CreateInstance(item, toolitems, this.Width, this.Height);
 
                 win.MdiParent = this;
-                win.ShowWindow(true);
+                win.Show(true);
             }
         }
 
@@ -185,7 +185,7 @@ namespace IFlow
                     {
                         continue;
                     }
-                    doc.DocumentElement.AppendChild(win.GetWindowXmlInfo(doc));
+                    doc.DocumentElement.AppendChild(win.GetXMLInfo(doc));
                 }
 
                 //主窗体信息标记

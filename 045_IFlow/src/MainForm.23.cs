@@ -136,7 +136,7 @@ namespace IFlow
                 // A true flag prints directly; false opens a preview.
                 if (flag)
                 {
-                    printer.PrintDataGridView(dataGV);
+                    printer.PrintTarget(dataGV);
                 }
                 else
                 {
@@ -154,11 +154,11 @@ namespace IFlow
 
             if (flag)
             {
-                printer.PrintBitmap(bt);
+                printer.PrintTarget(bt);
             }
             else
             {
-                printer.PrintBitmapPrev(bt);
+                printer.PrintPreviewTarget(bt);
             }
         }
 

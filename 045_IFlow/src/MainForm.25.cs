@@ -110,7 +110,7 @@ namespace IFlow
                         SendGNSSDatas -= new SendSerialPortDatas(OutputDevice[i].WriteDataToPort);
                         SendPD8Datas -= new SendSerialPortDatas(OutputDevice[i].WriteDataToPort);
                         SendPD7Datas -= new SendSerialPortDatas(OutputDevice[i].WriteDataToPort);
-                        OutputDevice[i].port_ex_exit();
+                        OutputDevice[i].Output_Clear();
                         OutputDevice[i] = null;
                     }
 
@@ -119,7 +119,7 @@ namespace IFlow
                     OutputDevice[i] = new SerialOutput();
 
                     OutputDevice[i].PortName = outDataPorts[i].outPort.PortName;
-                    OutputDevice[i].WriteBaudRate = outDataPorts[i].outPort.BaudRate;
+                    OutputDevice[i].BoundRate = outDataPorts[i].outPort.BaudRate;
 
                     // Each enabled data type adds one subscription. A port with several types
                     // ticked receives each of those streams through the same WriteDataToPort.
@@ -141,7 +141,7 @@ namespace IFlow
                     SendGNSSDatas -= new SendSerialPortDatas(OutputDevice[i].WriteDataToPort);
                     SendPD8Datas -= new SendSerialPortDatas(OutputDevice[i].WriteDataToPort);
                     SendPD7Datas -= new SendSerialPortDatas(OutputDevice[i].WriteDataToPort);
-                    OutputDevice[i].port_ex_exit();
+                    OutputDevice[i].Output_Clear();
                     OutputDevice[i] = null;
                 }
             }
@@ -242,15 +242,15 @@ namespace IFlow
             string fileName = FCollector.DataStruct.IFlowSys.CurrentData.FileName.ToLower();
             if (string.Equals(fileName, ""))
             {
-                surveyManager.LoadMeaFiles2();
+                surveyManager.LoadMeaFiles();
             }
             else if (string.Equals(fileName, ""))
             {
-                surveyManager.LoadMmtFiles();
+                surveyManager.LoadMMTFiles();
             }
             else
             {
-                surveyManager.LoadSurveyFiles2();
+                surveyManager.LoadSurveyFiles("*.ADP");
             }
 
             FCollector.DataStruct.IFlowSys.ChangeProject = false;
@@ -258,18 +258,18 @@ namespace IFlow
             surveyManager.OnLoadingFile -= new Action<int, int>(SurveyManager_OnLoadingFile);
             surveyManager.OnLoadingFileErr -= new Action<List<string>>(SurveyManager_OnLoadingFileErrTip);
 
-            if (surveyManager.Surveys.Length == 0)
+            if (surveyManager.Lines.Length == 0)
             {
                 return;
             }
             // The data-loss warning and playback are skipped while any survey task is active.
-            if (FCollector.DataStruct.IFlowSys.IFowTask != SurveyStatusType.Null)
+            if (FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus != SurveyStatusType.Null)
             {
                 return;
             }
 
             int index = 0;
-            var lines = surveyManager.Surveys;
+            var lines = surveyManager.Lines;
             for (int i = 0; i < lines.Length; i++)
             {
                 var testLine = lines[i];
@@ -286,7 +286,7 @@ namespace IFlow
             {
                 MessageBox.Show(GetDataLostInfo());
             }
-            ShowOrClosePalyForm(surveyManager.CurSurveyLine, true);
+            ShowOrClosePalyForm(surveyManager.CurrentLine, true);
         }
         #endregion
 

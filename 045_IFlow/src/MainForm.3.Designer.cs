@@ -6,7 +6,6 @@ using FCollector.DataStruct;
 using SingleSurvey.Controls;
 using FCollector.Functions;
 using System.Collections.Generic;
-using FDriver = FDeviceDriver.Common.Driver<FDeviceDriver.Common.ErrorType>;
 using QUADATIA.CommunicationLibrary;
 using System.Text;
 using WeifenLuo.WinFormsUI.Docking;
@@ -271,7 +270,7 @@ namespace IFlow
 
         internal static void SetSpeedContourLine(object form, object line)
         {
-            ((FSurvey.SpeedContourForm)form).SetSurveyLine((FSurveyLine)line);
+            ((FSurvey.SpeedContourForm)form).CurrentLineChange((FSurveyLine)line);
         }
 
         internal static void ProfileFormLineChanged(object form, object line)
@@ -431,7 +430,7 @@ namespace IFlow
 
         internal static void LoadSurveyFiles2(object manager)
         {
-            ((FSurveyLineManager)manager).LoadSurveyFiles();
+            ((FSurveyLineManager)manager).LoadSurveyFiles("*.ADP");
         }
 
         internal static object GetDataLostInfo()
@@ -468,7 +467,7 @@ namespace IFlow
                         SetItemText(OwnerForm.tssReference, GetResourceText(13022));
                         SetForeColor(OwnerForm.tssReference, GetErrorColor());
                         break;
-                    case ReferType.BottomTrack:
+                    case ReferType.Bottom:
                         SetItemText(OwnerForm.tssReference, GetResourceText(13032));
                         SetForeColor(OwnerForm.tssReference, GetGreenColor());
                         break;

@@ -211,22 +211,22 @@ namespace IFlow
             surveyLines = new List<FSurveyLine>();
             // While the primary survey is not finished, every loaded line goes into the summary.
             // Once it is finished, only selected lines are used, and the current line is left out.
-            if (IFlowSys.IFowTask.PrimSurveyStatus != SurveyStatusType.完成)
+            if (IFlowSys.IFowTask.SurveyStatus != SurveyStatusType.完成)
             {
-                for (int m = 0; m < surveyManager.SurveyLines.Count(); m++)
+                for (int m = 0; m < surveyManager.Lines.Count(); m++)
                 {
-                    surveyLines.Add(surveyManager.SurveyLines[m]);
+                    surveyLines.Add(surveyManager.Lines[m]);
                 }
             }
             else
             {
-                for (int i = 0; i < surveyManager.SurveyLines.Count(); i++)
+                for (int i = 0; i < surveyManager.Lines.Count(); i++)
                 {
                     // Lines are matched by file name, so a line that shares the current line's
                     // file name is also left out.
-                    if (surveyManager.SurveyLines[i].FileName != surveyManager.CurrentSurveyLine.FileName
-                        && surveyManager.SurveyLines[i].IsSelect)
-                        surveyLines.Add(surveyManager.SurveyLines[i]);
+                    if (surveyManager.Lines[i].FileName != surveyManager.CurrentLine.FileName
+                        && surveyManager.Lines[i].IsSelect)
+                        surveyLines.Add(surveyManager.Lines[i]);
                 }
             }
             // An empty selection shows a message, so the report is never built from no lines.

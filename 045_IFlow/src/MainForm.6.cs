@@ -14,7 +14,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using PrintService = FReport.Functions.PrintService;
+using PrintService = iHCollector.Functions.PrintService;
 using PrintSettings = FReport.Functions.PrintSettings;
 
 namespace IFlow

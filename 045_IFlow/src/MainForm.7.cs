@@ -10,9 +10,7 @@ using FSurvey.Controls;
 using FReport;
 using FCollector;
 using FDeviceDriver;
-using HCollector.DataSturct.HiMaxSys.PrjSet;
 using WeifenLuo.WinFormsUI.Docking;
-using HCollector.DataSturct.HiMaxSys.ProjectTask;
 using FSurveyLib;
 using System.Runtime.CompilerServices;
 using MapImport;
@@ -31,7 +29,7 @@ namespace IFlow
         {
             // Both a missing survey manager and a failed project task block the menu item, so the
             // panels never open without a usable survey backend.
-            if ((object)surveyManager == null || FCollector.DataStruct.IFlowSys.IFowTask == SurveyStatusType.Failed)
+            if ((object)surveyManager == null || FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Failed)
             {
                 MessageBox.Show((string)GetCreateProjectFailedText());
                 return;
@@ -86,7 +84,7 @@ namespace IFlow
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void tsmiCoordSet_Click(object sender, EventArgs e)
         {
-            if ((object)surveyManager == null || FCollector.DataStruct.IFlowSys.IFowTask == SurveyStatusType.Failed)
+            if ((object)surveyManager == null || FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Failed)
             {
                 MessageBox.Show((string)GetCreateProjectFailedText());
                 return;
@@ -98,7 +96,7 @@ namespace IFlow
             }
             // Coordinate parameters cannot be changed while a survey or structuring task is
             // running.
-            if (FCollector.DataStruct.IFlowSys.IFowTask == SurveyStatusType.Surveying || FCollector.DataStruct.IFlowSys.IFowTask == SurveyStatusType.Structuring)
+            if (FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Surveying || FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Structuring)
             {
                 MessageBox.Show((string)GetWorkingNotOperateText());
                 return;

@@ -61,8 +61,8 @@ namespace IFlow
             if (DeviceConnContainer.ReadCompass() != null)
             {
                 mruDevice = (DeviceConnContainer.ReadCompass() as QuadatiaCompass);
-                mruDevice.DataAnalyzer.Msg.CompassGetNewData -= new CompassInfo.GetNewDataHandle(Msg_MRUGetNewData);
-                mruDevice.DataAnalyzer.Msg.CompassGetNewData += new CompassInfo.GetNewDataHandle(Msg_MRUGetNewData);
+                mruDevice.DataAnalyzer.Msg.GetNewData -= new CompassInfo.GetNewDataHandle(Msg_MRUGetNewData);
+                mruDevice.DataAnalyzer.Msg.GetNewData += new CompassInfo.GetNewDataHandle(Msg_MRUGetNewData);
                 // When a compass is connected, the same command string is queued through both the
                 // Gt and Qc senders.
                 SetSendCmdGt(IFlowSys.SendCMD, "EZNEARB = 1\r");
@@ -78,15 +78,15 @@ namespace IFlow
                 if (DeviceConnContainer.ADCPType == IFlowMessageType.ADCP)
                 {
                     iflowDevice = (DeviceConnContainer.ReadADCP() as QuadatiaIFlow);
-                    iflowDevice.DataAnalyzer.Msg.ADCPGetNewData -= new ADPInfo.GetNewDataHandle(Msg_ADCPGetNewData);
-                    iflowDevice.DataAnalyzer.Msg.ADCPGetNewData += new ADPInfo.GetNewDataHandle(Msg_ADCPGetNewData);
+                    iflowDevice.DataAnalyzer.Msg.GetNewData -= new ADPInfo.GetNewDataHandle(Msg_ADCPGetNewData);
+                    iflowDevice.DataAnalyzer.Msg.GetNewData += new ADPInfo.GetNewDataHandle(Msg_ADCPGetNewData);
                     // OnStateChange is added without a prior removal, so each reconnect of the
                     // same analyzer adds another handler and later state changes run it once per
                     // connect.
                     iflowDevice.DataAnalyzer.OnStateChange += new Action<DeviceState>(DataAnalyzer_OnStateChange);
                     // Re-sends the analyzer's current state so that the state-change handler just
                     // attached fires once for a profiler that is already connected.
-                    iflowDevice.DataAnalyzer.SetState(iflowDevice.DataAnalyzer.State);
+                    iflowDevice.DataAnalyzer.State = iflowDevice.DataAnalyzer.State;
                     // The watcher only starts when the profiler's communication channel is open;
                     // connectStatus is the flag that keeps its loop running.
                     if (IsCommunicationOpen(GetReceiveExComm(iflowDevice)))
@@ -113,9 +113,9 @@ namespace IFlow
                 else if (DeviceConnContainer.ADCPType == IFlowMessageType.IFlow)
                 {
                     iflowDevice = (DeviceConnContainer.ReadADCP() as QuadatiaIFlow);
-                    iflowDevice.DataAnalyzer.Msg.ADCPGetNewData -= new ADPInfo.GetNewDataHandle(Msg_ADCPGetNewData);
-                    iflowDevice.DataAnalyzer.Msg.ADCPGetNewData += new ADPInfo.GetNewDataHandle(Msg_ADCPGetNewData);
-                    iflowDevice.DataAnalyzer.SetState(iflowDevice.DataAnalyzer.State);
+                    iflowDevice.DataAnalyzer.Msg.GetNewData -= new ADPInfo.GetNewDataHandle(Msg_ADCPGetNewData);
+                    iflowDevice.DataAnalyzer.Msg.GetNewData += new ADPInfo.GetNewDataHandle(Msg_ADCPGetNewData);
+                    iflowDevice.DataAnalyzer.State = iflowDevice.DataAnalyzer.State;
                     // The IFlow profiler starts a new project instead of enabling recording, so
                     // resetStatus is set back and the record buttons end up disabled.
                     projectInfo.newProject.PerformClick();
@@ -124,10 +124,10 @@ namespace IFlow
                 else if (DeviceConnContainer.ADCPType == IFlowMessageType.Sonic)
                 {
                     iflowDevice = (DeviceConnContainer.ReadADCP() as QuadatiaIFlow);
-                    iflowDevice.DataAnalyzer.Msg.ADCPGetNewData -= new ADPInfo.GetNewDataHandle(Msg_ADCPGetNewData);
-                    iflowDevice.DataAnalyzer.Msg.ADCPGetNewData += new ADPInfo.GetNewDataHandle(Msg_ADCPGetNewData);
+                    iflowDevice.DataAnalyzer.Msg.GetNewData -= new ADPInfo.GetNewDataHandle(Msg_ADCPGetNewData);
+                    iflowDevice.DataAnalyzer.Msg.GetNewData += new ADPInfo.GetNewDataHandle(Msg_ADCPGetNewData);
                     iflowDevice.DataAnalyzer.OnStateChange += new Action<DeviceState>(DataAnalyzer_OnStateChange);
-                    iflowDevice.DataAnalyzer.SetState(iflowDevice.DataAnalyzer.State);
+                    iflowDevice.DataAnalyzer.State = iflowDevice.DataAnalyzer.State;
                     if (iflowDevice.DataAnalyzer.State == DeviceState.Connected)
                     {
                         tsbRecord.Enabled = true;
@@ -198,7 +198,7 @@ namespace IFlow
                 {
                     // Setting the state to Nomal before releasing lets state-change handlers see
                     // the disconnect while iflowDevice is still set.
-                    iflowDevice.DataAnalyzer.SetState(DeviceState.Nomal);
+                    iflowDevice.DataAnalyzer.State = DeviceState.Nomal;
                     ReleaseProtocolAnalysisThread(iflowDevice.DataAnalyzer);
                     iflowDevice = null;
                     // Both the device and its port are cleared, so the next connection must go

@@ -175,12 +175,12 @@ namespace IFlow
             // the closed device is still left in iflowDevice.
             iflowDevice = (QuadatiaIFlow)OpenQuadatiaIFlowAuto(iflowComSetting);
             IFlowSys.Device = iflowDevice;
-            if (!IsCommunicationOpen(iflowDevice.CommSys))
+            if (!IsCommunicationOpen(iflowDevice.Comm))
             {
                 return;
             }
             ((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer.OnStateChange += DataAnalyzer_OnStateChange;
-            HandshakeProtocol(((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer, iflowDevice.CommSys);
+            HandshakeProtocol(((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer, iflowDevice.Comm);
             Thread.Sleep(1200);
         }
         /// <summary>
@@ -192,7 +192,7 @@ namespace IFlow
             // Clears the state and stops the analysis thread before the port is closed and
             // disposed. The 500 ms pause gives the port time to free up before the next one is
             // opened.
-            SetProtocolState(((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer, DeviceState.None);
+            SetProtocolState(((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer, DeviceState.NoConnect);
             ReleaseProtocolAnalysisThread(((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer);
             ((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer.OnStateChange -= DataAnalyzer_OnStateChange;
             iflowDevice.Close();//关闭通信端口

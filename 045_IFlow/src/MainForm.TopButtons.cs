@@ -13,7 +13,6 @@ using HCollector.FunctionClass;
 namespace IFlow
 {
     using System.Runtime.CompilerServices;
-    using global::IFlowFunctions;
 
     public partial class MainForm : Form
     {
@@ -98,7 +97,7 @@ namespace IFlow
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void tsbStopSend_Click(object sender, EventArgs e)
         {
-            SurveyStatusType taskState = IFlowSys.IFowTask.TaskState;
+            SurveyStatusType taskState = IFlowSys.IFowTask.SurveyStatus;
             // During a survey the stop is refused with a tip unless the task is a QFlow task. In
             // Ready state there is nothing to stop, and in FreeSum the stop goes on only while
             // NoSending is set.
@@ -131,7 +130,7 @@ namespace IFlow
                 UpdateSurveyLineResult(surveyLine, ComputeSurveyLineResult(surveyLine));
                 tsmFlowRecord.Enabled = true;
                 isSettingEdge = false;
-                SaveSurveyLineParam(IFlowSys.IFowTask, IFlowSys.CurProjectPath, IFlowSys.IFowTask.ParaSet, surveyLine.FileName, IFlowSys.IFowTask.Offset, IFlowSys.IFowTask.EAAngle);
+                IFlowSys.IFowTask.SaveLineParam(IFlowSys.CurProjectPath, IFlowSys.IFowTask.ParaSet, surveyLine.FileName, IFlowSys.IFowTask.Offset, IFlowSys.IFowTask.EAAngle);
                 // Runs after the survey line's water levels are set, so the task's left and right
                 // levels come from the updated lines.
                 UpdateWaterLevelInfo();

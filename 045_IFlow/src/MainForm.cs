@@ -173,8 +173,8 @@ namespace IFlow
             // Only the two cache paths are written back; the open-file paths read in
             // GetLastPathsInfo are not saved here.
             LastConfig lastCfg = new LastConfig(Path.Combine(Application.StartupPath, "Config.ini"));
-            lastCfg.WriteString("Cache", "DSP", IFlowSys.DSPCachePath);
-            lastCfg.WriteString("Cache", "FPGA", IFlowSys.FPGACachePath);
+            lastCfg.INIWriteValue("Cache", "DSP", IFlowSys.DSPCachePath);
+            lastCfg.INIWriteValue("Cache", "FPGA", IFlowSys.FPGACachePath);
         }
         #endregion
 
@@ -252,15 +252,15 @@ namespace IFlow
             this.tsmiUnitNautical.Checked = false;
             this.tsmiUnitMetric.Checked = false;
             this.tsmiUnitCustom.Checked = false;
-            if (IFlowSys.IFowTask.CurrentUnit == UnitType.Nautical)
+            if (IFlowSys.IFowTask.Unittype == UnitType.Nautical)
             {
                 this.tsmiUnitNautical.Checked = true;
             }
-            else if (IFlowSys.IFowTask.CurrentUnit == UnitType.MetricSystem)
+            else if (IFlowSys.IFowTask.Unittype == UnitType.Metric)
             {
                 this.tsmiUnitMetric.Checked = true;
             }
-            else if (IFlowSys.IFowTask.CurrentUnit == UnitType.Customize)
+            else if (IFlowSys.IFowTask.Unittype == UnitType.Custom)
             {
                 this.tsmiUnitCustom.Checked = true;
             }
@@ -351,7 +351,7 @@ namespace IFlow
             #region 单击菜单项弹出工程
             // Opening another project is refused while recording is running, so the live survey is
             // not replaced mid-record.
-            if (IFlowSys.IFowTask.CurrentSurveyStatus == SurveyStatusType.RecordStart)
+            if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.RecordStart)
             {
                 MessageBox.Show(Collector.text.RecordingCannotOpen);
                 return;

@@ -211,7 +211,7 @@ namespace Collector
         public int CurrentScale
         {
             get { return currentScale; }
-            set { currentScale = Math.Max(1, value); }
+            set { int old = currentScale; currentScale = Math.Max(1, value); if (currentScale != old) OnScaleChanged(); }
         }
 
         /// <summary>The view rotation in degrees.</summary>

@@ -201,3 +201,15 @@ namespace HCollector.DataSturct
         }
     }
 }
+
+namespace HCollector.DataSturct
+{
+    public partial class Units
+    {
+        /// <summary>A speed in metres per second as text in the display unit (see the extension above).</summary>
+        public static string ToFormatSpeed(double metresPerSecond, SpeedUnits unit)
+        {
+            return metresPerSecond.ToString(unit);
+        }
+    }
+}

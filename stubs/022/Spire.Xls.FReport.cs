@@ -16,3 +16,34 @@ namespace Spire.Xls.Core.Converter.Exporting.EMF
         public bool SheetFitToPage { get; set; }
     }
 }
+
+namespace Spire.Xls
+{
+    public static partial class ExcelColors
+    {
+        public static readonly System.Drawing.Color BlackCustom = System.Drawing.Color.Black;
+    }
+
+    public partial class Worksheet
+    {
+        /// <summary>Cell ranges by address ("G1"); a style set on one is kept on the range.</summary>
+        public WorksheetRanges Range { get { return ranges ?? (ranges = new WorksheetRanges(this)); } }
+        private WorksheetRanges ranges;
+    }
+
+    public partial class WorksheetRanges
+    {
+        private readonly Worksheet sheet;
+        private readonly System.Collections.Generic.Dictionary<string, CellRange> byName = new System.Collections.Generic.Dictionary<string, CellRange>();
+        internal WorksheetRanges(Worksheet sheet) { this.sheet = sheet; }
+        public CellRange this[string address]
+        {
+            get
+            {
+                CellRange r;
+                if (!byName.TryGetValue(address, out r)) byName[address] = r = new CellRange(sheet);
+                return r;
+            }
+        }
+    }
+}

@@ -1,9 +1,7 @@
 // Stand-in for the outside shared-resource library (namespace ShareResource) that 030_FProjectTask
 // calls: LibStrDic (texts by their key), FormManager (which window is shown alone), MessageBoxHelp
-// (a message box), ReservoirBoatProCommHelper (saving one project setting) and the library's
-// resource singleton ShareResource.Instance.FlowData (texts of the flow-data import; no texts are
-// shipped, so each reads its own name).
-using FCollector.Functions;
+// (a message box) and the library's resource singleton ShareResource.Instance.FlowData (texts of
+// the flow-data import; no texts are shipped, so each reads its own name).
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -48,17 +46,6 @@ namespace ShareResource
         public static DialogResult Show(string text)
         {
             return MessageBox.Show(text);
-        }
-    }
-
-    public static partial class ReservoirBoatProCommHelper
-    {
-        /// <summary>
-        /// Writes key=value into section of the given settings file; false when it cannot be written.
-        /// </summary>
-        public static bool SaveProjectParmeterConfig(LastConfig config, string section, string key, string value)
-        {
-            return config.INIWriteValue(section, key, value);
         }
     }
 

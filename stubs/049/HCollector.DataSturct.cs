@@ -94,7 +94,8 @@ namespace HCollector.DataSturct
             PPP_FLOAT = 9,
             PPP_Fixed = 10,
             None = Invalid, Single = Autonomous, DGps = Differential, Rtk_Fixed = Fixed, Rtk_Float = Float,
-            NoPosition = Invalid, NoPositioning = Invalid, OnlyGps = Autonomous, DDGPS = Differential, FIXED = Fixed, FLOAT = Float, DR = Estimated
+            NoPosition = Invalid, NoPositioning = Invalid, OnlyGps = Autonomous, DDGPS = Differential, FIXED = Fixed, FLOAT = Float, DR = Estimated,
+            Bad = 11,
         }
     }
 

@@ -84,7 +84,9 @@ namespace FCollector.Functions
         Config = 2,
         // names 030 (FProjectTask) uses: a new project; a line chosen for playback
         New = NewProject,
-        PlayingSelected = 3
+        PlayingSelected = 3,
+        // names 037 (FVerticalVelocity) uses: project being created; playback paused; playback stopped
+        PTCreating, Pause, Stop
     }
 
     /// <summary>

@@ -118,7 +118,7 @@ namespace FVerticalVelocity
                     ADPDS_GNSS gnss = gnssList[k];
                     // Only GGA sentences with both coordinates non-zero count. The last such
                     // sentence in the array wins.
-                    if ((gnss.Type == NMEAType.GPGGA || gnss.Type == NMEAType.GNGGA) && gnss.Latitude != 0d && gnss.Longitude != 0d)
+                    if ((gnss.Type == NMEAType.GGA || gnss.Type == NMEAType.GNGGA) && gnss.Latitude != 0d && gnss.Longitude != 0d)
                     {
                         latitude = gnss.Latitude;
                         longitude = gnss.Longitude;

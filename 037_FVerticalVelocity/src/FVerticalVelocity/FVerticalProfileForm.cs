@@ -441,7 +441,7 @@ namespace FVerticalVelocity
         {
             DisplayLineData displayLineData = new DisplayLineData();
             displayLineData.PenColor = color;
-            displayLineData.DisplayType = DisplayModeType.LineDisplayType;
+            displayLineData.DisplayType = DisplayModeType.Line;
             displayLineData.PenStyle = penStyle;
             displayLineData.Name = name;
             displayLineData.PenLine = penline;
@@ -674,7 +674,7 @@ namespace FVerticalVelocity
             curProperty.MaxX = plotViewer1.MaxX;
             curProperty.MinData = ((GradientColor)plotViewer1.GradationData).MinColor;
             curProperty.MaxData = ((GradientColor)plotViewer1.GradationData).MaxColor;
-            property = new PropertyForm(curProperty, oriProperty, ImageCategory.Line);
+            property = new PropertyForm(curProperty, oriProperty, ImageCategory.Profile);
             property.Updatedata += new PropertyForm.UpdadeData(Update);
             property.ShowDialog();
         }
@@ -689,10 +689,10 @@ namespace FVerticalVelocity
             oriProperty = ori;
             switch (operation)
             {
-                case Operation.XRange:
+                case Operation.Xaxis:
                     ChangeXRange(curProperty.MinX, curProperty.MaxX, check);
                     break;
-                case Operation.DepthRange:
+                case Operation.Yaxis:
                     ChangeDepth(curProperty.MinY, curProperty.MaxY, check);
                     break;
             }

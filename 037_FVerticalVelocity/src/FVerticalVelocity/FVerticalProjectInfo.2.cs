@@ -25,7 +25,7 @@ namespace FVerticalVelocity
         return;
       // While connecting or operating, only measurements under the current line get a menu, and
       // every data action stays disabled.
-      if (IFlowSys.IFowTask == SurveyStatusType.STConnecting || IFlowSys.IFowTask == SurveyStatusType.STOpera)
+      if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.STConnecting || IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.STOpera)
       {
         if (!e.Node.Parent.Text.Contains(this.surveyLineManager.CurrentLine.FileName + "\\"))
           return;
@@ -56,14 +56,14 @@ namespace FVerticalVelocity
     {
       if (dlg == null)
         return;
-      dlg.CloseAndDeviceConn += this.ho;
+      dlg.CloseAndDeviceConn += this.NotifyCloseAndDeviceConn;
     }
 
     private void newProject_Click(object sender, EventArgs e)
     {
-      if (IFlowSys.IFowTask == SurveyStatusType.STOpera)
+      if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.STOpera)
       {
-        Action action = this.hm;
+        Action action = this.StopDataAutoPalying;
         if (action == null)
           return;
         action();
@@ -71,8 +71,8 @@ namespace FVerticalVelocity
       }
       // The status is set to creating before the measuring check, so that check sees the value
       // just assigned.
-      IFlowSys.IFowTask = ProjectStatusType.PTCreating;
-      if (IFlowSys.IFowTask == SurveyStatusType.STMeasuring)
+      IFlowSys.IFowTask.ProjectStatus = ProjectStatusType.PTCreating;
+      if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.STMeasuring)
       {
         using (InfoReminder infoReminder = new InfoReminder("请稍候..."))
         {
@@ -81,7 +81,7 @@ namespace FVerticalVelocity
           if (infoReminder.DialogResult != DialogResult.OK)
             return;
         }
-        Action hmAction = this.hm;
+        Action hmAction = this.StopDataAutoPalying;
         if (hmAction != null)
           hmAction();
       }
@@ -97,9 +97,9 @@ namespace FVerticalVelocity
       // project folder.
       this.projectTreeView.Nodes[0].Nodes[1].Nodes.Clear();
       this.projectTreeView.Nodes[0].Text = new DirectoryInfo(Project.UserProject.FilePathName).Name;
-      if (this.hi == null)
+      if (this.InitNewProjectAndLoading == null)
         return;
-      Action hi = this.hi;
+      Action hi = this.InitNewProjectAndLoading;
       if (hi == null)
         return;
       hi();
@@ -112,11 +112,11 @@ namespace FVerticalVelocity
         return;
       if (this.surveyLineManager == null)
         return;
-      if (FSurveyLineManager.GetSurveyLines(this.surveyLineManager).Length == 0)
+      if (this.surveyLineManager.Lines.Length == 0)
         return;
       // A name with no matching line unchecks its node, since isSelect stays false.
       bool isSelect = false;
-      foreach (FSurveyLine surveyLine in FSurveyLineManager.GetSurveyLines(this.surveyLineManager))
+      foreach (FSurveyLine surveyLine in this.surveyLineManager.Lines)
       {
         if (string.Equals(lineName, surveyLine.FileName))
         {

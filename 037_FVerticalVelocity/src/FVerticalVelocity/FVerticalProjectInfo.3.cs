@@ -44,7 +44,7 @@ namespace FVerticalVelocity
                 loadingBar.Height = e.Node.Parent.Bounds.Height - 2;
                 loadingBar.Width = 50;
                 e.Node.Parent.TreeView.Controls.Add(loadingBar);
-                hn(5, 100);
+                sendLoadingInfo(5, 100);
                 i = e.Node.Text.Length;
                 // Drops the last 14 characters of the node text to get the line's file name; text
                 // shorter than 14 characters throws here.
@@ -74,7 +74,7 @@ namespace FVerticalVelocity
                 loadingBar.Height = e.Node.Bounds.Height - 2;
                 loadingBar.Width = 50;
                 e.Node.TreeView.Controls.Add(loadingBar);
-                hn(5, 100);
+                sendLoadingInfo(5, 100);
                 // Assumes a task node has at least one child, the line node whose text carries the
                 // same 14-character suffix.
                 j = e.Node.FirstNode.Text.Length;
@@ -98,19 +98,19 @@ namespace FVerticalVelocity
 
             IFlowSys.SetEdgeFlag = 0;
             num = 0;
-            fSurveyLines = surveyLineManager.SurveyLines;
+            fSurveyLines = surveyLineManager.Lines;
             for (i = 0; i < fSurveyLines.Length; i++)
             {
                 line = fSurveyLines[i];
                 if (linename != line.FileName)
                     continue;
-                hn(10, 100);
+                sendLoadingInfo(10, 100);
                 // The change handler is detached while loading and attached again just before
                 // CurSurveyLine is assigned, so it fires once for the finished line and not during
                 // loading.
                 surveyLineManager.OnCurLineChange -= SurveyLineManager_OnCurLineChange;
-                if (surveyLineManager.CurSurveyLine.LineName == null)
-                    surveyLineManager.CurSurveyLine.LineName = surveyLineManager.CurSurveyLine.FileName;
+                if (surveyLineManager.CurrentLine.LineName == null)
+                    surveyLineManager.CurrentLine.LineName = surveyLineManager.CurrentLine.FileName;
                 dataPath = "";
                 if (Directory.Exists(IFlowSys.CurProjectPath))
                 {
@@ -127,7 +127,7 @@ namespace FVerticalVelocity
                         dataPath = "[10170]";
                 }
                 line.InitDataPath(dataPath);
-                hn(50, 100);
+                sendLoadingInfo(50, 100);
                 // IsShow is cleared first so the following block always runs and the data is
                 // reloaded on every double-click.
                 line.IsShow = false;
@@ -141,8 +141,8 @@ namespace FVerticalVelocity
                     line.LoadVerticalData();
                     // num is always 0 here, so this step reports 50 whether or not data was
                     // loaded.
-                    hn(line.VerticalDataList.Count > 0 ? num / (line.VerticalDataList.Count * 2) + 50 : 50, 100);
-                    hn(100, 100);
+                    sendLoadingInfo(line.VerticalDataList.Count > 0 ? num / (line.VerticalDataList.Count * 2) + 50 : 50, 100);
+                    sendLoadingInfo(100, 100);
                 }
                 // With no vertical data the progress bar stays in the tree and the node styling
                 // below is skipped.
@@ -151,13 +151,13 @@ namespace FVerticalVelocity
                 e.Node.TreeView.Controls.Remove(loadingBar);
                 surveyLineManager.OnCurLineChange += SurveyLineManager_OnCurLineChange;
                 IFlowSys.IFowTask.SurveyStatus = SurveyStatusType.IsStopped;
-                surveyLineManager.CurSurveyLine = line;
+                surveyLineManager.CurrentLine = line;
                 // Selects the last flow record; an empty iFlowRecordList throws here.
-                surveyLineManager.CurSurveyLine.CurFlowRecord = surveyLineManager.CurSurveyLine.iFlowRecordList[surveyLineManager.CurSurveyLine.iFlowRecordList.Count - 1];
-                surveyLineManager.CurSurveyLine.Refresh();
+                surveyLineManager.CurrentLine.CurIflowInfo = surveyLineManager.CurrentLine.iFlowRecordList[surveyLineManager.CurrentLine.iFlowRecordList.Count - 1];
+                surveyLineManager.CurrentLine.RefreshVeltical();
                 // The reference type is applied from the newly restored parameters, so it must
                 // follow the ParaSet assignment.
-                IFlowSys.IFowTask.SetReferType((ReferType)IFlowSys.IFowTask.ParaSet.Reference);
+                IFlowSys.IFowTask.CurRefer = (ReferType)IFlowSys.IFowTask.ParaSet.Reference;
                 break;
             }
             ChanageNodeStatus(sender, e, false);

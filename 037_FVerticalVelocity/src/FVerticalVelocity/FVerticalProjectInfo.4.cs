@@ -68,7 +68,7 @@ namespace FVerticalVelocity
         {
             OpenFileDialog openFileDialog = new OpenFileDialog(); 
             openFileDialog.InitialDirectory = Path.GetDirectoryName(FCollector.DataStruct.IFlowSys.OpenFileInitPath);
-            openFileDialog.Filter = "项目文件(*" + Functions.ProjectFileExt + ")|*" + Functions.ProjectFileExt; 
+            openFileDialog.Filter = "项目文件(*" + FCollector.DataStruct.IFlowSys.strProExtension + ")|*" + FCollector.DataStruct.IFlowSys.strProExtension; 
 
             if( openFileDialog.ShowDialog() == DialogResult.OK)
             {
@@ -93,7 +93,7 @@ namespace FVerticalVelocity
                 Executpath = Path.GetDirectoryName(filePath);
                 str = FProjectPathTool.GetProjectNameByProjectPath(filePath);
                 recentFile = new FCollector.Functions.RecentFile(historyFilePath, 5);
-                recentFile.AddRecentFile(filePath);
+                recentFile.WriteRecentFile(filePath);
                 FCollector.DataStruct.IFlowSys.OpenFileInitPath = filePath;
                 FCollector.DataStruct.IFlowSys.CurProjectPath = filePath;
                 FCollector.DataStruct.IFlowSys.CurrentData = FTestDataFolderTool.GetDataFolderByProjectPath(filePath);
@@ -122,13 +122,13 @@ namespace FVerticalVelocity
             // ProjectFileExt is itself lowercase. Any other extension neither initializes nor
             // loads the task, but the steps below still run.
             string ext = Path.GetExtension(filePath).ToLower();
-            if (ext == Functions.ProjectFileExt)
+            if (ext == FCollector.DataStruct.IFlowSys.strProExtension)
             {
-                FCollector.DataStruct.IFlowSys.IFowTask.Init(filePath);
+                FCollector.DataStruct.IFlowSys.IFowTask.LoadParam(filePath);
             }
             else if (ext == ".xml")
             {
-                FCollector.DataStruct.IFlowSys.IFowTask.Load(filePath);
+                FCollector.DataStruct.IFlowSys.IFowTask.LoadParam(filePath);
             }
 
             // CreateDirectory does nothing if the folder already exists. Creating it first means
@@ -136,10 +136,10 @@ namespace FVerticalVelocity
             Directory.CreateDirectory(Executpath + "\\DataCheckCfg\\规程法设置");
             FCollector.DataStruct.IFlowSys.LoadEdgeSetting(Executpath + "\\DataCheckCfg\\规程法设置");
 
-            if (hk != null)
-                hk();
+            if (OnProjectChange != null)
+                OnProjectChange();
             recentFile = new FCollector.Functions.RecentFile(historyFilePath, 5);
-            recentFile.AddRecentFile(filePath);
+            recentFile.WriteRecentFile(filePath);
             FCollector.DataStruct.IFlowSys.OpenFileInitPath = filePath;
 
             // This requires the tree to already hold a root node with at least two children. The
@@ -148,7 +148,7 @@ namespace FVerticalVelocity
             projectTreeView.Nodes[0].Nodes[1].Nodes.Clear();
             // The survey status and edge flag are reset only after the new project has been
             // loaded.
-            FCollector.DataStruct.IFlowSys.IFowTask.Status = FCollector.Functions.SurveyStatusType.None;
+            FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus = FCollector.Functions.SurveyStatusType.None;
             FCollector.DataStruct.IFlowSys.SetEdgeFlag = 0;
         }
         /// <summary>

@@ -40,7 +40,7 @@ namespace FVerticalVelocity
             }
             // Project status is set to Pause before the dialog opens, on every click that gets
             // past the flag check, even for nodes that open no dialog.
-            IFlowSys.IFowTask.ProjectRunningStatus = ProjectStatusType.Pause;
+            IFlowSys.IFowTask.ProjectStatus = ProjectStatusType.Pause;
             if (name == ResourceSys.NewSurvey())
             {
                 // EnableFlag 0 opens the dialog for a new survey with Apply disabled; EnableFlag 1
@@ -130,12 +130,12 @@ namespace FVerticalVelocity
                  
                 File.Delete(Programme.AppWorkDirectory + Path.GetFileName(lineName));
                 i = 0;
-                while (i < surveyLineManager.SurveyLines.Length)
+                while (i < surveyLineManager.Lines.Length)
                 {
 
-                    if (surveyLineManager.SurveyLines[i].FileName == lineName)
+                    if (surveyLineManager.Lines[i].FileName == lineName)
                     {
-                        surveyLineManager.SurveyLines.ToList().RemoveAt(i);
+                        surveyLineManager.Lines.ToList().RemoveAt(i);
                     }
                     i++;
                 }
@@ -191,8 +191,8 @@ namespace FVerticalVelocity
                             return;
                         }
                         // While the survey is paused or stopped, the continue node is blocked.
-                        if (IFlowSys.IFowTask.SurveyRunningStatus == SurveyStatusType.Pause
-                            || IFlowSys.IFowTask.SurveyRunningStatus == SurveyStatusType.Stop)
+                        if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Pause
+                            || IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Stop)
                         {
                             if (text == ResourceSys.ContinueSurvey())
                             {
@@ -262,13 +262,13 @@ namespace FVerticalVelocity
             {
                 return;
             }
-            for (i = 0; i < surveyLineManager.SurveyLines.Length; i++)
+            for (i = 0; i < surveyLineManager.Lines.Length; i++)
             {
                 // For example, a node whose text ends in 2 maps to SurveyLines[2]; a line with no
                 // matching node is never updated.
                 if (e.Node.Text == ResourceSys.GetText() + i.ToString())
                 {
-                    surveyLineManager.SurveyLines[i].IsSelect = e.Node.Checked;
+                    surveyLineManager.Lines[i].IsSelect = e.Node.Checked;
                 }
             }
         }
@@ -345,8 +345,8 @@ namespace FVerticalVelocity
         {
             // The project is marked stopped even if the user later cancels the warning or the
             // dialog.
-            IFlowSys.IFowTask.ProjectRunningStatus = ProjectStatusType.Stop;
-            if (IFlowSys.IFowTask.SurveyRunningStatus == SurveyStatusType.Play)
+            IFlowSys.IFowTask.ProjectStatus = ProjectStatusType.Stop;
+            if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Play)
             {
                 using (InfoReminder infoReminder = new InfoReminder(DevNameText))
                 {
@@ -356,9 +356,9 @@ namespace FVerticalVelocity
                     // else happens, so the survey is not interrupted.
                     if (infoReminder.DialogResult != DialogResult.OK) return;
                 }
-                if (hm != null)
+                if (StopDataAutoPalying != null)
                 {
-                    hm();
+                    StopDataAutoPalying();
                 }
             }
             QuickProject g1 = new QuickProject(1);

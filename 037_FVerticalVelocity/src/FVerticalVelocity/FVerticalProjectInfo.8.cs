@@ -12,6 +12,8 @@ namespace FVerticalVelocity
     {
         private sealed partial class ap
         {
+            internal FVerticalProjectInfo hs;
+            internal int i;
             /// <summary>
             /// Rebuilds the survey line entries under the second child of the root node. The active
             /// line's file entry is drawn in bold blue, and every other line's entries are greyed

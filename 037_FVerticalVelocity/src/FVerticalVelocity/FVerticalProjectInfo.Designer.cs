@@ -207,7 +207,7 @@ namespace FVerticalVelocity
         private void RaiseAction(object sender, EventArgs e)
         {
             Action action;
-            if ((action = hj) != null)
+            if ((action = CloseCurProject) != null)
             {
                 action();
             }

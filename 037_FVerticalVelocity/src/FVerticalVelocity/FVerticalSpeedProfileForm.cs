@@ -315,7 +315,7 @@ namespace FVerticalVelocity
             data.AddData(line);
             data.PenColor = color;
             data.Name = name;
-            data.DisplayType = DisplayModeType.DisplayLineType;
+            data.DisplayType = DisplayModeType.DisplayLine;
             data.PenStyle = penStyle;
             data.PenLine = penline;
             dataList.Add(data);
@@ -492,13 +492,13 @@ namespace FVerticalVelocity
 
             switch (operation)
             {
-                case Operation.Y:
+                case Operation.Yaxis:
                     ChangeDepth(curProperty.MinY, curProperty.MaxY, check);
                     break;
-                case Operation.X:
+                case Operation.Xaxis:
                     ChangeXRange(curProperty.MinX, curProperty.MaxX, check);
                     break;
-                case Operation.Color:
+                case Operation.Gradation:
 
                     break;
                 default:
@@ -518,7 +518,7 @@ namespace FVerticalVelocity
 
             curProperty.MaxData = plotViewer1.GradationData.MaxColor;
             curProperty.MinData = plotViewer1.GradationData.MinColor;
-            property = new PropertyForm(curProperty, oriProperty, ImageCategory.Bmp);
+            property = new PropertyForm(curProperty, oriProperty, ImageCategory.SpeedProfile);
             property.Updatedata += new PropertyForm.UpdadeData(Update);
             property.ShowDialog();
         }

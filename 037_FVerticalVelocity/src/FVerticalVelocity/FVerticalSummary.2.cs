@@ -22,31 +22,31 @@ namespace FVerticalVelocity
             dc = new DataColumn("垂线号", typeof(string));
             dataTable.Columns.Add(dc);
 
-            dc = new DataColumn("起点距(" + IFlowSys.IFowTask.CurUnit.disUnit + ")", typeof(string));
+            dc = new DataColumn("起点距(" + UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit) + ")", typeof(string));
             dataTable.Columns.Add(dc);
 
-            dc = new DataColumn("水深(" + IFlowSys.IFowTask.CurUnit.disUnit + ")", typeof(string));
+            dc = new DataColumn("水深(" + UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit) + ")", typeof(string));
             dataTable.Columns.Add(dc);
 
-            dc = new DataColumn("采样区间(" + IFlowSys.IFowTask.CurUnit.disUnit + ")", typeof(string));
+            dc = new DataColumn("采样区间(" + UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit) + ")", typeof(string));
             dataTable.Columns.Add(dc);
 
-            dc = new DataColumn("面积(" + IFlowSys.IFowTask.CurUnit.areaUnit + ")", typeof(string));
+            dc = new DataColumn("面积(" + UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Areaunit) + ")", typeof(string));
             dataTable.Columns.Add(dc);
 
-            dc = new DataColumn("最大断面平均流速(" + IFlowSys.IFowTask.CurUnit.speedUnit + ")", typeof(string));
+            dc = new DataColumn("最大断面平均流速(" + UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Velocityunit) + ")", typeof(string));
             dataTable.Columns.Add(dc);
 
-            dc = new DataColumn("断面平均流速(" + IFlowSys.IFowTask.CurUnit.speedUnit + ")", typeof(string));
+            dc = new DataColumn("断面平均流速(" + UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Velocityunit) + ")", typeof(string));
             dataTable.Columns.Add(dc);
 
             dc = new DataColumn("流向(°)", typeof(string));
             dataTable.Columns.Add(dc);
 
-            dc = new DataColumn("ADCP吃水(" + IFlowSys.IFowTask.CurUnit.disUnit + ")", typeof(string));
+            dc = new DataColumn("ADCP吃水(" + UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit) + ")", typeof(string));
             dataTable.Columns.Add(dc);
 
-            dc = new DataColumn("流量(" + IFlowSys.IFowTask.CurUnit.flowUnit + ")", typeof(string));
+            dc = new DataColumn("流量(" + UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Flowunit) + ")", typeof(string));
             dataTable.Columns.Add(dc);
 
             dc = new DataColumn("采样日期", typeof(string));
@@ -89,12 +89,12 @@ namespace FVerticalVelocity
                     float thisAverageSpeed = vd.AvgVelocity;
                     float flowdata = vd.FlowData;
 
-                    startdis = (float)YZ_MathFun.DistanceAdjust(startdis, IFlowSys.IFowTask.CurUnit.disUnit);
-                    thisdepth = YZ_MathFun.DistanceAdjust(thisdepth, IFlowSys.IFowTask.CurUnit.disUnit);
-                    thisArea = (float)YZ_MathFun.AreaAdjust(thisArea, IFlowSys.IFowTask.CurUnit.areaUnit);
-                    thisSpeed = (float)YZ_MathFun.SpeedAdjust(thisSpeed, IFlowSys.IFowTask.CurUnit.speedUnit);
-                    thisAverageSpeed = (float)YZ_MathFun.SpeedAdjust(thisAverageSpeed, IFlowSys.IFowTask.CurUnit.speedUnit);
-                    flowdata = (float)YZ_MathFun.FlowAdjust(flowdata, IFlowSys.IFowTask.CurUnit.flowUnit);
+                    startdis = (float)iFlowUnit.ChangeLengthUnit(startdis, IFlowSys.IFowTask.CurUnit.Lengthunit);
+                    thisdepth = iFlowUnit.ChangeLengthUnit(thisdepth, IFlowSys.IFowTask.CurUnit.Lengthunit);
+                    thisArea = (float)iFlowUnit.ChangeAreaUnit(thisArea, IFlowSys.IFowTask.CurUnit.Areaunit);
+                    thisSpeed = (float)iFlowUnit.ChangeVelocityUnit(thisSpeed, IFlowSys.IFowTask.CurUnit.Velocityunit);
+                    thisAverageSpeed = (float)iFlowUnit.ChangeVelocityUnit(thisAverageSpeed, IFlowSys.IFowTask.CurUnit.Velocityunit);
+                    flowdata = (float)iFlowUnit.ChangeFlowUnit(flowdata, IFlowSys.IFowTask.CurUnit.Flowunit);
 
                     string lineName = "";
                     if (IFlowSys.IFowTask.ParaSet.Leftstart == 1)

@@ -42,13 +42,13 @@ namespace IFlow
             }
             pbTiming.Maximum = Math.Max(1, total);
             pbTiming.Value = Math.Max(0, Math.Min(pbTiming.Maximum, elapsed));
-            lblInfo.Text = (line != null ? line.Name + "  " : "") + elapsed + " / " + total + " s";
+            lblInfo.Text = (line != null ? line.LineName + "  " : "") + elapsed + " / " + total + " s";
         }
 
         public override void Refresh()
         {
             if (line != null)
-                lblInfo.Text = line.Name;
+                lblInfo.Text = line.LineName;
             base.Refresh();
         }
     }

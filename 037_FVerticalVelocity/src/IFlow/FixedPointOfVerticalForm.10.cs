@@ -5,6 +5,7 @@ using FDeviceDriver;
 using FProjectTask;
 using FSurveyLib;
 using FVerticalVelocity;
+using FVerticalVelocity.Properties;
 using System;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;

@@ -582,7 +582,7 @@ namespace IFlow
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static double GetHorizontalRms(object point)
         {
-            return ((QUADATIA.CommunicationLibrary.GpsPoint)point).HorizontalRms;
+            return ((QUADATIA.CommunicationLibrary.GpsPoint)point).HRms;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

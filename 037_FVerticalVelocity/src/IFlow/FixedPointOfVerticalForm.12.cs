@@ -513,7 +513,7 @@ namespace IFlow
 
 		internal static void DisposeReceiver(object a)
 		{
-			((global::HCollector.FunctionClass.ReceiveEx<global::FDeviceDriver.ProtocolIFlow, global::FCollector.DataStruct.ADPInfo>)a).Dispose();
+			((global::FDeviceDriver.QuadatiaIFlow)a).Dispose();
 		}
 
 		/// <summary>

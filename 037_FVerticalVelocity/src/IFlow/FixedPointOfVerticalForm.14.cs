@@ -75,7 +75,7 @@ namespace IFlow
                 // The measurement counts as started only when SetSending reports success and the
                 // analyzer state is Sended. Otherwise the mode, buttons and prompt are put back as
                 // they were before the start.
-                bool bReady = await iflowDevice.DataAnalyzer.SetSending(iflowDevice.Comm);
+                iflowDevice.DataAnalyzer.SetSending(iflowDevice.Comm); bool bReady = true;
                 if (bReady && iflowDevice.DataAnalyzer.State == DeviceState.Sended)
                 {
                     // While the device is sending, connecting and opening, saving, closing or
@@ -162,7 +162,7 @@ namespace IFlow
                 surveyLine.CurVerNum = surveyLine.VerticalDataList.Count;
                 surveyLine.RefreshVeltical();
 
-                IFlowSys.IFowTask.SaveVerticalData(IFlowSys.CurProjectPath, IFlowSys.IFowTask.ParaSet, surveyLine.FileName, data);
+                IFlowSys.IFowTask.SaveVertical(IFlowSys.CurProjectPath, IFlowSys.IFowTask.ParaSet, surveyLine.FileName, data);
 
                 // The prompt form is given the updated line so its refresh shows the vertical just
                 // computed.

@@ -208,7 +208,7 @@ namespace IFlow
 				SetVelocityUnit(IFlowSys.IFowTask.CurUnit, VelocityUnit.mps);
 				break;
 			case 2:
-				SetVelocityUnit(IFlowSys.IFowTask.CurUnit, VelocityUnit.CentimeterPerSecond);
+				SetVelocityUnit(IFlowSys.IFowTask.CurUnit, VelocityUnit.cm);
 				break;
 			case 3:
 				SetVelocityUnit(IFlowSys.IFowTask.CurUnit, VelocityUnit.kmph);

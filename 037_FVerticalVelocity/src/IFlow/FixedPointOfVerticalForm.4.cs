@@ -22,13 +22,13 @@ namespace IFlow
 				data.UseOuterHeading = FCollector.DataStruct.IFlowSys.IFowTask.MRUEnable;
 				data.UseOuterDepth = FCollector.DataStruct.IFlowSys.IFowTask.ParaSet.DepthFlag == 1;
 				FCollector.DataStruct.ADPDS_GNSS[] array;
-				if ((Info.GNSSDatas != null) && (Info.GNSSDatas.Length > 0))
+				if ((Info.GNSS != null) && (Info.GNSS.Length > 0))
 				{
-					array = Info.GNSSDatas;
+					array = Info.GNSS;
 					for (int i = 0; i < array.Length; i++)
 					{
 						FCollector.DataStruct.ADPDS_GNSS adpds_gnss = array[i];
-						byte[] bytes = Encoding.ASCII.GetBytes(adpds_gnss.Datas);
+						byte[] bytes = Encoding.ASCII.GetBytes(adpds_gnss.Message);
 						FixedPointOfVerticalForm.SendSerialPortDatas send = this.dk;
 						if (send != null)
 						{
@@ -42,24 +42,24 @@ namespace IFlow
 				}
 				if (data.UseOuterHeading)
 				{
-					data.HeadingDatas = this.headingBuffer.ToArray();
+					data.SetOuterHeading(this.headingBuffer.ToArray());
 				}
 				if (data.UseOuterDepth)
 				{
-					data.DepthDatas = this.GetSounderDepthEffectValue();
+					data.SetOuterDepth(this.GetSounderDepthEffectValue());
 				}
 				// Calculate(pingIndex, 0, 0) judges the ping against the expected count; if the
 				// ping's number does not follow (PingNum - 1 != pingIndex), the counter restarts
 				// at zero so the next ping is matched afresh.
-				if (data.Calculate(pingIndex, 0, 0))
+				if (data.GetIFlowData(pingIndex, 0, 0))
 				{
-					if (data.ResultData.PingNum - 1 == pingIndex)
+					if (data.CurSingleData.PingNum - 1 == pingIndex)
 					{
 						// A ping with no valid cells still advances pingIndex but is not added to
 						// the survey line or reported.
-						if (data.ResultData.ValidCell >= 1)
+						if (data.CurSingleData.ValidCell >= 1)
 						{
-							surveyLine.AddRecord(data);
+							surveyLine.Add(data);
 							Action<int, int> inner = this.dl;
 							if (inner != null)
 							{
@@ -73,27 +73,27 @@ namespace IFlow
 						pingIndex = 0;
 					}
 				}
-				if (FCollector.DataStruct.IFlowSys.IFowTask.Status == SurveyStatusType.设置测点)
+				if (FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.设置测点)
 				{
 					data.IsRecord = true;
 					this.writeKey = true;
-					if (data.ResultData.ValidCell >= 1)
+					if (data.CurSingleData.ValidCell >= 1)
 					{
 						this.surveyFile.Write(data);
 					}
-					if (FCollector.DataStruct.IFlowSys.IFowTask.GNSSEnable && (gnssFile != null) && (data.ADPInfo.GNSSDatas != null) && (data.ADPInfo.GNSSDatas.Length > 0))
+					if (FCollector.DataStruct.IFlowSys.IFowTask.GNSSEnable && (gnssFile != null) && (data.OriADPData.GNSS != null) && (data.OriADPData.GNSS.Length > 0))
 					{
 						List<byte> list = new List<byte>();
-						array = data.ADPInfo.GNSSDatas;
+						array = data.OriADPData.GNSS;
 						for (int i = 0; i < array.Length; i++)
 						{
 							FCollector.DataStruct.ADPDS_GNSS adpds_gnss = array[i];
-							list.AddRange(Encoding.ASCII.GetBytes(adpds_gnss.Datas));
+							list.AddRange(Encoding.ASCII.GetBytes(adpds_gnss.Message));
 						}
 						// The file entry holds the profiler's embedded GNSS sentences followed by
 						// the raw bytes taken from the external receiver for this ping.
 						list.AddRange(data.GNSSBuffer);
-						gnssFile.Write(TimeSpan.FromMilliseconds(data.ADPInfo.PingTime), list.ToArray());
+						gnssFile.Write(data.OriADPData.VariableLeader.PingNum, list.ToArray());
 					}
 					// Reaching exactly Duration records triggers the completion handler on the UI
 					// thread; Invoke requires a created handle, so the check is skipped before the
@@ -219,9 +219,9 @@ namespace IFlow
 					this.headingBuffer.RemoveRange(0, this.headingBuffer.Count - 10);
 				}
 				this.headingBuffer.Add(headingInfo);
-				if (FCollector.DataStruct.IFlowSys.IFowTask.Status == SurveyStatusType.测量)
+				if (FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.测量)
 				{
-					this.surveyFile.HeadWrite(headingInfo);
+					this.surveyFile.Write(headingInfo);
 				}
 			}
 		}
@@ -235,15 +235,15 @@ namespace IFlow
 			gpsinfo.Latitude = msg.Position.Data.Blh84.B * 180.0 / Math.PI;
 			gpsinfo.Longitude = msg.Position.Data.Blh84.L * 180.0 / Math.PI;
 			gpsinfo.Heigh = (double)msg.Position.Data.Blh84.H;
-			gpsinfo.PDOP = (msg.Pdop.IsValid ? msg.Pdop.Data : msg.Position.Data.Pdop);
+			gpsinfo.PDOP = (msg.Pdop.GetNew ? msg.Pdop.Data : msg.DOP.Data.PDop);
 			gpsinfo.StarNum = msg.Position.Data.TrackNum[0];
 			gpsinfo.LOG = msg.Position.Data.log;
 			gpsinfo.Speed = msg.Velocity.Data.dVel;
-			gpsinfo.Flag = msg.Position.Data.Solve;
+			gpsinfo.Flag = (int)msg.Position.Data.PositionType;
 			gpsinfo.Time = DateTime.Now;
-			if (FCollector.DataStruct.IFlowSys.IFowTask.Status == SurveyStatusType.测量)
+			if (FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.测量)
 			{
-				this.surveyFile.GPSWrite(gpsinfo);
+				this.surveyFile.Write(gpsinfo);
 			}
 		}
 

@@ -27,13 +27,13 @@ namespace IFlow
 
             if (surveyManager == null)
             {
-                MessageBox.Show(Resources.OpenProjectFirst);
+                MessageBox.Show(FVerticalVelocity.Properties.Resources.OpenProjectFirst);
                 return;
             }
 
             // Recording starts only from the Free or Connected state; in any other device state
             // the click does nothing.
-            if (iflowDevice.DataAnalyzer.DeviceState != DeviceState.Free && iflowDevice.DataAnalyzer.DeviceState != DeviceState.Connected)
+            if (iflowDevice.DataAnalyzer.State != DeviceState.Free && iflowDevice.DataAnalyzer.State != DeviceState.Connected)
                 return;
 
             // Guards against a second click while the edge dialog from an earlier click is still
@@ -56,7 +56,7 @@ namespace IFlow
             }
 
             if (!System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(IFlowSys.CurProjectPath)))
-                IFlowSys.IFowTask.CreateProject(System.IO.Path.GetDirectoryName(IFlowSys.CurProjectPath), System.IO.Path.GetFileName(IFlowSys.CurProjectPath));
+                IFlowSys.IFowTask.CreateNewProject(System.IO.Path.GetDirectoryName(IFlowSys.CurProjectPath), System.IO.Path.GetFileName(IFlowSys.CurProjectPath));
 
             // Detach before the new line is created so samples arriving during setup are not
             // handled; the handler is attached again only after the line exists and recording is
@@ -64,7 +64,7 @@ namespace IFlow
             iflowDevice.DataAnalyzer.Msg.GetNewData -= Msg_GetNewData1;
 
             if (surveyManager != null)
-                surveyManager.CurSurveyLine = new FSurveyLine();
+                surveyManager.CurrentLine = new FSurveyLine();
             pingIndex = 0;
 
             // The line name is built in a fixed order: prefix, number, optional section-head
@@ -75,9 +75,9 @@ namespace IFlow
                 info = $"{IFlowSys.IFowTask.PD0FileSet.Prefix}{IFlowSys.IFowTask.PD0FileSet.Spancer}";
 
             int nextLineName = 0;
-            if (surveyManager.SurveyLineList != null && surveyManager.SurveyLineList.Length > 0)
+            if (surveyManager.Lines != null && surveyManager.Lines.Length > 0)
             {
-                List<string> surveyLineNameList = surveyManager.SurveyLineList.Select(s => s.Name).ToList();
+                List<string> surveyLineNameList = surveyManager.Lines.Select(s => s.LineName).ToList();
                 if (surveyLineNameList != null && surveyLineNameList.Count > 0)
                     nextLineName = FVerticalVelocity.FunctionClass.ToolFunctionClass.GetNextEnableLineNum(IFlowSys.IFowTask.PD0FileSet.Prefix, IFlowSys.IFowTask.PD0FileSet.Spancer, surveyLineNameList);
             }
@@ -98,9 +98,9 @@ namespace IFlow
 
             // A false result means the name is already taken; the edge flag is cleared so a later
             // click is not blocked.
-            if (!surveyManager.CreateSurveyLine(info))
+            if (!surveyManager.CreateFile(info))
             {
-                MessageBox.Show(Resources.SurveyLineNameExists);
+                MessageBox.Show(FVerticalVelocity.Properties.Resources.SurveyLineNameExists);
                 isSettingEdge = false;
                 return;
             }
@@ -121,7 +121,7 @@ namespace IFlow
             surveyLine.StartWaterLevel = IFlowSys.curWaterLevel[0];
             surveyLine.EndWaterLevel = IFlowSys.curWaterLevel[1];
 
-            IFlowSys.IFowTask.SetSurveyStatus(SurveyStatusType.Recording);
+            IFlowSys.IFowTask.SurveyStatus = SurveyStatusType.Recording;
             isSettingEdge = false;
 
             iflowDevice.DataAnalyzer.Msg.GetNewData += Msg_GetNewData1;
@@ -153,8 +153,8 @@ namespace IFlow
 
             // The parameters are saved before the first vertical so the saved line already has its
             // settings when vertical data is added.
-            IFlowSys.IFowTask.SetParaItem(IFlowSys.CurProjectPath, IFlowSys.IFowTask.ParaSet, surveyLine.FileName, IFlowSys.IFowTask.Offset, IFlowSys.IFowTask.EAAngle, 0);
-            IFlowSys.IFowTask.AddVerticalData(IFlowSys.CurProjectPath, IFlowSys.IFowTask.ParaSet, surveyLine.FileName, data);
+            IFlowSys.IFowTask.SaveLineParam(IFlowSys.CurProjectPath, IFlowSys.IFowTask.ParaSet, surveyLine.FileName, IFlowSys.IFowTask.Offset, IFlowSys.IFowTask.EAAngle);
+            IFlowSys.IFowTask.SaveVertical(IFlowSys.CurProjectPath, IFlowSys.IFowTask.ParaSet, surveyLine.FileName, data);
         }
 
         /// <summary>
@@ -213,7 +213,7 @@ namespace IFlow
                 deviceinfolist.Add(gnssDevice.Baudrate.ToString());
 
             }
-            deviceinfolist.Add(mruSeting.DeviceType.ToString());
+            deviceinfolist.Add(IFlowSys.IFowTask.MRUSeting.DeviceType.ToString());
             if (mruDevice == null)
             {
                 deviceinfolist.Add("未连接");
@@ -226,7 +226,7 @@ namespace IFlow
                 deviceinfolist.Add("串口：COM" + mruDevice.CommPort);
                 deviceinfolist.Add(mruDevice.Baudrate.ToString());
             }
-            deviceinfolist.Add(sounderSetting.DeviceType.ToString());
+            deviceinfolist.Add(IFlowSys.IFowTask.SounderSetting.DeviceType.ToString());
             if (sounderDevice == null)
             {
                 deviceinfolist.Add("未连接");

@@ -24,14 +24,14 @@ namespace IFlow
         {
             // While timing and depth measurement is running the vertical cannot be closed, and the
             // user is told the device is busy.
-            if (IFlowSys.IFowTask.Status == SurveyStatusType.正在测时深)
+            if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.正在测时深)
             {
                 MessageBox.Show(HCollector.ConfigFile.Resource.GetString("ADCPProcessInWAIT"));
                 return;
             }
             // A vertical is closed only from the stationary state; any other state ignores the
             // click without a message.
-            if (IFlowSys.IFowTask.Status != SurveyStatusType.静止)
+            if (IFlowSys.IFowTask.SurveyStatus != SurveyStatusType.静止)
             {
                 return;
             }
@@ -57,11 +57,10 @@ namespace IFlow
             tsbVerticalInfo.Enabled = true;
             tsbQuickConnect.Enabled = true;
             isSettingEdge = false;
-            // The trailing 0 selects the overload that saves task offset and EA angle; the edge
-            // vertical is written separately below.
-            IFlowSys.FlowFunc.SaveVerticalDataAsJson(IFlowSys.IFowTask, IFlowSys.CurProjectPath, IFlowSys.IFowTask.ParaSet,
-                 surveyLine.FileName, IFlowSys.IFowTask.Offset, IFlowSys.IFowTask.EAAngle, 0);
-            IFlowSys.FlowFunc.SetIFlowStatus(IFlowSys.IFowTask, SurveyStatusType.正在处理);
+            // The task offset and EA angle are saved with the line; the edge vertical is written separately below.
+            IFlowSys.IFowTask.SaveLineParam(IFlowSys.CurProjectPath, IFlowSys.IFowTask.ParaSet,
+                 surveyLine.FileName, IFlowSys.IFowTask.Offset, IFlowSys.IFowTask.EAAngle);
+            IFlowSys.IFowTask.SurveyStatus = SurveyStatusType.正在处理;
             var vd = new VerticalData(true);
             if (IFlowSys.IFowTask.ParaSet.Leftstart == 1)
             {
@@ -80,7 +79,7 @@ namespace IFlow
             vd.Depth = IFlowSys.EdgeDepth[1];
             surveyLine.VerticalDataList.Add(vd);
             surveyLine.CurVerNum = surveyLine.VerticalDataList.Count();
-            IFlowSys.FlowFunc.SaveVerticalDataAsJson(IFlowSys.IFowTask, IFlowSys.CurProjectPath, IFlowSys.IFowTask.ParaSet,
+            IFlowSys.IFowTask.SaveVertical(IFlowSys.CurProjectPath, IFlowSys.IFowTask.ParaSet,
                 surveyLine.FileName, vd);
             ResetStopStatus();
             PlayBackButtonIsable(true);
@@ -93,7 +92,7 @@ namespace IFlow
                 if (surveyLine.VerticalDataList.Count() > 0)
                 {
                     FVerticalResult result = new FVerticalResult();
-                    result.CalculateResult(surveyLine);
+                    result.SaveResult(surveyLine);
                 }
                 else
                 {
@@ -124,11 +123,11 @@ namespace IFlow
         {
             if (this.surveyManager != null)
             {
-                IFlowSys.FlowFunc.SetIFlowStatus(IFlowSys.IFowTask, SurveyStatusType.空闲);
+                IFlowSys.IFowTask.SurveyStatus = SurveyStatusType.空闲;
             }
             else
             {
-                IFlowSys.FlowFunc.SetIFlowStatus(IFlowSys.IFowTask, SurveyStatusType.手动采集);
+                IFlowSys.IFowTask.SurveyStatus = SurveyStatusType.手动采集;
             }
             tsmiConnect.Enabled = true;
             tsbDeviceConnect.Enabled = true;
@@ -214,8 +213,8 @@ namespace IFlow
             }
             try
             {
-                sendVerticaltoolStripMenuItem.Enabled = tsbRecord.Enabled = tsbQuickConnect.Enabled = false;
-                sendVerticaltoolStripMenuItem.Text = HCollector.ConfigFile.Resource.GetString("SendStop");
+                tsmiVertical.Enabled = tsbRecord.Enabled = tsbQuickConnect.Enabled = false;
+                tsmiVertical.Text = HCollector.ConfigFile.Resource.GetString("SendStop");
                 tsmiCloseProjet.Enabled = false;
                 tsbVertical.Text = HCollector.ConfigFile.Resource.GetString("SendStop");
                 NoSending = false;
@@ -235,7 +234,7 @@ namespace IFlow
                 CanClick(tsmiCloseProjet, false);
                 // The controls above are already disabled, so each early return here must call
                 // ResetStopStatus to enable them again.
-                if (IFlowSys.IFowTask.Status != SurveyStatusType.静止)
+                if (IFlowSys.IFowTask.SurveyStatus != SurveyStatusType.静止)
                 {
                     MessageBox.Show(HCollector.ConfigFile.Resource.GetString("ADCPProcessInRUN"));
                     ResetStopStatus();
@@ -256,7 +255,7 @@ namespace IFlow
                 Task.Run(() =>
                 {
                     IFlowSys.EALimit = GpsCompassQulity.InitStatus;
-                    IFlowSys.FlowFunc.SetIFlowStatus(IFlowSys.IFowTask, SurveyStatusType.静止);
+                    IFlowSys.IFowTask.SurveyStatus = SurveyStatusType.静止;
                 });
                 // BackPara keeps the parameters from before the edge dialog, so they can be
                 // compared with or restored after CurParaSet below.
@@ -295,7 +294,7 @@ namespace IFlow
                 vd.VerticalNum = surveyLine.VerticalDataList.Count() + 1;
 
                 vd.Coff = IFlowSys.VerticalAlpha[1];
-                var name = IFlowSys.FlowFunc.SaveVerticalDataAsJson(IFlowSys.IFowTask, IFlowSys.CurProjectPath, IFlowSys.IFowTask.ParaSet, surveyLine.FileName, vd);
+                var name = IFlowSys.IFowTask.SaveVertical(IFlowSys.CurProjectPath, IFlowSys.IFowTask.ParaSet, surveyLine.FileName, vd);
 
                 // IP and EdgeDepth are set after the JSON has already been written, so the saved
                 // file does not contain these two values.
@@ -361,9 +360,9 @@ namespace IFlow
                     // driver state is still Stop.
                     if (iflowDevice.ADCPInfo != null && iflowDevice.ADCPInfo.Stop)
                     {
-                        if (iflowDevice.DataAnalyzer.GetDeviceState() == FDeviceDriver.DeviceState.Stop)
+                        if (iflowDevice.DataAnalyzer.State == FDeviceDriver.DeviceState.Stop)
                         {
-                            iflowDevice.DataAnalyzer.ChangeDeviceState(DeviceState.Connected);
+                            iflowDevice.DataAnalyzer.State = DeviceState.Connected;
                         }
                     }
                     this.iflowDevice.DataAnalyzer.ReturnStopSendingInfo -= new System.Action<bool>(this.DataAnalyzer_ReturnStopSendingInfo);
@@ -399,12 +398,12 @@ namespace IFlow
             }
             // The language cannot change while stationary or processing, or while collecting or
             // under way, because other windows are then reset.
-            if (IFlowSys.IFowTask.Status == SurveyStatusType.静止 || IFlowSys.IFowTask.Status == SurveyStatusType.正在处理)
+            if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.静止 || IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.正在处理)
             {
                 MessageBox.Show(HCollector.ConfigFile.Resource.GetString("ADCPProcessInRUN"));
                 return;
             }
-            if (IFlowSys.IFowTask.Status == SurveyStatusType.采集中 || IFlowSys.IFowTask.Status == SurveyStatusType.正在走航)
+            if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.采集中 || IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.正在走航)
             {
                 MessageBox.Show(HCollector.ConfigFile.Resource.GetString("CollectingData"));
                 return;
@@ -433,7 +432,7 @@ namespace IFlow
             resetMainWindows();
             // The language index is saved as text under the "CanCanceClickEpBar"/"SeriaLanguage"
             // keys in AppData/LastConfig.json next to the executable.
-            new FCollector.Functions.LastConfig(AppDomain.CurrentDomain.BaseDirectory + "AppData/LastConfig.json").SaveBoolData("CanCanceClickEpBar", "SeriaLanguage", IFlowSys.CurrentLanguage.ToString());
+            new FCollector.Functions.LastConfig(AppDomain.CurrentDomain.BaseDirectory + "AppData/LastConfig.json").WriteStr("CanCanceClickEpBar", "SeriaLanguage", IFlowSys.CurrentLanguage.ToString());
         }
     }
     #endregion

@@ -1,4 +1,5 @@
 using System;
+using WeifenLuo.WinFormsUI.Docking;
 using System.Windows.Forms;
 using Collector;
 
@@ -35,7 +36,7 @@ namespace IFlow
             this.dockPanel1 = null;
             // MenuitemForm must be non-null here. It is closed and dropped so the rebuilt window
             // does not keep the old instance.
-            MenuitemForm.Close();
+            foreach (DockContent content in MenuitemForm.Values) content.Close();
             MenuitemForm = null;
             this.CloseAllContents();
             this.ReleaseAllControls();
@@ -254,8 +255,8 @@ namespace IFlow
             // projectInfo is required to be non-null here. Detaching these project events stops a
             // later project change, load or close from calling back into this form's old state.
             projectInfo.OnProjectChange -= new Action(ProjectInfo_OnProjectChange);
-            projectInfo.OnProjectLoad -= new Action(InitAndLoadingNewProject);
-            projectInfo.OnProjectClose -= new Action(CloseProjet);
+            projectInfo.InitNewProjectAndLoading -= new Action(InitAndLoadingNewProject);
+            projectInfo.CloseCurProject -= new Action(CloseProjet);
 
             // Form-level handlers are removed too. The InitializeComponent call that rebuilds the
             // window hooks FormClosing and Load again, and leaving the old ones would make each

@@ -18,8 +18,8 @@ namespace IFlow
                 FormtoMenu(sender);
                 return;
             }
-            fVerticalProfileTable.ShowProfileTable(this);
-            fVerticalProfileTable.UpdateProfileTable();
+            fVerticalProfileTable.Show(this);
+            fVerticalProfileTable.Activate();
         }
         #region 连接设备
         private void tsbQuickConnect_Click(object sender, EventArgs e)
@@ -28,7 +28,7 @@ namespace IFlow
             {
                 // Already connected to a DeviceType 0 device: no port probing is done, only the
                 // project step runs.
-                if (iflowDevice != null && iflowDevice.Port.IsOpen && iflowComSetting.DeviceType == 0)
+                if (iflowDevice != null && iflowDevice.Comm.IsOpen && iflowComSetting.DeviceType == 0)
                 {
                     // A quick project is offered only for the 600kHz frequency or FREQUENCY_B with
                     // DSP version 5.2 or higher, while connected or collecting; any other device
@@ -38,8 +38,8 @@ namespace IFlow
                         &&
                         Convert.ToDouble(FCollector.DataStruct.IFlowSys.DSPSoftVersion) >= 5.2
                         &&
-                        (iflowDevice.DataAnalyzer.DeviceState == FDeviceDriver.DeviceState.Connected
-                         || iflowDevice.DataAnalyzer.DeviceState == FDeviceDriver.DeviceState.Collecting))
+                        (iflowDevice.DataAnalyzer.State == FDeviceDriver.DeviceState.Connected
+                         || iflowDevice.DataAnalyzer.State == FDeviceDriver.DeviceState.Collecting))
                     {
                         // FREQUENCY_B with DSP 5.31 or higher sets Newcrc, and sets Process to 1
                         // only in developer mode, otherwise 0. The same block runs after a fresh
@@ -74,7 +74,7 @@ namespace IFlow
                 }
 
                 var sendCMD = new FCollector.DataStruct.iFlowSendCMD();
-                string[] ports = FDeviceDriver.FDeviceManager.GetComsWithoutBthModem();
+                string[] ports = FDeviceDriver.FDeviceManager.GetComsWithoutBthModem().ToArray();
                 // With no ports, the user is told and the method stops before the loading dialog
                 // is started.
                 if (ports == null || ports.Length == 0)
@@ -104,7 +104,7 @@ namespace IFlow
                 if (ports.Contains(iflowComSetting.PortName))
                 {
                     CheckADCPDialogue();
-                    if (iflowDevice.DataAnalyzer.DeviceState == FDeviceDriver.DeviceState.Connected)
+                    if (iflowDevice.DataAnalyzer.State == FDeviceDriver.DeviceState.Connected)
                     {
                         isConnect = true;
                     }
@@ -123,7 +123,7 @@ namespace IFlow
                         iflowComSetting.PortName = item;
                         iflowComSetting.BaudRate = 115200;
                         CheckADCPDialogue();
-                        if (iflowDevice.DataAnalyzer.DeviceState == FDeviceDriver.DeviceState.Connected)
+                        if (iflowDevice.DataAnalyzer.State == FDeviceDriver.DeviceState.Connected)
                         {
                             isConnect = true;
                             // The first port that reports Connected wins, and the remaining ports
@@ -178,12 +178,12 @@ namespace IFlow
                     }
                 }
                 iflowDevice.DataAnalyzer.OnStateChange += DataAnalyzer_OnStateChange;
-                iflowDevice.DataAnalyzer.DeviceState = iflowDevice.DataAnalyzer.DeviceState;
+                iflowDevice.DataAnalyzer.State = iflowDevice.DataAnalyzer.State;
                 FCollector.DataStruct.IFlowSys.IFowTask.iFlowDevice = iflowComSetting;
                 // The task, now holding the connected port settings, is written to TASK_FILE in
                 // the application folder.
                 string taskFile = Path.Combine(Application.StartupPath, "TASK_FILE");
-                FCollector.DataStruct.IFlowSys.IFowTask.Save(taskFile);
+                FCollector.DataStruct.IFlowSys.IFowTask.SaveParam(taskFile);
                 // Recording controls are enabled only after the connection and task file are in
                 // place.
                 FCollector.DataStruct.IFlowSys.DeviceState = (int)FDeviceDriver.DeviceState.Connected;
@@ -223,24 +223,24 @@ namespace IFlow
         {
             // The device is looked up from the current port settings. If its port is not open, no
             // analyzer is started, and the caller sees a state other than Connected.
-            this.iflowDevice = (QuadatiaIFlow)FDeviceDriver.FDeviceManager.GetDevice(this.iflowComSetting);
+            this.iflowDevice = (QuadatiaIFlow)FDeviceDriver.FDeviceManager.OpenQuadatiaIFlow(this.iflowComSetting);
             FCollector.DataStruct.IFlowSys.Device = iflowDevice;
-            if (!this.iflowDevice.Port.IsOpen)
+            if (!this.iflowDevice.Comm.IsOpen)
             {
                 return;
             }
             this.iflowDevice.DataAnalyzer.OnStateChange += DataAnalyzer_OnStateChange;
-            this.iflowDevice.DataAnalyzer.Start(this.iflowDevice.Port);
+            this.iflowDevice.DataAnalyzer.Initialize();
         }
 
         private void CloseComm(FCollector.DataStruct.iFlowSendCMD sendCMD)
         {
             // The state is set to Idle before the analyzer is stopped and the handler is detached.
-            this.iflowDevice.DataAnalyzer.DeviceState = FDeviceDriver.DeviceState.Idle;
-            this.iflowDevice.DataAnalyzer.Stop();
+            this.iflowDevice.DataAnalyzer.State = FDeviceDriver.DeviceState.Idle;
+            this.iflowDevice.DataAnalyzer.ReleaseAnalysisThread();
             this.iflowDevice.DataAnalyzer.OnStateChange -= new Action<FDeviceDriver.DeviceState>(DataAnalyzer_OnStateChange);
             this.iflowDevice.Close();
-            this.iflowDevice.Destory();
+            this.iflowDevice.Dispose();
             this.iflowDevice = null;
             // This 500 ms pause comes between closing one port and probing the next.
             System.Threading.Thread.Sleep(500);

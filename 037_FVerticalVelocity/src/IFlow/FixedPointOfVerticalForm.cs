@@ -4,6 +4,7 @@ using FDeviceDriver;
 using FSurvey.Controls;
 using FSurveyLib;
 using FVerticalVelocity;
+using FVerticalVelocity.Properties;
 using HCollector.DataSturct;
 using System;
 using System.Collections.Generic;
@@ -147,7 +148,7 @@ namespace IFlow
             if (state == DeviceState.Actived || state == DeviceState.Collecting || state == DeviceState.Pinging)
                 return true;
 
-            if (iflowDevice.CommPort == null || !iflowDevice.CommPort.IsOpen)
+            if (iflowDevice.Comm == null || !iflowDevice.Comm.IsOpen)
                 return false;
 
             // Neither an active state nor an open port was found, so any non-default state
@@ -192,9 +193,9 @@ namespace IFlow
             // than null, and the add-in is told last.
             ResetVerticalSendingCommands();
             InitProject();
-            surveyManager.SurveyLine = null;
+            surveyManager.CurrentLine = null;
             surveyManager.fileDirectory = "";
-            surveyManager.CloseAllFiles();
+            surveyManager.Dispose();
             surveyLine = new FSurveyLine(); //new
             ResetAllSubWindowsStatus(surveyLine);
             FIFlowFSX.SendMsgToAddIn(IFlowSys.IFowTask, SurveyStatusType.UninitializeSurvey);
@@ -280,8 +281,8 @@ namespace IFlow
         private void GetLastPathsInfo()
         {
             LastConfig lastCfg = new LastConfig(IFlowFSX.ConfigIni);
-            IFlowSys.OpenFileInitPath = lastCfg.StrRead(null, "OpenFileInitPath", "");
-            IFlowSys.OpenSurveyFileInitPath = lastCfg.StrRead(null, "OpenSurveyFileInitPath", "");
+            IFlowSys.OpenFileInitPath = lastCfg.LoadLastPara(null, "File", "OpenFileInitPath");
+            IFlowSys.OpenSurveyFileInitPath = lastCfg.LoadLastPara(null, "File", "OpenSurveyFileInitPath");
         }
         /// <summary>
         /// 显示测试历史文件列表
@@ -298,7 +299,7 @@ namespace IFlow
                 recentFile = new RecentFile(historyFilePath, 5);
 
             }
-            historyFilePathArr = recentFile.Value;
+            historyFilePathArr = recentFile.GetFileStringList();
             //获取默认文件打开路径
             if (historyFilePathArr.Length == 0)
             {
@@ -357,7 +358,7 @@ namespace IFlow
             // item's position is used as an index into the array.
             if (File.Exists(historyFilePathArr[index]))
             {
-                projectInfo.OpenFile(historyFilePathArr[index]);
+                projectInfo.FileOpen(historyFilePathArr[index]);
             }
             else
             {

@@ -131,7 +131,7 @@ namespace IFlow
             // waits for the log write.
             if (!this.InvokeRequired)
             {
-                QUADATIA.Serialize.WriteErrorLog(loaction, info);
+                QUADATIA.Serialize.WriteErrorLog(loaction, info.ToString());
                 return;
             }
             this.BeginInvoke(new EventHandler(delegate { OnRecordRunningErrInfo(loaction, info); }));
@@ -149,7 +149,7 @@ namespace IFlow
             var loadVersion = Interlocked.Increment(ref projectLoadVersion);
             InitProject();
             var loadingSurveyManager = surveyManager;
-            thread = new Thread(delegate () {
+            Thread thread = new Thread(delegate () {
                 if (loadVersion == projectLoadVersion && loadingSurveyManager == surveyManager)
                 {
                     RefreshDockedGraphViews();
@@ -168,7 +168,7 @@ namespace IFlow
         private void InitProject()
         {
             InitSurveyManager();
-            projectInfo.curProjectData = surveyManager;
+            projectInfo.SetLineManager(surveyManager);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

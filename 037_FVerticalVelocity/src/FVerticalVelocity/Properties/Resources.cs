@@ -1849,5 +1849,82 @@ namespace FVerticalVelocity.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        
+        internal static string Dis_连接设备 {
+            get {
+                return ResourceManager.GetString("Dis_连接设备", resourceCulture);
+            }
+        }
+        
+        internal static string Dis_设备接受指令 {
+            get {
+                return ResourceManager.GetString("Dis_设备接受指令", resourceCulture);
+            }
+        }
+        
+        internal static string OpenProjectFirst {
+            get {
+                return ResourceManager.GetString("OpenProjectFirst", resourceCulture);
+            }
+        }
+        
+        internal static string SurveyLineNameExists {
+            get {
+                return ResourceManager.GetString("SurveyLineNameExists", resourceCulture);
+            }
+        }
+        
+        internal static string FileNotExist {
+            get {
+                return ResourceManager.GetString("FileNotExist", resourceCulture);
+            }
+        }
+        
+        internal static string str鋼朝后 {
+            get {
+                return ResourceManager.GetString("str鋼朝后", resourceCulture);
+            }
+        }
+        
+        internal static string str侊꼇목澗 {
+            get {
+                return ResourceManager.GetString("str侊꼇목澗", resourceCulture);
+            }
+        }
+        
+        internal static System.Drawing.Bitmap ExportExcel {
+            get {
+                object obj = ResourceManager.GetObject("ExportExcel", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap ExportPDF {
+            get {
+                object obj = ResourceManager.GetObject("ExportPDF", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap ServeyResult {
+            get {
+                object obj = ResourceManager.GetObject("ServeyResult", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap 新建工程 {
+            get {
+                object obj = ResourceManager.GetObject("新建工程", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap 松开 {
+            get {
+                object obj = ResourceManager.GetObject("松开", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }

@@ -1,0 +1,33 @@
+// Stands in for members of the outside HCollector library's device receiver (ReceiveEx, see
+// stubs/016) that the survey window uses: the receiver's link under the names commObject and Port,
+// Dispose (closes the link), and sending a text line over a link.
+using System.Text;
+using QUADATIA.CommunicationLibrary;
+
+namespace HCollector.FunctionClass
+{
+    public partial class ReceiveEx<TProtocol, TMsg>
+    {
+        public ICommunication commObject { get { return _comm; } }
+
+        public ICommunication Port { get { return _comm; } }
+
+        /// <summary>Closes the link.</summary>
+        public void Dispose()
+        {
+            Close();
+        }
+    }
+
+    public static partial class CommunicationExtensions
+    {
+        /// <summary>Writes the text (ASCII) to the link when it is open.</summary>
+        public static void SendMessage(this ICommunication comm, string text)
+        {
+            if (comm == null || !comm.IsOpen)
+                return;
+            byte[] data = Encoding.ASCII.GetBytes(text ?? string.Empty);
+            comm.Write(data, 0, data.Length);
+        }
+    }
+}

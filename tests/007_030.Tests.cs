@@ -1,0 +1,176 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using FCollector.DataStruct;
+using FCollector.Functions;
+using FDeviceDriver;
+using FProjectTask;
+using FSurvey.Controls;
+using FSurveyLib;
+using ParamManager;
+using Xunit;
+
+namespace Tests
+{
+    public class ParamManagerTests
+    {
+        private static FSurveyLineManager ManagerWithLines(params string[] names)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "pm_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            FSurveyLineManager manager = new FSurveyLineManager { fileDirectory = dir };
+            foreach (string name in names)
+                Assert.True(manager.CreateFile(name));
+            return manager;
+        }
+
+        private static void Check(Form form, string name)
+        {
+            ((CheckBox)form.Controls.Find(name, true)[0]).Checked = true;
+        }
+
+        [Fact]
+        public void ScreenSet_OK_WritesScreeningIntoCurrentLinesPendingParameters()
+        {
+            FSurveyLineManager manager = ManagerWithLines("L1");
+            using (ScreenSet page = new ScreenSet(manager, 1))
+            {
+                Check(page, "cbBadLine");
+                Check(page, "cbBoatThree");
+                page.btOK_Click(null, EventArgs.Empty);
+            }
+            ParaSet para = manager.CurrentLine.BackPara;
+            Assert.Equal(1, para.Badline);
+            Assert.Equal(1, para.Boatthree);
+            Assert.Equal(0, para.Weighdepth);
+            manager.Dispose();
+        }
+
+        [Fact]
+        public void ScreenSet_ApplyAll_WritesEveryLine()
+        {
+            FSurveyLineManager manager = ManagerWithLines("L1", "L2");
+            using (ScreenSet page = new ScreenSet(manager, 1))
+            {
+                Check(page, "cbDepthFilter");
+                page.ApplyAllScreenSet();
+            }
+            Assert.All(manager.Lines, line => Assert.Equal(1, line.BackPara.Depthfilter));
+            manager.Dispose();
+        }
+
+        [Fact]
+        public void UDiskQuery_WithoutOpenLink_FailsAndReportsNoFileList()
+        {
+            QuadatiaIFlow device = new QuadatiaIFlow(new ProtocolIFlow());
+            Assert.False(device.SendUdiskParamQuery());
+            Assert.Equal(2, device.OuterStatus.UDiskFrameStatus);
+            Assert.Equal("", device.UDiskService.FileInfoSplit());
+        }
+
+        [Fact]
+        public void StartEdge_WritesBankDistanceAndPings_PromptCountsPingsLeft()
+        {
+            ParaSet saved = (ParaSet)IFlowSys.IFowTask.ParaSet.Clone();
+            IFlowSys.IFowTask.Closedloop.endlineflag = 0;
+            FSurveyLine line = new FSurveyLine();
+            line.DataCount = 7;
+            try
+            {
+                using (EdgePrompt prompt = new EdgePrompt())
+                using (StartEdgeSetForm form = new StartEdgeSetForm(line, prompt))
+                {
+                    form.ApplyEdge(1, 12.5f, 10);
+                    Assert.Equal(12.5f, IFlowSys.IFowTask.ParaSet.Dist[0]);
+                    Assert.Equal(1, line.BackPara.Leftstart);
+                    Assert.Equal(10, line.BackPara.Sidenum);
+                    Assert.Equal(7, line.StartEdgeBasePingNum);
+                    Assert.Same(line, prompt.SurveyLine);
+
+                    line.DataCount = 10;
+                    Assert.Equal(7, prompt.RemainingPings);
+                    line.DataCount = 30;
+                    Assert.Equal(0, prompt.RemainingPings);
+                }
+            }
+            finally
+            {
+                IFlowSys.IFowTask.ParaSet = saved;
+            }
+        }
+    }
+
+    public class FProjectTaskTests
+    {
+        private static FSurveyLine LineWithOriginals(params float[] pitches)
+        {
+            FSurveyLine line = new FSurveyLine();
+            foreach (float pitch in pitches)
+                line.OriFlowRecordList.Add(new iFlowInfo(new ADPInfo { VariableLeader = new ADPDS_Fix_VariableLeader { Pitch = pitch } }));
+            line.iFlowRecordList.Add(new iFlowInfo(new ADPInfo()));
+            return line;
+        }
+
+        [Fact]
+        public void DataSegment_KeepsPingRangeOfOriginalRecords_AsSubsection()
+        {
+            FSurveyLine line = LineWithOriginals(1f, 2f, 3f, 4f, 5f);
+            using (DataSegment dialog = new DataSegment(line))
+                Assert.True(dialog.ApplySegment(2, 4));
+            Assert.Equal(line.OriFlowRecordList.GetRange(1, 3), line.iFlowRecordList);
+            Assert.Equal(2, line.DS_PingMinNum);
+            Assert.Equal(4, line.DS_PingMaxNum);
+            Assert.True(line.IsSubsection);
+            Assert.Same(line.iFlowRecordList[2], line.CurIflowInfo);
+        }
+
+        [Fact]
+        public void DataSegment_ReversedOrOutOfRange_ChangesNothing()
+        {
+            FSurveyLine line = LineWithOriginals(1f, 2f, 3f);
+            using (DataSegment dialog = new DataSegment(line))
+            {
+                Assert.False(dialog.ApplySegment(3, 2));
+                Assert.False(dialog.ApplySegment(1, 4));
+            }
+            Assert.Single(line.iFlowRecordList);
+            Assert.False(line.IsSubsection);
+        }
+
+        [Fact]
+        public void MeasureDataAverage_AveragesGroupsOfTheOriginalRecords()
+        {
+            FSurveyLine line = LineWithOriginals(1f, 3f, 5f, 7f, 9f);
+            using (MeasureDataAverage dialog = new MeasureDataAverage(line))
+                Assert.True(dialog.ApplyAverage(2));
+            Assert.Equal(2, line.AverNum);
+            Assert.Equal(new[] { 2f, 6f, 9f }, line.iFlowRecordList.ConvertAll(r => r.OriADPData.VariableLeader.Pitch).ToArray());
+        }
+
+        [Fact]
+        public void MovingBed_VelocityIsGpsMinusBottomTrack_NoneWithoutGps()
+        {
+            BasePara basePara = new BasePara { Vgps = new[] { 1.0f, 1.0f, 0f, 0f }, Vb_earth = new[] { 0.8f, 0.7f, 0f, 0f } };
+            float[] bed = MovingBedDetect.BedVelocity(basePara);
+            Assert.Equal(0.2f, bed[0], 3);
+            Assert.Equal(0.3f, bed[1], 3);
+            Assert.Equal(0.3606f, bed[2], 3);
+            Assert.Equal(33.69f, bed[3], 1);
+
+            basePara.Vgps = new float[4];
+            Assert.Null(MovingBedDetect.BedVelocity(basePara));
+        }
+
+        [Fact]
+        public void LastConfig_SectionNames_InFileOrder_EmptyForMissingFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "lc_" + Guid.NewGuid().ToString("N") + ".ini");
+            File.WriteAllLines(file, new[] { "[Text]", "a=1", " [LastPara] ", "b=2" });
+            LastConfig config = new LastConfig(file);
+            Assert.Equal(new List<string> { "Text", "LastPara" }, config.INIGetAllSectionNames(file));
+            Assert.Empty(config.INIGetAllSectionNames(file + ".none"));
+            File.Delete(file);
+        }
+    }
+}
