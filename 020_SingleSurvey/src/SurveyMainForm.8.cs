@@ -110,7 +110,7 @@ namespace SingleSurvey
                 }
                 if (SurveyInfo.PPSOpened)
                 {
-                    if (((PPSInfo)SurveyInfo.PPS).Quality == PPSInfo.PPSQuality.Invalid
+                    if (!((PPSInfo)SurveyInfo.PPS).Valid
                         || Math.Abs(Environment.TickCount - ((PPSInfo)SurveyInfo.PPS).Flag) > 2000)
                     {
                         alarms.Add("※※RTK无效");
@@ -199,7 +199,7 @@ namespace SingleSurvey
             {
                 if (alarms.Count > 0)
                 {
-                    SurveyInfo.Alarm = alarms.ToArray();
+                    SurveyInfo.AlarmTexts = alarms.ToArray();
                 }
                 lastUpdateAlarmTexts = Environment.TickCount;
             }

@@ -285,7 +285,7 @@ namespace HCollector.DataSturct
 {
     /// <summary>Lowest fix quality at which a record is taken. Any, Differential and Fixed are the
     /// names other screens use for Single, Diff and RTK.</summary>
-    public enum RecordLimit { Single, Diff, RTK, Float, Any = Single, Differential = Diff, Fixed = RTK }
+    public enum RecordLimit { Single, Diff, RTK, Float, Any = Single, Differential = Diff, Fixed = RTK, None = Single, Exact = Diff, High = RTK, Range = Float }
 
     /// <summary>How record marks are spaced.</summary>
     public enum MarkInterval { TimeSpace, DistSpace, Manual }
