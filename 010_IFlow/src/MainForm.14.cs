@@ -203,7 +203,7 @@ namespace IFlow
             // if it was already null.
             if (surveyManager != null)
             {
-                surveyManager.Lines = null;
+                surveyManager.LinesClear();
                 surveyManager.fileDirectory = "";
                 surveyManager.Dispose();
             }

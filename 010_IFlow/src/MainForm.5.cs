@@ -81,7 +81,7 @@ namespace IFlow
 
 		private System.Windows.Forms.PrintPreviewDialog recordPrintPreviewDialog = null;
 
-		private FSurvey.Controls.OriginalDataForm originalData = null;
+		private FSurvey.Controls.OriginalData1Form originalData = null;
 
 		private FSurvey.Controls.RtCameraImageForm rtCameraImageForm = null;
 

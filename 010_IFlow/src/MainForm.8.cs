@@ -37,7 +37,7 @@ namespace IFlow
             }
             // A fresh instance is created on each pass past the checks, so the field always points
             // at the most recently docked form.
-            originalData = new FSurvey.Controls.OriginalDataForm();
+            originalData = new FSurvey.Controls.OriginalData1Form();
             // The form gets SetfFormView as its callback to this window, set before it is shown.
             originalData.ChangeMenuView = new MethodInvoker(this.SetfFormView);
             originalData.Show(dockPanel1, DockState.Document);

@@ -16,7 +16,7 @@ namespace IFlow
     /// <summary>
     /// 应用程序的主入口点。
     /// </summary>
-    internal static class Program
+    internal static partial class Program
     {
         /// <summary>
         /// 应用程序的主入口点。

@@ -22,6 +22,7 @@ namespace SingleSurvey
         Line,
         LineObject,
         None,
+        BeginRecord,
     }
 
     //航向数据来源

@@ -78,7 +78,7 @@ namespace SingleSurvey
                                 CatchPlanLine[i - 1].dEast);
                         PointXY nLp = coordConvert.BLtoxy(CatchPlanLine[i].dNorth,
                             CatchPlanLine[i].dEast);
-                        double distance = Function.PointToLineDistance(posXY.dNorth, posXY.dEast, lp.dNorth, lp.dEast, nLp.dNorth, nLp.dEast);
+                        double distance = FunctionOfLine.msDistancePointToSegment(posXY.dNorth, posXY.dEast, lp.dNorth, lp.dEast, nLp.dNorth, nLp.dEast);
                         // Each index i stands for the segment from point i-1 to point i. The i ==
                         // 1 test seeds the minimum, so the starting value of 0 is never compared.
                         if (i == 1 || minDistance > distance)
@@ -91,7 +91,7 @@ namespace SingleSurvey
                     // segment's direction.
                     PointXY startPoint = CatchPlanLine[minIndex - 1];
                     PointXY endPoint = CatchPlanLine[minIndex];
-                    dazimuth = Function.RadianToDegree(CalcAzimuth(startPoint.dNorth, startPoint.dEast, endPoint.dNorth, endPoint.dEast));
+                    dazimuth = HiMaxSys.CurrentCoord.Azimuth(startPoint.dNorth, startPoint.dEast, endPoint.dNorth, endPoint.dEast);
                     // This only handles values above 360. For example, 370 becomes 10.
                     if (dazimuth > 360)
                         dazimuth -= 360;
@@ -137,7 +137,7 @@ namespace SingleSurvey
                                 CatchPlanLine[i - 1].dEast);
                         PointXY nLp = coordConvert.BLtoxy(CatchPlanLine[i].dNorth,
                             CatchPlanLine[i].dEast);
-                        double distance = Function.PointToLineDistance(posXY.dNorth, posXY.dEast, lp.dNorth, lp.dEast, nLp.dNorth, nLp.dEast);
+                        double distance = FunctionOfLine.msDistancePointToSegment(posXY.dNorth, posXY.dEast, lp.dNorth, lp.dEast, nLp.dNorth, nLp.dEast);
                         if (i == 1 || minDistance > distance)
                         {
                             minDistance = distance;
@@ -146,7 +146,7 @@ namespace SingleSurvey
                     }
                     PointXY startPoint = CatchPlanLine[minIndex - 1];
                     PointXY endPoint = CatchPlanLine[minIndex];
-                    dazimuth = Function.RadianToDegree(CalcAzimuth(startPoint.dNorth, startPoint.dEast, endPoint.dNorth, endPoint.dEast));
+                    dazimuth = HiMaxSys.CurrentCoord.Azimuth(startPoint.dNorth, startPoint.dEast, endPoint.dNorth, endPoint.dEast);
                     if (dazimuth > 360)
                         dazimuth -= 360;
                 }
@@ -183,7 +183,7 @@ namespace SingleSurvey
             // the current line is refreshed first.
             if (!updated)
             {
-                surveyLineLayer.UpdateCurrentLine();
+                surveyLineLayer.Invalidate();
                 shipLayer.Invalidate();
                 surveyLineLayer.Invalidate();
                 chartLayersViewer.Invalidate();

@@ -148,7 +148,7 @@ namespace SingleSurvey
                 PointXY end = CatchPlanLine[index];
                 // Only the nearest segment's direction, start to end, sets the display azimuth.
                 // Boat heading plays no part in line-up mode.
-                azimuth = GetAzimuth(GetDistan(start.dNorth, start.dEast, end.dNorth, end.dEast));
+                azimuth = HiMaxSys.CurrentCoord.Azimuth(start.dNorth, start.dEast, end.dNorth, end.dEast);
                 // Only one 360 is subtracted, so a value above 720 would stay above 360.
                 if (azimuth > 360)
                 {
@@ -221,7 +221,7 @@ namespace SingleSurvey
             // BeginUpdate/EndUpdate.
             if (!resetMapCenter)
             {
-                surveyLineLayer.UpdateScreenPoints();
+                surveyLineLayer.Invalidate();
                 shipLayer.Invalidate();
                 surveyLineLayer.Invalidate();
                 chartLayersViewer.Refresh();

@@ -160,7 +160,7 @@ namespace SingleSurvey
                 {
                     SurveyInfo.Recording = false;
                     IsNeedSynchronizedClock = true;
-                    ((SingleSurveyLineManager)surveyLineManager).StopRecord();
+                    ((SingleSurveyLineManager)surveyLineManager).FlushBuffer();
                     btnSender.Image = Properties.Resources.write;
                     btnSender.Text = Properties.Resources.StringStartRecord;
                     btnSender.BackColor = HColors.GetThemeColor(HiMaxSys.themestyle);
@@ -200,23 +200,23 @@ namespace SingleSurvey
                 return;
             // A failed StartRecord only warns that the name already exists; recording still starts
             // below.
-            if (!((SingleSurveyLineManager)surveyLineManager).StartRecord(recordName)) {
+            if (!((SingleSurveyLineManager)surveyLineManager).AddSurveyLine(recordName)) {
                 MessageBox.Show("" + recordName + "" + Properties.Resources.StringLineSaveErr);
             }
             // Line numbers here are one-based, while totalNum is zero-based; for lineN 5 the match
             // is the segment with totalNum 4.
             if (HiMaxSys.CurrentDisplayConfig.AutoCatchLine)
             {
-                BaseLine bLine = (BaseLine)planLineLayer.Shapes.GetObjectByKey(lineN);
+                BaseLine bLine = planLineLayer.PlanManager.FindBaseLineByLineNum(lineN);
                 if (bLine != null)
                 {
-                    Line[] lines = bLine.GetLines();
+                    Line[] lines = bLine.Lines;
                     foreach (Line line in lines)
                     {
                         if ((int)line.totalNum == lineN - 1)
                         {
                             CatchPlanLine = line;
-                            planLineLayer.HighLightLine(CatchPlanLine);
+                            planLineLayer.CatchPlanLine = CatchPlanLine;
                             break;
                         }
                     }

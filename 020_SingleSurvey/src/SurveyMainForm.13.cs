@@ -56,17 +56,17 @@ namespace SingleSurvey
             {
                 return;
             }
-            ((SingleSurveyLineManager)this.surveyLineManager).SetNextLine(name);
+            ((SingleSurveyLineManager)this.surveyLineManager).AddSurveyLine(name);
 
             #region 检查设置线是否在计划线上 IsNeedLine
             if (HiMaxSys.CurrentDisplayConfig.AutoCatchLine)
             {
                 // Reads the layer object at index n, so this relies on n being a valid index into
                 // planLineLayer.Objects once GetRecordName returns.
-                planLine = (planLineLayer.Objects[n] as BaseLine);
+                planLine = planLineLayer.PlanManager[n];
                 if (planLine!= null)
                 {
-                    Line[] lines = (planLine as Line).ChildrenLines;
+                    Line[] lines = planLine.Lines;
                     for (int i = 0; i < lines.Length; i++)
                     {
                         Line line = lines[i];

@@ -32,7 +32,7 @@ namespace SingleSurvey
             // A new window opens only when the dock form can be shown.
             if (CloseCurrentToolForm())
             {
-                SurveyLine[] surveyLines = surveyLineManager.SurveyLines;
+                SurveyLine[] surveyLines = ((SingleSurveyLineManager)surveyLineManager).SurveyLines;
 
                 currentToolForm = new Controls.SurveyFilesFrm(surveyLines);
                 currentToolForm.Owner = this;
@@ -150,7 +150,7 @@ namespace SingleSurvey
             }
 
             currentToolForm = new MapImport.MapImportForm();
-            ((MapImport.MapImportForm)currentToolForm).ImportO = false;
+            ((MapImport.MapImportForm)currentToolForm).IsShow = false;
             currentToolForm.Dock = DockStyle.Fill;
 
             currentToolForm.StartPosition = FormStartPosition.CenterParent;

@@ -60,6 +60,7 @@ namespace SingleSurvey
 
         #region 布置测线功能
 
+#if OTHER_MAP_ENGINE // layoutPlanLineForm_LinePointsSelected: uncalled; DrawSelectedLinePoint is no member here
         private void layoutPlanLineForm_LinePointsSelected(object sender, PointXY point)
         {
             // The user layer is redrawn first so an earlier selection mark is wiped before the new
@@ -70,6 +71,7 @@ namespace SingleSurvey
             DrawSelectedLinePoint(hdc, pt);
             chartLayersViewer.Refresh();
         }
+#endif
 
         /// <summary>
         /// 关闭布置测线窗口
@@ -180,6 +182,7 @@ namespace SingleSurvey
             ((ChartLayer)chartLayersViewer.CursorLayer).Tag = null;
         }
 
+#if OTHER_MAP_ENGINE // LineLayoutLayer_Dispose: uncalled; written against another plan drawing form (ResumeSelectedLinePoints, RefreshPlanDrawLayer)
         /// <summary>
         /// 布局线层
         /// </summary>
@@ -204,6 +207,7 @@ namespace SingleSurvey
                 RefreshPlanDrawLayer();
             }
         }
+#endif
 
         /// <summary>
         /// 图层重画事件

@@ -92,6 +92,7 @@ namespace SingleSurvey
 
         #region  GPS测试用
 
+#if OTHER_MAP_ENGINE // GetTargetPosition: only Position_GetNewData(GpsPoint) (out) calls it; MakeUTMCoord/LLFromUTM are no members here
         private GPSInfo GetTargetPosition(GPSInfo[] buffer, DateTime time)
         {
             // With fewer than two fixes the first is returned as is; an empty buffer throws here
@@ -168,6 +169,7 @@ namespace SingleSurvey
                 Heigh = height
             };
         }
+#endif
         #endregion
 
         #region 事件

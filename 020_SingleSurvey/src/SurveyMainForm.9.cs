@@ -63,7 +63,7 @@ namespace SingleSurvey
                         PointXY Line1Point = co2.BLtoxy(planLineLayer.CatchPlanLine[i - 1].dNorth, planLineLayer.CatchPlanLine[i - 1].dEast);
                         PointXY Line2Point = co2.BLtoxy(planLineLayer.CatchPlanLine[i].dNorth, planLineLayer.CatchPlanLine[i].dEast);
 
-                        double distance = DistanceFromLineToPoint(DrawPoint.dNorth, DrawPoint.dEast, Line1Point.dNorth, Line1Point.dEast, Line2Point.dNorth, Line2Point.dEast);
+                        double distance = FunctionOfLine.msDistancePointToSegment(DrawPoint.dNorth, DrawPoint.dEast, Line1Point.dNorth, Line1Point.dEast, Line2Point.dNorth, Line2Point.dEast);
                         // On the first pass minDistance is seeded unconditionally, because its
                         // starting value of 0 would otherwise never be beaten.
                         if (i == 1 || minDistance > distance)
@@ -75,7 +75,7 @@ namespace SingleSurvey
                     PointXY start = planLineLayer.CatchPlanLine[nearestIndex - 1];
                     PointXY end = planLineLayer.CatchPlanLine[nearestIndex];
                     // A single subtraction of 360 keeps results up to 720 inside 0–360.
-                    CurrentAngle = Math.Abs(GetHooking(start.dNorth, start.dEast, end.dNorth, end.dEast));
+                    CurrentAngle = Math.Abs(HiMaxSys.CurrentCoord.Azimuth(start.dNorth, start.dEast, end.dNorth, end.dEast));
                     if (CurrentAngle > 360)
                     {
                         CurrentAngle -= 360;
@@ -117,7 +117,7 @@ namespace SingleSurvey
                         PointXY Line1Point = co2.BLtoxy(planLineLayer.CatchPlanLine[i - 1].dNorth, planLineLayer.CatchPlanLine[i - 1].dEast);
                         PointXY Line2Point = co2.BLtoxy(planLineLayer.CatchPlanLine[i].dNorth, planLineLayer.CatchPlanLine[i].dEast);
 
-                        double distance = DistanceFromLineToPoint(Ship_Point.dNorth, Ship_Point.dEast, Line1Point.dNorth, Line1Point.dEast, Line2Point.dNorth, Line2Point.dEast);
+                        double distance = FunctionOfLine.msDistancePointToSegment(Ship_Point.dNorth, Ship_Point.dEast, Line1Point.dNorth, Line1Point.dEast, Line2Point.dNorth, Line2Point.dEast);
                         if (i == 1 || minDistance > distance)
                         {
                             minDistance = distance;
@@ -126,7 +126,7 @@ namespace SingleSurvey
                     }
                     PointXY start = planLineLayer.CatchPlanLine[nLine - 1];
                     PointXY end = planLineLayer.CatchPlanLine[nLine];
-                    CurrentAngle = Math.Abs(GetHooking(start.dNorth, start.dEast, end.dNorth, end.dEast));
+                    CurrentAngle = Math.Abs(HiMaxSys.CurrentCoord.Azimuth(start.dNorth, start.dEast, end.dNorth, end.dEast));
                     if (CurrentAngle > 360)
                     {
                         CurrentAngle -= 360;
@@ -163,7 +163,7 @@ namespace SingleSurvey
                 }
             }
 
-            surveyLineLayer.Reset();
+            surveyLineLayer.Invalidate();
             // A full map refresh already redraws the ship layer, so a separate refresh is needed
             // only when no refresh happened.
             if (!bNeedUpdate)
@@ -194,13 +194,13 @@ namespace SingleSurvey
             tmpHeadingInfo.Quality = HeadingInfo.HeadingQuality.VALID;
             // The argument order is new fix first, then previous fix. The value stored is whatever
             // GetHooking returns for that pair.
-            tmpHeadingInfo.Heading = GetHooking(newGpsInfo.Latitude, newGpsInfo.Longitude, lastHeadingInfo.Latitude, lastHeadingInfo.Longitude);
+            tmpHeadingInfo.Heading = HiMaxSys.CurrentCoord.Azimuth(newGpsInfo.Latitude, newGpsInfo.Longitude, lastHeadingInfo.Latitude, lastHeadingInfo.Longitude);
             tmpHeadingInfo.Time = newGpsInfo.Time;
             tmpHeadingInfo.Flag = newGpsInfo.Flag;
             SurveyInfo.AddBuffer(tmpHeadingInfo);
             if (this.SurveyInfo.Recording == true)
             {
-                surveyLineManager.UpdateHeadingInfo(tmpHeadingInfo);
+                surveyLineManager.AddRecord(tmpHeadingInfo);
             }
             if (this.IsHandleCreated)
             {

@@ -76,5 +76,41 @@ namespace SingleSurvey
             Cursor = System.Windows.Forms.Cursors.Default;
             chartLayersViewer.Invalidate();
         }
+
+        /// <summary>
+        /// 点 (px, py) 与线段 (x1, y1)-(x2, y2) 的夹角(度): 在 (x1, y1) 处，指向该点与指向线段终点两方向间的角 [0, 180]
+        /// </summary>
+        private static double GetAngle(double px, double py, double x1, double y1, double x2, double y2)
+        {
+            double a1 = Math.Atan2(py - y1, px - x1), a2 = Math.Atan2(y2 - y1, x2 - x1);
+            double angle = Math.Abs(a1 - a2) * 180 / Math.PI;
+            return angle > 180 ? 360 - angle : angle;
+        }
+
+        /// <summary>航向更新后（界面线程）按新航向转动船形并重绘</summary>
+        private void FollowLine(object sender, EventArgs e)
+        {
+            shipLayer.Heading = SurveyInfo.Heading.Heading;
+            shipLayer.Invalidate();
+        }
+
+        /// <summary>
+        /// 工具窗口开合后: 工具条上与视图当前操作对应的按钮（Tag 为 Operation）显示为按下，操作为 op 时全部抬起
+        /// </summary>
+        private void CheckToolStripSelected(ControlLib.LayerViewer viewer, Collector.Operation op)
+        {
+            foreach (System.Windows.Forms.ToolStripItem item in toolStrip1.Items)
+            {
+                System.Windows.Forms.ToolStripButton button = item as System.Windows.Forms.ToolStripButton;
+                if (button != null && button.Tag is Collector.Operation)
+                    button.Checked = viewer.CurrentOperation != op && (Collector.Operation)button.Tag == viewer.CurrentOperation;
+            }
+        }
+
+        /// <summary>图层窗口开合后: 重绘各图层</summary>
+        private void SetChartLayer(ControlLib.LayerViewer viewer)
+        {
+            viewer.Invalidate();
+        }
     }
 }

@@ -198,7 +198,7 @@ namespace SingleSurvey
 
         #endregion
 
-        private DisplayMode isSimpleMode = DisplayMode.normal;
+        private DisplayMode isSimpleMode = DisplayMode.Defualt;
         private IContainer components;
         protected ToolStripSeparator toolStripSeparator;
         protected ToolStripSeparator toolStripSeparator1;
@@ -277,19 +277,21 @@ namespace SingleSurvey
         {
             // The point list is rebuilt from planLineLayerData before Refresh, so the redraw shows
             // the current planned lines and not the previous ones.
-            table_SetPointList(planLineLayerData);
+            planLineLayer.Invalidate();
             chartLayersViewer.Refresh();
         }
 
         //线路界面刷新测线布置方式
+#if OTHER_MAP_ENGINE // toolStripMenuItemRefreshPlanLine_Click: uncalled; table_SetPointList is no member here
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void toolStripMenuItemRefreshPlanLine_Click(object sender, EventArgs e)
         {
             // Does the same as planLineForm_DrawRefEvent: rebuild the point list, then redraw the
             // chart.
-            table_SetPointList(planLineLayerData);
+            planLineLayer.Invalidate();
             chartLayersViewer.Refresh();
         }
+#endif
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void toolStripMenuItemDrawLine_Click(object sender, EventArgs e)
@@ -300,7 +302,7 @@ namespace SingleSurvey
 
             // Called directly with a fresh sender and empty args, as if the line drawn event had
             // been raised.
-            LineDrawn(new object(), new EventArgs());
+            toolStripButtonDrawLine_Click(new object(), new EventArgs());
         }
 
         //绘图图层显示参考线方向面板

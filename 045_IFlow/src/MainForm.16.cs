@@ -107,13 +107,13 @@ namespace IFlow
                         ToolStrip toolStrip = (ToolStrip)recordPrintPreviewDialog.Controls.Find("toolStrip1", true)[0];
                         toolStrip.Items[0].Visible = false;
                         ToolStripButton btnExcel = new ToolStripButton();
-                        btnExcel.Image = FReport.Properties.Resources.ToExcel;
-                        btnExcel.ToolTipText = FCollector.Loger.LoadeRes.GetString("ExportExcel");
+                        btnExcel.Image = Properties.Resources.ToExcel;
+                        btnExcel.ToolTipText = LoadeRes.GetString("ExportExcel");
                         btnExcel.Click += new EventHandler(PrintResultReport);
                         toolStrip.Items.Insert(0, btnExcel);
                         ToolStripButton btnPrintTB = new ToolStripButton();
-                        btnPrintTB.Image = FCollector.Loger.Properties.Resources.printset;
-                        btnPrintTB.ToolTipText = FCollector.Loger.LoadeRes.GetString("PageSet");
+                        btnPrintTB.Image = Properties.Resources.printset;
+                        btnPrintTB.ToolTipText = LoadeRes.GetString("PageSet");
                         recordPrintPreviewDialog.Document = printdocument;
                         btnPrintTB.Click += new EventHandler(tsmiPageSet_Click1);
                         toolStrip.Items.Insert(1, btnPrintTB);

@@ -87,7 +87,7 @@ namespace IFlow {
             surSampling = new SurSamplingForm(surveyLine);
             beamCorrectMatrix = new BeamCorrectMatrix(surveyLine);
             compassCorrectTable = new CompassCorrectForm();
-            originalData = new OriginalDataForm();
+            originalData = new OriginalData1Form();
 
             // Each menu item is paired with the dock view it shows or hides. The five gauge forms
             // are not listed here; their menu state goes through SetChildFormView instead.

@@ -214,7 +214,10 @@ namespace FCollector.DataStruct
         测量建站,
         RG12,
         Coherent,
-        驱动
+        驱动,
+        // names 037 (FVerticalVelocity) uses
+        安长江,
+        FourAxis
     }
 
     public enum IFlowMessageType

@@ -189,7 +189,7 @@ namespace FVerticalVelocity
             // every row has been written. Otherwise the width fits the header alone.
             sheet.AutoSizeColumn(columnIndex);
 
-            int baseWidth = sheet.GetColumnWidth(columnIndex);
+            int baseWidth = (int)sheet.GetColumnWidth(columnIndex);
             // The cast truncates toward zero. A paddingFactor below 1 narrows the column instead
             // of widening it.
             int padded = (int)(baseWidth * paddingFactor);

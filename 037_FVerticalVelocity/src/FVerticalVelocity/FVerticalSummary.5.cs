@@ -60,7 +60,7 @@ namespace FVerticalVelocity
                     {
                         if ((surveyLine.VerticalDataList[i].info) != null)
                         {
-                            adpInfo = (ADPInfo)(surveyLine.VerticalDataList[i].info);
+                            adpInfo = surveyLine.VerticalDataList[i].info.OriADPData;
                             break;
                         }
                     }
@@ -115,7 +115,7 @@ namespace FVerticalVelocity
                     
                     row.GetCell(1).SetCellValue(row.GetCell(1).ToString() + IFlowSys.IFowTask.measureEnvironment.Weather);
                     row = sheet.GetRow(3).GetCell(0).Row;
-                    row.GetCell(0).SetCellValue(row.GetCell(0).ToString() + " " + Frequency(adpInfo.WorkFrequency, adpInfo.WorkCycle, adpInfo.Power));
+                    row.GetCell(0).SetCellValue(row.GetCell(0).ToString() + " " + Frequency(adpInfo.FixedLeader.SystemMode.WorkFrequency, adpInfo.FixedLeader.WaterMode, adpInfo.FixedLeader.Frequency));
 
                     //按照测量垂线的数量确定输出模板的行数。模板自带2条垂线及表头信息和汇总信息。
                     int datastartRow = 6;

@@ -23,12 +23,12 @@ namespace FVerticalVelocity
     {
         /// <summary>
         /// Builds the method label from the method type, water mode and point density. On FourAxis
-        /// systems every label starts with a fixed prefix and the method returns early, so Simple3
+        /// systems every label starts with a fixed prefix and the method returns early, so Sys10M
         /// is only ever matched on other systems.
         /// </summary>
         string Frequency(FrequencyType type, int watermode, int fre)
         {
-            // This is the result whenever no branch below matches, for example OnceSec with a
+            // This is the result whenever no branch below matches, for example Sys3000k with a
             // water mode and density pair not listed.
             string frequencyType = "未知频";
 
@@ -37,33 +37,33 @@ namespace FVerticalVelocity
             {
                 frequencyType = "央自动";
 
-                if (type == FrequencyType.Normal)
+                if (type == FrequencyType.Sys75k)
                 {
                     frequencyType += "常规流速仪";
                 }
-                if (type == FrequencyType.MultiLine)
+                if (type == FrequencyType.Sys150k)
                 {
                     frequencyType += "多线法";
                 }
-                if (type == FrequencyType.SingleLine)
+                if (type == FrequencyType.Sys300k)
                 {
                     frequencyType += "单线法";
                 }
-                if (type == FrequencyType.FieldCalc)
+                if (type == FrequencyType.Sys600k)
                 {
                     frequencyType += "现场简测法";
                 }
-                if (type == FrequencyType.WFullCalc)
+                if (type == FrequencyType.Sys1200k)
                 {
                     frequencyType += "浮标全测法";
                 }
-                if (type == FrequencyType.FloatPart)
+                if (type == FrequencyType.Sys2400k)
                 {
                     frequencyType += "浮标部分测法";
                 }
-                // For OnceSec these assignments replace the whole label, prefix included. An
+                // For Sys3000k these assignments replace the whole label, prefix included. An
                 // unlisted mode and density pair leaves just the prefix.
-                if (type == FrequencyType.OnceSec)
+                if (type == FrequencyType.Sys3000k)
                 {
                     if (watermode == 2 && fre == 0)
                     {
@@ -82,31 +82,31 @@ namespace FVerticalVelocity
             }
 
             // Outside FourAxis each match replaces the label instead of appending to it.
-            if (type == FrequencyType.Normal)
+            if (type == FrequencyType.Sys75k)
             {
                 frequencyType = "简易三点法";
             }
-            if (type == FrequencyType.MultiLine)
+            if (type == FrequencyType.Sys150k)
             {
                 frequencyType = "简易一点法";
             }
-            if (type == FrequencyType.SingleLine)
+            if (type == FrequencyType.Sys300k)
             {
                 frequencyType = "简测六点法";
             }
-            if (type == FrequencyType.FieldCalc)
+            if (type == FrequencyType.Sys600k)
             {
                 frequencyType = "加密测点 流速仪";
             }
-            if (type == FrequencyType.WFullCalc)
+            if (type == FrequencyType.Sys1200k)
             {
                 frequencyType = "未知频";
             }
-            if (type == FrequencyType.FloatPart)
+            if (type == FrequencyType.Sys2400k)
             {
                 frequencyType = "常规测点 流速仪";
             }
-            if (type == FrequencyType.OnceSec)
+            if (type == FrequencyType.Sys3000k)
             {
                 if (watermode != 3 && fre == 0)
                 {
@@ -121,7 +121,7 @@ namespace FVerticalVelocity
                     frequencyType = "潜沙";
                 }
             }
-            if (type == FrequencyType.Simple3)
+            if (type == FrequencyType.Sys10M)
             {
                 frequencyType = "简易六点法";
             }

@@ -146,9 +146,9 @@ namespace FVerticalVelocity
         /// string overload uses only the cell style's font.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object tXVxgy06g6Y4nK6QhGO(object a, object b) { return ((NPOI.HSSF.UserModel.HSSFCell)a).SetCellValue((NPOI.SS.UserModel.IRichTextString)b); }
+        internal static object tXVxgy06g6Y4nK6QhGO(object a, object b) { ((NPOI.HSSF.UserModel.HSSFCell)a).SetCellValue((NPOI.SS.UserModel.IRichTextString)b); return a; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object CldwuY0iMS7ZXaETXEd(object a, object b) { return ((NPOI.HSSF.UserModel.HSSFCell)a).SetCellValue((string)b); }
+        internal static object CldwuY0iMS7ZXaETXEd(object a, object b) { ((NPOI.HSSF.UserModel.HSSFCell)a).SetCellValue((string)b); return a; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static bool JRFfCj0Cn3w2tkh4sGH(object a) { return ((System.Collections.IEnumerator)a).MoveNext(); }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -156,9 +156,9 @@ namespace FVerticalVelocity
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object VfRDwL0ctAnCT8yJl03(object a, int b) { return ((NPOI.HSSF.UserModel.HSSFRow)a).CreateCell(b); }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object hPJoKi0S6msH0og7l5r(object a, NPOI.SS.UserModel.CellType b) { return ((NPOI.HSSF.UserModel.HSSFCell)a).SetCellType(b); }
+        internal static object hPJoKi0S6msH0og7l5r(object a, NPOI.SS.UserModel.CellType b) { ((NPOI.HSSF.UserModel.HSSFCell)a).SetCellType(b); return a; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object dkjBMJ0eYv5Y1WrsAEJ(object a, double b) { return ((NPOI.HSSF.UserModel.HSSFCell)a).SetCellValue(b); }
+        internal static object dkjBMJ0eYv5Y1WrsAEJ(object a, double b) { ((NPOI.HSSF.UserModel.HSSFCell)a).SetCellValue(b); return a; }
         /// <summary>
         /// The flag is NPOI's leaveOpen, as in the .xlsx write.
         /// </summary>
@@ -213,7 +213,7 @@ namespace FVerticalVelocity
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object c9fF560gZj6TRx7q911(object a, int b) { return ((NPOI.SS.UserModel.IRow)a).GetCell(b); }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object PVxX0d0bGj428l9Z12A(object a, object b) { return ((NPOI.SS.UserModel.ICell)a).SetCellValue((string)b); }
+        internal static object PVxX0d0bGj428l9Z12A(object a, object b) { ((NPOI.SS.UserModel.ICell)a).SetCellValue((string)b); return a; }
         /// <summary>
         /// The result is negative when the second time is later. Subtraction ignores DateTime.Kind,
         /// so a local time and a UTC time differ by the offset.
@@ -270,7 +270,7 @@ namespace FVerticalVelocity
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object tLMpKJ0Q3RrNvwrmujk() { return FVerticalVelocity.Properties.Resources.strRight1; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object aMvDKd024MgovKLl08G(object a, double b) { return ((NPOI.SS.UserModel.ICell)a).SetCellValue(b); }
+        internal static object aMvDKd024MgovKLl08G(object a, double b) { ((NPOI.SS.UserModel.ICell)a).SetCellValue(b); return a; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void HJSiue0R8MHtMZ3cjJr(object a, object b) { SaveXlsxWorkbookWithCompatFix(a, b); }
         /// <summary>

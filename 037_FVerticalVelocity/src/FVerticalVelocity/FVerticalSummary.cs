@@ -190,7 +190,7 @@ namespace FVerticalVelocity
         private void AddAllCheckBox()
         {
             cbHeader = new DatagridviewCheckboxHeaderCell();
-            cbHeader.OnCheckBoxClicked += new DatagridviewCheckboxHeaderCell.HeaderEventHander(cbHeader_OnCheckBoxClicked);
+            cbHeader.CheckBoxClicked += new DatagridviewCheckboxHeaderCell.HeaderEventHander(cbHeader_OnCheckBoxClicked);
             //添加全选按钮到记录表第一行
             (dataGridView1.Columns[0] as DataGridViewCheckBoxColumn).HeaderCell = cbHeader;
             // Header box is ticked only when every row is ticked; an empty checklist contains no
