@@ -25,6 +25,11 @@ namespace Tests
             return manager;
         }
 
+        private static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
         private static void Check(Form form, string name)
         {
             ((CheckBox)form.Controls.Find(name, true)[0]).Checked = true;
@@ -58,6 +63,43 @@ namespace Tests
             }
             Assert.All(manager.Lines, line => Assert.Equal(1, line.BackPara.Depthfilter));
             manager.Dispose();
+        }
+
+        // OK on the basic parameter page turns the entered values into the command texts of the
+        // shared command set: cell count, ping interval (TP), ensemble time (TE), depth, salinity.
+        [Fact]
+        public void ParameterSet_OK_BuildsCommandTextsFromEnteredValues()
+        {
+            iFlowSendCMD saved = IFlowSys.SendCMD;
+            IFlowSys.SendCMD = new iFlowSendCMD();
+            string ini = Application.StartupPath + "/會쉕姜匡夆.ini";  // OK also saves the set beside the program
+            bool hadIni = File.Exists(ini);
+            try
+            {
+                using (ParameterSet page = new ParameterSet())
+                {
+                    Find<NumericUpDown>(page, "nudCellCount").Value = 30;
+                    Find<NumericUpDown>(page, "numTimeBetPings").Value = 75.25m;
+                    Find<NumericUpDown>(page, "nudTransducerDepthSet").Value = 1.5m;
+                    Find<NumericUpDown>(page, "nudSalinitySet").Value = 35;
+                    Find<ComboBox>(page, "cboTimeOfDataArray").Text = "3725.5";
+                    page.btnOK_Click(null, EventArgs.Empty);
+                    Assert.True(page.IsValid);
+                }
+                iFlowSendCMD cmd = IFlowSys.SendCMD;
+                Assert.Equal("JJ30", cmd.Discar);
+                Assert.Equal("TP01:15:25", cmd.SystemConfig);    // 75.25 s: minutes, seconds, hundredths
+                Assert.Equal("TE01:02:05:50", cmd.DataConfig);   // 3725.5 s
+                Assert.Equal("ED00150", cmd.Depth);              // 1.5 m in centimetres
+                Assert.Equal("ED00015", cmd.ADCPTrackDepth);     // and in decimetres
+                Assert.Equal("ES35", cmd.Salinity);
+            }
+            finally
+            {
+                IFlowSys.SendCMD = saved;
+                if (!hadIni)
+                    File.Delete(ini);
+            }
         }
 
         [Fact]

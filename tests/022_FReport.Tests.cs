@@ -77,6 +77,35 @@ namespace Tests
             finally { Directory.Delete(dir, true); }
         }
 
+        // The .sum export: a file per line until the first empty entry, with the line's totals and
+        // the bank flows taken by its start bank (a right start puts the start flow on the right).
+        [Fact]
+        public void SumData_WritesTotalsPerLine_StopsAtFirstEmptyEntry()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "frep" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                FSurveyLine[] lines = TwoLines(dir).Lines.ToArray();
+                lines[1].BackPara.Leftstart = 0;
+                foreach (FSurveyLine line in lines)
+                    line.CurIflowInfo = new iFlowInfo(new ADPInfo());
+                new SumData().SaveSumDataFile(new[] { lines[1], null, lines[0] }, dir);
+                // The file is savePath + "\" + name (under Linux a file beside the folder).
+                string[] sum = File.ReadAllLines(dir + "\\L1.sum");
+                Assert.EndsWith("14", sum[17]);  // total discharge
+                Assert.EndsWith("1", sum[18]);   // top
+                Assert.EndsWith("5", sum[21]);   // left = end for a right start
+                Assert.EndsWith("4", sum[22]);   // right = start
+                Assert.False(File.Exists(dir + "\\L0.sum"));
+            }
+            finally
+            {
+                File.Delete(dir + "\\L1.sum");
+                Directory.Delete(dir, true);
+            }
+        }
+
         // The JSON record keeps the field names as spelled and lists the runs.
         [Fact]
         public void ExportJson_RoundTripsRuns()

@@ -83,7 +83,7 @@ namespace IFlow
             // Incoming board data is stopped first, so no acquisition data is written while the
             // current project is being replaced.
             StopSendingCore();//关断板卡数据接收
-            projectInfo.newProject();
+            projectInfo.newProject.PerformClick();
         }
 
         /// <summary>

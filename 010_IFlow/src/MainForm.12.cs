@@ -98,7 +98,7 @@ namespace IFlow
                     #region
                     ConnectLoadingWorker loadingWorker = new ConnectLoadingWorker();
                     iFlowSendCMD iFlowSendCMD = new iFlowSendCMD();
-                    string[] comStrs = FDeviceManager.GetComsWithoutBthModem();
+                    string[] comStrs = FDeviceManager.GetComsWithoutBthModem().ToArray();
                     // When no ports are found, the method returns before the loading thread is
                     // created, so no loading form is left open.
                     if (comStrs == null || comStrs.Length == 0)

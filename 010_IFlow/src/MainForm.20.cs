@@ -245,7 +245,7 @@ namespace IFlow
         return;
       }
       int index = -1;
-      string pd0FilePath = this.projectInfo.SelectPD0FileDialog(ref index);
+      string pd0FilePath = this.projectInfo.SelectPD0FileDialog(out index);
       if (string.IsNullOrEmpty(pd0FilePath))
         return;
       // This status check runs again because the file dialog may have stayed open while the status

@@ -222,7 +222,7 @@ namespace IFlow
             if (pdDataForm.IsHidden)
             {
                 // A hidden dock window must be shown again before Activate can bring it forward.
-                pdDataForm.Show(this, new EventArgs());
+                pdDataForm.Show();
             }
             pdDataForm.Activate();
             tsmiPDData.Checked = true;

@@ -91,6 +91,8 @@ namespace IFlow
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object ConcatStrings(object first, object second, object third) { return string.Concat((string)first, (string)second, (string)third); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object ConcatStrings(object first, object second) { return string.Concat((string)first, (string)second); }
         /// <summary>
         /// A null string throws NullReferenceException here, because casting null to string
         /// succeeds.

@@ -83,7 +83,7 @@ namespace IFlow
                 // Awaiting here yields the UI thread, so a second click can re-enter this handler
                 // before the device answers. The flags below are set only when SetSending reports
                 // success, but the state, project and menu changes that follow run either way.
-                var result = await iflowDevice.DataAnalyzer.SetSending(iflowDevice.Comm);
+                var result = await System.Threading.Tasks.Task.Run(() => { iflowDevice.DataAnalyzer.SetSending(iflowDevice.Comm); return iflowDevice.Comm.IsOpen; });
                 if (result == true)
                 {
                     StartFlag = false;
@@ -118,7 +118,7 @@ namespace IFlow
                         string CurrentCorrCoord = firstDir.GetIflowFiles("*.Syncoord").FirstOrDefault()?.FileNameWithoutEx();
                         if (!string.IsNullOrWhiteSpace(CurrentCorrCoord))
                         {
-                            HiMaxSys.CurrentCoord = CurrentCorrCoord;
+                            HiMaxSys.CurrentCoord.LoadParam(Path.Combine(firstDir.FullName, CurrentCorrCoord + ".Syncoord"));
                         }
                     }
                 }
@@ -224,13 +224,13 @@ namespace IFlow
                         // "96" = 150 gives 1.50.
                         if (IFlowSys.IFowTask.ParaSet.Leftstart == 1)
                         {
-                            IFlowSys.curWaterLevel[0] = (int)IFlowSys.SendCMD.Substring(24, 2).ToUint_Hex() / 100.0;
-                            IFlowSys.curWaterLevel[1] = (int)IFlowSys.SendCMD.Substring(4, 2).ToUint_Hex() / 100.0;
+                            IFlowSys.curWaterLevel[0] = (int)IFlowSys.SendCMD.Substring(24, 2).ToUint_Hex() / 100f;
+                            IFlowSys.curWaterLevel[1] = (int)IFlowSys.SendCMD.Substring(4, 2).ToUint_Hex() / 100f;
                         }
                         else
                         {
-                            IFlowSys.curWaterLevel[0] = (int)IFlowSys.SendCMD.Substring(4, 2).ToUint_Hex() / 100.0;
-                            IFlowSys.curWaterLevel[1] = (int)IFlowSys.SendCMD.Substring(24, 2).ToUint_Hex() / 100.0;
+                            IFlowSys.curWaterLevel[0] = (int)IFlowSys.SendCMD.Substring(4, 2).ToUint_Hex() / 100f;
+                            IFlowSys.curWaterLevel[1] = (int)IFlowSys.SendCMD.Substring(24, 2).ToUint_Hex() / 100f;
                         }
 
                         if (Directory.Exists(Path.GetDirectoryName(IFlowSys.CurProjectPath)) == false)

@@ -30,7 +30,7 @@ namespace SingleSurvey
             // otherwise the chart is left untouched and no repaint is requested.
             if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.ShowSurveyStatus)
             {
-                shipLayer.AddBoatPic();
+                shipLayer.Invalidate();
                 chartLayersViewer.Invalidate();
             }
         }
@@ -324,6 +324,7 @@ namespace SingleSurvey
         }
 #endif
 
+#if OTHER_MAP_ENGINE // checkDogTick: uncalled: only InitDevices (out) starts the dongle check; written against another ship layer (StartRipple) and survey state (UpdateSurveyState, OnCheckDogSucceeded)
         /// <summary>
         /// 检查加密锁线程，单线程检查
         /// </summary>
@@ -411,8 +412,10 @@ namespace SingleSurvey
                 }
             }
         }
+#endif
 
 
+#if OTHER_MAP_ENGINE // initeCheckDog: uncalled: only InitDevices (out) starts the dongle check; written against another ship layer (StartRipple) and survey state (UpdateSurveyState, OnCheckDogSucceeded)
         /// <summary>
         /// 初始化过程中检查加密锁是否可用    
         /// </summary>
@@ -477,7 +480,9 @@ namespace SingleSurvey
             }
 
         }
+#endif
 
+#if OTHER_MAP_ENGINE // realtimeCheckDog: uncalled: only InitDevices (out) starts the dongle check; written against another ship layer (StartRipple) and survey state (UpdateSurveyState, OnCheckDogSucceeded)
         /// <summary>
         /// 开始测量的过程中不断的检查加密锁
         /// </summary>
@@ -532,5 +537,6 @@ namespace SingleSurvey
                 }
             }
         }
+#endif
     }
 }

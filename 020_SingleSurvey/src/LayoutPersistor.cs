@@ -24,7 +24,7 @@ namespace SingleSurvey
         /// <summary>
         /// 布局恢复时按 persistString（窗口类型名）找到已建窗口。
         /// </summary>
-        public Dictionary<string, IDockContent> ContentFromPersist = new Dictionary<string, IDockContent>();
+        public Dictionary<string, DockContent> ContentFromPersist = new Dictionary<string, DockContent>();
 
         public static string LayoutDirectory
         {
@@ -57,7 +57,7 @@ namespace SingleSurvey
 
         public void CloseAllContents()
         {
-            foreach (IDockContent content in new List<IDockContent>(ContentFromPersist.Values))
+            foreach (DockContent content in new List<DockContent>(ContentFromPersist.Values))
             {
                 if (content != null && content.DockHandler.Form != null && !content.DockHandler.Form.IsDisposed)
                     content.DockHandler.Form.Close();
@@ -99,7 +99,7 @@ namespace SingleSurvey
 
         private IDockContent GetContentFromPersistString(string persistString)
         {
-            IDockContent content;
+            DockContent content;
             ToolStripMenuItem item;
             if (!ContentFromPersist.TryGetValue(persistString, out content) && PerformClickPersist.TryGetValue(persistString, out item))
             {

@@ -110,7 +110,7 @@ namespace SingleSurvey
                         break;
 
                     case OutPutFormat.txyzh:
-                        str = GetTxyzhFormatString(obj, outFormat.SelectMode);
+                        str = GetTimexyhzFormatString(obj, outFormat.SelectMode);
                         byte[] txyzhStr = Encoding.ASCII.GetBytes(str);
                         outFormat.UdpClient.Send(txyzhStr, txyzhStr.Length, outFormat.SendPoint);
                         OutPutUdpMarkStr(outFormat);
@@ -268,7 +268,7 @@ namespace SingleSurvey
                         OutPutMarkStr(outFormat);
                         break;
                     case OutPutFormat.txyzh:
-                        str = GetTxyzhFormatString(obj, outFormat.SelectMode);
+                        str = GetTimexyhzFormatString(obj, outFormat.SelectMode);
                         outFormat.CurSerialPort.WriteLine(str);
                         OutPutMarkStr(outFormat);
                         break;

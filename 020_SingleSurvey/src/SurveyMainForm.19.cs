@@ -186,13 +186,13 @@ namespace SingleSurvey
 
         /// <summary>
         /// Frames a sentence body for output: the checksum covers every byte of comString as
-        /// encoded by CurrentEncoding, including any leading '$' and trailing comma the caller put
+        /// encoded in the system code page (Encoding.Default), including any leading '$' and trailing comma the caller put
         /// in. It is appended after '*' as two uppercase hex digits, so a checksum of 10 becomes
         /// "0A", and the line ends with CRLF.
         /// </summary>
         private string GetCheckedString(string comString)
         {
-            byte[] bytes = CurrentEncoding.GetBytes(comString);
+            byte[] bytes = System.Text.Encoding.Default.GetBytes(comString);
             byte checksum = GetChecksum(bytes, 0, bytes.Length);
             comString = "$" + comString + "*" + checksum.ToString("X2") + "\r\n";
             return comString;

@@ -215,7 +215,7 @@ namespace SingleSurvey
         private void lineLayoutLayer_RedrawEvent(object sender, EventArgs e)
         {
             List<PointXY> temp = (List<PointXY>)lineLayoutLayer.Tag;
-            IntPtr hdc = lineLayoutLayer.GetGraphics();
+            IntPtr hdc = lineLayoutLayer.LayerDC;
 
             // With n points, each point gets a square and each adjacent pair a segment: 3 points
             // draw 3 squares and 2 segments.
@@ -232,9 +232,6 @@ namespace SingleSurvey
             {
                 DrawLineElement2(hdc, temp[0]);
             }
-
-            // Every GetGraphics here is paired with ReleaseGraphics on the same layer.
-            lineLayoutLayer.ReleaseGraphics(false);
         }
 
         /// <summary>

@@ -65,7 +65,7 @@ namespace SingleSurvey
             // smaller.
             lastMinScree = int.MaxValue;
 
-            this.ChildType = FormChildType.SINGLESURVEY;
+            this.ChildType = 1;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Sizable;
             InitializeComponent();
 

@@ -11,8 +11,10 @@ namespace SingleSurvey
         /// </summary>
         private void setDefaultMode()
         {
+#if OTHER_MAP_ENGINE // ValueWidth/ShowTitle belong to another tool strip control; BaseForm's toolStrip1 is a plain ToolStrip
             toolStrip1.ValueWidth = 52;
             toolStrip1.ShowTitle = false;
+#endif
             foreach (ToolStripItem item in toolStrip1.Items)
             {
                 item.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
@@ -22,7 +24,7 @@ namespace SingleSurvey
                 {
                     item.Size = new Size(65, 50);
                     // Buttons are 65 wide when IsVertical holds and 30 otherwise.
-                    if (!IsVertical)
+                    if (toolStrip1.Orientation != Orientation.Vertical)
                         item.Size = new Size(30, 50);
                 }
                 else if ("MenuStrip" == item.Name)

@@ -120,20 +120,20 @@ namespace SingleSurvey
             }
 
             // In catch mode a click only picks a base line; a miss adds no point.
-            if (planDrawform.IsCatchEntity)
+            if (planDrawform.IsDrawFromLine)
             {
                 baseLine = null;
                 pt = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);
 
-                if (planLineLayer.CatchCommmonBaseLine(pt, out baseLine))
+                if (planLineLayer.CatchCommmonBaseLine(pt, ref baseLine))
                 {
-                    planDrawform.SetCatchEntity(baseLine);
+                    planDrawform.AddBaseLine(baseLine);
                     return;
                 }
             }
             else
             {
-                planDrawform.SetAddPointByScreenPoint(pos);
+                planDrawform.AddPoint(pos);
             }
         }
 

@@ -46,7 +46,7 @@ namespace SingleSurvey
                 // Bad.
                 if (newInfo.HeadingValid || newInfo.Quality != RPHInfo.RPHQuality.Bad)
                 {
-                    UpdateHeadingInfo(newInfo);
+                    compassDeviceMessage(newInfo);
                     SurveyInfo.AssistFlag = newInfo.Flag;
                 }
             }
@@ -260,12 +260,12 @@ namespace SingleSurvey
         private void UpdateTrackPosInfo(HCollector.DataSturct.GPSInfo newGpsInfo)
         {
             // The track uses the boat position derived from the fix, not the raw antenna position.
-            var sampleBL = SurveyInfo.GetBoatPos(newGpsInfo);
+            var sampleBL = SurveyInfo.GetTrackRecord(newGpsInfo);
             GPSInfo newTrackGpsInfo = (GPSInfo)newGpsInfo.Clone();
             newTrackGpsInfo.Latitude = sampleBL.SampleB;
             newTrackGpsInfo.Longitude = sampleBL.SampleL;
             newTrackGpsInfo.Heigh = sampleBL.Height;
-            SurveyInfo.UpdateTrackGpsInfo(newTrackGpsInfo);
+            SurveyInfo.Position = newTrackGpsInfo;
         }
 
         private void RecordData(HCollector.DataSturct.GPSInfo newGpsInfo)
@@ -274,12 +274,12 @@ namespace SingleSurvey
             {
                 // Only fixes arriving while recording is on are stored for the survey line; the
                 // map manager and line name are updated either way.
-                surveyLineManager.RecordDataAsync(newGpsInfo);
+                surveyLineManager.AddRecord(newGpsInfo);
             }
 
-            SurveyInfo.UpdateMapMangerRecord(newGpsInfo);
+            SurveyInfo.AddBuffer(newGpsInfo);
 
-            SurveyInfo.SurveyLineName = surveyLineManager.CurPlanLineNo;
+            SurveyInfo.SurveyLineName = surveyLineManager.CurrentLineName;
         }
 
         private void UpdateShipPositionInfo(HCollector.DataSturct.GPSInfo newGpsInfo)
@@ -327,7 +327,7 @@ namespace SingleSurvey
                 // near-zero time.
                 if (span.TotalSeconds > 0.01)
                 {
-                    distance = GetDistance(lastPositionInfo.Latitude, lastPositionInfo.Longitude, newGpsInfo.Latitude, newGpsInfo.Longitude);
+                    distance = HiMaxSys.CurrentCoord.Distance(lastPositionInfo.Latitude, lastPositionInfo.Longitude, newGpsInfo.Latitude, newGpsInfo.Longitude);
 
                     // Speed is distance per second of fix time, e.g. 12 over a 4 s interval gives
                     // 3.

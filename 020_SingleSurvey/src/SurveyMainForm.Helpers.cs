@@ -112,5 +112,11 @@ namespace SingleSurvey
         {
             viewer.Invalidate();
         }
+
+        /// <summary>偏航条的刻度值: 偏距的大小（左右偏用同一刻度）</summary>
+        private static double ConvertHighToScale(double distance)
+        {
+            return Math.Abs(distance);
+        }
     }
 }

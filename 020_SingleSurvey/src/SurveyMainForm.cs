@@ -275,7 +275,7 @@ namespace SingleSurvey
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void planLineForm_DrawRefEvent()
         {
-            // The point list is rebuilt from planLineLayerData before Refresh, so the redraw shows
+            // The plan line layer is redrawn before Refresh, so the redraw shows
             // the current planned lines and not the previous ones.
             planLineLayer.Invalidate();
             chartLayersViewer.Refresh();

@@ -13,7 +13,7 @@ namespace FDeviceConnect
     /// <summary>
     /// 设置波特率窗口。
     /// </summary>
-    public class BaudrateSetting : Form
+    public partial class BaudrateSetting : Form
     {
         /// <summary>
         /// 通讯口类对象引用。

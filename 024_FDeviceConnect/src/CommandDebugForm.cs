@@ -18,7 +18,7 @@ namespace FDeviceConnect
     /// <summary>
     /// 命令调试界面
     /// </summary>
-    public class CommandDebugForm : Form
+    public partial class CommandDebugForm : Form
     {
         /// <summary>
         /// 设备类对象

@@ -11,7 +11,7 @@ using static FCollector.DataStruct.IFlowSys;
 
 namespace FDeviceConnect
 {
-	public class CommunicationManage : Form
+	public partial class CommunicationManage : Form
 	{
 		private BaudrateSet baudrateSet;
 		private string[] CommList;

@@ -12,7 +12,7 @@ namespace FDeviceConnect
     /// <summary>
     /// 读取仪器出厂编号
     /// </summary>
-    public class DeviceSerialNumber : Form
+    public partial class DeviceSerialNumber : Form
     {
         /// <summary>
         /// 同步

@@ -19,7 +19,7 @@ namespace FDeviceConnect
     /// DataOutput sees the echoed UF command and starts the transfer. Next, UpdateProgressbar
     /// reports the send, and Writer_Tick waits for the result reported by UpdateRichtextbox.
     /// </summary>
-    public class FPGAUpgradeForm : Form
+    public partial class FPGAUpgradeForm : Form
     {
         public QuadatiaIFlow iFlow = null;   //设备协议数据处理类
 

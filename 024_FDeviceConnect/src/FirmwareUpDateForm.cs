@@ -20,7 +20,7 @@ namespace FDeviceConnect
     /// <summary>
     /// 升级窗体
     /// </summary>
-    public class FirmwareUpDateForm : Form
+    public partial class FirmwareUpDateForm : Form
     {
         /// <summary>
         /// 工作流引用

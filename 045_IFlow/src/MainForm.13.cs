@@ -79,7 +79,7 @@ namespace IFlow
             saveFileDialog.FileName = ((FCollector.DataStruct.FSurveyLine)GetCurrentSurveyLine(this.surveyManager)).FileName + "AboutFileFilterIndex_asc";
             saveFileDialog.Filter = GetAsciiFilterText() + "AboutFileFilte_asc";
             saveFileDialog.Title = GetSaveAsciiTitle();
-            saveFileDialog.InitialDirectory = GetCurrentProjectPath();
+            saveFileDialog.InitialDirectory = (string)GetCurrentProjectPath();
             // The process's current directory is put back after the dialog, so browsing here does
             // not move relative paths used elsewhere.
             saveFileDialog.RestoreDirectory = true;

@@ -219,7 +219,7 @@ namespace IFlow
         {
 
             string strProjectTypeInfo = "";
-            switch (IFlowSys.IFowTask)
+            switch (IFlowSys.IFowTask.SurveyStatus)
             {
                 case SurveyStatusType.CreateProject:
                     strProjectTypeInfo = LoadeRes.GetString("CreateProject");

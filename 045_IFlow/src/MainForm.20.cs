@@ -129,7 +129,7 @@ namespace IFlow
                 if (!threadKey)
                 {
                     Thread thtrd;
-                    SwitchForm form = new SwitchForm((string)GetSwitchCoordinateText());
+                    SwitchForm form = new SwitchForm { Text = (string)GetSwitchCoordinateText() };
                     thtrd = new Thread(delegate()
                     {
                         // Stays None unless the dialog is shown and closed, so nothing changes

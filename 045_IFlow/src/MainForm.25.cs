@@ -57,7 +57,7 @@ namespace IFlow
                 return;
             }
 
-            sPcv = GetPd8FormatData(data);
+            sPcv = (string)GetPd8FormatData(data);
             if (sPcv != "" && sPcv != null)
             {
                 // The handler is copied to a local before the null check so that an unsubscribe
@@ -71,7 +71,7 @@ namespace IFlow
 
             // The PD7 text is encoded once, and the same bytes go both to the output ports and to
             // the save handler.
-            sPd7 = GetPd7FormatData(data);
+            sPd7 = (string)GetPd7FormatData(data);
             if (sPd7 != "" && sPd7 != null)
             {
                 byte[] byte_PD7 = Encoding.ASCII.GetBytes(sPd7);
@@ -284,7 +284,7 @@ namespace IFlow
             // One message is shown however many lines are lossy.
             if (index > 0)
             {
-                MessageBox.Show(GetDataLostInfo());
+                MessageBox.Show((string)GetDataLostInfo());
             }
             ShowOrClosePalyForm(surveyManager.CurrentLine, true);
         }
@@ -363,7 +363,7 @@ namespace IFlow
         /// </summary>
         private void UpdateRecordState()
         {
-            tssEquipmentState.Image = GetNormalIcon();
+            tssEquipmentState.Image = (System.Drawing.Image)GetNormalIcon();
             tsmiRecord.Enabled = true;
             tsbRecord.Enabled = true;
         }
@@ -372,7 +372,7 @@ namespace IFlow
         /// </summary>
         private void UpdateStopSendState()
         {
-            tssEquipmentState.Image = GetNormalIcon();
+            tssEquipmentState.Image = (System.Drawing.Image)GetNormalIcon();
             tsmiStopSend.Enabled = true;
             tsbStopSend.Enabled = true;
         }

@@ -100,7 +100,7 @@ namespace IFlow
             //打开上次页面
             fileDg.RestoreDirectory = true;
             //标题
-            fileDg.Title = Resources.PROJECTTITLE;
+            fileDg.Title = Properties.Resources.PROJECTTITLE;
             //创建一个窗体的数组，方便循环查找关闭
             Form[] mdiForms = this.MdiChildren;
             //若点击确定按钮，在就进入
@@ -127,7 +127,7 @@ namespace IFlow
             //打开上次页面
             fileDg.RestoreDirectory = true;
             //标题
-            fileDg.Title = Resources.PROJECTSAVETITLE;
+            fileDg.Title = Properties.Resources.PROJECTSAVETITLE;
             //是否覆盖
             fileDg.OverwritePrompt = true;
             if (fileDg.ShowDialog() == DialogResult.OK)

@@ -346,7 +346,7 @@ namespace IFlow
 			// nothing opens.
 			if (GetCurrentProjectPath() == null)
 			{
-				FMessageBox.Show(GetCheckProjectText());
+				FMessageBox.Show((string)GetCheckProjectText());
 				return;
 			}
 			PlanLine.PlanLineFormContainer pl = new PlanLineFormContainer();

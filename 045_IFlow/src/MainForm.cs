@@ -159,7 +159,7 @@ namespace IFlow
             // These three settings have an empty-string default, so a missing key makes Convert
             // throw a FormatException instead of falling back; Config.ini must hold PingSum,
             // ClearCacheMethd and UseCache for this to succeed.
-            iFlowWareSetting.CacheMaxPingSum = Convert.ToDouble(lastCfg.ReadString("CacheSetting", "PingSum", ""));
+            iFlowWareSetting.CacheMaxPingSum = Convert.ToInt32(lastCfg.ReadString("CacheSetting", "PingSum", ""));
             iFlowWareSetting.ClearCacheMethd = Convert.ToInt32(lastCfg.ReadString("CacheSetting", "ClearCacheMethd", ""));
             iFlowWareSetting.UseCache = Convert.ToBoolean(lastCfg.ReadString("CacheSetting", "UseCache", ""));
         }
@@ -245,7 +245,7 @@ namespace IFlow
             SetfFormView();
 
             InitVertion();
-            InitToolStripItems(this.toolStrip1.Items, 1, projectInfo.newProject);
+            InitToolStripItems(this.toolStrip1.Items, 1, projectInfo.newProject.Enabled);
 
             // All three unit items are cleared first so that at most one ends up checked; an
             // unknown unit leaves none checked.

@@ -10,14 +10,15 @@ namespace Collector
     {
         /// <summary>
         /// The point where the ray from center at bearing angle (degrees, 0 = up, clockwise) meets
-        /// the edge of rect, written into result. A center outside rect gives center itself.
+        /// the edge of rect, written into result; true when found. A center outside rect gives center
+        /// itself and false.
         /// </summary>
-        public static void GetRadialPoint(Rectangle rect, Point center, double angle, ref Point result)
+        public static bool GetRadialPoint(Rectangle rect, Point center, double angle, ref Point result)
         {
             if (!rect.Contains(center))
             {
                 result = center;
-                return;
+                return false;
             }
             double a = angle * Math.PI / 180;
             double dx = Math.Sin(a), dy = -Math.Cos(a);
@@ -27,6 +28,7 @@ namespace Collector
             if (dy > 0) t = Math.Min(t, (rect.Bottom - center.Y) / dy);
             if (dy < 0) t = Math.Min(t, (rect.Top - center.Y) / dy);
             result = new Point((int)Math.Round(center.X + dx * t), (int)Math.Round(center.Y + dy * t));
+            return true;
         }
     }
 }

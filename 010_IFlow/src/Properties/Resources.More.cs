@@ -71,5 +71,11 @@ namespace IFlow.Properties
         internal static string PROJECTSAVETITLE { get { return ResourceManager.GetString("PROJECTSAVETITLE", (System.Globalization.CultureInfo)resourceCulture); } }
         internal static string NoSurveyProjectTip { get { return ResourceManager.GetString("NoSurveyProjectTip", (System.Globalization.CultureInfo)resourceCulture); } }
         internal static string NoSurveyLineTip { get { return ResourceManager.GetString("NoSurveyLineTip", (System.Globalization.CultureInfo)resourceCulture); } }
+        internal static System.Drawing.Bitmap ToExcel { get { return (System.Drawing.Bitmap)ResourceManager.GetObject("ToExcel", (System.Globalization.CultureInfo)resourceCulture); } }
+        internal static System.Drawing.Bitmap printset { get { return (System.Drawing.Bitmap)ResourceManager.GetObject("printset", (System.Globalization.CultureInfo)resourceCulture); } }
+
+        // Stand-in for the obfuscator's start-up call on the resources object (PQlkbl23JQgG8qIuhWF):
+        // it does no work for a job, and this one does none.
+        private static void PQlkbl23JQgG8qIuhWF(object resources) { }
     }
 }

@@ -88,7 +88,7 @@ namespace SingleSurvey.Controls
                         dxfpoline.SmoothType = 0;
                         Vertextlist = new List<DXFVertex>();
 
-                        Object[] pakets = cFile.ReadAllPackets();
+                        Object[] pakets = cFile.ReadRecords();
                         for (int j = 0; j < pakets.Length; j++)
                         {
                             Object pakect = pakets[j];

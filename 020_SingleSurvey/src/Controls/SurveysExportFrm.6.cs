@@ -15,7 +15,7 @@ namespace SingleSurvey.Controls
         }
 
         #endregion
-        private struct CustomFormat
+        private partial struct CustomFormat
         {
             /// <summary>
             /// Fields are exported in array order.

@@ -228,7 +228,7 @@ namespace SingleSurvey.DataStruct
             Point endPoint = new Point();
             // endPoint keeps its default value when GetRadialPoint reports failure, so callers
             // must check success before using it.
-            success = AreaClip.GetRadialPoint(recOfScreen, shipPos, angle, out endPoint);
+            success = AreaClip.GetRadialPoint(recOfScreen, shipPos, angle, ref endPoint);
             return endPoint;
         }
     }

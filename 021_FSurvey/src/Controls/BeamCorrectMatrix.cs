@@ -12,7 +12,7 @@ namespace FSurvey.Controls
     /// <summary>
     /// 波束矫正矩阵
     /// </summary>
-    public class BeamCorrectMatrix : DockContent
+    public partial class BeamCorrectMatrix : DockContent
     {
         FSurveyLine line;
 

@@ -19,7 +19,7 @@ namespace FSurvey.Controls
     /// <summary>
     /// 读取实时水深位置
     ///</summary>
-    public class BottomPositionDepthForm : Form
+    public partial class BottomPositionDepthForm : Form
     {
         //水深位置
         string[] headerDataGNSS;

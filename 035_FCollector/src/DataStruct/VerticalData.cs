@@ -3,7 +3,7 @@ namespace FCollector.DataStruct
     /// <summary>
     /// 表示每个垂线上的流量 
     /// </summary>
-    public class VerticalData
+    public partial class VerticalData
     {
         public  int VerticalNum;  //第几根垂线
         public int PingNum;  //测次

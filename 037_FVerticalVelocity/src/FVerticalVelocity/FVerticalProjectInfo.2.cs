@@ -96,7 +96,7 @@ namespace FVerticalVelocity
       // The line list under the project root is emptied before the root is renamed after the new
       // project folder.
       this.projectTreeView.Nodes[0].Nodes[1].Nodes.Clear();
-      this.projectTreeView.Nodes[0].Text = new DirectoryInfo(Project.UserProject.FilePathName).Name;
+      this.projectTreeView.Nodes[0].Text = new DirectoryInfo(IFlowSys.CurrentProjectPath).Parent.Name;
       if (this.InitNewProjectAndLoading == null)
         return;
       Action hi = this.InitNewProjectAndLoading;

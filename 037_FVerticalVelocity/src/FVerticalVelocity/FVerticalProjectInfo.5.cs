@@ -29,7 +29,7 @@ namespace FVerticalVelocity
             // Dialog is rebuilt on every click, so its enable state starts fresh each time and is
             // not carried over from the last dialog.
             configure = new Configuration(surveyLineManager);
-            configure.SendStopPlaySignal = SendStopPlaySignal;
+            configure.StopAutoPalying += SendStopPlaySignal;
             projectTreeView.SelectedNode = e.Node;
             string name = projectTreeView.SelectedNode.Text;
             // BeforeSelect sets selectedFlag to 1 when it cancels a selection; the click that
@@ -362,7 +362,7 @@ namespace FVerticalVelocity
                 }
             }
             QuickProject g1 = new QuickProject(1);
-            g1.OnProjcetCreateCompleted = Form_ProjectCreateCompleted;
+            g1.ProjectCreateCompleted += Form_ProjectCreateCompleted;
             if (g1.ShowDialog() != DialogResult.OK) return;
             // QuickProjectFlag 2, set by the quick-project dialog, also starts the normal
             // new-project flow.

@@ -130,7 +130,7 @@ namespace IFlow
 
         /// <summary>
         /// Creates the views on the current survey line and the project window on the survey manager, and
-        /// pairs each view menu item with its docked window.
+        /// pairs each view menu item with its docked window; a view that is hidden has the menu updated.
         /// </summary>
         private void InitSysParam()
         {
@@ -139,6 +139,11 @@ namespace IFlow
             fVerticalSpeedProfileForm = new FVerticalSpeedProfileForm();
             fVerticalParameterForm = new FVerticalParameterForm();
             fVerticalProfileTable = new FVerticalProfileTable();
+            fVerticalSpeedContourForm.ChangeMenuView = SetfFormView;
+            fVerticalProfileForm.ChangeMenuView = SetfFormView;
+            fVerticalSpeedProfileForm.ChangeMenuView = SetfFormView;
+            fVerticalParameterForm.ChangeMenuView = SetfFormView;
+            fVerticalProfileTable.ChangeMenuView = SetfFormView;
             projectInfo = new FVerticalProjectInfo(surveyManager);
             projectInfo.OnProjectChange += ProjectInfo_OnProjectChange;
             projectInfo.InitNewProjectAndLoading += Pi_OnInitNewProjectAndLoading;
