@@ -214,7 +214,8 @@ namespace IFlow
                                 IFlowSys.IFowTask.extra.Process = 0;
                             }
                         }
-                        iflowDevice.DataAnalyzer.Msg.GetNewDataHandle += new ADPInfo.GetNewDataHandle(this.Msg_ADCPGetNewData);
+                        // GetNewDataHandle is the delegate type of the GetNewData event, which the next line subscribes.
+                        //iflowDevice.DataAnalyzer.Msg.GetNewDataHandle += new ADPInfo.GetNewDataHandle(this.Msg_ADCPGetNewData);
                         iflowDevice.DataAnalyzer.Msg.GetNewData += new ADPInfo.GetNewDataHandle(this.Msg_ADCPGetNewData);
                         iflowDevice.DataAnalyzer.OnStateChange +=  new Action<DeviceState>(DataAnalyzer_OnStateChange);
                         iflowDevice.DataAnalyzer.State = iflowDevice.DataAnalyzer.State;

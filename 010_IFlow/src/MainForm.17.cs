@@ -253,7 +253,7 @@ namespace IFlow
             {
                 try
                 {
-                    int portNumber = iflowDevice.PortNumber;
+                    int portNumber = iflowDevice.CommPort;
                     if (!string.IsNullOrEmpty(portNumber.ToString()))
                     {
                         // If the port reopens, the survey keeps running and the watchdog stays

@@ -153,6 +153,7 @@ namespace IFlow
         private void GettingUnitSetInfos()
         {
             LastConfig config = new LastConfig(CommonFuncs.GetCurPath() + Resources.LastUI);
+            if (!File.Exists(config.FilePath)) return; // first start: no units saved yet, the task keeps its own
             // Convert.ToInt32 turns a null string into 0 but throws on text that is not a number.
             // A hand-edited or damaged value here ends the load with an exception rather than a
             // fallback.

@@ -52,7 +52,7 @@ namespace IFlow
             dataSync.ShowDialog();
 
             // Nothing is touched when the dialog was closed without completing the sync.
-            if (!dataSync.IsSyncCompleted)
+            if (!dataSync.NeedReloadProjectAfterSync)
             {
                 return;
             }

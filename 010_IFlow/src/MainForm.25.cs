@@ -28,7 +28,7 @@ namespace IFlow
 			{
 				playBackForm = new PlayBacks1(surveyManager.CurrentLine, tbPlyabackBar, tsbPlay);
 			}
-			playBackForm.KeyDowm(sender, e);
+			playBackForm.KeyDowm(sender, new KeyEventArgs(Keys.Left)); // the keypad minus steps the playback back
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -296,7 +296,7 @@ namespace IFlow
 			}
 			if (singlePingTableForm != null)
 			{
-				singlePingTableForm.ResetFormToInitState(line);
+				singlePingTableForm.CurrentLineChange(line);
 			}
 			if (sequentialForm != null)
 			{

@@ -129,7 +129,7 @@ namespace IFlow
                 string hotKeyDescription = IFlowSys.IsHotKeyRegisterSuccess ? " (热键正常)" : "热键冲突，请在设置里面修改热键";
 
 
-                RecordSoftWareToSystemForm(title, versionName, auther, asKeyDes + hotKeyDescription, IFlowSys.IfowLogicSys.AcquireSys.Cowboat.CowboatVersin, asPrevilidgeMaxitumDeiption, Has_Read_Approved);
+                RecordSoftWareToSystemForm(title, versionName, auther, asKeyDes + hotKeyDescription, IFlowSys.DSPSoftVersion, asPrevilidgeMaxitumDeiption, Has_Read_Approved);
             }
             catch (Exception ex)
             {

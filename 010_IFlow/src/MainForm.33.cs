@@ -1,3 +1,4 @@
+using WeifenLuo.WinFormsUI.Docking; // DockPanel.AllowFloatOnDoubleClick (an extension, stubs/006)
 namespace IFlow
 {
     using System;
@@ -286,7 +287,7 @@ namespace IFlow
 
         internal static void DisposeHostForm(object form, bool disposing)
         {
-            ((Form)form).Dispose(disposing);
+            if (disposing) ((Form)form).Dispose();
         }
 
         internal static RuntimeTypeHandle ResolveTypeHandleFromToken(int token)

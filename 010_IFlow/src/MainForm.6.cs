@@ -98,15 +98,15 @@ namespace IFlow
                     // Each multicast delegate is checked for null first, because with no
                     // subscribers left it is null; removing a handler that was never added leaves
                     // the delegate unchanged.
-                    if (SendGNSSDatas != null)
+                    if (primarySerialSender != null)
                     {
                         SendGNSSDatas -= OutputDevice[i].WriteDataToPort;
                     }
-                    if (SendPD8Datas != null)
+                    if (secondarySerialSender != null)
                     {
                         SendPD8Datas -= OutputDevice[i].WriteDataToPort;
                     }
-                    if (SendPD7Datas != null)
+                    if (sendPd7DatasHandler != null)
                     {
                         SendPD7Datas -= OutputDevice[i].WriteDataToPort;
                     }
@@ -221,11 +221,11 @@ namespace IFlow
         /// </summary>
         private void tsmiSerialOutput_Click(object sender, EventArgs e)
         {
-            using (SerialOutputSetting setting = new SerialOutputSetting(outDataPorts))
+            using (solteRio.DataPut.SerialOutputSetting setting = new solteRio.DataPut.SerialOutputSetting(outDataPorts))
             {
                 if (setting.ShowDialog() == DialogResult.OK)
                 {
-                    outDataPorts = (OutDataPort[])setting.OutDataPorts();
+                    outDataPorts = (solteRio.DataPut.OutDataPort[])setting.OutDataPorts;
                     UpdateOutputDeviceSetting();
                 }
             }

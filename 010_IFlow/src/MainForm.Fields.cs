@@ -52,7 +52,7 @@ namespace IFlow
         private DateTime StopCmdSendTime;
 
         private RecentFile recentFile;
-        private string historyFilePath;
+        private string historyFilePath { get { return projectInfo.historyFilePath; } } // the recent-projects file the project window (030) keeps
         private string[] historyFilePathArr;
         private UserInfo userInfo;
 

@@ -8,10 +8,12 @@ namespace IFlow
         // The shortcut-key table of the window (F1/F5/F6/F10, Ctrl+W/O/P/N/B/G/V, +/-): a message filter.
         private ShortcutKey hotkey = new ShortcutKey();
 
-        // Neither copy holds the constructor: the designer's controls; MainForm_Load (Load event) does the rest.
+        // Neither copy holds the constructor: the designer's controls and the child windows (InitSysParam), as
+        // resetMainWindows rebuilds them; MainForm_Load (Load event) does the rest.
         public MainForm()
         {
             InitializeComponent();
+            InitSysParam();
         }
 
         private static void RegisterShortcutHotKey(ShortcutKey keys, ShortcutKey.KeyItem key, ShortcutKey.HotkeyEventHandler handler)

@@ -107,6 +107,7 @@ namespace IFlow
             // A missing "Last" entry falls back to "中文"; any value other than "中文" or "English"
             // throws, and at startup that lands in Main's catch before any window opens.
             string language = new LastConfig(LastConfigFile).LoadLastPara(null, "Last", "中文").ToString();
+            if (language == "") language = "中文"; // no Last.ini or no entry: the missing entry counts as 中文
             if (language == "中文")
             {
                 DataStruct.IFlowSys.CurrentLanguage = DataStruct.iFlowLan.Chinese;

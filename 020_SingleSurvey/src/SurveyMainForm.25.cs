@@ -319,7 +319,9 @@ namespace SingleSurvey
                    // the pixel centre.
                    chartLayersViewer.FlyTo(lastGeoCenter.dNorth, lastGeoCenter.dEast, scale);
                    chartLayersViewer.Refresh();
+#if OTHER_MAP_ENGINE // PauseDraw pauses the other map engine's background drawing; 001's LayerViewer draws synchronously and has nothing to pause
                    chartLayersViewer.PauseDraw();
+#endif
                    lastMinScree = minScree;
                }
 
@@ -345,7 +347,9 @@ namespace SingleSurvey
                 lastLayerUpdate = Environment.TickCount;
            else if (Math.Abs(Environment.TickCount - lastLayerUpdate) > 12000)
             {
+#if OTHER_MAP_ENGINE // PauseDraw pauses the other map engine's background drawing; 001's LayerViewer draws synchronously and has nothing to pause
                 chartLayersViewer.PauseDraw();
+#endif
                 lastLayerUpdate = Environment.TickCount;
             }
         }

@@ -5,7 +5,6 @@ using WeifenLuo.WinFormsUI.Docking;
 using SingleSurvey.Controls;
 using System.Drawing;
 using FCollector.DataStruct;
-using FSurvey.PlanLine;
 using ResourceLibrary.Properties;
 
 namespace FSurvey
@@ -37,7 +36,7 @@ namespace FSurvey
             // Set after InitializeComponent, so this replaces the Font scaling mode the designer
             // code applies.
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-            this.Icon = Resource.SLHydroFlow;
+            this.Icon = ResourceLibrary.Properties.Resource.SLHydroFlow;
         }
         public void DockWindowRefresh( FormNavi formnavi, YawForm yawForm)
         {

@@ -140,7 +140,7 @@ namespace FSurvey
 
         internal static void PerformDrawLineClick(object form, object sender, object args)
         {
-            ((Survey.BaseForm)form).toolStripButtonDrawLine_Click(sender, (EventArgs)args);
+            ((FormNavi)form).toolStripButtonDrawLine_Click(sender, (EventArgs)args);
         }
 
         internal static void SetButtonChecked(object button, bool isChecked)
@@ -205,7 +205,7 @@ namespace FSurvey
 
         internal static bool CloseToolFormOf(object form)
         {
-            return ((Survey.BaseForm)form).CloseCurrentToolForm();
+            return ((FormNavi)form).CloseCurrentToolForm();
         }
 
         internal static Operation GetCurrentOperation(object viewer)
@@ -350,7 +350,7 @@ namespace FSurvey
 
         internal static void DrawFocusedPointOn(object form, IntPtr dc, System.Drawing.Point point)
         {
-            ((Survey.BaseForm)form).DrawFocusedPoint(dc, point);
+            ((FormNavi)form).DrawFocusedPoint(dc, point);
         }
 
         internal static void RefreshViewer(object viewer)
@@ -492,7 +492,7 @@ namespace FSurvey
 
         internal static void DrawCatchPointOn(object form, IntPtr dc, System.Drawing.Point point)
         {
-            ((Survey.BaseForm)form).DrawCatchPoint(dc, point);
+            ((FormNavi)form).DrawCatchPoint(dc, point);
         }
 
         internal static bool IsDrawFromLineOf(object form)

@@ -112,11 +112,13 @@ namespace FSurvey
 			((Control)target).MouseWheel += (MouseEventHandler)handler;
 		}
 
+#if REPEAT_OF_FormNavi_10_cs // the same helper stands in FormNavi.10.cs; one copy is built
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void SetStartPosition(object target, FormStartPosition value)
 		{
 			((Form)target).StartPosition = value;
 		}
+#endif
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void SetControlBox(object target, bool value)
@@ -436,7 +438,7 @@ namespace FSurvey
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool InitChartData(object target)
 		{
-			return ((BaseForm)target).ChartDataInit();
+			return ((FormNavi)target).ChartDataInit();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -482,43 +484,43 @@ namespace FSurvey
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void DrawSelectRect(object target)
 		{
-			((BaseForm)target).DrawCursorSelectRect();
+			((FormNavi)target).DrawCursorSelectRect();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void RedrawMeasureCursor(object target)
 		{
-			((BaseForm)target).MeasureLayer_CursorRedraw();
+			((FormNavi)target).MeasureLayer_CursorRedraw();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void RedrawLineDrawCursor(object target)
 		{
-			((BaseForm)target).LineDrawLayer_CursorRedraw();
+			((FormNavi)target).LineDrawLayer_CursorRedraw();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void RedrawLineEditCursor(object target)
 		{
-			((BaseForm)target).LineEditLayer_CursorRedraw();
+			((FormNavi)target).LineEditLayer_CursorRedraw();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void RedrawMarkDrawCursor(object target)
 		{
-			((BaseForm)target).markDrawLayer_CursorRedraw();
+			((FormNavi)target).markDrawLayer_CursorRedraw();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void RedrawMarkEditCursor(object target)
 		{
-			((BaseForm)target).markEditLayer_CursorRedraw();
+			((FormNavi)target).markEditLayer_CursorRedraw();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void RedrawMarkDeleteCursor(object target)
 		{
-			((BaseForm)target).MarkLayer_CursorRedraw_Delete();
+			((FormNavi)target).MarkLayer_CursorRedraw_Delete();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -653,13 +655,13 @@ namespace FSurvey
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void MeasureMouseMove(object target, PointXY point)
 		{
-			((BaseForm)target).MeasureLayer_MouseMove(point);
+			((FormNavi)target).MeasureLayer_MouseMove(point);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void LineDrawMouseMove(object target, PointXY point)
 		{
-			((BaseForm)target).LineDrawLayer_MouseMove(point);
+			((FormNavi)target).LineDrawLayer_MouseMove(point);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -677,7 +679,7 @@ namespace FSurvey
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void ShowCursorCoord(object target, PointXY point)
 		{
-			((BaseForm)target).UpdateCursorCoord(point);
+			((FormNavi)target).UpdateCursorCoord(point);
 		}
 
 		/// <summary>
@@ -705,19 +707,19 @@ namespace FSurvey
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void SearchChartAt(object target, Point point)
 		{
-			((BaseForm)target).SearchChartMap(point);
+			((FormNavi)target).SearchChartMap(point);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void MeasureMouseDown(object target, PointXY point)
 		{
-			((BaseForm)target).MeasureLayer_MouseDown(point);
+			((FormNavi)target).MeasureLayer_MouseDown(point);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void LineDrawMouseDown(object target, PointXY point)
 		{
-			((BaseForm)target).LineDrawLayer_MouseDown(point);
+			((FormNavi)target).LineDrawLayer_MouseDown(point);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -729,19 +731,19 @@ namespace FSurvey
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void MeasureDoubleClick(object target)
 		{
-			((BaseForm)target).MeasureLayer_MouseDoubleClick();
+			((FormNavi)target).MeasureLayer_MouseDoubleClick();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void LineDrawDoubleClick(object target)
 		{
-			((BaseForm)target).LineDrawLayer_MouseDoubleClick();
+			((FormNavi)target).LineDrawLayer_MouseDoubleClick();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void RefreshViewerCursor(object target)
 		{
-			((BaseForm)target).UpdateViewerCursor();
+			((FormNavi)target).UpdateViewerCursor();
 		}
 
 		/// <summary>

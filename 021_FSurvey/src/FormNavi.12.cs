@@ -1,15 +1,10 @@
 using System.Windows.Forms;
 using Survey;
-using NetworkProj;
 using SingleSurveyLib;
-using CoordLib;
 using SurveyLib;
-using GdiScreenFree;
 using System.Windows.Forms.DataVisualization.Charting;
 using SingleSurvey.DataStruct;
 using FSurveyLib;
-using FileLib;
-using MessageWindow;
 
 namespace FSurvey
 {

@@ -12,22 +12,16 @@ using SurveyLib;
 using Survey;
 using WeifenLuo.WinFormsUI.Docking;
 using Collector;
-using Controls;
 using QUADATIA.CommunicationLibrary;
 using DeviceDriver.GpsDriver;
-using Document;
-using Core;
 using ShareResource;
 using ControlLib;
 using System.Media;
-using DrawCommon;
 using SingleSurvey.DataStruct;
 using DeviceDriver;
 using SingleSurveyLib;
-using PlotCommon;
 using SingleSurvey;
-using QUADATIA.Resfcifg;
-using WindowAPI;
+using WindowsAPI;
 
 namespace FSurvey
 {

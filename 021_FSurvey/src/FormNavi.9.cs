@@ -4,12 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using Survey;
-using Survey.Device;
-using Survey.XMLRoutine;
-using Survey.Event;
-using HSurveyLib;
 using FSurveyLib;
-using Survey.NaviData;
 using FCollector.DataStruct;
 using ShareResource;
 

@@ -400,7 +400,7 @@ namespace IFlow
         {
             // The flow-summary page is drawn by a separate helper from winRiverIIReport.
             var prints = new FlowSummaryPrintHelper();
-            prints.PrintDocumentForFlowSummary_PrintPage1(sender, e, winRiverIIReport);
+            prints.PrintFlowSummary(sender, e, winRiverIIReport);
         }
 
         #endregion

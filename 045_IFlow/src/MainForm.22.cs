@@ -113,7 +113,7 @@ namespace IFlow
             if (!IFlowSys.Windows.Load())
                 return;
             ///载入窗口模型
-            var doc = (XmlDocument)FCollector.DataStruct.IFlowSys.Windows;
+            var doc = FCollector.DataStruct.IFlowSys.Windows.XmlDoc;
             var items = (XmlNodeList)doc.SelectNodes("Window");
             var toolitems = (XmlNodeList)doc.SelectNodes("Tool");
             foreach (XmlNode item in items)
@@ -139,7 +139,7 @@ namespace IFlow
             if (!IFlowSys.Windows.Load(path))
                 return;
             ///载入窗口模型
-            var doc = (XmlDocument)IFlowSys.Windows;
+            var doc = IFlowSys.Windows.XmlDoc;
             var items = (XmlNodeList)doc.SelectNodes("Window");
             var toolitems = (XmlNodeList)doc.SelectNodes("Tool");
 
@@ -169,7 +169,7 @@ namespace IFlow
         {
             try
             {
-                XmlDocument doc = (XmlDocument)IFlowSys.Windows;
+                XmlDocument doc = IFlowSys.Windows.XmlDoc;
                 //主要显示元素
                 doc.SelectSingleNode("Windows").RemoveAll();
 
@@ -231,7 +231,7 @@ namespace IFlow
                 // is used to open the connection.
                 iflowComSetting = (FCollector.DataStruct.IFlowDevice)IFlowSys.IFowTask.iFlowDevice.Clone();
                 iflowComSetting.DeviceType = FCollector.DataStruct.IFlowMessageType.IFlow;  //设置为IFlow 设备类型
-                iflowDevice = (FDeviceDriver.QuadatiaIFlow)FDeviceDriver.QuadatiaIFlow.InstanceCom(iflowComSetting);
+                iflowDevice = (FDeviceDriver.QuadatiaIFlow)FDeviceDriver.FDeviceManager.OpenQuadatiaIFlow(iflowComSetting);
                 // The event handlers are attached only once a device instance exists; on null the
                 // method returns false with nothing subscribed.
                 if (iflowDevice == null)
@@ -239,7 +239,7 @@ namespace IFlow
                     res = false;
                     return res;
                 }
-                iflowDevice.DataAnalyzer.Msg.OnGetNewData += Msg_ADCPGetNewData;
+                iflowDevice.DataAnalyzer.Msg.GetNewData += Msg_ADCPGetNewData;
                 iflowDevice.DataAnalyzer.OnStateChange += DataAnalyzer_OnStateChange;
                 res = true;
             }

@@ -239,7 +239,7 @@ namespace IFlow
             surveyManager.OnLoadingFile += new Action<int, int>(SurveyManager_OnLoadingFile);
             surveyManager.OnLoadingFileErr += new Action<List<string>>(SurveyManager_OnLoadingFileErrTip);
 
-            string fileName = FCollector.DataStruct.IFlowSys.CurrentData.FileName.ToLower();
+            string fileName = FCollector.DataStruct.IFlowSys.CurrentData.ToLower();
             if (string.Equals(fileName, ""))
             {
                 surveyManager.LoadMeaFiles();

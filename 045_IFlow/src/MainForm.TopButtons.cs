@@ -140,7 +140,7 @@ namespace IFlow
                 DisposeLineManager(surveyManager);
             }
             ((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer.ReturnStopSendingInfo += new System.Action<bool>(ResetStopSendBtn);
-            AddRawDataBase(((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer, GetReceiveExComm(iflowDevice));
+            ((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer.StopSending(((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).Comm);
             // Reset both before the timer starts, so a new stop request counts its ticks from zero
             // and does not take an earlier confirmation.
             IsReStop = false;

@@ -240,7 +240,7 @@ namespace IFlow
         {
             // DockPanelSuite shows no window before its panel has a theme (a new panel after resetMainWindows too).
             dockPanel1.Theme = new WeifenLuo.WinFormsUI.Docking.VS2012LightTheme();
-            dockPanel1.AllowEndUserDocking = true;
+            dockPanel1.AllowEndUserDocking = Type.GetType("Mono.Runtime") == null; // DockPanelSuite allows end-user docking only off Mono
             DockWindow();
             SetfFormView();
 

@@ -1,6 +1,6 @@
 // Stands in for members of the outside HCollector library's device receiver (ReceiveEx, see
-// stubs/016) that the survey window uses: the receiver's link under the names commObject and Port,
-// Dispose (closes the link), and sending a text line over a link.
+// stubs/016) that the survey window uses: the receiver's link under the name Port, and sending a
+// text line over a link.
 using System.Text;
 using QUADATIA.CommunicationLibrary;
 
@@ -8,15 +8,7 @@ namespace HCollector.FunctionClass
 {
     public partial class ReceiveEx<TProtocol, TMsg>
     {
-        public ICommunication commObject { get { return _comm; } }
-
         public ICommunication Port { get { return _comm; } }
-
-        /// <summary>Closes the link.</summary>
-        public void Dispose()
-        {
-            Close();
-        }
     }
 
     public static partial class CommunicationExtensions

@@ -315,7 +315,7 @@ namespace ControlLib
 		{
 			Rectangle rect = base.ClientRectangle;
 
-			if (!rect.Equals(this.clientRect))
+			if (!rect.Equals(this.clientRect) && this.bufferLayer != null)// Mono resizes the handle made in the constructor before the layers exist
 			{
 				this.clientRect = base.ClientRectangle;
 

@@ -1,6 +1,6 @@
 namespace ResourceLibrary.Common
 {
-    public class UserInfo
+    public partial class UserInfo
     {
         public int UserId { get; set; }
         public string Token { get; set; }

@@ -14,7 +14,7 @@ namespace ResourceLibrary.UserInfo
 
     }
 
-    public class LoginUserData
+    public partial class LoginUserData
     {
 
         [Newtonsoft.Json.JsonProperty("user_id")]

@@ -141,10 +141,10 @@ namespace SingleSurvey.Controls
 			// builds the colour editor.
 			ComboxItem[] array = new ComboxItem[]
 			{
-				new ComboxItem(RecordColorMode.固定颜色, Resources.StringSingleColor),
-				new ComboxItem(RecordColorMode.双色过渡, Resources.StringDoubleColor),
-				new ComboxItem(RecordColorMode.颜色表, Resources.StringColorTable),
-				new ComboxItem(RecordColorMode.渐变色, Resources.StringGradientColor)
+				new ComboxItem(RecordColorMode.Single, Resources.StringSingleColor),
+				new ComboxItem(RecordColorMode.Double, Resources.StringDoubleColor),
+				new ComboxItem(RecordColorMode.Colorful, Resources.StringColorTable),
+				new ComboxItem((RecordColorMode)3 /* 渐变色: 049 RecordColorMode has no named value for it */, Resources.StringGradientColor)
 			};
 			object[] items = array;
 			this.comboBoxColorMode.Items.AddRange(items);
@@ -160,9 +160,9 @@ namespace SingleSurvey.Controls
 			}
 			ComboxItem[] array2 = new ComboxItem[]
 			{
-				new ComboxItem(RecordDisplayType.矩形, Resources.StringRectShape),
-				new ComboxItem(RecordDisplayType.圆点, Resources.StringRoundShape),
-				new ComboxItem(RecordDisplayType.水深渲染, Resources.StringDepthShape)
+				new ComboxItem(RecordDisplayType.Rectangle, Resources.StringRectShape),
+				new ComboxItem(RecordDisplayType.Circle, Resources.StringRoundShape),
+				new ComboxItem((RecordDisplayType)2 /* 水深渲染: 049 RecordDisplayType has no named value for it */, Resources.StringDepthShape)
 			};
 			items = array2;
 			this.comboBoxDisplayMode.Items.AddRange(items);
@@ -212,9 +212,9 @@ namespace SingleSurvey.Controls
 					this.panelColor.Tag = null;
 				}
 				Form form = null;
-				if (recordColorMode != RecordColorMode.固定颜色)
+				if (recordColorMode != RecordColorMode.Single)
 				{
-					if (recordColorMode == RecordColorMode.双色过渡)
+					if (recordColorMode == RecordColorMode.Double)
 					{
 						// The two-colour editor reads ColorsTemplate[0] and [1], so a shorter
 						// template is replaced with red for shallow water and blue for deep water.
@@ -230,9 +230,9 @@ namespace SingleSurvey.Controls
 						doubleColor.ValueChanged += this.displayColor_ValueChanged;
 						form = doubleColor;
 					}
-					else if (recordColorMode != RecordColorMode.颜色表)
+					else if (recordColorMode != RecordColorMode.Colorful)
 					{
-						if (recordColorMode == RecordColorMode.渐变色)
+						if (recordColorMode == (RecordColorMode)3 /* 渐变色: 049 RecordColorMode has no named value for it */)
 						{
 							GradientColor gradientColor = new GradientColor(this.curDisplay.RecordParam.MinDepth, this.curDisplay.RecordParam.MaxDepth);
 							gradientColor.ValueChanged += this.displayColor_ValueChanged;
@@ -555,7 +555,7 @@ namespace SingleSurvey.Controls
 				return;
 			}
 			SounderConfig.ColorSet.ColorName = (ColorScheme.ColorMode)this.cmbWavaDataColor.SelectedIndex;
-			if (SounderConfig.ColorSet.ColorName == ColorScheme.ColorMode.灰度色)
+			if (SounderConfig.ColorSet.ColorName == ColorScheme.ColorMode.Colors2)
 			{
 				// The grey palette always has 12 entries, because the ini writer below reads
 				// indices 0 to 11.
@@ -569,16 +569,16 @@ namespace SingleSurvey.Controls
 				}
 				SounderConfig.ColorSet.ColorSingal = array;
 			}
-			else if (SounderConfig.ColorSet.ColorName == ColorScheme.ColorMode.固定颜色)
+			else if (SounderConfig.ColorSet.ColorName == ColorScheme.ColorMode.Colors)
 			{
 				ColorScheme colorScheme = new ColorScheme();
-				SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.固定颜色;
+				SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.Colors;
 				SounderConfig.ColorSet.ColorSingal = colorScheme.ColorSingal;
 			}
-			else if (SounderConfig.ColorSet.ColorName == ColorScheme.ColorMode.彩色)
+			else if (SounderConfig.ColorSet.ColorName == ColorScheme.ColorMode.GradientColor)
 			{
 				ColorScheme colorScheme2 = new ColorScheme();
-				SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.彩色;
+				SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.GradientColor;
 				SounderConfig.ColorSet.GradientColorSingal = colorScheme2.GradientColorSingal;
 			}
 			// Without Param.ini the choice applies only for this session and is not saved.

@@ -12,7 +12,7 @@ namespace FCollector.DataStruct
         /// <summary>
         /// 速度体元列表
         /// </summary>
-        public List<DepthCellStruct> velocityList;
+        public List<DepthCellStruct> velocityList = new List<DepthCellStruct>();
         /// <summary>
         /// 速度数取模式
         /// </summary>

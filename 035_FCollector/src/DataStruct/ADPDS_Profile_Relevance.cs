@@ -6,7 +6,7 @@ namespace FCollector.DataStruct
 {
     public class ADPDS_Profile_Relevance : ADPBaseStruct
     {
-        public List<DepthCellStruct> relevanceList;
+        public List<DepthCellStruct> relevanceList = new List<DepthCellStruct>();
         private int _WaterLayerCount;
 
         public int WaterLayerCount

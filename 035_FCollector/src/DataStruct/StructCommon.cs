@@ -161,7 +161,11 @@ namespace FCollector.DataStruct
         /// <summary>
         /// No reference: boat speed is taken from neither bottom track nor GNSS.
         /// </summary>
-        None = 0x03
+        None = 0x03,
+        /// <summary>
+        /// Reference chosen by a click (the main window of 010 shows its share button for it).
+        /// </summary>
+        Click = 0x04
     }
 
     public enum TiltInformationType

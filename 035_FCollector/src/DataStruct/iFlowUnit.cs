@@ -324,6 +324,9 @@ namespace FCollector.DataStruct
                 case FCollector.Functions.LengthUnit.nmile:
                     ret_val = UnitSystem.LengthMeterToNauticalmile(data);
                     break;
+                case FCollector.Functions.LengthUnit.Centimeter:
+                    ret_val = data * 100;
+                    break;
                 default:
                     ret_val = data;
                     break;
@@ -352,6 +355,9 @@ namespace FCollector.DataStruct
                     break;
                 case FCollector.Functions.LengthUnit.nmile:
                     ret_val = UnitSystem.LengthNauticalmileToMeter(data);
+                    break;
+                case FCollector.Functions.LengthUnit.Centimeter:
+                    ret_val = data / 100;
                     break;
                 default:
                     ret_val = data;
@@ -388,6 +394,9 @@ namespace FCollector.DataStruct
                 case FCollector.Functions.SpeedUnit.nmileph:
                     ret_val = UnitSystem.SpeedMpsToNmps(data);
                     break;
+                case FCollector.Functions.SpeedUnit.CentimeterPerSecond:
+                    ret_val = data * 100;
+                    break;
                 default:
                     ret_val = data;
                     break;
@@ -417,6 +426,9 @@ namespace FCollector.DataStruct
                     break;
                 case FCollector.Functions.SpeedUnit.nmileph:
                     ret_val = UnitSystem.SpeedNmpsToMps(data);
+                    break;
+                case FCollector.Functions.SpeedUnit.CentimeterPerSecond:
+                    ret_val = data / 100;
                     break;
                 default:
                     ret_val = data;
@@ -520,6 +532,9 @@ namespace FCollector.DataStruct
                     break;
                 case FCollector.Functions.AreaUnit.nmile2:
                     ret_val = UnitSystem.AreaSquareMeterToNauticalmile(data);
+                    break;
+                case FCollector.Functions.AreaUnit.SquareCentimeter:
+                    ret_val = data * 10000;
                     break;
                 default:
                     ret_val = data;

@@ -14,7 +14,7 @@ namespace FCollector.Functions
     /// Prints data grids through DGVPrinter and bitmaps through its own PrintDocument, both using
     /// the page settings held in PrinterSetting.
     /// </summary>
-    public class PrintFunction
+    public partial class PrintFunction
     {
         #region 对象
         List<PrintData_Point> pointContent;   // 点位信息

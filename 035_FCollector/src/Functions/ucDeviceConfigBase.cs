@@ -27,7 +27,9 @@ namespace FCollector.Functions
         ft = 4,
         // units IFlow's unit menu (045) also offers: yard, inch
         yd = 5,
-        inch = 6
+        inch = 6,
+        // the vertical collector (037) offers centimetres under code 2's place in its menu
+        Centimeter = 7
     }
 
     public enum AreaUnit
@@ -39,7 +41,8 @@ namespace FCollector.Functions
         ft2 = 4,
         // units IFlow's unit menu (045) also offers: square yard, acre
         squreyd = 5,
-        acre = 6
+        acre = 6,
+        SquareCentimeter = 7
     }
 
     /// <summary>
@@ -54,7 +57,8 @@ namespace FCollector.Functions
         ftps = 4,
         // units IFlow's unit menu (045) also offers: m/min, mm/s
         mmpm = 5,
-        mmpssec = 6
+        mmpssec = 6,
+        CentimeterPerSecond = 7
     }
 
     public enum VelocityUnit

@@ -166,7 +166,7 @@ namespace IFlow
         {
             dockPanel1.Theme = new VS2012LightTheme();
             InfomationdockPanel.Theme = new VS2012LightTheme();
-            projectInfo.Show(InfomationdockPanel, DockState.DockLeft);
+            projectInfo.Show(dockPanel1, DockState.DockLeft);
             fVerticalProfileForm.Show(dockPanel1, DockState.Document);
             fVerticalSpeedContourForm.Show(dockPanel1, DockState.Document);
             fVerticalSpeedProfileForm.Show(dockPanel1, DockState.Document);

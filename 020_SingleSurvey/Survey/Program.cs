@@ -1,0 +1,34 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace SingleSurvey
+{
+    static class Program
+    {
+        /// <summary>
+        /// 应用程序的主入口点：单波束测量主窗口。
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            // 注册异常捕获事件
+            Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+            AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new SurveyMainForm());
+        }
+
+        static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
+        {
+            MessageBox.Show(e.Exception.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
+        {
+            MessageBox.Show(e.ExceptionObject.ToString(), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+    }
+}

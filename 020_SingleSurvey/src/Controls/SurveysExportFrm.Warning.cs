@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+
+namespace SingleSurvey.Controls
+{
+    public partial class SurveysExportFrm
+    {
+        /// <summary>提示用户: 警告框</summary>
+        private void Warning(string text)
+        {
+            MessageBox.Show(this, text, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+    }
+}

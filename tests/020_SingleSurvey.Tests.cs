@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using HCollector.DataSturct;
+using SCollector.FunctionClass;
+using SingleSurvey;
+using SingleSurvey.Controls;
+using SingleSurveyLib;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+
+namespace Tests
+{
+    public class SingleSurveyTests
+    {
+        static string NewDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ss" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        // The layout menu lists the saved layouts: the names of the *.lyt files, nothing else.
+        [Fact]
+        public void LayoutMenu_ListsSavedLayoutsByName()
+        {
+            string dir = NewDir();
+            try
+            {
+                File.WriteAllText(Path.Combine(dir, "Default.lyt"), "");
+                File.WriteAllText(Path.Combine(dir, "Night.lyt"), "");
+                File.WriteAllText(Path.Combine(dir, "notes.txt"), "");
+                Assert.Equal(new[] { "Default", "Night" }, LayoutPersistor.GetDirFileList(dir).OrderBy(n => n).ToArray());
+                Assert.Empty(LayoutPersistor.GetDirFileList(Path.Combine(dir, "none")));
+            }
+            finally { Directory.Delete(dir, true); }
+        }
+
+        // A layout cannot be applied without a dock panel to take it or without its file.
+        [Fact]
+        public void LoadLayout_FailsWithoutPanelOrFile()
+        {
+            string dir = NewDir();
+            try
+            {
+                string file = Path.Combine(dir, "a.lyt");
+                File.WriteAllText(file, "<x/>");
+                LayoutPersistor persistor = new LayoutPersistor();
+                Assert.False(persistor.LoadLayout(file));
+                persistor.DockPanel = new DockPanel();
+                Assert.False(persistor.LoadLayout(Path.Combine(dir, "missing.lyt")));
+                Assert.False(persistor.LoadLayout(file));
+            }
+            finally { Directory.Delete(dir, true); }
+        }
+
+        // Ticking a survey line in the survey-line window shows it on the chart and tells the window's owner.
+        [Fact]
+        public void SurveyLines_TickingALineShowsIt()
+        {
+            SurveyLine line = new SurveyLine();
+            line.LineName = "L1";
+            line.bShow = false;
+            using (SurveyFilesFrm form = new SurveyFilesFrm(new[] { line }))
+            {
+                int changes = 0;
+                form.LinesVisibleChanged += (s, e) => changes++;
+                form.Show();
+                CheckedListBox list = form.Controls.OfType<CheckedListBox>().Single();
+                list.SetItemChecked(0, true);
+                Assert.True(line.bShow);
+                Assert.Equal(1, changes);
+                list.SetItemChecked(0, false);
+                Assert.False(line.bShow);
+                Assert.Equal(2, changes);
+            }
+        }
+
+        // The forwarding page adds an output port with its format and removes the selected one.
+        [Fact]
+        public void OutputPorts_AddThenRemove()
+        {
+            List<OutPortFormat> formats = new List<OutPortFormat>();
+            using (OutPutSerialPort page = new OutPutSerialPort(formats))
+            {
+                int changes = 0;
+                page.SerialPortChanged += (s, e) => changes++;
+                page.Show();
+                ComboBox[] combos = page.Controls.OfType<ComboBox>().ToArray();
+                Button add = page.Controls.OfType<Button>().First(b => b.Text == "添加");
+                Button remove = page.Controls.OfType<Button>().First(b => b.Text == "删除");
+
+                add.PerformClick();
+                Assert.Empty(formats);
+
+                combos[0].Text = "COM7";
+                combos[1].Text = "38400";
+                combos[2].SelectedItem = OutPutFormat.RMC;
+                add.PerformClick();
+                Assert.Single(formats);
+                Assert.Equal("COM7", formats[0].PortName);
+                Assert.Equal(38400, formats[0].BaudRate);
+                Assert.Equal(OutPutFormat.RMC, formats[0].OutFormat);
+
+                page.Controls.OfType<ListBox>().Single().SelectedIndex = 0;
+                remove.PerformClick();
+                Assert.Empty(formats);
+                Assert.Equal(2, changes);
+            }
+        }
+
+        // Choosing the two-colour mode on the display page stores it, builds the two-colour editor,
+        // and tells the survey window to redraw the records.
+        [Fact]
+        public void DisplayParams_TwoColourModeIsStored()
+        {
+            string dir = NewDir();
+            DisplayConfig old = HiMaxSys.CurrentDisplayConfig;
+            try
+            {
+                SingleDisplayConfig config = new SingleDisplayConfig(Path.Combine(dir, "display.xml"));
+                config.RecordParam.ColorsTemplate = new[] { Color.Green };
+                HiMaxSys.CurrentDisplayConfig = config;
+                using (DisplayParamForm form = new DisplayParamForm())
+                {
+                    int changes = 0;
+                    form.RecordDisplayChanged += (s, e) => changes++;
+                    form.Show();
+                    ComboBox mode = (ComboBox)form.Controls.Find("comboBoxColorMode", true).Single();
+                    Control panel = form.Controls.Find("panelColor", true).Single();
+                    Assert.IsType<SingleColor>(panel.Tag);
+
+                    mode.SelectedIndex = 1;
+                    Assert.Equal(RecordColorMode.Double, config.RecordParam.ColorMode);
+                    Assert.IsType<DoubleColor>(panel.Tag);
+                    Assert.Equal(2, config.RecordParam.ColorsTemplate.Length);
+                    Assert.Equal(1, changes);
+                }
+            }
+            finally
+            {
+                HiMaxSys.CurrentDisplayConfig = old;
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
