@@ -146,5 +146,27 @@ namespace Tests
                 Directory.Delete(dir, true);
             }
         }
+        // The DXF button opens the map-import window as the main window's tool window; a second click closes it.
+        [Fact]
+        public void DxfButton_OpensThenClosesMapImport()
+        {
+            string icons = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Res/Icon/mainbar/ui");
+            Directory.CreateDirectory(icons);
+            foreach (string name in new[] { "布局.png", "工具布局.png" })
+                using (Bitmap icon = new Bitmap(1, 1)) icon.Save(Path.Combine(icons, name));
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            using (SurveyMainForm form = new SurveyMainForm())
+            {
+                var click = typeof(SurveyMainForm).GetMethod("toolStripButtonDxf_Click", flags);
+                var toolForm = typeof(SurveyMainForm).BaseType.GetField("currentToolForm", flags);
+                click.Invoke(form, new object[] { form, EventArgs.Empty });
+                Form opened = (Form)toolForm.GetValue(form);
+                Assert.IsType<MapImport.MapImportForm>(opened);
+                Assert.True(opened.Visible);
+                click.Invoke(form, new object[] { form, EventArgs.Empty });
+                Assert.True(opened.IsDisposed);
+                Assert.Null(toolForm.GetValue(form));
+            }
+        }
     }
 }

@@ -253,6 +253,9 @@ namespace IFlow
 		private void GettingUnitSetInfos()
 		{
 			LastConfig con = new LastConfig(CombinePath(GetConfigDirectory(), GetString(1682)));
+			// With no unit settings saved yet (first start), the task keeps its own units.
+			if (!System.IO.File.Exists(con.FilePath))
+				return;
 			// Each key is read and converted to int. A negative value in any unit key makes
 			// GetLastUnitSetting leave every unit unchanged.
 			int unitType = Convert.ToInt32(LoadLastPara(con, null, GetString(1822), GetString(1840)));
