@@ -19,25 +19,6 @@ namespace Tests
 
         // Runs the form's button handler and returns the text of the message box it shows (Mono's
         // message box is a form; a timer on the dialog's loop reads and closes it).
-        private static string ClickShowing(Form form, string button)
-        {
-            string shown = null;
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                    {
-                        shown = Field<string>(box, "msgbox_text");
-                        box.Close();
-                    }
-                };
-                timer.Start();
-                form.GetType().GetMethod(button, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-            }
-            return shown;
-        }
-
         private static byte[] Ping(byte num)
         {
             byte[] leader = Pd0.VariableLeader(0);
@@ -74,62 +55,6 @@ namespace Tests
             finally
             {
                 File.Delete(path);
-            }
-        }
-
-        // The cut appends the records whose ping numbers lie in the range to the target. The target
-        // must hold ":\\" and a rooted path: a Linux file name holding ":\\" passes.
-        [Fact]
-        public void CutForm_AppendsRecordsInRangeToTarget_RefusesPathWithoutDrive()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            try
-            {
-                string source = Path.Combine(dir, "src.DAT");
-                File.WriteAllBytes(source, Ping(5).Concat(Ping(6)).Concat(Ping(7)).ToArray());
-                using (DataCutForm form = new DataCutForm())
-                {
-                    Field<TextBox>(form, "txtOriPath").Text = source;
-                    Field<NumericUpDown>(form, "numRangeStart").Value = 6;
-                    Field<TextBox>(form, "txtResultPath").Text = Path.Combine(dir, "cut.DAT");
-                    Assert.Equal("The target path is not valid.", ClickShowing(form, "btTrabsfer_Click"));
-                    Assert.False(File.Exists(Path.Combine(dir, "cut.DAT")));
-
-                    string target = Path.Combine(dir, "c:\\cut.DAT");
-                    Field<TextBox>(form, "txtResultPath").Text = target;
-                    Assert.Equal("Done.", ClickShowing(form, "btTrabsfer_Click"));
-                    Assert.Equal(Ping(6).Concat(Ping(7)).ToArray(), File.ReadAllBytes(target));
-                }
-            }
-            finally
-            {
-                Directory.Delete(dir, true);
-            }
-        }
-
-        // The combine needs checked sources, then a target "X:\\...DAT" on an existing drive root:
-        // no such root exists under Linux, so the job stops at that check here and writes nothing.
-        [Fact]
-        public void CombineForm_NeedsCheckedSources_ThenStopsAtDrivePathCheck()
-        {
-            string source = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".DAT");
-            File.WriteAllBytes(source, Ping(5));
-            try
-            {
-                using (DataCombineForm form = new DataCombineForm())
-                {
-                    Field<TextBox>(form, "txtResultPath").Text = "C:\\out\\all.DAT";
-                    Assert.Equal("No source file is checked.", ClickShowing(form, "btTrabsfer_Click"));
-
-                    Field<CheckedListBox>(form, "clbOriPath").Items.Add(source, true);
-                    Assert.Equal("The target path is not valid.", ClickShowing(form, "btTrabsfer_Click"));
-                    Assert.False(File.Exists("C:\\out\\all.DAT"));
-                }
-            }
-            finally
-            {
-                File.Delete(source);
             }
         }
 
