@@ -18,7 +18,28 @@ namespace Tests
         }
 
         // Runs the form's button handler and returns the text of the message box it shows (Mono's
-        // message box is a form; a timer on the dialog's loop reads and closes it).
+        // message box is a form; a timer on the dialog's loop reads and closes it). Forms open
+        // before the click are left alone.
+        private static string ClickShowing(Form form, string button)
+        {
+            string shown = null;
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && !before.Contains(f));
+                    if (box == null)
+                        return;
+                    shown = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box) as string;
+                    box.Close();
+                };
+                timer.Start();
+                form.GetType().GetMethod(button, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+            }
+            return shown;
+        }
+
         private static byte[] Ping(byte num)
         {
             byte[] leader = Pd0.VariableLeader(0);
