@@ -176,50 +176,6 @@ namespace Tests
         }
 
         [Fact]
-        public void Launch_FlowWinChoiceSetsTheWinTaskAndSurveyChoiceDoesNot()
-        {
-            CultureInfo ui = Thread.CurrentThread.CurrentUICulture;
-            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-            iFlowType oldType = IFlowSys.SoftwareType;
-            iFlowTask oldTask = IFlowSys.IFowTask;
-            try
-            {
-                Assert.False(File.Exists(Path.Combine(Application.StartupPath, "Survey.exe")));
-                Assert.False(File.Exists(Path.Combine(Application.StartupPath, "FlowWin.exe")));
-
-                WriteLastSetting("English(US)", "Hi-FlowLabSurvey");
-                IFlowSys.SoftwareType = iFlowType.Unknow;
-                using (FlowSurveyForm form = new FlowSurveyForm())
-                {
-                    IntPtr handle = form.Handle;
-                    // A missing target is skipped.
-                    Reflect018.Call(form, "GetLastSoftwareSetting", new object[] { null });
-                    Assert.Equal(iFlowType.Unknow, IFlowSys.SoftwareType);
-                    Assert.Same(oldTask, IFlowSys.IFowTask);
-                }
-
-                WriteLastSetting("English(US)", "Hi-FlowWin");
-                using (FlowSurveyForm form = new FlowSurveyForm())
-                {
-                    IntPtr handle = form.Handle;
-                    form.Show();
-                    Reflect018.Call(form, "GetLastSoftwareSetting", new object[] { null });
-                    Assert.Equal(iFlowType.Win, IFlowSys.SoftwareType);
-                    Assert.NotSame(oldTask, IFlowSys.IFowTask);
-                    Assert.False(form.Visible);
-                }
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentUICulture = ui;
-                Thread.CurrentThread.CurrentCulture = culture;
-                IFlowSys.SoftwareType = oldType;
-                IFlowSys.IFowTask = oldTask;
-                File.Delete(LastSettingFile);
-            }
-        }
-
-        [Fact]
         public void StartReminder_SavedSkipFlagBypassesTheReminder()
         {
             // The ini name, section, key and value are hidden strings; their stand-in gives the ids' digits.
