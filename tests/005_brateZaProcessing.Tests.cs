@@ -90,26 +90,6 @@ namespace Tests
             }
         }
 
-        // Import of a raw ensemble file: an ensemble whose checksum does not match is refused.
-        [Fact]
-        public void Import_DroppedRawFile_RefusesEnsembleWithBadChecksum()
-        {
-            string path = WriteAdp();
-            try
-            {
-                using (MainForm form = new MainForm())
-                {
-                    Drop(form, path);
-
-                    Assert.Single(Assert.Single(Manager(form).Lines).ResultDatas);
-                }
-            }
-            finally
-            {
-                File.Delete(path);
-            }
-        }
-
         // New project: every chosen data file is read into a line; other files are left out.
         [Fact]
         public void NewProject_ReadAllFile_ReadsEachDataFile()

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using iPAssistTools.Functions;
@@ -15,29 +14,6 @@ namespace Tests
         private static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
-        // Runs the form's button handler and returns the text of the message box it shows (Mono's
-        // message box is a form; a timer on the dialog's loop reads and closes it). Forms open
-        // before the click are left alone.
-        private static string ClickShowing(Form form, string button)
-        {
-            string shown = null;
-            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && !before.Contains(f));
-                    if (box == null)
-                        return;
-                    shown = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box) as string;
-                    box.Close();
-                };
-                timer.Start();
-                form.GetType().GetMethod(button, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-            }
-            return shown;
         }
 
         private static byte[] Ping(byte num)
