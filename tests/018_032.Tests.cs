@@ -176,6 +176,43 @@ namespace Tests
         }
 
         [Fact]
+        public void Launch_FlowWinChoiceSetsUpAWinTaskAndSkipsTheMissingExe()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture, ui = Thread.CurrentThread.CurrentUICulture;
+            int oldLanguage = IFlowSys.CurrentLanguage;
+            iFlowTask oldTask = IFlowSys.IFowTask;
+            iFlowType oldType = IFlowSys.SoftwareType;
+            try
+            {
+                Assert.False(File.Exists(Path.Combine(Application.StartupPath, "FlowWin.exe")));
+                WriteLastSetting("English(US)", "Hi-FlowWin");
+                using (FlowSurveyForm form = new FlowSurveyForm())
+                {
+                    // The branch hides the form through Invoke, which needs its window; the form is never
+                    // shown, so Load does not start the worker thread that would run this concurrently.
+                    IntPtr handle = form.Handle;
+                    Assert.Null(Reflect018.Field<Thread>(form, "thread"));
+                    IFlowSys.SoftwareType = iFlowType.Unknow;
+                    Reflect018.Call(form, "GetLastSoftwareSetting", new object[] { null });
+
+                    Assert.Equal(iFlowType.Win, IFlowSys.SoftwareType);
+                    Assert.NotSame(oldTask, IFlowSys.IFowTask);
+                    Assert.Equal(CultureInfo.InvariantCulture, Thread.CurrentThread.CurrentCulture);
+                    Assert.Equal("en-US", Thread.CurrentThread.CurrentUICulture.Name);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                Thread.CurrentThread.CurrentUICulture = ui;
+                IFlowSys.CurrentLanguage = oldLanguage;
+                IFlowSys.IFowTask = oldTask;
+                IFlowSys.SoftwareType = oldType;
+                File.Delete(LastSettingFile);
+            }
+        }
+
+        [Fact]
         public void StartReminder_SavedSkipFlagBypassesTheReminder()
         {
             // The ini name, section, key and value are hidden strings; their stand-in gives the ids' digits.
