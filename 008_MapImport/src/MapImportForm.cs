@@ -19,6 +19,11 @@ namespace MapImport
         private string mapDirectory;
         private MapConfig mapConfig;
         public bool IsShow;
+        /// <summary>
+        /// Set by the navigation screen that opens the form: whether its chart and its GPS changed since.
+        /// </summary>
+        public bool changedNavi;
+        public bool GpsChanged;
         #region 属性
         /// <summary>
         /// These setters only toggle designer controls, so a host can embed the form without its
@@ -51,6 +56,15 @@ namespace MapImport
             {
                 panel2.Dock = value;
             }
+        }
+        /// <summary>
+        /// The form's own header, rule and close icon: shown or hidden together (hidden when a host embeds it).
+        /// </summary>
+        public void SetSteyle(bool show)
+        {
+            ShowClose = show;
+            ShowLine = show;
+            ShowHeaderText = show;
         }
         #endregion
         #region  初始化函数

@@ -23,6 +23,12 @@ namespace SingleSurvey
         LineObject,
         None,
         BeginRecord,
+        // the navigation screen of 021: both selection tools locked; line / block (base line object) editing
+        LOCKS,
+        LINEEDIT = Line,
+        SelectLine = Line,
+        BLOCKEDIT = LineObject,
+        Block = LineObject,
     }
 
     //航向数据来源
@@ -34,5 +40,9 @@ namespace SingleSurvey
         headingDoubleGPS,
         headingInput,
         headingOther,
+        // the navigation screen of 021: GPS heading, keyed-in heading, gyro (corrected other source)
+        GPSHeading = headingDoubleGPS,
+        Input = headingInput,
+        Gyro = headingOther,
     }
 }

@@ -26,6 +26,7 @@ namespace FSurvey
             dockPanel.RightToLeftLayout = true;
             dockPanel.Dock = DockStyle.Fill;
             dockPanel.DocumentStyle = DocumentStyle.DockingWindow;
+            dockPanel.Theme = new VS2012LightTheme();// DockPanelSuite 3 docks no content without a theme
             if (IFlowSys.iFlowTypeDsg == iFlowTypeDsg.外业工作稿)
             {
                 // Bottom dock area gets 15 percent of the panel height only in this flow type.
@@ -38,6 +39,19 @@ namespace FSurvey
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.Icon = ResourceLibrary.Properties.Resource.SLHydroFlow;
         }
+        /// <summary>
+        /// The container with the navigation panel and the yaw panel docked in it.
+        /// </summary>
+        public FormContainer(FormNavi formnavi, YawForm yawForm) : this()
+        {
+            DockWindowRefresh(formnavi, yawForm);
+        }
+
+        public void SetContent(FormNavi formnavi, YawForm yawForm)
+        {
+            DockWindowRefresh(formnavi, yawForm);
+        }
+
         public void DockWindowRefresh( FormNavi formnavi, YawForm yawForm)
         {
             yawForm.Bounds = new Rectangle(200, 100, 515, 450);

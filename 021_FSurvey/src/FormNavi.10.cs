@@ -27,10 +27,10 @@ namespace FSurvey
         {
             try
             {
-                lH2npyYLBW9mACUnC1M(transportTimer, new System.EventHandler(TransportTimer_Tick));
+                transportTimer.Tick += new System.EventHandler(TransportTimer_Tick);
                 // An interval of 1000 ms means the vessel position is refreshed once per second.
-                JIs6WeYTt1cowZOUNIP(transportTimer, 1000);
-                JsmsBKY48BM1iBEVBwj(transportTimer);
+                transportTimer.Interval = 1000;
+                transportTimer.Start();
             }
             catch (Exception err)
             {
@@ -49,23 +49,23 @@ namespace FSurvey
         //窗体加载
         private void FormNavi_Load(object sender, EventArgs e)
         {
-            sf0XEpYe0RQN4I2hxc2(this);
-            kS19Q6YUPsFuiceJbwX(toolStripButtonZoomAll, new System.EventHandler(toolStripButtonZoomAll_Click));
+            InitViewerCursor();
+            toolStripButtonZoomAll.Click += new System.EventHandler(toolStripButtonZoomAll_Click);
 
             //制图图层
-            proMapLayer = new ProMapLayer(AUXRKwpMZmOPHjDiCoq(chartLayersViewer), chartLayersViewer.CoordinateLayer, proMapLayerData);
+            proMapLayer = new ProMapLayer(GetHandle(chartLayersViewer), chartLayersViewer.CoordinateLayer, proMapLayerData);
             // The imported chart layer is added first so that the ship and grid layers are added
             // after it.
             chartLayersViewer.AddLayer(proMapLayer);
             // ResetMapImport runs whenever an imported map is reset.
             MapImortReset += new ResetMapImportEventHandler(ResetMapImport);
 
-            shipLayer = new SingleSurveyLib.ShipLayer(AUXRKwpMZmOPHjDiCoq(chartLayersViewer), chartLayersViewer.CoordinateLayer);
+            shipLayer = new SingleSurveyLib.ShipLayer(GetHandle(chartLayersViewer), chartLayersViewer.CoordinateLayer);
             // The ship layer's redraw notices are handled by this form before the layer goes into
             // the viewer.
             shipLayer.RedrawEvent += new System.EventHandler(shipLayer_RedrawEvent);
             chartLayersViewer.AddLayer(shipLayer);
-            VdFTX8Yj2gAhWriWbdS(this);
+            PlanLineInit();
 
             //绘线图层
             planLineLayerData.Load();
@@ -75,7 +75,7 @@ namespace FSurvey
 
             // The grid layer is added after the chart and ship layers, so it comes later in the
             // viewer's layer list.
-            GridLayer gridLayer = new SurveyLib.GridLayer(AUXRKwpMZmOPHjDiCoq(chartLayersViewer), chartLayersViewer.CoordinateLayer);
+            GridLayer gridLayer = new SurveyLib.GridLayer(GetHandle(chartLayersViewer), chartLayersViewer.CoordinateLayer);
             chartLayersViewer.AddLayer(gridLayer);
             // The cursor layer is created by the viewer, so this form only subscribes to its
             // redraws and does not add it as a layer.
@@ -91,13 +91,13 @@ namespace FSurvey
             // azimuth at 0, so the chart stays north-up.
             if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == 0) azimuth = azimuthOffset / 180 * Math.PI;
 
-            PointXY p = chartLayersViewer.CoordinateLayer.ScreenToCoord(utWYtYpKYxsLGhFiqgN(chartLayersViewer));
+            PointXY p = chartLayersViewer.CoordinateLayer.ScreenToCoord(GetClientCenter(chartLayersViewer));
             // PointXY is a value type here, so curP is a separate copy; changing curP.dEast does
             // not change p.
             PointXY curP = p;
             // Lo is held in radians and is converted to degrees so it can be compared with the
             // chart centre's dEast; e.g. 2.0944 rad gives 120°.
-            double curCentralMeridian = ((QUADATIA.CoordLib.QUADATIADatumPar)FYbwMTYCYOiQULlKmA1(HCollector.DataSturct.HiMaxSys.CurrentCoord)).PPs.Lo / Math.PI * 180;
+            double curCentralMeridian = ((QUADATIA.CoordLib.QUADATIADatumPar)HCollector.DataSturct.HiMaxSys.CurrentCoord.DatumPar).PPs.Lo / Math.PI * 180;
             // A centre more than 3° east or west of the central meridian is moved onto the
             // meridian; the north value is kept. For a 120° meridian, a centre at 124° becomes
             // 120° and one at 118.5° stays.
@@ -105,7 +105,7 @@ namespace FSurvey
 
             // The scale, centre and rotation are applied together as the last step, after every
             // layer has been added and the cursor handler is in place.
-            QJxQWVp1UEq2UwrH1ev(chartLayersViewer, curP.dNorth, curP.dEast, nssYq4puNawjJ8sJ52n(chartLayersViewer.CoordinateLayer), azimuth);
+            FlyViewerTo(chartLayersViewer, curP.dNorth, curP.dEast, GetCurrentScale(chartLayersViewer.CoordinateLayer), azimuth);
         }
 
         /// <summary>

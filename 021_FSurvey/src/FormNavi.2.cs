@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using WindowsAPI;
 
 namespace FSurvey
 {
@@ -17,13 +18,13 @@ namespace FSurvey
             add
             {
                 MyOwn myOwn;
-                MyOwn myOwn2 = this.cq;
+                MyOwn myOwn2 = this.myOwn;
 
                 do
                 {
                     myOwn = myOwn2;
                     MyOwn myOwn3 = (MyOwn)Delegate.Combine(myOwn, value);
-                    myOwn2 = System.Threading.Interlocked.CompareExchange(ref this.cq, myOwn3, myOwn);
+                    myOwn2 = System.Threading.Interlocked.CompareExchange(ref this.myOwn, myOwn3, myOwn);
                 } while (myOwn2 != myOwn);
             }
             // Same retry loop as add. Removing a handler that was never added leaves cq unchanged
@@ -31,13 +32,13 @@ namespace FSurvey
             remove
             {
                 MyOwn myOwn;
-                MyOwn myOwn2 = this.cq;
+                MyOwn myOwn2 = this.myOwn;
 
                 do
                 {
                     myOwn = myOwn2;
                     MyOwn myOwn3 = (MyOwn)Delegate.Remove(myOwn, value);
-                    myOwn2 = System.Threading.Interlocked.CompareExchange(ref this.cq, myOwn3, myOwn);
+                    myOwn2 = System.Threading.Interlocked.CompareExchange(ref this.myOwn, myOwn3, myOwn);
                 } while (myOwn2 != myOwn);
             }
         }
@@ -55,8 +56,8 @@ namespace FSurvey
                 for (int i = 0; i < lines.Count - 1; i++)
                 {
                     Collector.PointXY tmpxy0 = lines[i];
-                    System.Drawing.Point tmppoint = chartLayersViewer.WLTOSC(tmpxy0);
-                    System.Drawing.Rectangle tmprc = chartLayersViewer.RepaintRect;
+                    System.Drawing.Point tmppoint = chartLayersViewer.CoordinateLayer.CoordToScreen(tmpxy0);
+                    System.Drawing.Rectangle tmprc = chartLayersViewer.ClientRectangle;
                     // The test is a square box, not a circle. A point 9 pixels off on both X and Y
                     // still counts as a hit.
                     if (tmprc.Contains(tmppoint) && Math.Abs(tmppoint.X - point.X) < 10 && Math.Abs(tmppoint.Y - point.Y) < 10)
@@ -78,17 +79,17 @@ namespace FSurvey
         {
             if (lineLayoutLayer != null)
             {
-                chartLayersViewer.RemoveChartLayerEx2(lineLayoutLayer);
+                chartLayersViewer.RemoveLayer(lineLayoutLayer);
                 lineLayoutLayer.Dispose();
                 lineLayoutLayer = null;
             }
-            lineLayoutLayer = chartLayersViewer.CreateChartLayer();
+            lineLayoutLayer = chartLayersViewer.CreateCompatibleLayer();
 
-            lineLayoutLayer.Redraw += new EventHandler(lineLayoutLayer_RedrawEvent);
+            lineLayoutLayer.RedrawEvent += new EventHandler(lineLayoutLayer_RedrawEvent);
             // The layer's Tag holds the point list that the redraw, snapping and cursor code all
             // cast back from.
             lineLayoutLayer.Tag = new List<Collector.PointXY>();
-            chartLayersViewer.AddChartLayerEx(lineLayoutLayer);
+            chartLayersViewer.AddLayer(lineLayoutLayer);
             // Clearing the cursor position stops a guide line being drawn from a stale position
             // before the next mouse move.
             chartLayersViewer.CursorLayer.Tag = null;
@@ -98,7 +99,7 @@ namespace FSurvey
         {
             if (lineLayoutLayer != null)
             {
-                chartLayersViewer.RemoveChartLayerEx2(lineLayoutLayer);
+                chartLayersViewer.RemoveLayer(lineLayoutLayer);
                 lineLayoutLayer.Dispose();
                 lineLayoutLayer = null;
                 chartLayersViewer.CursorLayer.Clear();
@@ -109,7 +110,7 @@ namespace FSurvey
             if (currentToolForm is Survey.Controls.PlanDrawForm)
             {
                 planDrawform.Dispose();
-                CloseToolForm();
+                CloseCurrentToolForm();
             }
         }
 
@@ -140,8 +141,8 @@ namespace FSurvey
 
         private void DrawLineElement2(nint hdc, Collector.PointXY start, Collector.PointXY end)
         {
-            System.Drawing.Point lPoint = this.chartLayersViewer.WLTOSC(start);
-            System.Drawing.Point point = this.chartLayersViewer.WLTOSC(end);
+            System.Drawing.Point lPoint = this.chartLayersViewer.CoordinateLayer.CoordToScreen(start);
+            System.Drawing.Point point = this.chartLayersViewer.CoordinateLayer.CoordToScreen(end);
             // Each segment is drawn with a width-2 pen and each marker with a width-1 pen, both in
             // the same colour.
             int hObject = Win32Tools.CreatePen(Win32Tools.PenStyles.Solid, 2, ColorTranslator.ToWin32(Color.FromArgb(0xfc, 0x7f, 0x44)));
@@ -159,7 +160,7 @@ namespace FSurvey
 
         private void DrawLineElement2(nint hdc, Collector.PointXY start)
         {
-            System.Drawing.Point lPoint = this.chartLayersViewer.WLTOSC(start);
+            System.Drawing.Point lPoint = this.chartLayersViewer.CoordinateLayer.CoordToScreen(start);
             int hObject = Win32Tools.CreatePen(Win32Tools.PenStyles.Solid, 1, ColorTranslator.ToWin32(Color.FromArgb(0xfc, 0x7f, 0x44)));
             int hgdiobj = Win32Tools.SelectObject(hdc, hObject);
             int hBrush = Win32Tools.CreateSolidBrush(ColorTranslator.ToWin32(Color.FromArgb(0xfc, 0x7f, 0x44)));
@@ -177,7 +178,7 @@ namespace FSurvey
         {
             if (formContainer != null)
             {
-                formContainer.LineLayoutLayer_MouseMove(pos);
+                formContainer.CurPosition = pos;
             }
 
             chartLayersViewer.CursorLayer.Tag = pos;
@@ -200,9 +201,9 @@ namespace FSurvey
             // then ends at that point instead of at the raw cursor.
             if (CanCatchPort)
             {
-                if (this.CatchPoint2(this.chartLayersViewer.WLTOSC(pos), ref pos))
+                if (this.CatchPoint2(this.chartLayersViewer.CoordinateLayer.CoordToScreen(pos), ref pos))
                 {
-                    DrawCatchPoint(handle, this.chartLayersViewer.WLTOSC(pos));
+                    DrawCatchPoint(handle, this.chartLayersViewer.CoordinateLayer.CoordToScreen(pos));
                 }
             }
             // The sector base line tool only shows the snap marker and gets no guide line.
@@ -213,8 +214,8 @@ namespace FSurvey
             List<Collector.PointXY> list = (List<Collector.PointXY>)lineLayoutLayer.Tag;
             if (list.Count > 0)
             {
-                lPoint = this.chartLayersViewer.WLTOSC(list[list.Count - 1]);
-                point = this.chartLayersViewer.WLTOSC(pos);
+                lPoint = this.chartLayersViewer.CoordinateLayer.CoordToScreen(list[list.Count - 1]);
+                point = this.chartLayersViewer.CoordinateLayer.CoordToScreen(pos);
                 int ptr = Win32Tools.CreatePen(Win32Tools.PenStyles.Dash, 1, ColorTranslator.ToWin32(Color.FromArgb(0xfc, 0x7f, 0x44)));
                 int ptr8 = Win32Tools.SelectObject(handle, ptr);
                 int oldMode = Win32Tools.SetBkMode(handle, 1);
@@ -224,7 +225,7 @@ namespace FSurvey
                 // preview the closing edge. It needs at least two points.
                 if (planDrawform is PlanLine.AreaSetForm && list.Count > 1)
                 {
-                    point2 = this.chartLayersViewer.WLTOSC(list[0]);
+                    point2 = this.chartLayersViewer.CoordinateLayer.CoordToScreen(list[0]);
                     Win32Tools.MoveToEx(handle, point2.X, point2.Y);
                     Win32Tools.LineTo(handle, point.X, point.Y);
                 }
@@ -240,17 +241,17 @@ namespace FSurvey
             {
                 // Points are captured unless capture is switched off. In that case a click instead
                 // tries to pick a common base line under the cursor.
-                if (!planDrawform.NoPlanLineCaputure)
+                if (!planDrawform.IsDrawFromLine)
                 {
-                    planDrawform.AddScreenXY(pos);
+                    planDrawform.AddPoint(pos);
                     return;
                 }
 
                 SurveyLib.BaseLine baseline = null;
-                var spos = chartLayersViewer.WLTOSC(pos);
+                var spos = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);
                 if (planLineLayer.CatchCommmonBaseLine(spos, ref baseline))
                 {
-                    planDrawform.SetPlanLine(baseline);
+                    planDrawform.AddBaseLine(baseline);
                 }
             }
         }

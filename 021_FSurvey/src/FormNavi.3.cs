@@ -69,14 +69,14 @@ namespace FSurvey
             // gives 1536x832.
             Size = new Size((int)(Screen.GetWorkingArea(this).Width * 0.8), (int)(Screen.GetWorkingArea(this).Height * 0.8));
             StartPosition = FormStartPosition.CenterScreen;
-            ShowCloseButton = false;
+            CloseButtonVisible = false;
             tsslRecordStatus.Visible = false;
             // Mouse handlers are wired here rather than in the designer, so each must be attached
             // only once or it fires twice.
             chartLayersViewer.MouseDown += new MouseEventHandler(this.chartLayersViewer_MouseDown);
             IsNorthUp = true;
             FollowBoat = true;
-            headingType = HeadingType.GPSHeading;
+            headingType = SingleSurvey.HeadingType.GPSHeading;
             currentTask = HiMaxSys.ProjectTask;
             singleRecords = new List<SingleRecord>();
             proMapLayerData = new SurveyLib.ProMapManager();
@@ -120,10 +120,10 @@ namespace FSurvey
             // without waiting for its next change.
             SurveyLine_OnCurIflowInfoChange(surveyLine, (FCollector.DataStruct.iFlowInfo)surveyLine.CurIflowInfo);
             if (line.CurIflowInfo == null) return;
-            if (line.CurIflowInfo.rawGNSS == null) return;
+            if (line.CurIflowInfo.OriADPData.GNSS == null) return;
             Collector.AreaRect view;
             // The computed view is kept only in a local and is not applied to the map here.
-            if (line.CurIflowInfo.rawGNSS.Length != 0)
+            if (line.CurIflowInfo.OriADPData.GNSS.Length != 0)
                 view = getAreaRectView(line);
         }
 
@@ -141,19 +141,19 @@ namespace FSurvey
             {
                 return;
             }
-            if (line.CurIflowInfo.rawGNSS == null || line.CurIflowInfo.rawGNSS.Length == 0)
+            if (line.CurIflowInfo.OriADPData.GNSS == null || line.CurIflowInfo.OriADPData.GNSS.Length == 0)
             {
                 return;
             }
             double lon = 0, lat = 0;
             // The last GGA or BFN packet with both coordinates non-zero wins, so the stored fix is
             // the latest valid one in the batch.
-            foreach (var packet in line.CurIflowInfo.rawGNSS)
+            foreach (var packet in line.CurIflowInfo.OriADPData.GNSS)
             {
-                switch (packet.NMEAPacketType)
+                switch (packet.Type)
                 {
                     case FCollector.DataStruct.NMEAType.GGA:
-                    case FCollector.DataStruct.NMEAType.BFN:
+                    case FCollector.DataStruct.NMEAType.GNGGA:
                         if (packet.Latitude == 0 || packet.Longitude == 0)
                         {
                             // Inside a switch, continue moves to the next packet, so a zero
@@ -173,12 +173,12 @@ namespace FSurvey
             FCollector.DataStruct.IFlowSys.GPGGA.Longitude = lon;
             if (FCollector.DataStruct.IFlowSys.IFowTask.ParaSet.ExternalFlag != 1)
             {
-                heading = GetGNSSHeading(line.CurIflowInfo.rawGNSS);
+                heading = GetGNSSHeading(line.CurIflowInfo.OriADPData.GNSS);
             }
             else
             {
                 // HDT is divided by 100, so a raw value of 12345 gives a heading of 123.45.
-                heading = (float)(arg2.DPEP.HDT / 100.0);
+                heading = (float)(arg2.OriADPData.VariableLeader.HeadingOuter / 100.0);
 
             }
             // BeginInvoke needs a window handle; updates arriving before the form is shown are
@@ -189,7 +189,7 @@ namespace FSurvey
             }
             // The display update is posted to the UI thread because this handler may be raised
             // from the data thread.
-            this.BeginInvoke(new EventHandler(UpdateBoatInfo));
+            this.BeginInvoke(new EventHandler(ct));
         }
 
         /// <summary>
@@ -204,10 +204,10 @@ namespace FSurvey
             List<double> longitudes = new List<double>();
             foreach (var info in line.iFlowRecordList)
             {
-                foreach (var packet in info.rawGNSS)
+                foreach (var packet in info.OriADPData.GNSS)
                 {
                     // Only GGA and BFN packets carry the positions used for the extent.
-                    if (packet.NMEAPacketType != FCollector.DataStruct.NMEAType.GGA && packet.NMEAPacketType != FCollector.DataStruct.NMEAType.BFN)
+                    if (packet.Type != FCollector.DataStruct.NMEAType.GGA && packet.Type != FCollector.DataStruct.NMEAType.GNGGA)
                         continue;
                     if (packet.Latitude == 0 || packet.Longitude == 0)
                         continue;

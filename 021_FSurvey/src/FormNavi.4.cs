@@ -14,6 +14,7 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using static WindowsAPI.GDI;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace FSurvey
@@ -26,8 +27,8 @@ namespace FSurvey
 
             double longitude = 0;
             double latitude = 0;
-            ((GPSInfo)SurveyInfo).Latitude = gpsData.Position.Data.Blh84.B * 180 / Math.PI;
-            ((GPSInfo)SurveyInfo).Longitude = gpsData.Position.Data.Blh84.L * 180 / Math.PI;
+            SurveyInfo.Position.Latitude = gpsData.Position.Data.Blh84.B * 180 / Math.PI;
+            SurveyInfo.Position.Longitude = gpsData.Position.Data.Blh84.L * 180 / Math.PI;
             latitude = gpsData.Position.Data.Blh84.B * 180 / Math.PI;
             longitude = gpsData.Position.Data.Blh84.L * 180 / Math.PI;
 
@@ -42,8 +43,8 @@ namespace FSurvey
             PointXY pos;
 
             //时效性
-            ((GPSInfo)SurveyInfo).Latitude = gga.Latitude;
-            ((GPSInfo)SurveyInfo).Longitude = gga.Longitude;
+            SurveyInfo.Position.Latitude = gga.Latitude;
+            SurveyInfo.Position.Longitude = gga.Longitude;
 
             pos = new PointXY(gga.Latitude, gga.Longitude);
 
@@ -59,33 +60,33 @@ namespace FSurvey
             singleRecord.SampleB = IFlowSys.GPGGA.Latitude;
             singleRecord.SampleL = IFlowSys.GPGGA.Longitude;
             if (shipLayer == null)
-                shipLayer = new ShipLayer(chartLayersViewer.Chart, chartLayersViewer);
+                shipLayer = new ShipLayer(chartLayersViewer.Handle, chartLayersViewer.CoordinateLayer);
 
             Object Layerlock = shipLayer.LayerDCLock;
             lock (Layerlock)
             {
                 singleRecords.Add(singleRecord);
             }
-            shipLayer.MoveTo(pos);
+            shipLayer.AntennaPos = pos;
 
             // Gyro adds HeadingCorrect to the supplied heading and Input ignores it in favour of
             // HeadingInput; every other heading type uses the heading as given.
             if (headingType == SingleSurvey.HeadingType.Gyro)
-                shipLayer.SetHead(heading + HeadingCorrect);
+                shipLayer.Heading = heading + HeadingCorrect;
             else if (headingType == SingleSurvey.HeadingType.Input)
-                shipLayer.SetHead(HeadingInput);
+                shipLayer.Heading = HeadingInput;
             else
-                shipLayer.SetHead(heading);
+                shipLayer.Heading = heading;
 
             //绘制采集单波束数据
-            Rectangle cWindow = new Rectangle(new Point(), chartLayersViewer.DisplayClientSize);
+            Rectangle cWindow = new Rectangle(new Point(), chartLayersViewer.ClientRectangle.Size);
             // recCut is the window shrunk by 50 pixels on every side; the boat is placed inside it
             // when the view is moved.
             Rectangle recCut = new Rectangle(cWindow.Left + 50, cWindow.Top + 50, cWindow.Width - 100, cWindow.Height - 100);
             // pt2 is the boat's screen point before any view shift; the follow test below uses it,
             // and it is reused later as the current end of each track segment.
-            Point pt2 = chartLayersViewer.MapToDisplay(pos);
-            chartLayersViewer.GetDisplayCenter();
+            Point pt2 = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);
+            _ = chartLayersViewer.ClientCenter;
             double Angle = 0;
             bool isOut = false;
             if (LockBoat)
@@ -98,12 +99,12 @@ namespace FSurvey
                 // ShiftView and RotateView take radians, while heading and azimuthOffset are in
                 // degrees; for example 90 degrees becomes about 1.5708.
                 Angle = Angle / 180 * Math.PI;
-                chartLayersViewer.BeginUpdate();
-                chartLayersViewer.ShiftView(pos.dNorth, pos.dEast, chartLayersViewer.DefaultWindowLevel, Angle);
+                chartLayersViewer.BeginInvalidate();
+                chartLayersViewer.FlyTo(pos.dNorth, pos.dEast, chartLayersViewer.CoordinateLayer.CurrentScale, Angle);
                 // The first shift centres the boat on the chart; this second shift moves that
                 // centre to the middle of recCut so the boat sits in the inner area.
-                chartLayersViewer.ShiftView(chartLayersViewer.GetDisplayCenter(), new Point((recCut.Left + recCut.Right) / 2, (recCut.Top + recCut.Bottom) / 2));
-                chartLayersViewer.Redraw();
+                chartLayersViewer.PanView(chartLayersViewer.ClientCenter, new Point((recCut.Left + recCut.Right) / 2, (recCut.Top + recCut.Bottom) / 2));
+                chartLayersViewer.EndInvalidate();
                 // isOut records that the view was already redrawn here, so the shipLayer redraw
                 // and Refresh at the end are skipped.
                 isOut = true;
@@ -111,7 +112,7 @@ namespace FSurvey
             else
             {
                 Angle = 0;
-                Point pt1 = chartLayersViewer.GetDisplayCenter();
+                Point pt1 = chartLayersViewer.ClientCenter;
                 if (IsNorthUp)
                 {
                     if (HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.RecordGrid)
@@ -119,7 +120,7 @@ namespace FSurvey
                     // With north up, pt1 is where a ray from the display centre at heading + 180
                     // meets recCut, so the boat is placed behind the centre and more chart shows
                     // ahead of it.
-                    AreaClip.GetRadialPoint(recCut, chartLayersViewer.GetDisplayCenter(), heading + 180, ref pt1);
+                    AreaClip.GetRadialPoint(recCut, chartLayersViewer.ClientCenter, heading + 180, ref pt1);
                 }
                 else
                 {
@@ -135,23 +136,23 @@ namespace FSurvey
                     if (cWindow.Contains(pt2))
                     {
                         Angle = Angle / 180 * Math.PI;
-                        chartLayersViewer.RotateView(Angle, chartLayersViewer.GetDisplayCenter());
+                        chartLayersViewer.RotateView(Angle, chartLayersViewer.ClientCenter);
                     }
                     else
                     {
                         Angle = Angle / 180 * Math.PI;
-                        chartLayersViewer.BeginUpdate();
+                        chartLayersViewer.BeginInvalidate();
                         //底层平移不可见区域
-                        chartLayersViewer.ShiftView(pos.dNorth, pos.dEast, chartLayersViewer.DefaultWindowLevel, Angle);
-                        chartLayersViewer.ShiftView(chartLayersViewer.GetDisplayCenter(), pt1);
-                        chartLayersViewer.Redraw();
+                        chartLayersViewer.FlyTo(pos.dNorth, pos.dEast, chartLayersViewer.CoordinateLayer.CurrentScale, Angle);
+                        chartLayersViewer.PanView(chartLayersViewer.ClientCenter, pt1);
+                        chartLayersViewer.EndInvalidate();
                         isOut = true;
                     }
                 }
             }
 
             //绘制当前单波束数据
-            IntPtr hdc = shipLayer.Surface;
+            IntPtr hdc = shipLayer.LayerDC;
             Point pt0 = new Point();
             Object objlock = shipLayer.LayerDCLock;
             // Holding the layer lock while walking singleRecords keeps the list from changing
@@ -164,12 +165,12 @@ namespace FSurvey
                 for (int i = 1; i < singleRecords.Count; i++)
                 {
                     SingleRecord understudy1 = singleRecords[i];
-                    pt2 = chartLayersViewer.MapToDisplay(new PointXY(understudy1.SampleB, understudy1.SampleL));
+                    pt2 = chartLayersViewer.CoordinateLayer.CoordToScreen(new PointXY(understudy1.SampleB, understudy1.SampleL));
                     // A record whose screen point is exactly (0,0) is treated like the empty start
                     // point, so no segment ends there.
                     if (pt0 != new Point())
                     {
-                        Color drawSingleColor = TrackLineColor;
+                        Color drawSingleColor = HiMaxSys.CurrentDisplayConfig.TrackLineColor;
                         int color = RGB(drawSingleColor.R, drawSingleColor.G, drawSingleColor.B);
                         // A new GDI pen is made for each segment; the old pen and background mode
                         // are put back and the pen deleted, so hdc is left as it was found.
@@ -224,12 +225,12 @@ namespace FSurvey
         {
             // FormNavi_Loaded is attached only if the window handle already exists when Init runs.
             if (IsHandleCreated)
-                base.Load += FormNavi_Loaded;
+                base.Load += FormNavi_Load;
             try
             {
-                InitChart();
+                ChartMapInit();
                 if (proMapLayer != null)
-                    proMapLayer.UpdateMapData(proMapLayerData.Init());
+                    { proMapLayerData.LoadData(); proMapLayer.Redraw(); }
             }
             catch (Exception ex)
             {
@@ -245,28 +246,31 @@ namespace FSurvey
 
         protected void CursorLayer_RedrawEvent(object sender, EventArgs e)
         {
-            switch (chartLayersViewer.OperateSys)
+            switch (chartLayersViewer.CurrentOperation)
             {
                 case Operation.ToolPan:
-                    EvaluateAfterPan();
+                    UpdateViewerCursor();
                     break;
                 case Operation.ToolSwitch:
-                    EvaluateAfterSwitch();
+                    UpdateViewerCursor();
                     break;
                 case Operation.ToolAddLine:
-                    EvaluateAfterAddLine();
+                    LineDrawLayer_CursorRedraw();
                     break;
                 case Operation.ToolEditLine:
-                    EvaluateAfterEditLine();
+                    LineEditLayer_CursorRedraw();
                     break;
                 case Operation.ToolDeleteNavi:
-                    EvaluateAfterDelete();
+                    MarkLayer_CursorRedraw_Delete();
                     break;
                 case Operation.ToolMeasure:
-                    EvaluateAfterMeasure();
+                    MeasureLayer_CursorRedraw();
                     break;
                 case Operation.ToolSelectLine:
-                    EvaluateAfterSelectLine();
+                    DrawCursorSelectRect();
+                    break;
+                case Operation.LineLayout:
+                    LineLayoutLayer_CursorRedraw();
                     break;
             }
         }
@@ -279,15 +283,15 @@ namespace FSurvey
         {
             // The old layer is taken off the viewer before it is disposed, so the viewer never
             // draws a disposed layer.
-            chartLayersViewer.RemoveChartLayer(proMapLayer);
+            chartLayersViewer.RemoveLayer(proMapLayer);
             if (proMapLayer != null)
             {
                 proMapLayer.Dispose();
             }
             proMapLayerData = new ProMapManager();
-            proMapLayer = new ProMapLayer(chartLayersViewer.Chart, chartLayersViewer, proMapLayerData);
-            chartLayersViewer.AddChartLayer(proMapLayer);
-            proMapLayerData.Init();
+            proMapLayer = new ProMapLayer(chartLayersViewer.Handle, chartLayersViewer.CoordinateLayer, proMapLayerData);
+            chartLayersViewer.AddLayer(proMapLayer);
+            proMapLayerData.LoadData();
         }
 
         #region 获取两区域的并集

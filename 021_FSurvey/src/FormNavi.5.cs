@@ -22,26 +22,26 @@ namespace FSurvey
             AreaRect r1 = default(AreaRect);
             if (this.planLineLayer != null)
             {
-                AreaRect allView = ((PLManager)this.planLineLayer.PlanLineManager).AllView;
+                AreaRect allView = ((PLManager)this.planLineLayer.PlanManager).AllView;
                 if (!allView.IsEmpty)
                     r1 = this.finalAreaRect(r1, allView);
             }
             if (this.proMapLayer != null)
             {
-                AreaRect coordRect = this.proMapLayer.ProMapManager.CoordRect;
+                AreaRect coordRect = this.proMapLayer.ProMapLayerData.CoordRect;
                 if (!coordRect.IsEmpty)
                     r1 = this.finalAreaRect(r1, coordRect);
             }
             if (this.markLayer != null)
             {
-                AreaRect areaRect = this.markLayer.AllView;
+                AreaRect areaRect = this.markLayer.GetAreaRect();
                 if (!areaRect.IsEmpty)
                     r1 = this.finalAreaRect(r1, areaRect);
             }
             // When no layer has an extent the current view is left unchanged.
             if (r1.IsEmpty)
                 return;
-            this.chartLayersViewer.SetView(r1);
+            this.chartLayersViewer.ZoomView(r1);
         }
 
         public void shipLayer_RedrawEvent(object sender, EventArgs e)
@@ -49,17 +49,17 @@ namespace FSurvey
             if (this.catchPlanLine != null)
             {
                 List<Point> pointList = new List<Point>();
-                for (int idx = 0; idx < this.catchPlanLine.PointCount; ++idx)
+                for (int idx = 0; idx < this.catchPlanLine.Count; ++idx)
                 {
                     Collector.PointXY point = this.catchPlanLine[idx];
-                    pointList.Add(this.chartLayersViewer.PXPoint2ViewPoint(point));
+                    pointList.Add(this.chartLayersViewer.CoordinateLayer.CoordToScreen(point));
                 }
                 // At least two points are needed to draw a line or an arrow.
                 if (pointList.Count > 1)
                 {
                     // Clipping to the view can split the line into several pieces, or leave none
                     // when it lies fully outside.
-                    Point[][] pointPoint1 = this.chartLayersViewer.ClipperPolygon(pointList.ToArray());
+                    Point[][] pointPoint1 = AreaClip.ClipPolyline(pointList.ToArray(), this.chartLayersViewer.ClientRectangle);
                     if (pointPoint1.Length != 0)
                     {
                         IntPtr dc = this.shipLayer.LayerDC;
@@ -86,11 +86,11 @@ namespace FSurvey
                     double angle = 0.0;
                     //计算船当前点到航线起点的里程，及到当前点和航线终点的里程
                     double distanceStartCurrent = 0, distanceCurrentET = 0;
-                    if (GetOffsetInfo(this.catchPlanLine, pointXy1, shipLayer.BoatHeading, ref lineHeading, ref distanceCurrentStart, ref angle))
+                    if (GetOffsetInfo(this.catchPlanLine, pointXy1, (shipLayer.Heading / 180 * Math.PI), ref lineHeading, ref distanceCurrentStart, ref angle))
                     {
                         yawData.PLineHeading = Functions.RadToAngle(lineHeading);
                         yawData.AngleOffset = Functions.RadToAngle(angle);
-                        yawData.BoatHeading = Functions.RadToAngle(shipLayer.BoatHeading);
+                        yawData.BoatHeading = Functions.RadToAngle((shipLayer.Heading / 180 * Math.PI));
                         // The sign of the angle offset sets which side of the planned line the
                         // distance is reported on: a negative angle gives a negative
                         // CurrentDistance.
@@ -99,16 +99,16 @@ namespace FSurvey
                         // The current point, the line start and the line end are all projected
                         // with one converter built from the current longitude, so the three share
                         // a central meridian and their planar distances can be compared.
-                        Collector.PointXY startPointXY = coordConvert.Bl2xy(pointXy1.dNorth, pointXy1.dEast);//当前点转的中央子午线的投影坐标，不再投影一次
-                        Collector.PointXY startLinePlan = coordConvert.Bl2xy(this.catchPlanLine[0].dNorth, catchPlanLine[0].dEast);//航线起点的投影坐标
-                        Collector.PointXY endLinePlan = coordConvert.Bl2xy(catchPlanLine[catchPlanLine.PointCount - 1].dNorth, catchPlanLine[catchPlanLine.PointCount - 1].dEast);
+                        Collector.PointXY startPointXY = coordConvert.BLtoxy(pointXy1.dNorth, pointXy1.dEast);//当前点转的中央子午线的投影坐标，不再投影一次
+                        Collector.PointXY startLinePlan = coordConvert.BLtoxy(this.catchPlanLine[0].dNorth, catchPlanLine[0].dEast);//航线起点的投影坐标
+                        Collector.PointXY endLinePlan = coordConvert.BLtoxy(catchPlanLine[catchPlanLine.Count - 1].dNorth, catchPlanLine[catchPlanLine.Count - 1].dEast);
                         // Straight-line distance in projected coordinates, e.g. 30 east and 40
                         // north apart gives 50.
                         distanceStartCurrent = Math.Sqrt((startLinePlan.dEast - startPointXY.dEast) * (startLinePlan.dEast - startPointXY.dEast) + (startLinePlan.dNorth - startPointXY.dNorth) * (startLinePlan.dNorth - startPointXY.dNorth));
                         distanceCurrentET = Math.Sqrt((endLinePlan.dEast - startPointXY.dEast) * (endLinePlan.dEast - startPointXY.dEast) + (endLinePlan.dNorth - startPointXY.dNorth) * (endLinePlan.dNorth - startPointXY.dNorth));
                         yawData.StartDistance = distanceStartCurrent;
                         yawData.EndDistance = distanceCurrentET;
-                        this.cr(this.yawData);
+                        this.YawEvent(this.yawData);
                     }
                 }
                 catch (Exception ex)
@@ -132,7 +132,7 @@ namespace FSurvey
                 for (int index = 1; index < this.singleRecords.Count; ++index)
                 {
                     HCollector.DataSturct.SingleRecord singleRecord = this.singleRecords[index];
-                    Point gpggaToPoint = this.chartLayersViewer.PXPoint2ViewPoint(new Collector.PointXY(singleRecord.SampleB, singleRecord.SampleL));
+                    Point gpggaToPoint = this.chartLayersViewer.CoordinateLayer.CoordToScreen(new Collector.PointXY(singleRecord.SampleB, singleRecord.SampleL));
                     // Point.Empty marks that there is no previous point yet; a segment is drawn
                     // only from the second drawn point on.
                     if (empty != Point.Empty)
@@ -164,13 +164,13 @@ namespace FSurvey
             if (Math.Abs(Environment.TickCount - lastMouseMoveTick) < 25)
                 return;
 
-            Collector.PointXY tempPointXY = this.chartLayersViewer.ViewPoint2PXPoint(e.Location);
+            Collector.PointXY tempPointXY = this.chartLayersViewer.CoordinateLayer.ScreenToCoord(e.Location);
 
-            if (this.chartLayersViewer.Operation == Operation.Measure)
+            if (this.chartLayersViewer.CurrentOperation == Operation.Measure)
             {
-                if (this.chartLayersViewer.AuxNetLayer.Tag != null)
+                if (this.chartLayersViewer.CursorLayer.Tag != null)
                 {
-                    List<Collector.PointXY> tagPoints = (List<Collector.PointXY>)this.chartLayersViewer.AuxNetLayer.Tag;
+                    List<Collector.PointXY> tagPoints = (List<Collector.PointXY>)this.chartLayersViewer.CursorLayer.Tag;
                     if (tagPoints.Count > 0)
                     {
                         // The first move adds a rubber-band end point after the fixed start; later
@@ -187,28 +187,30 @@ namespace FSurvey
                     }
                 }
             }
-            else if (this.chartLayersViewer.Operation == Operation.LineLayout)
+            else if (this.chartLayersViewer.CurrentOperation == Operation.LineLayout)
             {
-                this.LineLayout_MouseMove(tempPointXY);
+                this.LineLayoutLayer_MouseMove(tempPointXY);
             }
-            else if (this.chartLayersViewer.Operation == Operation.BarrierEditing)
+#if OTHER_MAP_ENGINE // barrier (obstacle) editing: no code sets Operation.BarrierEditing and no part holds its barrier layer or point editor
+            else if (this.chartLayersViewer.CurrentOperation == Operation.BarrierEditing)
             {
                 // 编辑障碍物的端点 
                 this.LayerBarrierEditPoint_MouseMove(tempPointXY);
             }
-            else if (this.chartLayersViewer.Operation == Operation.Editing)
+#endif
+            else if (this.chartLayersViewer.CurrentOperation == Operation.Editing)
             {
-                if (this.editBaseLine != null && this.editBaseLine.MoveEditPoint(tempPointXY))
+                if (this.editBaseLine != null && this.editBaseLine.MouseMoveS(tempPointXY))
                 {
-                    this.planLineLayer.PlanLineManager.NounceCoordEvent(this.editBaseLine);
+                    this.planLineLayer.PlanManager.ReComputeLines(this.editBaseLine);
                     this.chartLayersViewer.Refresh();
                 }
             }
-            else if (this.chartLayersViewer.Operation == Operation.LineLayoutEditing)
+            else if (this.chartLayersViewer.CurrentOperation == Operation.LineLayoutEditing)
             {
                 LineLayoutLayer_MouseMove(tempPointXY);
             }
-            this.getMouseRuler(tempPointXY);
+            this.UpdateCursorCoord(tempPointXY);
             // The tick and position are stored only when an event is handled, so skipped events do
             // not move the baseline for the next comparison.
             this.lastMouseMoveTick = Environment.TickCount;
@@ -220,13 +222,15 @@ namespace FSurvey
             // Only a left double-click ends line layout or barrier point editing.
             if (e.Button != MouseButtons.Left)
                 return;
-            if (this.chartLayersViewer.Operation == Operation.LineLayout)
+            if (this.chartLayersViewer.CurrentOperation == Operation.LineLayout)
             {
-                this.LineLayout_DoubleClick();
+                this.planDrawform?.Save();
                 return;
             }
-            if (this.chartLayersViewer.Operation == Operation.BarrierEditing)
+#if OTHER_MAP_ENGINE // barrier (obstacle) editing: no code sets Operation.BarrierEditing and no part holds its barrier layer or point editor
+            if (this.chartLayersViewer.CurrentOperation == Operation.BarrierEditing)
                 this.ExitBarrierEditPoint();
+#endif
         }
     }
 }

@@ -27,11 +27,11 @@ namespace FSurvey
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void chartLayersViewer_MouseUp(object sender, MouseEventArgs e)
         {
-            PointXY pt = chartLayersViewer.CurrentLayer.GetPointXY(e.Location);
+            PointXY pt = chartLayersViewer.CoordinateLayer.ScreenToCoord(e.Location);
 
             if (e.Button == MouseButtons.Middle)
             {
-                ZoomToFull();
+                toolStripButtonZoomAll_Click(this, EventArgs.Empty);
                 return;
             }
 
@@ -40,15 +40,15 @@ namespace FSurvey
                 GetPlottingAreaBounds();
 
                 //判断是不是框选
-                if (chartLayersViewer.Operation == Operation.SelectPoint)
+                if (chartLayersViewer.CurrentOperation == Operation.SelectPoint)
                 {
-                    if (((ChartLayer)chartLayersViewer.SelectLayer).Tag == null)
+                    if (chartLayersViewer.CursorLayer.Tag == null)
                         return;
 
-                    List<PointXY> tag = (List<PointXY>)((ChartLayer)chartLayersViewer.SelectLayer).Tag;
+                    List<PointXY> tag = (List<PointXY>)chartLayersViewer.CursorLayer.Tag;
                     if (tag.Count > 0)
                     {
-                        Point start = chartLayersViewer.CurrentLayer.GetPoint(tag[0]);
+                        Point start = chartLayersViewer.CoordinateLayer.CoordToScreen(tag[0]);
                         // A release within 5 pixels of the press on either axis counts as a click
                         // and picks a single line; a larger move counts as a box selection.
                         if (Math.Abs(e.X - start.X) >= 5 || Math.Abs(e.Y - start.Y) >= 5)
@@ -73,7 +73,7 @@ namespace FSurvey
                             }
                             else if (tag.Count >= 2)
                             {
-                                BaseLine[] allLines = planLineLayer.lineSet.ToArray();
+                                BaseLine[] allLines = planLineLayer.PlanManager.BaseLines;
                                 // Closed ring built from the two drag corners in map coordinates,
                                 // so the first point is repeated at the end.
                                 var area = new[]
@@ -91,9 +91,9 @@ namespace FSurvey
                                     // A line is added once for every vertex inside the box, so it
                                     // can appear several times in the array; the later removal and
                                     // deselection loops run once per copy.
-                                    for (int x = 0; x < s.Count; x++)
+                                    for (int x = 0; x < s.BaseLines.Length; x++)
                                     {
-                                        if (PtInPolygon((PointXY)s[x], area))
+                                        if (AreaClip.PtInPolygon(s.BaseLines[x], area))
                                         {
                                             selectedLines.Add(s);
                                         }
@@ -105,25 +105,25 @@ namespace FSurvey
                             if (lines.Length != 0)
                             {
                                 DeleteToolForm deleteToolForm = new DeleteToolForm();
-                                deleteToolForm.SetStation(chartLayersViewer.PointToScreen(e.Location));
+                                deleteToolForm.Location = chartLayersViewer.PointToScreen(e.Location);
 
                                 if (deleteToolForm.ShowDialog() == DialogResult.OK)
                                 {
-                                    if (deleteToolForm.Result == DeleteToolForm.DeleteToolResult.areaDelete)
+                                    if (deleteToolForm.ToolResult == DeleteToolForm.DeleteToolResult.DeletePlanLine)
                                     {
                                         foreach (var s in lines)
                                         {
-                                            planLineLayer.lineSet.Remove(s);
+                                            planLineLayer.PlanManager.Remove(s);
                                         }
-                                        planLineLayer.lineSet.Update();
+                                        planLineLayer.PlanManager.Save();
                                     }
-                                    else if (deleteToolForm.Result == DeleteToolForm.DeleteToolResult.clearLine)
+                                    else if (deleteToolForm.ToolResult == DeleteToolForm.DeleteToolResult.DeleteAll)
                                     {
                                         foreach (var s in lines)
                                         {
-                                            planLineLayer.lineSet.Remove(s);
+                                            planLineLayer.PlanManager.Remove(s);
                                         }
-                                        planLineLayer.lineSet.Update();
+                                        planLineLayer.PlanManager.Save();
                                     }
                                 }
 
@@ -139,7 +139,7 @@ namespace FSurvey
                                 {
                                     s.Selected = false;
                                 }
-                                planLineLayer.ReDrawing();
+                                planLineLayer.Redraw();
                                 chartLayersViewer.Invalidate();
                             }
                         }
@@ -160,14 +160,14 @@ namespace FSurvey
                         }
                     }
 
-                    ((ChartLayer)chartLayersViewer.SelectLayer).Tag = null;
+                    chartLayersViewer.CursorLayer.Tag = null;
                     chartLayersViewer.Refresh();
                 }
-                else if (chartLayersViewer.Operation == Operation.SelectedBaseLine)
+                else if (chartLayersViewer.CurrentOperation == Operation.SelectedBaseLine)
                 {
                     if (editBaseLine != null)
                     {
-                        editBaseLine.MoveTo(pt);
+                        editBaseLine.MouseUpS(pt);
                     }
                 }
             }
@@ -195,8 +195,8 @@ namespace FSurvey
             {
                 // The coordinate layer is attached only for the catch test and cleared again on
                 // lines that miss, so only the matched line stays attached.
-                line.coordLayer = (CoordinateLayer)chartLayersViewer.CurrentLayer;
-                catchLine = (SurveyLib.Line)line.GetCatchLine(pt);
+                line.coordLayer = chartLayersViewer.CoordinateLayer;
+                catchLine = (SurveyLib.Line)line.SelectLineFromPoint(pt);
                 if (catchLine != null)
                 {
                     editBaseLine = line;
@@ -235,8 +235,8 @@ namespace FSurvey
             }
 
             chartLayersViewer.Update();
-            planLineLayer.lineSet.Update();
-            planLineLayer.ReDrawing();
+            planLineLayer.PlanManager.Save();
+            planLineLayer.Redraw();
             chartLayersViewer.Invalidate();
         }
 
@@ -267,7 +267,7 @@ namespace FSurvey
             else
             {
                 //除此以外，就获得Line类型里的化简线宽即可
-                catchPlanLine.LineWidth = (int)baseline.GetCustomClosureLength();
+                catchPlanLine.LineWidth = (int)baseline.LineWidth;
                 return;
             }
         }
@@ -284,14 +284,14 @@ namespace FSurvey
             else
             {
                 //弹出测线选择对话框
-                PlanLine.SelectLineForm selectLineForm = new PlanLine.SelectLineForm(lines);
+                PlanLine.Controls.SelectLineForm selectLineForm = new PlanLine.Controls.SelectLineForm(lines);
                 try
                 {
                     selectLineForm.StartPosition = FormStartPosition.Manual;
                     selectLineForm.Location = chartLayersViewer.PointToScreen(pt);
                     if (selectLineForm.ShowDialog() == DialogResult.OK)
                     {
-                        int index = selectLineForm.LineSelectedIndex;
+                        int index = selectLineForm.choosedIndex;
                         // If the chooser is cancelled, editBaseLine keeps whatever line it held
                         // before, so the earlier line may be selected again below.
                         editBaseLine = lines[index];
@@ -306,10 +306,10 @@ namespace FSurvey
                 return;
 
             editBaseLine.Selected = true;
-            editBaseLine.coordLayer = (CoordinateLayer)chartLayersViewer.CurrentLayer;
+            editBaseLine.coordLayer = chartLayersViewer.CoordinateLayer;
             // Switches the mouse-up handler to the move branch, so the next left release moves
             // this line to the pointer.
-            chartLayersViewer.Operation = Operation.SelectedBaseLine;
+            chartLayersViewer.CurrentOperation = Operation.SelectedBaseLine;
             chartLayersViewer.Update();
         }
 
@@ -326,17 +326,17 @@ namespace FSurvey
             // The catch line is looked up again by addNum in the changed line and a clone is
             // stored, so later edits do not touch the line set's own object. If the segment is
             // gone, the catch line becomes null.
-            var line = (SurveyLib.Line)baseline.GetLine(catchPlanLine.addNum);
+            var line = (SurveyLib.Line)baseline.CatchLine(catchPlanLine.addNum);
             this.catchPlanLine = line == null ? null : (SurveyLib.Line)(line.Clone());
 
-            planLineLayer.FillLines(catchPlanLine);
+            planLineLayer.CatchPlanLine = catchPlanLine;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LineEditForm2_FormClosed(object sender, EventArgs e)
         {
             // Closing the line editor puts the viewer back into point/box selection mode.
-            chartLayersViewer.Operation = Operation.SelectPoint;
+            chartLayersViewer.CurrentOperation = Operation.SelectPoint;
         }
 
         /// <summary>

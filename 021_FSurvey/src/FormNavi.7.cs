@@ -102,7 +102,7 @@ namespace FSurvey
                     yawData.CurrentDistance = 0;
                     yawData.StartDistance = 0;
                     yawData.EndDistance = 0;
-                    cr(yawData);
+                    YawEvent(yawData);
                 }
                 catch
                 { }
@@ -142,7 +142,7 @@ namespace FSurvey
 
             currentToolForm.MdiParent = this;
             currentToolForm.Show();
-            ResetMapImportEventHandler handler = cs;
+            ResetMapImportEventHandler handler = MapImortReset;
             if (handler != null)
             {
                 handler();
@@ -163,10 +163,10 @@ namespace FSurvey
         void UpdateCatchLine()
         {
             //更新捕获测线
-            UpdatePickLine(planLineLayer, catchPlanLine);
+            planLineLayer.CatchPlanLine = catchPlanLine;
 
             //更新制图
-            RefreshUI(chartLayersViewer);
+            chartLayersViewer.Invalidate();
         }
 
         #endregion
@@ -189,7 +189,7 @@ namespace FSurvey
             Point pd = points[points.Length - 1];
             Point pe = points[points.Length - 2];
             //图片显示范围
-            Rectangle rect = chartLayersViewer.getViewArea();
+            Rectangle rect = chartLayersViewer.ClientRectangle;
             // Nothing is drawn when the head point lies outside the visible chart area.
             if (!rect.Contains(pd))
                 return;
@@ -213,7 +213,7 @@ namespace FSurvey
             // The polygon is closed back at the head so it fills as a solid triangle.
             paths.Add(pd);
 
-            IntPtr hdc = shipLayer.GetHdc();
+            IntPtr hdc = shipLayer.LayerDC;
             int bufcolor = Win32API.RGB(255, 0, 0);
             int pen = Win32API.CreatePen(0, 1, bufcolor);
             int oldPen = Win32API.SelectObject(hdc, pen);
@@ -233,6 +233,7 @@ namespace FSurvey
         /// 根据不同项目初始化设备实例
         /// </summary>
         
+#if OTHER_MAP_ENGINE // InitDevices: uncalled; written against another device library (GpsDevice.CreateProtocol, QuadatiaGpsEx.OpenDevice) that 016 does not offer
         protected virtual void InitDevices()
         {
             // The port and baud rate are fixed here and overwrite whatever the task held before
@@ -248,6 +249,7 @@ namespace FSurvey
 
             SurveyInfo.GpsOpened = gps.OpenDevice();
         }
+#endif
 
         private void TransportTimer_Tick(object sender, EventArgs e)
         {
@@ -262,7 +264,7 @@ namespace FSurvey
         {
             StringBuilder sb = new StringBuilder();
             string sx = "";
-            sb.Append(program.DefaultEncoding.GetString(commData));
+            sb.Append(Encoding.Default.GetString(commData));
 
             string[] strsss = sb.ToString().Split('\n');
 
@@ -292,7 +294,7 @@ namespace FSurvey
         private string GetGpsMessageAcsII(byte[] commData)
         {
             StringBuilder sb = new StringBuilder();
-            sb.Append(program.DefaultEncoding.GetString(commData));
+            sb.Append(Encoding.Default.GetString(commData));
 
             return sb.ToString();
         }
@@ -315,7 +317,7 @@ namespace FSurvey
             // The converter is built from the longitude, so it is created per sentence rather than
             // shared.
             CoordConvert cc = new CoordConvert(gpsX);
-            PointXY d = cc.BurrowXY(gpsY, gpsX);
+            PointXY d = cc.BLtoxy(gpsY, gpsX);
 
             DevicePosition dptemp = HiMaxSys.ProjectTask.DevicePositionParam;
 
@@ -329,7 +331,7 @@ namespace FSurvey
             d.dEast -= yd;
             d.dNorth -= xd;
 
-            PointXY temp2 = cc.FromXY(d.dNorth, d.dEast);
+            PointXY temp2 = cc.xyToBL(d.dNorth, d.dEast);
             // Converts decimal degrees back to ddmm form, e.g. 30.26 gives 30*100 + 0.26*60 =
             // 3015.6.
             double latInt = Math.Floor(temp2.dNorth);

@@ -44,7 +44,7 @@ namespace FSurvey
             this.toolStripButtonLayout.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.toolStripButtonLayout.Size = new System.Drawing.Size(23, 22);
             this.toolStripButtonLayout.ToolTipText = "布设";
-            this.toolStripButtonLayout.Image = FSurvey.ShareResource.fmImages.bujia;
+            this.toolStripButtonLayout.Image = ShareResource.fmImages.bujia;
             this.toolStripButtonLayout.Click += new System.EventHandler(this.toolStripSplitButtonLayout_Click);
             this.toolStripButtonLayout.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.toolStripButtonLayout.Margin = new Padding(0, 1, 0, 2);
@@ -61,7 +61,7 @@ namespace FSurvey
             this.toolStripButtonLayoutMenu.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.toolStripButtonLayoutMenu.Size = new System.Drawing.Size(16, 22);
             this.toolStripButtonLayoutMenu.ToolTipText = "布设菜单";
-            this.toolStripButtonLayoutMenu.Image =  FSurvey.ShareResource.fmImages.bujiaa;
+            this.toolStripButtonLayoutMenu.Image =  ShareResource.fmImages.bujiaa;
             this.toolStripButtonLayoutMenu.Click += new System.EventHandler(this.toolStripButtonLayoutMenu_Click);
             this.toolStripButtonLayoutMenu.Visible = false;
             
@@ -138,7 +138,7 @@ namespace FSurvey
             // 
             this.tsbSelectLine.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.SizeToFit;
             this.tsbSelectLine.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.tsbSelectLine.Image = FSurvey.ShareResource.fmImages.gei;
+            this.tsbSelectLine.Image = ShareResource.fmImages.gei;
             this.tsbSelectLine.Size = new System.Drawing.Size(23, 22);
             this.tsbSelectLine.ToolTipText = "测线";
             this.tsbSelectLine.Click += new System.EventHandler(this.tsbSelectLine_Click);
@@ -151,7 +151,7 @@ namespace FSurvey
             // 
             this.tsbSelectBlock.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.SizeToFit;
             this.tsbSelectBlock.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.tsbSelectBlock.Image = FSurvey.ShareResource.fmImages.cequ;
+            this.tsbSelectBlock.Image = ShareResource.fmImages.cequ;
             this.tsbSelectBlock.Size = new System.Drawing.Size(23, 22);
             this.tsbSelectBlock.ToolTipText = "测区";
             this.tsbSelectBlock.Click += new System.EventHandler(this.tsbSelectBlock_Click);
@@ -165,7 +165,7 @@ namespace FSurvey
             // 
             this.tsbBoatLock.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.SizeToFit;
             this.tsbBoatLock.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.tsbBoatLock.Image = FSurvey.ShareResource.fmImages.toubi_off;
+            this.tsbBoatLock.Image = ShareResource.fmImages.toubi_off;
             this.tsbBoatLock.Size = new System.Drawing.Size(23, 22);
             this.tsbBoatLock.ToolTipText = "船头线关闭";
             this.tsbBoatLock.Click += new System.EventHandler(this.tsbBoatLock_Click);
@@ -182,7 +182,7 @@ namespace FSurvey
             this.tsmiDxfManager.Click += new System.EventHandler(this.toolStripButtonDxfManager_Click);
             this.tsmiDxfManager.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.SizeToFit;
             this.tsmiDxfManager.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.tsmiDxfManager.Image = FSurvey.ShareResource.fmImages.dxfMan;
+            this.tsmiDxfManager.Image = ShareResource.fmImages.dxfMan;
             this.tsmiDxfManager.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.tsmiDxfManager.TextAlign = ContentAlignment.BottomCenter;
 

@@ -99,14 +99,14 @@ namespace FSurvey
         {
             // The plan lines are redrawn from the database before Invalidate, so the repaint shows
             // the current records.
-            planLineLayerData.DrawDB();
+            planLineLayerData.Load();
             chartLayersViewer.Invalidate();
         }
         private void toolStripMenuItemRefreshPlanLine_Click(object sender, EventArgs e)
         {
             // This refresh uses the same order as the draw event: reload from the database first,
             // then repaint.
-            planLineLayerData.DrawDB();
+            planLineLayerData.Load();
             chartLayersViewer.Invalidate();
         }
 
@@ -116,7 +116,7 @@ namespace FSurvey
             // and layout is cleared before the menu is switched.
             this.toolStripButtonDrawLine.Checked = true;
             toolStripButtonLayout.Checked = false;
-            this.CtrlMenuShow(new object(), new EventArgs());
+            this.toolStripButtonDrawLine_Click(new object(), new EventArgs());
         }
         /// <summary>
         /// The layout, layout-menu and draw-line buttons are enabled only while the pointer is over
@@ -239,12 +239,12 @@ namespace FSurvey
         {
             // The previous preview is cleared before the picked point is drawn, so only the latest
             // pick is marked.
-            chartLayersViewer.LayerContainer.ClearDraw();
-            IntPtr hdc = chartLayersViewer.LayerContainer.GetHdc();
+            chartLayersViewer.CursorLayer.Clear();
+            IntPtr hdc = chartLayersViewer.CursorLayer.LayerDC;
             // The picked point is in map coordinates and is converted to screen pixels before
             // drawing on the container's device context.
-            Point location = chartLayersViewer.CreateParam.ToMapPoint(point);
-            ShowGpsPoint(hdc, location);
+            Point location = chartLayersViewer.CoordinateLayer.CoordToScreen(point);
+            DrawFocusedPoint(hdc, location);
             // Drawing to the hdc alone does not refresh the control; Invalidate forces the
             // repaint.
             this.chartLayersViewer.Invalidate();
@@ -272,11 +272,11 @@ namespace FSurvey
             loc_points.AddRange(points);
             // The layer and the container are both cleared, and Invalidate makes the next paint
             // redraw from the updated points. Without the clear, the old preview stays on screen.
-            lineLayoutLayer.ClearDraw();
+            lineLayoutLayer.Redraw();
             // The container Tag is reset to null so the preview is rebuilt from the layer's points
             // rather than any earlier container state.
-            chartLayersViewer.LayerContainer.Tag = null;
-            chartLayersViewer.LayerContainer.ClearDraw();
+            chartLayersViewer.CursorLayer.Tag = null;
+            chartLayersViewer.CursorLayer.Clear();
             this.chartLayersViewer.Invalidate();
         }
         /// <summary>
@@ -295,9 +295,9 @@ namespace FSurvey
             var loc_points = (List<PointXY>)lineLayoutLayer.Tag;
             loc_points.Clear();
             loc_points.Add(pos);
-            lineLayoutLayer.ClearDraw();
-            chartLayersViewer.LayerContainer.Tag = null;
-            chartLayersViewer.LayerContainer.ClearDraw();
+            lineLayoutLayer.Redraw();
+            chartLayersViewer.CursorLayer.Tag = null;
+            chartLayersViewer.CursorLayer.Clear();
             this.chartLayersViewer.Invalidate();
         }
         #endregion

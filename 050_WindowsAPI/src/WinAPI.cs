@@ -15,6 +15,27 @@ namespace WindowsAPI
 	{
 	}
 
+	public class Win32API : GDI
+	{
+	}
+
+	public class Win32Tools : GDI
+	{
+		public static class PenStyles
+		{
+			public const int Solid = GDI.PS_SOLID;
+			public const int Dash = GDI.PS_DASH;
+		}
+
+		/// <summary>
+		/// The previous current position is discarded, as with MoveTo.
+		/// </summary>
+		public static int MoveToEx(IntPtr hdc, int x, int y)
+		{
+			return MoveTo(hdc, x, y);
+		}
+	}
+
 	/// <summary>
 	/// The GDI wrappers plus the window message and sound calls of user32/winmm (coredll on the
 	/// handheld).

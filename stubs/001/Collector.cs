@@ -80,6 +80,19 @@ namespace Collector
         LineLayouting,
         L_LineClip,
         L_CreateCLine,
+        // the navigation screen of 021: its tools and edit steps
+        NoneOperation = None,
+        LineLayout = LineLayouting,
+        Editing = Edit,
+        ToolPan = Pin,
+        ToolMeasure = Measure,
+        ToolSelectLine = SelectPoint,
+        ToolSwitch,
+        ToolAddLine,
+        ToolEditLine,
+        ToolDeleteNavi,
+        LineLayoutEditing,
+        SelectedBaseLine,
     }
 
     /// <summary>A map point: northing and easting.</summary>

@@ -2242,6 +2242,15 @@ namespace FSurvey.Properties {
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to strNavigation.
+        /// </summary>
+        internal static string strNavigation {
+            get {
+                return ResourceManager.GetString("strNavigation", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to strverticalDepth.
         /// </summary>
         internal static string strverticalDepth {

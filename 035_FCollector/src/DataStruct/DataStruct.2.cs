@@ -217,7 +217,9 @@ namespace FCollector.DataStruct
         驱动,
         // names 037 (FVerticalVelocity) uses
         安长江,
-        FourAxis
+        FourAxis,
+        // names 021 (FSurvey) uses
+        外业工作稿
     }
 
     public enum IFlowMessageType
