@@ -21,6 +21,7 @@ namespace FReport
     {
         #region Methods
 
+#if OTHER_REPORT_VERSION // AssignmentValue1() (only WriteInformation1, itself unused, calls it): record rows of another version (curLine.Enz ensemble header, ReportType texts) that no part holds
         /// <summary>
         ///     赋值通用部分
         /// </summary>
@@ -168,6 +169,7 @@ namespace FReport
 
             return list.ToArray();
         }
+#endif
 
         /// <summary>
         ///     填写测站 日期 站号
@@ -193,6 +195,7 @@ namespace FReport
                     // Row data is saved next to the project file before anything is filled in.
                     // Only the two listed extensions trigger a save, and any other extension skips
                     // it.
+#if OTHER_REPORT_VERSION // another version's iFlowTask.PITstRow/MtrlptRow row-data files, which 035's iFlowTask does not hold
                     if (filetype == ".jlpset")
                     {
                         IFlowSys.IFowTask.PITstRow.SaveRowData(savePath);
@@ -201,6 +204,7 @@ namespace FReport
                     {
                         IFlowSys.IFowTask.MtrlptRow.SaveRowData(savePath);
                     }
+#endif
                     var zwstationname =
                             IFlowSys.IFowTask.measureSiteInfo.RiverName + " / " + IFlowSys.IFowTask.measureSiteInfo.SiteName + " 断面";
 

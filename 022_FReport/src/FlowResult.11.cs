@@ -77,7 +77,7 @@ namespace FReport
             {
                 // Width comes from the Wide of the last flow record of each line, so every
                 // lines[i] used here needs at least one record.
-                totalOffset += (float)AppParam.SignificantFigure(lines[i].iFlowRecordList[lines[i].iFlowRecordList.Count - 1].Wide, 5);
+                totalOffset += (float)AppParam.SignificantFigure(lines[i].iFlowRecordList[lines[i].iFlowRecordList.Count - 1].CurSingleData.Wide, 5);
             }
             var count3 = (count < 6 ? count : 6);
             meanData.width = totalOffset / (float)count3;

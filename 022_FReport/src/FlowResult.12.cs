@@ -31,21 +31,21 @@ namespace FReport
             // and is the divisor. With count 0, every mean becomes 0/0, which is NaN for float.
             for (int index = 0; index < (count < 6 ? count : 6); ++index)
             {
-                flowList.Add(FMath.StrToFloat(isheet.GetRow(20).GetCell(2 + index).ToString()));
+                flowList.Add(TextValues.ToFloat(isheet.GetRow(20).GetCell(2 + index).ToString()));
                 // Flow and area are rounded to 5 significant figures before summing, but width is
                 // summed unrounded.
                 num2 += (float)SignificantFigure(flowList[index], 5);
             }
 
-            meanData.meanFlow = num2 / FMath.StrToFloat(num.ToString());
+            meanData.meanFlow = num2 / TextValues.ToFloat(num.ToString());
 
             for (int index = 0; index < (count < 6 ? count : 6); ++index)
             {
-                list2.Add(FMath.StrToFloat(isheet.GetRow(21).GetCell(2 + index).ToString()));
+                list2.Add(TextValues.ToFloat(isheet.GetRow(21).GetCell(2 + index).ToString()));
                 num3 += (float)SignificantFigure(list2[index], 5);
             }
 
-            meanData.meanArea = num3 / FMath.StrToFloat(num.ToString());
+            meanData.meanArea = num3 / TextValues.ToFloat(num.ToString());
             // This is the ratio of the means, not the mean of the per-pass velocities. For flows
             // 10 and 20 over areas 5 and 20, it gives 15/12.5 = 1.2, while the per-pass ratios
             // average (2+1)/2 = 1.5.
@@ -53,31 +53,31 @@ namespace FReport
 
             for (int index = 0; index < (count < 6 ? count : 6); ++index)
             {
-                num4 += FMath.StrToFloat(isheet.GetRow(26).GetCell(2 + index).ToString());
+                num4 += TextValues.ToFloat(isheet.GetRow(26).GetCell(2 + index).ToString());
             }
 
-            meanData.width = num4 / FMath.StrToFloat(num.ToString());
+            meanData.width = num4 / TextValues.ToFloat(num.ToString());
 
             // Seeding the maximum with the first pass, not zero, keeps the result right when all
             // values are negative. This cell is read even when count is 0.
-            meanData.maxVel = Convert.ToSingle(FMath.StrToFloat(isheet.GetRow(23).GetCell(2).ToString()));
+            meanData.maxVel = Convert.ToSingle(TextValues.ToFloat(isheet.GetRow(23).GetCell(2).ToString()));
 
             for (int index = 0; index < (count < 6 ? count : 6); ++index)
             {
-                if (meanData.maxVel < Convert.ToSingle(FMath.StrToFloat(isheet.GetRow(23).GetCell(2 + index).ToString())))
+                if (meanData.maxVel < Convert.ToSingle(TextValues.ToFloat(isheet.GetRow(23).GetCell(2 + index).ToString())))
                 {
-                    meanData.maxVel = Convert.ToSingle(FMath.StrToFloat(isheet.GetRow(23).GetCell(2 + index).ToString()));
+                    meanData.maxVel = Convert.ToSingle(TextValues.ToFloat(isheet.GetRow(23).GetCell(2 + index).ToString()));
                 }
             }
 
             // Same seeding as maxVel, taken from the max-depth row.
-            meanData.maxDepth = Convert.ToSingle(FMath.StrToFloat(isheet.GetRow(25).GetCell(2).ToString()));
+            meanData.maxDepth = Convert.ToSingle(TextValues.ToFloat(isheet.GetRow(25).GetCell(2).ToString()));
 
             for (int index = 0; index < (count < 6 ? count : 6); ++index)
             {
-                if (meanData.maxDepth < Convert.ToSingle(FMath.StrToFloat(isheet.GetRow(25).GetCell(2 + index).ToString())))
+                if (meanData.maxDepth < Convert.ToSingle(TextValues.ToFloat(isheet.GetRow(25).GetCell(2 + index).ToString())))
                 {
-                    meanData.maxDepth = Convert.ToSingle(FMath.StrToFloat(isheet.GetRow(25).GetCell(2 + index).ToString()));
+                    meanData.maxDepth = Convert.ToSingle(TextValues.ToFloat(isheet.GetRow(25).GetCell(2 + index).ToString()));
                 }
             }
         }

@@ -31,6 +31,7 @@ namespace FReport
             lblMWLUnit.Text = "(" + IFlowSys.IFowTask.CurUnit + ")";
             lblRWLUnit.Text = "(" + IFlowSys.IFowTask.CurUnit + ")";
 
+#if OTHER_REPORT_VERSION // another version's iFlowInfo.WorkFrequency (a sending mode), which 035's iFlowInfo does not hold
             if (lines.Count > 0 && curLine != null)
             {
                 // When a line is selected, the frequency recorded on its first raw record replaces
@@ -38,6 +39,7 @@ namespace FReport
                 // non-empty.
                 txtSpeed.Text = Frequency(curLine.OriFlowRecordList[0].WorkFrequency);
             }
+#endif
 
             txtFirmVer.Text = IFlowSys.DSPSoftVersion;
             txtSoftVer.Text = IFlowSys.SoftwareVersion;
@@ -49,13 +51,14 @@ namespace FReport
 
             numStartWaterLevel.Value = Convert.ToDecimal(IFlowSys.IFowTask.measureEnvironment.WaterLevel[0]);
             numEndWaterLevel.Value = Convert.ToDecimal(IFlowSys.IFowTask.measureEnvironment.WaterLevel[1]);
-            numAveragerWaterLevel.Value = Convert.ToDecimal(Math.Round(IFlowSys.IFowTask.measureEnvironment.AverageWaterLevel, 2));
-            numCorrectWaterLevel.Value = Convert.ToDecimal(Math.Round(IFlowSys.IFowTask.measureEnvironment.AverageWaterLevel, 2));
+            numAveragerWaterLevel.Value = Convert.ToDecimal(Math.Round(IFlowSys.IFowTask.measureEnvironment.MeanWaterLevel, 2));
+            numCorrectWaterLevel.Value = Convert.ToDecimal(Math.Round(IFlowSys.IFowTask.measureEnvironment.MeanWaterLevel, 2));
 
             txtRemark.Text = IFlowSys.IFowTask.measureSiteInfo.Note;
             #endregion
         }
 
+#if OTHER_REPORT_VERSION // Frequency(FrequencyType): sending modes (OnTime, FMC, Self, Ask, NPos...) of another version's FrequencyType; 035's FrequencyType holds the transducer frequencies (Sys75k...)
         //计盘频率
         private string Frequency(FrequencyType type)
         {
@@ -126,6 +129,7 @@ namespace FReport
             }
             return value;
         }
+#endif
 
         private string Frequency(string type)
         {

@@ -6,7 +6,7 @@ namespace FReport
         /// Every helper in this class is marked NoInlining, so each stays its own method and call
         /// site; this one runs the module loader's Initialize step and takes no arguments.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static void InitializeRuntime() { ModuleRuntime.Loader.Initialize(); }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static void InitializeRuntime() { ModuleInit.ModuleInitializer.Initialize(); }
         /// <summary>
         /// The arguments are typed object and cast inside, so a wrong type fails at run time with
         /// an InvalidCastException rather than at compile time; the same holds for every helper
@@ -77,7 +77,7 @@ namespace FReport
         /// The text comes from a string table by integer key, so a key that is changed must also be
         /// changed wherever the table is built.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static object GetString(int a) { return StringTable.Reader.GetString(a); }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static string GetString(int a) { return StringTable.Reader.GetString(a); }
         /// <summary>
         /// The filter must hold pairs split by '|', such as "Excel|*.xlsx"; an odd count of parts
         /// makes FileDialog throw ArgumentException.
@@ -186,11 +186,11 @@ namespace FReport
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static NPOI.SS.UserModel.CellType GetCellType(object a) { return ((NPOI.SS.UserModel.ICell)a).CellType; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static object GetCellString(object a) { return ((NPOI.SS.UserModel.ICell)a).StringCellValue; }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static object SetCellString(object a, object b) { return ((NPOI.SS.UserModel.ICell)a).SetCellValue((string)b); }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static object SetCellString(object a, object b) { ((NPOI.SS.UserModel.ICell)a).SetCellValue((string)b); return a; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static double GetCellNumber(object a) { return ((NPOI.SS.UserModel.ICell)a).NumericCellValue; }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static object SetCellNumber(object a, double b) { return ((NPOI.SS.UserModel.ICell)a).SetCellValue(b); }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static object SetCellNumber(object a, double b) { ((NPOI.SS.UserModel.ICell)a).SetCellValue(b); return a; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static bool GetCellBoolean(object a) { return ((NPOI.SS.UserModel.ICell)a).BooleanCellValue; }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static object SetCellBoolean(object a, bool b) { return ((NPOI.SS.UserModel.ICell)a).SetCellValue(b); }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static object SetCellBoolean(object a, bool b) { ((NPOI.SS.UserModel.ICell)a).SetCellValue(b); return a; }
         /// <summary>
         /// LastCellNum is one past the last cell index and is -1 for a row with no cells, so a loop
         /// over cells runs with i &lt; LastCellNum.
@@ -226,7 +226,7 @@ namespace FReport
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static void ApplyXssfRichTextFont(object a, int b, int c, object d) { ((NPOI.XSSF.UserModel.XSSFRichTextString)a).ApplyFont(b, c, (NPOI.SS.UserModel.IFont)d); }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static void SetXssfFontUnderline(object a, NPOI.SS.UserModel.FontUnderlineType b) { ((NPOI.XSSF.UserModel.XSSFFont)a).Underline = b; }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static object SetCellRichText(object a, object b) { return ((NPOI.SS.UserModel.ICell)a).SetCellValue((NPOI.SS.UserModel.IRichTextString)b); }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static object SetCellRichText(object a, object b) { ((NPOI.SS.UserModel.ICell)a).SetCellValue((NPOI.SS.UserModel.IRichTextString)b); return a; }
         /// <summary>
         /// Wrapping takes effect only as far as the row height allows, so a long cell text may
         /// still be cut off in a row with a fixed height.

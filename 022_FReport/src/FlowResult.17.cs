@@ -177,7 +177,8 @@ namespace FReport
 		/// </summary>
 		internal static object SetCellType(object cell, NPOI.SS.UserModel.CellType cellType)
 		{	
-			return ((NPOI.SS.UserModel.ICell)cell).SetCellType(cellType);
+			((NPOI.SS.UserModel.ICell)cell).SetCellType(cellType);
+			return cell;
 		}
 		/// <summary>
 		/// With leaveOpen true, the caller still owns the stream and must close it.
@@ -223,7 +224,8 @@ namespace FReport
 		}
 		internal static object SetCellDate(object cell, DateTime value)
 		{	
-			return ((NPOI.SS.UserModel.ICell)cell).SetCellValue(value);
+			((NPOI.SS.UserModel.ICell)cell).SetCellValue(value);
+			return cell;
 		}
 		/// <summary>
 		/// With a null or empty separator array, Split breaks on whitespace. Adjacent separators

@@ -8,12 +8,12 @@ using NPOI.POIFS.FileSystem;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using NPOI.XSSF.UserModel;
-using NPOI.XWPF.UserModel;
 using System;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using BorderStyle = NPOI.SS.UserModel.BorderStyle;
 
 namespace FReport
 {
@@ -378,6 +378,7 @@ namespace FReport
         /// Writes a single file made by joining the bytes of several part files in the order
         /// AssignmentValue1 returns their base paths.
         /// </summary>
+#if OTHER_REPORT_VERSION // WriteInformation1 (nothing calls it) joins the part files of another version's record (AssignmentValue1() below, ByteR): no part holds ByteR
         [MethodImpl(methodImplOptions: MethodImplOptions.NoInlining)]
         private bool WriteInformation1(string path)
         {
@@ -408,5 +409,6 @@ namespace FReport
                 return false;
             }
         }
+#endif
     }
 }

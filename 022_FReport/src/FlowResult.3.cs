@@ -43,9 +43,9 @@ namespace FReport
                 // Assumes lines holds at least one run; an empty array throws here and the whole
                 // report fails.
                 AppendTextElement(xmlDocument, information, "StartTime", this.lines[0].StartRecordTime.ToString("HH:mm:ss"));
-                AppendTextElement(xmlDocument, information, "EndTime", this.lines[this.lines.Length - 1].EndRecordTime.ToString("HH:mm:ss"));
+                AppendTextElement(xmlDocument, information, "EndTime", this.lines[this.lines.Count - 1].EndRecordTime.ToString("HH:mm:ss"));
 
-                TimeSpan timeSpan = this.lines[this.lines.Length - 1].EndRecordTime - this.lines[0].StartRecordTime;
+                TimeSpan timeSpan = this.lines[this.lines.Count - 1].EndRecordTime - this.lines[0].StartRecordTime;
                 // Mean time is the start plus half the elapsed span, truncated to whole seconds.
                 // Example: 10:00:00 to 10:20:45 spans 1245 s, half is 622, giving 10:10:22.
                 double num = this.DateTimeToSeconds(this.lines[0].StartRecordTime) + (int)(timeSpan.TotalSeconds / 2.0);
@@ -63,7 +63,7 @@ namespace FReport
 
                 // AllCoeff averages CoeffTop over every run, while CoeffTop further down comes
                 // from curLine alone.
-                float[] array = (from l in this.lines.ToArray<FSurveyLine>() select l.BackPara.CoeffTop).ToArray<float>();
+                float[] array = (from l in this.lines.ToArray<FSurveyLine>() select (float)l.BackPara.CoeffTop).ToArray<float>();
                 AppendTextElement(xmlDocument, information, "AllCoeff", array.Average().ToString());
 
                 FileInfo projectFile = new FileInfo(IFlowSys.CurProjectPath);
@@ -75,12 +75,14 @@ namespace FReport
                 AppendTextElement(xmlDocument, information, "AlphaT", (IFlowSys.IFowTask.ParaSet.Alpha[0] == 0.3535) ? this.DefaultAlphaText() : this.CustomAlphaText());
                 AppendTextElement(xmlDocument, information, "AlphaB", (IFlowSys.IFowTask.ParaSet.Alpha[1] == 0.3535) ? this.DefaultAlphaText() : this.CustomAlphaText());
                 AppendTextElement(xmlDocument, information, "Dadcp", Math.Round(IFlowSys.IFowTask.ParaSet.Dadcp, 2).ToString("F2"));
+#if OTHER_REPORT_VERSION // the configuration of another version's FSurveyLine.SurveyData (blank distance, cells, transducer, coordinate, serial number), which 035's FSurveyLine does not hold
                 AppendTextElement(xmlDocument, information, "BlankDistance", Math.Round(this.curLine.SurveyData.Config.Setting.BlankDistance, 2).ToString("F2"));
                 AppendTextElement(xmlDocument, information, "CellSize", Math.Round(this.curLine.SurveyData.Config.Setting.CellSize, 2).ToString("F2"));
                 AppendTextElement(xmlDocument, information, "CellCount", this.curLine.SurveyData.Config.Setting.CellCount.ToString());
                 AppendTextElement(xmlDocument, information, "TransducerDepth", this.curLine.SurveyData.Config.Transducer.Depth.ToString());
                 AppendTextElement(xmlDocument, information, "Coordinate", this.curLine.SurveyData.Config.Setting.CoordinateName);
                 AppendTextElement(xmlDocument, information, "SerialNumber", this.curLine.SurveyData.Config.Device.SerialNumber);
+#endif
                 AppendTextElement(xmlDocument, information, "CoeffTop", this.curLine.BackPara.CoeffTop.ToString());
                 AppendTextElement(xmlDocument, information, "StartWaterLevel", Math.Round(this.numStartWaterLevel.Value, 2).ToString("F2"));
                 AppendTextElement(xmlDocument, information, "EndWaterLevel", Math.Round(this.numEndWaterLevel.Value, 2).ToString("F2"));
@@ -96,7 +98,7 @@ namespace FReport
                 XmlElement lineElement = null;
                 float averageDischarge = 0f;
                 string directionName = "";
-                for (int i = 0; i < this.lines.Length; i++)
+                for (int i = 0; i < this.lines.Count; i++)
                 {
                     // Runs are paired in order: even indices start a new LineN element as Forward,
                     // the following odd index is Backward under the same element. Example: i = 0

@@ -15,6 +15,7 @@ namespace FReport
 {
     public partial class FlowResult : Form
     {
+#if OTHER_REPORT_VERSION // WriteInformationSongliaowei (nothing calls it) fills its layout through AssignmentValueSongliaowei, which no part holds
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool WriteInformationSongliaowei(string path)
         {
@@ -86,6 +87,7 @@ namespace FReport
                 return false;
             }
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private DateTime SecondsToDateTime(double second)

@@ -22,6 +22,7 @@ namespace FReport
 {
     public partial class FlowResult : Form
     {
+#if OTHER_REPORT_VERSION // AssignmentValue (nothing calls it): the .xls layout of another version (iFlowInfo.ResultData/SpeedH/ChangeAngle, ParaSet.BoatSpd/MMdist..., iFlowTask.SaveMutiTask, transfer) that no part holds
         [MethodImpl(MethodImplOptions.NoInlining)]
         private ISheet AssignmentValue(HSSFWorkbook hssfWorkbook, ISheet sheet)
         {
@@ -316,5 +317,6 @@ namespace FReport
 
             return sheet;
         }
+#endif
     }
 }

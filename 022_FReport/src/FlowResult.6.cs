@@ -5,6 +5,7 @@ using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using NPOI.XSSF.UserModel;
 using FCollector.DataStruct;
+using FCollector.Functions;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,6 +36,7 @@ namespace FReport
                 {
                     string taskPath = IFlowSys.CurProjectPath;
                     string extension = Path.GetExtension(taskPath).ToLower();
+#if OTHER_REPORT_VERSION // reload of the task by another version's iFlowTask.LoadXml/LoadJson, which 035's iFlowTask does not hold (the program has loaded the task already)
                     if (extension == ".xml")
                     {
                         IFlowSys.IFowTask.LoadXml(taskPath);
@@ -43,6 +45,7 @@ namespace FReport
                     {
                         IFlowSys.IFowTask.LoadJson(taskPath);
                     }
+#endif
                     // Convert.ToDateTime throws on an empty date before hasDate is checked, so an
                     // empty date falls to the catch, which blanks only cells 3 and 9 of row 1.
                     DateTime measureDate = Convert.ToDateTime(IFlowSys.IFowTask.measureSiteInfo.MeasureDate);
@@ -101,6 +104,7 @@ namespace FReport
                 sheet.GetRow(7).GetCell(7).SetCellValue(IFlowSys.IFowTask.ParaSet.Dadcp);
                 // When the send list contains this command, the frequency, cylinder and flag cells
                 // are written empty instead of the current line's settings.
+#if OTHER_REPORT_VERSION // receive/transmit frequency, cylinder, data flag, send info and flow mode of another version's ParaSet (and FDevices.DeviceType.CMD_xzbm): 035's ParaSet holds none of them
                 if (!IFlowSys.SendCMD.Contains(FDevices.DeviceType.CMD_xzbm))
                 {
                     sheet.GetRow(7).GetCell(19).SetCellValue(curLine.CurParaSet.Rx_Freq + "kHz");
@@ -118,6 +122,7 @@ namespace FReport
                     sheet.GetRow(8).GetCell(32).SetCellValue("");
                 }
                 sheet.GetRow(8).GetCell(5).SetCellValue(curLine.BackPara.Flow_Mode);
+#endif
                 sheet.GetRow(8).GetCell(43).SetCellValue(curLine.BackPara.CoeffTop);
                 int count = lines.Count;
                 maxDepthList.Clear();
@@ -274,13 +279,13 @@ namespace FReport
                 float startLevel = Convert.ToSingle(numStartWaterLevel.Value);
                 // Water levels are converted into the task's current length unit before display;
                 // the JSON below stores the raw, unconverted control values.
-                startLevel = (float)Helper.ConvertLength(startLevel, IFlowSys.IFowTask.CurUnit.LengthUnit);
+                startLevel = (float)iFlowUnit.ChangeLengthUnit(startLevel, IFlowSys.IFowTask.CurUnit.Lengthunit);
                 sheet.GetRow(28).GetCell(6).SetCellValue(startLevel.ToString("0.00"));
                 float correctLevel = Convert.ToSingle(numCorrectWaterLevel.Value);
-                correctLevel = (float)Helper.ConvertLength(correctLevel, IFlowSys.IFowTask.CurUnit.LengthUnit);
+                correctLevel = (float)iFlowUnit.ChangeLengthUnit(correctLevel, IFlowSys.IFowTask.CurUnit.Lengthunit);
                 sheet.GetRow(28).GetCell(42).SetCellValue(correctLevel.ToString("0.00"));
                 float endLevel = Convert.ToSingle(numEndWaterLevel.Value);
-                endLevel = (float)Helper.ConvertLength(endLevel, IFlowSys.IFowTask.CurUnit.LengthUnit);
+                endLevel = (float)iFlowUnit.ChangeLengthUnit(endLevel, IFlowSys.IFowTask.CurUnit.Lengthunit);
                 sheet.GetRow(28).GetCell(19).SetCellValue(endLevel.ToString("0.00"));
                 // Summing through decimal before halving keeps float-to-double noise out of the
                 // two-decimal rounding; for example (10.25 + 10.30) / 2 = 10.275, rounded to 10.28
@@ -298,6 +303,7 @@ namespace FReport
                 Helper.LogError(ex);
             }
 
+#if OTHER_REPORT_VERSION // the JSON record of another version of FReport.Functions.ExportJson (Basic.siteName/rxFreq..., Oblist.start/avgRow..., Reslist.name/line1...): 022's ExportJson classes hold other fields (id, stcd, taskid...)
             basic.siteName = "";
             basic.riverName = "";
             basic.measureNum = "";
@@ -389,6 +395,7 @@ namespace FReport
             // The JSON file is named after the current working directory's folder name but placed
             // in the project file's directory, overwriting any existing file of that name.
             File.WriteAllText(Path.GetDirectoryName(Path.GetFullPath(IFlowSys.CurProjectPath)) + "\\" + Path.GetFileName(currentDir.FullName) + ".json", json);
+#endif
 
             return sheet;
 

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using FCollector.DataStruct;
 using NPOI.SS.UserModel;
+using BorderStyle = NPOI.SS.UserModel.BorderStyle;
 
 namespace FReport
 {
@@ -37,6 +38,7 @@ namespace FReport
 				{
 					string projectPath = IFlowSys.CurProjectPath;
 					string extension = Path.GetExtension(projectPath).ToLower();
+#if OTHER_REPORT_VERSION // reload of the task from the project file by another version's readers (ParseTime, ParseFixedText), which no part holds (the program has loaded the task already)
 					if (extension == GetString(3778))
 					{
 						ParseTime(IFlowSys.IFowTask, projectPath);
@@ -45,10 +47,11 @@ namespace FReport
 					{
 						ParseFixedText(IFlowSys.IFowTask, projectPath);
 					}
+#endif
 					// Any failure in parsing the project file or the date only leaves the date off
 					// the title row; the rest of the report still fills.
 					DateTime measureDate = Convert.ToDateTime(IFlowSys.IFowTask.measureSiteInfo.MeasureDate);
-					if (IFlowSys.iFlowTypeDsg == (iFlowTypeDsg)1 || IFlowSys.CurrentLanguage == 1)
+					if (IFlowSys.iFlowTypeDsg == (FCollector.DataStruct.iFlowTypeDsg)1 || IFlowSys.CurrentLanguage == 1)
 					{
 						string dateText = measureDate.ToString(GetString(3968));
 						string oldValue = sheet.GetRow(1).GetCell(0).ToString();
@@ -71,7 +74,7 @@ namespace FReport
 				sheet.GetRow(3).GetCell(0).SetCellValue(sheet.GetRow(3).GetCell(0).ToString() + IFlowSys.IFowTask.ParaSet.Dadcp.ToString() + GetString(3890));
 				// When that command key is present, the profile settings are reported as invalid
 				// instead of read from the device configuration.
-				if (IFlowSys.SendCMD.Keys.Contains(GetString(3880)))
+				if (IFlowSys.SendCMD.Contains(GetString(3880)))
 				{
 					sheet.GetRow(3).GetCell(3).SetCellValue(sheet.GetRow(3).GetCell(3).ToString() + InvalidValueText());
 					sheet.GetRow(3).GetCell(5).SetCellValue(sheet.GetRow(3).GetCell(5).ToString() + InvalidValueText());
@@ -79,6 +82,7 @@ namespace FReport
 					sheet.GetRow(3).GetCell(12).SetCellValue(sheet.GetRow(3).GetCell(12).ToString() + InvalidValueText());
 					sheet.GetRow(3).GetCell(14).SetCellValue(sheet.GetRow(3).GetCell(14).ToString() + InvalidValueText());
 				}
+#if OTHER_REPORT_VERSION // the profile settings of another version's FSurveyLine.DeviceInfo (WaterProfile cells, bottom-track mode, transducer depth), which 035's FSurveyLine does not hold
 				else
 				{
 					sheet.GetRow(3).GetCell(3).SetCellValue(sheet.GetRow(3).GetCell(3).ToString() + curLine.DeviceInfo.Config.WaterProfile.CellNumber.ToString());
@@ -88,6 +92,7 @@ namespace FReport
 					sheet.GetRow(3).GetCell(14).SetCellValue(sheet.GetRow(3).GetCell(14).ToString() + curLine.DeviceInfo.Config.BottomTrack.Mode);
 				}
 				sheet.GetRow(3).GetCell(9).SetCellValue(sheet.GetRow(3).GetCell(9).ToString() + curLine.DeviceInfo.Config.Transducer.Depth.ToString());
+#endif
 				count = lines.Count;
 				SpeedList.Clear();
 				maxVel = 0f;

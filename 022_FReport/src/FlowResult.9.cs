@@ -36,6 +36,7 @@ namespace FReport
                 {
                     string curProjectPath = FCollector.DataStruct.IFlowSys.CurProjectPath;
                     string ext = Path.GetExtension(curProjectPath).ToUpper();
+#if OTHER_REPORT_VERSION // reload of the task by another version's readers (LoadFromXml, LoadFromGns), which no part holds (the program has loaded the task already)
                     if (ext == ".XML")
                     {
                         LoadFromXml(FCollector.DataStruct.IFlowSys.IFowTask, curProjectPath);
@@ -44,6 +45,7 @@ namespace FReport
                     {
                         LoadFromGns(FCollector.DataStruct.IFlowSys.IFowTask, curProjectPath);
                     }
+#endif
                     // An empty date string makes Convert throw before anything is written, so the
                     // date cell keeps its template text.
                     DateTime MDate = Convert.ToDateTime(FCollector.DataStruct.IFlowSys.IFowTask.measureSiteInfo.MeasureDate);
@@ -102,12 +104,14 @@ namespace FReport
                     // The value is rounded to 2 places but formatted with 3, so the third decimal
                     // is always 0.
                     sheet.GetRow(7).GetCell(0).SetCellValue((sheet.GetRow(7).GetCell(0)).ToString().Split(' ')[0] + " " + Math.Round(FCollector.DataStruct.IFlowSys.IFowTask.ParaSet.Dadcp, 2).ToString("0.000 ") + "m");
+#if OTHER_REPORT_VERSION // channel width, mean speeds and line distances of another version's DataFileReadWriteManager, which no part holds
                     sheet.GetRow(7).GetCell(2).SetCellValue((sheet.GetRow(7).GetCell(2)).ToString().Split(' ')[0] + " " + Math.Round(DataFileReadWriteManager.CalculateChannelWidth(curLine) / 2, 2).ToString("0.000 ") + "m");
                     sheet.GetRow(7).GetCell(4).SetCellValue((sheet.GetRow(7).GetCell(4)).ToString().Split(' ')[0] + " " + Math.Round(DataFileReadWriteManager.CalculateChannelWidth(curLine) / 2, 2).ToString("0.000 ") + "m");
                     sheet.GetRow(7).GetCell(6).SetCellValue((sheet.GetRow(7).GetCell(6)) + " " + DataFileReadWriteManager.CalculateAverageSpeed(curLine).ToString());
                     sheet.GetRow(8).GetCell(0).SetCellValue((sheet.GetRow(8).GetCell(0)) + " " + (DataFileReadWriteManager.CalculateAverageBoatSpeed(curLine) / 1000f).ToString("0.000 ") + "m/s");
                     sheet.GetRow(8).GetCell(2).SetCellValue((sheet.GetRow(8).GetCell(2)) + " " + DataFileReadWriteManager.Calculateline1line2dist(curLine));
                     sheet.GetRow(8).GetCell(4).SetCellValue((sheet.GetRow(8).GetCell(4)) + " " + DataFileReadWriteManager.CalculatelineLine3dist(curLine));
+#endif
                 }
                 sheet.GetRow(8).GetCell(6).SetCellValue((sheet.GetRow(8).GetCell(6)) + " " + curLine.BackPara.CoeffTop.ToString());
 
@@ -154,7 +158,7 @@ namespace FReport
                     string speed = FlowSpeedProcess(FlowSpeed.ToString("#0.000"));//非修约
 
                     sheet.GetRow(22).GetCell(2 + i).SetCellValue(speed);
-                    SpeedList.Add(Convert.ToDouble(speed));
+                    SpeedList.Add(Convert.ToSingle(speed));
                     // If reading the per-crossing maxima fails, the zeroed values are still added
                     // to the lists below, which keeps the lists aligned with the crossing index.
                     try

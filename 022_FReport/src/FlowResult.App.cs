@@ -27,6 +27,7 @@ namespace FReport
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void btnExportPdf_Click(object sender, EventArgs e)
             {
+#if OTHER_REPORT_VERSION // the cross-section report of another program (Spire template under ReportTemplet, Lang texts, vFlowfix3 sections, RateList, txtBasicName/dTPStart... controls, SET_REPORTACCESS): none of these exists in any part or on this form
             try
             {
 
@@ -739,6 +740,7 @@ namespace FReport
                 // message.
                 WriteLog.Write($"横断面报表生成失败【{ ex.ToString()}】", GetLogPath());
             }
+#endif
         }
 
 
@@ -765,14 +767,14 @@ namespace FReport
             // Cell numbers run from 1 up to the largest CellCount, but stop once they exceed the
             // cell count stored in the first record's Vcell (four values per cell). For cell i,
             // the fourth value at (i-1)*4+3 is read, so cell 2 uses index 7.
-            int outCount = infoList.Max(s => s.CellCount);
+            int outCount = infoList.Max(s => s.CellNum);
             for (int i = 1; i <= outCount; i++)
             {
                 if (i > infoList[0].Vcell.Length / 4)
                 {
                     break;
                 }
-                ListAllV = infoList.Where(s => s.CellCount == i).Select(s => (float)s.Vcell[(i - 1) * 4 + 3]).ToList();
+                ListAllV = infoList.Where(s => s.CellNum == i).Select(s => (float)s.Vcell[(i - 1) * 4 + 3]).ToList();
                 if (ListAllV.Count > 0)
                 {
                     // Each cell's series is smoothed with a 30-sample moving average, and the
@@ -861,7 +863,7 @@ namespace FReport
                     foreach (ZipArchiveEntry entry in archive.Entries.Where(entry =>
                         entry.FullName.EndsWith("/worksheets/sheet1.xml", StringComparison.OrdinalIgnoreCase)).ToList())
                     {
-                        RemoveSheetPrinterSettingsTags(archive, entry.FullName);
+                        RemovePageSetupRelationshipId(archive, entry.FullName);
                     }
                 }
                 // This runs after the using block has disposed the archive, which is when Update
@@ -901,7 +903,7 @@ namespace FReport
             }
             if (flag)
             {
-                SaveXml(archive, "[Content_Types].xml", xDocument);
+                SaveXmlEntry(archive, "[Content_Types].xml", xDocument);
             }
         }
 
@@ -926,7 +928,7 @@ namespace FReport
             }
             if (flag)
             {
-                SaveXml(archive, entryName, xDocument);
+                SaveXmlEntry(archive, entryName, xDocument);
             }
         }
     }

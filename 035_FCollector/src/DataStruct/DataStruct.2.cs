@@ -219,7 +219,13 @@ namespace FCollector.DataStruct
         安长江,
         FourAxis,
         // names 021 (FSurvey) uses
-        外业工作稿
+        外业工作稿,
+        // names 022 (FReport's FlowResult) uses
+        民兴,
+        CQ,
+        XY3000,
+        在线,
+        XnAdcp
     }
 
     public enum IFlowMessageType

@@ -1,0 +1,29 @@
+using System.IO;
+using System.Windows.Forms;
+
+namespace FCollector.DataStruct
+{
+    // Members of 035's IFlowSys that 022's FlowResult reads and no part defines (they belong with 035's IFlowSys).
+    public static partial class IFlowSys
+    {
+        /// <summary>
+        /// Folder of the report templates (.xls/.xlsx) the flow result table fills; ends with a separator.
+        /// </summary>
+        public static string k_xlsXPath
+        {
+            get { return xlsXPath ?? Path.Combine(Application.StartupPath, "xls") + Path.DirectorySeparatorChar; }
+            set { xlsXPath = value; }
+        }
+        private static string xlsXPath;
+
+        /// <summary>
+        /// The program's folder, ending with a separator: the report templates named by id lie there.
+        /// </summary>
+        public static string InitialDirectory
+        {
+            get { return initialDirectory ?? Application.StartupPath + Path.DirectorySeparatorChar; }
+            set { initialDirectory = value; }
+        }
+        private static string initialDirectory;
+    }
+}

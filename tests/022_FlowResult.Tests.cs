@@ -1,0 +1,98 @@
+using System;
+using System.IO;
+using System.Reflection;
+using FCollector.DataStruct;
+using FReport;
+using FSurveyLib;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
+using Xunit;
+
+namespace Tests
+{
+    public class FlowResultTests
+    {
+        // The flow result table: the lines of a survey manager fill the .xlsx template, which is saved
+        // (printer settings stripped) to the chosen file.
+        [Fact]
+        public void FlowResultTable_FillsTemplateFromLines()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "fres" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string oldTemplates = IFlowSys.k_xlsXPath;
+            int oldLanguage = IFlowSys.CurrentLanguage;
+            try
+            {
+                // The template of the Chinese .xlsx layout: a sheet with the cells the table writes.
+                var template = new XSSFWorkbook();
+                ISheet layout = template.CreateSheet("福建东升量水堰槽");
+                for (int r = 0; r < 32; r++)
+                {
+                    IRow row = layout.CreateRow(r);
+                    for (int c = 0; c < 46; c++)
+                        row.CreateCell(c).SetCellValue("");
+                }
+                using (var fs = File.Create(Path.Combine(dir, "福开2011M.xlsx")))
+                    template.Write(fs, false);
+                IFlowSys.k_xlsXPath = dir + Path.DirectorySeparatorChar;
+                IFlowSys.CurrentLanguage = 0;
+
+                var manager = new FSurveyLineManager();
+                manager.fileDirectory = dir;
+                float[] discharge = { 12.34f, 14.56f };
+                for (int i = 0; i < discharge.Length; i++)
+                {
+                    Assert.True(manager.CreateFile("L" + i));
+                    FSurveyLine line = manager.Lines[i];
+                    line.summaryResult.result = new ResultData();
+                    line.summaryResult.result.QTotal = discharge[i];
+                    line.summaryResult.result.SArea = 20f;
+                    line.summaryResult.result.Wide = 10f;
+                    line.BackPara.Leftstart = 1;
+                    line.BackPara.Dist = new float[] { 1f, 2f };
+                }
+                manager.Dispose();
+
+                string output = Path.Combine(dir, "result.xlsx");
+                using (var form = new FlowResult(manager))
+                {
+                    MethodInfo write = typeof(FlowResult).GetMethod("WriteInformation", BindingFlags.NonPublic | BindingFlags.Instance);
+                    Assert.True((bool)write.Invoke(form, new object[] { output, true, false }));
+                }
+
+                XSSFWorkbook book;
+                using (var fs = File.OpenRead(output))
+                    book = new XSSFWorkbook(fs);
+                ISheet sheet = book.GetSheet("福建东升量水堰槽");
+                Assert.Equal("L0", sheet.GetRow(12).GetCell(16).StringCellValue);        // line file names
+                Assert.Equal("L1", sheet.GetRow(13).GetCell(16).StringCellValue);
+                Assert.Equal("12.30", sheet.GetRow(21).GetCell(13).StringCellValue);     // discharge, 3 significant figures
+                Assert.Equal("14.60", sheet.GetRow(21).GetCell(17).StringCellValue);
+                Assert.Equal("13.40", sheet.GetRow(12).GetCell(34).StringCellValue);      // mean of the pair
+                Assert.Equal("13.40", sheet.GetRow(21).GetCell(37).StringCellValue);      // mean discharge of the lines
+            }
+            finally
+            {
+                IFlowSys.k_xlsXPath = oldTemplates;
+                IFlowSys.CurrentLanguage = oldLanguage;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // The rounding rules of the table's cells: discharge to 3 significant figures (a fraction padded
+        // to two decimals, none from 100 up), width to 3 significant figures with 1 decimal from 5 up.
+        [Fact]
+        public void FlowResultTable_RoundsDischargeAndWidth()
+        {
+            using (var form = new FlowResult())
+            {
+                Assert.Equal("123", form.DischargeProcess("123.456"));
+                Assert.Equal("5.0", form.DischargeProcess("5"));
+                Assert.Equal("1.50", form.DischargeProcess("1.5"));
+                Assert.Equal("", form.DischargeProcess("abc"));
+                Assert.Equal("12.3", form.WidthProcess("12.345"));
+                Assert.Equal("3.40", form.WidthProcess("3.4"));
+            }
+        }
+    }
+}
