@@ -23,18 +23,8 @@ namespace Tests
             int oldLanguage = IFlowSys.CurrentLanguage;
             try
             {
-                // The template of the Chinese .xlsx layout: a sheet with the cells the table writes.
-                var template = new XSSFWorkbook();
-                ISheet layout = template.CreateSheet("福建东升量水堰槽");
-                for (int r = 0; r < 32; r++)
-                {
-                    IRow row = layout.CreateRow(r);
-                    for (int c = 0; c < 46; c++)
-                        row.CreateCell(c).SetCellValue("");
-                }
-                using (var fs = File.Create(Path.Combine(dir, "福开2011M.xlsx")))
-                    template.Write(fs, false);
-                IFlowSys.k_xlsXPath = dir + Path.DirectorySeparatorChar;
+                // The template of the Chinese .xlsx layout the program ships (022_FReport/xls).
+                IFlowSys.k_xlsXPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "xls") + Path.DirectorySeparatorChar;
                 IFlowSys.CurrentLanguage = 0;
 
                 var manager = new FSurveyLineManager();
