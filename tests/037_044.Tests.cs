@@ -1,10 +1,16 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Windows.Forms;
 using FCollector.DataStruct;
 using FCollector.Functions;
 using FVerticalVelocity;
+using FVerticalVelocity.DataStruct;
+using FVerticalVelocity.FunctionClass;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
 using Xunit;
 
 namespace Tests
@@ -19,7 +25,39 @@ namespace Tests
 
         private static object Call(object target, string name, params object[] args)
         {
-            return typeof(FVerticalSummary).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+            return target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(target, args);
+        }
+
+        private static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(target);
+        }
+
+        private static string TempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "fvv_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        // A section of four verticals: start bank at 0 m (edge depth 1, bank coefficient 0.7), verticals
+        // at 10 m (2 m deep, 1 m/s) and 20 m (3 m deep, 2 m/s), end bank at 30 m.
+        private static VerticalData[] Section()
+        {
+            return new[]
+            {
+                new VerticalData(true) { VerticalNum = 1, IP = 0f, EdgeDepth = 1f, Depth = 1f, Coff = 0.7f },
+                new VerticalData(true) { VerticalNum = 2, IP = 10f, Depth = 2f, Velocity = 1f, CellVel = new[] { 0.8f, 1.2f }, CellDir = new[] { 90f, 91f } },
+                new VerticalData(true) { VerticalNum = 3, IP = 20f, Depth = 3f, Velocity = 2f, CellVel = new[] { 1.5f, 2.5f }, CellDir = new[] { 92f, 93f } },
+                new VerticalData(true) { VerticalNum = 4, IP = 30f, EdgeDepth = 1f, Depth = 1f, Coff = 0.7f },
+            };
+        }
+
+        private static FSurveyLine Line(VerticalData[] verticals)
+        {
+            FSurveyLine line = new FSurveyLine { FileName = "L1" };
+            line.VerticalDataList.AddRange(verticals);
+            return line;
         }
 
         [Fact]
@@ -31,12 +69,6 @@ namespace Tests
             Assert.Equal("3.46", s.DepthProcess("3.456"));
             Assert.Equal("", s.DepthProcess("0"));
             Assert.Equal("", s.DepthProcess("abc"));
-        }
-
-        [Fact]
-        public void SummaryMarksInvalidReadingsWithDashes()
-        {
-            FVerticalSummary s = Summary();
             Assert.Equal("---", Call(s, "CorrectStringDatas", "327.67"));
             Assert.Equal("---", Call(s, "CorrectStringDatas", "-32768"));
             Assert.Equal("1.25", Call(s, "CorrectStringDatas", "1.25"));
@@ -64,11 +96,248 @@ namespace Tests
             }
         }
 
+        // Job 1: the main window is built with its views and project pane; without a key file the
+        // developer mode stays off. Job 2: closing the project resets the views.
+        [Fact]
+        public void MainWindowIsBuiltAndClosesItsProject()
+        {
+            if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
+            iFlowWareSetting.DeveloperMode = false;
+            typeof(FVerticalSummary).Assembly.GetType("FVerticalVelocity.Program")
+                .GetMethod("CheckUserKeyFileToSelectWareMode", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            Assert.False(iFlowWareSetting.DeveloperMode);
+            using (IFlow.FixedPointOfVerticalForm form = new IFlow.FixedPointOfVerticalForm())
+            {
+                Assert.NotNull(Field(form, "projectInfo"));
+                Assert.NotNull(Field(form, "fVerticalProfileTable"));
+                Assert.Equal(4, ((System.Collections.IDictionary)Field(form, "MenuitemForm")).Count);
+                // Closing the project hands every view a fresh empty line.
+                Call(form, "tsmiCloseProjet_Click", null, EventArgs.Empty);
+                Assert.Empty(((FSurveyLine)Field(form, "surveyLine")).VerticalDataList);
+            }
+        }
+
+        // Job 2: opening a project names the tree after it, makes it current and lists it first among
+        // the recent projects.
+        [Fact]
+        public void OpenedProjectBecomesCurrentAndHeadsTheRecentList()
+        {
+            string dir = TempDir();
+            string keptPath = IFlowSys.CurProjectPath;
+            iFlowTask keptTask = IFlowSys.IFowTask;
+            try
+            {
+                IFlowSys.IFowTask = new iFlowTask();
+                string project = Path.Combine(dir, "Bridge3.ifow");
+                Assert.True(IFlowSys.IFowTask.SaveParamV3(project));
+                using (FVerticalProjectInfo pane = new FVerticalProjectInfo(null))
+                {
+                    pane.historyFilePath = Path.Combine(dir, "recent.txt");
+                    new RecentFile(pane.historyFilePath, 5).GetFileStringList();
+                    pane.FileOpen(project);
+                    Assert.Equal(project, IFlowSys.CurProjectPath);
+                    TreeView tree = (TreeView)Field(pane, "projectTreeView");
+                    Assert.Equal("Bridge3", tree.Nodes[0].Text);
+                    Assert.Equal(project, new RecentFile(pane.historyFilePath, 5).GetFileStringList()[0]);
+                }
+            }
+            finally
+            {
+                IFlowSys.CurProjectPath = keptPath;
+                IFlowSys.IFowTask = keptTask;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // Job 4: the line name takes the next number free after the project's numbered lines.
+        [Fact]
+        public void NextLineNumberIsTheFirstFreeOneAfterThePrefix()
+        {
+            Assert.Equal(1, ToolFunctionClass.GetNextEnableLineNum("", "_", new System.Collections.Generic.List<string>()));
+            Assert.Equal(2, ToolFunctionClass.GetNextEnableLineNum("HX", "_",
+                new System.Collections.Generic.List<string> { "HX_0000_LeftStart", "HX_0001_LeftStart", "HX_0003_RightStart" }));
+        }
+
+        // Job 4 (taking the verticals): the mean-section method puts each partial area and discharge on
+        // the later vertical of its pair, the banks taking the bank coefficient.
+        [Fact]
+        public void SectionDischargeByTheMeanMethod()
+        {
+            VerticalData[] v = Section();
+            TotalVerticalData total = VelCaculation.FlowMain(v, FlowMethod.Mean);
+            Assert.Equal(0.7f, v[1].AvgVelocity, 3);
+            Assert.Equal(15f, v[1].Area, 3);
+            Assert.Equal(37.5f, v[2].FlowData, 3);
+            Assert.Equal(28f, v[3].FlowData, 3);
+            Assert.Equal(76f, total.TotalQ, 2);
+            Assert.Equal(60f, total.TotalArea, 2);
+            Assert.Equal(76f / 60f, total.Velocity, 3);
+            Assert.Equal(30f, total.Wide, 2);
+        }
+
+        [Fact]
+        public void SectionDischargeByTheMidMethod()
+        {
+            VerticalData[] v = Section();
+            TotalVerticalData total = VelCaculation.FlowMain(v, FlowMethod.Middle);
+            Assert.Equal(0.7f, v[0].Velocity, 3);
+            Assert.Equal(20f, v[1].Area, 3);
+            Assert.Equal(1.4f, v[3].Velocity, 3);
+            Assert.Equal(90.5f, total.TotalQ, 2);
+            Assert.Equal(60f, total.TotalArea, 2);
+            Assert.Null(VelCaculation.FlowMain(new[] { v[0] }, FlowMethod.Mean));
+        }
+
+        // Job 5: the summary of a line totals the ticked verticals' area and discharge, and the .xls
+        // export writes the table's columns and rows.
+        [Fact]
+        public void SummaryTotalsTheVerticalsAndExportsThemToXls()
+        {
+            if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
+            VerticalData[] v = Section();
+            VelCaculation.FlowMain(v, FlowMethod.Mean);
+            string dir = TempDir();
+            try
+            {
+                using (FVerticalSummary summary = new FVerticalSummary(Line(v)))
+                {
+                    System.Data.DataTable table = (System.Data.DataTable)Field(summary, "dataTable");
+                    Assert.Equal(6, table.Rows.Count);
+                    System.Data.DataRow totals = table.Rows[4];
+                    Assert.Equal("30.0", totals[4]);
+                    Assert.Equal("60.00", totals[5]);
+                    Assert.Equal("76.00", totals[10]);
+                    Assert.Equal("1.27", table.Rows[5][6]);
+
+                    string xls = Path.Combine(dir, "summary.xls");
+                    Call(summary, "AddAllCheckBox");
+                    Call(summary, "WriteInformation", Field(summary, "dataGridView1"), xls);
+                    using (FileStream fs = File.OpenRead(xls))
+                    {
+                        ISheet sheet = new HSSFWorkbook(fs).GetSheetAt(0);
+                        Assert.Equal(table.Columns[1].ColumnName, sheet.GetRow(0).GetCell(1).StringCellValue);
+                        Assert.Equal(10d, sheet.GetRow(2).GetCell(2).NumericCellValue);
+                        Assert.Equal(4, sheet.LastRowNum);
+                    }
+
+                    // With a vertical unticked only the ticked ones are written.
+                    ((System.Collections.Generic.List<bool>)Field(summary, "checklist"))[1] = false;
+                    object header = Field(summary, "cbHeader");
+                    header.GetType().GetField("checkState").SetValue(header, false);
+                    string part = Path.Combine(dir, "part.xls");
+                    Call(summary, "WriteInformation", Field(summary, "dataGridView1"), part);
+                    using (FileStream fs = File.OpenRead(part))
+                    {
+                        ISheet sheet = new HSSFWorkbook(fs).GetSheetAt(0);
+                        Assert.Equal(3, sheet.LastRowNum);
+                        Assert.Equal(20d, sheet.GetRow(2).GetCell(2).NumericCellValue);
+                    }
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // Job 6: the profile table lists each vertical's cells when the line's verticals change, and
+        // exports them to .xls with the row titles.
+        [Fact]
+        public void ProfileTableFollowsTheLineAndExportsToXls()
+        {
+            if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
+            string dir = TempDir();
+            try
+            {
+                FSurveyLine line = Line(Section());
+                using (FVerticalProfileTable table = new FVerticalProfileTable())
+                {
+                    table.CurrentLineChange(line);
+                    line.RefreshVeltical();
+                    DataGridView grid = (DataGridView)Field(table, "dataGridView1");
+                    Assert.Equal(4, grid.ColumnCount);
+                    Assert.Equal(2 * 4 + 4, grid.RowCount);
+                    Assert.Equal("1.200", grid.Rows[3 + 4].Cells[1].Value);
+
+                    string xls = Path.Combine(dir, "profile.xls");
+                    Call(table, "WriteInformation", xls);
+                    using (FileStream fs = File.OpenRead(xls))
+                    {
+                        ISheet sheet = new HSSFWorkbook(fs).GetSheetAt(0);
+                        Assert.Equal(grid.Rows[1].HeaderCell.Value, sheet.GetRow(1).GetCell(0).StringCellValue);
+                        Assert.Equal("20.0", sheet.GetRow(1).GetCell(3).StringCellValue);
+                    }
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // Job 7: choosing English units converts the summary's lengths to feet, and the choice is
+        // restored by the next window.
+        [Fact]
+        public void EnglishUnitsAreKeptAndConvertTheSummary()
+        {
+            if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
+            string unitFile = null;
+            try
+            {
+                using (IFlow.FixedPointOfVerticalForm form = new IFlow.FixedPointOfVerticalForm())
+                {
+                    Call(form, "tsmiUnitEnglish_Click", null, EventArgs.Empty);
+                    unitFile = Path.Combine(Application.StartupPath, (string)typeof(IFlow.FixedPointOfVerticalForm)
+                        .GetMethod("GetString", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { 1682 }));
+                }
+                Assert.Equal(LengthUnit.ft, IFlowSys.IFowTask.CurUnit.Lengthunit);
+                using (FVerticalSummary summary = new FVerticalSummary(Line(Section())))
+                {
+                    System.Data.DataTable table = (System.Data.DataTable)Field(summary, "dataTable");
+                    Assert.Contains(UnitSystem.GetUnitName(LengthUnit.ft), table.Columns[2].ColumnName);
+                    Assert.Equal(10 / 0.3048, double.Parse((string)table.Rows[1][2]), 1);
+                }
+
+                IFlowSys.IFowTask.CurUnit.Lengthunit = LengthUnit.m;
+                using (IFlow.FixedPointOfVerticalForm form = new IFlow.FixedPointOfVerticalForm())
+                {
+                    Call(form, "GettingUnitSetInfos");
+                    Assert.Equal(LengthUnit.ft, IFlowSys.IFowTask.CurUnit.Lengthunit);
+                    Assert.True(((ToolStripMenuItem)Field(form, "tsmiUnitEnglish")).Checked);
+                    Call(form, "tsmiUnitMetric_Click", null, EventArgs.Empty);
+                }
+                Assert.Equal(LengthUnit.m, IFlowSys.IFowTask.CurUnit.Lengthunit);
+            }
+            finally
+            {
+                IFlowSys.IFowTask.CurUnit = new UnitSystem();
+                if (unitFile != null && File.Exists(unitFile)) File.Delete(unitFile);
+            }
+        }
+
+        // Job 8: deleting the chosen line removes its node from the project tree.
+        [Fact]
+        public void DeletingALineRemovesItsNodeFromTheProjectTree()
+        {
+            if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
+            using (FVerticalProjectInfo pane = new FVerticalProjectInfo(new FSurveyLib.FSurveyLineManager()))
+            {
+                TreeView tree = (TreeView)Field(pane, "projectTreeView");
+                TreeNodeCollection lines = tree.Nodes[0].Nodes[1].Nodes;
+                lines.Add("Line0", "Line0").Nodes.Add("L1\\");
+                lines.Add("Line1", "Line1").Nodes.Add("L2\\");
+                typeof(FVerticalProjectInfo).GetField("measureName", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(pane, "Line0");
+                typeof(FVerticalProjectInfo).GetField("lineName", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(pane, "L1\\");
+                Call(pane, "tsbDelLine_Click", null, EventArgs.Empty);
+                Assert.Single(lines);
+                Assert.Equal("Line1", lines[0].Name);
+            }
+        }
+
         [Fact]
         public void VerticalsSavedToTheProjectAreLoadedBackForTheirLine()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "fvv_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
+            string dir = TempDir();
             string project = Path.Combine(dir, "p.pgm");
             string keptPath = IFlowSys.CurProjectPath;
             iFlowTask keptTask = IFlowSys.IFowTask;

@@ -210,7 +210,7 @@ namespace FCollector.Controls
         /// </summary>
         public void DataClear()
         {
-            lineData.Clear();
+            lineData?.Clear();
         }
     }
 

@@ -226,12 +226,12 @@ namespace FVerticalVelocity
         }
         private void newLine_Click(object sender, EventArgs e)
         {
-
+            addLine_Click(sender, e);
         }
 
         private void deleteLine_Click1(object sender, EventArgs e)
         {
-
+            tsbDelLine_Click(sender, e);
         }
 
         private void tsmAverage_Click(object sender, EventArgs e)

@@ -44,7 +44,8 @@ namespace FVerticalVelocity
         {
             get
             {
-                string folder = string.IsNullOrEmpty(IFlowSys.CurrentProjectPath) ? Application.StartupPath : Path.GetDirectoryName(IFlowSys.CurrentProjectPath);
+                string project = string.IsNullOrEmpty(IFlowSys.CurProjectPath) ? IFlowSys.CurrentProjectPath : IFlowSys.CurProjectPath;
+                string folder = string.IsNullOrEmpty(project) ? Application.StartupPath : Path.GetDirectoryName(project);
                 return folder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? folder : folder + Path.DirectorySeparatorChar;
             }
         }

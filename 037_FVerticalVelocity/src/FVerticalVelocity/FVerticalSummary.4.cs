@@ -51,12 +51,12 @@ namespace FVerticalVelocity
 
                 //复选框列
                 if (cbHeader.checkState)
-                    celName = dgv.Columns[0].HeaderText;
+                    celName = dgv.Columns[j++].HeaderText;
                 else
                 {
                     // When the header checkbox is clear, only flagged columns are exported. j
                     // advances only for them, so exported columns sit side by side with no gaps.
-                    if (checklist[i])
+                    if (col.Visible)
                     {
                         index=j;
                         j++;
@@ -238,10 +238,10 @@ namespace FVerticalVelocity
 
                 //复选框列
                 if (cbHeader.checkState)
-                    celName = dgv.Columns[0].HeaderText;
+                    celName = dgv.Columns[j++].HeaderText;
                 else
                 {
-                    if (checklist[i])
+                    if (col.Visible)
                     {
                         index=j;
                         j++;

@@ -77,7 +77,7 @@ namespace IFlow
             int nextLineName = 0;
             if (surveyManager.Lines != null && surveyManager.Lines.Length > 0)
             {
-                List<string> surveyLineNameList = surveyManager.Lines.Select(s => s.LineName).ToList();
+                List<string> surveyLineNameList = surveyManager.Lines.Select(s => s.FileName).ToList();
                 if (surveyLineNameList != null && surveyLineNameList.Count > 0)
                     nextLineName = FVerticalVelocity.FunctionClass.ToolFunctionClass.GetNextEnableLineNum(IFlowSys.IFowTask.PD0FileSet.Prefix, IFlowSys.IFowTask.PD0FileSet.Spancer, surveyLineNameList);
             }

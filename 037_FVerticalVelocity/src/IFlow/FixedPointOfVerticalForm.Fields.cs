@@ -38,7 +38,7 @@ namespace IFlow
         private int m_CurIndex;
 
         private FSurveyLineManager surveyManager;
-        private FSurveyLine surveyLine;
+        private FSurveyLine surveyLine = new FSurveyLine();
         private FSurveyFile surveyFile;
         private FGNSSFile gnssFile;
         private FVerticalProjectInfo projectInfo;
@@ -146,7 +146,7 @@ namespace IFlow
             fVerticalProfileTable.ChangeMenuView = SetfFormView;
             projectInfo = new FVerticalProjectInfo(surveyManager);
             projectInfo.OnProjectChange += ProjectInfo_OnProjectChange;
-            projectInfo.InitNewProjectAndLoading += Pi_OnInitNewProjectAndLoading;
+            projectInfo.InitNewProjectAndLoading += InitAndLoadingNewProject;
             projectInfo.CloseCurProject += CloseProjet;
             projectInfo.CloseAndDeviceConn = MainForm_OnCloseAndDeviceConn;
             MenuitemForm = new Dictionary<ToolStripMenuItem, DockContent>

@@ -294,7 +294,7 @@ namespace IFlow
             // re-read its Value.
             if (historyFilePathArr == null)
             {
-                historyFilePath = IFlowFSX.ConfigIni;
+                historyFilePath = projectInfo.historyFilePath;
                 // At most 5 recent project paths are kept.
                 recentFile = new RecentFile(historyFilePath, 5);
 

@@ -361,7 +361,7 @@ namespace FVerticalVelocity.FunctionClass
                 {
                     sxc = "0" + sxc;
                 }
-                if (sxc.Substring(sxc.Length - 2) == "00")
+                if (sxc.Substring(sxc.Length - 2) == "00" && input == 0)
                 {
                     sxc = "0.00";
                 }
