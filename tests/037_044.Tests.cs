@@ -11,6 +11,7 @@ using FVerticalVelocity.DataStruct;
 using FVerticalVelocity.FunctionClass;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
 using Xunit;
 
 namespace Tests
@@ -367,6 +368,98 @@ namespace Tests
                 IFlowSys.CurProjectPath = keptPath;
                 IFlowSys.IFowTask = keptTask;
                 Directory.Delete(dir, true);
+            }
+        }
+
+        // Job 2 (new project, instrument tab): the parameter page's lists hold the values its code
+        // parses; the ensemble time it picks by itself (index 1) becomes the TE command.
+        [Fact]
+        public void NewProjectParameterPageTakesItsListValues()
+        {
+            string keptTE = IFlowSys.SendCMD.DataConfig, keptWP = IFlowSys.SendCMD.WP;
+            string ini = Application.StartupPath + "/會쉕姜匡夆.ini";
+            bool hadIni = File.Exists(ini);
+            try
+            {
+                using (ParamManager.ParameterSet page = new ParamManager.ParameterSet())
+                {
+                    ((ComboBox)Field(page, "cboTimeOfDataArray")).SelectedIndex = 1;
+                    ((ComboBox)Field(page, "cboImpulseNumToWater")).SelectedIndex = 2;
+                    page.btnOK_Click(null, EventArgs.Empty);
+                    Assert.True(page.IsValid);
+                    Assert.Equal("TE00:00:02:00", IFlowSys.SendCMD.DataConfig);
+                    Assert.Equal("WP2", IFlowSys.SendCMD.WP);
+                }
+            }
+            finally
+            {
+                IFlowSys.SendCMD.DataConfig = keptTE;
+                IFlowSys.SendCMD.WP = keptWP;
+                if (!hadIni && File.Exists(ini)) File.Delete(ini);
+            }
+        }
+
+        // Job 5: the shipped summary template takes the rows of the verticals before its summary
+        // block, whose unit cells the export appends to, and is written out as .xlsx.
+        [Fact]
+        public void SummaryTemplateTakesTheVerticalRowsAndIsWritten()
+        {
+            string dir = TempDir();
+            try
+            {
+                XSSFWorkbook book;
+                using (FileStream fs = File.OpenRead(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "configs", "测验小结.xlsx")))
+                    book = new XSSFWorkbook(fs);
+                ISheet sheet = book.GetSheetAt(0);
+                Assert.NotNull(sheet.GetRow(3).GetCell(0));
+                Call(Summary(), "InsertRow", sheet, 6, sheet.LastRowNum, 2 * 4, true, true);
+                Assert.Equal("m³/s", sheet.GetRow(6 + 2 * 4 + 4).GetCell(4).ToString());
+                Assert.NotNull(sheet.GetRow(6 + 2 * 3 + 1).GetCell(35));
+                string xlsx = Path.Combine(dir, "summary.xlsx");
+                typeof(FVerticalSummary).GetMethod("SaveXlsxWorkbookWithCompatFix", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { book, xlsx });
+                using (FileStream fs = File.OpenRead(xlsx))
+                    Assert.Equal("m²", new XSSFWorkbook(fs).GetSheetAt(0).GetRow(6 + 2 * 4 + 5).GetCell(4).ToString());
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // Job 5: the result table: the line's section result is computed by the chosen method and
+        // filled with its verticals into the shipped .xls template (no project: no save dialog).
+        [Fact]
+        public void ResultTableHoldsTheVerticalsAndTheSectionResult()
+        {
+            if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
+            string keptPath = IFlowSys.CurrentProjectPath;
+            int keptMethod = IFlowSys.DischargeMethod;
+            try
+            {
+                IFlowSys.CurrentProjectPath = "";
+                IFlowSys.DischargeMethod = (int)FlowMethod.Mean;
+                FSurveyLine line = Line(Section());
+                FVerticalResult result = new FVerticalResult();
+                result.CalculateResult(line);
+                Assert.Equal(76f, line.TotalResultData.TotalQ, 2);
+
+                // The test host's startup folder is not the program's: the template is read from this
+                // output folder and filled by the code that WriteInformation runs on it.
+                using (FileStream fs = File.OpenRead(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Template", "河流流速测验成果表测深仪，旋桨流速仪.xls")))
+                {
+                    HSSFWorkbook book = new HSSFWorkbook(fs);
+                    ISheet sheet = (ISheet)Call(result, "AssignmentValue", book, book.GetSheet("成果表"));
+                    Assert.Equal(2d, sheet.GetRow(4).GetCell(0).NumericCellValue);
+                    Assert.Equal("10.00", sheet.GetRow(4).GetCell(1).StringCellValue);
+                    Assert.Equal("76", sheet.GetRow(23).GetCell(2).StringCellValue);
+                    Assert.Equal("60", sheet.GetRow(24).GetCell(2).StringCellValue);
+                    Assert.Equal("1.27", sheet.GetRow(25).GetCell(2).StringCellValue);
+                }
+            }
+            finally
+            {
+                IFlowSys.CurrentProjectPath = keptPath;
+                IFlowSys.DischargeMethod = keptMethod;
             }
         }
     }

@@ -44,9 +44,9 @@ namespace FVerticalVelocity
                     // language is 1; every other case uses the English template. Both are read
                     // from the configs folder beside the executable.
                     if (IFlowSys.iFlowTypeDsg == iFlowTypeDsg.安长江 || IFlowSys.CurrentLanguage == 1)
-                        fi = new FileStream(Application.StartupPath + "\\configs\\测验小结.xlsx", FileMode.Open, FileAccess.Read);
+                        fi = new FileStream(Path.Combine(Application.StartupPath, "configs", "测验小结.xlsx"), FileMode.Open, FileAccess.Read);
                     else
-                        fi = new FileStream(Application.StartupPath + "\\configs\\Survey Summary.xlsx", FileMode.Open, FileAccess.Read);
+                        fi = new FileStream(Path.Combine(Application.StartupPath, "configs", "Survey Summary.xlsx"), FileMode.Open, FileAccess.Read);
                     // The template stream is read once here to build the workbook; the output goes
                     // to a different file, so the template itself is never overwritten.
                     XSSFWorkbook hssfworkbook = new XSSFWorkbook(fi,false);

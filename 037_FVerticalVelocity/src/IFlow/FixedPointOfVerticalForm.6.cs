@@ -92,7 +92,7 @@ namespace IFlow
                 if (surveyLine.VerticalDataList.Count() > 0)
                 {
                     FVerticalResult result = new FVerticalResult();
-                    result.SaveResult(surveyLine);
+                    result.CalculateResult(surveyLine);
                 }
                 else
                 {

@@ -16,6 +16,16 @@ namespace FVerticalVelocity.FunctionClass
         //建立一个数据缓存
         private FSurveyLine surveyLine;
         /// <summary>
+        /// 计算成果：由测线的垂线按当前流量计算方法算出断面成果，再保存到成果表
+        /// </summary>
+        /// <param name="fsurveyline"></param>
+        public void CalculateResult(FSurveyLine fsurveyline)
+        {
+            // Fewer than two verticals give no section result (null): the table then holds the verticals only.
+            fsurveyline.TotalResultData = VelCaculation.FlowMain(fsurveyline.VerticalDataList.ToArray(), (DataStruct.FlowMethod)IFlowSys.DischargeMethod);
+            SaveResult(fsurveyline);
+        }
+        /// <summary>
         /// 进行保存
         /// </summary>
         /// <param name="fsurveyline"></param>
@@ -65,7 +75,7 @@ namespace FVerticalVelocity.FunctionClass
             {
                 // The template is read from the Template folder under the startup path. Rows and
                 // cells must already exist there.
-                FileStream file = new FileStream(Application.StartupPath + @".\Template\河流流速测验成果表测深仪，旋桨流速仪.xls", FileMode.Open, FileAccess.Read);
+                FileStream file = new FileStream(Path.Combine(Application.StartupPath, "Template", "河流流速测验成果表测深仪，旋桨流速仪.xls"), FileMode.Open, FileAccess.Read);
 
                 HSSFWorkbook hssfWorkbook = new HSSFWorkbook(file);
                 // The sheet name must match the template exactly.
