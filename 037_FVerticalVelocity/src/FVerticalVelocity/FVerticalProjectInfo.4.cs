@@ -96,6 +96,7 @@ namespace FVerticalVelocity
                 recentFile.WriteRecentFile(filePath);
                 FCollector.DataStruct.IFlowSys.OpenFileInitPath = filePath;
                 FCollector.DataStruct.IFlowSys.CurProjectPath = filePath;
+                SetFlowProjectPath(filePath);
                 FCollector.DataStruct.IFlowSys.CurrentData = FTestDataFolderTool.GetDataFolderByProjectPath(filePath);
             }
             catch (Exception ex)
