@@ -53,9 +53,7 @@ namespace IFlow
 
 		private FSurvey.FormNavi formNavi = null;
 
-#if FLOWRESULT_FORM // 022's FlowResult form stays out of the library (its files do not compile yet); see IFlow.csproj
 		private FReport.FlowResult flowResult = null;
-#endif
 
 		private ParamManager.EdgePrompt edgePrompt = null;
 
@@ -279,13 +277,11 @@ namespace IFlow
 				CloseContent(configuration);
 				configuration = null;
 			}
-#if FLOWRESULT_FORM // 022's FlowResult form stays out of the library (its files do not compile yet); see IFlow.csproj
 			if (flowResult != null)
 			{
 				CloseContent(flowResult);
 				flowResult = null;
 			}
-#endif
 			if (edgePrompt != null)
 			{
 				CloseContent(edgePrompt);

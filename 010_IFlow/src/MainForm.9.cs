@@ -367,7 +367,6 @@ namespace IFlow
             
         private void tsmiFlowTable_Click(object sender, EventArgs e)
         {
-#if FLOWRESULT_FORM // 022's FlowResult form stays out of the library (its files do not compile yet); see IFlow.csproj
             // Only one flow result window is allowed at a time. The field is cleared when that
             // window closes, which lets the menu open a new one.
             if (this.flowResult != null)
@@ -379,13 +378,10 @@ namespace IFlow
             this.flowResult.BringToFront();
             this.flowResult.Show(this);
             this.flowResult.FormClosed += new FormClosedEventHandler(this.FlowResult_FormClosed);
-#endif
         }
         private void FlowResult_FormClosed(object sender, FormClosedEventArgs e)
         {
-#if FLOWRESULT_FORM // 022's FlowResult form stays out of the library (its files do not compile yet); see IFlow.csproj
             this.flowResult = null;
-#endif
         }
     }
 }

@@ -16,9 +16,9 @@ namespace IFlow
         private FSurvey.Controls.FlowForm flowForm;
         private FSurvey.Controls.TemperatureForm temperatureForm;
 
-        // serial outputs, one per port of the output settings (same index)
-        private OutDataPort[] outDataPorts = new OutDataPort[0];
-        private SerialOutput[] OutputDevice = new SerialOutput[0];
+        // serial outputs, one per port of the output settings (same index): the settings form has three ports
+        private OutDataPort[] outDataPorts = new OutDataPort[3];
+        private SerialOutput[] OutputDevice = new SerialOutput[3];
 
         // GNSS bytes kept for the next ping
         private List<byte> gnssBuffer = new List<byte>();

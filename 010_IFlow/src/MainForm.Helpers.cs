@@ -9,9 +9,11 @@ namespace IFlow
         private ShortcutKey hotkey = new ShortcutKey();
 
         // Neither copy holds the constructor: the designer's controls and the child windows (InitSysParam), as
-        // resetMainWindows rebuilds them; MainForm_Load (Load event) does the rest.
+        // resetMainWindows rebuilds them; the printer of the print/preview/page-setup menus; MainForm_Load (Load event) does the rest.
         public MainForm()
         {
+            printer = new FCollector.Functions.PrintFunction();
+            modeFlag = 1; // the window starts in dock mode (MainForm_Load docks the views), as tsmiDockMode_Click sets it
             InitializeComponent();
             InitSysParam();
         }

@@ -52,7 +52,7 @@ namespace IFlow
             }
 
             // With no survey status there is nothing to stop, so the buttons stay enabled.
-            if (GetSurveyState(IFlowSys.IFowTask) == SurveyStatusType.NoStatus)
+            if (GetSurveyState(IFlowSys.IFowTask) == SurveyStatusType.None)
                 return;
 
             // The stop controls are disabled before any work starts, so a second click cannot

@@ -7,7 +7,7 @@ namespace FSurvey
     {
         /// <summary>
         /// The time series view on a survey line, hosting the five panels the caller made
-        /// (DockWindow stacks them).
+        /// (their charts are taken over and DockWindow stacks them).
         /// </summary>
         public TimeSeriesesForm(FSurveyLine line, CompassForm compass, PitchRollForm pitchRoll, VelForm vel, FlowForm flow, TemperatureForm temperature) : this()
         {
@@ -16,6 +16,9 @@ namespace FSurvey
             velForm = vel;
             flowForm = flow;
             temperatureForm = temperature;
+            PlotViewerInit();
+            dockPanel1.Theme = new WeifenLuo.WinFormsUI.Docking.VS2012LightTheme(); // DockPanelSuite shows no window before its panel has a theme
+            DockWindow();
             CurrentLineChange(line);
         }
     }

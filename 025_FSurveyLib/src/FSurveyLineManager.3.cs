@@ -348,7 +348,9 @@ namespace FSurveyLib
         private IEnumerable<string> SplitNmeaMessages(byte[] gnssBuffer)
         {
             // Line endings are normalised and the text is split on both '$' and '!', so a sentence
-            // split off with '!' is still returned with a '$' prefix.
+            // split off with '!' is still returned with a '$' prefix. A ping without GNSS data has none.
+            if (gnssBuffer == null)
+                yield break;
             foreach (string msg in Encoding.UTF8.GetString(gnssBuffer).
                                     Replace("\r\n", "\n").
                                     Replace("\r", "\n").

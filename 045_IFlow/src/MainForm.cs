@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.IO;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
@@ -241,6 +242,9 @@ namespace IFlow
             // DockPanelSuite shows no window before its panel has a theme (a new panel after resetMainWindows too).
             dockPanel1.Theme = new WeifenLuo.WinFormsUI.Docking.VS2012LightTheme();
             dockPanel1.AllowEndUserDocking = Type.GetType("Mono.Runtime") == null; // DockPanelSuite allows end-user docking only off Mono
+            // Under Mono the MDI client area paints over the dock panel: it shows only while the dock panel is hidden (common mode).
+            dockPanel1.VisibleChanged += (s, a) => Controls.OfType<MdiClient>().ToList().ForEach(m => m.Visible = !dockPanel1.Visible);
+            Controls.OfType<MdiClient>().ToList().ForEach(m => m.Visible = !dockPanel1.Visible);
             DockWindow();
             SetfFormView();
 

@@ -61,11 +61,11 @@ namespace FSurvey.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ChangeUnitLabelInfos()
         {
-            if (!IsDisposed)
+            if (!IsDisposed && IsHandleCreated)
             {
                 // BeginInvoke queues the reload on the UI thread, so this may be called from
-                // another thread. The IsDisposed check is there because BeginInvoke cannot be used
-                // once the form is gone.
+                // another thread. BeginInvoke cannot be used once the form is gone or before its
+                // handle exists (its Load reads the units anyway).
                 BeginInvoke(new EventHandler((sender, ex) =>
                 {
                     PDDataForm_Load(this, new EventArgs());
