@@ -31,9 +31,9 @@ namespace FCollector.Functions
         {
             m_FilePath = string.Empty;
             m_XmlDoc = new XmlDocument();
-            // Gives the document a Config root, so a Save before any successful Load still writes
-            // well-formed XML.
-            XmlNode xmlNodeMain = m_XmlDoc.CreateElement("Config");
+            // Gives the document the Windows root the layout save (MainForm.SaveWindow) fills, so a
+            // Save before any successful Load still writes well-formed XML.
+            XmlNode xmlNodeMain = m_XmlDoc.CreateElement("Windows");
             m_XmlDoc.AppendChild(xmlNodeMain);
             // The layout file sits in the folder of the running executable and replaces the empty
             // path set above.
