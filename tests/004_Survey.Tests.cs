@@ -51,5 +51,21 @@ namespace Tests
             Assert.Equal(toEnd, past, 0);
             Assert.True(past > beside);
         }
+
+        // A plan-line layer takes its id from the viewer's first layer (5 above it), so the plan-line
+        // window (039, as IFlow's and Survey's menus open it) lays its chart layer in first.
+        [Fact]
+        public void PlanLineWindowLaysItsPlanLayerOverTheChartLayer()
+        {
+            BindingFlags f = BindingFlags.Instance | BindingFlags.NonPublic;
+            using (PlanLine.PlanLineMainForm form = new PlanLine.PlanLineMainForm())
+            {
+                ChartLayer[] layers = ((ControlLib.LayerViewer)typeof(BaseForm).GetField("chartLayersViewer", f).GetValue(form)).MyChartLayerList;
+                ChartLayer plan = (ChartLayer)typeof(BaseForm).GetField("planLineLayer", f).GetValue(form);
+                Assert.IsType<EncViewer.ChartViewer>(layers[0]);
+                Assert.Contains(plan, layers);
+                Assert.Equal(layers[0].LayerID + 5, plan.LayerID);
+            }
+        }
     }
 }

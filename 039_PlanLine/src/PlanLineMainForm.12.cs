@@ -21,6 +21,8 @@ namespace PlanLine
         /// </summary>
         private void Init(DisplayConfig config)
         {
+            // The chart layer goes in first: the layers built after it take their ids from it.
+            ChartMapInit();
             // A layer handed in by the caller is kept; otherwise the form builds its own.
             if (planLineLayer == null)
                 PlanLineInit();
