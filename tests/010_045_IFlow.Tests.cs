@@ -214,5 +214,40 @@ namespace Tests
                 Assert.Equal(1, (int)Call(form, "GetNextEnableLineNum", "L", "_", new List<string>()));
             }
         }
+
+        [Fact]
+        public void Output_MmtExportNamesEachLineFileAndItsSummary()
+        {
+            if (IFlowSys.IFowTask == null)
+                IFlowSys.IFowTask = new iFlowTask();
+            string dir = TempDir();
+            var manager = new FSurveyLineManager { fileDirectory = dir };
+            Assert.True(manager.CreateFile("L1"));
+            FSurveyLine line = manager.CurrentLine;
+            // a recorded line: its last ping (results per reference, fixed leader, bottom track) and GPS offset
+            line.CurIflowInfo = Ping();
+            for (int r = 0; r < 4; r++)
+                line.CurIflowInfo.CurResultData[r].Reference = (ReferType)r;
+            line.CurIflowInfo.OriADPData.FixedLeader = new ADPDS_Fix_FixLeader(new byte[59]); // a fixed leader of zeros
+            line.CurIflowInfo.OriADPData.FixedLeader.Analysis();
+            line.CurIflowInfo.OriADPData.Bottom = new ADPDS_Bottom_Track { Num = "0" };
+            line.DataCount = 1;
+            line.CurGPSOffset = new GPSPositionOffset(true);
+            string path = Path.Combine(dir, "site.mmt");
+            // as the MMT menu does after its dialog: the .PD0 files go beside the .mmt
+            Assert.True(new MMTFile().Save(path, manager.Lines, dir));
+            manager.Dispose();
+            var doc = new System.Xml.XmlDocument();
+            doc.Load(path);
+            Assert.Equal("site.mmt", doc.DocumentElement.GetAttribute("Name"));
+            var file = (System.Xml.XmlElement)doc.SelectSingleNode("MMT/Discharge_Data/Transect/Transect_FileName");
+            Assert.Equal(Path.GetFileName(line.FilePath), file.InnerText);
+            Assert.Equal(Path.Combine(dir, file.InnerText), file.GetAttribute("PathName"));
+            // one summary per velocity reference, and one QA check per transect
+            System.Xml.XmlNode summary = doc.SelectSingleNode("MMT/Discharge_Data/Discharge_Summary");
+            foreach (string reference in new[] { "Bottom", "GGA", "VTG", "None" })
+                Assert.Equal("1", summary.SelectSingleNode(reference + "/Discharge_QACheck0/Num_of_ensemble").InnerText);
+            Assert.Equal("0", doc.SelectSingleNode("MMT/QA_QC/Discharge_Data/Discharge_QACheck0/Index").InnerText);
+        }
     }
 }

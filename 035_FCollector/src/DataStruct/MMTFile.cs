@@ -7,7 +7,7 @@ using HCollector;
 namespace FCollector.DataStruct
 {
     /// <summary>
-    /// Builds a survey file by filling XML templates from the DeviceConfig folder under the startup
+    /// Builds a survey file by filling XML templates from the DeviceConfig folder under the program's base
     /// directory. Each section is filled in memory and then imported into the MMT document, which
     /// Save writes out.
     /// </summary>
@@ -39,31 +39,31 @@ namespace FCollector.DataStruct
         {
             m_FilePath = String.Empty;
             m_PD0Directory = String.Empty;
-            String mmtTemplatePath = (Application.StartupPath + "\\DeviceConfig\\MTT.mmt");
+            String mmtTemplatePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceConfig", "MTT.mmt");
             m_XmlDoc = new XmlDocument();
             m_XmlDoc.Load(mmtTemplatePath);
-            mmtTemplatePath = (Application.StartupPath + "\\DeviceConfig\\MMTTemplate\\MMTFile.xml");
+            mmtTemplatePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceConfig", "MMTTemplate", "MMTFile.xml");
             m_MMTFile = new XmlDocument();
             m_MMTFile.Load(mmtTemplatePath);
-            mmtTemplatePath = (Application.StartupPath + "\\DeviceConfig\\MMTTemplate\\Site_Information.xml");
+            mmtTemplatePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceConfig", "MMTTemplate", "Site_Information.xml");
             m_Site_Information = new XmlDocument();
             m_Site_Information.Load(mmtTemplatePath);
-            mmtTemplatePath = (Application.StartupPath + "\\DeviceConfig\\MMTTemplate\\Site_Discharge.xml");
+            mmtTemplatePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceConfig", "MMTTemplate", "Site_Discharge.xml");
             m_Site_Discharge = new XmlDocument();
             m_Site_Discharge.Load(mmtTemplatePath);
-            mmtTemplatePath = (Application.StartupPath + "\\DeviceConfig\\MMTTemplate\\SingleLine.xml");
+            mmtTemplatePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceConfig", "MMTTemplate", "SingleLine.xml");
             m_SingleLine = new XmlDocument();
             m_SingleLine.Load(mmtTemplatePath);
-            mmtTemplatePath = (Application.StartupPath + "\\DeviceConfig\\MMTTemplate\\Transect.xml");
+            mmtTemplatePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceConfig", "MMTTemplate", "Transect.xml");
             m_Transect = new XmlDocument();
             m_Transect.Load(mmtTemplatePath);
-            mmtTemplatePath = (Application.StartupPath + "\\DeviceConfig\\MMTTemplate\\Discharge.xml");
+            mmtTemplatePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceConfig", "MMTTemplate", "Discharge.xml");
             m_Discharge = new XmlDocument();
             m_Discharge.Load(mmtTemplatePath);
-            mmtTemplatePath = (Application.StartupPath + "\\DeviceConfig\\MMTTemplate\\Collect_Data.xml");
+            mmtTemplatePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceConfig", "MMTTemplate", "Collect_Data.xml");
             m_Collect = new XmlDocument();
             m_Collect.Load(mmtTemplatePath);
-            mmtTemplatePath = (Application.StartupPath + "\\DeviceConfig\\MMTTemplate\\QA_QC.xml");
+            mmtTemplatePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceConfig", "MMTTemplate", "QA_QC.xml");
             m_QA_QC = new XmlDocument();
             m_QA_QC.Load(mmtTemplatePath);
         }
