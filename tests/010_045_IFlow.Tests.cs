@@ -249,5 +249,31 @@ namespace Tests
                 Assert.Equal("1", summary.SelectSingleNode(reference + "/Discharge_QACheck0/Num_of_ensemble").InnerText);
             Assert.Equal("0", doc.SelectSingleNode("MMT/QA_QC/Discharge_Data/Discharge_QACheck0/Index").InnerText);
         }
+
+        // Record start (F5) gives the new line its own copies of the task's GPS offset; a new task has one.
+        [Fact]
+        public void Collect_RecordStartCopiesTheNewTasksGpsOffsetToTheLine()
+        {
+            iFlowTask saved = IFlowSys.IFowTask;
+            using (MainForm form = NewMainForm())
+            {
+                var task = new iFlowTask();
+                task.Offset.x_offset = 1.5f;
+                IFlowSys.IFowTask = task;
+                try
+                {
+                    var line = new FSurveyLine();
+                    form.GetType().GetField("surveyLine", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, line);
+                    Call(form, "CopyTaskParamsToSurveyLine");
+                    Assert.Equal(1.5f, line.CurGPSOffset.x_offset);
+                    Assert.Equal(1.5f, line.BackGPSOffset.x_offset);
+                    Assert.NotSame(task.Offset, line.CurGPSOffset);
+                }
+                finally
+                {
+                    IFlowSys.IFowTask = saved;
+                }
+            }
+        }
     }
 }

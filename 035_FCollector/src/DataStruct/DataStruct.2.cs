@@ -252,9 +252,11 @@ namespace FCollector.DataStruct
         Sonic,
         // names the callers use
         GetMeasureData,
-        Master,
-        NetPort,
-        LoggerNet
+        // The connect dialog (024) reports the serial, self and network-client profiler under
+        // these names; the main forms read the same three choices as ADCP, IFlow and Sonic.
+        Master = ADCP,
+        NetPort = IFlow,
+        LoggerNet = Sonic
     }
     #endregion
 

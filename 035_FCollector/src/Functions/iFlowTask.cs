@@ -321,6 +321,9 @@ namespace FCollector.Functions
             ParaSet = new FCollector.DataStruct.ParaSet(true);
             PD0FileSet = new FCollector.DataStruct.DataFileParam(true);
             SysPara = new FCollector.DataStruct.SysPara(true);
+            // The line parameter readers write the GPS offsets into this object, and record start
+            // clones it for each new line.
+            Offset = new FCollector.DataStruct.GPSPositionOffset(true);
             // Sixteen floats, enough for a 4×4 matrix held row after row in one flat array.
             Trans_Matrix_Low = new float[16];
             PgmVersion = "";
