@@ -93,6 +93,9 @@ namespace FDeviceConnect
                 btnConnect.Text = Properties.Resources.strBreak;
 
                 adcpSetting.DeviceType = IFlowMessageType.DSP;
+                // The link opens on the address and port typed in the boxes.
+                adcpSetting.IP = iPTextBoxExt.IPText;
+                adcpSetting.PortNumber = int.Parse(tbxPort.Text);
 
                 // The new device is published to IFlowSys right away, before the link is known to
                 // be open, so other code sees it even when the connect fails.

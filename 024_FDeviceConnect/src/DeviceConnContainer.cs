@@ -189,6 +189,8 @@ namespace FDeviceConnect
             panelSounder.Controls.Add(sounderSet);
             PanelNetS.Controls.Add(adcpNetS);
             PanelNetC.Controls.Add(adcpNetC);
+            // Mono's modal loop disables every other open form, these embedded pages too: enable them once shown.
+            Shown += (s, e) => { foreach (Form page in new Form[] { adcpSet, gnssSet, mruSet, autoSet, sounderSet, adcpNetS, adcpNetC }) page.Enabled = true; };
         }
 
         #region Form Control

@@ -61,7 +61,26 @@ namespace HCollector.FunctionClass
         /// <summary>"PortName_BaudRate" for serial, "address_port" for a socket link.</summary>
         public string DeviceSetting { get; set; }
         public bool IsMessageMode { get; set; } = true;
-        public QUADATIA.CommunicationLibrary.GpsCfg.CommType CommunicationBy { get; set; }
+        /// <summary>
+        /// The link type: setting a network type puts a socket link in place of the serial one (and
+        /// back), feeding the same protocol.
+        /// </summary>
+        public QUADATIA.CommunicationLibrary.GpsCfg.CommType CommunicationBy
+        {
+            get { return _commBy; }
+            set
+            {
+                _commBy = value;
+                bool net = value == QUADATIA.CommunicationLibrary.GpsCfg.CommType.TCPLink || value == QUADATIA.CommunicationLibrary.GpsCfg.CommType.Network;
+                if (net == _comm is SocketStreamEx)
+                    return;
+                _comm.BytesReceived -= Comm_BytesReceived;
+                _comm = net ? (ICommunication)new SocketStreamEx() : new SystemSerialPort();
+                _protocol.Comm = _comm;
+                _comm.BytesReceived += Comm_BytesReceived;
+            }
+        }
+        private QUADATIA.CommunicationLibrary.GpsCfg.CommType _commBy;
 
         /// <summary>
         /// Opens the link. A socket link takes its address and port from DeviceSetting. The two

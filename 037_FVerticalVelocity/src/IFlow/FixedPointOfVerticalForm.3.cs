@@ -122,7 +122,8 @@ namespace IFlow
                 tsbRecord.Enabled = false;
                 tsmiRecord.Enabled = false;
             }
-            else if (device.ADCPType == IFlowMessageType.None)
+            // The dialog reports the serial profiler as Master (None is set by no dialog).
+            else if (device.ADCPType == IFlowMessageType.Master)
             {
                 iflowDevice = (QuadatiaIFlow)device.Iflow;
                 iflowDevice.DataAnalyzer.Msg.GetNewData -= Msg_GetNewData1;
