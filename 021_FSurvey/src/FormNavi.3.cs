@@ -146,7 +146,7 @@ namespace FSurvey
                 return;
             }
             double lon = 0, lat = 0;
-            // The last GGA or BFN packet with both coordinates non-zero wins, so the stored fix is
+            // The last GGA or GNGGA packet with both coordinates non-zero wins, so the stored fix is
             // the latest valid one in the batch.
             foreach (var packet in line.CurIflowInfo.OriADPData.GNSS)
             {
@@ -206,7 +206,7 @@ namespace FSurvey
             {
                 foreach (var packet in info.OriADPData.GNSS)
                 {
-                    // Only GGA and BFN packets carry the positions used for the extent.
+                    // Only GGA and GNGGA packets carry the positions used for the extent.
                     if (packet.Type != FCollector.DataStruct.NMEAType.GGA && packet.Type != FCollector.DataStruct.NMEAType.GNGGA)
                         continue;
                     if (packet.Latitude == 0 || packet.Longitude == 0)
