@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace FCollector.DataStruct
 {
-    // Members of 035's IFlowSys that 022's FlowResult reads and no part defines (they belong with 035's IFlowSys).
+    // Members of IFlowSys that 022's FlowResult reads: the report templates' folder and the program's folder.
     public static partial class IFlowSys
     {
         /// <summary>
