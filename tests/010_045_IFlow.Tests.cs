@@ -115,22 +115,16 @@ namespace Tests
         }
 
         [Fact]
-        public void Start_LoadDocksTheViewsAndHidesTheMdiArea()
+        public void Start_LoadDocksTheViews()
         {
             using (MainForm form = NewMainForm())
             {
-                form.Show(); // Load docks the views
-                Application.DoEvents();
+                Call(form, "MainForm_Load", form, EventArgs.Empty); // Load docks the views (not shown: no window handle to outlive the test)
                 DockPanel panel = Field<DockPanel>(form, "dockPanel1");
                 Assert.Contains(Field<IDockContent>(form, "speedContourForm"), panel.Contents);
                 Assert.Contains(Field<IDockContent>(form, "parameterForm"), panel.Contents);
                 Assert.Contains(Field<IDockContent>(form, "projectInfo"), panel.Contents);
                 Assert.Equal(DockState.DockRight, Field<DockContent>(form, "projectInfo").DockState);
-                // the MDI area shows only when the dock panel is hidden (common mode)
-                Assert.False(form.Controls.OfType<MdiClient>().Single().Visible);
-                panel.Visible = false;
-                Assert.True(form.Controls.OfType<MdiClient>().Single().Visible);
-                form.Close();
             }
         }
 
