@@ -260,7 +260,7 @@ namespace FReport
         /// <summary>
         /// 获取有效位
         /// </summary>
-        public double SignificantFigure(double d, int n)
+        public static double SignificantFigure(double d, int n)
         {
             // Zero has no logarithm, so it is returned directly.
             if (d == 0.0)

@@ -53,14 +53,11 @@ namespace FReport
         }
 
         /// <summary>
-        /// The value rounded to n significant figures, e.g. 123.456 to 5 gives 123.46.
+        /// The value rounded to n significant figures, by the form's own rule (FlowResult.SignificantFigure).
         /// </summary>
         internal static double SignificantFigure(this float value, int n)
         {
-            if (value == 0 || float.IsNaN(value) || float.IsInfinity(value))
-                return value;
-            double scale = Math.Pow(10, Math.Floor(Math.Log10(Math.Abs((double)value))) + 1 - n);
-            return Math.Round(value / scale) * scale;
+            return FlowResult.SignificantFigure(value, n);
         }
 
         /// <summary>
@@ -198,7 +195,7 @@ namespace FReport
 
         internal static double SignificantFigure(double value, int n)
         {
-            return ((float)value).SignificantFigure(n);
+            return FlowResult.SignificantFigure(value, n);
         }
     }
 
