@@ -21,9 +21,7 @@ namespace FCollector.DataStruct
         /// </summary>
         public static string InitialDirectory
         {
-            get { return initialDirectory ?? Application.StartupPath + Path.DirectorySeparatorChar; }
-            set { initialDirectory = value; }
+            get { return Application.StartupPath + Path.DirectorySeparatorChar; }
         }
-        private static string initialDirectory;
     }
 }
