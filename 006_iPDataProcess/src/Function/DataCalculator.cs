@@ -972,127 +972,7 @@ namespace iPDataProcess.Function
         /// <param name="tempVel"></param>
         public void AverageThreeSpeed(ORIDATA oriData, ref ADCPTEMPVEL tempVel)
         {
-            float[] mxs = new float[] { 0, 0.5f, 1.0f };
-            float[] UArray = new float[3];
-            float[] VArray = new float[3];
-            float sumU = 0;
-            float sumV = 0;
-            int ValidNumber = 0;
-            int lastCell = 0;
-            float[][] oriVel = TransferArray(oriData.EnuSpeedArray, 4);
-            float ADCPDepth = oriData.Hmean;
-            float minDepth = 0;
-            GetMinBottomDepth(oriData.Depth, out minDepth);
-            float topBlank = (float)(oriData.DF - 0.5 * oriData.WS);
-            float bottomBlank = BottomBlank(minDepth, 0f);
-            int cellCount = RealCellNumsPP(topBlank, bottomBlank, oriData.WS);
-            if (cellCount > 0)
-            {
-                //三点法各点流速
-                for (int i = 0; i < 3; i++)
-                {
-                    for (int cell = lastCell; cell < cellCount; cell++)
-                    {
-                        if (mxs[i] * ADCPDepth <= topBlank)
-                        {
-                            UArray[i] = oriVel[0][0];
-                            VArray[i] = oriVel[0][1];
-                            lastCell = cell;
-                            break;
-                        }
-                        if (mxs[i] * ADCPDepth > topBlank + cell * oriData.WS && mxs[i] * ADCPDepth <= topBlank + (cell + 1) * oriData.WS)
-                        {
-                            UArray[i] = oriVel[cell][0];
-                            VArray[i] = oriVel[cell][1];
-                            lastCell = cell;
-                            break;
-                        }
-                        if (mxs[i] * ADCPDepth > bottomBlank)
-                        {
-                            UArray[i] = oriVel[cellCount - 1][0];
-                            VArray[i] = oriVel[cellCount - 1][1];
-                            lastCell = cell;
-                        }
-                    }
-                    if (UArray[i] > -32.76 && VArray[i] > -32.76)
-                    {
-                        tempVel.SumNum[i]++;
-                        tempVel.SumVX[i] = tempVel.SumVX[i] + UArray[i];
-                        tempVel.SumVY[i] = tempVel.SumVY[i] + VArray[i];
-                    }
-                }
-
-                //垂线平均流速和方向
-                for (int i = 0; i < cellCount; i++)
-                {
-                    if (oriVel[i][0] > -32.76 && oriVel[i][1] > -32.76)
-                    {
-                        ValidNumber++;
-                        sumU += oriVel[i][0];
-                        sumV += oriVel[i][1];
-                    }
-                }
-                if (ValidNumber > 0)
-                {
-                    float Ux = sumU / ValidNumber;
-                    float Vy = sumV / ValidNumber;
-                    double vd = Math.Pow((Ux * Ux + Vy * Vy), 0.5);
-                    double angle = Math.Atan2(Vy, Ux) * 180 / Math.PI;
-                    double di = angle > 0 ? angle : angle + 360;
-                    tempVel.SumNum[3] = tempVel.SumNum[3] + 1;
-                    tempVel.SumVX[3] = tempVel.SumVX[3] + Ux;
-                    tempVel.SumVY[3] = tempVel.SumVY[3] + Vy;
-                    tempVel.SumV[3] = tempVel.SumV[3] + vd;
-                    tempVel.SumVd[3] = tempVel.SumVd[3] + di;
-                }
-
-                //合速度
-                if (oriData.Vearth[0] > -32.76 && oriData.Vearth[1] > -32.76)
-                {
-                    float Us = oriData.Vearth[0];
-                    float Vs = oriData.Vearth[1];
-                    double vs = Math.Pow((Us * Us + Vs * Vs), 0.5);
-                    double angle = Math.Atan2(Vs, Us) * 180 / Math.PI;
-                    double vsi = angle > 0 ? angle : angle + 360;
-                    tempVel.SumNum[4] = tempVel.SumNum[4] + 1;
-                    tempVel.SumVY[4] = tempVel.SumVY[4] + Vs;
-                    tempVel.SumVX[4] = tempVel.SumVX[4] + Us;
-                    tempVel.SumV[4] = tempVel.SumV[4] + vs;
-                    tempVel.SumVd[4] = tempVel.SumVd[4] + vsi;
-                }
-            }
-
-            //各点平均值
-            for (int i = 0; i < 5; i++)
-            {
-                float u = 0;
-                float v = 0;
-                double vel = 0;
-                double dir = 0;
-                if (tempVel.SumNum[i] > 0)
-                {
-                    u = tempVel.SumVX[i] / tempVel.SumNum[i];
-                    v = tempVel.SumVY[i] / tempVel.SumNum[i];
-                    vel = Math.Pow((u * u + v * v), 0.5);
-                    double angle = Math.Atan2(v, u) * 180 / Math.PI;
-                    dir = angle > 0 ? angle : angle + 360;
-                }
-                tempVel.Vdlx[i] = u;
-                tempVel.Vdly[i] = v;
-                tempVel.Vsix[i] = vel;
-                tempVel.Dsix[i] = dir;
-            }
-
-            //平均深度计算
-            if (ADCPDepth > -327.6)
-            {
-                tempVel.SumDepth += ADCPDepth;
-                tempVel.DepthPingCount++;
-            }
-            if (tempVel.DepthPingCount > 0)
-            {
-                tempVel.MeanDepth = tempVel.SumDepth / tempVel.DepthPingCount;
-            }
+            AverageLayerSpeed(oriData, ref tempVel, new float[] { 0, 0.5f, 1.0f });
         }
 
         /// <summary>
@@ -1114,8 +994,8 @@ namespace iPDataProcess.Function
         }
 
         /// <summary>
-        /// The n-point layer method of AverageThreeSpeed for the depth fractions mxs: slot i holds
-        /// point i, slot n the vertical average and slot n + 1 the boat velocity.
+        /// The n-point layer method for the depth fractions mxs: slot i holds point i, slot n the
+        /// vertical average and slot n + 1 the boat velocity.
         /// </summary>
         void AverageLayerSpeed(ORIDATA oriData, ref ADCPTEMPVEL tempVel, float[] mxs)
         {
