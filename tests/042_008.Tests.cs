@@ -10,6 +10,37 @@ using Xunit;
 
 namespace Tests
 {
+    /// <summary>042_ChartENC: the chart window's dongle check. The dongle stand-in answers "no dongle".</summary>
+    public class ChartEncTests
+    {
+        [Fact]
+        public void ChartForm_ClosesAtTheDongleCheck()
+        {
+            string shown = null;
+            using (ChartENC.ChartForm form = new ChartENC.ChartForm())
+            using (Timer closer = new Timer { Interval = 50 })
+            {
+                // The refusal is shown in a message box; this reads its text and closes it.
+                closer.Tick += (s, e) =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
+                    {
+                        if (open == form) continue;
+                        FieldInfo text = open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        shown = (string)text.GetValue(open);
+                        open.Close();
+                    }
+                };
+                closer.Start();
+                form.Show();
+                closer.Stop();
+                Assert.Equal("No dongle", shown);
+                Assert.True(form.IsDisposed || !form.Visible);
+                Assert.Null(form.GetType().GetField("m_BaseForm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
+            }
+        }
+    }
+
     /// <summary>
     /// 008_MapImport: the list of background maps kept in the project's MapBak folder, and the
     /// conversion of a user-laid-out depth text file. The forms need a display (xvfb-run).

@@ -8,7 +8,6 @@ using System.IO;
 using System.Threading;
 using S57FileDataBase;
 using Collector;
-using Library;
 using ChartDataBase;
 using S57Reader;
 using Mariner;

@@ -15,6 +15,8 @@ namespace Collector
         Runing,
         Running = Runing,
         Stoped,
+        // the states 042's chart import, S-63 install and update forms name
+        Start, Finish, Complete, Unsuccess, FINISH = Finish, BUSY = Runing,
     }
 
     public enum Operation

@@ -70,7 +70,7 @@ namespace HCollector.DataSturct
 namespace HCollector.FunctionClass
 {
     /// <summary>Licensed functions that the dongle can enable.</summary>
-    public enum FunctionItem { Maps }
+    public enum FunctionItem { Maps, LoadS57 }
 }
 
 namespace HCollector.Controls
