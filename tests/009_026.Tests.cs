@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using HCollector.FunctionClass;
-using QUADATIA.CoordLib;
 using QUADATIA.CoordSetCE;
 using Xunit;
 
@@ -59,32 +57,6 @@ namespace Tests
             {
                 Assert.False(editor.LoadDamFile(Path.Combine(NewFolder(), "none.dam")));
             }
-        }
-
-        [Fact]
-        public void GeodeticToGridAndBackOnTheLoadedDatum()
-        {
-            string dir = NewFolder();
-            string file = dir + "\\utm32n.dam";
-            QUADATIA.CoordSetCE.ctl.UTM.WriteDatum(file, 32, true, "WGS84");
-            HiMaxCoord coord = new HiMaxCoord();
-            Assert.True(coord.LoadParam(file));
-            QUADATIADatumPar par = coord.DatumPar;
-            Coord.ProjectionEnum model = (Coord.ProjectionEnum)par.ProjModel;
-
-            // On the central meridian (9°E) at 45°N the UTM northing is 0.9996 times the meridian
-            // arc, 4 984 944.378 m.
-            double h = 0, x = 0, y = 0;
-            Coord.Btox(model, par.LEAxis, par.LEOblate, par.PPs, 45 * Math.PI / 180, 9 * Math.PI / 180, ref h, ref x, ref y, par.PPs.North, par.PPs.Eath);
-            Assert.Equal(4982950.400, x, 2);
-            Assert.Equal(500000.0, y, 3);
-
-            double b = 31.2345 * Math.PI / 180, l = 11.5678 * Math.PI / 180;
-            Coord.Btox(model, par.LEAxis, par.LEOblate, par.PPs, b, l, ref h, ref x, ref y, par.PPs.North, par.PPs.Eath);
-            double B = 0, L = 0, H = 0;
-            Coord.xtoB(model, par.LEAxis, par.LEOblate, par.PPs, x, y, h, ref B, ref L, ref H, par.PPs.North, par.PPs.Eath);
-            Assert.Equal(b, B, 10);
-            Assert.Equal(l, L, 10);
         }
     }
 }

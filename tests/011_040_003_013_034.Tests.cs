@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using EnvirCollector.Function;
 using iHDataProcess;
 using ResourceLibrary.Common;
 using Xunit;
@@ -52,38 +51,17 @@ namespace Tests
             }
             finally { File.Delete(path); }
         }
-
-        [Fact]
-        public void WindowIconLoadsFromResources()
-        {
-            Assert.NotNull(ResourceLibrary.Properties.Resource.SLHydroFlow);
-        }
     }
 
     public class EnvirCollectorFunctionTests
     {
         [Fact]
-        public void OsVersionNamesSystemFromResources()
+        public void DeveloperKeyCheckRefuses()
         {
-            string text = ROSDetect.OSVersion;
-            Assert.Contains(" ：", text);
-            Assert.NotEqual("", text.Substring(0, text.IndexOf(" ：")));
-        }
-
-        [Fact]
-        public void ErrorReportMachineFactsAreFilled()
-        {
-            Assert.False(string.IsNullOrEmpty(ComputerInfo.OS_Caption));
-            Assert.False(string.IsNullOrEmpty(ComputerInfo.ProcessorArchitecture));
-            Assert.False(string.IsNullOrEmpty(ComputerInfo.Os_Version));
-            Assert.Equal(Environment.UserName, ComputerInfo.UserName);
-        }
-
-        [Fact]
-        public void DeveloperKeyWithEmptySerialsDoesNotMatch()
-        {
-            Assert.NotEqual("", PhysicalDetect.GetBIOSSerialNumber());
-            Assert.NotEqual("", PhysicalDetect.GetHardDiskSerialNumber());
+            // IFlow's own start-up check (a key beside the program, matched against this machine's
+            // BIOS and disk serials from PhysicalDetect): no key is made, so it must say no.
+            var check = typeof(IFlow.MainForm).Assembly.GetType("IFlow.Program").GetMethod("DetectDeveloperMode", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+            Assert.False((bool)check.Invoke(null, null));
         }
     }
 

@@ -40,11 +40,11 @@ namespace Tests
             {
                 List<byte> bytes = new List<byte>(Encoding.ASCII.GetBytes("header\r\n"));
                 bytes.AddRange(new byte[] { 127, 127, 127, 127 });
-                foreach (char c in "DevelopModeYES")
+                foreach (char c in "PlainSample")
                     bytes.AddRange(Encoding.ASCII.GetBytes(((int)c).ToString("X2")));
                 bytes.AddRange(Encoding.ASCII.GetBytes("\r\ntrailer"));
                 File.WriteAllBytes(file, bytes.ToArray());
-                Assert.Equal("DevelopModeYES", ModeUpdater.GetDeveloperKey(file));
+                Assert.Equal("PlainSample", ModeUpdater.GetDeveloperKey(file));
 
                 // Neither marker nor line end: nothing is read.
                 File.WriteAllText(file, "41424344");

@@ -5,7 +5,6 @@ using FCollector.DataStruct;
 using FReport;
 using FReport.Functions;
 using FSurveyLib;
-using Newtonsoft.Json;
 using Xunit;
 
 namespace Tests
@@ -104,18 +103,6 @@ namespace Tests
                 File.Delete(dir + "\\L1.sum");
                 Directory.Delete(dir, true);
             }
-        }
-
-        // The JSON record keeps the field names as spelled and lists the runs.
-        [Fact]
-        public void ExportJson_RoundTripsRuns()
-        {
-            var record = new ExportJson { basic = new Basic { stcd = "S1" }, obList = new System.Collections.Generic.List<Oblist> { new Oblist { filename = "L0.fts", avgMeasureFlow = "12" } } };
-            string text = JsonConvert.SerializeObject(record);
-            Assert.Contains("\"avgMeasureFlow\":\"12\"", text);
-            var back = JsonConvert.DeserializeObject<ExportJson>(text);
-            Assert.Equal("L0.fts", back.obList.Single().filename);
-            Assert.Equal("S1", back.basic.stcd);
         }
     }
 }

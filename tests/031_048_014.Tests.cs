@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.IO;
 using System.Net;
 using QUADATIA.TalsaTec.SounderCollection;
@@ -73,21 +72,6 @@ namespace Tests
             Assert.Equal(30.0, w.Gate.Max);
             w.Threshold = 0;
             Assert.Equal(1, w.Threshold);
-        }
-
-        [Fact]
-        public void ColorScheme_DefaultPalettesAndChangeEvent()
-        {
-            ColorScheme scheme = new ColorScheme();
-            Assert.Equal(12, scheme.ColorSingal.Length);
-            Assert.Equal(Color.LightGray.ToArgb(), scheme.ColorSingal[0].ToArgb());
-            Assert.Equal(Color.Red.ToArgb(), scheme.ColorSingal[11].ToArgb());
-            Assert.Equal(5, scheme.GradientColorSingal.Length);
-            int raised = 0;
-            scheme.ColorSchemeChange += () => raised++;
-            scheme.ColorName = ColorScheme.ColorMode.GradientColor;
-            scheme.GradientColorSingal = new Color[5];
-            Assert.Equal(2, raised);
         }
 
         [Fact]

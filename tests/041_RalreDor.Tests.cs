@@ -236,8 +236,8 @@ namespace Tests
                 int status = 0;
                 form.showWareLoadingInforms = i => status = i;
                 Call(form, "processDownload");
-                // No product list is served here: the fetch ends in a failure status, never success (1).
-                Assert.Contains(status, new[] { 2, 3, 4, 5 });
+                // The network check (wininet) answers "not connected" here: status 2, before any request.
+                Assert.Equal(2, status);
             }
             Directory.Delete(dir, true);
         }
