@@ -131,12 +131,8 @@ namespace Mariner
 
         public event ProcessEventHandle ProcessEvent;
 
-        private readonly MapManager manager;
-        private bool stop;
-
         public SetupS63Data(MapManager manager)
         {
-            this.manager = manager;
         }
 
         /// <summary>The exchange set in a folder: its CATALOG.031 at the root or under ENC_ROOT; null when none.</summary>
@@ -153,7 +149,6 @@ namespace Mariner
 
         public bool Start(SetupInfo info, bool showProgress)
         {
-            stop = false;
             Report(ProcessStatus.Start);
             Report(ProcessStatus.Finish);
             return false;
@@ -164,9 +159,9 @@ namespace Mariner
             return Start(SearchSetupDirectory(directory), showProgress);
         }
 
+        /// <summary>An install here ends as it starts: there is nothing left to stop.</summary>
         public void Stop()
         {
-            stop = true;
         }
 
         private void Report(ProcessStatus status)
