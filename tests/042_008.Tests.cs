@@ -25,8 +25,8 @@ namespace Tests
                 {
                     foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
                     {
-                        if (open == form) continue;
                         FieldInfo text = open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        if (text == null) continue;
                         shown = (string)text.GetValue(open);
                         open.Close();
                     }
