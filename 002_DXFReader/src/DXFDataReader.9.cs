@@ -188,6 +188,7 @@ namespace DXFReader
 		private Encoding GetEncoding(Stream stream)
 		{
 			byte[] bom = new BinaryReader(stream).ReadBytes(2);
+			stream.Seek(0, SeekOrigin.Begin);
 			if (bom[0] >= 239)
 			{
 				if (bom[0] == 239 && bom[1] == 187)

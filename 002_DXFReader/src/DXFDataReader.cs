@@ -344,8 +344,8 @@ namespace DXFReader
 
                 m_FileStream = new FileStream(m_FilePath, FileMode.Open, FileAccess.Read);
 
-                // The detector reads from the same FileStream that the StreamReader then wraps, so
-                // it determines where in the stream reading begins.
+                // The detector reads the first two bytes of the same FileStream that the
+                // StreamReader then wraps and puts the stream back at its start.
                 Encoding = GetEncoding(m_FileStream);
 
                 if (Encoding == DXFTAGValueReader.DxfVersionCodePageWin2(0))

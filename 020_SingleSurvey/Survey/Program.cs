@@ -1,4 +1,7 @@
 using System;
+using System.IO;
+using HCollector.DataSturct;
+using SCollector.FunctionClass;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -7,7 +10,7 @@ namespace SingleSurvey
     static class Program
     {
         /// <summary>
-        /// 应用程序的主入口点：单波束测量主窗口。
+        /// 应用程序的主入口点：单波束测量的顶层窗口 FormContainer（它建出主窗口和状态、偏航等停靠窗口）。
         /// </summary>
         [STAThread]
         static void Main()
@@ -18,7 +21,10 @@ namespace SingleSurvey
             AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new SurveyMainForm());
+            // The display settings the single-beam windows cast HiMaxSys.CurrentDisplayConfig to.
+            HiMaxSys.CurrentDisplayConfig = new SingleDisplayConfig(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DisplayConfig.xml"));
+            HiMaxSys.CurrentDisplayConfig.LoadParam();
+            Application.Run(new FormContainer());
         }
 
         static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)

@@ -492,6 +492,7 @@ namespace SingleSurvey
             this.dockPanel.DockBottomPortion = 0.15;
             this.dockPanel.DocumentStyle = WeifenLuo.WinFormsUI.Docking.DocumentStyle.DockingMdi;
             this.dockPanel.Name = "dockPanel";
+            this.dockPanel.Theme = new WeifenLuo.WinFormsUI.Docking.VS2012LightTheme();
             this.dockPanel.RightToLeftLayout = true;
             // 
             // FormContainer

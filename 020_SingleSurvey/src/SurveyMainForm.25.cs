@@ -356,7 +356,7 @@ namespace SingleSurvey
         #endregion
 
         #region//图标大小设置
-#if REPEAT_OF_BASEFORM // cmstsmiBigIcon_Click: uncalled repeat of 004's BaseForm.17.cs handler, which BaseForm's designer wires
+#if OTHER_VERSION // cmstsmiBigIcon_Click: another version's handler, written against members that exist nowhere (res, an unqualified CurrentDisplayConfig); BaseForm's designer wires 004's BaseForm.17.cs handler
         /// <summary>
         /// The click has already flipped Checked. The other sizes are unchecked first, and if
         /// DisplayIcon fails the item is checked again so the menu always shows a size.
@@ -383,7 +383,7 @@ namespace SingleSurvey
 
         }
 #endif
-#if REPEAT_OF_BASEFORM // cmstsmiMidIcon_Click: uncalled repeat of 004's BaseForm.17.cs handler, which BaseForm's designer wires
+#if OTHER_VERSION // cmstsmiMidIcon_Click: another version's handler, written against members that exist nowhere (res, an unqualified CurrentDisplayConfig); BaseForm's designer wires 004's BaseForm.17.cs handler
         private void cmstsmiMidIcon_Click(object sender, EventArgs e)
         {
             if (cmstsmiMidIcon.Checked)
@@ -403,7 +403,7 @@ namespace SingleSurvey
             }
         }
 #endif
-#if REPEAT_OF_BASEFORM // cmstsmiSmallIcon_Click: uncalled repeat of 004's BaseForm.17.cs handler, which BaseForm's designer wires
+#if OTHER_VERSION // cmstsmiSmallIcon_Click: another version's handler, written against members that exist nowhere (res, an unqualified CurrentDisplayConfig); BaseForm's designer wires 004's BaseForm.17.cs handler
         /// <summary>
         /// Same pattern as the other sizes, with 20 by 20 icons.
         /// </summary>
@@ -428,7 +428,7 @@ namespace SingleSurvey
 
         }
 #endif
-#if REPEAT_OF_BASEFORM // cmstsmiDisplayText_Click: uncalled repeat of 004's BaseForm.17.cs handler, which BaseForm's designer wires
+#if OTHER_VERSION // cmstsmiDisplayText_Click: another version's handler, written against members that exist nowhere (res, an unqualified CurrentDisplayConfig); BaseForm's designer wires 004's BaseForm.17.cs handler
         private void cmstsmiDisplayText_Click(object sender, EventArgs e)
         {
 
@@ -442,7 +442,7 @@ namespace SingleSurvey
             }
         }
 #endif
-#if REPEAT_OF_BASEFORM // cmstsmiDisplayBackground_Click: uncalled repeat of 004's BaseForm.17.cs handler, which BaseForm's designer wires
+#if OTHER_VERSION // cmstsmiDisplayBackground_Click: another version's handler, written against members that exist nowhere (res, an unqualified CurrentDisplayConfig); BaseForm's designer wires 004's BaseForm.17.cs handler
         private void cmstsmiDisplayBackground_Click(object sender, EventArgs e)
         {
             DisplayBackground(cmstsmiDisplayBackground.Checked);

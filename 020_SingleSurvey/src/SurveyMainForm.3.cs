@@ -159,8 +159,20 @@ namespace SingleSurvey
         #endregion
         public event TrackRecordHandler TrackRecordChanged;
         public event ResetMapImportEventHandler MapImortReset;
-        public event Action LayoutReset;
-        public event Action<string> LayoutChange;
-        public event EventHandler SendDockForm;
+        public event Action LayoutReset
+        {
+            add { simpleAction += value; }
+            remove { simpleAction -= value; }
+        }
+        public event Action<string> LayoutChange
+        {
+            add { textAction += value; }
+            remove { textAction -= value; }
+        }
+        public event EventHandler SendDockForm
+        {
+            add { commonEventHandler += value; }
+            remove { commonEventHandler -= value; }
+        }
     }
 }

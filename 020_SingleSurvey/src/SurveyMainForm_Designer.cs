@@ -532,6 +532,7 @@ namespace SingleSurvey
 			this.Text = "";
 			this.SizeChanged += new System.EventHandler(this.SurveyMainForm_SizeChanged);
 			this.Shown += new System.EventHandler(this.SurveyMainForm_Shown);
+			this.Load += new System.EventHandler(this.ChartLayersViewer_Load);
 			this.VisibleChanged += new System.EventHandler(this.SurveyMainForm_VisibleChanged);
 			this.LocationChanged += new System.EventHandler(this.SurveyMainForm_LocationChanged);
 			this.Controls.SetChildIndex(this.panelStatus, 0);

@@ -1,20 +1,28 @@
 // Stand-in for the outside HCollector.DataSturct types that 049 (single-beam sounder records and
-// settings) uses: DisplayConfig (base of the display settings file), SingleRecord (one sounding),
+// settings) uses: DisplayConfig (base of the display settings file: writes and reads its settings), SingleRecord (one sounding),
 // GPSInfo.GPSQuality, Units.ToDateTime, CoordSystem/NormalBoat (the project's dam name and boat
 // outline name) and HiMaxSys's default dam and ship files. Written from 049's callers.
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
+using HCollector.FunctionClass;
 
 namespace HCollector.DataSturct
 {
     /// <summary>
-    /// Base of the display settings kept in one file. The base keeps no settings of its own:
-    /// LoadParam succeeds when the file is there, SaveParam when it can be created.
+    /// Base of the display settings kept in one file. The base writes the settings it holds (its plain
+    /// values, and the plain values of its setting groups such as DisplayUnits.CoordUnit) as
+    /// [DisplayConfig] name=value lines of that file and reads them back; a subclass adds its own.
     /// </summary>
     public partial class DisplayConfig
     {
         protected string displayFilePath;
+
+        private const string Section = "DisplayConfig";
 
         public DisplayConfig(string filePath)
         {
@@ -23,7 +31,24 @@ namespace HCollector.DataSturct
 
         public virtual bool LoadParam()
         {
-            return File.Exists(displayFilePath);
+            if (!File.Exists(displayFilePath))
+                return false;
+            INIClass ini = new INIClass(displayFilePath);
+            foreach (Setting setting in Settings())
+            {
+                string text = ini.IniReadValue(Section, setting.Name);
+                if (text.Length == 0)
+                    continue;
+                try
+                {
+                    setting.Field.SetValue(setting.Owner, TypeDescriptor.GetConverter(setting.Field.FieldType).ConvertFromInvariantString(text));
+                }
+                catch
+                {
+                    // An unreadable value keeps the setting as it was.
+                }
+            }
+            return true;
         }
 
         public virtual bool SaveParam()
@@ -32,12 +57,50 @@ namespace HCollector.DataSturct
             {
                 if (!File.Exists(displayFilePath))
                     File.WriteAllText(displayFilePath, string.Empty);
+                INIClass ini = new INIClass(displayFilePath);
+                foreach (Setting setting in Settings())
+                    ini.IniWriteValue(Section, setting.Name, TypeDescriptor.GetConverter(setting.Field.FieldType).ConvertToInvariantString(setting.Field.GetValue(setting.Owner)));
                 return true;
             }
             catch
             {
                 return false;
             }
+        }
+
+        private struct Setting
+        {
+            public string Name;
+            public object Owner;
+            public FieldInfo Field;
+        }
+
+        /// <summary>The plain-valued public fields of this class and of its setting groups (one level down).</summary>
+        private List<Setting> Settings()
+        {
+            List<Setting> settings = new List<Setting>();
+            foreach (FieldInfo field in typeof(DisplayConfig).GetFields(BindingFlags.Public | BindingFlags.Instance))
+            {
+                if (IsPlain(field.FieldType))
+                {
+                    settings.Add(new Setting { Name = field.Name, Owner = this, Field = field });
+                    continue;
+                }
+                object group = field.GetValue(this);
+                if (group == null || !field.FieldType.IsClass || field.FieldType.IsArray)
+                    continue;
+                foreach (FieldInfo inner in field.FieldType.GetFields(BindingFlags.Public | BindingFlags.Instance))
+                {
+                    if (IsPlain(inner.FieldType))
+                        settings.Add(new Setting { Name = field.Name + "." + inner.Name, Owner = group, Field = inner });
+                }
+            }
+            return settings;
+        }
+
+        private static bool IsPlain(Type type)
+        {
+            return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal) || type == typeof(Color);
         }
     }
 
