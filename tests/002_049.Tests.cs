@@ -125,6 +125,19 @@ namespace Tests
             Assert.Equal(5.0, reader.Blocks.Blocks["B1"].BasePosition.X);
         }
 
+        // A DXF whose group codes start the line is read from its first line; a plain note is no drawing.
+        [Fact]
+        public void Open_LeftAlignedDxfRead_PlainTextRefused()
+        {
+            string dxf = WriteDxf("left.dxf", "0", "SECTION", "2", "ENTITIES",
+                "0", "LINE", "8", "L1", "10", "1", "20", "2", "11", "3", "21", "4", "0", "ENDSEC", "0", "EOF");
+            DXFDataReader reader = new DXFDataReader(dxf);
+            Assert.True(reader.DXFOpen());
+            Assert.Equal(3.0, Assert.Single(reader.pro_LineList).EndPoint.X);
+
+            Assert.False(new DXFDataReader(WriteDxf("note.txt", "1", "Plan lines", "L 01")).DXFOpen());
+        }
+
         [Fact]
         public void Open_MissingFile_ReturnsFalse()
         {

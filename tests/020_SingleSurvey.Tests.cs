@@ -23,6 +23,94 @@ namespace Tests
             return dir;
         }
 
+        static readonly System.Reflection.BindingFlags Any = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
+
+        // Runs one of the form's own members; what it throws comes back unwrapped.
+        static Exception Run(object target, Type type, string name, params object[] args)
+        {
+            try { type.GetMethod(name, Any, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(target, args); return null; }
+            catch (System.Reflection.TargetInvocationException e) { return e.InnerException; }
+        }
+
+        // As Program.Main does: the single-beam display settings, then FormContainer, whose start makes the main
+        // window and docks it. Docking changes the window's font, which invalidates the map viewer: under Mono
+        // its redraw ends in user32 GetDC (LayerViewer.OnInvalidated), the stop the README names.
+        [Fact]
+        public void Start_FormContainerDocksTheMainWindowUpToTheMapViewersGetDC()
+        {
+            string dir = NewDir();
+            DisplayConfig old = HiMaxSys.CurrentDisplayConfig;
+            try
+            {
+                HiMaxSys.CurrentDisplayConfig = new SingleDisplayConfig(Path.Combine(dir, "DisplayConfig.xml"));
+                EntryPointNotFoundException end = Assert.Throws<EntryPointNotFoundException>(() => new FormContainer());
+                Assert.Contains("LayerViewer.OnInvalidated", end.StackTrace);
+                Assert.Contains("FormContainer.FormInitialize", end.StackTrace);
+            }
+            finally
+            {
+                HiMaxSys.CurrentDisplayConfig = old;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // The form's Load sets up the map layers (it ends at its last line in the survey-line layer's drawing, on
+        // the chart-layer stand-in that has no device context); a plan line drawn with two points and saved is then in the
+        // plan-line file: its count (offset 10) is 1.
+        [Fact]
+        public void PlanLine_DrawnAndSavedThroughTheLayer()
+        {
+            string dir = NewDir();
+            string project = Path.Combine(dir, "p.hpsp");
+            string boat = dir + @"\Config\Map\" + HiMaxSys.ProjectTask.BoatShape.ContourName + ".cfg";
+            DisplayConfig oldDisplay = HiMaxSys.CurrentDisplayConfig;
+            string oldProject = HiMaxSys.CurrentProjectPath;
+            try
+            {
+                File.WriteAllText(boat, "LINE;0,0,0;0,0;10,0");
+                HiMaxSys.CurrentProjectPath = project;
+                File.WriteAllText(Path.Combine(dir, "DisplayConfig.xml"), "");
+                HiMaxSys.CurrentDisplayConfig = new SingleDisplayConfig(Path.Combine(dir, "DisplayConfig.xml"));
+                HiMaxSys.CurrentDisplayConfig.LoadParam();
+                using (SurveyMainForm form = new SurveyMainForm(true))
+                {
+                    Exception load = Run(form, typeof(Form), "OnLoad", EventArgs.Empty);
+                    Assert.IsType<OutOfMemoryException>(load);
+                    Assert.Contains("ChartLayersViewer_Load", load.StackTrace);
+                    Assert.IsType<EntryPointNotFoundException>(Run(form, typeof(Survey.BaseForm), "toolStripButtonDrawLine_Click", form, EventArgs.Empty));
+                    Survey.Controls.PlanDrawForm draw = (Survey.Controls.PlanDrawForm)typeof(Survey.BaseForm).GetField("planDrawform", Any).GetValue(form);
+                    draw.AddPoint(new Collector.PointXY(30.0, 120.0));
+                    draw.AddPoint(new Collector.PointXY(30.001, 120.001));
+                    Assert.IsType<OutOfMemoryException>(Run(draw, typeof(Survey.Controls.CommonLineSetForm), "Save"));
+
+                    SurveyLib.PLineLayer layer = (SurveyLib.PLineLayer)typeof(Survey.BaseForm).GetField("planLineLayer", Any).GetValue(form);
+                    Assert.Equal(1, BitConverter.ToInt32(File.ReadAllBytes(layer.PlanManager.FilePath), 10));
+                    ((Form)typeof(Survey.BaseForm).GetField("formContainer", Any).GetValue(form)).Dispose();
+                }
+            }
+            finally
+            {
+                HiMaxSys.CurrentDisplayConfig = oldDisplay;
+                HiMaxSys.CurrentProjectPath = oldProject;
+                File.Delete(boat);
+                if (Directory.Exists(dir + @"\剖面线缓存")) Directory.Delete(dir + @"\剖面线缓存", true);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // Layout reset from the window-layout menu raises LayoutReset, which FormContainer handles.
+        [Fact]
+        public void LayoutReset_MenuRaisesTheEvent()
+        {
+            using (SurveyMainForm form = new SurveyMainForm(true))
+            {
+                int resets = 0;
+                form.LayoutReset += () => resets++;
+                ((ToolStripMenuItem)typeof(SurveyMainForm).GetField("toolStripMenuItemWindowLayoutReset", Any).GetValue(form)).PerformClick();
+                Assert.Equal(1, resets);
+            }
+        }
+
         // The layout menu lists the saved layouts: the names of the *.lyt files, nothing else.
         [Fact]
         public void LayoutMenu_ListsSavedLayoutsByName()
@@ -147,13 +235,10 @@ namespace Tests
             }
         }
         // The DXF button opens the map-import window as the main window's tool window; a second click closes it.
+        // (The theme icons the window reads come beside the tests from Survey's project.)
         [Fact]
         public void DxfButton_OpensThenClosesMapImport()
         {
-            string icons = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Res/Icon/mainbar/ui");
-            Directory.CreateDirectory(icons);
-            foreach (string name in new[] { "布局.png", "工具布局.png" })
-                using (Bitmap icon = new Bitmap(1, 1)) icon.Save(Path.Combine(icons, name));
             var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
             using (SurveyMainForm form = new SurveyMainForm())
             {

@@ -33,16 +33,14 @@ namespace Survey
             }
             else //  保存线数据到XML文件中
             {
-                // The line raising the event is the sender, cast to BaseLine; a sender of any
-                // other type throws here.
-                planLineLayer.PlanManager.Save();
-                // A new line is saved first and only then added, after which the manager's lines
-                // are initialised again.
+                // A new line is added first, the manager's lines are numbered again, and then the
+                // whole set is saved.
                 if (e.IsNewLine)
                 {
                     planLineLayer.PlanManager.Add(editBaseLine);
                     planLineLayer.PlanManager.ReIndex();
                 }
+                planLineLayer.PlanManager.Save();
             }
 
             planLineLayer.Refresh();

@@ -22,7 +22,11 @@ namespace SingleSurvey
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             // The display settings the single-beam windows cast HiMaxSys.CurrentDisplayConfig to.
-            HiMaxSys.CurrentDisplayConfig = new SingleDisplayConfig(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DisplayConfig.xml"));
+            string displayFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DisplayConfig.xml");
+            // A settings file with no entries yet: LoadParam gives every setting its default.
+            if (!File.Exists(displayFile))
+                File.WriteAllText(displayFile, "");
+            HiMaxSys.CurrentDisplayConfig = new SingleDisplayConfig(displayFile);
             HiMaxSys.CurrentDisplayConfig.LoadParam();
             Application.Run(new FormContainer());
         }

@@ -8,6 +8,7 @@ namespace SurveyLib
 
         public CommonBaseLineRender(CommonBaseLine line)
         {
+            this.line = line;
             commonLine = line;
         }
         /// <summary>

@@ -329,9 +329,9 @@ namespace Survey.Controls
 
         }
 
-        private System.Collections.Generic.List<CoordDataBL> dataBL;
+        private System.Collections.Generic.List<CoordDataBL> dataBL = new System.Collections.Generic.List<CoordDataBL>();
 
-        private System.Collections.Generic.List<CoordDataXY> dataXY;
+        private System.Collections.Generic.List<CoordDataXY> dataXY = new System.Collections.Generic.List<CoordDataXY>();
 
         private System.ComponentModel.BindingList<CoordDataBL> dataBindBL;
 
