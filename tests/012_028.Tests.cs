@@ -1,7 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.IO.Ports;
+using System.Linq;
+using System.Reflection;
 using System.Text;
+using System.Threading;
+using System.Windows.Forms;
 using FCollector.DataStruct;
+using FCollector.Functions;
+using QUADATIA.CommunicationLibrary;
+using solteRio.Connect;
 using solteRioDriver;
 using Xunit;
 
@@ -76,6 +85,89 @@ namespace Tests
             p.State = HDeviceState.Handshaking;
             p.Receive(Encoding.ASCII.GetBytes("<Boot for H-ADCP>\r\nSerial Num: HA20190002\r\n"));
             Assert.Equal(HDeviceState.Handshaking, p.State);
+        }
+
+        private static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        /// <summary>A link whose received bytes the test hands in.</summary>
+        private sealed class Link : ICommunication
+        {
+            public bool IsOpen { get { return true; } }
+            public bool Open() { return true; }
+            public void Close() { }
+            public void Write(byte[] data, int offset, int count) { }
+            public event Action<byte[]> BytesReceived;
+            public bool Listened { get { return BytesReceived != null; } }
+            public void Feed(byte[] data) { BytesReceived(data); }
+        }
+
+        // The handshake reader polls the link: a reply that reaches the link in two pieces is read
+        // whole and hands over the device's serial number.
+        [Fact]
+        public void HAdcpHandshakeReaderTakesTheReplyTheLinkReceived()
+        {
+            ProtocolH_IFlow p = new ProtocolH_IFlow();
+            p.State = HDeviceState.Handshake;
+            Link link = new Link();
+            p.Handshake(link);
+            try
+            {
+                for (int i = 0; i < 300 && !link.Listened; i++) Thread.Sleep(10);
+                byte[] reply = Encoding.ASCII.GetBytes("<Boot for H-ADCP>\r\nSerial Num: HA20190003\r\n".PadRight(820));
+                link.Feed(reply.Take(400).ToArray());
+                Thread.Sleep(30);
+                link.Feed(reply.Skip(400).ToArray());
+                for (int i = 0; i < 300 && p.State != HDeviceState.Handshaked; i++) Thread.Sleep(10);
+                Assert.Equal(HDeviceState.Handshaked, p.State);
+                Assert.Equal("HA20190003", IFlowSys.SerialNum);
+            }
+            finally
+            {
+                ((Thread)Field(p, "backThread")).Abort();
+            }
+        }
+
+        // iFlow_H's device connect: the dialog opens (modal) with its flow page's port list (the
+        // closed-port choice, then the serial ports) and baud rates filled and usable.
+        [Fact]
+        public void ConnectDialogOpensWithPortsAndBaudRates()
+        {
+            if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
+            string config = Application.StartupPath + "\\Config.xml";
+            bool hadConfig = File.Exists(config);
+            var kept = iHCollector.DataStruct.iHFlowSys.HdeviceType;
+            object[] ports = null, bauds = null;
+            bool usable = false;
+            try
+            {
+                using (var dialog = new DeviceConnectForm(null, null))
+                {
+                    dialog.Shown += (s, e) => dialog.BeginInvoke((Action)(() =>
+                    {
+                        try
+                        {
+                            ComboBox port = (ComboBox)Field(Field(dialog, "adcpSet"), "cbPortName");
+                            ports = port.Items.Cast<object>().ToArray();
+                            bauds = ((ComboBox)Field(Field(dialog, "adcpSet"), "cbBaudRate")).Items.Cast<object>().ToArray();
+                            usable = port.Enabled;
+                        }
+                        catch (Exception) { }
+                        dialog.Close();
+                    }));
+                    Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+                }
+                Assert.Equal(SerialPort.GetPortNames(), ports.Skip(1));
+                Assert.Equal(new object[] { 4800, 9600, 19200, 38400, 57600, 115200 }, bauds);
+                Assert.True(usable);
+            }
+            finally
+            {
+                iHCollector.DataStruct.iHFlowSys.HdeviceType = kept;
+                if (!hadConfig) File.Delete(config);
+            }
         }
     }
 }

@@ -77,17 +77,18 @@ namespace solteRio.Connect
         	adcpSet = new HADCPDevice(hflow);
         	SetTopLevel(adcpSet, false);
         	SetFormBorderStyle(adcpSet, FormBorderStyle.None);
-        	SetVisible(adcpSet, true);
         	// The level page is set up the same way. It is built from the current levelDevice, so
         	// an earlier gauge reappears on this page.
         	waterLevel = new WaterLevelForm(levelDevice);
         	SetTopLevel(waterLevel, false);
         	SetFormBorderStyle(waterLevel, FormBorderStyle.None);
-        	SetVisible(waterLevel, true);
         	// Add to the tab pages only after TopLevel is turned off, since adding first would
         	// throw.
         	AddControl(GetControls(tabHADCP), adcpSet);
         	AddControl(GetControls(tabDepth), waterLevel);
+        	// Mono raises a page's Shown when it is made visible, before its Load fills its lists, and its modal
+        	// loop disables every form open before it: the pages are made visible once the dialog is shown.
+        	Shown += (s, e) => { SetVisible(adcpSet, true); SetVisible(waterLevel, true); };
         }
         
         /// <summary>
