@@ -210,7 +210,7 @@ namespace solviRio
 
 			// The template must sit beside the executable and contain "Sheet1"; the fixed cells of
 			// its first two rows are kept as header.
-			XSSFWorkbook xssfWorkbook = new XSSFWorkbook(new FileStream(Application.StartupPath + "\\DataTemplate.xlsx", FileMode.Open, FileAccess.Read), false);
+			XSSFWorkbook xssfWorkbook = new XSSFWorkbook(new FileStream(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataTemplate.xlsx"), FileMode.Open, FileAccess.Read), false);
 			ISheet sheet = xssfWorkbook.GetSheet("Sheet1");
 			this.Enabled = false;
 
