@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -8,6 +10,7 @@ using brateZaProcessing;
 using FCollector.DataStruct;
 using HCollector.FunctionClass;
 using iPCollector.DataStruct;
+using iPDataProcess.Function;
 using Xunit;
 
 namespace Tests
@@ -135,23 +138,44 @@ namespace Tests
             }
         }
 
-        // Control points: the dialog hands back the points it holds with the radius, coordinate
-        // type and fixed-point flag; a row whose coordinates are no numbers is left out.
+        // Control points: rows typed into the dialog as B/L (coordinate type BLH) reach the range
+        // rule, which keeps the two pings within 100 m of the point; a row of no numbers is left out.
         [Fact]
-        public void CtrlPointAdd_GetSetting_KeepsNumericPointsAndSettings()
+        public void CtrlPoints_TypedAsBL_ReachTheRangeRule()
         {
-            var p = new brateZaPoint(true) { PointName = "P1", E = 500.5, N = 300.25, U = 2 };
-            var q = new brateZaPoint(true) { PointName = "P2", E = double.NaN, N = 1 };
-            using (var dlg = new CtrlPointAddForm(new List<brateZaPoint> { p, q }, 25f, 1, true))
+            brateZaManager manager = new brateZaManager();
+            iPSurveyLine line = new iPSurveyLine();
+            line.oriData.Add(iPDataProcessTests.Ping(30.0, 114.0, 0));
+            line.oriData.Add(iPDataProcessTests.Ping(30.0002, 114.0, 1));
+            line.oriData.Add(iPDataProcessTests.Ping(30.01, 114.0, 2));
+            manager.AddLines(new[] { line });
+            using (var dlg = new CtrlPointAddForm(new List<brateZaPoint>(), 100f, 0, false))
             {
-                List<brateZaPoint> points = null; float range = 0; int coord = 0; bool fix = false;
-                dlg.GetSetting(ref points, ref range, ref coord, ref fix);
-                Assert.Single(points);
-                Assert.Equal("P1", points[0].PointName);
-                Assert.Equal(500.5, points[0].E);
-                Assert.Equal(25f, range);
-                Assert.Equal(1, coord);
-                Assert.True(fix);
+                DataGridView grid = (DataGridView)typeof(CtrlPointAddForm).GetField("dgvPoints", Any).GetValue(dlg);
+                grid.Rows.Add("P1", "30.0", "114.0", "0");
+                grid.Rows.Add("P2", "x", "1", "0");
+                dlg.GetSetting(ref manager.CurParaSet.CtrlPoints, ref manager.CurParaSet.CtrlRange, ref manager.CurParaSet.CoordType, ref manager.CurParaSet.FixedPoint);
+            }
+            manager.CurParaSet.UseCtrlPoint = true;
+
+            new DataCalculator(manager).brateZaManager_DataCalculate(new BackgroundWorker { WorkerReportsProgress = true }, new DoWorkEventArgs(null));
+
+            Assert.Single(manager.CurParaSet.CtrlPoints);
+            Assert.Equal(new[] { 0, 1 }, manager.DataOutPut.resultData.Select(r => r.ObserveTime.Second).ToArray());
+        }
+
+        // System log: the window shows a line the program logged after it started.
+        [Fact]
+        public void SystemLog_ShowsALineTheProgramLogged()
+        {
+            string marker = "log " + Guid.NewGuid();
+            using (MainForm form = new MainForm())
+            using (iPAssistTools.LogReader log = new iPAssistTools.LogReader())
+            {
+                typeof(MainForm).GetMethod("WriteInfoToLogFile", Any).Invoke(form, new object[] { marker });
+                typeof(iPAssistTools.LogReader).GetMethod("LogReader_Load", Any).Invoke(log, new object[] { log, EventArgs.Empty });
+                TextBox text = (TextBox)typeof(iPAssistTools.LogReader).GetField("txtLog", Any).GetValue(log);
+                Assert.Contains(marker, text.Text);
             }
         }
     }

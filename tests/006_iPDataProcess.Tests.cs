@@ -14,7 +14,7 @@ namespace Tests
     {
         // One ping: 20 cells of 0.5 m from 1.0 m, 10 m deep on all beams; east velocity 0.1 m/s per cell
         // (cell 0: 0.1, cell 8: 0.9, ...), north 0; boat velocity east 0.6, north 0.8.
-        private static ORIDATA Ping(double lat, double lon, int second)
+        internal static ORIDATA Ping(double lat, double lon, int second)
         {
             ORIDATA ping = new ORIDATA();
             ping.WN = 20;

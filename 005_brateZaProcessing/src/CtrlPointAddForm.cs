@@ -1,4 +1,5 @@
 using iPCollector.DataStruct;
+using iPDataProcess.Function;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -8,9 +9,11 @@ using System.Windows.Forms;
 namespace brateZaProcessing
 {
     /// <summary>
-    /// 控制点添加: edits the control points (name, E, N, U), the radius around them within which
-    /// pings are kept, the coordinate type and the fixed-point flag. A point file holds one point
-    /// a line: name,E,N[,U].
+    /// 控制点添加: edits the control points (name and three coordinates), the radius around them
+    /// within which pings are kept, the coordinate type and the fixed-point flag. The coordinate
+    /// type says what the three columns hold: B,L,H (degrees), earth-centred X,Y,Z or plane E,N,U;
+    /// each point is stored with its B/L, which the range rule reads. A point file holds one point
+    /// a line: name,c1,c2[,c3].
     /// </summary>
     public class CtrlPointAddForm : Form
     {
@@ -27,7 +30,12 @@ namespace brateZaProcessing
             InitializeComponent();
             foreach (brateZaPoint point in ctrlPoints)
             {
-                dgvPoints.Rows.Add(point.PointName, point.E, point.N, point.U);
+                if (coordType == 0)
+                    dgvPoints.Rows.Add(point.PointName, point.B, point.L, point.H);
+                else if (coordType == 1)
+                    dgvPoints.Rows.Add(point.PointName, point.X, point.Y, point.Z);
+                else
+                    dgvPoints.Rows.Add(point.PointName, point.E, point.N, point.U);
             }
             nudRange.Value = (decimal)Math.Max(0f, Math.Min(ctrlRange, (float)nudRange.Maximum));
             cbCoordType.SelectedIndex = (coordType >= 0 && coordType < cbCoordType.Items.Count) ? coordType : 0;
@@ -52,9 +60,27 @@ namespace brateZaProcessing
                     continue;
                 double.TryParse(Convert.ToString(row.Cells[3].Value, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out u);
                 point.PointName = Convert.ToString(row.Cells[0].Value);
-                point.E = e;
-                point.N = n;
-                point.U = u;
+                if (cbCoordType.SelectedIndex == 0)
+                {
+                    point.B = e;
+                    point.L = n;
+                    point.H = u;
+                }
+                else if (cbCoordType.SelectedIndex == 1)
+                {
+                    point.X = e;
+                    point.Y = n;
+                    point.Z = u;
+                    new CoordConvert().GetBLHByXYZ(ref point);
+                }
+                else
+                {
+                    // Plane x is the northing and y the easting.
+                    point.E = point.y = e;
+                    point.N = point.x = n;
+                    point.U = point.h = u;
+                    new CoordConvert().GetBLHByxyh(ref point);
+                }
                 points.Add(point);
             }
             ctrlPoints = points;
@@ -83,9 +109,9 @@ namespace brateZaProcessing
         {
             dgvPoints = new DataGridView { Location = new System.Drawing.Point(12, 12), Size = new System.Drawing.Size(420, 180), Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Bottom };
             dgvPoints.Columns.Add("PointName", "Name");
-            dgvPoints.Columns.Add("E", "E");
-            dgvPoints.Columns.Add("N", "N");
-            dgvPoints.Columns.Add("U", "U");
+            dgvPoints.Columns.Add("E", "B / X / E");
+            dgvPoints.Columns.Add("N", "L / Y / N");
+            dgvPoints.Columns.Add("U", "H / Z / U");
             Label lbRange = new Label { Text = "Range (m)", Location = new System.Drawing.Point(12, 205), AutoSize = true, Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
             nudRange = new NumericUpDown { Location = new System.Drawing.Point(90, 202), Size = new System.Drawing.Size(80, 21), DecimalPlaces = 1, Maximum = 100000, Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
             cbCoordType = new ComboBox { Location = new System.Drawing.Point(180, 202), Size = new System.Drawing.Size(100, 21), DropDownStyle = ComboBoxStyle.DropDownList, Anchor = AnchorStyles.Bottom | AnchorStyles.Left };

@@ -247,6 +247,8 @@ namespace brateZaProcessing
         {
 
             InitializeComponent();
+            // The day's log file is opened first, so that Log and the log window find it.
+            StartLogger(GetLogger());
 
             PostManger = new brateZaManager();
             // These handlers are bound only to this first brateZaManager instance. A manager created
