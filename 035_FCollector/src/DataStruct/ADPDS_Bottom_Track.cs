@@ -13,6 +13,14 @@ namespace FCollector.DataStruct
         public BeamStruct Availability { get; set; }
         public Versiontype versiontype { get; set; }
 
+        public ADPDS_Bottom_Track()
+        {
+            Depth = new BeamStruct();
+            Velocity = new BeamStruct();
+            Relevance = new BeamStruct();
+            Intensity = new BeamStruct();
+            Availability = new BeamStruct();
+        }
 
         /// <summary>
         /// The coordinate frame selects which velocity mapping and signs are used; set it before
