@@ -36,7 +36,10 @@ namespace FCollector.DataStruct
 
 		public const int DepthVN = 10;
 
-		public static readonly float[] BEAMCORREACT;
+		/// <summary>
+		/// Default beam correction matrix (4x4, row by row): the identity, as SysPara(bool) sets Trans_Matrix.
+		/// </summary>
+		public static readonly float[] BEAMCORREACT = new float[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 };
 
 		public const int MBVMSIZE = 4;
 
