@@ -276,6 +276,8 @@ namespace FCollector.DataStruct
             CurParaSet = new ParaSet(true);
             iFlowRecordList = new List<iFlowInfo>();
             BackPara = new ParaSet(true);
+            CurGPSOffset = new GPSPositionOffset(true);
+            BackGPSOffset = new GPSPositionOffset(true);
             IsSelect = true;
             OriFlowRecordList = new List<iFlowInfo>();
             VerticalDataList = new List<VerticalData>();         
