@@ -3,7 +3,8 @@
 // takes. It lives in the part (not in stubs/) because CalMain reads and writes the part's own
 // parameter structs through the pointers it is given.
 // CalMain computes, for each of the four references (bottom track, GGA, VTG, none), the boat
-// velocity, the water velocity of each cell in earth coordinates, depths and layers, the boat
+// velocity, the water velocity of each cell in earth coordinates (Vcell, and Ecell with the
+// error velocity), depths and layers, the boat
 // tracks and the discharge of the ping (measured part by the cross product of water and boat
 // velocity, top and bottom parts from the first and last valid cell), adding to the totals kept
 // in the result blocks since ping index 0. Edge discharges, the closed-loop correction (z) and
@@ -112,14 +113,16 @@ namespace FCollector.DataStruct
                     Array.Copy(orig.V_flow_earth, k, b.ReV_flow_earth, k, ConstPara.COOR);
                     bool ok = vb != null && c >= b.StartCell && c < b.CellNum
                         && Math.Abs(orig.V_flow_earth[k]) < MaxVelocity && Math.Abs(orig.V_flow_earth[k + 1]) < MaxVelocity;
-                    for (int j = 0; j < ConstPara.COOR; j++) b.V_flow_earth[k + j] = w.Vcell[k + j] = 0;
+                    for (int j = 0; j < ConstPara.COOR; j++) b.V_flow_earth[k + j] = w.Vcell[k + j] = w.Ecell[k + j] = 0;
                     w.Acell[c] = 0; f.Qcell[c] = 0;
                     if (!ok) continue;
                     // Water over ground = water against the boat + boat over ground.
                     float wx = orig.V_flow_earth[k] + vb[0], wy = orig.V_flow_earth[k + 1] + vb[1];
-                    b.V_flow_earth[k] = w.Vcell[k] = wx;
-                    b.V_flow_earth[k + 1] = w.Vcell[k + 1] = wy;
-                    b.V_flow_earth[k + 2] = w.Vcell[k + 2] = orig.V_flow_earth[k + 2];
+                    b.V_flow_earth[k] = w.Vcell[k] = w.Ecell[k] = wx;
+                    b.V_flow_earth[k + 1] = w.Vcell[k + 1] = w.Ecell[k + 1] = wy;
+                    b.V_flow_earth[k + 2] = w.Vcell[k + 2] = w.Ecell[k + 2] = orig.V_flow_earth[k + 2];
+                    // Earth-coordinate cell velocities: east, north, up and the error velocity.
+                    w.Ecell[k + 3] = orig.V_flow_earth[k + 3];
                     w.Acell[c] = Direction(wx, wy);
                     f.Qcell[c] = (float)((wx * vb[1] - wy * vb[0]) * sys.WS * dt);
                     qMeasured += f.Qcell[c];
