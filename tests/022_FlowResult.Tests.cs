@@ -84,5 +84,58 @@ namespace Tests
                 Assert.Equal("3.40", form.WidthProcess("3.4"));
             }
         }
+
+        // The profile settings of a line's ping (its fixed leader: cells, cell size, blank, water mode) and the
+        // transducer depth land in their cells of the shipped template; the line's width and mean speeds too.
+        [Fact]
+        public void FlowResultTable_FillsTheLinesProfileSettings()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "fres" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            float dadcp = IFlowSys.IFowTask.ParaSet.Dadcp;
+            try
+            {
+                byte[] fixedLeader = new byte[59];
+                fixedLeader[9] = 30;                                  // cells
+                BitConverter.GetBytes((short)50).CopyTo(fixedLeader, 12); // cell size 0.5 m
+                BitConverter.GetBytes((short)25).CopyTo(fixedLeader, 14); // blank 0.25 m
+                fixedLeader[16] = 3;                                  // water mode
+                var manager = new FSurveyLineManager { fileDirectory = dir };
+                Assert.True(manager.CreateFile("L0"));
+                FSurveyLine line = manager.CurrentLine;
+                line.CurIflowInfo = new iFlowInfo(new ADPInfo());
+                line.CurIflowInfo.OriADPData.FixedLeader = new ADPDS_Fix_FixLeader(fixedLeader);
+                Assert.True(line.CurIflowInfo.OriADPData.FixedLeader.Analysis());
+                line.summaryResult.result = new ResultData { QTotal = 12f, SArea = 20f, Wide = 10f, VelMean = 0.6f, VboatMean = 1.25f };
+                line.BackPara.Dist = new float[] { 1f, 2f };
+                IFlowSys.IFowTask.ParaSet.Dadcp = 0.4f;
+                manager.Dispose();
+
+                XSSFWorkbook book;
+                using (var fs = File.OpenRead(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "xls", "Chengdu2011M.xlsx")))
+                    book = new XSSFWorkbook(fs);
+                using (var form = new FlowResult(manager))
+                {
+                    typeof(FlowResult).GetField("projectPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, @"C:\p\site.ifow");
+                    MethodInfo tches = typeof(FlowResult).GetMethod("AssignmentValueTCHES", BindingFlags.NonPublic | BindingFlags.Instance);
+                    ISheet sheet = (ISheet)tches.Invoke(form, new object[] { book, book.GetSheet("Chengdu2011") });
+                    Assert.Equal("30", sheet.GetRow(3).GetCell(3).StringCellValue);
+                    Assert.Equal("0.5", sheet.GetRow(3).GetCell(5).StringCellValue);
+                    Assert.Equal("0.25", sheet.GetRow(3).GetCell(7).StringCellValue);
+                    Assert.Equal("0.4", sheet.GetRow(3).GetCell(9).StringCellValue);
+                    Assert.Equal("3", sheet.GetRow(3).GetCell(12).StringCellValue);
+                    MethodInfo layout = typeof(FlowResult).GetMethod("AssignmentValueNew", BindingFlags.NonPublic | BindingFlags.Instance);
+                    sheet = (ISheet)layout.Invoke(form, new object[] { book, book.GetSheet("福开2011M") });
+                    Assert.Equal(" 5.000 m", sheet.GetRow(7).GetCell(2).StringCellValue);    // half the width, as both edges
+                    Assert.Equal(" 0.6", sheet.GetRow(7).GetCell(6).StringCellValue);        // mean water speed
+                    Assert.Equal(" 1.250 m/s", sheet.GetRow(8).GetCell(0).StringCellValue);  // mean boat speed
+                }
+            }
+            finally
+            {
+                IFlowSys.IFowTask.ParaSet.Dadcp = dadcp;
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }

@@ -75,14 +75,15 @@ namespace FReport
                 AppendTextElement(xmlDocument, information, "AlphaT", (IFlowSys.IFowTask.ParaSet.Alpha[0] == 0.3535) ? this.DefaultAlphaText() : this.CustomAlphaText());
                 AppendTextElement(xmlDocument, information, "AlphaB", (IFlowSys.IFowTask.ParaSet.Alpha[1] == 0.3535) ? this.DefaultAlphaText() : this.CustomAlphaText());
                 AppendTextElement(xmlDocument, information, "Dadcp", Math.Round(IFlowSys.IFowTask.ParaSet.Dadcp, 2).ToString("F2"));
-#if OTHER_REPORT_VERSION // the configuration of another version's FSurveyLine.SurveyData (blank distance, cells, transducer, coordinate, serial number), which 035's FSurveyLine does not hold
-                AppendTextElement(xmlDocument, information, "BlankDistance", Math.Round(this.curLine.SurveyData.Config.Setting.BlankDistance, 2).ToString("F2"));
-                AppendTextElement(xmlDocument, information, "CellSize", Math.Round(this.curLine.SurveyData.Config.Setting.CellSize, 2).ToString("F2"));
-                AppendTextElement(xmlDocument, information, "CellCount", this.curLine.SurveyData.Config.Setting.CellCount.ToString());
-                AppendTextElement(xmlDocument, information, "TransducerDepth", this.curLine.SurveyData.Config.Transducer.Depth.ToString());
+                // The configuration of the line's ping (its fixed leader), the transducer depth of the task, the device's serial number.
+                AppendTextElement(xmlDocument, information, "BlankDistance", Math.Round(this.curLine.CurIflowInfo.OriADPData.FixedLeader.BlindRange, 2).ToString("F2"));
+                AppendTextElement(xmlDocument, information, "CellSize", Math.Round(this.curLine.CurIflowInfo.OriADPData.FixedLeader.WaterLayerThickness, 2).ToString("F2"));
+                AppendTextElement(xmlDocument, information, "CellCount", this.curLine.CurIflowInfo.OriADPData.FixedLeader.WaterLayerCount.ToString());
+                AppendTextElement(xmlDocument, information, "TransducerDepth", IFlowSys.IFowTask.ParaSet.Dadcp.ToString());
+#if OTHER_REPORT_VERSION // the coordinate name of another version's FSurveyLine.SurveyData, which 035's FSurveyLine does not hold
                 AppendTextElement(xmlDocument, information, "Coordinate", this.curLine.SurveyData.Config.Setting.CoordinateName);
-                AppendTextElement(xmlDocument, information, "SerialNumber", this.curLine.SurveyData.Config.Device.SerialNumber);
 #endif
+                AppendTextElement(xmlDocument, information, "SerialNumber", IFlowSys.SerialNum);
                 AppendTextElement(xmlDocument, information, "CoeffTop", this.curLine.BackPara.CoeffTop.ToString());
                 AppendTextElement(xmlDocument, information, "StartWaterLevel", Math.Round(this.numStartWaterLevel.Value, 2).ToString("F2"));
                 AppendTextElement(xmlDocument, information, "EndWaterLevel", Math.Round(this.numEndWaterLevel.Value, 2).ToString("F2"));

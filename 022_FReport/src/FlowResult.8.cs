@@ -82,17 +82,19 @@ namespace FReport
 					sheet.GetRow(3).GetCell(12).SetCellValue(sheet.GetRow(3).GetCell(12).ToString() + InvalidValueText());
 					sheet.GetRow(3).GetCell(14).SetCellValue(sheet.GetRow(3).GetCell(14).ToString() + InvalidValueText());
 				}
-#if OTHER_REPORT_VERSION // the profile settings of another version's FSurveyLine.DeviceInfo (WaterProfile cells, bottom-track mode, transducer depth), which 035's FSurveyLine does not hold
 				else
 				{
-					sheet.GetRow(3).GetCell(3).SetCellValue(sheet.GetRow(3).GetCell(3).ToString() + curLine.DeviceInfo.Config.WaterProfile.CellNumber.ToString());
-					sheet.GetRow(3).GetCell(5).SetCellValue(sheet.GetRow(3).GetCell(5).ToString() + curLine.DeviceInfo.Config.WaterProfile.CellSize.ToString());
-					sheet.GetRow(3).GetCell(7).SetCellValue(sheet.GetRow(3).GetCell(7).ToString() + curLine.DeviceInfo.Config.WaterProfile.BlankDistance.ToString());
-					sheet.GetRow(3).GetCell(12).SetCellValue(sheet.GetRow(3).GetCell(12).ToString() + curLine.DeviceInfo.Config.WaterProfile.Mode);
+					// The water profile settings of the line's ping (its fixed leader).
+					ADPDS_Fix_FixLeader leader = curLine.CurIflowInfo.OriADPData.FixedLeader;
+					sheet.GetRow(3).GetCell(3).SetCellValue(sheet.GetRow(3).GetCell(3).ToString() + leader.WaterLayerCount.ToString());
+					sheet.GetRow(3).GetCell(5).SetCellValue(sheet.GetRow(3).GetCell(5).ToString() + leader.WaterLayerThickness.ToString());
+					sheet.GetRow(3).GetCell(7).SetCellValue(sheet.GetRow(3).GetCell(7).ToString() + leader.BlindRange.ToString());
+					sheet.GetRow(3).GetCell(12).SetCellValue(sheet.GetRow(3).GetCell(12).ToString() + leader.WaterMode);
+#if OTHER_REPORT_VERSION // the bottom-track mode of another version's FSurveyLine.DeviceInfo, which 035's fixed leader does not hold
 					sheet.GetRow(3).GetCell(14).SetCellValue(sheet.GetRow(3).GetCell(14).ToString() + curLine.DeviceInfo.Config.BottomTrack.Mode);
-				}
-				sheet.GetRow(3).GetCell(9).SetCellValue(sheet.GetRow(3).GetCell(9).ToString() + curLine.DeviceInfo.Config.Transducer.Depth.ToString());
 #endif
+				}
+				sheet.GetRow(3).GetCell(9).SetCellValue(sheet.GetRow(3).GetCell(9).ToString() + IFlowSys.IFowTask.ParaSet.Dadcp.ToString());
 				count = lines.Count;
 				SpeedList.Clear();
 				maxVel = 0f;

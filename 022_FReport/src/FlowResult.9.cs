@@ -104,11 +104,13 @@ namespace FReport
                     // The value is rounded to 2 places but formatted with 3, so the third decimal
                     // is always 0.
                     sheet.GetRow(7).GetCell(0).SetCellValue((sheet.GetRow(7).GetCell(0)).ToString().Split(' ')[0] + " " + Math.Round(FCollector.DataStruct.IFlowSys.IFowTask.ParaSet.Dadcp, 2).ToString("0.000 ") + "m");
-#if OTHER_REPORT_VERSION // channel width, mean speeds and line distances of another version's DataFileReadWriteManager, which no part holds
-                    sheet.GetRow(7).GetCell(2).SetCellValue((sheet.GetRow(7).GetCell(2)).ToString().Split(' ')[0] + " " + Math.Round(DataFileReadWriteManager.CalculateChannelWidth(curLine) / 2, 2).ToString("0.000 ") + "m");
-                    sheet.GetRow(7).GetCell(4).SetCellValue((sheet.GetRow(7).GetCell(4)).ToString().Split(' ')[0] + " " + Math.Round(DataFileReadWriteManager.CalculateChannelWidth(curLine) / 2, 2).ToString("0.000 ") + "m");
-                    sheet.GetRow(7).GetCell(6).SetCellValue((sheet.GetRow(7).GetCell(6)) + " " + DataFileReadWriteManager.CalculateAverageSpeed(curLine).ToString());
-                    sheet.GetRow(8).GetCell(0).SetCellValue((sheet.GetRow(8).GetCell(0)) + " " + (DataFileReadWriteManager.CalculateAverageBoatSpeed(curLine) / 1000f).ToString("0.000 ") + "m/s");
+                    // Channel width and mean water and boat speeds of the line's result (the flow solution's FlowPara.Wide,
+                    // WaterPara.VMean, BoatPara.VboatMean, in m and m/s).
+                    sheet.GetRow(7).GetCell(2).SetCellValue((sheet.GetRow(7).GetCell(2)).ToString().Split(' ')[0] + " " + Math.Round(curLine.summaryResult.result.Wide / 2, 2).ToString("0.000 ") + "m");
+                    sheet.GetRow(7).GetCell(4).SetCellValue((sheet.GetRow(7).GetCell(4)).ToString().Split(' ')[0] + " " + Math.Round(curLine.summaryResult.result.Wide / 2, 2).ToString("0.000 ") + "m");
+                    sheet.GetRow(7).GetCell(6).SetCellValue((sheet.GetRow(7).GetCell(6)) + " " + curLine.summaryResult.result.VelMean.ToString());
+                    sheet.GetRow(8).GetCell(0).SetCellValue((sheet.GetRow(8).GetCell(0)) + " " + curLine.summaryResult.result.VboatMean.ToString("0.000 ") + "m/s");
+#if OTHER_REPORT_VERSION // the line distances of another version's DataFileReadWriteManager, which no part holds
                     sheet.GetRow(8).GetCell(2).SetCellValue((sheet.GetRow(8).GetCell(2)) + " " + DataFileReadWriteManager.Calculateline1line2dist(curLine));
                     sheet.GetRow(8).GetCell(4).SetCellValue((sheet.GetRow(8).GetCell(4)) + " " + DataFileReadWriteManager.CalculatelineLine3dist(curLine));
 #endif
