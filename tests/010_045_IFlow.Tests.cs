@@ -31,13 +31,15 @@ namespace Tests
             return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(target);
         }
 
-        // As Program.Main does before it creates the window.
+        // As Program.Main does before it creates the window (a new task), then until the window's start-up part,
+        // which runs on a pool thread, has hooked it to that task.
         private static MainForm NewMainForm()
         {
-            if (IFlowSys.IFowTask == null)
-                IFlowSys.IFowTask = new iFlowTask();
+            IFlowSys.IFowTask = new iFlowTask();
             IFlowSys.IFowTask.SurveyStatus = SurveyStatusType.None;
-            return new MainForm();
+            var form = new MainForm();
+            System.Threading.SpinWait.SpinUntil(() => IFlowSys.SendCurRunnningErrInfo != null && IFlowSys.SendCurRunnningErrInfo.GetInvocationList().Any(d => d.Target == form), 5000);
+            return form;
         }
 
         private static string TempDir()
@@ -144,15 +146,27 @@ namespace Tests
             }
         }
 
+        // The time series view stacks its five charts top to bottom, each in its own pane below the one before.
         [Fact]
-        public void View_TimeSeriesDocksItsFiveCharts()
+        public void View_TimeSeriesStacksItsFiveCharts()
         {
             using (MainForm form = NewMainForm())
             {
                 TimeSeriesesForm series = Field<TimeSeriesesForm>(form, "timeSeriesesForm");
                 DockPanel inner = Field<DockPanel>(series, "dockPanel1");
+                DockPane above = null;
                 foreach (string name in new[] { "compassForm", "pitchRollForm", "velForm", "flowForm", "temperatureForm" })
-                    Assert.Same(inner, Field<DockContent>(form, name).DockPanel);
+                {
+                    DockContent chart = Field<DockContent>(form, name);
+                    Assert.Same(inner, chart.DockPanel);
+                    Assert.NotSame(above, chart.Pane);
+                    if (above != null)
+                    {
+                        Assert.Same(above, chart.Pane.NestedDockingStatus.PreviousPane);
+                        Assert.Equal(DockAlignment.Bottom, chart.Pane.NestedDockingStatus.Alignment);
+                    }
+                    above = chart.Pane;
+                }
             }
         }
 
@@ -267,6 +281,196 @@ namespace Tests
                 {
                     IFlowSys.IFowTask = saved;
                 }
+            }
+        }
+
+        // File > Open Project lists each project of the history file the project window keeps.
+        [Fact]
+        public void File_RecentProjectsFillTheOpenProjectList()
+        {
+            string dir = TempDir();
+            string[] projects = { Path.Combine(dir, "a.ifow"), Path.Combine(dir, "b.ifow") };
+            foreach (string p in projects)
+                File.WriteAllText(p, "");
+            using (MainForm form = NewMainForm())
+            {
+                FProjectTask.ProjectInfo info = Field<FProjectTask.ProjectInfo>(form, "projectInfo");
+                info.historyFilePath = Path.Combine(dir, "HistoryFiles");
+                File.WriteAllLines(info.historyFilePath, projects);
+                Call(form, "ShowLogFile"); // as the window's Load does
+                ToolStripItemCollection items = Field<ToolStripMenuItem>(form, "tsmiOpenProject").DropDownItems;
+                Assert.Equal(new[] { "b.ifow", "a.ifow" }, items.Cast<ToolStripItem>().Select(i => i.Text).ToArray());
+                Assert.Equal(projects[1], IFlowSys.OpenFileInitPath);
+            }
+        }
+
+        // With hot keys on (Ini/System.ini), the start-up part binds the shortcut keys (F1..F10, Ctrl+.., +/-).
+        [Fact]
+        public void Start_BindsTheHotKeys()
+        {
+            string ini = AppDomain.CurrentDomain.BaseDirectory + "Ini/System.ini"; // as the window reads it
+            Directory.CreateDirectory(Path.GetDirectoryName(ini));
+            File.WriteAllText(ini, "[HOTKEYSET]\r\nusehotkey=1\r\n");
+            try
+            {
+                using (MainForm form = NewMainForm())
+                {
+                    var keys = (System.Collections.IDictionary)typeof(WareSetter.Functions.ShortcutKey)
+                        .GetField("dirc", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Field<object>(form, "hotkey"));
+                    DateTime until = DateTime.Now.AddSeconds(10);
+                    while (keys.Count < 13 && DateTime.Now < until)
+                        System.Threading.Thread.Sleep(20);
+                    Assert.Equal(13, keys.Count);
+                    Assert.NotNull(IFlowSys.SendCurRunnningErrInfo);
+                }
+            }
+            finally
+            {
+                File.Delete(ini);
+                IFlowSys.UseHotKey = false;
+            }
+        }
+
+        // Output > serial output: a port with the dialog's second data box ticked gets the PD8 stream, no GNSS.
+        [Fact]
+        public void Options_SerialOutputTicksReachTheOutputPort()
+        {
+            using (MainForm form = NewMainForm())
+            using (var select = new solteRio.DataPut.DataSelect(null))
+            {
+                CheckBox pd19 = Field<CheckBox>(select, "cbxPD19Data");
+                pd19.Checked = true;
+                Call(select, "DataSelect_Click", pd19, EventArgs.Empty);
+                var ports = Field<solteRio.DataPut.OutDataPort[]>(form, "outDataPorts");
+                ports[0] = new solteRio.DataPut.OutDataPort { outPort = new solteRio.DataPut.OutPort { PortName = "/dev/ttyS0", BaudRate = 7200 }, outData = select.Items, status = true };
+                Call(form, "UpdateOutputDeviceSetting");
+                Assert.NotNull(Field<Delegate>(form, "secondarySerialSender"));
+                Assert.Null(Field<Delegate>(form, "primarySerialSender"));
+                Field<FDeviceDriver.SerialOutput[]>(form, "OutputDevice")[0].Output_Clear();
+            }
+        }
+
+        // Options > cache: what the cache form saves is what the next start reads.
+        [Fact]
+        public void Options_CacheSettingsComeBackOnTheNextStart()
+        {
+            string file = Application.StartupPath + @"\DataCfg.ini"; // where the form writes
+            try
+            {
+                using (var cache = new WareSetter.Controls.CacheSettingForm())
+                {
+                    Field<CheckBox>(cache, "cbxCacheEnable").Checked = true;
+                    Field<NumericUpDown>(cache, "numCacheMaxPingNum").Value = 1234;
+                    Call(cache, "btnOK_Click", cache, EventArgs.Empty);
+                }
+                iFlowWareSetting.CacheMaxPingSum = 2500;
+                iFlowWareSetting.UseCache = false;
+                using (MainForm form = NewMainForm())
+                    Call(form, "GetCacheSetting"); // as the start-up part does
+                Assert.Equal(1234, iFlowWareSetting.CacheMaxPingSum);
+                Assert.True(iFlowWareSetting.UseCache);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        // Options > units > metric: its speed unit (m/s) comes back on the next start.
+        [Fact]
+        public void Options_MetricSpeedUnitComesBackOnTheNextStart()
+        {
+            using (MainForm form = NewMainForm())
+            {
+                Call(form, "tsmiUnitEnglish_Click", form, EventArgs.Empty);
+                Call(form, "tsmiUnitMetric_Click", form, EventArgs.Empty);
+            }
+            IFlowSys.IFowTask.CurUnit.Speedunit = SpeedUnit.nmileph;
+            using (MainForm form = NewMainForm()) // the start reads the units back
+                Assert.Equal(SpeedUnit.mps, IFlowSys.IFowTask.CurUnit.Speedunit);
+        }
+
+        // Output > PD0 transfer: confirming the dialog makes the ADCP link relay each PD0 ensemble to the address set.
+        [Fact]
+        public void Output_Pd0TransferRelaysEnsemblesToTheAddressSet()
+        {
+            string ini = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IpPortSettings.ini");
+            using (var receiver = new System.Net.Sockets.UdpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0)))
+            using (MainForm form = NewMainForm())
+            {
+                int port = ((System.Net.IPEndPoint)receiver.Client.LocalEndPoint).Port;
+                File.WriteAllText(ini, "[PD0Transfer]\r\nIP=127.0.0.1\r\nPort=" + port + "\r\n");
+                EventHandler ok = (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                        if (f is FDeviceDriver.DataStruct.IpPortSettings)
+                            f.AcceptButton.PerformClick();
+                };
+                Application.Idle += ok;
+                var protocol = new FDeviceDriver.ProtocolIFlow();
+                try
+                {
+                    Call(form, "tsmiPD0Transfer_Click", form, EventArgs.Empty);
+                    Application.Idle -= ok;
+                    IFlowSys.PDType = 0;
+                    protocol.State = FDeviceDriver.DeviceState.Sending;
+                    protocol.SearchOne(new List<byte>(Ensemble()));
+                    protocol.Initialize();
+                    receiver.Client.ReceiveTimeout = 5000;
+                    System.Net.IPEndPoint from = null;
+                    Assert.Equal(Ensemble(), receiver.Receive(ref from));
+                }
+                finally
+                {
+                    Application.Idle -= ok;
+                    protocol.ReleaseAnalysisThread();
+                    IFlowSys.IsPD0Transfer = false;
+                    File.Delete(ini);
+                }
+            }
+        }
+
+        // Options > language > English: the culture is set by its name, and the next start reads English back.
+        [Fact]
+        public void Options_EnglishComesBackOnTheNextStart()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            int language = IFlowSys.CurrentLanguage;
+            try
+            {
+                using (MainForm form = NewMainForm())
+                    Call(form, "tsmEnglish_Click", form, EventArgs.Empty);
+                Assert.Equal("en-US", System.Threading.Thread.CurrentThread.CurrentCulture.Name);
+                MethodInfo read = typeof(MainForm).Assembly.GetType("IFlow.Program").GetMethod("GetLastLanguageSetting", BindingFlags.NonPublic | BindingFlags.Static);
+                Assert.Equal("en-US", read.Invoke(null, null));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                IFlowSys.CurrentLanguage = language;
+                File.Delete(Path.Combine(Application.StartupPath, @"Dll\Config\Last.ini"));
+            }
+        }
+
+        // View > common mode opens the views of the layout shipped beside the program as windows of the main window.
+        [Fact]
+        public void View_CommonModeOpensTheShippedLayout()
+        {
+            string saved = IFlowSys.Windows.FilePath; // the test host's start folder is not the test folder, where the layout is copied
+            IFlowSys.Windows.FilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LayoutCfg.xml");
+            try
+            {
+                using (MainForm form = NewMainForm())
+                {
+                    Call(form, "tsmiCommonMode_Click", form, EventArgs.Empty);
+                    Assert.Equal(new[] { "ParameterForm", "SpeedContourForm", "StickShipForm" }, form.MdiChildren.Select(f => f.GetType().Name).OrderBy(n => n).ToArray());
+                    foreach (Form child in form.MdiChildren)
+                        child.Close();
+                }
+            }
+            finally
+            {
+                IFlowSys.Windows.FilePath = saved;
             }
         }
     }

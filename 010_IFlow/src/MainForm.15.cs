@@ -237,7 +237,7 @@ namespace IFlow
             }
 
             IFlowSys.CurrentLanguage = (int)EnumLanguage.English;
-            LanguageSet("English");
+            LanguageSet("en-US");
             tsmEnglish.Checked = true;
             tsmChinese.Checked = false;
 

@@ -315,7 +315,8 @@ namespace IFlow
             // 数据互传配置
             IpPortSettings dataTrans = new IpPortSettings(IPAndPortType.PD0Transfer);
             dataTrans.StartPosition = FormStartPosition.CenterScreen;
-            dataTrans.ShowDialog();
+            // Confirming the dialog turns the relay of received PD0 ensembles to that address on (036 ProtocolIFlow).
+            IFlowSys.IsPD0Transfer = dataTrans.ShowDialog() == DialogResult.OK;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -35,10 +35,6 @@ namespace IFlow
         private SendSerialPortDatas sendPd7DatasHandler;
         private SaveiFlowInfoDatas iFlowInfoSaver;
         private SaveGNSSDatas saveGnssDatasHandler;
-        private SendSerialPortDatas sendGNSSDatasHandler;
-        private SendSerialPortDatas sendPD8DatasHandler;
-        private SendSerialPortDatas sendPD7DatasHandler;
-        private SaveiFlowInfoDatas saveIFlowInfoHandler;
 
         private FSurveyFile surveyFile;
         private FGNSSFile gnssFile;

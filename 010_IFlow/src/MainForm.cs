@@ -284,6 +284,7 @@ namespace IFlow
             IFlowSys.SoftwareVersion = HiMaxSys.SoftwareVersion;
             IFlowSys.CurrentDispalyConfig = new FCollector.Functions.DisplayConfig(Path.Combine(LastConfig.ComputeDataDir, "DisplayConfig.xml"));
         }
+#if REPEAT_OF_FULLER_COPY // ShowLogFile: 045 MainForm.cs is built (this copy shows the list only for a hint message, which nothing hands on)
         private void ShowLogFile()
         {
             if (Program.hintMessage != null)
@@ -298,6 +299,7 @@ namespace IFlow
             recentFile = new RecentFile(historyFilePath, 5);
             historyFilePathArr = (string[])recentFile.GetFileStringList();
         }
+#endif
         /// <summary>
         /// 显示历史文件信息
         /// </summary>

@@ -176,6 +176,7 @@ namespace IFlow
                 }
             }
             this.Controls.Clear();
+            this.IsMdiContainer = false; // the MDI client went with the controls: under Mono the form keeps it unless this is reset, and InitializeComponent makes a new one
             if (dockPanel1 != null)
             {
                 dockPanel1.Dispose();

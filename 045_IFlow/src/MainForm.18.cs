@@ -163,6 +163,15 @@ namespace IFlow
 			}
 			switch(UnitSpeedNum)
 			{
+				case (int)SpeedUnit.mps:
+					IFlowSys.IFowTask.CurUnit.Speedunit = SpeedUnit.mps;
+					break;
+				case (int)SpeedUnit.mileph:
+					IFlowSys.IFowTask.CurUnit.Speedunit = SpeedUnit.mileph;
+					break;
+				case (int)SpeedUnit.CentimeterPerSecond:
+					IFlowSys.IFowTask.CurUnit.Speedunit = SpeedUnit.CentimeterPerSecond;
+					break;
 				case (int)SpeedUnit.kmph:
 					IFlowSys.IFowTask.CurUnit.Speedunit = SpeedUnit.kmph;
 					break;

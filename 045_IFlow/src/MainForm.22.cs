@@ -114,8 +114,9 @@ namespace IFlow
                 return;
             ///载入窗口模型
             var doc = FCollector.DataStruct.IFlowSys.Windows.XmlDoc;
-            var items = (XmlNodeList)doc.SelectNodes("Window");
-            var toolitems = (XmlNodeList)doc.SelectNodes("Tool");
+            // As SaveWindow writes the layout: the windows, then the main window (its size is the reference size).
+            var items = (XmlNodeList)doc.SelectNodes("Windows/WINDOW");
+            var toolitems = (XmlNodeList)doc.SelectNodes("Windows/MainWindow");
             foreach (XmlNode item in items)
             {
                 BaseWindow win;
@@ -140,8 +141,9 @@ namespace IFlow
                 return;
             ///载入窗口模型
             var doc = IFlowSys.Windows.XmlDoc;
-            var items = (XmlNodeList)doc.SelectNodes("Window");
-            var toolitems = (XmlNodeList)doc.SelectNodes("Tool");
+            // As SaveWindow writes the layout: the windows, then the main window (its size is the reference size).
+            var items = (XmlNodeList)doc.SelectNodes("Windows/WINDOW");
+            var toolitems = (XmlNodeList)doc.SelectNodes("Windows/MainWindow");
 
             foreach (XmlNode item in items)
             {

@@ -53,7 +53,7 @@ namespace IFlow
 
                             // The handler is copied to a local first, so a concurrent unsubscribe
                             // between the null check and the call cannot make the call fail.
-                            SendSerialPortDatas handler = sendGNSSDatasHandler;
+                            SendSerialPortDatas handler = primarySerialSender;
                             if (handler != null)
                                 InvokeSendSerialPortData(handler, cmdBytes);
                         }
@@ -341,8 +341,8 @@ namespace IFlow
         {
             // Raw bytes are forwarded to the serial port on every call, whether or not they are
             // buffered.
-            if (sendGNSSDatasHandler != null)
-                InvokeSendSerialPortData(sendGNSSDatasHandler, commData);
+            if (primarySerialSender != null)
+                InvokeSendSerialPortData(primarySerialSender, commData);
 
             // Once the buffer exceeds 4096 bytes, only the newest 1024 bytes are kept before the
             // append. For example, with 5000 bytes the first 3976 are dropped.

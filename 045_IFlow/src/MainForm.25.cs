@@ -62,7 +62,7 @@ namespace IFlow
             {
                 // The handler is copied to a local before the null check so that an unsubscribe
                 // between the check and the call cannot leave a null delegate to invoke.
-                SendSerialPortDatas sendPD8 = sendPD8DatasHandler;
+                SendSerialPortDatas sendPD8 = secondarySerialSender;
                 if (sendPD8 != null)
                 {
                     sendPD8(Encoding.ASCII.GetBytes(sPcv));
@@ -75,14 +75,14 @@ namespace IFlow
             if (sPd7 != "" && sPd7 != null)
             {
                 byte[] byte_PD7 = Encoding.ASCII.GetBytes(sPd7);
-                SendSerialPortDatas sendPD7 = sendPD7DatasHandler;
+                SendSerialPortDatas sendPD7 = sendPd7DatasHandler;
                 if (sendPD7 != null)
                 {
                     sendPD7(byte_PD7);
                 }
                 // The save handler runs only when PD7 text was produced, even if no PD7 port
                 // handler is attached.
-                SaveiFlowInfoDatas saveInfo = saveIFlowInfoHandler;
+                SaveiFlowInfoDatas saveInfo = iFlowInfoSaver;
                 if (saveInfo != null)
                 {
                     saveInfo(byte_PD7);
@@ -123,15 +123,17 @@ namespace IFlow
 
                     // Each enabled data type adds one subscription. A port with several types
                     // ticked receives each of those streams through the same WriteDataToPort.
-                    if (outDataPorts[i].outData["SendGNSS"])
+                    // The keys are the data selection dialog's (028 DataSelect): GNSS, then its
+                    // second and third boxes, PD19 and PD23, for the PD8 and PD7 streams.
+                    if (outDataPorts[i].outData["GNSS"])
                     {
                         SendGNSSDatas += new SendSerialPortDatas(OutputDevice[i].WriteDataToPort);
                     }
-                    if (outDataPorts[i].outData["PD6"])
+                    if (outDataPorts[i].outData["PD19"])
                     {
                         SendPD8Datas += new SendSerialPortDatas(OutputDevice[i].WriteDataToPort);
                     }
-                    if (outDataPorts[i].outData["PD7"])
+                    if (outDataPorts[i].outData["PD23"])
                     {
                         SendPD7Datas += new SendSerialPortDatas(OutputDevice[i].WriteDataToPort);
                     }

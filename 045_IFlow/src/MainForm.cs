@@ -156,13 +156,14 @@ namespace IFlow
         [MethodImpl(MethodImplOptions.NoInlining)]
         void GetCacheSetting()
         {
-            LastConfig lastCfg = new LastConfig(Path.Combine(Application.StartupPath, "Config.ini"));
+            // Read where the cache settings form (018 CacheSettingForm) writes them.
+            LastConfig lastCfg = new LastConfig(Application.StartupPath + @"\DataCfg.ini");
             // These three settings have an empty-string default, so a missing key makes Convert
-            // throw a FormatException instead of falling back; Config.ini must hold PingSum,
+            // throw a FormatException instead of falling back; DataCfg.ini must hold CacheMaxPingSum,
             // ClearCacheMethd and UseCache for this to succeed.
-            iFlowWareSetting.CacheMaxPingSum = Convert.ToInt32(lastCfg.ReadString("CacheSetting", "PingSum", ""));
-            iFlowWareSetting.ClearCacheMethd = Convert.ToInt32(lastCfg.ReadString("CacheSetting", "ClearCacheMethd", ""));
-            iFlowWareSetting.UseCache = Convert.ToBoolean(lastCfg.ReadString("CacheSetting", "UseCache", ""));
+            iFlowWareSetting.CacheMaxPingSum = Convert.ToInt32(lastCfg.ReadString("Warehouse", "CacheMaxPingSum", ""));
+            iFlowWareSetting.ClearCacheMethd = Convert.ToInt32(lastCfg.ReadString("Warehouse", "ClearCacheMethd", ""));
+            iFlowWareSetting.UseCache = Convert.ToBoolean(lastCfg.ReadString("Warehouse", "UseCache", ""));
         }
 
         /// <summary>
@@ -298,14 +299,13 @@ namespace IFlow
             }
         }
 
-#if REPEAT_OF_FULLER_COPY // ShowLogFile: the fuller copy in 010 MainForm.cs is built
         [MethodImpl(MethodImplOptions.NoInlining)]
         void ShowLogFile()
         {
             #region 打开的历史工程信息和日志信息
             // Keeps at most 5 recent projects; index 0 is used as the most recently opened path.
             recentFile = new RecentFile(historyFilePath, 5);
-            historyFilePathArr = recentFile.LastPaths;
+            historyFilePathArr = recentFile.GetFileStringList();
             if (historyFilePathArr.Length > 0)
             {
                 //设置查找文件的默认路径将最近打开的那个路径信息
@@ -319,7 +319,6 @@ namespace IFlow
             DisplayHistoryPath();
             #endregion
         }
-#endif
         /// <summary>
         /// 显示历史工程路径
         /// </summary>

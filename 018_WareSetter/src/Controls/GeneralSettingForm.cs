@@ -30,8 +30,8 @@ namespace WareSetter.Controls
         public GeneralSettingForm()
         {
             this.InitializeComponent();
-            ShowPage(baseSet, tpgBaseSet);
-            ShowPage(propSet, tpgPropSet);
+            // The pages are shown when the dialog loads: Mono's modal loop disables every form already shown.
+            Load += (s, e) => { ShowPage(baseSet, tpgBaseSet); ShowPage(propSet, tpgPropSet); };
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace solteRio.DataPut
         }
         public DataSelect(Dictionary<string, bool> Items) : this()
         {
-            // A null or empty set falls back to both keys unticked.
+            // A null or empty set falls back to the three keys unticked.
             if(Items != null && Items.Count > 0)
             {
                 // The caller's dictionary is kept as the same instance, so every tick below is
@@ -31,6 +31,7 @@ namespace solteRio.DataPut
             {
                 this.Items = new Dictionary<string, bool>()
                 {
+                    {"GNSS",false},
                     {"PD19",false},
                     {"PD23",false}
                 };
@@ -42,6 +43,7 @@ namespace solteRio.DataPut
         /// </summary>
         private void DataSelect_Load(object sender, EventArgs e)
         {
+            cbxGNSSData.Checked = this.Items.ContainsKey("GNSS") && this.Items["GNSS"];
             if(this.Items.ContainsKey("PD19"))
             {
                 cbxPD19Data.Checked = this.Items["PD19"] ? true : false;
@@ -62,14 +64,18 @@ namespace solteRio.DataPut
 
         /// <summary>
         /// Click is raised after Checked has toggled, so Checked already holds the new state. The
-        /// sender is matched by Name. The GNSS box is wired here too but has no branch, so its
-        /// ticks never reach Items. The indexer adds a key that is missing.
+        /// sender is matched by Name. The indexer adds a key that is missing.
         /// </summary>
         private void DataSelect_Click(object sender, EventArgs e)
         {
             var obj = sender as CheckBox;
             if (obj != null)
             {
+                if (cbxGNSSData.Name == obj.Name)
+                {
+                    this.Items["GNSS"] = cbxGNSSData.Checked;
+                }
+
                 if (cbxPD19Data.Name == obj.Name)
                 {
                     if (cbxPD19Data.Checked)
