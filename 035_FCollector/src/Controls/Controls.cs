@@ -222,7 +222,7 @@ namespace FCollector.Controls
         /// <summary>
         /// 渐变色
         /// </summary>
-        public GradientColor Gradientcolor;
+        public GradientColor Gradientcolor = new GradientColor();
 
         /// <summary>
         /// 显示的数据
@@ -241,7 +241,7 @@ namespace FCollector.Controls
         }
         private List<CellInfo> hisData;
 
-        private object locker;
+        private object locker = new object();
 
         /// <summary>
         /// 添加新数据
