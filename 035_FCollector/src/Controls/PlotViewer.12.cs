@@ -33,10 +33,10 @@ namespace FCollector.Controls
         /// <param name="position"></param>
         public delegate void TooltipChangedEventHandler(PointF position);
 
-        // DrawData(Graphics) and DisplaytTooltip below repeat, in another form, the drawing of
-        // PlotViewer.5.cs (DrawData) and the tooltip of PlotViewer.8.cs (DrawToolTip), over
-        // members this class does not have; nothing calls them, so they stay out of the build.
-#if REPEAT_OF_PlotViewer_5_cs
+        // DrawData(Graphics) and DisplaytTooltip below are another version's variant of the drawing
+        // (PlotViewer.5.cs) and tooltip (PlotViewer.8.cs), written against members of that version
+        // that exist nowhere (DrawingSpr, CellInfo.Location/Size/Text, SfText, RulerMark, toolTipDatas...); nothing calls them.
+#if OTHER_VERSION
         /// <summary>
         /// 绘制数据
         /// </summary>
