@@ -281,7 +281,8 @@ namespace IFlow
         internal const string ImageFileExtension = "png";
         internal static string GetExportFileType() { return "PDF (*.pdf)|*.pdf"; }
         internal static string GetExportImageType() { return "PNG (*.png)|*.png|JPEG (*.jpg)|*.jpg|BMP (*.bmp)|*.bmp"; }
-        internal static string GetIniFilePath() { return Path.Combine(Application.StartupPath, "iFlow.ini"); }
+        // The settings file the start reads the saved folders from (045 MainForm.GetLastPathsInfo).
+        internal static string GetIniFilePath() { return Path.Combine(Application.StartupPath, "Config.ini"); }
     }
 
     internal static class CommonFuncs

@@ -78,11 +78,11 @@ namespace IFlow
             // saved value.
             if (IFlowSys.OpenFileInitPath != null)
             {
-                LastConfig.INIWriteValue("系统设置", "配置保存的路径", IFlowSys.OpenFileInitPath);
+                LastConfig.INIWriteValue("OpenPath", "ProjectFilePath", IFlowSys.OpenFileInitPath);
             }
             if (IFlowSys.OpenSurveyFileInitPath != null)
             {
-                LastConfig.INIWriteValue("系统设置", "主窗口默认的文件路径", IFlowSys.OpenSurveyFileInitPath);
+                LastConfig.INIWriteValue("OpenPath", "SurveyFilePath", IFlowSys.OpenSurveyFileInitPath);
             }
             if (IFlowSys.UseHotKey)
             {
