@@ -1,8 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using FCollector.Controls;
 using FCollector.DataStruct;
 using FCollector.Functions;
+using HCollector.FunctionClass;
+using iPCollector.DataStruct;
+using iPDataProcess.Function;
 using Xunit;
 
 namespace Tests
@@ -186,6 +194,210 @@ namespace Tests
             {
                 IFlowSys.SendCMD = before;
                 Directory.Delete(Path.GetDirectoryName(file), true);
+            }
+        }
+
+        private static readonly BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        private static object Call(object target, string name, params object[] args)
+        {
+            MethodInfo m = target.GetType().GetMethods(Any).First(x => x.Name == name && x.GetParameters().Length == args.Length);
+            try { return m.Invoke(target, args); }
+            catch (TargetInvocationException ex) { throw ex.InnerException; }
+        }
+
+        private static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, Any).GetValue(target);
+        }
+
+        // One ensemble of a boat ADCP (DSP 5.00, earth coordinates, 10 cells of 0.5 m from 1 m): water
+        // 0.5 m/s east against the boat in every cell; bottom 5 m deep on all beams, moving 0.3 m/s west
+        // against the boat.
+        private static byte[] BoatEnsemble()
+        {
+            byte[] fixedLeader = new byte[60];
+            fixedLeader[3] = 0x05; fixedLeader[9] = 10; fixedLeader[10] = 1; fixedLeader[12] = 50;
+            fixedLeader[25] = 24; fixedLeader[32] = 100;
+            byte[] velocity = new byte[2 + 8 * 10];
+            velocity[1] = 1;
+            for (int c = 0; c < 10; c++) BitConverter.GetBytes((short)-500).CopyTo(velocity, 2 + 8 * c + 2);
+            byte[] bottom = new byte[76];
+            bottom[1] = 6;
+            for (int b = 0; b < 4; b++) BitConverter.GetBytes((short)500).CopyTo(bottom, 16 + 2 * b);
+            BitConverter.GetBytes((short)300).CopyTo(bottom, 26);
+            return Pd0.Ensemble(fixedLeader, Pd0.VariableLeader(0), velocity, bottom);
+        }
+
+        // A survey file as the collector writes it: two setting blocks, then one packet per ensemble.
+        private static string WriteBoatDat(int ensembles)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".DAT");
+            PSurveyFile writer = new PSurveyFile();
+            Assert.True(writer.Open(path, OpenMode.Create));
+            foreach (string block in new[] { "[System]\r\nFileVersion=1.2\r\n", "[Config]\r\nGNSSEnable=0\r\n" })
+            {
+                byte[] text = Encoding.ASCII.GetBytes(block);
+                writer.Write(BitConverter.GetBytes(text.Length), 4);
+                writer.Write(text, (uint)text.Length);
+            }
+            for (int i = 0; i < ensembles; i++)
+            {
+                List<byte> packet = new List<byte> { 8 };
+                packet.AddRange(BoatEnsemble());
+                writer.WriteBuffer(writer.MakePacket(packet.ToArray()));
+            }
+            writer.Close();
+            return path;
+        }
+
+        // brateZaProcessing import (drop of a .DAT) as the window does it: the line's pings are kept with
+        // their bottom depth and boat velocity.
+        private static iPSurveyLine ImportIntoBrateZa(string path, out brateZaManager manager)
+        {
+            using (brateZaProcessing.MainForm form = new brateZaProcessing.MainForm())
+            {
+                DataObject data = new DataObject(DataFormats.FileDrop, new[] { path });
+                Call(form, "MainForm_DragDrop", form, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Link, DragDropEffects.Link));
+                manager = (brateZaManager)Field(form, "PostManger");
+                return Assert.Single(manager.Lines);
+            }
+        }
+
+        [Fact]
+        public void BrateZaImport_KeepsThePingsWithBottomDepthAndBoatVelocity()
+        {
+            string path = WriteBoatDat(3);
+            try
+            {
+                brateZaManager manager;
+                iPSurveyLine line = ImportIntoBrateZa(path, out manager);
+                Assert.Equal(3, line.oriData.Count);
+                Assert.Equal(new[] { 5f, 5f, 5f, 5f }, line.oriData[0].Depth);
+                Assert.Equal(-0.3f, line.oriData[0].Vearth[0], 3);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        // Extraction reads the earth-coordinate cell velocities of the flow solution: water over ground
+        // is 0.5 + 0.3 m/s east in each cell.
+        [Fact]
+        public void BrateZaExtraction_GivesTheLayerSpeedsOfTheImportedPings()
+        {
+            string path = WriteBoatDat(2);
+            try
+            {
+                brateZaManager manager;
+                iPSurveyLine line = ImportIntoBrateZa(path, out manager);
+                PostResultData[] results = new DataCalculator(manager).CaculateData(manager.extractSet, line.oriData.ToArray());
+                Assert.NotEmpty(results);
+                Assert.Equal(0.8, results[0].Vel0, 2);
+                Assert.Equal(0.8, results[0].PingAvgVel, 2);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        // IFlow open project: a project file the task itself saved opens and sets the default (identity)
+        // beam correction matrices.
+        [Fact]
+        public void IFlowOpenProject_SetsTheDefaultBeamCorrection()
+        {
+            if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
+            IFlowSys.IFowTask.SurveyStatus = SurveyStatusType.None;
+            string file = TempFile("Bridge3.ifow");
+            try
+            {
+                Assert.True(new iFlowTask().SaveParamV3(file));
+                using (IFlow.MainForm form = new IFlow.MainForm())
+                {
+                    Call(form, "MainForm_Load", form, EventArgs.Empty);
+                    FProjectTask.ProjectInfo projectInfo = (FProjectTask.ProjectInfo)Field(form, "projectInfo");
+                    projectInfo.historyFilePath = Path.Combine(Path.GetDirectoryName(file), "recent.txt");
+                    new RecentFile(projectInfo.historyFilePath, 5).GetFileStringList();
+                    projectInfo.FileOpen(file);
+                }
+                float[] identity = { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 };
+                Assert.Equal(file, IFlowSys.CurProjectPath);
+                Assert.Equal(identity, IFlowSys.IFowTask.SysPara.Trans_Matrix);
+                Assert.Equal(identity, IFlowSys.IFowTask.Trans_Matrix_Low);
+            }
+            finally
+            {
+                Directory.Delete(Path.GetDirectoryName(file), true);
+            }
+        }
+
+        // IFlow close project after a line was shown: the views take a fresh empty line in its place, up
+        // to the parameter view, which stops at its culture name (a hidden string).
+        [Fact]
+        public void IFlowCloseProject_AfterALineResetsTheViews()
+        {
+            if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
+            IFlowSys.IFowTask.SurveyStatus = SurveyStatusType.None;
+            using (IFlow.MainForm form = new IFlow.MainForm())
+            {
+                Call(form, "MainForm_Load", form, EventArgs.Empty);
+                object speedContour = Field(form, "speedContourForm");
+                Xunit.Record.Exception(() => Call(form, "ResetAllSubWindowsStatus", new FSurveyLine { FileName = "L1" }));
+                Assert.Equal("L1", ((FSurveyLine)Field(speedContour, "surveyLine")).FileName);
+                Exception stop = Xunit.Record.Exception(() => Call(form, "tsmiCloseProjet_Click", null, EventArgs.Empty));
+                Assert.IsType<System.Globalization.CultureNotFoundException>(stop);
+                Assert.Same(Field(form, "surveyLine"), Field(speedContour, "surveyLine"));
+            }
+        }
+
+        // FVerticalVelocity: a section of three verticals shown in the speed contour view.
+        private static IFlow.FixedPointOfVerticalForm VerticalForm(out object contour)
+        {
+            if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
+            IFlowSys.IFowTask.SurveyStatus = SurveyStatusType.None;
+            IFlow.FixedPointOfVerticalForm form = new IFlow.FixedPointOfVerticalForm();
+            FSurveyLine line = new FSurveyLine { FileName = "V1" };
+            for (int i = 0; i < 3; i++)
+                line.VerticalDataList.Add(new VerticalData(true) { VerticalNum = i + 1, IP = 10f * i, Depth = 2f, Velocity = 0.5f + i });
+            Call(form, "SurveyManager_OnCurLineChange", line);
+            contour = Field(form, "fVerticalSpeedContourForm");
+            return form;
+        }
+
+        [Fact]
+        public void VerticalPlaybackStep_RedrawsTheContour()
+        {
+            object contour;
+            using (IFlow.FixedPointOfVerticalForm form = VerticalForm(out contour))
+            {
+                Call(form, "tsbForward_Click", null, EventArgs.Empty);
+                Assert.Equal(2, ((FSurveyLine)Field(form, "surveyLine")).CurVerNum);
+                Assert.Contains(Field(contour, "histogramData"), (List<DisplayBaseData>)Field(contour, "allDisplayData"));
+            }
+        }
+
+        [Fact]
+        public void VerticalUnitChange_RedrawsTheContour()
+        {
+            object contour;
+            string unitFile = null;
+            try
+            {
+                using (IFlow.FixedPointOfVerticalForm form = VerticalForm(out contour))
+                {
+                    IntPtr handle = ((Control)contour).Handle;
+                    Call(form, "tsmiUnitNautical_Click", null, EventArgs.Empty);
+                    unitFile = Path.Combine(Application.StartupPath, (string)typeof(IFlow.FixedPointOfVerticalForm)
+                        .GetMethod("GetString", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { 1682 }));
+                    Assert.Contains(Field(contour, "histogramData"), (List<DisplayBaseData>)Field(contour, "allDisplayData"));
+                }
+            }
+            finally
+            {
+                IFlowSys.IFowTask.CurUnit = new UnitSystem();
+                if (unitFile != null && File.Exists(unitFile)) File.Delete(unitFile);
             }
         }
     }
