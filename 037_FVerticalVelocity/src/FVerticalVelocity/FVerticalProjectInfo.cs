@@ -35,9 +35,10 @@ namespace FVerticalVelocity
         public Action<bool> CloseAndDeviceConn;
         /// <summary>
         /// The history file sits under the application folder, so the panel needs write access
-        /// there to record recent projects.
+        /// there to record recent projects. It is the file the new-project dialog (030's
+        /// OutPutFileOption) writes, so new and opened projects share one list.
         /// </summary>
-        public string historyFilePath = Application.StartupPath + "\\历史项目\\VertIcalHistoryItem.txt";
+        public string historyFilePath = Application.StartupPath + System.IO.Path.DirectorySeparatorChar + "HistoryFiles";
 
         private IContainer components;
         private TreeView projectTreeView;
