@@ -145,17 +145,27 @@ namespace IFlow
             fVerticalParameterForm.ChangeMenuView = SetfFormView;
             fVerticalProfileTable.ChangeMenuView = SetfFormView;
             projectInfo = new FVerticalProjectInfo(surveyManager);
-            projectInfo.OnProjectChange += ProjectInfo_OnProjectChange;
-            projectInfo.InitNewProjectAndLoading += InitAndLoadingNewProject;
-            projectInfo.CloseCurProject += CloseProjet;
-            projectInfo.CloseAndDeviceConn = MainForm_OnCloseAndDeviceConn;
+            JoinProjectInfo();
             MenuitemForm = new Dictionary<ToolStripMenuItem, DockContent>
             {
                 { tsmiSpeedContour, fVerticalSpeedContourForm },
                 { tsmiProfile, fVerticalProfileForm },
                 { tsmiSpeedProfile, fVerticalSpeedProfileForm },
                 { tsmiParameter, fVerticalParameterForm },
+                { tsmiProfileTable, fVerticalProfileTable },
             };
+        }
+
+        /// <summary>
+        /// Hands the project window's project changes, new projects, closing and device connect
+        /// to this window (for the first window and for one View > Measure manage builds anew).
+        /// </summary>
+        private void JoinProjectInfo()
+        {
+            projectInfo.OnProjectChange += ProjectInfo_OnProjectChange;
+            projectInfo.InitNewProjectAndLoading += InitAndLoadingNewProject;
+            projectInfo.CloseCurProject += CloseProjet;
+            projectInfo.CloseAndDeviceConn = MainForm_OnCloseAndDeviceConn;
         }
 
         /// <summary>

@@ -263,8 +263,9 @@ namespace IFlow
         private void tsmiMeasureManage_Click(object sender, EventArgs e)
         {
             // A new project pane is created on every call, replacing the previous projectInfo
-            // reference.
+            // reference; it is joined to this window as the first one is.
             projectInfo = new FVerticalProjectInfo(surveyManager);
+            JoinProjectInfo();
             if (modeFlag != 0)
                 projectInfo.Show(dockPanel1, DockState.DockLeft);
             else
