@@ -6,6 +6,7 @@ using System.Runtime.Serialization;
 using System.Windows.Forms;
 using FCollector.DataStruct;
 using FCollector.Functions;
+using FProjectTask;
 using FVerticalVelocity;
 using FVerticalVelocity.DataStruct;
 using FVerticalVelocity.FunctionClass;
@@ -111,7 +112,7 @@ namespace Tests
             {
                 Assert.NotNull(Field(form, "projectInfo"));
                 Assert.NotNull(Field(form, "fVerticalProfileTable"));
-                Assert.Equal(4, ((System.Collections.IDictionary)Field(form, "MenuitemForm")).Count);
+                Assert.Equal(5, ((System.Collections.IDictionary)Field(form, "MenuitemForm")).Count);
                 // Closing the project hands every view a fresh empty line.
                 Call(form, "tsmiCloseProjet_Click", null, EventArgs.Empty);
                 Assert.Empty(((FSurveyLine)Field(form, "surveyLine")).VerticalDataList);
@@ -460,6 +461,152 @@ namespace Tests
             {
                 IFlowSys.CurrentProjectPath = keptPath;
                 IFlowSys.DischargeMethod = keptMethod;
+            }
+        }
+
+        // A main window built as Program.Main builds it, with its views laid into the dock panel.
+        private static IFlow.FixedPointOfVerticalForm LoadedMainWindow()
+        {
+            if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
+            IFlow.FixedPointOfVerticalForm form = new IFlow.FixedPointOfVerticalForm();
+            Call(form, "FixedPointOfVerticalForm_Load", null, EventArgs.Empty);
+            return form;
+        }
+
+        // Job 1 (recent list): a project made by the new-project dialog is listed first in the main
+        // window's recent projects once its file is on disk.
+        [Fact]
+        public void NewProjectHeadsTheMainWindowsRecentList()
+        {
+            string dir = TempDir();
+            string keptCur = IFlowSys.CurProjectPath, keptPath = IFlowSys.CurrentProjectPath;
+            iFlowTask keptTask = IFlowSys.IFowTask;
+            string recent = Application.StartupPath + Path.DirectorySeparatorChar + "HistoryFiles";
+            bool hadRecent = File.Exists(recent);
+            try
+            {
+                IFlowSys.IFowTask = new iFlowTask();
+                File.AppendAllText(recent, "");  // shipped beside the program
+                using (IFlow.FixedPointOfVerticalForm form = LoadedMainWindow())
+                using (SetupDialog dialog = new SetupDialog(null))
+                {
+                    FVerticalProjectInfo pane = (FVerticalProjectInfo)Field(form, "projectInfo");
+                    dialog.OutPutFileOption = new OutPutFileOption(null);
+                    ((TextBox)dialog.OutPutFileOption.Controls.Find("tbxFilePath", true)[0]).Text = dir;
+                    ((TextBox)dialog.OutPutFileOption.Controls.Find("tbxFileName", true)[0]).Text = "Bridge4";
+                    dialog.ProjectCreateCompleted += (Action)Delegate.CreateDelegate(typeof(Action), pane,
+                        typeof(FVerticalProjectInfo).GetMethod("Form_ProjectCreateCompleted", BindingFlags.NonPublic | BindingFlags.Instance));
+                    dialog.btnOk_Click(null, EventArgs.Empty);
+                    // The project file is written when its first vertical is recorded (as here).
+                    Assert.True(IFlowSys.IFowTask.SaveLineParam(IFlowSys.CurProjectPath, IFlowSys.IFowTask.ParaSet, "L1", IFlowSys.IFowTask.Offset, 0));
+                    Call(form, "ShowLogFile");
+                    Assert.Equal(IFlowSys.CurProjectPath, ((string[])Field(form, "historyFilePathArr"))[0]);
+                    File.Delete(IFlowSys.CurProjectPath);
+                }
+            }
+            finally
+            {
+                IFlowSys.CurProjectPath = keptCur;
+                IFlowSys.CurrentProjectPath = keptPath;
+                IFlowSys.IFowTask = keptTask;
+                if (!hadRecent) File.Delete(recent);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // Job 5 (summary to .xlsx): the verticals of a line loaded from its project file carry no
+        // profiler data; their summary is written into the shipped template with its totals.
+        [Fact]
+        public void LoadedVerticalsSummaryIsWrittenToTheXlsxTemplate()
+        {
+            string dir = TempDir();
+            string project = Path.Combine(dir, "p.ifow");
+            string keptPath = IFlowSys.CurProjectPath;
+            iFlowTask keptTask = IFlowSys.IFowTask;
+            string configs = Path.Combine(Application.StartupPath, "configs");
+            bool hadConfigs = Directory.Exists(configs);
+            try
+            {
+                iFlowTask task = new iFlowTask();
+                IFlowSys.IFowTask = task;
+                ParaSet para = new ParaSet(true);
+                Assert.True(task.SaveLineParam1(project, para, "L1", new GPSPositionOffset(), 0));
+                foreach (VerticalData v in Section())
+                    Assert.True(task.SaveVertical(project, para, "L1", v));
+                IFlowSys.CurProjectPath = project;
+                FSurveyLine line = new FSurveyLine { FileName = "L1" };
+                line.LoadVerticalData();
+                VelCaculation.FlowMain(line.VerticalDataList.ToArray(), FlowMethod.Mean);
+
+                // The template is read beside the program, which the test host is not.
+                if (!hadConfigs)
+                    foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "configs")))
+                        File.Copy(file, Path.Combine(Directory.CreateDirectory(configs).FullName, Path.GetFileName(file)));
+                string xlsx = Path.Combine(dir, "summary.xlsx");
+                using (FVerticalSummary summary = new FVerticalSummary(line))
+                    Call(summary, "WriteSurveyResult", new System.Collections.Generic.List<int> { 0, 1, 2, 3 }, xlsx);
+                using (FileStream fs = File.OpenRead(xlsx))
+                {
+                    ISheet sheet = new XSSFWorkbook(fs).GetSheetAt(0);
+                    Assert.Equal("20.0", sheet.GetRow(6 + 2 * 2).GetCell(3).StringCellValue);
+                    Assert.StartsWith("30.0", sheet.GetRow(6 + 2 * 4 + 4).GetCell(8).StringCellValue);
+                    Assert.Equal("4/4", sheet.GetRow(6 + 2 * 4 + 8).GetCell(14).StringCellValue);
+                }
+            }
+            finally
+            {
+                IFlowSys.CurProjectPath = keptPath;
+                IFlowSys.IFowTask = keptTask;
+                if (!hadConfigs && Directory.Exists(configs)) Directory.Delete(configs, true);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // Job 6 (profile table): View > profile table shows the table in the main window's dock panel.
+        [Fact]
+        public void ProfileTableIsShownFromItsMenu()
+        {
+            using (IFlow.FixedPointOfVerticalForm form = LoadedMainWindow())
+            {
+                FVerticalProfileTable table = (FVerticalProfileTable)Field(form, "fVerticalProfileTable");
+                Call(form, "tsmiProfileTable_Click", Field(form, "tsmiProfileTable"), EventArgs.Empty);
+                Assert.Same(Field(form, "dockPanel1"), table.DockPanel);
+                Assert.False(table.IsHidden);
+            }
+        }
+
+        // Job 2 (project pane): a project opened from the pane View > Measure manage rebuilds
+        // reaches the main window, which makes a line manager for it.
+        [Fact]
+        public void ProjectOpenedFromTheRebuiltPaneReachesTheMainWindow()
+        {
+            string dir = TempDir();
+            string keptPath = IFlowSys.CurProjectPath;
+            iFlowTask keptTask = IFlowSys.IFowTask;
+            try
+            {
+                IFlowSys.IFowTask = new iFlowTask();
+                string project = Path.Combine(dir, "Bridge3.ifow");
+                Assert.True(IFlowSys.IFowTask.SaveParamV3(project));
+                using (IFlow.FixedPointOfVerticalForm form = LoadedMainWindow())
+                {
+                    object first = Field(form, "projectInfo");
+                    Call(form, "tsmiMeasureManage_Click", null, EventArgs.Empty);
+                    FVerticalProjectInfo pane = (FVerticalProjectInfo)Field(form, "projectInfo");
+                    Assert.NotSame(first, pane);
+                    pane.historyFilePath = Path.Combine(dir, "recent.txt");
+                    File.WriteAllText(pane.historyFilePath, "");
+                    pane.FileOpen(project);
+                    Assert.NotNull(Field(form, "surveyManager"));
+                    Assert.Same(Field(form, "surveyManager"), Field(pane, "surveyLineManager"));
+                }
+            }
+            finally
+            {
+                IFlowSys.CurProjectPath = keptPath;
+                IFlowSys.IFowTask = keptTask;
+                Directory.Delete(dir, true);
+                if (Directory.Exists(dir + "\\DataCheckCfg\\规程法设置")) Directory.Delete(dir + "\\DataCheckCfg\\规程法设置");
             }
         }
     }
