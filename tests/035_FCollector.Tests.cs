@@ -355,7 +355,7 @@ namespace Tests
         // FVerticalVelocity: a section of three verticals shown in the speed contour view.
         private static IFlow.FixedPointOfVerticalForm VerticalForm(out object contour)
         {
-            if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
+            IFlowSys.IFowTask = new iFlowTask(); // a new task per start, as the program makes it (a window of another test may still follow the old one)
             IFlowSys.IFowTask.SurveyStatus = SurveyStatusType.None;
             IFlow.FixedPointOfVerticalForm form = new IFlow.FixedPointOfVerticalForm();
             FSurveyLine line = new FSurveyLine { FileName = "V1" };
