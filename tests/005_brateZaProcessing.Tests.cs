@@ -20,7 +20,7 @@ namespace Tests
         private static readonly BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
         /// <summary>A survey file as the collector writes it: two setting blocks, then one packet per ensemble.</summary>
-        private static string WriteDat(int ensembles)
+        internal static string WriteDat(int ensembles, byte[] ensemble = null)
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".DAT");
             PSurveyFile writer = new PSurveyFile();
@@ -34,7 +34,7 @@ namespace Tests
             for (int i = 0; i < ensembles; i++)
             {
                 List<byte> packet = new List<byte> { 8 };
-                packet.AddRange(Pd0.Ensemble(Pd0.VariableLeader(40)));
+                packet.AddRange(ensemble ?? Pd0.Ensemble(Pd0.VariableLeader(40)));
                 writer.WriteBuffer(writer.MakePacket(packet.ToArray()));
             }
             writer.Close();

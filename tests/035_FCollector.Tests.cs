@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using FCollector.Controls;
 using FCollector.DataStruct;
 using FCollector.Functions;
-using HCollector.FunctionClass;
 using iPCollector.DataStruct;
 using iPDataProcess.Function;
 using Xunit;
@@ -229,28 +227,6 @@ namespace Tests
             return Pd0.Ensemble(fixedLeader, Pd0.VariableLeader(0), velocity, bottom);
         }
 
-        // A survey file as the collector writes it: two setting blocks, then one packet per ensemble.
-        private static string WriteBoatDat(int ensembles)
-        {
-            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".DAT");
-            PSurveyFile writer = new PSurveyFile();
-            Assert.True(writer.Open(path, OpenMode.Create));
-            foreach (string block in new[] { "[System]\r\nFileVersion=1.2\r\n", "[Config]\r\nGNSSEnable=0\r\n" })
-            {
-                byte[] text = Encoding.ASCII.GetBytes(block);
-                writer.Write(BitConverter.GetBytes(text.Length), 4);
-                writer.Write(text, (uint)text.Length);
-            }
-            for (int i = 0; i < ensembles; i++)
-            {
-                List<byte> packet = new List<byte> { 8 };
-                packet.AddRange(BoatEnsemble());
-                writer.WriteBuffer(writer.MakePacket(packet.ToArray()));
-            }
-            writer.Close();
-            return path;
-        }
-
         // brateZaProcessing import (drop of a .DAT) as the window does it: the line's pings are kept with
         // their bottom depth and boat velocity.
         private static iPSurveyLine ImportIntoBrateZa(string path, out brateZaManager manager)
@@ -267,7 +243,7 @@ namespace Tests
         [Fact]
         public void BrateZaImport_KeepsThePingsWithBottomDepthAndBoatVelocity()
         {
-            string path = WriteBoatDat(3);
+            string path = BrateZaProcessingTests.WriteDat(3, BoatEnsemble());
             try
             {
                 brateZaManager manager;
@@ -287,7 +263,7 @@ namespace Tests
         [Fact]
         public void BrateZaExtraction_GivesTheLayerSpeedsOfTheImportedPings()
         {
-            string path = WriteBoatDat(2);
+            string path = BrateZaProcessingTests.WriteDat(2, BoatEnsemble());
             try
             {
                 brateZaManager manager;
