@@ -284,7 +284,7 @@ namespace Tests
         [Fact]
         public void IFlowOpenProject_SetsTheDefaultBeamCorrection()
         {
-            if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
+            IFlowSys.IFowTask = new iFlowTask(); // a new task per start, as the program makes it
             IFlowSys.IFowTask.SurveyStatus = SurveyStatusType.None;
             string file = TempFile("Bridge3.ifow");
             try
@@ -314,7 +314,7 @@ namespace Tests
         [Fact]
         public void IFlowCloseProject_AfterALineResetsTheViews()
         {
-            if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
+            IFlowSys.IFowTask = new iFlowTask(); // a new task per start, as the program makes it
             IFlowSys.IFowTask.SurveyStatus = SurveyStatusType.None;
             using (IFlow.MainForm form = new IFlow.MainForm())
             {

@@ -124,7 +124,8 @@ namespace IFlow
                     // Each enabled data type adds one subscription. A port with several types
                     // ticked receives each of those streams through the same WriteDataToPort.
                     // The keys are the data selection dialog's (028 DataSelect): GNSS, then its
-                    // second and third boxes, PD19 and PD23, for the PD8 and PD7 streams.
+                    // second and third boxes, PD19 and PD23, taken in box order for the PD8 and PD7
+                    // streams (no copy of the code pairs them otherwise).
                     if (outDataPorts[i].outData["GNSS"])
                     {
                         SendGNSSDatas += new SendSerialPortDatas(OutputDevice[i].WriteDataToPort);

@@ -59,6 +59,9 @@ namespace HCollector.DataSturct
         }
 
         public int GetMapLimit() { return 0; }
+
+        /// <summary>The dongle as a number, as callers convert it (Convert.ToInt32): its number, 0 with no dongle.</summary>
+        public static implicit operator int(DogControl dog) { return dog.DogNumber; }
     }
 
     public partial class HiMaxSys
@@ -381,32 +384,5 @@ namespace HCollector.Controls
     {
         /// <summary>Draws the balloon without a frame border; a plain flag here.</summary>
         public bool Sleek { get; set; }
-    }
-}
-
-namespace HCollector.DataSturct
-{
-    /// <summary>
-    /// The dongle as a number, as callers convert it (Convert.ToInt32): its dongle number, 0 with no dongle.
-    /// </summary>
-    public partial class DogControl : IConvertible
-    {
-        public TypeCode GetTypeCode() { return TypeCode.Object; }
-        public bool ToBoolean(IFormatProvider provider) { return Convert.ToBoolean(DogNumber); }
-        public byte ToByte(IFormatProvider provider) { return Convert.ToByte(DogNumber); }
-        public char ToChar(IFormatProvider provider) { return Convert.ToChar(DogNumber); }
-        public DateTime ToDateTime(IFormatProvider provider) { throw new InvalidCastException(); }
-        public decimal ToDecimal(IFormatProvider provider) { return DogNumber; }
-        public double ToDouble(IFormatProvider provider) { return DogNumber; }
-        public short ToInt16(IFormatProvider provider) { return Convert.ToInt16(DogNumber); }
-        public int ToInt32(IFormatProvider provider) { return DogNumber; }
-        public long ToInt64(IFormatProvider provider) { return DogNumber; }
-        public sbyte ToSByte(IFormatProvider provider) { return Convert.ToSByte(DogNumber); }
-        public float ToSingle(IFormatProvider provider) { return DogNumber; }
-        public string ToString(IFormatProvider provider) { return DogNumber.ToString(provider); }
-        public object ToType(Type conversionType, IFormatProvider provider) { return Convert.ChangeType(DogNumber, conversionType, provider); }
-        public ushort ToUInt16(IFormatProvider provider) { return Convert.ToUInt16(DogNumber); }
-        public uint ToUInt32(IFormatProvider provider) { return Convert.ToUInt32(DogNumber); }
-        public ulong ToUInt64(IFormatProvider provider) { return Convert.ToUInt64(DogNumber); }
     }
 }

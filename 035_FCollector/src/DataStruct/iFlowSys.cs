@@ -171,7 +171,7 @@ namespace FCollector.DataStruct
         /// <summary>
         /// 显示项管理器
         /// </summary>
-        public static WindowManager Windows = new WindowManager { FilePath = Path.Combine(Application.StartupPath, "LayoutCfg.xml") }; // the layout the program ships beside it (WindowManager joins the folder and name with '\\')
+        public static WindowManager Windows = new WindowManager();
 
         /// <summary>
         /// 命令控制 只支持基本命令无需回调

@@ -37,7 +37,7 @@ namespace FCollector.Functions
             m_XmlDoc.AppendChild(xmlNodeMain);
             // The layout file sits in the folder of the running executable and replaces the empty
             // path set above.
-            m_FilePath = Application.StartupPath + "\\LayoutCfg.xml";
+            m_FilePath = Path.Combine(Application.StartupPath, "LayoutCfg.xml");
         }
 
         /// <summary>
