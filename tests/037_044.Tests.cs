@@ -544,7 +544,27 @@ namespace Tests
                         File.Copy(file, Path.Combine(Directory.CreateDirectory(configs).FullName, Path.GetFileName(file)));
                 string xlsx = Path.Combine(dir, "summary.xlsx");
                 using (FVerticalSummary summary = new FVerticalSummary(line))
-                    Call(summary, "WriteSurveyResult", new System.Collections.Generic.List<int> { 0, 1, 2, 3 }, xlsx);
+                using (Timer answer = new Timer { Interval = 100 })
+                {
+                    // Answers the save dialog with the file's name (its Save button), then closes the "written" message.
+                    answer.Tick += (s, e) =>
+                    {
+                        foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                        {
+                            object owner = open.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(open);
+                            if (owner is SaveFileDialog)
+                            {
+                                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner)).Text = xlsx;
+                                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { null, EventArgs.Empty });
+                            }
+                            else
+                                open.Close();
+                        }
+                    };
+                    answer.Start();
+                    Call(summary, "AddAllCheckBox");
+                    Call(summary, "tsbServeyResult_Click", null, EventArgs.Empty);
+                }
                 using (FileStream fs = File.OpenRead(xlsx))
                 {
                     ISheet sheet = new XSSFWorkbook(fs).GetSheetAt(0);
