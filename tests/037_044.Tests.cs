@@ -629,5 +629,83 @@ namespace Tests
                 if (Directory.Exists(dir + "\\DataCheckCfg\\规程法设置")) Directory.Delete(dir + "\\DataCheckCfg\\规程法设置");
             }
         }
+
+        // Program switch: its choice goes into the settings file 1682, and the next start's window then
+        // loads with the task's own units, as when no settings were saved.
+        [Fact]
+        public void WindowLoadsAfterAProgramSwitch()
+        {
+            IFlowSys.IFowTask = new iFlowTask();
+            string settings = Path.Combine(Application.StartupPath, (string)typeof(IFlow.FixedPointOfVerticalForm)
+                .GetMethod("GetString", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { 1682 }));
+            if (File.Exists(settings)) File.Delete(settings);
+            EventHandler ok = (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) f.AcceptButton.PerformClick(); };
+            Application.Idle += ok;
+            try
+            {
+                LengthUnit kept = IFlowSys.IFowTask.CurUnit.Lengthunit;
+                using (IFlow.FixedPointOfVerticalForm form = new IFlow.FixedPointOfVerticalForm())
+                    Call(form, "tsmiiPostProcessing_Click", null, EventArgs.Empty);
+                Assert.True(File.Exists(settings));
+                using (IFlow.FixedPointOfVerticalForm form = LoadedMainWindow())
+                    Assert.Equal(kept, IFlowSys.IFowTask.CurUnit.Lengthunit);
+            }
+            finally
+            {
+                Application.Idle -= ok;
+                if (File.Exists(settings)) File.Delete(settings);
+            }
+        }
+
+        // Opening a project refreshes the docked views on the window's thread, when its message loop runs.
+        [Fact]
+        public void OpenedProjectRefreshesTheViewsOnTheWindowsThread()
+        {
+            string dir = TempDir();
+            string keptPath = IFlowSys.CurProjectPath;
+            try
+            {
+                IFlowSys.IFowTask = new iFlowTask();
+                string project = Path.Combine(dir, "Bridge3.ifow");
+                Assert.True(IFlowSys.IFowTask.SaveParamV3(project));
+                using (IFlow.FixedPointOfVerticalForm form = new IFlow.FixedPointOfVerticalForm())
+                {
+                    form.Show();
+                    var threads = new System.Collections.Concurrent.ConcurrentQueue<int>();
+                    ((Control)Field(Field(form, "fVerticalProfileForm"), "plotViewer1")).Invalidated += (s, e) => threads.Enqueue(System.Threading.Thread.CurrentThread.ManagedThreadId);
+                    FVerticalProjectInfo pane = (FVerticalProjectInfo)Field(form, "projectInfo");
+                    pane.historyFilePath = Path.Combine(dir, "recent.txt");
+                    File.WriteAllText(pane.historyFilePath, "");
+                    pane.FileOpen(project);
+                    for (int i = 0; i < 50; i++)
+                    {
+                        System.Threading.Thread.Sleep(20);
+                        Application.DoEvents();
+                    }
+                    Assert.NotEmpty(threads);
+                    Assert.All(threads, id => Assert.Equal(System.Threading.Thread.CurrentThread.ManagedThreadId, id));
+                }
+            }
+            finally
+            {
+                IFlowSys.CurProjectPath = keptPath;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // View > default layout docks the views and leaves the window at its size.
+        [Fact]
+        public void DefaultLayoutDocksTheViewsAndKeepsTheWindowsSize()
+        {
+            IFlowSys.IFowTask = new iFlowTask();
+            using (IFlow.FixedPointOfVerticalForm form = new IFlow.FixedPointOfVerticalForm())
+            {
+                form.Show();
+                System.Drawing.Size size = form.Size;
+                Call(form, "tsmDefaultLayout_Click", Field(form, "tsmDefaultLayout"), EventArgs.Empty);
+                Assert.Equal(size, form.Size);
+                Assert.Equal(WeifenLuo.WinFormsUI.Docking.DockState.Document, ((FVerticalProfileForm)Field(form, "fVerticalProfileForm")).DockState);
+            }
+        }
     }
 }

@@ -253,8 +253,8 @@ namespace IFlow
 		private void GettingUnitSetInfos()
 		{
 			LastConfig con = new LastConfig(CombinePath(GetConfigDirectory(), GetString(1682)));
-			// With no unit settings saved yet (first start), the task keeps its own units.
-			if (!System.IO.File.Exists(con.FilePath))
+			// With no unit settings saved yet (no file, or only other settings in it), the task keeps its own units.
+			if ((string)LoadLastPara(con, null, GetString(1822), GetString(1840)) == "")
 				return;
 			// Each key is read and converted to int. A negative value in any unit key makes
 			// GetLastUnitSetting leave every unit unchanged.

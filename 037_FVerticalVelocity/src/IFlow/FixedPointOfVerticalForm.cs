@@ -250,7 +250,6 @@ namespace IFlow
             // forms.
             modeFlag = 1;
             dockPanel1.Visible = true;
-            this.Size = new Size(0, 0);
             this.IsMdiContainer = true;
             HideDockContents();
             DockWindow();

@@ -152,7 +152,7 @@ namespace IFlow
             Thread thread = new Thread(delegate () {
                 if (loadVersion == projectLoadVersion && loadingSurveyManager == surveyManager)
                 {
-                    RefreshDockedGraphViews();
+                    this.BeginInvoke((MethodInvoker)RefreshDockedGraphViews);
                 }
             });
             // The worker copies the UI thread's culture so that numbers and text formatted during
