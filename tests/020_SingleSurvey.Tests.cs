@@ -54,29 +54,52 @@ namespace Tests
             }
         }
 
-        // The form's Load sets up the map layers (it ends at its last line in the survey-line layer's drawing, on
-        // the chart-layer stand-in that has no device context); a plan line drawn with two points and saved is then in the
-        // plan-line file: its count (offset 10) is 1.
-        [Fact]
-        public void PlanLine_DrawnAndSavedThroughTheLayer()
+        // A project (with the boat shape Load reads from its Config\Map) and the single-beam display settings.
+        static void InProject(Action<string> job)
         {
             string dir = NewDir();
-            string project = Path.Combine(dir, "p.hpsp");
             string boat = dir + @"\Config\Map\" + HiMaxSys.ProjectTask.BoatShape.ContourName + ".cfg";
             DisplayConfig oldDisplay = HiMaxSys.CurrentDisplayConfig;
             string oldProject = HiMaxSys.CurrentProjectPath;
             try
             {
                 File.WriteAllText(boat, "LINE;0,0,0;0,0;10,0");
-                HiMaxSys.CurrentProjectPath = project;
+                HiMaxSys.CurrentProjectPath = Path.Combine(dir, "p.hpsp");
                 File.WriteAllText(Path.Combine(dir, "DisplayConfig.xml"), "");
                 HiMaxSys.CurrentDisplayConfig = new SingleDisplayConfig(Path.Combine(dir, "DisplayConfig.xml"));
                 HiMaxSys.CurrentDisplayConfig.LoadParam();
-                using (SurveyMainForm form = new SurveyMainForm(true))
+                job(dir);
+            }
+            finally
+            {
+                HiMaxSys.CurrentDisplayConfig = oldDisplay;
+                HiMaxSys.CurrentProjectPath = oldProject;
+                File.Delete(boat);
+                if (Directory.Exists(dir + @"\剖面线缓存")) Directory.Delete(dir + @"\剖面线缓存", true);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // The main window as FormContainer makes it (not shown), its Load raised: Load sets up the map layers and ends
+        // at its last line in the survey-line layer's drawing (the chart-layer stand-in has no device context).
+        static SurveyMainForm Loaded()
+        {
+            SurveyMainForm form = new SurveyMainForm(true);
+            Exception load = Run(form, typeof(Form), "OnLoad", EventArgs.Empty);
+            Assert.IsType<OutOfMemoryException>(load);
+            Assert.Contains("ChartLayersViewer_Load", load.StackTrace);
+            return form;
+        }
+
+        // A plan line drawn with two points and saved is in the plan-line file (its count, at offset 10, is 1), and
+        // the main window made anew (a restart) loads it back from the library the line type came from.
+        [Fact]
+        public void PlanLine_DrawnSavedAndLoadedBack()
+        {
+            InProject(dir =>
+            {
+                using (SurveyMainForm form = Loaded())
                 {
-                    Exception load = Run(form, typeof(Form), "OnLoad", EventArgs.Empty);
-                    Assert.IsType<OutOfMemoryException>(load);
-                    Assert.Contains("ChartLayersViewer_Load", load.StackTrace);
                     Assert.IsType<EntryPointNotFoundException>(Run(form, typeof(Survey.BaseForm), "toolStripButtonDrawLine_Click", form, EventArgs.Empty));
                     Survey.Controls.PlanDrawForm draw = (Survey.Controls.PlanDrawForm)typeof(Survey.BaseForm).GetField("planDrawform", Any).GetValue(form);
                     draw.AddPoint(new Collector.PointXY(30.0, 120.0));
@@ -87,15 +110,33 @@ namespace Tests
                     Assert.Equal(1, BitConverter.ToInt32(File.ReadAllBytes(layer.PlanManager.FilePath), 10));
                     ((Form)typeof(Survey.BaseForm).GetField("formContainer", Any).GetValue(form)).Dispose();
                 }
-            }
-            finally
+                using (SurveyMainForm again = Loaded())
+                    Assert.Equal(1, ((SurveyLib.PLineLayer)typeof(Survey.BaseForm).GetField("planLineLayer", Any).GetValue(again)).PlanManager.BaseLinesCount);
+            });
+        }
+
+        // The layer list's Down moves the top row one down: the map takes the new order, and every layer stays on it
+        // (opening the list and the map's redraw after the move end in drawing, as Load does).
+        [Fact]
+        public void LayerList_DownReordersTheMapLayers()
+        {
+            InProject(dir =>
             {
-                HiMaxSys.CurrentDisplayConfig = oldDisplay;
-                HiMaxSys.CurrentProjectPath = oldProject;
-                File.Delete(boat);
-                if (Directory.Exists(dir + @"\剖面线缓存")) Directory.Delete(dir + @"\剖面线缓存", true);
-                Directory.Delete(dir, true);
-            }
+                using (SurveyMainForm form = Loaded())
+                {
+                    ControlLib.LayerViewer viewer = (ControlLib.LayerViewer)typeof(Survey.BaseForm).GetField("chartLayersViewer", Any).GetValue(form);
+                    int layers = viewer.MyChartLayerList.Length;
+                    Assert.IsType<OutOfMemoryException>(Run(form, typeof(SurveyMainForm), "toolStripButtonLayers_Click", form, EventArgs.Empty));
+                    Form list = (Form)typeof(Survey.BaseForm).GetField("currentToolForm", Any).GetValue(form);
+                    ListView rows = (ListView)list.Controls.Find("listViewLayer", true).Single();
+                    object top = rows.Items[0].Tag, next = rows.Items[1].Tag;
+                    rows.Items[0].Selected = true;
+                    Assert.IsType<EntryPointNotFoundException>(Run(list, list.GetType(), "buttonDown_Click", list, EventArgs.Empty));
+                    List<Collector.ChartLayer> order = (List<Collector.ChartLayer>)typeof(SurveyMainForm).GetField("chartLayerList", Any).GetValue(form);
+                    Assert.True(order.IndexOf((Collector.ChartLayer)top) < order.IndexOf((Collector.ChartLayer)next));
+                    Assert.Equal(layers, viewer.MyChartLayerList.Length);
+                }
+            });
         }
 
         // Layout reset from the window-layout menu raises LayoutReset, which FormContainer handles.

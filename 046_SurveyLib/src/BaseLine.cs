@@ -709,16 +709,16 @@ namespace SurveyLib
         public static BaseLine CreateBaseline(string libPath, string name)
         {
             //插件目录
-            string dllDir = Path.GetFullPath(Application.StartupPath + @"\dlls\");
+            string dllDir = Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory + Path.DirectorySeparatorChar);
             // GetFullPath resolves any "..\" segments in libPath. The StartsWith check then
-            // refuses a library that would resolve outside the dlls folder under the startup path.
+            // refuses a library that would resolve outside the startup path.
             string fullPath = Path.GetFullPath(dllDir + libPath);
             if (!fullPath.StartsWith(dllDir, StringComparison.OrdinalIgnoreCase))
             {
                 throw new InvalidDataException("插件库路径不在插件目录中!");
             }
             //导入插件模板
-            Assembly assembly = Assembly.LoadFile(fullPath);
+            Assembly assembly = Assembly.Load(AssemblyName.GetAssemblyName(fullPath));
             //使用插件模板 name 为类型名称
             Type type = assembly.GetType(name);
             // An unknown type name returns null. In the reading loop, the next call on that null

@@ -1,6 +1,6 @@
 // Stands in for members of the outside chart-layer library (namespace Collector, not shipped) that
 // the map layers of 046 call, beside stubs/001's ChartLayer/CoordinateLayer: a layer name, an id
-// and an "empty" flag on ChartLayer; on CoordinateLayer the grid (projected plane) side of the view:
+// (also the layer's hash code, as its callers use it) and an "empty" flag on ChartLayer; on CoordinateLayer the grid (projected plane) side of the view:
 // Coord is latitude/longitude (B in dNorth, L in dEast), Grid is the project's plane north/east in
 // metres (through HiMaxSys.CurrentCoord), and the screen side goes through stubs/001's
 // CoordToScreen/ScreenToCoord, so every path to the screen agrees with it. AreaClip clips screen
@@ -16,8 +16,8 @@ namespace Collector
 {
     public partial class ChartLayer
     {
-        /// <summary>The layer's number in its viewer; -1 when none was given.</summary>
-        public int LayerID = -1;
+        /// <summary>The layer's number in its viewer; 0 (the bottom layer, as the layer list takes it) when none was given.</summary>
+        public int LayerID;
 
         /// <summary>True until the layer has been drawn once.</summary>
         public bool IsNull = true;
@@ -25,6 +25,12 @@ namespace Collector
         public ChartLayer(IntPtr hwnd, Size size, int id) : this(hwnd, size)
         {
             LayerID = id;
+        }
+
+        /// <summary>The layer's number: callers number their layers from it (the layer list indexes by it).</summary>
+        public override int GetHashCode()
+        {
+            return LayerID;
         }
 
         /// <summary>Copies the whole layer to the device context (nothing here: no native layer).</summary>
