@@ -139,6 +139,31 @@ namespace Tests
             });
         }
 
+        // Recording starts (its name dialog answered OK) and stops (the question answered Yes): the pause button is
+        // reset to Pause, measured with the tool strip's font, which the start left undisposed.
+        [Fact]
+        public void Record_StartsThenStops()
+        {
+            InProject(dir =>
+            {
+                using (SurveyMainForm form = Loaded())
+                using (Timer answer = new Timer { Interval = 100 })
+                {
+                    answer.Tick += (s, e) =>
+                    {
+                        foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                            if (open is Survey.RecordNameFrm) ((Button)open.Controls.Find("buttonOK", true).Single()).PerformClick();
+                            else open.DialogResult = DialogResult.Yes;
+                    };
+                    answer.Start();
+                    Assert.Null(Run(form, typeof(SurveyMainForm), "toolStripButtonRecord_Click", form, EventArgs.Empty));
+                    Assert.Null(Run(form, typeof(SurveyMainForm), "toolStripButtonRecord_Click", form, EventArgs.Empty));
+                    ToolStripButton pause = (ToolStripButton)typeof(SurveyMainForm).GetField("toolStripButtonStop", Any).GetValue(form);
+                    Assert.Equal(SingleSurvey.Properties.Resources.StringPauseRecord, pause.Text);
+                }
+            });
+        }
+
         // Layout reset from the window-layout menu raises LayoutReset, which FormContainer handles.
         [Fact]
         public void LayoutReset_MenuRaisesTheEvent()
@@ -168,22 +193,41 @@ namespace Tests
             finally { Directory.Delete(dir, true); }
         }
 
-        // A layout cannot be applied without a dock panel to take it or without its file.
+        // "New layout" raises LayoutSave, on which FormContainer saves its dock panel where its persistor puts the
+        // layout; the layout menu lists it, and choosing it hands it on to FormContainer through LayoutChange.
         [Fact]
-        public void LoadLayout_FailsWithoutPanelOrFile()
+        public void Layout_SavedListedAndChosen()
         {
             string dir = NewDir();
+            DisplayConfig old = HiMaxSys.CurrentDisplayConfig;
+            string saved = null, changed = null;
             try
             {
-                string file = Path.Combine(dir, "a.lyt");
-                File.WriteAllText(file, "<x/>");
-                LayoutPersistor persistor = new LayoutPersistor();
-                Assert.False(persistor.LoadLayout(file));
-                persistor.DockPanel = new DockPanel();
-                Assert.False(persistor.LoadLayout(Path.Combine(dir, "missing.lyt")));
-                Assert.False(persistor.LoadLayout(file));
+                HiMaxSys.CurrentDisplayConfig = new SingleDisplayConfig(Path.Combine(dir, "DisplayConfig.xml"));
+                using (SurveyMainForm form = new SurveyMainForm(true))
+                using (Timer answer = new Timer { Interval = 100 })
+                {
+                    form.LayoutSave += name => File.WriteAllText(saved = new LayoutPersistor().GetLayoutFileDir(name), "<DockPanel/>");
+                    form.LayoutChange += name => changed = name;
+                    answer.Tick += (s, e) => { foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) open.Close(); };
+                    answer.Start();
+                    Assert.Null(Run(form, typeof(SurveyMainForm), "toolStripButtonWindowLayoutNew_Click", form, EventArgs.Empty));
+                    Form ask = Application.OpenForms.OfType<HCollector.Controls.Layout.LayoutSave>().Single();
+                    ask.Controls.OfType<TextBox>().Single().Text = "Night";
+                    ask.Controls.OfType<Button>().Single().PerformClick();
+                    Assert.Null(Run(form, typeof(SurveyMainForm), "toolStripButtonWindowsLayout_Click", form, EventArgs.Empty));
+                    ContextMenuStrip menu = (ContextMenuStrip)typeof(SurveyMainForm).GetField("windowsLayoutMenu", Any).GetValue(form);
+                    menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "Night").PerformClick();
+                    menu.Close();
+                    Assert.Equal("Night", changed);
+                }
             }
-            finally { Directory.Delete(dir, true); }
+            finally
+            {
+                HiMaxSys.CurrentDisplayConfig = old;
+                if (saved != null) File.Delete(saved);
+                Directory.Delete(dir, true);
+            }
         }
 
         // Ticking a survey line in the survey-line window shows it on the chart and tells the window's owner.

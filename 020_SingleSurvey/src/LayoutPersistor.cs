@@ -11,7 +11,7 @@ using WeifenLuo.WinFormsUI.Docking;
 namespace SingleSurvey
 {
     /// <summary>
-    /// 窗口布局保存：每个布局是 Layout 目录下的一个 XML 文件，当前布局名存于显示配置。
+    /// 窗口布局保存：每个布局是软件目录下 Layout 目录中的一个 .lyt（XML）文件，当前布局名存于显示配置。
     /// </summary>
     public class LayoutPersistor
     {
@@ -28,14 +28,14 @@ namespace SingleSurvey
 
         public static string LayoutDirectory
         {
-            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Layout"); }
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, HiMaxSys.SoftPath, "Layout"); }
         }
 
         public string GetLayoutFileDir(string name)
         {
             if (!Directory.Exists(LayoutDirectory))
                 Directory.CreateDirectory(LayoutDirectory);
-            return Path.Combine(LayoutDirectory, name + ".xml");
+            return Path.Combine(LayoutDirectory, name + ".lyt");
         }
 
         public string GetCurrentLayoutFilePath()
@@ -80,12 +80,14 @@ namespace SingleSurvey
         }
 
         /// <summary>
-        /// 载入布局文件到停靠面板；文件不存在、无面板或文件无法解析时返回 false。
+        /// 载入布局文件到停靠面板；文件不存在或无法解析时返回 false。无面板时（主窗体）只查文件，由 LayoutChange 交容器载入。
         /// </summary>
         public bool LoadLayout(string fileName)
         {
-            if (DockPanel == null || !File.Exists(fileName))
+            if (!File.Exists(fileName))
                 return false;
+            if (DockPanel == null)
+                return true;
             try
             {
                 DockPanel.LoadFromXml(fileName, new DeserializeDockContent(GetContentFromPersistString));

@@ -234,7 +234,7 @@ namespace SingleSurvey
             surveyLineLayer.Tag = false;
             System.Drawing.Font previousFont = btnSender.Font;
             btnSender.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold);
-            previousFont.Dispose();
+            if (previousFont != btnSender.Owner.Font) previousFont.Dispose();
             this.toolStripButtonSwitchLine.Enabled = true;
             this.tsslRecordStatus.Visible = true;
         }

@@ -206,8 +206,8 @@ namespace SingleSurvey
         {
             //读取布局文件夹所文件
             List<string> lstr =
-                LayoutPersistor.GetDirFileList(AppDomain.CurrentDomain.BaseDirectory + @"\\" + HiMaxSys.SoftPath +
-                                               @"\Layout\");
+                LayoutPersistor.GetDirFileList(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, HiMaxSys.SoftPath,
+                                               "Layout"));
 
             LoadlayoutSubmenu(lstr);
         }
@@ -308,8 +308,8 @@ namespace SingleSurvey
             layoutPersistor.CurDisplay.CurrentLayoutName = layoutName; //记录当前已选择布局状态；
             // Path is built from the clicked item's text, so the file must be named after that
             // text with a ".lyt" extension; the item's Name holds the listed file name.
-            string fileName = AppDomain.CurrentDomain.BaseDirectory + @"\\" + HiMaxSys.SoftPath + @"\Layout\" +
-                              layoutPersistor.CurDisplay.CurrentLayoutName + ".lyt";
+            string fileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, HiMaxSys.SoftPath, "Layout",
+                              layoutPersistor.CurDisplay.CurrentLayoutName + ".lyt");
 
             // Open tool windows are closed before the saved layout is applied.
             CloseOtherForm();
@@ -344,8 +344,8 @@ namespace SingleSurvey
             // menu path, no default layout is restored.
             layoutPersistor.CurDisplay.CurrentLayoutName = str; //记录当前已选择布局状态；
 
-            string layoutName = AppDomain.CurrentDomain.BaseDirectory + @"\\" + HiMaxSys.SoftPath + @"\Layout\" +
-                                layoutPersistor.CurDisplay.CurrentLayoutName + ".lyt";
+            string layoutName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, HiMaxSys.SoftPath, "Layout",
+                                layoutPersistor.CurDisplay.CurrentLayoutName + ".lyt");
 
             CloseOtherForm();
 
