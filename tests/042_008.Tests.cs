@@ -100,6 +100,35 @@ namespace Tests
         }
 
         [Fact]
+        public void Import_CopiesIntoMapBak_ListedWhenReopened()
+        {
+            string tif = Path.Combine(projectDir, "new.tif");
+            File.WriteAllText(tif, "x");
+            using (MapImportForm form = new MapImportForm())
+            using (Timer answer = new Timer { Interval = 100 })
+            {
+                Run(form, "MapImportForm_Load", EventArgs.Empty);
+                // Answers the open dialog with the file's name (its Open button).
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                    {
+                        object owner = open.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(open);
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner)).Text = tif;
+                        typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { null, EventArgs.Empty });
+                    }
+                };
+                answer.Start();
+                Run(form, "btGTiff_Click", EventArgs.Empty);
+            }
+            using (MapImportForm form = new MapImportForm())
+            {
+                Run(form, "MapImportForm_Load", EventArgs.Empty);
+                Assert.Contains("new.tif", Field<ListView>(form, "listViewFiles").Items.Cast<ListViewItem>().Select(i => i.Text));
+            }
+        }
+
+        [Fact]
         public void Close_SavesTickedNamesAsShownMaps_DeleteRemovesFile()
         {
             using (MapImportForm form = new MapImportForm(true))

@@ -211,7 +211,7 @@ namespace MapImport
             {
                 string fileName = Path.GetFileName(ofd.FileName);
                 //拷贝文件
-                string destFileName = mapDirectory + @"\" + fileName;
+                string destFileName = Path.Combine(mapDirectory, fileName);
                 // Files over 50 MB (1024 * 1024 * 50 = 52,428,800 bytes) only raise a notice; the
                 // import still continues afterwards. The same limit appears in every import
                 // handler.
@@ -365,7 +365,7 @@ namespace MapImport
             {
                 string fileName = Path.GetFileName(ofd.FileName);
                 //拷贝文件
-                string destFileName = mapDirectory + @"\" + fileName;
+                string destFileName = Path.Combine(mapDirectory, fileName);
                 if ((new FileInfo(ofd.FileName)).Length > 1024 * 1024 * 50)
                 {
                     MessageBox.Show(MapImport.Properties.Resources.StrSizeOut, MapImport.Properties.Resources.StringTip);
@@ -404,7 +404,7 @@ namespace MapImport
             {
                 string fileName = Path.GetFileName(ofd.FileName);
                 //拷贝文件
-                string destFileName = mapDirectory + @"\" + fileName;
+                string destFileName = Path.Combine(mapDirectory, fileName);
                 if ((new FileInfo(ofd.FileName)).Length > 1024 * 1024 * 50)
                 {
                     MessageBox.Show(MapImport.Properties.Resources.StrSizeOut, MapImport.Properties.Resources.StringTip);
@@ -443,7 +443,7 @@ namespace MapImport
             {
                 string fileName = Path.GetFileName(ofd.FileName);
                 //拷贝文件
-                string destFileName = mapDirectory + @"\" + fileName;
+                string destFileName = Path.Combine(mapDirectory, fileName);
                 if ((new FileInfo(ofd.FileName)).Length > 1024 * 1024 * 50)
                 {
                     MessageBox.Show(MapImport.Properties.Resources.StrSizeOut, MapImport.Properties.Resources.StringTip);
