@@ -93,6 +93,36 @@ namespace Tests
             }
         }
 
+        // Import dialog over loaded lines: it lists them ticked and hands them back, and the import
+        // binds that list, so a dropped line is not loaded a second time.
+        [Fact]
+        public void Import_DialogOverADroppedLine_BindsItOnce()
+        {
+            string path = WriteDat(2);
+            EventHandler ok = (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    if (f is iPDataProcess.Controls.SystemSet.FileImportForm)
+                        f.GetType().GetMethod("btLoad_Click", Any).Invoke(f, new object[] { f, EventArgs.Empty });
+            };
+            try
+            {
+                using (MainForm form = new MainForm())
+                {
+                    Drop(form, path);
+                    Application.Idle += ok;
+                    typeof(MainForm).GetMethod("tsbDataLoad_Click", Any).Invoke(form, new object[] { form, EventArgs.Empty });
+
+                    Assert.Equal(2, Assert.Single(Manager(form).Lines).ResultDatas.Count);
+                }
+            }
+            finally
+            {
+                Application.Idle -= ok;
+                File.Delete(path);
+            }
+        }
+
         // New project: every chosen data file is read into a line; other files are left out.
         [Fact]
         public void NewProject_ReadAllFile_ReadsEachDataFile()

@@ -143,7 +143,7 @@ namespace brateZaProcessing
 
                     // All lines from the dialog are bound, including those whose raw file failed
                     // to open and were skipped above. Binding happens even when the list is empty.
-                    PostManger.AddLines(dlg.lines.ToArray());
+                    PostManger.Lines = dlg.lines.ToArray();
                     // The views refresh through the same item-click handler as the menu, so newly
                     // bound data is redrawn with the current selection.
                     Tsmi_OnItemClick(sender, e);
