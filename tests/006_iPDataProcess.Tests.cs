@@ -116,5 +116,27 @@ namespace Tests
             Assert.Equal(new[] { 0, 1 }, results.Select(r => r.ObserveTime.Second).ToArray());
         }
 
+        // The extraction and file-process dialogs hold their pages as forms in tabs: shown modal, as the
+        // main window shows them, the pages take clicks.
+        [Fact]
+        public void ModalDialogs_PagesAreUsable()
+        {
+            var dialogs = new System.Windows.Forms.Form[] { new iPDataProcess.Controls.SystemSet.DataExtractForm(new brateZaManager(), 0),
+                new iPDataOutput.Controls.FileProcessForm(iPDataOutput.Function.FileFunc.Cut) };
+            foreach (var dialog in dialogs)
+                using (dialog)
+                {
+                    bool[] usable = null;
+                    dialog.Shown += (s, e) => dialog.BeginInvoke((Action)(() =>
+                    {
+                        usable = dialog.Controls.OfType<System.Windows.Forms.TabControl>().Single().TabPages.Cast<System.Windows.Forms.TabPage>()
+                            .SelectMany(t => t.Controls.OfType<System.Windows.Forms.Form>()).Select(page => page.Enabled).ToArray();
+                        dialog.Close();
+                    }));
+                    dialog.ShowDialog();
+                    Assert.NotEmpty(usable);
+                    Assert.All(usable, Assert.True);
+                }
+        }
     }
 }

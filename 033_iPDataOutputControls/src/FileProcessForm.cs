@@ -44,6 +44,8 @@ namespace iPDataOutput.Controls
             tabFileProcess.Controls[tabTransfer.Name].Parent = null;
             tabCut.Controls.Add(dataCut);
             tabCombine.Controls.Add(dataCombine);
+            // Mono's modal loop disables every form open before it, the pages too: they are enabled once shown.
+            Shown += (s, e) => { dataCut.Enabled = dataCombine.Enabled = true; };
             // 0, 1 and 2 pick the transfer, cut and combine tabs; any other value leaves the
             // selection from InitializeComponent, which is index 0.
             if (pageIndex == 0)

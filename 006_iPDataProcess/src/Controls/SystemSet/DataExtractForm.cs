@@ -51,6 +51,8 @@ namespace iPDataProcess.Controls.SystemSet
             tabVel.Controls.Add(velExtract);
             tabDepth.Controls.Add(depthExtract);
             tabAverage.Controls.Add(dataAverage);
+            // Mono's modal loop disables every form open before it, the pages too: they are enabled once shown.
+            Shown += (s, e) => { velExtract.Enabled = depthExtract.Enabled = dataAverage.Enabled = true; };
 
             // pageIndex picks the tool by name, not by tab position: the designer orders the tabs
             // Vel, Average, Depth, so 1 opens Depth, not the second tab. Any other value keeps the
