@@ -206,8 +206,7 @@ namespace SingleSurvey
         {
             //读取布局文件夹所文件
             List<string> lstr =
-                LayoutPersistor.GetDirFileList(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, HiMaxSys.SoftPath,
-                                               "Layout"));
+                LayoutPersistor.GetDirFileList(LayoutPersistor.LayoutDirectory);
 
             LoadlayoutSubmenu(lstr);
         }
@@ -308,8 +307,7 @@ namespace SingleSurvey
             layoutPersistor.CurDisplay.CurrentLayoutName = layoutName; //记录当前已选择布局状态；
             // Path is built from the clicked item's text, so the file must be named after that
             // text with a ".lyt" extension; the item's Name holds the listed file name.
-            string fileName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, HiMaxSys.SoftPath, "Layout",
-                              layoutPersistor.CurDisplay.CurrentLayoutName + ".lyt");
+            string fileName = layoutPersistor.GetLayoutFileDir(layoutPersistor.CurDisplay.CurrentLayoutName);
 
             // Open tool windows are closed before the saved layout is applied.
             CloseOtherForm();
@@ -344,8 +342,7 @@ namespace SingleSurvey
             // menu path, no default layout is restored.
             layoutPersistor.CurDisplay.CurrentLayoutName = str; //记录当前已选择布局状态；
 
-            string layoutName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, HiMaxSys.SoftPath, "Layout",
-                                layoutPersistor.CurDisplay.CurrentLayoutName + ".lyt");
+            string layoutName = layoutPersistor.GetLayoutFileDir(layoutPersistor.CurDisplay.CurrentLayoutName);
 
             CloseOtherForm();
 
