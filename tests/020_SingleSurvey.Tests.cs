@@ -115,8 +115,8 @@ namespace Tests
             });
         }
 
-        // The layer list's Down moves the top row one down: the map takes the new order, and every layer stays on it
-        // (opening the list and the map's redraw after the move end in drawing, as Load does).
+        // The layer list's Down moves the top row one down: the map and its viewer take the new order, and every layer stays on it
+        // (opening the list and the map's redraw after the move end in the survey-line layer's drawing, as Load does).
         [Fact]
         public void LayerList_DownReordersTheMapLayers()
         {
@@ -131,10 +131,11 @@ namespace Tests
                     ListView rows = (ListView)list.Controls.Find("listViewLayer", true).Single();
                     object top = rows.Items[0].Tag, next = rows.Items[1].Tag;
                     rows.Items[0].Selected = true;
-                    Assert.IsType<EntryPointNotFoundException>(Run(list, list.GetType(), "buttonDown_Click", list, EventArgs.Empty));
+                    Assert.IsType<OutOfMemoryException>(Run(list, list.GetType(), "buttonDown_Click", list, EventArgs.Empty));
                     List<Collector.ChartLayer> order = (List<Collector.ChartLayer>)typeof(SurveyMainForm).GetField("chartLayerList", Any).GetValue(form);
                     Assert.True(order.IndexOf((Collector.ChartLayer)top) < order.IndexOf((Collector.ChartLayer)next));
                     Assert.Equal(layers, viewer.MyChartLayerList.Length);
+                    Assert.Equal(order, viewer.MyChartLayerList);
                 }
             });
         }

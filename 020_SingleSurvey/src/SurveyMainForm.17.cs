@@ -32,11 +32,11 @@ namespace SingleSurvey
 
 				chartLayerList.Clear();
 
-				// Walking LayerId backwards while inserting at index 0 leaves chartLayerList in
-				// LayerId order, but adds charts to the viewer last-first.
+				// Walking LayerId backwards while inserting at index 0 leaves chartLayerList and the viewer in
+				// LayerId order.
 				for (int i = chartLayersViewer.LayerId.Count - 1; i >= 0; --i)
 				{
-					chartLayersViewer.AddLayer(this.chartLayerListDefult[chartLayersViewer.LayerId[i]]);
+					chartLayersViewer.AddLayerToFirst(this.chartLayerListDefult[chartLayersViewer.LayerId[i]]);
 					chartLayerList.Insert(0, this.chartLayerListDefult[chartLayersViewer.LayerId[i]]);
 				}
 
