@@ -279,6 +279,41 @@ namespace Tests
             }
         }
 
+        // Profile table over the two imported lines (2 and 3 pings): each layer shows the cell means the
+        // flow solution keeps (0.8 m/s, 90 degrees) and the pings valid in that cell in the ticked lines.
+        [Fact]
+        public void BrateZaProfileTable_ShowsTheCellMeansOfTheTickedLines()
+        {
+            string a = BrateZaProcessingTests.WriteDat(2, BoatEnsemble()), b = BrateZaProcessingTests.WriteDat(3, BoatEnsemble());
+            try
+            {
+                using (brateZaProcessing.MainForm form = new brateZaProcessing.MainForm())
+                {
+                    foreach (string path in new[] { a, b })
+                        Call(form, "MainForm_DragDrop", form, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.Link, DragDropEffects.Link));
+                    brateZaManager manager = (brateZaManager)Field(form, "PostManger");
+                    Assert.Equal(2, manager.Lines.Count());
+                    DataGridView grid = ((iPDataProcess.Controls.ProfileTableForm)Field(form, "profileTableForm")).dataGridView1;
+                    for (int row = 0; row < 2; row++)
+                    {
+                        Assert.Equal("0.80", grid.Rows[row].Cells[2].Value);
+                        Assert.Equal("90.0000", grid.Rows[row].Cells[3].Value);
+                        Assert.Equal("5", grid.Rows[row].Cells[4].Value);
+                    }
+                    // Cell 9 lies below the side-lobe zone of every ping: no mean, no speed shown.
+                    Assert.Equal("", grid.Rows[8].Cells[2].Value);
+                    // Unticking the second line in the project tree leaves the first line's 2 pings.
+                    ((TreeView)Field(Field(form, "projectMangerForm"), "tvManager")).Nodes[0].Nodes[0].Nodes[1].Checked = false;
+                    Assert.Equal("2", grid.Rows[0].Cells[4].Value);
+                }
+            }
+            finally
+            {
+                File.Delete(a);
+                File.Delete(b);
+            }
+        }
+
         // IFlow open project: a project file the task itself saved opens and sets the default (identity)
         // beam correction matrices.
         [Fact]

@@ -6,6 +6,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace HCollector.FunctionClass
@@ -18,8 +19,15 @@ namespace HCollector.FunctionClass
         public Label lblCaption;
         public Label lblText;
 
+        private readonly SynchronizationContext outerContext = SynchronizationContext.Current;
+
         public MProgressBarForm()
         {
+            // Made outside the program's message loop (a test's thread, holding another context), the
+            // dialog's thread gets the Windows Forms context that Application.Run gives it, so the
+            // worker's end is posted back here while the dialog is shown; the old one is put back on close.
+            if (!(outerContext is WindowsFormsSynchronizationContext))
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             backgroundWorker1 = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
             lblCaption = new Label { Location = new Point(12, 10), Size = new Size(336, 18) };
             progressBar1 = new ProgressBar { Location = new Point(12, 32), Size = new Size(336, 20), Minimum = 0, Maximum = 100 };
@@ -46,6 +54,12 @@ namespace HCollector.FunctionClass
             base.OnShown(e);
             if (!backgroundWorker1.IsBusy)
                 Close();
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            SynchronizationContext.SetSynchronizationContext(outerContext);
         }
 
         private void BackgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)

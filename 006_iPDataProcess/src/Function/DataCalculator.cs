@@ -1229,12 +1229,12 @@ namespace iPDataProcess.Function
                 {
                     param[1] = "";
                 }
-                param[2] = GetAverage(oriData.Select(x => x.Mcell.Length > 3 * i + 1 ? x.Mcell[3 * i] : -32768f).ToList()).ToString("F2");
+                param[2] = GetAverage(oriData.Select(x => x.Mcell.Length > 4 * i + 1 ? x.Mcell[4 * i] : -32768f).ToList()).ToString("F2");
                 if (!FCollector.Functions.FMath.IsValid(Convert.ToSingle(param[2])))
                 {
                     param[2] = "";
                 }
-                param[3] = GetAverage(oriData.Select(x => x.Mcell.Length > 3 * i + 2 ? x.Mcell[3 * i + 1] : -32768f).ToList()).ToString("F4");
+                param[3] = GetAverage(oriData.Select(x => x.Mcell.Length > 4 * i + 2 ? x.Mcell[4 * i + 1] : -32768f).ToList()).ToString("F4");
                 if (!FCollector.Functions.FMath.IsValid(Convert.ToSingle(param[3])))
                 {
                     param[3] = "";
@@ -1243,7 +1243,7 @@ namespace iPDataProcess.Function
                 int validNum = 0;
                 foreach (var item in lastIndex)
                 {
-                    validNum += oriData[item].Mcell.Length > 3 * i + 2 ? (int)oriData[item].Mcell[3 * i + 2] : 0;
+                    validNum += oriData[item].Mcell.Length > 4 * i + 2 ? (int)oriData[item].Mcell[4 * i + 2] : 0;
                 }
                 param[4] = validNum.ToString();
                 #endregion

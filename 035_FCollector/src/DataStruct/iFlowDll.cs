@@ -4,7 +4,8 @@
 // parameter structs through the pointers it is given.
 // CalMain computes, for each of the four references (bottom track, GGA, VTG, none), the boat
 // velocity, the water velocity of each cell in earth coordinates (Vcell, and Ecell with the
-// error velocity), depths and layers, the boat
+// error velocity), each cell's means over the line's pings valid in it (Mcell: speed, direction,
+// valid pings, vertical speed), depths and layers, the boat
 // tracks and the discharge of the ping (measured part by the cross product of water and boat
 // velocity, top and bottom parts from the first and last valid cell), adding to the totals kept
 // in the result blocks since ping index 0. Edge discharges, the closed-loop correction (z) and
@@ -38,6 +39,7 @@ namespace FCollector.DataStruct
         /// A velocity component beyond this (m/s) is a bad-value marker of the device.
         /// </summary>
         private const float MaxVelocity = 20f;
+        private const float NoMean = -32.768f;
 
         public static void CalMain(int index, int headingMode, int estimateValue, int endlineflag, float scalefactor,
             IntPtr paraSet, IntPtr sysPara, IntPtr origPara, IntPtr basePara, IntPtr waterPara, IntPtr boatPara,
@@ -124,6 +126,15 @@ namespace FCollector.DataStruct
                     // Earth-coordinate cell velocities: east, north, up and the error velocity.
                     w.Ecell[k + 3] = orig.V_flow_earth[k + 3];
                     w.Acell[c] = Direction(wx, wy);
+                    // Cell means over the line's pings valid in this cell: speed and direction of the
+                    // mean east/north velocity, the number of those pings, the mean vertical speed.
+                    int m = c * ConstPara.BEAM;
+                    float n = w.Mcell[m + 2], dir = (float)(w.Mcell[m + 1] * Math.PI / 180);
+                    float mx = (w.Mcell[m] * (float)Math.Sin(dir) * n + wx) / (n + 1), my = (w.Mcell[m] * (float)Math.Cos(dir) * n + wy) / (n + 1);
+                    w.Mcell[m] = (float)Math.Sqrt(mx * mx + my * my);
+                    w.Mcell[m + 1] = Direction(mx, my);
+                    w.Mcell[m + 2] = n + 1;
+                    w.Mcell[m + 3] = (w.Mcell[m + 3] * n + orig.V_flow_earth[k + 2]) / (n + 1);
                     f.Qcell[c] = (float)((wx * vb[1] - wy * vb[0]) * sys.WS * dt);
                     qMeasured += f.Qcell[c];
                     vx += wx; vy += wy; valid++;
@@ -224,8 +235,11 @@ namespace FCollector.DataStruct
 
         private static WaterPara NewWater()
         {
-            return new WaterPara { Vcell = new float[ConstPara.MAXTOTALCELL * ConstPara.COOR], Acell = new float[ConstPara.MAXTOTALCELL],
+            WaterPara w = new WaterPara { Vcell = new float[ConstPara.MAXTOTALCELL * ConstPara.COOR], Acell = new float[ConstPara.MAXTOTALCELL],
                 Ecell = new float[ConstPara.MAXTOTALCELL * ConstPara.BEAM], Mcell = new float[ConstPara.MAXTOTALCELL * ConstPara.BEAM] };
+            // A cell with no valid ping yet has no means (the device's no-velocity value) and 0 pings.
+            for (int m = 0; m < w.Mcell.Length; m += ConstPara.BEAM) w.Mcell[m] = w.Mcell[m + 1] = w.Mcell[m + 3] = NoMean;
+            return w;
         }
 
         private static BoatPara NewBoat()
