@@ -6,7 +6,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace HCollector.FunctionClass
@@ -19,16 +18,9 @@ namespace HCollector.FunctionClass
         public Label lblCaption;
         public Label lblText;
 
-        private readonly SynchronizationContext outerContext = SynchronizationContext.Current;
-
         public MProgressBarForm()
         {
-            // Made outside the program's message loop (a test's thread, holding another context), the
-            // dialog's thread gets the Windows Forms context that Application.Run gives it, so the
-            // worker's end is posted back here while the dialog is shown; the old one is put back on close.
-            if (!(outerContext is WindowsFormsSynchronizationContext))
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            backgroundWorker1 = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
+            backgroundWorker1 = worker = new Worker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
             lblCaption = new Label { Location = new Point(12, 10), Size = new Size(336, 18) };
             progressBar1 = new ProgressBar { Location = new Point(12, 32), Size = new Size(336, 20), Minimum = 0, Maximum = 100 };
             lblText = new Label { Location = new Point(12, 58), Size = new Size(250, 18) };
@@ -39,27 +31,47 @@ namespace HCollector.FunctionClass
 
             btnCancel.Click += (s, e) => { if (backgroundWorker1.IsBusy) backgroundWorker1.CancelAsync(); };
             backgroundWorker1.ProgressChanged += BackgroundWorker1_ProgressChanged;
-            backgroundWorker1.RunWorkerCompleted += (s, e) =>
+            // The dialog watches the work's end itself: the worker's completion event is posted to the
+            // context of the thread that started it, which outside the program's message loop (a test's
+            // thread) need not be this dialog's.
+            endWatch.Tick += (s, e) =>
             {
-                DialogResult = e.Cancelled ? DialogResult.Cancel : DialogResult.OK;
+                if (!worker.Ended) return;
+                endWatch.Stop();
+                DialogResult = worker.Cancelled ? DialogResult.Cancel : DialogResult.OK;
                 Close();
             };
         }
 
+        private readonly Worker worker;
+        private readonly Timer endWatch = new Timer { Interval = 50 };
+
+        /// <summary>A worker that marks the end of its work on the worker thread.</summary>
+        private sealed class Worker : BackgroundWorker
+        {
+            public volatile bool Ended;
+            public bool Cancelled;
+
+            protected override void OnDoWork(DoWorkEventArgs e)
+            {
+                try { base.OnDoWork(e); }
+                finally { Cancelled = e.Cancel; Ended = true; }
+            }
+        }
+
         /// <summary>
-        /// A work that ended before the dialog was shown closes it as soon as it shows.
+        /// Once shown, the dialog closes when the work has ended, also when it ended before.
         /// </summary>
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
-            if (!backgroundWorker1.IsBusy)
-                Close();
+            endWatch.Start();
         }
 
-        protected override void OnFormClosed(FormClosedEventArgs e)
+        protected override void Dispose(bool disposing)
         {
-            base.OnFormClosed(e);
-            SynchronizationContext.SetSynchronizationContext(outerContext);
+            if (disposing) endWatch.Dispose();
+            base.Dispose(disposing);
         }
 
         private void BackgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)

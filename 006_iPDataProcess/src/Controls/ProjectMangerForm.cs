@@ -27,7 +27,6 @@ namespace iPDataProcess.Controls
         public ProjectMangerForm()
         {
             InitializeComponent();
-            InitTreeViewList();
         }
 
         public ProjectMangerForm(brateZaManager manager) : this()
