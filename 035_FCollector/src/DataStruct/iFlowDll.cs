@@ -129,7 +129,7 @@ namespace FCollector.DataStruct
                     // Cell means over the line's pings valid in this cell: speed and direction of the
                     // mean east/north velocity, the number of those pings, the mean vertical speed.
                     int m = c * ConstPara.BEAM;
-                    float n = w.Mcell[m + 2], dir = (float)(w.Mcell[m + 1] * Math.PI / 180);
+                    float n = w.Mcell[m + 2], dir = Functions.FMath.AngleToRadian(w.Mcell[m + 1]);
                     float mx = (w.Mcell[m] * (float)Math.Sin(dir) * n + wx) / (n + 1), my = (w.Mcell[m] * (float)Math.Cos(dir) * n + wy) / (n + 1);
                     w.Mcell[m] = (float)Math.Sqrt(mx * mx + my * my);
                     w.Mcell[m + 1] = Direction(mx, my);
