@@ -280,9 +280,9 @@ namespace Tests
         }
 
         // Profile table over the two imported lines (2 and 3 pings): each layer shows the cell means the
-        // flow solution keeps (0.8 m/s, 90 degrees) and the pings valid in that cell in both lines.
+        // flow solution keeps (0.8 m/s, 90 degrees) and the pings valid in that cell in the ticked lines.
         [Fact]
-        public void BrateZaProfileTable_ShowsTheCellMeansOfTheLoadedLines()
+        public void BrateZaProfileTable_ShowsTheCellMeansOfTheTickedLines()
         {
             string a = BrateZaProcessingTests.WriteDat(2, BoatEnsemble()), b = BrateZaProcessingTests.WriteDat(3, BoatEnsemble());
             try
@@ -302,6 +302,9 @@ namespace Tests
                     }
                     // Cell 9 lies below the side-lobe zone of every ping: no mean, no speed shown.
                     Assert.Equal("", grid.Rows[8].Cells[2].Value);
+                    // Unticking the second line in the project tree leaves the first line's 2 pings.
+                    ((TreeView)Field(Field(form, "projectMangerForm"), "tvManager")).Nodes[0].Nodes[0].Nodes[1].Checked = false;
+                    Assert.Equal("2", grid.Rows[0].Cells[4].Value);
                 }
             }
             finally

@@ -27,6 +27,7 @@ namespace iPDataProcess.Controls
         public ProjectMangerForm()
         {
             InitializeComponent();
+            InitTreeViewList();
         }
 
         public ProjectMangerForm(brateZaManager manager) : this()
