@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Windows.Forms;
 using Collector;
 using Survey;
 using Xunit;
@@ -66,6 +67,35 @@ namespace Tests
                 Assert.Contains(plan, layers);
                 Assert.Equal(layers[0].LayerID + 5, plan.LayerID);
             }
+        }
+
+        // A circle mark chosen for editing on Survey's main window (its mark layer set up as Load does) gets the circle
+        // tool panel (SetToolForm; under Mono the edit layer's drawing of the mark before it ends in Graphics.FromHdc,
+        // the chart-layer stand-in having no device context); the panel's Delete link takes the mark off the mark layer.
+        [Fact]
+        public void CircleMarkPanel_DeleteTakesTheMarkOffTheMarkLayer()
+        {
+            BindingFlags f = BindingFlags.Instance | BindingFlags.NonPublic;
+            using (SingleSurvey.SurveyMainForm form = new SingleSurvey.SurveyMainForm(true))
+            {
+                Call(form, "ChartMapInit");
+                Call(form, "MarkToolInit");
+                SurveyLib.MarkLayer layer = (SurveyLib.MarkLayer)typeof(BaseForm).GetField("markLayer", f).GetValue(form);
+                // A mark area gets its point list only from Clone (046 MarkArea has no constructor that makes it).
+                SurveyLib.MarkArea circle = (SurveyLib.MarkArea)new SurveyLib.MarkArea { ShapeType = SurveyLib.MarkAreaShape.Circle }.Clone();
+                circle.AddNewPoint(new PointXY(30.0, 120.0));
+                circle.AddNewPoint(new PointXY(250.0, 0.0));
+                layer.MarkLayerData.AddNewMark(circle);
+                typeof(BaseForm).GetField("editMark", f).SetValue(form, circle);
+                Call(form, "SetToolForm");
+                Form panel = (Form)typeof(BaseForm).GetField("markToolForm", f).GetValue(form);
+                LinkLabel delete = (LinkLabel)panel.Controls["linkLabelDelete"];
+                typeof(LinkLabel).GetMethod("OnLinkClicked", f).Invoke(delete, new object[] { new LinkLabelLinkClickedEventArgs(delete.Links[0]) });
+                Assert.DoesNotContain(circle, layer.MarkLayerData.Marks);
+            }
+            // The shown panel's window events are handled here: left pending, the next modal dialog's loop under Mono
+            // ended at once (the record test's name dialog).
+            Application.DoEvents();
         }
     }
 }

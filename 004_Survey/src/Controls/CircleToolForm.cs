@@ -20,6 +20,11 @@ namespace Survey.Controls
         private LinkLabel linkLabelDelete;
         private LinkLabel linkLabelExit;
 
+        public CircleToolForm()
+        {
+            InitializeComponent();
+        }
+
         private void linkLabelMove_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // LinkVisited marks the active mode. Move and set point are exclusive, so selecting

@@ -6,6 +6,11 @@ namespace Survey.Controls
 {
     public partial class MarkPointToolForm : MarkToolForm
     {   
+        public MarkPointToolForm()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Move and set-point are shown as mutually exclusive modes: the chosen one is marked
         /// visited and the other cleared, so the labels always show which mode is active.

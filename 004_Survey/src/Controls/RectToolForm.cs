@@ -14,6 +14,11 @@ namespace Survey.Controls
         private System.Windows.Forms.LinkLabel linkLabelDelete;
         private System.Windows.Forms.LinkLabel linkLabelExit;
 
+        public RectToolForm()
+        {
+            InitializeComponent();
+        }
+
         private void linkLabelMove_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
         {
             currentOperation = Operation.MovePoint;
