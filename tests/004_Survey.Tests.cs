@@ -81,8 +81,7 @@ namespace Tests
                 Call(form, "ChartMapInit");
                 Call(form, "MarkToolInit");
                 SurveyLib.MarkLayer layer = (SurveyLib.MarkLayer)typeof(BaseForm).GetField("markLayer", f).GetValue(form);
-                // A mark area gets its point list only from Clone (046 MarkArea has no constructor that makes it).
-                SurveyLib.MarkArea circle = (SurveyLib.MarkArea)new SurveyLib.MarkArea { ShapeType = SurveyLib.MarkAreaShape.Circle }.Clone();
+                SurveyLib.MarkArea circle = new SurveyLib.MarkArea { ShapeType = SurveyLib.MarkAreaShape.Circle };
                 circle.AddNewPoint(new PointXY(30.0, 120.0));
                 circle.AddNewPoint(new PointXY(250.0, 0.0));
                 layer.MarkLayerData.AddNewMark(circle);

@@ -24,11 +24,21 @@ namespace Tests
             mp.Position = new PointXY(30.5, 120.25);
             mp.Message = "buoy";
             saved.AddNewMark(mp);
+            MarkLine line = new MarkLine();
+            line.AddNewPoint(new PointXY(30.5, 120.25));
+            line.AddNewPoint(new PointXY(31.5, 121.25));
+            saved.AddNewMark(line);
+            MarkArea area = new MarkArea();
+            area.AddNewPoints(new[] { new PointXY(30, 120), new PointXY(30, 121), new PointXY(31, 121) });
+            saved.AddNewMark(area);
             saved.Save();
 
             MarkManager read = new MarkManager();
             read.Load();
-            MarkPoint back = Assert.IsType<MarkPoint>(Assert.Single(read.Marks));
+            Assert.Equal(3, read.Marks.Length);
+            Assert.Equal(2, Assert.IsType<MarkLine>(read.Marks[1]).PointsCount);
+            Assert.Equal(3, Assert.IsType<MarkArea>(read.Marks[2]).PointsCount);
+            MarkPoint back = Assert.IsType<MarkPoint>(read.Marks[0]);
             Assert.Equal(90u, back.MarkType);
             Assert.Equal(0x0000FF, back.MarkColor);
             Assert.Equal(30.5, back.Position.dNorth);

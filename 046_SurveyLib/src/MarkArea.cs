@@ -15,7 +15,7 @@ namespace SurveyLib
     /// </summary>
     public class MarkArea : Mark
     {
-        private List<PointXY> _points;  //标绘点集(DMS坐标)
+        private List<PointXY> _points = new List<PointXY>();  //标绘点集(DMS坐标)
 
         private MarkAreaStyle _areaStyle;   //标绘区域风格
         private DashStyle _lineStyle;   //标绘区域外边线风格

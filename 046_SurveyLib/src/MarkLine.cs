@@ -16,7 +16,7 @@ namespace SurveyLib
     /// </summary>
     public class MarkLine : Mark
     {
-        private List<PointXY> _points;
+        private List<PointXY> _points = new List<PointXY>();
         private DashStyle _lineStyle;
         private double _lineWidth;
         private int _lineColor;
