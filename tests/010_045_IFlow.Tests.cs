@@ -473,5 +473,65 @@ namespace Tests
                 IFlowSys.Windows.FilePath = saved;
             }
         }
+
+        // A line of two pings whose last is current; each ping has three cells (first at 1 m, 0.5 m apart), its
+        // depth and per-cell means (speed, direction, pings, vertical speed).
+        private static FSurveyLine LineWithPings()
+        {
+            var line = new FSurveyLine();
+            foreach (float depth in new[] { 2.5f, 3.5f })
+            {
+                byte[] leader = new byte[59];
+                leader[9] = 3;
+                BitConverter.GetBytes((short)50).CopyTo(leader, 12);
+                BitConverter.GetBytes((short)100).CopyTo(leader, 32);
+                var ping = new iFlowInfo(new ADPInfo { FixedLeader = new ADPDS_Fix_FixLeader(leader) });
+                ping.OriADPData.FixedLeader.Analysis();
+                ping.CurResultData = Enumerable.Range(0, 4).Select(r => new ResultData { Hmean = depth, ValidCell = 3,
+                    Mcell = new[] { 0.5f, 90f, 1, 0.01f, 0.6f, 91f, 1, 0.02f, 0.7f, 92f, 1, 0.03f } }).ToArray();
+                line.iFlowRecordList.Add(ping);
+            }
+            line.CurIflowInfo = line.iFlowRecordList[1];
+            return line;
+        }
+
+        // The sequential table of the main window, handed a line (as ResetAllSubWindowsStatus does): a row a ping under
+        // the columns its menu names, each with the ping's depth; unticking the menu's depth item hides that column.
+        [Fact]
+        public void View_SequentialTableListsTheLinesPings()
+        {
+            using (MainForm form = NewMainForm())
+            using (SequentialForm view = Field<SequentialForm>(form, "sequentialForm"))
+            {
+                Call(form, "tsmiUnitMetric_Click", form, EventArgs.Empty);
+                IntPtr handle = view.Handle; // the table is shown on the window's thread
+                view.CurrentLineChange(LineWithPings());
+                DataGridView grid = view.dataViewer1;
+                System.Threading.SpinWait.SpinUntil(() => { Application.DoEvents(); return grid.Rows.Count == 2; }, 5000);
+                var depthItem = Field<ToolStripMenuItem>(view, "tsmiWaterDepth");
+                Assert.Equal(depthItem.Text, grid.Columns[3].HeaderText);
+                Assert.Equal(new object[] { "2.5000", "3.5000" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[3].Value));
+                Call(view, "RefreshTable_Click", depthItem, EventArgs.Empty);
+                Assert.False(grid.Columns[3].Visible);
+                Assert.True(grid.Columns[4].Visible);
+            }
+        }
+
+        // The profile-average table of the main window, handed a line: a row a cell of the current ping, with its depth
+        // and mean speed, direction, vertical speed and pings.
+        [Fact]
+        public void View_ProfileAverageTableListsTheCellsOfThePing()
+        {
+            using (MainForm form = NewMainForm())
+            using (ProfileAverageForm view = Field<ProfileAverageForm>(form, "profileAverageForm"))
+            {
+                Call(form, "tsmiUnitMetric_Click", form, EventArgs.Empty);
+                IntPtr handle = view.Handle;
+                view.CurrentLineChange(LineWithPings());
+                DataGridView grid = view.dataViewer1;
+                Assert.Equal(3, grid.Rows.Count);
+                Assert.Equal(new object[] { "3", "2.00", "0.700", "92.00", "0.030", "1" }, grid.Rows[2].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+            }
+        }
     }
 }

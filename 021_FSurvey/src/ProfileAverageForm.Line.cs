@@ -6,6 +6,10 @@ namespace FSurvey
     {
         public ProfileAverageForm()
         {
+            InitializeComponent();
+            InitParamsInfo();
+            DrowGrid();
+            IFlowSys.IFowTask.OnUnitTypeChange += ChangeUnitLabelInfos;
         }
 
         /// <summary>A view opened on a survey line: shows that line.</summary>

@@ -18,8 +18,8 @@ namespace FSurvey
     {
         FSurveyLine surveyLine;
         string[] headerData;
-        int[] headerWidth;
-        int[] headerWidthEnglish;
+        int[] headerWidth = new int[] { 50, 100, 100, 100, 100, 100 };
+        int[] headerWidthEnglish = new int[] { 50, 100, 100, 100, 100, 100 };
         public MethodInvoker ChangeMenuView;
 
         List<float> depthList;
@@ -176,9 +176,9 @@ namespace FSurvey
                 // the catch below only reports the error, leaving later rows unset.
                 for (int i = 0; i < rowCount; i++)
                 {
-                    // Ten slots are allocated but only six columns exist; SetValues fills as many
-                    // cells as the row has.
-                    istrs = new string[] { "", "", "", "", "", "", "", "", "", "" };
+                    // One slot a column: Mono's SetValues adds a cell for each value past the row's
+                    // six and then throws (.NET leaves them out).
+                    istrs = new string[] { "", "", "", "", "", "" };
                     istrs[0] = (i + 1).ToString();
                     // Rows beyond the depth list show depth 0 rather than blank, so cells without
                     // a known depth still get a row.

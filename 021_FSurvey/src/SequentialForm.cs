@@ -26,8 +26,8 @@ namespace FSurvey
         private DisplayDataTable disDataTable;
 
         //列宽度
-        private int[] headerWidth;
-        private int[] headerWidthEnglish;
+        private int[] headerWidth = new int[] { 50, 150, 100, 100, 70, 100, 100, 100, 100, 100, 100, 100, 100, 100, 100, 100, 100, 100, 100, 100, 100, 100, 100 };
+        private int[] headerWidthEnglish = new int[] { 50, 150, 100, 100, 70, 100, 100, 100, 100, 100, 100, 100, 100, 100, 100, 100, 100, 100, 100, 100, 100, 100, 100 };
 
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.ContextMenuStrip cmsMenuList;

@@ -6,6 +6,7 @@ namespace FSurvey.Controls.SamplingDataForm
     {
         public BtmDownSamplingForm()
         {
+            InitializeComponent();
         }
 
         /// <summary>A view opened on a survey line: shows that line.</summary>
