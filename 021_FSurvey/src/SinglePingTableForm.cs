@@ -18,8 +18,8 @@ namespace FSurvey
         public MethodInvoker ChangeMenuView;
        List<float> depthList;
         string[] headerData;
-        int[] headerWidth;
-        int[] headerWidthEnglish;
+        int[] headerWidth = new int[] { 50, 70, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80 };
+        int[] headerWidthEnglish = new int[] { 50, 70, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80 };
         private System.ComponentModel.IContainer components;
 
         private void InitDataGrView()
