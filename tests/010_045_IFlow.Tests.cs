@@ -475,7 +475,7 @@ namespace Tests
         }
 
         // A line of two pings whose last is current; each ping has three cells (first at 1 m, 0.5 m apart), its
-        // depth and per-cell means (speed, direction, pings, vertical speed).
+        // depth, per-cell means (speed, direction, pings, vertical speed) and per-cell arrays.
         private static FSurveyLine LineWithPings()
         {
             var line = new FSurveyLine();
@@ -488,7 +488,8 @@ namespace Tests
                 var ping = new iFlowInfo(new ADPInfo { FixedLeader = new ADPDS_Fix_FixLeader(leader) });
                 ping.OriADPData.FixedLeader.Analysis();
                 ping.CurResultData = Enumerable.Range(0, 4).Select(r => new ResultData { Hmean = depth, ValidCell = 3,
-                    Mcell = new[] { 0.5f, 90f, 1, 0.01f, 0.6f, 91f, 1, 0.02f, 0.7f, 92f, 1, 0.03f } }).ToArray();
+                    Mcell = new[] { 0.5f, 90f, 1, 0.01f, 0.6f, 91f, 1, 0.02f, 0.7f, 92f, 1, 0.03f },
+                    ReVflow = new float[12], Vcell = new float[12], Ecell = new float[12], QCell = new float[3] }).ToArray();
                 line.iFlowRecordList.Add(ping);
             }
             line.CurIflowInfo = line.iFlowRecordList[1];
@@ -514,6 +515,26 @@ namespace Tests
                 Call(view, "RefreshTable_Click", depthItem, EventArgs.Empty);
                 Assert.False(grid.Columns[3].Visible);
                 Assert.True(grid.Columns[4].Visible);
+            }
+        }
+
+        // The single-ping table of the main window, handed a line: a summary row, then a row a cell of the current ping
+        // with its depth, under the columns its menu names; unticking the first beam's item hides that column.
+        [Fact]
+        public void View_SinglePingTableListsTheCellsOfThePing()
+        {
+            using (MainForm form = NewMainForm())
+            using (SinglePingTableForm view = Field<SinglePingTableForm>(form, "singlePingTableForm"))
+            {
+                Call(form, "tsmiUnitMetric_Click", form, EventArgs.Empty);
+                IntPtr handle = view.Handle;
+                view.CurrentLineChange(LineWithPings());
+                DataGridView grid = view.dataViewer1;
+                Assert.Equal(new object[] { "1.00", "1.50", "2.00" }, grid.Rows.Cast<DataGridViewRow>().Skip(1).Select(r => r.Cells[1].Value));
+                var beamItem = Field<ToolStripMenuItem>(view, "tsmiBeamVel1");
+                Assert.Equal(beamItem.Text, grid.Columns[2].HeaderText);
+                Call(view, "RefreshTable_Click", beamItem, EventArgs.Empty);
+                Assert.False(grid.Columns[2].Visible);
             }
         }
 

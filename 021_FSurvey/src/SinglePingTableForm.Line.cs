@@ -14,6 +14,7 @@ namespace FSurvey
                 tsmiNorthVel.Text, tsmiEastVel.Text, tsmiVerticalVel.Text, tsmiErrorVel.Text, tsmiVelocity.Text, tsmiVelocityDir.Text,
                 tsmiRelevance1.Text, tsmiRelevance2.Text, tsmiRelevance3.Text, tsmiRelevance4.Text,
                 tsmiEchoIntensity1.Text, tsmiEchoIntensity2.Text, tsmiEchoIntensity3.Text, tsmiEchoIntensity4.Text, tsmiActualFlow.Text };
+            InitDataGrView();
         }
 
         /// <summary>A view opened on a survey line: shows that line.</summary>

@@ -49,7 +49,7 @@ namespace FSurvey
                 rowCount = int.Parse(IFlowSys.SendCMD.ToString().Substring(0, 2)) + 1;
             }
 
-            dataViewer1.Rows.Add(rowCount);
+            dataViewer1.RowCount = rowCount;
             // The first two columns are read-only, so this must run after the rows and header
             // exist.
             dataViewer1.Columns[0].ReadOnly = true;
