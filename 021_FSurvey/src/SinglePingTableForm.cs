@@ -18,8 +18,8 @@ namespace FSurvey
         public MethodInvoker ChangeMenuView;
        List<float> depthList;
         string[] headerData;
-        int[] headerWidth;
-        int[] headerWidthEnglish;
+        int[] headerWidth = new int[] { 50, 70, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80 };
+        int[] headerWidthEnglish = new int[] { 50, 70, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80, 80 };
         private System.ComponentModel.IContainer components;
 
         private void InitDataGrView()
@@ -49,7 +49,7 @@ namespace FSurvey
                 rowCount = int.Parse(IFlowSys.SendCMD.ToString().Substring(0, 2)) + 1;
             }
 
-            dataViewer1.Rows.Add(rowCount);
+            dataViewer1.RowCount = rowCount;
             // The first two columns are read-only, so this must run after the rows and header
             // exist.
             dataViewer1.Columns[0].ReadOnly = true;
