@@ -539,7 +539,7 @@ namespace Tests
         }
 
         // The profile-average table of the main window, handed a line: a row a cell of the current ping, with its depth
-        // and mean speed, direction, vertical speed and pings.
+        // and mean speed, direction, vertical speed and pings, in the units chosen.
         [Fact]
         public void View_ProfileAverageTableListsTheCellsOfThePing()
         {
@@ -552,6 +552,9 @@ namespace Tests
                 DataGridView grid = view.dataViewer1;
                 Assert.Equal(3, grid.Rows.Count);
                 Assert.Equal(new object[] { "3", "2.00", "0.700", "92.00", "0.030", "1" }, grid.Rows[2].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+                // English units: the table is refilled in ft/s at once.
+                Call(form, "tsmiUnitEnglish_Click", form, EventArgs.Empty);
+                Assert.Equal("2.297", grid.Rows[2].Cells[2].Value);
             }
         }
     }

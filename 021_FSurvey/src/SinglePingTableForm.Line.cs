@@ -15,6 +15,7 @@ namespace FSurvey
                 tsmiRelevance1.Text, tsmiRelevance2.Text, tsmiRelevance3.Text, tsmiRelevance4.Text,
                 tsmiEchoIntensity1.Text, tsmiEchoIntensity2.Text, tsmiEchoIntensity3.Text, tsmiEchoIntensity4.Text, tsmiActualFlow.Text };
             InitDataGrView();
+            dataViewer1.ContextMenuStrip = cmsShowMenu;
         }
 
         /// <summary>A view opened on a survey line: shows that line.</summary>

@@ -28,13 +28,14 @@ namespace IFlow
 			(tsmiUnitEnglish).Checked = true;
             (tsmiUnitCustom).Checked = false;
 			// The English preset sets inch length, ft/s speed and velocity, acre area and cfs
-			// flow. These become the values saved below.
-			IFlowSys.IFowTask.Unittype = UnitType.English;
+			// flow. These become the values saved below; the type is set last, as the metric
+			// handler does, so the views it tells redraw in the new units.
 			IFlowSys.IFowTask.CurUnit.Lengthunit = LengthUnit.inch;
 			IFlowSys.IFowTask.CurUnit.Speedunit = SpeedUnit.ftps;
 			IFlowSys.IFowTask.CurUnit.Areaunit = AreaUnit.acre;
             IFlowSys.IFowTask.CurUnit.Velocityunit = VelocityUnit.ftps;
             IFlowSys.IFowTask.CurUnit.Flowunit = FlowUnit.ft3ps;
+			IFlowSys.IFowTask.Unittype = UnitType.English;
             this.SavingUnitSetInfos();
 		}
         private void tsmiUnitNautical_Click(object sender, System.EventArgs e)
@@ -54,12 +55,12 @@ namespace IFlow
             (tsmiUnitCustom).Checked = false;
 			// The nautical preset sets metre length, ktem speed, m velocity, square-metre area and
 			// cms flow.
-			IFlowSys.IFowTask.Unittype = UnitType.Nautical;
 			IFlowSys.IFowTask.CurUnit.Lengthunit = LengthUnit.m;
 			IFlowSys.IFowTask.CurUnit.Speedunit = SpeedUnit.kmph;
 			IFlowSys.IFowTask.CurUnit.Areaunit = AreaUnit.m2;
             IFlowSys.IFowTask.CurUnit.Velocityunit = VelocityUnit.mps;
             IFlowSys.IFowTask.CurUnit.Flowunit = FlowUnit.m3ps;
+			IFlowSys.IFowTask.Unittype = UnitType.Nautical;
 			this.SavingUnitSetInfos();
 		}
 		/// <summary>
