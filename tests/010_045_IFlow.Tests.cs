@@ -557,5 +557,55 @@ namespace Tests
                 Assert.Equal("2.297", grid.Rows[2].Cells[2].Value);
             }
         }
+
+        // The profile down-sampling view of the main window, handed a line whose current ping read a down-sampling
+        // section (header 1280, 3 samples): a row a sample with its depth and decoded values; a ping with none empties it.
+        [Fact]
+        public void View_DownSamplingTableListsTheSamplesOfThePing()
+        {
+            using (MainForm form = NewMainForm())
+            using (var view = Field<FSurvey.Controls.SamplingDataForm.ProfileDownSamplingForm>(form, "proSampling"))
+            {
+                IntPtr handle = view.Handle;
+                FSurveyLine line = LineWithPings();
+                ADPInfo adp = line.CurIflowInfo.OriADPData;
+                byte[] section = new byte[26];
+                BitConverter.GetBytes((short)1280).CopyTo(section, 0);
+                BitConverter.GetBytes((short)123).CopyTo(section, 2);
+                BitConverter.GetBytes((short)456).CopyTo(section, 4);
+                BitConverter.GetBytes((short)789).CopyTo(section, 6);
+                Assert.True(adp.DownSampling.Analysis(section));
+                view.CurrentLineChange(line);
+                DataGridView grid = view.dataViewer1;
+                Assert.Equal(adp.DownSampling.GetDepthList(adp.FixedLeader.SystemMode.WorkFrequency), grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
+                Assert.Equal(new[] { "1.23", "4.56", "7.89" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value));
+                line.CurIflowInfo = line.iFlowRecordList[0];
+                Assert.Equal(0, grid.Rows.Count);
+            }
+        }
+
+        // The bottom view of the main window, reset to a line (as a line change does), then shown a ping whose bottom
+        // echo section (header 1537, 2 layers) was read: in echo mode each beam's line runs through its layers' echoes
+        // at the ping's first depths.
+        [Fact]
+        public void View_BottomEchoDrawsTheLayersOfThePing()
+        {
+            using (MainForm form = NewMainForm())
+            using (BottomForm view = Field<BottomForm>(form, "bottomForm"))
+            {
+                Call(form, "tsmiUnitMetric_Click", form, EventArgs.Empty);
+                IntPtr handle = view.Handle;
+                FSurveyLine line = LineWithPings();
+                view.ResetFormToInitState(line);
+                iFlowInfo ping = line.iFlowRecordList[0];
+                ping.OriADPData.BottomEchoIntensity.versiontype = Versiontype.Ver;
+                Assert.True(ping.OriADPData.BottomEchoIntensity.Analysis(new byte[] { 0x01, 0x06, 10, 20, 30, 40, 50, 60, 70, 80 }));
+                line.CurIflowInfo = ping;
+                var lines = Field<List<FCollector.Controls.DisplayBaseData>>(view, "allDisplayData");
+                List<float> depths = ping.DepthList;
+                Assert.Equal(new[] { new System.Drawing.PointF(10, depths[0]), new System.Drawing.PointF(50, depths[1]) }, ((FCollector.Controls.DisplayLineData)lines[0]).Data);
+                Assert.Equal(new[] { new System.Drawing.PointF(40, depths[0]), new System.Drawing.PointF(80, depths[1]) }, ((FCollector.Controls.DisplayLineData)lines[3]).Data);
+            }
+        }
     }
 }

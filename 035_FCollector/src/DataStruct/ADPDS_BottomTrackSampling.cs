@@ -8,7 +8,7 @@ public partial class ADPDS_BottomTrackSampling : ADPBaseStruct
 {
 
     public string data { get; set; }
-    public List<DepthCellStruct> EchoSamplingList;
+    public List<DepthCellStruct> EchoSamplingList = new List<DepthCellStruct>();
     /// <summary>
     /// 数组个数
     /// </summary>

@@ -15,7 +15,7 @@ public class ADPDS_Bottom_EchoIntensity : ADPBaseStruct
     /// </summary>
     public int BottomLayerCount { get; private set; }
 
-    public List<DepthCellStruct> intensityList;
+    public List<DepthCellStruct> intensityList = new List<DepthCellStruct>();
 
     /// <summary>
     /// Returns a new array on every access, so changes to it do not reach intensityList.
@@ -67,8 +67,8 @@ public class ADPDS_Bottom_EchoIntensity : ADPBaseStruct
                         data.Cell2 = Data[temp + 1];
                         data.Cell3 = Data[temp + 2];
                         data.Cell4 = Data[temp + 3];
-                        // intensityList must already exist. Layers are appended and never cleared,
-                        // so repeated parses add to earlier results.
+                        // Layers are appended and never cleared, so repeated parses add to earlier
+                        // results.
                         intensityList.Add(data);
                     }
                 }

@@ -12,10 +12,9 @@ namespace FCollector.DataStruct
     public class ADPDS_Profile_Downsampling : ADPBaseStruct
     {
         /// <summary>
-        /// Filled by Analysis, one entry per depth cell; it is never created here, so it must be
-        /// set before Analysis runs, which Clone does.
+        /// Filled by Analysis, one entry per depth cell.
         /// </summary>
-        public List<DepthCellStruct> EchoSamplingList;
+        public List<DepthCellStruct> EchoSamplingList = new List<DepthCellStruct>();
 
         public string data { get; private set; }
 

@@ -10,7 +10,7 @@ namespace FCollector.DataStruct
     /// </summary>
     public class ADPDS_Profile_RelativeVelocity_ADD : ADPBaseStruct
     {
-        public List<DepthCellStruct> velocityList;
+        public List<DepthCellStruct> velocityList = new List<DepthCellStruct>();
 
         public VelocityType VelocityMode { get; private set; }
 

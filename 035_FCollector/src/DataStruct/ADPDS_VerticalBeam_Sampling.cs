@@ -5,7 +5,7 @@ namespace FCollector.DataStruct
 {
     public class ADPDS_VerticalBeam_Sampling : ADPBaseStruct
     {
-        public List<DepthCellStruct> EchoSamplingList;
+        public List<DepthCellStruct> EchoSamplingList = new List<DepthCellStruct>();
 
         /// <summary>
         /// 采样数据

@@ -139,7 +139,7 @@ namespace FCollector.DataStruct
         /// <summary>
         /// 回波采样深度值列表
         /// </summary>
-        public List<DepthCellStruct> EchoSamplingList;
+        public List<DepthCellStruct> EchoSamplingList = new List<DepthCellStruct>();
 
 
     }

@@ -27,13 +27,13 @@ namespace FSurvey.Controls.SamplingDataForm
 
 		private List<string> depthList;
 
-		private string[] headerData;
+		private string[] headerData = new string[] { Resources.strDepth, Resources.strBeam1, Resources.strBeam2, Resources.strBeam3, Resources.strBeam4 };
 
-		private string[] tooltipList;
+		private string[] tooltipList = new string[] { Resources.strDepth, Resources.strBeam1, Resources.strBeam2, Resources.strBeam3, Resources.strBeam4 };
 
-		private int[] headerWidth;
+		private int[] headerWidth = { 133, 110, 110, 110, 110 };
 
-		private int[] headerWidthEnglish;
+		private int[] headerWidthEnglish = { 133, 110, 110, 110, 110 };
 
 		private IContainer components;
 

@@ -7,6 +7,7 @@ namespace FSurvey.Controls.SamplingDataForm
         public ProfileDownSamplingForm()
         {
             InitializeComponent();
+            dataViewer1.SetHeader(headerData, IFlowSys.CurrentLanguage == 0 ? headerWidth : headerWidthEnglish, tooltipList);
         }
 
         /// <summary>A view opened on a survey line: shows that line.</summary>

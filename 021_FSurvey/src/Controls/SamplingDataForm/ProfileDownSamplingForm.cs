@@ -13,6 +13,7 @@ using FCollector.Controls;
 using FCollector.DataStruct;
 
 using FCollector.Functions;
+using FSurvey.Properties;
 
 namespace FSurvey.Controls.SamplingDataForm
 {
@@ -29,22 +30,22 @@ namespace FSurvey.Controls.SamplingDataForm
         /// <summary>
         /// 头文件名称
         /// </summary>
-        private string[] headerData;
+        private string[] headerData = new string[] { Resources.strDepth, Resources.strBeam1, Resources.strBeam2, Resources.strBeam3, Resources.strBeam4 };
 
         /// <summary>
         /// 头文件列表
         /// </summary>
-        private string[] tooltipList;
+        private string[] tooltipList = new string[] { Resources.strDepth, Resources.strBeam1, Resources.strBeam2, Resources.strBeam3, Resources.strBeam4 };
 
         /// <summary>
         /// 默认的头文件宽度
         /// </summary>
-        private int[] headerWidth;
+        private int[] headerWidth = { 133, 110, 110, 110, 110 };
 
         /// <summary>
         /// 英制下默认的头文件宽度
         /// </summary>
-        private int[] headerWidthEnglish;
+        private int[] headerWidthEnglish = { 133, 110, 110, 110, 110 };
 
         private System.ComponentModel.IContainer components;
 

@@ -20,6 +20,7 @@ namespace FSurvey.Controls.SamplingDataForm
         public SurSamplingForm()
         {
             InitializeComponent();
+            dataViewer1.SetHeader(headerData, IFlowSys.CurrentLanguage == 0 ? headerWidth : headerWidthEnglish, tooltipList);
         }
 
         #region 菜单项

@@ -16,10 +16,10 @@ namespace FSurvey.Controls.SamplingDataForm
         FSurveyLine surveyLine;
         public MethodInvoker ChangeMenuView;
         List<string> depthList;
-        string[] headerData;
-        string[] tooltipList;
-        int[] headerWidth;
-        int[] headerWidthEnglish;
+        string[] headerData = new string[] { Resources.strDepth, Resources.strBeam1, Resources.strBeam2, Resources.strBeam3, Resources.strBeam4 };
+        string[] tooltipList = new string[] { Resources.strDepth, Resources.strBeam1, Resources.strBeam2, Resources.strBeam3, Resources.strBeam4 };
+        int[] headerWidth = { 133, 110, 110, 110, 110 };
+        int[] headerWidthEnglish = { 133, 110, 110, 110, 110 };
         private IContainer components;
 
         public void CurrentLineChange(FSurveyLine line)
