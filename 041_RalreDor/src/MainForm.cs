@@ -500,8 +500,8 @@ namespace RalreDor
         {
             // Any button press resets the offset, but only a left press starts dragging.
             formPoint = new Point();
-            int num;
-            int num1;
+            int offsetX;
+            int offsetY;
             if (e.Button == MouseButtons.Left)
             {
 
@@ -509,9 +509,9 @@ namespace RalreDor
                 // only has to add it. For example, a left press at (40, 10) with a frame border of
                 // 4 × 4 gives an offset of (-44, -14); if the mouse later sits at screen (500,
                 // 300), the form moves to (456, 286).
-                num = -e.X - SystemInformation.FrameBorderSize.Width;
-                num1 = -e.Y - SystemInformation.FrameBorderSize.Height;
-                formPoint = new Point(num, num1);
+                offsetX = -e.X - SystemInformation.FrameBorderSize.Width;
+                offsetY = -e.Y - SystemInformation.FrameBorderSize.Height;
+                formPoint = new Point(offsetX, offsetY);
                 formMove = true;
             }
         }

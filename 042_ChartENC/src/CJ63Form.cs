@@ -229,24 +229,24 @@ namespace ChartENC
                             Directory.Delete(directory, true);
                         }
                         Directory.CreateDirectory(directory);
-                        string text3 = property + GetLocalizedText(1442) + varInfo.MapCode + GetLocalizedText(1448);
+                        string zipPath = property + GetLocalizedText(1442) + varInfo.MapCode + GetLocalizedText(1448);
                         string baseFolder = Path.GetFullPath(property).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
-                        if (!Path.GetFullPath(text3).StartsWith(baseFolder, StringComparison.OrdinalIgnoreCase))
+                        if (!Path.GetFullPath(zipPath).StartsWith(baseFolder, StringComparison.OrdinalIgnoreCase))
                         {
                             throw new System.Exception(Resources.A3KLFG4wuu() + GetLocalizedText(1400) + varInfo.MapCode);
                         }
                         try
                         {
-                            webClient.DownloadFile(text, text3);
+                            webClient.DownloadFile(text, zipPath);
                         }
                         catch
                         {
-                            if (!File.Exists(text3))
+                            if (!File.Exists(zipPath))
                             {
                                 throw new System.Exception(Resources.A3KLFG4wuu() + GetLocalizedText(1400) + text);
                             }
                         }
-                        ZipClass.UnZipFile(text3, directory);
+                        ZipClass.UnZipFile(zipPath, directory);
                         if (new SetupS63Data(this._manager).Start(directory, varInfo.MapName, false))
                         {
                             varInfo.HasUpdate = false;

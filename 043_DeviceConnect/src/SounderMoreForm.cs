@@ -242,8 +242,7 @@ namespace DeviceConnect
 			// index 1. Any value below 1 gives a negative index, and the first entry is then used
 			// instead.
 			this.cmb_HexDatatype.SelectedIndex = (int)e._dataType - 1;
-			bool flag3 = this.cmb_HexDatatype.SelectedIndex < 0;
-			if (flag3)
+			if (this.cmb_HexDatatype.SelectedIndex < 0)
 			{
 				this.cmb_HexDatatype.SelectedIndex = 0;
 			}
@@ -264,8 +263,7 @@ namespace DeviceConnect
 			this.num_HighBegin_Start.Value = (decimal)e._indexHighError;
 			// A marker byte of 255 means the value has no error marker, so the box is left empty.
 			// GetParams turns an empty box back into 255, so both directions must keep this rule.
-			bool flag = e._highError == 255;
-			if (flag)
+			if (e._highError == 255)
 			{
 				this.txt_HighError.Text = "";
 			}
@@ -277,8 +275,7 @@ namespace DeviceConnect
 			this.num_HighBegin.Value = (decimal)e._indexHighBegin;
 			this.num_HighLenth_Start.Value = (decimal)e._indexHighLenth;
 			this.num_LowError_Start.Value = (decimal)e._indexLowError;
-			flag = e._lowError == 255;
-			if (flag)
+			if (e._lowError == 255)
 			{
 				this.txt_LowError.Text = "";
 			}
@@ -337,8 +334,7 @@ namespace DeviceConnect
 			userDefinedParams._dataType = (SounderInfo.SounderDataType)(this.cmb_HexDatatype.SelectedIndex + 1);
 			userDefinedParams._dataUnit = (byte)this.cmb_UnitType.SelectedIndex;
 			userDefinedParams._indexHighError = (byte)this.num_HighBegin_Start.Value;
-			bool flag3 = this.txt_HighError.Text == "";
-			if (flag3)
+			if (this.txt_HighError.Text == "")
 			{
 				userDefinedParams._highError = byte.MaxValue;
 			}
@@ -351,8 +347,7 @@ namespace DeviceConnect
 			userDefinedParams._indexHighBegin = (byte)this.num_HighBegin.Value;
 			userDefinedParams._indexHighLenth = (byte)this.num_HighLenth_Start.Value;
 			userDefinedParams._indexLowError = (byte)this.num_LowError_Start.Value;
-			flag3 = this.txt_LowError.Text == "";
-			if (flag3)
+			if (this.txt_LowError.Text == "")
 			{
 				userDefinedParams._lowError = byte.MaxValue;
 			}
@@ -392,9 +387,7 @@ namespace DeviceConnect
 		private void cmb_Custom_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// The last item is always the Custom entry added by ShowDataHead.
-			bool flag = this.cmb_Custom.SelectedIndex == this.cmb_Custom.Items.Count - 1;
-			bool flag2 = flag;
-			if (flag2)
+			if (this.cmb_Custom.SelectedIndex == this.cmb_Custom.Items.Count - 1)
 			{
 				this.txt_UserCustom.Enabled = true;
 				this.txt_UserCustom.Visible = true;
@@ -410,9 +403,7 @@ namespace DeviceConnect
 		private void cmb_EndType_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// The last item is always the Custom entry added by ShowDataEnd.
-			bool flag = this.cmb_EndType.SelectedIndex == this.cmb_EndType.Items.Count - 1;
-			bool flag2 = flag;
-			if (flag2)
+			if (this.cmb_EndType.SelectedIndex == this.cmb_EndType.Items.Count - 1)
 			{
 				this.txt_EndOther.Enabled = true;
 				this.txt_EndOther.Visible = true;
@@ -427,13 +418,9 @@ namespace DeviceConnect
 		
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing;
-			bool flag2 = flag;
-			if (flag2)
+			if (disposing)
 			{
-				bool flag3 = this.components != null;
-				bool flag4 = flag3;
-				if (flag4)
+				if (this.components != null)
 				{
 					this.components.Dispose();
 				}
