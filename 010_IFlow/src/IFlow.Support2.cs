@@ -57,7 +57,7 @@ namespace IFlow
         /// <summary>Debug start: a second copy of the program may run.</summary>
         internal static bool m_DebugMode = false;
 
-        // the playback panel of 045's layout (MainForm.2.Designer.cs, not built); 010's layout has none
+        // the playback panel of 045's layout (MainForm.InitializeComponent.Designer.cs, not built); 010's layout has none
         private Panel pnlPlayback;
 
         // "opening the port" shown while the form waits for the device link

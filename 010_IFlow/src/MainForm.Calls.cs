@@ -17,7 +17,7 @@ using WeifenLuo.WinFormsUI.Docking;
 namespace IFlow
 {
     // One-line helpers that the form's members call but neither copy holds, written from their
-    // callers and names (same style as the helpers of MainForm.31.cs and MainForm.3.Designer.cs).
+    // callers and names (same style as the helpers of MainForm.PageSetupAndFormCalls.cs and 045's MainForm.SurveyDataCalls.cs).
     public partial class MainForm
     {
         // Stand-in for the hidden-string look-ups DecryptString/DecodeString: decodes nothing; it
@@ -158,7 +158,7 @@ namespace IFlow
             tsbPlay.Enabled = GetSurveyStatus(IFlowSys.IFowTask) != SurveyStatusType.Recording;
         }
 
-        // ---- status colours (ColorHelpers of MainForm.3.Designer.cs) ----
+        // ---- status colours (ColorHelpers of 045's MainForm.SurveyDataCalls.cs) ----
 
         private sealed partial class ColorHelpers
         {

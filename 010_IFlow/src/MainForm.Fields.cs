@@ -29,7 +29,7 @@ namespace IFlow
         private int pingIndex;
         private int GetSatSTimes;
 
-        // backing fields of the events of MainForm.24.cs
+        // backing fields of the events of MainForm.DataEventsAndHotKeys.cs
         private SendSerialPortDatas primarySerialSender;
         private SendSerialPortDatas secondarySerialSender;
         private SendSerialPortDatas sendPd7DatasHandler;

@@ -11,7 +11,7 @@ namespace IFlow
 {
     public partial class MainForm
     {
-#if REPEAT_OF_FULLER_COPY // adcpNetDevice_OnData: the fuller copy in 010 MainForm.12.cs is built
+#if REPEAT_OF_FULLER_COPY // adcpNetDevice_OnData: the fuller copy in 010 MainForm.QuickConnectAndDeviceData.cs is built
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void adcpNetDevice_OnData(byte[] buffer)
         {
@@ -101,7 +101,7 @@ namespace IFlow
         /// 自动调整数据保存文件
         /// </summary>
         /// <param name="folder"></param>
-#if REPEAT_OF_FULLER_COPY // ResetDataSavePath: the fuller copy in 010 MainForm.13.cs is built
+#if REPEAT_OF_FULLER_COPY // ResetDataSavePath: the fuller copy in 010 MainForm.DataSaveAndStopSend.cs is built
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ResetDataSavePath(string folder)
         {
@@ -185,7 +185,7 @@ namespace IFlow
             }
         }
 
-#if REPEAT_OF_FULLER_COPY // GetDeviceInfoList: the fuller copy in 010 MainForm.13.cs is built
+#if REPEAT_OF_FULLER_COPY // GetDeviceInfoList: the fuller copy in 010 MainForm.DataSaveAndStopSend.cs is built
         [MethodImpl(MethodImplOptions.NoInlining)]
         private List<string> GetDeviceInfoList()
         {

@@ -69,7 +69,7 @@ namespace IFlow
         /// <summary>
         /// 更新断面左右水位信息
         /// </summary>
-#if REPEAT_OF_FULLER_COPY // UpdateWaterLevelInfo: the fuller copy in 010 MainForm.13.cs is built
+#if REPEAT_OF_FULLER_COPY // UpdateWaterLevelInfo: the fuller copy in 010 MainForm.DataSaveAndStopSend.cs is built
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateWaterLevelInfo()
         {
