@@ -18,7 +18,7 @@ namespace IFlow
     {
         void SetConnectButtonsState()
         {
-            tssEquipmentState.Image = (Image)GetInvalidIcon();
+            tssEquipmentState.Image = GetInvalidIcon();
             this.tsbQuickConnect.Enabled = true;
             this.tsmiConnect.Enabled = true;
         }

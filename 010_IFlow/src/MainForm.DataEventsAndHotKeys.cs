@@ -30,28 +30,28 @@ namespace IFlow
             // add or remove never mutates the list being raised.
             add
             {
-                SendSerialPortDatas _evetInsance;
-                SendSerialPortDatas _temp2;
+                SendSerialPortDatas snapshot;
+                SendSerialPortDatas updated;
                 do
                 {
-                    _evetInsance = primarySerialSender;
-                    _temp2 = (SendSerialPortDatas)Delegate.Combine(_evetInsance, value);
+                    snapshot = primarySerialSender;
+                    updated = (SendSerialPortDatas)Delegate.Combine(snapshot, value);
                 }
-                while (System.Threading.Interlocked.CompareExchange(ref primarySerialSender, _temp2, _evetInsance) != _evetInsance);
+                while (System.Threading.Interlocked.CompareExchange(ref primarySerialSender, updated, snapshot) != snapshot);
             }
             // Same retry pattern for removal. Delegate.Remove drops the last matching occurrence;
             // if the handler is absent the list is returned unchanged, and removing the only
             // handler leaves the field null.
             remove
             {
-                SendSerialPortDatas _evetInsance;
-                SendSerialPortDatas _temp2;
+                SendSerialPortDatas snapshot;
+                SendSerialPortDatas updated;
                 do
                 {
-                    _evetInsance = primarySerialSender;
-                    _temp2 = (SendSerialPortDatas)Delegate.Remove(_evetInsance, value);
+                    snapshot = primarySerialSender;
+                    updated = (SendSerialPortDatas)Delegate.Remove(snapshot, value);
                 }
-                while (System.Threading.Interlocked.CompareExchange(ref primarySerialSender, _temp2, _evetInsance) != _evetInsance);
+                while (System.Threading.Interlocked.CompareExchange(ref primarySerialSender, updated, snapshot) != snapshot);
             }
         }
 

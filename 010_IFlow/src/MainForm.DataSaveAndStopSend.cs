@@ -82,8 +82,8 @@ namespace IFlow
             if (!NetDataSaveParams.AddTimeStamp)
             {
                 int i = 0;
-                DirectoryInfo folder1 = new DirectoryInfo(NetDataSaveParams.FileSaveDirectory);
-                FileInfo[] files = folder1.GetFiles();
+                DirectoryInfo saveDirectory = new DirectoryInfo(NetDataSaveParams.FileSaveDirectory);
+                FileInfo[] files = saveDirectory.GetFiles();
                 for (int j = 0; j < files.Length; j++)
                 {
                     if (files[j].Name.Contains(".bin"))

@@ -58,9 +58,9 @@ namespace IFlow {
             }
             try {
                 if (IFlow.Properties.Resources.VersionBZ_SERCEL == "BZ_HOPS" && IFSysSetting.CurDevice == "mini" && IFSysSetting.IsUseDMTech) {
-                    string file1 = FileOpenSave.SaveIFlowSysFile(uiElements);
-                    string file2 = FileOpenSave.SaveIFlowLineFileByIFSys(uiElements);
-                    Set_param(file2);
+                    string sysFile = FileOpenSave.SaveIFlowSysFile(uiElements);
+                    string lineFile = FileOpenSave.SaveIFlowLineFileByIFSys(uiElements);
+                    Set_param(lineFile);
                 }
                 else {
                     bool flag = false;
@@ -73,8 +73,8 @@ namespace IFlow {
                     // returns.
                     file= FileOpenSave.SaveIFlowSysFile(uiElements);
                     file_source=file;
-                    string file2 = FileOpenSave.SaveIFlowLineFileByIFSys(uiElements);
-                    file_line_source=file2;
+                    string lineFile = FileOpenSave.SaveIFlowLineFileByIFSys(uiElements);
+                    file_line_source=lineFile;
                     //基于BZ8AI平台的数据修改
                     if (flag) Set_param_miniRK(file);
                 }
@@ -117,8 +117,8 @@ namespace IFlow {
         /// </summary>
         public static void SaveEnum (List<int> FlySpreadValue, int num) {
             if (FlySpreadValue != null) {
-                string tmp = FlySpreadFlg.String + FlySpreadFlg.SubString + num.ToString() + OpenOrSaveFileProgess.FormatName;
-                FileOpenSave.SaveFSDataRow(FlySpreadValue, tmp); FlySpreadValue.Clear();
+                string fileName = FlySpreadFlg.String + FlySpreadFlg.SubString + num.ToString() + OpenOrSaveFileProgess.FormatName;
+                FileOpenSave.SaveFSDataRow(FlySpreadValue, fileName); FlySpreadValue.Clear();
             }
         }
 

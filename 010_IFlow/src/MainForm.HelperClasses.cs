@@ -31,9 +31,9 @@ namespace IFlow
                 return FCollector.Properties.Resources.strMsg_Reconnecting;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static void SetItemText(object a, object b)
+            internal static void SetItemText(object item, object text)
             {
-                ((System.Windows.Forms.ToolStripItem)a).Text = (string)b;
+                ((System.Windows.Forms.ToolStripItem)item).Text = (string)text;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static System.Drawing.Color OrangeColor(
@@ -42,22 +42,22 @@ namespace IFlow
                 return System.Drawing.Color.Orange;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static void SetItemForeColor(object a, System.Drawing.Color b)
+            internal static void SetItemForeColor(object item, System.Drawing.Color color)
             {
-                ((System.Windows.Forms.ToolStripItem)a).ForeColor = b;
+                ((System.Windows.Forms.ToolStripItem)item).ForeColor = color;
             }
             /// <summary>
             /// Casts to the iFlow protocol receiver and fails if another receiver type is passed.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static object GetCommunication(object a)
+            internal static object GetCommunication(object receiver)
             {
-                return ((HCollector.FunctionClass.ReceiveEx<FDeviceDriver.ProtocolIFlow, FCollector.DataStruct.ADPInfo>)a).Comm;
+                return ((HCollector.FunctionClass.ReceiveEx<FDeviceDriver.ProtocolIFlow, FCollector.DataStruct.ADPInfo>)receiver).Comm;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static bool PerformHandshake(object a, object b)
+            internal static bool PerformHandshake(object protocol, object communication)
             {
-                return ((FDeviceDriver.ProtocolIFlow)a).Handshake((QUADATIA.CommunicationLibrary.ICommunication)b);
+                return ((FDeviceDriver.ProtocolIFlow)protocol).Handshake((QUADATIA.CommunicationLibrary.ICommunication)communication);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static object ReadyText()

@@ -12,16 +12,16 @@ namespace IFlow {
         #region Form#1 Progress routines
 
         //保存测线文件的eventHadler，刷新进度条
-        //arg1: 进度值, arg2: 进度最大值
-        private void CallbackMethodSFProgress(int arg1, int arg2) {
+        //progress: 进度值, maximum: 进度最大值
+        private void CallbackMethodSFProgress(int progress, int maximum) {
             // Called from the save worker, so the update runs on the UI thread. The bar hides once
             // the value reaches the maximum.
             this.Invoke(new EventHandler(delegate (object sender, EventArgs e) {
                 this.tspbFileLoadingbar.Visible = true;
                 // Maximum is set before Value so that a new value above the old maximum doesn't
                 // throw.
-                this.tspbFileLoadingbar.Maximum = arg2;
-                this.tspbFileLoadingbar.Value = arg1;
+                this.tspbFileLoadingbar.Maximum = maximum;
+                this.tspbFileLoadingbar.Value = progress;
                 if (this.tspbFileLoadingbar.Value == this.tspbFileLoadingbar.Maximum) {
                     this.tspbFileLoadingbar.Visible = false;
                 }
@@ -29,7 +29,7 @@ namespace IFlow {
         }
 
         //打开测线文件的eventHadler
-        private void CallbackMethodOFProgress(int arg1, int arg2) {
+        private void CallbackMethodOFProgress(int progress, int maximum) {
           
         }
 

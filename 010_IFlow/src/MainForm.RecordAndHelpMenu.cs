@@ -114,15 +114,15 @@ namespace IFlow
                 // No path separator is added between StartupPath and the text that follows in this
                 // log message.
                 LogUtil.LogError(Application.StartupPath + "iFlow.tsmiUserGuide_Click(object, System.EventArgs):使用手册(软件版).chm");
-                string cname = MethodInfo.GetCurrentMethod().DeclaringType.Namespace;
-                string name = MethodInfo.GetCurrentMethod().DeclaringType.FullName;
-                string name2 = MethodInfo.GetCurrentMethod().Name;
+                string namespaceName = MethodInfo.GetCurrentMethod().DeclaringType.Namespace;
+                string typeName = MethodInfo.GetCurrentMethod().DeclaringType.FullName;
+                string methodName = MethodInfo.GetCurrentMethod().Name;
                 // The error callback is copied to a local and null-checked, so a handler that is
                 // not set is simply skipped.
                 var SendCurRunnningErrInfo = FCollector.DataStruct.IFlowSys.SendCurRunnningErrInfo;
                 if (SendCurRunnningErrInfo != null)
                 {
-                    SendCurRunnningErrInfo(cname + ":" + name + ":" + name2, innerException);
+                    SendCurRunnningErrInfo(namespaceName + ":" + typeName + ":" + methodName, innerException);
                 }
             }
         }
@@ -354,13 +354,13 @@ namespace IFlow
             }
             catch (Exception innerException)
             {
-                string cname = MethodInfo.GetCurrentMethod().DeclaringType.Namespace;
-                string name = MethodInfo.GetCurrentMethod().DeclaringType.FullName;
-                string name2 = MethodInfo.GetCurrentMethod().Name;
+                string namespaceName = MethodInfo.GetCurrentMethod().DeclaringType.Namespace;
+                string typeName = MethodInfo.GetCurrentMethod().DeclaringType.FullName;
+                string methodName = MethodInfo.GetCurrentMethod().Name;
                 var SendCurRunnningErrInfo = FCollector.DataStruct.IFlowSys.SendCurRunnningErrInfo;
                 if (SendCurRunnningErrInfo != null)
                 {
-                    SendCurRunnningErrInfo(cname + ":" + name + ":" + name2, innerException);
+                    SendCurRunnningErrInfo(namespaceName + ":" + typeName + ":" + methodName, innerException);
                 }
             }
         }

@@ -237,10 +237,10 @@ namespace IFlow
                                     Form form = content;
                                     if (form != null)
                                     {
-                                        using (var tmp = new Bitmap(form.Width, form.Height))
+                                        using (var formBitmap = new Bitmap(form.Width, form.Height))
                                         {
-                                            form.DrawToBitmap(tmp, new Rectangle(0, 0, tmp.Width, tmp.Height));
-                                            bgraphics.DrawImage(tmp, new Rectangle(0, 0, width, height));
+                                            form.DrawToBitmap(formBitmap, new Rectangle(0, 0, formBitmap.Width, formBitmap.Height));
+                                            bgraphics.DrawImage(formBitmap, new Rectangle(0, 0, width, height));
                                         }
                                     }
                                 }

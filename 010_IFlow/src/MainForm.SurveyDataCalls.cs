@@ -21,22 +21,22 @@ namespace IFlow {
         /// InvalidCastException before any member runs. A null reference passes the cast and then
         /// throws NullReferenceException when the member is used.
         /// </summary>
-        internal static void SetYawFormEndDistance(object a, double e) {
-            ((YawForm) a).EndDistance = e;
+        internal static void SetYawFormEndDistance(object form, double value) {
+            ((YawForm) form).EndDistance = value;
         }
 
-        internal static void WriteConsoleLine(object a) {
+        internal static void WriteConsoleLine(object text) {
             // Console.WriteLine with a null string writes only a line break. In a Windows Forms
             // process with no attached console the text is discarded unless output is redirected.
-            Console.WriteLine((string) a);
+            Console.WriteLine((string) text);
         }
 
-        internal static bool WriteFlowInfoToSurveyFile(object a, object e) {
-            return ((FSurveyFile) a).Write1((iFlowInfo) e);
+        internal static bool WriteFlowInfoToSurveyFile(object surveyFile, object flowInfo) {
+            return ((FSurveyFile) surveyFile).Write1((iFlowInfo) flowInfo);
         }
 
-        internal static object GetAdpGnss(object a) {
-            return ((ADPInfo) a).GNSS;
+        internal static object GetAdpGnss(object adpInfo) {
+            return ((ADPInfo) adpInfo).GNSS;
         }
 
         internal static object GetAsciiEncoding() {
@@ -45,117 +45,117 @@ namespace IFlow {
             return Encoding.ASCII;
         }
 
-        internal static object GetGnssMessage(object a) {
-            return ((ADPDS_GNSS) a).Message;
+        internal static object GetGnssMessage(object gnss) {
+            return ((ADPDS_GNSS) gnss).Message;
         }
 
-        internal static object EncodeStringToBytes(object a, object e) {
+        internal static object EncodeStringToBytes(object encoding, object text) {
             // ASCII encoding writes one byte per character and replaces anything outside 0–127
             // with '?'. For example, "12°N" becomes the 4 bytes 31 32 3F 4E. A null string throws
             // ArgumentNullException.
-            return ((Encoding) a).GetBytes((string) e);
+            return ((Encoding) encoding).GetBytes((string) text);
         }
 
-        internal static object ListBytesToArray(object a) {
+        internal static object ListBytesToArray(object bytes) {
             // ToArray copies the list. Later Add or RemoveRange on the list does not change the
             // returned array, and an empty list gives an empty array.
-            return ((List<byte>) a).ToArray();
+            return ((List<byte>) bytes).ToArray();
         }
 
-        internal static bool WriteGnssFile(object a, uint e, object i) {
+        internal static bool WriteGnssFile(object gnssFile, uint pingNum, object buffer) {
             // The second argument is passed through unchanged as a uint, and the third must be a
             // byte array or null.
-            return ((FGNSSFile) a).Write(e, (byte[]) i);
+            return ((FGNSSFile) gnssFile).Write(pingNum, (byte[]) buffer);
         }
 
-        internal static object ClonePdData(object a) {
-            return ((ADPInfo) a).ClonePD();
+        internal static object ClonePdData(object adpInfo) {
+            return ((ADPInfo) adpInfo).ClonePD();
         }
 
-        internal static object GetPd3Data(object a) {
-            return ((ADPInfo) a).PD3Data;
+        internal static object GetPd3Data(object adpInfo) {
+            return ((ADPInfo) adpInfo).PD3Data;
         }
 
-        internal static void SetLinePdData(object a, object e) {
-            ((FSurveyLine) a).PDData = e;
+        internal static void SetLinePdData(object line, object pdData) {
+            ((FSurveyLine) line).PDData = pdData;
         }
 
-        internal static object GetPd4Data(object a) {
-            return ((ADPInfo) a).PD4Data;
+        internal static object GetPd4Data(object adpInfo) {
+            return ((ADPInfo) adpInfo).PD4Data;
         }
 
-        internal static object GetPd5Data(object a) {
-            return ((ADPInfo) a).PD5Data;
+        internal static object GetPd5Data(object adpInfo) {
+            return ((ADPInfo) adpInfo).PD5Data;
         }
 
-        internal static object GetPd10Data(object a) {
-            return ((ADPInfo) a).PD10Data;
+        internal static object GetPd10Data(object adpInfo) {
+            return ((ADPInfo) adpInfo).PD10Data;
         }
 
-        internal static object GetPd22Data(object a) {
-            return ((ADPInfo) a).PD22Data;
+        internal static object GetPd22Data(object adpInfo) {
+            return ((ADPInfo) adpInfo).PD22Data;
         }
 
-        internal static object GetPdStrData(object a) {
-            return ((ADPInfo) a).PDStrData;
+        internal static object GetPdStrData(object adpInfo) {
+            return ((ADPInfo) adpInfo).PDStrData;
         }
 
-        internal static object GetOriData(object a) {
-            return ((ADPInfo) a).OriData;
+        internal static object GetOriData(object adpInfo) {
+            return ((ADPInfo) adpInfo).OriData;
         }
 
-        internal static void WritePdDataFile(object a, object e, object i) {
-            ((FSurveyLib.FSurveyLineManager) a).WritePDData((byte[]) e, (string) i);
+        internal static void WritePdDataFile(object lineManager, object data, object filePath) {
+            ((FSurveyLib.FSurveyLineManager) lineManager).WritePDData((byte[]) data, (string) filePath);
         }
 
-        internal static object GetLinePdData(object a) {
-            return ((FSurveyLine) a).PDData;
+        internal static object GetLinePdData(object line) {
+            return ((FSurveyLine) line).PDData;
         }
 
-        internal static void WritePdDataTextFile(object a, object e, object i) {
-            ((FSurveyLib.FSurveyLineManager) a).WritePDData1((string) e, (string) i);
+        internal static void WritePdDataTextFile(object lineManager, object pdData, object filePath) {
+            ((FSurveyLib.FSurveyLineManager) lineManager).WritePDData1((string) pdData, (string) filePath);
         }
 
-        internal static object CloneAdpInfo(object a) {
-            return ((ADPInfo) a).Clone();
+        internal static object CloneAdpInfo(object adpInfo) {
+            return ((ADPInfo) adpInfo).Clone();
         }
 
-        internal static void InvokeSendSerialPortDatas(object a, object e) {
-            ((SendSerialPortDatas) a).Invoke((byte[]) e);
+        internal static void InvokeSendSerialPortDatas(object handler, object data) {
+            ((SendSerialPortDatas) handler).Invoke((byte[]) data);
         }
 
-        internal static void ApplyOuterGnss(object a, object e) {
-            ((iFlowInfo) a).SetOuterGNSS((byte[]) e);
+        internal static void ApplyOuterGnss(object flowInfo, object data) {
+            ((iFlowInfo) flowInfo).SetOuterGNSS((byte[]) data);
         }
 
-        internal static object HeadingListToArray(object a) {
+        internal static object HeadingListToArray(object headings) {
             // Copies the headings list the same way, so later removals from the list leave the
             // array intact.
-            return ((List<HeadingInfo>) a).ToArray();
+            return ((List<HeadingInfo>) headings).ToArray();
         }
 
-        internal static void ApplyOuterHeading(object a, object e) {
-            ((iFlowInfo) a).SetOuterHeading((HeadingInfo[]) e);
+        internal static void ApplyOuterHeading(object flowInfo, object headings) {
+            ((iFlowInfo) flowInfo).SetOuterHeading((HeadingInfo[]) headings);
         }
 
-        internal static void ApplyOuterDepth(object a, object e) {
-            ((iFlowInfo) a).SetOuterDepth((double[]) e);
+        internal static void ApplyOuterDepth(object flowInfo, object depths) {
+            ((iFlowInfo) flowInfo).SetOuterDepth((double[]) depths);
         }
 
-        internal static object GetCurSingleData(object a) {
-            return ((iFlowInfo) a).CurSingleData;
+        internal static object GetCurSingleData(object flowInfo) {
+            return ((iFlowInfo) flowInfo).CurSingleData;
         }
 
-        internal static void AddFlowInfoToLine(object a, object e) {
-            ((FSurveyLine) a).Add((iFlowInfo) e);
+        internal static void AddFlowInfoToLine(object line, object flowInfo) {
+            ((FSurveyLine) line).Add((iFlowInfo) flowInfo);
         }
 
-        internal static object CloneRphInfo(object a) {
-            return ((RPHInfo) a).Clone();
+        internal static object CloneRphInfo(object rphInfo) {
+            return ((RPHInfo) rphInfo).Clone();
         }
 
-        internal static int GetHeadingCount(object a) {
-            return ((List<HeadingInfo>) a).Count;
+        internal static int GetHeadingCount(object headings) {
+            return ((List<HeadingInfo>) headings).Count;
         }
 
         /// <summary>
@@ -163,20 +163,20 @@ namespace IFlow {
         /// and the old item 4 becomes item 0. A count of 0 changes nothing. A negative argument, or
         /// an index plus count beyond Count, throws.
         /// </summary>
-        internal static void RemoveHeadingRange(object a, int e, int i) {
-            ((List<HeadingInfo>) a).RemoveRange(e, i);
+        internal static void RemoveHeadingRange(object headings, int index, int count) {
+            ((List<HeadingInfo>) headings).RemoveRange(index, count);
         }
 
-        internal static bool WriteHeadingToSurveyFile(object a, object e) {
-            return ((SurveyFile) a).Write((HeadingInfo) e);
+        internal static bool WriteHeadingToSurveyFile(object surveyFile, object heading) {
+            return ((SurveyFile) surveyFile).Write((HeadingInfo) heading);
         }
 
-        internal static bool IsNewData(object a) {
-            return ((DeviceDriver.GpsDriver.RealTimeDataEx<double>) a).GetNew;
+        internal static bool IsNewData(object realTimeData) {
+            return ((DeviceDriver.GpsDriver.RealTimeDataEx<double>) realTimeData).GetNew;
         }
 
-        internal static double GetHorizontalRms(object a) {
-            return ((QUADATIA.CommunicationLibrary.GpsPoint) a).HRms;
+        internal static double GetHorizontalRms(object point) {
+            return ((QUADATIA.CommunicationLibrary.GpsPoint) point).HRms;
         }
 
         internal static int GetTickCount() {
@@ -186,166 +186,166 @@ namespace IFlow {
             return Environment.TickCount;
         }
 
-        internal static bool WriteGpsInfo(object a, object e) {
-            return ((SurveyFile) a).Write((GPSInfo) e);
+        internal static bool WriteGpsInfo(object surveyFile, object gpsInfo) {
+            return ((SurveyFile) surveyFile).Write((GPSInfo) gpsInfo);
         }
 
         /// <summary>
         /// Same range rules as the heading list. With 100 bytes, RemoveRange(0, 100) empties it,
         /// and RemoveRange(0, 101) throws.
         /// </summary>
-        internal static void RemoveByteRange(object a, int e, int i) {
-            ((List<byte>) a).RemoveRange(e, i);
+        internal static void RemoveByteRange(object bytes, int index, int count) {
+            ((List<byte>) bytes).RemoveRange(index, count);
         }
 
         /// <summary>
         /// Each notifier casts to its own form type. Passing a different docked form throws instead
         /// of refreshing it.
         /// </summary>
-        internal static void NotifyVerticalSpeedLineChanged(object a, object e) {
-            ((VerticalSpeedContourForm) a).CurrentLineChange((FSurveyLine) e);
+        internal static void NotifyVerticalSpeedLineChanged(object form, object line) {
+            ((VerticalSpeedContourForm) form).CurrentLineChange((FSurveyLine) line);
         }
 
-        internal static void NotifySpeedContourLineChanged(object a, object e) {
-            ((SpeedContourForm) a).CurrentLineChange((FSurveyLine) e);
+        internal static void NotifySpeedContourLineChanged(object form, object line) {
+            ((SpeedContourForm) form).CurrentLineChange((FSurveyLine) line);
         }
 
-        internal static void NotifyProfileLineChanged(object a, object e) {
-            ((ProfileForm) a).CurrentLineChange((FSurveyLine) e);
+        internal static void NotifyProfileLineChanged(object form, object line) {
+            ((ProfileForm) form).CurrentLineChange((FSurveyLine) line);
         }
 
-        internal static void NotifyBottomLineChanged(object a, object e) {
-            ((BottomForm) a).CurrentLineChange((FSurveyLine) e);
+        internal static void NotifyBottomLineChanged(object form, object line) {
+            ((BottomForm) form).CurrentLineChange((FSurveyLine) line);
         }
 
-        internal static void NotifyStickShipLineChanged(object a, object e) {
-            ((StickShipForm) a).CurrentLineChange((FSurveyLine) e);
+        internal static void NotifyStickShipLineChanged(object form, object line) {
+            ((StickShipForm) form).CurrentLineChange((FSurveyLine) line);
         }
 
-        internal static void NotifySpeedProfileLineChanged(object a, object e) {
-            ((SpeedProfileForm) a).CurrentLineChange((FSurveyLine) e);
+        internal static void NotifySpeedProfileLineChanged(object form, object line) {
+            ((SpeedProfileForm) form).CurrentLineChange((FSurveyLine) line);
         }
 
-        internal static void NotifyStratifiedVelocityLineChanged(object a, object e) {
-            ((StratifiedVelocityForm) a).CurrentLineChange((FSurveyLine) e);
+        internal static void NotifyStratifiedVelocityLineChanged(object form, object line) {
+            ((StratifiedVelocityForm) form).CurrentLineChange((FSurveyLine) line);
         }
 
-        internal static void NotifyParameterLineChanged(object a, object e) {
-            ((ParameterForm) a).CurrentLineChange((FSurveyLine) e);
+        internal static void NotifyParameterLineChanged(object form, object line) {
+            ((ParameterForm) form).CurrentLineChange((FSurveyLine) line);
         }
 
-        internal static void NotifySinglePingLineChanged(object a, object e) {
-            ((SinglePingTableForm) a).CurrentLineChange((FSurveyLine) e);
+        internal static void NotifySinglePingLineChanged(object form, object line) {
+            ((SinglePingTableForm) form).CurrentLineChange((FSurveyLine) line);
         }
 
-        internal static void NotifySequentialLineChanged(object a, object e) {
-            ((SequentialForm) a).CurrentLineChange((FSurveyLine) e);
+        internal static void NotifySequentialLineChanged(object form, object line) {
+            ((SequentialForm) form).CurrentLineChange((FSurveyLine) line);
         }
 
-        internal static void NotifyGpsTableLineChanged(object a, object e) {
-            ((GPSTableForm) a).CurrentLineChange((FSurveyLine) e);
+        internal static void NotifyGpsTableLineChanged(object form, object line) {
+            ((GPSTableForm) form).CurrentLineChange((FSurveyLine) line);
         }
 
-        internal static void NotifyProfileAverageLineChanged(object a, object e) {
-            ((ProfileAverageForm) a).CurrentLineChange((FSurveyLine) e);
+        internal static void NotifyProfileAverageLineChanged(object form, object line) {
+            ((ProfileAverageForm) form).CurrentLineChange((FSurveyLine) line);
         }
 
-        internal static void ShowNmeaSurveyLine(object a, object e) {
-            ((ShowNMEAForm) a).SetSurveyLine((FSurveyLine) e);
+        internal static void ShowNmeaSurveyLine(object form, object line) {
+            ((ShowNMEAForm) form).SetSurveyLine((FSurveyLine) line);
         }
 
-        internal static void NotifyTimeSeriesLineChanged(object a, object e) {
-            ((TimeSeriesesForm) a).CurrentLineChange((FSurveyLine) e);
+        internal static void NotifyTimeSeriesLineChanged(object form, object line) {
+            ((TimeSeriesesForm) form).CurrentLineChange((FSurveyLine) line);
         }
 
-        internal static void NotifyNavigationLineChanged(object a, object e) {
-            ((FormNavi) a).CurrentLineChange((FSurveyLine) e);
+        internal static void NotifyNavigationLineChanged(object form, object line) {
+            ((FormNavi) form).CurrentLineChange((FSurveyLine) line);
         }
 
-        internal static void NotifyEdgePromptLineChanged(object a, object e) {
-            ((ParamManager.EdgePrompt) a).CurrentLineChange((FSurveyLine) e);
+        internal static void NotifyEdgePromptLineChanged(object form, object line) {
+            ((ParamManager.EdgePrompt) form).CurrentLineChange((FSurveyLine) line);
         }
 
-        internal static void NotifyBottomTrackLineChanged(object a, object e) {
-            ((BottomTrackForm) a).CurrentLineChange((FSurveyLine) e);
+        internal static void NotifyBottomTrackLineChanged(object form, object line) {
+            ((BottomTrackForm) form).CurrentLineChange((FSurveyLine) line);
         }
 
         /// <summary>
         /// Unlike the other views, this one receives the whole FSurveyLib.FSurveyLineManager rather
         /// than a single FSurveyLine.
         /// </summary>
-        internal static void NotifyCompassCorrectLineManagerChanged(object a, object e) {
-            ((CompassCorrectForm) a).CurrentLineChange((FSurveyLib.FSurveyLineManager) e);
+        internal static void NotifyCompassCorrectLineManagerChanged(object form, object lineManager) {
+            ((CompassCorrectForm) form).CurrentLineChange((FSurveyLib.FSurveyLineManager) lineManager);
         }
 
-        internal static void NotifyBtmDownSamplingLineChanged(object a, object e) {
-            ((BtmDownSamplingForm) a).CurrentLineChange((FSurveyLine) e);
+        internal static void NotifyBtmDownSamplingLineChanged(object form, object line) {
+            ((BtmDownSamplingForm) form).CurrentLineChange((FSurveyLine) line);
         }
 
-        internal static void NotifyProfileDownSamplingLineChanged(object a, object e) {
-            ((ProfileDownSamplingForm) a).CurrentLineChange((FSurveyLine) e);
+        internal static void NotifyProfileDownSamplingLineChanged(object form, object line) {
+            ((ProfileDownSamplingForm) form).CurrentLineChange((FSurveyLine) line);
         }
 
-        internal static void NotifyVelSamplingLineChanged(object a, object e) {
-            ((VelSamplingForm) a).CurrentLineChange((FSurveyLine) e);
+        internal static void NotifyVelSamplingLineChanged(object form, object line) {
+            ((VelSamplingForm) form).CurrentLineChange((FSurveyLine) line);
         }
 
-        internal static void NotifySurSamplingLineChanged(object a, object e) {
-            ((SurSamplingForm) a).CurrentLineChange((FSurveyLine) e);
+        internal static void NotifySurSamplingLineChanged(object form, object line) {
+            ((SurSamplingForm) form).CurrentLineChange((FSurveyLine) line);
         }
 
-        internal static void ShowBeamCorrectSurveyLine(object a, object e) {
-            ((BeamCorrectMatrix) a).SetSurveyLine((FSurveyLine) e);
+        internal static void ShowBeamCorrectSurveyLine(object form, object line) {
+            ((BeamCorrectMatrix) form).SetSurveyLine((FSurveyLine) line);
         }
 
-        internal static void NotifyPdDataLineChanged(object a, object e) {
-            ((PDDataForm) a).CurrentLineChange((FSurveyLine) e);
+        internal static void NotifyPdDataLineChanged(object form, object line) {
+            ((PDDataForm) form).CurrentLineChange((FSurveyLine) line);
         }
 
-        internal static void NotifyRateOfFlowLineChanged(object a, object e) {
-            ((RateOfFlowTable) a).CurrentLineChange((FSurveyLine) e);
+        internal static void NotifyRateOfFlowLineChanged(object form, object line) {
+            ((RateOfFlowTable) form).CurrentLineChange((FSurveyLine) line);
         }
 
-        internal static void NotifyCompassCorrect1LineChanged(object a, object e) {
-            ((CompassCorrect1Form) a).CurrentLineChange((FSurveyLine) e);
+        internal static void NotifyCompassCorrect1LineChanged(object form, object line) {
+            ((CompassCorrect1Form) form).CurrentLineChange((FSurveyLine) line);
         }
 
-        internal static bool IsToolStripItemDisposed(object a) {
+        internal static bool IsToolStripItemDisposed(object item) {
             // A disposed ToolStripItem must not be touched further, so callers test this before
             // updating menu or toolbar items.
-            return ((ToolStripItem) a).IsDisposed;
+            return ((ToolStripItem) item).IsDisposed;
         }
 
-        internal static object FormatPd8Data(object a) {
-            return OutPutDataFormat.GetPD8FormatData((iFlowInfo) a);
+        internal static object FormatPd8Data(object flowInfo) {
+            return OutPutDataFormat.GetPD8FormatData((iFlowInfo) flowInfo);
         }
 
-        internal static object FormatPd7Data(object a) {
-            return OutPutDataFormat.GetPD7FormatData((iFlowInfo) a);
+        internal static object FormatPd7Data(object flowInfo) {
+            return OutPutDataFormat.GetPD7FormatData((iFlowInfo) flowInfo);
         }
 
-        internal static void InvokeSaveFlowInfoDatas(object a, object e) {
-            ((SaveiFlowInfoDatas) a).Invoke((byte[]) e);
+        internal static void InvokeSaveFlowInfoDatas(object handler, object data) {
+            ((SaveiFlowInfoDatas) handler).Invoke((byte[]) data);
         }
 
 #if REPEAT_OF_FULLER_COPY // SetSerialPortName, SetSerialBoundRate: the fuller copy in 045 MainForm.SurveyDataCalls.cs is built
-        internal static void SetSerialPortName(object a, object e) {
-            ((SerialOutput) a).PortName = (string) e;
+        internal static void SetSerialPortName(object output, object portName) {
+            ((SerialOutput) output).PortName = (string) portName;
         }
 
-        internal static void SetSerialBoundRate(object a, int e) {
-            ((SerialOutput) a).BoundRate = e;
+        internal static void SetSerialBoundRate(object output, int boundRate) {
+            ((SerialOutput) output).BoundRate = boundRate;
         }
 #endif
 
-        internal static object GetAssemblyLocation(object a) {
-            return ((Assembly) a).Location;
+        internal static object GetAssemblyLocation(object assembly) {
+            return ((Assembly) assembly).Location;
         }
 
-        internal static DateTime GetFileLastWriteTime(object a) {
+        internal static DateTime GetFileLastWriteTime(object path) {
             // File.GetLastWriteTime does not throw for a missing file. It returns a fixed early
             // placeholder time, in local time rather than UTC.
-            return File.GetLastWriteTime((string) a);
+            return File.GetLastWriteTime((string) path);
         }
 
         internal static void StartApplicationLog() {
@@ -364,22 +364,22 @@ namespace IFlow {
             return Program.GetWindowsVersionFromRegistry();
         }
 
-        internal static bool SendLogInfoToServer(object a, object e, object i, object m, object o, object s, object t, object x, object @as) {
+        internal static bool SendLogInfoToServer(object softName, object version, object userName, object info, object culture, object type, object isDev, object sysVer, object level) {
             // All nine arguments must be strings or null. Any other type throws
             // InvalidCastException before anything is sent.
-            return Logger.SendInfo.SendInfoToServer((string) a, (string) e, (string) i, (string) m, (string) o, (string) s, (string) t, (string) x, (string) @as);
+            return Logger.SendInfo.SendInfoToServer((string) softName, (string) version, (string) userName, (string) info, (string) culture, (string) type, (string) isDev, (string) sysVer, (string) level);
         }
 
-        internal static void LoadMeaFilesIntoLineManager(object a) {
-            ((FSurveyLib.FSurveyLineManager) a).LoadMeaFiles();
+        internal static void LoadMeaFilesIntoLineManager(object lineManager) {
+            ((FSurveyLib.FSurveyLineManager) lineManager).LoadMeaFiles();
         }
 
-        internal static void LoadMmtFilesIntoLineManager(object a) {
-            ((FSurveyLib.FSurveyLineManager) a).LoadMMTFiles();
+        internal static void LoadMmtFilesIntoLineManager(object lineManager) {
+            ((FSurveyLib.FSurveyLineManager) lineManager).LoadMMTFiles();
         }
 
-        internal static void LoadSurveyFilesIntoLineManager(object a) {
-            ((FSurveyLib.FSurveyLineManager) a).LoadSurveyFiles("*.ADP");
+        internal static void LoadSurveyFilesIntoLineManager(object lineManager) {
+            ((FSurveyLib.FSurveyLineManager) lineManager).LoadSurveyFiles("*.ADP");
         }
 
         internal static object GetDataLostInfoText() {
@@ -390,16 +390,16 @@ namespace IFlow {
             return global::FCollector.Properties.Resources.strMsg_DeviceNotInit;
         }
 
-        internal static void InvalidateControl(object a) {
-            ((Control) a).Invalidate();
+        internal static void InvalidateControl(object control) {
+            ((Control) control).Invalidate();
         }
 
-        internal static void InvalidateControlView(object a) {
-            ((Control) a).Invalidate();
+        internal static void InvalidateControlView(object control) {
+            ((Control) control).Invalidate();
         }
 
-        internal static void StopTimer2(object a) {
-            ((System.Windows.Forms.Timer) a).Stop();
+        internal static void StopTimer2(object timer) {
+            ((System.Windows.Forms.Timer) timer).Stop();
         }
     }
 }

@@ -205,19 +205,19 @@ namespace IFlow
                 }
                 // The main window's own state, location and size are appended after the child
                 // windows, as one more "Base" node.
-                XmlElement el5 = doc.CreateElement(string.Empty, "Base", string.Empty);//声明布局结点
+                XmlElement baseElement = doc.CreateElement(string.Empty, "Base", string.Empty);//声明布局结点
                 XmlAttribute axBaseState = doc.CreateAttribute(string.Empty, "state", string.Empty);
                 axBaseState.Value = WindowState.ToString();
-                el5.Attributes.Append(axBaseState);
+                baseElement.Attributes.Append(axBaseState);
                 XmlAttribute axBaseLocation = doc.CreateAttribute(string.Empty, "location", string.Empty);
                 // Location and size are written as "X;Y" and "Width;Height", for example "100;50"
                 // and "1024;768".
                 axBaseLocation.Value = Location.X + ";" + Location.Y;
-                el5.Attributes.Append(axBaseLocation);
+                baseElement.Attributes.Append(axBaseLocation);
                 XmlAttribute axBaseSize = doc.CreateAttribute(string.Empty, "size", string.Empty);
                 axBaseSize.Value = Size.Width + ";" + Size.Height;
-                el5.Attributes.Append(axBaseSize);
-                doc.DocumentElement.AppendChild(el5);
+                baseElement.Attributes.Append(axBaseSize);
+                doc.DocumentElement.AppendChild(baseElement);
                 // Any failure is only reported through SendCurRunnningErrInfo; the file may then
                 // be partly written or not saved at all.
                 IFlowSys.Windows.Save(path);

@@ -80,9 +80,9 @@ namespace IFlow
 
                 #endregion
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                RunningErrorMsgCollection(exception1.ToString() + "源方法：" + exception1.StackTrace);
+                RunningErrorMsgCollection(exception.ToString() + "源方法：" + exception.StackTrace);
             }
         }
         /// <summary>

@@ -28,8 +28,8 @@ namespace IFlow
                 // 1,700,000,000, so two projects started in the same second get the same folder
                 // name.
                 DateTime dt = DateTime.UtcNow;
-                DateTime dt1 = new DateTime(1970, 1, 1, 0, 0, 0, 0); //得到1970年的时间戳
-                var timeStamp = dt - dt1;
+                DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, 0); //得到1970年的时间戳
+                var timeStamp = dt - epoch;
                 string currentTime = Convert.ToInt64(timeStamp.TotalSeconds).ToString();
                 string workName = DecryptString(2474) + currentTime;
                 SetCurrentProjectPath(CombineProjectPath(HCollector.DataSturct.HiMaxSys.ProjectsDirectoy, DecryptString(1676), workName));

@@ -145,10 +145,10 @@ namespace IFlow
             {
                 // Errors are reported through the shared error callback rather than shown to the
                 // user; nothing is sent when no handler is attached.
-                string nameSpace1 = MethodBase.GetCurrentMethod().DeclaringType.Namespace;
-                string nameSpace2 = MethodBase.GetCurrentMethod().DeclaringType.FullName;
+                string namespaceName = MethodBase.GetCurrentMethod().DeclaringType.Namespace;
+                string typeName = MethodBase.GetCurrentMethod().DeclaringType.FullName;
                 string errMethodName = MethodBase.GetCurrentMethod().Name;
-                string logName = nameSpace1 + ".\r\n" + nameSpace2 + ".\r\n" + errMethodName;
+                string logName = namespaceName + ".\r\n" + typeName + ".\r\n" + errMethodName;
                 FCollector.DataStruct.IFlowSys.SendCurRunnningErrInfo?.Invoke(logName, ex);
             }
         }

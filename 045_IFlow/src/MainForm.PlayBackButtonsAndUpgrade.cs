@@ -203,8 +203,8 @@ namespace IFlow
             // path, so cancelling does not wipe the saved path.
             if (IFlowSys.DSPCachePath != "" && IFlowSys.DSPCachePath != null)
             {
-                LastConfig lastConfig1 = new LastConfig(Application.StartupPath + "\\Config\\LastConfig.xml");
-                lastConfig1.WriteConfigByName(this.Text, "FirmwarePath", IFlowSys.DSPCachePath);
+                LastConfig lastConfig = new LastConfig(Application.StartupPath + "\\Config\\LastConfig.xml");
+                lastConfig.WriteConfigByName(this.Text, "FirmwarePath", IFlowSys.DSPCachePath);
             }
         }
 #endif
@@ -223,8 +223,8 @@ namespace IFlow
             // FPGAPath.
             if (IFlowSys.FPGACachePath != "" && IFlowSys.FPGACachePath != null)
             {
-                LastConfig lastConfig1 = new LastConfig(Application.StartupPath + "\\Config\\LastConfig.xml");
-                lastConfig1.INIWriteValue(this.Text, "FPGAPath", IFlowSys.FPGACachePath);
+                LastConfig lastConfig = new LastConfig(Application.StartupPath + "\\Config\\LastConfig.xml");
+                lastConfig.INIWriteValue(this.Text, "FPGAPath", IFlowSys.FPGACachePath);
             }
         }
 

@@ -262,10 +262,10 @@ namespace IFlow
                     string errInfo = (string)ConcatStringArray(new string[] { nameSpace, (string)DecodeString(1018), className, (string)DecodeString(1018), methodName });
                     // The handler is copied to a local first so it cannot become null between the
                     // check and the call.
-                    var tmp = IFlowSys.SendCurRunnningErrInfo;
-                    if (tmp != null)
+                    var sendErrInfo = IFlowSys.SendCurRunnningErrInfo;
+                    if (sendErrInfo != null)
                     {
-                        tmp(errInfo, error);
+                        sendErrInfo(errInfo, error);
                     }
                 }
             }

@@ -44,7 +44,7 @@ namespace IFlow
 
         //显示文件加载进度
 #if REPEAT_OF_FULLER_COPY // SurveyManager_OnLoadingFile, SurveyManager_OnLoadingFileErrTip: the fuller copy in 010 MainForm.ClosingAndSetMenu.cs is built
-        void SurveyManager_OnLoadingFile(int arg1, int arg2)
+        void SurveyManager_OnLoadingFile(int loadedCount, int totalCount)
         {
             // Progress is only applied when raised from a worker thread. A call made on the UI
             // thread changes nothing.
@@ -53,12 +53,12 @@ namespace IFlow
                 {
                     // Maximum is set before Value so that Value stays within range as the total
                     // grows.
-                    solviRio.Maximum = arg2;
-                    solviRio.Value = arg1;
-                    statLoadProgress.Text = string.Format("正在加载文件({0}/{1})", arg1, arg2);
+                    solviRio.Maximum = totalCount;
+                    solviRio.Value = loadedCount;
+                    statLoadProgress.Text = string.Format("正在加载文件({0}/{1})", loadedCount, totalCount);
                     // The status label stays visible while files remain and hides once the count
                     // reaches the total, for example 12 of 12.
-                    statLoadProgress.Visible = arg1 != arg2;
+                    statLoadProgress.Visible = loadedCount != totalCount;
                 }));
         }
 
