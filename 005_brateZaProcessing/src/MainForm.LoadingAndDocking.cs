@@ -9,7 +9,7 @@ namespace brateZaProcessing
 {
     public partial class MainForm
     {
-        public void LoadProgress(object sender, int arg1, int arg2)
+        public void LoadProgress(object sender, int progress, int maximum)
         {
             // Invoke runs the update on the UI thread and blocks the loader thread until it
             // finishes, so progress updates arrive in order.
@@ -17,10 +17,10 @@ namespace brateZaProcessing
             {
                 this.tspbFileLoadingbar.Visible = true;
                 // Maximum is set before Value because a Value above the current Maximum throws.
-                // For example, arg1 = 40 and arg2 = 120 shows one third.
-                this.tspbFileLoadingbar.Maximum = arg2;
-                this.tspbFileLoadingbar.Value = arg1;
-                // The bar hides itself once the last step is reported, as in arg1 = arg2 = 120.
+                // For example, progress = 40 and maximum = 120 shows one third.
+                this.tspbFileLoadingbar.Maximum = maximum;
+                this.tspbFileLoadingbar.Value = progress;
+                // The bar hides itself once the last step is reported, as in progress = maximum = 120.
                 if (this.tspbFileLoadingbar.Value == this.tspbFileLoadingbar.Maximum)
                 {
                     this.tspbFileLoadingbar.Visible = false;

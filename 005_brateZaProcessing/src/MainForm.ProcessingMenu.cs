@@ -490,9 +490,9 @@ namespace brateZaProcessing
         /// <summary>
         /// 显示进度窗口
         /// </summary>
-        /// <param name="arg1"></param>
-        /// <param name="arg2"></param>
-        private void brateZaManagerForm_RayTraceLine(object arg1, string arg2)
+        /// <param name="sender"></param>
+        /// <param name="message"></param>
+        private void brateZaManagerForm_RayTraceLine(object sender, string message)
         {
             using (MProgressBarForm dlg = new MProgressBarForm())
             {
@@ -502,13 +502,13 @@ namespace brateZaProcessing
                 dlg.StartPosition = FormStartPosition.CenterParent;
                 dlg.FormBorderStyle = FormBorderStyle.None;
                 dlg.ControlBox = true;
-                // The work is handed to Calculator.brateZaManager_DataCalculate, and arg2 reaches it
-                // as DoWorkEventArgs.Argument. Only the string is forwarded; arg1 is not used
+                // The work is handed to Calculator.brateZaManager_DataCalculate, and message reaches it
+                // as DoWorkEventArgs.Argument. Only the string is forwarded; sender is not used
                 // here.
                 dlg.backgroundWorker1.DoWork += new DoWorkEventHandler(Calculator.brateZaManager_DataCalculate);
                 // The worker starts before ShowDialog so the calculation is already running when
                 // the modal progress window blocks this handler.
-                dlg.backgroundWorker1.RunWorkerAsync(arg2);
+                dlg.backgroundWorker1.RunWorkerAsync(message);
                 // The cancel button is hidden, so the user cannot stop the calculation from this
                 // window.
                 dlg.btnCancel.Visible = false;
@@ -518,24 +518,24 @@ namespace brateZaProcessing
         /// <summary>
         /// 文件加载事件
         /// </summary>
-        /// <param name="arg1"></param>
-        /// <param name="arg2"></param>
-        private void PostManager_OnLoadingFile(int arg1, int arg2)
+        /// <param name="loadedCount"></param>
+        /// <param name="totalCount"></param>
+        private void PostManager_OnLoadingFile(int loadedCount, int totalCount)
         {
             if (InvokeRequired)
             {
                 // Progress updates may arrive from a non-UI thread, so the call re-posts itself to
                 // the UI thread with the same arguments and returns at once instead of blocking
                 // the caller.
-                this.BeginInvoke(new EventHandler((x, y) => PostManager_OnLoadingFile(arg1, arg2)));
+                this.BeginInvoke(new EventHandler((x, y) => PostManager_OnLoadingFile(loadedCount, totalCount)));
             }
             else
             {
                 tspbFileLoadingbar.Visible = true;
                 // Maximum must be assigned before Value, because a ProgressBar throws when Value
                 // is outside its range.
-                tspbFileLoadingbar.Maximum = arg2;
-                tspbFileLoadingbar.Value = arg1;
+                tspbFileLoadingbar.Maximum = totalCount;
+                tspbFileLoadingbar.Value = loadedCount;
 
                 // The bar hides once the last file is counted. For example, with 5 lines the fifth
                 // call sets Value to 5 and equals Maximum 5. Maximum is set before Value so a new,

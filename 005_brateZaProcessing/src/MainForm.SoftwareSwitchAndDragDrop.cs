@@ -26,8 +26,8 @@ namespace brateZaProcessing
             }
             // The config value is written before the target file is checked, so it changes even
             // when nothing is launched.
-            FCollector.Functions.LastConfig configfile1 = new FCollector.Functions.LastConfig((string)Properties.Settings.Default[cM3wcRUoWRWnIjgmPg5(764)]);
-            configfile1.INIWriteValue(cM3wcRUoWRWnIjgmPg5(844), cM3wcRUoWRWnIjgmPg5(870), cM3wcRUoWRWnIjgmPg5(890));
+            FCollector.Functions.LastConfig lastConfig = new FCollector.Functions.LastConfig((string)Properties.Settings.Default[cM3wcRUoWRWnIjgmPg5(764)]);
+            lastConfig.INIWriteValue(cM3wcRUoWRWnIjgmPg5(844), cM3wcRUoWRWnIjgmPg5(870), cM3wcRUoWRWnIjgmPg5(890));
             string filepath = (string)Properties.Settings.Default[cM3wcRUoWRWnIjgmPg5(896)];
             // The program is started only if the file exists and no process with the same
             // executable name is already running. Only then does this window close; otherwise the
@@ -50,10 +50,10 @@ namespace brateZaProcessing
             {
                 return;
             }
-            FCollector.Functions.LastConfig configfile1 = new FCollector.Functions.LastConfig((string)Properties.Settings.Default[cM3wcRUoWRWnIjgmPg5(764)]);
+            FCollector.Functions.LastConfig lastConfig = new FCollector.Functions.LastConfig((string)Properties.Settings.Default[cM3wcRUoWRWnIjgmPg5(764)]);
             // Writes the same config entry as the other launch handler but with a different value,
             // then starts the program from its own settings path.
-            configfile1.INIWriteValue(cM3wcRUoWRWnIjgmPg5(844), cM3wcRUoWRWnIjgmPg5(870), cM3wcRUoWRWnIjgmPg5(920));
+            lastConfig.INIWriteValue(cM3wcRUoWRWnIjgmPg5(844), cM3wcRUoWRWnIjgmPg5(870), cM3wcRUoWRWnIjgmPg5(920));
             string filepath = (string)Properties.Settings.Default[cM3wcRUoWRWnIjgmPg5(926)];
             // Same launch rule: start only if the file exists and no process with that name is
             // running, and close this window only after starting it.

@@ -64,17 +64,17 @@ namespace brateZaProcessing
             // The sender is matched against the dictionary keys by Name, not by reference. The
             // item's Checked state decides the direction, so a tick that is out of step with the
             // panel inverts the toggle.
-            var tmp = MenuitemForm.Where(p => p.Key.Name == (sender as ToolStripMenuItem).Name).ToList();
+            var matchingItems = MenuitemForm.Where(p => p.Key.Name == (sender as ToolStripMenuItem).Name).ToList();
             if ((sender as ToolStripMenuItem).Checked)
             {
-                tmp.ForEach(p => p.Value.Hide());
+                matchingItems.ForEach(p => p.Value.Hide());
                 (sender as ToolStripMenuItem).Checked = false;
             }
             else
             {
                 // Showing through dockPanel1 puts the content back into the main dock panel
                 // instead of opening a floating window.
-                tmp.ForEach(p => p.Value.Show(dockPanel1));
+                matchingItems.ForEach(p => p.Value.Show(dockPanel1));
                 (sender as ToolStripMenuItem).Checked = true;
             }
         }
