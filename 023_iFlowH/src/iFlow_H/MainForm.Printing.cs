@@ -71,16 +71,16 @@ namespace iFlow_H
                 item.Items[0].Visible = false;
                 ToolStripButton reportbtn = new ToolStripButton();
                 reportbtn.Image = (Image)GetPrintIconResource();
-                reportbtn.ToolTipText = (string)GetPrintText();
+                reportbtn.ToolTipText = GetPrintText();
                 reportbtn.Click += new EventHandler(PrintResultReport);
                 item.Items.Insert(0, reportbtn);
                 ToolStripButton expbtn = new ToolStripButton();
                 expbtn.Image = (Image)GetSaveFileIcon();
-                expbtn.ToolTipText = (string)GetExportTipText();
+                expbtn.ToolTipText = GetExportTipText();
                 expbtn.Click += new EventHandler(Export);
                 item.Items.Insert(1, expbtn);
 
-                pd.Text = (string)GetReportPrintPreviewText();
+                pd.Text = GetReportPrintPreviewText();
                 pd.ShowIcon = false;
                 if (!isInPageSetting)
                 {
@@ -221,18 +221,18 @@ namespace iFlow_H
         private void Export(object sender, EventArgs e)
         {
             SaveFileDialog sfd;
-            SaveFileDialog sfd1;
+            SaveFileDialog saveDialog;
 
             // Export follows the same split as preview: the indicator table goes to PDF and every
             // other window saves the last rendered image.
             if (activeContent.Name == (string)GetResourceString(2672))
             {
-                sfd1 = new SaveFileDialog();
-                sfd1.Title = (string)GetSaveFileText();
-                sfd1.InitialDirectory = "";
-                sfd1.RestoreDirectory = true;
-                sfd1.Filter = (string)GetResourceString(2802);
-                if ((sfd1.ShowDialog() != DialogResult.OK))
+                saveDialog = new SaveFileDialog();
+                saveDialog.Title = GetSaveFileText();
+                saveDialog.InitialDirectory = "";
+                saveDialog.RestoreDirectory = true;
+                saveDialog.Filter = (string)GetResourceString(2802);
+                if ((saveDialog.ShowDialog() != DialogResult.OK))
                 {
                     return;
                 }
@@ -240,12 +240,12 @@ namespace iFlow_H
                 // whatever extension the user typed.
                 if (activeContent.Name == (string)GetResourceString(2672))
                 {
-                    ExportPDF(((FCollector.Controls.BaseGridViewer)profileTableForm).dataViewer1, sfd1.FileName + (string)GetResourceString(2832));
+                    ExportPDF(((FCollector.Controls.BaseGridViewer)profileTableForm).dataViewer1, saveDialog.FileName + (string)GetResourceString(2832));
                 }
                 return;
             }
             sfd = new SaveFileDialog();
-            sfd.Title = (string)GetSaveFileText();
+            sfd.Title = GetSaveFileText();
             sfd.InitialDirectory = "";
             sfd.RestoreDirectory = true;
             sfd.Filter = (string)GetResourceString(2844);

@@ -126,9 +126,9 @@ namespace iFlow_H
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void SurveyLine_OnCurHflowInfoChange(object arg1)
+		private void SurveyLine_OnCurHflowInfoChange(object sender)
 		{
-			HSurveyLine hSurveyLine = arg1 as HSurveyLine;
+			HSurveyLine hSurveyLine = sender as HSurveyLine;
 			if (hSurveyLine == null)
 			{
 				return;
