@@ -137,7 +137,7 @@ namespace IFlow
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-#if REPEAT_OF_FULLER_COPY // tsmiChildTimeSeries_Click: the fuller copy in 045 MainForm.SetAndViewMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // tsmiChildTimeSeries_Click: the fuller copy in 045 MainForm.ConfigAndViewMenus.cs is built
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void tsmiChildTimeSeries_Click(object sender,EventArgs e)
         {

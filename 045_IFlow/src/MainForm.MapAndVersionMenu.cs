@@ -23,7 +23,7 @@ namespace IFlow
     {
 
 
-#if REPEAT_OF_FULLER_COPY // tsmiSurveyNavigation_Click, tsmiRtCamera_Click, tsmiCoordSet_Click: the fuller copy in 010 MainForm.ModeAndToolsMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // tsmiSurveyNavigation_Click, tsmiRtCamera_Click, tsmiCoordSet_Click: the fuller copy in 010 MainForm.ModeAndAssistMenus.cs is built
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void tsmiSurveyNavigation_Click(object sender, EventArgs e)
         {

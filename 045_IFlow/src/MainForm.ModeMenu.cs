@@ -331,7 +331,7 @@ namespace IFlow
 		/// <summary>
 		/// 新建 —— 工程
 		/// </summary>
-#if REPEAT_OF_FULLER_COPY // tsmiNewProject_Click: the fuller copy in 010 MainForm.ModeAndToolsMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // tsmiNewProject_Click: the fuller copy in 010 MainForm.ModeAndAssistMenus.cs is built
 		private void tsmiNewProject_Click(object sender, System.EventArgs e)
 		{
 			projectInfo.newProject.PerformClick();

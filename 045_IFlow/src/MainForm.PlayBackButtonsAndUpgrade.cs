@@ -76,7 +76,7 @@ namespace IFlow
             }
         }
 
-#if REPEAT_OF_FULLER_COPY // tsbSumFlow_Click, tsmiOpenProject_Click, tsmiCloseProjet_Click, tsmiAttitude_Click, tsm...: the fuller copy in 010 MainForm.PlayBackAndDeviceMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // tsbSumFlow_Click, tsmiOpenProject_Click, tsmiCloseProjet_Click, tsmiAttitude_Click, tsm...: the fuller copy in 010 MainForm.PlayBackAndCheckMenus.cs is built
         private void tsbSumFlow_Click(object sender, EventArgs e)
         {
             tsmiSummary.PerformClick();

@@ -56,7 +56,7 @@ namespace IFlow
 #endif
         #endregion
         #region 噪声分析
-#if REPEAT_OF_FULLER_COPY // tsmiFourNoise_Click: the fuller copy in 010 MainForm.TableViewMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // tsmiFourNoise_Click: the fuller copy in 010 MainForm.TableAndWindowMenus.cs is built
         private void tsmiFourNoise_Click(object sender, EventArgs e)
         {
             if (modeFlag != 0)
@@ -70,7 +70,7 @@ namespace IFlow
 #endif
         #endregion
         #region 流量计算参数
-#if REPEAT_OF_FULLER_COPY // tsmiParameter_Click: the fuller copy in 010 MainForm.TableViewMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // tsmiParameter_Click: the fuller copy in 010 MainForm.TableAndWindowMenus.cs is built
         private void tsmiParameter_Click(object sender, EventArgs e)
         {
             if (modeFlag != 0)
@@ -173,7 +173,7 @@ namespace IFlow
 
         #endregion
         #region 打印
-#if REPEAT_OF_FULLER_COPY // tsmiPrint_Click: the fuller copy in 010 MainForm.TableViewMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // tsmiPrint_Click: the fuller copy in 010 MainForm.TableAndWindowMenus.cs is built
         private void tsmiPrint_Click(object sender, EventArgs e)
         {
             // Prints the document that is active in the dock panel at the moment of the click.
@@ -295,7 +295,7 @@ namespace IFlow
             }
         }
 
-#if REPEAT_OF_FULLER_COPY // tsmiBeamCorrectMatrix_Click: the fuller copy in 010 MainForm.TableViewMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // tsmiBeamCorrectMatrix_Click: the fuller copy in 010 MainForm.TableAndWindowMenus.cs is built
         private void tsmiBeamCorrectMatrix_Click(object sender, EventArgs e)
         {
             if (modeFlag != 0)
@@ -320,7 +320,7 @@ namespace IFlow
         }
 #endif
 
-#if REPEAT_OF_FULLER_COPY // tsmiGPSTable_Click: the fuller copy in 010 MainForm.TableViewMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // tsmiGPSTable_Click: the fuller copy in 010 MainForm.TableAndWindowMenus.cs is built
         private void tsmiGPSTable_Click(object sender, EventArgs e)
         {
             if (modeFlag != 0)
@@ -333,7 +333,7 @@ namespace IFlow
         }
 #endif
 
-#if REPEAT_OF_FULLER_COPY // tsmiSingePing_Click: the fuller copy in 010 MainForm.TableViewMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // tsmiSingePing_Click: the fuller copy in 010 MainForm.TableAndWindowMenus.cs is built
         private void tsmiSingePing_Click(object sender, EventArgs e)
         {
             if (modeFlag != 0)
@@ -346,7 +346,7 @@ namespace IFlow
         }
 #endif
 
-#if REPEAT_OF_FULLER_COPY // tsmiSequential_Click: the fuller copy in 010 MainForm.TableViewMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // tsmiSequential_Click: the fuller copy in 010 MainForm.TableAndWindowMenus.cs is built
         private void tsmiSequential_Click(object sender, EventArgs e)
         {
             if (modeFlag != 0)
@@ -359,7 +359,7 @@ namespace IFlow
         }
 #endif
 
-#if REPEAT_OF_FULLER_COPY // tsmiAveragePro_Click: the fuller copy in 010 MainForm.TableViewMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // tsmiAveragePro_Click: the fuller copy in 010 MainForm.TableAndWindowMenus.cs is built
         private void tsmiAveragePro_Click(object sender, EventArgs e)
         {
             if (modeFlag != 0)
@@ -372,7 +372,7 @@ namespace IFlow
         }
 #endif
 
-#if REPEAT_OF_FULLER_COPY // tsmiRateOfFlowTable_Click: the fuller copy in 010 MainForm.TableViewMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // tsmiRateOfFlowTable_Click: the fuller copy in 010 MainForm.TableAndWindowMenus.cs is built
         private void tsmiRateOfFlowTable_Click(object sender, EventArgs e)
         {
             if (modeFlag != 0)
@@ -387,7 +387,7 @@ namespace IFlow
         #endregion
 
         #region 显示NMEA GPS数据
-#if REPEAT_OF_FULLER_COPY // tsmiShowNMEA_Click: the fuller copy in 010 MainForm.TableViewMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // tsmiShowNMEA_Click: the fuller copy in 010 MainForm.TableAndWindowMenus.cs is built
         private void tsmiShowNMEA_Click(object sender, EventArgs e)
         {
             if (modeFlag != 0)
@@ -412,7 +412,7 @@ namespace IFlow
 #endif
         #endregion
 
-#if REPEAT_OF_FULLER_COPY // tsmiStack_Click: the fuller copy in 010 MainForm.TableViewMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // tsmiStack_Click: the fuller copy in 010 MainForm.TableAndWindowMenus.cs is built
         private void tsmiStack_Click(object sender, EventArgs e)
         {
             // These layout commands arrange only MDI children. Docked panes are not affected.
@@ -420,14 +420,14 @@ namespace IFlow
         }
 #endif
 
-#if REPEAT_OF_FULLER_COPY // tsmiHorizontal_Click: the fuller copy in 010 MainForm.TableViewMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // tsmiHorizontal_Click: the fuller copy in 010 MainForm.TableAndWindowMenus.cs is built
         private void tsmiHorizontal_Click(object sender, EventArgs e)
         {
             LayoutMdi(MdiLayout.TileHorizontal);
         }
 #endif
 
-#if REPEAT_OF_FULLER_COPY // tsmiVertical_Click: the fuller copy in 010 MainForm.TableViewMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // tsmiVertical_Click: the fuller copy in 010 MainForm.TableAndWindowMenus.cs is built
         private void tsmiVertical_Click(object sender, EventArgs e)
         {
             LayoutMdi(MdiLayout.TileVertical);
@@ -435,7 +435,7 @@ namespace IFlow
 #endif
 
 
-#if REPEAT_OF_FULLER_COPY // tsmiAcquireControl_Click: the fuller copy in 010 MainForm.TableViewMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // tsmiAcquireControl_Click: the fuller copy in 010 MainForm.TableAndWindowMenus.cs is built
         private void tsmiAcquireControl_Click(object sender, EventArgs e)
         {
             if (modeFlag != 0)

@@ -143,7 +143,7 @@ namespace IFlow
             projectInfo.Show();
 
         }
-#if REPEAT_OF_FULLER_COPY // ProjectInfo_OnProjectChange: the fuller copy in 045 MainForm.SetAndViewMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // ProjectInfo_OnProjectChange: the fuller copy in 045 MainForm.ConfigAndViewMenus.cs is built
         private void ProjectInfo_OnProjectChange()
         {
             InitProject();
@@ -243,7 +243,7 @@ namespace IFlow
 
         #endregion
         #region 设置菜单下拉项点击事件
-#if REPEAT_OF_FULLER_COPY // tsmiSaveSetting_Click: the fuller copy in 045 MainForm.SetAndViewMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // tsmiSaveSetting_Click: the fuller copy in 045 MainForm.ConfigAndViewMenus.cs is built
         private void tsmiSaveSetting_Click(object sender, EventArgs e)
         {
             using (StorageSetting setting = new StorageSetting())
@@ -264,7 +264,7 @@ namespace IFlow
         }
         #endregion
         #region 测深菜单下拉项点击事件
-#if REPEAT_OF_FULLER_COPY // tsmiCollectData_Click: the fuller copy in 045 MainForm.SetAndViewMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // tsmiCollectData_Click: the fuller copy in 045 MainForm.ConfigAndViewMenus.cs is built
         private void tsmiCollectData_Click(object sender, EventArgs e)
         {
             // The ping count is reset each time a new collection window is opened.
@@ -343,7 +343,7 @@ namespace IFlow
             projectInfo.Show(dockPanel1, WeifenLuo.WinFormsUI.Docking.DockState.DockLeft);
         }
         #endregion
-#if REPEAT_OF_FULLER_COPY // tsmiSummary_Click: the fuller copy in 045 MainForm.SetAndViewMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // tsmiSummary_Click: the fuller copy in 045 MainForm.ConfigAndViewMenus.cs is built
         private void tsmiSummary_Click(object sender, EventArgs e)
         {
             if (surveyManager == null)

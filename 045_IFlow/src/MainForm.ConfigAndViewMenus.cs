@@ -43,7 +43,7 @@ namespace IFlow
         }
 
         //显示文件加载进度
-#if REPEAT_OF_FULLER_COPY // SurveyManager_OnLoadingFile, SurveyManager_OnLoadingFileErrTip: the fuller copy in 010 MainForm.ClosingAndSetMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // SurveyManager_OnLoadingFile, SurveyManager_OnLoadingFileErrTip: the fuller copy in 010 MainForm.ClosingAndConfigMenu.cs is built
         void SurveyManager_OnLoadingFile(int loadedCount, int totalCount)
         {
             // Progress is only applied when raised from a worker thread. A call made on the UI
@@ -88,7 +88,7 @@ namespace IFlow
 
         #region 菜单事件
 
-#if REPEAT_OF_FULLER_COPY // tsmiConnect_Click, tsmiSerialOutput_Click, tsmiNetDataSave_Click: the fuller copy in 010 MainForm.ClosingAndSetMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // tsmiConnect_Click, tsmiSerialOutput_Click, tsmiNetDataSave_Click: the fuller copy in 010 MainForm.ClosingAndConfigMenu.cs is built
         private void tsmiConnect_Click(object sender, EventArgs e)
         {
             tsbDeviceConnect.PerformClick();
@@ -125,7 +125,7 @@ namespace IFlow
             }
         }
 
-#if REPEAT_OF_FULLER_COPY // tsmiCacheSetting_Click: the fuller copy in 010 MainForm.ClosingAndSetMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // tsmiCacheSetting_Click: the fuller copy in 010 MainForm.ClosingAndConfigMenu.cs is built
         private void tsmiCacheSetting_Click(object sender, EventArgs e)
         {
             using (CacheSettingForm f = new CacheSettingForm())
@@ -153,7 +153,7 @@ namespace IFlow
             }
         }
 
-#if REPEAT_OF_FULLER_COPY // tsmiCommandLog_Click, tsmiCurrentConfig_Click, tsmiMeasureManage_Click: the fuller copy in 010 MainForm.ClosingAndSetMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // tsmiCommandLog_Click, tsmiCurrentConfig_Click, tsmiMeasureManage_Click: the fuller copy in 010 MainForm.ClosingAndConfigMenu.cs is built
         private void tsmiCommandLog_Click(object sender, EventArgs e)
         {
             CommandLogForm m = new CommandLogForm();
@@ -247,7 +247,7 @@ namespace IFlow
         }
         #endregion
         #region 流速平面
-#if REPEAT_OF_FULLER_COPY // tsmiSpeedContour_Click: the fuller copy in 010 MainForm.ClosingAndSetMenu.cs is built
+#if REPEAT_OF_FULLER_COPY // tsmiSpeedContour_Click: the fuller copy in 010 MainForm.ClosingAndConfigMenu.cs is built
         private void tsmiSpeedContour_Click(object sender, EventArgs e)
         {
             if (this.modeFlag != 0)
