@@ -221,8 +221,8 @@ namespace IFlow
                     // header "L_" gives 12, and "L_7" gives 7.
                     if (linenum.Length >= 3) linenum = linenum.Substring(0, 3);
 
-                    int num = 0;
-                    if (int.TryParse(linenum, out num)) { exists.Add(num); }
+                    int lineNumber = 0;
+                    if (int.TryParse(linenum, out lineNumber)) { exists.Add(lineNumber); }
                 }
             }
 
@@ -230,7 +230,7 @@ namespace IFlow
             {
                 // Numbers 0 to 999 are checked. If all of them are taken, the default of 1 is
                 // returned even though it is in use.
-                for (int a = 0; a < 1000; a++) { if (!exists.Contains(a)) { res = a; break; } }
+                for (int candidate = 0; candidate < 1000; candidate++) { if (!exists.Contains(candidate)) { res = candidate; break; } }
             }
             return res;
         }

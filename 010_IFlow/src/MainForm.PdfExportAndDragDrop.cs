@@ -284,14 +284,14 @@ namespace IFlow
           return;
         if (generalSettingForm.LanguageIdx == IFlowSys.CurrentLanguage)
           return;
-        int num = generalSettingForm.LanguageIdx;
-        if (num == 0)
+        int languageIndex = generalSettingForm.LanguageIdx;
+        if (languageIndex == 0)
         {
           this.tsmChinese_Click(sender , e);
         }
         else
         {
-          if (num != 1)
+          if (languageIndex != 1)
             return;
           this.tsmEnglish_Click(sender , e);
         }

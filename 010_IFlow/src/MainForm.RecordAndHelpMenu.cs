@@ -270,10 +270,10 @@ namespace IFlow
                 // whose pane is the active document pane is kept, because later (lower-index)
                 // matches overwrite earlier ones. If nothing matches, activeContent keeps whatever
                 // it held before this call.
-                int num = this.dockPanel1.Contents.Count - 1;
-                while (num >= 0)
+                int index = this.dockPanel1.Contents.Count - 1;
+                while (index >= 0)
                 {
-                    DockContent dockContent = this.dockPanel1.Contents[num] as DockContent;
+                    DockContent dockContent = this.dockPanel1.Contents[index] as DockContent;
                     if (dockContent != null)
                     {
                         if (dockContent.DockState == DockState.Float && dockContent.IsActivated)
@@ -286,7 +286,7 @@ namespace IFlow
                             this.activeContent = dockContent;
                         }
                     }
-                    num--;
+                    index--;
                 }
 
                 printPreviewDialog.FormClosing += new FormClosingEventHandler(printPreviewDialog_FormClosing);

@@ -39,21 +39,21 @@ namespace IFlow
             }
             try
             {
-                string str = Path.Combine(NetDataSaveParams.FileSaveDirectory, NetDataSaveParams.FileName1 + ".raw");
+                string basePath = Path.Combine(NetDataSaveParams.FileSaveDirectory, NetDataSaveParams.FileName1 + ".raw");
                 // A new rolling file is chosen when there is no current path or when the
                 // configured directory or name has changed, because the current path no longer
                 // starts with the base path.
                 if (NetDataSaveParams.CurFilePath == null)
                 {
-                    ResetDataSavePath(str);
+                    ResetDataSavePath(basePath);
                 }
                 else if (NetDataSaveParams.CurFilePath == "")
                 {
-                    ResetDataSavePath(str);//20160104
+                    ResetDataSavePath(basePath);//20160104
                 }
-                else if (!NetDataSaveParams.CurFilePath.StartsWith(str))
+                else if (!NetDataSaveParams.CurFilePath.StartsWith(basePath))
                 {
-                    ResetDataSavePath(str);
+                    ResetDataSavePath(basePath);
                 }
                 // The path check runs before this guard, so even an empty buffer picks up a
                 // changed directory or name.
@@ -77,7 +77,7 @@ namespace IFlow
                 {
                     // A single buffer larger than the limit is still written whole into the fresh
                     // file.
-                    ResetDataSavePath(str);
+                    ResetDataSavePath(basePath);
                     fileStream = new FileStream(NetDataSaveParams.CurFilePath, FileMode.OpenOrCreate);
                 }
                 fileStream.Write(buffer, 0, buffer.Length);

@@ -184,12 +184,12 @@ namespace IFlow
                             FSurveyLineManager.LoadIFlowRecordList(surveyManager.SurveyLines[i], Path.GetDirectoryName(IFlowSys.CurProjectPath));
                             if (surveyManager.SurveyLines[i].iFlowRecordList.Count > 0)
                             {
-                                int num = 0;
+                                int fileNumber = 0;
                                 foreach (var iflowinfo in surveyManager.SurveyLines[i].iFlowRecordList)
                                 {
-                                    if (iflowinfo.IsFileNumber(num))
+                                    if (iflowinfo.IsFileNumber(fileNumber))
                                     {
-                                        num += 1;
+                                        fileNumber += 1;
                                     }
                                 }
                             }

@@ -23,11 +23,11 @@ namespace IFlow
             // 0 to 999 that is not yet used. For example, names with numbers 0, 1 and 3 give 2. If
             // 0–999 are all used, it still returns 1.
             int result = 1;
-            string str = "";
+            string namePrefix = "";
             List<int> nums = new List<int>();
             if (prefix != "")
             {
-                str = prefix + spancer;
+                namePrefix = prefix + spancer;
             }
             if (names != null && names.Count > 0)
             {
@@ -36,9 +36,9 @@ namespace IFlow
                     string realName = item;
                     // The prefix and separator are removed only when the name starts with them.
                     // Replace removes every occurrence, not just the leading one.
-                    if (str != "" && item.StartsWith(str))
+                    if (namePrefix != "" && item.StartsWith(namePrefix))
                     {
-                        realName = item.Replace(str, "");
+                        realName = item.Replace(namePrefix, "");
                     }
                     // Only the first three characters are parsed, so "012abc" gives 12. A name
                     // shorter than three characters is parsed whole.
