@@ -396,9 +396,9 @@ namespace iFlow_H
         {
             // Items are removed from the end backwards so the remaining indices stay valid during
             // removal.
-            for (int num = this.tsmOpenProject.DropDownItems.Count - 1; num >= 0; num--)
+            for (int index = this.tsmOpenProject.DropDownItems.Count - 1; index >= 0; index--)
             {
-                this.tsmOpenProject.DropDownItems.RemoveAt(num);
+                this.tsmOpenProject.DropDownItems.RemoveAt(index);
             }
             for (int i = 0; i < this.historyFilePathArr.Length; i++)
             {

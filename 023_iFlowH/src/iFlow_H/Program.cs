@@ -141,20 +141,20 @@ namespace iFlow_H
                 return true;
 
             {
-                bool flag = false;
+                bool approved = false;
                 MainStartTips mainStartTips = new MainStartTips();
                 try
                 {
                     mainStartTips.ShowDialog();
                     // Only OK counts as approval. Closing the dialog any other way returns false.
                     if (mainStartTips.DialogResult == DialogResult.OK)
-                        flag = true;
+                        approved = true;
                 }
                 finally
                 {
                     if (mainStartTips != null) mainStartTips.Dispose();
                 }
-                return flag;
+                return approved;
             }
         }
 
@@ -196,19 +196,19 @@ namespace iFlow_H
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static bool isCanNet()
         {
-            bool val;
+            bool reachable;
             try
             {
                 if (new Ping().Send("11.11.11.11").Status == IPStatus.Success)
-                    val = true;
+                    reachable = true;
                 else
-                    val = false;
+                    reachable = false;
             }
             catch
             {
-                val = false;
+                reachable = false;
             }
-            return val;
+            return reachable;
         }
 
         /// <summary>
