@@ -152,7 +152,7 @@ namespace FReport
 		/// <summary>
 		/// GetSheet returns null when no sheet has this name. The name must match exactly.
 		/// </summary>
-// Repeat: FlowResult.16.cs holds the fuller GetWorkbookSheet (any IWorkbook); this HSSF-only copy stays out.
+// Repeat: FlowResult.DialogAndWorkbookWrappers.cs holds the fuller GetWorkbookSheet (any IWorkbook); this HSSF-only copy stays out.
 #if REPEAT_OF_FULLER_COPY
 		internal static object GetWorkbookSheet(object workbook, object name)
 		{	
@@ -183,7 +183,7 @@ namespace FReport
 		/// <summary>
 		/// With leaveOpen true, the caller still owns the stream and must close it.
 		/// </summary>
-// Repeat: FlowResult.16.cs holds the fuller WriteWorkbook (any IWorkbook); this HSSF-only copy stays out.
+// Repeat: FlowResult.DialogAndWorkbookWrappers.cs holds the fuller WriteWorkbook (any IWorkbook); this HSSF-only copy stays out.
 #if REPEAT_OF_FULLER_COPY
 		internal static void WriteWorkbook(object workbook, object stream, bool leaveOpen)
 		{	

@@ -36,7 +36,7 @@ namespace FReport
         /// Directory.GetParent returns null for a root path, so callers that pass the result on to
         /// GetFileSystemFullName must expect a null parent.
         /// </summary>
-// Repeat: FlowResult.16.cs holds GetParentDirectory (same signature); this copy stays out.
+// Repeat: FlowResult.DialogAndWorkbookWrappers.cs holds GetParentDirectory (same signature); this copy stays out.
 #if REPEAT_OF_FULLER_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetParentDirectory(object a) => (object)Directory.GetParent((string)a);
@@ -68,7 +68,7 @@ namespace FReport
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object CreateRichText(object a, object b) => (object)((ICreationHelper)a).CreateRichTextString((string)b);
 
-// Repeat: FlowResult.17.cs holds the fuller CreateDataFormat (any IWorkbook); this XSSF-only copy stays out.
+// Repeat: FlowResult.LeaderAndRecordWrappers.cs holds the fuller CreateDataFormat (any IWorkbook); this XSSF-only copy stays out.
 #if REPEAT_OF_FULLER_COPY
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object CreateDataFormat(object a) => (object)((XSSFWorkbook)a).CreateDataFormat();
