@@ -87,7 +87,7 @@ namespace FVerticalVelocity
     {
     }
 
-#if REPEAT_OF_FULLER_COPY // dataGridView1_Scroll: the fuller copy in FVerticalSummary.10.cs is built
+#if REPEAT_OF_FULLER_COPY // dataGridView1_Scroll: the fuller copy in FVerticalSummary.ContextMenuAndHeaderCell.cs is built
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void dataGridView1_Scroll(object sender, ScrollEventArgs e)
     {
