@@ -886,22 +886,22 @@ namespace FReport
             // the deleted parts. The file is rewritten only when at least one entry was removed.
             XDocument xDocument = XDocument.Load(entry.Open());
             XNamespace xNamespace = (XNamespace)"http://schemas.openxmlformats.org/package/2006/content-types";
-            bool flag = false;
+            bool removed = false;
             foreach (XElement item in xDocument.Root.Elements().ToList())
             {
-                string text = item.Attributes("Extension").FirstOrDefault()?.Value ?? string.Empty;
-                string text2 = item.Attributes("ContentType").FirstOrDefault()?.Value ?? string.Empty;
-                string text3 = item.Attributes("PartName").FirstOrDefault()?.Value ?? string.Empty;
-                if (text.IndexOf("printerSettings", StringComparison.OrdinalIgnoreCase) >= 0 ||
-                    text2.IndexOf("printerSettings", StringComparison.OrdinalIgnoreCase) >= 0 ||
-                    (item.Name == xNamespace + "Default" && string.Equals(text3, "bin", StringComparison.OrdinalIgnoreCase) &&
-                    text2.IndexOf("printerSettings", StringComparison.OrdinalIgnoreCase) >= 0))
+                string extension = item.Attributes("Extension").FirstOrDefault()?.Value ?? string.Empty;
+                string contentType = item.Attributes("ContentType").FirstOrDefault()?.Value ?? string.Empty;
+                string partName = item.Attributes("PartName").FirstOrDefault()?.Value ?? string.Empty;
+                if (extension.IndexOf("printerSettings", StringComparison.OrdinalIgnoreCase) >= 0 ||
+                    contentType.IndexOf("printerSettings", StringComparison.OrdinalIgnoreCase) >= 0 ||
+                    (item.Name == xNamespace + "Default" && string.Equals(partName, "bin", StringComparison.OrdinalIgnoreCase) &&
+                    contentType.IndexOf("printerSettings", StringComparison.OrdinalIgnoreCase) >= 0))
                 {
                     item.Remove();
-                    flag = true;
+                    removed = true;
                 }
             }
-            if (flag)
+            if (removed)
             {
                 SaveXmlEntry(archive, "[Content_Types].xml", xDocument);
             }
@@ -914,19 +914,19 @@ namespace FReport
             // relationship points at the printerSettings parts deleted earlier. The part is saved
             // back only if something was removed.
             XDocument xDocument = XDocument.Load(((ZipArchive)archive).GetEntry((string)entryName).Open());
-            XNamespace xNamespace3 = (XNamespace)"http://schemas.openxmlformats.org/package/2006/relationships";
-            bool flag = false;
-            foreach (XElement item in xDocument.Root.Elements(xNamespace3 + "Relationship").ToList())
+            XNamespace relationshipsNamespace = (XNamespace)"http://schemas.openxmlformats.org/package/2006/relationships";
+            bool removed = false;
+            foreach (XElement item in xDocument.Root.Elements(relationshipsNamespace + "Relationship").ToList())
             {
-                string text = item.Attributes("Type").FirstOrDefault()?.Value ?? string.Empty;
-                string text2 = item.Attributes("Target").FirstOrDefault()?.Value ?? string.Empty;
-                if (text.IndexOf("printerSettings", StringComparison.OrdinalIgnoreCase) >= 0 || text2.IndexOf("printerSettings", StringComparison.OrdinalIgnoreCase) >= 0)
+                string type = item.Attributes("Type").FirstOrDefault()?.Value ?? string.Empty;
+                string target = item.Attributes("Target").FirstOrDefault()?.Value ?? string.Empty;
+                if (type.IndexOf("printerSettings", StringComparison.OrdinalIgnoreCase) >= 0 || target.IndexOf("printerSettings", StringComparison.OrdinalIgnoreCase) >= 0)
                 {
                     item.Remove();
-                    flag = true;
+                    removed = true;
                 }
             }
-            if (flag)
+            if (removed)
             {
                 SaveXmlEntry(archive, entryName, xDocument);
             }

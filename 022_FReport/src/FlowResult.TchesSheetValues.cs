@@ -13,27 +13,27 @@ namespace FReport
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private ISheet AssignmentValueTCHES(IWorkbook hssfWorkbook, ISheet sheet)
 		{
-			int num;
-			string text;
-			string str;
+			int rowShift;
+			string stationText;
+			string titleText;
 			IRichTextString richTextString;
 			IFont hssfFont;
 			IFont hssfFont2;
-			float num2 = 0f;
-			float num3 = 0f;
-			double num4 = 0d;
+			float correctWaterLevel = 0f;
+			float endWaterLevel = 0f;
+			double meanWaterLevel = 0d;
 
-			// The template is laid out for six transects, so num is how many rows the table grew
+			// The template is laid out for six transects, so rowShift is how many rows the table grew
 			// or shrank; every fixed row below the per-transect rows (15, 16, 18) is shifted by
-			// it. With 8 transects num is 2 and the averages land on row 17.
-			num = lines.Count - 6;
+			// it. With 8 transects rowShift is 2 and the averages land on row 17.
+			rowShift = lines.Count - 6;
 			try
 			{
 				int count;
 				float maxVel;
-				string text3;
-				string text4;
-				string text6;
+				string dischargeText;
+				string areaText;
+				string widthText;
 				try
 				{
 					string projectPath = IFlowSys.CurProjectPath;
@@ -105,8 +105,8 @@ namespace FReport
 				{
 					FSurveyLine line = lines[i];
 					sheet.GetRow(9 + i).GetCell(0).SetCellValue((i + 1).ToString());
-					string text2 = line.BackPara.Leftstart == 1 ? LeftBankText() : RightBankText();
-					sheet.GetRow(9 + i).GetCell(1).SetCellValue(text2);
+					string startBankText = line.BackPara.Leftstart == 1 ? LeftBankText() : RightBankText();
+					sheet.GetRow(9 + i).GetCell(1).SetCellValue(startBankText);
 					sheet.GetRow(9 + i).GetCell(2).SetCellValue(line.StartRecordTime.ToString(GetString(2468)));
 					sheet.GetRow(9 + i).GetCell(3).SetCellValue(DepthProcess(line.BackPara.Dist[0].ToString(GetString(3276))));
 					sheet.GetRow(9 + i).GetCell(4).SetCellValue(line.EndRecordTime.ToString(GetString(2468)));
@@ -127,25 +127,25 @@ namespace FReport
 					cellStyle.SetFont(hssfFont3);
 					sheet.GetRow(9 + i).GetCell(7).CellStyle = cellStyle;
 					sheet.GetRow(9 + i).GetCell(7).SetCellValue(line.FileName);
-					text3 = DischargeProcess(line.summaryResult.result.QTotal.ToString(GetString(3276)));
-					text4 = DischargeProcess(line.summaryResult.result.SArea.ToString(GetString(3276)));
-					sheet.GetRow(9 + i).GetCell(8).SetCellValue(text3);
-					sheet.GetRow(9 + i).GetCell(9).SetCellValue(text4);
+					dischargeText = DischargeProcess(line.summaryResult.result.QTotal.ToString(GetString(3276)));
+					areaText = DischargeProcess(line.summaryResult.result.SArea.ToString(GetString(3276)));
+					sheet.GetRow(9 + i).GetCell(8).SetCellValue(dischargeText);
+					sheet.GetRow(9 + i).GetCell(9).SetCellValue(areaText);
 					// Mean velocity is discharge over area, computed from the already rounded
 					// strings so the sheet agrees with itself; 120.5 over 80.3 gives about 1.50.
 					// Zero or negative area gives 0 instead of a division error.
-					float speed = (Convert.ToSingle(text4) > 0f) ? (Convert.ToSingle(text3) / Convert.ToSingle(text4)) : 0f;
-					string text5 = FlowSpeedProcess(speed.ToString(GetString(3276)));
-					sheet.GetRow(9 + i).GetCell(10).SetCellValue(text5);
+					float speed = (Convert.ToSingle(areaText) > 0f) ? (Convert.ToSingle(dischargeText) / Convert.ToSingle(areaText)) : 0f;
+					string speedText = FlowSpeedProcess(speed.ToString(GetString(3276)));
+					sheet.GetRow(9 + i).GetCell(10).SetCellValue(speedText);
 					// The list is cleared above and filled here so AverageLineDataTCHES sees
 					// exactly one speed per written row, in row order.
-					SpeedList.Add(float.Parse(text5));
+					SpeedList.Add(float.Parse(speedText));
 					maxVel = line.summaryResult.VelWaterMax;
 					sheet.GetRow(9 + i).GetCell(11).SetCellValue(FlowSpeedProcess(maxVel.ToString(GetString(3276))));
-					text6 = WidthProcess(line.summaryResult.result.Wide.ToString(GetString(3276)));
+					widthText = WidthProcess(line.summaryResult.result.Wide.ToString(GetString(3276)));
 					// Mean depth is area over width; a width of zero gives infinity or NaN here
 					// rather than an exception.
-					sheet.GetRow(9 + i).GetCell(12).SetCellValue(DepthProcess((Convert.ToSingle(text4) / Convert.ToSingle(text6)).ToString(GetString(3276))));
+					sheet.GetRow(9 + i).GetCell(12).SetCellValue(DepthProcess((Convert.ToSingle(areaText) / Convert.ToSingle(widthText)).ToString(GetString(3276))));
 					if (line.summaryResult.WaterDepthMax > 0f)
 					{
 						sheet.GetRow(9 + i).GetCell(13).SetCellValue(DepthProcess(line.summaryResult.WaterDepthMax.ToString(GetString(3276))));
@@ -156,18 +156,18 @@ namespace FReport
 						// placeholder text.
 						sheet.GetRow(9 + i).GetCell(13).SetCellValue(GetString(2334));
 					}
-					sheet.GetRow(9 + i).GetCell(14).SetCellValue(text6);
+					sheet.GetRow(9 + i).GetCell(14).SetCellValue(widthText);
 				}
 				AverageLineDataTCHES(sheet, count);
 				// Averages are read from meanData, which must be filled by AverageLineDataTCHES
 				// just before.
-				sheet.GetRow(15 + num).GetCell(8).SetCellValue(DischargeProcess(meanData.meanFlow.ToString()));
-				sheet.GetRow(15 + num).GetCell(9).SetCellValue(DischargeProcess(meanData.meanArea.ToString()));
-				sheet.GetRow(15 + num).GetCell(10).SetCellValue(FlowSpeedProcess(meanData.meanVel.ToString()));
-				sheet.GetRow(15 + num).GetCell(11).SetCellValue(FlowSpeedProcess(meanData.maxVel.ToString()));
-				sheet.GetRow(15 + num).GetCell(12).SetCellValue(DepthProcess(meanData.meanDepth.ToString(GetString(3276))));
-				sheet.GetRow(15 + num).GetCell(13).SetCellValue(DepthProcess(meanData.maxDepth.ToString(GetString(3276))));
-				sheet.GetRow(15 + num).GetCell(14).SetCellValue(WidthProcess(meanData.width.ToString()));
+				sheet.GetRow(15 + rowShift).GetCell(8).SetCellValue(DischargeProcess(meanData.meanFlow.ToString()));
+				sheet.GetRow(15 + rowShift).GetCell(9).SetCellValue(DischargeProcess(meanData.meanArea.ToString()));
+				sheet.GetRow(15 + rowShift).GetCell(10).SetCellValue(FlowSpeedProcess(meanData.meanVel.ToString()));
+				sheet.GetRow(15 + rowShift).GetCell(11).SetCellValue(FlowSpeedProcess(meanData.maxVel.ToString()));
+				sheet.GetRow(15 + rowShift).GetCell(12).SetCellValue(DepthProcess(meanData.meanDepth.ToString(GetString(3276))));
+				sheet.GetRow(15 + rowShift).GetCell(13).SetCellValue(DepthProcess(meanData.maxDepth.ToString(GetString(3276))));
+				sheet.GetRow(15 + rowShift).GetCell(14).SetCellValue(WidthProcess(meanData.width.ToString()));
 			}
 			catch (Exception ex)
 			{
@@ -176,23 +176,23 @@ namespace FReport
 
 			// The station name is wrapped in the same marker string on both sides, and this part
 			// gets its own font below.
-			text = GetString(3840) + txtStation.Text + GetString(3840);
+			stationText = GetString(3840) + txtStation.Text + GetString(3840);
 			// Only spaces are trimmed from the template title, not tabs or line breaks.
-			str = sheet.GetRow(0).GetCell(0).ToString().Trim(new char[] { ' ' });
-			richTextString = hssfWorkbook.GetCreationHelper().CreateRichTextString(text + str);
+			titleText = sheet.GetRow(0).GetCell(0).ToString().Trim(new char[] { ' ' });
+			richTextString = hssfWorkbook.GetCreationHelper().CreateRichTextString(stationText + titleText);
 			hssfFont = hssfWorkbook.CreateFont();
 			hssfFont.FontHeightInPoints = 12d;
 			hssfFont.FontName = GetString(2050);
 			hssfFont.IsBold = true;
-			// Fonts are applied by character range: the station part, up to text.Length, is bold
+			// Fonts are applied by character range: the station part, up to stationText.Length, is bold
 			// and underlined; the template's title after it is bold only.
-			richTextString.ApplyFont(text.Length, richTextString.Length, hssfFont);
+			richTextString.ApplyFont(stationText.Length, richTextString.Length, hssfFont);
 			hssfFont2 = hssfWorkbook.CreateFont();
 			hssfFont2.FontHeightInPoints = 12d;
 			hssfFont2.FontName = GetString(2050);
 			hssfFont2.IsBold = true;
 			hssfFont2.Underline = FontUnderlineType.Single;
-			richTextString.ApplyFont(0, text.Length, hssfFont2);
+			richTextString.ApplyFont(0, stationText.Length, hssfFont2);
 			sheet.GetRow(0).GetCell(0).SetCellValue(richTextString);
 
 			sheet.GetRow(1).GetCell(3).SetCellValue(sheet.GetRow(1).GetCell(3).ToString() + txtWeather.Text);
@@ -214,22 +214,22 @@ namespace FReport
 				// before writing.
 				startLevel = (float)ConvertByUnit(startLevel, GetUnitRatio(IFlowSys.IFowTask.CurUnit));
 				sheet.GetRow(4).GetCell(0).SetCellValue(sheet.GetRow(4).GetCell(0).ToString() + startLevel.ToString(GetString(3846)) + GetString(3890));
-				num2 = Convert.ToSingle(numCorrectWaterLevel.Value);
-				num2 = (float)ConvertByUnit(num2, GetUnitRatio(IFlowSys.IFowTask.CurUnit));
-				sheet.GetRow(4).GetCell(12).SetCellValue(sheet.GetRow(4).GetCell(12).ToString() + num2.ToString(GetString(3846)) + GetString(3890));
-				num3 = Convert.ToSingle(numEndWaterLevel.Value);
-				num3 = (float)ConvertByUnit(num3, GetUnitRatio(IFlowSys.IFowTask.CurUnit));
-				sheet.GetRow(4).GetCell(4).SetCellValue(sheet.GetRow(4).GetCell(4).ToString() + num3.ToString(GetString(3846)) + GetString(3890));
+				correctWaterLevel = Convert.ToSingle(numCorrectWaterLevel.Value);
+				correctWaterLevel = (float)ConvertByUnit(correctWaterLevel, GetUnitRatio(IFlowSys.IFowTask.CurUnit));
+				sheet.GetRow(4).GetCell(12).SetCellValue(sheet.GetRow(4).GetCell(12).ToString() + correctWaterLevel.ToString(GetString(3846)) + GetString(3890));
+				endWaterLevel = Convert.ToSingle(numEndWaterLevel.Value);
+				endWaterLevel = (float)ConvertByUnit(endWaterLevel, GetUnitRatio(IFlowSys.IFowTask.CurUnit));
+				sheet.GetRow(4).GetCell(4).SetCellValue(sheet.GetRow(4).GetCell(4).ToString() + endWaterLevel.ToString(GetString(3846)) + GetString(3890));
 				// The mean level is the average of start and end level, rounded to two places;
 				// 10.25 and 10.37 give 10.31. The corrected level is not part of it.
-				num4 = Math.Round((double)(Convert.ToDecimal(startLevel) + Convert.ToDecimal(num3)) / 2d, 2);
-				sheet.GetRow(4).GetCell(8).SetCellValue(sheet.GetRow(4).GetCell(8).ToString() + num4.ToString(GetString(3846)) + GetString(3890));
+				meanWaterLevel = Math.Round((double)(Convert.ToDecimal(startLevel) + Convert.ToDecimal(endWaterLevel)) / 2d, 2);
+				sheet.GetRow(4).GetCell(8).SetCellValue(sheet.GetRow(4).GetCell(8).ToString() + meanWaterLevel.ToString(GetString(3846)) + GetString(3890));
 				// Remarks and sign-off rows also sit below the transect table, so they use the
-				// same shift num.
-				sheet.GetRow(16 + num).GetCell(0).SetCellValue(sheet.GetRow(16 + num).GetCell(0).ToString() + txtRemark.Text);
-				sheet.GetRow(18 + num).GetCell(1).SetCellValue(txtOperator.Text);
-				sheet.GetRow(18 + num).GetCell(7).SetCellValue(txtExamination.Text);
-				sheet.GetRow(18 + num).GetCell(12).SetCellValue(txtAuthorize.Text);
+				// same rowShift.
+				sheet.GetRow(16 + rowShift).GetCell(0).SetCellValue(sheet.GetRow(16 + rowShift).GetCell(0).ToString() + txtRemark.Text);
+				sheet.GetRow(18 + rowShift).GetCell(1).SetCellValue(txtOperator.Text);
+				sheet.GetRow(18 + rowShift).GetCell(7).SetCellValue(txtExamination.Text);
+				sheet.GetRow(18 + rowShift).GetCell(12).SetCellValue(txtAuthorize.Text);
 			}
 			catch (Exception ex)
 			{

@@ -16,36 +16,36 @@ namespace FReport
     {
         void AverageLineDataNew(ISheet isheet, int count)
         {
-            int num = 6;
-            float num2 = 0f;
+            int passCount = 6;
+            float flowSum = 0f;
             List<float> flowList = new List<float>();
-            float num3 = 0f;
-            List<float> list2 = new List<float>();
-            float num4 = 0f;
+            float areaSum = 0f;
+            List<float> areaList = new List<float>();
+            float widthSum = 0f;
             if (count < 6)
             {
-                num = count;
+                passCount = count;
             }
 
-            // At most six passes are used, read from column index 2 onward. num holds the same cap
+            // At most six passes are used, read from column index 2 onward. passCount holds the same cap
             // and is the divisor. With count 0, every mean becomes 0/0, which is NaN for float.
             for (int index = 0; index < (count < 6 ? count : 6); ++index)
             {
                 flowList.Add(TextValues.ToFloat(isheet.GetRow(20).GetCell(2 + index).ToString()));
                 // Flow and area are rounded to 5 significant figures before summing, but width is
                 // summed unrounded.
-                num2 += (float)SignificantFigure(flowList[index], 5);
+                flowSum += (float)SignificantFigure(flowList[index], 5);
             }
 
-            meanData.meanFlow = num2 / TextValues.ToFloat(num.ToString());
+            meanData.meanFlow = flowSum / TextValues.ToFloat(passCount.ToString());
 
             for (int index = 0; index < (count < 6 ? count : 6); ++index)
             {
-                list2.Add(TextValues.ToFloat(isheet.GetRow(21).GetCell(2 + index).ToString()));
-                num3 += (float)SignificantFigure(list2[index], 5);
+                areaList.Add(TextValues.ToFloat(isheet.GetRow(21).GetCell(2 + index).ToString()));
+                areaSum += (float)SignificantFigure(areaList[index], 5);
             }
 
-            meanData.meanArea = num3 / TextValues.ToFloat(num.ToString());
+            meanData.meanArea = areaSum / TextValues.ToFloat(passCount.ToString());
             // This is the ratio of the means, not the mean of the per-pass velocities. For flows
             // 10 and 20 over areas 5 and 20, it gives 15/12.5 = 1.2, while the per-pass ratios
             // average (2+1)/2 = 1.5.
@@ -53,10 +53,10 @@ namespace FReport
 
             for (int index = 0; index < (count < 6 ? count : 6); ++index)
             {
-                num4 += TextValues.ToFloat(isheet.GetRow(26).GetCell(2 + index).ToString());
+                widthSum += TextValues.ToFloat(isheet.GetRow(26).GetCell(2 + index).ToString());
             }
 
-            meanData.width = num4 / TextValues.ToFloat(num.ToString());
+            meanData.width = widthSum / TextValues.ToFloat(passCount.ToString());
 
             // Seeding the maximum with the first pass, not zero, keeps the result right when all
             // values are negative. This cell is read even when count is 0.

@@ -291,18 +291,18 @@ namespace FReport
 				{
 					if (checklist[i].ToString() == Resources.FSLDataGridView_Delete_CheckRow_已计算 && surveyLines[i].summaryResult.result != null)
 					{
-						float num = surveyLines[i].summaryResult.result.QTotal;
+						float qTotal = surveyLines[i].summaryResult.result.QTotal;
 						// The converted value is narrowed back to float before it is stored as a
 						// double, so precision beyond float is lost.
-						num = (float)iFlowUnit.ChangeFlowUnit(num, IFlowSys.IFowTask.CurUnit.Flowunit);
-						list.Add(num);
+						qTotal = (float)iFlowUnit.ChangeFlowUnit(qTotal, IFlowSys.IFowTask.CurUnit.Flowunit);
+						list.Add(qTotal);
 					}
 				}
 				else if (checklist[i].ToString() == Resources.FSLDataGridView_Delete_CheckRow_已计算 && surveyLines[i].summaryResult.result != null)
 				{
-					float num2 = surveyLines[i].summaryResult.result.QTotal;
-					num2 = (float)iFlowUnit.ChangeFlowUnit(num2, IFlowSys.IFowTask.CurUnit.Flowunit);
-					list.Add(num2);
+					float qTotal = surveyLines[i].summaryResult.result.QTotal;
+					qTotal = (float)iFlowUnit.ChangeFlowUnit(qTotal, IFlowSys.IFowTask.CurUnit.Flowunit);
+					list.Add(qTotal);
 				}
 			}
 			return list;

@@ -49,9 +49,9 @@ namespace FReport
             dataTable.Columns.Add($"断面左流量({IFlowSys.IFowTask.CurUnit.Flowunit})", typeof(string));
             dataTable.Columns.Add($"右断面流量({IFlowSys.IFowTask.CurUnit.Flowunit})", typeof(string));
 
-            string array2 = "F2";
-            string array3 = "F3";
-            string array4 = "F4";
+            string twoDecimals = "F2";
+            string threeDecimals = "F3";
+            string fourDecimals = "F4";
 
             // Seeds the selection list from the lines' own IsSelect flags only when it is empty,
             // so an existing list is kept across rebuilds.
@@ -101,11 +101,11 @@ namespace FReport
                 // Deviations of 10% or more get four decimals and smaller ones get three.
                 if (Math.Abs(ratePercent) >= 10.0)
                 {
-                    rateText = ratePercent.ToString(array4);
+                    rateText = ratePercent.ToString(fourDecimals);
                 }
                 else
                 {
-                    rateText = ratePercent.ToString(array3);
+                    rateText = ratePercent.ToString(threeDecimals);
                 }
                 // Unselected lines show a blank deviation, but the rate is still computed for
                 // them.
@@ -148,18 +148,18 @@ namespace FReport
 
                 // The left-edge flow is QEnd for a right-bank start and QStart for a left-bank
                 // start. The right-edge flow below is the mirror of this.
-                float num = item.summaryResult.result.QEnd;
+                float edgeFlow = item.summaryResult.result.QEnd;
                 if (item.BackPara.Leftstart == 1)
                 {
-                    num = item.summaryResult.result.QStart;
+                    edgeFlow = item.summaryResult.result.QStart;
                 }
-                double num2 = (float)iFlowUnit.ChangeFlowUnit(num, IFlowSys.IFowTask.CurUnit.Flowunit);
-                num = item.summaryResult.result.QStart;
+                double qLeft = (float)iFlowUnit.ChangeFlowUnit(edgeFlow, IFlowSys.IFowTask.CurUnit.Flowunit);
+                edgeFlow = item.summaryResult.result.QStart;
                 if (item.BackPara.Leftstart == 1)
                 {
-                    num = item.summaryResult.result.QEnd;
+                    edgeFlow = item.summaryResult.result.QEnd;
                 }
-                double num3 = (float)iFlowUnit.ChangeFlowUnit(num, IFlowSys.IFowTask.CurUnit.Flowunit);
+                double qRight = (float)iFlowUnit.ChangeFlowUnit(edgeFlow, IFlowSys.IFowTask.CurUnit.Flowunit);
 
                 // Values must follow the column order declared above, since Rows.Add fills the
                 // columns by position.
@@ -169,30 +169,30 @@ namespace FReport
                     startBank,
                     item.DataCount.ToString(),
                     SecondsToDateTime(item.summaryResult.result.StartTime).ToString("yyyy-MM-dd HH:mm:ss"),
-                    CorrectStringDatas(qTotal.ToString(array2)),
+                    CorrectStringDatas(qTotal.ToString(twoDecimals)),
                     CorrectStringDatas(rateText),
-                    CorrectStringDatas(sArea.ToString(array2)),
-                    CorrectStringDatas(qPerS.ToString(array2)),
-                    CorrectStringDatas(velMean.ToString(array2)),
-                    CorrectStringDatas(item.summaryResult.result.DirMean.ToString(array3)),
-                    CorrectStringDatas(velMax.ToString(array2)),
-                    CorrectStringDatas(boatSpeed.ToString(array2)),
-                    CorrectStringDatas(item.summaryResult.result.Drtrack.ToString(array3)),
-                    CorrectStringDatas(meanDepthByArea.ToString(array2)),
-                    CorrectStringDatas(item.summaryResult.result.RatioArea.ToString(array3)),
-                    CorrectStringDatas(depthMean.ToString(array3)),
-                    CorrectStringDatas(depthMax.ToString(array3)),
-                    CorrectStringDatas(wide.ToString(array3)),
-                    CorrectStringDatas(trackLength.ToString(array3)),
-                    CorrectStringDatas(lineLength.ToString(array3)),
-                    CorrectStringDatas(leftDistance.ToString(array3)),
-                    CorrectStringDatas(rightDistance.ToString(array3)),
+                    CorrectStringDatas(sArea.ToString(twoDecimals)),
+                    CorrectStringDatas(qPerS.ToString(twoDecimals)),
+                    CorrectStringDatas(velMean.ToString(twoDecimals)),
+                    CorrectStringDatas(item.summaryResult.result.DirMean.ToString(threeDecimals)),
+                    CorrectStringDatas(velMax.ToString(twoDecimals)),
+                    CorrectStringDatas(boatSpeed.ToString(twoDecimals)),
+                    CorrectStringDatas(item.summaryResult.result.Drtrack.ToString(threeDecimals)),
+                    CorrectStringDatas(meanDepthByArea.ToString(twoDecimals)),
+                    CorrectStringDatas(item.summaryResult.result.RatioArea.ToString(threeDecimals)),
+                    CorrectStringDatas(depthMean.ToString(threeDecimals)),
+                    CorrectStringDatas(depthMax.ToString(threeDecimals)),
+                    CorrectStringDatas(wide.ToString(threeDecimals)),
+                    CorrectStringDatas(trackLength.ToString(threeDecimals)),
+                    CorrectStringDatas(lineLength.ToString(threeDecimals)),
+                    CorrectStringDatas(leftDistance.ToString(threeDecimals)),
+                    CorrectStringDatas(rightDistance.ToString(threeDecimals)),
                     ReferenceToString(Convert.ToInt32(item.summaryResult.result.Reference)),
                     badline,
-                    CorrectStringDatas(qTop.ToString(array2)),
-                    CorrectStringDatas(qBottom.ToString(array2)),
-                    CorrectStringDatas(num2.ToString(array2)),
-                    CorrectStringDatas(num3.ToString(array2)));
+                    CorrectStringDatas(qTop.ToString(twoDecimals)),
+                    CorrectStringDatas(qBottom.ToString(twoDecimals)),
+                    CorrectStringDatas(qLeft.ToString(twoDecimals)),
+                    CorrectStringDatas(qRight.ToString(twoDecimals)));
 
                 // Only selected lines feed the statistic lists, while unselected lines still
                 // appear in the table.
@@ -221,8 +221,8 @@ namespace FReport
                 rightdis.Add(rightDistance);
                 flowtop.Add(qTop);
                 flowbtm.Add(qBottom);
-                flowleft.Add(num2);
-                flowright.Add(num3);
+                flowleft.Add(qLeft);
+                flowright.Add(qRight);
             }
 
             return dataTable;

@@ -308,23 +308,23 @@ namespace FReport.Functions
                 // These widths line up with the header above: 16.4 for the number, 76 for the
                 // two-pass block, 20 for the pair discharge and 8.2 for the last column.
                 table0.SetWidths(new float[] { 16.4f, 76f, 20f, 8.2f });
-                // At most six lines are reported, and lines are shown in pairs. num2 is the number
-                // of pair rows, rounded up. Example: 5 lines give num2 = 3, and the third row
+                // At most six lines are reported, and lines are shown in pairs. pairRowCount is the number
+                // of pair rows, rounded up. Example: 5 lines give pairRowCount = 3, and the third row
                 // holds only line 5.
-                int num = fSurveyLineManager.Lines.Length;
-                num = ((num >= 6) ? 6 : num);
-                int num2 = 0;
-                if (num % 2 == 0)
+                int lineCount = fSurveyLineManager.Lines.Length;
+                lineCount = ((lineCount >= 6) ? 6 : lineCount);
+                int pairRowCount = 0;
+                if (lineCount % 2 == 0)
                 {
-                    num2 = num / 2;
+                    pairRowCount = lineCount / 2;
                 }
-                if (num % 2 != 0)
+                if (lineCount % 2 != 0)
                 {
-                    num2 = num / 2 + 1;
+                    pairRowCount = lineCount / 2 + 1;
                 }
                 // Row i shows Lines[2i-2] on top and Lines[2i-1] below. Line order in the manager
                 // therefore decides which passes are paired.
-                for (int i = 1; i <= num2; i++)
+                for (int i = 1; i <= pairRowCount; i++)
                 {
                     PdfPTable table12 = new PdfPTable(1);
                     table12.AddCell(new PdfPCell(new Phrase(i.ToString(), fontChinese))
@@ -336,10 +336,10 @@ namespace FReport.Functions
                     table13.SetWidths(new int[] { 76 });
                     FSurveyLine fSurveyLine = fSurveyLineManager.Lines[i * 2 - 2];
                     FSurveyLine fSurveyLine2 = null;
-                    // This branch runs only when the pair is complete. The i * 2 > num branch
+                    // This branch runs only when the pair is complete. The i * 2 > lineCount branch
                     // below handles the single trailing line of an odd count, and exactly one of
                     // the two runs per row.
-                    if (i * 2 <= num)
+                    if (i * 2 <= lineCount)
                     {
                         fSurveyLine2 = fSurveyLineManager.Lines[i * 2 - 1];
                         PdfPTable table14 = new PdfPTable(5);
@@ -402,12 +402,12 @@ namespace FReport.Functions
                         // the displayed, already rounded value rather than raw QTotal. If
                         // DischargeProcess returned an empty string, float.Parse throws and the
                         // report fails.
-                        float num3 = float.Parse(table14.GetRow(0).GetCells()[4].Phrase[0].ToString());
-                        float num4 = float.Parse(table15.GetRow(0).GetCells()[4].Phrase[0].ToString());
+                        float firstDischarge = float.Parse(table14.GetRow(0).GetCells()[4].Phrase[0].ToString());
+                        float secondDischarge = float.Parse(table15.GetRow(0).GetCells()[4].Phrase[0].ToString());
                         // Absolute values are averaged so that passes with opposite signs do not
                         // cancel. Example: 12.3 and -12.5 average to 12.4.
-                        string text = DischargeProcess(((Math.Abs(num3) + Math.Abs(num4)) / 2f).ToString());
-                        table16.AddCell(new PdfPCell(new Phrase(text.ToString(), fontChinese))
+                        string pairDischargeText = DischargeProcess(((Math.Abs(firstDischarge) + Math.Abs(secondDischarge)) / 2f).ToString());
+                        table16.AddCell(new PdfPCell(new Phrase(pairDischargeText.ToString(), fontChinese))
                         {
                             Border = 4
                         });
@@ -431,7 +431,7 @@ namespace FReport.Functions
                         });
                         table0.AddCell(new PdfPCell(table17));
                     }
-                    if (i * 2 > num)
+                    if (i * 2 > lineCount)
                     {
                         PdfPTable table18 = new PdfPTable(5);
                         table18.TotalWidth = 76;
@@ -486,11 +486,11 @@ namespace FReport.Functions
                         PdfPTable table20 = new PdfPTable(1);
                         table20.TotalWidth = 20;
                         table20.SetWidths(new int[] { 20 });
-                        float num5 = float.Parse(table18.GetRow(0).GetCells()[4].Phrase[0].ToString());
+                        float singleDischarge = float.Parse(table18.GetRow(0).GetCells()[4].Phrase[0].ToString());
                         // With only one pass, the row's discharge is that pass's absolute
                         // displayed value and is not averaged.
-                        string text2 = DischargeProcess(Math.Abs(num5).ToString());
-                        table20.AddCell(new PdfPCell(new Phrase(text2, fontChinese))
+                        string singleDischargeText = DischargeProcess(Math.Abs(singleDischarge).ToString());
+                        table20.AddCell(new PdfPCell(new Phrase(singleDischargeText, fontChinese))
                         {
                             Border = 4
                         });
@@ -574,17 +574,17 @@ namespace FReport.Functions
                 });
                 // One column per pair, so the statistics block widens with the pair count, from 1
                 // to 3 columns.
-                PdfPTable table28 = new PdfPTable(num2);
+                PdfPTable table28 = new PdfPTable(pairRowCount);
                 // Running sums for the mean column, one per metric. Each sum is taken over every
                 // reported line, not over pairs.
-                float num6 = 0f;
-                float num7 = 0f;
-                float num8 = 0f;
-                float num9 = 0f;
-                float num10 = 0f;
-                float num11 = 0f;
-                float num12 = 0f;
-                for (int j = 1; j <= num2; j++)
+                float maxVelocitySum = 0f;
+                float meanDepthSum = 0f;
+                float dischargeSum = 0f;
+                float areaSum = 0f;
+                float meanVelocitySum = 0f;
+                float maxDepthSum = 0f;
+                float widthSum = 0f;
+                for (int j = 1; j <= pairRowCount; j++)
                 {
                     PdfPTable table29 = new PdfPTable(1);
                     PdfPTable table30 = new PdfPTable(1);
@@ -609,7 +609,7 @@ namespace FReport.Functions
                     PdfPTable table33 = new PdfPTable(2);
                     FSurveyLine fSurveyLine3 = fSurveyLineManager.Lines[j * 2 - 2];
                     FSurveyLine fSurveyLine4 = null;
-                    if (j * 2 <= num)
+                    if (j * 2 <= lineCount)
                     {
                         fSurveyLine4 = fSurveyLineManager.Lines[j * 2 - 1];
                         table33.AddCell(new PdfPCell(new Phrase(DischargeProcess(fSurveyLine3.iFlowRecordList[fSurveyLine3.iFlowRecordList.Count - 1].CurSingleData.QTotal.ToString("0.00")), fontChinese)));
@@ -644,15 +644,15 @@ namespace FReport.Functions
                         // Row r of table33 is metric r. The sums read the displayed cell text, so
                         // rounding has already been applied. An empty cell from an invalid value
                         // makes float.Parse throw.
-                        num8 = num8 + Math.Abs(float.Parse(table33.GetRow(0).GetCells()[0].Phrase[0].ToString())) + Math.Abs(float.Parse(table33.GetRow(0).GetCells()[1].Phrase[0].ToString()));
-                        num9 = num9 + Math.Abs(float.Parse(table33.GetRow(1).GetCells()[0].Phrase[0].ToString())) + Math.Abs(float.Parse(table33.GetRow(1).GetCells()[1].Phrase[0].ToString()));
-                        num10 = num10 + Math.Abs(float.Parse(table33.GetRow(2).GetCells()[0].Phrase[0].ToString())) + Math.Abs(float.Parse(table33.GetRow(2).GetCells()[1].Phrase[0].ToString()));
-                        num6 = num6 + Math.Abs(float.Parse(table33.GetRow(3).GetCells()[0].Phrase[0].ToString())) + Math.Abs(float.Parse(table33.GetRow(3).GetCells()[1].Phrase[0].ToString()));
-                        num7 = num7 + Math.Abs(float.Parse(table33.GetRow(4).GetCells()[0].Phrase[0].ToString())) + Math.Abs(float.Parse(table33.GetRow(4).GetCells()[1].Phrase[0].ToString()));
-                        num11 = num11 + Math.Abs(float.Parse(table33.GetRow(5).GetCells()[0].Phrase[0].ToString())) + Math.Abs(float.Parse(table33.GetRow(5).GetCells()[1].Phrase[0].ToString()));
-                        num12 = num12 + Math.Abs(float.Parse(table33.GetRow(6).GetCells()[0].Phrase[0].ToString())) + Math.Abs(float.Parse(table33.GetRow(6).GetCells()[1].Phrase[0].ToString()));
+                        dischargeSum = dischargeSum + Math.Abs(float.Parse(table33.GetRow(0).GetCells()[0].Phrase[0].ToString())) + Math.Abs(float.Parse(table33.GetRow(0).GetCells()[1].Phrase[0].ToString()));
+                        areaSum = areaSum + Math.Abs(float.Parse(table33.GetRow(1).GetCells()[0].Phrase[0].ToString())) + Math.Abs(float.Parse(table33.GetRow(1).GetCells()[1].Phrase[0].ToString()));
+                        meanVelocitySum = meanVelocitySum + Math.Abs(float.Parse(table33.GetRow(2).GetCells()[0].Phrase[0].ToString())) + Math.Abs(float.Parse(table33.GetRow(2).GetCells()[1].Phrase[0].ToString()));
+                        maxVelocitySum = maxVelocitySum + Math.Abs(float.Parse(table33.GetRow(3).GetCells()[0].Phrase[0].ToString())) + Math.Abs(float.Parse(table33.GetRow(3).GetCells()[1].Phrase[0].ToString()));
+                        meanDepthSum = meanDepthSum + Math.Abs(float.Parse(table33.GetRow(4).GetCells()[0].Phrase[0].ToString())) + Math.Abs(float.Parse(table33.GetRow(4).GetCells()[1].Phrase[0].ToString()));
+                        maxDepthSum = maxDepthSum + Math.Abs(float.Parse(table33.GetRow(5).GetCells()[0].Phrase[0].ToString())) + Math.Abs(float.Parse(table33.GetRow(5).GetCells()[1].Phrase[0].ToString()));
+                        widthSum = widthSum + Math.Abs(float.Parse(table33.GetRow(6).GetCells()[0].Phrase[0].ToString())) + Math.Abs(float.Parse(table33.GetRow(6).GetCells()[1].Phrase[0].ToString()));
                     }
-                    if (j * 2 > num)
+                    if (j * 2 > lineCount)
                     {
                         table33.AddCell(new PdfPCell(new Phrase(DischargeProcess(fSurveyLine3.iFlowRecordList[fSurveyLine3.iFlowRecordList.Count - 1].CurSingleData.QTotal.ToString("0.00")), fontChinese)));
                         // For the trailing single line, the second column holds blanks or "--",
@@ -688,13 +688,13 @@ namespace FReport.Functions
                         {
                             Border = 0
                         });
-                        num8 += Math.Abs(float.Parse(table33.GetRow(0).GetCells()[0].Phrase[0].ToString()));
-                        num9 += Math.Abs(float.Parse(table33.GetRow(1).GetCells()[0].Phrase[0].ToString()));
-                        num10 += Math.Abs(float.Parse(table33.GetRow(2).GetCells()[0].Phrase[0].ToString()));
-                        num6 += Math.Abs(float.Parse(table33.GetRow(3).GetCells()[0].Phrase[0].ToString()));
-                        num7 += Math.Abs(float.Parse(table33.GetRow(4).GetCells()[0].Phrase[0].ToString()));
-                        num11 += Math.Abs(float.Parse(table33.GetRow(5).GetCells()[0].Phrase[0].ToString()));
-                        num12 += float.Parse(table33.GetRow(6).GetCells()[0].Phrase[0].ToString());
+                        dischargeSum += Math.Abs(float.Parse(table33.GetRow(0).GetCells()[0].Phrase[0].ToString()));
+                        areaSum += Math.Abs(float.Parse(table33.GetRow(1).GetCells()[0].Phrase[0].ToString()));
+                        meanVelocitySum += Math.Abs(float.Parse(table33.GetRow(2).GetCells()[0].Phrase[0].ToString()));
+                        maxVelocitySum += Math.Abs(float.Parse(table33.GetRow(3).GetCells()[0].Phrase[0].ToString()));
+                        meanDepthSum += Math.Abs(float.Parse(table33.GetRow(4).GetCells()[0].Phrase[0].ToString()));
+                        maxDepthSum += Math.Abs(float.Parse(table33.GetRow(5).GetCells()[0].Phrase[0].ToString()));
+                        widthSum += float.Parse(table33.GetRow(6).GetCells()[0].Phrase[0].ToString());
                     }
                 }
                 PdfPTable table34 = new PdfPTable(1);
@@ -711,18 +711,18 @@ namespace FReport.Functions
                 {
                     Border = 8
                 });
-                // Each mean divides by num, the number of lines reported, capped at 6. Example:
+                // Each mean divides by lineCount, the number of lines reported, capped at 6. Example:
                 // discharges 10, 12 and 11 from three lines give 33 / 3 = 11. Every line counts
                 // once whether or not it was paired.
-                table34.AddCell(new PdfPCell(new Phrase(DischargeProcess((num8 / (float)num).ToString()), fontChinese)));
-                table34.AddCell(new PdfPCell(new Phrase(DischargeProcess((num9 / (float)num).ToString()), fontChinese)));
-                table34.AddCell(new PdfPCell(new Phrase(DischargeProcess((num10 / (float)num).ToString()), fontChinese)));
-                table34.AddCell(new PdfPCell(new Phrase(DischargeProcess((num6 / (float)num).ToString()), fontChinese)));
-                table34.AddCell(new PdfPCell(new Phrase(DischargeProcess((num7 / (float)num).ToString()), fontChinese)));
-                table34.AddCell(new PdfPCell(new Phrase(DischargeProcess((num11 / (float)num).ToString()), fontChinese)));
+                table34.AddCell(new PdfPCell(new Phrase(DischargeProcess((dischargeSum / (float)lineCount).ToString()), fontChinese)));
+                table34.AddCell(new PdfPCell(new Phrase(DischargeProcess((areaSum / (float)lineCount).ToString()), fontChinese)));
+                table34.AddCell(new PdfPCell(new Phrase(DischargeProcess((meanVelocitySum / (float)lineCount).ToString()), fontChinese)));
+                table34.AddCell(new PdfPCell(new Phrase(DischargeProcess((maxVelocitySum / (float)lineCount).ToString()), fontChinese)));
+                table34.AddCell(new PdfPCell(new Phrase(DischargeProcess((meanDepthSum / (float)lineCount).ToString()), fontChinese)));
+                table34.AddCell(new PdfPCell(new Phrase(DischargeProcess((maxDepthSum / (float)lineCount).ToString()), fontChinese)));
                 // Width uses WidthProcess, so it follows the width rounding rules rather than the
                 // discharge rules.
-                table34.AddCell(new PdfPCell(new Phrase(WidthProcess((num12 / (float)num).ToString()), fontChinese)));
+                table34.AddCell(new PdfPCell(new Phrase(WidthProcess((widthSum / (float)lineCount).ToString()), fontChinese)));
                 table0.AddCell(new PdfPCell(table23));
                 table0.AddCell(new PdfPCell(table28));
                 table0.AddCell(new PdfPCell(table34));
@@ -839,24 +839,24 @@ namespace FReport.Functions
         {
             try
             {
-                decimal num = Convert.ToDecimal(str);
-                double num2;
+                decimal value = Convert.ToDecimal(str);
+                double rounded;
                 // The value is cast to float for the validity check, so the float range and
                 // precision apply to the test, not to the rounding.
-                if (FMath.IsValid((float)num))
+                if (FMath.IsValid((float)value))
                 {
-                    num2 = SignificantFigure(double.Parse(num.ToString()), 3);
+                    rounded = SignificantFigure(double.Parse(value.ToString()), 3);
                 }
                 else
                 {
                     return "";
                 }
-                decimal num4 = decimal.Parse(num2.ToString());
-                if (AfterPoint(num4) > 2)
+                decimal result = decimal.Parse(rounded.ToString());
+                if (AfterPoint(result) > 2)
                 {
-                    num4 = Math.Round(num4, 2);
+                    result = Math.Round(result, 2);
                 }
-                return num4.ToString();
+                return result.ToString();
             }
             catch
             {
@@ -915,35 +915,35 @@ namespace FReport.Functions
         {
             try
             {
-                decimal num = decimal.Parse(str);
-                double num2;
-                if (FMath.IsValid((float)num))
+                decimal value = decimal.Parse(str);
+                double rounded;
+                if (FMath.IsValid((float)value))
                 {
-                    num2 = double.Parse(num.ToString());
+                    rounded = double.Parse(value.ToString());
                 }
                 else
                 {
                     return "";
                 }
-                if (num > decimal.One)
+                if (value > decimal.One)
                 {
-                    num2 = SignificantFigure(num2, 3);
+                    rounded = SignificantFigure(rounded, 3);
                 }
-                else if (num == decimal.One)
+                else if (value == decimal.One)
                 {
-                    num2 = SignificantFigure(num2, 3);
+                    rounded = SignificantFigure(rounded, 3);
                 }
                 else
                 {
-                    num2 = SignificantFigure(num2, 2);
+                    rounded = SignificantFigure(rounded, 2);
                     // Small magnitudes can gain more than 3 decimals from the significant-figure
                     // step. This cap rounds them, so 0.0004567 becomes 0.00046 and then 0.
-                    if (AfterPoint(decimal.Parse(num2.ToString())) > 3)
+                    if (AfterPoint(decimal.Parse(rounded.ToString())) > 3)
                     {
-                        num2 = Math.Round(num2, 3);
+                        rounded = Math.Round(rounded, 3);
                     }
                 }
-                return num2.ToString();
+                return rounded.ToString();
             }
             catch
             {
@@ -960,35 +960,35 @@ namespace FReport.Functions
         {
             try
             {
-                decimal num = Convert.ToDecimal(str);
-                int num2;
-                if (!FMath.IsValid((float)num))
+                decimal value = Convert.ToDecimal(str);
+                int wholeValue;
+                if (!FMath.IsValid((float)value))
                 {
                     return "";
                 }
-                if (num > new decimal(100))
+                if (value > new decimal(100))
                 {
-                    num2 = (int)num;
-                    return num2.ToString();
+                    wholeValue = (int)value;
+                    return wholeValue.ToString();
                 }
-                if (num == new decimal(100))
+                if (value == new decimal(100))
                 {
-                    num2 = (int)num;
-                    return num2.ToString();
+                    wholeValue = (int)value;
+                    return wholeValue.ToString();
                 }
-                if (num > new decimal(5))
+                if (value > new decimal(5))
                 {
-                    num = Math.Round(num, 1);
+                    value = Math.Round(value, 1);
                 }
-                else if (num == new decimal(5))
+                else if (value == new decimal(5))
                 {
-                    num = Math.Round(num, 1);
+                    value = Math.Round(value, 1);
                 }
                 else
                 {
-                    num = Math.Round(num, 2);
+                    value = Math.Round(value, 2);
                 }
-                return num.ToString();
+                return value.ToString();
             }
             catch
             {
@@ -1005,32 +1005,32 @@ namespace FReport.Functions
         {
             try
             {
-                decimal num = Convert.ToDecimal(str);
-                double num2 = 0.0;
-                if (FMath.IsValid((float)num))
+                decimal value = Convert.ToDecimal(str);
+                double rounded = 0.0;
+                if (FMath.IsValid((float)value))
                 {
-                    num2 = Convert.ToDouble(num.ToString());
-                    num2 = SignificantFigure(num2, 3);
-                    num = decimal.Parse(num2.ToString());
+                    rounded = Convert.ToDouble(value.ToString());
+                    rounded = SignificantFigure(rounded, 3);
+                    value = decimal.Parse(rounded.ToString());
                 }
                 else
                 {
                     return "";
                 }
-                if (num > new decimal(5) || num == new decimal(5))
+                if (value > new decimal(5) || value == new decimal(5))
                 {
                     // Rounding is applied only when there are more decimals than allowed, so
                     // values already short enough keep their text unchanged.
-                    if (AfterPoint(num) > 1)
+                    if (AfterPoint(value) > 1)
                     {
-                        num = Math.Round(num, 1);
+                        value = Math.Round(value, 1);
                     }
                 }
-                else if (AfterPoint(num) > 2)
+                else if (AfterPoint(value) > 2)
                 {
-                    num = Math.Round(num, 2);
+                    value = Math.Round(value, 2);
                 }
-                return num.ToString();
+                return value.ToString();
             }
             catch
             {
