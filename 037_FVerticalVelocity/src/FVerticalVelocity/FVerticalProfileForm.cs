@@ -111,19 +111,19 @@ namespace FVerticalVelocity
         /// <summary>
         /// 断面信息
         /// </summary>
-        /// <param name="arg1"></param>
-        /// <param name="arg2"></param>
-        void SurveyLine_OnCurIflowInfoChange(object arg1, iFlowInfo arg2)
+        /// <param name="sender"></param>
+        /// <param name="info"></param>
+        void SurveyLine_OnCurIflowInfoChange(object sender, iFlowInfo info)
         {
-            if (!(arg1 is FSurveyLine))
+            if (!(sender is FSurveyLine))
             {
                 return;
             }
-            if (arg2 == null)
+            if (info == null)
             {
                 return;
             }
-            DisplayData(arg2);
+            DisplayData(info);
         }
         /// <summary>
         /// 显示

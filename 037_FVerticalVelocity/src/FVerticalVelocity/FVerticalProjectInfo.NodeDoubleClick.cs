@@ -22,7 +22,7 @@ namespace FVerticalVelocity
             string str = default;
             FontFamily a = default;
             int j = default;
-            string str1 = default;
+            string lineName = default;
             if (e.Button != MouseButtons.Left)
                 return;
             if (projectTreeView.Nodes[0].Text.Contains("[10066]") && e.Node.Name == "[9972]")
@@ -78,8 +78,8 @@ namespace FVerticalVelocity
                 // Assumes a task node has at least one child, the line node whose text carries the
                 // same 14-character suffix.
                 j = e.Node.FirstNode.Text.Length;
-                str1 = e.Node.FirstNode.Text.Substring(0, j - 14);
-                OpenLineDataByNodeInfo(sender, e, str1);
+                lineName = e.Node.FirstNode.Text.Substring(0, j - 14);
+                OpenLineDataByNodeInfo(sender, e, lineName);
             }
         }
 
@@ -170,28 +170,28 @@ namespace FVerticalVelocity
         /// </summary>
         private void ChanageNodeStatus(object sender, TreeNodeMouseClickEventArgs e, bool IsNameNode)
         {
-            string str = default;
-            string str2 = default;
+            string nodeText = default;
+            string taskText = default;
             int i = 0;
             TreeNode taskNod = null;
             projectTreeView.Nodes[0].Nodes[1].NodeFont = new Font(IFlowSys.FontName, 9f, FontStyle.Regular);
-            str = "";
+            nodeText = "";
             if (IsNameNode)
             {
-                str = e.Node.Text;
+                nodeText = e.Node.Text;
             }
             else
             {
                 if (e.Node.FirstNode != null)
-                    str = e.Node.FirstNode.Text;
+                    nodeText = e.Node.FirstNode.Text;
             }
             while (i < projectTreeView.Nodes[0].Nodes[1].Nodes.Count)
             {
                 taskNod = projectTreeView.Nodes[0].Nodes[1].Nodes[i];
                 // Every task node is expected to have a first child; one without children throws
                 // here.
-                str2 = taskNod.FirstNode.Text;
-                if (str != str2)
+                taskText = taskNod.FirstNode.Text;
+                if (nodeText != taskText)
                 {
                     SetTreeNodeStyle(taskNod, false);
                     taskNod.Collapse();

@@ -288,13 +288,13 @@ namespace FVerticalVelocity
             // 1.
             IFlowSys.DS_PingMaxNum = surveyLineManager.CurrentLine.iFlowRecordList.Count;
         }
-        private void ShowLoadingInfo(int arg1, int arg2)
+        private void ShowLoadingInfo(int loaded, int total)
         {
             if (IsHandleCreated)
             {
                 Invoke(new EventHandler((s, e) =>
                 {
-                    tsStatusLoadingStateInfo.Text = $"已截取{arg1}/{arg2}";
+                    tsStatusLoadingStateInfo.Text = $"已截取{loaded}/{total}";
                 }));
             }
         }

@@ -112,16 +112,16 @@ namespace FVerticalVelocity
             iFlowInfo info = (iFlowInfo)line.VerticalDataList[curNum].info.Clone();
             DisplayData(info);
         }
-        private void SurveyLine_OnCurIflowInfoChange(object arg1, iFlowInfo arg2)
+        private void SurveyLine_OnCurIflowInfoChange(object sender, iFlowInfo info)
         {
-            if (!(arg1 is FSurveyLine)) return;
-            if (arg2 == null)
+            if (!(sender is FSurveyLine)) return;
+            if (info == null)
                 return;
 
-            DisplayData(arg2);
+            DisplayData(info);
 
         }
-        private void DisplayData(iFlowInfo arg2)
+        private void DisplayData(iFlowInfo info)
         {
             List<PointF> pointLine = new List<PointF>();
             currentVel.Clear();
@@ -141,27 +141,27 @@ namespace FVerticalVelocity
 
             // A clone is kept for tooltips and for redrawing after a unit change. It is stored
             // before the early returns, so even data without a result still gets replayed.
-            iflowInfo = (iFlowInfo)arg2.Clone();
+            iflowInfo = (iFlowInfo)info.Clone();
 
-            if (arg2.CurSingleData == null)
+            if (info.CurSingleData == null)
                 return;
 
-            if (arg2.DepthList.Count <= 0)
+            if (info.DepthList.Count <= 0)
                 return;
 
-            foreach (float item in arg2.DepthList)
+            foreach (float item in info.DepthList)
             {
-                float i1 = item;
-                if (FMath.IsValid(i1))
-                    i1 = (float)iFlowUnit.ChangeLengthUnit(i1, IFlowSys.IFowTask.CurUnit.Lengthunit);
+                float depth = item;
+                if (FMath.IsValid(depth))
+                    depth = (float)iFlowUnit.ChangeLengthUnit(depth, IFlowSys.IFowTask.CurUnit.Lengthunit);
 
-                depthList.Add(i1);
+                depthList.Add(depth);
             }
 
-            ResultData result = (ResultData)arg2.CurSingleData;
+            ResultData result = (ResultData)info.CurSingleData;
             for (int i = 0; i < result.CellNumH; i++)
             {
-                if (i >= arg2.OriADPData.FixedLeader.WaterLayerCount)
+                if (i >= info.OriADPData.FixedLeader.WaterLayerCount)
                 {
                     continue;
                 }
@@ -173,19 +173,19 @@ namespace FVerticalVelocity
 
                 // Vcell and Mcell hold four values per cell, so cell i starts at 4*i. Only the
                 // first value of each group is plotted; for example, cell 3 reads index 12.
-                float num = result.Vcell[4 * i];
+                float cellVelocity = result.Vcell[4 * i];
 
-                if (FMath.IsValid(num))
-                    num = (float)iFlowUnit.ChangeVelocityUnit(num, IFlowSys.IFowTask.CurUnit.Velocityunit);
+                if (FMath.IsValid(cellVelocity))
+                    cellVelocity = (float)iFlowUnit.ChangeVelocityUnit(cellVelocity, IFlowSys.IFowTask.CurUnit.Velocityunit);
 
                 // The depth index is shifted by Deltopcell while the guard above only checks i
                 // against depthList.Count. A positive Deltopcell near the end of the list can
                 // therefore index past the end and throw.
-                if (FMath.IsValid(num) && FMath.IsValid(depthList[i + surveyLine.BackPara.Deltopcell]))
+                if (FMath.IsValid(cellVelocity) && FMath.IsValid(depthList[i + surveyLine.BackPara.Deltopcell]))
                 {
-                    currentVel.Add(new PointF(num, depthList[(i+ surveyLine.BackPara.Deltopcell)]));
-                    plotViewer1.MinX = Math.Min(plotViewer1.MinX, num);
-                    plotViewer1.MaxX = Math.Max(plotViewer1.MaxX, num);
+                    currentVel.Add(new PointF(cellVelocity, depthList[(i+ surveyLine.BackPara.Deltopcell)]));
+                    plotViewer1.MinX = Math.Min(plotViewer1.MinX, cellVelocity);
+                    plotViewer1.MaxX = Math.Max(plotViewer1.MaxX, cellVelocity);
                 }
 
                 float mean = result.Mcell[4 * i];
@@ -619,7 +619,7 @@ namespace FVerticalVelocity
 
         }
         /// <summary>
-        /// Replays the cached info through the normal handler; arg1 has to be an FSurveyLine for it
+        /// Replays the cached info through the normal handler; the sender has to be an FSurveyLine for it
         /// to pass that handler's check.
         /// </summary>
         private void ReloadDisplayData(object a, EventArgs b)

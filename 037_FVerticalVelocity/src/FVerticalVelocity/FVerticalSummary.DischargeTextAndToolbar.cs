@@ -22,37 +22,37 @@ namespace FVerticalVelocity
     {
       // Returns the value rounded to three significant figures, padded to at least two fraction
       // digits when the integer part is nonzero, or "" when the input cannot be parsed.
-      string str2;
+      string result;
       try
       {
-        decimal num = Convert.ToDecimal(str);
+        decimal value = Convert.ToDecimal(str);
         // SignificantFigure's result is round-tripped through a string so a decimal comes back;
         // e.g. "123.456" becomes 123.
-        num = Convert.ToDecimal(this.SignificantFigure(num, 3).ToString());
-        string str3 = num.ToString();
-        if (num == 0M)
+        value = Convert.ToDecimal(this.SignificantFigure(value, 3).ToString());
+        string text = value.ToString();
+        if (value == 0M)
         {
-          str2 = "0";
+          result = "0";
         }
         else
         {
-          if (str3.Contains("."))
+          if (text.Contains("."))
           {
             // Values below one in magnitude keep the rounded text as is, so "0.01234" stays at its
             // three significant digits without padding.
-            if (Math.Abs(num).ToString().Split('.')[0] == "0")
+            if (Math.Abs(value).ToString().Split('.')[0] == "0")
             {
-              str3 = num.ToString();
+              text = value.ToString();
             }
             else
             {
-              int num2 = str3.IndexOf(".");
-              int length = str3.Substring(num2).Replace(".", "").Length;
+              int pointIndex = text.IndexOf(".");
+              int length = text.Substring(pointIndex).Replace(".", "").Length;
               // Pads the fraction to two digits, so 12.3 shows as "12.30"; longer fractions are
               // left untouched.
               while (length < 2)
               {
-                str3 += "0";
+                text += "0";
                 ++length;
               }
             }
@@ -60,26 +60,26 @@ namespace FVerticalVelocity
           else
           {
             // Only single-digit integers get padded, so 5 becomes "5.00" while 123 stays "123".
-            int length = Math.Abs(num).ToString().Length;
+            int length = Math.Abs(value).ToString().Length;
             if (length < 2)
             {
-              str3 += ".";
+              text += ".";
               while (length < 2)
               {
-                str3 += "0";
+                text += "0";
                 ++length;
               }
             }
           }
-          str2 = str3;
+          result = text;
         }
       }
       catch
       {
         // Any parse or rounding failure yields an empty cell instead of an exception.
-        str2 = "";
+        result = "";
       }
-      return str2;
+      return result;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

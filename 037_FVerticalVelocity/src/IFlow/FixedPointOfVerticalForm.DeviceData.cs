@@ -159,8 +159,8 @@ namespace IFlow
 					// Ten or fewer samples are kept as they are and padded with 0.0, e.g. 4 depths
 					// plus 6 zeros.
 					list.AddRange(depthList);
-					int num2 = 10 - depthList.Count;
-					for (i = 0; i < num2; i++)
+					int padCount = 10 - depthList.Count;
+					for (i = 0; i < padCount; i++)
 					{
 						list.Add(0.0);
 					}

@@ -34,17 +34,17 @@ namespace IFlow
         }
 
 #if REPEAT_OF_FULLER_COPY // SurveyManager_OnLoadingFile: the fuller copy in FixedPointOfVerticalForm_.cs is built
-        private void SurveyManager_OnLoadingFile(int arg1, int arg2)
+        private void SurveyManager_OnLoadingFile(int loaded, int total)
         {
             if (InvokeRequired)
             {
                 BeginInvoke(new EventHandler(delegate
                 {
-                    // This is the percentage of packets loaded, so 30 of 120 shows 30. arg2 must
+                    // This is the percentage of packets loaded, so 30 of 120 shows 30. total must
                     // be non-zero, or the division throws inside the queued delegate. The callback
                     // is only acted on when raised off the UI thread; a call made on the UI thread
                     // is ignored.
-                    progressBarX1.Value = arg1 * 100 / arg2;
+                    progressBarX1.Value = loaded * 100 / total;
                     if (progressBarX1.Value >= 100)
                     {
                         MessageShow("已接收完数据包，现数据进行解包和校验...");                  

@@ -147,7 +147,7 @@ namespace IFlow
         /// </summary>
         /// <param name="arg1"></param>
         /// <param name="arg2"></param>
-        private void SurveyManager_OnLoadingFile(int arg1, int arg2)
+        private void SurveyManager_OnLoadingFile(int loaded, int total)
         {
             // The check is made against the strip that owns the progress item, since a
             // ToolStripItem has no Invoke of its own.
@@ -156,8 +156,8 @@ namespace IFlow
                 tspbFileLoadingbar.GetCurrentParent().BeginInvoke(new EventHandler((a, b) =>
                 {
                     tspbFileLoadingbar.Visible = true;
-                    tspbFileLoadingbar.Maximum = arg2;
-                    tspbFileLoadingbar.Value = arg1;
+                    tspbFileLoadingbar.Maximum = total;
+                    tspbFileLoadingbar.Value = loaded;
                     // The bar hides itself once the value reaches the maximum, which is the signal
                     // that loading is done.
                     if (tspbFileLoadingbar.Value == tspbFileLoadingbar.Maximum)
@@ -168,8 +168,8 @@ namespace IFlow
                 return;
             }
 
-            tspbFileLoadingbar.Maximum = arg2;
-            tspbFileLoadingbar.Value = arg1;
+            tspbFileLoadingbar.Maximum = total;
+            tspbFileLoadingbar.Value = loaded;
             if (tspbFileLoadingbar.Value == tspbFileLoadingbar.Maximum)
             {
                 tspbFileLoadingbar.Visible = false;
