@@ -48,8 +48,8 @@ namespace FReport
                 TimeSpan timeSpan = this.lines[this.lines.Count - 1].EndRecordTime - this.lines[0].StartRecordTime;
                 // Mean time is the start plus half the elapsed span, truncated to whole seconds.
                 // Example: 10:00:00 to 10:20:45 spans 1245 s, half is 622, giving 10:10:22.
-                double num = this.DateTimeToSeconds(this.lines[0].StartRecordTime) + (int)(timeSpan.TotalSeconds / 2.0);
-                DateTime dateTime = this.SecondsToDateTime(num);
+                double meanSeconds = this.DateTimeToSeconds(this.lines[0].StartRecordTime) + (int)(timeSpan.TotalSeconds / 2.0);
+                DateTime dateTime = this.SecondsToDateTime(meanSeconds);
                 AppendTextElement(xmlDocument, information, "MeanTime", dateTime.ToString("HH:mm:ss"));
 
                 AppendTextElement(xmlDocument, information, "BoatSpeed", this.txtSpeed.Text);
@@ -63,8 +63,8 @@ namespace FReport
 
                 // AllCoeff averages CoeffTop over every run, while CoeffTop further down comes
                 // from curLine alone.
-                float[] array = (from l in this.lines.ToArray<FSurveyLine>() select (float)l.BackPara.CoeffTop).ToArray<float>();
-                AppendTextElement(xmlDocument, information, "AllCoeff", array.Average().ToString());
+                float[] topCoefficients = (from l in this.lines.ToArray<FSurveyLine>() select (float)l.BackPara.CoeffTop).ToArray<float>();
+                AppendTextElement(xmlDocument, information, "AllCoeff", topCoefficients.Average().ToString());
 
                 FileInfo projectFile = new FileInfo(IFlowSys.CurProjectPath);
                 AppendTextElement(xmlDocument, information, "FileSize", projectFile.Length.ToString());

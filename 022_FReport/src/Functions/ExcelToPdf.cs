@@ -121,18 +121,18 @@ namespace FReport.Functions
 #pragma warning disable CA1416 // 验证平台兼容性
 				table.SetWidths(colWidth);
 #pragma warning restore CA1416 // 验证平台兼容性
-				for (int num11 = sheet.FirstRowNum; num11 < sheet.PhysicalNumberOfRows; num11++)
+				for (int rowIndex = sheet.FirstRowNum; rowIndex < sheet.PhysicalNumberOfRows; rowIndex++)
 				{
-					IRow row = sheet.GetRow(num11);
+					IRow row = sheet.GetRow(rowIndex);
 					if (row != null)
 					{
 						// Each row is padded with borderless empty cells up to the column count
 						// from GetColWidth, so a short row still fills a whole table row. The
-						// num12 > -1 test stops the loop when FirstCellNum is -1, which NPOI
+						// cellIndex > -1 test stops the loop when FirstCellNum is -1, which NPOI
 						// reports for a row with no cells.
-						for (int num12 = row.FirstCellNum; ((num12 < row.PhysicalNumberOfCells) || (num12 < colWidth.Length)) && (num12 > -1); num12++)
+						for (int cellIndex = row.FirstCellNum; ((cellIndex < row.PhysicalNumberOfCells) || (cellIndex < colWidth.Length)) && (cellIndex > -1); cellIndex++)
 						{
-							if (num12 >= row.PhysicalNumberOfCells)
+							if (cellIndex >= row.PhysicalNumberOfCells)
 							{
 								PdfPCell emptyCell = new PdfPCell(new Phrase(""));
 								emptyCell.Border = Rectangle.NO_BORDER;
@@ -142,7 +142,7 @@ namespace FReport.Functions
 							}
 							else
 							{
-								ICell cell = row.Cells[num12];
+								ICell cell = row.Cells[cellIndex];
 								string cellValue = "";
 
 								string cellHorAlign = cell.CellStyle.Alignment.ToString();
@@ -256,7 +256,7 @@ namespace FReport.Functions
 
 								if (cell.IsMergedCell)
 								{
-									int[] mergeCellSpan = GetMergeCellSpan(sheet, num11, num12);
+									int[] mergeCellSpan = GetMergeCellSpan(sheet, rowIndex, cellIndex);
 									// A span of 1×1 means no merged region starts at this cell, so
 									// it lies inside a merge whose top-left cell already carries
 									// the Rowspan/Colspan. Adding it would push extra cells into
@@ -274,7 +274,7 @@ namespace FReport.Functions
 									// Advance past the columns this merged cell spans, so the next
 									// cell read is the first one outside the merge and the PDF row
 									// keeps the same column count as the table.
-									num12 = num12 + mergeCellSpan[1] - 1;
+									cellIndex = cellIndex + mergeCellSpan[1] - 1;
 								}
 #pragma warning disable CA1416 // 验证平台兼容性
 								table.AddCell(phCell);
@@ -381,36 +381,36 @@ namespace FReport.Functions
 			IRow row = sheet.GetRow(index);
 #pragma warning restore CA1416 // 验证平台兼容性
 #pragma warning disable CA1416 // 验证平台兼容性
-			int num = row.PhysicalNumberOfCells;
+			int columnCount = row.PhysicalNumberOfCells;
 #pragma warning restore CA1416 // 验证平台兼容性
-			double[] array = new double[num];
-			float[] array2 = new float[num];
-			double num2 = 0.0;
+			double[] excelWidths = new double[columnCount];
+			float[] relativeWidths = new float[columnCount];
+			double totalWidth = 0.0;
 #pragma warning disable CA1416 // 验证平台兼容性
-			for (int j = row.FirstCellNum; j < num; j++)
+			for (int j = row.FirstCellNum; j < columnCount; j++)
 			{
 #pragma warning restore CA1416 // 验证平台兼容性
 				if (row.Cells[j] != null)
 				{
 #pragma warning disable CA1416 // 验证平台兼容性
-					array[j] = sheet.GetColumnWidth(j);
+					excelWidths[j] = sheet.GetColumnWidth(j);
 #pragma warning restore CA1416 // 验证平台兼容性
 #pragma warning disable CA1416 // 验证平台兼容性
-					num2 += sheet.GetColumnWidth(j);
+					totalWidth += sheet.GetColumnWidth(j);
 #pragma warning restore CA1416 // 验证平台兼容性
 				}
 			}
 #pragma warning disable CA1416 // 验证平台兼容性
 			int firstRow = row.FirstCellNum;
 #pragma warning restore CA1416 // 验证平台兼容性
-			for (int i = firstRow; i < num; i++)
+			for (int i = firstRow; i < columnCount; i++)
 			{
 				// Only the ratios matter, because SetWidths treats them as relative and
 				// WidthPercentage sets the real width. For example, Excel widths 2560 and 5120
 				// become 256 and 512, a 1:2 split.
-				array2[i] = (float)array[i] / 10f;
+				relativeWidths[i] = (float)excelWidths[i] / 10f;
 			}
-			return array2;
+			return relativeWidths;
 		}
 		//获取最大行索引,列索引;
 		private int GetMaxColRowNum(ISheet sheet)
@@ -494,20 +494,20 @@ namespace FReport.Functions
 		private bool HasBorder(ICell cell)
 		{
 #pragma warning disable CA1416 // 验证平台兼容性
-			bool num = (cell.CellStyle.BorderBottom) != BorderStyle.None;
+			bool hasBottom = (cell.CellStyle.BorderBottom) != BorderStyle.None;
 #pragma warning restore CA1416 // 验证平台兼容性
 #pragma warning disable CA1416 // 验证平台兼容性
-			bool flag = cell.CellStyle.BorderTop != BorderStyle.None;
+			bool hasTop = cell.CellStyle.BorderTop != BorderStyle.None;
 #pragma warning restore CA1416 // 验证平台兼容性
 #pragma warning disable CA1416 // 验证平台兼容性
-			bool flag2 = cell.CellStyle.BorderLeft != BorderStyle.None;
+			bool hasLeft = cell.CellStyle.BorderLeft != BorderStyle.None;
 #pragma warning restore CA1416 // 验证平台兼容性
 #pragma warning disable CA1416 // 验证平台兼容性
-			bool flag3 = cell.CellStyle.BorderRight != BorderStyle.None;
+			bool hasRight = cell.CellStyle.BorderRight != BorderStyle.None;
 #pragma warning restore CA1416 // 验证平台兼容性
 			// A cell counts as bordered only when at least three of its four sides have a border
 			// style.
-			return (num ? 1 : 0) + (flag ? 1 : 0) + (flag2 ? 1 : 0) + (flag3 ? 1 : 0) > 2;
+			return (hasBottom ? 1 : 0) + (hasTop ? 1 : 0) + (hasLeft ? 1 : 0) + (hasRight ? 1 : 0) > 2;
 		}
 
 	}

@@ -360,10 +360,10 @@ namespace FReport.Functions
         /// <summary>
         /// 单次平均水道转换成的数据
         /// </summary>
-        /// <param name="str1">左水道值</param>
-        /// <param name="str2">右水道值</param>
+        /// <param name="leftValue">左水道值</param>
+        /// <param name="rightValue">右水道值</param>
         /// <returns></returns>
-        public string OneTimeAverage(string str1, string str2)
+        public string OneTimeAverage(string leftValue, string rightValue)
         {
             string result = "";
             double res = 0;
@@ -371,22 +371,22 @@ namespace FReport.Functions
             {
                 // When both channels are present, their absolute values are averaged and shown
                 // with three decimals. For example, "0.5" and "-0.7" give "0.600".
-                if (str1 != "" && str1 != null && str2 != "" && str2 != null)
+                if (leftValue != "" && leftValue != null && rightValue != "" && rightValue != null)
                 {
-                    res = (Math.Abs(Convert.ToDouble(str1)) + Math.Abs(Convert.ToDouble(str2))) / 2;
+                    res = (Math.Abs(Convert.ToDouble(leftValue)) + Math.Abs(Convert.ToDouble(rightValue))) / 2;
                 }
-                else if (str1 == "" || str1 == null)
+                else if (leftValue == "" || leftValue == null)
                 {
                     // When only one channel is present, its text is returned unchanged, without
                     // taking the absolute value or formatting it.
-                    if (str2 != "" && str2 != null)
+                    if (rightValue != "" && rightValue != null)
                     {
-                        return str2;
+                        return rightValue;
                     }
                 }
-                else if (str2 == "" || str2 == null)
+                else if (rightValue == "" || rightValue == null)
                 {
-                    return str1;
+                    return leftValue;
                 }
                 // This is also reached when both inputs are empty or null, and res stays 0 in that
                 // case, so the result is "0.000".
@@ -477,13 +477,12 @@ namespace FReport.Functions
         /// <summary>
         /// 求两个数的平均值
         /// </summary>
-        /// <param name="num1"></param>
-        /// <param name="num2"></param>
+        /// <param name="first"></param>
+        /// <param name="second"></param>
         /// <returns></returns>
-        public Double AverageNumber(double num1, double num2)
+        public Double AverageNumber(double first, double second)
         {
-            double average = (num1 + num2) / 2;
-            return average;
+            return (first + second) / 2;
         }
 
         /// <summary>
