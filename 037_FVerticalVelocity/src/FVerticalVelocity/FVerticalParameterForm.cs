@@ -324,8 +324,8 @@ namespace FVerticalVelocity
                         string bottomNum = ((ADPDS_Bottom_Track)adp.Bottom).Num;
                         // Num is a string. It is parsed only to range-check it; the original text
                         // is what gets displayed.
-                        int num = int.Parse(bottomNum);
-                        infoList[i].Value = num > 32765 || num < -32765 ? "" : bottomNum;
+                        int bottomValue = int.Parse(bottomNum);
+                        infoList[i].Value = bottomValue > 32765 || bottomValue < -32765 ? "" : bottomNum;
                     }
                 }
                 else if (name == GetString(8998))

@@ -90,14 +90,14 @@ namespace FVerticalVelocity
         /// </summary>
         private void OpenLineDataByNodeInfo(object sender, TreeNodeMouseClickEventArgs e, string linename)
         {
-            int num = default;
+            int loadedCount = default;
             FSurveyLine[] fSurveyLines = default;
             int i = default;
             FSurveyLine line = default;
             string dataPath = default, folderName = default;
 
             IFlowSys.SetEdgeFlag = 0;
-            num = 0;
+            loadedCount = 0;
             fSurveyLines = surveyLineManager.Lines;
             for (i = 0; i < fSurveyLines.Length; i++)
             {
@@ -131,7 +131,7 @@ namespace FVerticalVelocity
                 // IsShow is cleared first so the following block always runs and the data is
                 // reloaded on every double-click.
                 line.IsShow = false;
-                num = 0;
+                loadedCount = 0;
                 if (!line.IsShow)
                 {
                     line.IsShow = true;
@@ -139,9 +139,9 @@ namespace FVerticalVelocity
                     // change the line's BackPara.
                     IFlowSys.IFowTask.ParaSet = (ParaSet)line.BackPara.Clone();
                     line.LoadVerticalData();
-                    // num is always 0 here, so this step reports 50 whether or not data was
+                    // loadedCount is always 0 here, so this step reports 50 whether or not data was
                     // loaded.
-                    sendLoadingInfo(line.VerticalDataList.Count > 0 ? num / (line.VerticalDataList.Count * 2) + 50 : 50, 100);
+                    sendLoadingInfo(line.VerticalDataList.Count > 0 ? loadedCount / (line.VerticalDataList.Count * 2) + 50 : 50, 100);
                     sendLoadingInfo(100, 100);
                 }
                 // With no vertical data the progress bar stays in the tree and the node styling

@@ -154,10 +154,10 @@ namespace FVerticalVelocity
 
         private void projectTreeView_BeforeSelect(object sender, TreeViewCancelEventArgs e)
         {
-            string text = "";
+            string nodeText = "";
             string projecttext = "";
 
-            text = e.Node.Text;
+            nodeText = e.Node.Text;
             projecttext = e.Node.Text;
             try
             {
@@ -194,7 +194,7 @@ namespace FVerticalVelocity
                         if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Pause
                             || IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Stop)
                         {
-                            if (text == ResourceSys.ContinueSurvey())
+                            if (nodeText == ResourceSys.ContinueSurvey())
                             {
                                 selectedFlag = 1;
                                 e.Cancel = true;

@@ -21,13 +21,13 @@ namespace IFlow
 				data.UseOuterGNSS = FCollector.DataStruct.IFlowSys.IFowTask.GNSSEnable;
 				data.UseOuterHeading = FCollector.DataStruct.IFlowSys.IFowTask.MRUEnable;
 				data.UseOuterDepth = FCollector.DataStruct.IFlowSys.IFowTask.ParaSet.DepthFlag == 1;
-				FCollector.DataStruct.ADPDS_GNSS[] array;
+				FCollector.DataStruct.ADPDS_GNSS[] gnssRecords;
 				if ((Info.GNSS != null) && (Info.GNSS.Length > 0))
 				{
-					array = Info.GNSS;
-					for (int i = 0; i < array.Length; i++)
+					gnssRecords = Info.GNSS;
+					for (int i = 0; i < gnssRecords.Length; i++)
 					{
-						FCollector.DataStruct.ADPDS_GNSS adpds_gnss = array[i];
+						FCollector.DataStruct.ADPDS_GNSS adpds_gnss = gnssRecords[i];
 						byte[] bytes = Encoding.ASCII.GetBytes(adpds_gnss.Message);
 						FixedPointOfVerticalForm.SendSerialPortDatas send = this.dk;
 						if (send != null)
@@ -84,10 +84,10 @@ namespace IFlow
 					if (FCollector.DataStruct.IFlowSys.IFowTask.GNSSEnable && (gnssFile != null) && (data.OriADPData.GNSS != null) && (data.OriADPData.GNSS.Length > 0))
 					{
 						List<byte> list = new List<byte>();
-						array = data.OriADPData.GNSS;
-						for (int i = 0; i < array.Length; i++)
+						gnssRecords = data.OriADPData.GNSS;
+						for (int i = 0; i < gnssRecords.Length; i++)
 						{
-							FCollector.DataStruct.ADPDS_GNSS adpds_gnss = array[i];
+							FCollector.DataStruct.ADPDS_GNSS adpds_gnss = gnssRecords[i];
 							list.AddRange(Encoding.ASCII.GetBytes(adpds_gnss.Message));
 						}
 						// The file entry holds the profiler's embedded GNSS sentences followed by
@@ -107,11 +107,11 @@ namespace IFlow
 			catch (Exception ex)
 			{
 				MethodBase method = MethodBase.GetCurrentMethod();
-				string str = method.DeclaringType.Namespace + "." + method.DeclaringType.FullName + "." + method.Name;
-				Action<string, Exception> inner2 = FCollector.DataStruct.IFlowSys.SendCurRunnningErrInfo;
-				if (inner2 != null)
+				string location = method.DeclaringType.Namespace + "." + method.DeclaringType.FullName + "." + method.Name;
+				Action<string, Exception> sendError = FCollector.DataStruct.IFlowSys.SendCurRunnningErrInfo;
+				if (sendError != null)
 				{
-					inner2(str, ex);
+					sendError(location, ex);
 				}
 			}
 		}

@@ -36,8 +36,8 @@ namespace IFlow
         public string[][] GetFormName(DockPanel dockpanel)
         {
             List<string[]> data = new List<string[]>();
-            List<string> temp = new List<string>();
-            List<string> text = new List<string>();
+            List<string> visibleNames = new List<string>();
+            List<string> hiddenNames = new List<string>();
             // Contents are walked from last to first, so both name arrays come out in reverse
             // docking order.
             int i = dockpanel.Contents.Count - 1;
@@ -48,11 +48,11 @@ namespace IFlow
                     IDockContent dockContent = dockpanel.Contents[i];
                     if (dockContent.DockHandler.IsHidden)
                     {
-                        text.Add(dockContent.DockHandler.Form.Name);
+                        hiddenNames.Add(dockContent.DockHandler.Form.Name);
                     }
                     else
                     {
-                        temp.Add(dockContent.DockHandler.Form.Name);
+                        visibleNames.Add(dockContent.DockHandler.Form.Name);
                     }
                 }
                 i--;
@@ -60,8 +60,8 @@ namespace IFlow
 
             // Index 0 holds the visible form names and index 1 the hidden ones. SetfFormView
             // depends on this order.
-            data.Add(temp.ToArray());
-            data.Add(text.ToArray());
+            data.Add(visibleNames.ToArray());
+            data.Add(hiddenNames.ToArray());
             return data.ToArray();
         }
 
