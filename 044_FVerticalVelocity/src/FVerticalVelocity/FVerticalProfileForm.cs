@@ -99,11 +99,11 @@ namespace FVerticalVelocity
             }
             DisplayData(line.VerticalDataList[line.CurVerNum - 1].info);
         }
-        private void SurveyLine_OnCurIflowInfoChange(object arg1, iFlowInfo arg2)
+        private void SurveyLine_OnCurIflowInfoChange(object sender, iFlowInfo info)
         {
-            if (arg1 is FSurveyLine && arg2 != null)
+            if (sender is FSurveyLine && info != null)
             {
-                DisplayData(arg2);
+                DisplayData(info);
             }
         }
 

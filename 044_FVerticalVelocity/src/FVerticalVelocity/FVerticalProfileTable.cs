@@ -129,9 +129,9 @@ namespace FVerticalVelocity
                     }
                     else
                     {
-                        int num2 = i / 2;
-                        string text = num2.ToString();
-                        dataGridView1.Rows[i].HeaderCell.Value = Resources.strBins + text + Resources.strFlowRate;
+                        int cellNumber = i / 2;
+                        string cellNumberText = cellNumber.ToString();
+                        dataGridView1.Rows[i].HeaderCell.Value = Resources.strBins + cellNumberText + Resources.strFlowRate;
                         // The direction row is added and i advanced here, so each pass through
                         // this branch fills two rows; the cell label is i/2, so rows 2 and 3 are
                         // cell 1, rows 4 and 5 cell 2.

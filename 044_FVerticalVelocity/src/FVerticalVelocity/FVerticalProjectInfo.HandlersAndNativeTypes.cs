@@ -90,17 +90,17 @@ namespace FVerticalVelocity
 		#endregion
 
 		/// <summary>
-		/// Hides the bar once value reaches maximum, so a final call with arg1 equal to arg2 ends
+		/// Hides the bar once value reaches maximum, so a final call with loaded equal to total ends
 		/// the display.
 		/// </summary>
-		private EventHandler CreateLoadingInfoHandler(int arg1, int arg2)
+		private EventHandler CreateLoadingInfoHandler(int loaded, int total)
 		{
 			return delegate(Object sender, EventArgs e)
 			{
 				loadingBar.Visible = true;
-				loadingBar.Maximum = arg2;
+				loadingBar.Maximum = total;
 				// Maximum is set first so a value above the old maximum is accepted.
-				loadingBar.Value = arg1;
+				loadingBar.Value = loaded;
 				if (loadingBar.Value == loadingBar.Maximum)
 				{
 					loadingBar.Visible = false;

@@ -30,9 +30,9 @@ namespace FVerticalVelocity
             IFlowSys.SetEdgeFlag = 0;
             num = 0;
             surveyLines = this.surveyLineManager.SurveyLines;
-            for (int num2 = 0; num2 < surveyLines.Length; num2++)
+            for (int lineIndex = 0; lineIndex < surveyLines.Length; lineIndex++)
             {
-                surveyLine = surveyLines[num2];
+                surveyLine = surveyLines[lineIndex];
                 if (linename != surveyLine.FileName)
                 {
                     continue;

@@ -87,19 +87,19 @@ namespace FVerticalVelocity
         /// <summary>
         /// 数据发生更改响应事件
         /// </summary>
-        /// <param name="arg2"></param>
-        private void SurveyLine_OnCurIflowInfoChange(object arg1, iFlowInfo arg2)
+        /// <param name="info"></param>
+        private void SurveyLine_OnCurIflowInfoChange(object sender, iFlowInfo info)
         {
-            if (arg2 == null) return;
-            if (!(arg1 is FSurveyLine))               return;
-            DisplayData(arg2);                                  
+            if (info == null) return;
+            if (!(sender is FSurveyLine))               return;
+            DisplayData(info);                                  
         }
 
         /// <summary>
         /// 显示数据
         /// </summary>
-        /// <param name="arg2"></param>
-        private void DisplayData(iFlowInfo arg2)
+        /// <param name="info"></param>
+        private void DisplayData(iFlowInfo info)
         {
             List<PointF> pointLine = new List<PointF>();
             float data;
@@ -118,12 +118,12 @@ namespace FVerticalVelocity
             plotViewer1.DADCP = data;
             // The clone is kept so that a unit change or mouse hover can rebuild or read this
             // vertical later without depending on the caller's object.
-            iflowInfo = (iFlowInfo)arg2.Clone();
-            ResultData resultdata = arg2.CurSingleData;
+            iflowInfo = (iFlowInfo)info.Clone();
+            ResultData resultdata = info.CurSingleData;
             if (resultdata == null) return;
-            if (arg2.DepthList.Count <= 0) return;
+            if (info.DepthList.Count <= 0) return;
             //将深度添加到depthList中
-            foreach (float n in arg2.DepthList)
+            foreach (float n in info.DepthList)
             {
                 data = n;
                 if (FMath.IsValid(data))
@@ -135,7 +135,7 @@ namespace FVerticalVelocity
             {
                 // Cells beyond the instrument's water layer count or beyond the depth list are
                 // skipped, not clamped, so only the shorter of the three limits is plotted.
-                if (j >= arg2.OriADPData.FixedLeader.WaterLayerCount) continue;
+                if (j >= info.OriADPData.FixedLeader.WaterLayerCount) continue;
                 if (j >= depthList.Count) continue;
                 // Vcell is read with a stride of 4 per cell and Mcell with a stride of 3, so cell
                 // j's current velocity sits at Vcell[4*j] and its mean at Mcell[3*j]. For example,

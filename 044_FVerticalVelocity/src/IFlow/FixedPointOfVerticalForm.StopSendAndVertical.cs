@@ -45,8 +45,7 @@ namespace IFlow
             {
                 // The guard above 6 is a backstop so the tick does nothing once the timer has run
                 // past the forced stop on tick 4.
-                bool flag = this.GetSatSTimes > 6;
-                if (flag)
+                if (this.GetSatSTimes > 6)
                 {
                     return;
                 }
@@ -54,15 +53,13 @@ namespace IFlow
                 // Stops polling once the device confirms the stop, or on the fourth tick
                 // regardless. Without the forced cutoff, a device that never answers would leave
                 // NoSending false and the handler attached.
-                bool flag2 = this.IsReStop || this.GetSatSTimes == 4;
-                if (flag2)
+                if (this.IsReStop || this.GetSatSTimes == 4)
                 {
                     this.NoSending = false;
                     // Detaches the handler attached when the stop was sent in tsbVertical_Click.
                     // This keeps a later stop from adding a second subscription.
                     this.iflowDevice.DataAnalyzer.ReturnStopSendingInfo -= this.DataAnalyzer_ReturnStopSendingInfo;
-                    bool flag3 = this.StopSendTimer != null;
-                    if (flag3)
+                    if (this.StopSendTimer != null)
                     {
                         this.StopSendTimer.Stop();
                     }
@@ -88,8 +85,7 @@ namespace IFlow
         private void ResetStopStatus()
         {
             // With an open survey the task goes back to None. Without one it is set to Upload.
-            bool flag = this.surveyManager != null;
-            if (flag)
+            if (this.surveyManager != null)
             {
                 IFlowSys.IFowTask.SetStatus(SurveyStatusType.None);
             }
@@ -112,8 +108,7 @@ namespace IFlow
         }
         private void tsbVerticalInfo_Click(object sender, EventArgs e)
         {
-            bool flag = this.surveyManager == null;
-            if (flag)
+            if (this.surveyManager == null)
             {
                 MessageBox.Show(PromptInfo.warning_NoSurvey);
             }
@@ -121,8 +116,7 @@ namespace IFlow
             {
                 // The summary opens only when the survey line has at least one vertical. The using
                 // block disposes the modal dialog after it closes.
-                bool flag2 = this.surveyLine.VerticalDataList.Count <= 0;
-                if (flag2)
+                if (this.surveyLine.VerticalDataList.Count <= 0)
                 {
                     MessageBox.Show(PromptInfo.warning_NoVertical);
                 }
@@ -146,8 +140,7 @@ namespace IFlow
             {
                 FVerticalPropertyForm fVerticalPropertyForm = new FVerticalPropertyForm();
                 // Any result other than OK cancels the start before any state or device changes.
-                bool flag = fVerticalPropertyForm.ShowDialog() != DialogResult.OK;
-                if (flag)
+                if (fVerticalPropertyForm.ShowDialog() != DialogResult.OK)
                 {
                     return;
                 }
@@ -164,8 +157,7 @@ namespace IFlow
                 IFlowSys.IFowTask.UpDateDevicesInfo(IFlowSys.CurProjectPath, deviceInfoList);
                 // The "300E","0" command is sent only with no open survey manager and no
                 // subscribers on SendCMD. If SendCMD is null, GetInvocationList throws.
-                bool flag2 = this.surveyManager == null && IFlowSys.SendCMD.GetInvocationList().Length == 0;
-                if (flag2)
+                if (this.surveyManager == null && IFlowSys.SendCMD.GetInvocationList().Length == 0)
                 {
                     IFlowSys.SendCMD(new string[]
                     {
@@ -188,13 +180,11 @@ namespace IFlow
                     // After three resends without reaching WorkSetup, the method returns early.
                     // The toolbar is then left in the "stop vertical" state, and NoSending and the
                     // connect and project buttons below are never set.
-                    bool flag3 = sendTimes >= maxTimes;
-                    if (flag3)
+                    if (sendTimes >= maxTimes)
                     {
                         return;
                     }
-                    bool flag4 = this.iflowDevice.DataAnalyzer.DeviceState == DeviceState.WorkSetup;
-                    if (flag4)
+                    if (this.iflowDevice.DataAnalyzer.DeviceState == DeviceState.WorkSetup)
                     {
                         this.StartFlag = false;
                         this.timer2.Enabled = false;
@@ -205,8 +195,7 @@ namespace IFlow
                     // elapsed time keeps adding up across iterations until the 4000 ms timeout
                     // triggers a resend.
                     stopwatch.Stop();
-                    bool flag5 = stopwatch.ElapsedMilliseconds <= timeout;
-                    if (flag5)
+                    if (stopwatch.ElapsedMilliseconds <= timeout)
                     {
                         stopwatch.Start();
                     }
@@ -235,19 +224,16 @@ namespace IFlow
             }
             else
             {
-                bool flag6 = IFlowSys.IFowTask.CurSurveyStatus != SurveyStatusType.Vertical;
-                if (flag6)
+                if (IFlowSys.IFowTask.CurSurveyStatus != SurveyStatusType.Vertical)
                 {
                     return;
                 }
                 // Status moves Vertical to Finish, so the following None/Upload checks test the
                 // status that SetStatus leaves.
                 IFlowSys.IFowTask.SetStatus(SurveyStatusType.Finish);
-                bool flag7 = IFlowSys.IFowTask.CurSurveyStatus != SurveyStatusType.None;
-                if (flag7)
+                if (IFlowSys.IFowTask.CurSurveyStatus != SurveyStatusType.None)
                 {
-                    bool flag8 = IFlowSys.IFowTask.CurSurveyStatus == SurveyStatusType.Upload && !this.NoSending;
-                    if (flag8)
+                    if (IFlowSys.IFowTask.CurSurveyStatus == SurveyStatusType.Upload && !this.NoSending)
                     {
                         return;
                     }
@@ -259,8 +245,7 @@ namespace IFlow
                     // cleared before the timer starts or the first tick would see stale values.
                     this.IsReStop = false;
                     this.GetSatSTimes = 0;
-                    bool flag9 = this.StopSendTimer != null;
-                    if (flag9)
+                    if (this.StopSendTimer != null)
                     {
                         this.StopSendTimer.Start();
                     }
@@ -278,8 +263,7 @@ namespace IFlow
                 // A new vertical is stored only if records were collected during this run. It is
                 // cloned from the last entry with the record count, so VerticalDataList must
                 // already hold at least one item or Last throws.
-                bool flag10 = this.surveyLine.iFlowRecordList.Count > 0;
-                if (flag10)
+                if (this.surveyLine.iFlowRecordList.Count > 0)
                 {
                     VerticalData data = this.surveyLine.VerticalDataList.Last<VerticalData>().Clone(this.surveyLine.iFlowRecordList.Count);
                     this.surveyLine.VerticalDataList.Add(data);
@@ -292,11 +276,9 @@ namespace IFlow
         }
         private void tsmiResult_Click(object sender, EventArgs e)
         {
-            bool flag = this.surveyManager != null;
-            if (flag)
+            if (this.surveyManager != null)
             {
-                bool flag2 = this.surveyLine.VerticalDataList.Count > 0;
-                if (flag2)
+                if (this.surveyLine.VerticalDataList.Count > 0)
                 {
                     new FVerticalResult().ShowResult(this.surveyLine);
                 }
@@ -312,8 +294,7 @@ namespace IFlow
         }
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}

@@ -221,13 +221,13 @@ namespace IFlow
 			fVerticalProfileForm.ResetStatus(line);
 			fVerticalParameterForm.ResetStatus(line);
 		}
-		private void SurveyManager_OnLoadingFile(int arg1, int arg2)
+		private void SurveyManager_OnLoadingFile(int loaded, int total)
 		{
 			if (this.InvokeRequired)
 			{
 				this.BeginInvoke(new System.EventHandler(delegate
 				{
-					SurveyManager_OnLoadingFile(arg1, arg2);
+					SurveyManager_OnLoadingFile(loaded, total);
 				}));
 			}
 		}
