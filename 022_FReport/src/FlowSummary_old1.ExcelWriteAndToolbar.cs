@@ -175,14 +175,14 @@ namespace FReport
                     // box up by 30 pixels.
                     int diffs = e.NewValue - e.OldValue;
 
-                    for (int i2 = 0; i2 < ckBoxList.Count; i2++)
+                    for (int boxIndex = 0; boxIndex < ckBoxList.Count; boxIndex++)
                     {
-                        Point p = ckBoxList[i2].Location;
+                        Point p = ckBoxList[boxIndex].Location;
 
                         int x= p.X, y=p.Y;
 
                         y = y - (diffs*10);
-                        ckBoxList[i2].Location = new Point(x, y);
+                        ckBoxList[boxIndex].Location = new Point(x, y);
 
                     }
                 }

@@ -205,8 +205,7 @@ namespace FReport
             // Start times are seconds since 1970-01-01; the base is treated as UTC by ToLocalTime,
             // so the shown time shifts with the machine's time zone.
             DateTime dateTime_start = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-            DateTime new_datetime1 = dateTime_start.AddSeconds(second).ToLocalTime();
-            return new_datetime1;
+            return dateTime_start.AddSeconds(second).ToLocalTime();
         }
     }
 }

@@ -530,8 +530,7 @@ namespace FReport.Functions
             // This is the sample standard deviation with n - 1 in the divisor, so it needs at
             // least two values. For example, {1, 2, 3} has mean 2 and squared deviations summing
             // to 2, and 2 / 2 = 1 gives a result of 1.
-            float error = (float)Math.Sqrt((float)datas.Sum(d => Math.Pow(d - datas.Average(), 2)) / (datas.Count() - 1));
-            return error;
+            return (float)Math.Sqrt((float)datas.Sum(d => Math.Pow(d - datas.Average(), 2)) / (datas.Count() - 1));
         }
         #endregion
     }

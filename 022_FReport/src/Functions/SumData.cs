@@ -153,8 +153,7 @@ namespace FReport.Functions
             // and shifts it by the machine's zone offset. For example, 3600 seconds becomes 01:00
             // UTC, which shows as 09:00 on a UTC+8 machine.
             DateTime _baseTime = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-            DateTime _currentDateTime = _baseTime.AddSeconds(second).ToLocalTime();
-            return _currentDateTime;
+            return _baseTime.AddSeconds(second).ToLocalTime();
         }
     }
 }
