@@ -27,9 +27,9 @@ namespace IFlow
 
             // Records the chosen program in the last-used configuration before launching, so the
             // choice is kept even if the launch below returns early.
-            WriteIniValue(new FCollector.Functions.LastConfig((string)CombinePath(GetConfigDirectory(), GetString(1682))), GetString(2144), GetString(2170), GetString(2246));
+            WriteIniValue(new FCollector.Functions.LastConfig(CombinePath(GetConfigDirectory(), GetString(1682))), GetString(2144), GetString(2170), GetString(2246));
 
-            string softPath = (string)CombinePath(GetConfigDirectory(), GetString(2252));
+            string softPath = CombinePath(GetConfigDirectory(), GetString(2252));
 
             // An unusable program path ends the handler silently, with no message to the user.
             if (!FileExists(softPath))
@@ -62,11 +62,11 @@ namespace IFlow
 
             // Same flow as post-processing; only the last argument differs, marking which program
             // was chosen.
-            WriteIniValue(new FCollector.Functions.LastConfig((string)CombinePath(GetConfigDirectory(), GetString(1682))), GetString(2144), GetString(2170), GetString(2028));
+            WriteIniValue(new FCollector.Functions.LastConfig(CombinePath(GetConfigDirectory(), GetString(1682))), GetString(2144), GetString(2170), GetString(2028));
 
             // The path key differs from the other two launch handlers, so each menu item starts
             // its own program.
-            string softPath = (string)CombinePath(GetConfigDirectory(), GetString(2222));
+            string softPath = CombinePath(GetConfigDirectory(), GetString(2222));
 
             if (!FileExists(softPath))
             {
@@ -92,9 +92,9 @@ namespace IFlow
 
             // Same sequence as the other launch handlers: confirm, record choice, check path, skip
             // if running, start.
-            WriteIniValue(new FCollector.Functions.LastConfig((string)CombinePath(GetConfigDirectory(), GetString(1682))), GetString(2144), GetString(2170), GetString(2190));
+            WriteIniValue(new FCollector.Functions.LastConfig(CombinePath(GetConfigDirectory(), GetString(1682))), GetString(2144), GetString(2170), GetString(2190));
 
-            string softPath = (string)CombinePath(GetConfigDirectory(), GetString(2196));
+            string softPath = CombinePath(GetConfigDirectory(), GetString(2196));
             if (!FileExists(softPath))
             {
                 return;

@@ -45,14 +45,13 @@ namespace FVerticalVelocity.Controls
         }
 
         /// <summary>
-        /// The input is already a double, so the cast is a no-op. NaN stays NaN and negative
-        /// infinity becomes positive infinity.
+        /// NaN stays NaN and negative infinity becomes positive infinity.
         /// </summary>
         internal static double AbsValue(double a)
         {
             // A sign flip alone is enough; no rounding is applied, so callers comparing to a
             // tolerance get the exact magnitude.
-            return Math.Abs((double)a);
+            return Math.Abs(a);
         }
 
         internal static object GetCannotGenerateRouteText()
