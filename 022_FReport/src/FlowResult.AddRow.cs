@@ -12,29 +12,29 @@ namespace FReport
 			if (count > 6)
 			{
 				// Row 9 is the template. It sits above the shifted range, so it stays put.
-				IRow row = sheet.GetRow(9);
-				int num = count - 6;
+				IRow templateRow = sheet.GetRow(9);
+				int extraRows = count - 6;
 				// Rows from 15 down move by the extra count so the new rows land in the freed gap.
 				// With count 8, two rows shift down and rows 15 and 16 are filled.
-				sheet.ShiftRows(15, sheet.LastRowNum, num);
+				sheet.ShiftRows(15, sheet.LastRowNum, extraRows);
 				for (int i = 6; i < count; i++)
 				{
-					IRow row2 = sheet.GetRow(9 + i);
-					if (row != null)
+					IRow targetRow = sheet.GetRow(9 + i);
+					if (templateRow != null)
 					{
-						if (row2 == null)
+						if (targetRow == null)
 						{
-							row2 = sheet.CreateRow(9 + i);
+							targetRow = sheet.CreateRow(9 + i);
 						}
-						for (int j = 0; j < row.LastCellNum; j++)
+						for (int j = 0; j < templateRow.LastCellNum; j++)
 						{
-							ICell cell = row.GetCell(j);
-							ICell cell2 = row2.GetCell(j);
+							ICell cell = templateRow.GetCell(j);
+							ICell cell2 = targetRow.GetCell(j);
 							if (cell != null)
 							{
 								if (cell2 == null)
 								{
-									cell2 = row2.CreateCell(j);
+									cell2 = targetRow.CreateCell(j);
 								}
 								cell2.CellStyle = cell.CellStyle;
 								// Formula, blank and error cells keep only the style.

@@ -408,7 +408,7 @@ namespace FReport
         private bool TimeJuge1(DateTime time, List<DateTime> timeList, ref DateTime key)
         {
             //时间在范围内
-            bool flag = false;
+            bool found = false;
             int b, c, result = 10000;
             // The list must be non-empty. A time equal to the first or last reading is treated as
             // out of range, because both comparisons are strict.
@@ -435,12 +435,12 @@ namespace FReport
                         {
                             result = c;
                             key = item;
-                            flag = true;
+                            found = true;
                         }
                     }
                 }
             }
-            return flag;
+            return found;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -222,10 +222,10 @@ namespace FReport
                             MessageBox.Show("不支持的文件格式！");
                             return;
                         }
-                        bool flag = false;
+                        bool written = false;
                         // The selected filter index picks the export layout. Index 8 switches
                         // WriteInformation to the isFjDsg template. Any index not listed leaves
-                        // flag false, and the failure message is shown.
+                        // written false, and the failure message is shown.
                         if (sfd.FilterIndex == 1 || sfd.FilterIndex == 2 || sfd.FilterIndex == 8)
                         {
                             bool isFjDsg = false;
@@ -233,21 +233,21 @@ namespace FReport
                             {
                                 isFjDsg = true;
                             }
-                            flag = this.WriteInformation(sfd.FileName, isXLSX, isFjDsg);
+                            written = this.WriteInformation(sfd.FileName, isXLSX, isFjDsg);
                         }
                         else if (sfd.FilterIndex == 3 || sfd.FilterIndex == 4)
                         {
-                            flag = this.WriteInformationTCHES(sfd.FileName, isXLSX);
+                            written = this.WriteInformationTCHES(sfd.FileName, isXLSX);
                         }
                         else if (sfd.FilterIndex == 5)
                         {
-                            flag = this.WriteInformationNew(sfd.FileName);
+                            written = this.WriteInformationNew(sfd.FileName);
                         }
                         else if (sfd.FilterIndex == 7)
                         {
-                            flag = this.WriteInformationJaltarix(sfd.FileName);
+                            written = this.WriteInformationJaltarix(sfd.FileName);
                         }
-                        if (flag)
+                        if (written)
                         {
                             MessageBox.Show("导出成功！");
                             try

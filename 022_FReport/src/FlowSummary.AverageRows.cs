@@ -23,15 +23,15 @@ namespace FReport
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private string CorrectStringDatas(string str)
 		{
-			double num = 0.0;
+			double value = 0.0;
 			if (str.Contains("_") || str == "")
 			{
 				return "";
 			}
-			num = Convert.ToDouble(str);
+			value = Convert.ToDouble(str);
 			// Values equal to the 16-bit signed extremes, or those extremes scaled by 1/1000 or
 			// 1/100, are shown as blank cells rather than numbers.
-			if (num == 32767.0 || num == -32768.0 || num == -32.768 || num == 32.767 || num == 327.67 || num == -327.68)
+			if (value == 32767.0 || value == -32768.0 || value == -32.768 || value == 32.767 || value == 327.67 || value == -327.68)
 			{
 				return "";
 			}

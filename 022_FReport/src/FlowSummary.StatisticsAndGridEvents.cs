@@ -48,7 +48,7 @@ namespace FReport
         public double GetStandardDeviation(List<double> arr, double average, bool check)
         {
             double sum = 0;
-            double num = 0;
+            double validCount = 0;
             for (int i = 0; i < arr.Count; i++)
             {
                 if (check)
@@ -56,21 +56,21 @@ namespace FReport
                     if (FMath.IsValid((float)(arr[i])))
                     {
                         sum += Math.Pow((arr[i] - average), 2);
-                        num++;
+                        validCount++;
                     }
                 }
                 else
                 {
                     sum += Math.Pow((arr[i] - average), 2);
-                    num++;
+                    validCount++;
                 }
             }
             // Sample deviation with n - 1; one or zero counted values give 0 instead of dividing
             // by zero. The values, e.g. 1, 2, 3 around a mean of 2, give sqrt(2 / 2) = 1.
-            if (num <= 1)
+            if (validCount <= 1)
                 return 0;
             else
-                return Math.Sqrt(sum / (num - 1));
+                return Math.Sqrt(sum / (validCount - 1));
         }
 
         //清空链表
@@ -159,7 +159,7 @@ namespace FReport
         /// </summary>
         private void GetListSummary(DataGridView dv)
         {
-            int num = surveyLines.Count;
+            int lineCount = surveyLines.Count;
             int i;
             bool check;
             FSurveyLine surveyline;
@@ -169,7 +169,7 @@ namespace FReport
             // The mean is taken over every line's QTotal before the loop, so the ratios below
             // compare each checked line against all lines, checked or not.
             QTotalMean = GetAverage(GetQTotalList(), false);
-            for (i = 0; i < num; i++)
+            for (i = 0; i < lineCount; i++)
             {
                 check = checklist[i];
                 if (check)

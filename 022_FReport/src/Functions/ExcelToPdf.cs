@@ -416,7 +416,7 @@ namespace FReport.Functions
 		private int GetMaxColRowNum(ISheet sheet)
 		{
 			int result = 0;
-			int num = 0;
+			int maxCellCount = 0;
 #pragma warning disable CA1416 // 验证平台兼容性
 			for (int i = sheet.FirstRowNum; i < sheet.PhysicalNumberOfRows; i++)
 			{
@@ -427,11 +427,11 @@ namespace FReport.Functions
 				if (row != null)
 				{
 #pragma warning disable CA1416 // 验证平台兼容性
-					if (num < row.PhysicalNumberOfCells)
+					if (maxCellCount < row.PhysicalNumberOfCells)
 					{
 #pragma warning restore CA1416 // 验证平台兼容性
 #pragma warning disable CA1416 // 验证平台兼容性
-						num = row.PhysicalNumberOfCells;
+						maxCellCount = row.PhysicalNumberOfCells;
 #pragma warning restore CA1416 // 验证平台兼容性
 						result = i;
 					}
