@@ -127,12 +127,12 @@ namespace FVerticalVelocity
       TreeNodeCollection nodes = this.projectTreeView.Nodes[0].Nodes[1].Nodes;
       if (nodes.Count <= 0)
         return;
-      string str = lineName + "\\";
+      string lineNodeText = lineName + "\\";
       foreach (TreeNode treeNode in nodes)
       {
         // A line node is found by the text of its first child, the file name plus a backslash;
         // only the first match is updated.
-        if (string.Equals(treeNode.Nodes[0].Text, str))
+        if (string.Equals(treeNode.Nodes[0].Text, lineNodeText))
         {
           treeNode.Checked = isSelect;
           return;

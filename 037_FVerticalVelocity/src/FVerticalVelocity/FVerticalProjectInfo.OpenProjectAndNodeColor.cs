@@ -82,7 +82,7 @@ namespace FVerticalVelocity
         /// <param name="filePath"></param>
         public void FileOpen(string filePath)
         {
-            string str = "";
+            string projectName = "";
             char[] ca;
             string Executpath = "";
 
@@ -91,7 +91,7 @@ namespace FVerticalVelocity
             try
             {
                 Executpath = Path.GetDirectoryName(filePath);
-                str = FProjectPathTool.GetProjectNameByProjectPath(filePath);
+                projectName = FProjectPathTool.GetProjectNameByProjectPath(filePath);
                 recentFile = new FCollector.Functions.RecentFile(historyFilePath, 5);
                 recentFile.WriteRecentFile(filePath);
                 FCollector.DataStruct.IFlowSys.OpenFileInitPath = filePath;
@@ -113,7 +113,7 @@ namespace FVerticalVelocity
             // The project name must be non-empty and contain no character that is invalid in a
             // file name. Otherwise nothing is loaded and the tree is left as it was.
             ca = Path.GetInvalidFileNameChars();
-            if (str == "" || str.IndexOfAny(ca) >= 0)
+            if (projectName == "" || projectName.IndexOfAny(ca) >= 0)
             {
                 System.Windows.Forms.MessageBox.Show("项目名称不合法！");
                 return;
@@ -145,7 +145,7 @@ namespace FVerticalVelocity
 
             // This requires the tree to already hold a root node with at least two children. The
             // second child's subnodes are cleared so nothing from the previous project remains.
-            projectTreeView.Nodes[0].Text = str;
+            projectTreeView.Nodes[0].Text = projectName;
             projectTreeView.Nodes[0].Nodes[1].Nodes.Clear();
             // The survey status and edge flag are reset only after the new project has been
             // loaded.

@@ -434,7 +434,7 @@ namespace FVerticalVelocity.FunctionClass
             try
             {
                 decimal result = Convert.ToDecimal(str);
-                int num;
+                int wholeValue;
                 string s;
                 if (!FMath.IsValid((float)result))
                 {
@@ -445,8 +445,8 @@ namespace FVerticalVelocity.FunctionClass
                 // keep two.
                 if (result >= 100)
                 {
-                    num = (int)result;
-                    s = num + "";
+                    wholeValue = (int)result;
+                    s = wholeValue + "";
                 }
                 else if (result >= 5 && result < 100)
                 {
