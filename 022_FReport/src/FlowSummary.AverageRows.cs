@@ -23,15 +23,15 @@ namespace FReport
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private string CorrectStringDatas(string str)
 		{
-			double num = 0.0;
+			double value = 0.0;
 			if (str.Contains("_") || str == "")
 			{
 				return "";
 			}
-			num = Convert.ToDouble(str);
+			value = Convert.ToDouble(str);
 			// Values equal to the 16-bit signed extremes, or those extremes scaled by 1/1000 or
 			// 1/100, are shown as blank cells rather than numbers.
-			if (num == 32767.0 || num == -32768.0 || num == -32.768 || num == 32.767 || num == 327.67 || num == -327.68)
+			if (value == 32767.0 || value == -32768.0 || value == -32.768 || value == 32.767 || value == 327.67 || value == -327.68)
 			{
 				return "";
 			}
@@ -291,18 +291,18 @@ namespace FReport
 				{
 					if (checklist[i].ToString() == Resources.FSLDataGridView_Delete_CheckRow_已计算 && surveyLines[i].summaryResult.result != null)
 					{
-						float num = surveyLines[i].summaryResult.result.QTotal;
+						float qTotal = surveyLines[i].summaryResult.result.QTotal;
 						// The converted value is narrowed back to float before it is stored as a
 						// double, so precision beyond float is lost.
-						num = (float)iFlowUnit.ChangeFlowUnit(num, IFlowSys.IFowTask.CurUnit.Flowunit);
-						list.Add(num);
+						qTotal = (float)iFlowUnit.ChangeFlowUnit(qTotal, IFlowSys.IFowTask.CurUnit.Flowunit);
+						list.Add(qTotal);
 					}
 				}
 				else if (checklist[i].ToString() == Resources.FSLDataGridView_Delete_CheckRow_已计算 && surveyLines[i].summaryResult.result != null)
 				{
-					float num2 = surveyLines[i].summaryResult.result.QTotal;
-					num2 = (float)iFlowUnit.ChangeFlowUnit(num2, IFlowSys.IFowTask.CurUnit.Flowunit);
-					list.Add(num2);
+					float qTotal = surveyLines[i].summaryResult.result.QTotal;
+					qTotal = (float)iFlowUnit.ChangeFlowUnit(qTotal, IFlowSys.IFowTask.CurUnit.Flowunit);
+					list.Add(qTotal);
 				}
 			}
 			return list;

@@ -154,10 +154,10 @@ namespace FVerticalVelocity
 
         private void projectTreeView_BeforeSelect(object sender, TreeViewCancelEventArgs e)
         {
-            string text = "";
+            string nodeText = "";
             string projecttext = "";
 
-            text = e.Node.Text;
+            nodeText = e.Node.Text;
             projecttext = e.Node.Text;
             try
             {
@@ -194,7 +194,7 @@ namespace FVerticalVelocity
                         if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Pause
                             || IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Stop)
                         {
-                            if (text == ResourceSys.ContinueSurvey())
+                            if (nodeText == ResourceSys.ContinueSurvey())
                             {
                                 selectedFlag = 1;
                                 e.Cancel = true;
@@ -288,13 +288,13 @@ namespace FVerticalVelocity
             // 1.
             IFlowSys.DS_PingMaxNum = surveyLineManager.CurrentLine.iFlowRecordList.Count;
         }
-        private void ShowLoadingInfo(int arg1, int arg2)
+        private void ShowLoadingInfo(int loaded, int total)
         {
             if (IsHandleCreated)
             {
                 Invoke(new EventHandler((s, e) =>
                 {
-                    tsStatusLoadingStateInfo.Text = $"已截取{arg1}/{arg2}";
+                    tsStatusLoadingStateInfo.Text = $"已截取{loaded}/{total}";
                 }));
             }
         }
