@@ -204,7 +204,7 @@ namespace FSurvey
 
         #region FormLoad
 
-#if REPEAT_OF_FormNavi_10_cs // FormNavi.10.cs's FormNavi_Load (the layer set-up the designer's Load handler runs) is built
+#if REPEAT_OF_FULLER_COPY // FormNavi.LoadAndDrawingHelpers.cs's FormNavi_Load (the layer set-up the designer's Load handler runs) is built
         private void FormNavi_Load(object sender, EventArgs e)
         {
             if (!DesignMode)

@@ -112,7 +112,7 @@ namespace FSurvey
 			((Control)target).MouseWheel += (MouseEventHandler)handler;
 		}
 
-#if REPEAT_OF_FormNavi_10_cs // the same helper stands in FormNavi.10.cs; one copy is built
+#if REPEAT_OF_FULLER_COPY // the same helper stands in FormNavi.LoadAndDrawingHelpers.cs; one copy is built
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void SetStartPosition(object target, FormStartPosition value)
 		{

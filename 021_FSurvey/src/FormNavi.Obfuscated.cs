@@ -1,4 +1,4 @@
-// Stand-ins for three obfuscator proxies that FormNavi.10.cs's InitializeNavi calls (gbGyrCYaxUZtw2luDaC,
+// Stand-ins for three obfuscator proxies that FormNavi.LoadAndDrawingHelpers.cs's InitializeNavi calls (gbGyrCYaxUZtw2luDaC,
 // HOyJYFpfG3avwN9KxHr, xfQmO2YBlinUQMAZtwv): their targets are in none of the files, so they do no work;
 // the check answers false, so InitializeNavi attaches no start-up handler. InitializeNavi itself is uncalled.
 namespace FSurvey
