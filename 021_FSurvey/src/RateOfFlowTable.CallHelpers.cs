@@ -14,15 +14,15 @@ namespace FSurvey
 		/// Every helper casts its object argument, so a wrong type throws InvalidCastException.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void DisposeObject(object P_0)
+		internal static void DisposeObject(object disposable)
 		{
-			((IDisposable)P_0).Dispose();
+			((IDisposable)disposable).Dispose();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void DisposeViewer(object P_0, bool P_1)
+		internal static void DisposeViewer(object viewer, bool disposing)
 		{
-			((RateOfFlowTable)P_0).Dispose(P_1);
+			((RateOfFlowTable)viewer).Dispose(disposing);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -34,72 +34,72 @@ namespace FSurvey
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static Type GetTypeFromHandle(RuntimeTypeHandle P_0)
+		internal static Type GetTypeFromHandle(RuntimeTypeHandle handle)
 		{
-			return Type.GetTypeFromHandle(P_0);
+			return Type.GetTypeFromHandle(handle);
 		}
 
 		/// <summary>
 		/// Each suspend must be matched by a resume, or pending layout never runs.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SuspendControlLayout(object P_0)
+		internal static void SuspendControlLayout(object control)
 		{
-			((Control)P_0).SuspendLayout();
+			((Control)control).SuspendLayout();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SuspendChildLayout(object P_0)
+		internal static void SuspendChildLayout(object control)
 		{
-			((Control)P_0).SuspendLayout();
+			((Control)control).SuspendLayout();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void ApplyResources(object P_0, object P_1, object P_2)
+		internal static void ApplyResources(object resources, object value, object objectName)
 		{
-			((ComponentResourceManager)P_0).ApplyResources(P_1, (string)P_2);
+			((ComponentResourceManager)resources).ApplyResources(value, (string)objectName);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetToolStripItems(object P_0)
+		internal static object GetToolStripItems(object toolStrip)
 		{
-			return ((ToolStrip)P_0).Items;
+			return ((ToolStrip)toolStrip).Items;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void AddToolStripItems(object P_0, object P_1)
+		internal static void AddToolStripItems(object items, object newItems)
 		{
-			((ToolStripItemCollection)P_0).AddRange((ToolStripItem[])P_1);
+			((ToolStripItemCollection)items).AddRange((ToolStripItem[])newItems);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetControlName(object P_0, object P_1)
+		internal static void SetControlName(object control, object name)
 		{
-			((Control)P_0).Name = (string)P_1;
+			((Control)control).Name = (string)name;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetMenuItemCheckState(object P_0, CheckState P_1)
+		internal static void SetMenuItemCheckState(object menuItem, CheckState state)
 		{
-			((ToolStripMenuItem)P_0).CheckState = P_1;
+			((ToolStripMenuItem)menuItem).CheckState = state;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetToolStripItemName(object P_0, object P_1)
+		internal static void SetToolStripItemName(object item, object name)
 		{
-			((ToolStripItem)P_0).Name = (string)P_1;
+			((ToolStripItem)item).Name = (string)name;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void AddItemClickHandler(object P_0, object P_1)
+		internal static void AddItemClickHandler(object item, object handler)
 		{
-			((ToolStripItem)P_0).Click += (EventHandler)P_1;
+			((ToolStripItem)item).Click += (EventHandler)handler;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetAutoScaleMode(object P_0, AutoScaleMode P_1)
+		internal static void SetAutoScaleMode(object container, AutoScaleMode mode)
 		{
-			((ContainerControl)P_0).AutoScaleMode = P_1;
+			((ContainerControl)container).AutoScaleMode = mode;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -109,15 +109,15 @@ namespace FSurvey
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetBackColor(object P_0, Color P_1)
+		internal static void SetBackColor(object control, Color color)
 		{
-			((Control)P_0).BackColor = P_1;
+			((Control)control).BackColor = color;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetDoubleBuffered(object P_0, bool P_1)
+		internal static void SetDoubleBuffered(object viewer, bool value)
 		{
-			((RateOfFlowTable)P_0).DoubleBuffered = P_1;
+			((RateOfFlowTable)viewer).DoubleBuffered = value;
 		}
 
 		/// <summary>
@@ -125,42 +125,42 @@ namespace FSurvey
 		/// again.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetHideOnClose(object P_0, bool P_1)
+		internal static void SetHideOnClose(object content, bool value)
 		{
-			((DockContent)P_0).HideOnClose = P_1;
+			((DockContent)content).HideOnClose = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetFormName(object P_0, object P_1)
+		internal static void SetFormName(object control, object name)
 		{
-			((Control)P_0).Name = (string)P_1;
+			((Control)control).Name = (string)name;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void AddDockStateChangedHandler(object P_0, object P_1)
+		internal static void AddDockStateChangedHandler(object content, object handler)
 		{
-			((DockContent)P_0).DockStateChanged += (EventHandler)P_1;
+			((DockContent)content).DockStateChanged += (EventHandler)handler;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void AddFormClosingHandler(object P_0, object P_1)
+		internal static void AddFormClosingHandler(object form, object handler)
 		{
-			((Form)P_0).FormClosing += (FormClosingEventHandler)P_1;
+			((Form)form).FormClosing += (FormClosingEventHandler)handler;
 		}
 
 		/// <summary>
 		/// Passing true runs any pending layout now, and false only re-enables layout.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void ResumeControlLayout(object P_0, bool P_1)
+		internal static void ResumeControlLayout(object control, bool performLayout)
 		{
-			((Control)P_0).ResumeLayout(P_1);
+			((Control)control).ResumeLayout(performLayout);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void ResumeChildLayout(object P_0, bool P_1)
+		internal static void ResumeChildLayout(object control, bool performLayout)
 		{
-			((Control)P_0).ResumeLayout(P_1);
+			((Control)control).ResumeLayout(performLayout);
 		}
 
 

@@ -26,148 +26,148 @@ namespace FSurvey
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static float GetPitch(object a) {
-            return ((FCollector.DataStruct.ADPDS_Fix_VariableLeader)a).Pitch;
+        internal static float GetPitch(object leader) {
+            return ((FCollector.DataStruct.ADPDS_Fix_VariableLeader)leader).Pitch;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static float GetRoll(object a) {
-            return ((FCollector.DataStruct.ADPDS_Fix_VariableLeader)a).Roll;
+        internal static float GetRoll(object leader) {
+            return ((FCollector.DataStruct.ADPDS_Fix_VariableLeader)leader).Roll;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static float GetHeadingInner(object a) {
-            return ((FCollector.DataStruct.ADPDS_Fix_VariableLeader)a).HeadingInner;
+        internal static float GetHeadingInner(object leader) {
+            return ((FCollector.DataStruct.ADPDS_Fix_VariableLeader)leader).HeadingInner;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static float GetHeadingOuter(object a) {
-            return ((FCollector.DataStruct.ADPDS_Fix_VariableLeader)a).HeadingOuter;
+        internal static float GetHeadingOuter(object leader) {
+            return ((FCollector.DataStruct.ADPDS_Fix_VariableLeader)leader).HeadingOuter;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static float GetTemperature(object a) {
-            return ((FCollector.DataStruct.ADPDS_Fix_VariableLeader)a).Temperature;
+        internal static float GetTemperature(object leader) {
+            return ((FCollector.DataStruct.ADPDS_Fix_VariableLeader)leader).Temperature;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool IsValidValue(float a) {
-            return FCollector.Functions.FMath.IsValid(a);
+        internal static bool IsValidValue(float value) {
+            return FCollector.Functions.FMath.IsValid(value);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static FCollector.Functions.SpeedUnit GetSpeedUnit(object a) {
-            return ((FCollector.Functions.UnitSystem)a).Speedunit;
+        internal static FCollector.Functions.SpeedUnit GetSpeedUnit(object units) {
+            return ((FCollector.Functions.UnitSystem)units).Speedunit;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static double ChangeSpeedUnit(double a, FCollector.Functions.SpeedUnit b) {
-            return FCollector.DataStruct.iFlowUnit.ChangeSpeedUnit(a, b);
+        internal static double ChangeSpeedUnit(double value, FCollector.Functions.SpeedUnit unit) {
+            return FCollector.DataStruct.iFlowUnit.ChangeSpeedUnit(value, unit);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetBottom(object a) {
-            return ((FCollector.DataStruct.ADPInfo)a).Bottom;
+        internal static object GetBottom(object adpInfo) {
+            return ((FCollector.DataStruct.ADPInfo)adpInfo).Bottom;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetBottomDepth(object a) {
-            return ((FCollector.DataStruct.ADPDS_Bottom_Track)a).Depth;
+        internal static object GetBottomDepth(object bottom) {
+            return ((FCollector.DataStruct.ADPDS_Bottom_Track)bottom).Depth;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static FCollector.Functions.LengthUnit GetLengthUnit(object a) {
-            return ((FCollector.Functions.UnitSystem)a).Lengthunit;
+        internal static FCollector.Functions.LengthUnit GetLengthUnit(object units) {
+            return ((FCollector.Functions.UnitSystem)units).Lengthunit;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static double ChangeLengthUnit(double a, FCollector.Functions.LengthUnit b) {
-            return FCollector.DataStruct.iFlowUnit.ChangeLengthUnit(a, b);
+        internal static double ChangeLengthUnit(double value, FCollector.Functions.LengthUnit unit) {
+            return FCollector.DataStruct.iFlowUnit.ChangeLengthUnit(value, unit);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static FCollector.DataStruct.GPGGA GetGnssData(object a) {
-            return ((FCollector.DataStruct.iFlowInfo)a).GNSSData;
+        internal static FCollector.DataStruct.GPGGA GetGnssData(object info) {
+            return ((FCollector.DataStruct.iFlowInfo)info).GNSSData;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetCurResultData(object a) {
-            return ((FCollector.DataStruct.iFlowInfo)a).CurResultData;
+        internal static object GetCurResultData(object info) {
+            return ((FCollector.DataStruct.iFlowInfo)info).CurResultData;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static FCollector.Functions.FlowUnit GetFlowUnit(object a) {
-            return ((FCollector.Functions.UnitSystem)a).Flowunit;
+        internal static FCollector.Functions.FlowUnit GetFlowUnit(object units) {
+            return ((FCollector.Functions.UnitSystem)units).Flowunit;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static double ChangeFlowUnit(double a, FCollector.Functions.FlowUnit b) {
-            return FCollector.DataStruct.iFlowUnit.ChangeFlowUnit(a, b);
+        internal static double ChangeFlowUnit(double value, FCollector.Functions.FlowUnit unit) {
+            return FCollector.DataStruct.iFlowUnit.ChangeFlowUnit(value, unit);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetFixedLeader(object a) {
-            return ((FCollector.DataStruct.ADPInfo)a).FixedLeader;
+        internal static object GetFixedLeader(object adpInfo) {
+            return ((FCollector.DataStruct.ADPInfo)adpInfo).FixedLeader;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static float GetWaterLayerThickness(object a) {
-            return ((FCollector.DataStruct.ADPDS_Fix_FixLeader)a).WaterLayerThickness;
+        internal static float GetWaterLayerThickness(object leader) {
+            return ((FCollector.DataStruct.ADPDS_Fix_FixLeader)leader).WaterLayerThickness;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static double ParseDouble(object a) {
-            return double.Parse((string)a);
+        internal static double ParseDouble(object text) {
+            return double.Parse((string)text);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static FCollector.DataStruct.GPGGANE GetGnssDataNE(object a) {
-            return ((FCollector.DataStruct.iFlowInfo)a).GNSSDataNE;
+        internal static FCollector.DataStruct.GPGGANE GetGnssDataNE(object info) {
+            return ((FCollector.DataStruct.iFlowInfo)info).GNSSDataNE;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static FCollector.Functions.VelocityUnit GetVelocityUnit(object a) {
-            return ((FCollector.Functions.UnitSystem)a).Velocityunit;
+        internal static FCollector.Functions.VelocityUnit GetVelocityUnit(object units) {
+            return ((FCollector.Functions.UnitSystem)units).Velocityunit;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static double ChangeVelocityUnit(double a, FCollector.Functions.VelocityUnit b) {
-            return FCollector.DataStruct.iFlowUnit.ChangeVelocityUnit(a, b);
+        internal static double ChangeVelocityUnit(double value, FCollector.Functions.VelocityUnit unit) {
+            return FCollector.DataStruct.iFlowUnit.ChangeVelocityUnit(value, unit);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetEchoIntensity(object a) {
-            return ((FCollector.DataStruct.ADPInfo)a).EchoIntensity;
+        internal static object GetEchoIntensity(object adpInfo) {
+            return ((FCollector.DataStruct.ADPInfo)adpInfo).EchoIntensity;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetIntensity(object a) {
-            return ((FCollector.DataStruct.ADPDS_Profile_EchoIntensity)a).Intensity;
+        internal static object GetIntensity(object echoIntensity) {
+            return ((FCollector.DataStruct.ADPDS_Profile_EchoIntensity)echoIntensity).Intensity;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetRelevance(object a) {
-            return ((FCollector.DataStruct.ADPInfo)a).Relevance;
+        internal static object GetRelevance(object adpInfo) {
+            return ((FCollector.DataStruct.ADPInfo)adpInfo).Relevance;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetRelevances(object a) {
-            return ((FCollector.DataStruct.ADPDS_Profile_Relevance)a).Relevances;
+        internal static object GetRelevances(object relevance) {
+            return ((FCollector.DataStruct.ADPDS_Profile_Relevance)relevance).Relevances;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void WriteLine(object a, object b) {
-            ((System.IO.TextWriter)a).WriteLine((string)b);
+        internal static void WriteLine(object writer, object line) {
+            ((System.IO.TextWriter)writer).WriteLine((string)line);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void FlushWriter(object a) {
-            ((System.IO.TextWriter)a).Flush();
+        internal static void FlushWriter(object writer) {
+            ((System.IO.TextWriter)writer).Flush();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void CloseWriter(object a) {
-            ((System.IO.TextWriter)a).Close();
+        internal static void CloseWriter(object writer) {
+            ((System.IO.TextWriter)writer).Close();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -176,33 +176,33 @@ namespace FSurvey
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static System.Type GetDeclaringType(object a) {
-            return ((System.Reflection.MemberInfo)a).DeclaringType;
+        internal static System.Type GetDeclaringType(object member) {
+            return ((System.Reflection.MemberInfo)member).DeclaringType;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetMemberName(object a) {
-            return ((System.Reflection.MemberInfo)a).Name;
+        internal static object GetMemberName(object member) {
+            return ((System.Reflection.MemberInfo)member).Name;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object ConcatStrings(object a) {
-            return string.Concat((string[])a);
+        internal static object ConcatStrings(object parts) {
+            return string.Concat((string[])parts);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static double AbsValue(double a) {
-            return System.Math.Abs(a);
+        internal static double AbsValue(double value) {
+            return System.Math.Abs(value);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void WriteLineChar(object a, char b) {
-            ((System.IO.TextWriter)a).WriteLine(b);
+        internal static void WriteLineChar(object writer, char character) {
+            ((System.IO.TextWriter)writer).WriteLine(character);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void CloseForm(object a) {
-            ((System.Windows.Forms.Form)a).Close();
+        internal static void CloseForm(object form) {
+            ((System.Windows.Forms.Form)form).Close();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -211,28 +211,28 @@ namespace FSurvey
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static System.Windows.Forms.DialogResult ShowMessage(object a) {
-            return System.Windows.Forms.MessageBox.Show((string)a);
+        internal static System.Windows.Forms.DialogResult ShowMessage(object text) {
+            return System.Windows.Forms.MessageBox.Show((string)text);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetCancel(object a, bool b) {
-            ((System.ComponentModel.CancelEventArgs)a).Cancel = b;
+        internal static void SetCancel(object args, bool cancel) {
+            ((System.ComponentModel.CancelEventArgs)args).Cancel = cancel;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static int LastIndexOfString(object a, object b) {
-            return ((string)a).LastIndexOf((string)b);
+        internal static int LastIndexOfString(object text, object part) {
+            return ((string)text).LastIndexOf((string)part);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object SubstringRange(object a, int b, int d) {
-            return ((string)a).Substring(b, d);
+        internal static object SubstringRange(object text, int start, int length) {
+            return ((string)text).Substring(start, length);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool IsFileLocked(object a) {
-            return ResourceLibrary.Common.FileOperateHelper.IsFileLocked((string)a);
+        internal static bool IsFileLocked(object path) {
+            return ResourceLibrary.Common.FileOperateHelper.IsFileLocked((string)path);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -246,63 +246,63 @@ namespace FSurvey
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static System.Windows.Forms.DialogResult ShowMessageBox(object a, object b, System.Windows.Forms.MessageBoxButtons d, System.Windows.Forms.MessageBoxIcon e) {
-            return System.Windows.Forms.MessageBox.Show((string)a, (string)b, d, e);
+        internal static System.Windows.Forms.DialogResult ShowMessageBox(object text, object caption, System.Windows.Forms.MessageBoxButtons buttons, System.Windows.Forms.MessageBoxIcon icon) {
+            return System.Windows.Forms.MessageBox.Show((string)text, (string)caption, buttons, icon);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void WriteText(object a, object b) {
-            ((System.IO.TextWriter)a).Write((string)b);
+        internal static void WriteText(object writer, object text) {
+            ((System.IO.TextWriter)writer).Write((string)text);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void CloseStream(object a) {
-            ((System.IO.Stream)a).Close();
+        internal static void CloseStream(object stream) {
+            ((System.IO.Stream)stream).Close();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object SplitString(object a, object b) {
-            return ((string)a).Split((char[])b);
+        internal static object SplitString(object text, object separators) {
+            return ((string)text).Split((char[])separators);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static double ToDouble(object a) {
-            return System.Convert.ToDouble((string)a);
+        internal static double ToDouble(object text) {
+            return System.Convert.ToDouble((string)text);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool StringsDiffer(object a, object b) {
-            return (string)a != (string)b;
+        internal static bool StringsDiffer(object left, object right) {
+            return (string)left != (string)right;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static int IndexOfChar(object a, char b) {
-            return ((string)a).IndexOf(b);
+        internal static int IndexOfChar(object text, char character) {
+            return ((string)text).IndexOf(character);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static int GetLength(object a) {
-            return ((string)a).Length;
+        internal static int GetLength(object text) {
+            return ((string)text).Length;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object SubstringFrom(object a, int b) {
-            return ((string)a).Substring(b);
+        internal static object SubstringFrom(object text, int start) {
+            return ((string)text).Substring(start);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetDefaultExt(object a, object b) {
-            ((System.Windows.Forms.FileDialog)a).DefaultExt = (string)b;
+        internal static void SetDefaultExt(object dialog, object extension) {
+            ((System.Windows.Forms.FileDialog)dialog).DefaultExt = (string)extension;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetFileName(object a, object b) {
-            ((System.Windows.Forms.FileDialog)a).FileName = (string)b;
+        internal static void SetFileName(object dialog, object fileName) {
+            ((System.Windows.Forms.FileDialog)dialog).FileName = (string)fileName;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetOverwritePrompt(object a, bool b) {
-            ((System.Windows.Forms.SaveFileDialog)a).OverwritePrompt = b;
+        internal static void SetOverwritePrompt(object dialog, bool value) {
+            ((System.Windows.Forms.SaveFileDialog)dialog).OverwritePrompt = value;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -316,8 +316,8 @@ namespace FSurvey
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetDialogTitle(object a, object b) {
-            ((System.Windows.Forms.FileDialog)a).Title = (string)b;
+        internal static void SetDialogTitle(object dialog, object title) {
+            ((System.Windows.Forms.FileDialog)dialog).Title = (string)title;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -331,153 +331,153 @@ namespace FSurvey
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetInitialDirectory(object a, object b) {
-            ((System.Windows.Forms.FileDialog)a).InitialDirectory = (string)b;
+        internal static void SetInitialDirectory(object dialog, object directory) {
+            ((System.Windows.Forms.FileDialog)dialog).InitialDirectory = (string)directory;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetRestoreDirectory(object a, bool b) {
-            ((System.Windows.Forms.FileDialog)a).RestoreDirectory = b;
+        internal static void SetRestoreDirectory(object dialog, bool value) {
+            ((System.Windows.Forms.FileDialog)dialog).RestoreDirectory = value;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object ReadLine(object a) {
-            return ((System.IO.TextReader)a).ReadLine();
+        internal static object ReadLine(object reader) {
+            return ((System.IO.TextReader)reader).ReadLine();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void ClearListItems(object a) {
-            ((System.Windows.Forms.ListBox.ObjectCollection)a).Clear();
+        internal static void ClearListItems(object items) {
+            ((System.Windows.Forms.ListBox.ObjectCollection)items).Clear();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void DisposeForm(object a, bool b) {
-            ((SurveysExportForm)a).Dispose(b);
+        internal static void DisposeForm(object form, bool disposing) {
+            ((SurveysExportForm)form).Dispose(disposing);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static System.Type GetTypeFromHandle(System.RuntimeTypeHandle a) {
-            return System.Type.GetTypeFromHandle(a);
+        internal static System.Type GetTypeFromHandle(System.RuntimeTypeHandle handle) {
+            return System.Type.GetTypeFromHandle(handle);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SuspendControlLayout(object a) {
-            ((System.Windows.Forms.Control)a).SuspendLayout();
+        internal static void SuspendControlLayout(object control) {
+            ((System.Windows.Forms.Control)control).SuspendLayout();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SuspendFormLayout(object a) {
-            ((System.Windows.Forms.Control)a).SuspendLayout();
+        internal static void SuspendFormLayout(object control) {
+            ((System.Windows.Forms.Control)control).SuspendLayout();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void ApplyResources(object a, object b, object d) {
-            ((System.ComponentModel.ComponentResourceManager)a).ApplyResources(b, (string)d);
+        internal static void ApplyResources(object resources, object value, object objectName) {
+            ((System.ComponentModel.ComponentResourceManager)resources).ApplyResources(value, (string)objectName);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetControls(object a) {
-            return ((System.Windows.Forms.Control)a).Controls;
+        internal static object GetControls(object control) {
+            return ((System.Windows.Forms.Control)control).Controls;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void AddControl(object a, object b) {
-            ((System.Windows.Forms.Control.ControlCollection)a).Add((System.Windows.Forms.Control)b);
+        internal static void AddControl(object controls, object control) {
+            ((System.Windows.Forms.Control.ControlCollection)controls).Add((System.Windows.Forms.Control)control);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetControlName(object a, object b) {
-            ((System.Windows.Forms.Control)a).Name = (string)b;
+        internal static void SetControlName(object control, object name) {
+            ((System.Windows.Forms.Control)control).Name = (string)name;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetGroupTabStop(object a, bool b) {
-            ((System.Windows.Forms.GroupBox)a).TabStop = b;
+        internal static void SetGroupTabStop(object groupBox, bool value) {
+            ((System.Windows.Forms.GroupBox)groupBox).TabStop = value;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetUseVisualStyleBackColor(object a, bool b) {
-            ((System.Windows.Forms.ButtonBase)a).UseVisualStyleBackColor = b;
+        internal static void SetUseVisualStyleBackColor(object button, bool value) {
+            ((System.Windows.Forms.ButtonBase)button).UseVisualStyleBackColor = value;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void AddClickHandler(object a, object b) {
-            ((System.Windows.Forms.Control)a).Click += (System.EventHandler)b;
+        internal static void AddClickHandler(object control, object handler) {
+            ((System.Windows.Forms.Control)control).Click += (System.EventHandler)handler;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetFormattingEnabled(object a, bool b) {
-            ((System.Windows.Forms.ListControl)a).FormattingEnabled = b;
+        internal static void SetFormattingEnabled(object listControl, bool value) {
+            ((System.Windows.Forms.ListControl)listControl).FormattingEnabled = value;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetSelectionMode(object a, System.Windows.Forms.SelectionMode b) {
-            ((System.Windows.Forms.ListBox)a).SelectionMode = b;
+        internal static void SetSelectionMode(object listBox, System.Windows.Forms.SelectionMode mode) {
+            ((System.Windows.Forms.ListBox)listBox).SelectionMode = mode;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetReadOnly(object a, bool b) {
-            ((System.Windows.Forms.TextBoxBase)a).ReadOnly = b;
+        internal static void SetReadOnly(object textBox, bool value) {
+            ((System.Windows.Forms.TextBoxBase)textBox).ReadOnly = value;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetAutoScaleMode(object a, System.Windows.Forms.AutoScaleMode b) {
-            ((System.Windows.Forms.ContainerControl)a).AutoScaleMode = b;
+        internal static void SetAutoScaleMode(object container, System.Windows.Forms.AutoScaleMode mode) {
+            ((System.Windows.Forms.ContainerControl)container).AutoScaleMode = mode;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetFormControls(object a) {
-            return ((System.Windows.Forms.Control)a).Controls;
+        internal static object GetFormControls(object control) {
+            return ((System.Windows.Forms.Control)control).Controls;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetFormBorderStyle(object a, System.Windows.Forms.FormBorderStyle b) {
-            ((System.Windows.Forms.Form)a).FormBorderStyle = b;
+        internal static void SetFormBorderStyle(object form, System.Windows.Forms.FormBorderStyle style) {
+            ((System.Windows.Forms.Form)form).FormBorderStyle = style;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetMaximizeBox(object a, bool b) {
-            ((System.Windows.Forms.Form)a).MaximizeBox = b;
+        internal static void SetMaximizeBox(object form, bool value) {
+            ((System.Windows.Forms.Form)form).MaximizeBox = value;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetMinimizeBox(object a, bool b) {
-            ((System.Windows.Forms.Form)a).MinimizeBox = b;
+        internal static void SetMinimizeBox(object form, bool value) {
+            ((System.Windows.Forms.Form)form).MinimizeBox = value;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetFormName(object a, object b) {
-            ((System.Windows.Forms.Control)a).Name = (string)b;
+        internal static void SetFormName(object control, object name) {
+            ((System.Windows.Forms.Control)control).Name = (string)name;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetShowInTaskbar(object a, bool b) {
-            ((System.Windows.Forms.Form)a).ShowInTaskbar = b;
+        internal static void SetShowInTaskbar(object form, bool value) {
+            ((System.Windows.Forms.Form)form).ShowInTaskbar = value;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void AddFormClosingHandler(object a, object b) {
-            ((System.Windows.Forms.Form)a).FormClosing += (System.Windows.Forms.FormClosingEventHandler)b;
+        internal static void AddFormClosingHandler(object form, object handler) {
+            ((System.Windows.Forms.Form)form).FormClosing += (System.Windows.Forms.FormClosingEventHandler)handler;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void AddLoadHandler(object a, object b) {
-            ((System.Windows.Forms.Form)a).Load += (System.EventHandler)b;
+        internal static void AddLoadHandler(object form, object handler) {
+            ((System.Windows.Forms.Form)form).Load += (System.EventHandler)handler;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void ResumeControlLayout(object a, bool b) {
-            ((System.Windows.Forms.Control)a).ResumeLayout(b);
+        internal static void ResumeControlLayout(object control, bool performLayout) {
+            ((System.Windows.Forms.Control)control).ResumeLayout(performLayout);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void ResumeFormLayout(object a, bool b) {
-            ((System.Windows.Forms.Control)a).ResumeLayout(b);
+        internal static void ResumeFormLayout(object control, bool performLayout) {
+            ((System.Windows.Forms.Control)control).ResumeLayout(performLayout);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void PerformFormLayout(object a) {
-            ((System.Windows.Forms.Control)a).PerformLayout();
+        internal static void PerformFormLayout(object control) {
+            ((System.Windows.Forms.Control)control).PerformLayout();
         }
     }
 }

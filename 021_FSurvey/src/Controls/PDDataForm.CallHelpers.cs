@@ -20,184 +20,184 @@ namespace FSurvey.Controls
 		/// time with InvalidCastException rather than at compile time. A null string casts to null
 		/// and is then treated as empty.
 		/// </summary>
-		internal static bool IsNullOrEmptyString(object A_0)
+		internal static bool IsNullOrEmptyString(object text)
 		{
-			return string.IsNullOrEmpty((string)A_0);
+			return string.IsNullOrEmpty((string)text);
 		}
 
 		/// <summary>
 		/// string.Concat treats a null operand as empty, so a null on either side never throws.
 		/// </summary>
-		internal static object ConcatStrings(object A_0, object A_1)
+		internal static object ConcatStrings(object first, object second)
 		{
-			return string.Concat((string)A_0, (string)A_1);
+			return string.Concat((string)first, (string)second);
 		}
 
 		/// <summary>
 		/// A null argument throws NullReferenceException, unlike IsNullOrEmptyString.
 		/// </summary>
-		internal static int GetStringLength(object A_0)
+		internal static int GetStringLength(object text)
 		{
-			return ((string)A_0).Length;
+			return ((string)text).Length;
 		}
 
 		/// <summary>
 		/// The PD22_OutData getters need a PD22_OutData instance. Any other type throws
 		/// InvalidCastException.
 		/// </summary>
-		internal static float GetEarthVel(object A_0)
+		internal static float GetEarthVel(object pdData)
 		{
-			return ((PD22_OutData)A_0).EarthVel;
+			return ((PD22_OutData)pdData).EarthVel;
 		}
 
-		internal static float GetEarthDir(object A_0)
+		internal static float GetEarthDir(object pdData)
 		{
-			return ((PD22_OutData)A_0).EarthDir;
+			return ((PD22_OutData)pdData).EarthDir;
 		}
 
-		internal static void RefreshControl(object A_0)
+		internal static void RefreshControl(object control)
 		{
-			((Control)A_0).Refresh();
+			((Control)control).Refresh();
 		}
 
-		internal static float GetBm1RngBtm(object A_0)
+		internal static float GetBm1RngBtm(object pdData)
 		{
-			return ((PD22_OutData)A_0).Bm1RngBtm;
+			return ((PD22_OutData)pdData).Bm1RngBtm;
 		}
 
-		internal static float GetBm2RngBtm(object A_0)
+		internal static float GetBm2RngBtm(object pdData)
 		{
-			return ((PD22_OutData)A_0).Bm2RngBtm;
+			return ((PD22_OutData)pdData).Bm2RngBtm;
 		}
 
-		internal static float GetBm3RngBtm(object A_0)
+		internal static float GetBm3RngBtm(object pdData)
 		{
-			return ((PD22_OutData)A_0).Bm3RngBtm;
+			return ((PD22_OutData)pdData).Bm3RngBtm;
 		}
 
-		internal static float GetBm4RngBtm(object A_0)
+		internal static float GetBm4RngBtm(object pdData)
 		{
-			return ((PD22_OutData)A_0).Bm4RngBtm;
+			return ((PD22_OutData)pdData).Bm4RngBtm;
 		}
 
-		internal static float GetSpeedOfSound(object A_0)
+		internal static float GetSpeedOfSound(object pdData)
 		{
-			return ((PD22_OutData)A_0).SpeedOfSound;
+			return ((PD22_OutData)pdData).SpeedOfSound;
 		}
 
-		internal static float GetPressDepth(object A_0)
+		internal static float GetPressDepth(object pdData)
 		{
-			return ((PD22_OutData)A_0).PressDepth;
+			return ((PD22_OutData)pdData).PressDepth;
 		}
 
-		internal static float GetSalinity(object A_0)
+		internal static float GetSalinity(object pdData)
 		{
-			return ((PD22_OutData)A_0).Salinity;
+			return ((PD22_OutData)pdData).Salinity;
 		}
 
-		internal static float GetTemperature(object A_0)
+		internal static float GetTemperature(object pdData)
 		{
-			return ((PD22_OutData)A_0).Temperature;
+			return ((PD22_OutData)pdData).Temperature;
 		}
 
-		internal static float GetPitch(object A_0)
+		internal static float GetPitch(object pdData)
 		{
-			return ((PD22_OutData)A_0).Pitch;
+			return ((PD22_OutData)pdData).Pitch;
 		}
 
-		internal static float GetRoll(object A_0)
+		internal static float GetRoll(object pdData)
 		{
-			return ((PD22_OutData)A_0).Roll;
+			return ((PD22_OutData)pdData).Roll;
 		}
 
-		internal static float GetHeading(object A_0)
+		internal static float GetHeading(object pdData)
 		{
-			return ((PD22_OutData)A_0).Heading;
+			return ((PD22_OutData)pdData).Heading;
 		}
 
 		/// <summary>
 		/// If SelectionStart and SelectionLength are set in that order, the pair selects a range.
 		/// The text box clamps out-of-range values instead of throwing.
 		/// </summary>
-		internal static void SetSelectionStart(object A_0, int A_1)
+		internal static void SetSelectionStart(object textBox, int start)
 		{
-			((TextBoxBase)A_0).SelectionStart = A_1;
+			((TextBoxBase)textBox).SelectionStart = start;
 		}
 
-		internal static void SetSelectionLength(object A_0, int A_1)
+		internal static void SetSelectionLength(object textBox, int length)
 		{
-			((TextBoxBase)A_0).SelectionLength = A_1;
+			((TextBoxBase)textBox).SelectionLength = length;
 		}
 
-		internal static object GetControlFont(object A_0)
+		internal static object GetControlFont(object control)
 		{
-			return ((Control)A_0).Font;
+			return ((Control)control).Font;
 		}
 
 		/// <summary>
 		/// Applies only to the current selection, so set the selection first.
 		/// </summary>
-		internal static void SetSelectionFont(object A_0, object A_1)
+		internal static void SetSelectionFont(object richTextBox, object font)
 		{
-			((RichTextBox)A_0).SelectionFont = (Font)A_1;
+			((RichTextBox)richTextBox).SelectionFont = (Font)font;
 		}
 
-		internal static bool GetIsHidden(object A_0)
+		internal static bool GetIsHidden(object content)
 		{
-			return ((DockContent)A_0).IsHidden;
+			return ((DockContent)content).IsHidden;
 		}
 
-		internal static void InvokeMethod(object A_0)
+		internal static void InvokeMethod(object method)
 		{
-			((MethodInvoker)A_0).Invoke();
+			((MethodInvoker)method).Invoke();
 		}
 
-		internal static void SetSelectedTab(object A_0, object A_1)
+		internal static void SetSelectedTab(object tabControl, object tabPage)
 		{
-			((TabControl)A_0).SelectedTab = (TabPage)A_1;
+			((TabControl)tabControl).SelectedTab = (TabPage)tabPage;
 		}
 
-		internal static void SetVisible(object A_0, bool A_1)
+		internal static void SetVisible(object control, bool visible)
 		{
-			((Control)A_0).Visible = A_1;
+			((Control)control).Visible = visible;
 		}
 
-		internal static object GetControls(object A_0)
+		internal static object GetControls(object control)
 		{
-			return ((Control)A_0).Controls;
+			return ((Control)control).Controls;
 		}
 
-		internal static object GetControlsEnumerator(object A_0)
+		internal static object GetControlsEnumerator(object controls)
 		{
-			return ((ArrangedElementCollection)A_0).GetEnumerator();
+			return ((ArrangedElementCollection)controls).GetEnumerator();
 		}
 
 		/// <summary>
 		/// Current is only valid after MoveEnumeratorNext has returned true. Calling it before the
 		/// first MoveNext, or after MoveNext returned false, is invalid.
 		/// </summary>
-		internal static object GetEnumeratorCurrent(object A_0)
+		internal static object GetEnumeratorCurrent(object enumerator)
 		{
-			return ((IEnumerator)A_0).Current;
+			return ((IEnumerator)enumerator).Current;
 		}
 
-		internal static bool MoveEnumeratorNext(object A_0)
+		internal static bool MoveEnumeratorNext(object enumerator)
 		{
-			return ((IEnumerator)A_0).MoveNext();
+			return ((IEnumerator)enumerator).MoveNext();
 		}
 
 		/// <summary>
 		/// The enumerator from GetControlsEnumerator is disposed through this cast only if it
 		/// implements IDisposable. Otherwise it throws InvalidCastException.
 		/// </summary>
-		internal static void DisposeObject(object A_0)
+		internal static void DisposeObject(object disposable)
 		{
-			((IDisposable)A_0).Dispose();
+			((IDisposable)disposable).Dispose();
 		}
 
-		internal static SurveyStatusType GetSurveyStatus(object A_0)
+		internal static SurveyStatusType GetSurveyStatus(object task)
 		{
-			return ((iFlowTask)A_0).SurveyStatus;
+			return ((iFlowTask)task).SurveyStatus;
 		}
 
 		internal static object GetRecordingText()
@@ -205,23 +205,23 @@ namespace FSurvey.Controls
 			return Resources.strRecording;
 		}
 
-		internal static DialogResult ShowMessage(object A_0)
+		internal static DialogResult ShowMessage(object text)
 		{
-			return MessageBox.Show((string)A_0);
+			return MessageBox.Show((string)text);
 		}
 
 		/// <summary>
 		/// Returns null for a root path or null input. Anything later that casts the result to
 		/// string gets null, not an empty string.
 		/// </summary>
-		internal static object GetDirectoryName(object A_0)
+		internal static object GetDirectoryName(object path)
 		{
-			return Path.GetDirectoryName((string)A_0);
+			return Path.GetDirectoryName((string)path);
 		}
 
-		internal static void SetInitialDirectory(object A_0, object A_1)
+		internal static void SetInitialDirectory(object dialog, object directory)
 		{
-			((FileDialog)A_0).InitialDirectory = (string)A_1;
+			((FileDialog)dialog).InitialDirectory = (string)directory;
 		}
 
 		internal static object GetPDTypeFileFilter()
@@ -229,157 +229,157 @@ namespace FSurvey.Controls
 			return Resources.strPDTypeFile;
 		}
 
-		internal static void SetFilter(object A_0, object A_1)
+		internal static void SetFilter(object dialog, object filter)
 		{
-			((FileDialog)A_0).Filter = (string)A_1;
+			((FileDialog)dialog).Filter = (string)filter;
 		}
 
-		internal static DialogResult ShowFileDialog(object A_0)
+		internal static DialogResult ShowFileDialog(object dialog)
 		{
-			return ((CommonDialog)A_0).ShowDialog();
+			return ((CommonDialog)dialog).ShowDialog();
 		}
 
-		internal static object GetFileName(object A_0)
+		internal static object GetFileName(object dialog)
 		{
-			return ((FileDialog)A_0).FileName;
+			return ((FileDialog)dialog).FileName;
 		}
 
 		/// <summary>
 		/// The result keeps the leading dot, e.g. "x.pd22" gives ".pd22". It is empty when there is
 		/// no extension and null for null input.
 		/// </summary>
-		internal static object GetExtension(object A_0)
+		internal static object GetExtension(object path)
 		{
-			return Path.GetExtension((string)A_0);
+			return Path.GetExtension((string)path);
 		}
 
 		/// <summary>
 		/// Throws ArgumentOutOfRangeException when the start index is past the end. An empty
 		/// extension with a start index of 1 fails this way.
 		/// </summary>
-		internal static object GetSubstring(object A_0, int A_1)
+		internal static object GetSubstring(object text, int start)
 		{
-			return ((string)A_0).Substring(A_1);
+			return ((string)text).Substring(start);
 		}
 
 		/// <summary>
 		/// Throws FormatException for non-digit text, OverflowException beyond the Int32 range and
 		/// ArgumentNullException for null. Callers parsing file-extension text must expect these.
 		/// </summary>
-		internal static int ParseInt(object A_0)
+		internal static int ParseInt(object text)
 		{
-			return int.Parse((string)A_0);
+			return int.Parse((string)text);
 		}
 
 		/// <summary>
 		/// Whatever ReadPDFile returns is passed on as object. The caller's later casts decide
 		/// whether a wrong result type surfaces here or further on.
 		/// </summary>
-		internal static object ReadPDFile(object A_0, object A_1)
+		internal static object ReadPDFile(object surveyFile, object fileName)
 		{
-			return ((FSurveyFile)A_0).ReadPDFile((string)A_1);
+			return ((FSurveyFile)surveyFile).ReadPDFile((string)fileName);
 		}
 
-		internal static object ClonePD(object A_0)
+		internal static object ClonePD(object adpInfo)
 		{
-			return ((ADPInfo)A_0).ClonePD();
+			return ((ADPInfo)adpInfo).ClonePD();
 		}
 
-		internal static object GetPD3Data(object A_0)
+		internal static object GetPD3Data(object adpInfo)
 		{
-			return ((ADPInfo)A_0).PD3Data;
+			return ((ADPInfo)adpInfo).PD3Data;
 		}
 
-		internal static void SetPDData(object A_0, object A_1)
+		internal static void SetPDData(object line, object pdData)
 		{
-			((FSurveyLine)A_0).PDData = A_1;
+			((FSurveyLine)line).PDData = pdData;
 		}
 
-		internal static object GetPD4Data(object A_0)
+		internal static object GetPD4Data(object adpInfo)
 		{
-			return ((ADPInfo)A_0).PD4Data;
+			return ((ADPInfo)adpInfo).PD4Data;
 		}
 
-		internal static object GetPD5Data(object A_0)
+		internal static object GetPD5Data(object adpInfo)
 		{
-			return ((ADPInfo)A_0).PD5Data;
+			return ((ADPInfo)adpInfo).PD5Data;
 		}
 
-		internal static object GetPD10Data(object A_0)
+		internal static object GetPD10Data(object adpInfo)
 		{
-			return ((ADPInfo)A_0).PD10Data;
+			return ((ADPInfo)adpInfo).PD10Data;
 		}
 
-		internal static object GetPD22Data(object A_0)
+		internal static object GetPD22Data(object adpInfo)
 		{
-			return ((ADPInfo)A_0).PD22Data;
+			return ((ADPInfo)adpInfo).PD22Data;
 		}
 
-		internal static object GetPDStrData(object A_0)
+		internal static object GetPDStrData(object adpInfo)
 		{
-			return ((ADPInfo)A_0).PDStrData;
+			return ((ADPInfo)adpInfo).PDStrData;
 		}
 
 		/// <summary>
 		/// Passing true also releases managed components. Passing false is for finalizer-time
 		/// cleanup only.
 		/// </summary>
-		internal static void DisposeForm(object A_0, bool A_1)
+		internal static void DisposeForm(object form, bool disposing)
 		{
-			((PDDataForm)A_0).Dispose(A_1);
+			((PDDataForm)form).Dispose(disposing);
 		}
 
-		internal static Type GetTypeFromHandle(RuntimeTypeHandle A_0)
+		internal static Type GetTypeFromHandle(RuntimeTypeHandle handle)
 		{
-			return Type.GetTypeFromHandle(A_0);
+			return Type.GetTypeFromHandle(handle);
 		}
 
-		internal static void SuspendControlLayout(object A_0)
+		internal static void SuspendControlLayout(object control)
 		{
-			((Control)A_0).SuspendLayout();
+			((Control)control).SuspendLayout();
 		}
 
-		internal static void SuspendFormLayout(object A_0)
+		internal static void SuspendFormLayout(object control)
 		{
-			((Control)A_0).SuspendLayout();
+			((Control)control).SuspendLayout();
 		}
 
-		internal static void ApplyResources(object A_0, object A_1, object A_2)
+		internal static void ApplyResources(object resources, object value, object objectName)
 		{
-			((ComponentResourceManager)A_0).ApplyResources(A_1, (string)A_2);
+			((ComponentResourceManager)resources).ApplyResources(value, (string)objectName);
 		}
 
-		internal static void AddControl(object A_0, object A_1)
+		internal static void AddControl(object controls, object control)
 		{
-			((Control.ControlCollection)A_0).Add((Control)A_1);
+			((Control.ControlCollection)controls).Add((Control)control);
 		}
 
-		internal static void SetControlName(object A_0, object A_1)
+		internal static void SetControlName(object control, object name)
 		{
-			((Control)A_0).Name = (string)A_1;
+			((Control)control).Name = (string)name;
 		}
 
 		/// <summary>
 		/// An index outside the tab page count throws ArgumentOutOfRangeException.
 		/// </summary>
-		internal static void SetSelectedIndex(object A_0, int A_1)
+		internal static void SetSelectedIndex(object tabControl, int index)
 		{
-			((TabControl)A_0).SelectedIndex = A_1;
+			((TabControl)tabControl).SelectedIndex = index;
 		}
 
-		internal static void SetUseVisualStyleBackColor(object A_0, bool A_1)
+		internal static void SetUseVisualStyleBackColor(object tabPage, bool value)
 		{
-			((TabPage)A_0).UseVisualStyleBackColor = A_1;
+			((TabPage)tabPage).UseVisualStyleBackColor = value;
 		}
 
-		internal static object GetToolStripItems(object A_0)
+		internal static object GetToolStripItems(object toolStrip)
 		{
-			return ((ToolStrip)A_0).Items;
+			return ((ToolStrip)toolStrip).Items;
 		}
 
-		internal static void AddToolStripItems(object A_0, object A_1)
+		internal static void AddToolStripItems(object items, object newItems)
 		{
-			((ToolStripItemCollection)A_0).AddRange((ToolStripItem[])A_1);
+			((ToolStripItemCollection)items).AddRange((ToolStripItem[])newItems);
 		}
 
 		internal static object GetOpenFileImage()
@@ -387,115 +387,115 @@ namespace FSurvey.Controls
 			return Resources.OpenFile;
 		}
 
-		internal static void SetItemImage(object A_0, object A_1)
+		internal static void SetItemImage(object item, object image)
 		{
-			((ToolStripItem)A_0).Image = (Image)A_1;
+			((ToolStripItem)item).Image = (Image)image;
 		}
 
-		internal static void SetItemName(object A_0, object A_1)
+		internal static void SetItemName(object item, object name)
 		{
-			((ToolStripItem)A_0).Name = (string)A_1;
+			((ToolStripItem)item).Name = (string)name;
 		}
 
 		/// <summary>
 		/// Each call adds another subscription. Calling it twice with the same handler makes the
 		/// click run that handler twice.
 		/// </summary>
-		internal static void AddItemClick(object A_0, object A_1)
+		internal static void AddItemClick(object item, object handler)
 		{
-			((ToolStripItem)A_0).Click += (EventHandler)A_1;
+			((ToolStripItem)item).Click += (EventHandler)handler;
 		}
 
-		internal static void SetAutoScaleMode(object A_0, AutoScaleMode A_1)
+		internal static void SetAutoScaleMode(object container, AutoScaleMode mode)
 		{
-			((ContainerControl)A_0).AutoScaleMode = A_1;
+			((ContainerControl)container).AutoScaleMode = mode;
 		}
 
-		internal static object GetFormControls(object A_0)
+		internal static object GetFormControls(object control)
 		{
-			return ((Control)A_0).Controls;
+			return ((Control)control).Controls;
 		}
 
-		internal static void SetDoubleBuffered(object A_0, bool A_1)
+		internal static void SetDoubleBuffered(object form, bool value)
 		{
-			((PDDataForm)A_0).DoubleBuffered = A_1;
+			((PDDataForm)form).DoubleBuffered = value;
 		}
 
-		internal static void SetFormBorderStyle(object A_0, FormBorderStyle A_1)
+		internal static void SetFormBorderStyle(object form, FormBorderStyle style)
 		{
-			((Form)A_0).FormBorderStyle = A_1;
+			((Form)form).FormBorderStyle = style;
 		}
 
-		internal static void SetHideOnClose(object A_0, bool A_1)
+		internal static void SetHideOnClose(object content, bool value)
 		{
-			((DockContent)A_0).HideOnClose = A_1;
+			((DockContent)content).HideOnClose = value;
 		}
 
-		internal static void SetMaximizeBox(object A_0, bool A_1)
+		internal static void SetMaximizeBox(object form, bool value)
 		{
-			((Form)A_0).MaximizeBox = A_1;
+			((Form)form).MaximizeBox = value;
 		}
 
-		internal static void SetMinimizeBox(object A_0, bool A_1)
+		internal static void SetMinimizeBox(object form, bool value)
 		{
-			((Form)A_0).MinimizeBox = A_1;
+			((Form)form).MinimizeBox = value;
 		}
 
-		internal static void SetFormName(object A_0, object A_1)
+		internal static void SetFormName(object control, object name)
 		{
-			((Control)A_0).Name = (string)A_1;
+			((Control)control).Name = (string)name;
 		}
 
-		internal static void SetShowIcon(object A_0, bool A_1)
+		internal static void SetShowIcon(object form, bool value)
 		{
-			((Form)A_0).ShowIcon = A_1;
+			((Form)form).ShowIcon = value;
 		}
 
-		internal static void SetTopMost(object A_0, bool A_1)
+		internal static void SetTopMost(object form, bool value)
 		{
-			((Form)A_0).TopMost = A_1;
+			((Form)form).TopMost = value;
 		}
 
 		/// <summary>
 		/// Like the Click helper, repeated calls stack handlers for DockStateChanged and Load.
 		/// </summary>
-		internal static void AddDockStateChanged(object A_0, object A_1)
+		internal static void AddDockStateChanged(object content, object handler)
 		{
-			((DockContent)A_0).DockStateChanged += (EventHandler)A_1;
+			((DockContent)content).DockStateChanged += (EventHandler)handler;
 		}
 
-		internal static void AddLoad(object A_0, object A_1)
+		internal static void AddLoad(object form, object handler)
 		{
-			((Form)A_0).Load += (EventHandler)A_1;
+			((Form)form).Load += (EventHandler)handler;
 		}
 
 		/// <summary>
 		/// Each ResumeLayout must match an earlier SuspendLayout on the same control. Passing false
 		/// defers layout until PerformLayout is called.
 		/// </summary>
-		internal static void ResumeControlLayout(object A_0, bool A_1)
+		internal static void ResumeControlLayout(object control, bool performLayout)
 		{
-			((Control)A_0).ResumeLayout(A_1);
+			((Control)control).ResumeLayout(performLayout);
 		}
 
-		internal static void PerformControlLayout(object A_0)
+		internal static void PerformControlLayout(object control)
 		{
-			((Control)A_0).PerformLayout();
+			((Control)control).PerformLayout();
 		}
 
-		internal static void ResumeFormLayout(object A_0, bool A_1)
+		internal static void ResumeFormLayout(object control, bool performLayout)
 		{
-			((Control)A_0).ResumeLayout(A_1);
+			((Control)control).ResumeLayout(performLayout);
 		}
 
-		internal static void PerformFormLayout(object A_0)
+		internal static void PerformFormLayout(object control)
 		{
-			((Control)A_0).PerformLayout();
+			((Control)control).PerformLayout();
 		}
 
-		internal static object GetUnitName(object A_0)
+		internal static object GetUnitName(object unit)
 		{
-			return UnitSystem.GetUnitName(A_0);
+			return UnitSystem.GetUnitName(unit);
 		}
 	}
 }

@@ -18,14 +18,14 @@ namespace solviRio.SystemSet;
 
 public partial class CalibrationForm : Form
 {
-	internal static void ClearRowList(object e)
+	internal static void ClearRowList(object rows)
 	{
-		((List<DataGridViewRow>)e).Clear();
+		((List<DataGridViewRow>)rows).Clear();
 	}
 
-	internal static void SortGrid(object e, object i, ListSortDirection k)
+	internal static void SortGrid(object grid, object column, ListSortDirection direction)
 	{
-		((DataGridView)e).Sort((DataGridViewColumn)i, k);
+		((DataGridView)grid).Sort((DataGridViewColumn)column, direction);
 	}
 
 	internal static object GetStrOK()
@@ -33,9 +33,9 @@ public partial class CalibrationForm : Form
 		return Properties.Resources.strOK;
 	}
 
-	internal static void SetControlText(object e, object i)
+	internal static void SetControlText(object control, object text)
 	{
-		((Control)e).Text = (string)i;
+		((Control)control).Text = (string)text;
 	}
 
 	internal static object GetStrNO()
@@ -48,142 +48,142 @@ public partial class CalibrationForm : Form
 		return Properties.Resources.strExemption;
 	}
 
-	internal static decimal ParseDecimal(object e)
+	internal static decimal ParseDecimal(object text)
 	{
 		// This parses with the current culture, so the decimal separator depends on the user's
 		// regional settings. A null, empty or malformed string throws.
-		return decimal.Parse((string)e);
+		return decimal.Parse((string)text);
 	}
 
-	internal static decimal AbsDecimal(decimal e)
+	internal static decimal AbsDecimal(decimal value)
 	{
-		return Math.Abs(e);
+		return Math.Abs(value);
 	}
 
-	internal static float DecimalToFloat(decimal e)
+	internal static float DecimalToFloat(decimal value)
 	{
 		// Narrowing to float keeps only about seven significant digits. A reading with more digits
 		// comes back changed, so a float compared with the original decimal may no longer be
 		// equal.
-		return (float)e;
+		return (float)value;
 	}
 
-	internal static bool IsValidFloat(float e)
+	internal static bool IsValidFloat(float value)
 	{
-		return FMath.IsValid(e);
+		return FMath.IsValid(value);
 	}
 
-	internal static bool DecimalEquals(decimal e, decimal i)
+	internal static bool DecimalEquals(decimal left, decimal right)
 	{
-		return e == i;
+		return left == right;
 	}
 
-	internal static bool StringContains(object e, object i)
+	internal static bool StringContains(object text, object part)
 	{
-		return ((string)e).Contains((string)i);
+		return ((string)text).Contains((string)part);
 	}
 
-	internal static object StringReplace(object e, object i, object k)
+	internal static object StringReplace(object text, object oldValue, object newValue)
 	{
 		// An empty search string throws ArgumentException.
-		return ((string)e).Replace((string)i, (string)k);
+		return ((string)text).Replace((string)oldValue, (string)newValue);
 	}
 
-	internal static int StringLength(object e)
+	internal static int StringLength(object text)
 	{
-		return ((string)e).Length;
+		return ((string)text).Length;
 	}
 
-	internal static decimal RoundDecimal(decimal e, int i)
+	internal static decimal RoundDecimal(decimal value, int decimals)
 	{
 		// Math.Round defaults to banker's rounding, so a midpoint goes to the even digit. For
 		// example, 2.5m rounds to 2 and 3.5m rounds to 4 at zero places.
-		return Math.Round(e, i);
+		return Math.Round(value, decimals);
 	}
 
-	internal static double ParseDouble(object e)
+	internal static double ParseDouble(object text)
 	{
-		return double.Parse((string)e);
+		return double.Parse((string)text);
 	}
 
-	internal static double AbsDouble(double e)
+	internal static double AbsDouble(double value)
 	{
-		return Math.Abs(e);
+		return Math.Abs(value);
 	}
 
-	internal static double Log10(double e)
+	internal static double Log10(double value)
 	{
 		// This returns negative infinity for zero and NaN for a negative input. Neither raises an
 		// exception.
-		return Math.Log10(e);
+		return Math.Log10(value);
 	}
 
-	internal static double Pow(double e, double i)
+	internal static double Pow(double value, double power)
 	{
-		return Math.Pow(e, i);
+		return Math.Pow(value, power);
 	}
 
-	internal static double RoundDouble(double e, int i)
+	internal static double RoundDouble(double value, int digits)
 	{
 		// Rounding a double works on its binary value. For example, 2.675 is stored just below
 		// 2.675, so rounding it to two places gives 2.67, not 2.68.
-		return Math.Round(e, i);
+		return Math.Round(value, digits);
 	}
 
-	internal static int StringLastIndexOf(object e, object i)
+	internal static int StringLastIndexOf(object text, object part)
 	{
 		// The string overload of LastIndexOf compares by culture, not ordinally.
-		return ((string)e).LastIndexOf((string)i);
+		return ((string)text).LastIndexOf((string)part);
 	}
 
-	internal static double Sqrt(double e)
+	internal static double Sqrt(double value)
 	{
 		// A negative input gives NaN rather than throwing.
-		return Math.Sqrt(e);
+		return Math.Sqrt(value);
 	}
 
-	internal static int VelocityCount(object e)
+	internal static int VelocityCount(object list)
 	{
-		return ((List<Velocity>)e).Count;
+		return ((List<Velocity>)list).Count;
 	}
 
-	internal static object GetControlName(object e)
+	internal static object GetControlName(object control)
 	{
-		return ((Control)e).Name;
+		return ((Control)control).Name;
 	}
 
-	internal static void SetRadioChecked(object e, bool i)
+	internal static void SetRadioChecked(object radio, bool value)
 	{
-		((RadioButton)e).Checked = i;
+		((RadioButton)radio).Checked = value;
 	}
 
-	internal static object CreateInstance(Type e)
+	internal static object CreateInstance(Type type)
 	{
 		// The type needs a public parameterless constructor. Without one, this throws
 		// MissingMethodException.
-		return Activator.CreateInstance(e);
+		return Activator.CreateInstance(type);
 	}
 
-	internal static bool TypeEquals(Type e, Type i)
+	internal static bool TypeEquals(Type left, Type right)
 	{
 		// This matches only the exact type. A derived type compares unequal.
-		return e == i;
+		return left == right;
 	}
 
-	internal static CellType GetCellType(object e)
+	internal static CellType GetCellType(object cell)
 	{
-		return ((ICell)e).CellType;
+		return ((ICell)cell).CellType;
 	}
 
-	internal static double GetNumericCellValue(object e)
+	internal static double GetNumericCellValue(object cell)
 	{
-		return ((ICell)e).NumericCellValue;
+		return ((ICell)cell).NumericCellValue;
 	}
 
-	internal static object GetStringCellValue(object e)
+	internal static object GetStringCellValue(object cell)
 	{
 		// NPOI throws when the cell holds a number. Check GetCellType before calling this.
-		return ((ICell)e).StringCellValue;
+		return ((ICell)cell).StringCellValue;
 	}
 
 	internal static object GetStrClickCal()
@@ -191,91 +191,91 @@ public partial class CalibrationForm : Form
 		return Properties.Resources.strClickCal;
 	}
 
-	internal static DialogResult ShowFormDialog(object e)
+	internal static DialogResult ShowFormDialog(object form)
 	{
-		return ((Form)e).ShowDialog();
+		return ((Form)form).ShowDialog();
 	}
 
-	internal static DialogResult GetFormDialogResult(object e)
+	internal static DialogResult GetFormDialogResult(object form)
 	{
-		return ((Form)e).DialogResult;
+		return ((Form)form).DialogResult;
 	}
 
-	internal static void SetDefaultExt(object e, object i)
+	internal static void SetDefaultExt(object dialog, object extension)
 	{
-		((FileDialog)e).DefaultExt = (string)i;
+		((FileDialog)dialog).DefaultExt = (string)extension;
 	}
 
-	internal static void SetOverwritePrompt(object e, bool i)
+	internal static void SetOverwritePrompt(object dialog, bool value)
 	{
-		((SaveFileDialog)e).OverwritePrompt = i;
+		((SaveFileDialog)dialog).OverwritePrompt = value;
 	}
 
-	internal static object NewCellStyle(object e)
+	internal static object NewCellStyle(object workbook)
 	{
 		// Every call adds a new style to the workbook. An .xls workbook holds only about 4000
 		// styles, so share styles rather than creating one per cell.
-		return ((IWorkbook)e).CreateCellStyle();
+		return ((IWorkbook)workbook).CreateCellStyle();
 	}
 
-	internal static void SetBorderTop(object e, NPOI.SS.UserModel.BorderStyle i)
+	internal static void SetBorderTop(object style, NPOI.SS.UserModel.BorderStyle border)
 	{
-		((ICellStyle)e).BorderTop = i;
+		((ICellStyle)style).BorderTop = border;
 	}
 
-	internal static void SetBorderBottom(object e, NPOI.SS.UserModel.BorderStyle i)
+	internal static void SetBorderBottom(object style, NPOI.SS.UserModel.BorderStyle border)
 	{
-		((ICellStyle)e).BorderBottom = i;
+		((ICellStyle)style).BorderBottom = border;
 	}
 
-	internal static void SetBorderLeft(object e, NPOI.SS.UserModel.BorderStyle i)
+	internal static void SetBorderLeft(object style, NPOI.SS.UserModel.BorderStyle border)
 	{
-		((ICellStyle)e).BorderLeft = i;
+		((ICellStyle)style).BorderLeft = border;
 	}
 
-	internal static void SetBorderRight(object e, NPOI.SS.UserModel.BorderStyle i)
+	internal static void SetBorderRight(object style, NPOI.SS.UserModel.BorderStyle border)
 	{
-		((ICellStyle)e).BorderRight = i;
+		((ICellStyle)style).BorderRight = border;
 	}
 
-	internal static object NewSheet(object e, object i)
+	internal static object NewSheet(object workbook, object name)
 	{
-		return ((IWorkbook)e).CreateSheet((string)i);
+		return ((IWorkbook)workbook).CreateSheet((string)name);
 	}
 
-	internal static void WriteTitle(object e, object i, int rowNum, int startCol, int endCol)
+	internal static void WriteTitle(object title, object sheet, int rowNum, int startCol, int endCol)
 	{
-		CalibrationForm.CreateTitle(e, i, rowNum, startCol, endCol);
+		CalibrationForm.CreateTitle(title, sheet, rowNum, startCol, endCol);
 	}
 
-	internal static object NewRow(object e, int i)
+	internal static object NewRow(object sheet, int rowIndex)
 	{
-		return ((ISheet)e).CreateRow(i);
+		return ((ISheet)sheet).CreateRow(rowIndex);
 	}
 
-	internal static object NewCell(object e, int i)
+	internal static object NewCell(object row, int columnIndex)
 	{
-		return ((IRow)e).CreateCell(i);
+		return ((IRow)row).CreateCell(columnIndex);
 	}
 
-	internal static object SetCellString(object e, object i)
+	internal static object SetCellString(object cell, object text)
 	{
-		((ICell)e).SetCellValue((string)i); return e;
+		((ICell)cell).SetCellValue((string)text); return cell;
 	}
 
-	internal static void SetCellStyle(object e, object i)
+	internal static void SetCellStyle(object cell, object style)
 	{
-		((ICell)e).CellStyle = (ICellStyle)i;
+		((ICell)cell).CellStyle = (ICellStyle)style;
 	}
 
-	internal static object SetCellNumber(object e, double i)
+	internal static object SetCellNumber(object cell, double value)
 	{
-		((ICell)e).SetCellValue(i); return e;
+		((ICell)cell).SetCellValue(value); return cell;
 	}
 
-	internal static void WriteWorkbook(object e, object i, bool k)
+	internal static void WriteWorkbook(object workbook, object stream, bool leaveOpen)
 	{
-		((IWorkbook)e).Write((Stream)i, k);
+		((IWorkbook)workbook).Write((Stream)stream, leaveOpen);
 	}
 
 	internal static object GetStrFileSaveSuccess()
@@ -283,205 +283,205 @@ public partial class CalibrationForm : Form
 		return Properties.Resources.strFileSaveSuccess;
 	}
 
-	internal static object GetSheetWorkbook(object e)
+	internal static object GetSheetWorkbook(object sheet)
 	{
-		return ((ISheet)e).Workbook;
+		return ((ISheet)sheet).Workbook;
 	}
 
-	internal static int AddMergedRegion(object e, object i)
+	internal static int AddMergedRegion(object sheet, object region)
 	{
 		// Only the top-left cell's value and style show across a merged region.
-		return ((ISheet)e).AddMergedRegion((CellRangeAddress)i);
+		return ((ISheet)sheet).AddMergedRegion((CellRangeAddress)region);
 	}
 
-	internal static object NewTitleStyle(object e)
+	internal static object NewTitleStyle(object workbook)
 	{
-		return CalibrationForm.CreateTitleStyle(e);
+		return CalibrationForm.CreateTitleStyle(workbook);
 	}
 
-	internal static void ApplyMergedRegionBorder(object e, object i, object k)
+	internal static void ApplyMergedRegionBorder(object sheet, object region, object style)
 	{
-		CalibrationForm.SetBorderForMergedRegion(e, i, k);
+		CalibrationForm.SetBorderForMergedRegion(sheet, region, style);
 	}
 
-	internal static void SetHorizontalAlignment(object e, NPOI.SS.UserModel.HorizontalAlignment i)
+	internal static void SetHorizontalAlignment(object style, NPOI.SS.UserModel.HorizontalAlignment alignment)
 	{
-		((ICellStyle)e).Alignment = i;
+		((ICellStyle)style).Alignment = alignment;
 	}
 
-	internal static void SetVerticalAlignment(object e, VerticalAlignment i)
+	internal static void SetVerticalAlignment(object style, VerticalAlignment alignment)
 	{
-		((ICellStyle)e).VerticalAlignment = i;
+		((ICellStyle)style).VerticalAlignment = alignment;
 	}
 
-	internal static object NewFont(object e)
+	internal static object NewFont(object workbook)
 	{
-		return ((IWorkbook)e).CreateFont();
+		return ((IWorkbook)workbook).CreateFont();
 	}
 
-	internal static void SetFontBold(object e, bool i)
+	internal static void SetFontBold(object font, bool value)
 	{
-		((IFont)e).IsBold = i;
+		((IFont)font).IsBold = value;
 	}
 
-	internal static void SetFontHeight(object e, double i)
+	internal static void SetFontHeight(object font, double points)
 	{
-		((IFont)e).FontHeightInPoints = i;
+		((IFont)font).FontHeightInPoints = points;
 	}
 
-	internal static void SetStyleFont(object e, object i)
+	internal static void SetStyleFont(object style, object font)
 	{
-		((ICellStyle)e).SetFont((IFont)i);
+		((ICellStyle)style).SetFont((IFont)font);
 	}
 
-	internal static int GetFirstRow(object e)
+	internal static int GetFirstRow(object region)
 	{
-		return ((CellRangeAddressBase)e).FirstRow;
+		return ((CellRangeAddressBase)region).FirstRow;
 	}
 
-	internal static int GetFirstColumn(object e)
+	internal static int GetFirstColumn(object region)
 	{
-		return ((CellRangeAddressBase)e).FirstColumn;
+		return ((CellRangeAddressBase)region).FirstColumn;
 	}
 
-	internal static int GetLastColumn(object e)
+	internal static int GetLastColumn(object region)
 	{
-		return ((CellRangeAddressBase)e).LastColumn;
+		return ((CellRangeAddressBase)region).LastColumn;
 	}
 
-	internal static int GetLastRow(object e)
+	internal static int GetLastRow(object region)
 	{
-		return ((CellRangeAddressBase)e).LastRow;
+		return ((CellRangeAddressBase)region).LastRow;
 	}
 
-	internal static object GetControlText(object e)
+	internal static object GetControlText(object control)
 	{
-		return ((Control)e).Text;
+		return ((Control)control).Text;
 	}
 
-	internal static object ConcatStrings(object e)
+	internal static object ConcatStrings(object parts)
 	{
-		return string.Concat((string[])e);
+		return string.Concat((string[])parts);
 	}
 
-	internal static void AutoSizeColumn(object e, int i)
+	internal static void AutoSizeColumn(object sheet, int columnIndex)
 	{
-		((ISheet)e).AutoSizeColumn(i);
+		((ISheet)sheet).AutoSizeColumn(columnIndex);
 	}
 
-	internal static void SaveChartImage(object e, object i, global::System.Windows.Forms.DataVisualization.Charting.ChartImageFormat k)
+	internal static void SaveChartImage(object chart, object stream, global::System.Windows.Forms.DataVisualization.Charting.ChartImageFormat format)
 	{
-		((global::System.Windows.Forms.DataVisualization.Charting.Chart)e).SaveImage((Stream)i, k);
+		((global::System.Windows.Forms.DataVisualization.Charting.Chart)chart).SaveImage((Stream)stream, format);
 	}
 
-	internal static object StreamToArray(object e)
+	internal static object StreamToArray(object stream)
 	{
 		// ToArray copies the whole buffer whatever the stream's position is. It does not need to
 		// be rewound after SaveImage.
-		return ((MemoryStream)e).ToArray();
+		return ((MemoryStream)stream).ToArray();
 	}
 
-	internal static int AddWorkbookPicture(object e, object i, PictureType k)
+	internal static int AddWorkbookPicture(object workbook, object data, PictureType format)
 	{
-		return ((IWorkbook)e).AddPicture((byte[])i, k);
+		return ((IWorkbook)workbook).AddPicture((byte[])data, format);
 	}
 
-	internal static object NewAnchor(object e, int i, int k, int n, int o, int p, int s, int t, int v)
+	internal static object NewAnchor(object drawing, int dx1, int dy1, int dx2, int dy2, int col1, int row1, int col2, int row2)
 	{
 		// The arguments are the offsets dx1, dy1, dx2 and dy2, followed by col1, row1, col2 and
 		// row2.
-		return ((IDrawing)e).CreateAnchor(i, k, n, o, p, s, t, v);
+		return ((IDrawing)drawing).CreateAnchor(dx1, dy1, dx2, dy2, col1, row1, col2, row2);
 	}
 
-	internal static object NewPicture(object e, object i, int k)
+	internal static object NewPicture(object drawing, object anchor, int pictureIndex)
 	{
-		return ((IDrawing)e).CreatePicture((IClientAnchor)i, k);
+		return ((IDrawing)drawing).CreatePicture((IClientAnchor)anchor, pictureIndex);
 	}
 
-	internal static void ResizePicture(object e)
+	internal static void ResizePicture(object picture)
 	{
-		((IPicture)e).Resize();
+		((IPicture)picture).Resize();
 	}
 
-	internal static object GetHitTestResult(object e)
+	internal static object GetHitTestResult(object args)
 	{
-		return ((global::System.Windows.Forms.DataVisualization.Charting.ToolTipEventArgs)e).HitTestResult;
+		return ((global::System.Windows.Forms.DataVisualization.Charting.ToolTipEventArgs)args).HitTestResult;
 	}
 
-	internal static global::System.Windows.Forms.DataVisualization.Charting.ChartElementType GetChartElementType(object e)
+	internal static global::System.Windows.Forms.DataVisualization.Charting.ChartElementType GetChartElementType(object hitResult)
 	{
-		return ((global::System.Windows.Forms.DataVisualization.Charting.HitTestResult)e).ChartElementType;
+		return ((global::System.Windows.Forms.DataVisualization.Charting.HitTestResult)hitResult).ChartElementType;
 	}
 
-	internal static int GetPointIndex(object e)
+	internal static int GetPointIndex(object hitResult)
 	{
 		// This is -1 when the hit is not on a data point.
-		return ((global::System.Windows.Forms.DataVisualization.Charting.HitTestResult)e).PointIndex;
+		return ((global::System.Windows.Forms.DataVisualization.Charting.HitTestResult)hitResult).PointIndex;
 	}
 
-	internal static object GetHitSeries(object e)
+	internal static object GetHitSeries(object hitResult)
 	{
-		return ((global::System.Windows.Forms.DataVisualization.Charting.HitTestResult)e).Series;
+		return ((global::System.Windows.Forms.DataVisualization.Charting.HitTestResult)hitResult).Series;
 	}
 
-	internal static object GetPointToolTip(object e)
+	internal static object GetPointToolTip(object point)
 	{
-		return ((global::System.Windows.Forms.DataVisualization.Charting.DataPointCustomProperties)e).ToolTip;
+		return ((global::System.Windows.Forms.DataVisualization.Charting.DataPointCustomProperties)point).ToolTip;
 	}
 
-	internal static void SetToolTipText(object e, object i, object k)
+	internal static void SetToolTipText(object toolTip, object control, object text)
 	{
-		((ToolTip)e).SetToolTip((Control)i, (string)k);
+		((ToolTip)toolTip).SetToolTip((Control)control, (string)text);
 	}
 
-	internal static void SetToolTipActive(object e, bool i)
+	internal static void SetToolTipActive(object toolTip, bool value)
 	{
-		((ToolTip)e).Active = i;
+		((ToolTip)toolTip).Active = value;
 	}
 
-	internal static bool ColumnsContain(object e, object i)
+	internal static bool ColumnsContain(object columns, object name)
 	{
-		return ((DataColumnCollection)e).Contains((string)i);
+		return ((DataColumnCollection)columns).Contains((string)name);
 	}
 
-	internal static object AddColumn(object e, object i)
+	internal static object AddColumn(object columns, object name)
 	{
 		// Adding a name that already exists throws DuplicateNameException. Check with
 		// ColumnsContain first.
-		return ((DataColumnCollection)e).Add((string)i);
+		return ((DataColumnCollection)columns).Add((string)name);
 	}
 
-	internal static int ParseInt(object e)
+	internal static int ParseInt(object text)
 	{
 		// This throws on text outside the Int32 range and on non-numeric text such as "1.5".
-		return int.Parse((string)e);
+		return int.Parse((string)text);
 	}
 
-	internal static bool IsNullOrWhiteSpace(object e)
+	internal static bool IsNullOrWhiteSpace(object text)
 	{
-		return string.IsNullOrWhiteSpace((string)e);
+		return string.IsNullOrWhiteSpace((string)text);
 	}
 
-	internal static object GetRowValue(object e, object i)
+	internal static object GetRowValue(object row, object columnName)
 	{
 		// Looking up a column name that is not in the row's table throws ArgumentException.
-		return ((DataRow)e)[(string)i];
+		return ((DataRow)row)[(string)columnName];
 	}
 
-	internal static void SetRowValue(object e, object i, object k)
+	internal static void SetRowValue(object row, object columnName, object value)
 	{
-		((DataRow)e)[(string)i] = k;
+		((DataRow)row)[(string)columnName] = value;
 	}
 
-	internal static int GetMouseRowIndex(object e)
+	internal static int GetMouseRowIndex(object args)
 	{
 		// The column header row reports -1 here, so check for it before using this as a row index.
-		return ((DataGridViewCellMouseEventArgs)e).RowIndex;
+		return ((DataGridViewCellMouseEventArgs)args).RowIndex;
 	}
 
-	internal static int GetMouseColumnIndex(object e)
+	internal static int GetMouseColumnIndex(object args)
 	{
-		return ((DataGridViewCellMouseEventArgs)e).ColumnIndex;
+		return ((DataGridViewCellMouseEventArgs)args).ColumnIndex;
 	}
 
 	internal static object GetStrCopy()
@@ -501,100 +501,100 @@ public partial class CalibrationForm : Form
 		return Clipboard.GetText();
 	}
 
-	internal static object SplitByStrings(object e, object i, StringSplitOptions k)
+	internal static object SplitByStrings(object text, object separators, StringSplitOptions options)
 	{
-		return ((string)e).Split((string[])i, k);
+		return ((string)text).Split((string[])separators, options);
 	}
 
-	internal static object GetCurrentCell(object e)
+	internal static object GetCurrentCell(object grid)
 	{
 		// This is null when the grid has no current cell.
-		return ((DataGridView)e).CurrentCell;
+		return ((DataGridView)grid).CurrentCell;
 	}
 
-	internal static int GetCellRowIndex(object e)
+	internal static int GetCellRowIndex(object cell)
 	{
-		return ((DataGridViewCell)e).RowIndex;
+		return ((DataGridViewCell)cell).RowIndex;
 	}
 
 
-	internal static object SplitByChars(object e, object i)
+	internal static object SplitByChars(object text, object separators)
 	{
-		return ((string)e).Split((char[])i);
+		return ((string)text).Split((char[])separators);
 	}
 
 	/// <summary>
-	/// The indexer takes the column index first and the row index second, so i is the column and k
-	/// is the row.
+	/// The indexer takes the column index first and the row index second, so columnIndex comes before
+	/// rowIndex.
 	/// </summary>
-	internal static object GetGridCell(object e, int i, int k)
+	internal static object GetGridCell(object grid, int columnIndex, int rowIndex)
 	{
-		return ((DataGridView)e)[i, k];
+		return ((DataGridView)grid)[columnIndex, rowIndex];
 	}
 
-	internal static bool IsControlPressed(object e)
+	internal static bool IsControlPressed(object args)
 	{
-		return ((KeyEventArgs)e).Control;
+		return ((KeyEventArgs)args).Control;
 	}
 
-	internal static Keys GetKeyCode(object e)
+	internal static Keys GetKeyCode(object args)
 	{
-		return ((KeyEventArgs)e).KeyCode;
+		return ((KeyEventArgs)args).KeyCode;
 	}
 
-	internal static void SetKeyHandled(object e, bool i)
+	internal static void SetKeyHandled(object args, bool value)
 	{
-		((KeyEventArgs)e).Handled = i;
+		((KeyEventArgs)args).Handled = value;
 	}
 
-	internal static void DisposeForm(object e, bool i)
+	internal static void DisposeForm(object form, bool disposing)
 	{
-		((CalibrationForm)e).Dispose(i);
+		((CalibrationForm)form).Dispose(disposing);
 	}
 
-	internal static void SuspendControlLayout(object e)
+	internal static void SuspendControlLayout(object control)
 	{
-		((Control)e).SuspendLayout();
+		((Control)control).SuspendLayout();
 	}
 
-	internal static void BeginInitComponent(object e)
+	internal static void BeginInitComponent(object component)
 	{
-		((ISupportInitialize)e).BeginInit();
+		((ISupportInitialize)component).BeginInit();
 	}
 
-	internal static void SuspendChildLayout(object e)
+	internal static void SuspendChildLayout(object control)
 	{
-		((Control)e).SuspendLayout();
+		((Control)control).SuspendLayout();
 	}
 
-	internal static void ApplyResources(object e, object i, object k)
+	internal static void ApplyResources(object resources, object value, object objectName)
 	{
-		((ComponentResourceManager)e).ApplyResources(i, (string)k);
+		((ComponentResourceManager)resources).ApplyResources(value, (string)objectName);
 	}
 
-	internal static object GetControls(object e)
+	internal static object GetControls(object control)
 	{
-		return ((Control)e).Controls;
+		return ((Control)control).Controls;
 	}
 
-	internal static void AddControl(object e, object i)
+	internal static void AddControl(object controls, object control)
 	{
-		((global::System.Windows.Forms.Control.ControlCollection)e).Add((Control)i);
+		((global::System.Windows.Forms.Control.ControlCollection)controls).Add((Control)control);
 	}
 
-	internal static void SetControlName(object e, object i)
+	internal static void SetControlName(object control, object name)
 	{
-		((Control)e).Name = (string)i;
+		((Control)control).Name = (string)name;
 	}
 
-	internal static void SetGroupTabStop(object e, bool i)
+	internal static void SetGroupTabStop(object groupBox, bool value)
 	{
-		((GroupBox)e).TabStop = i;
+		((GroupBox)groupBox).TabStop = value;
 	}
 
-	internal static object GetResourceString(object e, object i)
+	internal static object GetResourceString(object resources, object name)
 	{
 		// This returns null when the key is absent.
-		return ((global::System.Resources.ResourceManager)e).GetString((string)i);
+		return ((global::System.Resources.ResourceManager)resources).GetString((string)name);
 	}
 }
