@@ -232,26 +232,26 @@ namespace solviRio
 				return;
 			}
 
-			int num4 = 200;
+			int rowsPerPart = 200;
 			// Example: totalRow 450 gives 3 parts covering source rows 0-199, 200-399 and 400-449.
-			int num = (int)Math.Ceiling((double)totalRow / num4);
+			int partCount = (int)Math.Ceiling((double)totalRow / rowsPerPart);
 			List<string> list = new List<string>();
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < partCount; i++)
 			{
-				int num3 = i * num4;
-				int num5 = Math.Min((i + 1) * num4, totalRow);
+				int firstRow = i * rowsPerPart;
+				int endRow = Math.Min((i + 1) * rowsPerPart, totalRow);
 
 				XSSFWorkbook workbook = new XSSFWorkbook();
 				ISheet sheet2 = workbook.CreateSheet("Sheet1");
 				ISheet sheet3 = xssfWorkbook.GetSheetAt(0);
-				for (int j = num3; j < num5; j++)
+				for (int j = firstRow; j < endRow; j++)
 				{
 					IRow row = sheet3.GetRow(j);
 					if (row != null)
 					{
 						// Rows are shifted by one, so each part starts at row 1 and its row 0 is
 						// never created here.
-						IRow row2 = sheet2.CreateRow(j - num3 + 1);
+						IRow row2 = sheet2.CreateRow(j - firstRow + 1);
 						CopyRowSimple(row, row2);
 					}
 				}
@@ -510,7 +510,7 @@ namespace solviRio
 							try
 							{
 								iHCollector.DataStruct.HPD0Info hPD0Info = new iHCollector.DataStruct.HPD0Info();
-								int num3 = 12;
+								int velocityColumn = 12;
 								// Headers are written only when the first record parses; if it
 								// does not, the columns keep only the template headers.
 								if (hPD0Info.Analysis(RecDataBuff) && i == 0)
@@ -522,17 +522,17 @@ namespace solviRio
 									cellStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
 									for (int k = 1; k <= 120; k++)
 									{
-										row0.CreateCell(num3 + k).SetCellValue("Vx" + k.ToString());
-										row1.CreateCell(num3 + k).SetCellValue("mm/s");
-										row0.CreateCell(num3 + 120 + k).SetCellValue("Vy" + k.ToString());
-										row1.CreateCell(num3 + 120 + k).SetCellValue("mm/s");
+										row0.CreateCell(velocityColumn + k).SetCellValue("Vx" + k.ToString());
+										row1.CreateCell(velocityColumn + k).SetCellValue("mm/s");
+										row0.CreateCell(velocityColumn + 120 + k).SetCellValue("Vy" + k.ToString());
+										row1.CreateCell(velocityColumn + 120 + k).SetCellValue("mm/s");
 									}
 									if (!isFirstOutput)
 									{
-										int firstCol1 = num3 + 240 + 1;
-										int lastCol1 = num3 + 240 + 120;
-										int firstCol2 = num3 + 360 + 1;
-										int lastCol2 = num3 + 360 + 120;
+										int firstCol1 = velocityColumn + 240 + 1;
+										int lastCol1 = velocityColumn + 240 + 120;
+										int firstCol2 = velocityColumn + 360 + 1;
+										int lastCol2 = velocityColumn + 360 + 120;
 										sheet.AddMergedRegion(new CellRangeAddress(0, 0, firstCol1, lastCol1));
 										ICell cell = row0.GetCell(firstCol1) ?? row0.CreateCell(firstCol1);
 										cell.SetCellValue("断距");
@@ -543,8 +543,8 @@ namespace solviRio
 										cell.CellStyle = cellStyle;
 										for (int k = 1; k <= 120; k++)
 										{
-											row1.CreateCell(num3 + 240 + k).SetCellValue("第" + k.ToString() + "层");
-											row1.CreateCell(num3 + 360 + k).SetCellValue("第" + k.ToString() + "层");
+											row1.CreateCell(velocityColumn + 240 + k).SetCellValue("第" + k.ToString() + "层");
+											row1.CreateCell(velocityColumn + 360 + k).SetCellValue("第" + k.ToString() + "层");
 										}
 										isFirstOutput = true;
 									}
@@ -701,8 +701,8 @@ namespace solviRio
 				{
 					byte[] pData = importPd0DataList[p];
 					int curPos = 0;
-					int num14 = 0;
-					int num15 = 0;
+					int recordLength = 0;
+					int ensembleLength = 0;
 					int ensembleIndex = 0;
 					double totalCurAverageVel = 0;
 					double totalCurRawQVelY = 0;
@@ -718,20 +718,20 @@ namespace solviRio
 						}
 						if (pData[curPos] == 0x7f && pData[curPos + 1] == 0x7f)
 						{
-							// num15 is the ensemble length without checksum; num14 adds the 2
+							// ensembleLength is the length without checksum; recordLength adds the 2
 							// checksum bytes.
-							num15 = BitConverter.ToInt16(pData, 2 + curPos);
-							num14 = num15 + 2;
-							if (curPos + num15 >= pData.Length)
+							ensembleLength = BitConverter.ToInt16(pData, 2 + curPos);
+							recordLength = ensembleLength + 2;
+							if (curPos + ensembleLength >= pData.Length)
 							{
 								break;
 							}
 							try
 							{
-								// The stored checksum sits directly after the num15 bytes. A
+								// The stored checksum sits directly after the ensembleLength bytes. A
 								// mismatch advances one byte and searches again, so a stray 0x7F
 								// 0x7F inside data is passed over.
-								if (FMath.rdiExamine(pData, curPos, curPos + num15) != BitConverter.ToUInt16(pData, curPos + num15))
+								if (FMath.rdiExamine(pData, curPos, curPos + ensembleLength) != BitConverter.ToUInt16(pData, curPos + ensembleLength))
 								{
 									curPos++;
 									continue;
@@ -742,14 +742,14 @@ namespace solviRio
 								curPos++;
 								continue;
 							}
-							byte[] RecDataBuff = FMath.SplitByteArray(pData, curPos, num14);
+							byte[] RecDataBuff = FMath.SplitByteArray(pData, curPos, recordLength);
 							if (RecDataBuff == null || RecDataBuff.Length == 0)
 							{
 								break;
 							}
 							// The position is advanced before parsing, so a parse failure moves on
 							// to the next ensemble rather than looping on this one.
-							curPos += num14;
+							curPos += recordLength;
 							try
 							{
 								iHCollector.DataStruct.HPD0Info pd0Info = new iHCollector.DataStruct.HPD0Info();

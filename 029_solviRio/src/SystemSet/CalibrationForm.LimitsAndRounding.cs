@@ -72,11 +72,11 @@ namespace solviRio.SystemSet
             try
             {
                 string value = "";
-                decimal value3 = Convert.ToDecimal(str);
-                decimal abs = Math.Abs(value3);
+                decimal speed = Convert.ToDecimal(str);
+                decimal abs = Math.Abs(speed);
                 // Converting through float makes any value below float range count as zero, so
                 // tiny inputs give an empty string as well as exact zero.
-                if (!Convert.ToBoolean((float)Convert.ToDouble(value3)))
+                if (!Convert.ToBoolean((float)Convert.ToDouble(speed)))
                 {
                     return "";
                 }
@@ -85,9 +85,9 @@ namespace solviRio.SystemSet
                 // "12.345" becomes "12.3".
                 if ((abs > 1m) || (abs == 1m))
                 {
-                    value3 = Convert.ToDecimal(SignificantFigure(value3, 3));
-                    value = value3.ToString();
-                    string integer = Math.Abs(value3).ToString();
+                    speed = Convert.ToDecimal(SignificantFigure(speed, 3));
+                    value = speed.ToString();
+                    string integer = Math.Abs(speed).ToString();
                     if (value.Contains("."))
                     {
                         // Counts every digit, integer part included, so the padding brings the
@@ -110,26 +110,26 @@ namespace solviRio.SystemSet
                 }
                 // Values below 1 in magnitude keep two significant figures. For example, 0.0456
                 // rounds to 0.046.
-                value3 = Convert.ToDecimal(SignificantFigure(value3, 2));
-                value = value3.ToString();
-                abs = Math.Abs(value3);
+                speed = Convert.ToDecimal(SignificantFigure(speed, 2));
+                value = speed.ToString();
+                abs = Math.Abs(speed);
                 if (abs == 0m)
                 {
                     return "0.0";
                 }
-                int places = AfterPoint(value3);
+                int places = AfterPoint(speed);
                 // Below 0.1, up to three decimals are kept. Otherwise two decimals are kept and a
                 // single decimal is padded to two.
                 if (abs < 0.1m)
                 {
                     if (places > 3)
-                        value = Math.Round(value3, 3).ToString();
+                        value = Math.Round(speed, 3).ToString();
                     else if (places == 2)
                         value += "0";
                 }
                 else if (places > 2)
                 {
-                    value = Math.Round(value3, 2).ToString();
+                    value = Math.Round(speed, 2).ToString();
                 }
                 else if (places == 1)
                 {
@@ -191,44 +191,44 @@ namespace solviRio.SystemSet
         /// </summary>
         private double stdDevCaculate(int type, double[] arr1, double[] arr2, double[] level, double[] cofflist, ref List<double> vel)
         {
-            double num = 0.0;
-            double num3 = 0.0;
+            double sumOfSquares = 0.0;
+            double velocity = 0.0;
             if (type == 0)
             {
                 for (int i = 0; i < arr1.Length; i++)
                 {
-                    num3 = cofflist[0] + cofflist[1] * arr1[i];
-                    num3 = Convert.ToDouble(FlowSpeedProcess(num3.ToString("F5")));
-                    vel.Add(num3);
-                    num += Math.Pow((arr2[i] - num3) / num3, 2.0);
+                    velocity = cofflist[0] + cofflist[1] * arr1[i];
+                    velocity = Convert.ToDouble(FlowSpeedProcess(velocity.ToString("F5")));
+                    vel.Add(velocity);
+                    sumOfSquares += Math.Pow((arr2[i] - velocity) / velocity, 2.0);
                 }
             }
             else if (type == 1)
             {
                 for (int j = 0; j < arr1.Length; j++)
                 {
-                    num3 = cofflist[0] + cofflist[1] * arr1[j] + cofflist[2] * arr1[j] * arr1[j];
-                    num3 = Convert.ToDouble(FlowSpeedProcess(num3.ToString("F5")));
-                    vel.Add(num3);
-                    num += Math.Pow((arr2[j] - num3) / num3, 2.0);
+                    velocity = cofflist[0] + cofflist[1] * arr1[j] + cofflist[2] * arr1[j] * arr1[j];
+                    velocity = Convert.ToDouble(FlowSpeedProcess(velocity.ToString("F5")));
+                    vel.Add(velocity);
+                    sumOfSquares += Math.Pow((arr2[j] - velocity) / velocity, 2.0);
                 }
             }
             else if (type == 2)
             {
                 for (int j = 0; j < arr1.Length; j++)
                 {
-                    num3 = cofflist[0] + (cofflist[1] + cofflist[2] * level[j]) * arr1[j];
-                    num3 = Convert.ToDouble(FlowSpeedProcess(num3.ToString("F5")));
-                    vel.Add(num3);
-                    num += Math.Pow((arr2[j] - num3) / num3, 2.0);
+                    velocity = cofflist[0] + (cofflist[1] + cofflist[2] * level[j]) * arr1[j];
+                    velocity = Convert.ToDouble(FlowSpeedProcess(velocity.ToString("F5")));
+                    vel.Add(velocity);
+                    sumOfSquares += Math.Pow((arr2[j] - velocity) / velocity, 2.0);
                 }
             }
 
             // For example, six points whose squared relative residuals sum to 0.0004 give
             // sqrt(0.0004/4)*100 = 1.00.
-            double num5 = Math.Sqrt(num / (arr1.Length - 2)) * 100.0;
-            num5 = Convert.ToDouble(num5.ToString("F2"));
-            return num5;
+            double stdDev = Math.Sqrt(sumOfSquares / (arr1.Length - 2)) * 100.0;
+            stdDev = Convert.ToDouble(stdDev.ToString("F2"));
+            return stdDev;
         }
 
         private double randomCaculate(double stddev)

@@ -14,44 +14,44 @@ namespace solviRio.SystemSet
 		/// </summary>
 		private string SetTE(decimal data)
 		{
-			string obj = "Et ";
-			string obj2 = "00";
-			string obj3 = "00";
-			string obj4 = "00";
-			string obj5 = "00";
-			int num4 = 0;
-			int num = (int)(Convert.ToSingle(data.ToString()) / 3600f);
-			int num2 = (int)(Convert.ToSingle(data.ToString()) / 60f % 60f);
-			int num3 = (int)(Convert.ToSingle(data.ToString()) % 60f);
+			string prefix = "Et ";
+			string hoursText = "00";
+			string minutesText = "00";
+			string secondsText = "00";
+			string hundredthsText = "00";
+			int hundredths = 0;
+			int hours = (int)(Convert.ToSingle(data.ToString()) / 3600f);
+			int minutes = (int)(Convert.ToSingle(data.ToString()) / 60f % 60f);
+			int seconds = (int)(Convert.ToSingle(data.ToString()) % 60f);
 			// Hundredths come from the decimal minus whole seconds. This only lands in 0..99 when
 			// the value is under one minute.
-			num4 = (int)((data - num3) * 100m);
-			if (num >= 0 && num <= 23)
+			hundredths = (int)((data - seconds) * 100m);
+			if (hours >= 0 && hours <= 23)
 			{
-				obj2 = num.ToString().PadLeft(2, '0');
+				hoursText = hours.ToString().PadLeft(2, '0');
 			}
-			if (num2 >= 0 && num2 <= 59)
+			if (minutes >= 0 && minutes <= 59)
 			{
-				obj3 = num2.ToString().PadLeft(2, '0');
+				minutesText = minutes.ToString().PadLeft(2, '0');
 			}
-			if (num3 >= 0 && num3 <= 59)
+			if (seconds >= 0 && seconds <= 59)
 			{
-				obj4 = num3.ToString().PadLeft(2, '0');
+				secondsText = seconds.ToString().PadLeft(2, '0');
 			}
-			if (num4 >= 0 && num4 <= 99)
+			if (hundredths >= 0 && hundredths <= 99)
 			{
-				obj5 = num4.ToString().PadLeft(2, '0');
+				hundredthsText = hundredths.ToString().PadLeft(2, '0');
 			}
 			return string.Concat(new string[]
 			{
-				obj,
-				obj2,
+				prefix,
+				hoursText,
 				" ",
-				obj3,
+				minutesText,
 				" ",
-				obj4,
+				secondsText,
 				" ",
-				obj5
+				hundredthsText
 			});
 		}
 
@@ -66,12 +66,12 @@ namespace solviRio.SystemSet
 				// A missing value falls back to 1 second, not 0.
 				return 1f;
 			}
-			string[] array = strTE.Split(new char[]
+			string[] fields = strTE.Split(new char[]
 			{
 				':',
 				' '
 			});
-			return Convert.ToInt32(array[1]) * 3600 + Convert.ToInt32(array[2]) * 60 + float.Parse(array[3]);
+			return Convert.ToInt32(fields[1]) * 3600 + Convert.ToInt32(fields[2]) * 60 + float.Parse(fields[3]);
 		}
 
 		private void numTimeBetPings_Leave(object sender, EventArgs e)
@@ -115,8 +115,8 @@ namespace solviRio.SystemSet
 
 		public void GetParam()
 		{
-			float num = 0f;
-			float num2 = 0f;
+			float metricValue = 0f;
+			float adcpDepth = 0f;
 			try
 			{
 				// Starts a fresh command each time. Any parse failure below is swallowed by the
@@ -125,37 +125,37 @@ namespace solviRio.SystemSet
 				this.iflowSendCMD.CellCount = "Ens " + this.nudCellCount.Value.ToString();
 				// Lengths and speeds are scaled by 100 before unit conversion, and the device
 				// fields take those scaled integers.
-				num = Convert.ToSingle(this.cboBlindRange.Text) * 100f;
-				num = (float)UnitConvert.LengthToMetric(num, iHFlowSys.CurUnit.Lengthunit);
-				this.iflowSendCMD.BlindRange = "Bld " + num.ToString();
+				metricValue = Convert.ToSingle(this.cboBlindRange.Text) * 100f;
+				metricValue = (float)UnitConvert.LengthToMetric(metricValue, iHFlowSys.CurUnit.Lengthunit);
+				this.iflowSendCMD.BlindRange = "Bld " + metricValue.ToString();
 				this.iflowSendCMD.ImpulseNumToWater = "Inw " + this.cboImpulseNumToWater.Text;
-				num = Convert.ToSingle(this.cboCellSize.Text) * 100f;
-				num = (float)UnitConvert.LengthToMetric(num, iHFlowSys.CurUnit.Lengthunit);
-				this.iflowSendCMD.CellSize = "Cs " + num.ToString();
-				num = Convert.ToSingle(this.cboFuzzySpeed.Text) * 100f;
-				num = (float)UnitConvert.VelocityToMetric(num, iHFlowSys.CurUnit.Velocityunit);
-				this.iflowSendCMD.FuzzySpeed = "Vnm0 " + num.ToString();
+				metricValue = Convert.ToSingle(this.cboCellSize.Text) * 100f;
+				metricValue = (float)UnitConvert.LengthToMetric(metricValue, iHFlowSys.CurUnit.Lengthunit);
+				this.iflowSendCMD.CellSize = "Cs " + metricValue.ToString();
+				metricValue = Convert.ToSingle(this.cboFuzzySpeed.Text) * 100f;
+				metricValue = (float)UnitConvert.VelocityToMetric(metricValue, iHFlowSys.CurUnit.Velocityunit);
+				this.iflowSendCMD.FuzzySpeed = "Vnm0 " + metricValue.ToString();
 				this.iflowSendCMD.TimePing = this.GetTPData(this.numTimeoPing.Value);
 				this.iflowSendCMD.TimeEnsemble = this.SetTE(this.numTimeBetPings.Value);
 				this.iflowSendCMD.VerticalPing = "Vht " + this.cbVerticalPing.Text;
 				this.iflowSendCMD.ImpulseNumToEarth = "Inm " + this.cboImpulseNumToEarth.Text;
 				this.iflowSendCMD.Bank = "Bbk " + (this.abRight.Checked ? "1" : "0");
-				num2 = (float)this.numADCPDepth.Value;
-				num2 = (float)UnitConvert.LengthToMetric(num2, iHFlowSys.CurUnit.Lengthunit);
-				this.iflowSendCMD.ADCPDepth = "Zpk " + num2.ToString("00000") + " 0";
-				num = (float)this.numSound.Value;
-				num = (float)UnitConvert.VelocityToMetric(num, iHFlowSys.CurUnit.Velocityunit);
+				adcpDepth = (float)this.numADCPDepth.Value;
+				adcpDepth = (float)UnitConvert.LengthToMetric(adcpDepth, iHFlowSys.CurUnit.Lengthunit);
+				this.iflowSendCMD.ADCPDepth = "Zpk " + adcpDepth.ToString("00000") + " 0";
+				metricValue = (float)this.numSound.Value;
+				metricValue = (float)UnitConvert.VelocityToMetric(metricValue, iHFlowSys.CurUnit.Velocityunit);
 				// A ticked checkbox sends "-" in place of the entered value. For salinity it sends
 				// "0".
-				this.iflowSendCMD.SoundSpeed = "Sc " + (this.chkSound.Checked ? "-" : num.ToString("0.0"));
+				this.iflowSendCMD.SoundSpeed = "Sc " + (this.chkSound.Checked ? "-" : metricValue.ToString("0.0"));
 				this.iflowSendCMD.Salinity = "Sih " + (this.chkSalinity.Checked ? "0" : ((float)this.numSal.Value).ToString("0"));
 				this.iflowSendCMD.Temperature = "Ttmp " + (this.chkTemperature.Checked ? "-" : ((int)(this.numTemperature.Value * 100m)).ToString());
 				this.iflowSendCMD.Pitch = "Pitch " + (this.chkPitch.Checked ? "-" : (this.numPitch.Value * 100m).ToString("0"));
 				this.iflowSendCMD.Roll = "Roll " + (this.chkRoll.Checked ? "-" : (this.numRoll.Value * 100m).ToString("0"));
 				// Transducer depth is scaled by 10, not 100, and then padded to five digits.
-				num = (float)this.numTransducerDepth.Value * 10f;
-				num = (float)UnitConvert.LengthToMetric(num, iHFlowSys.CurUnit.Lengthunit);
-				this.iflowSendCMD.TransducerDepth = "Xdn " + (this.chkTransducerDepthFromSensor.Checked ? "-" : num.ToString().PadLeft(5, '0'));
+				metricValue = (float)this.numTransducerDepth.Value * 10f;
+				metricValue = (float)UnitConvert.LengthToMetric(metricValue, iHFlowSys.CurUnit.Lengthunit);
+				this.iflowSendCMD.TransducerDepth = "Xdn " + (this.chkTransducerDepthFromSensor.Checked ? "-" : metricValue.ToString().PadLeft(5, '0'));
 				this.iflowSendCMD.DataFormat = this.cbDataFormat.Text;
 				this.iflowSendCMD.VelocityType = "Sv " + this.cbVelType.SelectedIndex.ToString() + ",0";
 				// HPDType is read from the command text as built so far, so it must stay after
@@ -225,14 +225,14 @@ namespace solviRio.SystemSet
 				// is updated in every state.
 				if (this.m_State == 2 || this.m_State == 3)
 				{
-					this.line.BackParam.ZADCP = Convert.ToInt32(num2);
+					this.line.BackParam.ZADCP = Convert.ToInt32(adcpDepth);
 					this.line.BackParam.Ibank = (this.abRight.Checked ? 1 : 0);
 					this.line.BackParam.LevelType = this.cbLevel.SelectedIndex;
 					this.line.BackParam.CorrAngle = (float)this.numAngle.Value;
 					// The combo index is zero-based, so the first entry means an interval of 1.
 					this.line.BackParam.AverageInterval = this.cbAverageInterval.SelectedIndex + 1;
 				}
-				iHFlowSys.Param.ZADCP = Convert.ToInt32(num2);
+				iHFlowSys.Param.ZADCP = Convert.ToInt32(adcpDepth);
 				iHFlowSys.Param.Ibank = (this.abRight.Checked ? 1 : 0);
 				iHFlowSys.Param.LevelType = this.cbLevel.SelectedIndex;
 				iHFlowSys.Param.CorrAngle = (float)this.numAngle.Value;

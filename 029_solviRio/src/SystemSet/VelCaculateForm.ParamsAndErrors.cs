@@ -133,45 +133,45 @@ namespace solviRio.SystemSet
 		/// </summary>
 		private double stdDevCaculate(int type, double[] arr1, double[] arr2, double[] level, double[] cofflist, ref List<double> vel)
 		{
-			double num = 0.0;
-			double num2 = 0.0;
+			double sumOfSquares = 0.0;
+			double stdDev = 0.0;
 			if (type == 0)
 			{
 				for (int i = 0; i < arr1.Length; i++)
 				{
-					double num3 = cofflist[0] + cofflist[1] * arr1[i];
+					double velocity = cofflist[0] + cofflist[1] * arr1[i];
 					// The velocity is rounded to three places and passed through FlowSpeedProcess,
 					// and that value is used for both vel and the residual.
-					num3 = double.Parse(FlowSpeedProcess(num3.ToString("0.000")));
-					vel.Add(num3);
-					num += Math.Pow((arr2[i] - num3) / num3, 2.0);
+					velocity = double.Parse(FlowSpeedProcess(velocity.ToString("0.000")));
+					vel.Add(velocity);
+					sumOfSquares += Math.Pow((arr2[i] - velocity) / velocity, 2.0);
 				}
 			}
 			else if (type == 1)
 			{
 				for (int j = 0; j < arr1.Length; j++)
 				{
-					double num4 = cofflist[0] + cofflist[1] * arr1[j] + cofflist[2] * arr1[j] * arr1[j];
-					num4 = double.Parse(FlowSpeedProcess(num4.ToString("0.000")));
-					vel.Add(num4);
-					num += Math.Pow((arr2[j] - num4) / num4, 2.0);
+					double velocity = cofflist[0] + cofflist[1] * arr1[j] + cofflist[2] * arr1[j] * arr1[j];
+					velocity = double.Parse(FlowSpeedProcess(velocity.ToString("0.000")));
+					vel.Add(velocity);
+					sumOfSquares += Math.Pow((arr2[j] - velocity) / velocity, 2.0);
 				}
 			}
 			else if (type == 2)
 			{
 				for (int k = 0; k < arr1.Length; k++)
 				{
-					double num5 = cofflist[0] + (cofflist[1] + cofflist[2] * level[k]) * arr1[k];
-					num5 = double.Parse(FlowSpeedProcess(num5.ToString("0.000")));
-					vel.Add(num5);
-					num += Math.Pow((arr2[k] - num5) / num5, 2.0);
+					double velocity = cofflist[0] + (cofflist[1] + cofflist[2] * level[k]) * arr1[k];
+					velocity = double.Parse(FlowSpeedProcess(velocity.ToString("0.000")));
+					vel.Add(velocity);
+					sumOfSquares += Math.Pow((arr2[k] - velocity) / velocity, 2.0);
 				}
 			}
 			// Divisor is n minus 2, one per fitted coefficient, so two points divide by zero and
 			// fewer give a negative root. The result is a percentage rounded to two places; e.g. a
 			// squared sum of 0.0032 over 10 points gives sqrt(0.0032 / 8) * 100 = 2.00.
-			num2 = Math.Sqrt(num / (double)(arr1.Length - 2)) * 100.0;
-			return double.Parse(num2.ToString("0.00"));
+			stdDev = Math.Sqrt(sumOfSquares / (double)(arr1.Length - 2)) * 100.0;
+			return double.Parse(stdDev.ToString("0.00"));
 		}
 
 		private double randomCaculate(double stddev)
@@ -182,43 +182,40 @@ namespace solviRio.SystemSet
 
 		private double error(int type, double[] arr1, double[] arr2, double[] level, double[] cofflist)
 		{
-			double num2 = 0.0;
+			double errorSum = 0.0;
 			if (type == 0)
 			{
 				for (int i = 0; i < arr1.Length; i++)
 				{
-					double num4 = cofflist[0] + cofflist[1] * arr1[i];
-					num4 = double.Parse(FlowSpeedProcess(num4.ToString("0.000")));
-					double num5 = num2;
-					double num6 = syserr(arr2[i], num4);
-					num2 = num5 + double.Parse(num6.ToString("0.000"));
+					double velocity = cofflist[0] + cofflist[1] * arr1[i];
+					velocity = double.Parse(FlowSpeedProcess(velocity.ToString("0.000")));
+					double deviation = syserr(arr2[i], velocity);
+					errorSum += double.Parse(deviation.ToString("0.000"));
 				}
 			}
 			else if (type == 1)
 			{
 				for (int j = 0; j < arr1.Length; j++)
 				{
-					double num7 = cofflist[0] + cofflist[1] * arr1[j] + cofflist[2] * arr1[j] * arr1[j];
-					num7 = double.Parse(FlowSpeedProcess(num7.ToString("0.000")));
-					double num8 = num2;
-					double num9 = syserr(arr2[j], num7);
-					num2 = num8 + double.Parse(num9.ToString("0.000"));
+					double velocity = cofflist[0] + cofflist[1] * arr1[j] + cofflist[2] * arr1[j] * arr1[j];
+					velocity = double.Parse(FlowSpeedProcess(velocity.ToString("0.000")));
+					double deviation = syserr(arr2[j], velocity);
+					errorSum += double.Parse(deviation.ToString("0.000"));
 				}
 			}
 			else if (type == 2)
 			{
 				for (int k = 0; k < arr1.Length; k++)
 				{
-					double num10 = cofflist[0] + (cofflist[1] + cofflist[2] * level[k]) * arr1[k];
-					num10 = double.Parse(FlowSpeedProcess(num10.ToString("0.000")));
-					double num11 = num2;
-					double num12 = syserr(arr2[k], num10);
-					num2 = num11 + double.Parse(num12.ToString("0.000"));
+					double velocity = cofflist[0] + (cofflist[1] + cofflist[2] * level[k]) * arr1[k];
+					velocity = double.Parse(FlowSpeedProcess(velocity.ToString("0.000")));
+					double deviation = syserr(arr2[k], velocity);
+					errorSum += double.Parse(deviation.ToString("0.000"));
 				}
 			}
 			// Each point's percent error is rounded to three places before summing. An empty arr1
 			// divides by zero.
-			return double.Parse((num2 / (double)arr1.Length).ToString("0.000"));
+			return double.Parse((errorSum / (double)arr1.Length).ToString("0.000"));
 		}
 
 		private double syserr(double test, double real)
