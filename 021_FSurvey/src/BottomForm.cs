@@ -103,13 +103,13 @@ namespace FSurvey
         /// <summary>
         /// 数据变化时响应的方法
         /// </summary>
-        /// <param name="arg1"></param>
-        /// <param name="arg2"></param>
-        private void SurveyLine_OnCurIflowInfoChange(object arg1, iFlowInfo arg2)
+        /// <param name="sender"></param>
+        /// <param name="flowInfo"></param>
+        private void SurveyLine_OnCurIflowInfoChange(object sender, iFlowInfo flowInfo)
         {
-            if (arg1 is FSurveyLine && arg2 != null)
+            if (sender is FSurveyLine && flowInfo != null)
             {
-                ADPInfo adp = (ADPInfo)arg2.OriADPData;
+                ADPInfo adp = (ADPInfo)flowInfo.OriADPData;
                 DisplayData(adp);
             }
         }

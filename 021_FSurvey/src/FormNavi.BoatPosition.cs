@@ -234,13 +234,13 @@ namespace FSurvey
             }
             catch (Exception ex)
             {
-                string text = MethodBase.GetCurrentMethod().DeclaringType.Namespace;
-                string text2 = MethodBase.GetCurrentMethod().DeclaringType.FullName;
+                string namespaceName = MethodBase.GetCurrentMethod().DeclaringType.Namespace;
+                string typeName = MethodBase.GetCurrentMethod().DeclaringType.FullName;
                 string methodName = MethodBase.GetCurrentMethod().Name;
-                string text3 = string.Concat(new string[5] { text, ".", text2, ".", methodName });
+                string errorSource = string.Concat(new string[5] { namespaceName, ".", typeName, ".", methodName });
                 // Init errors are passed on under a "namespace.type.method" name instead of being
                 // thrown, so a failed chart setup does not end the thread.
-                FCollector.DataStruct.IFlowSys.SendCurRunnningErrInfo?.Invoke(text3, ex);
+                FCollector.DataStruct.IFlowSys.SendCurRunnningErrInfo?.Invoke(errorSource, ex);
             }
         }
 

@@ -262,14 +262,14 @@ namespace FSurvey
         /// </summary>
         private double ComulateMileage(Collector.PointXY[] XYline)
         {
-            double num = 0.0;
-            int num2 = 0;
-            while (num2 < (XYline.Length - 1))
+            double mileage = 0.0;
+            int index = 0;
+            while (index < (XYline.Length - 1))
             {
-                num += Math.Sqrt(((XYline[num2].dNorth - XYline[num2 + 1].dNorth) * (XYline[num2].dNorth - XYline[num2 + 1].dNorth)) + ((XYline[num2].dEast - XYline[num2 + 1].dEast) * (XYline[num2].dEast - XYline[num2 + 1].dEast)));
-                num2++;
+                mileage += Math.Sqrt(((XYline[index].dNorth - XYline[index + 1].dNorth) * (XYline[index].dNorth - XYline[index + 1].dNorth)) + ((XYline[index].dEast - XYline[index + 1].dEast) * (XYline[index].dEast - XYline[index + 1].dEast)));
+                index++;
             }
-            return num;
+            return mileage;
         }
     }
 }

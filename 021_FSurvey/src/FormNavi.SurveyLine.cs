@@ -130,13 +130,13 @@ namespace FSurvey
         /// <summary>
         /// 实时数据更新，FormBoatInfo中的数据显示
         /// </summary>
-        /// <param name="arg1"></param>
-        /// <param name="arg2"></param>
-        private void SurveyLine_OnCurIflowInfoChange(object arg1, FCollector.DataStruct.iFlowInfo arg2)
+        /// <param name="sender"></param>
+        /// <param name="flowInfo"></param>
+        private void SurveyLine_OnCurIflowInfoChange(object sender, FCollector.DataStruct.iFlowInfo flowInfo)
         {
             // Assumes the sender is an FSurveyLine; any other sender makes line null and the next
             // line throws.
-            FCollector.DataStruct.FSurveyLine line = arg1 as FCollector.DataStruct.FSurveyLine;
+            FCollector.DataStruct.FSurveyLine line = sender as FCollector.DataStruct.FSurveyLine;
             if (line.CurIflowInfo == null)
             {
                 return;
@@ -178,7 +178,7 @@ namespace FSurvey
             else
             {
                 // HDT is divided by 100, so a raw value of 12345 gives a heading of 123.45.
-                heading = (float)(arg2.OriADPData.VariableLeader.HeadingOuter / 100.0);
+                heading = (float)(flowInfo.OriADPData.VariableLeader.HeadingOuter / 100.0);
 
             }
             // BeginInvoke needs a window handle; updates arriving before the form is shown are

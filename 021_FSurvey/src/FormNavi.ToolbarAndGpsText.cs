@@ -331,13 +331,13 @@ namespace FSurvey
             d.dEast -= yd;
             d.dNorth -= xd;
 
-            PointXY temp2 = cc.xyToBL(d.dNorth, d.dEast);
+            PointXY latLon = cc.xyToBL(d.dNorth, d.dEast);
             // Converts decimal degrees back to ddmm form, e.g. 30.26 gives 30*100 + 0.26*60 =
             // 3015.6.
-            double latInt = Math.Floor(temp2.dNorth);
-            double lonInt = Math.Floor(temp2.dEast);
-            gGGAArry[2] = (latInt * 100 + (temp2.dNorth - latInt) * 60).ToString("0.00000000");
-            gGGAArry[4] = (lonInt * 100 + (temp2.dEast - lonInt) * 60).ToString("0.00000000");
+            double latInt = Math.Floor(latLon.dNorth);
+            double lonInt = Math.Floor(latLon.dEast);
+            gGGAArry[2] = (latInt * 100 + (latLon.dNorth - latInt) * 60).ToString("0.00000000");
+            gGGAArry[4] = (lonInt * 100 + (latLon.dEast - lonInt) * 60).ToString("0.00000000");
 
             string latlog = "";
             string[] fields = gGGAArry;

@@ -122,7 +122,7 @@ namespace FSurvey
                     FCollector.DataStruct.IFlowSys.SendCurRunnningErrInfo?.Invoke(arg, ex);
                 }
             }
-            IntPtr num1 = this.shipLayer.LayerDC;
+            IntPtr hdc = this.shipLayer.LayerDC;
             Point empty = Point.Empty;
             // Drawing on the ship layer DC is done only while holding its lock, so other users of
             // that DC cannot draw at the same time.
@@ -140,14 +140,14 @@ namespace FSurvey
                         System.Drawing.Color trackColor = HiMaxSys.CurrentDisplayConfig.TrackLineColor;
                         int penColor = ColorTranslator.ToWin32(trackColor);
                         int trackPen = WindowsAPI.GdiApi.CreatePen(0, 1, penColor);
-                        int hgdiobj2 = WindowsAPI.GdiApi.SelectObject(num1, trackPen);
+                        int oldPen = WindowsAPI.GdiApi.SelectObject(hdc, trackPen);
                         // Background mode 1 is GDI TRANSPARENT, so gaps in a styled pen do not
                         // paint over the chart; the old mode is restored after drawing.
-                        int oldBkMode = WindowsAPI.GdiApi.SetBkMode(num1, 1);
-                        this.DrawTrackLine(num1, empty, gpggaToPoint, penColor);
-                        WindowsAPI.GdiApi.SelectObject(num1, hgdiobj2);
+                        int oldBkMode = WindowsAPI.GdiApi.SetBkMode(hdc, 1);
+                        this.DrawTrackLine(hdc, empty, gpggaToPoint, penColor);
+                        WindowsAPI.GdiApi.SelectObject(hdc, oldPen);
                         WindowsAPI.GdiApi.DeleteObject(trackPen);
-                        WindowsAPI.GdiApi.SetBkMode(num1, oldBkMode);
+                        WindowsAPI.GdiApi.SetBkMode(hdc, oldBkMode);
                     }
                     empty = gpggaToPoint;
                 }

@@ -90,7 +90,7 @@ namespace FSurvey
             }
         }
         string oldLineName;
-        private void SurveyLine_OnCurIflowInfoChange(object arg1, iFlowInfo arg2)
+        private void SurveyLine_OnCurIflowInfoChange(object sender, iFlowInfo flowInfo)
         {
             try
             {
@@ -154,9 +154,9 @@ namespace FSurvey
                         }
                     }
                 }
-                else if (IFlowSys.IFowTask.SurveyStatus != SurveyStatusType.SLineChanging && arg2 != null)//如果可以收到NMEA，就开始显示
+                else if (IFlowSys.IFowTask.SurveyStatus != SurveyStatusType.SLineChanging && flowInfo != null)//如果可以收到NMEA，就开始显示
                 {
-                    RefreshData(arg2.OriADPData, arg2);
+                    RefreshData(flowInfo.OriADPData, flowInfo);
                 }
             }
             catch (Exception ex)

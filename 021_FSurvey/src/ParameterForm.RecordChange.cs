@@ -18,12 +18,12 @@ namespace FSurvey
 		/// matches none of the branches are left untouched.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void SurveyLine_OnCurIflowInfoChange(object arg1, iFlowInfo arg2)
+		private void SurveyLine_OnCurIflowInfoChange(object sender, iFlowInfo flowInfo)
 		{
 			// The thread culture is set before any value is formatted, so every ToString below
 			// uses the number and date conventions of the current language.
 			Thread.CurrentThread.CurrentCulture = new CultureInfo((string)(IFlowSys.CurrentLanguage == 0 ? ResString(5322) : ResString(5314)));
-			FSurveyLine fSurveyLine = arg1 as FSurveyLine;
+			FSurveyLine fSurveyLine = sender as FSurveyLine;
 			ADPInfo aDPInfo = new ADPInfo();
 			// A sender that is not an FSurveyLine changes nothing, and surveyLine keeps its
 			// previous value.

@@ -67,13 +67,13 @@ namespace FSurvey
         }
 
 
-        public void SurveyLine_OnCurIflowInfoChange(Object arg1, iFlowInfo arg2)
+        public void SurveyLine_OnCurIflowInfoChange(Object sender, iFlowInfo flowInfo)
         {
-            if (null == arg2)
+            if (null == flowInfo)
             {
                 return;
             }
-            FSurveyLine line = arg1 as FSurveyLine;
+            FSurveyLine line = sender as FSurveyLine;
             if (null == line) return;
             // gridCount is only refreshed when no depths exist yet; otherwise the depth list alone
             // decides the row count in ClearData.
@@ -86,7 +86,7 @@ namespace FSurvey
             // calling thread.
             if (!this.IsHandleCreated)
             {
-                SetDisplayData(arg2, line);
+                SetDisplayData(flowInfo, line);
                 return;
             }
 
@@ -97,7 +97,7 @@ namespace FSurvey
             }
 
             {
-                this.Invoke(new EventHandler((ss, ee) => SetDisplayData(arg2, line)));
+                this.Invoke(new EventHandler((ss, ee) => SetDisplayData(flowInfo, line)));
             }
         }
 

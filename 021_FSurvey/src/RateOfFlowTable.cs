@@ -184,11 +184,11 @@ namespace FSurvey
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void SurveyLine_OnCurIflowInfoChange(object arg1, iFlowInfo arg2)
+		private void SurveyLine_OnCurIflowInfoChange(object sender, iFlowInfo flowInfo)
 		{
 			// The data argument is ignored. The table is rebuilt from the sender line, so a sender
 			// that is not an FSurveyLine is dropped.
-			FSurveyLine fSurveyLine = arg1 as FSurveyLine;
+			FSurveyLine fSurveyLine = sender as FSurveyLine;
 			if (fSurveyLine == null)
 			{
 				return;

@@ -96,11 +96,11 @@ namespace FSurvey
             // change.
             SurveyLine_OnCurIflowInfoChange(surveyLine, surveyLine.CurIflowInfo);
         }
-        private async void SurveyLine_OnCurIflowInfoChange(object arg1, iFlowInfo arg2)
+        private async void SurveyLine_OnCurIflowInfoChange(object sender, iFlowInfo flowInfo)
         {
             int count = 0;
             DateTime currentTime;
-            var line = arg1 as FSurveyLine;
+            var line = sender as FSurveyLine;
             if (line == null)
                 return;
             // While the survey is still being prepared the table is left as it is.

@@ -20,59 +20,59 @@ namespace FSurvey
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SetWaterLayerExportData(IRow row, ResultData data, ADPInfo adp, List<float> depthList, int cellIndex, int refIndex)
         {
-            string[] textArray1 = null;
-            float num;
-            int num2;
-            int num3;
+            string[] cells = null;
+            float value;
+            int surfaceCellCount;
+            int layerIndex;
             // Twenty-six columns: ping number, layer number, depth, four beam velocities, four
             // entries each from ReVflow and Ecell, one from Vcell, one from Mcell, four
             // correlations, four echo strengths and the layer discharge.
-            textArray1 = new string[] { 
+            cells = new string[] { 
                 "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", 
                 "", "", "", "", "", "", "", "", "", ""
              };
-            textArray1[0] = data.PingNum.ToString();
+            cells[0] = data.PingNum.ToString();
             // Layer numbers are written one-based, while cellIndex is zero-based.
-            textArray1[1] = (cellIndex + 1).ToString();
-            num = 0f;
-            num2 = adp.SurfaceLeader.CellCount;
+            cells[1] = (cellIndex + 1).ToString();
+            value = 0f;
+            surfaceCellCount = adp.SurfaceLeader.CellCount;
             // Index into the ADP per-layer arrays, which are offset by the surface-leader cell
             // count; with CellCount 2 and cellIndex 5 this reads entry 3. It can go negative for
             // the first layers, and only the upper bound is checked.
-            num3 = cellIndex - num2;
+            layerIndex = cellIndex - surfaceCellCount;
             if ((depthList != null) && (depthList.Count > cellIndex))
             {
-                num = depthList[cellIndex];
-                num = (float) iFlowUnit.ChangeLengthUnit((double) num, IFowTask.CurUnit.Lengthunit);
-                textArray1[2] = num.ToString("F2");
+                value = depthList[cellIndex];
+                value = (float) iFlowUnit.ChangeLengthUnit(value, IFowTask.CurUnit.Lengthunit);
+                cells[2] = value.ToString("F2");
             }
             // Beam velocities are written only when BeamFlag is exactly zero; otherwise columns 3
             // to 6 stay empty.
-            if ((data.BeamFlag == 0.0) && (adp.RelativeVelocity.Velocity.Length > num3))
+            if ((data.BeamFlag == 0.0) && (adp.RelativeVelocity.Velocity.Length > layerIndex))
             {
-                num = adp.RelativeVelocity.Velocity[num3].Cell1;
-                if (FMath.IsValid(num))
+                value = adp.RelativeVelocity.Velocity[layerIndex].Cell1;
+                if (FMath.IsValid(value))
                 {
-                    num = (float) iFlowUnit.ChangeVelocityUnit((double) num, IFowTask.CurUnit.Velocityunit);
-                    textArray1[3] = num.ToString("F3");
+                    value = (float) iFlowUnit.ChangeVelocityUnit((double) value, IFowTask.CurUnit.Velocityunit);
+                    cells[3] = value.ToString("F3");
                 }
-                num = adp.RelativeVelocity.Velocity[num3].Cell2;
-                if (FMath.IsValid(num))
+                value = adp.RelativeVelocity.Velocity[layerIndex].Cell2;
+                if (FMath.IsValid(value))
                 {
-                    num = (float) iFlowUnit.ChangeVelocityUnit((double) num, IFowTask.CurUnit.Velocityunit);
-                    textArray1[4] = num.ToString("F3");
+                    value = (float) iFlowUnit.ChangeVelocityUnit((double) value, IFowTask.CurUnit.Velocityunit);
+                    cells[4] = value.ToString("F3");
                 }
-                num = adp.RelativeVelocity.Velocity[num3].Cell3;
-                if (FMath.IsValid(num))
+                value = adp.RelativeVelocity.Velocity[layerIndex].Cell3;
+                if (FMath.IsValid(value))
                 {
-                    num = (float) iFlowUnit.ChangeVelocityUnit((double) num, IFowTask.CurUnit.Velocityunit);
-                    textArray1[5] = num.ToString("F3");
+                    value = (float) iFlowUnit.ChangeVelocityUnit((double) value, IFowTask.CurUnit.Velocityunit);
+                    cells[5] = value.ToString("F3");
                 }
-                num = adp.RelativeVelocity.Velocity[num3].Cell4;
-                if (FMath.IsValid(num))
+                value = adp.RelativeVelocity.Velocity[layerIndex].Cell4;
+                if (FMath.IsValid(value))
                 {
-                    num = (float) iFlowUnit.ChangeVelocityUnit((double) num, IFowTask.CurUnit.Velocityunit);
-                    textArray1[6] = num.ToString("F3");
+                    value = (float) iFlowUnit.ChangeVelocityUnit((double) value, IFowTask.CurUnit.Velocityunit);
+                    cells[6] = value.ToString("F3");
                 }
             }
             // ReVflow, Ecell and Vcell hold four values per layer, so layer 3 starts at 12 and
@@ -80,137 +80,137 @@ namespace FSurvey
             // to be a multiple of four.
             if (data.ReVflow.Length > (4 * cellIndex))
             {
-                num = data.ReVflow[4 * cellIndex];
-                if (FMath.IsValid(num))
+                value = data.ReVflow[4 * cellIndex];
+                if (FMath.IsValid(value))
                 {
-                    num = (float) iFlowUnit.ChangeVelocityUnit((double) num, IFowTask.CurUnit.Velocityunit);
-                    textArray1[7] = num.ToString("F3");
+                    value = (float) iFlowUnit.ChangeVelocityUnit((double) value, IFowTask.CurUnit.Velocityunit);
+                    cells[7] = value.ToString("F3");
                 }
-                num = data.ReVflow[(4 * cellIndex) + 1];
-                if (FMath.IsValid(num))
+                value = data.ReVflow[(4 * cellIndex) + 1];
+                if (FMath.IsValid(value))
                 {
-                    num = (float) iFlowUnit.ChangeVelocityUnit((double) num, IFowTask.CurUnit.Velocityunit);
-                    textArray1[8] = num.ToString("F3");
+                    value = (float) iFlowUnit.ChangeVelocityUnit((double) value, IFowTask.CurUnit.Velocityunit);
+                    cells[8] = value.ToString("F3");
                 }
-                num = data.ReVflow[(4 * cellIndex) + 2];
-                if (FMath.IsValid(num))
+                value = data.ReVflow[(4 * cellIndex) + 2];
+                if (FMath.IsValid(value))
                 {
-                    num = (float) iFlowUnit.ChangeVelocityUnit((double) num, IFowTask.CurUnit.Velocityunit);
-                    textArray1[9] = num.ToString("F3");
+                    value = (float) iFlowUnit.ChangeVelocityUnit((double) value, IFowTask.CurUnit.Velocityunit);
+                    cells[9] = value.ToString("F3");
                 }
-                num = data.ReVflow[(4 * cellIndex) + 3];
-                if (FMath.IsValid(num))
+                value = data.ReVflow[(4 * cellIndex) + 3];
+                if (FMath.IsValid(value))
                 {
-                    num = (float) iFlowUnit.ChangeVelocityUnit((double) num, IFowTask.CurUnit.Velocityunit);
-                    textArray1[10] = num.ToString("F3");
+                    value = (float) iFlowUnit.ChangeVelocityUnit((double) value, IFowTask.CurUnit.Velocityunit);
+                    cells[10] = value.ToString("F3");
                 }
             }
             if (data.Ecell.Length > (4 * cellIndex))
             {
-                num = data.Ecell[4 * cellIndex];
-                if (FMath.IsValid(num))
+                value = data.Ecell[4 * cellIndex];
+                if (FMath.IsValid(value))
                 {
-                    num = (float) iFlowUnit.ChangeVelocityUnit((double) num, IFowTask.CurUnit.Velocityunit);
-                    textArray1[11] = num.ToString("F3");
+                    value = (float) iFlowUnit.ChangeVelocityUnit((double) value, IFowTask.CurUnit.Velocityunit);
+                    cells[11] = value.ToString("F3");
                 }
-                num = data.Ecell[(4 * cellIndex) + 1];
-                if (FMath.IsValid(num))
+                value = data.Ecell[(4 * cellIndex) + 1];
+                if (FMath.IsValid(value))
                 {
-                    num = (float) iFlowUnit.ChangeVelocityUnit((double) num, IFowTask.CurUnit.Velocityunit);
-                    textArray1[12] = num.ToString("F3");
+                    value = (float) iFlowUnit.ChangeVelocityUnit((double) value, IFowTask.CurUnit.Velocityunit);
+                    cells[12] = value.ToString("F3");
                 }
-                num = data.Ecell[(4 * cellIndex) + 2];
-                if (FMath.IsValid(num))
+                value = data.Ecell[(4 * cellIndex) + 2];
+                if (FMath.IsValid(value))
                 {
-                    num = (float) iFlowUnit.ChangeVelocityUnit((double) num, IFowTask.CurUnit.Velocityunit);
-                    textArray1[13] = num.ToString("F3");
+                    value = (float) iFlowUnit.ChangeVelocityUnit((double) value, IFowTask.CurUnit.Velocityunit);
+                    cells[13] = value.ToString("F3");
                 }
-                num = data.Ecell[(4 * cellIndex) + 3];
-                if (FMath.IsValid(num))
+                value = data.Ecell[(4 * cellIndex) + 3];
+                if (FMath.IsValid(value))
                 {
-                    num = (float) iFlowUnit.ChangeVelocityUnit((double) num, IFowTask.CurUnit.Velocityunit);
-                    textArray1[14] = num.ToString("F3");
+                    value = (float) iFlowUnit.ChangeVelocityUnit((double) value, IFowTask.CurUnit.Velocityunit);
+                    cells[14] = value.ToString("F3");
                 }
             }
             if (data.Vcell.Length > (4 * cellIndex))
             {
-                num = data.Vcell[4 * cellIndex];
-                if (FMath.IsValid(num))
+                value = data.Vcell[4 * cellIndex];
+                if (FMath.IsValid(value))
                 {
-                    num = (float) iFlowUnit.ChangeVelocityUnit((double) num, IFowTask.CurUnit.Velocityunit);
-                    textArray1[15] = num.ToString("F3");
+                    value = (float) iFlowUnit.ChangeVelocityUnit((double) value, IFowTask.CurUnit.Velocityunit);
+                    cells[15] = value.ToString("F3");
                 }
             }
             // Mcell holds two values per layer and only the second is exported, so layer 3 reads
             // index 7; the check covers that exact index.
             if (data.Mcell.Length > ((2 * cellIndex) + 1))
             {
-                num = data.Mcell[(2 * cellIndex) + 1];
-                if (FMath.IsValid(num))
+                value = data.Mcell[(2 * cellIndex) + 1];
+                if (FMath.IsValid(value))
                 {
-                    textArray1[0x10] = num.ToString("F4");
+                    cells[0x10] = value.ToString("F4");
                 }
             }
-            if (adp.Relevance.Relevances.Length > num3)
+            if (adp.Relevance.Relevances.Length > layerIndex)
             {
-                num = adp.Relevance.Relevances[num3].Cell1;
-                if (FMath.IsValid(num))
+                value = adp.Relevance.Relevances[layerIndex].Cell1;
+                if (FMath.IsValid(value))
                 {
-                    textArray1[0x11] = num.ToString("F2");
+                    cells[0x11] = value.ToString("F2");
                 }
-                num = adp.Relevance.Relevances[num3].Cell2;
-                if (FMath.IsValid(num))
+                value = adp.Relevance.Relevances[layerIndex].Cell2;
+                if (FMath.IsValid(value))
                 {
-                    textArray1[0x12] = num.ToString("F2");
+                    cells[0x12] = value.ToString("F2");
                 }
-                num = adp.Relevance.Relevances[num3].Cell3;
-                if (FMath.IsValid(num))
+                value = adp.Relevance.Relevances[layerIndex].Cell3;
+                if (FMath.IsValid(value))
                 {
-                    textArray1[0x13] = num.ToString("F2");
+                    cells[0x13] = value.ToString("F2");
                 }
-                num = adp.Relevance.Relevances[num3].Cell4;
-                if (FMath.IsValid(num))
+                value = adp.Relevance.Relevances[layerIndex].Cell4;
+                if (FMath.IsValid(value))
                 {
-                    textArray1[20] = num.ToString("F2");
+                    cells[20] = value.ToString("F2");
                 }
             }
-            if (adp.EchoIntensity.Intensity.Length > num3)
+            if (adp.EchoIntensity.Intensity.Length > layerIndex)
             {
                 // The length test above already rules out an empty array here, so the -32768
                 // fallback is only reached if that test changes.
-                num = (adp.EchoIntensity.Intensity.Length != 0) ? adp.EchoIntensity.Intensity[num3].Cell1 : -32768f;
-                if (FMath.IsValid(num))
+                value = (adp.EchoIntensity.Intensity.Length != 0) ? adp.EchoIntensity.Intensity[layerIndex].Cell1 : -32768f;
+                if (FMath.IsValid(value))
                 {
-                    textArray1[0x15] = num.ToString("F2");
+                    cells[0x15] = value.ToString("F2");
                 }
-                num = (adp.EchoIntensity.Intensity.Length != 0) ? adp.EchoIntensity.Intensity[num3].Cell2 : -32768f;
-                if (FMath.IsValid(num))
+                value = (adp.EchoIntensity.Intensity.Length != 0) ? adp.EchoIntensity.Intensity[layerIndex].Cell2 : -32768f;
+                if (FMath.IsValid(value))
                 {
-                    textArray1[0x16] = num.ToString("F2");
+                    cells[0x16] = value.ToString("F2");
                 }
-                num = (adp.EchoIntensity.Intensity.Length != 0) ? adp.EchoIntensity.Intensity[num3].Cell3 : -32768f;
-                if (FMath.IsValid(num))
+                value = (adp.EchoIntensity.Intensity.Length != 0) ? adp.EchoIntensity.Intensity[layerIndex].Cell3 : -32768f;
+                if (FMath.IsValid(value))
                 {
-                    textArray1[0x17] = num.ToString("F2");
+                    cells[0x17] = value.ToString("F2");
                 }
-                num = (adp.EchoIntensity.Intensity.Length != 0) ? adp.EchoIntensity.Intensity[num3].Cell4 : -32768f;
-                if (FMath.IsValid(num))
+                value = (adp.EchoIntensity.Intensity.Length != 0) ? adp.EchoIntensity.Intensity[layerIndex].Cell4 : -32768f;
+                if (FMath.IsValid(value))
                 {
-                    textArray1[0x18] = num.ToString("F2");
+                    cells[0x18] = value.ToString("F2");
                 }
             }
             // QCell is read without a length check, so it must have at least cellIndex + 1
             // entries.
-            num = data.QCell[cellIndex];
-            if (FMath.IsValid(num))
+            value = data.QCell[cellIndex];
+            if (FMath.IsValid(value))
             {
-                textArray1[0x19] = num.ToString("F3");
+                cells[0x19] = value.ToString("F3");
             }
             // Every column is written as text, including empty strings, so each row always has the
             // same 26 cells.
-            for (int i = 0; i < textArray1.Length; i++)
+            for (int i = 0; i < cells.Length; i++)
             {
-                row.CreateCell(i).SetCellValue(textArray1[i]);
+                row.CreateCell(i).SetCellValue(cells[i]);
             }
         }
 

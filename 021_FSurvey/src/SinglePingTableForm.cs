@@ -78,16 +78,16 @@ namespace FSurvey
 
         }
 
-        public void SurveyLine_OnCurIflowInfoChange(object arg1, iFlowInfo arg2)
+        public void SurveyLine_OnCurIflowInfoChange(object sender, iFlowInfo flowInfo)
         {
-            if (arg2 == null)
+            if (flowInfo == null)
                 return;
 
             // Updates are ignored unless the sender is an FSurveyLine, because the depth list is
-            // read from the sender rather than from arg2.
-            if (!(arg1 is FSurveyLine sender))
+            // read from the sender rather than from flowInfo.
+            if (!(sender is FSurveyLine line))
                 return;
-            depthList = ((iFlowInfo)sender.CurIflowInfo).DepthList;
+            depthList = ((iFlowInfo)line.CurIflowInfo).DepthList;
 
 
 
@@ -97,14 +97,14 @@ namespace FSurvey
             {
                 this.Invoke(new EventHandler((le, ae) =>
                 {
-                    SetDisplayData(arg2.OriADPData, arg2);
+                    SetDisplayData(flowInfo.OriADPData, flowInfo);
 
                 }));
 
             }
             else
             {
-                SetDisplayData(arg2.OriADPData, arg2);
+                SetDisplayData(flowInfo.OriADPData, flowInfo);
 
             }
 

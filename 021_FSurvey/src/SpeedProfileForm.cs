@@ -118,13 +118,13 @@ namespace FSurvey
             }
         }
 
-        private async void SurveyLine_OnCurIflowInfoChange(object arg1, iFlowInfo arg2)
+        private async void SurveyLine_OnCurIflowInfoChange(object sender, iFlowInfo flowInfo)
         {
-            if(!(arg1 is FSurveyLine))
+            if(!(sender is FSurveyLine))
             {
                 return;
             }
-            if (arg2 == null)
+            if (flowInfo == null)
             {
                 return;
             }
@@ -148,11 +148,11 @@ namespace FSurvey
                 tempData = (float)iFlowUnit.ChangeLengthUnit(tempData, IFlowSys.IFowTask.CurUnit.Lengthunit);
             }
             plotViewer1.DADCP = tempData;
-            if (arg2.CurSingleData == null)
+            if (flowInfo.CurSingleData == null)
             {
                 return;
             }
-            if (arg2.DepthList.Count <= 0)
+            if (flowInfo.DepthList.Count <= 0)
             {
                 return;
             }
@@ -161,7 +161,7 @@ namespace FSurvey
             // ranges from there; the drawing steps below wait for it to finish.
             await Task.Run(() =>
             {
-                foreach (float d in arg2.DepthList)
+                foreach (float d in flowInfo.DepthList)
                 {
                     tempData = d;
                     if (FMath.IsValid(tempData))
@@ -171,12 +171,12 @@ namespace FSurvey
                     depthList.Add(tempData);
                 }
 
-                ResultData singleData = (ResultData)arg2.CurSingleData;
+                ResultData singleData = (ResultData)flowInfo.CurSingleData;
                 for (int i = 0; i < singleData.CellNumH; i++)
                 {
                     // Cells beyond the profiler's water layer count or beyond the depth list are
                     // skipped, so CellNumH may be larger than the data actually plotted.
-                    if (i >= arg2.OriADPData.FixedLeader.WaterLayerCount || i >= depthList.Count)
+                    if (i >= flowInfo.OriADPData.FixedLeader.WaterLayerCount || i >= depthList.Count)
                     {
                         continue;
                     }

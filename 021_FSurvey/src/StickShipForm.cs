@@ -138,9 +138,9 @@ namespace FSurvey
         /// Rebuilds every track, the boat marker and the velocity vectors from scratch on each new
         /// record, then merges the result into the current axis range.
         /// </summary>
-        private void SurveyLine_OnCurIflowInfoChange(object arg1, iFlowInfo arg2)
+        private void SurveyLine_OnCurIflowInfoChange(object sender, iFlowInfo flowInfo)
         {
-            if (!(arg1 is FSurveyLine))
+            if (!(sender is FSurveyLine))
             {
                 return;
             }
@@ -166,16 +166,16 @@ namespace FSurvey
             // Snapshot of the record list taken before the null checks. The loop reads this array,
             // not the live list.
             iFlowInfo[] iFlows = surveyLine.iFlowRecordList.ToArray();
-            if (arg2 == null)
+            if (flowInfo == null)
             {
                 return;
             }
-            if (arg2.CurSingleData == null)
+            if (flowInfo.CurSingleData == null)
             {
                 return;
             }
 
-            int count = ((ResultData)arg2.CurSingleData).PingNum;
+            int count = ((ResultData)flowInfo.CurSingleData).PingNum;
             // The axes restart at -1..1 on the first ping, when the ping number falls (a restarted
             // or replayed line), or when the file name changes. Otherwise the ranges below only
             // grow.

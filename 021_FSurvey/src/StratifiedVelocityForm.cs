@@ -87,12 +87,12 @@ namespace FSurvey
             SurveyLine_OnCurIflowInfoChange(surveyLine, surveyLine.CurIflowInfo);
         }
 
-        void SurveyLine_OnCurIflowInfoChange(object arg1, iFlowInfo arg2)
+        void SurveyLine_OnCurIflowInfoChange(object sender, iFlowInfo flowInfo)
         {
-            if (!(arg1 is FSurveyLine))
+            if (!(sender is FSurveyLine))
                 return;
 
-            if (arg2 == null)
+            if (flowInfo == null)
                 return;
 
             // All cached lists are emptied before any early return below, so a line with no single
@@ -117,17 +117,17 @@ namespace FSurvey
             }
             plotViewer1.DADCP = distance;
 
-            if (arg2.CurSingleData == null)
+            if (flowInfo.CurSingleData == null)
                 return;
 
-            if (arg2.DepthList.Count <= 0)
+            if (flowInfo.DepthList.Count <= 0)
                 return;
 
-            foreach (float v in arg2.DepthList)
+            foreach (float v in flowInfo.DepthList)
             {
                 float data = v;
                 // Only valid depths are converted; invalid ones are still added, keeping depthList
-                // the same length and order as arg2.DepthList.
+                // the same length and order as flowInfo.DepthList.
                 if (FMath.IsValid(data))
                 {
                     data = (float)iFlowUnit.ChangeLengthUnit(data,

@@ -9,18 +9,18 @@ namespace FSurvey
 	{
 		private double GetSpeed(DateTime T1, double E1, double N1, DateTime T2, double E2, double N2)
 		{
-			double num = (T2.Subtract(T1).TotalSeconds);
+			double seconds = (T2.Subtract(T1).TotalSeconds);
 			// Two points with the same timestamp would divide by zero, so they report zero speed.
-			if (num == 0.0)
+			if (seconds == 0.0)
 			{
 				return 0.0;
 			}
-			double num2 = N2 - N1;
-			double num3 = E2 - E1;
-			double num4 = Math.Sqrt(num2 * num2 + num3 * num3);
+			double northDelta = N2 - N1;
+			double eastDelta = E2 - E1;
+			double distance = Math.Sqrt(northDelta * northDelta + eastDelta * eastDelta);
 			// 3.6 / 1.852 turns metres per second into knots: 3.6 gives km/h and 1.852 is km per
 			// nautical mile. Example: 100 m in 20 s is 5 m/s, about 9.72 knots.
-			return 3.6 / 1.8520000000000001 * num4 / num;
+			return 3.6 / 1.8520000000000001 * distance / seconds;
 		}
 
 		private void SaveFormat(CustomFormat format)

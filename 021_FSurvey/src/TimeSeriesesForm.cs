@@ -230,9 +230,9 @@ namespace FSurvey
         /// Rebuilds every series from scratch for the line's recorded pings, then redraws each
         /// chart in the view stored in its Tag.
         /// </summary>
-        private void SurveyLine_OnCurIflowInfoChange(object arg1, iFlowInfo arg2)
+        private void SurveyLine_OnCurIflowInfoChange(object sender, iFlowInfo flowInfo)
         {
-            FSurveyLine line = arg1 as FSurveyLine;
+            FSurveyLine line = sender as FSurveyLine;
             if (line == null)
                 return;
 

@@ -104,7 +104,7 @@ namespace solviRio
             surveyLine.OnCurHflowInfoChange += SurveyLine_OnCurHflowInfoChange;
         }
 
-        private void SurveyLine_OnCurHflowInfoChange(object arg1)
+        private void SurveyLine_OnCurHflowInfoChange(object sender)
         {
             int count = 0;
             float value;
@@ -112,7 +112,7 @@ namespace solviRio
 
             // The line that raised the event replaces surveyLine. If the argument is not an
             // HSurveyLine, the line is dropped and the plot is not cleared.
-            surveyLine = arg1 as HSurveyLine;
+            surveyLine = sender as HSurveyLine;
             pointLine.Clear();
             if (surveyLine == null)
                 return;

@@ -57,11 +57,11 @@ namespace solviRio
         }
 
         /// <summary>当前数据有所改变</summary>
-        void SurveyLine_OnCurHflowInfoChange(object arg1)
+        void SurveyLine_OnCurHflowInfoChange(object sender)
         {
             // The sender replaces the stored line. Later tooltips and unit changes then read from
             // whichever line raised the event.
-            surveyLine = arg1 as HSurveyLine;
+            surveyLine = sender as HSurveyLine;
             if (surveyLine == null) return;
             if (surveyLine.CurHflowInfo == null) return;
             HPD0Info oriD0;

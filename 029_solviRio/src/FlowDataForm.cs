@@ -113,13 +113,13 @@ namespace solviRio
             surveyLine.OnCurHflowInfoChange += new Action<object>(SurveyLine_OnCurHflowInfoChange);
         }
 
-        void SurveyLine_OnCurHflowInfoChange(object arg1)
+        void SurveyLine_OnCurHflowInfoChange(object sender)
         {
             DisplayLineData flow = null;
 
             // The line is taken from the event argument. A non-HSurveyLine argument clears the
             // field and nothing is drawn.
-            surveyLine = arg1 as HSurveyLine;
+            surveyLine = sender as HSurveyLine;
 
             if (surveyLine == null)
             {

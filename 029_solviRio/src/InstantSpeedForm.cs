@@ -129,11 +129,11 @@ namespace solviRio
             surveyLine.OnCurHflowInfoChange += SurveyLine_OnCurHflowInfoChange;
         }
 
-        private void SurveyLine_OnCurHflowInfoChange(object arg1)
+        private void SurveyLine_OnCurHflowInfoChange(object sender)
         {
             // The sender replaces the stored line. ChangeUnitLabelInfos relies on this to redraw
             // the current line.
-            surveyLine = arg1 as HSurveyLine;
+            surveyLine = sender as HSurveyLine;
 
             if (surveyLine?.CurHflowInfo == null)
             {

@@ -91,11 +91,11 @@ namespace solviRio
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void SurveyLine_OnCurHflowInfoChange(object arg1)
+        private void SurveyLine_OnCurHflowInfoChange(object sender)
         {
             // The line that raised the change becomes the current one; the rows are redrawn on the
             // form's thread.
-            HSurveyLine line = arg1 as HSurveyLine;
+            HSurveyLine line = sender as HSurveyLine;
             if (line == null)
             {
                 return;

@@ -67,10 +67,10 @@ namespace solviRio
         /// <summary>
         /// 当前测流信息类修改时
         /// </summary> 
-        private void SurveyLine_OnCurHflowInfoChange(object arg1)
+        private void SurveyLine_OnCurHflowInfoChange(object sender)
         {
-            if (arg1 == null) return;
-            HSurveyLine line = arg1 as HSurveyLine;
+            if (sender == null) return;
+            HSurveyLine line = sender as HSurveyLine;
             if (line == null) return;
             if (line.CurHflowInfo == null) return;
             // The event may come from a non-UI thread, so grid work is marshalled with Invoke.

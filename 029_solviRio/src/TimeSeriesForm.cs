@@ -335,12 +335,12 @@ namespace solviRio
         /// <summary>
         /// 显示流程信息索引发生变化
         /// </summary>
-        /// <param name="arg1">发生变化的副测线</param>
-        private void SurveyLine_OnCurHflowInfoChange(Object arg1)
+        /// <param name="sender">发生变化的副测线</param>
+        private void SurveyLine_OnCurHflowInfoChange(Object sender)
         {
             // The whole chart set is rebuilt from the line's record list on every change, not
             // appended to.
-            HSurveyLine line = arg1 as HSurveyLine;
+            HSurveyLine line = sender as HSurveyLine;
             HResultData result;
             ADPDS_Fix_VariableLeader leader;
             SurveyStatusType status;

@@ -111,12 +111,12 @@ namespace solviRio
         /// 当前流量信息改变事件
         /// 绘图方法
         /// </summary>
-        private void SurveyLine_OnCurHflowInfoChange(object arg1)
+        private void SurveyLine_OnCurHflowInfoChange(object sender)
         {
             float f;
             // The sender becomes the current line. An argument that is not an HSurveyLine leaves
             // the chart empty.
-            this.surveyLine = arg1 as HSurveyLine;
+            this.surveyLine = sender as HSurveyLine;
             this.pointLine.Clear();
             if (this.surveyLine == null)
             {
@@ -124,7 +124,7 @@ namespace solviRio
             }
             DisplayLineData depth = new DisplayLineData();
             HResultData hdata = new HResultData();
-            int num2 = 0;
+            int pointCount = 0;
             // The limits are zeroed so that ranges from the previous line do not carry over.
             this.plotViewer1.MinX = 0f;
             this.plotViewer1.MaxX = 0f;
@@ -137,25 +137,25 @@ namespace solviRio
                 if (this.surveyLine.CurHflowInfo != null)
                 {
                     hdata = this.surveyLine.CurHflowInfo.CurHResultData;
-                    num2 = (hdata).PingNum;
+                    pointCount = (hdata).PingNum;
                 }
             }
             else
             {
-                num2 = surveyLine.HFlowRecordList.Count;
+                pointCount = surveyLine.HFlowRecordList.Count;
             }
             f = 0f;
-            // X positions put the first point at 0, the last at num2 and the middle points at i +
-            // 0.5. For num2 = 4 that gives X = 0, 1.5, 2.5, 4. The loop indexes HFlowRecordList,
-            // so num2 must not exceed its count.
-            for (int i = 0; i < num2; i++)
+            // X positions put the first point at 0, the last at pointCount and the middle points at i +
+            // 0.5. For pointCount = 4 that gives X = 0, 1.5, 2.5, 4. The loop indexes HFlowRecordList,
+            // so pointCount must not exceed its count.
+            for (int i = 0; i < pointCount; i++)
             {
                 f = (float)iHCollector.DataStruct.iHFlowUnit.ChangeVelocityUnit(this.surveyLine.HFlowRecordList[i].CurHResultData.CurAverageVel, iHCollector.DataStruct.iHFlowSys.CurUnit.Velocityunit);
                 if (i == 0)
                 {
                     this.pointLine.Add(new PointF((float)i, f));
                 }
-                else if (i != (num2 - 1))
+                else if (i != (pointCount - 1))
                 {
                     this.pointLine.Add(new PointF((float)(i + 0.5), f));
                 }

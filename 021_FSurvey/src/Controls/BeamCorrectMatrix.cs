@@ -44,9 +44,9 @@ namespace FSurvey.Controls
         /// <summary>
         /// 某个Pin仪器的数据发生改变
         /// </summary>
-        private void SurveyLine_OnCurIflowInfoChange(object arg1, iFlowInfo arg2)
+        private void SurveyLine_OnCurIflowInfoChange(object sender, iFlowInfo flowInfo)
         {
-            line = arg1 as FSurveyLine;
+            line = sender as FSurveyLine;
             if (line == null)
             {
                 return;

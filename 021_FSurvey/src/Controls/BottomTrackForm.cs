@@ -48,13 +48,13 @@ namespace FSurvey.Controls
             }
         }
 
-        public void SurveyLine_OnCurIflowInfoChange(object arg1, iFlowInfo arg2)
+        public void SurveyLine_OnCurIflowInfoChange(object sender, iFlowInfo flowInfo)
         {
             // The sender replaces the stored line, so every ensemble event resets surveyLine to
             // whichever line raised it.
-            surveyLine = arg1 as FSurveyLine;
-            if (surveyLine == null || arg2 == null) return;
-            // The readings come from surveyLine.CurIflowInfo, and arg2 is used only for its null
+            surveyLine = sender as FSurveyLine;
+            if (surveyLine == null || flowInfo == null) return;
+            // The readings come from surveyLine.CurIflowInfo, and flowInfo is used only for its null
             // check.
             iFlowInfo info = surveyLine.CurIflowInfo;
             BeamStruct velocity = new BeamStruct();

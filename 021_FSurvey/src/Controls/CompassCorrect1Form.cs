@@ -43,9 +43,9 @@ namespace FSurvey.Controls
         /// Called when the current point of the subscribed line changes; the point's values are
         /// recomputed first and the labels and boxes are refreshed afterwards.
         /// </summary>
-        private void SurveyLine_OnCurIflowInfoChange(object arg1, iFlowInfo arg2)
+        private void SurveyLine_OnCurIflowInfoChange(object sender, iFlowInfo flowInfo)
         {
-            line = arg1 as FSurveyLine;
+            line = sender as FSurveyLine;
             if (line == null) return;
             var pinData = line.CurIflowInfo;
             if (pinData == null) return;

@@ -12,15 +12,15 @@ namespace FSurvey.Controls
     public partial class PDDataForm : DockContent
     {
         /// <summary>
-        /// Handles a new current record. arg1's runtime type must match IFlowSys.PDType, or the
+        /// Handles a new current record. The record's runtime type must match IFlowSys.PDType, or the
         /// casts below throw InvalidCastException. This may be called off the UI thread, so every
         /// control update goes through Invoke. Invoke is synchronous, so the caller waits until the
         /// panel has been updated.
         /// </summary>
-        public void SurveyLine_OnCurIflowInfoChange(object arg1)
+        public void SurveyLine_OnCurIflowInfoChange(object record)
         {
             // A null record changes nothing, so the panel keeps showing the previous values.
-            if (arg1 == null)
+            if (record == null)
             {
                 return;
             }
@@ -36,11 +36,11 @@ namespace FSurvey.Controls
                 string dataID = "0x03";
                 if (IFlowSys.PDType == 3)
                 {
-                    pd3 = (PD3_OutData)arg1;
+                    pd3 = (PD3_OutData)record;
                 }
                 else
                 {
-                    pd10 = (PD10_OutData)arg1;
+                    pd10 = (PD10_OutData)record;
                     // PD10 records are shown through their PD3 form, so the fields the two share
                     // go through one code path. Only the extra PD10 fields are read from pd10
                     // below.
@@ -97,11 +97,11 @@ namespace FSurvey.Controls
                 PD5_OutData pd5 = new PD5_OutData();
                 if (IFlowSys.PDType == 4)
                 {
-                    pd4 = (PD4_OutData)arg1;
+                    pd4 = (PD4_OutData)record;
                 }
                 else
                 {
-                    pd5 = (PD5_OutData)arg1;
+                    pd5 = (PD5_OutData)record;
                     pd4 = (PD4_OutData)pd5;
                 }
                 this.Invoke(new MethodInvoker(() =>
@@ -159,7 +159,7 @@ namespace FSurvey.Controls
             if (IFlowSys.PDType == 22)
             {
                 PD22_OutData pd22 = new PD22_OutData();
-                pd22 = (PD22_OutData)arg1;
+                pd22 = (PD22_OutData)record;
                 this.Invoke(new MethodInvoker(() =>
                 {
                     txtPD22ID.Text = "0x16";
@@ -213,7 +213,7 @@ namespace FSurvey.Controls
                 || IFlowSys.PDType == 21 || IFlowSys.PDType == 23)
             {
                 string temdat = "";
-                temdat = arg1.ToString();
+                temdat = record.ToString();
                 // An empty text leaves the previous content in place rather than showing a bare
                 // header.
                 if (string.IsNullOrEmpty(temdat))

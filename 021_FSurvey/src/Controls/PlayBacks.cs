@@ -42,9 +42,9 @@ namespace FSurvey.Controls
 
 
 
-        private void SurveyLine_OnCurIflowInfoChange(object arg1, FCollector.DataStruct.iFlowInfo arg2)
+        private void SurveyLine_OnCurIflowInfoChange(object sender, FCollector.DataStruct.iFlowInfo flowInfo)
         {
-            line = arg1 as FCollector.DataStruct.FSurveyLine;
+            line = sender as FCollector.DataStruct.FSurveyLine;
             if (line != null)
             {
                 // The event can arrive off the UI thread, so the update is marshalled with Invoke.

@@ -90,9 +90,9 @@ namespace FSurvey.Controls
 
         FCollector.DataStruct.FSurveyLine line;
 
-        private void SurveyLine_OnCurIflowInfoChange(object arg1, FCollector.DataStruct.iFlowInfo arg2)
+        private void SurveyLine_OnCurIflowInfoChange(object sender, FCollector.DataStruct.iFlowInfo flowInfo)
         {
-            line = arg1 as FSurveyLine;
+            line = sender as FSurveyLine;
             if (line == null)
             {
                 return;

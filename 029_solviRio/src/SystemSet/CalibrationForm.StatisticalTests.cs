@@ -161,27 +161,27 @@ namespace solviRio.SystemSet
 
             // Sign changes are only meaningful along increasing test speed, so the pairs are
             // sorted by key before the errors are compared.
-            List<Velocity> list1= list.OrderBy(s => s.key).ToList();//按试验流速排序
-            for (int i = 0; i < list1.Count; i++)
+            List<Velocity> sortedPoints= list.OrderBy(s => s.key).ToList();//按试验流速排序
+            for (int i = 0; i < sortedPoints.Count; i++)
             {
                 switch (type)
                 {
                     case 0://线性
-                        test = cofflist[0] + cofflist[1] * list1[i].key;
+                        test = cofflist[0] + cofflist[1] * sortedPoints[i].key;
                         test = double.Parse(FlowSpeedProcess(test.ToString()));
                         break;
                     case 1://多项式
-                        test = cofflist[0] + cofflist[1] * list1[i].key + cofflist[2] * list1[i].key * list1[i].key;
+                        test = cofflist[0] + cofflist[1] * sortedPoints[i].key + cofflist[2] * sortedPoints[i].key * sortedPoints[i].key;
                         test = double.Parse(FlowSpeedProcess(test.ToString()));
                         break;
                     case 2://修正后
-                        test = cofflist[0] + (cofflist[1] + cofflist[2] * level[i]) * list1[i].key;
+                        test = cofflist[0] + (cofflist[1] + cofflist[2] * level[i]) * sortedPoints[i].key;
                         test = double.Parse(FlowSpeedProcess(test.ToString()));
                         break;
                     default:
                         continue;
                 }
-                test = syserr(list1[i].value, test);
+                test = syserr(sortedPoints[i].value, test);
                 // The first error has no predecessor, so at most n - 1 sign changes can be
                 // counted.
                 if (i > 0)

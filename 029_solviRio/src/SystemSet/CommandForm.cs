@@ -123,10 +123,10 @@ namespace solviRio.SystemSet
                 // not a number. With no usable version, num stays 0, so "O1" is skipped.
                 num = Convert.ToSingle(iHFlowSys.ProductVersion.Substring(2));
             }
-            int num2 = 0;
-            while (num2 < strArray.Length)
+            int index = 0;
+            while (index < strArray.Length)
             {
-                string str = strArray[num2];
+                string str = strArray[index];
                 // "O1" is skipped entirely when the version number is below 2.1, so neither it nor
                 // the CSUG line after it is written.
                 if (!(str == "O1" && num < 2.1))
@@ -151,7 +151,7 @@ namespace solviRio.SystemSet
                         this.txtUser.AppendText("CSUG,UPDATE,START\r\n");
                     }
                 }
-                num2++;
+                index++;
             }
             // $GPGST is appended once at the end, after the filter has removed any earlier GST
             // lines.

@@ -203,12 +203,12 @@ namespace solviRio.SystemSet
             // Offers one averaging-interval choice per multiplier from 1 to 60, so item i stands
             // for multiplier i+1.
             cbAverageInterval.Items.Clear();
-            int num2 = 1;
-            while (num2 <= 60)
+            int multiplier = 1;
+            while (multiplier <= 60)
             {
                 cbAverageInterval.Items.Add(
-                    UtilityTool.GetTimeSeriesDataAverageInterval(TE, UtilityTool.DecimalToHex(num2)));
-                num2++;
+                    UtilityTool.GetTimeSeriesDataAverageInterval(TE, UtilityTool.DecimalToHex(multiplier)));
+                multiplier++;
             }
             float num = 1f;
             switch (m_State)

@@ -233,16 +233,16 @@ namespace solviRio.SystemSet
                 iniClass.IniWriteValue(section, "SoftwareVersion", FCollector.DataStruct.IFlowSys.SoftwareVersion);
 
                 section = "Param";
-                string text1 = "";
+                string sendCmdText = "";
                 // Each queued command is followed by CRLF, so the stored value ends with a line
                 // break. An empty queue writes an empty string.
                 string[] strArray = FCollector.DataStruct.IFlowSys.SendCMD.ToArray();
                 for (int i = 0; i < strArray.Length; i++)
                 {
                     string str = strArray[i];
-                    text1 = text1 + str + "\r\n";
+                    sendCmdText = sendCmdText + str + "\r\n";
                 }
-                iniClass.IniWriteValue(section, "SendCmdParam", text1);
+                iniClass.IniWriteValue(section, "SendCmdParam", sendCmdText);
             }
             catch (Exception)
             {
@@ -271,20 +271,20 @@ namespace solviRio.SystemSet
         private string SetTP(int munite, int second, int hundredth)
         {
             string sign = "-";
-            string str1 = "0";
-            string str2 = "0";
-            string str3 = "0";
+            string minutesText = "0";
+            string secondsText = "0";
+            string hundredthsText = "0";
             // A field outside its range is written as a single "0", not "00". Minutes are limited
             // to 0..30, seconds to 0..59 and hundredths to 0..99. For example, 31 minutes gives
             // "-0:...".
             if (munite >= 0 && munite <= 30)
-                str1 = munite.ToString().PadLeft(2, '0');
+                minutesText = munite.ToString().PadLeft(2, '0');
             if (second >= 0 && second <= 59)
-                str2 = second.ToString().PadLeft(2, '0');
+                secondsText = second.ToString().PadLeft(2, '0');
             if (hundredth >= 0 && hundredth <= 99)
-                str3 = hundredth.ToString().PadLeft(2, '0');
+                hundredthsText = hundredth.ToString().PadLeft(2, '0');
             // The text always starts with "-" and has the form -mm:ss.hh.
-            return sign + str1 + ":" + str2 + "." + str3;
+            return sign + minutesText + ":" + secondsText + "." + hundredthsText;
         }
 
         /// <summary>TP转秒分秒</summary>

@@ -55,19 +55,19 @@ namespace FSurvey.Controls.SamplingDataForm
 			SurveyLine_OnCurIflowInfoChange(surveyLine, surveyLine.CurIflowInfo);
 		}
 
-		private void SurveyLine_OnCurIflowInfoChange(object arg1, iFlowInfo arg2)
+		private void SurveyLine_OnCurIflowInfoChange(object sender, iFlowInfo flowInfo)
 		{
-			if (arg2 == null)
+			if (flowInfo == null)
 			{
 				return;
 			}
-			FSurveyLine line = arg1 as FSurveyLine;
+			FSurveyLine line = sender as FSurveyLine;
 			if (line == null)
 			{
 				return;
 			}
 			// Depth labels come from the line's current measurement, while the cell values come
-			// from arg2, so both should describe the same measurement.
+			// from flowInfo, so both should describe the same measurement.
 			ADPInfo adPInfo = (ADPInfo)line.CurIflowInfo.OriADPData;
 			depthList = adPInfo.BottomSampling.GetDepthList(adPInfo.FixedLeader.SystemMode.WorkFrequency).ToList();
 			if (IsHandleCreated)
@@ -83,14 +83,14 @@ namespace FSurvey.Controls.SamplingDataForm
 			{
 				Invoke(new EventHandler(delegate
 				{
-					SetDisplayData((ADPInfo)arg2.OriADPData, arg2);
+					SetDisplayData((ADPInfo)flowInfo.OriADPData, flowInfo);
 				}));
 			}
 			else
 			{
 				// Without a window handle there is no UI thread to marshal to, so the grid is
 				// filled directly.
-				SetDisplayData((ADPInfo)arg2.OriADPData, arg2);
+				SetDisplayData((ADPInfo)flowInfo.OriADPData, flowInfo);
 			}
 		}
 
@@ -109,17 +109,17 @@ namespace FSurvey.Controls.SamplingDataForm
 
 		private void ClearData()
 		{
-			int num2 = depthList.Count;
+			int depthCount = depthList.Count;
 			// Rows are rebuilt only when the depth count changes; otherwise existing rows are
 			// overwritten in place.
-			if (dataViewer1.Rows.Count == num2)
+			if (dataViewer1.Rows.Count == depthCount)
 			{
 				return;
 			}
 			dataViewer1.Rows.Clear();
-			if (num2 > 0)
+			if (depthCount > 0)
 			{
-				dataViewer1.Rows.Add(num2);
+				dataViewer1.Rows.Add(depthCount);
 			}
 		}
 

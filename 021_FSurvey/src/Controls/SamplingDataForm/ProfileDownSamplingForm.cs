@@ -70,11 +70,11 @@ namespace FSurvey.Controls.SamplingDataForm
             }
         }
 
-        private void SurveyLine_OnCurIflowInfoChange(object arg1, iFlowInfo arg2) // 设备ID更改
+        private void SurveyLine_OnCurIflowInfoChange(object sender, iFlowInfo flowInfo) // 设备ID更改
         {
-            if (arg2 == null) return;
+            if (flowInfo == null) return;
 
-            FSurveyLine sl = arg1 as FSurveyLine;
+            FSurveyLine sl = sender as FSurveyLine;
             if (sl == null) return;
 
             var adp = (sl.CurIflowInfo as iFlowInfo).OriADPData;
@@ -93,14 +93,14 @@ namespace FSurvey.Controls.SamplingDataForm
 
                 this.Invoke(new EventHandler(delegate (object s, EventArgs e)
                 {
-                    this.SetDisplayData(arg2.OriADPData, arg2);
+                    this.SetDisplayData(flowInfo.OriADPData, flowInfo);
                 }));
             }
             else
             {
                 // Without a window handle, Invoke cannot run, so the grid is filled directly and
                 // ClearData is skipped.
-                this.SetDisplayData(arg2.OriADPData, arg2);
+                this.SetDisplayData(flowInfo.OriADPData, flowInfo);
             }
         }
         /// <summary>

@@ -58,10 +58,10 @@ namespace FSurvey.Controls.SamplingDataForm
         /// <summary>
         /// 表层采样数据
         /// </summary>
-        private void SurveyLine_OnCurIflowInfoChange(object arg1, iFlowInfo arg2)
+        private void SurveyLine_OnCurIflowInfoChange(object sender, iFlowInfo flowInfo)
         {
-            if (arg2 == null) return;
-            var temp = arg1 as FSurveyLine;
+            if (flowInfo == null) return;
+            var temp = sender as FSurveyLine;
             if (temp == null) return;
             // Row labels come from the surface-sampling depth list for the instrument's work
             // frequency; ClearData and SetDisplayData both index rows by this list.
@@ -75,13 +75,13 @@ namespace FSurvey.Controls.SamplingDataForm
             }
             if (this.IsHandleCreated)
             {
-                this.Invoke(new EventHandler((sender, es) => { SetDisplayData(arg2.OriADPData, arg2); }));
+                this.Invoke(new EventHandler((sender, es) => { SetDisplayData(flowInfo.OriADPData, flowInfo); }));
             }
             else
             {
                 // Without a window handle Invoke cannot marshal, so the values are written
                 // directly, and rows are not resized first.
-                SetDisplayData(arg2.OriADPData, arg2);
+                SetDisplayData(flowInfo.OriADPData, flowInfo);
             }
         }
 

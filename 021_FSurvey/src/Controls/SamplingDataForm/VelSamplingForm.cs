@@ -37,18 +37,18 @@ namespace FSurvey.Controls.SamplingDataForm
         }
 
 
-        private void SurveyLine_OnCurIflowInfoChange(object arg1, iFlowInfo arg2)
+        private void SurveyLine_OnCurIflowInfoChange(object sender, iFlowInfo flowInfo)
         {
             FSurveyLine tmp;
             ADPInfo adpInfo;
-            if (arg2 == null)
+            if (flowInfo == null)
                 return;
-            tmp = arg1 as FSurveyLine;
+            tmp = sender as FSurveyLine;
             if (tmp == null)
                 return;
             adpInfo = (ADPInfo)tmp.CurIflowInfo.OriADPData;
             // Depths come from the line's current flow info and the work frequency, while the cell
-            // values come from arg2; they are indexed together, so both must describe the same
+            // values come from flowInfo; they are indexed together, so both must describe the same
             // sampling count.
             depthList = (adpInfo.VerSampling as ADPDS_VerticalBeam_Sampling).GetDepthList(adpInfo.FixedLeader.SystemMode.WorkFrequency).ToList();
             // Both steps go through Invoke because the event may arrive off the UI thread;
@@ -56,9 +56,9 @@ namespace FSurvey.Controls.SamplingDataForm
             if (IsHandleCreated)
                 Invoke(new EventHandler(delegate { ClearData(); }));
             if (IsHandleCreated)
-                Invoke(new EventHandler(delegate { SetDisplayData((ADPInfo)arg2.OriADPData, arg2); }));
+                Invoke(new EventHandler(delegate { SetDisplayData((ADPInfo)flowInfo.OriADPData, flowInfo); }));
             else
-                SetDisplayData((ADPInfo)arg2.OriADPData, arg2);
+                SetDisplayData((ADPInfo)flowInfo.OriADPData, flowInfo);
         }
         /// <summary>
         /// 清空数据
