@@ -237,7 +237,7 @@ namespace FSurvey
                 //底跟踪是否进行过滤处理
                 if (IsBtmFilter)
                 {
-                    float hbeam = ((ResultData)surveyLine.CurIflowInfo.CurSingleData).Hbeam;
+                    float hbeam = surveyLine.CurIflowInfo.CurSingleData.Hbeam;
                     // Filtering stops at the first layer deeper than Hbeam, and every later layer
                     // is dropped with it. An Hbeam of zero or less turns the limit off.
                     if (hbeam > 0 && depthList[i] > hbeam)

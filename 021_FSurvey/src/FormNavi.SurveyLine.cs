@@ -118,7 +118,7 @@ namespace FSurvey
             surveyLine.OnCurIflowInfoChange += SurveyLine_OnCurIflowInfoChange;
             // Runs the handler once at once so the position and heading reflect the new line
             // without waiting for its next change.
-            SurveyLine_OnCurIflowInfoChange(surveyLine, (FCollector.DataStruct.iFlowInfo)surveyLine.CurIflowInfo);
+            SurveyLine_OnCurIflowInfoChange(surveyLine, surveyLine.CurIflowInfo);
             if (line.CurIflowInfo == null) return;
             if (line.CurIflowInfo.OriADPData.GNSS == null) return;
             Collector.AreaRect view;

@@ -180,7 +180,7 @@ namespace FSurvey
 				surveyLine.OnCurIflowInfoChange += new Action<object, iFlowInfo>(SurveyLine_OnCurIflowInfoChange);
 				// Refresh straight away with the new line's current flow info, instead of waiting
 				// for that line's next change event.
-				SurveyLine_OnCurIflowInfoChange(surveyLine, (iFlowInfo)surveyLine.CurIflowInfo);
+				SurveyLine_OnCurIflowInfoChange(surveyLine, surveyLine.CurIflowInfo);
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]

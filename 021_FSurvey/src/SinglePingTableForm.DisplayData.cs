@@ -25,7 +25,7 @@ public partial class SinglePingTableForm : BaseGridViewer
                 return;
             }
 
-            var rd = (ResultData)obj.CurSingleData;
+            var rd = obj.CurSingleData;
             // Row 0 is the summary row, so the grid has one data row per depth layer plus one.
             // When the counts differ, the rows are rebuilt and the count is read again, because
             // the loops below index the rows directly.

@@ -74,7 +74,7 @@ namespace FSurvey
             surveyLine.OnCurIflowInfoChange += this.SurveyLine_OnCurIflowInfoChange;
             // The grid is filled right away from the new line's current reading instead of waiting
             // for the next change event.
-            this.SurveyLine_OnCurIflowInfoChange(this.surveyLine, (iFlowInfo)surveyLine.CurIflowInfo);
+            this.SurveyLine_OnCurIflowInfoChange(this.surveyLine, surveyLine.CurIflowInfo);
 
         }
 
@@ -87,7 +87,7 @@ namespace FSurvey
             // read from the sender rather than from flowInfo.
             if (!(sender is FSurveyLine line))
                 return;
-            depthList = ((iFlowInfo)line.CurIflowInfo).DepthList;
+            depthList = line.CurIflowInfo.DepthList;
 
 
 

@@ -961,11 +961,11 @@ namespace FSurvey
             }
             // The result is computed on demand when it is missing and raw data exists. A clone is
             // returned so that unit conversion by callers does not change the stored result.
-            var s = (ResultData)info.CurSingleData;
+            var s = info.CurSingleData;
             if (s == null && info.OriADPData != null)
             {
                 info.GetIFlowData(pingIndex, 0, 0);
-                s = (ResultData)info.CurSingleData;
+                s = info.CurSingleData;
             }
             if (s == null)
             {

@@ -171,7 +171,7 @@ namespace FSurvey
                     depthList.Add(tempData);
                 }
 
-                ResultData singleData = (ResultData)flowInfo.CurSingleData;
+                ResultData singleData = flowInfo.CurSingleData;
                 for (int i = 0; i < singleData.CellNumH; i++)
                 {
                     // Cells beyond the profiler's water layer count or beyond the depth list are
@@ -233,8 +233,8 @@ namespace FSurvey
                 // Only records with a valid Hmean are counted here, yet the maximum below is taken
                 // over every record, invalid values included.
                 var averdata = (from t in surveyLine.iFlowRecordList
-                                where FMath.IsValid(((ResultData)t.CurSingleData).Hmean)
-                                select ((ResultData)t.CurSingleData).Hmean).ToList();
+                                where FMath.IsValid(t.CurSingleData.Hmean)
+                                select t.CurSingleData.Hmean).ToList();
                 for (int j = 0; j < averdata.Count; j++)
                 {
                     tempData = averdata[j];
@@ -249,7 +249,7 @@ namespace FSurvey
                 {
                     // The largest mean depth over all records of the line fixes the bottom of the
                     // depth axis, so every ensemble of the line shares the same Y range.
-                    tempData = surveyLine.iFlowRecordList.Max(s => ((ResultData)s.CurSingleData).Hmean);
+                    tempData = surveyLine.iFlowRecordList.Max(s => s.CurSingleData.Hmean);
                     if (FMath.IsValid(tempData))
                     {
                         tempData = (float)iFlowUnit.ChangeLengthUnit(tempData, IFlowSys.IFowTask.CurUnit.Lengthunit);

@@ -175,7 +175,7 @@ namespace FSurvey
                 return;
             }
 
-            int count = ((ResultData)flowInfo.CurSingleData).PingNum;
+            int count = flowInfo.CurSingleData.PingNum;
             // The axes restart at -1..1 on the first ping, when the ping number falls (a restarted
             // or replayed line), or when the file name changes. Otherwise the ranges below only
             // grow.
@@ -206,7 +206,7 @@ namespace FSurvey
                     count = iFlows.Length;
                     continue;
                 }
-                curdata = (ResultData)((ResultData)iFlows[i].CurSingleData).Clone();
+                curdata = (ResultData)iFlows[i].CurSingleData.Clone();
                 if (curdata == null)
                 {
                     continue;
@@ -339,7 +339,7 @@ namespace FSurvey
                 {
                     // Records are cloned again from the snapshot by their ping index, so the
                     // vector uses that ping's own speed and direction.
-                    CaculatePoint((ResultData)((ResultData)iFlows[item.Key].CurSingleData).Clone(), item.Value, ratio);
+                    CaculatePoint((ResultData)iFlows[item.Key].CurSingleData.Clone(), item.Value, ratio);
                 }
             }
 
@@ -584,7 +584,7 @@ namespace FSurvey
                     {
                         return;
                     }
-                    SurveyLine_OnCurIflowInfoChange(surveyLine, (iFlowInfo)surveyLine.CurIflowInfo);
+                    SurveyLine_OnCurIflowInfoChange(surveyLine, surveyLine.CurIflowInfo);
                 }));
             }
         }
@@ -920,7 +920,7 @@ namespace FSurvey
                 return;
             }
             tsmBTM.Checked = !tsmBTM.Checked;
-            this.SurveyLine_OnCurIflowInfoChange(surveyLine, (iFlowInfo)surveyLine.CurIflowInfo);
+            this.SurveyLine_OnCurIflowInfoChange(surveyLine, surveyLine.CurIflowInfo);
         }
 
         private void tsmGGA_Click(object sender, EventArgs e)
@@ -930,7 +930,7 @@ namespace FSurvey
                 return;
             }
             tsmGGA.Checked = !tsmGGA.Checked;
-            this.SurveyLine_OnCurIflowInfoChange(surveyLine, (iFlowInfo)surveyLine.CurIflowInfo);
+            this.SurveyLine_OnCurIflowInfoChange(surveyLine, surveyLine.CurIflowInfo);
         }
         private void tsmVTG_Click(object sender, EventArgs e)
         {
@@ -939,7 +939,7 @@ namespace FSurvey
                 return;
             }
             tsmVTG.Checked = !tsmVTG.Checked;
-            this.SurveyLine_OnCurIflowInfoChange(surveyLine, (iFlowInfo)surveyLine.CurIflowInfo);
+            this.SurveyLine_OnCurIflowInfoChange(surveyLine, surveyLine.CurIflowInfo);
         }
 
         private void tsmVel_Click(object sender, EventArgs e)
@@ -949,7 +949,7 @@ namespace FSurvey
                 return;
             }
             tsmVel.Checked = !tsmVel.Checked;
-            this.SurveyLine_OnCurIflowInfoChange(surveyLine, (iFlowInfo)surveyLine.CurIflowInfo);
+            this.SurveyLine_OnCurIflowInfoChange(surveyLine, surveyLine.CurIflowInfo);
         }
         #endregion
 
@@ -1018,7 +1018,7 @@ namespace FSurvey
                 return;
             }
 
-            str = Reference(((ResultData)((iFlowInfo)surveyLine.CurIflowInfo).CurSingleData).Reference);
+            str = Reference(surveyLine.CurIflowInfo.CurSingleData.Reference);
             curdata = new ResultData();
             toolTipDataY1 = new ToolTipData();
             toolTipDataX = new ToolTipData();
@@ -1033,12 +1033,12 @@ namespace FSurvey
             }
             yArray = null;
             curlocation = 0f;
-            reference = ((ResultData)((iFlowInfo)surveyLine.CurIflowInfo).CurSingleData).Reference;
+            reference = surveyLine.CurIflowInfo.CurSingleData.Reference;
 
             switch (reference)
             {
                 case ReferType.Bottom:
-                    yArray = (float[])iflows.Select(t => ((ResultData)t.CurSingleData).BottomPosTrack[1]).ToArray().Clone();
+                    yArray = (float[])iflows.Select(t => t.CurSingleData.BottomPosTrack[1]).ToArray().Clone();
                     min = GetMin(yArray);
                     max = GetMax(yArray);
                     // A cursor beyond the north extent of the valid track values shows nothing.
@@ -1054,11 +1054,11 @@ namespace FSurvey
                     // the last ping at or above it is taken.
                     if (tempLoaction.Y >= 0)
                     {
-                        curdata = (ResultData)iflows.ToList().FindLast(t => ((ResultData)t.CurSingleData).BottomPosTrack[1] <= tempLoaction.Y).CurSingleData;
+                        curdata = (ResultData)iflows.ToList().FindLast(t => t.CurSingleData.BottomPosTrack[1] <= tempLoaction.Y).CurSingleData;
                     }
                     else
                     {
-                        curdata = (ResultData)iflows.ToList().FindLast(t => ((ResultData)t.CurSingleData).BottomPosTrack[1] >= tempLoaction.Y).CurSingleData;
+                        curdata = (ResultData)iflows.ToList().FindLast(t => t.CurSingleData.BottomPosTrack[1] >= tempLoaction.Y).CurSingleData;
                     }
                     curlocation = curdata.BottomPosTrack[0];
                     curlocation = (float)iFlowUnit.ChangeLengthUnit(curlocation, IFlowSys.IFowTask.CurUnit.Lengthunit);
@@ -1068,7 +1068,7 @@ namespace FSurvey
                     toolTipDataY2.Data = Math.Round(curlocation, 1).ToString();
                     break;
                 case ReferType.GGA:
-                    yArray = (float[])iflows.Select(t => ((ResultData)t.CurSingleData).GGAPosTrack[1]).ToArray().Clone();
+                    yArray = (float[])iflows.Select(t => t.CurSingleData.GGAPosTrack[1]).ToArray().Clone();
                     min = GetMin(yArray);
                     max = GetMax(yArray);
                     if (min > tempLoaction.Y)
@@ -1081,11 +1081,11 @@ namespace FSurvey
                     }
                     if (tempLoaction.Y >= 0)
                     {
-                        curdata = (ResultData)iflows.ToList().FindLast(t => ((ResultData)t.CurSingleData).GGAPosTrack[1] <= tempLoaction.Y).CurSingleData;
+                        curdata = (ResultData)iflows.ToList().FindLast(t => t.CurSingleData.GGAPosTrack[1] <= tempLoaction.Y).CurSingleData;
                     }
                     else
                     {
-                        curdata = (ResultData)iflows.ToList().FindLast(t => ((ResultData)t.CurSingleData).GGAPosTrack[1] >= tempLoaction.Y).CurSingleData;
+                        curdata = (ResultData)iflows.ToList().FindLast(t => t.CurSingleData.GGAPosTrack[1] >= tempLoaction.Y).CurSingleData;
                     }
                     curlocation = curdata.GGAPosTrack[0];
                     curlocation = (float)iFlowUnit.ChangeLengthUnit(curlocation, IFlowSys.IFowTask.CurUnit.Lengthunit);
@@ -1095,7 +1095,7 @@ namespace FSurvey
                     toolTipDataY2.Data = Math.Round(curlocation, 1).ToString();
                     break;
                 case ReferType.VTG:
-                    yArray = (float[])iflows.Select(t => ((ResultData)t.CurSingleData).VTGPosTrack[1]).ToArray().Clone();
+                    yArray = (float[])iflows.Select(t => t.CurSingleData.VTGPosTrack[1]).ToArray().Clone();
                     min = GetMin(yArray);
                     max = GetMax(yArray);
                     if (min > tempLoaction.Y)
@@ -1108,11 +1108,11 @@ namespace FSurvey
                     }
                     if (tempLoaction.Y >= 0)
                     {
-                        curdata = (ResultData)iflows.ToList().FindLast(t => ((ResultData)t.CurSingleData).VTGPosTrack[1] <= tempLoaction.Y).CurSingleData;
+                        curdata = (ResultData)iflows.ToList().FindLast(t => t.CurSingleData.VTGPosTrack[1] <= tempLoaction.Y).CurSingleData;
                     }
                     else
                     {
-                        curdata = (ResultData)iflows.ToList().FindLast(t => ((ResultData)t.CurSingleData).VTGPosTrack[1] >= tempLoaction.Y).CurSingleData;
+                        curdata = (ResultData)iflows.ToList().FindLast(t => t.CurSingleData.VTGPosTrack[1] >= tempLoaction.Y).CurSingleData;
                     }
                     curlocation = curdata.VTGPosTrack[0];
                     curlocation = (float)iFlowUnit.ChangeLengthUnit(curlocation, IFlowSys.IFowTask.CurUnit.Lengthunit);
@@ -1122,7 +1122,7 @@ namespace FSurvey
                     toolTipDataY2.Data = Math.Round(curlocation, 1).ToString();
                     break;
                 case ReferType.None:
-                    yArray = (float[])iflows.Select(t => ((ResultData)t.CurSingleData).NonePosTrack[1]).ToArray().Clone();
+                    yArray = (float[])iflows.Select(t => t.CurSingleData.NonePosTrack[1]).ToArray().Clone();
                     min = GetMin(yArray);
                     max = GetMax(yArray);
                     if (min > tempLoaction.Y)
@@ -1135,11 +1135,11 @@ namespace FSurvey
                     }
                     if (tempLoaction.Y >= 0)
                     {
-                        curdata = (ResultData)iflows.ToList().FindLast(t => ((ResultData)t.CurSingleData).NonePosTrack[1] <= tempLoaction.Y).CurSingleData;
+                        curdata = (ResultData)iflows.ToList().FindLast(t => t.CurSingleData.NonePosTrack[1] <= tempLoaction.Y).CurSingleData;
                     }
                     else
                     {
-                        curdata = (ResultData)iflows.ToList().FindLast(t => ((ResultData)t.CurSingleData).NonePosTrack[1] >= tempLoaction.Y).CurSingleData;
+                        curdata = (ResultData)iflows.ToList().FindLast(t => t.CurSingleData.NonePosTrack[1] >= tempLoaction.Y).CurSingleData;
                     }
                     curlocation = curdata.NonePosTrack[0];
                     curlocation = (float)iFlowUnit.ChangeLengthUnit(curlocation, IFlowSys.IFowTask.CurUnit.Lengthunit);

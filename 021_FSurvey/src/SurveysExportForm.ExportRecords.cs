@@ -116,7 +116,7 @@ namespace FSurvey
                             // This row treats the current ResultData as a single ResultData. The Vgps1, Vgps2
                             // and Disline1 cases read the same property as an object array and
                             // take element 1.
-                            var resultData = (ResultData)fSurveyLine.iFlowRecordList[i].CurSingleData;
+                            var resultData = fSurveyLine.iFlowRecordList[i].CurSingleData;
                             var pAdpInfo = (ADPInfo)fSurveyLine.iFlowRecordList[i].OriADPData;
 
                             // All six date parts below come from this one conversion, so they
@@ -435,7 +435,7 @@ namespace FSurvey
                             // The column count per cell type is the largest CellNumH over the
                             // whole line, so every row has the same width. This is recomputed on
                             // every row, so the cost grows with the square of the record count.
-                            int VcellMax = fSurveyLine.iFlowRecordList.Select(p => ((ResultData)p.CurSingleData).CellNumH).ToList().Max();
+                            int VcellMax = fSurveyLine.iFlowRecordList.Select(p => p.CurSingleData.CellNumH).ToList().Max();
                             // Records with fewer cells than VcellMax are still indexed up to
                             // VcellMax. Their Vcell, Ecell and QCell arrays must be long enough,
                             // or an index exception ends the export.

@@ -267,7 +267,7 @@ namespace FSurvey
             // from the records stored so far.
             if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Measuring)
             {
-                pingTotalCount = ((ResultData)line.CurIflowInfo.CurSingleData).PingNum;
+                pingTotalCount = line.CurIflowInfo.CurSingleData.PingNum;
             }
             else
             {
@@ -285,7 +285,7 @@ namespace FSurvey
                     break;
                 }
                 // The result is cloned so that reading it here never touches the stored record.
-                temp = (ResultData)((ResultData)line.iFlowRecordList[i].CurSingleData).Clone();//当前测量的结果
+                temp = (ResultData)line.iFlowRecordList[i].CurSingleData.Clone();//当前测量的结果
                 ADPDS_Fix_VariableLeader leader = ((ADPInfo)line.iFlowRecordList[i].OriADPData).VariableLeader;
                 // A nonzero ExternalFlag selects the outer heading; otherwise the inner heading is
                 // used.

@@ -995,7 +995,7 @@ namespace FSurvey
                 // only redraws.
                 reload = false;
                 int index;
-                index = surveyLine.iFlowRecordList.IndexOf((iFlowInfo)surveyLine.CurIflowInfo);
+                index = surveyLine.iFlowRecordList.IndexOf(surveyLine.CurIflowInfo);
                 if (RefreshCurPinForPlayBack != null)
                 {
                     RefreshCurPinForPlayBack(index);

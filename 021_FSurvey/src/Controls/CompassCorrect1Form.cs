@@ -219,7 +219,7 @@ namespace FSurvey.Controls
                 if (pData != null)
                 {
                     GetCompassCorrectInfo(pData);
-                    UpdataCompassCorrectInfo(((ResultData)surveyLine.CurIflowInfo.CurSingleData).Reference);
+                    UpdataCompassCorrectInfo(surveyLine.CurIflowInfo.CurSingleData.Reference);
                 }
             }
             ChangeUnitLabelInfos();

@@ -113,7 +113,7 @@ namespace FSurvey.Controls
             // PingNum is 1-based and may be fractional. It is rounded up and then shifted to a
             // 0-based index, so PingNum 3.2 becomes ceiling 4, which is index 3. The result is
             // then clamped to the slider range.
-            double CurPoints = ((ResultData)line.CurIflowInfo.CurSingleData).PingNum;
+            double CurPoints = line.CurIflowInfo.CurSingleData.PingNum;
             m_CurIndex = (int)Math.Ceiling((CurPoints)) - 1;
             if (m_CurIndex < 0)
             {
