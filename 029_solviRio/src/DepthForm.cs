@@ -125,7 +125,7 @@ namespace solviRio
             plotViewer1.MinY = 0;
             plotViewer1.MaxY = 0;
 
-            SurveyStatusType status = ((iFlowTask)IFlowSys.IFowTask).SurveyStatus;
+            SurveyStatusType status = IFlowSys.IFowTask.SurveyStatus;
             if (status == SurveyStatusType.Pause || status == SurveyStatusType.Stop)
                 count = surveyLine.CurHflowInfo.CurHResultData.PingNum;
             else

@@ -132,7 +132,7 @@ namespace solviRio
             this.plotViewer1.MaxY = 0f;
             // While measuring or after measuring, the point count comes from the current result's
             // PingNum. Otherwise every record in the line is plotted.
-            if ((((FCollector.Functions.iFlowTask)FCollector.DataStruct.IFlowSys.IFowTask).SurveyStatus == FCollector.Functions.SurveyStatusType.测流中) || (((FCollector.Functions.iFlowTask)FCollector.DataStruct.IFlowSys.IFowTask).SurveyStatus == FCollector.Functions.SurveyStatusType.已测量))
+            if ((FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == FCollector.Functions.SurveyStatusType.测流中) || (FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == FCollector.Functions.SurveyStatusType.已测量))
             {
                 if (this.surveyLine.CurHflowInfo != null)
                 {
