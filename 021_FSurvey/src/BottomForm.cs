@@ -103,13 +103,13 @@ namespace FSurvey
         /// <summary>
         /// 数据变化时响应的方法
         /// </summary>
-        /// <param name="arg1"></param>
-        /// <param name="arg2"></param>
-        private void SurveyLine_OnCurIflowInfoChange(object arg1, iFlowInfo arg2)
+        /// <param name="sender"></param>
+        /// <param name="flowInfo"></param>
+        private void SurveyLine_OnCurIflowInfoChange(object sender, iFlowInfo flowInfo)
         {
-            if (arg1 is FSurveyLine && arg2 != null)
+            if (sender is FSurveyLine && flowInfo != null)
             {
-                ADPInfo adp = (ADPInfo)arg2.OriADPData;
+                ADPInfo adp = (ADPInfo)flowInfo.OriADPData;
                 DisplayData(adp);
             }
         }
@@ -237,7 +237,7 @@ namespace FSurvey
                 //底跟踪是否进行过滤处理
                 if (IsBtmFilter)
                 {
-                    float hbeam = ((ResultData)surveyLine.CurIflowInfo.CurSingleData).Hbeam;
+                    float hbeam = surveyLine.CurIflowInfo.CurSingleData.Hbeam;
                     // Filtering stops at the first layer deeper than Hbeam, and every later layer
                     // is dropped with it. An Hbeam of zero or less turns the limit off.
                     if (hbeam > 0 && depthList[i] > hbeam)

@@ -180,15 +180,15 @@ namespace FSurvey
 				surveyLine.OnCurIflowInfoChange += new Action<object, iFlowInfo>(SurveyLine_OnCurIflowInfoChange);
 				// Refresh straight away with the new line's current flow info, instead of waiting
 				// for that line's next change event.
-				SurveyLine_OnCurIflowInfoChange(surveyLine, (iFlowInfo)surveyLine.CurIflowInfo);
+				SurveyLine_OnCurIflowInfoChange(surveyLine, surveyLine.CurIflowInfo);
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void SurveyLine_OnCurIflowInfoChange(object arg1, iFlowInfo arg2)
+		private void SurveyLine_OnCurIflowInfoChange(object sender, iFlowInfo flowInfo)
 		{
 			// The data argument is ignored. The table is rebuilt from the sender line, so a sender
 			// that is not an FSurveyLine is dropped.
-			FSurveyLine fSurveyLine = arg1 as FSurveyLine;
+			FSurveyLine fSurveyLine = sender as FSurveyLine;
 			if (fSurveyLine == null)
 			{
 				return;
