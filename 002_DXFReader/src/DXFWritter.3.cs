@@ -1,7 +1,0 @@
-  
-  namespace DXFReader
-  {
-      public partial class DXFWritter
-      {
-      }
-  }
