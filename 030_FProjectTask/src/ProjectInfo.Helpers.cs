@@ -11,7 +11,7 @@ using System.Windows.Forms;
 namespace FProjectTask
 {
 	// The one-line helpers the project window's methods call that were not in the repository,
-	// written after the ones beside them (ProjectInfo.11.cs): each does what its name says on the
+	// written after the ones beside them (ProjectInfo.CallWrappers.cs): each does what its name says on the
 	// object its callers pass.
 	public partial class ProjectInfo
 	{
