@@ -1,6 +1,0 @@
-namespace FSurveyLib
-{
-    public partial class FSurveyLineOperation
-    {
-    }
-}
