@@ -6,7 +6,7 @@ using System.ComponentModel;
 using System.Threading;
 using System.Drawing;
 
-namespace SounderCollection._1.Controls.NewLabel
+namespace SounderCollection.Controls.NewLabel
 {
     /// <summary>
     /// Shows a clamped numeric value with a caption that toggles between auto and manual mode;

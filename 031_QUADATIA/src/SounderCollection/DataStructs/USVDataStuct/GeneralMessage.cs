@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace SounderCollection._2.DataStructs.USVDataStuct
+namespace SounderCollection.DataStructs.USVDataStuct
 {
     /// <summary>
     /// 无人船通用消息结构体

@@ -5,7 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Threading;
 
-namespace SounderCollection._1.Controls.NewLabel
+namespace SounderCollection.Controls.NewLabel
 {
     public class DFStautusLabel : UserControl
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace SounderCollection._2.DataStructs.USVDataStuct
+namespace SounderCollection.DataStructs.USVDataStuct
 {
     /// <summary>
     /// Snapshot of the boat's status and control messages; Clone gives a copy whose heading-point

@@ -1,4 +1,4 @@
-namespace SounderCollection._2.DataStructs.USVDataStuct
+namespace SounderCollection.DataStructs.USVDataStuct
 {
     /// <summary>
     /// Kinds of message exchanged with the boat.

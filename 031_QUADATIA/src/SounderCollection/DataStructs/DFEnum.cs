@@ -1,4 +1,4 @@
-namespace SounderCollection._2.DataStructs
+namespace SounderCollection.DataStructs
 {
     public class DFEnum
     {
