@@ -12,8 +12,8 @@ namespace ParamManager
 			// A matrix is rebuilt only when its first box is not exactly "0"; otherwise
 			// MatrixCorrect keeps whatever it held before. Text such as "0.0" or "0.000000" still
 			// counts as non-zero here.
-			bool flag = this.tbxColum00.Text != "0";
-			if (flag)
+			bool hasMatrix = this.tbxColum00.Text != "0";
+			if (hasMatrix)
 			{
 				this.MatrixCorrect = new float[16];
 				this.MatrixCorrect[0] = FCollector.Functions.TextValues.ToFloat(this.tbxColum00.Text);
@@ -35,8 +35,8 @@ namespace ParamManager
 			}
 			// The low matrix uses boxes 16 to 31 in the same row-by-row order, and is gated only
 			// by box 16.
-			bool flag2 = this.tbxColum16.Text != "0";
-			if (flag2)
+			bool hasLowMatrix = this.tbxColum16.Text != "0";
+			if (hasLowMatrix)
 			{
 				this.MatrixCorrectLow = new float[16];
 				this.MatrixCorrectLow[0] = FCollector.Functions.TextValues.ToFloat(this.tbxColum16.Text);
@@ -98,14 +98,14 @@ namespace ParamManager
 		private void textBox1_TextChanged(object sender, EventArgs e)
 		{
 			TextBox textBox = sender as TextBox;
-			bool flag = textBox != null;
-			if (flag)
+			bool isTextBox = textBox != null;
+			if (isTextBox)
 			{
 				// Tag holds the last accepted text, and an empty or blank box is accepted. A
 				// rejected edit restores that text, and the caret is moved to the end so typing
 				// continues after it.
-				bool flag2 = this.IsMatchNumber(textBox.Text) || string.IsNullOrEmpty(textBox.Text.Trim());
-				if (flag2)
+				bool isAccepted = this.IsMatchNumber(textBox.Text) || string.IsNullOrEmpty(textBox.Text.Trim());
+				if (isAccepted)
 				{
 					textBox.Tag = textBox.Text;
 				}
@@ -129,8 +129,8 @@ namespace ParamManager
 		private void Colums_Leave(object sender, EventArgs e)
 		{
 			TextBox textBox = sender as TextBox;
-			bool flag = textBox != null;
-			if (flag)
+			bool isTextBox = textBox != null;
+			if (isTextBox)
 			{
 				this.SetTextBoxValueFormat(textBox);
 			}
@@ -147,9 +147,9 @@ namespace ParamManager
 			}
 			else
 			{
-				float num = FCollector.Functions.TextValues.ToFloat(tbx.Text);
-				bool flag = num == 0f;
-				if (flag)
+				float value = FCollector.Functions.TextValues.ToFloat(tbx.Text);
+				bool isZero = value == 0f;
+				if (isZero)
 				{
 					tbx.Text = "0.0";
 				}
@@ -157,15 +157,15 @@ namespace ParamManager
 				{
 					// Values above 3 or below -3 are replaced by the bound itself, so the stored
 					// range is [-3, 3].
-					bool flag2 = num > 3f;
-					if (flag2)
+					bool isAboveMax = value > 3f;
+					if (isAboveMax)
 					{
 						tbx.Text = "3.0";
 					}
 					else
 					{
-						bool flag3 = num < -3f;
-						if (flag3)
+						bool isBelowMin = value < -3f;
+						if (isBelowMin)
 						{
 							tbx.Text = "-3.0";
 						}
@@ -174,9 +174,9 @@ namespace ParamManager
 							// Scaling by 1e6 and casting to int truncates toward zero at six
 							// decimals: 0.1234567 becomes 123456 and shows as "0.123456", and
 							// -0.1234567 shows as "-0.123456".
-							num *= 1000000f;
-							int num2 = (int)num;
-							tbx.Text = (num2 / 1000000f).ToString("0.000000");
+							value *= 1000000f;
+							int scaledValue = (int)value;
+							tbx.Text = (scaledValue / 1000000f).ToString("0.000000");
 						}
 					}
 				}
@@ -193,28 +193,28 @@ namespace ParamManager
 		{
 			// The menu opens only on a right click, with correction switched on and enableFlag
 			// set. It is anchored to the control that was clicked and falls back to the form.
-			bool flag = this.cbxBeamCorrect.Checked && this.enableFlag && e.Button == MouseButtons.Right;
-			if (flag)
+			bool showMenu = this.cbxBeamCorrect.Checked && this.enableFlag && e.Button == MouseButtons.Right;
+			if (showMenu)
 			{
 				GroupBox groupBox = sender as GroupBox;
 				TextBox textBox = sender as TextBox;
 				PictureBox pictureBox = sender as PictureBox;
-				bool flag2 = groupBox != null;
-				if (flag2)
+				bool isGroupBox = groupBox != null;
+				if (isGroupBox)
 				{
 					this.cmsRightClickMenu.Show(groupBox, e.Location);
 				}
 				else
 				{
-					bool flag3 = textBox != null;
-					if (flag3)
+					bool isTextBox = textBox != null;
+					if (isTextBox)
 					{
 						this.cmsRightClickMenu.Show(textBox, e.Location);
 					}
 					else
 					{
-						bool flag4 = pictureBox != null;
-						if (flag4)
+						bool isPictureBox = pictureBox != null;
+						if (isPictureBox)
 						{
 							this.cmsRightClickMenu.Show(pictureBox, e.Location);
 						}

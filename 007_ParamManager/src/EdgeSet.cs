@@ -38,49 +38,49 @@ namespace ParamManager
 		/// </summary>
 		public void btOK_Click(object sender, EventArgs e)
 		{
-			float num = 0f;
-			float num2 = 0f;
-			float num3 = 0f;
+			float distance = 0f;
+			float startCoeff = 0f;
+			float endCoeff = 0f;
 			this.line.BackPara.Sidenum = (int)this.numPing.Value;
 			this.line.BackPara.Leftstart = this.cboStartEdge.SelectedIndex;
-			num = (float)this.numStartDis.Value;
+			distance = (float)this.numStartDis.Value;
 			// The value is shown in the current length unit; BackLengthUnit converts it back
 			// before storing, the reverse of ChangeLengthUnit in InitData.
-			num = (float)iFlowUnit.BackLengthUnit((double)num, IFlowSys.IFowTask.CurUnit.Lengthunit);
-			this.line.BackPara.Dist[0] = num;
-			num = (float)this.numEndDis.Value;
-			num = (float)iFlowUnit.BackLengthUnit((double)num, IFlowSys.IFowTask.CurUnit.Lengthunit);
-			this.line.BackPara.Dist[1] = num;
-			num2 = 0f;
+			distance = (float)iFlowUnit.BackLengthUnit((double)distance, IFlowSys.IFowTask.CurUnit.Lengthunit);
+			this.line.BackPara.Dist[0] = distance;
+			distance = (float)this.numEndDis.Value;
+			distance = (float)iFlowUnit.BackLengthUnit((double)distance, IFlowSys.IFowTask.CurUnit.Lengthunit);
+			this.line.BackPara.Dist[1] = distance;
+			startCoeff = 0f;
 			// The first checked item wins: item 0 stores 0.3535, item 1 stores 0.91, and otherwise
 			// the typed coefficient is used.
 			if (this.clbStartEdge.GetItemChecked(0))
 			{
-				num2 = 0.3535f;
+				startCoeff = 0.3535f;
 			}
 			else if (this.clbStartEdge.GetItemChecked(1))
 			{
-				num2 = 0.91f;
+				startCoeff = 0.91f;
 			}
 			else
 			{
-				num2 = (float)this.numStartCoeff.Value;
+				startCoeff = (float)this.numStartCoeff.Value;
 			}
-			this.line.BackPara.Alpha[0] = num2;
-			num3 = 0f;
+			this.line.BackPara.Alpha[0] = startCoeff;
+			endCoeff = 0f;
 			if (this.clbEndEdge.GetItemChecked(0))
 			{
-				num3 = 0.3535f;
+				endCoeff = 0.3535f;
 			}
 			else if (this.clbEndEdge.GetItemChecked(1))
 			{
-				num3 = 0.91f;
+				endCoeff = 0.91f;
 			}
 			else
 			{
-				num3 = (float)this.numEndCoeff.Value;
+				endCoeff = (float)this.numEndCoeff.Value;
 			}
-			this.line.BackPara.Alpha[1] = num3;
+			this.line.BackPara.Alpha[1] = endCoeff;
 			// Shown as a dialog (EdgeSet(line)), OK ends it with OK.
 			if (this.Modal)
 				this.DialogResult = DialogResult.OK;
@@ -98,12 +98,12 @@ namespace ParamManager
 				FSurveyLine fsurveyLine = lines[i];
 				fsurveyLine.BackPara.Sidenum = (int)this.numPing.Value;
 				fsurveyLine.BackPara.Leftstart = this.cboStartEdge.SelectedIndex;
-				float num = (float)this.numStartDis.Value;
-				num = (float)iFlowUnit.BackLengthUnit((double)num, IFlowSys.IFowTask.CurUnit.Lengthunit);
-				fsurveyLine.BackPara.Dist[0] = num;
-				num = (float)this.numEndDis.Value;
-				num = (float)iFlowUnit.BackLengthUnit((double)num, IFlowSys.IFowTask.CurUnit.Lengthunit);
-				fsurveyLine.BackPara.Dist[1] = num;
+				float distance = (float)this.numStartDis.Value;
+				distance = (float)iFlowUnit.BackLengthUnit((double)distance, IFlowSys.IFowTask.CurUnit.Lengthunit);
+				fsurveyLine.BackPara.Dist[0] = distance;
+				distance = (float)this.numEndDis.Value;
+				distance = (float)iFlowUnit.BackLengthUnit((double)distance, IFlowSys.IFowTask.CurUnit.Lengthunit);
+				fsurveyLine.BackPara.Dist[1] = distance;
 				if (this.clbStartEdge.GetItemChecked(0))
 				{
 					fsurveyLine.BackPara.Alpha[0] = 0.3535f;
@@ -190,17 +190,17 @@ namespace ParamManager
 		/// </summary>
 		private void InitData()
 		{
-			float num = 0f;
+			float distance = 0f;
 			if (this.flag == 0)
 			{
 				this.numPing.Value = new decimal(this.line.CurParaSet.Sidenum);
 				this.cboStartEdge.SelectedIndex = this.line.CurParaSet.Leftstart;
-				num = this.line.CurParaSet.Dist[0];
-				num = (float)iFlowUnit.ChangeLengthUnit((double)num, IFlowSys.IFowTask.CurUnit.Lengthunit);
-				this.numStartDis.Value = Convert.ToDecimal(num);
-				num = this.line.CurParaSet.Dist[1];
-				num = (float)iFlowUnit.ChangeLengthUnit((double)num, IFlowSys.IFowTask.CurUnit.Lengthunit);
-				this.numEndDis.Value = Convert.ToDecimal(num);
+				distance = this.line.CurParaSet.Dist[0];
+				distance = (float)iFlowUnit.ChangeLengthUnit((double)distance, IFlowSys.IFowTask.CurUnit.Lengthunit);
+				this.numStartDis.Value = Convert.ToDecimal(distance);
+				distance = this.line.CurParaSet.Dist[1];
+				distance = (float)iFlowUnit.ChangeLengthUnit((double)distance, IFlowSys.IFowTask.CurUnit.Lengthunit);
+				this.numEndDis.Value = Convert.ToDecimal(distance);
 				// The items must be checked first, because the GetItemChecked(2) tests below
 				// decide whether the coefficient box is filled and enabled.
 				this.clbStartEdge.SetItemChecked(this.ShoreType(this.line.CurParaSet.Alpha[0]), true);
@@ -230,12 +230,12 @@ namespace ParamManager
 			{
 				this.numPing.Value = new decimal(this.line.BackPara.Sidenum);
 				this.cboStartEdge.SelectedIndex = this.line.BackPara.Leftstart;
-				num = this.line.BackPara.Dist[0];
-				num = (float)iFlowUnit.ChangeLengthUnit((double)num, IFlowSys.IFowTask.CurUnit.Lengthunit);
-				this.numStartDis.Value = Convert.ToDecimal(num);
-				num = this.line.BackPara.Dist[1];
-				num = (float)iFlowUnit.ChangeLengthUnit((double)num, IFlowSys.IFowTask.CurUnit.Lengthunit);
-				this.numEndDis.Value = Convert.ToDecimal(num);
+				distance = this.line.BackPara.Dist[0];
+				distance = (float)iFlowUnit.ChangeLengthUnit((double)distance, IFlowSys.IFowTask.CurUnit.Lengthunit);
+				this.numStartDis.Value = Convert.ToDecimal(distance);
+				distance = this.line.BackPara.Dist[1];
+				distance = (float)iFlowUnit.ChangeLengthUnit((double)distance, IFlowSys.IFowTask.CurUnit.Lengthunit);
+				this.numEndDis.Value = Convert.ToDecimal(distance);
 				this.clbStartEdge.SetItemChecked(this.ShoreType(this.line.BackPara.Alpha[0]), true);
 				this.clbEndEdge.SetItemChecked(this.ShoreType(this.line.BackPara.Alpha[1]), true);
 				if (this.clbStartEdge.GetItemChecked(2))

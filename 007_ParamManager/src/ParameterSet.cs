@@ -25,45 +25,45 @@ namespace ParamManager
 
         string SetTE(int hour, int munite, int second, int hundredth)
         {
-            string str1;
-            string str2;
-            string str3;
-            string str4;
+            string hourText;
+            string minuteText;
+            string secondText;
+            string hundredthText;
             // Every field outside its range is written as "00" instead of rejecting the value, so
             // the command always has the fixed "TEhh:mm:ss:hh" shape.
             if ((hour < 0) || (hour > 23))
             {
-                str1 = "00";
+                hourText = "00";
             }
             else
             {
-                str1 = hour.ToString().PadLeft(2, '0');
+                hourText = hour.ToString().PadLeft(2, '0');
             }
             if ((munite < 0) || (munite > 59))
             {
-                str2 = "00";
+                minuteText = "00";
             }
             else
             {
-                str2 = munite.ToString().PadLeft(2, '0');
+                minuteText = munite.ToString().PadLeft(2, '0');
             }
             if ((second < 0) || (second > 59))
             {
-                str3 = "00";
+                secondText = "00";
             }
             else
             {
-                str3 = second.ToString().PadLeft(2, '0');
+                secondText = second.ToString().PadLeft(2, '0');
             }
             if ((hundredth < 0) || (hundredth > 99))
             {
-                str4 = "00";
+                hundredthText = "00";
             }
             else
             {
-                str4 = hundredth.ToString().PadLeft(2, '0');
+                hundredthText = hundredth.ToString().PadLeft(2, '0');
             }
-            return "TE" + str1 + ":" + str2 + ":" + str3 + ":" + str4;
+            return "TE" + hourText + ":" + minuteText + ":" + secondText + ":" + hundredthText;
         }
 
 
@@ -152,39 +152,39 @@ namespace ParamManager
         /// <returns></returns>
         string SetTP(int munite, int second, int hundredth)
         {
-            string str1;
-            string str2;
-            string str3;
+            string minuteText;
+            string secondText;
+            string hundredthText;
 
             // An out-of-range minute is written as "00" rather than clamped, so the command
             // silently reports a shorter interval than entered.
             if ((munite < 0) || (munite > 30))//最大单位从原来的59改为30，2010年12月22日
             {
-                str1 = "00";
-                str2 = "00";
+                minuteText = "00";
+                secondText = "00";
             }
             else
             {
-                str1 = munite.ToString().PadLeft(2, '0');
-                str2 = "00";
+                minuteText = munite.ToString().PadLeft(2, '0');
+                secondText = "00";
             }
             if ((second < 0) || (second > 59))
             {
-                str2 = "00";
+                secondText = "00";
             }
             else
             {
-                str2 = second.ToString().PadLeft(2, '0');
+                secondText = second.ToString().PadLeft(2, '0');
             }
             if ((hundredth < 0) || (hundredth > 99))
             {
-                str3 = "00";
+                hundredthText = "00";
             }
             else
             {
-                str3 = hundredth.ToString().PadLeft(2, '0');
+                hundredthText = hundredth.ToString().PadLeft(2, '0');
             }
-            return "TP" + str1 + ":" + str2 + ":" + str3;
+            return "TP" + minuteText + ":" + secondText + ":" + hundredthText;
         }
 
         private void nudCellCount_Leave(object sender, EventArgs e)

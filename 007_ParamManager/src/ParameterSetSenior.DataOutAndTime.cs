@@ -15,17 +15,16 @@ namespace ParamManager
 		private string GetStrFromCommand(string strCMD)
 		{
 			string result = "";
-			bool flag = strCMD == string.Empty;
-			bool flag2 = !flag;
+			bool isEmpty = strCMD == string.Empty;
+			bool hasText = !isEmpty;
 			int startIndex = 0;
-			if (flag2)
+			if (hasText)
 			{
-				char[] array = strCMD.ToCharArray();
-				for (int i = 0; i < array.Length; i++)
+				char[] chars = strCMD.ToCharArray();
+				for (int i = 0; i < chars.Length; i++)
 				{
-					bool flag3 = int.TryParse(array[i].ToString(), out _);
-					bool flag4 = flag3;
-					if (flag4)
+					bool isDigit = int.TryParse(chars[i].ToString(), out _);
+					if (isDigit)
 					{
 						startIndex = i;
 						break;
@@ -84,12 +83,11 @@ namespace ParamManager
 		{
 			string strCMD = WDCommand;
 			string strFromCommand = this.GetStrFromCommand(strCMD);
-			char[] array = strFromCommand.ToCharArray();
+			char[] digits = strFromCommand.ToCharArray();
 			// Only beam speed is restored from digit 0; the ENU speed box is not changed, although
 			// it shares this digit when sending.
-			bool flag = array[0] == '1';
-			bool flag2 = flag;
-			if (flag2)
+			bool beamSpeedOut = digits[0] == '1';
+			if (beamSpeedOut)
 			{
 				this.chkBeamSpeedOut.Checked = true;
 			}
@@ -97,9 +95,8 @@ namespace ParamManager
 			{
 				this.chkBeamSpeedOut.Checked = false;
 			}
-			bool flag3 = array[1] == '1';
-			bool flag4 = flag3;
-			if (flag4)
+			bool relevanceOut = digits[1] == '1';
+			if (relevanceOut)
 			{
 				this.chkRelevanceOut.Checked = true;
 			}
@@ -107,9 +104,8 @@ namespace ParamManager
 			{
 				this.chkRelevanceOut.Checked = false;
 			}
-			bool flag5 = array[2] == '1';
-			bool flag6 = flag5;
-			if (flag6)
+			bool echoIntensityOut = digits[2] == '1';
+			if (echoIntensityOut)
 			{
 				this.chkEchoIntensityOut.Checked = true;
 			}
@@ -117,9 +113,8 @@ namespace ParamManager
 			{
 				this.chkEchoIntensityOut.Checked = false;
 			}
-			bool flag7 = array[3] == '1';
-			bool flag8 = flag7;
-			if (flag8)
+			bool availabilityOut = digits[3] == '1';
+			if (availabilityOut)
 			{
 				this.chkAvailabilityOut.Checked = true;
 			}
@@ -127,9 +122,8 @@ namespace ParamManager
 			{
 				this.chkAvailabilityOut.Checked = false;
 			}
-			bool flag9 = array[5] == '1';
-			bool flag10 = flag9;
-			if (flag10)
+			bool waterDesampleOut = digits[5] == '1';
+			if (waterDesampleOut)
 			{
 				this.chkWaterDesampleOut.Checked = true;
 			}
@@ -137,9 +131,8 @@ namespace ParamManager
 			{
 				this.chkWaterDesampleOut.Checked = false;
 			}
-			bool flag11 = array[6] == '1';
-			bool flag12 = flag11;
-			if (flag12)
+			bool earthDesampleOut = digits[6] == '1';
+			if (earthDesampleOut)
 			{
 				this.chkEarthDesampleOut.Checked = true;
 			}
@@ -147,9 +140,8 @@ namespace ParamManager
 			{
 				this.chkEarthDesampleOut.Checked = false;
 			}
-			bool flag13 = array[7] == '1';
-			bool flag14 = flag13;
-			if (flag14)
+			bool bottomOut = digits[7] == '1';
+			if (bottomOut)
 			{
 				this.chkBottomOut.Checked = true;
 			}
@@ -157,9 +149,8 @@ namespace ParamManager
 			{
 				this.chkBottomOut.Checked = false;
 			}
-			bool flag15 = array[8] == '1';
-			bool flag16 = flag15;
-			if (flag16)
+			bool gnssOut = digits[8] == '1';
+			if (gnssOut)
 			{
 				this.cbxGNSSEnable.Checked = true;
 			}
@@ -167,9 +158,8 @@ namespace ParamManager
 			{
 				this.cbxGNSSEnable.Checked = false;
 			}
-			bool flag17 = array[9] == '1';
-			bool flag18 = flag17;
-			if (flag18)
+			bool beamCorrectOut = digits[9] == '1';
+			if (beamCorrectOut)
 			{
 				this.cbxBeamCorrectOut.Checked = true;
 			}
@@ -177,10 +167,8 @@ namespace ParamManager
 			{
 				this.cbxBeamCorrectOut.Checked = false;
 			}
-			bool flag19 = array[10] == '1';
-			bool flag20 = !flag19;
-			bool flag21 = !flag20;
-			if (flag21)
+			bool btmEchoIntensityOut = digits[10] == '1';
+			if (btmEchoIntensityOut)
 			{
 				this.cbxBtmEchoIntensity.Checked = true;
 			}
@@ -191,9 +179,8 @@ namespace ParamManager
 			// A reply with only eleven digits has no Q-flow digit, so Q-flow is treated as off.
 			// The shared IsQFlow flag and the flow-settings group are kept in step with the check
 			// box in every branch.
-			bool flag22 = strFromCommand.Length <= 11;
-			bool flag23 = flag22;
-			if (flag23)
+			bool hasNoQFlowDigit = strFromCommand.Length <= 11;
+			if (hasNoQFlowDigit)
 			{
 				this.cbQflow.Checked = false;
 				FCollector.DataStruct.IFlowSys.IsQFlow = false;
@@ -201,9 +188,8 @@ namespace ParamManager
 			}
 			else
 			{
-				bool flag24 = array[11] == '1';
-				bool flag25 = flag24;
-				if (flag25)
+				bool qFlowOut = digits[11] == '1';
+				if (qFlowOut)
 				{
 					this.cbQflow.Checked = true;
 					FCollector.DataStruct.IFlowSys.IsQFlow = true;
@@ -227,19 +213,19 @@ namespace ParamManager
 		private void nudMsMzNum_ValueChanged(object sender, EventArgs e)
 		{
 			NumericUpDown numericUpDown = this.SampleNumberBox;
-			bool flag = string.IsNullOrEmpty(numericUpDown.Text);
-			if (flag)
+			bool isEmpty = string.IsNullOrEmpty(numericUpDown.Text);
+			if (isEmpty)
 			{
 				this.SampleNumberBox.Value = decimal.Zero;
 				numericUpDown.Text = "0";
 			}
-			bool flag2 = FCollector.DataStruct.IFlowSys.IsUDiskOrigin;
-			if (flag2)
+			bool isUDiskOrigin = FCollector.DataStruct.IFlowSys.IsUDiskOrigin;
+			if (isUDiskOrigin)
 			{
 				this.iflowSendCMD.MT = "MT" + this.SampleNumberBox.Value.ToString().PadLeft(3, '0');
 			}
-			bool flag3 = FCollector.DataStruct.IFlowSys.IsUDiskResult;
-			if (flag3)
+			bool isUDiskResult = FCollector.DataStruct.IFlowSys.IsUDiskResult;
+			if (isUDiskResult)
 			{
 				this.iflowSendCMD.DM = "DM" + this.SampleNumberBox.Value.ToString().PadLeft(3, '0');
 			}
@@ -248,9 +234,8 @@ namespace ParamManager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btnBasic_Click(object sender, EventArgs e)
 		{
-			bool flag = this.BasicParaCalled != null;
-			bool flag2 = flag;
-			if (flag2)
+			bool hasHandler = this.BasicParaCalled != null;
+			if (hasHandler)
 			{
 				this.BasicParaCalled();
 			}
@@ -260,8 +245,8 @@ namespace ParamManager
 		private void nubWC_ValueChanged(object sender, EventArgs e)
 		{
 			NumericUpDown numericUpDown = this.WaterCurrentBox;
-			bool flag = string.IsNullOrEmpty(numericUpDown.Text);
-			if (flag)
+			bool isEmpty = string.IsNullOrEmpty(numericUpDown.Text);
+			if (isEmpty)
 			{
 				this.WaterCurrentBox.Value = decimal.Zero;
 				numericUpDown.Text = "0";
@@ -275,27 +260,27 @@ namespace ParamManager
 		private void nubWE_ValueChanged(object sender, EventArgs e)
 		{
 			// The 0.2 fallback is rounded to as many decimals as CurUnit converts to.
-			float num = 0.2f;
-			num = (float)Math.Round(num, Convert.ToInt32(FCollector.DataStruct.IFlowSys.IFowTask.CurUnit));
+			float errorVelocity = 0.2f;
+			errorVelocity = (float)Math.Round(errorVelocity, Convert.ToInt32(FCollector.DataStruct.IFlowSys.IFowTask.CurUnit));
 			NumericUpDown numericUpDown = this.ErrorVelocityBox;
-			bool flag = string.IsNullOrEmpty(numericUpDown.Text);
-			if (flag)
+			bool isEmpty = string.IsNullOrEmpty(numericUpDown.Text);
+			if (isEmpty)
 			{
-				this.ErrorVelocityBox.Value = Convert.ToDecimal(num);
-				numericUpDown.Text = num.ToString();
+				this.ErrorVelocityBox.Value = Convert.ToDecimal(errorVelocity);
+				numericUpDown.Text = errorVelocity.ToString();
 			}
 			// The box value is scaled by 1000 before sending, so 0.2 gives "ST200".
-			num = Convert.ToSingle(this.ErrorVelocityBox.Text) * 1000f;
-			num = (float)Math.Round(num, Convert.ToInt32(FCollector.DataStruct.IFlowSys.IFowTask.CurUnit));
-			this.iflowSendCMD.ST = "ST" + num.ToString();
+			errorVelocity = Convert.ToSingle(this.ErrorVelocityBox.Text) * 1000f;
+			errorVelocity = (float)Math.Round(errorVelocity, Convert.ToInt32(FCollector.DataStruct.IFlowSys.IFowTask.CurUnit));
+			this.iflowSendCMD.ST = "ST" + errorVelocity.ToString();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void nubWA_Leave(object sender, EventArgs e)
 		{
 			NumericUpDown numericUpDown = this.WaveAmplitudeBox;
-			bool flag = string.IsNullOrEmpty(numericUpDown.Text);
-			if (flag)
+			bool isEmpty = string.IsNullOrEmpty(numericUpDown.Text);
+			if (isEmpty)
 			{
 				this.WaveAmplitudeBox.Value = new decimal(50);
 				numericUpDown.Text = this.WaveAmplitudeBox.Value.ToString();
@@ -305,15 +290,14 @@ namespace ParamManager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void cbktimecommd_CheckedChanged(object sender, EventArgs e)
 		{
-			bool flag = this.cbktimecommd.Checked;
-			bool flag2 = flag;
-			if (flag2)
+			bool timedCommandsOn = this.cbktimecommd.Checked;
+			if (timedCommandsOn)
 			{
 				this.cbTime.Enabled = true;
 				this.dateTimePicker3.Enabled = true;
 				this.dateTimePicker4.Enabled = true;
-				bool flag3 = this.cbTime.Checked;
-				if (flag3)
+				bool endTimeOff = this.cbTime.Checked;
+				if (endTimeOff)
 				{
 					// When cbTime is checked the end-time picker stays disabled, and
 					// dateTimePicker5_ValueChanged sends an empty ED.
@@ -351,9 +335,8 @@ namespace ParamManager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void dateTimePicker3_ValueChanged(object sender, EventArgs e)
 		{
-			bool @checked = this.cbktimecommd.Checked;
-			bool flag = @checked;
-			if (flag)
+			bool timedCommandsOn = this.cbktimecommd.Checked;
+			if (timedCommandsOn)
 			{
 				this.iflowSendCMD.TP = "TP" + this.dateTimePicker3.Value.ToString("yyyy-MM-dd HH:mm:ss");
 			}
@@ -368,9 +351,8 @@ namespace ParamManager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void dateTimePicker5_ValueChanged(object sender, EventArgs e)
 		{
-			bool @checked = this.cbTime.Checked;
-			bool flag = @checked;
-			if (flag)
+			bool endTimeOff = this.cbTime.Checked;
+			if (endTimeOff)
 			{
 				// An empty string is passed in place of the ED command while cbTime is checked.
 				this.iflowSendCMD.ED = "";
@@ -384,9 +366,8 @@ namespace ParamManager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void dateTime_Start_ValueChanged(object sender, EventArgs e)
 		{
-			bool @checked = this.cbktimecommd.Checked;
-			bool flag = @checked;
-			if (flag)
+			bool timedCommandsOn = this.cbktimecommd.Checked;
+			if (timedCommandsOn)
 			{
 				this.iflowSendCMD.SD = "SD" + this.dateTime_Start.Value.ToString("yyyy-MM-dd HH:mm:ss");
 			}
