@@ -206,153 +206,153 @@ namespace iPDataProcess.Controls
 				chartRose.Series[0].Points[0].IsEmpty = true;
 				return;
 			}
-			int[][] array = new int[16][];
+			int[][] sectorCounts = new int[16][];
 			for (int i = 0; i < 16; i++)
 			{
-				array[i] = new int[5];
+				sectorCounts[i] = new int[5];
 			}
 			// This is a double so the divisions below give fractions instead of integer zeros.
 			double count = data.resultData.Count;
 			foreach (PostResultData resultDatum in data.resultData)
 			{
-				double x = 0f;
-				float num = 0f;
-				int num2 = 0;
-				int num3 = 0;
+				double direction = 0f;
+				float speed = 0f;
+				int speedClass = 0;
+				int sector = 0;
 				string name;
 				if ((name = tsmiCheck?.Name) != null)
 				{
 					switch (name)
 					{
 					case "tsmiVel0":
-						x = resultDatum.Dir0;
-						num = resultDatum.Vel0;
+						direction = resultDatum.Dir0;
+						speed = resultDatum.Vel0;
 						break;
 					case "tsmiVel0_5":
-						x = resultDatum.Dir0_5;
-						num = resultDatum.Vel0_5;
+						direction = resultDatum.Dir0_5;
+						speed = resultDatum.Vel0_5;
 						break;
 					case "tsmiVel0_2":
-						x = resultDatum.Dir0_2;
-						num = resultDatum.Vel0_2;
+						direction = resultDatum.Dir0_2;
+						speed = resultDatum.Vel0_2;
 						break;
 					case "tsmiVel0_4":
-						x = resultDatum.Dir0_4;
-						num = resultDatum.Vel0_4;
+						direction = resultDatum.Dir0_4;
+						speed = resultDatum.Vel0_4;
 						break;
 					case "tsmiVel0_8":
-						x = resultDatum.Dir0_8;
-						num = resultDatum.Vel0_8;
+						direction = resultDatum.Dir0_8;
+						speed = resultDatum.Vel0_8;
 						break;
 					case "tsmiVel0_6":
-						x = resultDatum.Dir0_6;
-						num = resultDatum.Vel0_6;
+						direction = resultDatum.Dir0_6;
+						speed = resultDatum.Vel0_6;
 						break;
 					case "tsmiVel":
-						x = resultDatum.Dir;
-						num = resultDatum.Vel;
+						direction = resultDatum.Dir;
+						speed = resultDatum.Vel;
 						break;
 					case "tsmiPingAvgVel":
-						x = resultDatum.PingAvgDir;
-						num = resultDatum.PingAvgVel;
+						direction = resultDatum.PingAvgDir;
+						speed = resultDatum.PingAvgVel;
 						break;
 					case "tsmiShipVel":
-						x = resultDatum.ShipDir;
-						num = resultDatum.ShipVel;
+						direction = resultDatum.ShipDir;
+						speed = resultDatum.ShipVel;
 						break;
 					}
 				}
 				// Sector 0 covers both sides of north, so it is tested first with an OR. A
-				// direction that matches no range keeps num3 = 0.
-				if (x >= 348.76 || x <= 11.25)
+				// direction that matches no range keeps sector = 0.
+				if (direction >= 348.76 || direction <= 11.25)
 				{
-					num3 = 0;
+					sector = 0;
 				}
-				else if (x >= 11.26 && x <= 33.75)
+				else if (direction >= 11.26 && direction <= 33.75)
 				{
-					num3 = 1;
+					sector = 1;
 				}
-				else if (x >= 33.76 && x <= 56.25)
+				else if (direction >= 33.76 && direction <= 56.25)
 				{
-					num3 = 2;
+					sector = 2;
 				}
-				else if (x >= 56.26 && x <= 78.75)
+				else if (direction >= 56.26 && direction <= 78.75)
 				{
-					num3 = 3;
+					sector = 3;
 				}
-				else if (x >= 78.76 && x <= 101.25)
+				else if (direction >= 78.76 && direction <= 101.25)
 				{
-					num3 = 4;
+					sector = 4;
 				}
-				else if (x >= 101.26 && x <= 123.75)
+				else if (direction >= 101.26 && direction <= 123.75)
 				{
-					num3 = 5;
+					sector = 5;
 				}
-				else if (x >= 123.76 && x <= 146.25)
+				else if (direction >= 123.76 && direction <= 146.25)
 				{
-					num3 = 6;
+					sector = 6;
 				}
-				else if (x >= 146.26 && x <= 168.75)
+				else if (direction >= 146.26 && direction <= 168.75)
 				{
-					num3 = 7;
+					sector = 7;
 				}
-				else if (x >= 168.76 && x <= 191.25)
+				else if (direction >= 168.76 && direction <= 191.25)
 				{
-					num3 = 8;
+					sector = 8;
 				}
-				else if (x >= 191.26 && x <= 213.75)
+				else if (direction >= 191.26 && direction <= 213.75)
 				{
-					num3 = 9;
+					sector = 9;
 				}
-				else if (x >= 213.76 && x <= 236.25)
+				else if (direction >= 213.76 && direction <= 236.25)
 				{
-					num3 = 10;
+					sector = 10;
 				}
-				else if (x >= 236.26 && x <= 258.75)
+				else if (direction >= 236.26 && direction <= 258.75)
 				{
-					num3 = 11;
+					sector = 11;
 				}
-				else if (x >= 258.76 && x <= 281.25)
+				else if (direction >= 258.76 && direction <= 281.25)
 				{
-					num3 = 12;
+					sector = 12;
 				}
-				else if (x >= 281.26 && x <= 303.75)
+				else if (direction >= 281.26 && direction <= 303.75)
 				{
-					num3 = 13;
+					sector = 13;
 				}
-				else if (x >= 303.76 && x <= 326.25)
+				else if (direction >= 303.76 && direction <= 326.25)
 				{
-					num3 = 14;
+					sector = 14;
 				}
-				else if (x >= 326.26 && x <= 348.75)
+				else if (direction >= 326.26 && direction <= 348.75)
 				{
-					num3 = 15;
+					sector = 15;
 				}
 				// The speed classes are [0,0.5), [0.5,1), [1,2) and 2 or more. A negative speed
 				// matches none and stays in class 0.
-				if (num >= 0f && num < 0.5)
+				if (speed >= 0f && speed < 0.5)
 				{
-					num2 = 0;
+					speedClass = 0;
 				}
-				else if (num >= 0.5 && num < 1f)
+				else if (speed >= 0.5 && speed < 1f)
 				{
-					num2 = 1;
+					speedClass = 1;
 				}
-				else if (num >= 1f && num < 2f)
+				else if (speed >= 1f && speed < 2f)
 				{
-					num2 = 2;
+					speedClass = 2;
 				}
-				else if (num >= 2f)
+				else if (speed >= 2f)
 				{
-					num2 = 3;
+					speedClass = 3;
 				}
-				array[num3][num2]++;
+				sectorCounts[sector][speedClass]++;
 				// Slot 4 holds the sector total used for the outermost layer, so it must grow once
 				// per record alongside the class slot.
-				array[num3][4]++;
+				sectorCounts[sector][4]++;
 			}
 			string colNo = string.Empty;
-			string[] array3 = new string[32]
+			string[] sectorLabels = new string[32]
 			{
 				Resources.str0,
 				"",
@@ -387,34 +387,34 @@ namespace iPDataProcess.Controls
 				Resources.str326_25,
 				""
 			};
-			for (int j = 0; j < array.Length; j++)
+			for (int j = 0; j < sectorCounts.Length; j++)
 			{
-				int num4 = array[j][4];
+				int layerCount = sectorCounts[j][4];
 				// Sector j sits on label slot 2j and also fills the blank slots on each side, so
 				// it draws as a wedge, not a spike.
-				int num5 = j * 2;
-				int num7 = num5 - 1;
-				int num8 = num5 + 1;
+				int labelSlot = j * 2;
+				int slotBefore = labelSlot - 1;
+				int slotAfter = labelSlot + 1;
 				// Sector 0 has no slot before 0, so it wraps to slot 31 and the north wedge spans
 				// 0°.
-				if (num7 < 0)
+				if (slotBefore < 0)
 				{
-					num7 = array3.Length - 1;
+					slotBefore = sectorLabels.Length - 1;
 				}
 				// Series are added from the outermost layer (index 4, the total) down to index 1.
-				// Each layer's radius is the count of speed classes 0..num6-1. For counts
+				// Each layer's radius is the count of speed classes 0..layer-1. For counts
 				// [3,2,1,0] with 10 records, the radii are 0.6, 0.6, 0.5 and 0.3, so inner layers
 				// paint over outer ones as a stack.
-				for (int num6 = array[j].Length - 1; num6 > 0; num6--)
+				for (int layer = sectorCounts[j].Length - 1; layer > 0; layer--)
 				{
-					colNo = (j * 4 + num6).ToString();
+					colNo = (j * 4 + layer).ToString();
 					chartRose.Series.Add(Resources.strData + colNo);
 					Series series = chartRose.Series[Resources.strData + colNo];
 					series.XValueType = ChartValueType.String;
 					series.ChartType = SeriesChartType.Radar;
 					series["MarkerLabel"] = "Circle";
 					series["MarkerStyle"] = "Asterisk";
-					switch (num6)
+					switch (layer)
 					{
 					case 1:
 						series.Color = Color.FromArgb(198, 217, 241);
@@ -429,36 +429,36 @@ namespace iPDataProcess.Controls
 						series.Color = Color.MidnightBlue;
 						break;
 					}
-					// The tooltip shows the share of the single class num6-1, not the stacked
+					// The tooltip shows the share of the single class layer-1, not the stacked
 					// radius. For example, 2 of 10 gives "20.00 %".
-					series.ToolTip = array3[num5] + ":" + ((double)array[j][num6 - 1] / count).ToString("P");
+					series.ToolTip = sectorLabels[labelSlot] + ":" + ((double)sectorCounts[j][layer - 1] / count).ToString("P");
 					// The first pass keeps the full total. Each later pass removes the class just
 					// above it, which makes the radius cumulative instead of per-class.
-					if (num6 != array[j].Length - 1)
+					if (layer != sectorCounts[j].Length - 1)
 					{
-						num4 -= array[j][num6];
+						layerCount -= sectorCounts[j][layer];
 					}
 					// The radius is a fraction of all records, rounded to 4 decimals. The axis
 					// format "F3" shows 3 of them.
-					double num9 = Math.Round(num4 / count, 4);
-					double[] array2 = new double[32];
-					array2[num5] = num9;
-					array2[num7] = num9;
-					array2[num8] = num9;
+					double radius = Math.Round(layerCount / count, 4);
+					double[] radii = new double[32];
+					radii[labelSlot] = radius;
+					radii[slotBefore] = radius;
+					radii[slotAfter] = radius;
 					// Only the first series binds the 32 X labels. Later series bind Y only and
 					// line up with those slots by position.
 					if (chartRose.Series.Count == 1)
 					{
-						series.Points.DataBindXY(array3, new IEnumerable[1]
+						series.Points.DataBindXY(sectorLabels, new IEnumerable[1]
 						{
-							array2
+							radii
 						});
 					}
 					else
 					{
 						series.Points.DataBindY(new IEnumerable[1]
 						{
-							array2
+							radii
 						});
 					}
 				}
@@ -545,12 +545,12 @@ namespace iPDataProcess.Controls
 				// Legend positions are laid out for a 1326×700 surface and scaled to the painted
 				// area. The four swatches use the same colours as the series layers, darkest at
 				// the top.
-				float num = 1326f;
-				float num2 = 700f;
+				float layoutWidth = 1326f;
+				float layoutHeight = 700f;
 				Rectangle clipRectangle = e.ClipRectangle;
-				float width = (float)clipRectangle.Width / num;
+				float width = (float)clipRectangle.Width / layoutWidth;
 				clipRectangle = e.ClipRectangle;
-				float height = (float)clipRectangle.Height / num2;
+				float height = (float)clipRectangle.Height / layoutHeight;
 				e.Graphics.FillRectangle(new SolidBrush(Color.MidnightBlue), 1100f * width, 50f * height, 20f * width, 60f * height);
 				e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(85, 142, 213)), 1100f * width, 110f * height, 20f * width, 60f * height);
 				e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(142, 180, 227)), 1100f * width, 170f * height, 20f * width, 60f * height);
