@@ -65,7 +65,7 @@ namespace FSurveyLib
         private bool HasExternalHeadingSource(iFlowInfo info)
         {
             HeadingType headingType;
-            bool flag = false;
+            bool hasGnhdt = false;
             // Without an ADCP compass there is nothing to compare against, so no external source
             // is reported even if HDT data exists.
             if (info == null || info.OriADPData == null || info.OriADPData.VariableLeader == null)
@@ -88,26 +88,26 @@ namespace FSurveyLib
             }
 
             // Stops at the first GNHDT sentence; later sentences are not examined.
-            var enumerator2 = SplitNmeaMessages(info.GNSSBuffer).GetEnumerator();
+            var messages = SplitNmeaMessages(info.GNSSBuffer).GetEnumerator();
             try
             {
-                while (enumerator2.MoveNext())
+                while (messages.MoveNext())
                 {
-                    string current2 = enumerator2.Current;
-                    if (DetectNmeaType(current2) == NMEAType.GNHDT)
+                    string message = messages.Current;
+                    if (DetectNmeaType(message) == NMEAType.GNHDT)
                     {
-                        flag = true;
+                        hasGnhdt = true;
                         break;
                     }
                 }
             }
             finally
             {
-                enumerator2.Dispose();
+                messages.Dispose();
             }
-            if (flag)
+            if (hasGnhdt)
             {
-                return flag;
+                return hasGnhdt;
             }
             headingType = info.OriADPData.VariableLeader.HeadingMode;
             if (headingType == HeadingType.seabird)
@@ -149,17 +149,16 @@ namespace FSurveyLib
             }
             // One leading '$' is stripped so it is neither counted in the checksum nor doubled in
             // the output.
-            string text = (body.Length >= 1 && body[0] == '$') ? body.Substring(1) : body;
-            string text2 = text;
-            int num = 0;
-            foreach (char c in text2)
+            string sentenceBody = (body.Length >= 1 && body[0] == '$') ? body.Substring(1) : body;
+            int checksum = 0;
+            foreach (char c in sentenceBody)
             {
                 // NMEA checksum is the XOR of every character between '$' and '*'; for body "AB"
                 // that is 0x41 ^ 0x42 = 0x03, giving "$AB*03".
-                num ^= c;
+                checksum ^= c;
             }
 
-            return $"${text}*{num:X2}";
+            return $"${sentenceBody}*{checksum:X2}";
         }
 
         public void LinesClear()

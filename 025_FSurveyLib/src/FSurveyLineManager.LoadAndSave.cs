@@ -56,11 +56,11 @@ namespace FSurveyLib
 			}
 			catch (Exception ex)
 			{
-				string text = MethodBase.GetCurrentMethod().DeclaringType.Namespace;
+				string namespaceName = MethodBase.GetCurrentMethod().DeclaringType.Namespace;
 				string fullName = MethodBase.GetCurrentMethod().DeclaringType.FullName;
 				string name = MethodBase.GetCurrentMethod().Name;
-				string text2 = text + "." + fullName + "." + name;
-				IFlowSys.SendCurRunnningErrInfo?.Invoke(text2, ex);
+				string methodPath = namespaceName + "." + fullName + "." + name;
+				IFlowSys.SendCurRunnningErrInfo?.Invoke(methodPath, ex);
 			}
 		}
 
@@ -86,8 +86,8 @@ namespace FSurveyLib
 					filename = string.Concat(IFlowSys.CurProjectPath + "\\BackUp\\Lines\\", fileName, ".back");
 					// A .mea file with no matching transect entry in the parsed project is skipped
 					// entirely and counted in neither the lines nor the progress callback.
-					int num = meaStruct.transect.FindIndex((MEATransect p) => p.FileName.Equals(fileName));
-					if (num == -1)
+					int transectIndex = meaStruct.transect.FindIndex((MEATransect p) => p.FileName.Equals(fileName));
+					if (transectIndex == -1)
 					{
 						continue;
 					}
@@ -104,16 +104,16 @@ namespace FSurveyLib
 							}
 							if (dialogResult == DialogResult.No)
 							{
-								int num2 = 0;
+								int copyIndex = 0;
 								while (File.Exists(filename))
 								{
-									num2++;
-									filename = IFlowSys.CurProjectPath + "\\BackUp\\Lines\\" + fileName + Properties.Resources.ResourceManager.GetString("COPY") + num2 + ".back";
+									copyIndex++;
+									filename = IFlowSys.CurProjectPath + "\\BackUp\\Lines\\" + fileName + Properties.Resources.ResourceManager.GetString("COPY") + copyIndex + ".back";
 								}
 							}
 							fSurveyFile.Open(filename, OpenMode.CreateNew);
 						}
-						FSurveyLine fSurveyLine = fSurveyFile.ReadADPFile(fileInfo.FullName, meaStruct.transect[num]);
+						FSurveyLine fSurveyLine = fSurveyFile.ReadADPFile(fileInfo.FullName, meaStruct.transect[transectIndex]);
 						fSurveyLine.FilePath = fileInfo.FullName;
 						fSurveyLine.FileName = fileName;
 						fSurveyLine.FileSize = (int)(fileInfo.Length / 1048576);
@@ -143,28 +143,28 @@ namespace FSurveyLib
 				// missing.
 				if (Lines.Length < list.Length)
 				{
-					List<string> list2 = new List<string>();
+					List<string> missingFiles = new List<string>();
 					foreach (FileInfo fileInfo2 in list)
 					{
-						bool flag = false;
-						string text = fileInfo2.Name.Substring(0, fileInfo2.Name.LastIndexOf("."));
+						bool found = false;
+						string baseName = fileInfo2.Name.Substring(0, fileInfo2.Name.LastIndexOf("."));
 						FSurveyLine[] lines = Lines;
 						foreach (FSurveyLine fSurveyLine2 in lines)
 						{
-							if (text.Equals(fSurveyLine2.FileName.Substring(0, fSurveyLine2.FileName.IndexOf("."))))
+							if (baseName.Equals(fSurveyLine2.FileName.Substring(0, fSurveyLine2.FileName.IndexOf("."))))
 							{
-								flag = true;
+								found = true;
 								break;
 							}
 						}
-						if (!flag)
+						if (!found)
 						{
-							list2.Add(fileInfo2.Name);
+							missingFiles.Add(fileInfo2.Name);
 						}
 					}
-					if (list2.Count > 0)
+					if (missingFiles.Count > 0)
 					{
-						OnLoadingFileErr?.Invoke(list2);
+						OnLoadingFileErr?.Invoke(missingFiles);
 					}
 				}
 				// The last loaded line becomes current and its saved parameters replace the task's
@@ -181,11 +181,11 @@ namespace FSurveyLib
 			}
 			catch (Exception ex)
 			{
-				string text2 = MethodBase.GetCurrentMethod().DeclaringType.Namespace;
+				string namespaceName = MethodBase.GetCurrentMethod().DeclaringType.Namespace;
 				string fullName = MethodBase.GetCurrentMethod().DeclaringType.FullName;
 				string name = MethodBase.GetCurrentMethod().Name;
-				string text3 = text2 + "." + fullName + "." + name;
-				IFlowSys.SendCurRunnningErrInfo?.Invoke(text3, ex);
+				string methodPath = namespaceName + "." + fullName + "." + name;
+				IFlowSys.SendCurRunnningErrInfo?.Invoke(methodPath, ex);
 			}
 		}
 
@@ -203,7 +203,7 @@ namespace FSurveyLib
 				{
 					m_Lines.Clear();
 				}
-				int num = 0;
+				int loadedCount = 0;
 				foreach (MMTTransect item in list)
 				{
 					FSurveyFile fSurveyFile = new FSurveyFile();
@@ -211,11 +211,11 @@ namespace FSurveyLib
 					if (File.Exists(item.FilePath))
 					{
 						FileInfo fileInfo = new FileInfo(item.FilePath);
-						num++;
+						loadedCount++;
 						FSurveyLine fSurveyLine = fSurveyFile.ReadPD0File(item.FilePath, item);
 						// lineId is numbered from 1 in load order, counting only transects whose
 						// file still exists.
-						fSurveyLine.lineId = num;
+						fSurveyLine.lineId = loadedCount;
 						fSurveyLine.FilePath = item.FilePath;
 						fSurveyLine.FileName = fileName;
 						fSurveyLine.FileSize = (int)(fileInfo.Length / 1048576);
@@ -226,11 +226,11 @@ namespace FSurveyLib
 						IFlowSys.IFowTask.CurRefer = (ReferType)IFlowSys.IFowTask.ParaSet.Reference;
 						if (fSurveyLine.iFlowRecordList.Count > 0)
 						{
-							int num2 = 0;
+							int recordIndex = 0;
 							foreach (iFlowInfo item2 in fSurveyLine.iFlowRecordList)
 							{
-								item2.GetIFlowData(num2, 0, 0);
-								num2++;
+								item2.GetIFlowData(recordIndex, 0, 0);
+								recordIndex++;
 							}
 							fSurveyLine.UpdateSummaryResult(fSurveyLine.iFlowRecordList.Last(), false);
 							fSurveyLine.CurIflowInfo = fSurveyLine.iFlowRecordList[0];
@@ -254,32 +254,32 @@ namespace FSurveyLib
 				}
 				if (Lines.Length < list.Count)
 				{
-					List<string> list2 = new List<string>();
+					List<string> missingFiles = new List<string>();
 					foreach (MMTTransect item2 in list)
 					{
-						bool flag = false;
-						string text = Path.GetFileNameWithoutExtension(item2.FilePath);
+						bool found = false;
+						string baseName = Path.GetFileNameWithoutExtension(item2.FilePath);
 						FSurveyLine[] lines = Lines;
 						foreach (FSurveyLine fSurveyLine2 in lines)
 						{
 							// Loaded MMT line names are compared by the part before ".back"; a
 							// name without that suffix makes IndexOf return -1, Substring throws,
 							// and the catch below reports the error.
-							if (!text.Equals(fSurveyLine2.FileName.Substring(0, fSurveyLine2.FileName.IndexOf(".back"))))
+							if (!baseName.Equals(fSurveyLine2.FileName.Substring(0, fSurveyLine2.FileName.IndexOf(".back"))))
 							{
 								continue;
 							}
-							flag = true;
+							found = true;
 							break;
 						}
-						if (!flag)
+						if (!found)
 						{
-							list2.Add(Path.GetFileName(item2.FilePath));
+							missingFiles.Add(Path.GetFileName(item2.FilePath));
 						}
 					}
-					if (list2.Count > 0)
+					if (missingFiles.Count > 0)
 					{
-						OnLoadingFileErr?.Invoke(list2);
+						OnLoadingFileErr?.Invoke(missingFiles);
 					}
 				}
 				if (Lines.Length != 0)
@@ -294,11 +294,11 @@ namespace FSurveyLib
 			}
 			catch (Exception ex)
 			{
-				string text2 = MethodBase.GetCurrentMethod().DeclaringType.Namespace;
+				string namespaceName = MethodBase.GetCurrentMethod().DeclaringType.Namespace;
 				string fullName = MethodBase.GetCurrentMethod().DeclaringType.FullName;
 				string name = MethodBase.GetCurrentMethod().Name;
-				string text3 = text2 + "." + fullName + "." + name;
-				IFlowSys.SendCurRunnningErrInfo?.Invoke(text3, ex);
+				string methodPath = namespaceName + "." + fullName + "." + name;
+				IFlowSys.SendCurRunnningErrInfo?.Invoke(methodPath, ex);
 			}
 		}
 
@@ -346,17 +346,17 @@ namespace FSurveyLib
 			{
 				return false;
 			}
-			string text = filepath.Substring(0, filepath.LastIndexOf("\\"));
-			if (!Directory.Exists(text))
+			string directoryPath = filepath.Substring(0, filepath.LastIndexOf("\\"));
+			if (!Directory.Exists(directoryPath))
 			{
-				Directory.CreateDirectory(text);
+				Directory.CreateDirectory(directoryPath);
 			}
 			// Records are written to a uniquely named temporary file and moved over the target
 			// only after at least one record was written, so a failed or empty export leaves any
 			// existing file untouched.
-			string text2 = filepath + "." + Guid.NewGuid().ToString("N") + ".tmp";
-			int num = 0;
-			FileStream output = new FileStream(text2, FileMode.Create, FileAccess.Write);
+			string tempPath = filepath + "." + Guid.NewGuid().ToString("N") + ".tmp";
+			int writtenCount = 0;
+			FileStream output = new FileStream(tempPath, FileMode.Create, FileAccess.Write);
 			BinaryWriter binaryWriter = new BinaryWriter(output);
 			for (int i = 0; i < list.Count; i++)
 			{
@@ -497,18 +497,18 @@ namespace FSurveyLib
 				list[i][list[i].Length - 2] = bytes10[0];
 				list[i][list[i].Length - 1] = bytes10[1];
 				binaryWriter.Write(list[i]);
-				num++;
+				writtenCount++;
 			}
 			binaryWriter.Flush();
 			binaryWriter.Close();
 			output.Close();
-			// num counts records actually written; if none survived the checks, the temporary file
+			// writtenCount counts records actually written; if none survived the checks, the temporary file
 			// is removed and the target stays as it was.
-			if (num <= 0)
+			if (writtenCount <= 0)
 			{
-				if (File.Exists(text2))
+				if (File.Exists(tempPath))
 				{
-					File.Delete(text2);
+					File.Delete(tempPath);
 				}
 				return false;
 			}
@@ -516,7 +516,7 @@ namespace FSurveyLib
 			{
 				File.Delete(filepath);
 			}
-			File.Move(text2, filepath);
+			File.Move(tempPath, filepath);
 			return true;
 		}
 	}
