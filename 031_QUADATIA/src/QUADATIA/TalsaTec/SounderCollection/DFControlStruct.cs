@@ -819,80 +819,80 @@ namespace QUADATIA.TalsaTec.SounderCollection
             {
                 // BitConverter reads in the machine's byte order, which is little-endian on x86
                 // and x64.
-                int num = 0;
-                HeadCMD0 = Encoding.ASCII.GetChars(ping, num, 8);
+                int offset = 0;
+                HeadCMD0 = Encoding.ASCII.GetChars(ping, offset, 8);
 
-                num += 4;
-                NumberOfBytesInCMDatagram = BitConverter.ToUInt32(ping, num);
-                num += 4;
+                offset += 4;
+                NumberOfBytesInCMDatagram = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
                 // Apart from SoundSpeed, every value here is written straight into its field, so
                 // parsing raises no ParamChange, ValueChangeH or ValueChangeL. Zero defaults are
                 // not applied to range, pulse width or power.
-                pingRate = BitConverter.ToUInt32(ping, num);
-                num += 4;
+                pingRate = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
                 // This goes through the SoundSpeed property rather than the field. A zero in the
                 // frame is therefore stored as 14800, and ParamChange can fire while the frame is
                 // still being read.
-                SoundSpeed = BitConverter.ToUInt32(ping, num);
-                num += 4;
-                sounderChannelModle = BitConverter.ToUInt32(ping, num);//SoundChannelModle通道模式
-                num += 4;
-                range = BitConverter.ToUInt32(ping, num);
-                num += 4;
-                validRange = BitConverter.ToUInt32(ping, num);
-                num += 4;
-                trackGateRatio = BitConverter.ToUInt32(ping, num);
-                num += 4;
-                shallowWaterAlarm = BitConverter.ToUInt32(ping, num);
-                num += 4;
-                calibratePlateDepth = BitConverter.ToUInt32(ping, num);
-                num += 4;
-                calibrateWidth = BitConverter.ToUInt32(ping, num);
-                num += 4;
-                upDataControlSwitch = BitConverter.ToUInt32(ping, num);
-                num += 4;
-                parasResetSwitch = BitConverter.ToUInt32(ping, num);
+                SoundSpeed = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
+                sounderChannelModle = BitConverter.ToUInt32(ping, offset);//SoundChannelModle通道模式
+                offset += 4;
+                range = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
+                validRange = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
+                trackGateRatio = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
+                shallowWaterAlarm = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
+                calibratePlateDepth = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
+                calibrateWidth = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
+                upDataControlSwitch = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
+                parasResetSwitch = BitConverter.ToUInt32(ping, offset);
 
                 //高
-                num += 12;
-                frequencyH = BitConverter.ToUInt32(ping, num);
-                num += 4;
-                pulseWidthH = BitConverter.ToUInt32(ping, num);
-                num += 4;
-                powerH = BitConverter.ToUInt32(ping, num);
-                num += 4;
-                gainManualH = BitConverter.ToUInt32(ping, num);
-                num += 4;
-                gainTVGKH = BitConverter.ToUInt32(ping, num);
-                num += 4;
-                gainTVGH = BitConverter.ToUInt32(ping, num);
-                num += 4;
-                powerAbsorbSwitchH = BitConverter.ToUInt32(ping, num);
-                num += 4;
-                electricDetectSwitchH = BitConverter.ToUInt32(ping, num);
+                offset += 12;
+                frequencyH = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
+                pulseWidthH = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
+                powerH = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
+                gainManualH = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
+                gainTVGKH = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
+                gainTVGH = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
+                powerAbsorbSwitchH = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
+                electricDetectSwitchH = BitConverter.ToUInt32(ping, offset);
 
                 //低
-                num += 12;
-                frequencyL = BitConverter.ToUInt32(ping, num);
-                num += 4;
-                pulseWidthL = BitConverter.ToUInt32(ping, num);
-                num += 4;
-                powerL = BitConverter.ToUInt32(ping, num);
-                num += 4;
-                gainManualL = BitConverter.ToUInt32(ping, num);
-                num += 4;
-                gainTVGKL = BitConverter.ToUInt32(ping, num);
-                num += 4;
-                gainTVGL = BitConverter.ToUInt32(ping, num);
-                num += 4;
-                powerAbsorbSwitchL = BitConverter.ToUInt32(ping, num);
-                num += 4;
-                electricDetectSwitchL = BitConverter.ToUInt32(ping, num);
-                num += 4;
-                lastPingDepth = BitConverter.ToUInt32(ping, num);
-                num += 4;
-                rawDataUpload = BitConverter.ToUInt32(ping, num);
-                num += 4;
+                offset += 12;
+                frequencyL = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
+                pulseWidthL = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
+                powerL = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
+                gainManualL = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
+                gainTVGKL = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
+                gainTVGL = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
+                powerAbsorbSwitchL = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
+                electricDetectSwitchL = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
+                lastPingDepth = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
+                rawDataUpload = BitConverter.ToUInt32(ping, offset);
+                offset += 4;
             }
             catch
             {
