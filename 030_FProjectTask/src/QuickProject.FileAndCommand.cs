@@ -20,38 +20,38 @@ namespace FProjectTask
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static int ParseMsNum(object msCmd)
 		{
-			string text = Convert.ToString(msCmd);
-			if (string.IsNullOrWhiteSpace(text))
+			string cmdText = Convert.ToString(msCmd);
+			if (string.IsNullOrWhiteSpace(cmdText))
 			{
 				return -1;
 			}
-			Match match = Regex.Match(text, "^MS,(\\d{1,3})$", RegexOptions.IgnoreCase);
+			Match match = Regex.Match(cmdText, "^MS,(\\d{1,3})$", RegexOptions.IgnoreCase);
 			if (!match.Success)
 			{
 				return -1;
 			}
-			int num;
-			if (!int.TryParse(match.Groups[1].Value, out num))
+			int msNum;
+			if (!int.TryParse(match.Groups[1].Value, out msNum))
 			{
 				return -1;
 			}
 			// Three digits cap the value at 999, so only "MS,0" or "MS,00" actually changes here,
 			// rising to 1.
-			return QuickProject.NormalizeMsNum(num);
+			return QuickProject.NormalizeMsNum(msNum);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static int NormalizeMsNum(int num)
+		private static int NormalizeMsNum(int msNum)
 		{
-			if (num < 1)
+			if (msNum < 1)
 			{
 				return 1;
 			}
-			if (num > 999)
+			if (msNum > 999)
 			{
 				return 999;
 			}
-			return num;
+			return msNum;
 		}
 
 		/// <summary>
@@ -66,16 +66,16 @@ namespace FProjectTask
 			{
 				return -1;
 			}
-			int num = -1;
+			int maxNumber = -1;
 			foreach (Match match in Regex.Matches(content, "\\d{3}_(\\d+)\\.mdb", RegexOptions.IgnoreCase))
 			{
-				int num2;
-				if (int.TryParse(match.Groups[1].Value, out num2) && num2 > num)
+				int fileNumber;
+				if (int.TryParse(match.Groups[1].Value, out fileNumber) && fileNumber > maxNumber)
 				{
-					num = num2;
+					maxNumber = fileNumber;
 				}
 			}
-			return num;
+			return maxNumber;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -142,21 +142,21 @@ namespace FProjectTask
 		{
 			this.measureNum = GetNextMeasureNum(this.iFlowProjectName, this.spacer, this.filePath);
 			this.FileName = this.iFlowProjectName + this.spacer + this.measureNum.ToString();
-			string text = "-";
+			string middleSegment = "-";
 			// The preview is only an example path: "-" fills the middle segment and the file index
 			// is shown as 1.
-			string text3 = string.Concat(new string[]
+			string previewPath = string.Concat(new string[]
 			{
 				this.filePath,
 				"\\",
 				this.FileName,
 				"_",
-				text,
+				middleSegment,
 				this.spacer,
 				"1.mdb"
 			});
 			this.tbxProjectFileName.Text = this.FileName;
-			this.tbxFileScan.Text = text3;
+			this.tbxFileScan.Text = previewPath;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -164,38 +164,38 @@ namespace FProjectTask
 		{
 			if (string.Compare(this.tbxProjectFileName.Text, "") != 0)
 			{
-				string text = this.tbxFileScan.Text;
-				if (text.Contains("\\"))
+				string path = this.tbxFileScan.Text;
+				if (path.Contains("\\"))
 				{
-					string[] array = text.Split(new char[] { '\\' });
-					if (array != null)
+					string[] pathParts = path.Split(new char[] { '\\' });
+					if (pathParts != null)
 					{
-						if (array.Length != 0)
+						if (pathParts.Length != 0)
 						{
-							for (int j = 0; j < array.Length; j++)
+							for (int j = 0; j < pathParts.Length; j++)
 							{
 								// The first segment after position 0 that contains ':' is taken as
 								// the marker, and the segment before it is swapped for the typed
 								// project name; when no such segment exists the path is rebuilt
 								// unchanged.
-								if (array[j].Contains(":") && j > 0)
+								if (pathParts[j].Contains(":") && j > 0)
 								{
-									array[j - 1] = this.tbxProjectFileName.Text;
+									pathParts[j - 1] = this.tbxProjectFileName.Text;
 									break;
 								}
 							}
-							for (int i = 0; i < array.Length; i++)
+							for (int i = 0; i < pathParts.Length; i++)
 							{
 								if (i == 0)
 								{
-									text = array[i];
+									path = pathParts[i];
 								}
 								else
 								{
-									text = text + "\\" + array[i];
+									path = path + "\\" + pathParts[i];
 								}
 							}
-							this.tbxFileScan.Text = text;
+							this.tbxFileScan.Text = path;
 						}
 					}
 				}
@@ -207,12 +207,12 @@ namespace FProjectTask
 		{
 			// Depth is converted with the current unit and scaled by 10, e.g. 1.5 at unit 1 gives
 			// "15", padded to "00015".
-			double num = (double)this.nudTransducerDepthSet.Value * IFlowSys.IFowTask.CurUnit.LenTimes * 10.0;
-			string text = num.ToString();
+			double scaledDepth = (double)this.nudTransducerDepthSet.Value * IFlowSys.IFowTask.CurUnit.LenTimes * 10.0;
+			string depthText = scaledDepth.ToString();
 			if (!this.chkTransducerDepthFromSensor.Checked)
 			{
 				this.nudTransducerDepthSet.Enabled = true;
-				this.iflowSendCMD.SetValue = "*SET,S,D," + text.PadLeft(5, '0');
+				this.iflowSendCMD.SetValue = "*SET,S,D," + depthText.PadLeft(5, '0');
 			}
 			else
 			{
@@ -228,19 +228,19 @@ namespace FProjectTask
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private string GetStrReplace(string strCMD, int index, char value)
 		{
-			char[] array = strCMD.ToCharArray();
-			array[index] = value;
-			return new string(array);
+			char[] chars = strCMD.ToCharArray();
+			chars[index] = value;
+			return new string(chars);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void EZToDataOutParams(string EZCommand)
 		{
-			string text = this.GetStrFromCommand(EZCommand);
+			string ezDigits = this.GetStrFromCommand(EZCommand);
 			// The second character after the first digit is the sensor-depth flag; an empty or
 			// digit-free command gives text with fewer than two characters, and this index then
 			// throws.
-			if (text[1] == '1')
+			if (ezDigits[1] == '1')
 			{
 				this.chkTransducerDepthFromSensor.Checked = true;
 			}
@@ -253,26 +253,23 @@ namespace FProjectTask
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private string GetStrFromCommand(string strCMD)
 		{
-			string text;
 			if (strCMD != string.Empty)
 			{
-				char[] array = strCMD.ToCharArray();
+				char[] chars = strCMD.ToCharArray();
 				// When no digit is found the start stays at 0 and the whole command is returned.
-				int num = 0;
-				for (int i = 0; i < array.Length; i++)
+				int startIndex = 0;
+				for (int i = 0; i < chars.Length; i++)
 				{
-					int num2;
-					if (int.TryParse(array[i].ToString(), out num2))
+					int digit;
+					if (int.TryParse(chars[i].ToString(), out digit))
 					{
-						num = i;
+						startIndex = i;
 						break;
 					}
 				}
-				text = strCMD.Substring(num);
-				return text;
+				return strCMD.Substring(startIndex);
 			}
-			text = "";
-			return text;
+			return "";
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -285,10 +282,10 @@ namespace FProjectTask
 				this.nudTransducerDepthSet.Value = decimal.Zero;
 				this.nudTransducerDepthSet.Text = "0";
 			}
-			float num = (float)this.nudTransducerDepthSet.Value;
-			num = (float)((double)num * IFlowSys.IFowTask.CurUnit.LenTimes);
-			IFlowSys.IFowTask.ParaSet.Dadcp = num;
-			this.iflowSendCMD.SetValue = "*SET,S,D," + Convert.ToDouble(num * 10f).ToString().PadLeft(5, '0');
+			float transducerDepth = (float)this.nudTransducerDepthSet.Value;
+			transducerDepth = (float)((double)transducerDepth * IFlowSys.IFowTask.CurUnit.LenTimes);
+			IFlowSys.IFowTask.ParaSet.Dadcp = transducerDepth;
+			this.iflowSendCMD.SetValue = "*SET,S,D," + Convert.ToDouble(transducerDepth * 10f).ToString().PadLeft(5, '0');
 		}
 	}
 }
