@@ -33,15 +33,15 @@ namespace PlanLine
             // any other index uses the overload with false.
             if (openFileDialog.FilterIndex != 1)
             {
-                BaseLine[] array = (openFileDialog.FilterIndex == 2) ? BaseLine.FromFile(openFileDialog.FileName) : BaseLine.FromFile(openFileDialog.FileName, false);
+                BaseLine[] importedLines = (openFileDialog.FilterIndex == 2) ? BaseLine.FromFile(openFileDialog.FileName) : BaseLine.FromFile(openFileDialog.FileName, false);
                 // A null result means the file could not be parsed. The layer is left unchanged in
                 // that case.
-                if (array == null)
+                if (importedLines == null)
                 {
                     MessageBox.Show(StringTable.GetString("dxfdataFileFormatWarning"));
                     return;
                 }
-                planLineLayer.PlanManager.Clear(); planLineLayer.PlanManager.AddRange(array);
+                planLineLayer.PlanManager.Clear(); planLineLayer.PlanManager.AddRange(importedLines);
                 planLineLayer.Invalidate();
                 chartLayersViewer.Invalidate();
                 return;

@@ -257,15 +257,15 @@ namespace PlanLine.Controls
             PointXY point;
             ListViewItem lvItem;
             double north, east;
-            int num;
+            int rowNumber;
             listView1.Items.Clear();//为加载做准备
             points = line.LinePoints;
             for (i = 0; i < points.Length; i++)
             {
                 point = points[i];
                 // Numbered from the current count, so numbers run 0, 1, 2, ... in line order.
-                num = listView1.Items.Count;
-                lvItem = new ListViewItem(num.ToString());
+                rowNumber = listView1.Items.Count;
+                lvItem = new ListViewItem(rowNumber.ToString());
                 north = 0.0;
                 east = 0.0;
                 HiMaxSys.CurrentCoord.BLtoxy(point.dNorth, point.dEast, ref north, ref east);

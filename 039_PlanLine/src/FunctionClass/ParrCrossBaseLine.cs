@@ -1013,7 +1013,7 @@ namespace PlanLine.FunctionClass
         /// </summary>
         protected override void ReadLinesData(BinaryReader br, bool bBL)
         {
-            int num0, num1, nCount;
+            int lineIndex, extraLineCount, nCount;
             double dNorth, dEast;
             Line pLine = null;
             PointXY pPos;
@@ -1021,9 +1021,9 @@ namespace PlanLine.FunctionClass
             base.ReadLinesData(br, bBL);
 
             ///读取附加线的数量 
-            num1 = br.ReadInt32();
+            extraLineCount = br.ReadInt32();
             //读取附加线
-            for (num0 = 0; num0 < num1; num0++)
+            for (lineIndex = 0; lineIndex < extraLineCount; lineIndex++)
             {
                 ///读取附加线的信息
                 pLine = new Line();

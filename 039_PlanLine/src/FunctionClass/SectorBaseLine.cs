@@ -300,18 +300,18 @@ namespace PlanLine.FunctionClass
             sectorLine.ComulateLine(ref list);
 
             // Line numbers start at 1 and follow the order SectorLine returns.
-            long num = 0L;
+            long lineNumber = 0L;
             foreach (PointXY[] points in list)
             {
-                num++;
+                lineNumber++;
                 Line line = new Line();
                 line.lineType = LineType.Sector;
-                line.LineNumber = num;
-                line.addNum = num;
-                for (int num2 = 0; num2 < points.Length; num2++)
+                line.LineNumber = lineNumber;
+                line.addNum = lineNumber;
+                for (int pointIndex = 0; pointIndex < points.Length; pointIndex++)
                 {
                     PointXY yy = new PointXY();
-                    HiMaxSys.CurrentCoord.xytoBL(points[num2].dNorth, points[num2].dEast, ref yy.dNorth, ref yy.dEast);
+                    HiMaxSys.CurrentCoord.xytoBL(points[pointIndex].dNorth, points[pointIndex].dEast, ref yy.dNorth, ref yy.dEast);
                     line.Add(yy);
                 }
                 list2.Add(line);
@@ -333,40 +333,40 @@ namespace PlanLine.FunctionClass
         /// </summary>
         private void ResetOperationCoord()
         {
-            double num;
+            double midAngle;
             if (this.EndAngle > this.StartAngle)
             {
                 // Bisector of the sector in radians, measured from north toward east since sine
                 // gives east and cosine gives north. For start 0 and end 90 this is 45 degrees,
                 // about 0.785 radians.
-                num = (((this.EndAngle - this.StartAngle) / 2.0) + this.StartAngle) / 180.0 * 3.1415926535897931;
+                midAngle = (((this.EndAngle - this.StartAngle) / 2.0) + this.StartAngle) / 180.0 * Math.PI;
             }
             else
             {
                 // The sector wraps past 360, so the span is 360 + end - start. For start 300 and
                 // end 60 the span is 120 and the bisector is 300 + 60 = 360 degrees.
-                num = (((360.0 + this.EndAngle - this.StartAngle) / 2.0) + this.StartAngle) / 180.0 * 3.1415926535897931;
+                midAngle = (((360.0 + this.EndAngle - this.StartAngle) / 2.0) + this.StartAngle) / 180.0 * Math.PI;
             }
 
             // The radius handles sit on the bisector, at the inner and outer radius from the
             // centre.
-            this.InnerRidusCoord.dEast = this.CenterCoord.dEast + (this.InnerRadius * Math.Sin(num));
-            this.InnerRidusCoord.dNorth = this.CenterCoord.dNorth + (this.InnerRadius * Math.Cos(num));
-            this.OutteRidusrCoord.dEast = this.CenterCoord.dEast + (this.OutterRadius * Math.Sin(num));
-            this.OutteRidusrCoord.dNorth = this.CenterCoord.dNorth + (this.OutterRadius * Math.Cos(num));
+            this.InnerRidusCoord.dEast = this.CenterCoord.dEast + (this.InnerRadius * Math.Sin(midAngle));
+            this.InnerRidusCoord.dNorth = this.CenterCoord.dNorth + (this.InnerRadius * Math.Cos(midAngle));
+            this.OutteRidusrCoord.dEast = this.CenterCoord.dEast + (this.OutterRadius * Math.Sin(midAngle));
+            this.OutteRidusrCoord.dNorth = this.CenterCoord.dNorth + (this.OutterRadius * Math.Cos(midAngle));
 
             // Angle handles sit halfway between the two radii; with the defaults 5 and 8 that is
             // 6.5 from the centre.
-            this.LeftCoord.dEast = this.CenterCoord.dEast + (((this.InnerRadius + this.OutterRadius) / 2.0) * Math.Sin((this.StartAngle / 180.0) * 3.1415926535897931));
-            this.LeftCoord.dNorth = this.CenterCoord.dNorth + (((this.InnerRadius + this.OutterRadius) / 2.0) * Math.Cos((this.StartAngle / 180.0) * 3.1415926535897931));
+            this.LeftCoord.dEast = this.CenterCoord.dEast + (((this.InnerRadius + this.OutterRadius) / 2.0) * Math.Sin((this.StartAngle / 180.0) * Math.PI));
+            this.LeftCoord.dNorth = this.CenterCoord.dNorth + (((this.InnerRadius + this.OutterRadius) / 2.0) * Math.Cos((this.StartAngle / 180.0) * Math.PI));
 
             // The interval handle is placed at start + interval, so it shows the first spacing
             // step from the start edge.
-            this.IntervalCoord.dEast = this.CenterCoord.dEast + (((this.InnerRadius + this.OutterRadius) / 2.0) * Math.Sin(((this.StartAngle + this.IntervalAngle) / 180.0) * 3.1415926535897931));
-            this.IntervalCoord.dNorth = this.CenterCoord.dNorth + (((this.InnerRadius + this.OutterRadius) / 2.0) * Math.Cos(((this.StartAngle + this.IntervalAngle) / 180.0) * 3.1415926535897931));
+            this.IntervalCoord.dEast = this.CenterCoord.dEast + (((this.InnerRadius + this.OutterRadius) / 2.0) * Math.Sin(((this.StartAngle + this.IntervalAngle) / 180.0) * Math.PI));
+            this.IntervalCoord.dNorth = this.CenterCoord.dNorth + (((this.InnerRadius + this.OutterRadius) / 2.0) * Math.Cos(((this.StartAngle + this.IntervalAngle) / 180.0) * Math.PI));
 
-            this.RightCoord.dEast = this.CenterCoord.dEast + (((this.InnerRadius + this.OutterRadius) / 2.0) * Math.Sin((this.EndAngle / 180.0) * 3.1415926535897931));
-            this.RightCoord.dNorth = this.CenterCoord.dNorth + (((this.InnerRadius + this.OutterRadius) / 2.0) * Math.Cos((this.EndAngle / 180.0) * 3.1415926535897931));
+            this.RightCoord.dEast = this.CenterCoord.dEast + (((this.InnerRadius + this.OutterRadius) / 2.0) * Math.Sin((this.EndAngle / 180.0) * Math.PI));
+            this.RightCoord.dNorth = this.CenterCoord.dNorth + (((this.InnerRadius + this.OutterRadius) / 2.0) * Math.Cos((this.EndAngle / 180.0) * Math.PI));
         }
 
         /// <summary>
@@ -383,32 +383,32 @@ namespace PlanLine.FunctionClass
             // radii.
             HiMaxSys.CurrentCoord.BLtoxy(A.dNorth, A.dEast, ref A.dNorth, ref A.dEast);
 
-            double num = CoordOperation.Distance(A, this.CenterCoord);
+            double distance = CoordOperation.Distance(A, this.CenterCoord);
             // Only points in the ring between the inner and outer radius count; points exactly on
             // a radius are accepted.
-            if (num > this.OutterRadius)
+            if (distance > this.OutterRadius)
             {
                 return false;
             }
-            if (num < this.InnerRadius)
+            if (distance < this.InnerRadius)
             {
                 return false;
             }
 
-            double num2 = CoordOperation.Angle(this.CenterCoord, A);
+            double angle = CoordOperation.Angle(this.CenterCoord, A);
             // When start is below end the sector does not cross 0 degrees, and a plain range test
             // is used; points exactly on an edge angle are excluded.
             if (this.StartAngle < this.EndAngle)
             {
-                return num2 < this.EndAngle && num2 > this.StartAngle;
+                return angle < this.EndAngle && angle > this.StartAngle;
             }
             // Otherwise the sector wraps past 360. An angle below the end is shifted up by 360
             // before it is compared with the start.
-            if (num2 < this.EndAngle)
+            if (angle < this.EndAngle)
             {
-                return (num2 + 360.0) > this.StartAngle;
+                return (angle + 360.0) > this.StartAngle;
             }
-            return num2 > this.StartAngle && num2 < (this.EndAngle + 360.0);
+            return angle > this.StartAngle && angle < (this.EndAngle + 360.0);
         }
 
         /// <summary>
