@@ -125,9 +125,9 @@ namespace iPDataProcess.Function
         {
             // This is a plain Euclidean distance. For example, dx = 3 and dy = 4 give 5. Height is
             // ignored.
-            double num = p1.x - p2.x;
-            double num2 = p1.y - p2.y;
-            return Math.Sqrt(Math.Pow(num, 2.0) + Math.Pow(num2, 2.0));
+            double dx = p1.x - p2.x;
+            double dy = p1.y - p2.y;
+            return Math.Sqrt(Math.Pow(dx, 2.0) + Math.Pow(dy, 2.0));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double GetDistanceByBL(brateZaPoint p1, brateZaPoint p2)
@@ -142,10 +142,10 @@ namespace iPDataProcess.Function
         public double GetDistanceByxyh(brateZaPoint p1, brateZaPoint p2)
         {
             // Height difference is included. For example, dx = 3, dy = 4 and dh = 12 give 13.
-            double num = p1.x - p2.x;
-            double num2 = p1.y - p2.y;
-            double num3 = p1.h - p2.h;
-            return Math.Sqrt(Math.Pow(num, 2.0) + Math.Pow(num2, 2.0) + Math.Pow(num3, 2.0));
+            double dx = p1.x - p2.x;
+            double dy = p1.y - p2.y;
+            double dh = p1.h - p2.h;
+            return Math.Sqrt(Math.Pow(dx, 2.0) + Math.Pow(dy, 2.0) + Math.Pow(dh, 2.0));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double GetDistanceByBLH(brateZaPoint p1, brateZaPoint p2)
