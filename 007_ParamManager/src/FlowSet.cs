@@ -33,7 +33,7 @@ namespace ParamManager
 
         public void btOK_Click(object sender, EventArgs e)
         {
-            int num = 0;
+            int areaIndex = 0;
             this.line.BackPara.Topmethod = this.cboTopMethod.SelectedIndex;
             this.line.BackPara.Btmmethod = this.cboBottomMethod.SelectedIndex;
             // The decimal goes through float and then is rounded to 4 places as a double. For
@@ -44,16 +44,16 @@ namespace ParamManager
             this.line.BackPara.Deltopcell = (int)this.numDelTop.Value;
             this.line.BackPara.Delbtmcell = (int)this.numDelBtm.Value;
             this.line.BackPara.Angle = (float)this.numAngle.Value;
-            // The loop keeps the last checked index. If nothing is checked, num stays 0 and the
+            // The loop keeps the last checked index. If nothing is checked, areaIndex stays 0 and the
             // first area is saved.
             for (int i = 0; i < this.ClbArea.Items.Count; i++)
             {
                 if (this.ClbArea.GetItemChecked(i))
                 {
-                    num = i;
+                    areaIndex = i;
                 }
             }
-            this.line.BackPara.Sectarea = num;
+            this.line.BackPara.Sectarea = areaIndex;
         }
 
         /// <summary>
@@ -61,10 +61,10 @@ namespace ParamManager
         /// </summary>
         public void ApplyAllFlowSet()
         {
-            FSurveyLine[] array = (FSurveyLine[])this.fSurveyLineManager.Lines;
-            for (int j = 0; j < array.Length; j++)
+            FSurveyLine[] lines = (FSurveyLine[])this.fSurveyLineManager.Lines;
+            for (int j = 0; j < lines.Length; j++)
             {
-                FSurveyLine fSurveyLine = array[j];
+                FSurveyLine fSurveyLine = lines[j];
                 fSurveyLine.BackPara.Topmethod = this.cboTopMethod.SelectedIndex;
                 fSurveyLine.BackPara.Btmmethod = this.cboBottomMethod.SelectedIndex;
                 fSurveyLine.BackPara.CoeffTop = Math.Round((float)this.numPowerTop.Value, 4);

@@ -147,21 +147,21 @@ namespace ParamManager
                         // The first line of a text file gives the column names. A data line with
                         // more fields than there are header columns makes Rows.Add throw, which is
                         // reported as an import failure.
-                        string[] array = streamReader.ReadLine()?.Split(',');
-                        if (array != null)
+                        string[] columnNames = streamReader.ReadLine()?.Split(',');
+                        if (columnNames != null)
                         {
-                            foreach (string text in array)
+                            foreach (string columnName in columnNames)
                             {
-                                DataColumn column = new DataColumn(text);
+                                DataColumn column = new DataColumn(columnName);
                                 dataTable.Columns.Add(column);
                             }
                         }
                         while (!streamReader.EndOfStream)
                         {
-                            string[] array3 = streamReader.ReadLine()?.Split(',');
-                            if (array3 != null)
+                            string[] fields = streamReader.ReadLine()?.Split(',');
+                            if (fields != null)
                             {
-                                dataTable.Rows.Add(array3);
+                                dataTable.Rows.Add(fields);
                             }
                         }
                     }
