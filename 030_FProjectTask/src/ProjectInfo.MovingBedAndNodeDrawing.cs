@@ -110,7 +110,7 @@ namespace FProjectTask
                     // IsShow is forced false so the block below always runs, rewriting the task
                     // parameters and the record tree for this line even if it was already shown.
                     line.IsShow = false;
-                    int num = 0;
+                    int treeIndex = 0;
                     if (!line.IsShow)
                     {
                         line.IsShow = true;
@@ -122,11 +122,11 @@ namespace FProjectTask
                         {
                             if (info.IsRecord)
                             {
-                                // num counts only the records that were actually added to the
+                                // treeIndex counts only the records that were actually added to the
                                 // tree, so the tree positions stay dense when some records are
                                 // skipped.
-                                if (UpdateRecordTreeView(info, num, 0, 0))
-                                    num++;
+                                if (UpdateRecordTreeView(info, treeIndex, 0, 0))
+                                    treeIndex++;
                             }
                         }
 

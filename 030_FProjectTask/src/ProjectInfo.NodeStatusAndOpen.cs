@@ -89,12 +89,12 @@ namespace FProjectTask
             else
             {
                 //否则线路显示为常规（灰色）
-                int num1 = 0;
-                while (num1 < nodes.Nodes.Count)
+                int childIndex = 0;
+                while (childIndex < nodes.Nodes.Count)
                 {
-                    nodes.Nodes[num1].NodeFont = new Font(family, 9.0F, FontStyle.Regular);
-                    nodes.Nodes[num1].ForeColor = Color.Gray;
-                    num1++;
+                    nodes.Nodes[childIndex].NodeFont = new Font(family, 9.0F, FontStyle.Regular);
+                    nodes.Nodes[childIndex].ForeColor = Color.Gray;
+                    childIndex++;
                 }
             }
         }
