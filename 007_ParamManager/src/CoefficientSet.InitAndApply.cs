@@ -138,25 +138,25 @@ namespace ParamManager
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool MatrixIsEqual(float[] matrix1, float[] matrix2)
         {
-            bool flag = false;
+            bool isEqual = false;
             int index = 0;
             if ((matrix1.Length != matrix2.Length) || (matrix2.Length == 0))
             {
             }
             else
             {
-                flag = true;
+                isEqual = true;
                 while (index < matrix1.Length)
                 {
                     if (matrix1[index] != matrix2[index])
                     {
-                        flag = false;
+                        isEqual = false;
                         break;
                     }
                     index++;
                 }
             }
-            return flag;
+            return isEqual;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
