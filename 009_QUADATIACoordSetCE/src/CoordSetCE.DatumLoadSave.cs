@@ -17,8 +17,8 @@ namespace QUADATIA.CoordSetCE
             {
                 if (szDatumName != string.Empty)
                 {
-                    bool flag = ReadDatum(szDatumName);
-                    if (flag)
+                    bool isRead = ReadDatum(szDatumName);
+                    if (isRead)
                     {
                         ShowDatum();
                         return true;
