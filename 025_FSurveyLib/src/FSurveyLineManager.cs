@@ -132,13 +132,13 @@ namespace FSurveyLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool CreateFile(string name)
         {
-            string text = System.IO.Path.Combine(fileDirectory, name + ".fts");
-            string text3 = System.IO.Path.Combine(fileDirectory, name + ".gnss");
+            string surveyPath = System.IO.Path.Combine(fileDirectory, name + ".fts");
+            string gnssPath = System.IO.Path.Combine(fileDirectory, name + ".gnss");
             // Closes any open survey and positioning files before new ones are created, and sets
             // both current-file properties to null, so their change events fire with null first.
             Dispose();
             FSurveyFile fSurveyFile = new FSurveyFile();
-            if (!fSurveyFile.Open(text, OpenMode.Create))
+            if (!fSurveyFile.Open(surveyPath, OpenMode.Create))
             {
                 return false;
             }
@@ -149,7 +149,7 @@ namespace FSurveyLib
                 // If the positioning file cannot be created, the survey file just opened is
                 // disposed and no line is added. The earlier files are already closed at this
                 // point, so both current files stay null.
-                if (!fGNSSFile.Open(text3, OpenMode.Create))
+                if (!fGNSSFile.Open(gnssPath, OpenMode.Create))
                 {
                     fSurveyFile.Close();
                     return false;
@@ -159,8 +159,8 @@ namespace FSurveyLib
             }
 
             FSurveyLine fSurveyLine = new FSurveyLine();
-            fSurveyLine.FileName = Path.GetFileNameWithoutExtension(text);
-            fSurveyLine.FilePath = text;
+            fSurveyLine.FileName = Path.GetFileNameWithoutExtension(surveyPath);
+            fSurveyLine.FilePath = surveyPath;
             // Ids count from one and come from the list size, so after a deletion a new line can
             // get the same id as a line still in the list.
             fSurveyLine.lineId = m_Lines.Count() + 1;
