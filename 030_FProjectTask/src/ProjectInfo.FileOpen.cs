@@ -80,14 +80,14 @@ namespace FProjectTask
 
                 IFlowSys.OpenSurveyFileInitPath = filePath;
 
-                bool flag = false;
+                bool isMmt = false;
                 // Selection index 2 is the only value that turns the open flag on.
                 if (selectedIndex == 2)
                 {
-                    flag = true;
+                    isMmt = true;
                 }
 
-                if (!OpenLineManagerFileWithFlag(surveyLineManager, CurPath, flag))
+                if (!OpenLineManagerFileWithFlag(surveyLineManager, CurPath, isMmt))
                 {
                     ShowMessage(GetOpenDataFailureTipText());
                     return;

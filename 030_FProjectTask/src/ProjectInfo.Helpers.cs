@@ -70,9 +70,9 @@ namespace FProjectTask
 			return ((FSurveyLineManager)manager).Lines;
 		}
 
-		internal static bool OpenLineManagerFileWithFlag(object manager, object path, bool flag)
+		internal static bool OpenLineManagerFileWithFlag(object manager, object path, bool isMmt)
 		{
-			return ((FSurveyLineManager)manager).OpenFile((string)path, flag);
+			return ((FSurveyLineManager)manager).OpenFile((string)path, isMmt);
 		}
 
 		internal static bool CreateSurveyFile(object manager, object name)

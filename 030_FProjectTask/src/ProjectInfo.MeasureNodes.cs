@@ -128,14 +128,14 @@ namespace FProjectTask
             {
                 return;
             }
-            bool flag = false;
+            bool isSelected = false;
             foreach (FSurveyLine surveyLine in fSurveyLineArray)
             {
                 if (lineName == surveyLine.FileName)
                 {
                     // The first survey line whose FileName matches decides the check state; if
                     // none matches, the node is unchecked.
-                    flag = surveyLine.IsSelect;
+                    isSelected = surveyLine.IsSelect;
                     break;
                 }
             }
@@ -153,7 +153,7 @@ namespace FProjectTask
                 // one child or Nodes[0] throws; the first match wins and ends the search.
                 if (treeNode.Nodes[0].Text.Contains(lineFileText))
                 {
-                    treeNode.Checked = flag;
+                    treeNode.Checked = isSelected;
                     return;
                 }
             }

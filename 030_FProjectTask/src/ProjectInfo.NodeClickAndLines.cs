@@ -150,9 +150,9 @@ namespace FProjectTask
                      treenode.Checked = false;
                      // The new line is named by the test text plus the current child count, e.g.
                      // with 3 lines listed it gets suffix "3".
-                     int num = projectTreeView.Nodes[0].Nodes[1].Nodes.Count;
-                     treenode.Text = GetTestText() + num.ToString();
-                     treenode.Name = GetTestText() + num.ToString();
+                     int lineCount = projectTreeView.Nodes[0].Nodes[1].Nodes.Count;
+                     treenode.Text = GetTestText() + lineCount.ToString();
+                     treenode.Name = GetTestText() + lineCount.ToString();
                      // The file, field and playback children must be added in this order; the
                      // click handler finds the file node through PrevNode.
                      projectTreeView.Nodes[0].Nodes[1].Nodes.Add(treenode);

@@ -162,7 +162,7 @@ namespace FProjectTask
         }
         #endregion
         #region"委托，传递加载进度信息"
-        private delegate void SendLoadingInfo(int arg1, int arg2);
+        private delegate void SendLoadingInfo(int progressValue, int maximumValue);
         #endregion
         #region"树节点结构"
         /// <summary>

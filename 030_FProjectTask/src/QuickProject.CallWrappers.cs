@@ -276,9 +276,9 @@ namespace FProjectTask
             return ((Capture)capture).Value;
         }
 
-        internal static int ToNormalizedMilliseconds(int num)
+        internal static int ToNormalizedMsNum(int msNum)
         {
-            return NormalizeMsNum(num);
+            return NormalizeMsNum(msNum);
         }
 
         /// <summary>

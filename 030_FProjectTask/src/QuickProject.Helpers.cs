@@ -41,11 +41,11 @@ namespace FProjectTask
                 foreach (string entry in Directory.GetFileSystemEntries(folder))
                 {
                     string entryName = Path.GetFileNameWithoutExtension(entry);
-                    int num;
+                    int entryNumber;
                     if (entryName.StartsWith(prefix, StringComparison.OrdinalIgnoreCase)
-                        && int.TryParse(entryName.Substring(prefix.Length), out num) && num > max)
+                        && int.TryParse(entryName.Substring(prefix.Length), out entryNumber) && entryNumber > max)
                     {
-                        max = num;
+                        max = entryNumber;
                     }
                 }
             }
