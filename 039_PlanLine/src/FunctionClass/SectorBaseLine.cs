@@ -289,7 +289,7 @@ namespace PlanLine.FunctionClass
         private void ReComputeLine()
         {
             List<PointXY[]> list = new List<PointXY[]>();
-            List<Line> list2 = new List<Line>();
+            List<Line> lines = new List<Line>();
             SectorLine sectorLine = new SectorLine();
             sectorLine.SectorStartAngle = this.StartAngle;
             sectorLine.SectorEndAngle = this.EndAngle;
@@ -314,18 +314,18 @@ namespace PlanLine.FunctionClass
                     HiMaxSys.CurrentCoord.xytoBL(points[pointIndex].dNorth, points[pointIndex].dEast, ref yy.dNorth, ref yy.dEast);
                     line.Add(yy);
                 }
-                list2.Add(line);
+                lines.Add(line);
             }
-            this.AddLines(list2.ToArray());
+            this.AddLines(lines.ToArray());
 
             this.BasePointClear();
             // Takes the first two points of the first and last lines as the base points, in order
             // start-inner, start-outer, end-outer, end-inner. This needs at least one line with at
             // least two points, or indexing throws.
-            this.AddBasePoint(list2[0].LinePoints[0]);
-            this.AddBasePoint(list2[0].LinePoints[1]);
-            this.AddBasePoint(list2[list2.Count - 1].LinePoints[1]);
-            this.AddBasePoint(list2[list2.Count - 1].LinePoints[0]);
+            this.AddBasePoint(lines[0].LinePoints[0]);
+            this.AddBasePoint(lines[0].LinePoints[1]);
+            this.AddBasePoint(lines[lines.Count - 1].LinePoints[1]);
+            this.AddBasePoint(lines[lines.Count - 1].LinePoints[0]);
         }
 
         /// <summary>
