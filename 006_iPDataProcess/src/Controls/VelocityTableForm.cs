@@ -370,7 +370,7 @@ namespace iPDataProcess.Controls
             for (int i = 0;i< buf.Length; i++)
                 buf[i] = new double[16] ;
 
-            double num = data.resultData.Count;
+            double recordCount = data.resultData.Count;
             foreach (PostResultData item in data.resultData)
             {
                 float dir = 0;
@@ -466,7 +466,7 @@ namespace iPDataProcess.Controls
                 for (int j = 0; j < buf[i].Length; j++)
                 {
                     // num is above zero here because an empty resultData returned earlier.
-                    double d = buf[i][j] / num;
+                    double d = buf[i][j] / recordCount;
                     string value = d.ToString("0.00%");
                     // Column 0 holds the speed label, so direction sector j is written to grid
                     // column j + 1.
