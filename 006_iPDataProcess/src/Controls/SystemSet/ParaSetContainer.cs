@@ -89,7 +89,7 @@ namespace iPDataProcess.Controls.SystemSet
         private void tvParamMenu_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
             tvParamMenu.SelectedNode = e.Node;
-            string strText = (string)tvParamMenu.SelectedNode.Text;
+            string strText = tvParamMenu.SelectedNode.Text;
             if (strText == Properties.Resources.strParamSet)
             {
                 ReplaceForm(systemParams);
