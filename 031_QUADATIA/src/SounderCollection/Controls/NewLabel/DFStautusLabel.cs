@@ -114,7 +114,7 @@ namespace SounderCollection.Controls.NewLabel
         public string CapText
         {
             set { lblAuto.Text = value; }
-            get { return (string)lblAuto.Text; }
+            get { return lblAuto.Text; }
         }
         public string ToolTipText
         {
