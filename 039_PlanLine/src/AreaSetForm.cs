@@ -94,7 +94,7 @@ namespace PlanLine
                 interval = Math.Max(L / 1000d, interval);
 
             AreaBaseLine line = baseline as AreaBaseLine;
-            line.lineName = (string)tbxLineName.Text;
+            line.lineName = tbxLineName.Text;
             try
             {
                 line.Angle = (double)nudAngel.Value;
