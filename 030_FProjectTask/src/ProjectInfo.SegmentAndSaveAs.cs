@@ -343,8 +343,7 @@ namespace FProjectTask
                     // records with the same number are never checked.
                     if (ParseInt(GetPingCount(GetFixedLeader(GetOriginalAdpData(flowinfo)))) == PinSNum)
                     {
-                        ADPInfo info = (ADPInfo)GetOriginalAdpData(flowinfo);
-                        return info;
+                        return (ADPInfo)GetOriginalAdpData(flowinfo);
                     }
                 }
             }
