@@ -93,14 +93,14 @@ namespace iHDataProcess
                     if (sheet.LastRowNum <= 0) return null;
 
                     IRow rowHead = null;
-                    int flag = 0;
+                    int headerCellCount = 0;
                     //获取第一行列头
                     rowHead = sheet.GetRow(0);
                     // The column count is the number of non-null header cells, not the last header
                     // index. A header with a gap therefore drops the rightmost columns.
                     for (int n = 0; n < rowHead.LastCellNum; n++)
-                        if (rowHead.GetCell(n) != null) flag++;
-                    for (int n = rowHead.FirstCellNum; n < flag; n++)
+                        if (rowHead.GetCell(n) != null) headerCellCount++;
+                    for (int n = rowHead.FirstCellNum; n < headerCellCount; n++)
                     {
                         dc = new DataColumn(n.ToString());
                         dt.Columns.Add(dc);
@@ -115,7 +115,7 @@ namespace iHDataProcess
                             dr = dt.NewRow();
                             if (rowHead.FirstCellNum != -1 && rowHead.LastCellNum != -1)
                             {
-                                for (int j = rowHead.FirstCellNum; j < flag; j++)
+                                for (int j = rowHead.FirstCellNum; j < headerCellCount; j++)
                                 {
                                     ICell cell = rowHead.GetCell(j);
 
