@@ -41,15 +41,15 @@ namespace SCollector.FunctionClass
             content = iNIClass.ReadString(section, GetText(396));
             try
             {
-                string[] array = content.Split(new char[] { ' ' });
+                string[] entries = content.Split(new char[] { ' ' });
                 List<Color> list = new List<Color>();
-                for (int w = 0; w < array.Length; w++)
+                for (int w = 0; w < entries.Length; w++)
                 {
-                    if (array[w] == string.Empty)
+                    if (entries[w] == string.Empty)
                     {
                         continue;
                     }
-                    string[] rgb = array[w].Split(new char[] { ',' });
+                    string[] rgb = entries[w].Split(new char[] { ',' });
                     list.Add(Color.FromArgb(int.Parse(rgb[0]), int.Parse(rgb[1]), int.Parse(rgb[2])));
                 }
                 // A value that parses but has no entries counts as unreadable, so the template is
@@ -184,11 +184,11 @@ namespace SCollector.FunctionClass
             content = iNIClass.ReadString(section, GetText(712));
             try
             {
-                string[] array = content.Split(new char[] { ' ' });
+                string[] entries = content.Split(new char[] { ' ' });
                 List<ColorTable> list = new List<ColorTable>();
-                for (int i = 0; i < array.Length; i++)
+                for (int i = 0; i < entries.Length; i++)
                 {
-                    string item = array[i];
+                    string item = entries[i];
                     if (item == string.Empty)
                     {
                         continue;
