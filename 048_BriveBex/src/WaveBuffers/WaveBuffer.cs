@@ -55,8 +55,8 @@ namespace WaveBuffers
 			// The header gets its own native block, separate from the data, sized to its
 			// serialized form.
 			headerPointer = AllocNative(headerLength);
-			byte[] array = header.ToByteArray();
-			CopyToNative(array, 0, headerPointer, headerLength);
+			byte[] headerBytes = header.ToByteArray();
+			CopyToNative(headerBytes, 0, headerPointer, headerLength);
 		}
 
 		public IntPtr HeaderPointer
@@ -86,9 +86,9 @@ namespace WaveBuffers
 
 		public byte[] GetData()
 		{
-			byte[] array = new byte[dataLength];
-			CopyFromNative(dataPointer, array, 0, dataLength);
-			return array;
+			byte[] data = new byte[dataLength];
+			CopyFromNative(dataPointer, data, 0, dataLength);
+			return data;
 		}
 
 		/// <summary>
