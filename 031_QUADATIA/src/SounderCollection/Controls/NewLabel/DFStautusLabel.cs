@@ -5,7 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Threading;
 
-namespace SounderCollection._1.Controls.NewLabel
+namespace SounderCollection.Controls.NewLabel
 {
     public class DFStautusLabel : UserControl
     {
@@ -114,7 +114,7 @@ namespace SounderCollection._1.Controls.NewLabel
         public string CapText
         {
             set { lblAuto.Text = value; }
-            get { return (string)lblAuto.Text; }
+            get { return lblAuto.Text; }
         }
         public string ToolTipText
         {
