@@ -1,5 +1,5 @@
 // Stands in for the members of the outside chart-layer library (namespace Collector, not shipped) that
-// 042_ChartENC's chart forms call, beside stubs/004's MapInfo: the fields of a map list entry that the
+// 042_ChartENC's chart forms call, beside Chart.cs's MapInfo: the fields of a map list entry that the
 // chart list shows and edits, and the bytes of a text (StringStream) in the system code page.
 using System.Text;
 

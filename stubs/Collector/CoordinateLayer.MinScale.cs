@@ -1,5 +1,5 @@
 // Stands in for members of the outside chart-layer library (namespace Collector, not shipped) that
-// the single-beam survey layers (019) use, beside stubs/001's and stubs/046's: the smallest scale
+// the single-beam survey layers (019) use, beside ChartLayer.cs's and GridViewAndClipping.cs's: the smallest scale
 // a view may take and a latitude/longitude-to-pixel call that writes into a point.
 using System.Drawing;
 

@@ -1,8 +1,8 @@
 // Stands in for members of the outside chart-layer library (namespace Collector, not shipped) that
-// the map layers of 046 call, beside stubs/001's ChartLayer/CoordinateLayer: a layer name, an id
+// the map layers of 046 call, beside ChartLayer.cs's ChartLayer/CoordinateLayer: a layer name, an id
 // (also the layer's hash code, as its callers use it) and an "empty" flag on ChartLayer; on CoordinateLayer the grid (projected plane) side of the view:
 // Coord is latitude/longitude (B in dNorth, L in dEast), Grid is the project's plane north/east in
-// metres (through HiMaxSys.CurrentCoord), and the screen side goes through stubs/001's
+// metres (through HiMaxSys.CurrentCoord), and the screen side goes through ChartLayer.cs's
 // CoordToScreen/ScreenToCoord, so every path to the screen agrees with it. AreaClip clips screen
 // lines and polygons to a rectangle and tests crossings and containment; StringStream counts the
 // bytes of a text in the system code page (what the ANSI GDI text calls are given).

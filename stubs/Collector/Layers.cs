@@ -1,6 +1,6 @@
 // Stands in for more of the outside chart-layer library (namespace Collector, not shipped) and of
 // HCollector's settings and coordinate classes, as 004_Survey's chart form calls them. The layer
-// has no native off-screen surface here (see stubs/001): its device context is zero under every
+// has no native off-screen surface here (see ChartLayer.cs): its device context is zero under every
 // name the callers use, and a redraw request marks the layer dirty and raises RedrawEvent once
 // (a handler that asks again while it draws does not start a second round).
 using System;

@@ -1,5 +1,5 @@
 // Stands in for the scale-changed notice of the outside chart-layer library's CoordinateLayer
-// (namespace Collector, not shipped): raised by CurrentScale's setter (Collector.cs) when the
+// (namespace Collector, not shipped): raised by CurrentScale's setter (ChartLayer.cs) when the
 // scale denominator changes, so the survey window's status bar can show the new scale.
 using System;
 

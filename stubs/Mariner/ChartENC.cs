@@ -1,5 +1,5 @@
 // Stands in for the members of the outside chart-library manager (namespace Mariner, not shipped) that
-// 042_ChartENC's chart forms call, beside stubs/004's MapManager: opening the chart library, the map
+// 042_ChartENC's chart forms call, beside MapManager.cs's MapManager: opening the chart library, the map
 // list kept by the manager, the S-63 installer and the chart update records. The chart library, its
 // engine and its licensed data are not to be had: the library opens nothing (Init answers false), the
 // user permit and cell keys that come with a licence answer "none", and the S-63 installer installs nothing.

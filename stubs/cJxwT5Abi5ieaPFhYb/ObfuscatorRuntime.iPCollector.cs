@@ -3,7 +3,8 @@
 // nothing here), M3rVYw9C4dON5ByYfI.tf09tDCXMNij6 (turns a type token into a handle; the caller
 // only uses it to reach its own assembly, so this gives a type of the calling assembly). The
 // hidden-string lookup btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA it also calls is the one in
-// stubs/046 (returns the id's own digits, decodes nothing).
+// stubs/HCollector/FunctionClass/BoatAndSurveyRecords.cs (returns the id's own digits, decodes
+// nothing).
 using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;

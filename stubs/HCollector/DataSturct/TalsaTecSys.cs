@@ -1,5 +1,6 @@
 // Stands in for the outside HCollector system class TalsaTecSys (not shipped) as 042's chart form uses
-// it: its dongle is stubs/004's DogControl, HiMaxSys's dongle, which answers "no dongle".
+// it: its dongle is stubs/HCollector/Controls/Widgets.cs's DogControl, HiMaxSys's dongle, which
+// answers "no dongle".
 namespace HCollector.DataSturct
 {
     public partial class TalsaTecSys

@@ -301,7 +301,7 @@ namespace HCollector.FunctionClass
     }
 
     /// <summary>
-    /// Survey line records written into the framed survey file (stubs/015): each record is one packet
+    /// Survey line records written into the framed survey file (SurveyFile.cs): each record is one packet
     /// holding a text line "kind,time,values...", numbers with the invariant culture. Kinds: D (sounding:
     /// flag, type, depths), H (heading), R (roll, pitch, heave, quality), G (latitude, longitude, height,
     /// quality, speed, satellites, PDOP).

@@ -1,6 +1,6 @@
 // Stands in for the outside HCollector.FunctionClass.INIClass (an INI file of [section] key=value
 // lines): the read/write names 035's task and settings code calls (GetValue, SetValue,
-// WriteString), on top of the reading and writing in stubs/031.
+// WriteString), on top of the reading and writing in INIClass.ReadWrite.cs.
 namespace HCollector.FunctionClass
 {
     public partial class INIClass

@@ -1,6 +1,6 @@
 // Stands in for members of the outside HCollector library's device receiver (ReceiveEx, see
-// stubs/016) that the survey window uses: the receiver's link under the name Port, and sending a
-// text line over a link.
+// stubs/HCollector/DataSturct/Devices.cs) that the survey window uses: the receiver's link under
+// the name Port, and sending a text line over a link.
 using System.Text;
 using QUADATIA.CommunicationLibrary;
 

@@ -2,7 +2,7 @@
 // library (019) uses, written from 019's callers: the sounding number, the mark number of a
 // record, the quality flags and mark number of a track record, the file-splitting limits and the
 // track-line switch of the display settings, the survey-line naming rule of a project, and the
-// survey file's single-beam and track records. Records go into the survey file as stubs/046's
+// survey file's single-beam and track records. Records go into the survey file as BoatAndSurveyRecords.cs's
 // text packets ("S,time,..." and "T,time,...", invariant culture) and ReadRecords reads them back.
 using System;
 using System.Collections.Generic;

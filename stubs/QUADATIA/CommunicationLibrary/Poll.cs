@@ -1,4 +1,4 @@
-// Stand-in for more of the outside QUADATIA.CommunicationLibrary link (base in stubs/016): the sends
+// Stand-in for more of the outside QUADATIA.CommunicationLibrary link (base in LinkAndProtocol.cs): the sends
 // and polled reads that 012's H-ADCP protocol workers make. A polled read takes the bytes the link
 // received (those it hands to its protocol through BytesReceived) since the last polled read; a link
 // is listened to from its first send or poll on. Written from 012's callers.

@@ -1,4 +1,4 @@
-// Stand-in for more of the outside QUADATIA.CommunicationLibrary (the base in stubs/016): the disk and
+// Stand-in for more of the outside QUADATIA.CommunicationLibrary (the base in LinkAndProtocol.cs): the disk and
 // file requests a device protocol may offer (the base does nothing; the iFlow protocol of 036
 // overrides them) and text/byte writes on a link. Written from the callers in 036_FDeviceDriver.
 using System.Text;

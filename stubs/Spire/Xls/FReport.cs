@@ -1,5 +1,5 @@
 // Stand-in for Spire.Xls (not served here), the members 022's report form calls beyond 037's stand-in
-// (stubs/037/Spire.Xls.cs, NPOI-backed): the PDF converter setting.
+// (Workbook.cs, NPOI-backed): the PDF converter setting.
 namespace Spire.Xls
 {
     public partial class Workbook
