@@ -1,4 +1,4 @@
-using WeifenLuo.WinFormsUI.Docking; // DockPanel.AllowFloatOnDoubleClick (an extension, stubs/006)
+using WeifenLuo.WinFormsUI.Docking; // DockPanel.AllowFloatOnDoubleClick (an extension, stubs/WeifenLuo/WinFormsUI/Docking/DockPanelExtensions.cs)
 namespace IFlow
 {
     using System;

@@ -1,4 +1,4 @@
-// Stand-in for the obfuscator's runtime helpers that 039's PlanLineMainForm.9.cs calls by their
+// Stand-in for the obfuscator's runtime helpers that 039's PlanLineMainForm.ThemeAndCallWrappers.cs calls by their
 // random names (z8GwrVNP15ctJr5cJEM, CaQ4ej2kBq5apyLZR0u). They are no part of the program's work;
 // these plain stand-ins only let the code run.
 namespace PlanLine
