@@ -15,8 +15,7 @@ namespace solviRio
 			{
 				foreach (string text2 in this.ParameterStatus)
 				{
-					bool flag = text2 == text;
-					if (flag)
+					if (text2 == text)
 					{
 						this.statusShow += string.Format("\"{0}\"错误,请核查上一个错误状态是否被恢复,恢复后请使用ADCP参数查看工具重新获取最新完整状态;\r\n", text);
 					}
@@ -29,8 +28,7 @@ namespace solviRio
 				{
 					ParameterForm.StatusParam statusParam = (ParameterForm.StatusParam)obj2;
 					obj = this.m_listView.Items[statusParam.ToString()];
-					bool flag2 = text == statusParam.ToString();
-					if (flag2)
+					if (text == statusParam.ToString())
 					{
 						ListViewItem listViewItem = (ListViewItem)obj;
 						listViewItem.BackColor = Color.Red;
@@ -44,8 +42,7 @@ namespace solviRio
 
 		public void SetButtonState(bool isBack)
 		{
-			bool flag = base.InvokeRequired;
-			if (flag)
+			if (base.InvokeRequired)
 			{
 				MethodInvoker method = delegate()
 				{
@@ -67,8 +64,7 @@ namespace solviRio
 
 		private void SetButtonStatus(bool state)
 		{
-			bool flag = base.InvokeRequired;
-			if (flag)
+			if (base.InvokeRequired)
 			{
 				MethodInvoker method = delegate()
 				{
@@ -86,8 +82,7 @@ namespace solviRio
 
 		private void m_saveLocalBtn_Click(object sender, EventArgs e)
 		{
-			bool flag = base.InvokeRequired;
-			if (flag)
+			if (base.InvokeRequired)
 			{
 				MethodInvoker method = delegate()
 				{

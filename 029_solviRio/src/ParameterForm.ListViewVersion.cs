@@ -35,8 +35,7 @@ namespace solviRio
 				}
 				else
 				{
-					bool flag2 = this.curSer.VerticalADP != null;
-					if (flag2)
+					if (this.curSer.VerticalADP != null)
 					{
 						// Every key looked up in dic must already be present; a missing key
 						// throws, and the catch below ends the pass, leaving later entries with
@@ -78,12 +77,10 @@ namespace solviRio
 						this.m_txtInfo.Items.Clear();
 						this.dic.Clear();
 					}
-					bool flag4 = this.curSer.HorizonADP != null;
-					if (flag4)
+					if (this.curSer.HorizonADP != null)
 					{
 						VelParam velParam = this.curSer.CurParam;
-						bool flag5 = velParam != null;
-						if (flag5)
+						if (velParam != null)
 						{
 							// Transmit blind zone and pulse width are shown only for devices with
 							// serial read/write.
@@ -125,8 +122,7 @@ namespace solviRio
 			foreach (object obj in Enum.GetValues(typeof(ParameterForm.StatusParam)))
 			{
 				ParameterForm.StatusParam statusParam = (ParameterForm.StatusParam)obj;
-				bool flag2 = this.statusShow == null;
-				if (flag2)
+				if (this.statusShow == null)
 				{
 					this.statusShow = "";
 				}
@@ -217,8 +213,7 @@ namespace solviRio
 			}
 			else
 			{
-				bool flag2 = this.curSer.ParentID == -1;
-				if (flag2)
+				if (this.curSer.ParentID == -1)
 				{
 					this.curParam.LoadParam();
 				}
