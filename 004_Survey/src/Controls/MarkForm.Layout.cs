@@ -18,7 +18,7 @@ namespace Survey.Controls
         public event MarkAreaStatusChangedHandler MarkAreaStatusChanged;
         public event MarkLinePointCatchStatusChangedHandler MarkLinePointCatchStatusChanged;
 
-        /// <summary>The handler of the mark operations, as MarkForm.2.cs calls it.</summary>
+        /// <summary>The handler of the mark operations, as MarkForm.InputOutput.cs calls it.</summary>
         private MarkOperationHandler at
         {
             get { return this.MarkOperationChanged; }

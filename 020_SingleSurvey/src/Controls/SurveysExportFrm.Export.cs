@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace SingleSurvey.Controls
 {
-    // The number formats and the progress events of the record export (SurveysExportFrm.3.cs).
+    // The number formats and the progress events of the record export (SurveysExportFrm.ExportRecords.cs).
     public partial class SurveysExportFrm
     {
         /// <summary>Coordinates, heights, depths and speed: millimetres.</summary>
