@@ -356,7 +356,7 @@ namespace SingleSurvey
         #endregion
 
         #region//图标大小设置
-#if OTHER_VERSION // cmstsmiBigIcon_Click: another version's handler, written against members that exist nowhere (res, an unqualified CurrentDisplayConfig); BaseForm's designer wires 004's BaseForm.17.cs handler
+#if OTHER_VERSION // cmstsmiBigIcon_Click: another version's handler, written against members that exist nowhere (res, an unqualified CurrentDisplayConfig); BaseForm's designer wires 004's BaseForm.ToolStrip.cs handler
         /// <summary>
         /// The click has already flipped Checked. The other sizes are unchecked first, and if
         /// DisplayIcon fails the item is checked again so the menu always shows a size.
@@ -383,7 +383,7 @@ namespace SingleSurvey
 
         }
 #endif
-#if OTHER_VERSION // cmstsmiMidIcon_Click: another version's handler, written against members that exist nowhere (res, an unqualified CurrentDisplayConfig); BaseForm's designer wires 004's BaseForm.17.cs handler
+#if OTHER_VERSION // cmstsmiMidIcon_Click: another version's handler, written against members that exist nowhere (res, an unqualified CurrentDisplayConfig); BaseForm's designer wires 004's BaseForm.IconDisplay.cs handler
         private void cmstsmiMidIcon_Click(object sender, EventArgs e)
         {
             if (cmstsmiMidIcon.Checked)
@@ -403,7 +403,7 @@ namespace SingleSurvey
             }
         }
 #endif
-#if OTHER_VERSION // cmstsmiSmallIcon_Click: another version's handler, written against members that exist nowhere (res, an unqualified CurrentDisplayConfig); BaseForm's designer wires 004's BaseForm.17.cs handler
+#if OTHER_VERSION // cmstsmiSmallIcon_Click: another version's handler, written against members that exist nowhere (res, an unqualified CurrentDisplayConfig); BaseForm's designer wires 004's BaseForm.IconDisplay.cs handler
         /// <summary>
         /// Same pattern as the other sizes, with 20 by 20 icons.
         /// </summary>
@@ -428,7 +428,7 @@ namespace SingleSurvey
 
         }
 #endif
-#if OTHER_VERSION // cmstsmiDisplayText_Click: another version's handler, written against members that exist nowhere (res, an unqualified CurrentDisplayConfig); BaseForm's designer wires 004's BaseForm.17.cs handler
+#if OTHER_VERSION // cmstsmiDisplayText_Click: another version's handler, written against members that exist nowhere (res, an unqualified CurrentDisplayConfig); BaseForm's designer wires 004's BaseForm.ToolStrip.cs handler
         private void cmstsmiDisplayText_Click(object sender, EventArgs e)
         {
 
@@ -442,7 +442,7 @@ namespace SingleSurvey
             }
         }
 #endif
-#if OTHER_VERSION // cmstsmiDisplayBackground_Click: another version's handler, written against members that exist nowhere (res, an unqualified CurrentDisplayConfig); BaseForm's designer wires 004's BaseForm.17.cs handler
+#if OTHER_VERSION // cmstsmiDisplayBackground_Click: another version's handler, written against members that exist nowhere (res, an unqualified CurrentDisplayConfig); BaseForm's designer wires 004's BaseForm.ToolStrip.cs handler
         private void cmstsmiDisplayBackground_Click(object sender, EventArgs e)
         {
             DisplayBackground(cmstsmiDisplayBackground.Checked);
