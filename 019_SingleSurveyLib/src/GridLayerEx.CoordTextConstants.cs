@@ -10,7 +10,7 @@ namespace SingleSurveyLib
     /// Overlay layer that draws a grid rotated with the view, edge coordinate labels and a scale
     /// bar into the shared layer DC.
     /// </summary>
-    public class GridLayerEx : ChartLayer
+    public partial class GridLayerEx : ChartLayer
     {
         
         public bool EnableCoordText

@@ -8,7 +8,7 @@ using HCollector.DataSturct;
 
 namespace SingleSurveyLib
 {
-    public class GridLayerEx : ChartLayer
+    public partial class GridLayerEx : ChartLayer
     {
         private const int DT_CENTER = 0x1;
         private const int DT_BOTTOM = 0x8;

@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 
 namespace SingleSurveyLib
 {
-    public class GridLayerEx : ChartLayer
+    public partial class GridLayerEx : ChartLayer
     {
         /// <summary>
         /// 设置网格模式

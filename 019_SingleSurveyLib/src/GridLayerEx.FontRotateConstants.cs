@@ -10,7 +10,7 @@ namespace SingleSurveyLib
     /// <summary>
     /// 重载的格网层，支持显示经纬度、屏幕坐标格网
     /// </summary>
-    public class GridLayerEx : ChartLayer
+    public partial class GridLayerEx : ChartLayer
     {
         #region private field
         /// <summary>

@@ -10,7 +10,7 @@ using System.Runtime.CompilerServices;
 
 namespace SingleSurveyLib
 {
-    public class GridLayerEx : ChartLayer
+    public partial class GridLayerEx : ChartLayer
     {
         private const int TRANSPARENT = 1;
         private const int PS_SOLID = 0;

@@ -12,7 +12,7 @@ namespace SingleSurveyLib
     /// Grid layer that draws a dot-line or cross grid rotated with the map. Grid lines are labelled
     /// at the left and bottom view edges, and a scale bar shows the grid distance.
     /// </summary>
-    public class GridLayerEx : ChartLayer
+    public partial class GridLayerEx : ChartLayer
     {
         public bool EnableCoordText
         {

@@ -13,7 +13,7 @@ namespace SingleSurveyLib
     /// Map overlay that draws a dot or cross grid rotated with the map, labels grid lines with
     /// plane or degree coordinates, and draws a scale bar in the top-right corner.
     /// </summary>
-    public class GridLayerEx : ChartLayer
+    public partial class GridLayerEx : ChartLayer
     {
         /// <summary>
         /// DrawText flags used for the scale bar labels, passed straight to the Win32 DrawText

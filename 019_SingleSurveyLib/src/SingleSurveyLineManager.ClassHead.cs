@@ -5,7 +5,7 @@ namespace SingleSurveyLib
     /// <summary>
     /// Survey-line manager that adds an event raised after a line is added.
     /// </summary>
-    public class SingleSurveyLineManager : SurveyLineManager
+    public partial class SingleSurveyLineManager : SurveyLineManager
     {
         string[] iniFilePath;
         public event AddSurveyLineHandle AfterAddSurveyLine;

@@ -13,7 +13,7 @@ namespace SurveyLib
     /// Grid overlay layer. It derives its extent and grid spacing from the shared CoordinateLayer
     /// each time it is redrawn, so it must be built with the same CoordinateLayer the map uses.
     /// </summary>
-    public class GridLayer : ChartLayer
+    public partial class GridLayer : ChartLayer
     {
         private bool enableCoordText = true;
         public bool EnableCoordText

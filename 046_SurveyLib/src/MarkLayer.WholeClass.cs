@@ -10,7 +10,7 @@ namespace SurveyLib
     /// Layer that draws the marks held by a MarkManager and resolves picks against them in screen
     /// space, using the shared CoordinateLayer.
     /// </summary>
-    public class MarkLayer : ChartLayer
+    public partial class MarkLayer : ChartLayer
     {
         private CoordinateLayer _coordLayer;
         private MarkManager markLayerData;

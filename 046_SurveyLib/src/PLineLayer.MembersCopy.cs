@@ -14,7 +14,7 @@ namespace SurveyLib
     /// <summary>
     /// 设计与计划线 
     /// </summary>
-    public class PLineLayer:ChartLayer
+    public partial class PLineLayer:ChartLayer
     {
         PLManager planManager;//计划线
         bool showLineNum = false;

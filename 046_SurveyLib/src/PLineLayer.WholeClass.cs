@@ -13,7 +13,7 @@ namespace SurveyLib
     /// <summary>
     /// 管理规划线的类
     /// </summary>
-    public class PLineLayer : ChartLayer
+    public partial class PLineLayer : ChartLayer
     {
         private CoordinateLayer coordLayer;
         private PLManager planManager;

@@ -17,7 +17,7 @@ namespace SurveyLib
     /// <summary>
     /// 审图层
     /// </summary>
-    public class ProMapLayer : ChartLayer
+    public partial class ProMapLayer : ChartLayer
     {
         #region 属性
         /// <summary>

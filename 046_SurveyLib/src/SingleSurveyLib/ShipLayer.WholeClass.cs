@@ -11,7 +11,7 @@ namespace SingleSurveyLib
     /// Draws the survey vessel at the GPS antenna position and heading, either as a fixed outline
     /// or as a loaded shape scaled to the boat's length and width.
     /// </summary>
-    public class ShipLayer : ChartLayer
+    public partial class ShipLayer : ChartLayer
     {
         public ShipLayer(IntPtr hwnd, CoordinateLayer coord) : base(hwnd, coord.LayerSize)
         {
