@@ -128,13 +128,13 @@ namespace Survey
                 for (int i = 0; i < points.Count - 1; i++)
                 {
                     PointXY p = points[i];
-                    Point result2 = chartLayersViewer.CoordinateLayer.CoordToScreen(p);
+                    Point screenPoint = chartLayersViewer.CoordinateLayer.CoordToScreen(p);
                     Rectangle rect = chartLayersViewer.ClientRectangle;
-                    if (rect.Contains(result2))
+                    if (rect.Contains(screenPoint))
                     {
                         // Snapping uses a 10 px square around the cursor in screen pixels, so its
                         // reach in chart units changes with the zoom level.
-                        if (Math.Abs(result2.X - point.X) < 10 && Math.Abs(result2.Y - point.Y) < 10)
+                        if (Math.Abs(screenPoint.X - point.X) < 10 && Math.Abs(screenPoint.Y - point.Y) < 10)
                         {
                             result = p;
                             return true;
@@ -148,11 +148,11 @@ namespace Survey
                 for (int i = 0; i < EditLineData.Count; i++)
                 {
                     PointXY p = EditLineData[i];
-                    Point result2 = chartLayersViewer.CoordinateLayer.CoordToScreen(p);
+                    Point screenPoint = chartLayersViewer.CoordinateLayer.CoordToScreen(p);
                     Rectangle rect = chartLayersViewer.ClientRectangle;
-                    if (rect.Contains(result2))
+                    if (rect.Contains(screenPoint))
                     {
-                        if (Math.Abs(result2.X - point.X) < 10 && Math.Abs(result2.Y - point.Y) < 10)
+                        if (Math.Abs(screenPoint.X - point.X) < 10 && Math.Abs(screenPoint.Y - point.Y) < 10)
                         {
                             result = p;
                             return true;

@@ -23,59 +23,59 @@ namespace Survey
     #region Measure
     private void DrawMeasureElement(IntPtr hdc, PointXY start, PointXY end)
     {
-      Point point2 = chartLayersViewer.ClientCenter;
-      Point point4 = chartLayersViewer.CoordinateLayer.CoordToScreen(start);
-      Point point1 = chartLayersViewer.CoordinateLayer.CoordToScreen(end);
+      Point viewCenter = chartLayersViewer.ClientCenter;
+      Point startScreen = chartLayersViewer.CoordinateLayer.CoordToScreen(start);
+      Point endScreen = chartLayersViewer.CoordinateLayer.CoordToScreen(end);
       // Screen pixel length of the segment, used as the radius of the range circle. Truncated to
       // int, so a sub-pixel segment gives radius 0.
-      int num = (int)Math.Sqrt((point4.X - point1.X) * (point4.X - point1.X) + (point4.Y - point1.Y) * (point4.Y - point1.Y));
+      int circleRadius = (int)Math.Sqrt((startScreen.X - endScreen.X) * (startScreen.X - endScreen.X) + (startScreen.Y - endScreen.Y) * (startScreen.Y - endScreen.Y));
       int bkMode = GDI.SetBkMode(hdc, 1);
       int hObject = GDI.CreatePen(0, 2, ColorTranslator.ToWin32(Color.FromArgb(252, 127, 68)));
-      int ptr7 = GDI.SelectObject(hdc, hObject);
-      GDI.MoveTo(hdc, point4.X, point4.Y);
-      GDI.LineTo(hdc, point1.X, point1.Y);
-      GDI.SelectObject(hdc, ptr7);
+      int oldPen = GDI.SelectObject(hdc, hObject);
+      GDI.MoveTo(hdc, startScreen.X, startScreen.Y);
+      GDI.LineTo(hdc, endScreen.X, endScreen.Y);
+      GDI.SelectObject(hdc, oldPen);
       GDI.DeleteObject(hObject);
-      int ptr3 = GDI.SelectObject(hdc, GDI.GetStockObject(5));
+      int oldBrush = GDI.SelectObject(hdc, GDI.GetStockObject(5));
       hObject = GDI.CreatePen(0, 2, ColorTranslator.ToWin32(Color.FromArgb(0xff, 0, 0)));
-      ptr7 = GDI.SelectObject(hdc, hObject);
-      GDI.DrawEllipse(hdc, point4.X - 5, point4.Y - 5, point4.X + 5, point4.Y + 5);
-      GDI.DrawEllipse(hdc, point1.X - 5, point1.Y - 5, point1.X + 5, point1.Y + 5);
-      GDI.SelectObject(hdc, ptr7);
+      oldPen = GDI.SelectObject(hdc, hObject);
+      GDI.DrawEllipse(hdc, startScreen.X - 5, startScreen.Y - 5, startScreen.X + 5, startScreen.Y + 5);
+      GDI.DrawEllipse(hdc, endScreen.X - 5, endScreen.Y - 5, endScreen.X + 5, endScreen.Y + 5);
+      GDI.SelectObject(hdc, oldPen);
       GDI.DeleteObject(hObject);
       //光标图层上绘制以起点为圆心的范围圈
       if (hdc == ((ChartLayer)chartLayersViewer.CursorLayer).getDC())
       {
         hObject = GDI.CreatePen(2, 1, ColorTranslator.ToWin32(Color.FromArgb(0xff, 0, 0)));
-        ptr7 = GDI.SelectObject(hdc, hObject);
-        GDI.DrawEllipse(hdc, point4.X - num, point4.Y - num, point4.X + num, point4.Y + num);
-        GDI.SelectObject(hdc, ptr7);
+        oldPen = GDI.SelectObject(hdc, hObject);
+        GDI.DrawEllipse(hdc, startScreen.X - circleRadius, startScreen.Y - circleRadius, startScreen.X + circleRadius, startScreen.Y + circleRadius);
+        GDI.SelectObject(hdc, oldPen);
         GDI.DeleteObject(hObject);
         // Restores the brush swapped out for stock object 5 earlier; this happens only inside this
         // branch, so on other layers that brush stays selected.
-        GDI.SelectObject(hdc, ptr3);
+        GDI.SelectObject(hdc, oldBrush);
       }
       // Azimuth, distance and area are computed from map coordinates, not from the screen points
       // above.
-      double num3 = Azimuth(start.dNorth, start.dEast, end.dNorth, end.dEast);
+      double azimuthDegrees = Azimuth(start.dNorth, start.dEast, end.dNorth, end.dEast);
       // The offset applies only for the redPole north type. One wrap each way keeps the value in
       // 0..360. Example: 10 with offset 25 gives -15, then 345. Exactly 360 is left as is.
       if (HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.redPole)
       {
-        num3 -= azimuthOffset;
+        azimuthDegrees -= azimuthOffset;
         //约束
-        if (num3 > 360)
+        if (azimuthDegrees > 360)
         {
-          num3 -= 360;
+          azimuthDegrees -= 360;
         }
-        if (num3 < 0)
+        if (azimuthDegrees < 0)
         {
-          num3 += 360;
+          azimuthDegrees += 360;
         }
       }
       double dis = Distance(start.dNorth, start.dEast, end.dNorth, end.dEast);
       double area = Area();
-      string text = "方位角:" + num3.ToString("F4") + "°";
+      string text = "方位角:" + azimuthDegrees.ToString("F4") + "°";
       string lpchText = "距离:" + dis.ToString("F3") + MapManager.RuleConvert.GetLengthUnits(HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
       string lpString = "面积:" + area.ToString("F2") + MapManager.RuleConvert.GetAreaUnits(HiMaxSys.CurrentDisplayConfig.DisplayUnits.AreaUnit);
       int hFont = GDI.CreateFont(15, 0, 0, 0, 400, 0, 0, 0, 134, 0, 0, 0, 32, SystemFonts.DefaultFont.Name);
@@ -95,27 +95,27 @@ namespace Survey
       // Label box goes on the side of the end point facing the view centre. Right of centre, the
       // box ends 70 px left of the point; otherwise it starts 20 px right of it, keeping it on
       // screen.
-      if (point1.X > point2.X)
+      if (endScreen.X > viewCenter.X)
       {
-        lpRect.Left = (point1.X - 70) - (lpRect.Right - lpRect.Left);
-        lpRect.Right = point1.X - 70;
+        lpRect.Left = (endScreen.X - 70) - (lpRect.Right - lpRect.Left);
+        lpRect.Right = endScreen.X - 70;
       }
       else
       {
-        lpRect.Left += point1.X + 20;
-        lpRect.Right += point1.X + 20;
+        lpRect.Left += endScreen.X + 20;
+        lpRect.Right += endScreen.X + 20;
       }
       // Vertical placement mirrors the horizontal rule: above the end point when it lies below the
       // view centre, otherwise below it, so the box grows toward the middle of the view.
-      if (point1.Y > point2.Y)
+      if (endScreen.Y > viewCenter.Y)
       {
-        lpRect.Top = (point1.Y - 20) - (lpRect.Bottom - lpRect.Top);
-        lpRect.Bottom = point1.Y - 20;
+        lpRect.Top = (endScreen.Y - 20) - (lpRect.Bottom - lpRect.Top);
+        lpRect.Bottom = endScreen.Y - 20;
       }
       else
       {
-        lpRect.Top += point1.Y + 20;
-        lpRect.Bottom += point1.Y + 20;
+        lpRect.Top += endScreen.Y + 20;
+        lpRect.Bottom += endScreen.Y + 20;
       }
       // Distance and area rows stack under the azimuth row at the same left edge. The += works
       // only because each RECT still holds its measured size from origin zero.
@@ -127,10 +127,10 @@ namespace Survey
       lpRect3.Right += lpRect2.Left;
       lpRect3.Top = lpRect2.Bottom;
       lpRect3.Bottom += lpRect2.Bottom;
-      int num9 = Math.Max(lpRect.Right, lpRect2.Right);
+      int maxRight = Math.Max(lpRect.Right, lpRect2.Right);
       // One background box encloses all three rows with 3 px padding, and is drawn before the text
       // so the text lands on top.
-      GDI.Rectangle(hdc, lpRect.Left - 3, lpRect.Top - 3, Math.Max(num9, lpRect3.Right) + 3, lpRect3.Bottom + 3);
+      GDI.Rectangle(hdc, lpRect.Left - 3, lpRect.Top - 3, Math.Max(maxRight, lpRect3.Right) + 3, lpRect3.Bottom + 3);
       GDI.DrawText(hdc, text, text.Length, ref lpRect, 0x120);
       GDI.DrawText(hdc, lpchText, lpchText.Length, ref lpRect2, 0x120);
       GDI.DrawText(hdc, lpString, lpString.Length, ref lpRect3, 0x120);
@@ -184,11 +184,11 @@ namespace Survey
       list = tag[tag.Count - 1];
       if (list.Count > 0)
       {
-        Point point = chartLayersViewer.CoordinateLayer.CoordToScreen(list[list.Count - 1]);//上一个点的屏幕坐标
-        Point point2 = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);//本次点击点的屏幕坐标
-        // A click landing on the same screen pixel as the last point is ignored, so no zero-length
-        // segment or duplicate point is added.
-        if (point == point2)
+        Point lastScreen = chartLayersViewer.CoordinateLayer.CoordToScreen(list[list.Count - 1]);//上一个点的屏幕坐标
+        Point clickScreen = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);//本次点击点的屏幕坐标
+        // A click landing on the same screen pixel as the last lastScreen is ignored, so no zero-length
+        // segment or duplicate lastScreen is added.
+        if (lastScreen == clickScreen)
         {
           return;
         }
@@ -196,7 +196,7 @@ namespace Survey
       }
       else
       {
-        // The first point has no previous point, so no segment is drawn yet.
+        // The first lastScreen has no previous lastScreen, so no segment is drawn yet.
         this.DrawMeasureElement(measureLayer.getDC(), pos);
       }
       list.Add(pos);

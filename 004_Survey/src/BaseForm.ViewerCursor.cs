@@ -296,11 +296,11 @@ namespace Survey
         {
             toolStripStatusLabelB.Text = "浏览器B坐标 " + this.Lat2Str(pos.dNorth, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true);
             toolStripStatusLabelL.Text = "浏览器L坐标 " + this.Lon2Str(pos.dEast, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false);
-            double num = 0.0;
-            double num2 = 0.0;
-            HiMaxSys.CurrentCoord.BLtoxy(pos.dNorth, pos.dEast, ref num, ref num2);
-            toolStripStatusLabelNorth.Text = "浏览器X坐标 " + num.ToString("0.0000");
-            toolStripStatusLabelEast.Text = "浏览器Y坐标 " + num2.ToString("0.0000");
+            double north = 0.0;
+            double east = 0.0;
+            HiMaxSys.CurrentCoord.BLtoxy(pos.dNorth, pos.dEast, ref north, ref east);
+            toolStripStatusLabelNorth.Text = "浏览器X坐标 " + north.ToString("0.0000");
+            toolStripStatusLabelEast.Text = "浏览器Y坐标 " + east.ToString("0.0000");
         }
     }
 }

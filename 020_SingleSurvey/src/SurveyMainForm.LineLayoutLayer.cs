@@ -144,14 +144,14 @@ namespace SingleSurvey
                 // through to planLineLayer.CatchPort.
                 for (int t = 0; t < plan.Count - 1; t++)
                 {
-                    PointXY point2 = plan[t];
-                    pt = chartLayersViewer.CoordinateLayer.CoordToScreen(point2);
+                    PointXY planPoint = plan[t];
+                    pt = chartLayersViewer.CoordinateLayer.CoordToScreen(planPoint);
                     rect = chartLayersViewer.Bounds;
                     //判断是否包含
                     if (rect.Contains(pt))
                         if (Math.Abs(pt.X - point.X) < 10 && Math.Abs(pt.Y - point.Y) < 10)
                         {
-                            result = point2;
+                            result = planPoint;
                             return true;
                         }
                 }

@@ -164,11 +164,11 @@ namespace SingleSurvey
                         {
                             break;
                         }
-                        List<byte> list1 = new List<byte>();
-                        list1.AddRange(waveData);
+                        List<byte> waveBytes = new List<byte>();
+                        waveBytes.AddRange(waveData);
                         // ToArray gives a separate array, so the datagram is a copy of waveData
                         // taken at this point.
-                        byte[] wave = list1.ToArray();
+                        byte[] wave = waveBytes.ToArray();
                         outFormat.UdpClient.Send(wave, wave.Length, outFormat.SendPoint);
                         OutPutUdpMarkStr(outFormat);
                         break;
@@ -177,10 +177,10 @@ namespace SingleSurvey
                         {
                             break;
                         }
-                        List<byte> list2 = new List<byte>();
-                        list2.AddRange(usvData);
+                        List<byte> usvBytes = new List<byte>();
+                        usvBytes.AddRange(usvData);
                         // The USV datagram is likewise a copy of usvData taken at this point.
-                        byte[] usv = list2.ToArray();
+                        byte[] usv = usvBytes.ToArray();
                         outFormat.UdpClient.Send(usv, usv.Length, outFormat.SendPoint);
                         OutPutUdpMarkStr(outFormat);
                         break;

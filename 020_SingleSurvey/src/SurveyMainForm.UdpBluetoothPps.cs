@@ -135,24 +135,24 @@ namespace SingleSurvey
         /// <param name="status"> 0 未连接 1 连接成功 2 连接失败 3 连接中</param>
         private void AnalysisBlutoothConnect(string allString, out int status)
         {
-            string str1 = "+BTSTATE:";
-            string str2 = "\r\nCONNECT\r\n";
-            string str3 = "\r\n DISCONNECT\r\n";
+            string stateTag = "+BTSTATE:";
+            string connectTag = "\r\nCONNECT\r\n";
+            string disconnectTag = "\r\n DISCONNECT\r\n";
 
             int n = -1;
 
             // CONNECT and DISCONNECT are only searched for after the first "+BTSTATE:". If the
             // marker is missing, the result is 2. If the marker is present but neither reply
             // follows it, the result is 3.
-            n = allString.IndexOf(str1);
+            n = allString.IndexOf(stateTag);
             if (n != -1)
             {
-                if (allString.IndexOf(str2, n) != -1)
+                if (allString.IndexOf(connectTag, n) != -1)
                 {
                     status = 1;
                     return;
                 }
-                if (allString.IndexOf(str3, n) != -1)
+                if (allString.IndexOf(disconnectTag, n) != -1)
                 {
                     status = 0;
                     return;

@@ -68,7 +68,7 @@ namespace SurveyLib
         {
             double pitch = 0.0;
             double roll = 0.0;
-            double num6 = 0.0;
+            double heave = 0.0;
             RPHInfo rPH = this.RPH;
             RPHInfo.RPHQuality pitchRoll = RPHInfo.RPHQuality.Pitch | RPHInfo.RPHQuality.Roll;
             // A roll/pitch/heave reading is used only if it is within 2 seconds of the fix.
@@ -81,46 +81,46 @@ namespace SurveyLib
                     // Degrees are converted to radians here. The mounting offsets added further
                     // down are converted the same way, so every angle passed to GetWorkPositionA
                     // is in radians.
-                    pitch = (rPH.Pitch / 180.0) * 3.1415926535897931;
-                    roll = (rPH.Roll / 180.0) * 3.1415926535897931;
+                    pitch = (rPH.Pitch / 180.0) * Math.PI;
+                    roll = (rPH.Roll / 180.0) * Math.PI;
                 }
                 if ((rPH.Quality & RPHInfo.RPHQuality.Heave) == RPHInfo.RPHQuality.Heave)
                 {
-                    num6 = rPH.Heave;
+                    heave = rPH.Heave;
                 }
             }
             double heading = 0.0;
-            HeadingInfo heading2 = this.Heading;
-            if ((Math.Abs(heading2.Time.Subtract(curPos.Time).TotalMilliseconds) < 2000.0) && (heading2.Quality != HeadingInfo.HeadingQuality.Invalid))
+            HeadingInfo headingInfo = this.Heading;
+            if ((Math.Abs(headingInfo.Time.Subtract(curPos.Time).TotalMilliseconds) < 2000.0) && (headingInfo.Quality != HeadingInfo.HeadingQuality.Invalid))
             {
-                heading = (heading2.Heading / 180.0) * 3.1415926535897931;
+                heading = (headingInfo.Heading / 180.0) * Math.PI;
             }
             TrackRecord record = new TrackRecord {
                 Time = curPos.Time
             };
-            double num3 = curPos.Heigh;
+            double gpsHeight = curPos.Heigh;
             CoordConvert convert = new CoordConvert(curPos.Longitude);
             Collector.PointXY xy = convert.BLtoxy(curPos.Latitude, curPos.Longitude);
             DevicePosition positionParam = HiMaxSys.ProjectTask.DevicePositionParam;
             // The offsets are added even when no live reading was accepted. A stale sensor then
             // still leaves the fixed mounting angles applied.
-            heading += (positionParam.HeadingOffset / 180f) * 3.1415926535897931;
-            pitch += (positionParam.PitchOffset / 180f) * 3.1415926535897931;
-            roll += (positionParam.RollOffset / 180f) * 3.1415926535897931;
+            heading += (positionParam.HeadingOffset / 180f) * Math.PI;
+            pitch += (positionParam.PitchOffset / 180f) * Math.PI;
+            roll += (positionParam.RollOffset / 180f) * Math.PI;
             double antennaHeight = HiMaxSys.ProjectTask.BoatShape.AntennaHeight;
             // This moves only down by the antenna height, with no horizontal lever arm. The result
             // is the point directly below the antenna, as opposed to GetTrackRecord, which moves
             // to the transducer.
-            NavFlag.XYH gpsxyh = NavFlag.GetWorkPositionA(0.0, 0.0, -antennaHeight, xy.dNorth, xy.dEast, num3, heading, pitch, roll);
-            Collector.PointXY pointxy2 = new Collector.PointXY {
+            NavFlag.XYH gpsxyh = NavFlag.GetWorkPositionA(0.0, 0.0, -antennaHeight, xy.dNorth, xy.dEast, gpsHeight, heading, pitch, roll);
+            Collector.PointXY workXY = new Collector.PointXY {
                 dNorth = gpsxyh.X,
                 dEast = gpsxyh.Y
             };
             double height = gpsxyh.H;
             // Heave is corrected for tilt and the IMU lever arm first, then subtracted from the
             // height.
-            height -= this.CorrectHeave(num6, pitch, roll);
-            Collector.PointXY coord = convert.xyToBL(pointxy2.dNorth, pointxy2.dEast);
+            height -= this.CorrectHeave(heave, pitch, roll);
+            Collector.PointXY coord = convert.xyToBL(workXY.dNorth, workXY.dEast);
             HCollector.DataSturct.HiMaxSys.CurrentCoord.BLHtoxyh(coord.dNorth, coord.dEast, height, ref record.SampleNorth, ref record.SampleEast, ref record.WaterHeight);
             record.Height = height;
             // This stores the raw antenna latitude and longitude, not the converted coordinate
@@ -135,50 +135,50 @@ namespace SurveyLib
         {
             double pitch = 0.0;
             double roll = 0.0;
-            double num6 = 0.0;
+            double heave = 0.0;
             RPHInfo rPH = this.RPH;
             RPHInfo.RPHQuality pitchRoll = RPHInfo.RPHQuality.Pitch | RPHInfo.RPHQuality.Roll;
             if (Math.Abs(rPH.Time.Subtract(curPos.Time).TotalMilliseconds) < 2000.0)
             {
                 if ((rPH.Quality & pitchRoll) == pitchRoll)
                 {
-                    pitch = (rPH.Pitch / 180.0) * 3.1415926535897931;
-                    roll = (rPH.Roll / 180.0) * 3.1415926535897931;
+                    pitch = (rPH.Pitch / 180.0) * Math.PI;
+                    roll = (rPH.Roll / 180.0) * Math.PI;
                 }
                 if ((rPH.Quality & RPHInfo.RPHQuality.Heave) == RPHInfo.RPHQuality.Heave)
                 {
-                    num6 = rPH.Heave;
+                    heave = rPH.Heave;
                 }
             }
             double heading = 0.0;
-            HeadingInfo heading2 = this.Heading;
-            if ((Math.Abs(heading2.Time.Subtract(curPos.Time).TotalMilliseconds) < 2000.0) && (heading2.Quality != HeadingInfo.HeadingQuality.Invalid))
+            HeadingInfo headingInfo = this.Heading;
+            if ((Math.Abs(headingInfo.Time.Subtract(curPos.Time).TotalMilliseconds) < 2000.0) && (headingInfo.Quality != HeadingInfo.HeadingQuality.Invalid))
             {
-                heading = (heading2.Heading / 180.0) * 3.1415926535897931;
+                heading = (headingInfo.Heading / 180.0) * Math.PI;
             }
             TrackRecord record = new TrackRecord {
                 Time = curPos.Time
             };
-            double num3 = curPos.Heigh;
+            double gpsHeight = curPos.Heigh;
             CoordConvert convert = new CoordConvert(curPos.Longitude);
             Collector.PointXY xy = convert.BLtoxy(curPos.Latitude, curPos.Longitude);
             DevicePosition positionParam = HiMaxSys.ProjectTask.DevicePositionParam;
             // These are lever arms from the transducer to the GPS antenna, passed negated so that
             // the work position lands on the transducer.
-            double num7 = positionParam.GpsPosY - positionParam.TransducerPosY;
-            double num8 = positionParam.GpsPosX - positionParam.TransducerPosX;
+            double leverArmY = positionParam.GpsPosY - positionParam.TransducerPosY;
+            double leverArmX = positionParam.GpsPosX - positionParam.TransducerPosX;
             double antennaHeight = HiMaxSys.ProjectTask.BoatShape.AntennaHeight;
-            heading += (positionParam.HeadingOffset / 180f) * 3.1415926535897931;
-            pitch += (positionParam.PitchOffset / 180f) * 3.1415926535897931;
-            roll += (positionParam.RollOffset / 180f) * 3.1415926535897931;
-            NavFlag.XYH gpsxyh = NavFlag.GetWorkPositionA(-num8, -num7, -antennaHeight, xy.dNorth, xy.dEast, num3, heading, pitch, roll);
-            Collector.PointXY pointxy2 = new Collector.PointXY {
+            heading += (positionParam.HeadingOffset / 180f) * Math.PI;
+            pitch += (positionParam.PitchOffset / 180f) * Math.PI;
+            roll += (positionParam.RollOffset / 180f) * Math.PI;
+            NavFlag.XYH gpsxyh = NavFlag.GetWorkPositionA(-leverArmX, -leverArmY, -antennaHeight, xy.dNorth, xy.dEast, gpsHeight, heading, pitch, roll);
+            Collector.PointXY workXY = new Collector.PointXY {
                 dNorth = gpsxyh.X,
                 dEast = gpsxyh.Y
             };
             double height = gpsxyh.H;
-            height -= this.CorrectHeave(num6, pitch, roll);
-            Collector.PointXY coord = convert.xyToBL(pointxy2.dNorth, pointxy2.dEast);
+            height -= this.CorrectHeave(heave, pitch, roll);
+            Collector.PointXY coord = convert.xyToBL(workXY.dNorth, workXY.dEast);
             HCollector.DataSturct.HiMaxSys.CurrentCoord.BLHtoxyh(coord.dNorth, coord.dEast, height, ref record.SampleNorth, ref record.SampleEast, ref record.WaterHeight);
             record.Height = height;
             // This stores the transducer's latitude and longitude. GetCTrackRecord stores the
@@ -380,8 +380,8 @@ namespace SurveyLib
             {
                 return false;
             }
-            HeadingInfo info = null;
-            HeadingInfo info2 = null;
+            HeadingInfo earlierInfo = null;
+            HeadingInfo laterInfo = null;
             // Scans from the newest sample backwards and skips invalid ones. It stops once a
             // sample before and one at or after the target have both been seen. The earlier
             // bracket keeps being replaced until then, so it ends up as the sample nearest the
@@ -395,71 +395,71 @@ namespace SurveyLib
                 // A sample stamped exactly at the target time counts as the later bracket.
                 if (buffer[index].Time.Subtract(time).TotalMilliseconds >= 0.0)
                 {
-                    info2 = buffer[index];
+                    laterInfo = buffer[index];
                 }
                 else
                 {
-                    info = buffer[index];
+                    earlierInfo = buffer[index];
                 }
-                if ((info != null) && (info2 != null))
+                if ((earlierInfo != null) && (laterInfo != null))
                 {
                     break;
                 }
             }
-            if ((info == null) && (info2 == null))
+            if ((earlierInfo == null) && (laterInfo == null))
             {
                 return false;
             }
             // Only later samples were found, so the nearest one is used without blending, provided
             // it lies within 2 seconds of the target.
-            if (info == null)
+            if (earlierInfo == null)
             {
-                TimeSpan span = info2.Time.Subtract(time);
+                TimeSpan span = laterInfo.Time.Subtract(time);
                 if (Math.Abs(span.TotalMilliseconds) > 2000.0)
                 {
                     return false;
                 }
-                head = (info2.Heading * 3.1415926535897931) / 180.0;
+                head = (laterInfo.Heading * Math.PI) / 180.0;
                 return true;
             }
-            if (info2 == null)
+            if (laterInfo == null)
             {
-                TimeSpan span = info.Time.Subtract(time);
+                TimeSpan span = earlierInfo.Time.Subtract(time);
                 if (Math.Abs(span.TotalMilliseconds) > 2000.0)
                 {
                     return false;
                 }
-                head = (info.Heading * 3.1415926535897931) / 180.0;
+                head = (earlierInfo.Heading * Math.PI) / 180.0;
                 return true;
             }
-            // num5 is the time from the target to the later sample and num6 the time from the
+            // msToLater is the time from the target to the later sample and msSinceEarlier the time from the
             // earlier sample to the target. Both are zero or positive, so their sum is the gap
             // between the two samples.
-            double num5 = info2.Time.Subtract(time).TotalMilliseconds;
-            double num6 = time.Subtract(info.Time).TotalMilliseconds;
+            double msToLater = laterInfo.Time.Subtract(time).TotalMilliseconds;
+            double msSinceEarlier = time.Subtract(earlierInfo.Time).TotalMilliseconds;
             // Samples less than a millisecond apart would make the weights divide by almost zero,
             // so the earlier sample is used as it is.
-            if ((num5 + num6) <= 1.0)
+            if ((msToLater + msSinceEarlier) <= 1.0)
             {
-                head = (info.Heading * 3.1415926535897931) / 180.0;
+                head = (earlierInfo.Heading * Math.PI) / 180.0;
                 return true;
             }
-            if (Math.Abs((double) (info.Heading - info2.Heading)) >= 180.0)
+            if (Math.Abs(earlierInfo.Heading - laterInfo.Heading) >= 180.0)
             {
-                double heading = info.Heading;
-                double num3 = info2.Heading;
-                if (heading > num3)
+                double heading = earlierInfo.Heading;
+                double laterHeading = laterInfo.Heading;
+                if (heading > laterHeading)
                 {
                     heading -= 360.0;
                 }
                 else
                 {
-                    num3 -= 360.0;
+                    laterHeading -= 360.0;
                 }
                 // Each sample is weighted by the time distance to the other one, so the nearer
                 // sample counts more. Example: 100 ms after the earlier sample and 300 ms before
                 // the later, the earlier sample takes weight 300/400.
-                head = ((num5 * heading) + (num6 * num3)) / (num5 + num6);
+                head = ((msToLater * heading) + (msSinceEarlier * laterHeading)) / (msToLater + msSinceEarlier);
                 // After unwrapping, a blend that falls below zero is moved back into 0..360.
                 if (head < 0.0)
                 {
@@ -468,9 +468,9 @@ namespace SurveyLib
             }
             else
             {
-                head = ((num5 * info.Heading) + (num6 * info2.Heading)) / (num5 + num6);
+                head = ((msToLater * earlierInfo.Heading) + (msSinceEarlier * laterInfo.Heading)) / (msToLater + msSinceEarlier);
             }
-            head = (head * 3.1415926535897931) / 180.0;
+            head = (head * Math.PI) / 180.0;
             return true;
         }
 
@@ -487,8 +487,8 @@ namespace SurveyLib
             {
                 return false;
             }
-            GPSInfo info = null;
-            GPSInfo info2 = null;
+            GPSInfo earlierInfo = null;
+            GPSInfo laterInfo = null;
             for (int index = buffer.Length - 1; index >= 0; index--)
             {
                 if (buffer[index].Quality == GPSInfo.GPSQuality.Invalid)
@@ -497,62 +497,62 @@ namespace SurveyLib
                 }
                 if (buffer[index].Time.Subtract(time).TotalMilliseconds >= 0.0)
                 {
-                    info2 = buffer[index];
+                    laterInfo = buffer[index];
                 }
                 else
                 {
-                    info = buffer[index];
+                    earlierInfo = buffer[index];
                 }
-                if ((info != null) && (info2 != null))
+                if ((earlierInfo != null) && (laterInfo != null))
                 {
                     break;
                 }
             }
-            if ((info == null) || (info2 == null))
+            if ((earlierInfo == null) || (laterInfo == null))
             {
                 return false;
             }
-            TimeSpan span = info2.Time.Subtract(info.Time);
+            TimeSpan span = laterInfo.Time.Subtract(earlierInfo.Time);
             if (span.TotalMilliseconds > 5000.0)
             {
                 return false;
             }
-            double num2 = time.Subtract(info.Time).TotalMilliseconds;
-            double num3 = info2.Time.Subtract(time).TotalMilliseconds;
-            if ((num2 + num3) < 1.0)
+            double msSinceEarlier = time.Subtract(earlierInfo.Time).TotalMilliseconds;
+            double msToLater = laterInfo.Time.Subtract(time).TotalMilliseconds;
+            if ((msSinceEarlier + msToLater) < 1.0)
             {
-                pos = info.Clone() as GPSInfo;
+                pos = earlierInfo.Clone() as GPSInfo;
                 return true;
             }
             // The blend is done in plane coordinates from a projection built on the earlier fix's
             // longitude, then converted back. The same projection must be used both ways or the
             // result shifts.
-            CoordConvert convert = new CoordConvert(info.Longitude);
-            Collector.PointXY coord = convert.BLtoxy(info.Latitude, info.Longitude);
-            Collector.PointXY pointxy2 = convert.BLtoxy(info2.Latitude, info2.Longitude);
+            CoordConvert convert = new CoordConvert(earlierInfo.Longitude);
+            Collector.PointXY coord = convert.BLtoxy(earlierInfo.Latitude, earlierInfo.Longitude);
+            Collector.PointXY laterXY = convert.BLtoxy(laterInfo.Latitude, laterInfo.Longitude);
             // Same weighting as for heading: the earlier fix is weighted by the time to the later
             // one, and the later fix by the time since the earlier one.
-            double num4 = ((info.Heigh * num3) + (info2.Heigh * num2)) / (num2 + num3);
+            double height = ((earlierInfo.Heigh * msToLater) + (laterInfo.Heigh * msSinceEarlier)) / (msSinceEarlier + msToLater);
             Collector.PointXY xy = new Collector.PointXY {
-                dNorth = ((coord.dNorth * num3) + (pointxy2.dNorth * num2)) / (num2 + num3),
-                dEast = ((coord.dEast * num3) + (pointxy2.dEast * num2)) / (num2 + num3)
+                dNorth = ((coord.dNorth * msToLater) + (laterXY.dNorth * msSinceEarlier)) / (msSinceEarlier + msToLater),
+                dEast = ((coord.dEast * msToLater) + (laterXY.dEast * msSinceEarlier)) / (msSinceEarlier + msToLater)
             };
             xy = convert.xyToBL(xy.dNorth, xy.dEast);
             pos = new GPSInfo();
             pos.Time = time;
             // Quality, speed, satellite count and PDOP are copied from the later fix and are not
             // interpolated.
-            pos.Quality = info2.Quality;
-            pos.Speed = info2.Speed;
-            pos.StarNum = info2.StarNum;
-            pos.PDOP = info2.PDOP;
+            pos.Quality = laterInfo.Quality;
+            pos.Speed = laterInfo.Speed;
+            pos.StarNum = laterInfo.StarNum;
+            pos.PDOP = laterInfo.PDOP;
             // The later fix's Flag is moved back by the milliseconds between the target and that
             // fix. This assumes Flag counts milliseconds, which is also how DelayBufferTime is
             // compared against it.
-            pos.Flag = (int) Math.Abs(info2.Flag - num3);
+            pos.Flag = (int) Math.Abs(laterInfo.Flag - msToLater);
             pos.Latitude = xy.dNorth;
             pos.Longitude = xy.dEast;
-            pos.Heigh = num4;
+            pos.Heigh = height;
             return true;
         }
 
@@ -570,8 +570,8 @@ namespace SurveyLib
                 return false;
             }
             RPHInfo.RPHQuality pitchRoll = RPHInfo.RPHQuality.Pitch | RPHInfo.RPHQuality.Roll;
-            RPHInfo info = null;
-            RPHInfo info2 = null;
+            RPHInfo earlierInfo = null;
+            RPHInfo laterInfo = null;
             for (int index = buffer.Length - 1; index >= 0; index--)
             {
                 if ((buffer[index].Quality & pitchRoll) != pitchRoll)
@@ -580,78 +580,78 @@ namespace SurveyLib
                 }
                 if (buffer[index].Time.Subtract(time).TotalMilliseconds >= 0.0)
                 {
-                    info2 = buffer[index];
+                    laterInfo = buffer[index];
                 }
                 else
                 {
-                    info = buffer[index];
+                    earlierInfo = buffer[index];
                 }
-                if ((info != null) && (info2 != null))
+                if ((earlierInfo != null) && (laterInfo != null))
                 {
                     break;
                 }
             }
-            if ((info == null) && (info2 == null))
+            if ((earlierInfo == null) && (laterInfo == null))
             {
                 return false;
             }
-            if (info == null)
+            if (earlierInfo == null)
             {
-                TimeSpan span = info2.Time.Subtract(time);
+                TimeSpan span = laterInfo.Time.Subtract(time);
                 if (Math.Abs(span.TotalMilliseconds) > 1000.0)
                 {
                     return false;
                 }
-                pitch = (info2.Pitch * 3.1415926535897931) / 180.0;
-                roll = (info2.Roll * 3.1415926535897931) / 180.0;
-                if ((info2.Quality & RPHInfo.RPHQuality.Heave) == RPHInfo.RPHQuality.Heave)
+                pitch = (laterInfo.Pitch * Math.PI) / 180.0;
+                roll = (laterInfo.Roll * Math.PI) / 180.0;
+                if ((laterInfo.Quality & RPHInfo.RPHQuality.Heave) == RPHInfo.RPHQuality.Heave)
                 {
-                    heave = info2.Heave;
+                    heave = laterInfo.Heave;
                 }
                 return true;
             }
-            if (info2 == null)
+            if (laterInfo == null)
             {
                 // Heave is written before the time check and without testing the heave quality
                 // bit. It therefore changes even when the method then returns false.
-                heave = info.Heave;
-                TimeSpan span = time.Subtract(info.Time);
+                heave = earlierInfo.Heave;
+                TimeSpan span = time.Subtract(earlierInfo.Time);
                 if (Math.Abs(span.TotalMilliseconds) > 1000.0)
                 {
                     return false;
                 }
-                pitch = (info.Pitch * 3.1415926535897931) / 180.0;
-                roll = (info.Roll * 3.1415926535897931) / 180.0;
+                pitch = (earlierInfo.Pitch * Math.PI) / 180.0;
+                roll = (earlierInfo.Roll * Math.PI) / 180.0;
                 return true;
             }
-            double num6 = info2.Time.Subtract(time).TotalMilliseconds;
-            double num7 = time.Subtract(info.Time).TotalMilliseconds;
-            bool hasHeave = (info.Quality & RPHInfo.RPHQuality.Heave) == RPHInfo.RPHQuality.Heave;
-            bool hasHeave2 = (info2.Quality & RPHInfo.RPHQuality.Heave) == RPHInfo.RPHQuality.Heave;
-            if ((num6 + num7) <= 1.0)
+            double msToLater = laterInfo.Time.Subtract(time).TotalMilliseconds;
+            double msSinceEarlier = time.Subtract(earlierInfo.Time).TotalMilliseconds;
+            bool hasHeave = (earlierInfo.Quality & RPHInfo.RPHQuality.Heave) == RPHInfo.RPHQuality.Heave;
+            bool hasHeave2 = (laterInfo.Quality & RPHInfo.RPHQuality.Heave) == RPHInfo.RPHQuality.Heave;
+            if ((msToLater + msSinceEarlier) <= 1.0)
             {
-                pitch = (info.Pitch * 3.1415926535897931) / 180.0;
-                roll = (info.Roll * 3.1415926535897931) / 180.0;
+                pitch = (earlierInfo.Pitch * Math.PI) / 180.0;
+                roll = (earlierInfo.Roll * Math.PI) / 180.0;
                 if (hasHeave)
                 {
-                    heave = info.Heave;
+                    heave = earlierInfo.Heave;
                 }
                 return true;
             }
-            pitch = ((((num6 * info.Pitch) + (num7 * info2.Pitch)) / (num6 + num7)) * 3.1415926535897931) / 180.0;
-            roll = ((((num6 * info.Roll) + (num7 * info2.Roll)) / (num6 + num7)) * 3.1415926535897931) / 180.0;
+            pitch = ((((msToLater * earlierInfo.Pitch) + (msSinceEarlier * laterInfo.Pitch)) / (msToLater + msSinceEarlier)) * Math.PI) / 180.0;
+            roll = ((((msToLater * earlierInfo.Roll) + (msSinceEarlier * laterInfo.Roll)) / (msToLater + msSinceEarlier)) * Math.PI) / 180.0;
             // When only one bracket carries heave, that value is used alone and not blended.
             if (hasHeave && hasHeave2)
             {
-                heave = ((num6 * info.Heave) + (num7 * info2.Heave)) / (num6 + num7);
+                heave = ((msToLater * earlierInfo.Heave) + (msSinceEarlier * laterInfo.Heave)) / (msToLater + msSinceEarlier);
             }
             else if (hasHeave)
             {
-                heave = info.Heave;
+                heave = earlierInfo.Heave;
             }
             else if (hasHeave2)
             {
-                heave = info2.Heave;
+                heave = laterInfo.Heave;
             }
             return true;
         }

@@ -26,13 +26,13 @@ public class CoordOperation
     int nearest = -1;
     // Picks the segment closest to cur. Needs at least two points, or nearest stays -1 and the
     // array access below throws.
-    for (int index1 = 0; index1 < @var.Length - 1; ++index1)
+    for (int segmentIndex = 0; segmentIndex < @var.Length - 1; ++segmentIndex)
     {
-      double num4 = DistanceToSegmentNE(cur, @var[index1], @var[index1 + 1]);
-      if (num4 < minDistance)
+      double segmentDistance = DistanceToSegmentNE(cur, @var[segmentIndex], @var[segmentIndex + 1]);
+      if (segmentDistance < minDistance)
       {
-        minDistance = num4;
-        nearest = index1;
+        minDistance = segmentDistance;
+        nearest = segmentIndex;
       }
     }
     pointXY = FootOnLine(cur, @var[nearest], @var[nearest + 1]);
@@ -84,14 +84,14 @@ public class CoordOperation
 
   private static PointXY FootOnLine (PointXY cur, PointXY p1, PointXY p2)
   {
-    double num1 = p2.dNorth - p1.dNorth;
-    double num2 = p1.dEast - p2.dEast;
-    double num3 = p1.dNorth * p2.dEast - p1.dEast * p2.dNorth;
+    double lineA = p2.dNorth - p1.dNorth;
+    double lineB = p1.dEast - p2.dEast;
+    double lineC = p1.dNorth * p2.dEast - p1.dEast * p2.dNorth;
     PointXY pointXY = new PointXY();
     // This projects cur onto the infinite line through p1 and p2. If p1 equals p2 the denominator
     // is zero.
-    pointXY.dNorth = (num1 * num1 * cur.dNorth - num1 * num2 * cur.dEast - num2 * num3) / (num1 * num1 + num2 * num2);
-    pointXY.dEast = (num2 * num2 * cur.dEast - num1 * num2 * cur.dNorth - num1 * num3) / (num1 * num1 + num2 * num2);
+    pointXY.dNorth = (lineA * lineA * cur.dNorth - lineA * lineB * cur.dEast - lineB * lineC) / (lineA * lineA + lineB * lineB);
+    pointXY.dEast = (lineB * lineB * cur.dEast - lineA * lineB * cur.dNorth - lineA * lineC) / (lineA * lineA + lineB * lineB);
     return pointXY;
   }
 
@@ -188,11 +188,11 @@ public class CoordOperation
   public static bool IsInPolygon (System.Drawing.Point checkPoint, System.Drawing.Point[] polygonPoints)
   {
     bool result = false;
-    int num1 = polygonPoints.Length;
+    int pointCount = polygonPoints.Length;
     // index trails j and starts at the last vertex, so the edge from the last vertex back to the
     // first closes the polygon.
-    int index = num1 - 1;
-    for (int j = 0; j < num1; j++)
+    int index = pointCount - 1;
+    for (int j = 0; j < pointCount; j++)
     {
       System.Drawing.Point polygonPoint1 = polygonPoints[j];
       System.Drawing.Point polygonPoint2 = polygonPoints[index];
@@ -215,18 +215,18 @@ public class CoordOperation
   [MethodImpl(MethodImplOptions.NoInlining)]
   public static bool InPolygon (System.Drawing.Point pos, System.Drawing.Point[] crossP)
   {
-    double num1 = 0.0;
-    for (int index1 = 0; index1 < crossP.Length; ++index1)
+    double angleSum = 0.0;
+    for (int vertexIndex = 0; vertexIndex < crossP.Length; ++vertexIndex)
     {
-      int index2 = (index1 + 1) % crossP.Length;
-      System.Drawing.Point point1 = new System.Drawing.Point(crossP[index1].X - pos.X, crossP[index1].Y - pos.Y);
-      System.Drawing.Point point2 = new System.Drawing.Point(crossP[index2].X - pos.X, crossP[index2].Y - pos.Y);
-      double num2 = point1.X * point2.X + point1.Y * point2.Y;
-      double num4 = Math.Sqrt(point1.X * point1.X + point1.Y * point1.Y) * Math.Sqrt(point2.X * point2.X + point2.Y * point2.Y);
-      if (num4 > 0.0)
-        num1 += Math.Acos(num2 / num4) / Math.PI * 180.0;
+      int nextIndex = (vertexIndex + 1) % crossP.Length;
+      System.Drawing.Point toVertex = new System.Drawing.Point(crossP[vertexIndex].X - pos.X, crossP[vertexIndex].Y - pos.Y);
+      System.Drawing.Point toNext = new System.Drawing.Point(crossP[nextIndex].X - pos.X, crossP[nextIndex].Y - pos.Y);
+      double dotProduct = toVertex.X * toNext.X + toVertex.Y * toNext.Y;
+      double lengthProduct = Math.Sqrt(toVertex.X * toVertex.X + toVertex.Y * toVertex.Y) * Math.Sqrt(toNext.X * toNext.X + toNext.Y * toNext.Y);
+      if (lengthProduct > 0.0)
+        angleSum += Math.Acos(dotProduct / lengthProduct) / Math.PI * 180.0;
     }
-    return Math.Abs(num1 - 360.0) < 0.5;
+    return Math.Abs(angleSum - 360.0) < 0.5;
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
@@ -265,10 +265,10 @@ public class CoordOperation
       return Distance(foot, @var[0]);
     if (index == @var.Length)
       return Distance(foot, @var[@var.Length - 1]) + ComulateMileage(@var);
-    double num1 = 0.0;
-    for (int index1 = 0; index1 < index; ++index1)
-      num1 += Distance(@var[index1], @var[index1 + 1]);
-    return num1 + Distance(@var[index], foot);
+    double mileage = 0.0;
+    for (int segmentIndex = 0; segmentIndex < index; ++segmentIndex)
+      mileage += Distance(@var[segmentIndex], @var[segmentIndex + 1]);
+    return mileage + Distance(@var[index], foot);
   }
 
   /// <summary>
@@ -297,10 +297,10 @@ public class CoordOperation
   [MethodImpl(MethodImplOptions.NoInlining)]
   public static bool IsLeft (PointXY pa, PointXY pb, PointXY pt)
   {
-    double num1 = pb.dEast - pa.dEast;
-    double num2 = pa.dNorth - pb.dNorth;
-    double num3 = pb.dNorth * pa.dEast - pa.dNorth * pb.dEast;
-    return num1 * pt.dNorth + num2 * pt.dEast + num3 >= 0.0;
+    double lineA = pb.dEast - pa.dEast;
+    double lineB = pa.dNorth - pb.dNorth;
+    double lineC = pb.dNorth * pa.dEast - pa.dNorth * pb.dEast;
+    return lineA * pt.dNorth + lineB * pt.dEast + lineC >= 0.0;
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
@@ -312,10 +312,10 @@ public class CoordOperation
     HiMaxSys.CurrentCoord.BLtoxy(pb1.dNorth, pb1.dEast, ref pb.dNorth, ref pb.dEast);
     PointXY pt = new PointXY();
     HiMaxSys.CurrentCoord.BLtoxy(pt1.dNorth, pt1.dEast, ref pt.dNorth, ref pt.dEast);
-    double num1 = pb.dEast - pa.dEast;
-    double num2 = pa.dNorth - pb.dNorth;
-    double num3 = pb.dNorth * pa.dEast - pa.dNorth * pb.dEast;
-    return num1 * pt.dNorth + num2 * pt.dEast + num3 >= 0.0;
+    double lineA = pb.dEast - pa.dEast;
+    double lineB = pa.dNorth - pb.dNorth;
+    double lineC = pb.dNorth * pa.dEast - pa.dNorth * pb.dEast;
+    return lineA * pt.dNorth + lineB * pt.dEast + lineC >= 0.0;
   }
 
   /// <summary>
@@ -398,17 +398,17 @@ public class CoordOperation
     // Zero returns var[0] and leaves index as passed in.
     if (startLength == 0.0)
       return var[0];
-    for (int num1 = 0; num1 < var.Length - 1; ++num1)
+    for (int segmentIndex = 0; segmentIndex < var.Length - 1; ++segmentIndex)
     {
-      double segment = Math.Sqrt(Math.Pow(var[num1].dNorth - var[num1 + 1].dNorth, 2.0) + Math.Pow(var[num1].dEast - var[num1 + 1].dEast, 2.0));
+      double segment = Math.Sqrt(Math.Pow(var[segmentIndex].dNorth - var[segmentIndex + 1].dNorth, 2.0) + Math.Pow(var[segmentIndex].dEast - var[segmentIndex + 1].dEast, 2.0));
       length += segment;
       if (length >= startLength)
       {
         // ratio is the fraction of this segment still needed to reach startLength.
-        double ratio = (startLength - length + segment) / Math.Sqrt(Math.Pow(var[num1].dNorth - var[num1 + 1].dNorth, 2.0) + Math.Pow(var[num1].dEast - var[num1 + 1].dEast, 2.0));
-        pointXY.dNorth = var[num1].dNorth + (var[num1 + 1].dNorth - var[num1].dNorth) * ratio;
-        pointXY.dEast = var[num1].dEast + (var[num1 + 1].dEast - var[num1].dEast) * ratio;
-        index = num1;
+        double ratio = (startLength - length + segment) / Math.Sqrt(Math.Pow(var[segmentIndex].dNorth - var[segmentIndex + 1].dNorth, 2.0) + Math.Pow(var[segmentIndex].dEast - var[segmentIndex + 1].dEast, 2.0));
+        pointXY.dNorth = var[segmentIndex].dNorth + (var[segmentIndex + 1].dNorth - var[segmentIndex].dNorth) * ratio;
+        pointXY.dEast = var[segmentIndex].dEast + (var[segmentIndex + 1].dEast - var[segmentIndex].dEast) * ratio;
+        index = segmentIndex;
         return pointXY;
       }
     }
@@ -431,13 +431,13 @@ public class CoordOperation
   [MethodImpl(MethodImplOptions.NoInlining)]
   public static double ComulateMileage (PointXY[] XYline)
   {
-    double num1 = 0.0;
+    double mileage = 0.0;
     for (int index = 0; index < XYline.Length - 1; ++index)
     {
-      double num2 = Math.Sqrt((XYline[index].dNorth - XYline[index + 1].dNorth) * (XYline[index].dNorth - XYline[index + 1].dNorth) + (XYline[index].dEast - XYline[index + 1].dEast) * (XYline[index].dEast - XYline[index + 1].dEast));
-      num1 += num2;
+      double segment = Math.Sqrt((XYline[index].dNorth - XYline[index + 1].dNorth) * (XYline[index].dNorth - XYline[index + 1].dNorth) + (XYline[index].dEast - XYline[index + 1].dEast) * (XYline[index].dEast - XYline[index + 1].dEast));
+      mileage += segment;
     }
-    return num1;
+    return mileage;
   }
 
   /// <summary>
@@ -449,19 +449,19 @@ public class CoordOperation
   {
     List<PointXY> pointXYList = new List<PointXY>();
     PointXY pointBL = new PointXY();
-    for (int index1 = 0; index1 < BLline.Length; ++index1)
+    for (int pointIndex = 0; pointIndex < BLline.Length; ++pointIndex)
     {
       // Geodetic points are converted to plane coordinates first, so the total is a plane length.
-      HiMaxSys.CurrentCoord.BLtoxy(BLline[index1].dNorth, BLline[index1].dEast, ref pointBL.dNorth, ref pointBL.dEast);
+      HiMaxSys.CurrentCoord.BLtoxy(BLline[pointIndex].dNorth, BLline[pointIndex].dEast, ref pointBL.dNorth, ref pointBL.dEast);
       pointXYList.Add(pointBL);
     }
-    double num = 0.0;
-    for (int index2 = 0; index2 < pointXYList.Count - 1; ++index2)
+    double mileage = 0.0;
+    for (int segmentIndex = 0; segmentIndex < pointXYList.Count - 1; ++segmentIndex)
     {
-      num += Math.Sqrt((pointXYList[index2].dNorth - pointXYList[index2 + 1].dNorth) * (pointXYList[index2].dNorth - pointXYList[index2 + 1].dNorth) + (pointXYList[index2].dEast - pointXYList[index2 + 1].dEast) * (pointXYList[index2].dEast - pointXYList[index2 + 1].dEast));
+      mileage += Math.Sqrt((pointXYList[segmentIndex].dNorth - pointXYList[segmentIndex + 1].dNorth) * (pointXYList[segmentIndex].dNorth - pointXYList[segmentIndex + 1].dNorth) + (pointXYList[segmentIndex].dEast - pointXYList[segmentIndex + 1].dEast) * (pointXYList[segmentIndex].dEast - pointXYList[segmentIndex + 1].dEast));
     }
     pointXYList.Clear();
-    return num;
+    return mileage;
   }
 
   /// <summary>
@@ -496,8 +496,8 @@ public class CoordOperation
       calcIntersectionPoint(pointXYList[index - 1], prevEnd, nextStart, nextEnd, ref cross);
       pointXYList.Add(cross);
     }
-    int num1 = pts.Length;
-    if (Vertical(pts[num1 - 1], pts[num1 - 2], interval, ref point))
+    int pointCount = pts.Length;
+    if (Vertical(pts[pointCount - 1], pts[pointCount - 2], interval, ref point))
       pointXYList.Add(point);
     leftLine = pointXYList.ToArray();
   }
@@ -598,21 +598,21 @@ public class CoordOperation
   [MethodImpl(MethodImplOptions.NoInlining)]
   public static void calcIntersectionPoint(PointXY pt1,PointXY pt2,PointXY pt3,PointXY pt4,ref PointXY pt)
   {
-    double num1 = pt1.dEast - pt2.dEast;
-    double num2 = pt2.dNorth - pt1.dNorth;
-    double num3 = pt1.dEast * pt2.dNorth - pt2.dEast * pt1.dNorth;
-    double num4 = pt3.dEast - pt4.dEast;
-    double num5 = pt4.dNorth - pt3.dNorth;
-    double num6 = pt3.dEast * pt4.dNorth - pt4.dEast * pt3.dNorth;
-    // num7 is zero when the lines are parallel. If they are also collinear, an endpoint is chosen.
+    double line1A = pt1.dEast - pt2.dEast;
+    double line1B = pt2.dNorth - pt1.dNorth;
+    double line1C = pt1.dEast * pt2.dNorth - pt2.dEast * pt1.dNorth;
+    double line2A = pt3.dEast - pt4.dEast;
+    double line2B = pt4.dNorth - pt3.dNorth;
+    double line2C = pt3.dEast * pt4.dNorth - pt4.dEast * pt3.dNorth;
+    // determinant is zero when the lines are parallel. If they are also collinear, an endpoint is chosen.
     // Otherwise pt is left unchanged.
-    double num7 = num1 * num5 - num4 * num2;
-    if (num7 != 0.0)
+    double determinant = line1A * line2B - line2A * line1B;
+    if (determinant != 0.0)
     {
-      pt.dNorth = (num5 * num3 - num2 * num6) / num7;
-      pt.dEast = (num1 * num6 - num4 * num3) / num7;
+      pt.dNorth = (line2B * line1C - line1B * line2C) / determinant;
+      pt.dEast = (line1A * line2C - line2A * line1C) / determinant;
     }
-    else if (num1 * pt3.dNorth + num2 * pt3.dEast == num3)
+    else if (line1A * pt3.dNorth + line1B * pt3.dEast == line1C)
     {
       pt = Distance(pt1, pt2) > Distance(pt3, pt4) ? pt3 : pt2;
     }

@@ -230,28 +230,28 @@ namespace Survey.Controls
             {
                 ListViewItem listViewItem = this.listView1.SelectedItems[0];
                 Collector.PointXY pointXY = (Collector.PointXY)listViewItem.Tag;
-                double num = 0.0;
-                double num2 = 0.0;
+                double north = 0.0;
+                double east = 0.0;
                 // The Tag holds geographic values, so it is converted to grid first because the
                 // input dialog works in grid coordinates. Its result is converted back before it
                 // is stored, which keeps every Tag geographic.
-                HiMaxSys.CurrentCoord.BLtoxy(pointXY.dNorth, pointXY.dEast, ref num, ref num2);
-                CoordInputForm coordInputForm = new CoordInputForm(new Collector.PointXY(num, num2));
+                HiMaxSys.CurrentCoord.BLtoxy(pointXY.dNorth, pointXY.dEast, ref north, ref east);
+                CoordInputForm coordInputForm = new CoordInputForm(new Collector.PointXY(north, east));
                 coordInputForm.AnchorPoint = this.listView1.PointToScreen(new Point(this.listView1.Width / 2, 0));
                 if (coordInputForm.ShowDialog() == DialogResult.OK)
                 {
                     Collector.PointXY pos = coordInputForm.Pos;
-                    double value = 0.0;
-                    double value2 = 0.0;
-                    HiMaxSys.CurrentCoord.xytoBL(pos.dNorth, pos.dEast, ref value, ref value2);
+                    double latitude = 0.0;
+                    double longitude = 0.0;
+                    HiMaxSys.CurrentCoord.xytoBL(pos.dNorth, pos.dEast, ref latitude, ref longitude);
                     listViewItem.SubItems[1].Text = pos.dNorth.ToString("0.000");
                     listViewItem.SubItems[2].Text = pos.dEast.ToString("0.000");
-                    listViewItem.SubItems[3].Text = Units.ToFormatCoord(value, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true);
-                    listViewItem.SubItems[4].Text = Units.ToFormatCoord(value2, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false);
+                    listViewItem.SubItems[3].Text = Units.ToFormatCoord(latitude, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true);
+                    listViewItem.SubItems[4].Text = Units.ToFormatCoord(longitude, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false);
                     // The Tag is replaced with the converted geographic point rather than the
                     // dialog's grid point. OnPointsChanged hands Tags to listeners, so they must
                     // all be in the same form.
-                    listViewItem.Tag = new Collector.PointXY(value, value2);
+                    listViewItem.Tag = new Collector.PointXY(latitude, longitude);
                     this.OnPointsChanged();
                 }
             }
@@ -301,18 +301,18 @@ namespace Survey.Controls
                 if (coordInputForm.ShowDialog() == DialogResult.OK)
                 {
                     Collector.PointXY pos = coordInputForm.Pos;
-                    double value = 0.0;
-                    double value2 = 0.0;
-                    HiMaxSys.CurrentCoord.xytoBL(pos.dNorth, pos.dEast, ref value, ref value2);
+                    double latitude = 0.0;
+                    double longitude = 0.0;
+                    HiMaxSys.CurrentCoord.xytoBL(pos.dNorth, pos.dEast, ref latitude, ref longitude);
                     ListViewItem item = new ListViewItem();
                     item.SubItems.AddRange(new string[]
                     {
                         pos.dNorth.ToString("0.000"),
                         pos.dEast.ToString("0.000"),
-                        Units.ToFormatCoord(value, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true),
-                        Units.ToFormatCoord(value2, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false)
+                        Units.ToFormatCoord(latitude, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true),
+                        Units.ToFormatCoord(longitude, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false)
                     });
-                    item.Tag = new Collector.PointXY(value, value2);
+                    item.Tag = new Collector.PointXY(latitude, longitude);
                     item.Selected = true;
                     // The new row goes in at the selected row's index, pushing the selected row
                     // and everything after it down by one. Example: inserting at 2 in rows
@@ -378,19 +378,19 @@ namespace Survey.Controls
             if (coordInputForm.ShowDialog() == DialogResult.OK)
             {
                 Collector.PointXY pos = coordInputForm.Pos;
-                double value = 0.0;
-                double value2 = 0.0;
-                HiMaxSys.CurrentCoord.xytoBL(pos.dNorth, pos.dEast, ref value, ref value2);
+                double latitude = 0.0;
+                double longitude = 0.0;
+                HiMaxSys.CurrentCoord.xytoBL(pos.dNorth, pos.dEast, ref latitude, ref longitude);
                 int count = this.listView1.Items.Count;
                 ListViewItem listViewItem = new ListViewItem(count.ToString());
                 listViewItem.SubItems.AddRange(new string[]
                 {
                     pos.dNorth.ToString("0.000"),
                     pos.dEast.ToString("0.000"),
-                    Units.ToFormatCoord(value, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true),
-                    Units.ToFormatCoord(value2, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false)
+                    Units.ToFormatCoord(latitude, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true),
+                    Units.ToFormatCoord(longitude, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false)
                 });
-                listViewItem.Tag = new Collector.PointXY(value, value2);
+                listViewItem.Tag = new Collector.PointXY(latitude, longitude);
                 listViewItem.Selected = true;
                 this.listView1.Items.Add(listViewItem);
                 this.listView1.TopItem = listViewItem;
@@ -416,19 +416,19 @@ namespace Survey.Controls
                 for (int i = 0; i < coordData.Length; i++)
                 {
                     Collector.PointXY pointXY = new Collector.PointXY(coordData[i].Coord.dNorth, coordData[i].Coord.dEast);
-                    double value = 0.0;
-                    double value2 = 0.0;
-                    HiMaxSys.CurrentCoord.xytoBL(pointXY.dNorth, pointXY.dEast, ref value, ref value2);
+                    double latitude = 0.0;
+                    double longitude = 0.0;
+                    HiMaxSys.CurrentCoord.xytoBL(pointXY.dNorth, pointXY.dEast, ref latitude, ref longitude);
                     int count = this.listView1.Items.Count;
                     ListViewItem listViewItem = new ListViewItem(count.ToString());
                     listViewItem.SubItems.AddRange(new string[]
                     {
                         pointXY.dNorth.ToString("0.000"),
                         pointXY.dEast.ToString("0.000"),
-                        Units.ToFormatCoord(value, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true),
-                        Units.ToFormatCoord(value2, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false)
+                        Units.ToFormatCoord(latitude, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true),
+                        Units.ToFormatCoord(longitude, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false)
                     });
-                    listViewItem.Tag = new Collector.PointXY(value, value2);
+                    listViewItem.Tag = new Collector.PointXY(latitude, longitude);
                     listViewItem.Selected = true;
                     this.listView1.Items.Add(listViewItem);
                     this.listView1.TopItem = listViewItem;

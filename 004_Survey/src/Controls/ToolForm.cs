@@ -22,16 +22,16 @@ namespace Survey.Controls
 			// The radius is half the height, rounded down, so the ends are semicircles. For
 			// example, a height of 38 gives radius 19 and diameter 38. An odd height of 37 gives
 			// radius 18, leaving a 1-pixel straight edge at each end.
-			int num = clientRectangle.Height / 2;
-			int num2 = num * 2;
-			graphicsPath.AddArc(clientRectangle.X, clientRectangle.Y, num2, num2, 180f, 90f);
-			graphicsPath.AddLine(clientRectangle.X + num, clientRectangle.Y, clientRectangle.Right - num, clientRectangle.Y);
-			graphicsPath.AddArc(clientRectangle.Right - num2, clientRectangle.Y, num2, num2, 270f, 90f);
-			graphicsPath.AddLine(clientRectangle.Right, clientRectangle.Y + num, clientRectangle.Right, clientRectangle.Bottom - num);
-			graphicsPath.AddArc(clientRectangle.Right - num2, clientRectangle.Bottom - num2, num2, num2, 0f, 90f);
-			graphicsPath.AddLine(clientRectangle.Right - num, clientRectangle.Bottom, clientRectangle.X + num, clientRectangle.Bottom);
-			graphicsPath.AddArc(clientRectangle.X, clientRectangle.Bottom - num2, num2, num2, 90f, 90f);
-			graphicsPath.AddLine(clientRectangle.X, clientRectangle.Bottom - num, clientRectangle.X, clientRectangle.Y + num);
+			int cornerRadius = clientRectangle.Height / 2;
+			int cornerDiameter = cornerRadius * 2;
+			graphicsPath.AddArc(clientRectangle.X, clientRectangle.Y, cornerDiameter, cornerDiameter, 180f, 90f);
+			graphicsPath.AddLine(clientRectangle.X + cornerRadius, clientRectangle.Y, clientRectangle.Right - cornerRadius, clientRectangle.Y);
+			graphicsPath.AddArc(clientRectangle.Right - cornerDiameter, clientRectangle.Y, cornerDiameter, cornerDiameter, 270f, 90f);
+			graphicsPath.AddLine(clientRectangle.Right, clientRectangle.Y + cornerRadius, clientRectangle.Right, clientRectangle.Bottom - cornerRadius);
+			graphicsPath.AddArc(clientRectangle.Right - cornerDiameter, clientRectangle.Bottom - cornerDiameter, cornerDiameter, cornerDiameter, 0f, 90f);
+			graphicsPath.AddLine(clientRectangle.Right - cornerRadius, clientRectangle.Bottom, clientRectangle.X + cornerRadius, clientRectangle.Bottom);
+			graphicsPath.AddArc(clientRectangle.X, clientRectangle.Bottom - cornerDiameter, cornerDiameter, cornerDiameter, 90f, 90f);
+			graphicsPath.AddLine(clientRectangle.X, clientRectangle.Bottom - cornerRadius, clientRectangle.X, clientRectangle.Y + cornerRadius);
 			graphicsPath.CloseFigure();
 			return graphicsPath;
 		}

@@ -139,38 +139,38 @@ namespace SingleSurvey.Controls
 			// The combo items hold RecordColorMode values in their Data. The loop below selects
 			// the item matching the stored mode, which also raises the selection handler and so
 			// builds the colour editor.
-			ComboxItem[] array = new ComboxItem[]
+			ComboxItem[] colorModeItems = new ComboxItem[]
 			{
 				new ComboxItem(RecordColorMode.Single, Resources.StringSingleColor),
 				new ComboxItem(RecordColorMode.Double, Resources.StringDoubleColor),
 				new ComboxItem(RecordColorMode.Colorful, Resources.StringColorTable),
 				new ComboxItem((RecordColorMode)3 /* 渐变色: 049 RecordColorMode has no named value for it */, Resources.StringGradientColor)
 			};
-			object[] items = array;
+			object[] items = colorModeItems;
 			this.comboBoxColorMode.Items.AddRange(items);
 			// If the stored mode matches none of the items, nothing is selected and no colour
 			// editor is shown.
-			foreach (ComboxItem comboxItem2 in array)
+			foreach (ComboxItem colorModeItem in colorModeItems)
 			{
-				if ((RecordColorMode)comboxItem2.Data == this.curDisplay.RecordParam.ColorMode)
+				if ((RecordColorMode)colorModeItem.Data == this.curDisplay.RecordParam.ColorMode)
 				{
-					this.comboBoxColorMode.SelectedItem = comboxItem2;
+					this.comboBoxColorMode.SelectedItem = colorModeItem;
 					break;
 				}
 			}
-			ComboxItem[] array2 = new ComboxItem[]
+			ComboxItem[] displayTypeItems = new ComboxItem[]
 			{
 				new ComboxItem(RecordDisplayType.Rectangle, Resources.StringRectShape),
 				new ComboxItem(RecordDisplayType.Circle, Resources.StringRoundShape),
 				new ComboxItem((RecordDisplayType)2 /* 水深渲染: 049 RecordDisplayType has no named value for it */, Resources.StringDepthShape)
 			};
-			items = array2;
+			items = displayTypeItems;
 			this.comboBoxDisplayMode.Items.AddRange(items);
-			foreach (ComboxItem comboxItem in array2)
+			foreach (ComboxItem displayTypeItem in displayTypeItems)
 			{
-				if ((RecordDisplayType)comboxItem.Data == this.curDisplay.RecordParam.Type)
+				if ((RecordDisplayType)displayTypeItem.Data == this.curDisplay.RecordParam.Type)
 				{
-					this.comboBoxDisplayMode.SelectedItem = comboxItem;
+					this.comboBoxDisplayMode.SelectedItem = displayTypeItem;
 					break;
 				}
 			}
@@ -601,9 +601,9 @@ namespace SingleSurvey.Controls
 				arg = argb.ToString();
 				// The gradient palette is written as 5 entries, so GradientColorSingal must hold
 				// at least 5.
-				for (int num2 = 1; num2 < 5; num2++)
+				for (int colorIndex = 1; colorIndex < 5; colorIndex++)
 				{
-					argb = SounderConfig.ColorSet.GradientColorSingal[num2].ToArgb();
+					argb = SounderConfig.ColorSet.GradientColorSingal[colorIndex].ToArgb();
 					arg = arg + ",0x" + argb.ToString();
 				}
 				iniclass.WriteValue("彩色调色板配置", "渐变调色板", arg);

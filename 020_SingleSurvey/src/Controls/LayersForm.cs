@@ -422,12 +422,12 @@ namespace SingleSurvey.Controls
         /// </summary>
         public Color FromGDIRGB(int rgb)
         {
-            int num = 255 & rgb;
-            int num2 = 65280 & rgb;
-            num2 >>= 8;
-            int num3 = 16711680 & rgb;
-            num3 >>= 16;
-            return Color.FromArgb(num, num2, num3);
+            int red = 255 & rgb;
+            int green = 65280 & rgb;
+            green >>= 8;
+            int blue = 16711680 & rgb;
+            blue >>= 16;
+            return Color.FromArgb(red, green, blue);
         }
         #endregion
 
