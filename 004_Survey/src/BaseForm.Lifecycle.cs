@@ -194,7 +194,7 @@ namespace Survey
                 int hOldpen = WindowsAPI.GDI.SelectObject(hdc, cr);
                 // Stock object 5 is the hollow brush, so the rectangle is drawn as an outline
                 // without filling the chart under it.
-                int brushStyle = WindowsAPI.GDI.SelectObject(hdc, WindowsAPI.GDI.GetStockObject(5));   //使用透明底色
+                int brushStyle = WindowsAPI.GDI.SelectObject(hdc, WindowsAPI.GDI.GetStockObject(WindowsAPI.GDI.NULL_BRUSH));   //使用透明底色
 
                 // Bounds accumulation is switched for the single Rectangle call, and the previous
                 // mode is restored right after.

@@ -38,7 +38,7 @@ namespace Survey
                     Point cursorPoint = chartLayersViewer.CoordinateLayer.CoordToScreen(data);
                     int hotPen = WindowsAPI.GDI.CreatePen(WindowsAPI.PenStyle.Dash, 1, System.Drawing.ColorTranslator.ToWin32(Color.FromArgb(252, 127, 68)));
                     int oldPen = WindowsAPI.GDI.SelectObject(hdc, hotPen);
-                    int oldMode = WindowsAPI.GDI.SetBkMode(hdc, 1);
+                    int oldMode = WindowsAPI.GDI.SetBkMode(hdc, WindowsAPI.GDI.TRANSPARENT);
                     // GetLines splits the segment against CanvasRect, so only the visible pieces
                     // are drawn and there may be none at all.
                     Point[][] polyPoints = AreaClip.ClipPolyline(new Point[] { lastPoint, cursorPoint }, chartLayersViewer.ClientRectangle);
@@ -174,12 +174,12 @@ namespace Survey
             Point endPoint = chartLayersViewer.CoordinateLayer.CoordToScreen(end);
 
             int r = (int)Math.Sqrt((startPoint.X - endPoint.X) * (startPoint.X - endPoint.X) + (startPoint.Y - endPoint.Y) * (startPoint.Y - endPoint.Y));
-            int oldMode = WindowsAPI.GDI.SetBkMode(hdc, 1);
+            int oldMode = WindowsAPI.GDI.SetBkMode(hdc, WindowsAPI.GDI.TRANSPARENT);
             int hotPen = WindowsAPI.GDI.CreatePen(WindowsAPI.PenStyle.Solid, 2, System.Drawing.ColorTranslator.ToWin32(Color.FromArgb(252, 127, 68)));
             int oldPen = WindowsAPI.GDI.SelectObject(hdc, hotPen);
             // Stock object 5 is the hollow brush, so the circle drawn below is an outline only and
             // does not cover the chart.
-            int oldBrush = WindowsAPI.GDI.SelectObject(hdc, WindowsAPI.GDI.GetStockObject(5));
+            int oldBrush = WindowsAPI.GDI.SelectObject(hdc, WindowsAPI.GDI.GetStockObject(WindowsAPI.GDI.NULL_BRUSH));
             // The radius circle is drawn only on the chart layer's own device context; a caller
             // passing any other hdc gets the label box without the circle.
             if (hdc == chartLayersViewer.CursorLayer.LayerDC)

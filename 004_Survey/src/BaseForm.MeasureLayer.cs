@@ -175,7 +175,7 @@ namespace Survey
             int hPrevPen = GDI.SelectObject(hdc, hpen);
             int hPrevBrush = GDI.SelectObject(hdc, hBrush);
             int hPrevFont = GDI.SelectObject(hdc, hFont);
-            int prevBkMode = GDI.SetBkMode(hdc, 1);
+            int prevBkMode = GDI.SetBkMode(hdc, GDI.TRANSPARENT);
 
             WindowsAPI.RECT rect = new WindowsAPI.RECT();
             // Flag 1024 (DT_CALCRECT) only measures the text into rect and draws nothing. Width
@@ -241,7 +241,7 @@ namespace Survey
             hOldpen = GDI.SelectObject(hdc, GDI.GetStockObject(7));
             hOldBrush = GDI.SelectObject(hdc, hBrush);
             int hOldFont = GDI.SelectObject(hdc, hFont);
-            int previousBkMode = GDI.SetBkMode(hdc, 1);
+            int previousBkMode = GDI.SetBkMode(hdc, GDI.TRANSPARENT);
             int textColor = GDI.SetTextColor(hdc, GDI.RGB(122, 122, 122));
 
             WindowsAPI.RECT rect = new WindowsAPI.RECT();

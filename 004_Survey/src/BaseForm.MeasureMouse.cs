@@ -29,14 +29,14 @@ namespace Survey
       // Screen pixel length of the segment, used as the radius of the range circle. Truncated to
       // int, so a sub-pixel segment gives radius 0.
       int circleRadius = (int)Math.Sqrt((startScreen.X - endScreen.X) * (startScreen.X - endScreen.X) + (startScreen.Y - endScreen.Y) * (startScreen.Y - endScreen.Y));
-      int bkMode = GDI.SetBkMode(hdc, 1);
+      int bkMode = GDI.SetBkMode(hdc, GDI.TRANSPARENT);
       int hObject = GDI.CreatePen(0, 2, ColorTranslator.ToWin32(Color.FromArgb(252, 127, 68)));
       int oldPen = GDI.SelectObject(hdc, hObject);
       GDI.MoveTo(hdc, startScreen.X, startScreen.Y);
       GDI.LineTo(hdc, endScreen.X, endScreen.Y);
       GDI.SelectObject(hdc, oldPen);
       GDI.DeleteObject(hObject);
-      int oldBrush = GDI.SelectObject(hdc, GDI.GetStockObject(5));
+      int oldBrush = GDI.SelectObject(hdc, GDI.GetStockObject(GDI.NULL_BRUSH));
       hObject = GDI.CreatePen(0, 2, ColorTranslator.ToWin32(Color.FromArgb(0xff, 0, 0)));
       oldPen = GDI.SelectObject(hdc, hObject);
       GDI.DrawEllipse(hdc, startScreen.X - 5, startScreen.Y - 5, startScreen.X + 5, startScreen.Y + 5);

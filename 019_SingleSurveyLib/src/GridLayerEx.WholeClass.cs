@@ -99,14 +99,14 @@ namespace SingleSurveyLib
         protected long DataFormat(long dx)
         {
             if (dx == 0) return 1;
-            // num is the digit count of dx, so dx < diu[0] and high is always 0 for positive
+            // digitCount is the digit count of dx, so dx < diu[0] and high is always 0 for positive
             // input.
-            int num = 1 + (int)Math.Log10(dx * 1.0);
+            int digitCount = 1 + (int)Math.Log10(dx * 1.0);
             long[] diu = new long[4];
-            diu[0] = (long)Math.Pow(10, num);
-            diu[1] = 5 * (long)Math.Pow(10, num - 1);
-            diu[2] = 2 * (long)Math.Pow(10, num - 1);
-            diu[3] = (long)Math.Pow(10, num - 1);
+            diu[0] = (long)Math.Pow(10, digitCount);
+            diu[1] = 5 * (long)Math.Pow(10, digitCount - 1);
+            diu[2] = 2 * (long)Math.Pow(10, digitCount - 1);
+            diu[3] = (long)Math.Pow(10, digitCount - 1);
             long high = dx / diu[0] * diu[0];
             long y = dx - high;
             // The bands are tested from largest to smallest. A value snapped in one band is never
@@ -135,7 +135,7 @@ namespace SingleSurveyLib
             }
             dx = y + high;
             // For two or more digits the result is finally rounded to a multiple of 5 or 10.
-            if (num > 1)
+            if (digitCount > 1)
             {
                 if (dx / 10.0 - (long)(dx / 10.0) >= 0.5) dx = (long)(dx / 10.0) * 10 + 5;
                 else dx = (long)(dx / 10.0) * 10;
@@ -151,20 +151,20 @@ namespace SingleSurveyLib
         {
             // Background mode 1 (transparent) keeps the label text from painting boxes over the
             // map. The previous mode is put back at the end.
-            int bkMode = WindowsAPI.GDI.SetBkMode(hdc, 1);
+            int bkMode = WindowsAPI.GDI.SetBkMode(hdc, WindowsAPI.GDI.TRANSPARENT);
             Rectangle rect;
             rect = new Rectangle(new Point(), LayerSize);
             // Spacing in map units is a nice-rounded fraction of the distance covered by the layer
             // height. It is then converted back to whole pixels for drawing.
-            double num = DataFormat((long)(coordLayer.GetDistance(rect.Height) / gridSpace));
-            int space = (int)(Math.Round(coordLayer.GetScreenLength(num)));
+            double gridDistance = DataFormat((long)(coordLayer.GetDistance(rect.Height) / gridSpace));
+            int space = (int)(Math.Round(coordLayer.GetScreenLength(gridDistance)));
 
             if (drawType == GridDrawType.Type_Dot)
                 DrawDotGrid(hdc, rect, space, coordLayer.CurrentAngle);
             else
                 DrawCrossGrid(hdc, rect, space, coordLayer.CurrentAngle);
             // The scale bar is labelled with the rounded map distance, not the pixel spacing.
-            DrawGridTip(hdc, rect, num);
+            DrawGridTip(hdc, rect, gridDistance);
 
             WindowsAPI.GDI.SetBkMode(hdc, bkMode);
         }
@@ -204,7 +204,7 @@ namespace SingleSurveyLib
 
             int font = GDI.CreateFont(18, 0, 0, 0, 400, 0, 0, 0, 0, 0, 0, 0, 32, "宋体");
             int oldFont = GDI.SelectObject(hdc, font);
-            int bkMode = GDI.SetBkMode(hdc, 1);
+            int bkMode = GDI.SetBkMode(hdc, GDI.TRANSPARENT);
             int oldAlign = GDI.SetTextAlign(hdc, 0);
 
             // A 40 px box centred on the bar. The spacing text uses its top edge and the scale

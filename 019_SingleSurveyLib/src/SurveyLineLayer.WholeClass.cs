@@ -443,7 +443,7 @@ namespace SingleSurveyLib
                         int color = WindowsAPI.GDI.RGB(vColor.R, vColor.G, vColor.B);
                         int pen = WindowsAPI.GDI.CreatePen(0, 1, color);
                         int oldpen = WindowsAPI.GDI.SelectObject(hdc, pen);
-                        int oldBkMode = WindowsAPI.GDI.SetBkMode(hdc, 1);
+                        int oldBkMode = WindowsAPI.GDI.SetBkMode(hdc, WindowsAPI.GDI.TRANSPARENT);
                         // A record with bit 32 or bit 4 set in SampleQuality is a track vertex.
                         if( ((int)sr.SampleQuality & 32) == 32 ||  ((int)sr.SampleQuality & 0x4) != 0)//如果是重新布线数据或者是标记数
                         {
@@ -611,7 +611,7 @@ namespace SingleSurveyLib
             }
             // A stock object is selected only for the outer circle, and the previous object is put
             // back afterwards.
-            int oldBrush = WindowsAPI.GDI.SelectObject(hdc, WindowsAPI.GDI.GetStockObject(5));
+            int oldBrush = WindowsAPI.GDI.SelectObject(hdc, WindowsAPI.GDI.GetStockObject(WindowsAPI.GDI.NULL_BRUSH));
             WindowsAPI.GDI.Ellipse(hdc, pt.X - pointSize, pt.Y - pointSize, pt.X + pointSize, pt.Y + pointSize);
             WindowsAPI.GDI.SelectObject(hdc, oldBrush);
         }
@@ -632,7 +632,7 @@ namespace SingleSurveyLib
                 WindowsAPI.GDI.SelectObject(hdc, oldBrush);
                 WindowsAPI.GDI.DeleteObject(brush);
             }
-            int oldObj = WindowsAPI.GDI.SelectObject(hdc, WindowsAPI.GDI.GetStockObject(5));
+            int oldObj = WindowsAPI.GDI.SelectObject(hdc, WindowsAPI.GDI.GetStockObject(WindowsAPI.GDI.NULL_BRUSH));
             WindowsAPI.GDI.Ellipse(hdc, pt.X - pointSize, pt.Y - pointSize, pt.X + pointSize, pt.Y + pointSize);
             WindowsAPI.GDI.SelectObject(hdc, oldObj);
         }
@@ -709,7 +709,7 @@ namespace SingleSurveyLib
             }
             int font = WindowsAPI.GDI.CreateFont(textSize, 0, "Sarasa Mono SC");
             int oldFont = WindowsAPI.GDI.SelectObject(hdc, font);
-            int oldBrush = WindowsAPI.GDI.SelectObject(hdc, WindowsAPI.GDI.GetStockObject(5));
+            int oldBrush = WindowsAPI.GDI.SelectObject(hdc, WindowsAPI.GDI.GetStockObject(WindowsAPI.GDI.NULL_BRUSH));
             WindowsAPI.RECT rect = new WindowsAPI.RECT();
             string text = sr.MarkNumber.ToString();
             // The first DrawText only measures the text. Its width and height centre the second

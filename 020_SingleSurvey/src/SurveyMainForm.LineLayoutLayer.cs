@@ -250,7 +250,7 @@ namespace SingleSurvey
             int hpen = GDI.CreatePen(0, 2, GDI.RGB(252, 127, 68));
             int oldpen = GDI.SelectObject(hdc, hpen);
             // Mode 1 is transparent background; the previous mode is restored after drawing.
-            int oldBkMode = GDI.SetBkMode(hdc, 1);
+            int oldBkMode = GDI.SetBkMode(hdc, GDI.TRANSPARENT);
 
             GDI.MoveTo(hdc, logicalStart.X, logicalStart.Y);
             GDI.LineTo(hdc, logicalEnd.X, logicalEnd.Y);

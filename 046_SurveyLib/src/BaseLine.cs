@@ -23,13 +23,13 @@ namespace SurveyLib
        
         public void AddLine(Line line)
         {
-            object obj = (object)baseLineLock;
-            bool flag = false;
+            object obj = baseLineLock;
+            bool lockTaken = false;
             try
             {
-                // The lock is taken through a flag so that finally releases it only when Enter
+                // The lock is taken through a lockTaken so that finally releases it only when Enter
                 // really succeeded.
-                Monitor.Enter(obj,ref flag);
+                Monitor.Enter(obj,ref lockTaken);
                 line.Container = this;
                 //当前桩的后边插入一个桩
                 line.addNum = lines.Count;
@@ -37,7 +37,7 @@ namespace SurveyLib
             }
             finally
             { 
-                if (flag)
+                if (lockTaken)
                 {
                     //退出
                     Monitor.Exit(obj);
@@ -48,7 +48,7 @@ namespace SurveyLib
         //清空
         public void ClearLines()
         {
-            object obj = (object)baseLineLock;
+            object obj = baseLineLock;
             bool lockTaken = false;
             try
             {
@@ -67,7 +67,7 @@ namespace SurveyLib
 
         public void AddLines(Line[] line)
         {
-            object obj = (object)baseLineLock;
+            object obj = baseLineLock;
             bool lockTaken = false;
             try
             {

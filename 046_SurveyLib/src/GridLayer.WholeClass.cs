@@ -297,7 +297,7 @@ namespace SurveyLib
 
             // A value of 1 selects transparent background mode, so the labels do not paint a box
             // over the map.
-            int oldBKM = GDI.SetBkMode(hdc, 1);
+            int oldBKM = GDI.SetBkMode(hdc, GDI.TRANSPARENT);
             int oldTextCor;
             // The text colour is the opposite of the theme, black on the black theme and
             // near-white otherwise, to match the grid pens. The previous colour is saved so it can
@@ -362,7 +362,7 @@ namespace SurveyLib
             int ftID = GDI.CreateFont(15, 0, 0, 0, (WindowsAPI.FontWeight)400, false, false, false, italic, FontOutPrecision.OUT_DEFAULT_PRECIS, (FontClipPrecision)0, FontQuality.DRAFT_QUALITY, FontPitch.DEFAULT_PITCH, "Arial");
             int lastftID = GDI.SelectObject(hdc, ftID);
 
-            int oldBKM = GDI.SetBkMode(hdc, 1);
+            int oldBKM = GDI.SetBkMode(hdc, GDI.TRANSPARENT);
             int oldTextCor;
             if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Black)
                 oldTextCor = GDI.SetTextColor(hdc, GDI.RGB(0, 0, 0));
@@ -399,7 +399,7 @@ namespace SurveyLib
         private void DrawDotGrid(IntPtr hdc, AreaRect rect, double space)
         {
             Rectangle bound = new Rectangle(default(Point), this.LayerSize);
-            int oldBkMode = GDI.SetBkMode(hdc, 1);
+            int oldBkMode = GDI.SetBkMode(hdc, GDI.TRANSPARENT);
             
             int penID;
             int normalColor;

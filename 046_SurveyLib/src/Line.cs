@@ -417,7 +417,7 @@ namespace SurveyLib
             int oldPen = GDI.SelectObject(hdc, newPen);
             // Stock object 5 is the GDI hollow brush; the previous brush is put back before the
             // pen is deleted, so no GDI object stays selected.
-            int oldBrush = GDI.SelectObject(hdc, GDI.GetStockObject(5));
+            int oldBrush = GDI.SelectObject(hdc, GDI.GetStockObject(GDI.NULL_BRUSH));
 
             GDI.Polyline(hdc, list.ToArray(), list.Count);
 
@@ -442,7 +442,7 @@ namespace SurveyLib
                 color = GDI.RGB(255, 0, 0);
             int pen = GDI.CreatePen(0, lineWidth, color);
             int hDefGDI = GDI.SelectObject(hdc, pen);
-            int tmpBrush = GDI.SelectObject(hdc, GDI.GetStockObject(5));
+            int tmpBrush = GDI.SelectObject(hdc, GDI.GetStockObject(GDI.NULL_BRUSH));
             // The circle radius is 3 pixels plus the line width, so with width 1 the box spans 8
             // pixels.
             GDI.Ellipse(hdc, pt.X - 3 - lineWidth, pt.Y - 3 - lineWidth, pt.X + 3 + lineWidth, pt.Y + 3 + lineWidth);
@@ -463,7 +463,7 @@ namespace SurveyLib
         {
             // Background mode 1 makes text transparent; the earlier mode and color are put back
             // afterwards so later drawing on the same hdc is unaffected.
-            int oldBkMode = GDI.SetBkMode(hdc, 1);
+            int oldBkMode = GDI.SetBkMode(hdc, GDI.TRANSPARENT);
             int oldTextColor = GDI.SetTextColor(hdc, textColor);
             // The text starts 5 pixels right of and below the point so it does not cover the line
             // end; the length passed is a byte count from StringStream, not a character count.

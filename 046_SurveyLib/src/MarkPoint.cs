@@ -254,7 +254,7 @@ namespace SurveyLib
             nOldObj = WindowsAPI.GDI.SelectObject(hdc, nNewFont);
 
             // Mode 1 is TRANSPARENT, so the label does not paint a box over the map.
-            int nOldMode = WindowsAPI.GDI.SetBkMode(hdc, 1);
+            int nOldMode = WindowsAPI.GDI.SetBkMode(hdc, WindowsAPI.GDI.TRANSPARENT);
             int nTextColor = WindowsAPI.GDI.SetTextColor(hdc, color);
 
             // The rectangle has zero size with its top-left at the marker. DT_NOCLIP lets the text

@@ -31,10 +31,10 @@ namespace SingleSurvey.Controls
                     // The Tag holds the current lamp state, so the image is only swapped on a
                     // state change and not on every refresh. The Tag must be set before the first
                     // call, because Equals is called on it.
-                    if (!tslblSounderLight.Tag.Equals((object)DeviceStatus.Error))
+                    if (!tslblSounderLight.Tag.Equals(DeviceStatus.Error))
                     {
                         tslblSounderLight.BackgroundImage = (Image)Resources.AlarmRed;
-                        tslblSounderLight.Tag = (object)DeviceStatus.Error;
+                        tslblSounderLight.Tag = DeviceStatus.Error;
                     }
                     // On a timeout, the depth rows are cleared rather than left showing the last
                     // values. Temperature and sound velocity are still written because they come
@@ -44,35 +44,35 @@ namespace SingleSurvey.Controls
                         switch (baseStruct.Name)
                         {
                             case AllInfo.HighDepth:
-                                SelectedInfo[baseStruct.Number].Value = (object)0.0;
+                                SelectedInfo[baseStruct.Number].Value = 0.0;
                                 SelectedInfo[baseStruct.Number].ViewValue = (string)null;
-                                dataGridView1[1, baseStruct.Number].Value = (object)baseStruct.ViewValue;
+                                dataGridView1[1, baseStruct.Number].Value = baseStruct.ViewValue;
                                 // Only the HighDepth field is zeroed here. LowDepth keeps whatever
                                 // it last held.
                                 HighDepth = 0.0;
                                 continue;
                             case AllInfo.LowDepth:
-                                SelectedInfo[baseStruct.Number].Value = (object)0.0;
+                                SelectedInfo[baseStruct.Number].Value = 0.0;
                                 SelectedInfo[baseStruct.Number].ViewValue = (string)null;
-                                dataGridView1[1, baseStruct.Number].Value = (object)baseStruct.ViewValue;
+                                dataGridView1[1, baseStruct.Number].Value = baseStruct.ViewValue;
                                 continue;
                             case AllInfo.Temp:
-                                SelectedInfo[baseStruct.Number].Value = (object)0.0;
+                                SelectedInfo[baseStruct.Number].Value = 0.0;
                                 SelectedInfo[baseStruct.Number].ViewValue = (string)null;
                                 // The temperature row always shows surveyInfo.Temp. The cleared
                                 // Value and ViewValue are not what ends up in the cell.
-                                dataGridView1[1, baseStruct.Number].Value = (object)surveyInfo.Temp;
+                                dataGridView1[1, baseStruct.Number].Value = surveyInfo.Temp;
                                 continue;
                             case AllInfo.SoundVolocity:
-                                SelectedInfo[baseStruct.Number].Value = (object)0.0;
+                                SelectedInfo[baseStruct.Number].Value = 0.0;
                                 SelectedInfo[baseStruct.Number].ViewValue = (string)null;
                                 // The sound velocity shown is derived from the current
                                 // temperature, with 0.0 as the second argument, and is not read
                                 // from the device.
-                                dataGridView1[1, baseStruct.Number].Value = (object)ComulateSounderV(surveyInfo.Temp, 0.0);
+                                dataGridView1[1, baseStruct.Number].Value = ComulateSounderV(surveyInfo.Temp, 0.0);
                                 continue;
                             case AllInfo.DepthDiff:
-                                SelectedInfo[baseStruct.Number].Value = (object)0.0;
+                                SelectedInfo[baseStruct.Number].Value = 0.0;
                                 SelectedInfo[baseStruct.Number].ViewValue = (string)null;
                                 // For the SoudingMachine family, this row shows the difference
                                 // between the two depths. For any other family, it shows the first
@@ -85,7 +85,7 @@ namespace SingleSurvey.Controls
                                     double num = ((SounderInfo)surveyInfo.SingleSounder).Depth[1] - ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
                                     if (num < 0.0)
                                         num = 0.0;
-                                    dataGridView1[1, baseStruct.Number].Value = (object)num;
+                                    dataGridView1[1, baseStruct.Number].Value = num;
                                 }
                                 else
                                 {
@@ -93,7 +93,7 @@ namespace SingleSurvey.Controls
                                     // moves to the next entry.
                                     if (((SounderInfo)surveyInfo.SingleSounder).Depth.Length == 0)
                                         continue;
-                                    dataGridView1[1, baseStruct.Number].Value = (object)((SounderInfo)surveyInfo.SingleSounder).Depth[0];
+                                    dataGridView1[1, baseStruct.Number].Value = ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
                                 }
                                 continue;
                             default:
@@ -105,10 +105,10 @@ namespace SingleSurvey.Controls
                     return;
                 }
                 // Data is fresh, so the lamp is set to green, but only if it is not already green.
-                if (!tslblSounderLight.Tag.Equals((object)DeviceStatus.Normal))
+                if (!tslblSounderLight.Tag.Equals(DeviceStatus.Normal))
                 {
                     tslblSounderLight.BackgroundImage = (Image)Resources.AlarmGreen;
-                    tslblSounderLight.Tag = (object)DeviceStatus.Normal;
+                    tslblSounderLight.Tag = DeviceStatus.Normal;
                 }
                 // The reported data type decides which depth rows hold real values. High frequency
                 // fills HighDepth, low frequency fills LowDepth, and dual frequency fills both.
@@ -127,43 +127,43 @@ namespace SingleSurvey.Controls
                                 // In high-frequency mode, Depth[0] is the high-frequency depth. It
                                 // is stored raw in Value and as text in the current distance unit
                                 // in ViewValue, and it is cached in HighDepth.
-                                SelectedInfo[baseStruct.Number].Value = (object)((SounderInfo)surveyInfo.SingleSounder).Depth[0];
+                                SelectedInfo[baseStruct.Number].Value = ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
                                 SelectedInfo[baseStruct.Number].ViewValue = FormatDistance(((SounderInfo)surveyInfo.SingleSounder).Depth[0], HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
                                 HighDepth = ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
-                                dataGridView1[1, baseStruct.Number].Value = (object)baseStruct.ViewValue;
+                                dataGridView1[1, baseStruct.Number].Value = baseStruct.ViewValue;
                                 continue;
                             case AllInfo.LowDepth:
                                 // A single-frequency high reading has no low depth, so the
                                 // LowDepth row is blanked.
-                                SelectedInfo[baseStruct.Number].Value = (object)0.0;
+                                SelectedInfo[baseStruct.Number].Value = 0.0;
                                 SelectedInfo[baseStruct.Number].ViewValue = (string)null;
-                                dataGridView1[1, baseStruct.Number].Value = (object)baseStruct.ViewValue;
+                                dataGridView1[1, baseStruct.Number].Value = baseStruct.ViewValue;
                                 continue;
                             case AllInfo.Temp:
-                                SelectedInfo[baseStruct.Number].Value = (object)0.0;
+                                SelectedInfo[baseStruct.Number].Value = 0.0;
                                 SelectedInfo[baseStruct.Number].ViewValue = (string)null;
-                                dataGridView1[1, baseStruct.Number].Value = (object)surveyInfo.Temp;
+                                dataGridView1[1, baseStruct.Number].Value = surveyInfo.Temp;
                                 continue;
                             case AllInfo.SoundVolocity:
-                                SelectedInfo[baseStruct.Number].Value = (object)0.0;
+                                SelectedInfo[baseStruct.Number].Value = 0.0;
                                 SelectedInfo[baseStruct.Number].ViewValue = (string)null;
-                                dataGridView1[1, baseStruct.Number].Value = (object)ComulateSounderV(surveyInfo.Temp, 0.0);
+                                dataGridView1[1, baseStruct.Number].Value = ComulateSounderV(surveyInfo.Temp, 0.0);
                                 continue;
                             case AllInfo.DepthDiff:
-                                SelectedInfo[baseStruct.Number].Value = (object)0.0;
+                                SelectedInfo[baseStruct.Number].Value = 0.0;
                                 SelectedInfo[baseStruct.Number].ViewValue = (string)null;
                                 if (HiMaxSys.ProjectTask.DeviceSounder.Family == SounderDevice.SounderFamily.SoudingMachine)
                                 {
                                     double num = ((SounderInfo)surveyInfo.SingleSounder).Depth[1] - ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
                                     if (num < 0.0)
                                         num = 0.0;
-                                    dataGridView1[1, baseStruct.Number].Value = (object)num;
+                                    dataGridView1[1, baseStruct.Number].Value = num;
                                 }
                                 else
                                 {
                                     if (((SounderInfo)surveyInfo.SingleSounder).Depth.Length == 0)
                                         continue;
-                                    dataGridView1[1, baseStruct.Number].Value = (object)((SounderInfo)surveyInfo.SingleSounder).Depth[0];
+                                    dataGridView1[1, baseStruct.Number].Value = ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
                                 }
                                 continue;
                             default:
@@ -185,43 +185,43 @@ namespace SingleSurvey.Controls
                                 // A single-frequency low reading has no high depth, so the
                                 // HighDepth row is blanked and the HighDepth field is left
                                 // untouched.
-                                SelectedInfo[baseStruct.Number].Value = (object)0.0;
+                                SelectedInfo[baseStruct.Number].Value = 0.0;
                                 SelectedInfo[baseStruct.Number].ViewValue = (string)null;
-                                dataGridView1[1, baseStruct.Number].Value = (object)baseStruct.ViewValue;
+                                dataGridView1[1, baseStruct.Number].Value = baseStruct.ViewValue;
                                 continue;
                             case AllInfo.LowDepth:
                                 // In low-frequency mode, the single depth arrives in Depth[0] and
                                 // is routed to the LowDepth row and field.
-                                SelectedInfo[baseStruct.Number].Value = (object)((SounderInfo)surveyInfo.SingleSounder).Depth[0];
+                                SelectedInfo[baseStruct.Number].Value = ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
                                 SelectedInfo[baseStruct.Number].ViewValue = FormatDistance(((SounderInfo)surveyInfo.SingleSounder).Depth[0], HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
                                 LowDepth = ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
-                                dataGridView1[1, baseStruct.Number].Value = (object)baseStruct.ViewValue;
+                                dataGridView1[1, baseStruct.Number].Value = baseStruct.ViewValue;
                                 continue;
                             case AllInfo.Temp:
-                                SelectedInfo[baseStruct.Number].Value = (object)0.0;
+                                SelectedInfo[baseStruct.Number].Value = 0.0;
                                 SelectedInfo[baseStruct.Number].ViewValue = (string)null;
-                                dataGridView1[1, baseStruct.Number].Value = (object)surveyInfo.Temp;
+                                dataGridView1[1, baseStruct.Number].Value = surveyInfo.Temp;
                                 continue;
                             case AllInfo.SoundVolocity:
-                                SelectedInfo[baseStruct.Number].Value = (object)0.0;
+                                SelectedInfo[baseStruct.Number].Value = 0.0;
                                 SelectedInfo[baseStruct.Number].ViewValue = (string)null;
-                                dataGridView1[1, baseStruct.Number].Value = (object)ComulateSounderV(surveyInfo.Temp, 0.0);
+                                dataGridView1[1, baseStruct.Number].Value = ComulateSounderV(surveyInfo.Temp, 0.0);
                                 continue;
                             case AllInfo.DepthDiff:
-                                SelectedInfo[baseStruct.Number].Value = (object)0.0;
+                                SelectedInfo[baseStruct.Number].Value = 0.0;
                                 SelectedInfo[baseStruct.Number].ViewValue = (string)null;
                                 if (HiMaxSys.ProjectTask.DeviceSounder.Family == SounderDevice.SounderFamily.SoudingMachine)
                                 {
                                     double num = ((SounderInfo)surveyInfo.SingleSounder).Depth[1] - ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
                                     if (num < 0.0)
                                         num = 0.0;
-                                    dataGridView1[1, baseStruct.Number].Value = (object)num;
+                                    dataGridView1[1, baseStruct.Number].Value = num;
                                 }
                                 else
                                 {
                                     if (((SounderInfo)surveyInfo.SingleSounder).Depth.Length == 0)
                                         continue;
-                                    dataGridView1[1, baseStruct.Number].Value = (object)((SounderInfo)surveyInfo.SingleSounder).Depth[0];
+                                    dataGridView1[1, baseStruct.Number].Value = ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
                                 }
                                 continue;
                             default:
@@ -242,42 +242,42 @@ namespace SingleSurvey.Controls
                             case AllInfo.HighDepth:
                                 // In dual mode, Depth[0] is the high-frequency depth and Depth[1]
                                 // is the low-frequency depth.
-                                SelectedInfo[baseStruct.Number].Value = (object)((SounderInfo)surveyInfo.SingleSounder).Depth[0];
+                                SelectedInfo[baseStruct.Number].Value = ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
                                 SelectedInfo[baseStruct.Number].ViewValue = FormatDistance(((SounderInfo)surveyInfo.SingleSounder).Depth[0], HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
                                 HighDepth = ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
-                                dataGridView1[1, baseStruct.Number].Value = (object)baseStruct.ViewValue;
+                                dataGridView1[1, baseStruct.Number].Value = baseStruct.ViewValue;
                                 continue;
                             case AllInfo.LowDepth:
-                                SelectedInfo[baseStruct.Number].Value = (object)((SounderInfo)surveyInfo.SingleSounder).Depth[1];
+                                SelectedInfo[baseStruct.Number].Value = ((SounderInfo)surveyInfo.SingleSounder).Depth[1];
                                 SelectedInfo[baseStruct.Number].ViewValue = FormatDistance(((SounderInfo)surveyInfo.SingleSounder).Depth[1], HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
                                 LowDepth = ((SounderInfo)surveyInfo.SingleSounder).Depth[1];
-                                dataGridView1[1, baseStruct.Number].Value = (object)baseStruct.ViewValue;
+                                dataGridView1[1, baseStruct.Number].Value = baseStruct.ViewValue;
                                 continue;
                             case AllInfo.Temp:
-                                SelectedInfo[baseStruct.Number].Value = (object)0.0;
+                                SelectedInfo[baseStruct.Number].Value = 0.0;
                                 SelectedInfo[baseStruct.Number].ViewValue = (string)null;
-                                dataGridView1[1, baseStruct.Number].Value = (object)surveyInfo.Temp;
+                                dataGridView1[1, baseStruct.Number].Value = surveyInfo.Temp;
                                 continue;
                             case AllInfo.SoundVolocity:
-                                SelectedInfo[baseStruct.Number].Value = (object)0.0;
+                                SelectedInfo[baseStruct.Number].Value = 0.0;
                                 SelectedInfo[baseStruct.Number].ViewValue = (string)null;
-                                dataGridView1[1, baseStruct.Number].Value = (object)ComulateSounderV(surveyInfo.Temp, 0.0);
+                                dataGridView1[1, baseStruct.Number].Value = ComulateSounderV(surveyInfo.Temp, 0.0);
                                 continue;
                             case AllInfo.DepthDiff:
-                                SelectedInfo[baseStruct.Number].Value = (object)0.0;
+                                SelectedInfo[baseStruct.Number].Value = 0.0;
                                 SelectedInfo[baseStruct.Number].ViewValue = (string)null;
                                 if (HiMaxSys.ProjectTask.DeviceSounder.Family == SounderDevice.SounderFamily.SoudingMachine)
                                 {
                                     double num = ((SounderInfo)surveyInfo.SingleSounder).Depth[1] - ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
                                     if (num < 0.0)
                                         num = 0.0;
-                                    dataGridView1[1, baseStruct.Number].Value = (object)num;
+                                    dataGridView1[1, baseStruct.Number].Value = num;
                                 }
                                 else
                                 {
                                     if (((SounderInfo)surveyInfo.SingleSounder).Depth.Length == 0)
                                         continue;
-                                    dataGridView1[1, baseStruct.Number].Value = (object)((SounderInfo)surveyInfo.SingleSounder).Depth[0];
+                                    dataGridView1[1, baseStruct.Number].Value = ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
                                 }
                                 continue;
                             default:
@@ -291,10 +291,10 @@ namespace SingleSurvey.Controls
             }
             // The sounder is not opened, so the lamp is set to grey once. The grid rows are not
             // touched in this state.
-            if (tslblSounderLight.Tag.Equals((object)DeviceStatus.Invalid))
+            if (tslblSounderLight.Tag.Equals(DeviceStatus.Invalid))
                 return;
             tslblSounderLight.BackgroundImage = (Image)Resources.AlarmGray;
-            tslblSounderLight.Tag = (object)DeviceStatus.Invalid;
+            tslblSounderLight.Tag = DeviceStatus.Invalid;
         }
     }
 }
