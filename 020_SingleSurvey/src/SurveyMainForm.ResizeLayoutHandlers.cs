@@ -80,19 +80,19 @@ namespace SingleSurvey
 #if OTHER_MAP_ENGINE // toolStripRemove_Click: uncalled; written against members this build's classes lack
         private void toolStripRemove_Click(object sender, EventArgs e)
         {
-            bool flag = false;
+            bool layerRemoved = false;
             if (surveyLineLayer != null)
             {
-                flag = true;
+                layerRemoved = true;
                 PAePBawvEsoUeIZNyQH(surveyLineLayer);
             }
             if (proMapLayer != null)
             {
-                flag = true;
+                layerRemoved = true;
                 PAePBawvEsoUeIZNyQH(proMapLayer);
             }
             // The chart viewer is refreshed only if at least one of the two layers was present.
-            if (flag)
+            if (layerRemoved)
             {
                 chartLayersViewer.Invalidate();
             }

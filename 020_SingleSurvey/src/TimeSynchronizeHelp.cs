@@ -89,12 +89,12 @@ namespace SingleSurvey
                 byte[] edmp = new byte[1024];
                 StringBuilder m_nPam = new StringBuilder();
                 Encoding utf8 = Encoding.UTF8;
-                int num;
+                int bytesRead;
                 // Reads until Receive returns 0, when the server closes the connection. A server
                 // that stays open ends by timeout instead.
-                while ((num = client.Receive(edmp, 0, 1024, SocketFlags.None)) > 0)
+                while ((bytesRead = client.Receive(edmp, 0, 1024, SocketFlags.None)) > 0)
                 {
-                    m_nPam.Append(utf8.GetString(edmp, 0, num));
+                    m_nPam.Append(utf8.GetString(edmp, 0, bytesRead));
                 }
                 // Fields [1] and [2] of the space-split reply are taken as the date and the time.
                 string[] dtReceive = m_nPam.ToString().Split(' ');

@@ -236,10 +236,10 @@ public class CoordOperation
     {
       // This is the azimuth clockwise from north in degrees, from 0 to 360. A point due east gives
       // 90, and a point due west gives 270 through the mirror below.
-      double num = Math.Acos((pb.dNorth - pa.dNorth) / Distance(pa, pb));
+      double radians = Math.Acos((pb.dNorth - pa.dNorth) / Distance(pa, pb));
       if (pb.dEast - pa.dEast < 0.0)
-        num = 2.0 * Math.PI - num;
-      return num * 180.0 / Math.PI;
+        radians = 2.0 * Math.PI - radians;
+      return radians * 180.0 / Math.PI;
     }
     catch
     {

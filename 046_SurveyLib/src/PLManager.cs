@@ -642,8 +642,8 @@ namespace SurveyLib
                             return;
                         // Convert.ToInt16 throws when a suffix is above 32767. The catch then
                         // skips that name.
-                        int num = Convert.ToInt16(numstr);
-                        idlist.Add(num);
+                        int lineNumber = Convert.ToInt16(numstr);
+                        idlist.Add(lineNumber);
                     }
                 }
                 catch

@@ -209,28 +209,28 @@ namespace SurveyLib
                 }
                 string text = line.LineNumber.ToString();
                 {
-                    bool flag = false;
+                    bool markerDrawn = false;
                     // The start marker points its circle from pts[0]. The end marker takes
                     // pts[Count-2] so its arrow follows the last segment. If both ends are in
-                    // view, flag keeps the end marker's result.
+                    // view, markerDrawn keeps the end marker's result.
                     if (pts.Count > 1)
                     {
                         if (rect.Contains(pts[0]))
                         {
-                            flag = DrawFlagPoint(hdc, pts[0], pts[1], text, line.Selected, false);
+                            markerDrawn = DrawFlagPoint(hdc, pts[0], pts[1], text, line.Selected, false);
                         }
                         if (rect.Contains(pts[pts.Count - 1]))
                         {
-                            flag = DrawFlagPoint(hdc, pts[pts.Count - 1], pts[pts.Count - 2], text, line.Selected, true);
+                            markerDrawn = DrawFlagPoint(hdc, pts[pts.Count - 1], pts[pts.Count - 2], text, line.Selected, true);
                         }
                     }
                     else if (pts.Count > 0 && rect.Contains(pts[0]))
                     {
-                        flag = DrawFlagPoint(hdc, pts[0], text, line.Selected, true);
+                        markerDrawn = DrawFlagPoint(hdc, pts[0], text, line.Selected, true);
                     }
                     // A marker inside the view marks the line visible even when clipping found no
                     // visible segment.
-                    if (flag)
+                    if (markerDrawn)
                     {
                         line.IsOnScreen = true;
                     }
@@ -249,7 +249,7 @@ namespace SurveyLib
         /// </summary>
         private bool DrawFlagPoint(IntPtr hdc, Point pt, string text, bool selected, bool endPoint)
         {
-            bool flag = false;
+            bool drawn = false;
             if (endPoint)
             {
                 int flabPenWidth = selected ? WindowsAPI.GDI.RGB(252, 127, 68) : WindowsAPI.GDI.RGB(255, 0, 0);
@@ -260,14 +260,14 @@ namespace SurveyLib
                 WindowsAPI.GDI.SelectObject(hdc, hPenOld);
                 WindowsAPI.GDI.SelectObject(hdc, hOldBrush);
                 WindowsAPI.GDI.DeleteObject(hPen);
-                flag = true;
+                drawn = true;
             }
             // The label is skipped when it would sit within 10 px on both axes of any label
             // already drawn this frame. The marker itself is still drawn.
             for (int i = flagPointList.Count - 1; i >= 0; i--)
             {
                 if (!DistanceTest(flagPointList[i], pt, 10))
-                    return flag;
+                    return drawn;
             }
             flagPointList.Add(pt);
             int flagFontWith;
@@ -286,8 +286,8 @@ namespace SurveyLib
             WindowsAPI.GDI.TextOut(hdc, pt.X + 5, pt.Y + 5, text, StringStream.GetByteCount(text));
             WindowsAPI.GDI.SetTextColor(hdc, color);
             WindowsAPI.GDI.SetBkMode(hdc, drawBkMode);
-            flag = true;
-            return flag;
+            drawn = true;
+            return drawn;
         }
 
         /// <summary>
@@ -296,7 +296,7 @@ namespace SurveyLib
         /// </summary>
         private bool DrawFlagPoint(IntPtr hdc, Point pt, Point pt2, string text, bool selected, bool endPoint)
         {
-            bool flag = false;
+            bool drawn = false;
             if (endPoint)
             {
                 // The arguments are swapped (dx, dy), so the angle is measured from the +Y axis.
@@ -322,7 +322,7 @@ namespace SurveyLib
                 WindowsAPI.GDI.SelectObject(hdc, hPenOld);
                 WindowsAPI.GDI.SelectObject(hdc, hOldBrush);
                 WindowsAPI.GDI.DeleteObject(hPen);
-                flag = true;
+                drawn = true;
             }
             else
             {
@@ -334,12 +334,12 @@ namespace SurveyLib
                 WindowsAPI.GDI.SelectObject(hdc, hPenOld);
                 WindowsAPI.GDI.SelectObject(hdc, hOldBrush);
                 WindowsAPI.GDI.DeleteObject(hPen);
-                flag = true;
+                drawn = true;
             }
             for (int i = flagPointList.Count - 1; i >= 0; i--)
             {
                 if (!DistanceTest(flagPointList[i], pt, 10))
-                    return flag;
+                    return drawn;
             }
             flagPointList.Add(pt);
             int flagFontWith;
@@ -356,8 +356,8 @@ namespace SurveyLib
             WindowsAPI.GDI.TextOut(hdc, pt.X + 5, pt.Y + 5, text, StringStream.GetByteCount(text));
             WindowsAPI.GDI.SetTextColor(hdc, color);
             WindowsAPI.GDI.SetBkMode(hdc, drawBkMode);
-            flag = true;
-            return flag;
+            drawn = true;
+            return drawn;
         }
 
         /// <summary>
@@ -686,15 +686,15 @@ namespace SurveyLib
             List<Line> lines = new List<Line>();
             foreach (Line line in baseline.Lines)
             {
-                bool flag = true;
+                bool allInside = true;
                 for (int i = 0; i < line.Count; i++)
                 {
                     if (!rect.Contains(coordLayer.CoordToScreen(line[i])))
                     {
-                        flag = false; break;
+                        allInside = false; break;
                     }
                 }
-                if (flag)
+                if (allInside)
                 {
                     lines.Add(line);
                 }
@@ -712,22 +712,22 @@ namespace SurveyLib
             {
                 if (line.IsOnScreen)
                 {
-                    bool flag = true;
+                    bool allInside = true;
                     for (int i = 0; i < line.LineCount; i++)
                     {
                         for (int j = 0; j < line[i].Count; j++)
                         {
                             if (!rect.Contains(coordLayer.CoordToScreen(line[i][j])))
                             {
-                                flag = false; break;
+                                allInside = false; break;
                             }
                         }
-                        if (!flag)
+                        if (!allInside)
                         {
                             break;
                         }
                     }
-                    if (flag)
+                    if (allInside)
                     {
                         baselineList.Add(line);
                     }

@@ -158,9 +158,9 @@ namespace Survey.Controls
     {
       // The input format cycles through three CoordUnits values, 0 → 1 → 2 → 0, and latitude and
       // longitude always share the same format.
-      int num = (int) this.coordTextBoxLat.InputMode + 1;
-      this.coordTextBoxLat.InputMode = (CoordUnits) (num % 3);
-      this.coordTextBoxLon.InputMode = (CoordUnits) (num % 3);
+      int nextMode = (int) this.coordTextBoxLat.InputMode + 1;
+      this.coordTextBoxLat.InputMode = (CoordUnits) (nextMode % 3);
+      this.coordTextBoxLon.InputMode = (CoordUnits) (nextMode % 3);
     }
 
     /// <summary>

@@ -559,15 +559,15 @@ namespace SingleSurvey.Controls
 			{
 				// The grey palette always has 12 entries, because the ini writer below reads
 				// indices 0 to 11.
-				Color[] array = new Color[12];
+				Color[] greySteps = new Color[12];
 				for (int i = 0; i < 12; i++)
 				{
 					// The grey palette is rebuilt as 12 steps between entries 0 and 11, with the
 					// step worked out in whole numbers. For example, red going from 0 to 220 steps
 					// by 20 each time: 0, 20, …, 220.
-					array[i] = Color.FromArgb(255, SounderConfig.ColorSet.ColorSingal[0].R + (SounderConfig.ColorSet.ColorSingal[11].R - SounderConfig.ColorSet.ColorSingal[0].R) / 11 * i, SounderConfig.ColorSet.ColorSingal[0].G + (SounderConfig.ColorSet.ColorSingal[11].G - SounderConfig.ColorSet.ColorSingal[0].G) / 11 * i, SounderConfig.ColorSet.ColorSingal[0].B + (SounderConfig.ColorSet.ColorSingal[11].B - SounderConfig.ColorSet.ColorSingal[0].B) / 11 * i);
+					greySteps[i] = Color.FromArgb(255, SounderConfig.ColorSet.ColorSingal[0].R + (SounderConfig.ColorSet.ColorSingal[11].R - SounderConfig.ColorSet.ColorSingal[0].R) / 11 * i, SounderConfig.ColorSet.ColorSingal[0].G + (SounderConfig.ColorSet.ColorSingal[11].G - SounderConfig.ColorSet.ColorSingal[0].G) / 11 * i, SounderConfig.ColorSet.ColorSingal[0].B + (SounderConfig.ColorSet.ColorSingal[11].B - SounderConfig.ColorSet.ColorSingal[0].B) / 11 * i);
 				}
-				SounderConfig.ColorSet.ColorSingal = array;
+				SounderConfig.ColorSet.ColorSingal = greySteps;
 			}
 			else if (SounderConfig.ColorSet.ColorName == ColorScheme.ColorMode.Colors)
 			{

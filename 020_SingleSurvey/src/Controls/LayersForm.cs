@@ -177,14 +177,14 @@ namespace SingleSurvey.Controls
                     listViewLayer.Items.Insert(indexNum + 1, item);
                 }
             }
-            int num = listViewLayer.Items.Count;
+            int itemsLeft = listViewLayer.Items.Count;
             foreach (ListViewItem item in listViewLayer.Items)
             {
                 if (item.SubItems.Count > 2)
                 {
-                    item.SubItems[2].Text = (7 - num).ToString();
+                    item.SubItems[2].Text = (7 - itemsLeft).ToString();
                 }
-                num--;
+                itemsLeft--;
             }
             listViewLayer.EndUpdate();
             if (listViewLayer.Items.Count > 0 && listViewLayer.SelectedItems.Count > 0)

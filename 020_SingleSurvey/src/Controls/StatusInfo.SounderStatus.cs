@@ -82,10 +82,10 @@ namespace SingleSurvey.Controls
                                     // The difference is Depth[1] minus Depth[0], and a negative
                                     // result is clamped to zero. For example, 12.4 minus 12.9
                                     // gives -0.5, which is shown as 0.
-                                    double num = ((SounderInfo)surveyInfo.SingleSounder).Depth[1] - ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
-                                    if (num < 0.0)
-                                        num = 0.0;
-                                    dataGridView1[1, baseStruct.Number].Value = num;
+                                    double depthDifference = ((SounderInfo)surveyInfo.SingleSounder).Depth[1] - ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
+                                    if (depthDifference < 0.0)
+                                        depthDifference = 0.0;
+                                    dataGridView1[1, baseStruct.Number].Value = depthDifference;
                                 }
                                 else
                                 {
@@ -154,10 +154,10 @@ namespace SingleSurvey.Controls
                                 SelectedInfo[baseStruct.Number].ViewValue = (string)null;
                                 if (HiMaxSys.ProjectTask.DeviceSounder.Family == SounderDevice.SounderFamily.SoudingMachine)
                                 {
-                                    double num = ((SounderInfo)surveyInfo.SingleSounder).Depth[1] - ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
-                                    if (num < 0.0)
-                                        num = 0.0;
-                                    dataGridView1[1, baseStruct.Number].Value = num;
+                                    double depthDifference = ((SounderInfo)surveyInfo.SingleSounder).Depth[1] - ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
+                                    if (depthDifference < 0.0)
+                                        depthDifference = 0.0;
+                                    dataGridView1[1, baseStruct.Number].Value = depthDifference;
                                 }
                                 else
                                 {
@@ -212,10 +212,10 @@ namespace SingleSurvey.Controls
                                 SelectedInfo[baseStruct.Number].ViewValue = (string)null;
                                 if (HiMaxSys.ProjectTask.DeviceSounder.Family == SounderDevice.SounderFamily.SoudingMachine)
                                 {
-                                    double num = ((SounderInfo)surveyInfo.SingleSounder).Depth[1] - ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
-                                    if (num < 0.0)
-                                        num = 0.0;
-                                    dataGridView1[1, baseStruct.Number].Value = num;
+                                    double depthDifference = ((SounderInfo)surveyInfo.SingleSounder).Depth[1] - ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
+                                    if (depthDifference < 0.0)
+                                        depthDifference = 0.0;
+                                    dataGridView1[1, baseStruct.Number].Value = depthDifference;
                                 }
                                 else
                                 {
@@ -268,10 +268,10 @@ namespace SingleSurvey.Controls
                                 SelectedInfo[baseStruct.Number].ViewValue = (string)null;
                                 if (HiMaxSys.ProjectTask.DeviceSounder.Family == SounderDevice.SounderFamily.SoudingMachine)
                                 {
-                                    double num = ((SounderInfo)surveyInfo.SingleSounder).Depth[1] - ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
-                                    if (num < 0.0)
-                                        num = 0.0;
-                                    dataGridView1[1, baseStruct.Number].Value = num;
+                                    double depthDifference = ((SounderInfo)surveyInfo.SingleSounder).Depth[1] - ((SounderInfo)surveyInfo.SingleSounder).Depth[0];
+                                    if (depthDifference < 0.0)
+                                        depthDifference = 0.0;
+                                    dataGridView1[1, baseStruct.Number].Value = depthDifference;
                                 }
                                 else
                                 {
