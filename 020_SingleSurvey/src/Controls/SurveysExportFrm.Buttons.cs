@@ -97,7 +97,7 @@ namespace SingleSurvey.Controls
                 }
                 else
                 {
-                    var inputsep = (string)this.textBoxSeparator.Text;
+                    var inputsep = this.textBoxSeparator.Text;
                     if (inputsep.Length > 0)
                     {
                         format.Separator = inputsep[0];
