@@ -36,7 +36,7 @@ namespace Survey
                     // The stored radius is editMarkLn[1].dNorth converted to pixels; dividing by
                     // √2 places the four corner handles on the circle at 45°, e.g. a 100 px radius
                     // gives halfSide 70, so the handles sit at (±70, ±70) from the centre.
-                    int halfSide = (int)(GetScreenLength(editMarkLn[0], editMarkLn[1].dNorth, (CoordinateLayer)this.chartLayersViewer.CoordinateLayer) / Math.Sqrt(2d));
+                    int halfSide = (int)(GetScreenLength(editMarkLn[0], editMarkLn[1].dNorth, this.chartLayersViewer.CoordinateLayer) / Math.Sqrt(2d));
                     Point[] circlePoints = new Point[4];
                     circlePoints[0] = new Point(pt.X - halfSide, pt.Y - halfSide);
                     circlePoints[1] = new Point(pt.X + halfSide, pt.Y - halfSide);
@@ -258,7 +258,7 @@ namespace Survey
                             // Same handle layout as the line circle: the radius from
                             // editMarkAr[1].dNorth divided by √2 places the corner handles at 45°
                             // on the circle.
-                            int halfSide = (int)(GetScreenLength(editMarkAr[0], editMarkAr[1].dNorth, (CoordinateLayer)this.chartLayersViewer.CoordinateLayer) / Math.Sqrt(2d));
+                            int halfSide = (int)(GetScreenLength(editMarkAr[0], editMarkAr[1].dNorth, this.chartLayersViewer.CoordinateLayer) / Math.Sqrt(2d));
                             Point[] circlePoints = new Point[4];
                             circlePoints[0] = new Point(pt.X - halfSide, pt.Y - halfSide);
                             circlePoints[1] = new Point(pt.X + halfSide, pt.Y - halfSide);

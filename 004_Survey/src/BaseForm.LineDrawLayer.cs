@@ -160,7 +160,7 @@ namespace Survey
             }
             // The earlier layer is removed and disposed first so only one drawing layer is in the
             // viewer.
-            lineDrawLayer = (ChartLayer)chartLayersViewer.CreateCompatibleLayer();
+            lineDrawLayer = chartLayersViewer.CreateCompatibleLayer();
 
             //  添加重绘事件
             lineDrawLayer.RedrawEvent += new EventHandler(lineDrawLayer_RedrawEvent);

@@ -97,11 +97,11 @@ namespace Survey
             // Editing always starts in move-point mode.
             EditLineOperation = Survey.Controls.LineToolForm.Operation.MovePoint;
 
-            lineEditLayer = (ChartLayer)chartLayersViewer.CreateCompatibleLayer();
+            lineEditLayer = chartLayersViewer.CreateCompatibleLayer();
             lineEditLayer.RedrawEvent += new EventHandler(lineEditLayer_RedrawEvent);
             lineEditLayer.Tag = null;
             chartLayersViewer.AddLayer(lineEditLayer);
-            ((ChartLayer)chartLayersViewer.CursorLayer).Tag = null;
+            chartLayersViewer.CursorLayer.Tag = null;
             lineEditLayer.Refresh();
             planLineLayer.Refresh();
             chartLayersViewer.AbortOperation();
@@ -155,7 +155,7 @@ namespace Survey
                 // Clears the dragged-segment preview left on the cursor layer, since the edit
                 // layer that drove it is gone.
                 chartLayersViewer.CursorLayer.Clear();
-                ((ChartLayer)chartLayersViewer.CursorLayer).Tag = null;
+                chartLayersViewer.CursorLayer.Tag = null;
                 chartLayersViewer.AbortOperation();
                 // Removing a new delegate instance works because delegates compare by target and
                 // method, so the handler added in LineEditLayer_Init is detached.
@@ -244,7 +244,7 @@ namespace Survey
         /// <param name="pos"></param>
         protected void LineEditLayer_MouseMove(PointXY pos)
         {
-            ((ChartLayer)chartLayersViewer.CursorLayer).Tag = pos;
+            chartLayersViewer.CursorLayer.Tag = pos;
             chartLayersViewer.UpdateCursorLayerToScreen();
         }
 
@@ -253,9 +253,9 @@ namespace Survey
         /// </summary>
         protected void LineEditLayer_CursorRedraw()
         {
-            if (((ChartLayer)chartLayersViewer.CursorLayer).Tag == null) return;
+            if (chartLayersViewer.CursorLayer.Tag == null) return;
             chartLayersViewer.CursorLayer.EnabledAntiAlias(false);
-            PointXY pt = (PointXY)((ChartLayer)chartLayersViewer.CursorLayer).Tag;
+            PointXY pt = (PointXY)chartLayersViewer.CursorLayer.Tag;
             IntPtr hdc = chartLayersViewer.CursorLayer.Hdc;
             // The dragged vertex index is stored in the edit layer's Tag; null means no vertex is
             // being dragged, so only the catch marker logic before this is skipped too.

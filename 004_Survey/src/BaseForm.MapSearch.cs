@@ -197,7 +197,7 @@ namespace Survey
                     for (int j = 0; j < vLinePoints.Length; j++)
                     {
                         Point i = new Point();
-                        ((Collector.CoordinateLayer)chartLayersViewer.CoordinateLayer).CoordToScreen(vLinePoints[j].B, vLinePoints[j].L, ref i);
+                        chartLayersViewer.CoordinateLayer.CoordToScreen(vLinePoints[j].B, vLinePoints[j].L, ref i);
                         if (collection.Count > 0)
                         {
                             Point pt = collection[collection.Count - 1];
@@ -231,7 +231,7 @@ namespace Survey
                         for (int j = 0; j < vAreaPointX.Length; j++)
                         {
                             Point xol = new Point();
-                            ((Collector.CoordinateLayer)chartLayersViewer.CoordinateLayer).CoordToScreen(vAreaPointX[j].B, vAreaPointX[j].L, ref xol);
+                            chartLayersViewer.CoordinateLayer.CoordToScreen(vAreaPointX[j].B, vAreaPointX[j].L, ref xol);
                             // Same thinning as for lines: a vertex is kept only when it lies more
                             // than 3 pixels from the last kept one on either axis, counted within
                             // the current ring only, because vcOutLine is replaced after each

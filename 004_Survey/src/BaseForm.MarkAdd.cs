@@ -242,7 +242,7 @@ namespace Survey
                     // Both ends are clipped in place to the draw area before drawing.
                     Collector.AreaClip.Cohen_SuntherLand(ref p, ref end, clipRectangle);
                     grh.DrawLine(pen, p, end);
-                    this.DrawLinePoint(grh, p, (CoordinateLayer)this.chartLayersViewer.CoordinateLayer, pen);
+                    this.DrawLinePoint(grh, p, this.chartLayersViewer.CoordinateLayer, pen);
 
                     if (markLn.ShapeType == MarkLineShape.CIRCLE)
                     {
@@ -259,7 +259,7 @@ namespace Survey
                         for (int n = 3 * subk; n < markLn.PointsCount; n++)
                         {
                             Point pt = chartLayersViewer.CoordinateLayer.CoordToScreen(markLn[n]);
-                            this.DrawLinePoint(grh, pt, (CoordinateLayer)this.chartLayersViewer.CoordinateLayer, pen);
+                            this.DrawLinePoint(grh, pt, this.chartLayersViewer.CoordinateLayer, pen);
                         }
                     }
                 }
@@ -325,7 +325,7 @@ namespace Survey
                     //只有一个点时，按区域形状绘制
                     if (markAr.PointsCount == 1)
                     {
-                        this.DrawLinePoint(grh, p, (CoordinateLayer)this.chartLayersViewer.CoordinateLayer, pen);
+                        this.DrawLinePoint(grh, p, this.chartLayersViewer.CoordinateLayer, pen);
 
                         if (markAr.ShapeType == MarkAreaShape.POLYGON)
                         {
@@ -364,8 +364,8 @@ namespace Survey
                         // With two points placed, the edge between them closes the preview
                         // triangle.
                         grh.DrawLine(pen, p, p2);
-                        this.DrawLinePoint(grh, p, (CoordinateLayer)this.chartLayersViewer.CoordinateLayer, pen);
-                        this.DrawLinePoint(grh, p2, (CoordinateLayer)this.chartLayersViewer.CoordinateLayer, pen);
+                        this.DrawLinePoint(grh, p, this.chartLayersViewer.CoordinateLayer, pen);
+                        this.DrawLinePoint(grh, p2, this.chartLayersViewer.CoordinateLayer, pen);
                     }
                 }
                 finally

@@ -80,7 +80,7 @@ namespace Survey
         {
             // A fresh search layer is added on every query; its Tag starts null until a result is
             // selected.
-            searchLayer = (ChartLayer)chartLayersViewer.CreateCompatibleLayer();
+            searchLayer = chartLayersViewer.CreateCompatibleLayer();
             searchLayer.RedrawEvent += new EventHandler(searchLayer_RedrawEvent);
             searchLayer.Tag = null;
             chartLayersViewer.AddLayer(searchLayer);
@@ -133,7 +133,7 @@ namespace Survey
             // The layer's key is derived from the first existing layer's hash code plus 4, so it
             // depends on the layer list not being empty when this runs; an empty Layers array
             // throws here.
-            markLayer = new MarkLayer(chartLayersViewer.Handle, (CoordinateLayer)chartLayersViewer.CoordinateLayer, markLayerData, ((object[])chartLayersViewer.MyChartLayerList)[0].GetHashCode() + 4);
+            markLayer = new MarkLayer(chartLayersViewer.Handle, chartLayersViewer.CoordinateLayer, markLayerData, ((object[])chartLayersViewer.MyChartLayerList)[0].GetHashCode() + 4);
             chartLayersViewer.AddLayer(markLayer);
         }
 
@@ -173,7 +173,7 @@ namespace Survey
             // markTp has changed; a fresh mark by type is built only when addMark is null.
             if (addMark != null)
             {
-                addMark = (Mark)(addMark.Clone());
+                addMark = addMark.Clone();
                 return;
             }
             MarkType t = markTp;
@@ -205,7 +205,7 @@ namespace Survey
                 markDrawLayer.Dispose();
                 markDrawLayer = null;
             }
-            markDrawLayer = (ChartLayer)chartLayersViewer.CreateCompatibleLayer();
+            markDrawLayer = chartLayersViewer.CreateCompatibleLayer();
             markDrawLayer.RedrawEvent += new EventHandler(markDrawLayer_RedrawEvent);
             List<Mark> ms = new List<Mark>();
             // The layer Tag holds the list of marks drawn in this session; the redraw handler and
@@ -213,7 +213,7 @@ namespace Survey
             markDrawLayer.Tag = ms;
             MarkLayer_Reset();
             chartLayersViewer.AddLayer(markDrawLayer);
-            ((ChartLayer)chartLayersViewer.CursorLayer).Tag = null;
+            chartLayersViewer.CursorLayer.Tag = null;
         }
 
         /// <summary>
@@ -259,7 +259,7 @@ namespace Survey
             editMark = null;
             MarkLayer_Reset();
             chartLayersViewer.CursorLayer.Clear();
-            ((ChartLayer)chartLayersViewer.CursorLayer).Tag = null;
+            chartLayersViewer.CursorLayer.Tag = null;
             chartLayersViewer.Invalidate();
         }
 
@@ -323,7 +323,7 @@ namespace Survey
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void markDrawLayer_MouseMove(PointXY pos)
         {
-            ((ChartLayer)chartLayersViewer.CursorLayer).Tag = pos;
+            chartLayersViewer.CursorLayer.Tag = pos;
             // Only the cursor is redrawn on mouse move; the stored position is read back by the
             // cursor redraw.
             chartLayersViewer.UpdateCursorLayerToScreen();
@@ -337,11 +337,11 @@ namespace Survey
         {
             // A null Tag means no mouse position has been recorded yet, so there is nothing to
             // preview.
-            if (((ChartLayer)chartLayersViewer.CursorLayer).Tag == null)
+            if (chartLayersViewer.CursorLayer.Tag == null)
             {
                 return;
             }
-            PointXY pos = (PointXY)((ChartLayer)chartLayersViewer.CursorLayer).Tag;
+            PointXY pos = (PointXY)chartLayersViewer.CursorLayer.Tag;
             // Point marks get no preview; only lines and areas draw an eraser segment to the
             // cursor.
             chartLayersViewer.CursorLayer.NeedRedraw = false;

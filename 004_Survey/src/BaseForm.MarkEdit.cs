@@ -357,7 +357,7 @@ namespace Survey
             AreaClip.Cohen_SuntherLand(ref editPtScrPos, ref crtMousePtScrPos, activeRect);
 
             // The Graphics from the hook layer is disposed once the line has been drawn.
-            using (Graphics gr = (Graphics)chartLayersViewer.CreateGraphics())
+            using (Graphics gr = chartLayersViewer.CreateGraphics())
             {
                 using (Pen p = new Pen(ColorTranslator.FromWin32(0x3879E6), 2.0f))
                 {

@@ -27,15 +27,15 @@ namespace Survey
                 markEditLayer = null;
             }
 
-            markEditLayer = (Collector.ChartLayer)
+            markEditLayer =
                 chartLayersViewer.CreateCompatibleLayer();
             markEditLayer.RedrawEvent += new EventHandler(markEditLayer_RedrawEvent);
             // The layer is reset before AddLayer and the first Redraw, so the first draw starts
             // from a reset state.
             MarkLayer_Reset();
             chartLayersViewer.AddLayer(markEditLayer);
-            ((Collector.ChartLayer)chartLayersViewer.
-            CursorLayer).Tag = null;
+            chartLayersViewer.
+            CursorLayer.Tag = null;
             markEditLayer.Redraw();
             chartLayersViewer.Refresh();
 
@@ -86,8 +86,8 @@ namespace Survey
                 editMark = null;
 
                 chartLayersViewer.CursorLayer.Clear();
-                ((Collector.ChartLayer)chartLayersViewer.
-                CursorLayer).Tag = null;
+                chartLayersViewer.
+                CursorLayer.Tag = null;
                 chartLayersViewer.Refresh();
 
                 // Unsubscribing needs only a matching target and method, so a new delegate

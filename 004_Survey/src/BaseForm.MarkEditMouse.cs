@@ -305,7 +305,7 @@ namespace Survey
             {
                 // SelectMark returns null when nothing lies under the click, and then editing does
                 // not start.
-                editMark = (Mark)markLayer.SelectMark(pos);
+                editMark = markLayer.SelectMark(pos);
                 if (editMark != null)
                 {
                     // Both layers are redrawn so the mark disappears from markLayer and shows up
@@ -330,7 +330,7 @@ namespace Survey
         /// <param name="pos"></param>
         protected void markEditLayer_MouseMove(PointXY pos)
         {
-            ((ChartLayer)chartLayersViewer.CurrentLayer).Tag = pos;
+            chartLayersViewer.CurrentLayer.Tag = pos;
             chartLayersViewer.Invalidate();
         }
 
@@ -366,7 +366,7 @@ namespace Survey
                 markEditLayer_MouseUp_Area(pos, area);
             }
 
-            ((ChartLayer)chartLayersViewer.CurrentLayer).Tag = null;
+            chartLayersViewer.CurrentLayer.Tag = null;
             chartLayersViewer.Invalidate();
             markEditLayer.Redraw();
             chartLayersViewer.Refresh();

@@ -26,7 +26,7 @@ namespace Survey
                 measureLayer.Dispose();
                 measureLayer = null;
             }
-            measureLayer = (ChartLayer)chartLayersViewer.CreateCompatibleLayer();
+            measureLayer = chartLayersViewer.CreateCompatibleLayer();
             measureLayer.RedrawEvent += new EventHandler(measureLayer_RedrawEvent);
             // The layer's Tag holds a list of point lists. The path being picked is always element
             // 0 and is empty after init.
@@ -34,7 +34,7 @@ namespace Survey
             list.Add(new List<PointXY>());
             measureLayer.Tag = list;
             chartLayersViewer.AddLayer(measureLayer);
-            ((ChartLayer)chartLayersViewer.CurrentLayer).Tag = null;
+            chartLayersViewer.CurrentLayer.Tag = null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -50,7 +50,7 @@ namespace Survey
             measureLayer.Dispose();
             measureLayer = null;
             chartLayersViewer.CurrentLayer.Clear();
-            ((ChartLayer)chartLayersViewer.CurrentLayer).Tag = null;
+            chartLayersViewer.CurrentLayer.Tag = null;
             chartLayersViewer.Refresh();
         }
 
@@ -85,9 +85,9 @@ namespace Survey
             ptList.AddRange(measureList[0]);
             // The current layer's Tag holds the not yet confirmed point under the cursor, if any.
             // Adding it lets the area preview include that point.
-            if (((ChartLayer)chartLayersViewer.CurrentLayer).Tag != null)
+            if (chartLayersViewer.CurrentLayer.Tag != null)
             {
-                ptList.Add((PointXY)((ChartLayer)chartLayersViewer.CurrentLayer).Tag);
+                ptList.Add((PointXY)chartLayersViewer.CurrentLayer.Tag);
             }
             double area = 0.0;
             for (int i = 0; i < ptList.Count; i++)

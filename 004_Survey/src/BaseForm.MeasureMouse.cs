@@ -44,7 +44,7 @@ namespace Survey
       GDI.SelectObject(hdc, oldPen);
       GDI.DeleteObject(hObject);
       //光标图层上绘制以起点为圆心的范围圈
-      if (hdc == ((ChartLayer)chartLayersViewer.CursorLayer).getDC())
+      if (hdc == chartLayersViewer.CursorLayer.getDC())
       {
         hObject = GDI.CreatePen(2, 1, ColorTranslator.ToWin32(Color.FromArgb(0xff, 0, 0)));
         oldPen = GDI.SelectObject(hdc, hObject);
@@ -152,14 +152,14 @@ namespace Survey
       // rubber-band segment from the last point.
       if (list.Count > 0)
       {
-        ((ChartLayer)chartLayersViewer.CursorLayer).Tag = pos;
+        chartLayersViewer.CursorLayer.Tag = pos;
         chartLayersViewer.Invalidate();
       }
     }
 
     protected void MeasureLayer_CursorRedraw()
     {
-      ChartLayer cursorLayer = (ChartLayer)this.chartLayersViewer.CursorLayer;
+      ChartLayer cursorLayer = this.chartLayersViewer.CursorLayer;
       List<List<PointXY>> tag = (List<List<PointXY>>)this.measureLayer.Tag;
       List<PointXY> list = tag[tag.Count - 1];
       // Tag stays null until the first mouse move, so nothing is drawn before that.
@@ -219,7 +219,7 @@ namespace Survey
         tag[tag.Count - 1] = new List<PointXY>();
       }
       measureLayer.ReDraw();
-      ((ChartLayer)chartLayersViewer.CursorLayer).ReDraw();
+      chartLayersViewer.CursorLayer.ReDraw();
       chartLayersViewer.Refresh();
     }
 
@@ -237,7 +237,7 @@ namespace Survey
 
     protected void PlanLineLayerInit()
     {
-      this.planLineLayer = new PLineLayer(chartLayersViewer.Handle, (CoordinateLayer)chartLayersViewer.CoordinateLayer, planLineLayerData, chartLayersViewer.MyChartLayerList[0].LayerID + 5);
+      this.planLineLayer = new PLineLayer(chartLayersViewer.Handle, chartLayersViewer.CoordinateLayer, planLineLayerData, chartLayersViewer.MyChartLayerList[0].LayerID + 5);
       this.planLineLayer.CanShow = true;
 
       this.chartLayersViewer.AddLayer(this.planLineLayer);

@@ -404,7 +404,7 @@ namespace Survey
         {
             // The chart viewer shares the dispatcher and coordinate layer of the layer viewer, so
             // both draw in the same coordinate frame.
-            chartViewerLayer = new ChartViewer(chartLayersViewer, (CoordinateLayer)chartLayersViewer.CoordinateLayer);
+            chartViewerLayer = new ChartViewer(chartLayersViewer, chartLayersViewer.CoordinateLayer);
             chartViewerLayer.Cursor = Cursors.Default;
             // The chart starts unrotated.
             chartViewerLayer.RotateAngle = 0;

@@ -99,19 +99,19 @@ namespace SingleSurvey
                 // Sensor data counts as stale when its Flag tick is more than 2000 ms away from
                 // now. Math.Abs covers the case where TickCount wraps past int.MaxValue to
                 // negative.
-                if (Math.Abs(Environment.TickCount - ((RPHInfo)SurveyInfo.RPH).Flag) > 2000)
+                if (Math.Abs(Environment.TickCount - SurveyInfo.RPH.Flag) > 2000)
                 {
                     alarms.Add("※※RAM数据失效");
                 }
-                if (((HeadingInfo)SurveyInfo.Heading).Quality == HeadingInfo.HeadingQuality.Invalid
-                    || Math.Abs(Environment.TickCount - ((HeadingInfo)SurveyInfo.Heading).Flag) > 2000)
+                if (SurveyInfo.Heading.Quality == HeadingInfo.HeadingQuality.Invalid
+                    || Math.Abs(Environment.TickCount - SurveyInfo.Heading.Flag) > 2000)
                 {
                     alarms.Add("※※船艏向状态无效");
                 }
                 if (SurveyInfo.PPSOpened)
                 {
-                    if (!((PPSInfo)SurveyInfo.PPS).Valid
-                        || Math.Abs(Environment.TickCount - ((PPSInfo)SurveyInfo.PPS).Flag) > 2000)
+                    if (!SurveyInfo.PPS.Valid
+                        || Math.Abs(Environment.TickCount - SurveyInfo.PPS.Flag) > 2000)
                     {
                         alarms.Add("※※RTK无效");
                     }
@@ -150,9 +150,9 @@ namespace SingleSurvey
 
             // Attitude limits are only checked when the RPH data is older than 2000 ms. When
             // device alarms are on, the invalid-data case can add the RAM warning a second time.
-            if (Math.Abs(Environment.TickCount - ((RPHInfo)SurveyInfo.RPH).Flag) > 2000)
+            if (Math.Abs(Environment.TickCount - SurveyInfo.RPH.Flag) > 2000)
             {
-                if (((RPHInfo)SurveyInfo.RPH).Quality == RPHInfo.RPHQuality.Invalid)
+                if (SurveyInfo.RPH.Quality == RPHInfo.RPHQuality.Invalid)
                 {
                     if (alarm.DeviceErrorAlarm)
                     {
@@ -163,7 +163,7 @@ namespace SingleSurvey
                 {
                     if (alarm.RollAlarm)
                     {
-                        if (alarm.RollLimit <= Math.Abs(((RPHInfo)SurveyInfo.RPH).Roll))
+                        if (alarm.RollLimit <= Math.Abs(SurveyInfo.RPH.Roll))
                         {
                             alarms.Add("※※船的左右摇摆角度过大");
                         }
@@ -171,7 +171,7 @@ namespace SingleSurvey
 
                     if (alarm.PitchAlarm)
                     {
-                        if (alarm.PitchLimit <= Math.Abs(((RPHInfo)SurveyInfo.RPH).Pitch))
+                        if (alarm.PitchLimit <= Math.Abs(SurveyInfo.RPH.Pitch))
                         {
                             alarms.Add("※※船的前倾后仰角度过大");
                         }
@@ -180,7 +180,7 @@ namespace SingleSurvey
                     if (alarm.HeaveAlarm)
                     {
                         // The heave is scaled by 100 and compared against RollLimit.
-                        if (alarm.RollLimit <= Math.Abs(((RPHInfo)SurveyInfo.RPH).Heave * 100))
+                        if (alarm.RollLimit <= Math.Abs(SurveyInfo.RPH.Heave * 100))
                         {
                             alarms.Add("※※船的起伏幅度过大");
                         }

@@ -47,7 +47,7 @@ namespace SingleSurvey
             {
                 //保存地图显示状态
                 HiMaxSys.CurrentDisplayConfig.SaveParam();
-                (surveyLineLayer as ChartLayer).Tag = true;
+                surveyLineLayer.Tag = true;
                 // Recording is cleared before the line manager is closed and the ports are shut,
                 // so nothing keeps writing to them during teardown.
                 SurveyInfo.Recording = false;
@@ -268,7 +268,7 @@ namespace SingleSurvey
 
             if (chartLayersViewer.CurrentOperation == Operation.PlanLine)
             {
-                ChartLayer cursorLayer = chartLayersViewer.CursorLayer as ChartLayer;
+                ChartLayer cursorLayer = chartLayersViewer.CursorLayer;
                 if (cursorLayer.Tag != null)
                 {
                     List<PointXY> temps = cursorLayer.Tag as List<PointXY>;

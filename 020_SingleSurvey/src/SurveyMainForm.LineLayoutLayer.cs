@@ -100,7 +100,7 @@ namespace SingleSurvey
             temp.Clear();
             temp.AddRange(points);
             lineLayoutLayer.Redraw();
-            ((ChartLayer)chartLayersViewer.CursorLayer).Tag = null;
+            chartLayersViewer.CursorLayer.Tag = null;
             chartLayersViewer.CursorLayer.Invalidate();
             chartLayersViewer.Refresh();
         }
@@ -123,7 +123,7 @@ namespace SingleSurvey
             temp.Add(pos);
 
             lineLayoutLayer.Redraw();
-            ((ChartLayer)chartLayersViewer.CursorLayer).Tag = null;
+            chartLayersViewer.CursorLayer.Tag = null;
             chartLayersViewer.CursorLayer.Invalidate();
             chartLayersViewer.Refresh();
         }
@@ -174,12 +174,12 @@ namespace SingleSurvey
             }
             // The RedrawEvent handler and the list Tag must both be set before the layer is added,
             // because its redraw casts Tag to List<PointXY>.
-            lineLayoutLayer = (ChartLayer)chartLayersViewer.CreateCompatibleLayer();
+            lineLayoutLayer = chartLayersViewer.CreateCompatibleLayer();
             lineLayoutLayer.RedrawEvent += lineLayoutLayer_RedrawEvent;
             List<PointXY> list = new List<PointXY>();
             lineLayoutLayer.Tag = list;
             chartLayersViewer.AddLayer(lineLayoutLayer);
-            ((ChartLayer)chartLayersViewer.CursorLayer).Tag = null;
+            chartLayersViewer.CursorLayer.Tag = null;
         }
 
 #if OTHER_MAP_ENGINE // LineLayoutLayer_Dispose: uncalled; written against another plan drawing form (ResumeSelectedLinePoints, RefreshPlanDrawLayer)
@@ -287,7 +287,7 @@ namespace SingleSurvey
             {
                 formContainer.CurPosition = pos;
             }
-            ((ChartLayer)chartLayersViewer.CursorLayer).Tag = pos;
+            chartLayersViewer.CursorLayer.Tag = pos;
             chartLayersViewer.Refresh();
         }
         #endregion

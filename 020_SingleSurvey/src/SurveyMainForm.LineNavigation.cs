@@ -159,7 +159,7 @@ namespace SingleSurvey
         {
             if (CatchPlanLine != null)
             {
-                this.CatchPlanLine = (Line)this.planLineLayer.PlanManager.GetPreLine(CatchPlanLine);
+                this.CatchPlanLine = this.planLineLayer.PlanManager.GetPreLine(CatchPlanLine);
                 this.planLineLayer.CatchPlanLine = CatchPlanLine;
                 this.chartLayersViewer.Invalidate();
             }
@@ -192,7 +192,7 @@ namespace SingleSurvey
             {
                 // When no line is caught, the current selection (null) is still passed on and the
                 // layer is still redrawn, unlike the previous-line button.
-                this.CatchPlanLine = (Line)this.planLineLayer.PlanManager.GetNextLine(CatchPlanLine);
+                this.CatchPlanLine = this.planLineLayer.PlanManager.GetNextLine(CatchPlanLine);
             }
 
 

@@ -262,7 +262,7 @@ namespace SingleSurvey
                 BaseLine tempBaseline = selectedLines[i];
                 // The coordinate layer is attached only while CatchLine runs and is detached on a
                 // miss; the caught baseline keeps it for the editing that follows.
-                tempBaseline.coordLayer = (CoordinateLayer)this.chartLayersViewer.CoordinateLayer;
+                tempBaseline.coordLayer = this.chartLayersViewer.CoordinateLayer;
                 catchTempLine = CatchLineOf(tempBaseline, pt);
                 if (catchTempLine != null)
                 {

@@ -194,7 +194,7 @@ namespace SingleSurvey
                             recordButton.ForeColor = Color.Lime;
                             this.az.tsslRecordStatus.Text = Properties.Resources.StringRecording;
                             this.az.tsslRecordStatus.BackColor = Color.Lime;
-                            ((Collector.ChartLayer)this.az.surveyLineLayer).Tag = false;
+                            this.az.surveyLineLayer.Tag = false;
                             // The old font is disposed only after the new one is assigned, so the
                             // button never holds a disposed font.
                             Font oriFont = recordButton.Font;
@@ -221,7 +221,7 @@ namespace SingleSurvey
                         this.az.tsslRecordStatus.Text = Properties.Resources.StringNoRecord;
                         this.az.tsslRecordStatus.BackColor = Color.Red;
                         Font oriFont = recordButton.Font;
-                        ((Collector.ChartLayer)this.az.surveyLineLayer).Tag = true;
+                        this.az.surveyLineLayer.Tag = true;
                         recordButton.Font = new Font("Arial", 9F, FontStyle.Regular);
                         oriFont.Dispose();
 

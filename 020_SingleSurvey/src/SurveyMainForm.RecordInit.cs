@@ -169,10 +169,10 @@ namespace SingleSurvey
             base.chartLayersViewer.KeyDown += new KeyEventHandler(this.chartLayersViewer_KeyDown);
             // Layer priorities are offsets from the first chart layer, so the survey line sits at
             // +2 and the boat at +3, which puts the boat above the lines.
-            this.surveyLineLayer = new SurveyLineLayer(base.chartLayersViewer.Handle, (CoordinateLayer)base.chartLayersViewer.CoordinateLayer, (SingleSurveyLineManager)this.surveyLineManager, ((ChartLayer)base.chartLayersViewer.MyChartLayerList[0]).LayerID + 2);
+            this.surveyLineLayer = new SurveyLineLayer(base.chartLayersViewer.Handle, base.chartLayersViewer.CoordinateLayer, (SingleSurveyLineManager)this.surveyLineManager, base.chartLayersViewer.MyChartLayerList[0].LayerID + 2);
             surveyLineLayer.Tag = false;
             base.chartLayersViewer.AddLayer(this.surveyLineLayer);
-            this.shipLayer = new ShipLayer(base.chartLayersViewer.Handle, (CoordinateLayer)base.chartLayersViewer.CoordinateLayer, ((ChartLayer)base.chartLayersViewer.MyChartLayerList[0]).LayerID + 3);
+            this.shipLayer = new ShipLayer(base.chartLayersViewer.Handle, base.chartLayersViewer.CoordinateLayer, base.chartLayersViewer.MyChartLayerList[0].LayerID + 3);
             this.shipLayer.RedrawEvent += new EventHandler(this.shipLayer_RedrawEvent);
 
             // The boat shape file is read from the project's Config\Map folder and named after the

@@ -158,7 +158,7 @@ namespace SurveyLib
         {
             get
             {
-                return (this.linePoints.Count>0)?(PointXY[])linePoints.ToArray():new PointXY[0];
+                return (this.linePoints.Count>0)?linePoints.ToArray():new PointXY[0];
             }
         }
 
@@ -434,7 +434,7 @@ namespace SurveyLib
                     // The library name is read here, after the type name, because
                     // ToFileStream(bool) writes the type name first and the library name second;
                     // both are length-prefixed UTF-16 strings.
-                    line = (BaseLine)BaseLine.CreateBaseline(Encoding.Unicode.GetString(br.ReadBytes(strLibNameLen)), typeName);
+                    line = BaseLine.CreateBaseline(Encoding.Unicode.GetString(br.ReadBytes(strLibNameLen)), typeName);
                     //解析线路数据
                     line.FromFileStream(br, bBL);
                     //添加到线路集合对象
@@ -454,7 +454,7 @@ namespace SurveyLib
             {
                 return null;
             }
-            return (BaseLine[])Lines.ToArray();
+            return Lines.ToArray();
         }
 
         /// <summary>

@@ -262,7 +262,7 @@ namespace SurveyLib
                     return;
                 // The number comes from the first line in Container.Lines, not from this line, and
                 // 1 is added so the displayed sequence starts at 1 rather than 0.
-                DrawText(hdc, pps[0][0], HiMaxSys.themestyle.GDI_textforecolor, (((Line[])Container.Lines)[0].totalNum + 1).ToString(), coord, lineWidth);//为了让起始顺序号为1
+                DrawText(hdc, pps[0][0], HiMaxSys.themestyle.GDI_textforecolor, (Container.Lines[0].totalNum + 1).ToString(), coord, lineWidth);//为了让起始顺序号为1
                 return;
             }
 

@@ -710,7 +710,7 @@ namespace SurveyLib
                             // Numbering continues after the last line of the previous set.
                             // Example: if that line has totalNum 9, this set's line with addNum 0
                             // gets 10.
-                            totalLineNum = (mylines[pre.LineCount - 1] as Line).totalNum + 1;
+                            totalLineNum = mylines[pre.LineCount - 1].totalNum + 1;
 
                             for (n = Planeline.lineNum; n < baseLines.Count; n++)
                             {
@@ -779,7 +779,7 @@ namespace SurveyLib
                             if (p.Lines.Length == 0)
                                 return curLine;
 
-                            ((Line)p.Lines[p.LineCount - 1]).LineWidth = (int)BaseLines[curLine.Container.lineNum - 1].LineWidth;
+                            p.Lines[p.LineCount - 1].LineWidth = (int)BaseLines[curLine.Container.lineNum - 1].LineWidth;
                             return p.Lines[p.LineCount - 1].Clone() as Line;
                         }
                     }
@@ -822,7 +822,7 @@ namespace SurveyLib
                             if (childCount == 0)
                                 return curLine;
 
-                            ((Line)p.Lines[0]).LineWidth = (int)BaseLines[curLine.Container.lineNum + 1].LineWidth;
+                            p.Lines[0].LineWidth = (int)BaseLines[curLine.Container.lineNum + 1].LineWidth;
                             return p.Lines[0].Clone() as Line;
                         }
                     }

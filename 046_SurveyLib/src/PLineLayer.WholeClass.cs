@@ -192,7 +192,7 @@ namespace SurveyLib
                     {
                         lineWidth = line.Selected ? WindowsAPI.GDI.RGB(252, 127, 68) : WindowsAPI.GDI.RGB(240, 240, 240);
                     }
-                    int width = (int)(line.IsBorder ? 2 : 1);
+                    int width = line.IsBorder ? 2 : 1;
                     // Win32 pen style 1 is a dash and style 0 is solid, so selected lines are
                     // dashed. Border lines are 2 px wide, all others 1 px.
                     int hPen = WindowsAPI.GDI.CreatePen(line.Selected ? 1 : 0, width, lineWidth);

@@ -923,7 +923,7 @@ namespace SurveyLib
         {
             // Only boundary vertices inside the view are kept, and a boundary is drawn only with
             // more than 3 such points; it always returns true.
-            DXFLWPolyline[] lines = (hatch as DXFHatch).BoundaryArray;
+            DXFLWPolyline[] lines = hatch.BoundaryArray;
             foreach (DXFLWPolyline polygon in lines)
             {
                 List<Point> pts = new List<Point>();
@@ -1096,7 +1096,7 @@ namespace SurveyLib
                 // AngleArc draws a line from the current position to the arc start, so moving
                 // there first keeps that line zero length.
                 GDI.MoveTo(hdc, beginPoint.X, beginPoint.Y);
-                GDI.AngleArc(hdc, cen.X, cen.Y, (int)drawRadii,
+                GDI.AngleArc(hdc, cen.X, cen.Y, drawRadii,
                     (float)(radialAngle / Math.PI * 180), sweepAngle);
                 /*最近在实现画圆弧时遇到了问题，画出的弧只是一条直线，但是也不报错，
                 费了不少时间才找到问题。原来是指定的角度不对，
@@ -1251,7 +1251,7 @@ namespace SurveyLib
         /// <param name="clipRect">绘图区域</param>
         private bool Draw(System.IntPtr hdc, DXFInsert insert, DXFHatch hatch, Rectangle clipRect)
         {
-            DXFLWPolyline[] lines = (hatch as DXFHatch).BoundaryArray;
+            DXFLWPolyline[] lines = hatch.BoundaryArray;
             foreach (DXFLWPolyline polygon in lines)
             {
                 List<Point> pts = new List<Point>();

@@ -870,7 +870,7 @@ namespace SurveyLib
 
             // Blocks and header are replaced, not merged, so with several DXF files only the last
             // one's blocks and header remain.
-            m_Blocks.Blocks = ((DXFBlockAssemble)dataReader.Blocks).Blocks;
+            m_Blocks.Blocks = dataReader.Blocks.Blocks;
             dxfHeader = dataReader.DxfHeader;
 
             return true;

@@ -156,7 +156,7 @@ namespace SingleSurvey.Controls
                 {
                     // The timestamp comes from the GPS position time, not the PC clock, and the
                     // cast requires Position to be a GPSInfo.
-                    DateTime date = ((GPSInfo)surveyInfo.Position).Time;
+                    DateTime date = surveyInfo.Position.Time;
                     string Message = Units.ToDateTime(date) + ";  " + element + "\r\n";
                     // All four lists are appended together so that each index keeps referring to
                     // the same alarm.

@@ -36,18 +36,18 @@ namespace SingleSurvey.Controls
 
         private void propertyGrid1_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)
         {
-            string key = ((GridItem)e.ChangedItem).Label;
+            string key = e.ChangedItem.Label;
             // Routing is by the grid row's display label, so renaming these labels on the property
             // class silently stops both notices.
             if (key == "状态")
             {
                 if (ShowStateChange != null)
-                    ShowStateChange((bool)((GridItem)e.ChangedItem).Value);
+                    ShowStateChange((bool)e.ChangedItem.Value);
             }
             else if (key == "透明颜色")
             {
                 if (TransparentColorChange != null)
-                    TransparentColorChange((Color)((GridItem)e.ChangedItem).Value);
+                    TransparentColorChange((Color)e.ChangedItem.Value);
             }
         }
 

@@ -34,7 +34,7 @@ namespace SingleSurvey.Controls
             for (i = 0; i < SelectedInfo.Count; i++)
             {
                 string[] rowValues = new string[] { SelectedInfo[i].Text, "" };
-                dataGridView1.Rows.Add((object[])rowValues);
+                dataGridView1.Rows.Add(rowValues);
                 //显示的名称列
                 FieldInfo[] pi = fi;
                 for (int j = 0; j < pi.Length; j++)
@@ -43,8 +43,8 @@ namespace SingleSurvey.Controls
                     if (p.Name == SelectedInfo[i].Name.ToString())
                     {
                         #region Set FontColor
-                        (dataGridView1.Rows[i] as DataGridViewRow).DefaultCellStyle.Font = new Font(HiMaxSys.CurrentDisplayConfig.font.fontName, ((ConditionPara)p.GetValue(HiMaxSys.CurrentDisplayConfig.Condition)).fontSize, FontStyle.Regular);
-                        (dataGridView1.Rows[i] as DataGridViewRow).DefaultCellStyle.ForeColor = ((ConditionPara)p.GetValue(HiMaxSys.CurrentDisplayConfig.Condition)).fontColor;
+                        dataGridView1.Rows[i].DefaultCellStyle.Font = new Font(HiMaxSys.CurrentDisplayConfig.font.fontName, ((ConditionPara)p.GetValue(HiMaxSys.CurrentDisplayConfig.Condition)).fontSize, FontStyle.Regular);
+                        dataGridView1.Rows[i].DefaultCellStyle.ForeColor = ((ConditionPara)p.GetValue(HiMaxSys.CurrentDisplayConfig.Condition)).fontColor;
                         #endregion
                         break;
                     }

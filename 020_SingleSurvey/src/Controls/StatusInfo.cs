@@ -88,7 +88,7 @@ namespace SingleSurvey.Controls
                         // comes from the sound head parameters rather than the receiver.
                         // SoundHeadParam must be an RPHInfo here or the cast throws.
                         case AllInfo.Draught:
-                            double heave = ((RPHInfo)surveyInfo.RPH).Heave;
+                            double heave = surveyInfo.RPH.Heave;
                             SelectedInfo[bs.Number].Value = heave;
                             SelectedInfo[bs.Number].ViewValue = heave.ToString("0.00000000");
                             dataGridView1.Rows[bs.Number].Cells[1].Value = bs.ViewValue;
