@@ -498,13 +498,11 @@ namespace SingleSurveyLib
                 }
                 if (flag == true)
                 {
-                    string longStr = degrees + "°" + minutes.ToString() + "'" + seconds.ToString() + "\"" + (ns ? "S" : "N");
-                    return longStr;
+                    return degrees + "°" + minutes.ToString() + "'" + seconds.ToString() + "\"" + (ns ? "S" : "N");
                 }
                 else
                 {
-                    string longStr = degrees + "°" + minutes.ToString() + "'" + seconds.ToString() + "\"" + (ns ? "-" : "");
-                    return longStr;
+                    return degrees + "°" + minutes.ToString() + "'" + seconds.ToString() + "\"" + (ns ? "-" : "");
                 }
             }
             else

@@ -91,8 +91,7 @@ namespace SingleSurvey
             String[] data = ggaMsg.Split("$*".ToCharArray());
             byte[] tmp = Encoding.Default.GetBytes(data[1]);
             byte checksum = GetChecksum(tmp, 0, tmp.Length);
-            String newGGA = "$" + data[1] + "*" + checksum.ToString("X2") + "\r\n";
-            return newGGA;
+            return "$" + data[1] + "*" + checksum.ToString("X2") + "\r\n";
         }
 
         /// <summary>
