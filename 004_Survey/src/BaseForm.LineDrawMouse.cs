@@ -216,17 +216,17 @@ namespace Survey
             // the end of this method, so GDI handles do not build up while the cursor moves.
             int myFont = WindowsAPI.GDI.CreateFont(15, 0, 0, 0, 400, 0, 0, 0, 134, 0, 0, 0, 32, "@宋体");
             int backBrush = WindowsAPI.GDI.CreateSolidBrush(ColorTranslator.ToWin32(Color.FromArgb(255, 255, 225)));
-            int framePen = WindowsAPI.GDI.SelectObject(hdc, WindowsAPI.GDI.GetStockObject(7));
+            int framePen = WindowsAPI.GDI.SelectObject(hdc, WindowsAPI.GDI.GetStockObject(WindowsAPI.GDI.BLACK_PEN));
             int oldBackBrush = WindowsAPI.GDI.SelectObject(hdc, backBrush);
             int oldfont = WindowsAPI.GDI.SelectObject(hdc, myFont);
             int oldcolor = WindowsAPI.GDI.SetTextColor(hdc, ColorTranslator.ToWin32(Color.FromArgb(122, 122, 122)));
 
             WindowsAPI.RECT recAngleText = new WindowsAPI.RECT();
             WindowsAPI.RECT recDistanceText = new WindowsAPI.RECT();
-            // Flag 0x400 (DT_CALCRECT) only measures the text into the empty rectangle and draws
+            // DT_CALCRECT only measures the text into the empty rectangle and draws
             // nothing, so each rectangle holds just the text size from origin 0,0.
-            WindowsAPI.GDI.DrawText(hdc, angle, angle.Length, ref recAngleText, 0x00000400);
-            WindowsAPI.GDI.DrawText(hdc, dis, dis.Length, ref recDistanceText, 0x00000400);
+            WindowsAPI.GDI.DrawText(hdc, angle, angle.Length, ref recAngleText, WindowsAPI.GDI.DT_CALCRECT);
+            WindowsAPI.GDI.DrawText(hdc, dis, dis.Length, ref recDistanceText, WindowsAPI.GDI.DT_CALCRECT);
 
             // The label is placed on the side of the cursor nearer the view centre, so it stays
             // inside the canvas near the edges: 70 px to the left or 20 px to the right, and 20 px

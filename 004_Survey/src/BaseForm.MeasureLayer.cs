@@ -227,7 +227,7 @@ namespace Survey
             int hPen = GDI.CreatePen(0, 2, GDI.RGB(255, 0, 0));
             int hOldpen = GDI.SelectObject(hdc, hPen);
             // Stock object 0 is the white brush, so the point marker is a filled circle.
-            int hOldBrush = GDI.SelectObject(hdc, GDI.GetStockObject(0));
+            int hOldBrush = GDI.SelectObject(hdc, GDI.GetStockObject(GDI.WHITE_BRUSH));
             GDI.Ellipse(hdc, pt1.X - 5, pt1.Y - 5, pt1.X + 5, pt1.Y + 5);
             GDI.SelectObject(hdc, hOldpen);
             GDI.SelectObject(hdc, hOldBrush);
@@ -238,7 +238,7 @@ namespace Survey
             int hFont = GDI.CreateFont(16, 0, 0, 0, 400, 0, 0, 0, 1, 0, 0, 0, 32, "");
             int hBrush = GDI.CreateSolidBrush(GDI.RGB(255, 255, 225));
             // Stock object 7 is the black pen, used for the label box outline.
-            hOldpen = GDI.SelectObject(hdc, GDI.GetStockObject(7));
+            hOldpen = GDI.SelectObject(hdc, GDI.GetStockObject(GDI.BLACK_PEN));
             hOldBrush = GDI.SelectObject(hdc, hBrush);
             int hOldFont = GDI.SelectObject(hdc, hFont);
             int previousBkMode = GDI.SetBkMode(hdc, GDI.TRANSPARENT);

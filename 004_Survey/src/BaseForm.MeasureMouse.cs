@@ -80,18 +80,18 @@ namespace Survey
       string lpString = "面积:" + area.ToString("F2") + MapManager.RuleConvert.GetAreaUnits(HiMaxSys.CurrentDisplayConfig.DisplayUnits.AreaUnit);
       int hFont = GDI.CreateFont(15, 0, 0, 0, 400, 0, 0, 0, 134, 0, 0, 0, 32, SystemFonts.DefaultFont.Name);
       int hBrush = GDI.CreateSolidBrush(ColorTranslator.ToWin32(Color.FromArgb(0xff, 0xff, 0xe1)));
-      int ptr5 = GDI.SelectObject(hdc, GDI.GetStockObject(7));
-      int ptr6 = GDI.SelectObject(hdc, hBrush);
-      int ptr8 = GDI.SelectObject(hdc, hFont);
+      int prevPen = GDI.SelectObject(hdc, GDI.GetStockObject(GDI.BLACK_PEN));
+      int prevBrush = GDI.SelectObject(hdc, hBrush);
+      int prevFont = GDI.SelectObject(hdc, hFont);
       int textColor = GDI.SetTextColor(hdc, ColorTranslator.ToWin32(Color.FromArgb(0x7a, 0x7a, 0x7a)));
       RECT lpRect = new RECT();
       RECT lpRect2 = new RECT();
       RECT lpRect3 = new RECT();
-      // These calls only measure. Flag 0x400 fills each RECT with the text extent from origin
+      // These calls only measure. DT_CALCRECT fills each RECT with the text extent from origin
       // zero, so Right and Bottom hold width and height until the placement below shifts them.
-      GDI.DrawText(hdc, text, text.Length, ref lpRect, 0x400);
-      GDI.DrawText(hdc, lpchText, lpchText.Length, ref lpRect2, 0x400);
-      GDI.DrawText(hdc, lpString, lpString.Length, ref lpRect3, 0x400);
+      GDI.DrawText(hdc, text, text.Length, ref lpRect, GDI.DT_CALCRECT);
+      GDI.DrawText(hdc, lpchText, lpchText.Length, ref lpRect2, GDI.DT_CALCRECT);
+      GDI.DrawText(hdc, lpString, lpString.Length, ref lpRect3, GDI.DT_CALCRECT);
       // Label box goes on the side of the end point facing the view centre. Right of centre, the
       // box ends 70 px left of the point; otherwise it starts 20 px right of it, keeping it on
       // screen.
@@ -136,9 +136,9 @@ namespace Survey
       GDI.DrawText(hdc, lpString, lpString.Length, ref lpRect3, 0x120);
       GDI.SetTextColor(hdc, textColor);
       GDI.SetBkMode(hdc, bkMode);
-      GDI.SelectObject(hdc, ptr8);
-      GDI.SelectObject(hdc, ptr6);
-      GDI.SelectObject(hdc, ptr5);
+      GDI.SelectObject(hdc, prevFont);
+      GDI.SelectObject(hdc, prevBrush);
+      GDI.SelectObject(hdc, prevPen);
       GDI.DeleteObject(hFont);
       GDI.DeleteObject(hBrush);
     }

@@ -135,7 +135,7 @@ namespace SingleSurveyLib
 
             // Stock object 19 is DC_PEN. The current pen is saved before the line-colour pen is
             // selected.
-            int oldPen = GDI.SelectObject(hdc, GDI.GetStockObject(19));
+            int oldPen = GDI.SelectObject(hdc, GDI.GetStockObject(DcPen));
             int newPen1 = GDI.CreatePen(GDI.PS_SOLID, width, fcolor);
             int oldPen1 = GDI.SelectObject(hdc, newPen1);
             GDI.Polyline(hdc, pts.ToArray(), pts.Count);
