@@ -23,13 +23,13 @@ namespace SurveyLib
        
         public void AddLine(Line line)
         {
-            object obj = (object)baseLineLock;
-            bool flag = false;
+            object obj = baseLineLock;
+            bool lockTaken = false;
             try
             {
-                // The lock is taken through a flag so that finally releases it only when Enter
+                // The lock is taken through a lockTaken so that finally releases it only when Enter
                 // really succeeded.
-                Monitor.Enter(obj,ref flag);
+                Monitor.Enter(obj,ref lockTaken);
                 line.Container = this;
                 //当前桩的后边插入一个桩
                 line.addNum = lines.Count;
@@ -37,7 +37,7 @@ namespace SurveyLib
             }
             finally
             { 
-                if (flag)
+                if (lockTaken)
                 {
                     //退出
                     Monitor.Exit(obj);
@@ -48,7 +48,7 @@ namespace SurveyLib
         //清空
         public void ClearLines()
         {
-            object obj = (object)baseLineLock;
+            object obj = baseLineLock;
             bool lockTaken = false;
             try
             {
@@ -67,7 +67,7 @@ namespace SurveyLib
 
         public void AddLines(Line[] line)
         {
-            object obj = (object)baseLineLock;
+            object obj = baseLineLock;
             bool lockTaken = false;
             try
             {
@@ -158,7 +158,7 @@ namespace SurveyLib
         {
             get
             {
-                return (this.linePoints.Count>0)?(PointXY[])linePoints.ToArray():new PointXY[0];
+                return (this.linePoints.Count>0)?linePoints.ToArray():new PointXY[0];
             }
         }
 
@@ -434,7 +434,7 @@ namespace SurveyLib
                     // The library name is read here, after the type name, because
                     // ToFileStream(bool) writes the type name first and the library name second;
                     // both are length-prefixed UTF-16 strings.
-                    line = (BaseLine)BaseLine.CreateBaseline(Encoding.Unicode.GetString(br.ReadBytes(strLibNameLen)), typeName);
+                    line = BaseLine.CreateBaseline(Encoding.Unicode.GetString(br.ReadBytes(strLibNameLen)), typeName);
                     //解析线路数据
                     line.FromFileStream(br, bBL);
                     //添加到线路集合对象
@@ -454,7 +454,7 @@ namespace SurveyLib
             {
                 return null;
             }
-            return (BaseLine[])Lines.ToArray();
+            return Lines.ToArray();
         }
 
         /// <summary>
