@@ -177,7 +177,7 @@ namespace brateZaProcessing
                     {
                         // printImage keeps the last rendered bitmap so Export can save it as an
                         // image after the preview.
-                        printImage = (Bitmap)printClass.GetMessagePrintImage(dc, new Size(e.PageBounds.Width, e.PageBounds.Height));
+                        printImage = printClass.GetMessagePrintImage(dc, new Size(e.PageBounds.Width, e.PageBounds.Height));
                         g.DrawImage(printImage, p);
                         p.Y += printImage.Height;
                     }
@@ -187,7 +187,7 @@ namespace brateZaProcessing
             {
                 // The form is disabled while the active window is captured, then enabled again.
                 Enabled = false;
-                printImage = (Bitmap)printClass.GetMessagePrintImage(activeContent, new Size(e.PageBounds.Width, e.PageBounds.Height));
+                printImage = printClass.GetMessagePrintImage(activeContent, new Size(e.PageBounds.Width, e.PageBounds.Height));
                 Enabled = true;
 
                 // Nothing is drawn when the capture returns null, leaving the page blank.

@@ -203,7 +203,7 @@ namespace brateZaProcessing
             iPSurveyLine Temp = new iPSurveyLine();
             PSurveyFile iPSurveyFile = new PSurveyFile();
             Temp.FilePath = filePath;
-            Temp.FileName = (string)Path.GetFileName(filePath);
+            Temp.FileName = Path.GetFileName(filePath);
             if (Regex.IsMatch(extOfCurPath, brateZaFileSys.DataExt, RegexOptions.IgnoreCase | RegexOptions.Compiled))
             {
                 // If the open fails, a message is shown but the line is still named, initialized

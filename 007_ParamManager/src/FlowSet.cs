@@ -61,7 +61,7 @@ namespace ParamManager
         /// </summary>
         public void ApplyAllFlowSet()
         {
-            FSurveyLine[] lines = (FSurveyLine[])this.fSurveyLineManager.Lines;
+            FSurveyLine[] lines = fSurveyLineManager.Lines;
             for (int j = 0; j < lines.Length; j++)
             {
                 FSurveyLine fSurveyLine = lines[j];

@@ -201,22 +201,22 @@ namespace ParamManager
                 // does not parse, restores the wider limit.
                 if (pingNumPerShip == 0)
                 {
-                    numTimeBetPings.Maximum = (decimal)10;
+                    numTimeBetPings.Maximum = 10;
                 }
                 else
                 {
-                    numTimeBetPings.Maximum = (decimal)65565;
+                    numTimeBetPings.Maximum = 65565;
                 }
             }
             else
             {
-                numTimeBetPings.Maximum = (decimal)65565;
+                numTimeBetPings.Maximum = 65565;
             }
 
             NumericUpDown numericUpDown = numTimeBetPings;
             if (numericUpDown.Text == "")
             {
-                numTimeBetPings.Value = (decimal)0;
+                numTimeBetPings.Value = 0;
                 numericUpDown.Text = "0";
             }
             // Minutes above 30 are not rejected here; SetTP replaces them with "00" while keeping
@@ -236,7 +236,7 @@ namespace ParamManager
             NumericUpDown numericUpDown = nudTransducerDepthSet;
             if (numericUpDown.Text == "")
             {
-                nudTransducerDepthSet.Value = (decimal)0;
+                nudTransducerDepthSet.Value = 0;
                 numericUpDown.Text = "0";
             }
 
@@ -258,7 +258,7 @@ namespace ParamManager
             NumericUpDown numericUpDown = nudSalinitySet;
             if (numericUpDown.Text == "")
             {
-                nudSalinitySet.Value = (decimal)0;
+                nudSalinitySet.Value = 0;
                 numericUpDown.Text = "0";
             }
             // Salinity is sent with whatever decimal form the control value formats to.

@@ -103,7 +103,7 @@ namespace ParamManager
         /// </summary>
         private void nudTemperatureSet_Leave(object sender, EventArgs e)
         {
-            UpDownBase numeric = nudTemperatureSet as UpDownBase;
+            UpDownBase numeric = nudTemperatureSet;
             if (string.IsNullOrEmpty(numeric.Text))
             {
                 // An empty box falls back to 20 so that the G command always carries a number.
@@ -198,7 +198,7 @@ namespace ParamManager
         {
             UpDownBase numeric;
 
-            numeric = nudEB as UpDownBase;
+            numeric = nudEB;
             // An empty box is reset to 0 before the declination is stored as text.
             if (string.IsNullOrEmpty(numeric.Text))
             {
@@ -247,7 +247,7 @@ namespace ParamManager
                 soundSpeedValue = 1500;
             }
 
-            numupdown = nudSoundSpeedSet as UpDownBase;
+            numupdown = nudSoundSpeedSet;
             // An empty box falls back to the unit default so that a command is still produced.
             if (string.IsNullOrEmpty(numupdown.Text))
             {
@@ -275,7 +275,7 @@ namespace ParamManager
         {
             UpDownBase numeric;
 
-            numeric = nudHeadingSet as UpDownBase;
+            numeric = nudHeadingSet;
             if (string.IsNullOrEmpty(numeric.Text))
             {
                 nudHeadingSet.Value = new decimal(0);
@@ -293,7 +293,7 @@ namespace ParamManager
         {
             UpDownBase numeric;
 
-            numeric = nudPitchSet as UpDownBase;
+            numeric = nudPitchSet;
             if (string.IsNullOrEmpty(numeric.Text))
             {
                 nudPitchSet.Value = new decimal(0);
@@ -309,7 +309,7 @@ namespace ParamManager
         {
             UpDownBase numeric;
 
-            numeric = nudRollSet as UpDownBase;
+            numeric = nudRollSet;
             if (string.IsNullOrEmpty(numeric.Text))
             {
                 nudRollSet.Value = new decimal(0);

@@ -67,7 +67,7 @@ namespace ParamManager
         /// </summary>
         public void ApplyAllScreenSet()
         {
-            FSurveyLine[] lines = (FSurveyLine[])fSurveyLineManager.Lines;
+            FSurveyLine[] lines = fSurveyLineManager.Lines;
             for (int i = 0; i < lines.Length; i++)
                 WriteTo(ref lines[i].BackPara);
         }

@@ -282,10 +282,10 @@ namespace ParamManager
             float Dadcp = 0;
             FSurveyLine CurLines;
 
-            SurveyLines = (FSurveyLine[])fSurveyLineManager.Lines;
+            SurveyLines = fSurveyLineManager.Lines;
             for (i = 0; i < SurveyLines.Length; i++)
             {
-                CurLines = (FSurveyLine)SurveyLines[i];
+                CurLines = SurveyLines[i];
                 // The conversion gives the same result for every line. It is repeated inside the
                 // loop, so each line gets the depth in the stored unit.
                 Dadcp = (float)numDepth.Value;

@@ -98,7 +98,7 @@ namespace ParamManager
         {
             // Every line gets the same five values, converted from the current display unit.
             // Nothing is kept per line, and an empty Lines array changes nothing.
-            FSurveyLine[] Lines = (FSurveyLine[])fSurveyLineManager.Lines;
+            FSurveyLine[] Lines = fSurveyLineManager.Lines;
 
             for (int i = 0; i < Lines.Length; i++)
             {

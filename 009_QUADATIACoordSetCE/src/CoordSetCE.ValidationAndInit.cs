@@ -44,7 +44,7 @@ namespace QUADATIA.CoordSetCE
                     // entry of 2 stores 1 - 0.5 = 0.5. A text of "0" divides by zero in floating
                     // point and gives an infinite intermediate instead of throwing, so it is not
                     // rejected here.
-                    datumPar.Ellipsoid.F = 1-(double)1 / Convert.ToDouble(textSF.Text);
+                    datumPar.Ellipsoid.F = 1- 1 / Convert.ToDouble(textSF.Text);
                 }
                 e.Cancel = false;
             }
@@ -90,7 +90,7 @@ namespace QUADATIA.CoordSetCE
                     this.cBDEllipse.Text = "自定义";
                     // This uses the same 1 - 1/x form as the source flattening entry, applied to
                     // the target ellipsoid.
-                    datumPar.IEllipsoid.F =1- (double)1 / Convert.ToDouble(textDF.Text);
+                    datumPar.IEllipsoid.F =1- 1 / Convert.ToDouble(textDF.Text);
                 }
                 e.Cancel = false;
             }

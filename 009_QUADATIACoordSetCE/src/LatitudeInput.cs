@@ -18,7 +18,7 @@ namespace QUADATIA.CoordSetCE
         public LatitudeInput()
         {
 
-            _latRad = (double)0;
+            _latRad = 0;
             _text = "N 00°00′00.00″";
            
         }

@@ -198,7 +198,7 @@ namespace IFlow
                 // Infinity; NaN fails the check and is not counted, Infinity is counted. Example:
                 // 30 error pings out of 100 records gives 0.3, above the 0.2 limit, so the line is
                 // counted.
-                if ((float)line.ErrorPinNum / (float)line.OriFlowRecordList.Count > 0.2)
+                if (line.ErrorPinNum / (float)line.OriFlowRecordList.Count > 0.2)
                     errorLineCount++;
             }
 

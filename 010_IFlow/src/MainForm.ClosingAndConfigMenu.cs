@@ -225,7 +225,7 @@ namespace IFlow
             {
                 if (setting.ShowDialog() == DialogResult.OK)
                 {
-                    outDataPorts = (solteRio.DataPut.OutDataPort[])setting.OutDataPorts;
+                    outDataPorts = setting.OutDataPorts;
                     UpdateOutputDeviceSetting();
                 }
             }

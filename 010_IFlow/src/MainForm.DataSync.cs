@@ -23,7 +23,7 @@ namespace IFlow
                 return;
             }
 
-            if (((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer.State == DeviceState.DisConnect)
+            if (iflowDevice.DataAnalyzer.State == DeviceState.DisConnect)
             {
                 MessageBox.Show(FComLib.SBBXJYQ, FComLib.ts, MessageBoxButtons.OK);
                 return;

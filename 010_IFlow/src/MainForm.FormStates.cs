@@ -316,7 +316,7 @@ namespace IFlow
             headingInfo.Quality = HCollector.DataSturct.HeadingInfo.HeadingQuality.Valid;
             // The local arrival time is the time base used to match headings against ping times.
             headingInfo.Time = DateTime.Now;
-            headingInfo.Flag = ((HCollector.DataSturct.RPHInfo)compInfo).Flag;
+            headingInfo.Flag = compInfo.Flag;
 
             // Trimming happens before the add, so the buffer holds at most 11 entries afterwards.
             // For example, a count of 14 drops the oldest 4 to leave 10, then the add makes 11.

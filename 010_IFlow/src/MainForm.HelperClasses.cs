@@ -125,7 +125,7 @@ namespace IFlow
             /// </summary>
             internal void RefreshReference()
             {
-                Owner.ChangeReference(type, (FSurveyLine[])Owner.surveyManager.Lines);
+                Owner.ChangeReference(type, Owner.surveyManager.Lines);
                 // Without a window handle BeginInvoke would throw, so the dialog stays open and
                 // threadKey stays set.
                 if (!Owner.IsHandleCreated)

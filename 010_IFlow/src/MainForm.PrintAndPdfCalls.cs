@@ -236,7 +236,7 @@ namespace IFlow
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void StartPrinting(object document) { ((PrintDocument)document).Print(); }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void PrintFlowSummaryPage(object helper, object sender, object args, object report) { ((FlowSummaryPrintHelper)helper).PrintFlowSummary((object)sender, (PrintPageEventArgs)args, (WinRiverIIReport)report); }
+        internal static void PrintFlowSummaryPage(object helper, object sender, object args, object report) { ((FlowSummaryPrintHelper)helper).PrintFlowSummary(sender, (PrintPageEventArgs)args, (WinRiverIIReport)report); }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetFileDialogDefaultExt(object dialog, object extension) { ((FileDialog)dialog).DefaultExt = (string)extension; }
         /// <summary>
@@ -273,7 +273,7 @@ namespace IFlow
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void OpenPdfDocument(object document) { ((iTextSharp.text.Document)document).Open(); }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object CreateBaseFont(object name, object encoding, bool embedded) { return iTextSharp.text.pdf.BaseFont.CreateFont((string)name, (string)encoding, (bool)embedded); }
+        internal static object CreateBaseFont(object name, object encoding, bool embedded) { return iTextSharp.text.pdf.BaseFont.CreateFont((string)name, (string)encoding, embedded); }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetGridColumns(object grid) { return ((DataGridView)grid).Columns; }
         /// <summary>
@@ -340,12 +340,12 @@ namespace IFlow
         /// This returns null when the dropped data does not hold the requested format.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetDragDataOfFormat(object data, object format, bool autoConvert) { return ((IDataObject)data).GetData((string)format, (bool)autoConvert); }
+        internal static object GetDragDataOfFormat(object data, object format, bool autoConvert) { return ((IDataObject)data).GetData((string)format, autoConvert); }
         /// <summary>
         /// An index outside the array throws IndexOutOfRangeException.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetArrayValue(object array, int index) { return ((Array)array).GetValue((int)index); }
+        internal static object GetArrayValue(object array, int index) { return ((Array)array).GetValue(index); }
         /// <summary>
         /// The invariant culture keeps the result the same on every machine. Under a Turkish
         /// culture, "i".ToUpper() would give a dotted capital I.
@@ -378,7 +378,7 @@ namespace IFlow
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetCurrentProjectPath(object path) { IFlowSys.CurrentProjectPath = (string)path; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void OpenProjectLinesFile(object project, object path, int mode) { ((ProjectInfo)project).OpenLinesFile((string)path, (int)mode); }
+        internal static void OpenProjectLinesFile(object project, object path, int mode) { ((ProjectInfo)project).OpenLinesFile((string)path, mode); }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetProjectLineManager(object project, object manager) { ((ProjectInfo)project).SetLineManager((FSurveyLineManager)manager); }
     }

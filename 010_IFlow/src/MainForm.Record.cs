@@ -295,7 +295,7 @@ namespace IFlow
 
                         // The previous line's ID and the start time are taken before
                         // SetSurveyLine, which may switch the surveyLine being read.
-                        int lastLineId = (int)(surveyLine?.lineId).GetValueOrDefault(0);
+                        int lastLineId = (surveyLine?.lineId).GetValueOrDefault(0);
                         DateTime startTime = DateTime.Now;
 
                         pingIndex = 0;
@@ -364,7 +364,7 @@ namespace IFlow
                     // later reuses the same instance.
                     if (new StartEdgeSetForm(surveyLine, edgePrompt).ShowDialog() == DialogResult.OK)
                     {
-                        int lastLineId = (int)(surveyLine?.lineId).GetValueOrDefault(0);
+                        int lastLineId = (surveyLine?.lineId).GetValueOrDefault(0);
                         DateTime startTime = DateTime.Now;
 
                         tsmiNewProject.Enabled = false;
@@ -509,7 +509,7 @@ namespace IFlow
                         {
                             // The end line ID is read from the current report, which on line start
                             // was set to IFlowSys.LineResultData.
-                            surveyLine.SetLineEndData((int)(surveyLine?.lineId).GetValueOrDefault(0));
+                            surveyLine.SetLineEndData((surveyLine?.lineId).GetValueOrDefault(0));
                             surveyLine.SetLineEndData(DateTime.Now);
                             IFlowSys.IFowTask.Closedloop.endlineflag = 1;
 

@@ -224,7 +224,7 @@ namespace IFlow
                         {
                             // PrintWindow may return null; the fallback below renders the form
                             // with DrawToBitmap and stretches it to the page area instead.
-                            dataImage = (Bitmap)printClass.DocumentImage(content, new Size(width, height));
+                            dataImage = printClass.DocumentImage(content, new Size(width, height));
                             if (dataImage != null)
                             {
                                 bgraphics.DrawImage(dataImage, new Rectangle(0, 0, width, height));
@@ -331,19 +331,19 @@ namespace IFlow
                 // several grids to the same file.
                 if (activeContent.Text.Contains("原始信息表"))
                 {
-                    ExportPDF(((BaseGridViewer)this.singlePingTableForm).dataViewer1, saveFileDialog.FileName);
+                    ExportPDF(singlePingTableForm.dataViewer1, saveFileDialog.FileName);
                 }
                 if (activeContent.Text.Contains("断面地形"))
                 {
-                    ExportPDF(((BaseGridViewer)this.gpsTableForm).dataViewer1, saveFileDialog.FileName);
+                    ExportPDF(gpsTableForm.dataViewer1, saveFileDialog.FileName);
                 }
                 if (activeContent.Text.Contains("流速统计"))
                 {
-                    ExportPDF(((BaseGridViewer)this.sequentialForm).dataViewer1, saveFileDialog.FileName);
+                    ExportPDF(sequentialForm.dataViewer1, saveFileDialog.FileName);
                 }
                 if (activeContent.Text.Contains("剖面平均流速"))
                 {
-                    ExportPDF(((BaseGridViewer)this.profileAverageForm).dataViewer1, saveFileDialog.FileName);
+                    ExportPDF(profileAverageForm.dataViewer1, saveFileDialog.FileName);
                 }
 
                 MessageBox.Show(Constant.ExportSucceeded);

@@ -342,7 +342,7 @@ namespace IFlow
 
             // Backup data is saved per line next to the project file, after the project info, so
             // each line's parameters, offsets and file name are kept with it.
-            foreach (FSurveyLine line in (FSurveyLine[])surveyManager.Lines)
+            foreach (FSurveyLine line in surveyManager.Lines)
             {
                 FCollector.DataStruct.IFlowSys.IFowTask.SaveLineParam1(curProjectPath, line.BackPara, line.FileName, line.BackGPSOffset, line.BackEA, line.lineId);
             }

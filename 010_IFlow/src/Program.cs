@@ -137,7 +137,7 @@ namespace IFlow
                 string keyFilePath = Path.Combine(Application.StartupPath, "Key");
                 if (Directory.Exists(keyFilePath))
                 {
-                    string key = (string)WareSetter.Function.ModeUpdater.GetDeveloperKey(Path.Combine(keyFilePath, "Developer.key"));
+                    string key = WareSetter.Function.ModeUpdater.GetDeveloperKey(Path.Combine(keyFilePath, "Developer.key"));
                     if (key.Contains("Software Developer Mode"))
                     {
                         string[] array = key.Split(new char[] { ',' });

@@ -85,7 +85,7 @@ namespace FResult.Controls
                             // distance, so a sample past the end of the line repeats the last
                             // record. Two records at the same distance give the earlier one, since
                             // OrderBy keeps ties in list order.
-                            singleData = (ResultData)fSurveyLine.iFlowRecordList.OrderBy(x => Math.Abs(x.CurSingleData.Distrack - temp)).FirstOrDefault().CurSingleData;
+                            singleData = fSurveyLine.iFlowRecordList.OrderBy(x => Math.Abs(x.CurSingleData.Distrack - temp)).FirstOrDefault().CurSingleData;
                             HSSFRow xtextRow = (HSSFRow)sheet.CreateRow(exa + 1);
                             for (int row = 0; row < 3; row++)
                             {
@@ -142,7 +142,7 @@ namespace FResult.Controls
                             for (int exa = 0; exa < maxCount; exa++)
                             {
                                 double temp = start + exa * interval;
-                                singleData = (ResultData)fSurveyLine.iFlowRecordList.OrderBy(x => Math.Abs(x.CurSingleData.Distrack - temp)).FirstOrDefault().CurSingleData;
+                                singleData = fSurveyLine.iFlowRecordList.OrderBy(x => Math.Abs(x.CurSingleData.Distrack - temp)).FirstOrDefault().CurSingleData;
                                 text = text + exa.ToString() + "\t";
                                 text = text + (start + exa * interval).ToString("f2") + "\t";
 

@@ -119,7 +119,7 @@ namespace SingleSurvey
                         {
                             scaleHeight = 0.5;
                         }
-                        pointScaleFrom = new System.Drawing.PointF((float)(rect.X + volume * i), (float)(rect.Y + rect.Height));
+                        pointScaleFrom = new System.Drawing.PointF((float)(rect.X + volume * i), rect.Y + rect.Height);
                         pointScaleTo = new System.Drawing.PointF((float)(rect.X + volume * i), (float)(rect.Y + rect.Height * scaleHeight));
                         g.DrawLine(System.Drawing.Pens.Black, pointScaleFrom, pointScaleTo);
                         // Reset each pass so ticks without a label draw an empty string.

@@ -43,7 +43,7 @@ namespace SingleSurvey
                 if (item is ToolStripMenuItem)
                 {
                     // Each menu item gets its own Font instance at 9 points, regular style.
-                    item.Font = new System.Drawing.Font("黑体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+                    item.Font = new System.Drawing.Font("黑体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
                     item.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
                 }
             }
@@ -51,7 +51,7 @@ namespace SingleSurvey
             {
                 if (item is ToolStripMenuItem)
                 {
-                    item.Font = new System.Drawing.Font("黑体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+                    item.Font = new System.Drawing.Font("黑体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
                     item.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
                 }
             }

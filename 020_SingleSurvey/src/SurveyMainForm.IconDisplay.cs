@@ -98,7 +98,7 @@ namespace SingleSurvey
                 {
                     continue;
                 }
-                item.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+                item.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
                 // At 24*24 the menu items show text only, and at other sizes image and text; when
                 // text display is unchecked their style stays as it is.
                 if (HiMaxSys.CurrentDisplayConfig.ToolStripSurvey.IconSize == "24*24" && cmstsmiDisplayText.Checked)
@@ -117,7 +117,7 @@ namespace SingleSurvey
                 {
                     continue;
                 }
-                item.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+                item.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
                 if (HiMaxSys.CurrentDisplayConfig.ToolStripSurvey.IconSize == "24*24" && cmstsmiDisplayText.Checked)
                 {
                     item.DisplayStyle = ToolStripItemDisplayStyle.Text;
@@ -242,7 +242,7 @@ namespace SingleSurvey
                 {
                     continue;
                 }
-                item.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+                item.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
                 // The menus always show image and text here, whatever the icon size.
                 item.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
             }
@@ -253,7 +253,7 @@ namespace SingleSurvey
                 {
                     continue;
                 }
-                item.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+                item.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
                 item.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
             }
             return result;

@@ -89,7 +89,7 @@ namespace SingleSurvey
         {
             // Point changes arriving before LineLayoutLayer_Init or after LineLayoutLayer_Dispose
             // are ignored.
-            if ((object)lineLayoutLayer == null)
+            if (lineLayoutLayer == null)
             {
                 return;
             }
@@ -111,7 +111,7 @@ namespace SingleSurvey
         /// </summary>
         private void SectorLine_CenterPointChanged(object sender, PointXY pos)
         {
-            if ((object)lineLayoutLayer == null)
+            if (lineLayoutLayer == null)
             {
                 return;
             }
@@ -134,7 +134,7 @@ namespace SingleSurvey
         /// </summary>
         bool CatchPoint2(Point point, ref PointXY result)
         {
-            if ((object)lineLayoutLayer != null)
+            if (lineLayoutLayer != null)
             {
                 var plan = (List<PointXY>)lineLayoutLayer.Tag;
                 //获得需要判断的点
@@ -166,7 +166,7 @@ namespace SingleSurvey
         {
             // A second Init removes and disposes the previous layer first, so only one layout
             // layer stays attached to the viewer.
-            if ((object)lineLayoutLayer != null)
+            if (lineLayoutLayer != null)
             {
                 chartLayersViewer.RemoveLayer(lineLayoutLayer);
                 lineLayoutLayer.Dispose();
@@ -283,7 +283,7 @@ namespace SingleSurvey
         /// </summary>
         protected void LineLayoutLayer_MouseMove(PointXY pos)
         {
-            if ((object)formContainer != null)
+            if (formContainer != null)
             {
                 formContainer.CurPosition = pos;
             }

@@ -242,7 +242,7 @@ namespace SingleSurvey
             {
                 // Cast to object so the null test is a plain reference check and skips any
                 // overloaded equality operator on the line type.
-                if ((object)this.editBaseLine != null)
+                if (editBaseLine != null)
                 {
                     this.editBaseLine.SetIndexCoord(0, point);
                 }

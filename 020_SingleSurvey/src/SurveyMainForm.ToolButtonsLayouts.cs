@@ -227,7 +227,7 @@ namespace SingleSurvey
             {
                 ToolStripMenuItem tsm = new ToolStripMenuItem();
                 tsm.Name = str;
-                tsm.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+                tsm.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
                 // The file named "Default" is shown with a resource text instead of its name.
                 if (str == "Default")
                 {

@@ -82,7 +82,7 @@ namespace FSurvey
             {
                 // A copy of the previous line is kept only so that DisplayData can compare file
                 // names. The handler is detached so the old line no longer redraws this form.
-                oldline = (FSurveyLine)surveyLine.Clone();
+                oldline = surveyLine.Clone();
                 surveyLine.OnCurIflowInfoChange -= new Action<object, iFlowInfo>(SurveyLine_OnCurIflowInfoChange);
             }
             surveyLine = line;
@@ -109,7 +109,7 @@ namespace FSurvey
         {
             if (sender is FSurveyLine && flowInfo != null)
             {
-                ADPInfo adp = (ADPInfo)flowInfo.OriADPData;
+                ADPInfo adp = flowInfo.OriADPData;
                 DisplayData(adp);
             }
         }
@@ -346,7 +346,7 @@ namespace FSurvey
                     surveyLine.OnCurIflowInfoChange -= new Action<object, iFlowInfo>(SurveyLine_OnCurIflowInfoChange);
                     // The same line switch as in CurrentLineChange. Here it is followed by
                     // clearing the buffers and resetting the viewer.
-                    oldline = (FSurveyLine)surveyLine.Clone();
+                    oldline = surveyLine.Clone();
                 }
                 surveyLine = line;
                 surveyLine.OnCurIflowInfoChange += new Action<object, iFlowInfo>(SurveyLine_OnCurIflowInfoChange);
@@ -524,7 +524,7 @@ namespace FSurvey
                 return;
             if (surveyLine.CurIflowInfo.OriADPData == null)
                 return;
-            ADPInfo adp = (ADPInfo)surveyLine.CurIflowInfo.OriADPData;
+            ADPInfo adp = surveyLine.CurIflowInfo.OriADPData;
             DisplayData(adp);
         }
         /// <summary>
@@ -584,7 +584,7 @@ namespace FSurvey
                 return;
             if (surveyLine.CurIflowInfo.OriADPData == null)
                 return;
-            ADPInfo adp = (ADPInfo)surveyLine.CurIflowInfo.OriADPData;
+            ADPInfo adp = surveyLine.CurIflowInfo.OriADPData;
             DisplayData(adp);
         }
         /// <summary>
@@ -601,7 +601,7 @@ namespace FSurvey
                 return;
             if (surveyLine.CurIflowInfo.OriADPData == null)
                 return;
-            ADPInfo adp = (ADPInfo)surveyLine.CurIflowInfo.OriADPData;
+            ADPInfo adp = surveyLine.CurIflowInfo.OriADPData;
             DisplayData(adp);
         }
         /// <summary>

@@ -227,7 +227,7 @@ namespace FSurvey
                 // the rows added so far are still returned.
                 for (int i = 0; i < lineManager.Lines.Length; i++)
                 {
-                    FSurveyLine linPts = (FSurveyLine)lineManager.Lines[i];
+                    FSurveyLine linPts = lineManager.Lines[i];
 
                     //得到线条数据信息
                     directionBottom = linPts.summaryResult.result.Direction[0];   // 底部

@@ -196,7 +196,7 @@ namespace FSurvey
                 // The coordinate layer is attached only for the catch test and cleared again on
                 // lines that miss, so only the matched line stays attached.
                 line.coordLayer = chartLayersViewer.CoordinateLayer;
-                catchLine = (SurveyLib.Line)line.SelectLineFromPoint(pt);
+                catchLine = line.SelectLineFromPoint(pt);
                 if (catchLine != null)
                 {
                     editBaseLine = line;
@@ -326,7 +326,7 @@ namespace FSurvey
             // The catch line is looked up again by addNum in the changed line and a clone is
             // stored, so later edits do not touch the line set's own object. If the segment is
             // gone, the catch line becomes null.
-            var line = (SurveyLib.Line)baseline.CatchLine(catchPlanLine.addNum);
+            var line = baseline.CatchLine(catchPlanLine.addNum);
             this.catchPlanLine = line == null ? null : (SurveyLib.Line)(line.Clone());
 
             planLineLayer.CatchPlanLine = catchPlanLine;

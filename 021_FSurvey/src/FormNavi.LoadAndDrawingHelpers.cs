@@ -97,7 +97,7 @@ namespace FSurvey
             PointXY curP = p;
             // Lo is held in radians and is converted to degrees so it can be compared with the
             // chart centre's dEast; e.g. 2.0944 rad gives 120°.
-            double curCentralMeridian = ((QUADATIA.CoordLib.QUADATIADatumPar)HCollector.DataSturct.HiMaxSys.CurrentCoord.DatumPar).PPs.Lo / Math.PI * 180;
+            double curCentralMeridian = HCollector.DataSturct.HiMaxSys.CurrentCoord.DatumPar.PPs.Lo / Math.PI * 180;
             // A centre more than 3° east or west of the central meridian is moved onto the
             // meridian; the north value is kept. For a 120° meridian, a centre at 124° becomes
             // 120° and one at 118.5° stays.

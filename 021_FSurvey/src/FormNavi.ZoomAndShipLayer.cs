@@ -22,7 +22,7 @@ namespace FSurvey
             AreaRect r1 = default(AreaRect);
             if (this.planLineLayer != null)
             {
-                AreaRect allView = ((PLManager)this.planLineLayer.PlanManager).AllView;
+                AreaRect allView = planLineLayer.PlanManager.AllView;
                 if (!allView.IsEmpty)
                     r1 = this.finalAreaRect(r1, allView);
             }
@@ -63,7 +63,7 @@ namespace FSurvey
                     if (pointPoint1.Length != 0)
                     {
                         IntPtr dc = this.shipLayer.LayerDC;
-                        int redPen = WindowsAPI.GdiApi.CreatePen(0, 3, ColorTranslator.ToWin32(System.Drawing.Color.FromArgb((int)byte.MaxValue, 0, 0)));
+                        int redPen = WindowsAPI.GdiApi.CreatePen(0, 3, ColorTranslator.ToWin32(System.Drawing.Color.FromArgb(byte.MaxValue, 0, 0)));
                         int hgdiobj1 = WindowsAPI.GdiApi.SelectObject(dc, redPen);
                         foreach (Point[] pointPoint2 in pointPoint1)
                             WindowsAPI.GdiApi.Polyline(dc, pointPoint2, pointPoint2.Length);

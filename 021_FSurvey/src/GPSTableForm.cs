@@ -497,10 +497,10 @@ namespace FSurvey
             // Flips the check mark of the clicked column item, then reapplies visibility for all
             // ten columns.
             ToolStripMenuItem tem = sender as ToolStripMenuItem;
-            if ((tem as ToolStripMenuItem).Checked == true)
-                (tem as ToolStripMenuItem).Checked = false;
+            if (tem.Checked == true)
+                tem.Checked = false;
             else
-                (tem as ToolStripMenuItem).Checked = true;
+                tem.Checked = true;
 
             DataDisplay();
         }

@@ -356,7 +356,7 @@ namespace FSurvey
             for (int k = 0; k < dgv.RowCount; k++)
             {
                 HSSFRow row = (HSSFRow)sheet.CreateRow(k + 1);
-                datarow = dgv.Rows[k] as DataGridViewRow;//_row;
+                datarow = dgv.Rows[k];//_row;
                 int v = 0;
                 // Assumes the grid has no more cells per row than headerData has entries; extra
                 // cells would index past HaveValue.

@@ -644,7 +644,7 @@ namespace FSurvey
             for (int k = 0; k < ddt.rowDataArray.Length; k++)
             {
                 HSSFRow dataRow = (HSSFRow)sheet.CreateRow(k + 1);
-                str = (string[])ddt.rowDataArray[k];
+                str = ddt.rowDataArray[k];
                 int q = 0;
                 for (int columnIndex = 0; columnIndex < str.Length; columnIndex++)
                 {

@@ -65,7 +65,7 @@ namespace FSurvey
 				}
 				// The four beam velocities are written only when BeamFlag is zero; otherwise
 				// columns 3-6 keep "--".
-				if ((double)data.BeamFlag == 0.0)
+				if (data.BeamFlag == 0.0)
 				{
 					num = adp.Bottom.Velocity.Beam1;
 					if (FMath.IsValid(num))
@@ -293,7 +293,7 @@ namespace FSurvey
 			// Velocity, correlation and intensity columns sit at fixed positions 3-6, 7-10, 11-14
 			// and so on, so a skipped value must stay as its "--" placeholder rather than shifting
 			// later columns left.
-			if ((double)data.BeamFlag == 0.0 && adp.SurfaceVelocity.Velocity.Length > cellIndex)
+			if (data.BeamFlag == 0.0 && adp.SurfaceVelocity.Velocity.Length > cellIndex)
 			{
 				num = adp.SurfaceVelocity.Velocity[cellIndex].Cell1;
 				if (FMath.IsValid(num))

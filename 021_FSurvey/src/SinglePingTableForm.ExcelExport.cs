@@ -126,7 +126,7 @@ namespace FSurvey
             for (int j = 0; j < dgv.RowCount; j++)
             {
                 IRow dataRow = sheet.CreateRow(j + 1);
-                var dr = (DataGridViewRow)dgv.Rows[j];
+                var dr = dgv.Rows[j];
                 int refindex2 = 0;
 
                 for (int i = 0; i < dr.Cells.Count; i++)
@@ -247,7 +247,7 @@ namespace FSurvey
 
                 // ADPInfo is indexed by sheet number. A measurement whose array has no entry for
                 // this sheet, or whose entry is null, adds no rows to the sheet.
-                if (iflow.CurResultData != null && ((Array)iflow.CurResultData).Length > refindex)
+                if (iflow.CurResultData != null && iflow.CurResultData.Length > refindex)
                 {
                     ResultData pingData = (ResultData)((object[])iflow.CurResultData)[refindex];
                     if (pingData == null)
@@ -256,7 +256,7 @@ namespace FSurvey
                     }
 
                     List<float> depthList = iflow.DepthList;
-                    var adpInfo = (ADPInfo)iflow.OriADPData;
+                    var adpInfo = iflow.OriADPData;
 
                     if (pingData.Mcell != null && pingData.Mcell.Count() > 0)
                     {

@@ -102,7 +102,7 @@ namespace FSurvey
                     plotViewer1.IsMouse = false;
                     return;
                 }
-                plotViewer1.CurserPoint = new PointF((float)res.PingNum, 0);
+                plotViewer1.CurserPoint = new PointF(res.PingNum, 0);
                 SurveyLine_OnCurDataChange(surveyLine);
                 plotViewer1.IsMouse = false;
             }
@@ -182,7 +182,7 @@ namespace FSurvey
             {
                 // The previous line is cloned so that a later rebuild can detect a change of file
                 // by name.
-                oldline = (FSurveyLine)surveyLine.Clone();
+                oldline = surveyLine.Clone();
                 surveyLine.OnCurDataChange -= SurveyLine_OnCurDataChange;
             }
             surveyLine = line;
@@ -219,7 +219,7 @@ namespace FSurvey
                     isX = true;
                     isY = true;
                     isColor = true;
-                    oldline = (FSurveyLine)surveyLine.Clone();
+                    oldline = surveyLine.Clone();
                     plotViewer1.IsMove = false;
                 }
             }
@@ -233,7 +233,7 @@ namespace FSurvey
                 {
                     return;
                 }
-                plotViewer1.CurserPoint = new PointF((float)curRes.PingNum, 0);
+                plotViewer1.CurserPoint = new PointF(curRes.PingNum, 0);
             }
             else
             {
@@ -295,7 +295,7 @@ namespace FSurvey
                     {
                         continue;
                     }
-                    var adpInfo = (ADPInfo)info.OriADPData;
+                    var adpInfo = info.OriADPData;
                     depthList = info.DepthList.ToArray();
 
                     float surface = res.Dtop;
@@ -698,7 +698,7 @@ namespace FSurvey
                 if (surveyLine != null)
                 {
                     surveyLine.OnCurDataChange -= SurveyLine_OnCurDataChange;
-                    oldline = (FSurveyLine)surveyLine.Clone();
+                    oldline = surveyLine.Clone();
                 }
                 surveyLine = line;
                 surveyLine.OnCurDataChange += SurveyLine_OnCurDataChange;
@@ -771,7 +771,7 @@ namespace FSurvey
             // just puts the cursor back on the current ping.
             if (index < 0 || index >= surveyLine.iFlowRecordList.Count || index == res.PingNum - 1)
             {
-                plotViewer1.CurserPoint = new PointF((float)res.PingNum, 0);
+                plotViewer1.CurserPoint = new PointF(res.PingNum, 0);
                 return;
             }
 
@@ -1062,7 +1062,7 @@ namespace FSurvey
                 return;
             }
 
-            var adpInfo = (ADPInfo)surveyLine.iFlowRecordList[index].OriADPData;
+            var adpInfo = surveyLine.iFlowRecordList[index].OriADPData;
             float layerThickness = adpInfo.FixedLeader.WaterLayerThickness;
             if (FMath.IsValid(layerThickness))
             {

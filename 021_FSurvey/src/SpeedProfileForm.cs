@@ -86,7 +86,7 @@ namespace FSurvey
             {
                 // A copy of the previous line is kept so its FileName can be compared later when
                 // deciding whether to drop user axis ranges.
-                oldline = (FSurveyLine)surveyLine.Clone();
+                oldline = surveyLine.Clone();
                 surveyLine.OnCurIflowInfoChange -= SurveyLine_OnCurIflowInfoChange;
             }
             surveyLine = line;
@@ -321,7 +321,7 @@ namespace FSurvey
                 if (surveyLine != null)
                 {
                     surveyLine.OnCurIflowInfoChange -= SurveyLine_OnCurIflowInfoChange;
-                    oldline = (FSurveyLine)surveyLine.Clone();
+                    oldline = surveyLine.Clone();
                 }
                 surveyLine = line;
                 surveyLine.OnCurIflowInfoChange += SurveyLine_OnCurIflowInfoChange;
@@ -599,8 +599,8 @@ namespace FSurvey
             curProperty.MaxY = plotViewer1.MaxY;
             // GradationData is assumed to be a GradientColor; any other type makes this cast
             // throw.
-            curProperty.MaxData = ((GradientColor)plotViewer1.GradationData).MaxColor;
-            curProperty.MinData = ((GradientColor)plotViewer1.GradationData).MinColor;
+            curProperty.MaxData = plotViewer1.GradationData.MaxColor;
+            curProperty.MinData = plotViewer1.GradationData.MinColor;
             property = new PropertyForm(curProperty,oriProperty,ImageCategory.SpeedProfile);
             property.Updatedata += new PropertyForm.UpdadeData(Update);
             property.ShowDialog();

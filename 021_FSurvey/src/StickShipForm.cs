@@ -121,7 +121,7 @@ namespace FSurvey
             {
                 // The previous line is cloned so the record handler can compare file names and
                 // reset the axes when a different file is shown.
-                oldline = (FSurveyLine)surveyLine.Clone();
+                oldline = surveyLine.Clone();
                 // Unsubscribing first keeps one handler per line. Otherwise a line that is
                 // selected again would redraw twice per record.
                 surveyLine.OnCurIflowInfoChange -= SurveyLine_OnCurIflowInfoChange;
@@ -309,8 +309,8 @@ namespace FSurvey
             {
                 // Width-to-height ratio of the drawing area, excluding the rulers, so the fitted
                 // range keeps equal scale on both axes.
-                float wh = (float)(plotViewer1.Width - plotViewer1.VRulerWidth) / (float)(plotViewer1.Height - plotViewer1.HRulerHeight);
-                float[] minmax = (float[])IntervalTool.SetXYBeginEnd(minX, maxX, minY, maxY, wh);
+                float wh = (plotViewer1.Width - plotViewer1.VRulerWidth) / (float)(plotViewer1.Height - plotViewer1.HRulerHeight);
+                float[] minmax = IntervalTool.SetXYBeginEnd(minX, maxX, minY, maxY, wh);
                 // Each axis end only moves outward. The view widens as the track grows and keeps
                 // any larger range already set.
                 if (plotViewer1.MinX > minmax[0])
@@ -382,7 +382,7 @@ namespace FSurvey
                 isY = true;
                 isX = true;
                 isVelVec = true;
-                oldline = (FSurveyLine)surveyLine.Clone();
+                oldline = surveyLine.Clone();
             }
             #endregion
 
@@ -511,7 +511,7 @@ namespace FSurvey
                 if (surveyLine != null)
                 {
                     surveyLine.OnCurIflowInfoChange -= SurveyLine_OnCurIflowInfoChange;
-                    oldline = (FSurveyLine)surveyLine.Clone();
+                    oldline = surveyLine.Clone();
                 }
                 surveyLine = line;
                 surveyLine.OnCurIflowInfoChange += SurveyLine_OnCurIflowInfoChange;
@@ -592,7 +592,7 @@ namespace FSurvey
         public override System.Drawing.Bitmap GetPrintImage()
         {
             base.GetPrintImage();
-            return (Bitmap)plotViewer1.MergeViewer;
+            return plotViewer1.MergeViewer;
         }
 
         #region 辅助函数
@@ -766,8 +766,8 @@ namespace FSurvey
         {
             float wh;
             float[] rangex;
-            wh = (float)(plotViewer1.Width - plotViewer1.VRulerWidth) / (float)(plotViewer1.Height - plotViewer1.HRulerHeight);
-            rangex = (float[])IntervalTool.SetXYBeginEnd(minX,
+            wh = (plotViewer1.Width - plotViewer1.VRulerWidth) / (float)(plotViewer1.Height - plotViewer1.HRulerHeight);
+            rangex = IntervalTool.SetXYBeginEnd(minX,
                                               maxX,
                                              minY,
                                              maxY,
@@ -1054,11 +1054,11 @@ namespace FSurvey
                     // the last ping at or above it is taken.
                     if (tempLoaction.Y >= 0)
                     {
-                        curdata = (ResultData)iflows.ToList().FindLast(t => t.CurSingleData.BottomPosTrack[1] <= tempLoaction.Y).CurSingleData;
+                        curdata = iflows.ToList().FindLast(t => t.CurSingleData.BottomPosTrack[1] <= tempLoaction.Y).CurSingleData;
                     }
                     else
                     {
-                        curdata = (ResultData)iflows.ToList().FindLast(t => t.CurSingleData.BottomPosTrack[1] >= tempLoaction.Y).CurSingleData;
+                        curdata = iflows.ToList().FindLast(t => t.CurSingleData.BottomPosTrack[1] >= tempLoaction.Y).CurSingleData;
                     }
                     curlocation = curdata.BottomPosTrack[0];
                     curlocation = (float)iFlowUnit.ChangeLengthUnit(curlocation, IFlowSys.IFowTask.CurUnit.Lengthunit);
@@ -1081,11 +1081,11 @@ namespace FSurvey
                     }
                     if (tempLoaction.Y >= 0)
                     {
-                        curdata = (ResultData)iflows.ToList().FindLast(t => t.CurSingleData.GGAPosTrack[1] <= tempLoaction.Y).CurSingleData;
+                        curdata = iflows.ToList().FindLast(t => t.CurSingleData.GGAPosTrack[1] <= tempLoaction.Y).CurSingleData;
                     }
                     else
                     {
-                        curdata = (ResultData)iflows.ToList().FindLast(t => t.CurSingleData.GGAPosTrack[1] >= tempLoaction.Y).CurSingleData;
+                        curdata = iflows.ToList().FindLast(t => t.CurSingleData.GGAPosTrack[1] >= tempLoaction.Y).CurSingleData;
                     }
                     curlocation = curdata.GGAPosTrack[0];
                     curlocation = (float)iFlowUnit.ChangeLengthUnit(curlocation, IFlowSys.IFowTask.CurUnit.Lengthunit);
@@ -1108,11 +1108,11 @@ namespace FSurvey
                     }
                     if (tempLoaction.Y >= 0)
                     {
-                        curdata = (ResultData)iflows.ToList().FindLast(t => t.CurSingleData.VTGPosTrack[1] <= tempLoaction.Y).CurSingleData;
+                        curdata = iflows.ToList().FindLast(t => t.CurSingleData.VTGPosTrack[1] <= tempLoaction.Y).CurSingleData;
                     }
                     else
                     {
-                        curdata = (ResultData)iflows.ToList().FindLast(t => t.CurSingleData.VTGPosTrack[1] >= tempLoaction.Y).CurSingleData;
+                        curdata = iflows.ToList().FindLast(t => t.CurSingleData.VTGPosTrack[1] >= tempLoaction.Y).CurSingleData;
                     }
                     curlocation = curdata.VTGPosTrack[0];
                     curlocation = (float)iFlowUnit.ChangeLengthUnit(curlocation, IFlowSys.IFowTask.CurUnit.Lengthunit);
@@ -1135,11 +1135,11 @@ namespace FSurvey
                     }
                     if (tempLoaction.Y >= 0)
                     {
-                        curdata = (ResultData)iflows.ToList().FindLast(t => t.CurSingleData.NonePosTrack[1] <= tempLoaction.Y).CurSingleData;
+                        curdata = iflows.ToList().FindLast(t => t.CurSingleData.NonePosTrack[1] <= tempLoaction.Y).CurSingleData;
                     }
                     else
                     {
-                        curdata = (ResultData)iflows.ToList().FindLast(t => t.CurSingleData.NonePosTrack[1] >= tempLoaction.Y).CurSingleData;
+                        curdata = iflows.ToList().FindLast(t => t.CurSingleData.NonePosTrack[1] >= tempLoaction.Y).CurSingleData;
                     }
                     curlocation = curdata.NonePosTrack[0];
                     curlocation = (float)iFlowUnit.ChangeLengthUnit(curlocation, IFlowSys.IFowTask.CurUnit.Lengthunit);
@@ -1158,18 +1158,18 @@ namespace FSurvey
             plotViewer1.ToolMsgList.Add(toolTipDataY1);
 
             toolTipDataX.Name = Resources.strEastDistance;
-            toolTipDataX.Unit = (string)UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit);
+            toolTipDataX.Unit = UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit);
             plotViewer1.ToolMsgList.Add(toolTipDataX);
 
             toolTipDataY2.Name = Resources.strNorthDistance;
-            toolTipDataY2.Unit = (string)UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit);
+            toolTipDataY2.Unit = UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit);
             plotViewer1.ToolMsgList.Add(toolTipDataY2);
 
             toolTipDataY3.Name = Resources.strFlowRate;
             // Invalid speed or direction shows the bad-data text with no unit. The direction unit
             // follows the validity of the speed.
             toolTipDataY3.Data = FMath.IsValid(curdata.CurVel) ? Math.Round(curdata.CurVel, 3).ToString() : Resources.strBadData;
-            toolTipDataY3.Unit = FMath.IsValid(curdata.CurVel) ? (string)UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Velocityunit) : "";
+            toolTipDataY3.Unit = FMath.IsValid(curdata.CurVel) ? UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Velocityunit) : "";
             plotViewer1.ToolMsgList.Add(toolTipDataY3);
 
             toolTipDataY4.Name = Resources.strFlowDirection;

@@ -75,7 +75,7 @@ namespace FSurvey
             {
                 // Clone before the switch so the previous line's state is kept as it was, not as
                 // the new line later changes it.
-                oldline = (FSurveyLine)surveyLine.Clone();
+                oldline = surveyLine.Clone();
                 // Detach from the old line first so its info changes no longer reset this chart
                 // once another line is current.
                 surveyLine.OnCurIflowInfoChange -= new Action<object, iFlowInfo>(SurveyLine_OnCurIflowInfoChange);
@@ -140,7 +140,7 @@ namespace FSurvey
         public override Bitmap GetPrintImage()
         {
             base.GetPrintImage();
-            return (Bitmap)this.plotViewer1.MergeViewer;
+            return plotViewer1.MergeViewer;
         }
 
         private void MouseMoveTooltipMsg(PointF position)
@@ -253,8 +253,8 @@ namespace FSurvey
         private void tsmProperty_Click(object sender, EventArgs e)
         {
             // Assumes GradationData is a GradientColor; any other type makes the cast throw here.
-            curProperty.MinData = ((GradientColor)plotViewer1.GradationData).MinColor;
-            curProperty.MaxData = ((GradientColor)plotViewer1.GradationData).MaxColor;
+            curProperty.MinData = plotViewer1.GradationData.MinColor;
+            curProperty.MaxData = plotViewer1.GradationData.MaxColor;
 
             // Seed the dialog with the ranges currently shown, so it opens with the live view, not
             // the last values entered.

@@ -117,7 +117,7 @@ namespace FSurvey
                             // and Disline1 cases read the same property as an object array and
                             // take element 1.
                             var resultData = fSurveyLine.iFlowRecordList[i].CurSingleData;
-                            var pAdpInfo = (ADPInfo)fSurveyLine.iFlowRecordList[i].OriADPData;
+                            var pAdpInfo = fSurveyLine.iFlowRecordList[i].OriADPData;
 
                             // All six date parts below come from this one conversion, so they
                             // always agree within a row.
@@ -287,11 +287,11 @@ namespace FSurvey
                                         break;
                                     case RecordAttr.Latitude:
                                         if (i == 0) header.Add("纬度");
-                                        value.Add(IsExceptionGGA(((GPGGA)fSurveyLine.iFlowRecordList[i].GNSSData).Latitude, "0.########"));
+                                        value.Add(IsExceptionGGA(fSurveyLine.iFlowRecordList[i].GNSSData.Latitude, "0.########"));
                                         break;
                                     case RecordAttr.Longitude:
                                         if (i == 0) header.Add("经度");
-                                        value.Add(IsExceptionGGA(((GPGGA)fSurveyLine.iFlowRecordList[i].GNSSData).Longitude, "0.########"));
+                                        value.Add(IsExceptionGGA(fSurveyLine.iFlowRecordList[i].GNSSData.Longitude, "0.########"));
                                         break;
                                     case RecordAttr.Vgps1:
                                         if (i == 0) header.Add("东向速度");
@@ -387,7 +387,7 @@ namespace FSurvey
                                         if (i == 0) header.Add("东坐标");
                                         double xp = 0;
                                         double yp = 0;
-                                        HiMaxSys.CurrentCoord.BLtoxy(Convert.ToDouble(IsExceptionGGA(((GPGGA)fSurveyLine.iFlowRecordList[i].GNSSData).Latitude, "0.########")), Convert.ToDouble(IsExceptionGGA(((GPGGA)fSurveyLine.iFlowRecordList[i].GNSSData).Longitude, "0.########")), ref xp, ref yp);
+                                        HiMaxSys.CurrentCoord.BLtoxy(Convert.ToDouble(IsExceptionGGA(fSurveyLine.iFlowRecordList[i].GNSSData.Latitude, "0.########")), Convert.ToDouble(IsExceptionGGA(fSurveyLine.iFlowRecordList[i].GNSSData.Longitude, "0.########")), ref xp, ref yp);
                                         // The east coordinate is taken from yp and the north
                                         // coordinate from xp. The projection fills them in that
                                         // order.
@@ -397,24 +397,24 @@ namespace FSurvey
                                         if (i == 0) header.Add("北坐标");
                                         xp = 0;
                                         yp = 0;
-                                        HiMaxSys.CurrentCoord.BLtoxy(Convert.ToDouble(IsExceptionGGA(((GPGGA)fSurveyLine.iFlowRecordList[i].GNSSData).Latitude, "0.########")), Convert.ToDouble(IsExceptionGGA(((GPGGA)fSurveyLine.iFlowRecordList[i].GNSSData).Longitude, "0.########")), ref xp, ref yp);
+                                        HiMaxSys.CurrentCoord.BLtoxy(Convert.ToDouble(IsExceptionGGA(fSurveyLine.iFlowRecordList[i].GNSSData.Latitude, "0.########")), Convert.ToDouble(IsExceptionGGA(fSurveyLine.iFlowRecordList[i].GNSSData.Longitude, "0.########")), ref xp, ref yp);
                                         value.Add(xp.ToString("0.#"));
                                         break;
                                     case RecordAttr.Waterlevel:
                                         if (i == 0) header.Add("水位");
-                                        bt = (float)((GPGGANE)fSurveyLine.iFlowRecordList[i].GNSSDataNE).Waterlevel;
+                                        bt = (float)fSurveyLine.iFlowRecordList[i].GNSSDataNE.Waterlevel;
                                         bt = (float)iFlowUnit.ChangeLengthUnit(bt, IFowTask.CurUnit.Lengthunit);
                                         value.Add(bt.ToString("0.##"));
                                         break;
                                     case RecordAttr.Antennaheight:
                                         if (i == 0) header.Add("天线高");
-                                        bt = (float)((GPGGANE)fSurveyLine.iFlowRecordList[i].GNSSDataNE).Altitude;
+                                        bt = (float)fSurveyLine.iFlowRecordList[i].GNSSDataNE.Altitude;
                                         bt = (float)iFlowUnit.ChangeLengthUnit(bt, IFowTask.CurUnit.Lengthunit);
                                         value.Add(bt.ToString("0.##"));
                                         break;
                                     case RecordAttr.Depth:
                                         if (i == 0) header.Add("测线高");
-                                        bt = (float)resultData.Hmean;
+                                        bt = resultData.Hmean;
                                         bt = (float)iFlowUnit.ChangeLengthUnit(bt, IFowTask.CurUnit.Lengthunit);
                                         value.Add(bt.ToString("0.##"));
                                         break;
@@ -423,7 +423,7 @@ namespace FSurvey
                                         // Elevation is water level minus mean depth in source
                                         // units, before conversion. For example, 12.5 - 3.2 gives
                                         // 9.3, which is then converted to the current length unit.
-                                        bt = (float)(((GPGGANE)fSurveyLine.iFlowRecordList[i].GNSSDataNE).Waterlevel - resultData.Hmean);
+                                        bt = (float)(fSurveyLine.iFlowRecordList[i].GNSSDataNE.Waterlevel - resultData.Hmean);
                                         bt = (float)iFlowUnit.ChangeLengthUnit(bt, IFowTask.CurUnit.Lengthunit);
                                         value.Add(bt.ToString("0.##"));
                                         break;
@@ -517,29 +517,29 @@ namespace FSurvey
                                     if (i == 0) header.Add($"IntensityEcell{j}");
                                     // Smoothing5 runs again for every cell of every row, and the
                                     // result is cast to DepthCellStruct[] before cell j is read.
-                                    value.Add(((DepthCellStruct[])MathTool.Smoothing5(pAdpInfo.EchoIntensity.Intensity))[j].Cell1.ToString("0.######"));
+                                    value.Add(MathTool.Smoothing5(pAdpInfo.EchoIntensity.Intensity)[j].Cell1.ToString("0.######"));
                                 }
                                 if ((myo_item.SingleOrDefault(p => (RecordAttr)(p.Data) == RecordAttr.IntensityEcell1)) != null)
                                 {
                                     if (i == 0) header.Add($"IntensityEcell{j}");
-                                    value.Add(((DepthCellStruct[])MathTool.Smoothing5(pAdpInfo.EchoIntensity.Intensity))[j].Cell2.ToString("0.######"));
+                                    value.Add(MathTool.Smoothing5(pAdpInfo.EchoIntensity.Intensity)[j].Cell2.ToString("0.######"));
                                 }
                                 if ((myo_item.SingleOrDefault(p => (RecordAttr)(p.Data) == RecordAttr.IntensityEcell2)) != null)
                                 {
                                     if (i == 0) header.Add($"IntensityEcell{j}");
-                                    value.Add(((DepthCellStruct[])MathTool.Smoothing5(pAdpInfo.EchoIntensity.Intensity))[j].Cell3.ToString("0.######"));
+                                    value.Add(MathTool.Smoothing5(pAdpInfo.EchoIntensity.Intensity)[j].Cell3.ToString("0.######"));
                                 }
                                 if ((myo_item.SingleOrDefault(p => (RecordAttr)(p.Data) == RecordAttr.IntensityEcell3)) != null)
                                 {
                                     if (i == 0) header.Add($"IntensityEcell{j}");
-                                    value.Add(((DepthCellStruct[])MathTool.Smoothing5(pAdpInfo.EchoIntensity.Intensity))[j].Cell4.ToString("0.######"));
+                                    value.Add(MathTool.Smoothing5(pAdpInfo.EchoIntensity.Intensity)[j].Cell4.ToString("0.######"));
                                 }
                                 if ((myo_item.SingleOrDefault(p => (RecordAttr)(p.Data) == RecordAttr.RelevancesCell)) != null)
                                 {
                                     if (i == 0) header.Add($"RelevancesCell{j}");
                                     // This writes 0 when Cell4 fails OnFlag and 100 otherwise. It
                                     // reads the unsmoothed correlation.
-                                    value.Add((!FMath.IsValid(((DepthCellStruct[])pAdpInfo.Relevance.Relevances)[j].Cell4) ? 0 : 100).ToString());
+                                    value.Add((!FMath.IsValid(pAdpInfo.Relevance.Relevances[j].Cell4) ? 0 : 100).ToString());
                                 }
                                 if ((myo_item.SingleOrDefault(p => (RecordAttr)(p.Data) == RecordAttr.QCell)) != null)
                                 {

@@ -286,7 +286,7 @@ namespace FSurvey
                 }
                 // The result is cloned so that reading it here never touches the stored record.
                 temp = (ResultData)line.iFlowRecordList[i].CurSingleData.Clone();//当前测量的结果
-                ADPDS_Fix_VariableLeader leader = ((ADPInfo)line.iFlowRecordList[i].OriADPData).VariableLeader;
+                ADPDS_Fix_VariableLeader leader = line.iFlowRecordList[i].OriADPData.VariableLeader;
                 // A nonzero ExternalFlag selects the outer heading; otherwise the inner heading is
                 // used.
                 float heading = IFlowSys.IFowTask.ParaSet.ExternalFlag != 0 ? leader.HeadingOuter : leader.HeadingInner;

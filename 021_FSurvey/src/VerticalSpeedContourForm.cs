@@ -238,7 +238,7 @@ namespace FSurvey
             {
                 // A clone of the previous line is kept so its file name can be compared on the
                 // next refresh.
-                oldline = (FSurveyLine)surveyLine.Clone();
+                oldline = surveyLine.Clone();
 
                 surveyLine.OnCurDataChange -= new Action<object>(SurveyLine_OnCurDataChange);
             }
@@ -277,7 +277,7 @@ namespace FSurvey
                 isX = true;
                 isY = true;
                 isColor = true;
-                oldline = (FSurveyLine)surveyLine.Clone();
+                oldline = surveyLine.Clone();
                 plotViewer1.IsMove = false;
             }
 
@@ -333,7 +333,7 @@ namespace FSurvey
                 for (int i = startindex; i < endindex; i++)
                 {
                     ResultData sigleresult = (ResultData)surveyLine.iFlowRecordList[i].CurSingleData.Clone();
-                    ADPInfo config = (ADPInfo)surveyLine.iFlowRecordList[i].OriADPData;
+                    ADPInfo config = surveyLine.iFlowRecordList[i].OriADPData;
                     depthList = surveyLine.iFlowRecordList[i].DepthList.ToArray();
 
                     float top = sigleresult.Dtop;
@@ -684,7 +684,7 @@ namespace FSurvey
                 if (surveyLine != null)
                 {
                     surveyLine.OnCurDataChange -= new Action<object>(SurveyLine_OnCurDataChange);
-                    oldline = (FSurveyLine)surveyLine.Clone();
+                    oldline = surveyLine.Clone();
                 }
                 surveyLine = line;
                 surveyLine.OnCurDataChange += new Action<object>(SurveyLine_OnCurDataChange);
@@ -722,7 +722,7 @@ namespace FSurvey
         {
             // The base call runs first; the image returned is the viewer's merged bitmap.
             base.GetPrintImage();
-            return (System.Drawing.Bitmap)plotViewer1.MergeViewer;
+            return plotViewer1.MergeViewer;
         }
         /// <summary>
         /// Form selection to toggle the menu operation.
@@ -803,7 +803,7 @@ namespace FSurvey
             if (index < 0)
                 index = 0;
 
-            ADPInfo config = (ADPInfo)surveyLine.iFlowRecordList[index].OriADPData;
+            ADPInfo config = surveyLine.iFlowRecordList[index].OriADPData;
             float layerThickness = config.FixedLeader.WaterLayerThickness;
             if (FMath.IsValid(layerThickness))
                 layerThickness = (float)iFlowUnit.ChangeLengthUnit(layerThickness, IFlowSys.IFowTask.CurUnit.Lengthunit);
@@ -835,7 +835,7 @@ namespace FSurvey
                         depth = (float)iFlowUnit.ChangeLengthUnit(depth, IFlowSys.IFowTask.CurUnit.Lengthunit);
                     data.Data = depth.ToString("###0.##");
                 }
-                data.Unit = (string)UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit);
+                data.Unit = UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit);
                 plotViewer1.ToolMsgList.Add(data);
 
                 data = new ToolTipData();
@@ -896,7 +896,7 @@ namespace FSurvey
                 else
                     cellDepth = Convert.ToSingle(singleCell[0].Y + 0.5 * min);
                 dataTmp.Data = cellDepth.ToString("###0.##");
-                dataTmp.Unit = (string)UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit);
+                dataTmp.Unit = UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Lengthunit);
                 plotViewer1.ToolMsgList.Add(dataTmp);
             }
             {
@@ -907,7 +907,7 @@ namespace FSurvey
                 else
                     dataTmp.Data = FSurvey.Properties.Resources.strBadData;
                 dataTmp.Unit = FMath.IsValid(singleCell[0].FillData)
-                        ? (string)UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Velocityunit)
+                        ? UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Velocityunit)
                         : "";
                 plotViewer1.ToolMsgList.Add(dataTmp);
             }

@@ -774,7 +774,7 @@ namespace FReport
                 {
                     break;
                 }
-                ListAllV = infoList.Where(s => s.CellNum == i).Select(s => (float)s.Vcell[(i - 1) * 4 + 3]).ToList();
+                ListAllV = infoList.Where(s => s.CellNum == i).Select(s => s.Vcell[(i - 1) * 4 + 3]).ToList();
                 if (ListAllV.Count > 0)
                 {
                     // Each cell's series is smoothed with a 30-sample moving average, and the

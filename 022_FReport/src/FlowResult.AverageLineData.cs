@@ -72,7 +72,7 @@ namespace FReport
             }
             var count2 = (count < 6 ? count : 6);
 
-            meanData.meanArea = meanTotalArea / (float)count2;
+            meanData.meanArea = meanTotalArea / count2;
             for (var i = 0; i < (count < 6 ? count : 6); i++)
             {
                 // Width comes from the Wide of the last flow record of each line, so every
@@ -80,7 +80,7 @@ namespace FReport
                 totalOffset += (float)AppParam.SignificantFigure(lines[i].iFlowRecordList[lines[i].iFlowRecordList.Count - 1].CurSingleData.Wide, 5);
             }
             var count3 = (count < 6 ? count : 6);
-            meanData.width = totalOffset / (float)count3;
+            meanData.width = totalOffset / count3;
             // Seeded from the first line's cell, then compared against every block, including the
             // first.
             meanData.maxVel = isheet.GetRow(24).GetCell(13).ToString().ToDouble();

@@ -30,7 +30,7 @@ namespace FReport
         /// wrapper as its own call frame.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object SerializeJson(object a, Formatting b) => (object)JsonConvert.SerializeObject(a, (Formatting)b);
+        internal static object SerializeJson(object a, Formatting b) => JsonConvert.SerializeObject(a, b);
 
         /// <summary>
         /// Directory.GetParent returns null for a root path, so callers that pass the result on to
@@ -43,7 +43,7 @@ namespace FReport
 #endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetFileSystemFullName(object a) => (object)((FileSystemInfo)a).FullName;
+        internal static object GetFileSystemFullName(object a) => ((FileSystemInfo)a).FullName;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void WriteAllText(object a, object b) => File.WriteAllText((string)a, (string)b);
@@ -60,13 +60,13 @@ namespace FReport
         /// nothing.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object TrimStartChars(object a, object b) => (object)((string)a).TrimStart((char[])b);
+        internal static object TrimStartChars(object a, object b) => ((string)a).TrimStart((char[])b);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetCreationHelper(object a) => (object)((IWorkbook)a).GetCreationHelper();
+        internal static object GetCreationHelper(object a) => ((IWorkbook)a).GetCreationHelper();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object CreateRichText(object a, object b) => (object)((ICreationHelper)a).CreateRichTextString((string)b);
+        internal static object CreateRichText(object a, object b) => ((ICreationHelper)a).CreateRichTextString((string)b);
 
 // Repeat: FlowResult.LeaderAndRecordWrappers.cs holds the fuller CreateDataFormat (any IWorkbook); this XSSF-only copy stays out.
 #if REPEAT_OF_FULLER_COPY
@@ -75,22 +75,22 @@ namespace FReport
 #endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetStrRight1() => (object)Resources.strRight1;
+        internal static object GetStrRight1() => Resources.strRight1;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetStrLeft1() => (object)Resources.strLeft1;
+        internal static object GetStrLeft1() => Resources.strLeft1;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetStrFlowErrTip() => (object)Resources.strFlowErrTip;
+        internal static object GetStrFlowErrTip() => Resources.strFlowErrTip;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetRow1Data(object a, object b, object c, object d) => (object)XMLFormatData.GetRow1DataList((string)a, (string)b, (string)c, (string)d);
+        internal static object GetRow1Data(object a, object b, object c, object d) => XMLFormatData.GetRow1DataList((string)a, (string)b, (string)c, (string)d);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetRow2Data(object a, object b, object c, object d) => (object)XMLFormatData.GetRow2DataList((string)a, (string)b, (string)c, (string)d);
+        internal static object GetRow2Data(object a, object b, object c, object d) => XMLFormatData.GetRow2DataList((string)a, (string)b, (string)c, (string)d);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetRow3Data(object a, object b, object c, object d) => (object)XMLFormatData.GetRow3DataList((string)a, (string)b, (string)c, (string)d);
+        internal static object GetRow3Data(object a, object b, object c, object d) => XMLFormatData.GetRow3DataList((string)a, (string)b, (string)c, (string)d);
 
         /// <summary>
         /// This cast requires a List&lt;int&gt;; a List of any other element type throws.
@@ -103,43 +103,43 @@ namespace FReport
         /// = 3 and c = 5 on a 6-character string.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object SubstringRange(object a, int b, int c) => (object)((string)a).Substring(b, c);
+        internal static object SubstringRange(object a, int b, int c) => ((string)a).Substring(b, c);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetRow4Data(object a, object b, object c, object d) => (object)XMLFormatData.GetRow4DataList((string)a, (string)b, (string)c, (string)d);
+        internal static object GetRow4Data(object a, object b, object c, object d) => XMLFormatData.GetRow4DataList((string)a, (string)b, (string)c, (string)d);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetRow5Data(object a, object b, object c, object d) => (object)XMLFormatData.GetRow5DataList((string)a, (string)b, (string)c, (string)d);
+        internal static object GetRow5Data(object a, object b, object c, object d) => XMLFormatData.GetRow5DataList((string)a, (string)b, (string)c, (string)d);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetRow6Data(object a, object b, object c, object d) => (object)XMLFormatData.GetRow6DataList((string)a, (string)b, (string)c, (string)d);
+        internal static object GetRow6Data(object a, object b, object c, object d) => XMLFormatData.GetRow6DataList((string)a, (string)b, (string)c, (string)d);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static ReferType GetCurRefer(object a) => ((iFlowTask)a).CurRefer;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetRow7Data(object a, object b, object c, object d) => (object)XMLFormatData.GetRow7DataList((string)a, (string)b, (string)c, (string)d);
+        internal static object GetRow7Data(object a, object b, object c, object d) => XMLFormatData.GetRow7DataList((string)a, (string)b, (string)c, (string)d);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetRow8Data(object a, object b, object c, object d) => (object)XMLFormatData.GetRow8DataList((string)a, (string)b, (string)c, (string)d);
+        internal static object GetRow8Data(object a, object b, object c, object d) => XMLFormatData.GetRow8DataList((string)a, (string)b, (string)c, (string)d);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetRow9Data(object a, object b, object c, object d) => (object)XMLFormatData.GetRow9DataList((string)a, (string)b, (string)c, (string)d);
+        internal static object GetRow9Data(object a, object b, object c, object d) => XMLFormatData.GetRow9DataList((string)a, (string)b, (string)c, (string)d);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetRow10Data(object a, object b, object c, object d) => (object)XMLFormatData.GetRow10DataList((string)a, (string)b, (string)c, (string)d);
+        internal static object GetRow10Data(object a, object b, object c, object d) => XMLFormatData.GetRow10DataList((string)a, (string)b, (string)c, (string)d);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetRow11Data(object a, object b, object c, object d) => (object)XMLFormatData.GetRow11DataList((string)a, (string)b, (string)c, (string)d);
+        internal static object GetRow11Data(object a, object b, object c, object d) => XMLFormatData.GetRow11DataList((string)a, (string)b, (string)c, (string)d);
 
         /// <summary>
         /// Only the row 12 and row 13 builders take fewer than four strings.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetRow12Data(object a, object b) => (object)XMLFormatData.GetRow12DataList((string)a, (string)b);
+        internal static object GetRow12Data(object a, object b) => XMLFormatData.GetRow12DataList((string)a, (string)b);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetRow13Data() => (object)XMLFormatData.GetRow13DataList();
+        internal static object GetRow13Data() => XMLFormatData.GetRow13DataList();
 
         /// <summary>
         /// Ceiling rounds toward positive infinity: 2.1 gives 3, and -2.1 gives -2.
@@ -148,26 +148,26 @@ namespace FReport
         internal static double Ceiling(double a) => Math.Ceiling(a);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetTestRowData(object a, object b, object c, object d, object e, object f, object g, object h, object i, object n, object o, object p, object q, object r) => (object)XMLFormatData.GetTestRowDataList((string)a, (string)b, (string)c, (string)d, (string)e, (string)f, (string)g, (string)h, (string)i, (string)n, (string)o, (string)p, (string)q, (string)r);
+        internal static object GetTestRowData(object a, object b, object c, object d, object e, object f, object g, object h, object i, object n, object o, object p, object q, object r) => XMLFormatData.GetTestRowDataList((string)a, (string)b, (string)c, (string)d, (string)e, (string)f, (string)g, (string)h, (string)i, (string)n, (string)o, (string)p, (string)q, (string)r);
 
         /// <summary>
         /// ToArray copies the list, so clearing the list afterwards with ClearStringList leaves the
         /// array intact.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object StringListToArray(object a) => (object)((List<string>)a).ToArray();
+        internal static object StringListToArray(object a) => ((List<string>)a).ToArray();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object CreateDataTable(object a) => (object)XMLFormatData.CreateDataTable((string[])a);
+        internal static object CreateDataTable(object a) => XMLFormatData.CreateDataTable((string[])a);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void ClearStringList(object a) => ((List<string>)a).Clear();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object CreateWorkSheet(object a) => (object)XMLFormatData.CreateWorkSheet((string[])a);
+        internal static object CreateWorkSheet(object a) => XMLFormatData.CreateWorkSheet((string[])a);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object AddWorkBookData(object a) => (object)XMLFormatData.AddWorkBookData((string[])a);
+        internal static object AddWorkBookData(object a) => XMLFormatData.AddWorkBookData((string[])a);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool StartsWith(object a, object b) => ((string)a).StartsWith((string)b);
@@ -176,19 +176,19 @@ namespace FReport
         internal static bool StringNotEquals(object a, object b) => (string)a != (string)b;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object ToCharArray(object a) => (object)((string)a).ToCharArray();
+        internal static object ToCharArray(object a) => ((string)a).ToCharArray();
 
         /// <summary>
         /// SubstringFrom with b equal to the length returns an empty string. Any larger b throws.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object SubstringFrom(object a, int b) => (object)((string)a).Substring(b);
+        internal static object SubstringFrom(object a, int b) => ((string)a).Substring(b);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetStrText() => (object)Resources.strText;
+        internal static object GetStrText() => Resources.strText;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetStrAllFile() => (object)Resources.strAllFile;
+        internal static object GetStrAllFile() => Resources.strAllFile;
 
         /// <summary>
         /// FilterIndex counts from 1, not 0, so 1 selects the first filter pair.
@@ -197,20 +197,20 @@ namespace FReport
         internal static void SetFilterIndex(object a, int b) => ((FileDialog)a).FilterIndex = b;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetStrModel() => (object)Resources.strModel;
+        internal static object GetStrModel() => Resources.strModel;
 
         /// <summary>
         /// On .NET Framework, Encoding.Default is the machine's ANSI code page, so a file written
         /// on one machine may read back differently on a machine with another code page.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetDefaultEncoding() => (object)Encoding.Default;
+        internal static object GetDefaultEncoding() => Encoding.Default;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int GetControlListCount(object a) => ((List<Control>)a).Count;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetControlName(object a) => (object)((Control)a).Name;
+        internal static object GetControlName(object a) => ((Control)a).Name;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void WriteLine(object a, object b) => ((TextWriter)a).WriteLine((string)b);
@@ -222,17 +222,17 @@ namespace FReport
         internal static void CloseStream(object a) => ((Stream)a).Close();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetStrTemplateSave() => (object)Resources.strTemplateSave;
+        internal static object GetStrTemplateSave() => Resources.strTemplateSave;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetExecutablePath() => (object)Application.ExecutablePath;
+        internal static object GetExecutablePath() => Application.ExecutablePath;
 
         /// <summary>
         /// ReadLine returns null at the end of the stream, so callers must check for null or
         /// EndOfStream before using the line.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object ReadLine(object a) => (object)((TextReader)a).ReadLine();
+        internal static object ReadLine(object a) => ((TextReader)a).ReadLine();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool StringContains(object a, object b) => ((string)a).Contains((string)b);
@@ -241,7 +241,7 @@ namespace FReport
         internal static bool IsEndOfStream(object a) => ((StreamReader)a).EndOfStream;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetUnitName(object a) => (object)UnitSystem.GetUnitName(a);
+        internal static object GetUnitName(object a) => UnitSystem.GetUnitName(a);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static SystemModeStruct GetSystemMode(object a) => ((ADPDS_Fix_FixLeader)a).SystemMode;
@@ -250,13 +250,13 @@ namespace FReport
         internal static FCollector.DataStruct.GPGGA GetGnssData(object a) => ((iFlowInfo)a).GNSSData;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetVelmeniaSoftVer() => (object)Resources.VelmeniaSoftVer;
+        internal static object GetVelmeniaSoftVer() => Resources.VelmeniaSoftVer;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetStrIFlowVer() => (object)Resources.striFlowVer;
+        internal static object GetStrIFlowVer() => Resources.striFlowVer;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetMachineName() => (object)Environment.MachineName;
+        internal static object GetMachineName() => Environment.MachineName;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static float GetMeanWaterLevel(object a) => ((MeasureEnvironment)a).MeanWaterLevel;
@@ -269,10 +269,10 @@ namespace FReport
         internal static decimal DoubleToDecimal(double a) => (decimal)a;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetStrDeviceName() => (object)Resources.strDviceName;
+        internal static object GetStrDeviceName() => Resources.strDviceName;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetVelmeniaName() => (object)Resources.VelmeniaName;
+        internal static object GetVelmeniaName() => Resources.VelmeniaName;
 
         /// <summary>
         /// Convert.ToDecimal returns 0 for a null string, while ParseDecimal throws for null. Both
@@ -295,7 +295,7 @@ namespace FReport
         internal static decimal AbsDecimal(decimal a) => Math.Abs(a);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object RegexMatch(object a, object b) => (object)Regex.Match((string)a, (string)b);
+        internal static object RegexMatch(object a, object b) => Regex.Match((string)a, (string)b);
 
         /// <summary>
         /// A failed Regex.Match still returns a Match object, with Index 0, so check Success before
@@ -305,7 +305,7 @@ namespace FReport
         internal static int GetCaptureIndex(object a) => ((Capture)a).Index;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object StringReplace(object a, object b, object c) => (object)((string)a).Replace((string)b, (string)c);
+        internal static object StringReplace(object a, object b, object c) => ((string)a).Replace((string)b, (string)c);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static double AbsDouble(double a) => Math.Abs(a);
@@ -349,10 +349,10 @@ namespace FReport
         internal static bool DecimalGreater(decimal a, decimal b) => a > b;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetStrTemplateFile() => (object)Resources.strTemplateFile;
+        internal static object GetStrTemplateFile() => Resources.strTemplateFile;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object ReadAllLines(object a, object b) => (object)File.ReadAllLines((string)a, (Encoding)b);
+        internal static object ReadAllLines(object a, object b) => File.ReadAllLines((string)a, (Encoding)b);
 
         /// <summary>
         /// Convert.ToDateTime returns DateTime.MinValue for a null string and throws
@@ -372,10 +372,10 @@ namespace FReport
         /// parent directories.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object CreateDirectory(object a) => (object)Directory.CreateDirectory((string)a);
+        internal static object CreateDirectory(object a) => Directory.CreateDirectory((string)a);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetConverterSetting(object a) => (object)((Workbook)a).ConverterSetting;
+        internal static object GetConverterSetting(object a) => ((Workbook)a).ConverterSetting;
 
         /// <summary>
         /// SheetFitToPage makes Spire scale each sheet onto a single page when converting, for
@@ -388,7 +388,7 @@ namespace FReport
         internal static void LoadWorkbookFromFile(object a, object b) => ((Workbook)a).LoadFromFile((string)b);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SaveWorkbookToFile(object a, object b, FileFormat c) => ((Workbook)a).SaveToFile((string)b, (FileFormat)c);
+        internal static void SaveWorkbookToFile(object a, object b, FileFormat c) => ((Workbook)a).SaveToFile((string)b, c);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool RegexIsMatch(object a, object b) => Regex.IsMatch((string)a, (string)b);
@@ -397,13 +397,13 @@ namespace FReport
         /// MemoryStream.ToArray copies the whole content no matter where the stream position is.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object MemoryStreamToArray(object a) => (object)((MemoryStream)a).ToArray();
+        internal static object MemoryStreamToArray(object a) => ((MemoryStream)a).ToArray();
 
         /// <summary>
         /// The bytes returned here are what gets written to disk afterwards by WriteAllBytes.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object StripPrinterSettings(object a) => (object)RemovePrinterSettingsFromXlsx(a);
+        internal static object StripPrinterSettings(object a) => RemovePrinterSettingsFromXlsx(a);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void WriteAllBytes(object a, object b) => File.WriteAllBytes((string)a, (byte[])b);
@@ -423,7 +423,7 @@ namespace FReport
         /// "xl/worksheets/sheet1.xml", so comparisons must use that form.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetZipEntryFullName(object a) => (object)((ZipArchiveEntry)a).FullName;
+        internal static object GetZipEntryFullName(object a) => ((ZipArchiveEntry)a).FullName;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void StripPrinterSettingsRelationships(object a, object b) => RemovePrinterSettingsRelationships(a, b);
@@ -438,7 +438,7 @@ namespace FReport
         /// GetEntry returns null when no entry has that name, and the name match is case sensitive.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetZipEntry(object a, object b) => (object)((ZipArchive)a).GetEntry((string)b);
+        internal static object GetZipEntry(object a, object b) => ((ZipArchive)a).GetEntry((string)b);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object ReadXmlEntry(object a) => LoadXmlEntry(a);
@@ -448,23 +448,23 @@ namespace FReport
         /// namespaces can be compared with ==.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object ToXNamespace(object a) => (object)(XNamespace)(string)a;
+        internal static object ToXNamespace(object a) => (XNamespace)(string)a;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetDocumentRoot(object a) => (object)((XDocument)a).Root;
+        internal static object GetDocumentRoot(object a) => ((XDocument)a).Root;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object ToXName(object a) => (object)(XName)(string)a;
+        internal static object ToXName(object a) => (XName)(string)a;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetElementAttribute(object a, object b) => (object)((XElement)a).Attribute((XName)b);
+        internal static object GetElementAttribute(object a, object b) => ((XElement)a).Attribute((XName)b);
 
         /// <summary>
         /// The explicit string cast of a null XAttribute gives null rather than throwing, so a
         /// missing attribute reads as null.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetAttributeValue(object a) => (object)(string)(XAttribute)a;
+        internal static object GetAttributeValue(object a) => (string)(XAttribute)a;
 
         /// <summary>
         /// With StringComparison.Ordinal or OrdinalIgnoreCase the match does not depend on culture.
@@ -474,14 +474,14 @@ namespace FReport
         internal static int IndexOfComparison(object a, object b, StringComparison c) => ((string)a).IndexOf((string)b, c);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetElementName(object a) => (object)((XElement)a).Name;
+        internal static object GetElementName(object a) => ((XElement)a).Name;
 
         /// <summary>
         /// XNamespace + local name builds a fully qualified XName. Element names from a different
         /// namespace never compare equal, even when the local names match.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object CombineXName(object a, object b) => (object)((XNamespace)a + (string)b);
+        internal static object CombineXName(object a, object b) => (XNamespace)a + (string)b;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool XNameEquals(object a, object b) => (XName)a == (XName)b;

@@ -204,7 +204,7 @@ namespace FReport
                             // 0, so case 0 must run before case 1 on the same sheet; the same
                             // holds for cases 2/3 and 4/5.
                             float oflow11 = sheet.GetRow(12).GetCell(34).ToString().ToFloat();
-                            float ofolw12 = (float)SignificantFigure((double)line.summaryResult.result.QTotal, 5);
+                            float ofolw12 = (float)SignificantFigure(line.summaryResult.result.QTotal, 5);
                             float ofolw13 = DischargeProcess(ofolw12.ToString("0.000")).ToFloat();
                             // Average of the pair's two rounded discharges, for example (12.345 +
                             // 12.355) / 2 = 12.35; with an odd line count the last pair's cell
@@ -219,7 +219,7 @@ namespace FReport
                             break;
                         case 3:
                             float oflow21 = sheet.GetRow(14).GetCell(34).ToString().ToFloat();
-                            float ofolw22 = (float)SignificantFigure((double)line.summaryResult.result.QTotal, 5);
+                            float ofolw22 = (float)SignificantFigure(line.summaryResult.result.QTotal, 5);
                             float ofolw23 = DischargeProcess(ofolw22.ToString("0.000")).ToFloat();
                             float oflowb = (ofolw23 + oflow21) / 2f;
                             sheet.GetRow(14).GetCell(34).SetCellValue(DischargeProcess(oflowb.ToString("0.000")));
@@ -231,7 +231,7 @@ namespace FReport
                             break;
                         case 5:
                             float oflow31 = sheet.GetRow(16).GetCell(34).ToString().ToFloat();
-                            float ofolw32 = (float)SignificantFigure((double)line.summaryResult.result.QTotal, 5);
+                            float ofolw32 = (float)SignificantFigure(line.summaryResult.result.QTotal, 5);
                             float ofolw33 = DischargeProcess(ofolw32.ToString("0.000")).ToFloat();
                             float oflowc = (ofolw33 + oflow31) / 2f;
                             sheet.GetRow(16).GetCell(34).SetCellValue(DischargeProcess(oflowc.ToString("0.000")));

@@ -488,7 +488,7 @@ namespace FReport
 
                 // The row and cell are created if the template lacks them, so setting the 9-point
                 // style cannot fail on a sparse sheet.
-                IRow headerRow = (IRow)(currentSheet.GetRow(6) ?? currentSheet.CreateRow(6));
+                IRow headerRow = currentSheet.GetRow(6) ?? currentSheet.CreateRow(6);
                 ICell titleCellFallback = headerRow.GetCell(8) ?? headerRow.CreateCell(8);
                 titleCellFallback.CellStyle = headerStyle;
 

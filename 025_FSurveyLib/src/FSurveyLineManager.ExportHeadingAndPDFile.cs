@@ -40,9 +40,9 @@ namespace FSurveyLib
             }
             // The last element is used, so the most recently received HDT heading wins over older
             // ones in the array.
-            if (info.OuterHeading != null && ((HeadingInfo[])info.OuterHeading).Length > 0)
+            if (info.OuterHeading != null && info.OuterHeading.Length > 0)
             {
-                return (float)((HeadingInfo[])info.OuterHeading)[((HeadingInfo[])info.OuterHeading).Length - 1].Heading;
+                return (float)info.OuterHeading[info.OuterHeading.Length - 1].Heading;
             }
             if (info.OriADPData != null && info.OriADPData.VariableLeader != null && !float.IsNaN(info.OriADPData.VariableLeader.HeadingInner))
             {
@@ -76,7 +76,7 @@ namespace FSurveyLib
             {
                 return true;
             }
-            if (info.OuterHeading != null && ((HeadingInfo[])info.OuterHeading).Length > 0)
+            if (info.OuterHeading != null && info.OuterHeading.Length > 0)
             {
                 return true;
             }

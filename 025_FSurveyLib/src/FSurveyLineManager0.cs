@@ -313,7 +313,7 @@ namespace FSurveyLib
                 }
                 else
                 {
-                    newline = (FSurveyLine)surveyFile.ReadSurveyFile();
+                    newline = surveyFile.ReadSurveyFile();
                 }
             }
             else if (ext == ".MEA")
@@ -324,7 +324,7 @@ namespace FSurveyLib
                 }
                 // A .MEA file is read straight from its path. The open above is only for .ADP
                 // files.
-                newline = (FSurveyLine)surveyFile.ReadADPFile(filePath, 0, 0);
+                newline = surveyFile.ReadADPFile(filePath, 0, 0);
             }
             else
             {
@@ -369,7 +369,7 @@ namespace FSurveyLib
                 }
                 else
                 {
-                    newline = (FSurveyLine)surveyFile.ReadSurveyFile();
+                    newline = surveyFile.ReadSurveyFile();
                 }
             }
             else if (ext == ".MEA")
@@ -378,7 +378,7 @@ namespace FSurveyLib
                 {
                     return false;
                 }
-                newline = (FSurveyLine)surveyFile.ReadADPFile(filePath, 0, 0);
+                newline = surveyFile.ReadADPFile(filePath, 0, 0);
             }
             else
             {
@@ -446,7 +446,7 @@ namespace FSurveyLib
             newline = new FSurveyLine();
             if (surveyFile.Open(filePath, OpenMode.MOD_READ))
             {
-                newline = (FSurveyLine)surveyFile.ReadSurveyFile();
+                newline = surveyFile.ReadSurveyFile();
                 surveyFile.Close();
                 newline.FileName = Path.GetFileNameWithoutExtension(filePath);
                 newline.FilePath = filePath;
@@ -478,7 +478,7 @@ namespace FSurveyLib
             {
                 if (File.Exists(filePath))
                 {
-                    FSurveyLine t = (FSurveyLine)surveyFile.ReadPD0File(filePath, mmtStruct.transect[index]);
+                    FSurveyLine t = surveyFile.ReadPD0File(filePath, mmtStruct.transect[index]);
                     t.FileName = name;
                     t.LineName = surveyFile.RunlineName;
                     surveyFile.Close();
@@ -526,7 +526,7 @@ namespace FSurveyLib
                     tempBackEA = 0.0f;
                     if (surveyFile.Open(f.FullName, OpenMode.MOD_READ))
                     {
-                        FSurveyLine line = (FSurveyLine)surveyFile.ReadSurveyFile();
+                        FSurveyLine line = surveyFile.ReadSurveyFile();
                         line.FilePath = f.FullName;
                         line.FileName = Path.GetFileNameWithoutExtension(f.FullName);
                         // The size is stored in whole megabytes and rounded down. For example,
@@ -665,7 +665,7 @@ namespace FSurveyLib
 
                     if (surveyFile.Open(f.FullName, OpenMode.MOD_READ))
                     {
-                        FSurveyLine line = (FSurveyLine)surveyFile.ReadSurveyFile();
+                        FSurveyLine line = surveyFile.ReadSurveyFile();
                         line.FilePath = f.FullName;
                         line.FileName = Path.GetFileNameWithoutExtension(f.FullName);
                         line.FileSize = (int)(f.Length / (1024 * 1024));
@@ -754,7 +754,7 @@ namespace FSurveyLib
                                 // ahead either way.
                                 surveyFile.Open(fPath, OpenMode.MOD_WRITE);
                             }
-                            FSurveyLine line = (FSurveyLine)surveyFile.ReadADPFile(f.FullName, meaStruct.transect[index]);
+                            FSurveyLine line = surveyFile.ReadADPFile(f.FullName, meaStruct.transect[index]);
                             // FilePath is set to the source .MEA file, not the .adp written above.
                             line.FilePath = f.FullName;
                             line.FileName = s1;
@@ -855,7 +855,7 @@ namespace FSurveyLib
                         {
                             // RunlineName is read after ReadPD0File, so it reflects the file that
                             // was just parsed.
-                            FSurveyLine line = (FSurveyLine)surveyFile.ReadPD0File(f.FullName, mmtStruct.transect[index]);
+                            FSurveyLine line = surveyFile.ReadPD0File(f.FullName, mmtStruct.transect[index]);
                             line.FilePath = f.FullName;
                             line.FileName = s1;
                             line.FileSize = (int)(f.Length / (1024 * 1024));
@@ -1001,55 +1001,55 @@ namespace FSurveyLib
                             // little-endian Int16 tag. The tags 0, 256, 1536 and 8226 choose which
                             // pointer is set or which bytes are rewritten. If a tag is not found,
                             // its pointer keeps its earlier value.
-                            if (BitConverter.ToInt16(arr[i], (int)adp.Header.Sections[j]) == 0)
+                            if (BitConverter.ToInt16(arr[i], adp.Header.Sections[j]) == 0)
                             {
                                 // ptr1 points 25 bytes past the start of the section tagged 0. For
                                 // example, a section at offset 59 gives ptr1 = 84. That byte is
                                 // overwritten with 31 later, but only in the earth-coordinate
                                 // branch.
-                                ptr1 = (int)adp.Header.Sections[j] + 25;
+                                ptr1 = adp.Header.Sections[j] + 25;
                             }
 
-                            if (BitConverter.ToInt16(arr[i], (int)adp.Header.Sections[j]) == 256)
+                            if (BitConverter.ToInt16(arr[i], adp.Header.Sections[j]) == 256)
                             {
                                 // ptr2 is the start of the section tagged 256. Its per-layer
                                 // values begin 2 bytes in and take 8 bytes per layer: layer 0 uses
                                 // bytes 2–9 and layer 1 uses bytes 10–17.
-                                ptr2 = (int)adp.Header.Sections[j];
+                                ptr2 = adp.Header.Sections[j];
                             }
-                            if (BitConverter.ToInt16(arr[i], (int)adp.Header.Sections[j]) == 1536)
+                            if (BitConverter.ToInt16(arr[i], adp.Header.Sections[j]) == 1536)
                             {
                                 // ptr3 is not reset for each record, unlike ptr1 and ptr2. A
                                 // record without a section tagged 1536 therefore writes at the
                                 // offset found in an earlier record.
-                                ptr3 = (int)adp.Header.Sections[j];
+                                ptr3 = adp.Header.Sections[j];
                             }
-                            if (BitConverter.ToInt16(arr[i], (int)adp.Header.Sections[j]) == 8226)
+                            if (BitConverter.ToInt16(arr[i], adp.Header.Sections[j]) == 8226)
                             {
                                 // The Int16 just after the 8226 tag is compared with 107, 104 and
                                 // 105. Each match is replaced in place by the paired value written
                                 // beside it. The checks run one after another on the updated
                                 // bytes, and a replaced value matches none of the later checks.
-                                if (BitConverter.ToInt16(arr[i], (int)adp.Header.Sections[j] + 2) == 107)
+                                if (BitConverter.ToInt16(arr[i], adp.Header.Sections[j] + 2) == 107)
                                 {
                                     // GetBytes on an int gives four bytes. Only the low two are
                                     // stored, which keeps the field at two bytes.
                                     byte[] byt = BitConverter.GetBytes(207);//替换为0xCF
-                                    arr[i][(int)adp.Header.Sections[j] + 2] = byt[0];
-                                    arr[i][(int)adp.Header.Sections[j] + 3] = byt[1];
+                                    arr[i][adp.Header.Sections[j] + 2] = byt[0];
+                                    arr[i][adp.Header.Sections[j] + 3] = byt[1];
                                 }
 
-                                if (BitConverter.ToInt16(arr[i], (int)adp.Header.Sections[j] + 2) == 104)
+                                if (BitConverter.ToInt16(arr[i], adp.Header.Sections[j] + 2) == 104)
                                 {
                                     byte[] byt = BitConverter.GetBytes(204);//替换为0xCC
-                                    arr[i][(int)adp.Header.Sections[j] + 2] = byt[0];
-                                    arr[i][(int)adp.Header.Sections[j] + 3] = byt[1];
+                                    arr[i][adp.Header.Sections[j] + 2] = byt[0];
+                                    arr[i][adp.Header.Sections[j] + 3] = byt[1];
                                 }
-                                if (BitConverter.ToInt16(arr[i], (int)adp.Header.Sections[j] + 2) == 105)
+                                if (BitConverter.ToInt16(arr[i], adp.Header.Sections[j] + 2) == 105)
                                 {
                                     byte[] byt = BitConverter.GetBytes(205);//替换为0xCD
-                                    arr[i][(int)adp.Header.Sections[j] + 2] = byt[0];
-                                    arr[i][(int)adp.Header.Sections[j] + 3] = byt[1];
+                                    arr[i][adp.Header.Sections[j] + 2] = byt[0];
+                                    arr[i][adp.Header.Sections[j] + 3] = byt[1];
                                 }
                             }
 
@@ -1060,7 +1060,7 @@ namespace FSurveyLib
                         // is scaled by 1000. For example, 0.532 becomes -532.
                         if (adp.FixedLeader.CoorTrans == CoordinateTrans.CT_Earth)
                         {
-                            arr[i][ptr1] = (byte)31;
+                            arr[i][ptr1] = 31;
 
                             for (int ii = 0; ii < adp.FixedLeader.WaterLayerCount; ii++)
                             {

@@ -303,21 +303,21 @@ namespace FSurveyLib
                         double alphaBottom = IFlowSys.IFowTask.ParaSet.CoeffBtm + 1;
                         // correctTop, correctBottom, correctMedium and correctSurface are computed
                         // but never used in the result.
-                        float correctTop = (float)(totalCellFlow * (Math.Pow((double)iRecord.CurSingleData.Hmean, alphaTop) - Math.Pow((double)dist3, alphaTop)) / (Math.Pow((double)dist3, alphaTop) - Math.Pow((double)dist4, alphaTop)));
-                        float correctBottom = (float)(totalCellFlow * (Math.Pow((double)iRecord.CurSingleData.Hmean, alphaTop) - Math.Pow((double)dist1, alphaTop)) / (Math.Pow((double)dist3, alphaTop) - Math.Pow((double)dist4, alphaTop)));
+                        float correctTop = (float)(totalCellFlow * (Math.Pow(iRecord.CurSingleData.Hmean, alphaTop) - Math.Pow((double)dist3, alphaTop)) / (Math.Pow((double)dist3, alphaTop) - Math.Pow((double)dist4, alphaTop)));
+                        float correctBottom = (float)(totalCellFlow * (Math.Pow(iRecord.CurSingleData.Hmean, alphaTop) - Math.Pow((double)dist1, alphaTop)) / (Math.Pow((double)dist3, alphaTop) - Math.Pow((double)dist4, alphaTop)));
                         float correctMedium = (float)(totalCellFlow * Math.Pow((double)dist4, alphaBottom) / (Math.Pow((double)dist3, alphaBottom) - Math.Pow((double)dist4, alphaBottom)));
                         float correctSurface = (float)(totalCellFlow * Math.Pow((double)dist2, alphaBottom) / (Math.Pow((double)dist3, alphaBottom) - Math.Pow((double)dist4, alphaBottom)));
                         // The top extrapolation uses alphaTop and the bottom extrapolation uses
                         // alphaBottom, with each component scaled by the measured layer thickness
                         // dist3 - dist4. If dist3 equals dist4 or dist4 is 0 the divisor is zero,
                         // and the float results become Infinity or NaN instead of throwing.
-                        float velTopBottom = (float)((dist3 - dist4) * iRecord.CurSingleData.VXMean * (Math.Pow((double)iRecord.CurSingleData.Hmean, alphaTop) - Math.Pow((double)dist3, alphaTop)) / ((Math.Pow((double)dist3, alphaTop) - Math.Pow((double)dist4, alphaTop)) * (iRecord.CurSingleData.Hmean - dist3)));
-                        temp6 = (float)((dist3 - dist4) * iRecord.CurSingleData.VYMean * (Math.Pow((double)iRecord.CurSingleData.Hmean, alphaTop) - Math.Pow((double)dist3, alphaTop)) / ((Math.Pow((double)dist3, alphaTop) - Math.Pow((double)dist4, alphaTop)) * (iRecord.CurSingleData.Hmean - dist3)));
+                        float velTopBottom = (float)((dist3 - dist4) * iRecord.CurSingleData.VXMean * (Math.Pow(iRecord.CurSingleData.Hmean, alphaTop) - Math.Pow((double)dist3, alphaTop)) / ((Math.Pow((double)dist3, alphaTop) - Math.Pow((double)dist4, alphaTop)) * (iRecord.CurSingleData.Hmean - dist3)));
+                        temp6 = (float)((dist3 - dist4) * iRecord.CurSingleData.VYMean * (Math.Pow(iRecord.CurSingleData.Hmean, alphaTop) - Math.Pow((double)dist3, alphaTop)) / ((Math.Pow((double)dist3, alphaTop) - Math.Pow((double)dist4, alphaTop)) * (iRecord.CurSingleData.Hmean - dist3)));
                         temp4 = (float)Math.Sqrt(Math.Pow((double)velTopBottom, 2) + Math.Pow((double)temp6, 2));
                         float velMediumSurface = (float)((dist3 - dist4) * iRecord.CurSingleData.VXMean * Math.Pow((double)dist4, alphaBottom) / ((Math.Pow((double)dist3, alphaBottom) - Math.Pow((double)dist4, alphaBottom)) * dist4));
                         temp7 = (float)((dist3 - dist4) * iRecord.CurSingleData.VYMean * Math.Pow((double)dist4, alphaBottom) / ((Math.Pow((double)dist3, alphaBottom) - Math.Pow((double)dist4, alphaBottom)) * dist4));
                         temp8 = (float)Math.Sqrt(Math.Pow((double)velMediumSurface, 2) + Math.Pow((double)temp7, 2));
-                        temp5 = (float)Math.Sqrt(Math.Pow((double)iRecord.CurSingleData.VXMean, 2) + Math.Pow((double)iRecord.CurSingleData.VYMean, 2));
+                        temp5 = (float)Math.Sqrt(Math.Pow(iRecord.CurSingleData.VXMean, 2) + Math.Pow(iRecord.CurSingleData.VYMean, 2));
                         // A depth-weighted mean over three layers: top thickness deltaTop with
                         // speed temp4, middle thickness deltaBottom - deltaTop with the measured
                         // mean speed, and bottom thickness Hmean - deltaBottom with speed temp8.

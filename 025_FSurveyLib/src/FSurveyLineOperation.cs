@@ -18,14 +18,14 @@ namespace FSurveyLib
 
             for (int i = 0; i < shang; i++)
             {
-                measureAver = (FSurveyLine)line.subList(line.AverNum * i, line.AverNum * (i + 1), i);
+                measureAver = line.subList(line.AverNum * i, line.AverNum * (i + 1), i);
             }
 
             // Only the last subList result is returned, and with no readings the new empty
             // FSurveyLine comes back.
             if (yushu > 0)
             {
-                measureAver = (FSurveyLine)line.subList(flowNumber - yushu, flowNumber, shang);
+                measureAver = line.subList(flowNumber - yushu, flowNumber, shang);
             }
             return measureAver;
         }

@@ -895,9 +895,9 @@ namespace solviRio
 					IRow curRow4 = sheet.CreateRow(rowIndex);
 					if (totalNum > 0)
 					{
-						curRow4.CreateCell(10).SetCellValue(Math.Round(totalCurRawQVelX / (double)totalNum * 1000.0));
-						curRow4.CreateCell(11).SetCellValue(Math.Round(totalCurRawQVelY / (double)totalNum * 1000.0));
-						curRow4.CreateCell(12).SetCellValue(Math.Round(totalCurAverageVel / (double)totalNum * 1000.0));
+						curRow4.CreateCell(10).SetCellValue(Math.Round(totalCurRawQVelX / totalNum * 1000.0));
+						curRow4.CreateCell(11).SetCellValue(Math.Round(totalCurRawQVelY / totalNum * 1000.0));
+						curRow4.CreateCell(12).SetCellValue(Math.Round(totalCurAverageVel / totalNum * 1000.0));
 					}
 					else
 					{

@@ -66,7 +66,7 @@ namespace solviRio
             if (surveyLine.CurHflowInfo == null) return;
             HPD0Info oriD0;
             if (surveyLine.CurHflowInfo.OriPD0Data == null) return;
-            oriD0 = (HPD0Info)surveyLine.CurHflowInfo.OriPD0Data;
+            oriD0 = surveyLine.CurHflowInfo.OriPD0Data;
             DisplayData(oriD0);
         }
 
@@ -96,7 +96,7 @@ namespace solviRio
             {
                 distanceList.Clear();
             }
-            foreach (float dist in ((HFlowInfo)surveyLine.CurHflowInfo).DistanceList)
+            foreach (float dist in surveyLine.CurHflowInfo.DistanceList)
             {
                 // Distances are converted to the current length unit when they are loaded. Because
                 // of this, ChangeUnitLabelInfos must rebuild the whole plot when the unit changes.

@@ -149,7 +149,7 @@ namespace solviRio
                     // While a survey is measuring or paused, only the ensembles counted so far by
                     // the current result's PingNum are plotted. Otherwise every record in
                     // HFlowRecordList is plotted.
-                    count = ((HResultData)((HFlowInfo)o).CurHResultData).PingNum;
+                    count = ((HFlowInfo)o).CurHResultData.PingNum;
                 }
             }
             else
@@ -161,7 +161,7 @@ namespace solviRio
             {
                 double totalFlow;
 
-                totalFlow = ((HResultData)surveyLine.HFlowRecordList[k].CurHResultData).TotalFlow;
+                totalFlow = surveyLine.HFlowRecordList[k].CurHResultData.TotalFlow;
 
                 // Flow is converted to the current unit here, so the stored Y values and the
                 // tooltip already share the displayed unit.
@@ -184,7 +184,7 @@ namespace solviRio
                 }
             }
 
-            ((DisplayBaseData)flow).PenColor = Color.Green;
+            flow.PenColor = Color.Green;
 
             flow.AddData(flowData.ToArray());
 

@@ -142,12 +142,12 @@ namespace solviRio
 
             // Only the raw PD0 data is plotted. A record without it leaves the previous plot in
             // place.
-            if (((HFlowInfo)surveyLine.CurHflowInfo).OriPD0Data == null)
+            if (surveyLine.CurHflowInfo.OriPD0Data == null)
             {
                 return;
             }
 
-            HPD0Info adp = (HPD0Info)((HFlowInfo)surveyLine.CurHflowInfo).OriPD0Data;
+            HPD0Info adp = surveyLine.CurHflowInfo.OriPD0Data;
 
             DisplayData(adp);
         }
@@ -182,7 +182,7 @@ namespace solviRio
 
             // Distances are converted to the current length unit here. The tooltip's nearest-point
             // search compares the cursor X against these converted values.
-            foreach (var o in ((HFlowInfo)surveyLine.CurHflowInfo).DistanceList)
+            foreach (var o in surveyLine.CurHflowInfo.DistanceList)
                 distanceList.Add((float)(iHFlowUnit.ChangeLengthUnit(o, iHFlowSys.CurUnit.Lengthunit)));
 
             // With no distances the plot keeps the cleared 0..0 ranges and the old lines are not

@@ -107,7 +107,7 @@ namespace solviRio
             // coordinate.
             if (FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Fix)
             {
-                plotViewer1.CurserPoint = new PointF(((HResultData)line.CurHflowInfo.CurHResultData).PingNum, 0);
+                plotViewer1.CurserPoint = new PointF(line.CurHflowInfo.CurHResultData.PingNum, 0);
                 plotViewer1.IsMove = true;
             }
             else
@@ -152,7 +152,7 @@ namespace solviRio
                 return;
             }
 
-            distList = ((HFlowInfo)line.CurHflowInfo).DistanceList.ToArray();
+            distList = line.CurHflowInfo.DistanceList.ToArray();
 
             float adcpDepth = line.BackParam.ZADCP;
             // An invalid ADCP depth is drawn as zero rather than passed through the unit
@@ -190,7 +190,7 @@ namespace solviRio
             if (FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Preview
                 || FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.QuickSurvey)
             {
-                GetCell((HFlowInfo)line.CurHflowInfo, line.HFlowRecordList.Count - 1);
+                GetCell(line.CurHflowInfo, line.HFlowRecordList.Count - 1);
             }
             else
             {
@@ -274,7 +274,7 @@ namespace solviRio
                 }
                 else
                 {
-                    plotViewer1.CurserPoint = new PointF(((HResultData)line.CurHflowInfo.CurHResultData).PingNum, 0);
+                    plotViewer1.CurserPoint = new PointF(line.CurHflowInfo.CurHResultData.PingNum, 0);
                     plotViewer1.IsMove = true;
                     plotViewer1.InvalidateViewer();
                 }
@@ -290,8 +290,8 @@ namespace solviRio
             // the colour range to include it.
             float value;
             float thickness;
-            data = (HResultData)flowInfo.CurHResultData;
-            pdData = (HPD0Info)flowInfo.OriPD0Data;
+            data = flowInfo.CurHResultData;
+            pdData = flowInfo.OriPD0Data;
             if (data.AllVelData == null || data.AllVelData.Length == 0)
             {
                 return;
@@ -337,7 +337,7 @@ namespace solviRio
             // current does nothing.
             if (index < 0) return;
             else if (index >= surveyLine.HFlowRecordList.Count) return;
-            else if (index == ((HResultData)surveyLine.CurHflowInfo.CurHResultData).PingNum - 1) return;
+            else if (index == surveyLine.CurHflowInfo.CurHResultData.PingNum - 1) return;
             // Selecting a ping goes through the survey line, which then raises the change event
             // back to this form.
             surveyLine.m_CurIndex = index;
@@ -376,7 +376,7 @@ namespace solviRio
                     index = 0;
                 }
 
-                HResultData resultData = (HResultData)((HResultData)line.HFlowRecordList[index].CurHResultData).Clone();
+                HResultData resultData = (HResultData)line.HFlowRecordList[index].CurHResultData.Clone();
                 float ws = line.HFlowRecordList[index].OriPD0Data.FixedLeader.WaterLayerThickness;
                 if (FMath.IsValid(ws))
                 {
@@ -432,7 +432,7 @@ namespace solviRio
 
                     ToolTipData depthTip = new ToolTipData();
                     depthTip.Name = Resources.StringWaterDepth;
-                    float[] distances = ((HFlowInfo)line.CurHflowInfo).DistanceList.ToArray();
+                    float[] distances = line.CurHflowInfo.DistanceList.ToArray();
                     if (distances == null)
                     {
                         depthTip.Data = Resources.strBadData;
@@ -681,7 +681,7 @@ namespace solviRio
 
         private void MoveCursor(object sender, EventArgs e)
         {
-            plotViewer1.CurserPoint = new PointF(((HResultData)line.CurHflowInfo.CurHResultData).PingNum, 0);
+            plotViewer1.CurserPoint = new PointF(line.CurHflowInfo.CurHResultData.PingNum, 0);
             plotViewer1.IsMove = true;
             plotViewer1.InvalidateViewer();
         }

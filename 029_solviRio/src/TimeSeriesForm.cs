@@ -321,7 +321,7 @@ namespace solviRio
             }
             // The handler is removed from the old line before switching. Otherwise both lines
             // would redraw these charts, and setting the same line twice would subscribe twice.
-            if ((object)this.surveyLine != null)
+            if (surveyLine != null)
             {
                 this.surveyLine.OnCurHflowInfoChange -= new Action<object>(SurveyLine_OnCurHflowInfoChange);
             }
@@ -385,7 +385,7 @@ namespace solviRio
                 }
                 else
                 {
-                    len = ((HResultData)line.CurHflowInfo.CurHResultData).PingNum;
+                    len = line.CurHflowInfo.CurHResultData.PingNum;
                 }
             }
             else
@@ -403,17 +403,17 @@ namespace solviRio
                 }
 
                 // The result is cloned before its values are read for plotting.
-                result = ((HResultData)line.HFlowRecordList[index].CurHResultData).Clone() as HResultData;
-                leader = (line.HFlowRecordList[index].OriPD0Data as HPD0Info).PD0VariableLeader as ADPDS_Fix_VariableLeader;
+                result = line.HFlowRecordList[index].CurHResultData.Clone() as HResultData;
+                leader = line.HFlowRecordList[index].OriPD0Data.PD0VariableLeader;
 
                 // X positions spread the pings over 0..len. The first ping sits at 0, the last at
                 // len and the others at index+0.5. For example, with len 4 the points are at x =
                 // 0, 1.5, 2.5 and 4.
                 if (index == 0)
                 {
-                    this.pitchData.Add(new PointF((float)index, leader.Pitch));
+                    this.pitchData.Add(new PointF(index, leader.Pitch));
 
-                    this.rollData.Add(new PointF((float)index, leader.Roll));
+                    this.rollData.Add(new PointF(index, leader.Roll));
 
                     currvalue = result.VelX;
                     // A velocity that FMath.IsValid rejects is plotted as 0. Valid values are
@@ -424,19 +424,19 @@ namespace solviRio
                     currvalue = result.VelY;
                     this.yVelData.Add(new PointF(index, FMath.IsValid(currvalue) ? (float)iHFlowUnit.ChangeVelocityUnit(currvalue, iHFlowSys.CurUnit.Velocityunit) : 0));
 
-                    this.temperatureData.Add(new PointF((float)index, leader.Temperature));
+                    this.temperatureData.Add(new PointF(index, leader.Temperature));
 
                     currvalue = leader.TransducerDraft;
                     // Draft is converted to the current length unit. Pitch, roll and temperature
                     // are plotted as read from the variable leader.
                     currvalue = (float)iHFlowUnit.ChangeLengthUnit(currvalue, iHFlowSys.CurUnit.Lengthunit);
-                    this.transducerDraftData.Add(new PointF((float)index, currvalue));
+                    this.transducerDraftData.Add(new PointF(index, currvalue));
                 }
                 else if (index == len - 1)
                 {
-                    this.pitchData.Add(new PointF((float)(index + 1), leader.Pitch));
+                    this.pitchData.Add(new PointF(index + 1, leader.Pitch));
 
-                    this.rollData.Add(new PointF((float)(index + 1), leader.Roll));
+                    this.rollData.Add(new PointF(index + 1, leader.Roll));
 
                     currvalue = result.VelX;
                     this.xVelData.Add(new PointF(index + 1, FMath.IsValid(currvalue) ? (float)iHFlowUnit.ChangeVelocityUnit(currvalue, iHFlowSys.CurUnit.Velocityunit) : 0));
@@ -444,11 +444,11 @@ namespace solviRio
                     currvalue = result.VelY;
                     this.yVelData.Add(new PointF(index + 1, FMath.IsValid(currvalue) ? (float)iHFlowUnit.ChangeVelocityUnit(currvalue, iHFlowSys.CurUnit.Velocityunit) : 0));
 
-                    this.temperatureData.Add(new PointF((float)(index + 1), leader.Temperature));
+                    this.temperatureData.Add(new PointF(index + 1, leader.Temperature));
 
                     currvalue = leader.TransducerDraft;
                     currvalue = (float)iHFlowUnit.ChangeLengthUnit(currvalue, iHFlowSys.CurUnit.Lengthunit);
-                    this.transducerDraftData.Add(new PointF((float)(index + 1), currvalue));
+                    this.transducerDraftData.Add(new PointF(index + 1, currvalue));
                 }
                 else
                 {
@@ -523,7 +523,7 @@ namespace solviRio
             // A null line clears the charts but keeps the current subscription.
             if (line != null)
             {
-                if ((object)surveyLine != null)
+                if (surveyLine != null)
                 {
                     surveyLine.OnCurHflowInfoChange -= new Action<object>(SurveyLine_OnCurHflowInfoChange);
                 }
@@ -913,7 +913,7 @@ namespace solviRio
                     new MethodInvoker(
                     delegate
                     {
-                        if ((object)surveyLine != null)
+                        if (surveyLine != null)
                         {
                             SurveyLine_OnCurHflowInfoChange(surveyLine);
                         }

@@ -153,7 +153,7 @@ namespace solviRio
                 f = (float)iHCollector.DataStruct.iHFlowUnit.ChangeVelocityUnit(this.surveyLine.HFlowRecordList[i].CurHResultData.CurAverageVel, iHCollector.DataStruct.iHFlowSys.CurUnit.Velocityunit);
                 if (i == 0)
                 {
-                    this.pointLine.Add(new PointF((float)i, f));
+                    this.pointLine.Add(new PointF(i, f));
                 }
                 else if (i != (pointCount - 1))
                 {
@@ -161,7 +161,7 @@ namespace solviRio
                 }
                 else
                 {
-                    this.pointLine.Add(new PointF((float)(i + 1), f));
+                    this.pointLine.Add(new PointF(i + 1, f));
                 }
             }
             depth.PenColor = Color.Blue;

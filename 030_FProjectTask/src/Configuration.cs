@@ -231,7 +231,7 @@ namespace FProjectTask
         private void treeView1_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
             treeView1.SelectedNode = e.Node;
-            string str = (string)treeView1.SelectedNode.Text;
+            string str = treeView1.SelectedNode.Text;
             if (str == Properties.Resources.strCommand)
             {
                 this.ReplaceForm(commandPreview);

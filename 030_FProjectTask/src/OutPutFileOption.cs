@@ -49,7 +49,7 @@ namespace FProjectTask
             LastConfig lastConfig = new LastConfig(Application.StartupPath + Properties.Resources.sFProjectConfigFile);
             // A non-empty stored folder replaces the default save folder. The folder is created
             // when missing, so the preview and the browse dialog start from an existing path.
-            IFlowSys.FileHistoryPath = (string)lastConfig.LoadLastPara((string[])null, Properties.Resources.sSampleSet, Properties.Resources.sFileHistoryPath);
+            IFlowSys.FileHistoryPath = lastConfig.LoadLastPara(null, Properties.Resources.sSampleSet, Properties.Resources.sFileHistoryPath);
 
             if (IFlowSys.FileHistoryPath != "")
             {

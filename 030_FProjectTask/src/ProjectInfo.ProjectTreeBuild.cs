@@ -43,7 +43,7 @@ namespace FProjectTask
 
                 // The cast only works when Lines is really an FSurveyLine array; otherwise it
                 // throws InvalidCastException.
-                FCollector.DataStruct.FSurveyLine[] lines = (FCollector.DataStruct.FSurveyLine[])this.Owner.surveyLineManager.Lines;
+                FCollector.DataStruct.FSurveyLine[] lines = Owner.surveyLineManager.Lines;
                 for (int o = 0; o < lines.Length; o++)
                 {
                     FCollector.DataStruct.FSurveyLine t = lines[o];
@@ -53,15 +53,15 @@ namespace FProjectTask
                     surveyLineNode.Checked = true;//选中状态
                     // Text and Name are the resource prefix plus the running Index, e.g. prefix +
                     // "3" for the fourth node when Index started at 0.
-                    surveyLineNode.Text = (string)FProjectTask.Properties.Resources.strTest + this.Index.ToString();
-                    surveyLineNode.Name = (string)FProjectTask.Properties.Resources.strTest + this.Index.ToString(); //键值
+                    surveyLineNode.Text = Properties.Resources.strTest + this.Index.ToString();
+                    surveyLineNode.Name = Properties.Resources.strTest + this.Index.ToString(); //键值
                     surveyLineNode.Tag = "surveyLine";
                     linesRoot.Nodes.Add(surveyLineNode);
 
                     //离线记录节点
                     TreeNode _item = new TreeNode();
-                    _item.Text = t.FileName.ToString() + (string)FProjectTask.Properties.Resources.strOfflineRecordTag;
-                    _item.Name = t.FileName.ToString() + (string)FProjectTask.Properties.Resources.strOfflineRecordTag;
+                    _item.Text = t.FileName.ToString() + Properties.Resources.strOfflineRecordTag;
+                    _item.Name = t.FileName.ToString() + Properties.Resources.strOfflineRecordTag;
                     _item.Tag = "offline";
                     _item.ImageIndex = 6;
                     // Child order is fixed: 0 offline record, 1 field config, 2 playback config.
@@ -70,13 +70,13 @@ namespace FProjectTask
 
                     //外业配置节点
                     TreeNode fieldConfigNode = new TreeNode();
-                    fieldConfigNode.Text = (string)FProjectTask.Properties.Resources.strFieldConfig;
+                    fieldConfigNode.Text = Properties.Resources.strFieldConfig;
                     fieldConfigNode.ImageIndex = 6;
                     surveyLineNode.Nodes.Add(fieldConfigNode);
 
                     //回放配置节点
                     TreeNode playbackConfigNode = new TreeNode();
-                    playbackConfigNode.Text = (string)FProjectTask.Properties.Resources.strPlaybackConfig;
+                    playbackConfigNode.Text = Properties.Resources.strPlaybackConfig;
                     playbackConfigNode.ImageIndex = 6;
                     surveyLineNode.Nodes.Add(playbackConfigNode);
 
@@ -97,7 +97,7 @@ namespace FProjectTask
                     TreeNode selectedNode = linesRoot.Nodes[ProjectInfo.selectedlineindex];
                     selectedNode.Expand();
                     // Only the offline-record child of the current line is shown bold and blue.
-                    selectedNode.Nodes[0].NodeFont = new System.Drawing.Font(new System.Drawing.FontFamily((string)FProjectTask.Properties.Resources.strMicrosoftYaHei), 10, System.Drawing.FontStyle.Bold);
+                    selectedNode.Nodes[0].NodeFont = new System.Drawing.Font(new System.Drawing.FontFamily(Properties.Resources.strMicrosoftYaHei), 10, System.Drawing.FontStyle.Bold);
                     selectedNode.Nodes[0].ForeColor = Color.Blue;//设置节点文本颜色
                 }
 

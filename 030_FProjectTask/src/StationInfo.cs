@@ -141,7 +141,7 @@ namespace FProjectTask
             }
             catch (Exception ex)
             {
-                string str = ((MemberInfo)MethodBase.GetCurrentMethod()).DeclaringType.Namespace + "." + ((MemberInfo)MethodBase.GetCurrentMethod()).DeclaringType.FullName + "." + (string)((MemberInfo)MethodBase.GetCurrentMethod()).Name;
+                string str = MethodBase.GetCurrentMethod().DeclaringType.Namespace + "." + MethodBase.GetCurrentMethod().DeclaringType.FullName + "." + MethodBase.GetCurrentMethod().Name;
                 IFlowSys.SendCurRunnningErrInfo?.Invoke(str, ex);
                 dateTimePicker1.Text = DateTime.Now.ToString();
             }
@@ -334,7 +334,7 @@ namespace FProjectTask
                     }
                     catch (Exception ex)
                     {
-                        string str = ((MemberInfo)MethodBase.GetCurrentMethod()).DeclaringType.Namespace + "." + ((MemberInfo)MethodBase.GetCurrentMethod()).DeclaringType.FullName + "." + (string)((MemberInfo)MethodBase.GetCurrentMethod()).Name;
+                        string str = MethodBase.GetCurrentMethod().DeclaringType.Namespace + "." + MethodBase.GetCurrentMethod().DeclaringType.FullName + "." + MethodBase.GetCurrentMethod().Name;
                         IFlowSys.SendCurRunnningErrInfo?.Invoke(str, ex);
                         dateTimePicker1.Text = DateTime.Now.ToString();
                     }
@@ -480,7 +480,7 @@ namespace FProjectTask
             }
             catch (Exception ex)
             {
-                string str = ((MemberInfo)MethodBase.GetCurrentMethod()).DeclaringType.Namespace + "." + ((MemberInfo)MethodBase.GetCurrentMethod()).DeclaringType.FullName + "." + (string)((MemberInfo)MethodBase.GetCurrentMethod()).Name;
+                string str = MethodBase.GetCurrentMethod().DeclaringType.Namespace + "." + MethodBase.GetCurrentMethod().DeclaringType.FullName + "." + MethodBase.GetCurrentMethod().Name;
                 IFlowSys.SendCurRunnningErrInfo?.Invoke(str, ex);
             }
         }

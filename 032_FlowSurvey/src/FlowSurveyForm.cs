@@ -41,8 +41,8 @@ namespace FlowSurvey
             thread = new Thread(new ThreadStart(this.ThreadMain));
             // The worker thread does not inherit the form thread's cultures on .NET Framework 4.8,
             // so they are copied here. This keeps the culture chosen by GetLastLanguageSetting.
-            thread.CurrentUICulture = (CultureInfo)Thread.CurrentThread.CurrentUICulture;
-            thread.CurrentCulture = (CultureInfo)Thread.CurrentThread.CurrentCulture;
+            thread.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
+            thread.CurrentCulture = Thread.CurrentThread.CurrentCulture;
             thread.IsBackground = true;
             thread.Start();
 
@@ -85,7 +85,7 @@ namespace FlowSurvey
         /// </summary>
         private void GetLastLanguageSetting(String config)
         {
-            string code = (string)new LastConfig(Path.Combine(Application.StartupPath, "ConfigTemp" + config, "GetLastSetting.ini")).LoadLastPara(null, @"LastPara", @"Language");
+            string code = new LastConfig(Path.Combine(Application.StartupPath, "ConfigTemp" + config, "GetLastSetting.ini")).LoadLastPara(null, @"LastPara", @"Language");
             if (code == "简体中文")
             {
                 FCollector.DataStruct.IFlowSys.CurrentLanguage = iFlowLanguage.ChineseSimplified;
@@ -109,7 +109,7 @@ namespace FlowSurvey
         /// </summary>
         private void GetLastSoftwareSetting(String config)
         {
-            string code = (string)new LastConfig(Path.Combine(Application.StartupPath, "ConfigTemp" + config, "GetLastSetting.ini")).LoadLastPara(null, @"LastPara", @"TaskSoftware");
+            string code = new LastConfig(Path.Combine(Application.StartupPath, "ConfigTemp" + config, "GetLastSetting.ini")).LoadLastPara(null, @"LastPara", @"TaskSoftware");
             if (code == "Hi-FlowLabSurvey")
             {
                 GetLastLanguageSetting(null);

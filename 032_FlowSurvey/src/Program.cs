@@ -71,7 +71,7 @@ namespace FlowSurvey
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static bool GetLastTipSetting()
     {
-      string result = (new LastConfig(Application.StartupPath + ResolveString(694)).LoadLastPara((string[])null, ResolveString(728), ResolveString(748))).ToLower();
+      string result = (new LastConfig(Application.StartupPath + ResolveString(694)).LoadLastPara(null, ResolveString(728), ResolveString(748))).ToLower();
       if (result == ResolveString(774))
         return true;
 

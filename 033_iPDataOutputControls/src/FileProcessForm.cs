@@ -82,7 +82,7 @@ namespace iPDataOutput.Controls
         /// </summary>
         private static string GetResourceString(int id)
         {
-            return (string)ResourceAccess.ResourceLookup.ol99ukmDA(id);
+            return ResourceAccess.ResourceLookup.ol99ukmDA(id);
         }
 
         private void InitializeComponent()

@@ -91,9 +91,9 @@ namespace iHDataProcess
             float[] result = new float[4];
             float[] left;
             allVel = new VelocityCellStruct[0];
-            allVel = (VelocityCellStruct[])VelocityCalculate(beam1, beam2, param);
+            allVel = VelocityCalculate(beam1, beam2, param);
             left = new float[3];
-            left = (float[])PartialVelocity(param.StartCell, param.EndCell, allVel, param.Theta, param.Ibank);
+            left = PartialVelocity(param.StartCell, param.EndCell, allVel, param.Theta, param.Ibank);
             result[0] = left[0];
             if (flag == 0)
             {

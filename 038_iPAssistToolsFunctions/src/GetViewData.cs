@@ -80,7 +80,7 @@ namespace iPAssistTools.Functions
 
                 for (int i = 0; i < group.Items.Count; i++)
                 {
-                    colName = (string)group.Items[i].SubItems[0].Text;
+                    colName = group.Items[i].SubItems[0].Text;
 
                     if (!dataTable.Columns.Contains(colName))
                     {

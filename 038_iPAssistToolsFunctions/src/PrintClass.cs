@@ -96,16 +96,16 @@ namespace iPAssistTools.Functions
             {
                 double multiple;
                 //横から縦どちらでちょうどいいサイズにするかを判定し、倍率を計算する
-                if (((double)inputSize.Width / (double)originBmp.Width) > ((double)inputSize.Height / (double)originBmp.Height))
+                if ((inputSize.Width / (double)originBmp.Width) > (inputSize.Height / (double)originBmp.Height))
                 {
                     // The smaller ratio fits the whole image inside the print size; for an 800x600
                     // capture into 400x400, 0.5 beats 0.667, giving 400x300.
-                    multiple = (double)inputSize.Height / (double)originBmp.Height;
+                    multiple = inputSize.Height / (double)originBmp.Height;
                 }
                 else
                 {
                     // Equal ratios also come here, and either ratio gives the same result.
-                    multiple = (double)inputSize.Width / (double)originBmp.Width;
+                    multiple = inputSize.Width / (double)originBmp.Width;
                 }
                 widthMultiple = multiple;
                 heightMultiple = multiple;
@@ -114,8 +114,8 @@ namespace iPAssistTools.Functions
             {
                 // Each axis scales on its own, so 800x600 into 400x400 becomes 400x400 and is
                 // distorted.
-                widthMultiple = (double)inputSize.Width / (double)originBmp.Width;
-                heightMultiple = (double)inputSize.Height / (double)originBmp.Height;
+                widthMultiple = inputSize.Width / (double)originBmp.Width;
+                heightMultiple = inputSize.Height / (double)originBmp.Height;
             }
             else
             {

@@ -202,7 +202,7 @@ namespace PlanLine
             dataXY.Clear();
 
             // If BaseLines is not a PointXY array, the cast gives null and the loop below throws.
-            PointXY[] pots = baseline.BaseLines as PointXY[];
+            PointXY[] pots = baseline.BaseLines;
 
             for (int i = 0; i < pots.Length; i++)
             {

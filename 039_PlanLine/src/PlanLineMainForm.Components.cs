@@ -123,42 +123,42 @@ namespace PlanLine
          // 
          resources.ApplyResources(this.toolStripMenuItemChannel, "toolStripMenuItemChannel");
          this.toolStripMenuItemChannel.Text = "Переливы";
-         this.toolStripMenuItemChannel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+         this.toolStripMenuItemChannel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
          this.toolStripMenuItemChannel.Click += new System.EventHandler(this.toolStripButtonDrawChannelLines_Click);
          // 
          // toolStripMenuItemArea
          // 
          resources.ApplyResources(this.toolStripMenuItemArea, "toolStripMenuItemArea");
          this.toolStripMenuItemArea.Text = "Участковые";
-         this.toolStripMenuItemArea.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+         this.toolStripMenuItemArea.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
          this.toolStripMenuItemArea.Click += new System.EventHandler(this.toolStripButtonDrawAreaLines_Click);
          // 
          // toolStripMenuItemParallel
          // 
          resources.ApplyResources(this.toolStripMenuItemParallel, "toolStripMenuItemParallel");
          this.toolStripMenuItemParallel.Text = "Параллельные";
-         this.toolStripMenuItemParallel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+         this.toolStripMenuItemParallel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
          this.toolStripMenuItemParallel.Click += new System.EventHandler(this.toolStripButtonDrawParallelLines_Click);
          // 
          // toolStripMenuItemVerticlal
          // 
          resources.ApplyResources(this.toolStripMenuItemVerticlal, "toolStripMenuItemVerticlal");
          this.toolStripMenuItemVerticlal.Text = "Вертикали";
-         this.toolStripMenuItemVerticlal.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+         this.toolStripMenuItemVerticlal.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
          this.toolStripMenuItemVerticlal.Click += new System.EventHandler(this.toolStripButtonDrawVerticlalLines_Click);
          // 
          // toolStripMenuItemSector
          // 
          resources.ApplyResources(this.toolStripMenuItemSector, "toolStripMenuItemSector");
          this.toolStripMenuItemSector.Text = "Створ";
-         this.toolStripMenuItemSector.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+         this.toolStripMenuItemSector.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
          this.toolStripMenuItemSector.Click += new System.EventHandler(this.toolStripButtonDrawSectorLines_Click);
          // 
          // toolStripMenuItemSemi
          // 
          resources.ApplyResources(this.toolStripMenuItemSemi, "toolStripMenuItemSemi");
          this.toolStripMenuItemSemi.Text = "Полуобход";
-         this.toolStripMenuItemSemi.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+         this.toolStripMenuItemSemi.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
          this.toolStripMenuItemSemi.Click += new System.EventHandler(this.toolStripButtonDrawSemiLines_Click);
          // 
          // toolStripButtonDelete

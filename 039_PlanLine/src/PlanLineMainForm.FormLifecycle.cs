@@ -96,7 +96,7 @@ namespace PlanLine
             {
                 if (smi is ToolStripMenuItem)
                 {
-                    smi.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+                    smi.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
                     smi.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
                 }
             }
@@ -149,7 +149,7 @@ namespace PlanLine
             {
                 if (smi is ToolStripMenuItem)
                 {
-                    smi.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+                    smi.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
                     smi.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
                 }
             }

@@ -68,7 +68,7 @@ namespace PlanLine
             {
                 DXFLine dXFLine = lines[i];
                 CommonBaseLine commonBaseLine = new CommonBaseLine();
-                ((BaseLine)commonBaseLine).lineType = 1;
+                commonBaseLine.lineType = 1;
                 Line line = new Line();
                 line.LineNumber = 1L;
                 // xytoBL is passed the drawing's Y first and X second. Every conversion in this
@@ -155,7 +155,7 @@ namespace PlanLine
                     }
                 }
                 CommonBaseLine commonBaseLine = new CommonBaseLine();
-                ((BaseLine)commonBaseLine).lineType = 1;
+                commonBaseLine.lineType = 1;
                 Line line = new Line();
                 line.LineNumber = 1L;
                 for (int k = 0; k < points.Count; k++)
@@ -184,7 +184,7 @@ namespace PlanLine
             {
                 DXFPolyline dXFPolyline = polylines[i];
                 CommonBaseLine commonBaseLine = new CommonBaseLine();
-                ((BaseLine)commonBaseLine).lineType = 1;
+                commonBaseLine.lineType = 1;
                 Line line = new Line();
                 line.LineNumber = 1L;
                 DXFVertex[] vertices = dXFPolyline.m_Vertices;
@@ -260,7 +260,7 @@ namespace PlanLine
                     }
                 }
                 CommonBaseLine commonBaseLine = new CommonBaseLine();
-                ((BaseLine)commonBaseLine).lineType = 1;
+                commonBaseLine.lineType = 1;
                 Line line = new Line();
                 line.LineNumber = 1L;
                 for (int k = 0; k < listB.Count; k++)

@@ -224,11 +224,11 @@ namespace PlanLine
 							// consider lines with a vertex inside the box.
 							if (location.X >= e.X)
 							{
-								selectedLines = (Line[])planLineLayer.CatchLinesCrossWithRectangle(polygon, lines);
+								selectedLines = planLineLayer.CatchLinesCrossWithRectangle(polygon, lines);
 							}
 							else
 							{
-								selectedLines = (Line[])planLineLayer.CatchLinesInRectangle(rectangle, lines);
+								selectedLines = planLineLayer.CatchLinesInRectangle(rectangle, lines);
 							}
 							// s gets the result even when it is empty.
 							if (linesHandler != null)
@@ -269,7 +269,7 @@ namespace PlanLine
 						}
 						else
 						{
-							lines = (BaseLine[])planLineLayer.CatchBaseLines(rectangle);
+							lines = planLineLayer.CatchBaseLines(rectangle);
 						}
 
 						if (lines.Length > 0)

@@ -189,7 +189,7 @@ namespace PlanLine
             list.AddRange(points);
 
             lineLayoutLayer.Invalidate();
-            ((Collector.ChartLayer)chartLayersViewer.CursorLayer).Tag = null;
+            chartLayersViewer.CursorLayer.Tag = null;
             chartLayersViewer.CursorLayer.Invalidate();
             chartLayersViewer.Refresh();
         }
@@ -205,7 +205,7 @@ namespace PlanLine
             list.Add(pos);
 
             lineLayoutLayer.Invalidate();
-            ((Collector.ChartLayer)chartLayersViewer.CursorLayer).Tag = null;
+            chartLayersViewer.CursorLayer.Tag = null;
             chartLayersViewer.CursorLayer.Invalidate();
             chartLayersViewer.Refresh();
         }
@@ -249,12 +249,12 @@ namespace PlanLine
                 this.lineLayoutLayer.Dispose();
                 this.lineLayoutLayer = null;
             }
-            this.lineLayoutLayer = (Collector.ChartLayer)this.chartLayersViewer.CreateCompatibleLayer();
+            this.lineLayoutLayer = this.chartLayersViewer.CreateCompatibleLayer();
             this.lineLayoutLayer.RedrawEvent += new System.EventHandler(lineLayoutLayer_RedrawEvent);
             List<PointXY> lines = new List<PointXY>();
             this.lineLayoutLayer.Tag = lines;
             this.chartLayersViewer.AddLayer(this.lineLayoutLayer);
-            ((Collector.ChartLayer)this.chartLayersViewer.CursorLayer).Tag = null;
+            chartLayersViewer.CursorLayer.Tag = null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -267,7 +267,7 @@ namespace PlanLine
                 this.lineLayoutLayer = null;
                 // Once the preview layer is gone, clear whatever the top layer still shows.
                 this.chartLayersViewer.CursorLayer.Clear();
-                ((Collector.ChartLayer)this.chartLayersViewer.CursorLayer).Tag = null;
+                chartLayersViewer.CursorLayer.Tag = null;
                 this.chartLayersViewer.Refresh();
             }
             // The "is" check also rules out null. It finishes the draw form and then gives focus

@@ -86,9 +86,9 @@ namespace PlanLine
             // The line keeps at most two base points. Once there are two, the older one is dropped
             // and the previous second point becomes the first, so repeated picks slide a two-point
             // window forward.
-            if (((PointXY[])baseline.BaseLines).Length >= 2)
+            if (baseline.BaseLines.Length >= 2)
             {
-                PointXY pre = ((PointXY[])baseline.BaseLines)[1];
+                PointXY pre = baseline.BaseLines[1];
 
                 baseline.BasePointClear();
                 baseline.AddBasePoints(new PointXY[] { pre, point });
@@ -98,13 +98,13 @@ namespace PlanLine
                 baseline.AddBasePoint(point);
             }
             UpdateCoord();
-            this.OnLinePointsChanged(this, (PointXY[])baseline.BaseLines);
+            this.OnLinePointsChanged(this, baseline.BaseLines);
         }
 
         public override void Save()
         {
             // Apply runs only when exactly two base points exist. With fewer, Save does nothing.
-            if (((PointXY[])baseline.BaseLines).Length == 2)
+            if (baseline.BaseLines.Length == 2)
             {
                 btnApply_Click(this.btnApply, EventArgs.Empty);
             }
@@ -130,23 +130,23 @@ namespace PlanLine
             // This reads indices 0 and 1 of BaseLines. It expects ResetBaseCoord to have put at
             // least two points in; with fewer, the index throws.
             double dist = HCollector.DataSturct.HiMaxSys.CurrentCoord.Distance(
-               ((PointXY[])line.BaseLines)[0].dNorth,
-               ((PointXY[])line.BaseLines)[0].dEast,
-               ((PointXY[])line.BaseLines)[1].dNorth,
-               ((PointXY[])line.BaseLines)[1].dEast);
+               line.BaseLines[0].dNorth,
+               line.BaseLines[0].dEast,
+               line.BaseLines[1].dNorth,
+               line.BaseLines[1].dEast);
             double ang = HCollector.DataSturct.HiMaxSys.CurrentCoord.Azimuth(
-               ((PointXY[])line.BaseLines)[0].dNorth,
-               ((PointXY[])line.BaseLines)[0].dEast,
-               ((PointXY[])line.BaseLines)[1].dNorth,
-               ((PointXY[])line.BaseLines)[1].dEast);
+               line.BaseLines[0].dNorth,
+               line.BaseLines[0].dEast,
+               line.BaseLines[1].dNorth,
+               line.BaseLines[1].dEast);
             PointXY p1 = new PointXY();
             PointXY p2 = new PointXY();
 
             // BaseLines holds latitude/longitude in dNorth/dEast. The points are projected to grid
             // coordinates before any metric offset is applied, and the results are converted back
             // by xytoBL below.
-            HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(((PointXY[])line.BaseLines)[0].dNorth, ((PointXY[])line.BaseLines)[0].dEast, ref p1.dNorth, ref p1.dEast);
-            HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(((PointXY[])line.BaseLines)[1].dNorth, ((PointXY[])line.BaseLines)[1].dEast, ref p2.dNorth, ref p2.dEast);
+            HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(line.BaseLines[0].dNorth, line.BaseLines[0].dEast, ref p1.dNorth, ref p1.dEast);
+            HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(line.BaseLines[1].dNorth, line.BaseLines[1].dEast, ref p2.dNorth, ref p2.dEast);
             // Offsets the start point sideways from the line's bearing, by 0.1 of the segment
             // length. The form (N - k·d·sin a, E + k·d·cos a) is perpendicular to the azimuth.
             // Example: d = 100 m and a = 90° give p10 = (N1 - 10, E1).
@@ -160,7 +160,7 @@ namespace PlanLine
 
             // The four points are the two original ones followed by the two derived ones, in that
             // order.
-            PointXY[] newps = new PointXY[] { ((PointXY[])line.BaseLines)[0], ((PointXY[])line.BaseLines)[1], p1, p2 };
+            PointXY[] newps = new PointXY[] { line.BaseLines[0], line.BaseLines[1], p1, p2 };
 
             // AddBasePoints is called without a prior clear, so these points go after whatever
             // ResetBaseCoord left in the line.
@@ -314,7 +314,7 @@ namespace PlanLine
             coordLibrary.FormBorderStyle = FormBorderStyle.FixedDialog;
             if (coordLibrary.ShowDialog() == DialogResult.OK)
             {
-                HCollector.DataSturct.CoordLib[] data = (HCollector.DataSturct.CoordLib[])coordLibrary.CoordData;
+                HCollector.DataSturct.CoordLib[] data = coordLibrary.CoordData;
                 if (data.Length > 0)
                 {
                     PointXY p = new PointXY();

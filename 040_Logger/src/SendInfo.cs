@@ -383,7 +383,7 @@ namespace Logger
             {
                 using (StreamReader sr = new StreamReader(webex.Response.GetResponseStream()))
                 {
-                    return (string)("webex" + sr.ReadToEnd());
+                    return "webex" + sr.ReadToEnd();
                 }
             }
         }
@@ -391,7 +391,7 @@ namespace Logger
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string GetResourceString(int index)
         {
-            return (string)ResourceStrings.kgbOBx7BanbFa22Hp9.ol99ukmDA(index);
+            return ResourceStrings.kgbOBx7BanbFa22Hp9.ol99ukmDA(index);
         }
     }
 }

@@ -256,7 +256,7 @@ namespace ChartENC
                                 {
                                     for (int k = 0; k < this.listViewCharts.Items.Count; k++)
                                     {
-                                        if (this.listViewCharts.Items[k].Tag == (object)varInfo)
+                                        if (this.listViewCharts.Items[k].Tag == varInfo)
                                         {
                                             this.listViewCharts.Items[k].SubItems[2].Text = Resources.u7Sey4tgqa();
                                             this.listViewCharts.Items[k].BackColor = System.Drawing.Color.Green;
@@ -280,7 +280,7 @@ namespace ChartENC
                             {
                                 for (int k = 0; k < this.listViewCharts.Items.Count; k++)
                                 {
-                                    if (this.listViewCharts.Items[k].Tag == (object)varInfo)
+                                    if (this.listViewCharts.Items[k].Tag == varInfo)
                                     {
                                         this.listViewCharts.Items[k].SubItems[2].Text = varInfo.Mark;
                                         this.listViewCharts.Items[k].BackColor = System.Drawing.Color.Red;

@@ -118,7 +118,7 @@ namespace ChartENC
             listView_Maps.AddSubItem = true;
             // Only column 1 is editable, which matches the column check in OnSubItemChanged.
             listView_Maps.AddEditableCell(-1, 1);
-            InitializeMapInfoList((MapInfo[])manager.MapsInformation);
+            InitializeMapInfoList(manager.MapsInformation);
         }
 
         /// <summary>

@@ -31,7 +31,7 @@ namespace DeviceConnect
             // 
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-            this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(81)))), ((int)(((byte)(81)))), ((int)(((byte)(81)))));
+            this.BackColor = System.Drawing.Color.FromArgb(((byte)(81)), ((byte)(81)), ((byte)(81)));
             this.Name = "ConnectMainForm";
             this.Shown += new System.EventHandler(this.ConnectMainForm_Shown);
             this.LocationChanged += new System.EventHandler(this.ConnectMainForm_LocationChanged);

@@ -34,7 +34,7 @@ namespace DeviceConnect
         {
             InitializeComponent();
 
-            m_GpsDriver = (DeviceDriver.GpsDriver.QuadatiaGpsEx)DeviceDriver.GpsDriver.QuadatiaGpsFactoryEx.CreateQuadatiaGps(HCollector.DataSturct.GpsMessageType.QUADATIA);
+            m_GpsDriver = DeviceDriver.GpsDriver.QuadatiaGpsFactoryEx.CreateQuadatiaGps(HCollector.DataSturct.GpsMessageType.QUADATIA);
             // The form edits a clone of the project's GPS settings; the clone is copied back and
             // saved only when the window closes.
             m_GpsDeviceInfo = (HCollector.DataSturct.GpsDevice)HCollector.DataSturct.HiMaxSys.ProjectTask.DeviceGPS.Clone();
@@ -206,7 +206,7 @@ namespace DeviceConnect
             }
 
             //打开GPS端口
-            this.m_GpsDriver = (DeviceDriver.GpsDriver.QuadatiaGpsEx)DeviceDriver.DeviceManager.OpenQuadatiaGps(this.m_GpsDeviceInfo);
+            this.m_GpsDriver = DeviceDriver.DeviceManager.OpenQuadatiaGps(this.m_GpsDeviceInfo);
             // If the port failed to open, no handlers are attached and the controls stay editable.
             if (this.m_GpsDriver.Comm.IsOpen == false) return;
 

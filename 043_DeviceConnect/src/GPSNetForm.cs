@@ -462,7 +462,7 @@ namespace DeviceConnect
             // delivers a position.
             isRefreshGPS = false;
             //打开网络连接
-            gpsDevice = (QuadatiaGpsNet)DeviceManager.OpenQuadatiaGpsNet(m_Device);
+            gpsDevice = DeviceManager.OpenQuadatiaGpsNet(m_Device);
             gpsDevice.GetNewDataEvent += new ProtocolUDP<GpsDataEx>.GetNewData(gpsDevice_GetNewDataEvent);
             // The position event belongs to the device's Msg object, which gpsDevice_GetGpsPoint
             // reads again when it runs.

@@ -28,7 +28,7 @@ namespace DeviceConnect
             _PPSType = MessageType.AscII;
             InitializeComponent();
 
-            PPSDeviceFlag = (PPSZDADevice)PPSZDAFactory.CreatePPSDevice(PPSType.QUADATIA_PPS);
+            PPSDeviceFlag = PPSZDAFactory.CreatePPSDevice(PPSType.QUADATIA_PPS);
             // The form edits a clone, so the project settings change only when the form closes and
             // the clone is written back.
             _PPSConfig = (PPSDeviceConfig)HCollector.DataSturct.HiMaxSys.ProjectTask.DevicePPS.Clone();
@@ -102,7 +102,7 @@ namespace DeviceConnect
             {
                 //取消订阅
                 PPSDeviceFlag.OnData -= new HCollector.FunctionClass.ReceiveEx<PPSZDADriver, PPSZDAProtocol>.DataDispatched(this.OnDataDispatched);
-                ((Protocol<PPSZDAProtocol>)PPSDeviceFlag.DataAnalyzer).Msg.GetNewData -= new PPSZDAProtocol.GetNewDataHandle(this.OnNewPpsInfo);
+                PPSDeviceFlag.DataAnalyzer.Msg.GetNewData -= new PPSZDAProtocol.GetNewDataHandle(this.OnNewPpsInfo);
                 if (_PPSConfig.PPSPort == "")
                 {
                     ((SystemSerialPort)PPSDeviceFlag.Comm)._innerComm.PinChanged -= new SerialPinChangedEventHandler(this.OnPinChanged);
@@ -200,7 +200,7 @@ namespace DeviceConnect
                 // A new device object is made on each open, so handlers must be detached from the
                 // current one before it is replaced; btnClose_Click and PPSForm_FormClosing do
                 // this.
-                this.PPSDeviceFlag = (PPSZDADevice)PPSZDAFactory.CreatePPSDevice(PPSType.QUADATIA_PPS);
+                this.PPSDeviceFlag = PPSZDAFactory.CreatePPSDevice(PPSType.QUADATIA_PPS);
                 // The device setting is the message port and baud rate joined by a resource
                 // separator; an empty port gives a string starting with that separator.
                 this.PPSDeviceFlag.DeviceSetting = (this._PPSConfig.ZDAPort + Properties.Resources.h2jeYuSwiv + this._PPSConfig.ZDABaudRate);
@@ -210,7 +210,7 @@ namespace DeviceConnect
                 {
                     this.PPSDeviceFlag.OnData += new HCollector.FunctionClass.ReceiveEx<PPSZDADriver, PPSZDAProtocol>.DataDispatched(this.OnDataDispatched);
                     PPSZDAProtocol.GetNewDataHandle GetNewDataHandle = new PPSZDAProtocol.GetNewDataHandle(this.OnNewPpsInfo);
-                    ((Protocol<PPSZDAProtocol>)this.PPSDeviceFlag.DataAnalyzer).Msg.GetNewData += GetNewDataHandle;
+                    PPSDeviceFlag.DataAnalyzer.Msg.GetNewData += GetNewDataHandle;
                     // With no separate pulse port, the pulse is taken from the Ring pin of the
                     // same port that carries the time message. The unsubscribes in btnClose_Click
                     // and PPSForm_FormClosing test the same condition so the handler is removed
@@ -270,7 +270,7 @@ namespace DeviceConnect
             {
                 PPSDeviceFlag.OnData -= new HCollector.FunctionClass.ReceiveEx<PPSZDADriver, PPSZDAProtocol>.DataDispatched(this.OnDataDispatched);
                 PPSZDAProtocol.GetNewDataHandle GetNewDataHandle = new PPSZDAProtocol.GetNewDataHandle(this.OnNewPpsInfo);
-                ((Protocol<PPSZDAProtocol>)this.PPSDeviceFlag.DataAnalyzer).Msg.GetNewData -= GetNewDataHandle;
+                PPSDeviceFlag.DataAnalyzer.Msg.GetNewData -= GetNewDataHandle;
                 if (_PPSConfig.PPSPort == "")
                 {
                     ((SystemSerialPort)PPSDeviceFlag.Comm)._innerComm.PinChanged -= new SerialPinChangedEventHandler(this.OnPinChanged);

@@ -74,8 +74,8 @@ namespace DeviceConnect
             InitializeComponent();
             // These placeholder devices make sure Close and the event removals in CloseCom and
             // FormClosing never meet a null field before any port has been opened.
-            this.pgqPRH = (QuadatiaCompass)QuadatiaCompassFactory.CreateQuadatiaCompass(PRHMessageType.PrhCHC_IMU435);
-            this.gps = (QuadatiaGpsEx)QuadatiaGpsFactoryEx.CreateQuadatiaGps(GpsMessageType.Nmea);
+            this.pgqPRH = QuadatiaCompassFactory.CreateQuadatiaCompass(PRHMessageType.PrhCHC_IMU435);
+            this.gps = QuadatiaGpsFactoryEx.CreateQuadatiaGps(GpsMessageType.Nmea);
             this.seting = seting;
             this.messageType = MessageType.AscII;
         }
@@ -308,7 +308,7 @@ namespace DeviceConnect
                 // other driver holding the port.
                 this.pgqPRH.Close();
                 this.gps.Close();
-                this.gps = (QuadatiaGpsEx)DeviceManager.OpenHeadingGps(HiMaxSys.ProjectTask.DeviceGPS, seting);
+                this.gps = DeviceManager.OpenHeadingGps(HiMaxSys.ProjectTask.DeviceGPS, seting);
                 // A failed open leaves the controls unlocked and no handler attached, so the user
                 // can change settings and try again.
                 if (!this.gps.Comm.IsOpen)
@@ -321,7 +321,7 @@ namespace DeviceConnect
                 this.gps.Close();
                 // The compass is rebuilt from the current settings here; the instance made in the
                 // constructor only serves as a closable placeholder until the first open.
-                this.pgqPRH = (QuadatiaCompass)DeviceManager.OpenQuadatiaCompass(this.seting);
+                this.pgqPRH = DeviceManager.OpenQuadatiaCompass(this.seting);
                 if (!this.pgqPRH.Comm.IsOpen)
                     return;
                 this.pgqPRH.OnData += Compass_OnData;

@@ -45,7 +45,7 @@ namespace DeviceConnect
 
             // Edits go to this clone of the project's sounder settings. They are copied back, as a
             // fresh clone, only when the form closes.
-            _sounder = (QuadatiaSounder)QuadatiaSounderFactory.CreateQuadatiaSounder(SounderMessageType.SIMPLIFICATION);
+            _sounder = QuadatiaSounderFactory.CreateQuadatiaSounder(SounderMessageType.SIMPLIFICATION);
             _config = (SounderDevice)HiMaxSys.ProjectTask.DeviceSounder.Clone();
             _txtCommMsgType = MessageType.AscII;
         }
@@ -213,7 +213,7 @@ namespace DeviceConnect
 
             // The sounder object created in the constructor is replaced by the opened one. If the
             // port fails to open, the controls stay unlocked.
-            _sounder = (QuadatiaSounder)DeviceManager.OpenQuadatiaSounder(_config);
+            _sounder = DeviceManager.OpenQuadatiaSounder(_config);
 
             if (!_sounder.Comm.IsOpen)
             {
@@ -567,7 +567,7 @@ namespace DeviceConnect
             {
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
-                    _config.Settings = (PortSettings)frm.Settings;
+                    _config.Settings = frm.Settings;
                 }
             }
         }

@@ -255,12 +255,12 @@ namespace DeviceConnect
 			this.cmb_UnitType.Items.Add(Resources.Unit3);
 			// The unit is stored as the list index itself, with no shift, so the order of the
 			// three unit items must match the stored values.
-			this.cmb_UnitType.SelectedIndex = (int)e._dataUnit;
+			this.cmb_UnitType.SelectedIndex = e._dataUnit;
 		}
 
 		private void ShowErrorParams(UserDefinedParams e)
 		{
-			this.num_HighBegin_Start.Value = (decimal)e._indexHighError;
+			this.num_HighBegin_Start.Value = e._indexHighError;
 			// A marker byte of 255 means the value has no error marker, so the box is left empty.
 			// GetParams turns an empty box back into 255, so both directions must keep this rule.
 			if (e._highError == 255)
@@ -272,9 +272,9 @@ namespace DeviceConnect
 				// This is the reverse of the byte taken in GetParams: 69 is shown as "E".
 				this.txt_HighError.Text = ((char)e._highError).ToString();
 			}
-			this.num_HighBegin.Value = (decimal)e._indexHighBegin;
-			this.num_HighLenth_Start.Value = (decimal)e._indexHighLenth;
-			this.num_LowError_Start.Value = (decimal)e._indexLowError;
+			this.num_HighBegin.Value = e._indexHighBegin;
+			this.num_HighLenth_Start.Value = e._indexHighLenth;
+			this.num_LowError_Start.Value = e._indexLowError;
 			if (e._lowError == 255)
 			{
 				this.txt_LowError.Text = "";
@@ -283,8 +283,8 @@ namespace DeviceConnect
 			{
 				this.txt_LowError.Text = ((char)e._lowError).ToString();
 			}
-			this.num_LowBegin.Value = (decimal)e._indexLowBegin;
-			this.num_LowLenth_Start.Value = (decimal)e._indexLowLenth;
+			this.num_LowBegin.Value = e._indexLowBegin;
+			this.num_LowLenth_Start.Value = e._indexLowLenth;
 		}
 
 		private UserDefinedParams GetParams()

@@ -25,7 +25,7 @@ namespace DeviceConnect
             InitializeComponent();
             antennaHeight = height;
             deviceSetting = setting;
-            gps = (QuadatiaGpsEx)DeviceManager.OpenQuadatiaGps(deviceSetting);
+            gps = DeviceManager.OpenQuadatiaGps(deviceSetting);
             gps.DataAnalyzer.Msg.Position.GetNewData += OnNewPosition;
 
             ThemeStyle theme = HiMaxSys.themestyle;
@@ -45,7 +45,7 @@ namespace DeviceConnect
             InitializeComponent();
             antennaHeight = height;
             netSetting = Netsetting;
-            gpsNet = (QuadatiaGpsNet)DeviceManager.OpenQuadatiaGpsNet(netSetting);
+            gpsNet = DeviceManager.OpenQuadatiaGpsNet(netSetting);
             gpsNet.Msg.Position.GetNewData += OnNewPosition;
 
             ThemeStyle theme = HiMaxSys.themestyle;

@@ -40,7 +40,7 @@ namespace IFlow
                     info.UseOuterGNSS = IFlowSys.IFowTask.GNSSEnable;
                     info.UseOuterHeading = IFlowSys.IFowTask.MRUEnable;
                     // Outer depth is used only when DepthFlag is exactly 0x01.
-                    info.UseOuterDepth = (IFlowSys.IFowTask.ParaSet.DepthFlag == ((byte)(0x01))) ? true : false;
+                    info.UseOuterDepth = (IFlowSys.IFowTask.ParaSet.DepthFlag == 0x01) ? true : false;
 
                     if (GetAdpGnss(Info) != null && ((Array)GetAdpGnss(Info)).Length != 0)
                     {

@@ -127,7 +127,7 @@ namespace IFlow
             // Grids take priority, so content that is both kinds prints as a grid.
             if (Grid != null)
             {
-                var dataGV = (DataGridView) Grid.GetPrintData();
+                var dataGV = Grid.GetPrintData();
                 if (dataGV == null)
                 {
                     return;
@@ -145,7 +145,7 @@ namespace IFlow
                 return;
             }
 
-            var bt = (Bitmap) Graph.GetPrintImage();
+            var bt = Graph.GetPrintImage();
 
             if (bt == null)
             {

@@ -259,7 +259,7 @@ namespace IFlow
                     String className = GetMemberDeclaringType(GetCurrentMethodBase()).FullName;
                     String methodName = (string)GetMemberName(GetCurrentMethodBase());
 
-                    string errInfo = (string)ConcatStringArray(new string[] { nameSpace, (string)DecodeString(1018), className, (string)DecodeString(1018), methodName });
+                    string errInfo = (string)ConcatStringArray(new string[] { nameSpace, DecodeString(1018), className, DecodeString(1018), methodName });
                     // The handler is copied to a local first so it cannot become null between the
                     // check and the call.
                     var sendErrInfo = IFlowSys.SendCurRunnningErrInfo;

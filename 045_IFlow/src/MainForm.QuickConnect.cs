@@ -179,8 +179,8 @@ namespace IFlow
             {
                 return;
             }
-            ((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer.OnStateChange += DataAnalyzer_OnStateChange;
-            HandshakeProtocol(((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer, iflowDevice.Comm);
+            iflowDevice.DataAnalyzer.OnStateChange += DataAnalyzer_OnStateChange;
+            HandshakeProtocol(iflowDevice.DataAnalyzer, iflowDevice.Comm);
             Thread.Sleep(1200);
         }
         /// <summary>
@@ -192,9 +192,9 @@ namespace IFlow
             // Clears the state and stops the analysis thread before the port is closed and
             // disposed. The 500 ms pause gives the port time to free up before the next one is
             // opened.
-            SetProtocolState(((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer, DeviceState.NoConnect);
-            ReleaseProtocolAnalysisThread(((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer);
-            ((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer.OnStateChange -= DataAnalyzer_OnStateChange;
+            SetProtocolState(iflowDevice.DataAnalyzer, DeviceState.NoConnect);
+            ReleaseProtocolAnalysisThread(iflowDevice.DataAnalyzer);
+            iflowDevice.DataAnalyzer.OnStateChange -= DataAnalyzer_OnStateChange;
             iflowDevice.Close();//关闭通信端口
             iflowDevice.Dispose();
             iflowDevice = null;

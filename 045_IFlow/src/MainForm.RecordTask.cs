@@ -368,7 +368,7 @@ namespace IFlow
             int lineNum = GetNextLineNumber();
             // Unlike the plain name built in the sending branch, a separator always follows the
             // number here.
-            lineName = (string)ConcatStrings(lineName, lineNum.ToString((string)DecryptString(1860)), IFlowSys.IFowTask.PD0FileSet.Spancer);
+            lineName = (string)ConcatStrings(lineName, lineNum.ToString(DecryptString(1860)), IFlowSys.IFowTask.PD0FileSet.Spancer);
             if (IFlowSys.IFowTask.PD0FileSet.UsePart)
             {
                 lineName = (string)ConcatStrings(lineName, DecryptString(1870), IFlowSys.IFowTask.PD0FileSet.Spancer);

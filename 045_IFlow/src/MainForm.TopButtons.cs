@@ -139,8 +139,8 @@ namespace IFlow
             {
                 DisposeLineManager(surveyManager);
             }
-            ((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer.ReturnStopSendingInfo += new System.Action<bool>(ResetStopSendBtn);
-            ((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).DataAnalyzer.StopSending(((ReceiveEx<ProtocolIFlow, ADPInfo>)iflowDevice).Comm);
+            iflowDevice.DataAnalyzer.ReturnStopSendingInfo += new System.Action<bool>(ResetStopSendBtn);
+            iflowDevice.DataAnalyzer.StopSending(iflowDevice.Comm);
             // Reset both before the timer starts, so a new stop request counts its ticks from zero
             // and does not take an earlier confirmation.
             IsReStop = false;

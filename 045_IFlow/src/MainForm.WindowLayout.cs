@@ -84,7 +84,7 @@ namespace IFlow
             {
                 if (dockpanel.Contents[i] == null)
                     continue;
-                var window = ((IDockContent)dockpanel.Contents[i]);
+                var window = dockpanel.Contents[i];
 
                 if (window.DockHandler.IsHidden)
                 {
@@ -115,8 +115,8 @@ namespace IFlow
             ///载入窗口模型
             var doc = FCollector.DataStruct.IFlowSys.Windows.XmlDoc;
             // As SaveWindow writes the layout: the windows, then the main window (its size is the reference size).
-            var items = (XmlNodeList)doc.SelectNodes("Windows/WINDOW");
-            var toolitems = (XmlNodeList)doc.SelectNodes("Windows/MainWindow");
+            var items = doc.SelectNodes("Windows/WINDOW");
+            var toolitems = doc.SelectNodes("Windows/MainWindow");
             foreach (XmlNode item in items)
             {
                 BaseWindow win;
@@ -125,11 +125,11 @@ namespace IFlow
                 // the cast fails, so the last matching window wins.
                 if (item.OuterXml.Contains("XiaoLongComponent"))
                 {
-                    win = (BaseWindow)BaseWindow.CreateInstance(item, toolitems, this.Width, this.Height, new object[] { surveyManager });
+                    win = BaseWindow.CreateInstance(item, toolitems, this.Width, this.Height, new object[] { surveyManager });
                     projectInfo = (object)win as FProjectTask.ProjectInfo;
                 }
                 else
-                    win = (BaseWindow)BaseWindow.CreateInstance(item, toolitems, this.Width, this.Height);
+                    win = BaseWindow.CreateInstance(item, toolitems, this.Width, this.Height);
 
                 win.MdiParent = this;
                 win.Show(true);
@@ -142,8 +142,8 @@ namespace IFlow
             ///载入窗口模型
             var doc = IFlowSys.Windows.XmlDoc;
             // As SaveWindow writes the layout: the windows, then the main window (its size is the reference size).
-            var items = (XmlNodeList)doc.SelectNodes("Windows/WINDOW");
-            var toolitems = (XmlNodeList)doc.SelectNodes("Windows/MainWindow");
+            var items = doc.SelectNodes("Windows/WINDOW");
+            var toolitems = doc.SelectNodes("Windows/MainWindow");
 
             foreach (XmlNode item in items)
             {
@@ -153,11 +153,11 @@ namespace IFlow
                 // manager and sets projectInfo.
                 if (item.OuterXml.Contains("XiaoLongComponent"))
                 {
-                    win = (BaseWindow)BaseWindow.CreateInstance(item, toolitems, this.Width, this.Height, new object[] { surveyManager });
+                    win = BaseWindow.CreateInstance(item, toolitems, this.Width, this.Height, new object[] { surveyManager });
                     projectInfo = (object)win as FProjectTask.ProjectInfo;
                 }
                 else
-                    win = (BaseWindow)BaseWindow.CreateInstance(item, toolitems, this.Width, this.Height);
+                    win = BaseWindow.CreateInstance(item, toolitems, this.Width, this.Height);
 
                 win.MdiParent = this;
                 win.Show(true);
@@ -233,7 +233,7 @@ namespace IFlow
                 // is used to open the connection.
                 iflowComSetting = (FCollector.DataStruct.IFlowDevice)IFlowSys.IFowTask.iFlowDevice.Clone();
                 iflowComSetting.DeviceType = FCollector.DataStruct.IFlowMessageType.IFlow;  //设置为IFlow 设备类型
-                iflowDevice = (FDeviceDriver.QuadatiaIFlow)FDeviceDriver.FDeviceManager.OpenQuadatiaIFlow(iflowComSetting);
+                iflowDevice = FDeviceDriver.FDeviceManager.OpenQuadatiaIFlow(iflowComSetting);
                 // The event handlers are attached only once a device instance exists; on null the
                 // method returns false with nothing subscribed.
                 if (iflowDevice == null)

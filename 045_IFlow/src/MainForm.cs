@@ -144,10 +144,10 @@ namespace IFlow
             LastConfig lastCfg = new LastConfig(Path.Combine(Application.StartupPath, "Config.ini"));
             // Each read passes the current value as the default, so a missing key leaves the
             // existing path unchanged.
-            IFlowSys.DSPCachePath = (string)lastCfg.ReadString("Cache", "DSP", IFlowSys.DSPCachePath);
-            IFlowSys.FPGACachePath = (string)lastCfg.ReadString("Cache", "FPGA", IFlowSys.FPGACachePath);
-            IFlowSys.OpenFileInitPath = (string)lastCfg.ReadString("OpenPath", "ProjectFilePath", IFlowSys.OpenFileInitPath);
-            IFlowSys.OpenSurveyFileInitPath = (string)lastCfg.ReadString("OpenPath", "SurveyFilePath", IFlowSys.OpenSurveyFileInitPath);
+            IFlowSys.DSPCachePath = lastCfg.ReadString("Cache", "DSP", IFlowSys.DSPCachePath);
+            IFlowSys.FPGACachePath = lastCfg.ReadString("Cache", "FPGA", IFlowSys.FPGACachePath);
+            IFlowSys.OpenFileInitPath = lastCfg.ReadString("OpenPath", "ProjectFilePath", IFlowSys.OpenFileInitPath);
+            IFlowSys.OpenSurveyFileInitPath = lastCfg.ReadString("OpenPath", "SurveyFilePath", IFlowSys.OpenSurveyFileInitPath);
         }
 
         /// <summary>

@@ -292,7 +292,7 @@ namespace SurveyLib
             GDI.LineTo(hdc, p.X + l + 2, p.Y - 5);
             GDI.SelectObject(hdc, nSavedPenID);
             GDI.DeleteObject(penID);
-            int ftID = GDI.CreateFont(15, 0, 0, 0, (WindowsAPI.FontWeight)400, false, false, false, 0, FontOutPrecision.OUT_DEFAULT_PRECIS, (FontClipPrecision)0, FontQuality.DRAFT_QUALITY, FontPitch.DEFAULT_PITCH, "Arial");
+            int ftID = GDI.CreateFont(15, 0, 0, 0, (WindowsAPI.FontWeight)400, false, false, false, 0, FontOutPrecision.OUT_DEFAULT_PRECIS, 0, FontQuality.DRAFT_QUALITY, FontPitch.DEFAULT_PITCH, "Arial");
             int lastftID = GDI.SelectObject(hdc, ftID);
 
             // A value of 1 selects transparent background mode, so the labels do not paint a box
@@ -359,7 +359,7 @@ namespace SurveyLib
             GDI.SelectObject(hdc, nSavedPenID);
             GDI.DeleteObject(penID);
             int italic = 0x0086;
-            int ftID = GDI.CreateFont(15, 0, 0, 0, (WindowsAPI.FontWeight)400, false, false, false, italic, FontOutPrecision.OUT_DEFAULT_PRECIS, (FontClipPrecision)0, FontQuality.DRAFT_QUALITY, FontPitch.DEFAULT_PITCH, "Arial");
+            int ftID = GDI.CreateFont(15, 0, 0, 0, (WindowsAPI.FontWeight)400, false, false, false, italic, FontOutPrecision.OUT_DEFAULT_PRECIS, 0, FontQuality.DRAFT_QUALITY, FontPitch.DEFAULT_PITCH, "Arial");
             int lastftID = GDI.SelectObject(hdc, ftID);
 
             int oldBKM = GDI.SetBkMode(hdc, GDI.TRANSPARENT);
@@ -429,11 +429,11 @@ namespace SurveyLib
            int ID;
             if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Black)
             {
-                ID= GDI.CreateFont(12, 0, (int)(iAngle * 10), 0, (WindowsAPI.FontWeight)400, false, false, false, 0, FontOutPrecision.OUT_DEFAULT_PRECIS, (FontClipPrecision)0, FontQuality.DRAFT_QUALITY, FontPitch.DEFAULT_PITCH | FontPitch.VARIABLE_PITCH, "Arial");
+                ID= GDI.CreateFont(12, 0, (int)(iAngle * 10), 0, (WindowsAPI.FontWeight)400, false, false, false, 0, FontOutPrecision.OUT_DEFAULT_PRECIS, 0, FontQuality.DRAFT_QUALITY, FontPitch.DEFAULT_PITCH | FontPitch.VARIABLE_PITCH, "Arial");
             }
             else
             {
-                 ID = GDI.CreateFont(12, 0, (int)(iAngle * 10), 0, (WindowsAPI.FontWeight)400, false, false, false, 0, FontOutPrecision.OUT_DEFAULT_PRECIS, (FontClipPrecision)0, FontQuality.DRAFT_QUALITY, FontPitch.DEFAULT_PITCH, "Arial");
+                 ID = GDI.CreateFont(12, 0, (int)(iAngle * 10), 0, (WindowsAPI.FontWeight)400, false, false, false, 0, FontOutPrecision.OUT_DEFAULT_PRECIS, 0, FontQuality.DRAFT_QUALITY, FontPitch.DEFAULT_PITCH, "Arial");
             }
            int lastID = GDI.SelectObject(hdc, ID);
 
@@ -535,11 +535,11 @@ namespace SurveyLib
                 iAngle = -(180 + iAngle);
             if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Black)
             {
-                ID= GDI.CreateFont(12, 0, (int)(iAngle * 10), 0, (WindowsAPI.FontWeight)400, false, false, false, 0, FontOutPrecision.OUT_DEFAULT_PRECIS, (FontClipPrecision)0, FontQuality.DRAFT_QUALITY, FontPitch.DEFAULT_PITCH | FontPitch.VARIABLE_PITCH, "Arial");
+                ID= GDI.CreateFont(12, 0, (int)(iAngle * 10), 0, (WindowsAPI.FontWeight)400, false, false, false, 0, FontOutPrecision.OUT_DEFAULT_PRECIS, 0, FontQuality.DRAFT_QUALITY, FontPitch.DEFAULT_PITCH | FontPitch.VARIABLE_PITCH, "Arial");
             }
             else
             {
-                 ID = GDI.CreateFont(12, 0, (int)(iAngle * 10), 0, (WindowsAPI.FontWeight)400, false, false, false, 0, FontOutPrecision.OUT_DEFAULT_PRECIS, (FontClipPrecision)0, FontQuality.DRAFT_QUALITY, FontPitch.DEFAULT_PITCH, "Arial");
+                 ID = GDI.CreateFont(12, 0, (int)(iAngle * 10), 0, (WindowsAPI.FontWeight)400, false, false, false, 0, FontOutPrecision.OUT_DEFAULT_PRECIS, 0, FontQuality.DRAFT_QUALITY, FontPitch.DEFAULT_PITCH, "Arial");
             }
                lastID = GDI.SelectObject(hdc, ID);
 

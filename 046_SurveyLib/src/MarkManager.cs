@@ -751,7 +751,7 @@ namespace SurveyLib
             pm3 = Array.FindAll<Mark>(markList, (s => { return s.GetType() == typeof(MarkArea); }));
             // Header matching ReadMarks: 'M', format byte 2, and 8 zero bytes.
             source.Add((byte)'M');
-            source.Add((byte)2);
+            source.Add(2);
             source.AddRange(new byte[8]);
             // BitConverter writes in machine byte order, and BinaryReader reads little-endian.
             // Both agree on little-endian hosts.

@@ -1171,17 +1171,17 @@ namespace WindowsAPI
 
 			if (Environment.OSVersion.Platform == PlatformID.WinCE)
 			{
-				rl = (uint) r;
-				gl = (uint) g;
-				bl = (uint) b;
+				rl = r;
+				gl = g;
+				bl = b;
 
 				ret = (int)(rl) | (int)((gl) << 8) | (int)((bl) << 16);
 			}
 			else
 			{
-				rl = (uint) b;
-				gl = (uint) g;
-				bl = (uint) r;
+				rl = b;
+				gl = g;
+				bl = r;
 
 				ret = (int) (rl<<16) | (int)((gl)<<8) | (int)(bl);
 			}

@@ -372,8 +372,8 @@ namespace ControlLib
 
 					if ((dCurWidth > 10) && (dCurHeight > 10))
 					{
-						double dScale1 = (double)dCurWidth / (double)rcCur.Width;
-						double dScale2 = (double)dCurHeight / (double)rcCur.Height;
+						double dScale1 = (double)dCurWidth / rcCur.Width;
+						double dScale2 = (double)dCurHeight / rcCur.Height;
 
 						dScale = Math.Max(dScale1, dScale2);
 						dScale = (int)(dScale / 0.015625) * 0.015625;

@@ -154,7 +154,7 @@ namespace RalreRio
             {
                 if (graphics != null)
                 {
-                    ((IDisposable) graphics).Dispose();
+                    graphics.Dispose();
                 }
             }
         }
@@ -177,7 +177,7 @@ namespace RalreRio
             {
                 if (pen != null)
                 {
-                    ((IDisposable) pen).Dispose();
+                    pen.Dispose();
                 }
             }
         }
@@ -207,7 +207,7 @@ namespace RalreRio
                 {
                     if (region != null)
                     {
-                        ((IDisposable) region).Dispose();
+                        region.Dispose();
                     }
                 }
             }
@@ -215,7 +215,7 @@ namespace RalreRio
             {
                 if (brush != null)
                 {
-                    ((IDisposable) brush).Dispose();
+                    brush.Dispose();
                 }
             }
         }
@@ -243,7 +243,7 @@ namespace RalreRio
             {
                 if (brush != null)
                 {
-                    ((IDisposable) brush).Dispose();
+                    brush.Dispose();
                 }
             }
         }
@@ -297,7 +297,7 @@ namespace RalreRio
                     {
                         if (brush2 != null)
                         {
-                            ((IDisposable) brush2).Dispose();
+                            brush2.Dispose();
                         }
                     }
                 }
@@ -306,7 +306,7 @@ namespace RalreRio
             {
                 if (brush != null)
                 {
-                    ((IDisposable) brush).Dispose();
+                    brush.Dispose();
                 }
             }
         }
@@ -385,7 +385,7 @@ namespace RalreRio
             }
 
             // Item text is drawn in the border colour, 2 px below the top of the item bounds.
-            e.Graphics.DrawString(str, base.Font, new SolidBrush(this._BorderColor), (float) boundBox.Left, (float) (boundBox.Top + 2));
+            e.Graphics.DrawString(str, base.Font, new SolidBrush(this._BorderColor), boundBox.Left, boundBox.Top + 2);
             e.DrawFocusRectangle();
         }
 

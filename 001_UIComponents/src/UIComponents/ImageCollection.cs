@@ -107,7 +107,7 @@ namespace UIComponents
                 {
                     // The Graphics object is released for each frame, while the frame bitmap
                     // itself stays in the collection.
-                    if (graphics != null)    ((IDisposable)graphics).Dispose();
+                    if (graphics != null) graphics.Dispose();
                 }
                 if (!transparentColor.IsEmpty)
                     bmp.MakeTransparent(transparentColor);
@@ -154,7 +154,7 @@ namespace UIComponents
                 }
                 finally
                 {
-                    if (graphics != null)    ((IDisposable)graphics).Dispose();
+                    if (graphics != null) graphics.Dispose();
                 }
                 return bmp;
             }
@@ -253,7 +253,7 @@ namespace UIComponents
             finally
             {
                 if (g != null)
-                    ((IDisposable)g).Dispose();
+                    g.Dispose();
             }
             if (!this.transparentColor.IsEmpty)
             {
@@ -328,7 +328,7 @@ namespace UIComponents
         public void Swap(int index1, int index2)
         {
             // The raw stored objects are exchanged, so no resizing or transparency is applied.
-            object temp = (object)this.images[index1];
+            object temp = this.images[index1];
             this.images[index1] = this.images[index2];
             this.images[index2] = temp;
         }

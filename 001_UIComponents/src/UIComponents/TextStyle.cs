@@ -153,7 +153,7 @@ namespace UIComponents
                 // The casts force a reference comparison, so any equality operator on ImageSet is
                 // bypassed. Assigning a different set with identical contents still raises
                 // ImageSetProperty, while reassigning the same instance raises nothing.
-                if ((object)this.imageSet != (object)value)
+                if (imageSet != value)
                 {
                     this.imageSet = value;
                     this.OnPropertyChange(TextElementProperty.ImageSetProperty);

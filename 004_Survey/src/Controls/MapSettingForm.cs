@@ -93,7 +93,7 @@ namespace Survey.Controls
             System.Drawing.Size tempSize = this.Size;
 
             //基于分辨率不同SIZE与写好窗体设计大小不同，在虚拟机下又不会出现。故而在此设置窗体大小
-            this.Scale(new SizeF((float)this.Width / (float)oldSize.Width, (float)this.Height / (float)oldSize.Height));
+            this.Scale(new SizeF(Width / (float)oldSize.Width, Height / (float)oldSize.Height));
             this.Size = tempSize;
             SetReadParams();
             // The subscription comes after SetReadParams, so the initial fill cannot trigger a

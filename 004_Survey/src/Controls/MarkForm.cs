@@ -152,7 +152,7 @@ namespace Survey.Controls
 
             // The stored colour is cast to int with its alpha byte included, so a value with zero
             // alpha shows as fully transparent.
-            this.colorPicker.SelectedColor = Color.FromArgb((int)pt.MarkColor);
+            this.colorPicker.SelectedColor = Color.FromArgb(pt.MarkColor);
 
             // Rotation is mapped onto picker indices in two ranges. Below 90 the index is shifted
             // up by 3, so a rotation of 0 gives index 3. From 90 upward, 90 is subtracted, so 90
@@ -197,7 +197,7 @@ namespace Survey.Controls
                     break;
             }
 
-            this.colorPickerLine.SelectedColor = Color.FromArgb((int)line.LineColor);
+            this.colorPickerLine.SelectedColor = Color.FromArgb(line.LineColor);
             // Style is used directly as the list index, so the picker entries must follow the enum
             // order.
             this.lineStylePicker.SelectedIndex = (int)line.LineStyle;
@@ -247,8 +247,8 @@ namespace Survey.Controls
                     break;
             }
 
-            this.colorPickerArea.SelectedColor = Color.FromArgb((int)area.ColorArea);
-            this.colorPickerAreaLine.SelectedColor = Color.FromArgb((int)area.ColorLine);
+            this.colorPickerArea.SelectedColor = Color.FromArgb(area.ColorArea);
+            this.colorPickerAreaLine.SelectedColor = Color.FromArgb(area.ColorLine);
             // This throws the same way as the point scale if the line width is outside the
             // control's range.
             this.numAreaLine.Value = (decimal)area.LineWidth;

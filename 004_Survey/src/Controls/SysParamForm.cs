@@ -88,7 +88,7 @@ namespace Survey.Controls
             // the constructor, then restores the form size. For example, a form widened from 400
             // to 600 scales its children by 1.5 horizontally. With AutoScaleMode set to None, this
             // is the only scaling the controls get.
-            this.Scale(new SizeF((float)this.Width / (float)oldSize.Width, (float)this.Height / (float)oldSize.Height));
+            this.Scale(new SizeF(Width / (float)oldSize.Width, Height / (float)oldSize.Height));
             this.Size = t;
 
             // Fills the combos only when the form loads. Init adds items without clearing them, so

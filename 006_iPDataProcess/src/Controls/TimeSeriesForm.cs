@@ -211,7 +211,7 @@ namespace iPDataProcess.Controls
                 Chart chart = Charts[i];
                 Legend legend = new Legend
                 {
-                    Font = new System.Drawing.Font("宋体", 8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134))),
+                    Font = new System.Drawing.Font("宋体", 8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134),
                     Docking = Docking.Top,    // 顶部停靠
                     Alignment = System.Drawing.StringAlignment.Far,    // 图例在上部右对齐
                 };

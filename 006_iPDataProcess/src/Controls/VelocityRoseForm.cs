@@ -431,7 +431,7 @@ namespace iPDataProcess.Controls
 					}
 					// The tooltip shows the share of the single class layer-1, not the stacked
 					// radius. For example, 2 of 10 gives "20.00 %".
-					series.ToolTip = sectorLabels[labelSlot] + ":" + ((double)sectorCounts[j][layer - 1] / count).ToString("P");
+					series.ToolTip = sectorLabels[labelSlot] + ":" + (sectorCounts[j][layer - 1] / count).ToString("P");
 					// The first pass keeps the full total. Each later pass removes the class just
 					// above it, which makes the radius cumulative instead of per-class.
 					if (layer != sectorCounts[j].Length - 1)
@@ -548,9 +548,9 @@ namespace iPDataProcess.Controls
 				float layoutWidth = 1326f;
 				float layoutHeight = 700f;
 				Rectangle clipRectangle = e.ClipRectangle;
-				float width = (float)clipRectangle.Width / layoutWidth;
+				float width = clipRectangle.Width / layoutWidth;
 				clipRectangle = e.ClipRectangle;
-				float height = (float)clipRectangle.Height / layoutHeight;
+				float height = clipRectangle.Height / layoutHeight;
 				e.Graphics.FillRectangle(new SolidBrush(Color.MidnightBlue), 1100f * width, 50f * height, 20f * width, 60f * height);
 				e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(85, 142, 213)), 1100f * width, 110f * height, 20f * width, 60f * height);
 				e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(142, 180, 227)), 1100f * width, 170f * height, 20f * width, 60f * height);

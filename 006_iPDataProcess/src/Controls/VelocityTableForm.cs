@@ -229,7 +229,7 @@ namespace iPDataProcess.Controls
 
             for (int i = 0; i < dataGridView1.RowCount; i++)
             {
-                DataGridViewRow dr = (DataGridViewRow)dataGridView1.Rows[i];
+                DataGridViewRow dr = dataGridView1.Rows[i];
                 // Sheet row 0 holds the headers, so grid row i goes to sheet row i + 1.
                 HSSFRow row1 = (HSSFRow)sheet.CreateRow(i + 1);
                 int icountindex = 0;

@@ -1133,7 +1133,7 @@ namespace iPDataProcess.Function
             float[][] temp;
             try
             {
-                int row = (int)(oriData.Length / length);
+                int row = oriData.Length / length;
                 temp = new float[row][];
                 for (int i = 0; i < row; i++)
                 {

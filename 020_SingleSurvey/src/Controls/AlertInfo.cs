@@ -590,7 +590,7 @@ namespace SingleSurvey.Controls
             this.dgvAlertInfoList.Name = "dgvAlertInfoList";
             this.dgvAlertInfoList.ReadOnly = true;
             this.dgvAlertInfoList.RowHeadersVisible = false;
-            rowsCellStyle.Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            rowsCellStyle.Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.dgvAlertInfoList.RowsDefaultCellStyle = rowsCellStyle;
             this.dgvAlertInfoList.RowTemplate.Height = 23;
             this.dgvAlertInfoList.SelectionMode = DataGridViewSelectionMode.FullRowSelect;

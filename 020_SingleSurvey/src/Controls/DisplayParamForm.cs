@@ -87,7 +87,7 @@ namespace SingleSurvey.Controls
 			// and load, then puts the form size back. Only the children are rescaled. For example,
 			// 400×300 growing to 600×300 stretches the controls 1.5× across and leaves them as
 			// they are down.
-			base.Scale(new SizeF((float)this.Size.Width / (float)this.oldSize.Width, (float)this.Size.Height / (float)this.oldSize.Height));
+			base.Scale(new SizeF(Size.Width / (float)this.oldSize.Width, Size.Height / (float)this.oldSize.Height));
 			this.Size = size;
 			// Init runs after the rescale, so the combos fill and select items on controls that
 			// are already at their final size.

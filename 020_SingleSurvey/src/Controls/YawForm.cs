@@ -256,7 +256,7 @@ namespace SingleSurvey.Controls
             if (this.rectHeight > 0)
             {
                 ///根据图像展示的框的高度计算整体比例
-                multtimes = (float)(this.pictureBox1.Height) /(float) this.rectHeight;
+                multtimes = pictureBox1.Height / (float) this.rectHeight;
             }
             if (multtimes < 1.0f)
             {
@@ -296,7 +296,7 @@ namespace SingleSurvey.Controls
             if (this.rectHeight != 0)
             {
                 ///根据图像展示的框的高度计算整体比例
-                multtimes = (float)(this.pictureBox1.Height) / (float)this.rectHeight;
+                multtimes = pictureBox1.Height / (float)this.rectHeight;
             }
 
             // tm is the integer part of the scale, used for pixel offsets. It is at least 1, so a
@@ -353,7 +353,7 @@ namespace SingleSurvey.Controls
                             sizeTimes = 0.5f;
                         }
                         topPoint = new PointF((float)(rectYaw.X + rectBite * i), (float)(rectYaw.Y + rectYaw.Height * sizeTimes));
-                        bottomPoint = new PointF((float)(rectYaw.X + rectBite * i), (float)(rectYaw.Y + rectYaw.Height));
+                        bottomPoint = new PointF((float)(rectYaw.X + rectBite * i), rectYaw.Y + rectYaw.Height);
                         g.DrawLine(Pens.Black, bottomPoint, topPoint);
                         if (i == 10)
                         {
@@ -454,11 +454,11 @@ namespace SingleSurvey.Controls
                 // The five points form a 20px-wide pointer. It has a short cap above the bar and
                 // its tip touches the bar's bottom edge at pointX.
                 PointF[] downTriangle = new PointF[5];
-                downTriangle[0] = new PointF((float)pointX, (float)(rectYaw.Y + rectYaw.Height));
-                downTriangle[1] = new PointF((float)pointX - 10, (float)rectYaw.Y);
-                downTriangle[2] = new PointF((float)pointX - 10, (float)(rectYaw.Y - 2 * tm));
-                downTriangle[3] = new PointF((float)pointX + 10, (float)(rectYaw.Y - 2 * tm));
-                downTriangle[4] = new PointF((float)pointX + 10, (float)rectYaw.Y);
+                downTriangle[0] = new PointF((float)pointX, rectYaw.Y + rectYaw.Height);
+                downTriangle[1] = new PointF((float)pointX - 10, rectYaw.Y);
+                downTriangle[2] = new PointF((float)pointX - 10, rectYaw.Y - 2 * tm);
+                downTriangle[3] = new PointF((float)pointX + 10, rectYaw.Y - 2 * tm);
+                downTriangle[4] = new PointF((float)pointX + 10, rectYaw.Y);
                 g.FillPolygon(Brushes.Gray, downTriangle);
                 g.DrawPolygon(Pens.Black, downTriangle);
                 string distanceInfo = "";

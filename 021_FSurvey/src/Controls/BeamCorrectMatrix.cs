@@ -104,7 +104,7 @@ namespace FSurvey.Controls
                         return;
                     }
 
-                    tbxInfos.AppendText(FSurvey.Properties.Resources.strEnsNmb + ": " + ((uint)pinData.OriADPData.VariableLeader.PingNum).ToString() + "\r\n");
+                    tbxInfos.AppendText(FSurvey.Properties.Resources.strEnsNmb + ": " + pinData.OriADPData.VariableLeader.PingNum.ToString() + "\r\n");
 
                     // With no matrix, only the ping number line is shown.
                     if (pinData.OriADPData.CorrMatrix.IsEmpty)

@@ -118,7 +118,7 @@ namespace FSurvey.Controls
                         {
                             // Every GGA or BPG entry overwrites the same fields, so the last one
                             // in the array is the one exported.
-                            var gnsss = (ADPDS_GNSS[])single.OriADPData.GNSS;
+                            var gnsss = single.OriADPData.GNSS;
                             for (int i = 0; i < gnsss.Length; i++)
                             {
                                 var temp = gnsss[i];

@@ -60,13 +60,13 @@ namespace FSurvey.Controls
             BeamStruct velocity = new BeamStruct();
             // Converts a clone so the original bottom-track readings keep their native units. Each
             // conversion starts from those raw values and does not repeat.
-            velocity = (info.OriADPData.Bottom.Velocity as BeamStruct).Clone() as BeamStruct;
+            velocity = info.OriADPData.Bottom.Velocity.Clone() as BeamStruct;
             velocity.Beam1 = (float)iFlowUnit.ChangeSpeedUnit(velocity.Beam1, IFlowSys.IFowTask.CurUnit.Speedunit);
             velocity.Beam2 = (float)iFlowUnit.ChangeSpeedUnit(velocity.Beam2, IFlowSys.IFowTask.CurUnit.Speedunit);
             velocity.Beam3 = (float)iFlowUnit.ChangeSpeedUnit(velocity.Beam3, IFlowSys.IFowTask.CurUnit.Speedunit);
             velocity.Beam4 = (float)iFlowUnit.ChangeSpeedUnit(velocity.Beam4, IFlowSys.IFowTask.CurUnit.Speedunit);
             BeamStruct depth = new BeamStruct();
-            depth = (info.OriADPData.Bottom.Depth as BeamStruct).Clone() as BeamStruct;
+            depth = info.OriADPData.Bottom.Depth.Clone() as BeamStruct;
             depth.Beam1 = (float)iFlowUnit.ChangeLengthUnit(depth.Beam1, IFlowSys.IFowTask.CurUnit.Lengthunit);
             depth.Beam2 = (float)iFlowUnit.ChangeLengthUnit(depth.Beam2, IFlowSys.IFowTask.CurUnit.Lengthunit);
             depth.Beam3 = (float)iFlowUnit.ChangeLengthUnit(depth.Beam3, IFlowSys.IFowTask.CurUnit.Lengthunit);

@@ -68,7 +68,7 @@ namespace FSurvey.Controls
             if (resultData == null) return;
             // Indexes 0 to 3 are read as bottom, GGA, VTG and None results; CurResultData must
             // hold at least four entries in that order.
-            object[] results = (object[])pinData.CurResultData;
+            object[] results = pinData.CurResultData;
             ResultData btmData = (ResultData)results[0];
             ResultData ggaData = (ResultData)results[1];
             ResultData vtgData = (ResultData)results[2];

@@ -44,7 +44,7 @@ namespace FSurvey.Controls
                     // PD10 records are shown through their PD3 form, so the fields the two share
                     // go through one code path. Only the extra PD10 fields are read from pd10
                     // below.
-                    pd3 = (PD3_OutData)pd10;
+                    pd3 = pd10;
                     dataID = "0x0A";
                 }
                 this.Invoke(new MethodInvoker(() =>
@@ -102,7 +102,7 @@ namespace FSurvey.Controls
                 else
                 {
                     pd5 = (PD5_OutData)record;
-                    pd4 = (PD4_OutData)pd5;
+                    pd4 = pd5;
                 }
                 this.Invoke(new MethodInvoker(() =>
                 {

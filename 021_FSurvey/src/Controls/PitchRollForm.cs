@@ -18,7 +18,7 @@ namespace FSurvey.Controls
             // Swaps the icon only in hydrologic flow mode; otherwise the designer icon stays.
             if (FCollector.DataStruct.IFlowSys.iFlowTypeDsg == FCollector.DataStruct.iFlowTypeDsg.Hydrologic)
             {
-                this.Icon = (System.Drawing.Icon)(ResourceLibrary.Properties.Resource.SLHydroFlow);
+                this.Icon = ResourceLibrary.Properties.Resource.SLHydroFlow;
             }
         }
 

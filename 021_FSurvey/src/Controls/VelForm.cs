@@ -89,7 +89,7 @@ namespace FSurvey.Controls
             this.pvVel.Name = "pvVel";
             this.pvVel.PlotMode = PlotType.Contour;
             this.pvVel.TabStop = false;
-            this.pvVel.ToolMsgList = (List<ToolTipData>)null;
+            this.pvVel.ToolMsgList = null;
             this.pvVel.VectorColor = Color.Blue;
             this.pvVel.VRulerDisplay = VRulerType.Left;
             this.pvVel.VRulerFormat = "";

@@ -30,11 +30,11 @@ namespace FReport.Functions
             stringlist.Add("");
             stringlist.Add("");
             // Header lengths are multiplied by 100, so 0.25 is written as 25.
-            stringlist.Add(((ADPInfo)line.CurIflowInfo.OriADPData).FixedLeader.WaterLayerThickness * 100 + "");
-            stringlist.Add(((ADPInfo)line.CurIflowInfo.OriADPData).FixedLeader.BlindRange * 100 + "");
+            stringlist.Add(line.CurIflowInfo.OriADPData.FixedLeader.WaterLayerThickness * 100 + "");
+            stringlist.Add(line.CurIflowInfo.OriADPData.FixedLeader.BlindRange * 100 + "");
             stringlist.Add(Convert.ToSingle(line.BackPara.Dadcp) * 100 + "");
-            stringlist.Add(((ADPInfo)line.CurIflowInfo.OriADPData).FixedLeader.WaterLayerCount + "");
-            stringlist.Add(((ADPInfo)line.CurIflowInfo.OriADPData).FixedLeader.PingCount + "");
+            stringlist.Add(line.CurIflowInfo.OriADPData.FixedLeader.WaterLayerCount + "");
+            stringlist.Add(line.CurIflowInfo.OriADPData.FixedLeader.PingCount + "");
             stringlist.Add("1");
             stringlist.Add("1");
             stringlist.Add("");
@@ -79,10 +79,10 @@ namespace FReport.Functions
                     stringlist.Add("");
 
                     // Velocity components are written in the order 1, 0, 2, 3, not in array order.
-                    stringlist.Add(((float[])iflowdata.Vearth)[1] + "");
-                    stringlist.Add(((float[])iflowdata.Vearth)[0] + "");
-                    stringlist.Add(((float[])iflowdata.Vearth)[2] + "");
-                    stringlist.Add(((float[])iflowdata.Vearth)[3] + "");
+                    stringlist.Add(iflowdata.Vearth[1] + "");
+                    stringlist.Add(iflowdata.Vearth[0] + "");
+                    stringlist.Add(iflowdata.Vearth[2] + "");
+                    stringlist.Add(iflowdata.Vearth[3] + "");
 
                     stringlist.Add("");
                     stringlist.Add("");
@@ -90,10 +90,10 @@ namespace FReport.Functions
                     stringlist.Add("");
 
                     // BackPara.Dadcp is added to each beam's bottom depth.
-                    stringlist.Add(((BeamStruct)(info.Bottom.Depth)).Beam1 + (float)(line.BackPara.Dadcp) + "");
-                    stringlist.Add(((BeamStruct)(info.Bottom.Depth)).Beam2 + (float)(line.BackPara.Dadcp) + "");
-                    stringlist.Add(((BeamStruct)(info.Bottom.Depth)).Beam3 + (float)(line.BackPara.Dadcp) + "");
-                    stringlist.Add(((BeamStruct)(info.Bottom.Depth)).Beam4 + (float)(line.BackPara.Dadcp) + "");
+                    stringlist.Add(info.Bottom.Depth.Beam1 + line.BackPara.Dadcp + "");
+                    stringlist.Add(info.Bottom.Depth.Beam2 + line.BackPara.Dadcp + "");
+                    stringlist.Add(info.Bottom.Depth.Beam3 + line.BackPara.Dadcp + "");
+                    stringlist.Add(info.Bottom.Depth.Beam4 + line.BackPara.Dadcp + "");
                     stringlist.Add("");
 
                     stringlist.Add(iflowdata.Distrack + "");
@@ -163,8 +163,8 @@ namespace FReport.Functions
                         }
                         else
                         {
-                            DepthCellStruct[] intensity = (DepthCellStruct[])info.EchoIntensity.Intensity;
-                            DepthCellStruct[] relevances = (DepthCellStruct[])info.Relevance.Relevances;
+                            DepthCellStruct[] intensity = info.EchoIntensity.Intensity;
+                            DepthCellStruct[] relevances = info.Relevance.Relevances;
                             // Surface cells are counted first in j, so regular cells start after
                             // them. With 3 surface cells, j = 5 reads intensity[2]. The regular
                             // arrays must hold at least CellNumH minus the surface count entries.

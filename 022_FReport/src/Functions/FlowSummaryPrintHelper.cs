@@ -38,7 +38,7 @@ namespace FReport.Functions
             foreach (Control ctrl in c.Controls)
             { 
                 if (ctrl.GetType().ToString() == "Control")
-                    g.DrawString(ctrl.Text, ctrl.Font, Brushes.Black, (float)ctrl.Location.X + 10, (float)ctrl.Location.Y);
+                    g.DrawString(ctrl.Text, ctrl.Font, Brushes.Black, (float)ctrl.Location.X + 10, ctrl.Location.Y);
             }
         }
         /// <summary>
@@ -53,7 +53,7 @@ namespace FReport.Functions
             foreach (Control ctrl in c.Controls)
             {
                 if (ctrl.GetType().ToString() == "Control")
-                    g.DrawString(ctrl.Text, ctrl.Font, Brushes.Black, (float)ctrl.Location.X, (float)ctrl.Location.Y);
+                    g.DrawString(ctrl.Text, ctrl.Font, Brushes.Black, ctrl.Location.X, ctrl.Location.Y);
                 lbl = ctrl as Label;
                 if (lbl == null)
                     continue;

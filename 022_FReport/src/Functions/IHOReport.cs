@@ -714,15 +714,15 @@ namespace FReport.Functions
                 // Each mean divides by lineCount, the number of lines reported, capped at 6. Example:
                 // discharges 10, 12 and 11 from three lines give 33 / 3 = 11. Every line counts
                 // once whether or not it was paired.
-                table34.AddCell(new PdfPCell(new Phrase(DischargeProcess((dischargeSum / (float)lineCount).ToString()), fontChinese)));
-                table34.AddCell(new PdfPCell(new Phrase(DischargeProcess((areaSum / (float)lineCount).ToString()), fontChinese)));
-                table34.AddCell(new PdfPCell(new Phrase(DischargeProcess((meanVelocitySum / (float)lineCount).ToString()), fontChinese)));
-                table34.AddCell(new PdfPCell(new Phrase(DischargeProcess((maxVelocitySum / (float)lineCount).ToString()), fontChinese)));
-                table34.AddCell(new PdfPCell(new Phrase(DischargeProcess((meanDepthSum / (float)lineCount).ToString()), fontChinese)));
-                table34.AddCell(new PdfPCell(new Phrase(DischargeProcess((maxDepthSum / (float)lineCount).ToString()), fontChinese)));
+                table34.AddCell(new PdfPCell(new Phrase(DischargeProcess((dischargeSum / lineCount).ToString()), fontChinese)));
+                table34.AddCell(new PdfPCell(new Phrase(DischargeProcess((areaSum / lineCount).ToString()), fontChinese)));
+                table34.AddCell(new PdfPCell(new Phrase(DischargeProcess((meanVelocitySum / lineCount).ToString()), fontChinese)));
+                table34.AddCell(new PdfPCell(new Phrase(DischargeProcess((maxVelocitySum / lineCount).ToString()), fontChinese)));
+                table34.AddCell(new PdfPCell(new Phrase(DischargeProcess((meanDepthSum / lineCount).ToString()), fontChinese)));
+                table34.AddCell(new PdfPCell(new Phrase(DischargeProcess((maxDepthSum / lineCount).ToString()), fontChinese)));
                 // Width uses WidthProcess, so it follows the width rounding rules rather than the
                 // discharge rules.
-                table34.AddCell(new PdfPCell(new Phrase(WidthProcess((widthSum / (float)lineCount).ToString()), fontChinese)));
+                table34.AddCell(new PdfPCell(new Phrase(WidthProcess((widthSum / lineCount).ToString()), fontChinese)));
                 table0.AddCell(new PdfPCell(table23));
                 table0.AddCell(new PdfPCell(table28));
                 table0.AddCell(new PdfPCell(table34));

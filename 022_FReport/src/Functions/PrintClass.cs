@@ -50,20 +50,20 @@ namespace FReport.Functions
             // 600x600.
             if (PrintSettings.Instance.IsImageAutoSet == 1)
             {
-                dw = (double)inputSize.Width / (double)originBmp.Width;
-                dh = (double)inputSize.Width / (double)originBmp.Width;
-                if ((double)inputSize.Width / (double)originBmp.Width > (double)inputSize.Height / (double)originBmp.Height)
+                dw = inputSize.Width / (double)originBmp.Width;
+                dh = inputSize.Width / (double)originBmp.Width;
+                if (inputSize.Width / (double)originBmp.Width > inputSize.Height / (double)originBmp.Height)
                 {
-                    dw = (double)inputSize.Height / (double)originBmp.Height;
-                    dh = (double)inputSize.Height / (double)originBmp.Height;
+                    dw = inputSize.Height / (double)originBmp.Height;
+                    dh = inputSize.Height / (double)originBmp.Height;
                 }
             }
             else if (PrintSettings.Instance.IsImageAutoSet == 0)
             {
                 // When this is 0, each axis is scaled on its own, so the image fills inputSize and
                 // may be distorted.
-                dw = (double)inputSize.Width / (double)originBmp.Width;
-                dh = (double)inputSize.Height / (double)originBmp.Height;
+                dw = inputSize.Width / (double)originBmp.Width;
+                dh = inputSize.Height / (double)originBmp.Height;
             }
             else
             {

@@ -128,12 +128,12 @@ namespace iFlow_H
                     else
                     {
                         string curTime = ((HResultData)GetCurrentHResultData(hRecord)).StartTime.ToString((string)GetResourceString(1844));
-                        AppendText(sbAVG, BuildAverageFileHead(averageFunction, ((FCollector.DataStruct.FSurveyLine)surveyLine).FileName, hRecord, curTime, curTime));
+                        AppendText(sbAVG, BuildAverageFileHead(averageFunction, surveyLine.FileName, hRecord, curTime, curTime));
                     }
                     AppendText(sbAVG, BuildAverageFileBody(averageFunction, hRecord));
                     // The whole average text is saved again on every averaged record, so the file
                     // always holds the full header and body so far.
-                    SaveFileData(classicOutput, sbAVG.ToString(), ((FCollector.DataStruct.FSurveyLine)surveyLine).FilePath, GetResourceString(1888));
+                    SaveFileData(classicOutput, sbAVG.ToString(), surveyLine.FilePath, GetResourceString(1888));
                 }
                 AddFlowInfoToLine(surveyLine, hRecord);
                 // The index is advanced only after the record is added, so m_CurIndex points at

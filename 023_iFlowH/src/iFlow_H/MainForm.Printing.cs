@@ -113,7 +113,7 @@ namespace iFlow_H
                         // For the indicator table the preview prints the grid data instead of the
                         // rendered window image, so printDocumentForAll_PrintPage is not used for
                         // it.
-                        pd.Document = (PrintDocument)PrintDataTableContent(printsv, GetViewDataFromGrid(rtu, ((FCollector.Controls.BaseGridViewer)profileTableForm).dataViewer1));
+                        pd.Document = (PrintDocument)PrintDataTableContent(printsv, GetViewDataFromGrid(rtu, profileTableForm.dataViewer1));
                     }
                 }
                 // The two excluded windows fall through to the messages below, so they never reach
@@ -240,7 +240,7 @@ namespace iFlow_H
                 // whatever extension the user typed.
                 if (activeContent.Name == (string)GetResourceString(2672))
                 {
-                    ExportPDF(((FCollector.Controls.BaseGridViewer)profileTableForm).dataViewer1, saveDialog.FileName + (string)GetResourceString(2832));
+                    ExportPDF(profileTableForm.dataViewer1, saveDialog.FileName + (string)GetResourceString(2832));
                 }
                 return;
             }

@@ -56,7 +56,7 @@ namespace iFlow_H
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void updateConnectStatus(HDeviceState state)
 		{
-			HDeviceState hDeviceState = GetProtocolState(((HCollector.FunctionClass.ReceiveEx<ProtocolH_IFlow, HPD0Info>)adcpDevice).DataAnalyzer);
+			HDeviceState hDeviceState = GetProtocolState(adcpDevice.DataAnalyzer);
 			// Disconnected and failed connections get the invalid image and allow a new connect
 			// attempt.
 			if (hDeviceState == HDeviceState.Disconnected || hDeviceState == HDeviceState.ConnectFailed)

@@ -79,7 +79,7 @@ namespace solviRio
                 using (FileStream fs = new FileStream(inputs[f], FileMode.Open, FileAccess.Read))
                 {
                     book = Path.GetExtension(inputs[f]).Equals(".xls", StringComparison.OrdinalIgnoreCase)
-                        ? (IWorkbook)new HSSFWorkbook(fs) : new XSSFWorkbook(fs);
+                        ? new HSSFWorkbook(fs) : new XSSFWorkbook(fs);
                 }
                 ISheet sheet = book.GetSheetAt(0);
                 // The header rows are taken from the first file only.

@@ -92,18 +92,18 @@ namespace iPCollector.DataStruct
         {
             // Year is two bytes, low byte first: bytes 0xE8 0x07 give 232 + 7 * 256 = 2024. Eight
             // bytes are consumed in all, and pointer returns the index after them.
-            int year = (int)content[index++];
-            year += (int)content[index++] * 256;
-            int month = (int)content[index++];
-            int day = (int)content[index++];
-            int hour = (int)content[index++];
-            int minue = (int)content[index++];
+            int year = content[index++];
+            year += content[index++] * 256;
+            int month = content[index++];
+            int day = content[index++];
+            int hour = content[index++];
+            int minue = content[index++];
             int millise_second = BitConverter.ToUInt16(content, index);
             index += 2;
             // The last two bytes hold seconds and milliseconds together as milliseconds; 12345
             // splits into 12 seconds and 345 milliseconds. Values of 60000 or more make DateTime
             // throw.
-            DateTime result = new DateTime(year, month, day, hour, minue, (int)(millise_second / 1000), (int)(millise_second - (int)(millise_second / 1000) * 1000));
+            DateTime result = new DateTime(year, month, day, hour, minue, millise_second / 1000, millise_second - millise_second / 1000 * 1000);
             pointer = index;
             return result;
         }
@@ -152,7 +152,7 @@ namespace iPCollector.DataStruct
                 // The length comes from the file, so it is checked against the bytes left before
                 // allocating; a corrupt length fails here instead of over-allocating or reading
                 // past the end.
-                if ((long)readLength > (long)m_dwFileSize - (long)Position)
+                if (readLength > m_dwFileSize - Position)
                 {
                     return false;
                 }
@@ -199,7 +199,7 @@ namespace iPCollector.DataStruct
                     return false;
                 }
                 uint readLength = BitConverter.ToUInt32(Bty, 0);
-                if ((long)readLength > (long)m_dwFileSize - (long)Position)
+                if (readLength > m_dwFileSize - Position)
                 {
                     return false;
                 }

@@ -273,18 +273,18 @@ namespace iPCollector.DataStruct
                     // Needs more than four bytes from the header, so the count is readable.
                     if (BufferData.Count > startIndex[0] + 4)
                     {
-                        int b_num = BitConverter.ToInt16(BufferData.ToArray(), (int)startIndex[0] + 2);
+                        int b_num = BitConverter.ToInt16(BufferData.ToArray(), startIndex[0] + 2);
                         if (b_num > 0)
                         {
                             if (BufferData.Count >= startIndex[0] + b_num + 2)
                             {
 
-                                var check = FCollector.Functions.FMath.rdiExamine(BufferData.ToArray(), (int)startIndex[0], (int)startIndex[0] + b_num);
-                                UInt16 tmpcheck = BitConverter.ToUInt16(BufferData.ToArray(), (int)startIndex[0] + b_num);
+                                var check = FCollector.Functions.FMath.rdiExamine(BufferData.ToArray(), startIndex[0], startIndex[0] + b_num);
+                                UInt16 tmpcheck = BitConverter.ToUInt16(BufferData.ToArray(), startIndex[0] + b_num);
                                 if (check == tmpcheck)
                                 {
                                     byte[] tmp = new byte[b_num + 2];
-                                    BufferData.CopyTo((int)startIndex[0], tmp, 0, tmp.Length);
+                                    BufferData.CopyTo(startIndex[0], tmp, 0, tmp.Length);
                                     var rr = new ADPInfo();
                                     rr.Analysis(tmp);
                                     ResultDatas.Add(rr);
@@ -294,7 +294,7 @@ namespace iPCollector.DataStruct
                                     // same amount so they still index BufferData. For example,
                                     // headers at 10 and 112 with a count of 100 remove 112 bytes,
                                     // and the next header becomes 0.
-                                    int index = (int)startIndex[0] + b_num + 2;
+                                    int index = startIndex[0] + b_num + 2;
                                     BufferData.RemoveRange(0, index);
                                     startIndex.RemoveAt(0);
                                     if (startIndex.Count > 0)
@@ -313,7 +313,7 @@ namespace iPCollector.DataStruct
                                     // On checksum mismatch, only the bytes through the first
                                     // header byte are dropped. The candidate is discarded, and
                                     // true lets the caller try the next header.
-                                    int index = (int)startIndex[0] + 1;
+                                    int index = startIndex[0] + 1;
                                     BufferData.RemoveRange(0, index);
                                     startIndex.RemoveAt(0);
                                     if (startIndex.Count > 0)
@@ -337,7 +337,7 @@ namespace iPCollector.DataStruct
                         {
                             // A zero or negative count is treated like a bad checksum: drop the
                             // first header byte and move on.
-                            int index = (int)startIndex[0] + 1;
+                            int index = startIndex[0] + 1;
                             BufferData.RemoveRange(0, index);
                             startIndex.RemoveAt(0);
                             if (startIndex.Count > 0)
@@ -406,18 +406,18 @@ namespace iPCollector.DataStruct
 
             if (info.CurSingleData != null)
             {
-                item.Hmean = ((ResultData)info.CurSingleData).Hmean;
-                item.Disline = ((ResultData)info.CurSingleData).Disline;
-                item.ValidCell = ((ResultData)info.CurSingleData).ValidCell;
-                if (((ResultData)info.CurSingleData).Ecell != null)
+                item.Hmean = info.CurSingleData.Hmean;
+                item.Disline = info.CurSingleData.Disline;
+                item.ValidCell = info.CurSingleData.ValidCell;
+                if (info.CurSingleData.Ecell != null)
                 {
                     // Four values are kept per cell, for the water layers plus the surface cells.
                     // For example, 30 layers and 2 surface cells give 128 values.
-                    item.EnuSpeedArray = ((ResultData)info.CurSingleData).Ecell.Take((item.WN + info.OriADPData.SurfaceLeader.CellCount) * 4).ToArray();
+                    item.EnuSpeedArray = info.CurSingleData.Ecell.Take((item.WN + info.OriADPData.SurfaceLeader.CellCount) * 4).ToArray();
                 }
-                if (((ResultData)info.CurSingleData).Mcell != null)
+                if (info.CurSingleData.Mcell != null)
                 {
-                    item.Mcell = ((ResultData)info.CurSingleData).Mcell.Take((item.WN + info.OriADPData.SurfaceLeader.CellCount) * 4).ToArray();
+                    item.Mcell = info.CurSingleData.Mcell.Take((item.WN + info.OriADPData.SurfaceLeader.CellCount) * 4).ToArray();
                 }
             }
 

@@ -79,7 +79,7 @@ public class HotKey : IMessageFilter
 			KeyItem keyItem = new KeyItem((Keys)keyCode, modifierKeys);
 			if (dirc.ContainsKey(keyItem))
 			{
-				dirc[keyItem]((object)this, EventArgs.Empty);
+				dirc[keyItem](this, EventArgs.Empty);
 				// Returning true consumes the keystroke, so the focused control never receives it.
 				return true;
 			}

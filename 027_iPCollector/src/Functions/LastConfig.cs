@@ -47,11 +47,11 @@ namespace iPCollector.Functions
 
                 // DepthRange is stored joined with "~", so "0.5~20" loads as {0.5, 20}. Keep this
                 // separator the same as in WriteLastPara.
-                paraSetting.DepthRange = Array.ConvertAll((string[])iNIC.ReadString(sectionName, "DepthRange").Split('~'), s => float.Parse(s));
+                paraSetting.DepthRange = Array.ConvertAll(iNIC.ReadString(sectionName, "DepthRange").Split('~'), s => float.Parse(s));
                 // Empty items become 2, so "5,,3" loads as {5, 2, 3}. A missing key still fails,
                 // because splitting an empty string gives one empty item, which becomes {2}, and
                 // then DepthFilter[1] below is out of range.
-                paraSetting.DepthFilter = Array.ConvertAll((string[])iNIC.ReadString(sectionName, "DepthFilter").Split(','), s => int.Parse(s == "" ? "2" : s));
+                paraSetting.DepthFilter = Array.ConvertAll(iNIC.ReadString(sectionName, "DepthFilter").Split(','), s => int.Parse(s == "" ? "2" : s));
                 paraSetting.CtrlRange = float.Parse(iNIC.ReadString(sectionName, "CtrlRange"));
                 paraSetting.CoordType = int.Parse(iNIC.ReadString(sectionName, "CoordType"));
                 // Matches the "True" or "False" text that bool.ToString writes, in any letter

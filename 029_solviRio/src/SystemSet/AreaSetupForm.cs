@@ -52,7 +52,7 @@ namespace solviRio.SystemSet
                     this.btCancel.Visible = false;
                     this.Enabled = true;
                     FCollector.Functions.LastConfig config = new FCollector.Functions.LastConfig(Application.StartupPath + ConstSet.LASTCONFIG_PATH);
-                    cmd = (string)config.LoadLastPara(null, ConstSet.GLOBALSET_GRAPHPARAM, ConstSet.LASTCONFIG_AREAPRARM);
+                    cmd = config.LoadLastPara(null, ConstSet.GLOBALSET_GRAPHPARAM, ConstSet.LASTCONFIG_AREAPRARM);
                     break;
                 case 1:
                     this.btOK.Visible = false;

@@ -189,7 +189,7 @@ namespace solviRio.SystemSet
                         titleStyle.BorderLeft = BorderStyle.Thin;
                         titleStyle.BorderRight = BorderStyle.Thin;
                         titleStyle.BorderTop = BorderStyle.Thin;
-                        sheet1 = (ISheet)workbook.CreateSheet(tsmsg5.Text);
+                        sheet1 = workbook.CreateSheet(tsmsg5.Text);
 
                         // Layout: row 0 holds the merged title over columns 0-3, row 1 holds the
                         // headers, and data starts at row 2.
@@ -297,7 +297,7 @@ namespace solviRio.SystemSet
             ((ISheet)sheet).AddMergedRegion(fregion);
 
             // A new, unstyled style is created on every call, replacing any style the cell had.
-            ICellStyle wrapStyle = (ICellStyle)(((ISheet)sheet).Workbook).CreateCellStyle();
+            ICellStyle wrapStyle = (((ISheet)sheet).Workbook).CreateCellStyle();
             fcell.CellStyle = wrapStyle;
         }
 
@@ -308,18 +308,18 @@ namespace solviRio.SystemSet
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static ICellStyle CreateTitleStyle(object workbook)
         {
-            ICellStyle titleStyle = (ICellStyle)((IWorkbook)workbook).CreateCellStyle();
+            ICellStyle titleStyle = ((IWorkbook)workbook).CreateCellStyle();
             titleStyle.BorderBottom = BorderStyle.Thin;
             titleStyle.BorderLeft = BorderStyle.Thin;
             titleStyle.BorderRight = BorderStyle.Thin;
             titleStyle.BorderTop = BorderStyle.Thin;
             titleStyle.Alignment = HorizontalAlignment.Center;
             titleStyle.VerticalAlignment = VerticalAlignment.Center;
-            IFont font = (IFont)((IWorkbook)workbook).CreateFont();
+            IFont font = ((IWorkbook)workbook).CreateFont();
             font.IsBold = true;
             font.FontHeightInPoints = 16;
             titleStyle.SetFont(font);
-            return (ICellStyle)titleStyle;
+            return titleStyle;
         }
 
     }

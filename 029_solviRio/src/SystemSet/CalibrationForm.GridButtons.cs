@@ -25,7 +25,7 @@ namespace solviRio.SystemSet {
 
                 if (openFileDialog.ShowDialog() == DialogResult.OK) {
                     dataTable = (DataTable)dgvDataRight.DataSource;
-                    dataR = (DataTable)ExcelDataProcess.ReadExcelData(openFileDialog.FileName);
+                    dataR = ExcelDataProcess.ReadExcelData(openFileDialog.FileName);
                     if (dataR != null) {
                         // Detaches the data source before rows are added directly, because a bound
                         // grid does not accept Rows.Add or Rows.Clear.

@@ -81,7 +81,7 @@ namespace solviRio.SystemSet
         private void GetDefaultCommand()
         {
             this.txtDefault.Clear();
-            string[] strArray = (string[]) iHFlowSys.Command.GetDefault();
+            string[] strArray = iHFlowSys.Command.GetDefault();
             int index = 0;
             while (index < strArray.Length)
             {
@@ -101,11 +101,11 @@ namespace solviRio.SystemSet
             // rebuilt from CompareCMD even outside state 0.
             if (this.m_State == 0 || IFlowSys.CurrentData == "Œœ∫£¥“¬Ù¿Ì-P8.0")
             {
-                strArray = (string[]) iHFlowSys.Command.CompareCMD();
+                strArray = iHFlowSys.Command.CompareCMD();
             }
             else
             {
-                strArray = (string[]) IFlowSys.SendCMD.CustomCMD;
+                strArray = IFlowSys.SendCMD.CustomCMD;
             }
             // MBBBON takes precedence: if both MBBBON and MBBBOFF are present, flag stays false
             // and the filter below applies.

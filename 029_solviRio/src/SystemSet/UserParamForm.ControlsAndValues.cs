@@ -91,7 +91,7 @@ namespace solviRio.SystemSet
 				this.iflowSendCMD.SatDataWriteInterval = "";
 			}
 			// LevelType is kept on the form itself rather than on the command object.
-			this.LevelType = (string)lastConfig.LoadLastPara(null, section, "LevelType");
+			this.LevelType = lastConfig.LoadLastPara(null, section, "LevelType");
 		}
 	}
 }

@@ -173,12 +173,12 @@ namespace solviRio.SystemSet
             // The checkbox handlers run after the values are loaded, so the enabled state of each
             // linked input matches its loaded checkbox.
             this.ParametersInitial();
-            this.chkSound_CheckedChanged((object)this, new EventArgs());
-            this.chkSalinity_CheckedChanged((object)this, new EventArgs());
-            this.chkTemperature_CheckedChanged((object)this, new EventArgs());
-            this.chkPitch_CheckedChanged((object)this, new EventArgs());
-            this.chkRoll_CheckedChanged((object)this, new EventArgs());
-            this.chkTransducerDepthFromSensor_CheckedChanged((object)this, new EventArgs());
+            this.chkSound_CheckedChanged(this, new EventArgs());
+            this.chkSalinity_CheckedChanged(this, new EventArgs());
+            this.chkTemperature_CheckedChanged(this, new EventArgs());
+            this.chkPitch_CheckedChanged(this, new EventArgs());
+            this.chkRoll_CheckedChanged(this, new EventArgs());
+            this.chkTransducerDepthFromSensor_CheckedChanged(this, new EventArgs());
             // The advanced group starts collapsed to height 15, with the down-arrow image on its
             // toggle button.
             this.gbAdvanced.Height = 15;
@@ -263,7 +263,7 @@ namespace solviRio.SystemSet
             double timePerPing = Convert.ToDouble(this.numTimeoPing.Value);
             int minute = totalSeconds / 60;
             int second = totalSeconds % 60;
-            int hundredth = (int)((timePerPing - (double)totalSeconds) * 100.0);
+            int hundredth = (int)((timePerPing - totalSeconds) * 100.0);
             return this.SetTP(minute, second, hundredth);
         }
 

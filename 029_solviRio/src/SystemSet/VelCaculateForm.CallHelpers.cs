@@ -655,7 +655,7 @@ namespace solviRio.SystemSet
         /// </summary>
         internal static decimal CastToDecimal(int value)
         {
-            return (decimal)value;
+            return value;
         }
 
         #endregion

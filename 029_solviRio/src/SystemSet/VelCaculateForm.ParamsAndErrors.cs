@@ -122,7 +122,7 @@ namespace solviRio.SystemSet
 			// Only a positive end cell is copied in.
 			if (line.BackParam.EndCell > 0)
 			{
-				numEndCell.Value = (decimal)line.BackParam.EndCell;
+				numEndCell.Value = line.BackParam.EndCell;
 				changeEndCell = false;
 			}
 		}
@@ -170,7 +170,7 @@ namespace solviRio.SystemSet
 			// Divisor is n minus 2, one per fitted coefficient, so two points divide by zero and
 			// fewer give a negative root. The result is a percentage rounded to two places; e.g. a
 			// squared sum of 0.0032 over 10 points gives sqrt(0.0032 / 8) * 100 = 2.00.
-			stdDev = Math.Sqrt(sumOfSquares / (double)(arr1.Length - 2)) * 100.0;
+			stdDev = Math.Sqrt(sumOfSquares / (arr1.Length - 2)) * 100.0;
 			return double.Parse(stdDev.ToString("0.00"));
 		}
 
@@ -215,7 +215,7 @@ namespace solviRio.SystemSet
 			}
 			// Each point's percent error is rounded to three places before summing. An empty arr1
 			// divides by zero.
-			return double.Parse((errorSum / (double)arr1.Length).ToString("0.000"));
+			return double.Parse((errorSum / arr1.Length).ToString("0.000"));
 		}
 
 		private double syserr(double test, double real)

@@ -118,7 +118,7 @@ namespace solviRio.SystemSet
             }
             // Sign-change statistic: u = ((n-1)/2 - k - 0.5) / (sqrt(n-1)/2). For n = 11 and k = 3
             // this gives (5 - 3 - 0.5) / 1.581 = 0.949.
-            double statistic = (0.5 * (length - 1) - k - 0.5) / (0.5 * Math.Sqrt((double)(length - 1)));
+            double statistic = (0.5 * (length - 1) - k - 0.5) / (0.5 * Math.Sqrt(length - 1));
             double halfPairs = 0.5 * (length - 1);
             // The test passes once the changes reach half of the n-1 neighbour pairs, so with n =
             // 11 it needs k >= 5.
@@ -188,7 +188,7 @@ namespace solviRio.SystemSet
             }
             // Sign statistic: u = (|k - n/2| - 0.5) / (sqrt(n)/2). For n = 10 and k = 8 this gives
             // 2.5 / 1.581 = 1.58.
-            return (Math.Abs(k - (0.5 * length)) - 0.5) / (0.5 * Math.Sqrt((double)length));
+            return (Math.Abs(k - (0.5 * length)) - 0.5) / (0.5 * Math.Sqrt(length));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

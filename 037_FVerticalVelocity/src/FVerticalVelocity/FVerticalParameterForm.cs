@@ -54,12 +54,12 @@ namespace FVerticalVelocity
         /// </summary>
         private static string GetString(int id)
         {
-            return (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(id);
+            return btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(id);
         }
 
         private static UnitSystem CurrentUnit
         {
-            get { return (UnitSystem)IFlowSys.IFowTask.CurUnit; }
+            get { return IFlowSys.IFowTask.CurUnit; }
         }
 
         /// <summary>
@@ -105,14 +105,14 @@ namespace FVerticalVelocity
             VerticalData verticalData = (VerticalData)line.VerticalDataList[index].Clone();
             if (verticalData == null)
                 return;
-            iFlowInfo flowInfo = (iFlowInfo)verticalData.info;
-            ADPInfo adp = (ADPInfo)flowInfo.OriADPData;
+            iFlowInfo flowInfo = verticalData.info;
+            ADPInfo adp = flowInfo.OriADPData;
 
             double latitude = 0d, longitude = 0d;
             // Without raw profiler data, latitude and longitude stay 0.
             if (adp != null)
             {
-                ADPDS_GNSS[] gnssList = (ADPDS_GNSS[])adp.GNSS;
+                ADPDS_GNSS[] gnssList = adp.GNSS;
                 for (int k = 0; k < gnssList.Length; k++)
                 {
                     ADPDS_GNSS gnss = gnssList[k];
@@ -154,9 +154,9 @@ namespace FVerticalVelocity
                         // KPFlag picks the source of the blank distance: 1 reads the surface
                         // leader, 0 reads the fixed leader.
                         if (line.CurParaSet.KPFlag == 1)
-                            value = ((ADPDS_SurfaceLeader)adp.SurfaceLeader).KPBR;
+                            value = adp.SurfaceLeader.KPBR;
                         else if (line.CurParaSet.KPFlag == 0)
-                            value = ((ADPDS_Fix_FixLeader)adp.FixedLeader).BlindRange;
+                            value = adp.FixedLeader.BlindRange;
                         infoList[i].Value = IsInvalid(value) ? "" : iFlowUnit.ChangeLengthUnit(value, CurrentUnit.Lengthunit).ToString(GetString(4954));
                     }
                 }
@@ -174,7 +174,7 @@ namespace FVerticalVelocity
                 {
                     if (adp != null)
                     {
-                        value = ((ADPDS_Fix_FixLeader)adp.FixedLeader).WaterLayerThickness;
+                        value = adp.FixedLeader.WaterLayerThickness;
                         infoList[i].Value = IsInvalid(value) ? "" : iFlowUnit.ChangeLengthUnit(value, CurrentUnit.Lengthunit).ToString(GetString(4954));
                     }
                 }
@@ -186,7 +186,7 @@ namespace FVerticalVelocity
                 else if (name == GetString(8734))
                 {
                     if (adp != null)
-                        infoList[i].Value = ((ADPDS_Fix_FixLeader)adp.FixedLeader).WaterLayerCount.ToString();
+                        infoList[i].Value = adp.FixedLeader.WaterLayerCount.ToString();
                 }
                 else if (name == GetString(8694))
                 {
@@ -233,13 +233,13 @@ namespace FVerticalVelocity
                 {
                     if (adp != null)
                     {
-                        float kpNum = ((ADPDS_SurfaceLeader)adp.SurfaceLeader).KPNum;
+                        float kpNum = adp.SurfaceLeader.KPNum;
                         infoList[i].Value = IsInvalid(kpNum) ? "" : kpNum.ToString("");
                     }
                 }
                 else if (name == GetString(8874))
                 {
-                    infoList[i].Value = adp == null ? "" : ((ADPDS_Fix_VariableLeader)adp.VariableLeader).Temperature.ToString(GetString(4954));
+                    infoList[i].Value = adp == null ? "" : adp.VariableLeader.Temperature.ToString(GetString(4954));
                 }
                 else if (name == GetString(8606))
                 {
@@ -247,7 +247,7 @@ namespace FVerticalVelocity
                 }
                 else if (name == GetString(8628))
                 {
-                    infoList[i].Value = flowInfo.CurSingleData == null ? "" : ((ResultData)flowInfo.CurSingleData).ValidCell.ToString();
+                    infoList[i].Value = flowInfo.CurSingleData == null ? "" : flowInfo.CurSingleData.ValidCell.ToString();
                 }
                 else if (name == GetString(8672))
                 {
@@ -275,7 +275,7 @@ namespace FVerticalVelocity
                 {
                     if (adp != null)
                     {
-                        float pingInterval = ((ADPDS_Fix_FixLeader)adp.FixedLeader).PingInterval;
+                        float pingInterval = adp.FixedLeader.PingInterval;
                         infoList[i].Value = IsInvalid(pingInterval) ? "" : pingInterval.ToString(GetString(4954));
                     }
                 }
@@ -288,7 +288,7 @@ namespace FVerticalVelocity
                 {
                     if (adp != null)
                     {
-                        value = ((ADPDS_Fix_FixLeader)adp.FixedLeader).AmbiguityVelocity;
+                        value = adp.FixedLeader.AmbiguityVelocity;
                         infoList[i].Value = IsInvalid(value) ? "" : iFlowUnit.ChangeSpeedUnit(value, CurrentUnit.Speedunit).ToString(GetString(4954));
                     }
                 }
@@ -321,7 +321,7 @@ namespace FVerticalVelocity
                 {
                     if (adp != null)
                     {
-                        string bottomNum = ((ADPDS_Bottom_Track)adp.Bottom).Num;
+                        string bottomNum = adp.Bottom.Num;
                         // Num is a string. It is parsed only to range-check it; the original text
                         // is what gets displayed.
                         int bottomValue = int.Parse(bottomNum);
@@ -332,7 +332,7 @@ namespace FVerticalVelocity
                 {
                     if (adp != null)
                     {
-                        string pingCount = ((ADPDS_Fix_FixLeader)adp.FixedLeader).PingCount;
+                        string pingCount = adp.FixedLeader.PingCount;
                         // A null PingCount is parsed as the string from GetString(2028) instead.
                         int count = int.Parse(pingCount ?? GetString(2028));
                         // Counts outside ±32765 are shown blank. 32765 is shown, 32766 is not.
@@ -343,7 +343,7 @@ namespace FVerticalVelocity
                 {
                     if (adp != null)
                     {
-                        int pingNum = ((ADPDS_VerticalBeam_Leader)adp.VerLeader).PingNum;
+                        int pingNum = adp.VerLeader.PingNum;
                         infoList[i].Value = pingNum <= 32765 && pingNum >= -32765 ? pingNum.ToString() : "";
                     }
                 }

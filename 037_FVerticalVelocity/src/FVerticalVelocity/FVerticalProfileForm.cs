@@ -63,7 +63,7 @@ namespace FVerticalVelocity
             {
                 if (surveyLine !=null)
                 {
-                    oldline = (FSurveyLine)surveyLine.Clone();
+                    oldline = surveyLine.Clone();
                     surveyLine.OnCurIflowInfoChange -= SurveyLine_OnCurIflowInfoChange;
                     surveyLine.OnVerticalDataChange -= SurveyLine_OnCurVerticalInfoChange;
                 }
@@ -148,7 +148,7 @@ namespace FVerticalVelocity
             }
             // A clone of the raw ensemble is read, so the values converted below are taken from
             // the copy.
-            ADPInfo ensembleInfo = (ADPInfo)((ADPInfo)info.OriADPData).Clone();
+            ADPInfo ensembleInfo = (ADPInfo)info.OriADPData.Clone();
             PointF startPoint = new PointF();
             PointF endPoint = new PointF();
             // The axis range is reset to zero for every redraw; each data type then sets its own X
@@ -271,7 +271,7 @@ namespace FVerticalVelocity
                 //底峰过滤
                 if (IsBtmFilter)
                 {
-                    float maxlenth = ((ResultData)info.CurSingleData).Hbeam;
+                    float maxlenth = info.CurSingleData.Hbeam;
                     if (maxlenth > 0 && depthList[i] > maxlenth)
                     {
                         break;
@@ -401,7 +401,7 @@ namespace FVerticalVelocity
                 if (surveyLine!=null)
                 {
                     surveyLine.OnCurIflowInfoChange -= SurveyLine_OnCurIflowInfoChange;
-                    oldline = (FSurveyLine)surveyLine.Clone();
+                    oldline = surveyLine.Clone();
                 }
                 surveyLine = line;
                 surveyLine.OnCurIflowInfoChange += SurveyLine_OnCurIflowInfoChange;
@@ -672,8 +672,8 @@ namespace FVerticalVelocity
             curProperty.MaxY = plotViewer1.MaxY;
             curProperty.MinX = plotViewer1.MinX;
             curProperty.MaxX = plotViewer1.MaxX;
-            curProperty.MinData = ((GradientColor)plotViewer1.GradationData).MinColor;
-            curProperty.MaxData = ((GradientColor)plotViewer1.GradationData).MaxColor;
+            curProperty.MinData = plotViewer1.GradationData.MinColor;
+            curProperty.MaxData = plotViewer1.GradationData.MaxColor;
             property = new PropertyForm(curProperty, oriProperty, ImageCategory.Profile);
             property.Updatedata += new PropertyForm.UpdadeData(Update);
             property.ShowDialog();

@@ -18,7 +18,7 @@ namespace FVerticalVelocity
             // Cleared first so repeated refreshes don't duplicate line entries.
             projectTreeView.Nodes[0].Nodes[1].Nodes.Clear();
 
-            FSurveyLine[] lines = (FSurveyLine[])surveyLineManager.Lines;
+            FSurveyLine[] lines = surveyLineManager.Lines;
 
             for (int i = 0; i < lines.Length; i++)
             {

@@ -62,7 +62,7 @@ namespace FVerticalVelocity
             {
                 // A snapshot of the previous line is kept so that DisplayData can compare file
                 // names and know when to reset the user ranges.
-                oldline = (FSurveyLine)this.surveyLine.Clone();
+                oldline = this.surveyLine.Clone();
                 surveyLine.OnCurIflowInfoChange -= new Action<object, iFlowInfo>(SurveyLine_OnCurIflowInfoChange);
                 surveyLine.OnVerticalDataChange -= SurveyLine_OnCurVerticalInfoChange;
             }
@@ -158,7 +158,7 @@ namespace FVerticalVelocity
                 depthList.Add(depth);
             }
 
-            ResultData result = (ResultData)info.CurSingleData;
+            ResultData result = info.CurSingleData;
             for (int i = 0; i < result.CellNumH; i++)
             {
                 if (i >= info.OriADPData.FixedLeader.WaterLayerCount)
@@ -222,12 +222,12 @@ namespace FVerticalVelocity
 
             if (surveyLine.iFlowRecordList.Count > 0)
             {
-                List<float> temp = surveyLine.iFlowRecordList.Where(t => FMath.IsValid(((ResultData)t.CurSingleData).Hmean)).Select(t => ((ResultData)t.CurSingleData).Hmean).ToList();
+                List<float> temp = surveyLine.iFlowRecordList.Where(t => FMath.IsValid(t.CurSingleData.Hmean)).Select(t => t.CurSingleData.Hmean).ToList();
                 if (temp.Count>0)
                 {
                     // The Max is taken over all records, so invalid Hmean values are included. The
                     // filtered list above only decides whether MaxY is set at all.
-                    float maxDepth = surveyLine.iFlowRecordList.Select(t => ((ResultData)t.CurSingleData).Hmean).Max();
+                    float maxDepth = surveyLine.iFlowRecordList.Select(t => t.CurSingleData.Hmean).Max();
                     if (FMath.IsValid(maxDepth))
                         maxDepth = (float)iFlowUnit.ChangeLengthUnit(maxDepth, IFlowSys.IFowTask.CurUnit.Lengthunit);
                     plotViewer1.MaxY = maxDepth;
@@ -279,7 +279,7 @@ namespace FVerticalVelocity
                 if (surveyLine != null)
                 {
                     surveyLine.OnCurIflowInfoChange -= new Action<object, iFlowInfo>(SurveyLine_OnCurIflowInfoChange);
-                    oldline = (FSurveyLine)this.surveyLine.Clone();
+                    oldline = this.surveyLine.Clone();
                 }
                 surveyLine = line;
                 surveyLine.OnCurIflowInfoChange += new Action<object, iFlowInfo>(SurveyLine_OnCurIflowInfoChange);

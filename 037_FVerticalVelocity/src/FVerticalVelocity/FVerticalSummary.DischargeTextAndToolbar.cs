@@ -138,7 +138,7 @@ namespace FVerticalVelocity
     {
       // Commits any pending checkbox edit so it is not overwritten by the bulk change.
       this.dataGridView1.EndEdit();
-      foreach (DataGridViewRow dataGridViewRow in (IEnumerable) this.dataGridView1.Rows)
+      foreach (DataGridViewRow dataGridViewRow in dataGridView1.Rows)
       {
         int index = dataGridViewRow.Index;
         // The last two grid rows are skipped, so they are never selected or cleared.

@@ -234,7 +234,7 @@ namespace IFlow
 			// The receiver reports latitude and longitude in radians; they are stored in degrees.
 			gpsinfo.Latitude = msg.Position.Data.Blh84.B * 180.0 / Math.PI;
 			gpsinfo.Longitude = msg.Position.Data.Blh84.L * 180.0 / Math.PI;
-			gpsinfo.Heigh = (double)msg.Position.Data.Blh84.H;
+			gpsinfo.Heigh = msg.Position.Data.Blh84.H;
 			gpsinfo.PDOP = (msg.Pdop.GetNew ? msg.Pdop.Data : msg.DOP.Data.PDop);
 			gpsinfo.StarNum = msg.Position.Data.TrackNum[0];
 			gpsinfo.LOG = msg.Position.Data.log;

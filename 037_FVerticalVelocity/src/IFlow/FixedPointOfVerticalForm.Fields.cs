@@ -98,7 +98,7 @@ namespace IFlow
         /// </summary>
         private static string GetString(int id)
         {
-            return (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(id);
+            return btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(id);
         }
 
         private static string CombinePath(string directory, string fileName)

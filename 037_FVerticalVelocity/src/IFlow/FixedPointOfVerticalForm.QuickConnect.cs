@@ -223,7 +223,7 @@ namespace IFlow
         {
             // The device is looked up from the current port settings. If its port is not open, no
             // analyzer is started, and the caller sees a state other than Connected.
-            this.iflowDevice = (QuadatiaIFlow)FDeviceDriver.FDeviceManager.OpenQuadatiaIFlow(this.iflowComSetting);
+            this.iflowDevice = FDeviceDriver.FDeviceManager.OpenQuadatiaIFlow(this.iflowComSetting);
             FCollector.DataStruct.IFlowSys.Device = iflowDevice;
             if (!this.iflowDevice.Comm.IsOpen)
             {

@@ -219,7 +219,7 @@ namespace IFlow
 
             // The language flag is set before LanguageSet so code it runs sees English as current.
             FCollector.DataStruct.IFlowSys.CurrentLanguage = 1;
-            LanguageSet((string)GetString(2344));
+            LanguageSet(GetString(2344));
             tsmiEnglish.Checked = true;
             tsmiChinese.Checked = false;
             // Replays the current status so the status bar, buttons and title are redrawn in the
@@ -381,7 +381,7 @@ namespace IFlow
 
             // The title joins the base text, project path and state name with fixed separators
             // between them.
-            SetControlText(this, string.Concat(new string[] { (string)GetSoftwareInfoText(), (string)GetString(2352), FCollector.DataStruct.IFlowSys.CurProjectPath, (string)GetString(2362), statename, (string)GetString(2372) }));
+            SetControlText(this, string.Concat(new string[] { (string)GetSoftwareInfoText(), GetString(2352), FCollector.DataStruct.IFlowSys.CurProjectPath, GetString(2362), statename, GetString(2372) }));
         }
     }
 }

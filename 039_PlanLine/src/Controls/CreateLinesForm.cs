@@ -325,7 +325,7 @@ namespace PlanLine.Controls
                 MessageBox.Show(Resources.StrSelectNull);
                 return;
             }
-            lvItem = (ListViewItem)listView1.SelectedItems[0];
+            lvItem = listView1.SelectedItems[0];
             point = (PointXY)lvItem.Tag;
             north = 0.0;
             east = 0.0;
@@ -360,7 +360,7 @@ namespace PlanLine.Controls
             }
             // Rows after the deleted one are renumbered one lower first; for example deleting row
             // 1 of 0..3 turns 2 and 3 into 1 and 2 before row 1 is removed.
-            index = listView1.Items.IndexOf((ListViewItem)listView1.SelectedItems[0]);
+            index = listView1.Items.IndexOf(listView1.SelectedItems[0]);
             for (j = index + 1; j < listView1.Items.Count; j++)
             {
                 listView1.Items[j].Text = (j - 1).ToString();

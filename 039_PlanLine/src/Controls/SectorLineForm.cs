@@ -149,8 +149,8 @@ namespace PlanLine.Controls
             }
             else if (rdoBL.Checked)
             {
-                point.dEast = (double)this.coordTextBoxLon.Value;
-                point.dNorth = (double)this.coordTextBoxLat.Value;
+                point.dEast = coordTextBoxLon.Value;
+                point.dNorth = coordTextBoxLat.Value;
             }
             return point;
         }

@@ -38,8 +38,8 @@ namespace PlanLine.Controls
             // OverflowException.
             this.nudLeftInterval.Value = (decimal)this.paralleLine.ParalleLeftInterval;
             this.nudRightInterval.Value = (decimal)this.paralleLine.ParalleRightInterval;
-            this.nudRightCount.Value = (decimal)this.paralleLine.ParalleRightCount;
-            this.nudLeftCount.Value = (decimal)this.paralleLine.ParalleLeftCount;
+            this.nudRightCount.Value = paralleLine.ParalleRightCount;
+            this.nudLeftCount.Value = paralleLine.ParalleLeftCount;
             // The theme is read once here, so a theme change after construction does not repaint
             // this panel.
             this.panel1.BackColor = HCollector.DataSturct.HiMaxSys.themestyle.Backgroudcolor;

@@ -76,7 +76,7 @@ namespace PlanLine.FunctionClass
                 // The end point is taken straight from the member line's second coordinate without
                 // the xytoBL conversion used for the markers, and the dotted guide runs from the
                 // last converted marker position (the angle point) to it.
-                Point lineEnd = coord.CoordToScreen(((PointXY[])areaLine.Lines[areaLine.center].LinePoints)[1]);
+                Point lineEnd = coord.CoordToScreen(areaLine.Lines[areaLine.center].LinePoints[1]);
                 Point[][] lines = Collector.AreaClip.ClipPolyline(new Point[] { pt, lineEnd }, rectBlock);
                 // Nothing of the guide line is on screen, so the base drawing step is skipped as
                 // well.
@@ -136,8 +136,8 @@ namespace PlanLine.FunctionClass
 
             // Only the first and last base points are used, so the dotted base line is a single
             // straight segment between them.
-            basePointStart = coord.CoordToScreen(((PointXY[])(areaLine.BaseLines))[0]);
-            basePointEnd = coord.CoordToScreen(((PointXY[])(areaLine.BaseLines))[((Array)(areaLine.BaseLines)).Length - 1]);
+            basePointStart = coord.CoordToScreen(areaLine.BaseLines[0]);
+            basePointEnd = coord.CoordToScreen(areaLine.BaseLines[areaLine.BaseLines.Length - 1]);
 
             Rectangle rectBlock = new Rectangle(new Point(), coord.LayerSize);
 

@@ -41,7 +41,7 @@ namespace PlanLine.FunctionClass
                     sp.Add(p);
             }
 
-            Graphics g = Graphics.FromHdc((IntPtr)hdc);
+            Graphics g = Graphics.FromHdc(hdc);
 
             try
             {
@@ -139,7 +139,7 @@ namespace PlanLine.FunctionClass
             // coordinates never reach DrawLines.
             Point[][] edgeLines = AreaClip.ClipPolyline(new Point[] { inner, outer }, rc);
 
-            Graphics g = Graphics.FromHdc((IntPtr)hdc);
+            Graphics g = Graphics.FromHdc(hdc);
             try
             {
                 if (secline.Selected)

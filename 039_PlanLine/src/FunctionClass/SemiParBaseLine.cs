@@ -25,9 +25,9 @@ namespace PlanLine.FunctionClass
             {
                 // Each corner getter returns a default point when BaseLines holds too few points,
                 // so the selection test never indexes past the end.
-                if (((PointXY[])this.BaseLines).Length != 0)
+                if (BaseLines.Length != 0)
                 {
-                    return ((PointXY[])this.BaseLines)[0];
+                    return BaseLines[0];
                 }
                 else return new PointXY();
             }
@@ -36,9 +36,9 @@ namespace PlanLine.FunctionClass
         {
             get
             {
-                if (((PointXY[])this.BaseLines).Length > 1)
+                if (BaseLines.Length > 1)
                 {
-                   return ((PointXY[])this.BaseLines)[1];
+                   return BaseLines[1];
                 }
                 else
                     return new PointXY();
@@ -48,8 +48,8 @@ namespace PlanLine.FunctionClass
         {
             get
             {
-                if (((PointXY[])this.BaseLines).Length > 2)
-                    return ((PointXY[])this.BaseLines)[2];
+                if (BaseLines.Length > 2)
+                    return BaseLines[2];
                 else
                     return new PointXY();
             }
@@ -58,8 +58,8 @@ namespace PlanLine.FunctionClass
         {
             get
             {
-                if (((PointXY[])this.BaseLines).Length > 3)
-                    return ((PointXY[])this.BaseLines)[3];
+                if (BaseLines.Length > 3)
+                    return BaseLines[3];
                 else
                     return new PointXY();
             }
@@ -74,7 +74,7 @@ namespace PlanLine.FunctionClass
                     return new SemiBaselineRender(this);
                 }
                 else
-                    return (SurveyLib.LineRender)base.UserRender;
+                    return base.UserRender;
             }
             set
             {
@@ -89,7 +89,7 @@ namespace PlanLine.FunctionClass
         {
             List<PointXY[]> pointxyList = new List<PointXY[]>();
             List<SurveyLib.Line> lines = new List<SurveyLib.Line>();
-            PointXY[] pointxy = (PointXY[])this.BaseLines;
+            PointXY[] pointxy = BaseLines;
             long lineNum = 0;
             int lineId = 0;
             for (int j = 0; j < pointxy.Length; j++)
@@ -166,8 +166,8 @@ namespace PlanLine.FunctionClass
                 PointXY centerCoord = new PointXY((this.BaseLines[0].dNorth + this.BaseLines[1].dNorth) / 2, (this.BaseLines[0].dEast + this.BaseLines[1].dEast) / 2);
                 PointXY start = new PointXY((this.BaseLines[2].dNorth + this.BaseLines[3].dNorth) / 2, (this.BaseLines[2].dEast + this.BaseLines[3].dEast) / 2);
                 double maxDis = HCollector.DataSturct.HiMaxSys.CurrentCoord.Distance(centerCoord.dNorth, centerCoord.dEast, start.dNorth, start.dEast);
-                double dis = FunctionOfLine.msDistancePointToSegment(pos, ((PointXY[])this.Lines[1].LinePoints)[0], ((PointXY[])this.Lines[1].LinePoints)[1]);
-                if (!SurveyLib.CoordOperation.IsLeftBL(pos, ((PointXY[])this.Lines[1].LinePoints)[0], ((PointXY[])this.Lines[1].LinePoints)[1]))
+                double dis = FunctionOfLine.msDistancePointToSegment(pos, Lines[1].LinePoints[0], Lines[1].LinePoints[1]);
+                if (!SurveyLib.CoordOperation.IsLeftBL(pos, Lines[1].LinePoints[0], Lines[1].LinePoints[1]))
                 {
                     // A drag past the second line removes a line, but the count never drops below
                     // one.
@@ -176,7 +176,7 @@ namespace PlanLine.FunctionClass
                         this.numsCenterlLine--;
                     }
                 }
-                else if (!SurveyLib.CoordOperation.IsLeftBL(pos, ((PointXY[])this.Lines[0].LinePoints)[0], ((PointXY[])this.Lines[0].LinePoints)[1]))
+                else if (!SurveyLib.CoordOperation.IsLeftBL(pos, Lines[0].LinePoints[0], Lines[0].LinePoints[1]))
                 {
                     // A drag on the near side of the first line adds a line only when the pointer
                     // is farther from the second line than 30% of the spacing per gap and still

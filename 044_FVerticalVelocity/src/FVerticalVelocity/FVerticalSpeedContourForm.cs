@@ -128,7 +128,7 @@ namespace FVerticalVelocity
 
             if (surveyLine != null)
             {
-                oldline = (FSurveyLine)surveyLine.Clone();
+                oldline = surveyLine.Clone();
                 surveyLine.OnVerticalDataChange -= SurveyLine_OnCurDataChange;
             }
 
@@ -169,7 +169,7 @@ namespace FVerticalVelocity
                 isX = true;
                 isY = true;
                 isColor = true;
-                oldline = (FSurveyLine)surveyLine.Clone();
+                oldline = surveyLine.Clone();
             }
 
             if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Playback)
@@ -652,7 +652,7 @@ namespace FVerticalVelocity
                 {
                     surveyLine.OnVerticalDataChange -= SurveyLine_OnCurDataChange;
 
-                    oldline = (FSurveyLine)surveyLine.Clone();
+                    oldline = surveyLine.Clone();
                 }
 
                 this.surveyLine = line;

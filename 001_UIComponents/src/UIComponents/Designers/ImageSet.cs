@@ -57,7 +57,7 @@ namespace UIComponents.Designers
 			{
 				if(imageIndex >= 0)
 				{
-					ImageSet imageSet = (ImageSet)(GetImageSet(pe.Context.Instance));
+					ImageSet imageSet = GetImageSet(pe.Context.Instance);
 					if(imageSet != null)
 					{
 						if(imageIndex < imageSet.Count)
@@ -83,7 +83,7 @@ namespace UIComponents.Designers
 			if(context == null)
 				return null;
 
-			imageSet = (ImageSet)(GetImageSet(context.Instance));
+			imageSet = GetImageSet(context.Instance);
 			// -1 is returned for a missing or empty set, so the property receives -1 rather than
 			// its old value.
 			if(imageSet == null)

@@ -112,7 +112,7 @@ namespace iPDataProcess.Controls.SystemSet
             }
             finally
             {
-                if (openFileDialog != null) ((IDisposable)openFileDialog).Dispose();
+                if (openFileDialog != null) openFileDialog.Dispose();
             }
         }
         //删除

@@ -102,7 +102,7 @@ namespace iPDataProcess.Controls.SystemSet
 
             #region 最低相关系数
 
-            this.numLowCor.Value = (decimal)manager.CurParaSet.LowCorr;
+            this.numLowCor.Value = manager.CurParaSet.LowCorr;
             #endregion
 
             #region 最大单船速
@@ -113,7 +113,7 @@ namespace iPDataProcess.Controls.SystemSet
 
             #region 底部轨迹的最低相关系数
 
-            this.numBtmCorr.Value = (decimal)manager.CurParaSet.LowCorrBtm;
+            this.numBtmCorr.Value = manager.CurParaSet.LowCorrBtm;
             #endregion
 
             #region 底部轨迹错误速度

@@ -68,7 +68,7 @@ namespace FSurvey.Controls.SamplingDataForm
 			}
 			// Depth labels come from the line's current measurement, while the cell values come
 			// from flowInfo, so both should describe the same measurement.
-			ADPInfo adPInfo = (ADPInfo)line.CurIflowInfo.OriADPData;
+			ADPInfo adPInfo = line.CurIflowInfo.OriADPData;
 			depthList = adPInfo.BottomSampling.GetDepthList(adPInfo.FixedLeader.SystemMode.WorkFrequency).ToList();
 			if (IsHandleCreated)
 			{
@@ -83,14 +83,14 @@ namespace FSurvey.Controls.SamplingDataForm
 			{
 				Invoke(new EventHandler(delegate
 				{
-					SetDisplayData((ADPInfo)flowInfo.OriADPData, flowInfo);
+					SetDisplayData(flowInfo.OriADPData, flowInfo);
 				}));
 			}
 			else
 			{
 				// Without a window handle there is no UI thread to marshal to, so the grid is
 				// filled directly.
-				SetDisplayData((ADPInfo)flowInfo.OriADPData, flowInfo);
+				SetDisplayData(flowInfo.OriADPData, flowInfo);
 			}
 		}
 

@@ -66,7 +66,7 @@ namespace FSurvey.Controls.SamplingDataForm
                 surveyLine.OnCurIflowInfoChange += SurveyLine_OnCurIflowInfoChange;
                 // Show the line's current measurement at once instead of waiting for the next
                 // change.
-                SurveyLine_OnCurIflowInfoChange(surveyLine, surveyLine.CurIflowInfo as iFlowInfo);
+                SurveyLine_OnCurIflowInfoChange(surveyLine, surveyLine.CurIflowInfo);
             }
         }
 
@@ -77,10 +77,10 @@ namespace FSurvey.Controls.SamplingDataForm
             FSurveyLine sl = sender as FSurveyLine;
             if (sl == null) return;
 
-            var adp = (sl.CurIflowInfo as iFlowInfo).OriADPData;
+            var adp = sl.CurIflowInfo.OriADPData;
             // The depth labels depend on the work frequency and are rebuilt on every measurement
             // change, before any row is filled.
-            depthList = ((ADPDS_Profile_Downsampling)adp.DownSampling).GetDepthList(adp.FixedLeader.SystemMode.WorkFrequency).ToList();
+            depthList = adp.DownSampling.GetDepthList(adp.FixedLeader.SystemMode.WorkFrequency).ToList();
 
             if (this.IsHandleCreated)
             {
@@ -128,7 +128,7 @@ namespace FSurvey.Controls.SamplingDataForm
             // keeps the text from the row above, and stays empty only on the first row.
             string[] td = new string[5] { "", "", "", "", "" };
             float value = 0;
-            var s4 = (adp.DownSampling as ADPDS_Profile_Downsampling);
+            var s4 = adp.DownSampling;
 
             for (int i = 0; i < s4.Count; i++)
             {

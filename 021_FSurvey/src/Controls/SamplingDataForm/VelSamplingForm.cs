@@ -46,19 +46,19 @@ namespace FSurvey.Controls.SamplingDataForm
             tmp = sender as FSurveyLine;
             if (tmp == null)
                 return;
-            adpInfo = (ADPInfo)tmp.CurIflowInfo.OriADPData;
+            adpInfo = tmp.CurIflowInfo.OriADPData;
             // Depths come from the line's current flow info and the work frequency, while the cell
             // values come from flowInfo; they are indexed together, so both must describe the same
             // sampling count.
-            depthList = (adpInfo.VerSampling as ADPDS_VerticalBeam_Sampling).GetDepthList(adpInfo.FixedLeader.SystemMode.WorkFrequency).ToList();
+            depthList = adpInfo.VerSampling.GetDepthList(adpInfo.FixedLeader.SystemMode.WorkFrequency).ToList();
             // Both steps go through Invoke because the event may arrive off the UI thread;
             // clearing runs first so the row count matches before values are written.
             if (IsHandleCreated)
                 Invoke(new EventHandler(delegate { ClearData(); }));
             if (IsHandleCreated)
-                Invoke(new EventHandler(delegate { SetDisplayData((ADPInfo)flowInfo.OriADPData, flowInfo); }));
+                Invoke(new EventHandler(delegate { SetDisplayData(flowInfo.OriADPData, flowInfo); }));
             else
-                SetDisplayData((ADPInfo)flowInfo.OriADPData, flowInfo);
+                SetDisplayData(flowInfo.OriADPData, flowInfo);
         }
         /// <summary>
         /// 清空数据
@@ -90,19 +90,19 @@ namespace FSurvey.Controls.SamplingDataForm
             float temp;
 
             int i = 0;
-            for (; i < (adp.VerSampling as ADPDS_VerticalBeam_Sampling).Count; i++)
+            for (; i < adp.VerSampling.Count; i++)
             {
                 str[0] = depthList[i];
-                temp = (adp.VerSampling as ADPDS_VerticalBeam_Sampling).EchoSamplingList[i].Cell1;
+                temp = adp.VerSampling.EchoSamplingList[i].Cell1;
                 if (FMath.IsValid(temp))
                     str[1] = temp.ToString("0.00");
-                temp = (adp.VerSampling as ADPDS_VerticalBeam_Sampling).EchoSamplingList[i].Cell2;
+                temp = adp.VerSampling.EchoSamplingList[i].Cell2;
                 if (FMath.IsValid(temp))
                     str[2] = temp.ToString("0.00");
-                temp = (adp.VerSampling as ADPDS_VerticalBeam_Sampling).EchoSamplingList[i].Cell3;
+                temp = adp.VerSampling.EchoSamplingList[i].Cell3;
                 if (FMath.IsValid(temp))
                     str[3] = temp.ToString("0.00");
-                temp = (adp.VerSampling as ADPDS_VerticalBeam_Sampling).EchoSamplingList[i].Cell4;
+                temp = adp.VerSampling.EchoSamplingList[i].Cell4;
                 if (FMath.IsValid(temp))
                     str[4] = temp.ToString("0.00");
                 dataViewer1.Rows[i].SetValues(str);

@@ -139,7 +139,7 @@ namespace FVerticalVelocity.FunctionClass
 
                 if (item.info.CurSingleData != null)
                 {
-                    sheet.GetRow(i + 3).GetCell(4).SetCellValue((Math.Round(((ResultData)item.info.CurSingleData).Hmean, 2)).ToString("f2"));
+                    sheet.GetRow(i + 3).GetCell(4).SetCellValue((Math.Round(item.info.CurSingleData.Hmean, 2)).ToString("f2"));
                 }
                 else
                 {

@@ -770,7 +770,7 @@ namespace UpgradeCollector.DataStruct.Inform
 
             try
             {
-                XmlNode xe = (XmlNode)this._doc.DocumentElement.SelectSingleNode(nodePath);
+                XmlNode xe = this._doc.DocumentElement.SelectSingleNode(nodePath);
 
                 temp.subNodes = new List<SubNode>();
                 if (xe.ChildNodes.Count > 0)
@@ -915,7 +915,7 @@ namespace UpgradeCollector.DataStruct.Inform
                 // This goes one level deeper than FindBaseNodesInfo: each child is read as a
                 // parent node along with its own children. Children that fail to resolve are
                 // skipped rather than ending the search.
-                XmlNode xe = (XmlNode)this._doc.DocumentElement.SelectSingleNode(nodePath);
+                XmlNode xe = this._doc.DocumentElement.SelectSingleNode(nodePath);
 
                 temp.subNodes = new List<SubNode>();
                 temp.parentNodes = new List<ParentNode>();

@@ -268,7 +268,7 @@ namespace UpgradeCollector.DataStruct.Pack
             try
             {
                 // 获取通行文档结构
-                XmlNode mn = (XmlNode)this.Doc.CreateElement(mnode.nodePath);
+                XmlNode mn = this.Doc.CreateElement(mnode.nodePath);
 
                 // 视节点中的数据而定
                 if (mnode.subNodes != null && mnode.subNodes.Count > 0)
@@ -295,7 +295,7 @@ namespace UpgradeCollector.DataStruct.Pack
                                 mName = sn.name;
                             }
                         }
-                        el = (XmlElement)this.Doc.CreateElement(mName);
+                        el = this.Doc.CreateElement(mName);
                         // 处理节点中“文本信息”相关内容
                         el.InnerText = sn.value;
                         // 处理节点中“属性信息”相关内容
@@ -338,7 +338,7 @@ namespace UpgradeCollector.DataStruct.Pack
             try
             {
                 // 获取通行文档结构
-                XmlNode mn = (XmlNode)this.Doc.CreateElement(compt.nodePath);
+                XmlNode mn = this.Doc.CreateElement(compt.nodePath);
 
                 // 视节点中的数据而定
                 if (compt.parentNodes != null && compt.parentNodes.Count > 0)
@@ -362,7 +362,7 @@ namespace UpgradeCollector.DataStruct.Pack
                                 mName = pn.name;
                             }
                         }
-                        el = (XmlElement)this.Doc.CreateElement(mName);
+                        el = this.Doc.CreateElement(mName);
 
                         // 处理节点中“属性信息”相关内容
                         if (pn.attribute != null && pn.attribute.Count > 0)
@@ -395,7 +395,7 @@ namespace UpgradeCollector.DataStruct.Pack
                                         nName = sn.name;
                                     }
                                 }
-                                @in = (XmlElement)this.Doc.CreateElement(nName);
+                                @in = this.Doc.CreateElement(nName);
 
                                 // 处理节点中“文本信息”相关内容
                                 @in.InnerText = sn.value;

@@ -324,9 +324,9 @@ namespace UpgradeCollector.DataStruct.Patch
         {
             try
             {
-                XmlDeclaration xmldecl = (XmlDeclaration)this.doc.CreateXmlDeclaration(Properties.Resources.XMLDeclarationNode1,
+                XmlDeclaration xmldecl = this.doc.CreateXmlDeclaration(Properties.Resources.XMLDeclarationNode1,
                     Properties.Resources.XMLDeclarationNode2, Properties.Resources.XMLDeclarationNode3);
-                XmlElement root = (XmlElement)this.doc.CreateElement(Properties.Resources.RootME);
+                XmlElement root = this.doc.CreateElement(Properties.Resources.RootME);
                 // The root attribute records type as text, for example "1" for a
                 // compressed-package patch.
                 root.SetAttribute(Properties.Resources.RootME_Version, type.ToString()); //补丁类型
@@ -396,7 +396,7 @@ namespace UpgradeCollector.DataStruct.Patch
                             }
 
                             //子节点
-                            XmlElement root = (XmlElement)this.doc.CreateElement(nodePath);
+                            XmlElement root = this.doc.CreateElement(nodePath);
                             //特征值
                             root.InnerText = snode.value;
                             //添加子节点属性
@@ -488,7 +488,7 @@ namespace UpgradeCollector.DataStruct.Patch
 
                             // Each patch element is named by the last segment of its path, for
                             // example "Patchs/Patch3" gives "Patch3".
-                            XmlElement root = (XmlElement)this.doc.CreateElement(nodePath);
+                            XmlElement root = this.doc.CreateElement(nodePath);
 
                             //添加子节点属性
                             if (pnode.attribute != null)
@@ -528,7 +528,7 @@ namespace UpgradeCollector.DataStruct.Patch
                                         }
 
                                         //子节点
-                                        XmlElement sron = (XmlElement)this.doc.CreateElement(nodePathA);
+                                        XmlElement sron = this.doc.CreateElement(nodePathA);
                                         //特征值
                                         sron.InnerText = snode.value;
                                         //添加子节点属性
@@ -1226,7 +1226,7 @@ namespace UpgradeCollector.DataStruct.Patch
 
                         // As in FindParentNodeInfo, same-named children resolve to the first one
                         // and text children are skipped through their null name.
-                        string pNodePath = (string)nodePath + "/" + node.ChildNodes[i].Name;
+                        string pNodePath = nodePath + "/" + node.ChildNodes[i].Name;
 
                         ParentNode parentNode = this.FindParentNodeInfo(pNodePath);
 

@@ -90,7 +90,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
                 idx += 4;
                 // Widened to long so that a count near uint.MaxValue cannot wrap; for example, 100
                 // samples need at least 144 bytes.
-                if ((long)m_PingCount > (long)ping.Length - idx)
+                if (m_PingCount > (long)ping.Length - idx)
                 {
                     return false;
                 }

@@ -118,7 +118,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
             sw.IniWriteValue(section, "ValueGateH", ((int)DFControlCMD0.ValueGateH).ToString());
             sw.IniWriteValue(section, "PercentageGateL", ((int)DFControlCMD0.PercentageGateL).ToString());
             sw.IniWriteValue(section, "PercentageGateH", ((int)DFControlCMD0.PercentageGateH).ToString());
-            sw.IniWriteValue(section, "TransducerFreqMode", ((int)DFControlCMD0.TransducerFreqMode).ToString());
+            sw.IniWriteValue(section, "TransducerFreqMode", DFControlCMD0.TransducerFreqMode.ToString());
             return true;
         }
 

@@ -65,14 +65,14 @@ namespace QUADATIA.TalsaTec.SounderCollection
             {
                 // Scheme1 must hold at least 12 comma-separated ARGB integers and Scheme2 at least
                 // 5. Extra entries are ignored, and fewer throw IndexOutOfRangeException.
-                String[] colorarray = (String[])(sr.LookUp(section, "Scheme1")).Split(',');
+                String[] colorarray = (sr.LookUp(section, "Scheme1")).Split(',');
                 for (int i = 0; i < 12; i++)
                 {
                     // Each entry is a packed ARGB integer, so -16777216 (0xFF000000) gives opaque
                     // black.
                     ColorSet.Scheme1[i] = Color.FromArgb(Convert.ToInt32(colorarray[i]));
                 }
-                colorarray = (String[])(sr.LookUp(section, "Scheme2")).Split(',');
+                colorarray = (sr.LookUp(section, "Scheme2")).Split(',');
                 for (int i = 0; i < 5; i++)
                 {
                     ColorSet.Scheme2[i] = Color.FromArgb(Convert.ToInt32(colorarray[i]));

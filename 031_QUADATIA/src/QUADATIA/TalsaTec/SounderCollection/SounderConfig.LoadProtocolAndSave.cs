@@ -143,11 +143,11 @@ namespace QUADATIA.TalsaTec.SounderCollection
             try
             {
                 //本机IP
-                Ports.LocalIPAdress = (System.Net.IPAddress)System.Net.IPAddress.Parse(ReadData(sr, section, DecryptKey.strIntelligent));
+                Ports.LocalIPAdress = System.Net.IPAddress.Parse(ReadData(sr, section, DecryptKey.strIntelligent));
                 //本机端口
                 Ports.LocalPort = Convert.ToInt32(ReadData(sr, section, DecryptKey.intIntelligent));
                 //远程IP
-                Ports.RemoteIPAdress = (System.Net.IPAddress)System.Net.IPAddress.Parse(ReadData(sr, section, DecryptKey.strmIntelligent));
+                Ports.RemoteIPAdress = System.Net.IPAddress.Parse(ReadData(sr, section, DecryptKey.strmIntelligent));
                 //远程端口
                 Ports.RemotePort = Convert.ToInt32(ReadData(sr, section, DecryptKey.intmIntelligent));
                 //选择处理数据模式
@@ -158,9 +158,9 @@ namespace QUADATIA.TalsaTec.SounderCollection
                 #region 给定初始值
                 // Defaults are local loopback addresses, so a failed load keeps the program
                 // talking only to this machine until the settings are corrected.
-                Ports.LocalIPAdress = (System.Net.IPAddress)System.Net.IPAddress.Parse("127.0.0.1");
+                Ports.LocalIPAdress = System.Net.IPAddress.Parse("127.0.0.1");
                 Ports.LocalPort = 1068;
-                Ports.RemoteIPAdress = (System.Net.IPAddress)System.Net.IPAddress.Parse("127.0.1.1");
+                Ports.RemoteIPAdress = System.Net.IPAddress.Parse("127.0.1.1");
                 Ports.RemotePort = 1055;
                 Ports.selectMode = "Shallow";
                 #endregion
@@ -274,7 +274,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
             WriteData(sw, section, EncrypyKey.sounderRelateSounder, Convert.ToString(ShowSet.ReducePoint));
             // The timer is formatted with the current culture, so a file saved under one regional
             // setting may not parse back under another.
-            WriteData(sw, section, EncrypyKey.tdRecTimer, Convert.ToString(ShowSet.TD_RecTimer.ToString((string)DecryptKey.Valuer, (System.IFormatProvider)System.Globalization.CultureInfo.CurrentCulture)));
+            WriteData(sw, section, EncrypyKey.tdRecTimer, Convert.ToString(ShowSet.TD_RecTimer.ToString(DecryptKey.Valuer, System.Globalization.CultureInfo.CurrentCulture)));
 
             return true;
         }

@@ -23,24 +23,24 @@ namespace QUADATIA.TalsaTec.SounderCollection
                 // example, opaque black followed by opaque white gives "-16777216,-1".
                 string intStr = "";
                 int i;
-                intStr = ((int)ColorSet.MainColor).ToString();
+                intStr = ColorSet.MainColor.ToString();
                 sw.Profile.SetValue(section, "MainColor", intStr);
                 // Entry 0 starts the string without a leading comma, and the loop adds the rest.
                 // This means CurveQuality must hold at least 12 colours, or the indexer throws and
                 // the method returns false.
-                i = ((Color[])ColorSet.CurveQuality)[0].ToArgb();
+                i = ColorSet.CurveQuality[0].ToArgb();
                 intStr = i.ToString();
                 for (int k = 1; k < 12; k++)
-                    intStr = intStr + "," + ((Color[])ColorSet.CurveQuality)[k].ToArgb().ToString();
+                    intStr = intStr + "," + ColorSet.CurveQuality[k].ToArgb().ToString();
                 // A reader has to split this value on commas and expect 12 entries in the same
                 // order.
                 sw.Profile.SetValue(section, "CurveBecolor", intStr);
                 // SounderQuality must hold at least 5 colours. The "SounderBecolor" value carries
                 // exactly entries 0 to 4.
-                i = ((Color[])ColorSet.SounderQuality)[0].ToArgb();
+                i = ColorSet.SounderQuality[0].ToArgb();
                 intStr = i.ToString();
                 for (int k = 1; k < 5; k++)
-                    intStr = intStr + "," + ((Color[])ColorSet.SounderQuality)[k].ToArgb().ToString();
+                    intStr = intStr + "," + ColorSet.SounderQuality[k].ToArgb().ToString();
                 sw.Profile.SetValue(section, "SounderBecolor", intStr);
 
                 return true;
@@ -60,13 +60,13 @@ namespace QUADATIA.TalsaTec.SounderCollection
         {
             try
             {
-                sw.Profile.SetValue(section, "Format", ((int)SounderSet.Format).ToString());
-                sw.Profile.SetValue(section, "Mode", ((int)SounderSet.Mode).ToString());
+                sw.Profile.SetValue(section, "Format", SounderSet.Format.ToString());
+                sw.Profile.SetValue(section, "Mode", SounderSet.Mode.ToString());
                 // Only the upper bound of EchoRange is kept. "#0.##" drops trailing zeros and
                 // rounds to two decimals, so 12.5 becomes "12.5", 3 becomes "3" and 0.456 becomes
                 // "0.46".
                 sw.Profile.SetValue(section, "EchoRange", SounderSet.EchoRange.Max.ToString("#0.##"));
-                sw.Profile.SetValue(section, "ColorLevel", ((int)SounderSet.ColorLevel).ToString());
+                sw.Profile.SetValue(section, "ColorLevel", SounderSet.ColorLevel.ToString());
                 sw.Profile.SetValue(section, "BedTerrain", ((int)SounderSet.BedTerrain).ToString());
                 sw.Profile.SetValue(section, "PulseWidth", ((int)SounderSet.PulseWidth).ToString());
                 // "#0.00" always gives two decimals, so 0.5 becomes "0.50".
@@ -88,7 +88,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
                 sw.Profile.SetValue(section, "Absorption", SounderSet.Absorption.ToString("#0.##"));
                 sw.Profile.SetValue(section, "IsVolScope", SounderSet.IsVolScope.ToString());
                 sw.Profile.SetValue(section, "LowCatch", ((int)SounderSet.LowCatch).ToString());
-                sw.Profile.SetValue(section, "BottomPauseMultiple", ((int)SounderSet.BottomPauseMultiple).ToString());
+                sw.Profile.SetValue(section, "BottomPauseMultiple", SounderSet.BottomPauseMultiple.ToString());
                 sw.Profile.SetValue(section, "BottomPauseValue", SounderSet.BottomPauseValue.ToString());
 
                 return true;
@@ -154,7 +154,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
             sw.Profile.SetValue(section, "IsAutoRange", DF_AutoControl.IsAutoRange.ToString());
             sw.Profile.SetValue(section, "IsAutoPulseWidthH", DF_AutoControl.IsAutoPulseWidthH.ToString());
             // The pulse width is stored as its integer code, as in SaveSounderParam.
-            sw.Profile.SetValue(section, "DFPulseWidth", ((int)DF_AutoControl.DFPulseWidth).ToString());
+            sw.Profile.SetValue(section, "DFPulseWidth", DF_AutoControl.DFPulseWidth.ToString());
 
             sw.Profile.SetValue(section, "IsAutoGainL", DF_AutoControl.IsAutoGainL.ToString());
             sw.Profile.SetValue(section, "AutoGainLLv", DF_AutoControl.AutoGainLLv.ToString());
@@ -170,7 +170,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
             sw.Profile.SetValue(section, "IsAutoPulseWidthL", DF_AutoControl.IsAutoPulseWidthL.ToString());
             // This key is named "DFPulseWidthR", not "DFPulseWidthL". A reader has to use this
             // exact name.
-            sw.Profile.SetValue(section, "DFPulseWidthR", ((int)DF_AutoControl.DFPulseWidthR).ToString());
+            sw.Profile.SetValue(section, "DFPulseWidthR", DF_AutoControl.DFPulseWidthR.ToString());
 
             return true;
         }
@@ -213,7 +213,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
             sw.Profile.SetValue(section, "SounderPortA", Ports.SounderPortA);
             sw.Profile.SetValue(section, "SounderPortB", Ports.SounderPortB);
             // The baud rate is stored as the integer value of SounderBaudRate.
-            sw.Profile.SetValue(section, "SounderBaudRate", ((int)Ports.SounderBaudRate).ToString());
+            sw.Profile.SetValue(section, "SounderBaudRate", Ports.SounderBaudRate.ToString());
             sw.Profile.SetValue(section, "LocalIPAdress", Ports.LocalIPAdress);
             sw.Profile.SetValue(section, "RemoteIPAdress", Ports.RemoteIPAdress);
             sw.Profile.SetValue(section, "LocalPort", Ports.LocalPort.ToString());

@@ -133,7 +133,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
 
             // The version string is read from the SOFTWARE section before the sonar sections and
             // stored privately.
-            m_Version = (string)iniFile.ToReadString("SOFTWARE", "Version");
+            m_Version = iniFile.ToReadString("SOFTWARE", "Version");
 
             // Sections load in this order, and each loader assigns the shared static fields
             // directly. An exception thrown by a later loader leaves the earlier sections already
@@ -165,8 +165,8 @@ namespace QUADATIA.TalsaTec.SounderCollection
         {
             DFSounderSet.RealSpeed = (float)sr.ToReadString(section, "RealSpeed").ToRNumber();
 
-            DFSounderSet.LowFrequecy = (bool)sr.ToReadString(section, "LowFrequecy").ToRBoolen();
-            DFSounderSet.HighFrequecy = (bool)sr.ToReadString(section, "HighFrequecy").ToRBoolen();
+            DFSounderSet.LowFrequecy = sr.ToReadString(section, "LowFrequecy").ToRBoolen();
+            DFSounderSet.HighFrequecy = sr.ToReadString(section, "HighFrequecy").ToRBoolen();
 
             DFSounderSet.MainScaleSpace = (float)sr.ToReadString(section, "MainScaleSpace").ToRNumber();
             DFSounderSet.SubScaleSpace = (float)sr.ToReadString(section, "SubScaleSpace").ToRNumber();
@@ -182,7 +182,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
             // types. A number with no matching member is still assigned.
             DFSounderSet.Unit = (Unit)sr.ToReadString(section, "Unit").ToRNumber();
             DFSounderSet.VelocityFrom = (DFSounderParam.VelocityChoose)sr.ToReadString(section, "VelocityFrom").ToRNumber();
-            DFSounderSet.IsUseHeave = (bool)sr.ToReadString(section, "IsUseHeave").ToRBoolen();
+            DFSounderSet.IsUseHeave = sr.ToReadString(section, "IsUseHeave").ToRBoolen();
 
             return true;
         }
@@ -195,12 +195,12 @@ namespace QUADATIA.TalsaTec.SounderCollection
         /// <returns>是否成功</returns>
         static bool LoadDFAutoControl(object sr, object section)
         {
-            DFAutoControl.IsAutoPowerH = (bool)sr.ToReadString(section, "IsAutoPowerH").ToRBoolen();
-            DFAutoControl.IsAutoPowerL = (bool)sr.ToReadString(section, "IsAutoPowerL").ToRBoolen();
-            DFAutoControl.IsAutoGainTVGBH = (bool)sr.ToReadString(section, "IsAutoGainTVGBH").ToRBoolen();
-            DFAutoControl.IsAutoGainTVGBL = (bool)sr.ToReadString(section, "IsAutoGainTVGBL").ToRBoolen();
-            DFAutoControl.IsAutoThresholdH = (bool)sr.ToReadString(section, "IsAutoThresholdH").ToRBoolen();
-            DFAutoControl.IsAutoThresholdL = (bool)sr.ToReadString(section, "IsAutoThresholdL").ToRBoolen();
+            DFAutoControl.IsAutoPowerH = sr.ToReadString(section, "IsAutoPowerH").ToRBoolen();
+            DFAutoControl.IsAutoPowerL = sr.ToReadString(section, "IsAutoPowerL").ToRBoolen();
+            DFAutoControl.IsAutoGainTVGBH = sr.ToReadString(section, "IsAutoGainTVGBH").ToRBoolen();
+            DFAutoControl.IsAutoGainTVGBL = sr.ToReadString(section, "IsAutoGainTVGBL").ToRBoolen();
+            DFAutoControl.IsAutoThresholdH = sr.ToReadString(section, "IsAutoThresholdH").ToRBoolen();
+            DFAutoControl.IsAutoThresholdL = sr.ToReadString(section, "IsAutoThresholdL").ToRBoolen();
             DFAutoControl.ErrorValueNumH = (byte)sr.ToReadString(section, "ErrorValueNumH").ToRNumber();
             DFAutoControl.ErrorValueNumL = (byte)sr.ToReadString(section, "ErrorValueNumL").ToRNumber();
             DFAutoControl.TrackSpeedH = (byte)sr.ToReadString(section, "TrackSpeedH").ToRNumber();
@@ -226,23 +226,23 @@ namespace QUADATIA.TalsaTec.SounderCollection
         /// <returns>是否成功</returns>
         static bool LoadDFControlParamCMD0(object sr, object section)
         {
-            DFControlCMD0.CIlftTVG = (bool)sr.ToReadString(section, "CIlftTVG").ToRBoolen();
-            DFControlCMD0.NoDrop = (bool)sr.ToReadString(section, "NoDrop").ToRBoolen();
-            DFControlCMD0.AttenAdj = (bool)sr.ToReadString(section, "AttenAdj").ToRBoolen();
-            DFControlCMD0.PinHi = (bool)sr.ToReadString(section, "PinHi").ToRBoolen();
-            DFControlCMD0.SendOff = (bool)sr.ToReadString(section, "SendOff").ToRBoolen();
-            DFControlCMD0.Gate2Adj = (bool)sr.ToReadString(section, "Gate2Adj").ToRBoolen();
+            DFControlCMD0.CIlftTVG = sr.ToReadString(section, "CIlftTVG").ToRBoolen();
+            DFControlCMD0.NoDrop = sr.ToReadString(section, "NoDrop").ToRBoolen();
+            DFControlCMD0.AttenAdj = sr.ToReadString(section, "AttenAdj").ToRBoolen();
+            DFControlCMD0.PinHi = sr.ToReadString(section, "PinHi").ToRBoolen();
+            DFControlCMD0.SendOff = sr.ToReadString(section, "SendOff").ToRBoolen();
+            DFControlCMD0.Gate2Adj = sr.ToReadString(section, "Gate2Adj").ToRBoolen();
             // Channel, PPPMode, PulseType and Instrument are numeric codes cast to their enum
             // types without any range check.
             DFControlCMD0.Channel = (ChannelType)sr.ToReadString(section, "Channel").ToRNumber();
             DFControlCMD0.PPPMode = (StorageDevice)sr.ToReadString(section, "PPPMode").ToRNumber();
-            DFControlCMD0.AutoGainIni = (bool)sr.ToReadString(section, "AutoGainIni").ToRBoolen();
-            DFControlCMD0.AutoPwrIni = (bool)sr.ToReadString(section, "AutoPwrIni").ToRBoolen();
+            DFControlCMD0.AutoGainIni = sr.ToReadString(section, "AutoGainIni").ToRBoolen();
+            DFControlCMD0.AutoPwrIni = sr.ToReadString(section, "AutoPwrIni").ToRBoolen();
             DFControlCMD0.PulseType = (DFSounderParam.DFPulseModle)sr.ToReadString(section, "PulseType").ToRNumber();
             DFControlCMD0.TriggerFrequecy = (uint)sr.ToReadString(section, "TriggerFrequecy").ToRNumber();
             // A trigger frequency of zero is replaced with 3, so a blank or zero entry never
             // reaches the hardware command.
-            DFControlCMD0.TriggerFrequecy = (uint)(DFControlCMD0.TriggerFrequecy == 0u ? 3u : DFControlCMD0.TriggerFrequecy);
+            DFControlCMD0.TriggerFrequecy = DFControlCMD0.TriggerFrequecy == 0u ? 3u : DFControlCMD0.TriggerFrequecy;
             DFControlCMD0.timeOut = (uint)sr.ToReadString(section, "timeOut").ToRNumber();
             DFControlCMD0.EANLevel = (uint)sr.ToReadString(section, "EANLevel").ToRNumber();
             DFControlCMD0.EANThreshold = (uint)sr.ToReadString(section, "EANThreshold").ToRNumber();
@@ -253,13 +253,13 @@ namespace QUADATIA.TalsaTec.SounderCollection
             DFControlCMD0.DataRate = (uint)sr.ToReadString(section, "DataRate").ToRNumber();
             // A data rate of zero is replaced with 200000. For example, DataRate=0 in the file
             // yields 200000, while DataRate=100000 is kept as written.
-            DFControlCMD0.DataRate = (uint)(DFControlCMD0.DataRate == 0u ? 200000u: DFControlCMD0.DataRate);
+            DFControlCMD0.DataRate = DFControlCMD0.DataRate == 0u ? 200000u : DFControlCMD0.DataRate;
             DFControlCMD0.SoftGain = (uint)sr.ToReadString(section, "SoftGain").ToRNumber();
             DFControlCMD0.Instrument = (InstrumentType)sr.ToReadString(section, "Instrument").ToRNumber();
             DFControlCMD0.PulsePeriod = (uint)sr.ToReadString(section, "PulsePeriod").ToRNumber();
             // A pulse period of zero is replaced with 24000. Only zero is defaulted, and any other
             // value passes through unchanged.
-            DFControlCMD0.PulsePeriod = (uint)(DFControlCMD0.PulsePeriod == 0u ? 24000u: DFControlCMD0.PulsePeriod);
+            DFControlCMD0.PulsePeriod = DFControlCMD0.PulsePeriod == 0u ? 24000u : DFControlCMD0.PulsePeriod;
             return true;
         }
 
@@ -278,22 +278,22 @@ namespace QUADATIA.TalsaTec.SounderCollection
             {
                 // The USV flag and address are stored in DFPorts here, not in the separate
                 // IsUseUSV and UsvIP fields.
-                DFPorts.UseUSV = (bool)sr.ToReadString(section, "UseUSV").ToRBoolen();
-                DFPorts.UsvIP = (string)sr.ToReadString(section, "UsvIP");
+                DFPorts.UseUSV = sr.ToReadString(section, "UseUSV").ToRBoolen();
+                DFPorts.UsvIP = sr.ToReadString(section, "UsvIP");
                 DFPorts.PortType = (PortType)sr.ToReadString(section, "PortType").ToRNumber();
                 DFPorts.SounderVName = (SVPType)sr.ToReadString(section, "SounderVName").ToRNumber();
-                DFPorts.ActualSVPFullFile = (string)sr.ToReadString(section, "ActualSVPFullFile");
+                DFPorts.ActualSVPFullFile = sr.ToReadString(section, "ActualSVPFullFile");
 
                 // IPAddress.Parse throws for text that is not a valid IP address. Because the data
                 // port, remote address, control port and select mode are read after this line,
                 // they are skipped in that case.
-                DFPorts.DFLocalIPAdress = IPAddress.Parse((string)sr.ToReadString(section, "LocalIPAdress"));//本地IP地址 											
+                DFPorts.DFLocalIPAdress = IPAddress.Parse(sr.ToReadString(section, "LocalIPAdress"));//本地IP地址 											
                 DFPorts.DFDataPort = (int)sr.ToReadString(section, "DataPort").ToRNumber();
                 // The remote address is parsed the same way, so an invalid entry leaves
                 // ControlPort and SelectMode unread.
-                DFPorts.DFRemoteIPAdress = IPAddress.Parse((string)sr.ToReadString(section, "RemoteIPAdress"));//地址
+                DFPorts.DFRemoteIPAdress = IPAddress.Parse(sr.ToReadString(section, "RemoteIPAdress"));//地址
                 DFPorts.DFControlPort = (int)sr.ToReadString(section, "ControlPort").ToRNumber();
-                DFPorts.selectMode = (string)sr.ToReadString(section, "SelectMode").ToString();
+                DFPorts.selectMode = sr.ToReadString(section, "SelectMode").ToString();
 
 
 

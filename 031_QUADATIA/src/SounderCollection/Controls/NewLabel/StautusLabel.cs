@@ -355,7 +355,7 @@ namespace SounderCollection.Controls.NewLabel
             // btnUp
             //
             resources.ApplyResources(this.btnUp, "btnUp");
-            this.btnUp.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(81)))), ((int)(((byte)(81)))), ((int)(((byte)(81)))));
+            this.btnUp.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(((byte)(81)), ((byte)(81)), ((byte)(81)));
             this.btnUp.FlatAppearance.CheckedBackColor = System.Drawing.Color.Black;
             this.btnUp.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Black;
             this.btnUp.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Gray;
@@ -371,7 +371,7 @@ namespace SounderCollection.Controls.NewLabel
             // btnDown
             //
             resources.ApplyResources(this.btnDown, "btnDown");
-            this.btnDown.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(81)))), ((int)(((byte)(81)))), ((int)(((byte)(81)))));
+            this.btnDown.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(((byte)(81)), ((byte)(81)), ((byte)(81)));
             this.btnDown.FlatAppearance.CheckedBackColor = System.Drawing.Color.Black;
             this.btnDown.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Black;
             this.btnDown.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Gray;
