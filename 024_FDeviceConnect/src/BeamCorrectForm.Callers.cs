@@ -37,7 +37,7 @@ namespace FDeviceConnect
             ShowMatrixValue1(matrix);
         }
 
-        /// <summary>Matrix read-back handler (BeamCorrectForm1.10): the window and the device reply.</summary>
+        /// <summary>Matrix read-back handler (BeamCorrectForm1.ReadBackAndCorrectData.cs): the window and the device reply.</summary>
         private sealed partial class g
         {
             public BeamCorrectForm1 dm;
@@ -58,7 +58,7 @@ namespace FDeviceConnect
 
         /// <summary>
         /// True when a value cannot be carried: the device stores each value times 10000 as an
-        /// Int16 (the read-back in BeamCorrectForm1.10 divides it by 10000).
+        /// Int16 (the read-back in BeamCorrectForm1.ReadBackAndCorrectData.cs divides it by 10000).
         /// </summary>
         private static bool IsOverLimit(float[] matrix)
         {
@@ -84,7 +84,7 @@ namespace FDeviceConnect
             adcpDevice = device;
         }
 
-        /// <summary>File header handler (DiskManage.6): the window and the announced file.</summary>
+        /// <summary>File header handler (DiskManage.FileWriting.cs): the window and the announced file.</summary>
         private sealed partial class ab
         {
             public DiskManage ez;
