@@ -34,7 +34,7 @@ namespace FCollector.Controls
         public delegate void TooltipChangedEventHandler(PointF position);
 
         // DrawData(Graphics) and DisplaytTooltip below are another version's variant of the drawing
-        // (PlotViewer.5.cs) and tooltip (PlotViewer.8.cs), written against members of that version
+        // (PlotViewer.Drawing.cs) and tooltip (PlotViewer.RulerMarksAndTooltip.cs), written against members of that version
         // that exist nowhere (DrawingSpr, CellInfo.Location/Size/Text, SfText, RulerMark, toolTipDatas...); nothing calls them.
 #if OTHER_VERSION
         /// <summary>

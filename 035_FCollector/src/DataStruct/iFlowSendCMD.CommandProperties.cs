@@ -2,7 +2,7 @@ namespace FCollector.DataStruct
 {
     public partial class iFlowSendCMD
     {
-        // Backing fields of the properties of this file (set in the constructor, iFlowSendCMD.12.cs).
+        // Backing fields of the properties of this file (set in the constructor, iFlowSendCMD.Constructor.cs).
         private string mp, nd, nm, no, np, nr, ns, nt, nu, nv, nw, nx, ny, nz, oa, ob, oc, od, oe, of, og, oh, oi, oj;
         private string[] om, oo;
 #if REPEAT_OF_iFlowSendCMD_cs

@@ -8,7 +8,7 @@ namespace FCollector.DataStruct
 {
 	public partial class iFlowSendCMD
 	{
-#if REPEAT_OF_iFlowSendCMD_cs // the members below repeat iFlowSendCMD.cs/.2.cs; one copy is built
+#if REPEAT_OF_iFlowSendCMD_cs // the members below repeat iFlowSendCMD.cs/.CommandProperties.cs; one copy is built
 		private string ini_TS;
 
 		private string ini_BH_3000k_High;

@@ -1,6 +1,0 @@
-namespace FCollector.Controls
-{
-    public partial class ChartDataBind
-    {
-    }
-}
