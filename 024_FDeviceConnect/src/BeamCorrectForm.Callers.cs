@@ -38,9 +38,9 @@ namespace FDeviceConnect
         }
 
         /// <summary>Matrix read-back handler (BeamCorrectForm1.ReadBackAndCorrectData.cs): the window and the device reply.</summary>
-        private sealed partial class g
+        private sealed partial class MatrixReadBack
         {
-            public BeamCorrectForm1 dm;
+            public BeamCorrectForm1 form;
             public byte[] buf;
         }
 
@@ -85,9 +85,9 @@ namespace FDeviceConnect
         }
 
         /// <summary>File header handler (DiskManage.FileWriting.cs): the window and the announced file.</summary>
-        private sealed partial class ab
+        private sealed partial class FileHeaderClosure
         {
-            public DiskManage ez;
+            public DiskManage owner;
             public string fileName;
             public int fileSize;
         }

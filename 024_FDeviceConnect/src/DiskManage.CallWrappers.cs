@@ -18,19 +18,19 @@ namespace FDeviceConnect;
 public partial class DiskManage : Form
 {
 	/// <summary>
-	/// This handler deals with one received packet. arg2 selects the packet kind, where 1 is a
-	/// header carrying the name and size and 2 is file data. arg1 holds the bytes, and arg3 is the
+	/// This handler deals with one received packet. packetType selects the packet kind, where 1 is a
+	/// header carrying the name and size and 2 is file data. packet holds the bytes, and packetIndex is the
 	/// packet index within the current round.
 	/// </summary>
 	private sealed class FileDataClosure
 	{
-		public int arg2;
+		public int packetType;
 
-		public byte[] arg1;
+		public byte[] packet;
 
 		public DiskManage owner;
 
-		public int arg3;
+		public int packetIndex;
 
 		internal void OnFileDataReceived(object a, EventArgs e)
 		{
@@ -40,30 +40,30 @@ public partial class DiskManage : Form
 				// language setting on whichever thread raises the event.
 				Thread.CurrentThread.CurrentUICulture = new CultureInfo((IFlowSys.CurrentLanguage == 0) ? "zh-CN" : "en");
 				string info = "";
-				if (arg2 == 1)
+				if (packetType == 1)
 				{
 					List<byte> list = new List<byte>();
 					// An empty packet is ignored and leaves the open file untouched.
-					int num13 = arg1.Length;
-					if (num13 <= 0)
+					int packetLength = packet.Length;
+					if (packetLength <= 0)
 					{
 						return;
 					}
-					list.AddRange(arg1);
-					List<int> list2 = new List<int>();
-					for (int i = 0; i < num13 - 3; i++)
+					list.AddRange(packet);
+					List<int> nameRange = new List<int>();
+					for (int i = 0; i < packetLength - 3; i++)
 					{
 						// The name is taken to start 7 bytes before a fixed four-byte marker and
 						// to end on the marker's last byte. Requiring i >= 7 keeps that start
 						// index at zero or above. Only the first marker found is used.
 						if (i >= 7 && list[i] == 46 && list[i + 1] == 84 && list[i + 2] == 88 && list[i + 3] == 84)
 						{
-							list2.Add(i - 7);
-							list2.Add(i + 3);
+							nameRange.Add(i - 7);
+							nameRange.Add(i + 3);
 							break;
 						}
 					}
-					if (list2.Count >= 2 && list2[0] > list2[1])
+					if (nameRange.Count >= 2 && nameRange[0] > nameRange[1])
 					{
 						MessageBox.Show(FDeviceConnect.Properties.Resources.strNullFile);
 						return;
@@ -71,12 +71,12 @@ public partial class DiskManage : Form
 					// No marker means this is not a header packet. If any byte is nonzero, the
 					// packet is silently ignored. Only an all-zero packet is treated as the end of
 					// the previous transfer: the writer is closed and the name and size are reset.
-					if (list2.Count < 2)
+					if (nameRange.Count < 2)
 					{
-						byte[] array = list.ToArray();
-						for (int j = 0; j < array.Length; j++)
+						byte[] packetBytes = list.ToArray();
+						for (int j = 0; j < packetBytes.Length; j++)
 						{
-							if (array[j] != 0)
+							if (packetBytes[j] != 0)
 							{
 								return;
 							}
@@ -97,14 +97,14 @@ public partial class DiskManage : Form
 					}
 					// Both ends are inclusive, so the length is end minus start plus one. For
 					// example, a marker at i = 10 gives start 3, end 13 and a length of 11 bytes.
-					int num = list2[1] - list2[0] + 1;
+					int nameLength = nameRange[1] - nameRange[0] + 1;
 					// This guard keeps GetRange from throwing when the packet ends before the name
 					// does.
-					if (list.Count < list2[0] + num)
+					if (list.Count < nameRange[0] + nameLength)
 					{
 						return;
 					}
-					string name = Encoding.ASCII.GetString(list.GetRange(list2[0], num).ToArray());
+					string name = Encoding.ASCII.GetString(list.GetRange(nameRange[0], nameLength).ToArray());
 					// Names containing path separators or other invalid characters are rejected,
 					// so the output file always lands directly in the directory.
 					if (name.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || name != Path.GetFileName(name))
@@ -117,20 +117,20 @@ public partial class DiskManage : Form
 					// separator byte. It runs up to the next zero byte. If no zero byte follows,
 					// IndexOf returns -1, the loop adds nothing, and int.Parse throws on the empty
 					// text. That exception ends in the catch below.
-					int num2 = list2[1] + 2;
-					int num3 = list.GetRange(num2, list.Count - num2).IndexOf(0);
-					string text = "";
-					for (int k = num2; k < num2 + num3; k++)
+					int sizeStart = nameRange[1] + 2;
+					int sizeLength = list.GetRange(sizeStart, list.Count - sizeStart).IndexOf(0);
+					string sizeText = "";
+					for (int k = sizeStart; k < sizeStart + sizeLength; k++)
 					{
-						text += Encoding.ASCII.GetString(list.GetRange(k, 1).ToArray());
+						sizeText += Encoding.ASCII.GetString(list.GetRange(k, 1).ToArray());
 					}
 					// The size is hexadecimal ASCII. For example, "1A00" gives 6656 bytes, which
 					// shows as 6.50 KB.
-					owner.FileSize = int.Parse(text, NumberStyles.HexNumber);
+					owner.FileSize = int.Parse(sizeText, NumberStyles.HexNumber);
 					owner.tsslFileName.Text = owner.FileName;
 					owner.tsslFileSize.Text = (owner.FileSize / 1024f).ToString("0.00");
-					string text2 = owner.directory + "\\" + owner.FileName;
-					if (File.Exists(text2))
+					string path = owner.directory + "\\" + owner.FileName;
+					if (File.Exists(path))
 					{
 						// The result is fixed to Yes, so an existing file with the same name is
 						// always deleted. The other branches would pick the first free "n_name"
@@ -140,26 +140,26 @@ public partial class DiskManage : Form
 						{
 						case DialogResult.No:
 						{
-							int num7 = 0;
-							while (File.Exists(text2))
+							int copyNumber = 0;
+							while (File.Exists(path))
 							{
-								num7++;
-								text2 = owner.directory + "\\" + num7 + "_" + owner.FileName;
+								copyNumber++;
+								path = owner.directory + "\\" + copyNumber + "_" + owner.FileName;
 							}
 							break;
 						}
 						default:
 						{
-							int num8 = 0;
-							while (File.Exists(text2))
+							int copyNumber = 0;
+							while (File.Exists(path))
 							{
-								num8++;
-								text2 = owner.directory + "\\" + num8 + "_" + owner.FileName;
+								copyNumber++;
+								path = owner.directory + "\\" + copyNumber + "_" + owner.FileName;
 							}
 							break;
 						}
 						case DialogResult.Yes:
-							File.Delete(text2);
+							File.Delete(path);
 							break;
 						}
 					}
@@ -172,7 +172,7 @@ public partial class DiskManage : Form
 						owner.bwriter.Dispose();
 						owner.bwriter = null;
 					}
-					owner.bwriter = new BinaryWriter(File.Open(text2, FileMode.Create));
+					owner.bwriter = new BinaryWriter(File.Open(path, FileMode.Create));
 					info = "发送大文件传输指令成功,正在进行文件读取校验获取文件名与文件大小,文件名:" + owner.FileName + ",文件大小:" + (owner.FileSize / 1024f).ToString("0.00") + "KB" + "!";
 					// Each new file restarts the packet-round counter.
 					owner.curBagNum = 0;
@@ -182,34 +182,34 @@ public partial class DiskManage : Form
 				{
 					// Data packets are dropped until a header has opened a writer. Packet types
 					// other than 1 and 2 are ignored.
-					if (arg2 != 2 || owner.bwriter == null)
+					if (packetType != 2 || owner.bwriter == null)
 					{
 						return;
 					}
-					owner.bwriter.Write(arg1);
-					// arg3 returning to zero starts a new round. The packet number shown is arg3 +
-					// 256 × curBagNum; for example, arg3 = 5 in round 2 shows as 517.
-					if (arg3 == 0)
+					owner.bwriter.Write(packet);
+					// packetIndex returning to zero starts a new round. The packet number shown is packetIndex +
+					// 256 × curBagNum; for example, packetIndex = 5 in round 2 shows as 517.
+					if (packetIndex == 0)
 					{
 						owner.curBagNum++;
 					}
-					info = "读取" + (arg3 + owner.curBagNum * 256) + "包数据" + ",数据长度" + (arg1.Length / 1024f).ToString("0.00") + "KB" + "!";
+					info = "读取" + (packetIndex + owner.curBagNum * 256) + "包数据" + ",数据长度" + (packet.Length / 1024f).ToString("0.00") + "KB" + "!";
 					owner.tbxProInfo.AppendText(info);
 					// The percentage is computed in integer arithmetic, so it is truncated before
 					// the float cast. A FileSize of zero or less shows 0 instead of dividing by
 					// zero.
-					float num4 = ((owner.FileSize > 0) ? ((float)((arg3 + owner.curBagNum * 255) * arg1.Length * 100 / owner.FileSize)) : 0f);
+					float percent = ((owner.FileSize > 0) ? ((float)((packetIndex + owner.curBagNum * 255) * packet.Length * 100 / owner.FileSize)) : 0f);
 					// Values within one point of 100, on either side, are snapped to exactly 100.
 					// For example, 99.5 and 100.4 both become 100.
-					if (100f - num4 < 1f && 100f - num4 > 0f)
+					if (100f - percent < 1f && 100f - percent > 0f)
 					{
-						num4 = 100f;
+						percent = 100f;
 					}
-					else if (num4 - 100f < 1f && num4 - 100f > 0f)
+					else if (percent - 100f < 1f && percent - 100f > 0f)
 					{
-						num4 = 100f;
+						percent = 100f;
 					}
-					owner.ShowProgressBarStatus(num4);
+					owner.ShowProgressBarStatus(percent);
 				}
 			}
 			catch (Exception ex)
@@ -241,9 +241,9 @@ public partial class DiskManage : Form
 	/// throws InvalidCastException.
 	/// </summary>
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void SetMergeIndex(object a, int e)
+	internal static void SetMergeIndex(object item, int value)
 	{
-		((ToolStripItem)a).MergeIndex = e;
+		((ToolStripItem)item).MergeIndex = value;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -253,51 +253,51 @@ public partial class DiskManage : Form
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void SetBackColor(object a, Color e)
+	internal static void SetBackColor(object control, Color value)
 	{
-		((Control)a).BackColor = e;
+		((Control)control).BackColor = value;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void SetReadOnly(object a, bool e)
+	internal static void SetReadOnly(object textBox, bool value)
 	{
-		((TextBoxBase)a).ReadOnly = e;
+		((TextBoxBase)textBox).ReadOnly = value;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static object GetResourceString(object a, object e)
+	internal static object GetResourceString(object resources, object name)
 	{
-		return ((ResourceManager)a).GetString((string)e);
+		return ((ResourceManager)resources).GetString((string)name);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void SetToolTip(object a, object e, object i)
+	internal static void SetToolTip(object toolTip, object control, object text)
 	{
-		((ToolTip)a).SetToolTip((Control)e, (string)i);
+		((ToolTip)toolTip).SetToolTip((Control)control, (string)text);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void AddDoubleClickHandler(object a, object e)
+	internal static void AddDoubleClickHandler(object control, object handler)
 	{
-		((Control)a).DoubleClick += (EventHandler)e;
+		((Control)control).DoubleClick += (EventHandler)handler;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static object GetControls(object a)
+	internal static object GetControls(object control)
 	{
-		return ((Control)a).Controls;
+		return ((Control)control).Controls;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void AddControl(object a, object e)
+	internal static void AddControl(object controls, object control)
 	{
-		((Control.ControlCollection)a).Add((Control)e);
+		((Control.ControlCollection)controls).Add((Control)control);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void SetSelectedIndex(object a, int e)
+	internal static void SetSelectedIndex(object tabControl, int value)
 	{
-		((TabControl)a).SelectedIndex = e;
+		((TabControl)tabControl).SelectedIndex = value;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -307,81 +307,81 @@ public partial class DiskManage : Form
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void SetListViewBorderStyle(object a, BorderStyle e)
+	internal static void SetListViewBorderStyle(object listView, BorderStyle value)
 	{
-		((ListView)a).BorderStyle = e;
+		((ListView)listView).BorderStyle = value;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void SetCheckBoxes(object a, bool e)
+	internal static void SetCheckBoxes(object listView, bool value)
 	{
-		((ListView)a).CheckBoxes = e;
+		((ListView)listView).CheckBoxes = value;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void AddColumnHeaders(object a, object e)
+	internal static void AddColumnHeaders(object columns, object headers)
 	{
-		((ListView.ColumnHeaderCollection)a).AddRange((ColumnHeader[])e);
+		((ListView.ColumnHeaderCollection)columns).AddRange((ColumnHeader[])headers);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void SetFullRowSelect(object a, bool e)
+	internal static void SetFullRowSelect(object listView, bool value)
 	{
-		((ListView)a).FullRowSelect = e;
+		((ListView)listView).FullRowSelect = value;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void SetHideSelection(object a, bool e)
+	internal static void SetHideSelection(object listView, bool value)
 	{
-		((ListView)a).HideSelection = e;
+		((ListView)listView).HideSelection = value;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void SetOwnerDraw(object a, bool e)
+	internal static void SetOwnerDraw(object listView, bool value)
 	{
-		((ListView)a).OwnerDraw = e;
+		((ListView)listView).OwnerDraw = value;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void SetSorting(object a, SortOrder e)
+	internal static void SetSorting(object listView, SortOrder value)
 	{
-		((ListView)a).Sorting = e;
+		((ListView)listView).Sorting = value;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void SetUseCompatibleStateImageBehavior(object a, bool e)
+	internal static void SetUseCompatibleStateImageBehavior(object listView, bool value)
 	{
-		((ListView)a).UseCompatibleStateImageBehavior = e;
+		((ListView)listView).UseCompatibleStateImageBehavior = value;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void SetView(object a, View e)
+	internal static void SetView(object listView, View value)
 	{
-		((ListView)a).View = e;
+		((ListView)listView).View = value;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void AddColumnClickHandler(object a, object e)
+	internal static void AddColumnClickHandler(object listView, object handler)
 	{
-		((ListView)a).ColumnClick += (ColumnClickEventHandler)e;
+		((ListView)listView).ColumnClick += (ColumnClickEventHandler)handler;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void AddDrawColumnHeaderHandler(object a, object e)
+	internal static void AddDrawColumnHeaderHandler(object listView, object handler)
 	{
-		((ListView)a).DrawColumnHeader += (DrawListViewColumnHeaderEventHandler)e;
+		((ListView)listView).DrawColumnHeader += (DrawListViewColumnHeaderEventHandler)handler;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void AddDrawItemHandler(object a, object e)
+	internal static void AddDrawItemHandler(object listView, object handler)
 	{
-		((ListView)a).DrawItem += (DrawListViewItemEventHandler)e;
+		((ListView)listView).DrawItem += (DrawListViewItemEventHandler)handler;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void AddDrawSubItemHandler(object a, object e)
+	internal static void AddDrawSubItemHandler(object listView, object handler)
 	{
-		((ListView)a).DrawSubItem += (DrawListViewSubItemEventHandler)e;
+		((ListView)listView).DrawSubItem += (DrawListViewSubItemEventHandler)handler;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -391,9 +391,9 @@ public partial class DiskManage : Form
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void SetToolStripBackColor(object a, Color e)
+	internal static void SetToolStripBackColor(object toolStrip, Color value)
 	{
-		((ToolStrip)a).BackColor = e;
+		((ToolStrip)toolStrip).BackColor = value;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -403,15 +403,15 @@ public partial class DiskManage : Form
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void SetItemBackColor(object a, Color e)
+	internal static void SetItemBackColor(object item, Color value)
 	{
-		((ToolStripItem)a).BackColor = e;
+		((ToolStripItem)item).BackColor = value;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void SetDisplayStyle(object a, ToolStripItemDisplayStyle e)
+	internal static void SetDisplayStyle(object item, ToolStripItemDisplayStyle value)
 	{
-		((ToolStripItem)a).DisplayStyle = e;
+		((ToolStripItem)item).DisplayStyle = value;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -421,15 +421,15 @@ public partial class DiskManage : Form
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void SetImage(object a, object e)
+	internal static void SetImage(object item, object value)
 	{
-		((ToolStripItem)a).Image = (Image)e;
+		((ToolStripItem)item).Image = (Image)value;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void AddClickHandler(object a, object e)
+	internal static void AddClickHandler(object item, object handler)
 	{
-		((ToolStripItem)a).Click += (EventHandler)e;
+		((ToolStripItem)item).Click += (EventHandler)handler;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -445,9 +445,9 @@ public partial class DiskManage : Form
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void SetTextBoxBorderStyle(object a, BorderStyle e)
+	internal static void SetTextBoxBorderStyle(object textBox, BorderStyle value)
 	{
-		((ToolStripTextBox)a).BorderStyle = e;
+		((ToolStripTextBox)textBox).BorderStyle = value;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -463,21 +463,21 @@ public partial class DiskManage : Form
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void SetLabelBorderStyle(object a, BorderStyle e)
+	internal static void SetLabelBorderStyle(object label, BorderStyle value)
 	{
-		((Label)a).BorderStyle = e;
+		((Label)label).BorderStyle = value;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void SetAutoScaleMode(object a, AutoScaleMode e)
+	internal static void SetAutoScaleMode(object container, AutoScaleMode value)
 	{
-		((ContainerControl)a).AutoScaleMode = e;
+		((ContainerControl)container).AutoScaleMode = value;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static object GetFormControls(object a)
+	internal static object GetFormControls(object control)
 	{
-		return ((Control)a).Controls;
+		return ((Control)control).Controls;
 	}
 
 	/// <summary>
@@ -485,74 +485,74 @@ public partial class DiskManage : Form
 	/// from inside this class.
 	/// </summary>
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void SetDoubleBuffered(object a, bool e)
+	internal static void SetDoubleBuffered(object form, bool value)
 	{
-		((DiskManage)a).DoubleBuffered = e;
+		((DiskManage)form).DoubleBuffered = value;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void SetFormBorderStyle(object a, FormBorderStyle e)
+	internal static void SetFormBorderStyle(object form, FormBorderStyle value)
 	{
-		((Form)a).FormBorderStyle = e;
+		((Form)form).FormBorderStyle = value;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void SetMaximizeBox(object a, bool e)
+	internal static void SetMaximizeBox(object form, bool value)
 	{
-		((Form)a).MaximizeBox = e;
+		((Form)form).MaximizeBox = value;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void SetMinimizeBox(object a, bool e)
+	internal static void SetMinimizeBox(object form, bool value)
 	{
-		((Form)a).MinimizeBox = e;
+		((Form)form).MinimizeBox = value;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void SetName(object a, object e)
+	internal static void SetName(object control, object value)
 	{
-		((Control)a).Name = (string)e;
+		((Control)control).Name = (string)value;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void SetShowIcon(object a, bool e)
+	internal static void SetShowIcon(object form, bool value)
 	{
-		((Form)a).ShowIcon = e;
+		((Form)form).ShowIcon = value;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void AddFormClosedHandler(object a, object e)
+	internal static void AddFormClosedHandler(object form, object handler)
 	{
-		((Form)a).FormClosed += (FormClosedEventHandler)e;
+		((Form)form).FormClosed += (FormClosedEventHandler)handler;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void AddLoadHandler(object a, object e)
+	internal static void AddLoadHandler(object form, object handler)
 	{
-		((Form)a).Load += (EventHandler)e;
+		((Form)form).Load += (EventHandler)handler;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void ResumeControlLayout(object a, bool e)
+	internal static void ResumeControlLayout(object control, bool performLayout)
 	{
-		((Control)a).ResumeLayout(e);
+		((Control)control).ResumeLayout(performLayout);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void PerformControlLayout(object a)
+	internal static void PerformControlLayout(object control)
 	{
-		((Control)a).PerformLayout();
+		((Control)control).PerformLayout();
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void ResumeFormLayout(object a, bool e)
+	internal static void ResumeFormLayout(object control, bool performLayout)
 	{
-		((Control)a).ResumeLayout(e);
+		((Control)control).ResumeLayout(performLayout);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void PerformFormLayout(object a)
+	internal static void PerformFormLayout(object control)
 	{
-		((Control)a).PerformLayout();
+		((Control)control).PerformLayout();
 	}
 }

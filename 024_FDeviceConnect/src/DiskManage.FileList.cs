@@ -29,7 +29,7 @@ namespace FDeviceConnect
         /// </summary>
         private void ShowFileQueryResult(string fileInfoList)
         {
-            string[] array = null;
+            string[] fileInfos = null;
             // Replies without a line break or without "Flash" are ignored, so the grid keeps its
             // previous contents.
             if (fileInfoList != "" && fileInfoList.Contains("\r\n") && fileInfoList.Contains("Flash"))
@@ -38,37 +38,37 @@ namespace FDeviceConnect
                 {
                     // When the reply contains "Size:", only the text before the first CRLF is
                     // kept, and that shorter text is both shown and parsed.
-                    int num = fileInfoList.IndexOf("\r\n");
-                    fileInfoList = fileInfoList.Substring(0, num);
+                    int lineEnd = fileInfoList.IndexOf("\r\n");
+                    fileInfoList = fileInfoList.Substring(0, lineEnd);
                 }
                 ShowStorageProgressTip(new string[] { fileInfoList }, 1);
-                int num2 = 0;
-                int num3 = 0;
+                int runLine = 0;
+                int mecLine = 0;
                 // Splitting on '\r' and '\n' separately leaves an empty entry between each pair,
                 // so the line indices below count those empties.
-                string[] array2 = fileInfoList.Split(new char[] { '\r', '\n' });
-                for (int k = 0; k < array2.Length; k++)
+                string[] lines = fileInfoList.Split(new char[] { '\r', '\n' });
+                for (int k = 0; k < lines.Length; k++)
                 {
                     // A later match overwrites an earlier one, so the last "Run" line and the last
                     // ".mec" line are the ones used.
-                    if (array2[k].Contains("Run"))
+                    if (lines[k].Contains("Run"))
                     {
-                        num2 = k;
+                        runLine = k;
                     }
-                    else if (array2[k].Contains(".mec"))
+                    else if (lines[k].Contains(".mec"))
                     {
-                        num3 = k;
+                        mecLine = k;
                     }
                 }
                 // If no ".mec" line comes after the "Run" line, nothing is copied and the grid is
                 // not updated.
-                if (num3 > num2)
+                if (mecLine > runLine)
                 {
                     // Only the entries strictly between the two lines are taken. For example,
                     // "Run" at 2 and ".mec" at 8 gives 5 entries, indices 3 to 7.
-                    array = new string[num3 - num2 - 1];
-                    Array.Copy(array2, num2 + 1, array, 0, array.Length);
-                    UpdateFileGridInfos(array);
+                    fileInfos = new string[mecLine - runLine - 1];
+                    Array.Copy(lines, runLine + 1, fileInfos, 0, fileInfos.Length);
+                    UpdateFileGridInfos(fileInfos);
                 }
             }
         }
@@ -108,11 +108,11 @@ namespace FDeviceConnect
                 MessageBox.Show("请选择文件!");
                 return;
             }
-            string[] array = new string[checkedItems.Count];
+            string[] fileNames = new string[checkedItems.Count];
             for (int i = 0; i < checkedItems.Count; i++)
             {
                 // The second column holds the name that is passed to the device for export.
-                array[i] = checkedItems[i].SubItems[1].Text;
+                fileNames[i] = checkedItems[i].SubItems[1].Text;
             }
             if (adcpDevice == null || adcpDevice.DataAnalyzer == null)
             {
@@ -125,7 +125,7 @@ namespace FDeviceConnect
                 adcpDevice.DataAnalyzer.SendingStrs -= new Action<string[], int>(ShowStorageProgressTip);
                 adcpDevice.DataAnalyzer.SendSerialPortFileData += new Action<byte[], string, int>(DataAnalyzer_OnGetSerialPortData);
                 adcpDevice.DataAnalyzer.SendDataVerificationResult += new Action<string, bool>(ShowDataVerificationResult);
-                adcpDevice.DataAnalyzer.HandshakeMT(adcpDevice.Comm, array);
+                adcpDevice.DataAnalyzer.HandshakeMT(adcpDevice.Comm, fileNames);
             }
         }
 
@@ -141,7 +141,7 @@ namespace FDeviceConnect
             }
         }
 
-        private void DataAnalyzer_OnGetSerialPortData(byte[] arg1, string arg2, int arg3)
+        private void DataAnalyzer_OnGetSerialPortData(byte[] data, string fileName, int fileSize)
         {
             if (InvokeRequired)
             {

@@ -15,35 +15,35 @@ namespace FDeviceConnect
 {
     public partial class DiskManage : Form
     {
-		private sealed partial class ab
+		private sealed partial class FileHeaderClosure
 		{
-			internal void ShowFileInfo(object a, System.EventArgs e)
+			internal void ShowFileInfo(object sender, System.EventArgs e)
 			{
-				ez.FileName = fileName;
-				ez.FileSize = fileSize;
-				ez.tsslFileName.Text = ez.FileName;
-				ez.tsslFileSize.Text = ((float)(ez.FileSize / 1024)).ToString("kB");
-				ez.ShowProgressBarStatus(0f);
+				owner.FileName = fileName;
+				owner.FileSize = fileSize;
+				owner.tsslFileName.Text = owner.FileName;
+				owner.tsslFileSize.Text = ((float)(owner.FileSize / 1024)).ToString("kB");
+				owner.ShowProgressBarStatus(0f);
 			}
 		}
 
 		private sealed class FileDataWriter
 		{
-			public string arg2;
+			public string fileName;
 
 			public DiskManage owner;
 
-			public int arg3;
+			public int fileSize;
 
-			public byte[] arg1;
+			public byte[] data;
 
-			internal void WriteFileData(object a, System.EventArgs e)
+			internal void WriteFileData(object sender, System.EventArgs e)
 			{
 				Thread.CurrentThread.CurrentUICulture = new CultureInfo((IFlowSys.CurrentLanguage == 0) ? "" : "");
-				int i = arg2.LastIndexOf("");
-				arg2 = arg2.Remove(i);
+				int i = fileName.LastIndexOf("");
+				fileName = fileName.Remove(i);
 				// Data whose name does not match the file announced by ShowFileInfo is rejected.
-				if (owner.FileName == string.Empty || !owner.FileName.StartsWith(arg2))
+				if (owner.FileName == string.Empty || !owner.FileName.StartsWith(fileName))
 				{
 					MessageBox.Show(Resources.strFileInfoError);
 					return;
@@ -67,10 +67,10 @@ namespace FDeviceConnect
 					float sizeKb;
 					if (File.Exists(path))
 					{
-						// An existing file shorter than arg3 is treated as an unfinished file and
+						// An existing file shorter than fileSize is treated as an unfinished file and
 						// appended to. Otherwise the data goes to a new file under a numbered
 						// name, so the existing file is never overwritten.
-						if (new FileInfo(path).Length < arg3)
+						if (new FileInfo(path).Length < fileSize)
 						{
 							stream = new FileStream(path, FileMode.Append);
 						}
@@ -83,7 +83,7 @@ namespace FDeviceConnect
 							{
 								index++;
 								string suffix = "" + index.ToString() + "";
-								owner.FileName = arg2 + suffix + "";
+								owner.FileName = fileName + suffix + "";
 								path = owner.directory + "" + owner.FileName;
 							}
 							// The name changed in the loop, so the containment check runs again on
@@ -106,12 +106,12 @@ namespace FDeviceConnect
 						message = "" + owner.FileName + "" + sizeKb.ToString("kB") + "";
 						owner.ShowStorageProgressTip(new string[] { message }, 1);
 					}
-					stream.Write(arg1, 0, arg1.Length);
-					owner.curSize = owner.curSize + arg1.Length;
+					stream.Write(data, 0, data.Length);
+					owner.curSize = owner.curSize + data.Length;
 					stream.Flush();
 					stream.Close();
 					owner.filePath = path;
-					sizeKb = arg1.Length / 1024f;
+					sizeKb = data.Length / 1024f;
 					message = "" + owner.FileName + "" + sizeKb.ToString("") + "";
 					owner.ShowStorageProgressTip(new string[] { message }, 1);
 					if (owner.curSize < owner.FileSize)

@@ -174,10 +174,10 @@ namespace FDeviceConnect
         /// <summary>
         /// YModem结果数据处理
         /// </summary>
-        /// <param name="arg1"></param>
-        /// <param name="arg2"></param>
-        /// <param name="arg3"></param>
-        private void DataAnalyzer_OnGetYModemData(byte[] arg1, int arg2, int arg3)
+        /// <param name="block"></param>
+        /// <param name="kind"></param>
+        /// <param name="number"></param>
+        private void DataAnalyzer_OnGetYModemData(byte[] block, int kind, int number)
         {
             // This handler only does work when it is raised off the UI thread. A call already on
             // the UI thread returns without writing the packet.
@@ -190,7 +190,7 @@ namespace FDeviceConnect
                 string Info;
                 try
                 {
-                    bwriter.Write(arg1);
+                    bwriter.Write(block);
                     curBagNum = curBagNum + 1;
                     Info = "信息：升级第" + curBagNum + "个数据包成功";
                 }
@@ -331,11 +331,11 @@ namespace FDeviceConnect
 
         private string GetUDiskString(string[] storageStrs, int startindex)
         {
-            var num = storageStrs.Length;
+            var count = storageStrs.Length;
             var builder = new StringBuilder();
             // Entries before startindex are skipped. A startindex at or past the end gives an
             // empty string.
-            for (var i = startindex; i < num; i++)
+            for (var i = startindex; i < count; i++)
             {
                 builder.Append(storageStrs[i]);
             }

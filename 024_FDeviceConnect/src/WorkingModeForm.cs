@@ -91,7 +91,7 @@ namespace FDeviceConnect
         {
         }
 
-        void DataAnalyzer_OnGetYModemData(byte[] arg1, int arg2, int arg3)
+        void DataAnalyzer_OnGetYModemData(byte[] block, int kind, int number)
         {
             if (!InvokeRequired)
             {
@@ -99,17 +99,17 @@ namespace FDeviceConnect
             }
             this.BeginInvoke(new Action(() =>
             {
-                switch (arg2)
+                switch (kind)
                 {
                     case 1:
                         var dataList = new List<byte>();
                         string filename = string.Empty;
                         int fileLen = -1;
-                        int size = arg1.Length;
+                        int size = block.Length;
                         for (int index = 1; index < size; index++)
                         {
-                            dataList.Add(arg1[index]);
-                            if (arg1[index] != 0)
+                            dataList.Add(block[index]);
+                            if (block[index] != 0)
                             {
                                 continue;
                             }
@@ -164,7 +164,7 @@ namespace FDeviceConnect
                     case 2:
                         if (bwriter != null)
                         {
-                            bwriter.Write(arg1);
+                            bwriter.Write(block);
                         }
                         break;
                 }
