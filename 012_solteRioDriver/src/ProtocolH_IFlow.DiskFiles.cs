@@ -357,10 +357,10 @@ namespace solteRioDriver
                             // long. For "AW_12345.WAV2048" this gives "W_12345.WAV", and the size
                             // "2048" starts 12 characters after "AW_".
                             fileName = info.Substring(fileInfoStartIndex + 1, 11);
-                            string str2 = info.Substring(fileInfoStartIndex + 12);
+                            string sizeText = info.Substring(fileInfoStartIndex + 12);
                             // Convert.ToInt32 throws on a non-numeric size, and that exception is
                             // not caught here.
-                            fileSize = Convert.ToInt32(str2);
+                            fileSize = Convert.ToInt32(sizeText);
 
                             fileStarted?.Invoke(fileName, fileSize);
                             // The extra 2 covers the CR LF pair that ends the header line.

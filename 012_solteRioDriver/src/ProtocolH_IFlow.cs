@@ -172,11 +172,11 @@ namespace solteRioDriver
                 }
                 try
                 {
-                    byte[] array = (byte[])queuelist.Dequeue();
+                    byte[] received = (byte[])queuelist.Dequeue();
 
-                    if (array != null && array.Length > 0)
+                    if (received != null && received.Length > 0)
                     {
-                        BufferData.AddRange(array);
+                        BufferData.AddRange(received);
                     }
                 }
                 catch

@@ -330,7 +330,7 @@ namespace iHCollector.Controls
       else
         buffer = this.ReadAll(filePath, (int) fileInfo.Length);
       int index1 = 0;
-      int num = 0;
+      int packetLength = 0;
       int count = 0;
       foreach (int index2 in value)
       {
@@ -341,12 +341,12 @@ namespace iHCollector.Controls
           continue;
         if (buffer[index1] == (byte) 127 && buffer[index1 + 1] == (byte) 127)
         {
-          num = BitConverter.ToInt16(buffer, 2 + index1) + 2;
+          packetLength = BitConverter.ToInt16(buffer, 2 + index1) + 2;
           // Unlike ReadPD0File, no checksum is checked here; the offsets are taken as already
           // found.
-          if (num <= 2 || num > buffer.Length - index1)
+          if (packetLength <= 2 || packetLength > buffer.Length - index1)
             continue;
-          byte[] packet = FMath.SplitByteArray(buffer, index1, num);
+          byte[] packet = FMath.SplitByteArray(buffer, index1, packetLength);
           if (packet.Length == 0)
             break;
           try

@@ -499,14 +499,14 @@ namespace iHCollector.DataStruct.pgmDataStruct
                 }
                 // Throws an IndexOutOfRangeException when there are fewer than three values, which
                 // makes the method return false.
-                string[] array = m_Project.DocumentElement.SelectSingleNode("VelParam/AreaCoff").InnerText.Split(',');
-                iHFlowSys.Param.AreaCoff1 = float.Parse(array[0]);
-                iHFlowSys.Param.AreaCoff2 = float.Parse(array[1]);
-                iHFlowSys.Param.AreaCoff3 = float.Parse(array[2]);
-                array = m_Project.DocumentElement.SelectSingleNode("VelParam/Coeff").InnerText.Split(',');
-                iHFlowSys.Param.Coeff1 = float.Parse(array[0]);
-                iHFlowSys.Param.Coeff2 = float.Parse(array[1]);
-                iHFlowSys.Param.Coeff3 = float.Parse(array[2]);
+                string[] values = m_Project.DocumentElement.SelectSingleNode("VelParam/AreaCoff").InnerText.Split(',');
+                iHFlowSys.Param.AreaCoff1 = float.Parse(values[0]);
+                iHFlowSys.Param.AreaCoff2 = float.Parse(values[1]);
+                iHFlowSys.Param.AreaCoff3 = float.Parse(values[2]);
+                values = m_Project.DocumentElement.SelectSingleNode("VelParam/Coeff").InnerText.Split(',');
+                iHFlowSys.Param.Coeff1 = float.Parse(values[0]);
+                iHFlowSys.Param.Coeff2 = float.Parse(values[1]);
+                iHFlowSys.Param.Coeff3 = float.Parse(values[2]);
 
 
                 iHFlowSys.Param.ZADCP = float.Parse(m_Project.DocumentElement.SelectSingleNode("VelParam/ZADCP").InnerText);
@@ -515,9 +515,9 @@ namespace iHCollector.DataStruct.pgmDataStruct
         
                 iHFlowSys.Param.VelType = int.Parse(m_Project.DocumentElement.SelectSingleNode("VelParam/VelType").InnerText);
 
-                array = m_Project.DocumentElement.SelectSingleNode("VelParam/StartEndCell").InnerText.Split(',');
-                iHFlowSys.Param.StartCell = int.Parse(array[0]);
-                iHFlowSys.Param.EndCell = int.Parse(array[1]);
+                values = m_Project.DocumentElement.SelectSingleNode("VelParam/StartEndCell").InnerText.Split(',');
+                iHFlowSys.Param.StartCell = int.Parse(values[0]);
+                iHFlowSys.Param.EndCell = int.Parse(values[1]);
 
  
 
@@ -537,9 +537,9 @@ namespace iHCollector.DataStruct.pgmDataStruct
                     // Splits on colons and spaces and takes fields 1 to 3 as hours, minutes and
                     // seconds. For example, "CX 00:01:30.5" gives 0*3600 + 1*60 + 30.5 = 90.5
                     // seconds. Only the first command that contains "CX" is used.
-                    string[] strArray2 = recive.Split(':', ' ');
-                    float num = int.Parse(strArray2[1]) * 3600 + int.Parse(strArray2[2]) * 60 + float.Parse(strArray2[3]);
-                    iHFlowSys.Param.DataGroupInterval = num;
+                    string[] fields = recive.Split(':', ' ');
+                    float interval = int.Parse(fields[1]) * 3600 + int.Parse(fields[2]) * 60 + float.Parse(fields[3]);
+                    iHFlowSys.Param.DataGroupInterval = interval;
                 }
                 else
                 {
@@ -557,23 +557,23 @@ namespace iHCollector.DataStruct.pgmDataStruct
                     // Add throw, and the whole read then returns false.
                     string key = projectpath + @"\" + node.SelectSingleNode("Name").InnerText + ".ihllx";
 
-                    array = node.SelectSingleNode("VelParam/AreaCoff").InnerText.Split(',');
-                    velparam1.AreaCoff1 = float.Parse(array[0]);
-                    velparam1.AreaCoff2 = float.Parse(array[1]);
-                    velparam1.AreaCoff3 = float.Parse(array[2]);
+                    values = node.SelectSingleNode("VelParam/AreaCoff").InnerText.Split(',');
+                    velparam1.AreaCoff1 = float.Parse(values[0]);
+                    velparam1.AreaCoff2 = float.Parse(values[1]);
+                    velparam1.AreaCoff3 = float.Parse(values[2]);
 
                     velparam1.ZADCP = float.Parse(node.SelectSingleNode("VelParam/ZADCP").InnerText);
                     velparam1.Ibank = int.Parse(node.SelectSingleNode("VelParam/Ibank").InnerText);
                     velparam1.VelType = int.Parse(node.SelectSingleNode("VelParam/VelType").InnerText);
 
-                    array = node.SelectSingleNode("VelParam/Coeff").InnerText.Split(',');
-                    velparam1.Coeff1 = float.Parse(array[0]);
-                    velparam1.Coeff2 = float.Parse(array[1]);
-                    velparam1.Coeff3 = float.Parse(array[2]);
+                    values = node.SelectSingleNode("VelParam/Coeff").InnerText.Split(',');
+                    velparam1.Coeff1 = float.Parse(values[0]);
+                    velparam1.Coeff2 = float.Parse(values[1]);
+                    velparam1.Coeff3 = float.Parse(values[2]);
 
-                    array = node.SelectSingleNode("VelParam/StartEndCell").InnerText.Split(',');
-                    velparam1.StartCell = int.Parse(array[0]);
-                    velparam1.EndCell = int.Parse(array[1]);
+                    values = node.SelectSingleNode("VelParam/StartEndCell").InnerText.Split(',');
+                    velparam1.StartCell = int.Parse(values[0]);
+                    velparam1.EndCell = int.Parse(values[1]);
 
                     velparam1.LevelType = (node.SelectSingleNode("VelParam/LevelType")?.InnerText == null) ? 0 : int.Parse(node.SelectSingleNode("VelParam/LevelType")?.InnerText);
 
