@@ -146,27 +146,27 @@ namespace solteRio.Connect
 			this.cbDeviceType.Items.Clear();
 			// Each DeviceTypeIndex pairs a message type with the display name at the same position
 			// in SounderType, so both arrays must keep the same order and length of 12.
-			DeviceTypeIndex[] array = new DeviceTypeIndex[12];
-			array[0] = new DeviceTypeIndex(SounderMessageType.GC100_315, this.SounderType[0]);
-			array[1] = new DeviceTypeIndex(SounderMessageType.NMEA_0183, this.SounderType[1]);
-			array[2] = new DeviceTypeIndex(SounderMessageType.Odem_Type, this.SounderType[2]);
-			array[3] = new DeviceTypeIndex(SounderMessageType.Sonar_MicroS315DF, this.SounderType[3]);
-			array[4] = new DeviceTypeIndex(SounderMessageType.SDH_13D, this.SounderType[4]);
-			array[5] = new DeviceTypeIndex(SounderMessageType.South, this.SounderType[5]);
-			array[6] = new DeviceTypeIndex(SounderMessageType.测深仪22DF, this.SounderType[6]);
-			array[7] = new DeviceTypeIndex(SounderMessageType.Atlas_3010, this.SounderType[7]);
-			array[8] = new DeviceTypeIndex(SounderMessageType.SoundSpeed_Force, this.SounderType[8]);
-			array[9] = new DeviceTypeIndex(SounderMessageType.SoundSpeed_Rock, this.SounderType[9]);
-			array[10] = new DeviceTypeIndex(SounderMessageType.OtherNMEA, this.SounderType[10]);
-			array[11] = new DeviceTypeIndex(SounderMessageType.UserDefined, this.SounderType[11]);
-			for (int i = 0; i < array.Length; i++)
+			DeviceTypeIndex[] deviceTypes = new DeviceTypeIndex[12];
+			deviceTypes[0] = new DeviceTypeIndex(SounderMessageType.GC100_315, this.SounderType[0]);
+			deviceTypes[1] = new DeviceTypeIndex(SounderMessageType.NMEA_0183, this.SounderType[1]);
+			deviceTypes[2] = new DeviceTypeIndex(SounderMessageType.Odem_Type, this.SounderType[2]);
+			deviceTypes[3] = new DeviceTypeIndex(SounderMessageType.Sonar_MicroS315DF, this.SounderType[3]);
+			deviceTypes[4] = new DeviceTypeIndex(SounderMessageType.SDH_13D, this.SounderType[4]);
+			deviceTypes[5] = new DeviceTypeIndex(SounderMessageType.South, this.SounderType[5]);
+			deviceTypes[6] = new DeviceTypeIndex(SounderMessageType.测深仪22DF, this.SounderType[6]);
+			deviceTypes[7] = new DeviceTypeIndex(SounderMessageType.Atlas_3010, this.SounderType[7]);
+			deviceTypes[8] = new DeviceTypeIndex(SounderMessageType.SoundSpeed_Force, this.SounderType[8]);
+			deviceTypes[9] = new DeviceTypeIndex(SounderMessageType.SoundSpeed_Rock, this.SounderType[9]);
+			deviceTypes[10] = new DeviceTypeIndex(SounderMessageType.OtherNMEA, this.SounderType[10]);
+			deviceTypes[11] = new DeviceTypeIndex(SounderMessageType.UserDefined, this.SounderType[11]);
+			for (int i = 0; i < deviceTypes.Length; i++)
 			{
-				this.cbDeviceType.Items.Add(array[i]);
+				this.cbDeviceType.Items.Add(deviceTypes[i]);
 			}
 			this.cbDeviceType.EndUpdate();
 			// Finds the entry whose message type matches the project's sounder type; when none
 			// matches, the first entry is selected instead of leaving the list empty.
-			int index = Array.FindIndex(array, tp => (SounderMessageType)tp.Obj == HCollector.DataSturct.HiMaxSys.ProjectTask.DeviceSounder.DeviceType);
+			int index = Array.FindIndex(deviceTypes, tp => (SounderMessageType)tp.Obj == HCollector.DataSturct.HiMaxSys.ProjectTask.DeviceSounder.DeviceType);
 			if (index == -1)
 			{
 				this.cbDeviceType.SelectedIndex = 0;

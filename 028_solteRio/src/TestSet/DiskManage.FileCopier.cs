@@ -16,8 +16,8 @@ namespace solteRio.TestSet
 			{
 				// BaseName must contain ".bin". Without it, LastIndexOf gives -1 and Remove throws
 				// outside the try block.
-				int num = this.BaseName.LastIndexOf(".bin");
-				this.BaseName = this.BaseName.Remove(num);
+				int binIndex = this.BaseName.LastIndexOf(".bin");
+				this.BaseName = this.BaseName.Remove(binIndex);
 				// Only a file whose name starts with the stripped base name is accepted, so
 				// numbered files from earlier splits still match.
 				if (this.Owner.FileName == string.Empty || !this.Owner.FileName.StartsWith(this.BaseName))
@@ -30,61 +30,61 @@ namespace solteRio.TestSet
 					MessageBox.Show(Resources.strFileSavePathError);
 					return;
 				}
-				string arg5 = "";
-				string arg2 = this.Owner.directory + "\\" + this.Owner.FileName;
+				string message = "";
+				string path = this.Owner.directory + "\\" + this.Owner.FileName;
 				try
 				{
-					byte[] arg3 = this.Buffer;
-					int arg4 = this.DataLength;
+					byte[] data = this.Buffer;
+					int dataLength = this.DataLength;
 					FileStream fileStream;
-					if (!File.Exists(arg2))
+					if (!File.Exists(path))
 					{
-						fileStream = File.Create(arg2);
-						arg5 = this.BuildStartMessage();
+						fileStream = File.Create(path);
+						message = this.BuildStartMessage();
 						this.Owner.ShowStorageProgressTip(new string[]
 						{
-							arg5
+							message
 						}, 1);
 					}
-					else if (new FileInfo(arg2).Length + (long)arg3.Length > (long)arg4)
+					else if (new FileInfo(path).Length + (long)data.Length > (long)dataLength)
 					{
-						int num2 = 0;
+						int copyNumber = 0;
 						// This finds the first unused numbered name, such as base(1).bin and then
 						// base(2).bin. Owner.FileName is updated, so later blocks append to the
 						// new file.
-						while (File.Exists(arg2))
+						while (File.Exists(path))
 						{
-							num2++;
-							string arg = "(" + num2.ToString() + ")";
-							this.Owner.FileName = this.BaseName + arg + ".bin";
-							arg2 = this.Owner.directory + "\\" + this.Owner.FileName;
+							copyNumber++;
+							string suffix = "(" + copyNumber.ToString() + ")";
+							this.Owner.FileName = this.BaseName + suffix + ".bin";
+							path = this.Owner.directory + "\\" + this.Owner.FileName;
 						}
-						fileStream = File.Create(arg2);
-						arg5 = this.BuildStartMessage();
+						fileStream = File.Create(path);
+						message = this.BuildStartMessage();
 						this.Owner.ShowStorageProgressTip(new string[]
 						{
-							arg5
+							message
 						}, 1);
 					}
 					else
 					{
-						fileStream = new FileStream(arg2, FileMode.Append);
+						fileStream = new FileStream(path, FileMode.Append);
 					}
-					fileStream.Write(arg3, 0, arg3.Length);
-					this.Owner.curSize += arg3.Length;
+					fileStream.Write(data, 0, data.Length);
+					this.Owner.curSize += data.Length;
 					fileStream.Flush();
 					fileStream.Close();
-					arg5 = string.Concat(new string[]
+					message = string.Concat(new string[]
 					{
 						"继续写文件",
 						this.Owner.FileName,
 						",已写 ",
-						(arg3.Length / 1024f).ToString("f1"),
+						(data.Length / 1024f).ToString("f1"),
 						" KB"
 					});
 					this.Owner.ShowStorageProgressTip(new string[]
 					{
-						arg5
+						message
 					}, 1);
 					// Completion needs an exact match. If curSize jumps past FileSize, neither
 					// branch runs.
@@ -110,10 +110,10 @@ namespace solteRio.TestSet
 					string @namespace = MethodBase.GetCurrentMethod().DeclaringType.Namespace;
 					string fullName = MethodBase.GetCurrentMethod().DeclaringType.FullName;
 					string name = MethodBase.GetCurrentMethod().Name;
-					string arg6 = @namespace + "." + fullName + "." + name;
+					string methodId = @namespace + "." + fullName + "." + name;
 					// The error is passed to the registered handler with a namespace-qualified
 					// method name. If no handler is set, the exception is dropped.
-					FCollector.DataStruct.IFlowSys.SendCurRunnningErrInfo?.Invoke(arg6, ex);
+					FCollector.DataStruct.IFlowSys.SendCurRunnningErrInfo?.Invoke(methodId, ex);
 				}
 			}
 

@@ -106,7 +106,7 @@ namespace solteRio.TestSet
         /// 更新文件提取进度
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void DataAnalyzer_OnGetSerialPortData(byte[] arg1, string arg2, int arg3)
+        private void DataAnalyzer_OnGetSerialPortData(byte[] data, string fileName, int fileSize)
         {
             if (!this.IsHandleCreated)
                 return;
@@ -116,7 +116,7 @@ namespace solteRio.TestSet
                 // The received count is scaled the same way as the maximum; it must not pass the
                 // maximum set for the current file, or setting Value throws
                 // ArgumentOutOfRangeException.
-                this.tspbProcessBar.Value = (int)(arg3 * 0.001);
+                this.tspbProcessBar.Value = (int)(fileSize * 0.001);
             }));
         }
 

@@ -215,9 +215,9 @@ namespace solteRio.TestSet
 
         private void ShowFileQueryResult(string fileInfoList)
         {
-            string[] strArrays = null;
-            int num1 = 0;
-            int num2 = 0;
+            string[] fileInfos = null;
+            int nameLine = 0;
+            int availableLine = 0;
             if (string.IsNullOrEmpty(fileInfoList))
             {
                 return;
@@ -234,31 +234,31 @@ namespace solteRio.TestSet
 
             // Splitting on both '\r' and '\n' turns each "\r\n" into an empty entry, so the copied
             // rows can include blank strings.
-            string[] strArrays1 = fileInfoList.Split(new char[] { '\r', '\n' });
-            for (int index = 0; index < strArrays1.Length; index++)
+            string[] lines = fileInfoList.Split(new char[] { '\r', '\n' });
+            for (int index = 0; index < lines.Length; index++)
             {
-                // A later "File_Name" line overwrites num1, so the last header found marks where
+                // A later "File_Name" line overwrites nameLine, so the last header found marks where
                 // the listing starts.
-                if (strArrays1[index].Contains("File_Name"))
+                if (lines[index].Contains("File_Name"))
                 {
-                    num1 = index;
+                    nameLine = index;
                 }
-                else if (strArrays1[index].Contains("Dis_File_Available"))
+                else if (lines[index].Contains("Dis_File_Available"))
                 {
-                    num2 = index;
+                    availableLine = index;
                 }
             }
             // If "Dis_File_Available" never appears, or appears before the last "File_Name" line,
-            // num2 stays at or below num1 and nothing is listed.
-            if (num2 <= num1)
+            // availableLine stays at or below nameLine and nothing is listed.
+            if (availableLine <= nameLine)
             {
                 return;
             }
             // Only the lines strictly between the headers are taken. For example, File_Name at
             // index 2 and Dis_File_Available at index 6 give 3 rows, from indexes 3 to 5.
-            strArrays = new string[num2 - num1 - 1];
-            Array.Copy(strArrays1, num1 + 1, strArrays, 0, strArrays.Length);
-            UpdateFileGridInfos(strArrays);
+            fileInfos = new string[availableLine - nameLine - 1];
+            Array.Copy(lines, nameLine + 1, fileInfos, 0, fileInfos.Length);
+            UpdateFileGridInfos(fileInfos);
         }
     }
 }

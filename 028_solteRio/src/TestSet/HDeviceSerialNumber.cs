@@ -140,7 +140,7 @@ namespace solteRio.TestSet
 
 		private void btnDevInit_Click(object sender, EventArgs e)
 		{
-			string text = "";
+			string typeCode = "";
 			List<string> list = new List<string>();
 			// At least 14 characters are required because the last part reads Substring(8, 6);
 			// anything after the 14th character is ignored.
@@ -153,37 +153,37 @@ namespace solteRio.TestSet
 			// still sent.
 			if (txttype.Text.Contains("HDV-18GY"))
 			{
-				text = "18GY";
+				typeCode = "18GY";
 			}
 			else if (txttype.Text.Contains("HDV-12GY"))
 			{
-				text = "12GY";
+				typeCode = "12GY";
 			}
 			else if (txttype.Text.Contains("HDV-12T"))
 			{
-				text = "12T";
+				typeCode = "12T";
 			}
 			// The list order is type code, code built from serial characters 0 to 7, then a prefix
 			// plus characters 8 to 13.
-			list.Add(text);
-			string text2 = "";
+			list.Add(typeCode);
+			string serialCode = "";
 			string serialNum = txtserialnum.Text;
 			string first = serialNum.Substring(0, 1);
 			if (first == GetStringResource(1704))
 			{
-				text2 = GetStringResource(1710);
+				serialCode = GetStringResource(1710);
 			}
 			if (first == GetStringResource(1720))
 			{
-				text2 = GetStringResource(1726);
+				serialCode = GetStringResource(1726);
 			}
 			if (first == GetStringResource(1736))
 			{
-				text2 = GetStringResource(1742);
+				serialCode = GetStringResource(1742);
 			}
 			if (first == GetStringResource(1752))
 			{
-				text2 = GetStringResource(1758);
+				serialCode = GetStringResource(1758);
 			}
 			// Characters 1 and 2 are matched as a pair, character 3 is copied unchanged, and
 			// characters 4 to 7 each add one of two resource strings or nothing when neither
@@ -191,50 +191,50 @@ namespace solteRio.TestSet
 			string model = serialNum.Substring(1, 2);
 			if (model == GetStringResource(1768))
 			{
-				text2 += GetStringResource(1776);
+				serialCode += GetStringResource(1776);
 			}
 			if (model == GetStringResource(1782))
 			{
-				text2 += GetStringResource(1790);
+				serialCode += GetStringResource(1790);
 			}
-			text2 += serialNum.Substring(3, 1);
+			serialCode += serialNum.Substring(3, 1);
 			if (serialNum.Substring(4, 1) == GetStringResource(1796))
 			{
-				text2 += GetStringResource(1776);
+				serialCode += GetStringResource(1776);
 			}
 			if (serialNum.Substring(4, 1) == GetStringResource(1802))
 			{
-				text2 += GetStringResource(1790);
+				serialCode += GetStringResource(1790);
 			}
 			if (serialNum.Substring(5, 1) == GetStringResource(1796))
 			{
-				text2 += GetStringResource(1776);
+				serialCode += GetStringResource(1776);
 			}
 			if (serialNum.Substring(5, 1) == GetStringResource(1808))
 			{
-				text2 += GetStringResource(1790);
+				serialCode += GetStringResource(1790);
 			}
 			if (serialNum.Substring(6, 1) == GetStringResource(1796))
 			{
-				text2 += GetStringResource(1776);
+				serialCode += GetStringResource(1776);
 			}
 			if (serialNum.Substring(6, 1) == GetStringResource(1814))
 			{
-				text2 += GetStringResource(1790);
+				serialCode += GetStringResource(1790);
 			}
 			if (serialNum.Substring(7, 1) == GetStringResource(1796))
 			{
-				text2 += GetStringResource(1776);
+				serialCode += GetStringResource(1776);
 			}
 			if (serialNum.Substring(7, 1) == GetStringResource(1820))
 			{
-				text2 += GetStringResource(1790);
+				serialCode += GetStringResource(1790);
 			}
-			list.Add(text2);
+			list.Add(serialCode);
 			// For example, with a 14-character serial this takes characters 8 to 13, the final
 			// six.
-			string text3 = GetStringResource(1826) + txtserialnum.Text.Substring(8, 6);
-			list.Add(text3);
+			string serialTail = GetStringResource(1826) + txtserialnum.Text.Substring(8, 6);
+			list.Add(serialTail);
 			((ProtocolH_IFlow)((ReceiveEx<ProtocolH_IFlow, HPD0Info>)iHFlow).DataAnalyzer).InitAboutDevice((ICommunication)((ReceiveEx<ProtocolH_IFlow, HPD0Info>)iHFlow).Comm, list);
 			// Written after the device call, so IFlowSys reflects the values just sent rather than
 			// values read back.
