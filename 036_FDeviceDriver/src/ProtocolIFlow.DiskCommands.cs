@@ -406,8 +406,8 @@ namespace FDeviceDriver
                     SendingStrs.Invoke(new string[] { curMTCMD }, 1);
 
                     int checkSize = 0;
-                    int index1 = str.IndexOf(StringResources.StringTable.ol99ukmDA(410));
-                    string start = str.Substring(index1);
+                    int headerStart = str.IndexOf(StringResources.StringTable.ol99ukmDA(410));
+                    string start = str.Substring(headerStart);
                     if (!start.Contains(StringResources.StringTable.ol99ukmDA(0)))
                     {
                         return;
@@ -432,23 +432,23 @@ namespace FDeviceDriver
                             // For example, if the marker sits at index 0 of "…name…2048", the name
                             // is taken from characters 1 to 11 and the size from "2048".
                             fileName = s.Substring(index + 1, 11);
-                            string str1 = s.Substring(index + 12);
-                            fileSize = Convert.ToInt32(str1);
+                            string sizeText = s.Substring(index + 12);
+                            fileSize = Convert.ToInt32(sizeText);
 
                             FileStarted?.Invoke(fileName, fileSize);
 
-                            // This is the number of header bytes consumed from index1. It is the
+                            // This is the number of header bytes consumed from headerStart. It is the
                             // size digits plus the 12-character prefix, plus the trailing carriage
                             // return and line feed. For example, a size of "2048" gives 4 + 12 + 2
                             // = 18 bytes.
-                            checkSize = str1.Length + 12;
+                            checkSize = sizeText.Length + 12;
                             checkSize += 2; // 最后面有回车换行两个字符
                             break;
                         }
                     }
                     // Dropping everything up to the end of the header leaves only file payload in
                     // buf, so it can go straight into dataCache.
-                    buf.RemoveRange(0, index1 + checkSize);
+                    buf.RemoveRange(0, headerStart + checkSize);
 
                     // Only names with this ending move into the data phase. For any other name the
                     // state is reset, so the next header is awaited.
@@ -488,10 +488,10 @@ namespace FDeviceDriver
                 // sum stays 0 unless this chunk contains the trailer marker.
                 ushort sum = 0;
 
-                string str1 = Encoding.ASCII.GetString(buf.ToArray());
-                if (str1.Contains(StringResources.StringTable.ol99ukmDA(428)))
+                string received = Encoding.ASCII.GetString(buf.ToArray());
+                if (received.Contains(StringResources.StringTable.ol99ukmDA(428)))
                 {
-                    int index = str1.IndexOf(StringResources.StringTable.ol99ukmDA(428));
+                    int index = received.IndexOf(StringResources.StringTable.ol99ukmDA(428));
                     // The checksum is two bytes read 6 bytes past the trailer marker. BitConverter
                     // reads them in the machine's byte order.
                     sum = BitConverter.ToUInt16(buf.ToArray(), index + 6);

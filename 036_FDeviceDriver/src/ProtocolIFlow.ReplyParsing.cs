@@ -17,37 +17,37 @@ public partial class ProtocolIFlow : Protocol<ADPInfo>
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void AnalysisReset(List<byte> buf)
     {
-        var text = Encoding.ASCII.GetString(buf.ToArray());
-        var num = 0;
-        byte[] array = new byte[107];
+        var received = Encoding.ASCII.GetString(buf.ToArray());
+        var markerIndex = 0;
+        byte[] replyWindow = new byte[107];
         // The loop body runs at most once. It either handles the reply or breaks to wait for more
         // bytes.
-        while ((num = text.IndexOf(ol99ukmDA(810), num)) != -1)
+        while ((markerIndex = received.IndexOf(ol99ukmDA(810), markerIndex)) != -1)
         {
             // Nothing is parsed until at least 107 bytes follow the marker, so a reply that is
             // still arriving stays in buf.
-            if (buf.Count - num >= array.Length)
+            if (buf.Count - markerIndex >= replyWindow.Length)
             {
-                var dst = buf.GetRange(num, buf.Count - num).ToArray();
+                var dst = buf.GetRange(markerIndex, buf.Count - markerIndex).ToArray();
                 var reply = Encoding.ASCII.GetString(dst);
                 LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? ol99ukmDA(710) : ol99ukmDA(692)) + ol99ukmDA(722) + reply);
-                var array2 = reply.Split('\r', '\n');
-                for (var i = 0; i < array2.Length; i++)
+                var lines = reply.Split('\r', '\n');
+                for (var i = 0; i < lines.Length; i++)
                 {
-                    if (array2[i].Contains(ol99ukmDA(728)))
+                    if (lines[i].Contains(ol99ukmDA(728)))
                     {
-                        IFlowSys.DSPSoftVersion = array2[i].Split(':')[1].Trim();
+                        IFlowSys.DSPSoftVersion = lines[i].Split(':')[1].Trim();
                     }
 
-                    if (array2[i].Contains(ol99ukmDA(766)))
+                    if (lines[i].Contains(ol99ukmDA(766)))
                     {
-                        IFlowSys.FPGASoftVersion = array2[i].Split(':')[1].Trim();
+                        IFlowSys.FPGASoftVersion = lines[i].Split(':')[1].Trim();
                     }
                 }
 
-                LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? ol99ukmDA(710) : ol99ukmDA(692)) + ol99ukmDA(722) + text);
-                LogMessage2?.Invoke(ol99ukmDA(796) + text);
-                if (!text.Contains(ol99ukmDA(810)))
+                LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? ol99ukmDA(710) : ol99ukmDA(692)) + ol99ukmDA(722) + received);
+                LogMessage2?.Invoke(ol99ukmDA(796) + received);
+                if (!received.Contains(ol99ukmDA(810)))
                 {
                     ResetResultChanged?.Invoke(false);
                 }
@@ -69,7 +69,7 @@ public partial class ProtocolIFlow : Protocol<ADPInfo>
     private void AnalysisReset1(List<byte> buf)
     {
         string strInput = Encoding.ASCII.GetString(buf.ToArray());
-        int num = 0;
+        int versionCount = 0;
         if (strInput.Contains(ol99ukmDA(810)) && strInput.Contains(ol99ukmDA(410)))
         {
             string[] strVal = strInput.Split('\r', '\n');
@@ -88,19 +88,19 @@ public partial class ProtocolIFlow : Protocol<ADPInfo>
                         {
                             IFlowSys.IFowTask.MtxChange = false;
                         }
-                        num++;
+                        versionCount++;
                     }
                     if (s.Contains(ol99ukmDA(766)) && s.Length - 1 > s.LastIndexOf(ol99ukmDA(722)))
                     {
                         IFlowSys.FPGASoftVersion = s.Split(':')[1].Trim();
-                        num++;
+                        versionCount++;
                     }
                 }
             }
         }
-        // num counts the version lines found. If none was found, buf is kept so that more input
+        // versionCount counts the version lines found. If none was found, buf is kept so that more input
         // can complete the reply.
-        if (num > 0)
+        if (versionCount > 0)
         {
             LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? ol99ukmDA(710) : ol99ukmDA(692)) + ol99ukmDA(722) + strInput);
             LogMessage2?.Invoke(ol99ukmDA(796) + strInput);
@@ -129,60 +129,60 @@ public partial class ProtocolIFlow : Protocol<ADPInfo>
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void AnalysisHandshake(List<byte> buf)
     {
-        var text = Encoding.ASCII.GetString(buf.ToArray());
-        var num = 0;
-        byte[] array = new byte[800];
+        var received = Encoding.ASCII.GetString(buf.ToArray());
+        var markerIndex = 0;
+        byte[] reply = new byte[800];
         // A reply is accepted only once both markers are present. Exactly 800 bytes from the first
         // marker are then copied and parsed.
-        while ((num = text.IndexOf(ol99ukmDA(952), num)) != -1 && text.Contains(ol99ukmDA(410)))
+        while ((markerIndex = received.IndexOf(ol99ukmDA(952), markerIndex)) != -1 && received.Contains(ol99ukmDA(410)))
         {
-            if (buf.Count - num >= array.Length)
+            if (buf.Count - markerIndex >= reply.Length)
             {
-                Array.Copy(buf.ToArray(), num, array, 0, array.Length);
-                var text2 = Encoding.ASCII.GetString(array);
-                LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? ol99ukmDA(710) : ol99ukmDA(692)) + ol99ukmDA(722) + text2);
-                var array2 = text2.Split('\r', '\n');
-                foreach (var text3 in array2)
+                Array.Copy(buf.ToArray(), markerIndex, reply, 0, reply.Length);
+                var replyText = Encoding.ASCII.GetString(reply);
+                LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? ol99ukmDA(710) : ol99ukmDA(692)) + ol99ukmDA(722) + replyText);
+                var lines = replyText.Split('\r', '\n');
+                foreach (var line in lines)
                 {
-                    if (text3.Contains(ol99ukmDA(826)))
+                    if (line.Contains(ol99ukmDA(826)))
                     {
-                        IFlowSys.SerialNum = text3.Split(':')[1].Trim();
+                        IFlowSys.SerialNum = line.Split(':')[1].Trim();
                     }
 
-                    if (text3.Contains(ol99ukmDA(858)))
+                    if (line.Contains(ol99ukmDA(858)))
                     {
-                        var text4 = text3.Split(':')[1].Trim();
+                        var frequencyText = line.Split(':')[1].Trim();
                         // The last three characters are removed, and the rest is divided by 1024
                         // using integer division. For example, "3072000" becomes 3072, and 3072 /
                         // 1024 = 3.
-                        var num2 = int.Parse(text4.Remove(text4.Length - 3)) / 1024;
+                        var frequency = int.Parse(frequencyText.Remove(frequencyText.Length - 3)) / 1024;
                         // 3000 is mapped to 9 and 1000 to 10. Because the 1000 check comes after
                         // this one, the value 10 is reached only from 1000, or from a quotient
                         // that is already 10.
-                        if (num2 == 3000)
+                        if (frequency == 3000)
                         {
-                            num2 = 9;
+                            frequency = 9;
                         }
 
-                        if (num2 == 1000)
+                        if (frequency == 1000)
                         {
-                            num2 = 10;
+                            frequency = 10;
                         }
 
                         // Only the value 10 takes the first prefix. Every other value takes the
                         // second.
-                        if (num2 == 10)
+                        if (frequency == 10)
                         {
-                            IFlowSys.Frequency = ol99ukmDA(882) + num2;
+                            IFlowSys.Frequency = ol99ukmDA(882) + frequency;
                         }
                         else
                         {
-                            IFlowSys.Frequency = ol99ukmDA(902) + num2;
+                            IFlowSys.Frequency = ol99ukmDA(902) + frequency;
                         }
                     }
 
-                    text3.Contains(ol99ukmDA(922));
-                    text3.Contains(ol99ukmDA(766));
+                    line.Contains(ol99ukmDA(922));
+                    line.Contains(ol99ukmDA(766));
                 }
 
                 State = DeviceState.Handshaked;
@@ -198,23 +198,23 @@ public partial class ProtocolIFlow : Protocol<ADPInfo>
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void AnalysisDeviceInfo(List<byte> buf)
     {
-        string text = Encoding.ASCII.GetString(buf.ToArray());
-        if (text.Contains(ol99ukmDA(962)) && text.Contains(ol99ukmDA(970)))
+        string received = Encoding.ASCII.GetString(buf.ToArray());
+        if (received.Contains(ol99ukmDA(962)) && received.Contains(ol99ukmDA(970)))
         {
-            int startIndex = text.IndexOf(ol99ukmDA(962));
+            int startIndex = received.IndexOf(ol99ukmDA(962));
             // The end index points five characters past the start of the end marker. Because the
             // substring includes that end index, six characters from the end marker are kept.
-            int num = text.IndexOf(ol99ukmDA(970)) + 5;
-            string text2 = text.Substring(startIndex, num - startIndex + 1);
-            LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? ol99ukmDA(710) : ol99ukmDA(692)) + ol99ukmDA(722) + text2);
-            string[] array = text2.Split('\r', '\n');
-            foreach (string text3 in array)
+            int endIndex = received.IndexOf(ol99ukmDA(970)) + 5;
+            string info = received.Substring(startIndex, endIndex - startIndex + 1);
+            LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? ol99ukmDA(710) : ol99ukmDA(692)) + ol99ukmDA(722) + info);
+            string[] lines = info.Split('\r', '\n');
+            foreach (string line in lines)
             {
-                if (text3.Contains(ol99ukmDA(728)))
+                if (line.Contains(ol99ukmDA(728)))
                 {
                     // Versions, frequency and serial number are read at fixed character offsets,
                     // so every line must keep the layout the device sends.
-                    IFlowSys.DSPSoftVersion = text3.Substring(18, 4);
+                    IFlowSys.DSPSoftVersion = line.Substring(18, 4);
                     if (string.IsNullOrEmpty(IFlowSys.DSPSoftVersion) || Convert.ToDouble(IFlowSys.DSPSoftVersion) < 5)
                     {
                         IFlowSys.IFowTask.MtxChange = true;
@@ -224,50 +224,50 @@ public partial class ProtocolIFlow : Protocol<ADPInfo>
                         IFlowSys.IFowTask.MtxChange = false;
                     }
                 }
-                if (text3.Contains(ol99ukmDA(766)))
+                if (line.Contains(ol99ukmDA(766)))
                 {
-                    string text4 = text3.Substring(13, text3.Length - 13);
-                    if (text4.Contains(ol99ukmDA(488)))
+                    string fpgaVersion = line.Substring(13, line.Length - 13);
+                    if (fpgaVersion.Contains(ol99ukmDA(488)))
                     {
-                        text4 = text4.Replace(ol99ukmDA(488), "");
+                        fpgaVersion = fpgaVersion.Replace(ol99ukmDA(488), "");
                     }
-                    IFlowSys.FPGASoftVersion = text4;
+                    IFlowSys.FPGASoftVersion = fpgaVersion;
                 }
 
-                if (text3.Contains(ol99ukmDA(986)) && text3.Length > 13)
+                if (line.Contains(ol99ukmDA(986)) && line.Length > 13)
                 {
-                    if (text3.Substring(4, 1) == ol99ukmDA(994))
+                    if (line.Substring(4, 1) == ol99ukmDA(994))
                     {
-                        IFlowSys.Frequency = ol99ukmDA(902) + text3.Substring(4, 3);
+                        IFlowSys.Frequency = ol99ukmDA(902) + line.Substring(4, 3);
                     }
-                    else if (text3.Substring(3, 1) == ol99ukmDA(1000))
+                    else if (line.Substring(3, 1) == ol99ukmDA(1000))
                     {
-                        IFlowSys.Frequency = ol99ukmDA(902) + text3.Substring(3, 4);
+                        IFlowSys.Frequency = ol99ukmDA(902) + line.Substring(3, 4);
                     }
-                    else if (text3.Contains(ol99ukmDA(1006)))
+                    else if (line.Contains(ol99ukmDA(1006)))
                     {
                         IFlowSys.Frequency = ol99ukmDA(1018);
                     }
-                    else if (text3.Substring(4, 1) == ol99ukmDA(1040))
+                    else if (line.Substring(4, 1) == ol99ukmDA(1040))
                     {
-                        IFlowSys.Frequency = ol99ukmDA(902) + text3.Substring(4, 3);
+                        IFlowSys.Frequency = ol99ukmDA(902) + line.Substring(4, 3);
                     }
 
                     // The serial number is the 14 characters that start at offset 7 of the
                     // matching line.
-                    IFlowSys.SerialNum = text3.Substring(7, 14);
+                    IFlowSys.SerialNum = line.Substring(7, 14);
                 }
-                if (text3.Contains(ol99ukmDA(1046)) && text3.Length > 13)
+                if (line.Contains(ol99ukmDA(1046)) && line.Length > 13)
                 {
-                    if (text3.Contains(ol99ukmDA(1054)))
+                    if (line.Contains(ol99ukmDA(1054)))
                     {
                         IFlowSys.Frequency = ol99ukmDA(1070);
                     }
-                    IFlowSys.SerialNum = text3.Substring(7, 14);
+                    IFlowSys.SerialNum = line.Substring(7, 14);
                 }
             }
 
-            DataReceived?.Invoke(text2, false);
+            DataReceived?.Invoke(info, false);
             // The reply text is handed on before the state changes and before the waiting sender
             // is released.
             HandshakeCompleted();
@@ -369,13 +369,13 @@ public partial class ProtocolIFlow : Protocol<ADPInfo>
             return false;
         }
 
-        int num = BitConverter.ToInt16(BufferData.ToArray(), startIndex[0] + 2);
+        int bodyLength = BitConverter.ToInt16(BufferData.ToArray(), startIndex[0] + 2);
         // A zero or negative length cannot frame anything. Only the bytes up to and including this
         // start byte are dropped, so the next candidate start is still tried.
-        if (num <= 0)
+        if (bodyLength <= 0)
         {
-            var num2 = startIndex[0] + 1;
-            BufferData.RemoveRange(0, num2);
+            var dropCount = startIndex[0] + 1;
+            BufferData.RemoveRange(0, dropCount);
             startIndex.RemoveAt(0);
             if (startIndex.Count > 0)
             {
@@ -383,27 +383,27 @@ public partial class ProtocolIFlow : Protocol<ADPInfo>
                 {
                     // Every remaining start index is shifted left by the number of bytes removed
                     // from the front, so it still points into BufferData.
-                    startIndex[i] = startIndex[i] - num2;
+                    startIndex[i] = startIndex[i] - dropCount;
                 }
             }
 
             return true;
         }
 
-        // The frame is num + 2 bytes: num bytes of body, then a 16-bit checksum at offset num. For
-        // example, start 10 and num 100 need 112 buffered bytes, and the checksum sits at bytes
+        // The frame is bodyLength + 2 bytes: bodyLength bytes of body, then a 16-bit checksum at offset bodyLength. For
+        // example, start 10 and bodyLength 100 need 112 buffered bytes, and the checksum sits at bytes
         // 110 and 111.
-        if (BufferData.Count < startIndex[0] + num + 2)
+        if (BufferData.Count < startIndex[0] + bodyLength + 2)
         {
             return false;
         }
 
-        // The checksum covers bytes from the start up to start + num and is compared with the
+        // The checksum covers bytes from the start up to start + bodyLength and is compared with the
         // stored UInt16 that follows.
-        if (FMath.rdiExamine(BufferData.ToArray(), startIndex[0], startIndex[0] + num) == BitConverter.ToUInt16(BufferData.ToArray(), startIndex[0] + num))
+        if (FMath.rdiExamine(BufferData.ToArray(), startIndex[0], startIndex[0] + bodyLength) == BitConverter.ToUInt16(BufferData.ToArray(), startIndex[0] + bodyLength))
         {
-            byte[] array = new byte[num + 2];
-            BufferData.CopyTo(startIndex[0], array, 0, array.Length);
+            byte[] frame = new byte[bodyLength + 2];
+            BufferData.CopyTo(startIndex[0], frame, 0, frame.Length);
 
             //当前时间
             DateTime dstart = DateTime.UtcNow;
@@ -421,18 +421,18 @@ public partial class ProtocolIFlow : Protocol<ADPInfo>
                 Thread.Sleep(500);
             }
             OldTimeStamp = NewTimeStamp;
-            tempData = array;
+            tempData = frame;
             AnalysisSurveyData();
-            // The whole frame, including its checksum, is removed. With start 10 and num 100 that
+            // The whole frame, including its checksum, is removed. With start 10 and bodyLength 100 that
             // is 112 bytes.
-            var num3 = startIndex[0] + num + 2;
-            BufferData.RemoveRange(0, num3);
+            var frameEnd = startIndex[0] + bodyLength + 2;
+            BufferData.RemoveRange(0, frameEnd);
             startIndex.RemoveAt(0);
             if (startIndex.Count > 0)
             {
                 for (var j = 0; j < startIndex.Count; j++)
                 {
-                    startIndex[j] = startIndex[j] - num3;
+                    startIndex[j] = startIndex[j] - frameEnd;
                 }
             }
         }
@@ -440,14 +440,14 @@ public partial class ProtocolIFlow : Protocol<ADPInfo>
         {
             // On a checksum mismatch, only this start byte is dropped, so a real frame start
             // hidden inside the rejected bytes can still be found.
-            var num4 = startIndex[0] + 1;
-            BufferData.RemoveRange(0, num4);
+            var dropCount = startIndex[0] + 1;
+            BufferData.RemoveRange(0, dropCount);
             startIndex.RemoveAt(0);
             if (startIndex.Count > 0)
             {
                 for (var k = 0; k < startIndex.Count; k++)
                 {
-                    startIndex[k] = startIndex[k] - num4;
+                    startIndex[k] = startIndex[k] - dropCount;
                 }
             }
         }

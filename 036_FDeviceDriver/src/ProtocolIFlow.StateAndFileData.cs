@@ -330,10 +330,10 @@ namespace FDeviceDriver
                     //策划确定，在文件开始的位置上，不存在与“ASPU18.DWNB”类似的字符串（注意数组之间衔接的情况）
 
                     //长度等在“.DWNB”的后面。
-                    string str2 = dataStr.Substring(iPos);
+                    string tail = dataStr.Substring(iPos);
 
                     //结尾没有写包数
-                    if (!str2.Contains("\0"))
+                    if (!tail.Contains("\0"))
                         return;
                     string[] strMange = dataStr.Split(new char[2] { '\r', '\n' });
 

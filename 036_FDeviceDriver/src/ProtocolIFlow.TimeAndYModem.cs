@@ -73,7 +73,7 @@ namespace FDeviceDriver
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static string ConvertHex(string value)
 		{
-      double num = 0.0;
+      double quotient = 0.0;
       string text = string.Empty;
       try
 			{
@@ -82,11 +82,11 @@ namespace FDeviceDriver
         // fails, ends in the catch and yields "0".
         while (int.Parse(value) >= 16)
 				{
-          int num2 = int.Parse(value);
-          int num3 = num2 % 16;
-          text = GetHexChar(num3.ToString()) + text;
-          num = (double)(num2 / 16);
-          value = num.ToString();
+          int number = int.Parse(value);
+          int remainder = number % 16;
+          text = GetHexChar(remainder.ToString()) + text;
+          quotient = number / 16;
+          value = quotient.ToString();
         }
 
         text = GetHexChar(value) + text;
@@ -285,37 +285,37 @@ namespace FDeviceDriver
 		{
 			try
 			{
-				int num;
+				int packetNumber;
 				// The first YModem block is an SOH block holding the file name and size, each
 				// ended by a zero byte.
-				byte[] array = this.AnalysisSOHContent(buf, out num);
-				byte[] array2 = null;
-				if (array != null)
+				byte[] block = this.AnalysisSOHContent(buf, out packetNumber);
+				byte[] fileInfo = null;
+				if (block != null)
 				{
-					int num2 = 0;
-					for (int i = 0; i < array.Length; i++)
+					int zeroCount = 0;
+					for (int i = 0; i < block.Length; i++)
 					{
-						if (array[i] == 0)
+						if (block[i] == 0)
 						{
-							num2++;
+							zeroCount++;
 						}
 						// Keeps the block up to and including the second zero byte. For example,
 						// "a.bin\0" followed by "2048\0" gives 11 bytes. If there is no second
 						// zero, nothing is passed on and the event is not set.
-						if (num2 == 2)
+						if (zeroCount == 2)
 						{
-							array2 = new byte[i + 1];
-							Array.Copy(array, 0, array2, 0, array2.Length);
+							fileInfo = new byte[i + 1];
+							Array.Copy(block, 0, fileInfo, 0, fileInfo.Length);
 							break;
 						}
 					}
 				}
-				if (array2 != null)
+				if (fileInfo != null)
 				{
 					// The second argument tells listeners what kind of block this is: 1 for file
 					// info here, 2 for data in AnalysisYModemData. The third argument is the block
 					// number.
-					this.segmentHandler?.Invoke(array2, 1, num);
+					this.segmentHandler?.Invoke(fileInfo, 1, packetNumber);
 					this.autoEvent.Set();
 				}
 			}
@@ -330,17 +330,17 @@ namespace FDeviceDriver
 		{
 			try
 			{
-				int num;
+				int packetNumber;
 				// Tries a 1024-byte STX block first and falls back to a 128-byte SOH block, since
 				// either size can carry data.
-				byte[] array = this.AnalysisSTXContent(buf, out num);
-				if (array == null)
+				byte[] block = this.AnalysisSTXContent(buf, out packetNumber);
+				if (block == null)
 				{
-					array = this.AnalysisSOHContent(buf, out num);
+					block = this.AnalysisSOHContent(buf, out packetNumber);
 				}
-				if (array != null)
+				if (block != null)
 				{
-					this.segmentHandler?.Invoke(array, 2, num);
+					this.segmentHandler?.Invoke(block, 2, packetNumber);
 					this.State = DeviceState.YM_DataGained;
 					this.autoEvent.Set();
 				}
@@ -371,46 +371,46 @@ namespace FDeviceDriver
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private byte[] AnalysisSTXContent(List<byte> data, out int packetCount)
 		{
-			int num;
+			int headerIndex;
 			try
 			{
 				packetCount = -1;
-				byte[] array = null;
+				byte[] block = null;
 				byte b = this.stxByte;
-				num = -1;
+				headerIndex = -1;
 				for (int i = 0; i < data.Count; i++)
 				{
 					if (data[i] == b)
 					{
-						num = i;
+						headerIndex = i;
 					}
-					if (num >= 0)
+					if (headerIndex >= 0)
 					{
-						// Need the whole STX block before checking it: header at num, block number
-						// at num+1, its complement at num+2, 1024 data bytes at num+3, and a
-						// two-byte CRC at num+1027, so 1029 bytes in all. With fewer, null is
+						// Need the whole STX block before checking it: header at headerIndex, block number
+						// at headerIndex+1, its complement at headerIndex+2, 1024 data bytes at headerIndex+3, and a
+						// two-byte CRC at headerIndex+1027, so 1029 bytes in all. With fewer, null is
 						// returned and the bytes are left for the next call.
-						if (data.Count < num + 1029)
+						if (data.Count < headerIndex + 1029)
 						{
-							return array;
+							return block;
 						}
-						// The CRC covers only the data bytes num+3 up to num+1027 and is compared
+						// The CRC covers only the data bytes headerIndex+3 up to headerIndex+1027 and is compared
 						// with the stored value read little-endian by BitConverter. On a mismatch
 						// nothing is removed, and the scan goes on, so a later header byte can
 						// take over as the start.
-						if (FMath.crcExamineReversal(data.ToArray(), num + 3, num + 1027) == BitConverter.ToUInt16(data.ToArray(), num + 1027))
+						if (FMath.crcExamineReversal(data.ToArray(), headerIndex + 3, headerIndex + 1027) == BitConverter.ToUInt16(data.ToArray(), headerIndex + 1027))
 						{
-							array = new byte[1024];
-							data.CopyTo(num + 3, array, 0, array.Length);
-							packetCount = Convert.ToInt32(data[num + 1]);
+							block = new byte[1024];
+							data.CopyTo(headerIndex + 3, block, 0, block.Length);
+							packetCount = Convert.ToInt32(data[headerIndex + 1]);
 							// Removes everything up to the end of this block, including any bytes
 							// before the header, so the next call starts at fresh input. The loop
 							// keeps running over the shortened list.
-							data.RemoveRange(0, num + 1029);
+							data.RemoveRange(0, headerIndex + 1029);
 						}
 					}
 				}
-				return array;
+				return block;
 			}
 			catch (Exception ex)
 			{
@@ -423,37 +423,37 @@ namespace FDeviceDriver
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private byte[] AnalysisSOHContent(List<byte> data, out int packetCount)
 		{
-			int num;
+			int headerIndex;
 			try
 			{
 				packetCount = -1;
-				byte[] array = null;
+				byte[] block = null;
 				byte b = this.sohByte;
-				num = -1;
+				headerIndex = -1;
 				for (int i = 0; i < data.Count; i++)
 				{
 					if (data[i] == b)
 					{
-						num = i;
+						headerIndex = i;
 					}
-					if (num >= 0)
+					if (headerIndex >= 0)
 					{
 						// An SOH block is 133 bytes: header, block number, complement, 128 data
-						// bytes and a two-byte CRC at num+131.
-						if (data.Count < num + 133)
+						// bytes and a two-byte CRC at headerIndex+131.
+						if (data.Count < headerIndex + 133)
 						{
-							return array;
+							return block;
 						}
-						if (FMath.crcExamineReversal(data.ToArray(), num + 3, num + 131) == BitConverter.ToUInt16(data.ToArray(), num + 131))
+						if (FMath.crcExamineReversal(data.ToArray(), headerIndex + 3, headerIndex + 131) == BitConverter.ToUInt16(data.ToArray(), headerIndex + 131))
 						{
-							array = new byte[128];
-							data.CopyTo(num + 3, array, 0, array.Length);
-							packetCount = Convert.ToInt32(data[num + 1]);
-							data.RemoveRange(0, num + 133);
+							block = new byte[128];
+							data.CopyTo(headerIndex + 3, block, 0, block.Length);
+							packetCount = Convert.ToInt32(data[headerIndex + 1]);
+							data.RemoveRange(0, headerIndex + 133);
 						}
 					}
 				}
-				return array;
+				return block;
 			}
 			catch (Exception ex)
 			{
