@@ -59,15 +59,15 @@ namespace FCollector.Controls
             xAxis.Maximum = (xAxis.Maximum > xValue ? xAxis.Maximum : xValue);
             // This gives ten label intervals over the current span. For example, 0 to 200 gives an
             // interval of 20.
-            double num2 = (xAxis.Maximum - xAxis.Minimum) / 10.0;
-            xAxis.Interval = num2;
+            double xInterval = (xAxis.Maximum - xAxis.Minimum) / 10.0;
+            xAxis.Interval = xInterval;
             xAxis.LabelStyle.Format = "";
 
             // The margin is one hundredth of the value axis span before widening. For example,
             // with 0 to 50 the margin is 0.5, and a point of 60 raises the maximum to 60.5.
-            double num4 = (yAxis.Maximum - yAxis.Minimum) / 100.0;
-            yAxis.Maximum = (yAxis.Maximum > yValue ? yAxis.Maximum : yValue + num4);
-            yAxis.Minimum = (yAxis.Minimum > yValue ? yValue + num4 : yAxis.Minimum);
+            double yMargin = (yAxis.Maximum - yAxis.Minimum) / 100.0;
+            yAxis.Maximum = (yAxis.Maximum > yValue ? yAxis.Maximum : yValue + yMargin);
+            yAxis.Minimum = (yAxis.Minimum > yValue ? yValue + yMargin : yAxis.Minimum);
             return type;
         }
         //显示数据为空的曲线

@@ -117,7 +117,7 @@ namespace FCollector.Controls
             }
 
             List<List<Velocity>> list = new List<List<Velocity>>();
-            List<Velocity> list2 = new List<Velocity>();
+            List<Velocity> isolatedPoints = new List<Velocity>();
 
             // Every sample compares against its neighbours, so at least two samples are needed to
             // split runs; a single sample gets the empty placeholder.
@@ -128,7 +128,7 @@ namespace FCollector.Controls
                     if (i == 0)
                     {
                         // A run is opened only when a valid sample is followed by another valid
-                        // one; a valid sample whose neighbours are both invalid goes to list2 and
+                        // one; a valid sample whose neighbours are both invalid goes to isolatedPoints and
                         // is shown as a marker.
                         if (!IsExceptionData(varX[i]) && !IsExceptionData(varX[i + 1]))
                         {
@@ -153,7 +153,7 @@ namespace FCollector.Controls
                         {
                             // A lone valid sample between two invalid ones is kept as an isolated
                             // marker rather than a one-point line.
-                            list2.Add(new Velocity { X = varX[i], Y = varY[i] });
+                            isolatedPoints.Add(new Velocity { X = varX[i], Y = varY[i] });
                         }
                     }
                     else
@@ -166,13 +166,13 @@ namespace FCollector.Controls
                         {
                             // A valid last sample after an invalid one is isolated, since nothing
                             // follows it.
-                            list2.Add(new Velocity { X = varX[i], Y = varY[i] });
+                            isolatedPoints.Add(new Velocity { X = varX[i], Y = varY[i] });
                         }
                     }
                 }
 
                 // Nothing valid to draw, so a placeholder series stands in for this index.
-                if (list.Count == 0 && list2.Count == 0)
+                if (list.Count == 0 && isolatedPoints.Count == 0)
                 {
                     DisplayNull(chart, c, index, legendText);
                 }
@@ -216,7 +216,7 @@ namespace FCollector.Controls
                 }
             }
 
-            // The marker series is added even when list2 is empty, so each call ends with one
+            // The marker series is added even when isolatedPoints is empty, so each call ends with one
             // point series.
             Series series = new Series();
             series.ChartType = SeriesChartType.Point;
@@ -228,9 +228,9 @@ namespace FCollector.Controls
             series.IsVisibleInLegend = false;
             series.MarkerSize = 10;
             chart.Series.Add(series);
-            for (int p = 0; p < list2.Count; p++)
+            for (int p = 0; p < isolatedPoints.Count; p++)
             {
-                chart.Series[chart.Series.Count - 1].Points.AddXY(list2[p].X, list2[p].Y);
+                chart.Series[chart.Series.Count - 1].Points.AddXY(isolatedPoints[p].X, isolatedPoints[p].Y);
             }
         }
 

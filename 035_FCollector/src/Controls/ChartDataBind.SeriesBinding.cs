@@ -40,7 +40,7 @@ namespace FCollector.Controls
                 series.MarkerSize = 10;
                 setSeriesAxiesType(chart, series, legendText);
                 chart.Series.Add(series);
-                int num = 0;
+                int segmentPoints = 0;
                 for (int i = 0; i < list.Count; i++)
                 {
                     // X values that round to 32.767, -32.768, 32767 or -32768, or are NaN or
@@ -51,7 +51,7 @@ namespace FCollector.Controls
                         // If the closed segment holds exactly one valid point, it is drawn as a
                         // circle marker, since a one-point line would not show. The invalid point
                         // itself is also added to that series.
-                        if (num == 1)
+                        if (segmentPoints == 1)
                         {
                             chart.Series[chart.Series.Count - 1].ChartType = SeriesChartType.Point;
                             chart.Series[chart.Series.Count - 1].MarkerStyle = MarkerStyle.Circle;
@@ -61,7 +61,7 @@ namespace FCollector.Controls
                         {
                             chart.Series[chart.Series.Count - 1].ChartType = SeriesChartType.Line;
                         }
-                        num = 0;
+                        segmentPoints = 0;
                         series = new Series();
                         series.ChartType = SeriesChartType.Line;
                         chart.Series.Add(series);
@@ -74,12 +74,12 @@ namespace FCollector.Controls
                     {
                         // A lone valid point at the very end of the list gets no later invalid
                         // value to close it, so it is switched to a circle marker here.
-                        if (i == list.Count - 1 && num == 0)
+                        if (i == list.Count - 1 && segmentPoints == 0)
                         {
                             chart.Series[chart.Series.Count - 1].ChartType = SeriesChartType.Point;
                             chart.Series[chart.Series.Count - 1].MarkerStyle = MarkerStyle.Circle;
                         }
-                        num++;
+                        segmentPoints++;
                         chart.Series[chart.Series.Count - 1].Points.AddXY((double)list[i].X, (double)list[i].Y);
                     }
                 }
@@ -138,9 +138,9 @@ namespace FCollector.Controls
         private bool IsExceptionData(float[] varX)
         {
             bool result = true;
-            for (int num = 0; num < varX.Length; num++)
+            for (int i = 0; i < varX.Length; i++)
             {
-                if (!(varX[num] == 32.767f || varX[num] == -32.768f || float.IsNaN(varX[num]) || float.IsInfinity(varX[num]) || varX[num] == 327.67f || varX[num] == -327.68f))
+                if (!(varX[i] == 32.767f || varX[i] == -32.768f || float.IsNaN(varX[i]) || float.IsInfinity(varX[i]) || varX[i] == 327.67f || varX[i] == -327.68f))
                 {
                     result = false;
                     return result;
@@ -157,9 +157,9 @@ namespace FCollector.Controls
         private bool IsExceptionDatas(float[] varX)
         {
             bool result = true;
-            for (int num = 0; num < varX.Length; num++)
+            for (int i = 0; i < varX.Length; i++)
             {
-                if (!(!(varX[num] < 32768f) || !(varX[num] > -32768f) || float.IsNaN(varX[num]) || float.IsInfinity(varX[num])))
+                if (!(!(varX[i] < 32768f) || !(varX[i] > -32768f) || float.IsNaN(varX[i]) || float.IsInfinity(varX[i])))
                 {
                     result = false;
                     return result;
@@ -177,19 +177,19 @@ namespace FCollector.Controls
         {
             Dictionary<int, List<Velocity>> dictionary = new Dictionary<int, List<Velocity>>();
             List<Velocity> list = new List<Velocity>();
-            int num = -1;
-            while (num < 2)
+            int x = -1;
+            while (x < 2)
             {
                 list.Add(new Velocity
                 {
-                    X = num,
+                    X = x,
                     Y = float.NaN
                 });
-                num++;
+                x++;
             }
             list = list.OrderBy(o => o.X).ToList();
             dictionary.Add(0, list);
-            for (int num2 = 0; num2 < dictionary.Count; num2++)
+            for (int seriesIndex = 0; seriesIndex < dictionary.Count; seriesIndex++)
             {
                 Series series = new Series();
                 series.BackGradientStyle = GradientStyle.DiagonalRight;
@@ -197,13 +197,13 @@ namespace FCollector.Controls
                 series.BorderWidth = 1;
                 series.ChartType = SeriesChartType.Line;
                 chart.Series.Insert(chart.Series.Count, series);
-                foreach (Velocity velocity in dictionary[num2])
+                foreach (Velocity velocity in dictionary[seriesIndex])
                 {
-                    // chart.Series[num2] picks the series by position from the start. It matches
+                    // chart.Series[seriesIndex] picks the series by position from the start. It matches
                     // the series just inserted only when the chart had no series before.
-                    chart.Series[num2].Points.AddXY((double)velocity.X, (double)velocity.Y);
+                    chart.Series[seriesIndex].Points.AddXY((double)velocity.X, (double)velocity.Y);
                 }
-                chart.Series[num2].MarkerSize = 10;
+                chart.Series[seriesIndex].MarkerSize = 10;
             }
             chart.Series[chart.Series.Count - 1].IsVisibleInLegend = false;
         }

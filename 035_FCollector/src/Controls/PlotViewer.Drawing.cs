@@ -193,8 +193,8 @@ namespace FCollector.Controls
 			}
 			// Pixel offsets are divided by the per-axis scale to give metres. With dx 30 px, dy 40
 			// px and both scales 10, the distances are 3 and 4, and the label shows 5.00米.
-			double num = Math.Sqrt(Math.Pow((currPosition.X - startPoint.X) / m_HScale, 2.0) + Math.Pow((currPosition.Y - startPoint.Y) / m_VScale, 2.0));
-			string pstrText = num.ToString("f2") + "米";
+			double distance = Math.Sqrt(Math.Pow((currPosition.X - startPoint.X) / m_HScale, 2.0) + Math.Pow((currPosition.Y - startPoint.Y) / m_VScale, 2.0));
+			string pstrText = distance.ToString("f2") + "米";
 			distanceViewer = new Bitmap(base.Width, base.Height);
 			using (Graphics pDC = Graphics.FromImage(distanceViewer))
 			{
@@ -240,10 +240,10 @@ namespace FCollector.Controls
 					{
 						if (!m_Mouse)
 						{
-							double num = maxX;
+							double rightEnd = maxX;
 							// Without mouse control, the cursor follows the right end of the
 							// visible X range.
-							m_Point = new PointF(System.Convert.ToSingle(num), m_DADCP);
+							m_Point = new PointF(System.Convert.ToSingle(rightEnd), m_DADCP);
 						}
 						PointF pointF = CoordToScreen(new PointF(System.Convert.ToSingle((double)m_Point.X - 0.5), m_DADCP));
 						// The cursor hit area is 20 px wide around the cursor. It is shifted by
@@ -251,40 +251,40 @@ namespace FCollector.Controls
 						// rect_Center, not the control.
 						m_CursorRange = new RectangleF(new PointF(pointF.X - 10f + (float)rect_Center.X, 0f), new Size(20, curserViewer.Height));
 						float y = (int)pointF.Y;
-						float num2 = (int)pointF.X;
+						float cursorX = (int)pointF.X;
 						// Nothing is drawn when the cursor maps left of the plot area.
-						if (num2 >= 0f)
+						if (cursorX >= 0f)
 						{
 							using (Pen pen = new Pen(Color.FromArgb(0, 255, 255), 1f))
 							{
-								graphics.DrawLine(pen, new PointF(num2 - 4f, y - 5f), new PointF(num2 - 4f, y - 9f));
-								graphics.DrawLine(pen, new PointF(num2 + 4f, y - 5f), new PointF(num2 + 4f, y - 9f));
+								graphics.DrawLine(pen, new PointF(cursorX - 4f, y - 5f), new PointF(cursorX - 4f, y - 9f));
+								graphics.DrawLine(pen, new PointF(cursorX + 4f, y - 5f), new PointF(cursorX + 4f, y - 9f));
 								PointF[] points = new PointF[6]
 								{
-									new PointF(num2 - 5f, y - 4f),
-									new PointF(num2 - 5f, y - 2f),
-									new PointF(num2 - 3f, y),
-									new PointF(num2 + 3f, y),
-									new PointF(num2 + 5f, y - 2f),
-									new PointF(num2 + 5f, y - 4f)
+									new PointF(cursorX - 5f, y - 4f),
+									new PointF(cursorX - 5f, y - 2f),
+									new PointF(cursorX - 3f, y),
+									new PointF(cursorX + 3f, y),
+									new PointF(cursorX + 5f, y - 2f),
+									new PointF(cursorX + 5f, y - 4f)
 								};
-								graphics.FillRectangle(new SolidBrush(Color.FromArgb(192, 192, 0)), new RectangleF(num2 - 5f, y - 5f, 10f, 2f));
+								graphics.FillRectangle(new SolidBrush(Color.FromArgb(192, 192, 0)), new RectangleF(cursorX - 5f, y - 5f, 10f, 2f));
 								List<PointF> list = new List<PointF>();
 								list.AddRange(points);
 								graphics.FillPolygon(new SolidBrush(Color.FromArgb(192, 192, 0)), list.ToArray());
-								graphics.FillRectangle(new SolidBrush(Color.FromArgb(192, 192, 0)), new RectangleF(num2 - 5f, y - 10f, 10f, 2f));
+								graphics.FillRectangle(new SolidBrush(Color.FromArgb(192, 192, 0)), new RectangleF(cursorX - 5f, y - 10f, 10f, 2f));
 								graphics.DrawLines(pen, points);
-								graphics.DrawRectangle(pen, new Rectangle((int)(num2 - 5f), (int)(y - 10f), 10, 2));
-								graphics.DrawRectangle(pen, new Rectangle((int)(num2 - 5f), (int)(y - 5f), 10, 2));
+								graphics.DrawRectangle(pen, new Rectangle((int)(cursorX - 5f), (int)(y - 10f), 10, 2));
+								graphics.DrawRectangle(pen, new Rectangle((int)(cursorX - 5f), (int)(y - 5f), 10, 2));
 								// In Math mode the stem runs up to the top edge; otherwise it runs
 								// down to the bottom edge.
 								if (m_CoordMode == CoordModeType.Math)
 								{
-									graphics.DrawLine(pen, new PointF(num2, y), new PointF(num2, 0f));
+									graphics.DrawLine(pen, new PointF(cursorX, y), new PointF(cursorX, 0f));
 								}
 								else
 								{
-									graphics.DrawLine(pen, new PointF(num2, y), new PointF(num2, curserViewer.Height));
+									graphics.DrawLine(pen, new PointF(cursorX, y), new PointF(cursorX, curserViewer.Height));
 								}
 							}
 						}
@@ -342,8 +342,7 @@ namespace FCollector.Controls
 							// The first iteration draws a zero-length segment from data[0] to
 							// itself.
 							startLinePoint = CoordToScreen(data[0]);
-							PointF[] array = data;
-							foreach (PointF pointF in array)
+							foreach (PointF pointF in data)
 							{
 								tempPoint = CoordToScreen(pointF);
 								endPoint = tempPoint;

@@ -47,16 +47,16 @@ namespace FCollector.Controls
 							// - 0.00001.
 							if (float.IsInfinity(cellInfo.FillData))
 							{
-								float num = 1E-05f;
+								float edgeValue = 1E-05f;
 								if (cellInfo.FillData > displayHistogramData.Gradientcolor.MaxColor)
 								{
-									num = displayHistogramData.Gradientcolor.MaxColor - num;
-									cellInfo.Fillcolor = Convert(num, displayHistogramData.Gradientcolor);
+									edgeValue = displayHistogramData.Gradientcolor.MaxColor - edgeValue;
+									cellInfo.Fillcolor = Convert(edgeValue, displayHistogramData.Gradientcolor);
 								}
 								else if (cellInfo.FillData < displayHistogramData.Gradientcolor.MinColor)
 								{
-									num = displayHistogramData.Gradientcolor.MinColor + num;
-									cellInfo.Fillcolor = Convert(num, displayHistogramData.Gradientcolor);
+									edgeValue = displayHistogramData.Gradientcolor.MinColor + edgeValue;
+									cellInfo.Fillcolor = Convert(edgeValue, displayHistogramData.Gradientcolor);
 								}
 								else
 								{
@@ -98,19 +98,19 @@ namespace FCollector.Controls
 			using (Graphics graphics = Graphics.FromImage(bitmap))
 			{
 				graphics.InterpolationMode = InterpolationMode.Low;
-				int num = 0;
+				int textOffset = 0;
 				foreach (CellInfo cellInfo in flowCellInfo)
 				{
 					// Only X is mapped to the screen. Y is used as given, in bitmap pixels, and is
 					// not scaled by m_VScale.
-					float num2 = (cellInfo.X - translation.X) * m_HScale;
+					float screenX = (cellInfo.X - translation.X) * m_HScale;
 					if (m_CoordMode == CoordModeType.PixelR)
 					{
 						// PixelR mirrors X about the right edge. With width 200 and a scaled X of
 						// 10, the box sits at 190.
-						num2 = (float)dataViewer.Width - num2;
+						screenX = (float)dataViewer.Width - screenX;
 					}
-					PointF point = new PointF(num2, cellInfo.Y);
+					PointF point = new PointF(screenX, cellInfo.Y);
 					if (!r.Contains(point))
 					{
 						continue;
@@ -130,22 +130,22 @@ namespace FCollector.Controls
 							{
 								// Boxes are shifted right by 32 px. The filled text area sits 1 px
 								// inside the 2 px black frame.
-								graphics.DrawRectangle(pen, num2 + 32f - (float)num, cellInfo.Y, m_HScale * cellInfo.RectSize.Width - 1f, 1f * cellInfo.RectSize.Height);
-								RectangleF textRect = new RectangleF(num2 + 33f - (float)num, cellInfo.Y + 1f, m_HScale * cellInfo.RectSize.Width - 3f, 1f * cellInfo.RectSize.Height - 2f);
+								graphics.DrawRectangle(pen, screenX + 32f - (float)textOffset, cellInfo.Y, m_HScale * cellInfo.RectSize.Width - 1f, 1f * cellInfo.RectSize.Height);
+								RectangleF textRect = new RectangleF(screenX + 33f - (float)textOffset, cellInfo.Y + 1f, m_HScale * cellInfo.RectSize.Width - 3f, 1f * cellInfo.RectSize.Height - 2f);
 								graphics.FillRectangle(brush, textRect);
 								graphics.DrawString(cellInfo.FillData.ToString("0.##"), font, textBrush, textRect, format);
 							}
 							else
 							{
-								graphics.DrawRectangle(pen, num2 - m_HScale * cellInfo.RectSize.Width + (float)num, cellInfo.Y, m_HScale * cellInfo.RectSize.Width - 1f, 1f * cellInfo.RectSize.Height);
-								RectangleF textRect = new RectangleF(num2 - m_HScale * cellInfo.RectSize.Width + (float)num, cellInfo.Y + 1f, m_HScale * cellInfo.RectSize.Width - 3f, 1f * cellInfo.RectSize.Height - 2f);
+								graphics.DrawRectangle(pen, screenX - m_HScale * cellInfo.RectSize.Width + (float)textOffset, cellInfo.Y, m_HScale * cellInfo.RectSize.Width - 1f, 1f * cellInfo.RectSize.Height);
+								RectangleF textRect = new RectangleF(screenX - m_HScale * cellInfo.RectSize.Width + (float)textOffset, cellInfo.Y + 1f, m_HScale * cellInfo.RectSize.Width - 3f, 1f * cellInfo.RectSize.Height - 2f);
 								graphics.FillRectangle(brush, textRect);
 								graphics.DrawString(cellInfo.FillData.ToString("0.##"), font, textBrush, textRect, format);
 							}
 							// Each drawn cell moves the next one by 3 px more, so the third
 							// visible box is offset by 6 px. Skipped cells do not add to the
 							// offset.
-							num += 3;
+							textOffset += 3;
 						}
 					}
 				}
@@ -160,36 +160,36 @@ namespace FCollector.Controls
 		/// </summary>
 		private PointF CoordToScreen(PointF point)
 		{
-			float num = 0f;
-			float num2 = 0f;
+			float screenX = 0f;
+			float screenY = 0f;
 			if (m_CoordMode == CoordModeType.PixelR)
 			{
-				num = (float)dataViewer.Width - (point.X - translation.X) * m_HScale;
-				num2 = (point.Y - translation.Y) * m_VScale;
+				screenX = (float)dataViewer.Width - (point.X - translation.X) * m_HScale;
+				screenY = (point.Y - translation.Y) * m_VScale;
 			}
 			else if (m_CoordMode == CoordModeType.Pixel)
 			{
-				num = (point.X - translation.X) * m_HScale;
-				num2 = (point.Y - translation.Y) * m_VScale;
+				screenX = (point.X - translation.X) * m_HScale;
+				screenY = (point.Y - translation.Y) * m_VScale;
 			}
 			else if (m_CoordMode == CoordModeType.MathR)
 			{
-				num = (float)dataViewer.Width - (point.X - translation.X) * m_HScale;
-				num2 = (float)dataViewer.Height - (point.Y - translation.Y) * m_VScale;
+				screenX = (float)dataViewer.Width - (point.X - translation.X) * m_HScale;
+				screenY = (float)dataViewer.Height - (point.Y - translation.Y) * m_VScale;
 			}
 			else if (m_CoordMode == CoordModeType.Math)
 			{
-				num = (point.X - translation.X) * m_HScale;
-				num2 = (float)dataViewer.Height - (point.Y - translation.Y) * m_VScale;
+				screenX = (point.X - translation.X) * m_HScale;
+				screenY = (float)dataViewer.Height - (point.Y - translation.Y) * m_VScale;
 			}
 			else if (m_CoordMode == CoordModeType.Geo)
 			{
-				float num3 = (point.Y - translation.Y) * m_VScale;
-				num2 = (float)dataViewer.Height;
-				num2 -= (point.X - translation.X) * m_HScale;
-				num = num3;
+				float rotatedX = (point.Y - translation.Y) * m_VScale;
+				screenY = (float)dataViewer.Height;
+				screenY -= (point.X - translation.X) * m_HScale;
+				screenX = rotatedX;
 			}
-			return new PointF(num, num2);
+			return new PointF(screenX, screenY);
 		}
 
 		/// <summary>

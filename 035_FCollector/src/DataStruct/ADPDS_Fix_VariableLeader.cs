@@ -55,17 +55,17 @@ namespace FCollector.DataStruct
                     // buffer throws and is caught, returning false.
                     if (Data.Length >= 12)
                     {
-                        byte[] array = new byte[7];
+                        byte[] rtcBytes = new byte[7];
                         byte b = Data[2];
                         byte b2 = Data[3];
                         byte b3 = Data[11];
                         byte b4 = 0;
-                        Array.Copy(Data, 4, array, 0, array.Length);
-                        RTCTime = ByteToTime(array);
+                        Array.Copy(Data, 4, rtcBytes, 0, rtcBytes.Length);
+                        RTCTime = ByteToTime(rtcBytes);
                         // The ping number is three bytes stored apart (bytes 2, 3 and 11) with a
                         // zero top byte, so it never exceeds 16777215.
-                        byte[] array2 = new byte[4] { b, b2, b3, b4 };
-                        PingNum = BitConverter.ToUInt32(array2, 0);
+                        byte[] pingNumBytes = new byte[4] { b, b2, b3, b4 };
+                        PingNum = BitConverter.ToUInt32(pingNumBytes, 0);
                         SoundVelocity = (float)BitConverter.ToInt16(Data, 14) / 10f;
                         TransducerDraft = (float)BitConverter.ToInt16(Data, 16) / 10f;
                         // Headings are unsigned hundredths of a degree, e.g. 35999 gives 359.99;

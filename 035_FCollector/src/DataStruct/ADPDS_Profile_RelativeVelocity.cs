@@ -71,10 +71,9 @@ namespace FCollector.DataStruct
                 {
                     int index = 0, bag2 = 0;
 
-                    byte[] array3 = this.Data;
                     // The header word must read as 256 in the machine's byte order, which
                     // BitConverter uses. Otherwise the record is refused before any cell is added.
-                    if (BitConverter.ToInt16(array3, 0) != (short)256)
+                    if (BitConverter.ToInt16(Data, 0) != 256)
                     {
                         return false;
                     }

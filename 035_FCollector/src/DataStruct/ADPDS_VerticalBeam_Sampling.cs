@@ -44,13 +44,13 @@ namespace FCollector.DataStruct
 
                 for (int k = 0; k < Count; k++)
                 {
-                    int num2 = k * 2 + 2;
+                    int offset = k * 2 + 2;
                     DepthCellStruct item = default(DepthCellStruct);
                     // Raw values are in hundredths. For example, 1234 becomes 12.34.
-                    item.Cell1 = BitConverter.ToInt16(Data, num2) / 100f;
-                    item.Cell2 = BitConverter.ToInt16(Data, num2 + Count) / 100f;
-                    item.Cell3 = BitConverter.ToInt16(Data, num2 + Count * 2) / 100f;
-                    item.Cell4 = BitConverter.ToInt16(Data, num2 + Count * 3) / 100f;
+                    item.Cell1 = BitConverter.ToInt16(Data, offset) / 100f;
+                    item.Cell2 = BitConverter.ToInt16(Data, offset + Count) / 100f;
+                    item.Cell3 = BitConverter.ToInt16(Data, offset + Count * 2) / 100f;
+                    item.Cell4 = BitConverter.ToInt16(Data, offset + Count * 3) / 100f;
                     EchoSamplingList.Add(item);
                 }
                 return true;

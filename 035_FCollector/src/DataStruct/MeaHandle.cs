@@ -131,7 +131,7 @@ namespace FCollector.DataStruct
 		/// <summary>
 		/// 新增断面
 		/// </summary>
-		public void AddTransect(int num, FSurveyLine line)
+		public void AddTransect(int transectNumber, FSurveyLine line)
 		{
 			if (line != null)
 			{
@@ -154,7 +154,7 @@ namespace FCollector.DataStruct
 					// The finished transect comes from a different XmlDocument, so it has to be
 					// imported before it can be appended to m_MEAFile.
 					XmlNode xmlNode = this.m_MEAFile.ImportNode(this.m_Transect.SelectSingleNode("eTRANSECT"), true);
-					xmlNode.Attributes.GetNamedItem("TransectNum").InnerText = num.ToString();
+					xmlNode.Attributes.GetNamedItem("TransectNum").InnerText = transectNumber.ToString();
 					xmlNode.Attributes.GetNamedItem("FilePath").InnerText = string.Empty;
 					// The title is the data file path without its extension, for example
 					// "D:\run\line01.dat" gives "D:\run\line01". A path with no "." makes
@@ -193,12 +193,12 @@ namespace FCollector.DataStruct
 		/// those objects into a config node. Fields that are not set from para come from whatever
 		/// those shared objects already hold.
 		/// </summary>
-		private void WriteConfig(int num, ParaSet para)
+		private void WriteConfig(int reference, ParaSet para)
 		{
 			// The config template is imported into the transect document so that it can be
 			// appended there.
 			XmlNode xmlNode = this.m_Transect.ImportNode(this.m_Config.SelectSingleNode("TRANSECTCONFIG"), true);
-			xmlNode.Attributes.GetNamedItem("Reference").InnerText = num.ToString();
+			xmlNode.Attributes.GetNamedItem("Reference").InnerText = reference.ToString();
 			IFlowSys.IFowTask.meaSystemConfig.ADCPDepth = para.Dadcp.ToString();
 			IFlowSys.IFowTask.meaSystemConfig.Reference = this.GetReference(para.Reference);
 			IFlowSys.IFowTask.meaSystemConfig.ExterHeading = para.ExternalFlag.ToString();
@@ -221,35 +221,35 @@ namespace FCollector.DataStruct
 			IFlowSys.IFowTask.meaScreenConfig.BottomUp = para.Boatup.ToString();
 			IFlowSys.IFowTask.meaScreenConfig.WaterUp = para.Waterup.ToString();
 			IFlowSys.IFowTask.meaScreenConfig.FishStr = para.Fishstr.ToString();
-			string text2 = "meaSystemConfig/";
-			xmlNode.SelectSingleNode(text2 + "ADCP_Depth").InnerText = IFlowSys.IFowTask.meaSystemConfig.ADCPDepth;
-			xmlNode.SelectSingleNode(text2 + "Coordinat").InnerText = IFlowSys.IFowTask.meaSystemConfig.Coordinate;
-			xmlNode.SelectSingleNode(text2 + "Reference").InnerText = IFlowSys.IFowTask.meaSystemConfig.Reference;
-			xmlNode.SelectSingleNode(text2 + "Salinity").InnerText = IFlowSys.IFowTask.meaSystemConfig.Salinity;
-			xmlNode.SelectSingleNode(text2 + "Sound_Velocity").InnerText = IFlowSys.IFowTask.meaSystemConfig.SoundVelocity;
-			xmlNode.SelectSingleNode(text2 + "Depth_Meter").InnerText = IFlowSys.IFowTask.meaSystemConfig.DepthMeter;
-			xmlNode.SelectSingleNode(text2 + "Depth_Offset").InnerText = IFlowSys.IFowTask.meaSystemConfig.DepthOffset;
-			xmlNode.SelectSingleNode(text2 + "DepthRatio").InnerText = IFlowSys.IFowTask.meaSystemConfig.DepthRatio;
-			xmlNode.SelectSingleNode(text2 + "SoundCorrect").InnerText = IFlowSys.IFowTask.meaSystemConfig.SoundCorrect;
-			xmlNode.SelectSingleNode(text2 + "Exter_Heading").InnerText = IFlowSys.IFowTask.meaSystemConfig.ExterHeading;
-			xmlNode.SelectSingleNode(text2 + "Compass_Off_Set").InnerText = IFlowSys.IFowTask.meaSystemConfig.CompassOffSet;
-			xmlNode.SelectSingleNode(text2 + "GPSTimeDelay").InnerText = IFlowSys.IFowTask.meaSystemConfig.GPSTimeDelay;
-			xmlNode.SelectSingleNode(text2 + "Declination").InnerText = IFlowSys.IFowTask.meaSystemConfig.Declination;
-			xmlNode.SelectSingleNode(text2 + "North_Direct").InnerText = IFlowSys.IFowTask.meaSystemConfig.NorthDirect;
-			xmlNode.SelectSingleNode(text2 + "GPS_Method").InnerText = IFlowSys.IFowTask.meaSystemConfig.GPSMethod;
-			xmlNode.SelectSingleNode(text2 + "E_Com_Flag").InnerText = IFlowSys.IFowTask.meaSystemConfig.EComFlag;
-			xmlNode.SelectSingleNode(text2 + "EA_Heading").InnerText = IFlowSys.IFowTask.meaSystemConfig.EAheading;
-			xmlNode.SelectSingleNode(text2 + "X_Offset").InnerText = IFlowSys.IFowTask.meaSystemConfig.X_Offset;
-			xmlNode.SelectSingleNode(text2 + "Y_Offset").InnerText = IFlowSys.IFowTask.meaSystemConfig.Y_Offset;
-			string text5 = "meaBankConfig/";
-			xmlNode.SelectSingleNode(text5 + "Left_Bank_Position").InnerText = para.Leftstart.ToString();
-			xmlNode.SelectSingleNode(text5 + "Sidenum").InnerText = para.Sidenum.ToString();
+			string systemConfig = "meaSystemConfig/";
+			xmlNode.SelectSingleNode(systemConfig + "ADCP_Depth").InnerText = IFlowSys.IFowTask.meaSystemConfig.ADCPDepth;
+			xmlNode.SelectSingleNode(systemConfig + "Coordinat").InnerText = IFlowSys.IFowTask.meaSystemConfig.Coordinate;
+			xmlNode.SelectSingleNode(systemConfig + "Reference").InnerText = IFlowSys.IFowTask.meaSystemConfig.Reference;
+			xmlNode.SelectSingleNode(systemConfig + "Salinity").InnerText = IFlowSys.IFowTask.meaSystemConfig.Salinity;
+			xmlNode.SelectSingleNode(systemConfig + "Sound_Velocity").InnerText = IFlowSys.IFowTask.meaSystemConfig.SoundVelocity;
+			xmlNode.SelectSingleNode(systemConfig + "Depth_Meter").InnerText = IFlowSys.IFowTask.meaSystemConfig.DepthMeter;
+			xmlNode.SelectSingleNode(systemConfig + "Depth_Offset").InnerText = IFlowSys.IFowTask.meaSystemConfig.DepthOffset;
+			xmlNode.SelectSingleNode(systemConfig + "DepthRatio").InnerText = IFlowSys.IFowTask.meaSystemConfig.DepthRatio;
+			xmlNode.SelectSingleNode(systemConfig + "SoundCorrect").InnerText = IFlowSys.IFowTask.meaSystemConfig.SoundCorrect;
+			xmlNode.SelectSingleNode(systemConfig + "Exter_Heading").InnerText = IFlowSys.IFowTask.meaSystemConfig.ExterHeading;
+			xmlNode.SelectSingleNode(systemConfig + "Compass_Off_Set").InnerText = IFlowSys.IFowTask.meaSystemConfig.CompassOffSet;
+			xmlNode.SelectSingleNode(systemConfig + "GPSTimeDelay").InnerText = IFlowSys.IFowTask.meaSystemConfig.GPSTimeDelay;
+			xmlNode.SelectSingleNode(systemConfig + "Declination").InnerText = IFlowSys.IFowTask.meaSystemConfig.Declination;
+			xmlNode.SelectSingleNode(systemConfig + "North_Direct").InnerText = IFlowSys.IFowTask.meaSystemConfig.NorthDirect;
+			xmlNode.SelectSingleNode(systemConfig + "GPS_Method").InnerText = IFlowSys.IFowTask.meaSystemConfig.GPSMethod;
+			xmlNode.SelectSingleNode(systemConfig + "E_Com_Flag").InnerText = IFlowSys.IFowTask.meaSystemConfig.EComFlag;
+			xmlNode.SelectSingleNode(systemConfig + "EA_Heading").InnerText = IFlowSys.IFowTask.meaSystemConfig.EAheading;
+			xmlNode.SelectSingleNode(systemConfig + "X_Offset").InnerText = IFlowSys.IFowTask.meaSystemConfig.X_Offset;
+			xmlNode.SelectSingleNode(systemConfig + "Y_Offset").InnerText = IFlowSys.IFowTask.meaSystemConfig.Y_Offset;
+			string bankConfig = "meaBankConfig/";
+			xmlNode.SelectSingleNode(bankConfig + "Left_Bank_Position").InnerText = para.Leftstart.ToString();
+			xmlNode.SelectSingleNode(bankConfig + "Sidenum").InnerText = para.Sidenum.ToString();
 			// Dist and Alpha must hold at least two entries: index 0 is the left bank and index 1
 			// is the right bank.
-			xmlNode.SelectSingleNode(text5 + "Distance_Left").InnerText = para.Dist[0].ToString();
-			xmlNode.SelectSingleNode(text5 + "Alpha_Left").InnerText = para.Alpha[0].ToString();
-			xmlNode.SelectSingleNode(text5 + "Distance_Right").InnerText = para.Dist[1].ToString();
-			xmlNode.SelectSingleNode(text5 + "Alpha_Right").InnerText = para.Alpha[1].ToString();
+			xmlNode.SelectSingleNode(bankConfig + "Distance_Left").InnerText = para.Dist[0].ToString();
+			xmlNode.SelectSingleNode(bankConfig + "Alpha_Left").InnerText = para.Alpha[0].ToString();
+			xmlNode.SelectSingleNode(bankConfig + "Distance_Right").InnerText = para.Dist[1].ToString();
+			xmlNode.SelectSingleNode(bankConfig + "Alpha_Right").InnerText = para.Alpha[1].ToString();
 			string text = "meaFlowConfig/";
 			xmlNode.SelectSingleNode(text + "Top_Mode").InnerText = IFlowSys.IFowTask.meaFlowConfig.TopMethod;
 			xmlNode.SelectSingleNode(text + "Bottom_Mode").InnerText = IFlowSys.IFowTask.meaFlowConfig.BtmMethod;
@@ -259,26 +259,26 @@ namespace FCollector.DataStruct
 			xmlNode.SelectSingleNode(text + "Num_Bot_Cell_Del").InnerText = IFlowSys.IFowTask.meaFlowConfig.BtmDelNum;
 			xmlNode.SelectSingleNode(text + "Project_Angle").InnerText = IFlowSys.IFowTask.meaFlowConfig.ProjAngel;
 			xmlNode.SelectSingleNode(text + "Area").InnerText = IFlowSys.IFowTask.meaFlowConfig.SectArea;
-			string text3 = "meaScreenConfig/";
-			xmlNode.SelectSingleNode(text3 + "Left_Start_Bank").InnerText = IFlowSys.IFowTask.meaScreenConfig.BottomLineType;
-			xmlNode.SelectSingleNode(text3 + "Boat_Track").InnerText = IFlowSys.IFowTask.meaScreenConfig.Bottom3Beams;
-			xmlNode.SelectSingleNode(text3 + "Water_Track").InnerText = IFlowSys.IFowTask.meaScreenConfig.Water3Beams;
-			xmlNode.SelectSingleNode(text3 + "Ev_Track").InnerText = IFlowSys.IFowTask.meaScreenConfig.DepthFliter;
-			xmlNode.SelectSingleNode(text3 + "Weight_Method").InnerText = IFlowSys.IFowTask.meaScreenConfig.WeighDepth;
-			xmlNode.SelectSingleNode(text3 + "Bot_Tk_Fliter_Depth").InnerText = IFlowSys.IFowTask.meaScreenConfig.BtmFltrDep;
-			xmlNode.SelectSingleNode(text3 + "Boat_Error").InnerText = IFlowSys.IFowTask.meaScreenConfig.BottomError;
-			xmlNode.SelectSingleNode(text3 + "Water_Error").InnerText = IFlowSys.IFowTask.meaScreenConfig.WaterError;
-			xmlNode.SelectSingleNode(text3 + "Boat_Speed").InnerText = IFlowSys.IFowTask.meaScreenConfig.BottomUp;
-			xmlNode.SelectSingleNode(text3 + "Water_Dir").InnerText = IFlowSys.IFowTask.meaScreenConfig.WaterUp;
-			xmlNode.SelectSingleNode(text3 + "Fish_Symbol").InnerText = IFlowSys.IFowTask.meaScreenConfig.FishStr;
-			string text4 = "meaIntensity/";
-			xmlNode.SelectSingleNode(text4 + "Near_Zone").InnerText = IFlowSys.IFowTask.meaIntensity.NearZone;
-			xmlNode.SelectSingleNode(text4 + "Inten_Scale").InnerText = IFlowSys.IFowTask.meaIntensity.Intenscale;
-			xmlNode.SelectSingleNode(text4 + "Absorb_Coeff").InnerText = IFlowSys.IFowTask.meaIntensity.Absorbcoeff;
-			xmlNode.SelectSingleNode(text4 + "Backscatter").InnerText = IFlowSys.IFowTask.meaIntensity.Backscatter;
-			string text6 = "meaFileInfo/";
-			xmlNode.SelectSingleNode(text6 + "FileName").InnerText = this.obj.FileName;
-			xmlNode.SelectSingleNode(text6 + "FilePath").InnerText = this.obj.FilePath;
+			string screenConfig = "meaScreenConfig/";
+			xmlNode.SelectSingleNode(screenConfig + "Left_Start_Bank").InnerText = IFlowSys.IFowTask.meaScreenConfig.BottomLineType;
+			xmlNode.SelectSingleNode(screenConfig + "Boat_Track").InnerText = IFlowSys.IFowTask.meaScreenConfig.Bottom3Beams;
+			xmlNode.SelectSingleNode(screenConfig + "Water_Track").InnerText = IFlowSys.IFowTask.meaScreenConfig.Water3Beams;
+			xmlNode.SelectSingleNode(screenConfig + "Ev_Track").InnerText = IFlowSys.IFowTask.meaScreenConfig.DepthFliter;
+			xmlNode.SelectSingleNode(screenConfig + "Weight_Method").InnerText = IFlowSys.IFowTask.meaScreenConfig.WeighDepth;
+			xmlNode.SelectSingleNode(screenConfig + "Bot_Tk_Fliter_Depth").InnerText = IFlowSys.IFowTask.meaScreenConfig.BtmFltrDep;
+			xmlNode.SelectSingleNode(screenConfig + "Boat_Error").InnerText = IFlowSys.IFowTask.meaScreenConfig.BottomError;
+			xmlNode.SelectSingleNode(screenConfig + "Water_Error").InnerText = IFlowSys.IFowTask.meaScreenConfig.WaterError;
+			xmlNode.SelectSingleNode(screenConfig + "Boat_Speed").InnerText = IFlowSys.IFowTask.meaScreenConfig.BottomUp;
+			xmlNode.SelectSingleNode(screenConfig + "Water_Dir").InnerText = IFlowSys.IFowTask.meaScreenConfig.WaterUp;
+			xmlNode.SelectSingleNode(screenConfig + "Fish_Symbol").InnerText = IFlowSys.IFowTask.meaScreenConfig.FishStr;
+			string intensityConfig = "meaIntensity/";
+			xmlNode.SelectSingleNode(intensityConfig + "Near_Zone").InnerText = IFlowSys.IFowTask.meaIntensity.NearZone;
+			xmlNode.SelectSingleNode(intensityConfig + "Inten_Scale").InnerText = IFlowSys.IFowTask.meaIntensity.Intenscale;
+			xmlNode.SelectSingleNode(intensityConfig + "Absorb_Coeff").InnerText = IFlowSys.IFowTask.meaIntensity.Absorbcoeff;
+			xmlNode.SelectSingleNode(intensityConfig + "Backscatter").InnerText = IFlowSys.IFowTask.meaIntensity.Backscatter;
+			string fileInfoConfig = "meaFileInfo/";
+			xmlNode.SelectSingleNode(fileInfoConfig + "FileName").InnerText = this.obj.FileName;
+			xmlNode.SelectSingleNode(fileInfoConfig + "FilePath").InnerText = this.obj.FilePath;
 			this.m_Transect.SelectSingleNode("eTRANSECT").AppendChild(xmlNode);
 		}
 
@@ -392,8 +392,8 @@ namespace FCollector.DataStruct
 		{
 			XmlNode xmlNode = this.m_Transect.ImportNode(this.m_Result.SelectSingleNode("TRANSECTRESULT"), true);
 			xmlNode.Attributes.GetNamedItem("Reference").InnerText = type;
-			int num = this.JudgeReference(type);
-			if (this.obj.CurIflowInfo != null && this.obj.CurIflowInfo.CurResultData[num] != null)
+			int referenceIndex = this.JudgeReference(type);
+			if (this.obj.CurIflowInfo != null && this.obj.CurIflowInfo.CurResultData[referenceIndex] != null)
 			{
 				xmlNode.SelectSingleNode("Vessel_Speed_Track_Pos").InnerText = para.Leftstart.ToString();
 				xmlNode.SelectSingleNode("Vessel_Speed_Heading").InnerText = para.Waterthree.ToString();
@@ -405,30 +405,30 @@ namespace FCollector.DataStruct
 				xmlNode.SelectSingleNode("Time_Delay").InnerText = IFlowSys.IFowTask.SysPara.WF.ToString();
 				xmlNode.SelectSingleNode("StartRecordTime").InnerText = this.obj.StartRecordTime.ToString();
 				xmlNode.SelectSingleNode("EndRecordTime").InnerText = this.obj.EndRecordTime.ToString();
-				xmlNode.SelectSingleNode("Sec_Total_Time").InnerText = this.obj.CurIflowInfo.CurResultData[num].Time.ToString();
-				xmlNode.SelectSingleNode("Good_Ek_Number").InnerText = this.obj.CurIflowInfo.CurResultData[num].PingNum.ToString();
-				xmlNode.SelectSingleNode("Avg_Ek_Error_Rate").InnerText = this.obj.CurIflowInfo.CurResultData[num].BadPing.ToString();
-				xmlNode.SelectSingleNode("Qt").InnerText = this.obj.CurIflowInfo.CurResultData[num].QTotal.ToString();
-				xmlNode.SelectSingleNode("QU_Cells").InnerText = this.obj.CurIflowInfo.CurResultData[num].QTop.ToString();
-				xmlNode.SelectSingleNode("QL_Cells").InnerText = this.obj.CurIflowInfo.CurResultData[num].QBottom.ToString();
-				xmlNode.SelectSingleNode("Q_Without_Top").InnerText = this.obj.CurIflowInfo.CurResultData[num].QReal.ToString();
-				xmlNode.SelectSingleNode("Q_Top").InnerText = this.obj.CurIflowInfo.CurResultData[num].QStart.ToString();
-				xmlNode.SelectSingleNode("Q_Bot").InnerText = this.obj.CurIflowInfo.CurResultData[num].QEnd.ToString();
+				xmlNode.SelectSingleNode("Sec_Total_Time").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].Time.ToString();
+				xmlNode.SelectSingleNode("Good_Ek_Number").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].PingNum.ToString();
+				xmlNode.SelectSingleNode("Avg_Ek_Error_Rate").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].BadPing.ToString();
+				xmlNode.SelectSingleNode("Qt").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].QTotal.ToString();
+				xmlNode.SelectSingleNode("QU_Cells").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].QTop.ToString();
+				xmlNode.SelectSingleNode("QL_Cells").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].QBottom.ToString();
+				xmlNode.SelectSingleNode("Q_Without_Top").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].QReal.ToString();
+				xmlNode.SelectSingleNode("Q_Top").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].QStart.ToString();
+				xmlNode.SelectSingleNode("Q_Bot").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].QEnd.ToString();
 				xmlNode.SelectSingleNode("Distance_Station_Left").InnerText = para.Dist[0].ToString();
 				xmlNode.SelectSingleNode("Distance_Station_Right").InnerText = para.Dist[1].ToString();
-				xmlNode.SelectSingleNode("Start_Edge").InnerText = this.obj.CurIflowInfo.CurResultData[num].SideDepth[0].ToString();
-				xmlNode.SelectSingleNode("End_Edge").InnerText = this.obj.CurIflowInfo.CurResultData[num].SideDepth[1].ToString();
-				xmlNode.SelectSingleNode("Effect_Wide").InnerText = this.obj.CurIflowInfo.CurResultData[num].Wide.ToString();
-				xmlNode.SelectSingleNode("Effect_Area_R").InnerText = this.obj.CurIflowInfo.CurResultData[num].SArea.ToString();
-				xmlNode.SelectSingleNode("Avg_Q_a").InnerText = this.obj.CurIflowInfo.CurResultData[num].QPerS.ToString();
+				xmlNode.SelectSingleNode("Start_Edge").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].SideDepth[0].ToString();
+				xmlNode.SelectSingleNode("End_Edge").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].SideDepth[1].ToString();
+				xmlNode.SelectSingleNode("Effect_Wide").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].Wide.ToString();
+				xmlNode.SelectSingleNode("Effect_Area_R").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].SArea.ToString();
+				xmlNode.SelectSingleNode("Avg_Q_a").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].QPerS.ToString();
 				// A zero width writes "None" instead of the value of the division.
-				xmlNode.SelectSingleNode("Effect_Area").InnerText = (this.obj.CurIflowInfo.CurResultData[num].Wide == 0f) ? "None" : (this.obj.CurIflowInfo.CurResultData[num].SArea / this.obj.CurIflowInfo.CurResultData[num].Wide).ToString();
-				xmlNode.SelectSingleNode("Avg_Q_R").InnerText = this.obj.CurIflowInfo.CurResultData[num].VboatMean.ToString();
-				xmlNode.SelectSingleNode("Track_Water").InnerText = this.obj.CurIflowInfo.CurResultData[num].Drtrack.ToString();
-				xmlNode.SelectSingleNode("Track_Land").InnerText = this.obj.CurIflowInfo.CurResultData[num].Distrack.ToString();
-				xmlNode.SelectSingleNode("Stream_Length").InnerText = this.obj.CurIflowInfo.CurResultData[num].Disline.ToString();
-				xmlNode.SelectSingleNode("Avg_Water_Speed").InnerText = this.obj.CurIflowInfo.CurResultData[num].VelMean.ToString();
-				xmlNode.SelectSingleNode("Avg_Night_Ek").InnerText = this.obj.CurIflowInfo.CurResultData[num].DirMean.ToString();
+				xmlNode.SelectSingleNode("Effect_Area").InnerText = (this.obj.CurIflowInfo.CurResultData[referenceIndex].Wide == 0f) ? "None" : (this.obj.CurIflowInfo.CurResultData[referenceIndex].SArea / this.obj.CurIflowInfo.CurResultData[referenceIndex].Wide).ToString();
+				xmlNode.SelectSingleNode("Avg_Q_R").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].VboatMean.ToString();
+				xmlNode.SelectSingleNode("Track_Water").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].Drtrack.ToString();
+				xmlNode.SelectSingleNode("Track_Land").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].Distrack.ToString();
+				xmlNode.SelectSingleNode("Stream_Length").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].Disline.ToString();
+				xmlNode.SelectSingleNode("Avg_Water_Speed").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].VelMean.ToString();
+				xmlNode.SelectSingleNode("Avg_Night_Ek").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].DirMean.ToString();
 				// These three fields are not computed here and are always written as "None".
 				xmlNode.SelectSingleNode("Avg_Ek_Wk_Err").InnerText = "None";
 				xmlNode.SelectSingleNode("Avg_Ek_Error_Dir").InnerText = "None";
@@ -479,52 +479,52 @@ namespace FCollector.DataStruct
 
 		private void ModifySummary(string type)
 		{
-			int num = this.JudgeReference(type);
+			int referenceIndex = this.JudgeReference(type);
 			// The lookup depends on CreateMeaStruct having written a TRANSECTSUM node with this
 			// Reference. Without it, parentNode is null and the call throws.
 			XmlNode parentNode = this.GetParentNode("MEASURESTRUCT", "TRANSECTSUM", type);
-			parentNode.SelectSingleNode("Mean_Flow").InnerText = FlowSum.MeanFlow[num].ToString();
-			parentNode.SelectSingleNode("Mean_Area").InnerText = FlowSum.MeanArea[num].ToString();
-			parentNode.SelectSingleNode("Mean_q_a").InnerText = FlowSum.MeanQPerA[num].ToString();
-			parentNode.SelectSingleNode("Mean_Water").InnerText = FlowSum.MeanWater[num].ToString();
-			parentNode.SelectSingleNode("Mean_Water_Dir").InnerText = FlowSum.MeanWaterDirection[num].ToString();
-			parentNode.SelectSingleNode("Mean_Max_Water").InnerText = FlowSum.MeanMaxWater[num].ToString();
-			parentNode.SelectSingleNode("Mean_Boat").InnerText = FlowSum.MeanBoat[num].ToString();
-			parentNode.SelectSingleNode("Mean_Boat_Dir").InnerText = FlowSum.MeanBoatDirection[num].ToString();
-			parentNode.SelectSingleNode("Mean_Speed").InnerText = FlowSum.MeanSPerW[num].ToString();
-			parentNode.SelectSingleNode("Mean_Depth").InnerText = FlowSum.MeanDepth[num].ToString();
-			parentNode.SelectSingleNode("Mean_Max_Depth").InnerText = FlowSum.MeanMaxDepth[num].ToString();
-			parentNode.SelectSingleNode("Mean_Width").InnerText = FlowSum.MeanWide[num].ToString();
-			parentNode.SelectSingleNode("Track_Length").InnerText = FlowSum.MeanTrackLength[num].ToString();
-			parentNode.SelectSingleNode("Line_Length").InnerText = FlowSum.MeanLineLength[num].ToString();
-			parentNode.SelectSingleNode("Std_Flow").InnerText = FlowSum.StdFlow[num].ToString();
-			parentNode.SelectSingleNode("Std_Area").InnerText = FlowSum.StdArea[num].ToString();
-			parentNode.SelectSingleNode("Std_q_a").InnerText = FlowSum.StdQperArea[num].ToString();
-			parentNode.SelectSingleNode("Std_Water").InnerText = FlowSum.StdWater[num].ToString();
-			parentNode.SelectSingleNode("Std_Water_Dir").InnerText = FlowSum.SWaterDir[num].ToString();
-			parentNode.SelectSingleNode("Std_Max_Water").InnerText = FlowSum.SMaxWater[num].ToString();
-			parentNode.SelectSingleNode("Std_Boat").InnerText = FlowSum.StdBoat[num].ToString();
-			parentNode.SelectSingleNode("Std_Boat_Dir").InnerText = FlowSum.SBoatDir[num].ToString();
-			parentNode.SelectSingleNode("Std_Speed").InnerText = FlowSum.StdSperW[num].ToString();
-			parentNode.SelectSingleNode("Std_Mean_Depth").InnerText = FlowSum.StdMeanDepth[num].ToString();
-			parentNode.SelectSingleNode("Std_Max_Depth").InnerText = FlowSum.StdMaxDepth[num].ToString();
-			parentNode.SelectSingleNode("Std_Width").InnerText = FlowSum.StdWide[num].ToString();
-			parentNode.SelectSingleNode("Std_Track_Length").InnerText = FlowSum.StdTrackLength[num].ToString();
-			parentNode.SelectSingleNode("Std_Line_Length").InnerText = FlowSum.StdLineLength[num].ToString();
-			parentNode.SelectSingleNode("Error_Flow").InnerText = FlowSum.FlowError[num].ToString();
-			parentNode.SelectSingleNode("Error_Area").InnerText = FlowSum.AreaError[num].ToString();
-			parentNode.SelectSingleNode("Error_q_a").InnerText = FlowSum.QperAreaError[num].ToString();
-			parentNode.SelectSingleNode("Error_Water").InnerText = FlowSum.WaterError[num].ToString();
-			parentNode.SelectSingleNode("Error_Water_Dir").InnerText = FlowSum.WaterDirError[num].ToString();
-			parentNode.SelectSingleNode("Error_Max_Water").InnerText = FlowSum.MaxWaterError[num].ToString();
-			parentNode.SelectSingleNode("Error_Boat").InnerText = FlowSum.BoatError[num].ToString();
-			parentNode.SelectSingleNode("Error_Boat_Dir").InnerText = FlowSum.BoatDirError[num].ToString();
-			parentNode.SelectSingleNode("Error_Speed").InnerText = FlowSum.SperWError[num].ToString();
-			parentNode.SelectSingleNode("Error_Mean_Depth").InnerText = FlowSum.DepthError[num].ToString();
-			parentNode.SelectSingleNode("Error_Max_Depth").InnerText = FlowSum.MaxDepthError[num].ToString();
-			parentNode.SelectSingleNode("Error_Width").InnerText = FlowSum.WideError[num].ToString();
-			parentNode.SelectSingleNode("Error_Track_Length").InnerText = FlowSum.TrackLengthError[num].ToString();
-			parentNode.SelectSingleNode("Error_Line_Length").InnerText = FlowSum.LineLengthError[num].ToString();
+			parentNode.SelectSingleNode("Mean_Flow").InnerText = FlowSum.MeanFlow[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Mean_Area").InnerText = FlowSum.MeanArea[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Mean_q_a").InnerText = FlowSum.MeanQPerA[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Mean_Water").InnerText = FlowSum.MeanWater[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Mean_Water_Dir").InnerText = FlowSum.MeanWaterDirection[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Mean_Max_Water").InnerText = FlowSum.MeanMaxWater[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Mean_Boat").InnerText = FlowSum.MeanBoat[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Mean_Boat_Dir").InnerText = FlowSum.MeanBoatDirection[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Mean_Speed").InnerText = FlowSum.MeanSPerW[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Mean_Depth").InnerText = FlowSum.MeanDepth[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Mean_Max_Depth").InnerText = FlowSum.MeanMaxDepth[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Mean_Width").InnerText = FlowSum.MeanWide[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Track_Length").InnerText = FlowSum.MeanTrackLength[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Line_Length").InnerText = FlowSum.MeanLineLength[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Std_Flow").InnerText = FlowSum.StdFlow[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Std_Area").InnerText = FlowSum.StdArea[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Std_q_a").InnerText = FlowSum.StdQperArea[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Std_Water").InnerText = FlowSum.StdWater[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Std_Water_Dir").InnerText = FlowSum.SWaterDir[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Std_Max_Water").InnerText = FlowSum.SMaxWater[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Std_Boat").InnerText = FlowSum.StdBoat[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Std_Boat_Dir").InnerText = FlowSum.SBoatDir[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Std_Speed").InnerText = FlowSum.StdSperW[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Std_Mean_Depth").InnerText = FlowSum.StdMeanDepth[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Std_Max_Depth").InnerText = FlowSum.StdMaxDepth[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Std_Width").InnerText = FlowSum.StdWide[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Std_Track_Length").InnerText = FlowSum.StdTrackLength[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Std_Line_Length").InnerText = FlowSum.StdLineLength[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Error_Flow").InnerText = FlowSum.FlowError[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Error_Area").InnerText = FlowSum.AreaError[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Error_q_a").InnerText = FlowSum.QperAreaError[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Error_Water").InnerText = FlowSum.WaterError[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Error_Water_Dir").InnerText = FlowSum.WaterDirError[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Error_Max_Water").InnerText = FlowSum.MaxWaterError[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Error_Boat").InnerText = FlowSum.BoatError[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Error_Boat_Dir").InnerText = FlowSum.BoatDirError[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Error_Speed").InnerText = FlowSum.SperWError[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Error_Mean_Depth").InnerText = FlowSum.DepthError[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Error_Max_Depth").InnerText = FlowSum.MaxDepthError[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Error_Width").InnerText = FlowSum.WideError[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Error_Track_Length").InnerText = FlowSum.TrackLengthError[referenceIndex].ToString();
+			parentNode.SelectSingleNode("Error_Line_Length").InnerText = FlowSum.LineLengthError[referenceIndex].ToString();
 		}
 
 		/// <summary>
@@ -554,9 +554,9 @@ namespace FCollector.DataStruct
 			MEAResultList.LineLengthList.Add(this.obj.CurIflowInfo.CurResultData.Select((ResultData t) => (t == null) ? -32768f : t.Disline).ToArray<float>());
 			MEAResultList.MeanWaterList.Add(this.obj.CurIflowInfo.CurResultData.Select((ResultData t) => (t == null) ? -32768f : t.VelMean).ToArray<float>());
 			MEAResultList.WaterDireList.Add(this.obj.CurIflowInfo.CurResultData.Select((ResultData t) => (t == null) ? -32768f : t.DirMean).ToArray<float>());
-			float[] array = new float[4];
-			float[] array2 = new float[4];
-			float[] array3 = new float[4];
+			float[] meanDepths = new float[4];
+			float[] maxWaters = new float[4];
+			float[] maxDepths = new float[4];
 			// j indexes the reference, from 0 (first) to 3 (mean). The lambdas capture j, but
 			// Average and Max run them at once inside each pass, so each one sees the current j.
 			int j = 0;
@@ -564,7 +564,7 @@ namespace FCollector.DataStruct
 			{
 				// Averages and maxima are taken across every record in iFlowRecordList. A record
 				// with no result for reference j adds -32768 to that set.
-				array[j] = this.obj.iFlowRecordList.Select((iFlowInfo t) =>
+				meanDepths[j] = this.obj.iFlowRecordList.Select((iFlowInfo t) =>
 				{
 					if (t.CurResultData[j] != null)
 					{
@@ -572,7 +572,7 @@ namespace FCollector.DataStruct
 					}
 					return -32768f;
 				}).Average();
-				array2[j] = this.obj.iFlowRecordList.Select((iFlowInfo t) =>
+				maxWaters[j] = this.obj.iFlowRecordList.Select((iFlowInfo t) =>
 				{
 					if (t.CurResultData[j] != null)
 					{
@@ -580,7 +580,7 @@ namespace FCollector.DataStruct
 					}
 					return -32768f;
 				}).Max();
-				array3[j] = this.obj.iFlowRecordList.Select((iFlowInfo t) =>
+				maxDepths[j] = this.obj.iFlowRecordList.Select((iFlowInfo t) =>
 				{
 					if (t.CurResultData[j] != null)
 					{
@@ -590,9 +590,9 @@ namespace FCollector.DataStruct
 				}).Max();
 				j++;
 			}
-			MEAResultList.OneTimeMeanDepthList.Add(array);
-			MEAResultList.MaxWaterList.Add(array2);
-			MEAResultList.MaxDepthList.Add(array3);
+			MEAResultList.OneTimeMeanDepthList.Add(meanDepths);
+			MEAResultList.MaxWaterList.Add(maxWaters);
+			MEAResultList.MaxDepthList.Add(maxDepths);
 			calSummary.GetMeaSummary();
 		}
 

@@ -539,11 +539,11 @@ namespace FCollector.DataStruct
                     // leaving the remaining fields unset.
                     if (data.Length < index + 4)
                         return true;
-                    int num = BitConverter.ToInt32(data, index);
+                    int length = BitConverter.ToInt32(data, index);
                     index += 4;
-                    if (num + index > data.Length || num < 0)
+                    if (length + index > data.Length || length < 0)
                         return true;
-                    byte[] buffer = new byte[num];
+                    byte[] buffer = new byte[length];
                     Array.Copy(data, index, buffer, 0, buffer.Length);
                     index += buffer.Length;
                     SetOuterGNSS(buffer.ToArray());
@@ -652,11 +652,11 @@ namespace FCollector.DataStruct
                 {
                     if (data.Length < index + 4)
                         return true;
-                    int num = BitConverter.ToInt32(data, index);
+                    int length = BitConverter.ToInt32(data, index);
                     index += 4;
-                    if (num + index > data.Length || num < 0)
+                    if (length + index > data.Length || length < 0)
                         return true;
-                    byte[] buffer = new byte[num];
+                    byte[] buffer = new byte[length];
                     Array.Copy(data, index, buffer, 0, buffer.Length);
                     index += buffer.Length;
                     SetOuterGNSS(buffer.ToArray());
@@ -1062,12 +1062,12 @@ namespace FCollector.DataStruct
 
         private float[] GetArrayFromBytes(byte[] data, int startIndex, int size)
         {
-            float[] array = null;
+            float[] values = null;
 
             // A count of zero or less gives null, not an empty array.
             if (size > 0)
             {
-                array = new float[size];
+                values = new float[size];
             }
             else
             {
@@ -1075,14 +1075,14 @@ namespace FCollector.DataStruct
             }
             // When the buffer is too short, the array is returned zero-filled instead of throwing.
             if (data.Length < startIndex + size * 4)
-                return array;
+                return values;
             int index = startIndex;
             for (int i = 0; i < size; i++)
             {
-                array[i] = BitConverter.ToSingle(data, index);
+                values[i] = BitConverter.ToSingle(data, index);
                 index += 4;
             }
-            return array;
+            return values;
         }
 
         private GPGGA GetGNSSDataInfo()

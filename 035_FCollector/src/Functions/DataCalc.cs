@@ -86,16 +86,16 @@ namespace FCollector.Functions
         {
             // 16位数组存储
             short[] value = (short[])TransToShort(bt);
-            // The first two words are skipped. For 40 bytes, 19 words are read and num takes 2, 6
+            // The first two words are skipped. For 40 bytes, 19 words are read and offset takes 2, 6
             // and 10, so each beam gets 3 values. For 20 bytes, each beam is empty.
             List<short> BeamList = new List<short>();
-            int num;
-            for (num = 2; num + 3 < value.Length - 4; num += 4)
+            int offset;
+            for (offset = 2; offset + 3 < value.Length - 4; offset += 4)
             {
-                BeamList.Add(value[flag + num]);
+                BeamList.Add(value[flag + offset]);
             }
 
-            return (short[])(BeamList.ToArray());
+            return BeamList.ToArray();
         }
 
         private static short[] TransToShort(object bt)

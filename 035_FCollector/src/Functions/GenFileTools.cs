@@ -348,9 +348,9 @@ namespace FCollector.Functions
             // Starts from the first segment, usually the drive such as "C:", and adds one level
             // per loop.
             string tempFull = s[0];
-            for (int num = 1; num < s.Length; num++)
+            for (int i = 1; i < s.Length; i++)
             {
-                tempFull = tempFull + "\\" + s[num];
+                tempFull = tempFull + "\\" + s[i];
                 if (!Directory.Exists(tempFull))
                 {
                     tempDirInfo = Directory.CreateDirectory(tempFull);

@@ -34,20 +34,20 @@ namespace FCollector.Functions
                 if (lyfPgmInfo.lines.lineNodes.Count > 0)
                 {
                     bool byfFlag = false;
-                    int num = 0;
-                    // num is the 1-based position of the node being examined, so the third node is
+                    int nodeNumber = 0;
+                    // nodeNumber is the 1-based position of the node being examined, so the third node is
                     // matched against the child name "平面3GPS断面编号". It is incremented before the
                     // break check, so it always equals the current node's index.
                     foreach (var byfline in lyfPgmInfo.lines.lineNodes)
                     {
-                         num++;
+                         nodeNumber++;
                         if (byfFlag)
                             break;
                         if (byfline.subPGMNodes != null && byfline.subPGMNodes.Count>0)
                         {
                             foreach (var item2 in byfline.subPGMNodes)
                             {
-                                var byfTmp = "平面" + num.ToString() + "GPS断面编号";
+                                var byfTmp = "平面" + nodeNumber.ToString() + "GPS断面编号";
                                 // A node is chosen only when both the child name carries that
                                 // node's own index and the child value equals lineName. The same
                                 // section number stored under another node's index does not match.
