@@ -38,9 +38,9 @@ namespace FDeviceConnect
         }
 
         /// <summary>Matrix read-back handler (BeamCorrectForm1.ReadBackAndCorrectData.cs): the window and the device reply.</summary>
-        private sealed partial class MatrixReadBack
+        private sealed partial class g
         {
-            public BeamCorrectForm1 form;
+            public BeamCorrectForm1 dm;
             public byte[] buf;
         }
 

@@ -10,12 +10,12 @@ namespace FDeviceConnect
 {
     public partial class BeamCorrectForm1 : Form
     {
-        private sealed partial class MatrixReadBack
+        private sealed partial class g
         {
-            internal void ShowReadMatrix(object sender, EventArgs e)
+            internal void dn(object sender, EventArgs e)
             {
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo(IFlowSys.CurrentLanguage == 0 ? "" : "");
-                form.tbxInfos.AppendText("ReadDataArray:" + form.ToHexStrFromByte(buf) + "\r\n");
+                dm.tbxInfos.AppendText("ReadDataArray:" + dm.ToHexStrFromByte(buf) + "\r\n");
                 if (IFlowSys.Frequency == "")
                 {
                     // Any other length is dropped silently: no matrix is touched and no message is
@@ -24,39 +24,39 @@ namespace FDeviceConnect
                     {
                         return;
                     }
-                    for (int i = 0; i < form.MatrixCorrect.Length; i++)
+                    for (int i = 0; i < dm.MatrixCorrect.Length; i++)
                     {
                         // Each value is a little-endian Int16 scaled by 1/10000. For example, a
                         // raw 10000 gives 1.0 and a raw -2500 gives -0.25.
-                        form.MatrixCorrect[i] = (float)BitConverter.ToInt16(buf, i * 2) / 10000f;
+                        dm.MatrixCorrect[i] = (float)BitConverter.ToInt16(buf, i * 2) / 10000f;
                     }
-                    for (int m = 0; m < form.MatrixCorrectLow.Length; m++)
+                    for (int m = 0; m < dm.MatrixCorrectLow.Length; m++)
                     {
                         // The low matrix starts at byte 32, which is value 16. This is the second
                         // half of the 64-byte buffer, so it sits after the values read for
                         // MatrixCorrect.
-                        form.MatrixCorrectLow[m] = (float)BitConverter.ToInt16(buf, (m + 16) * 2) / 10000f;
+                        dm.MatrixCorrectLow[m] = (float)BitConverter.ToInt16(buf, (m + 16) * 2) / 10000f;
                     }
-                    form.ShowMatrixValue2();
-                    form.ShowMatrixValueMinor();
-                    form.messageBox.Show(Resources.strTip, Resources.strBeamCorrectReadOK, 3);
+                    dm.ShowMatrixValue2();
+                    dm.ShowMatrixValueMinor();
+                    dm.messageBox.Show(Resources.strTip, Resources.strBeamCorrectReadOK, 3);
                 }
                 else if (buf.Length == 32)
                 {
-                    for (int k = 0; k < form.MatrixCorrect.Length; k++)
+                    for (int k = 0; k < dm.MatrixCorrect.Length; k++)
                     {
-                        form.MatrixCorrect[k] = (float)BitConverter.ToInt16(buf, k * 2) / 10000f;
+                        dm.MatrixCorrect[k] = (float)BitConverter.ToInt16(buf, k * 2) / 10000f;
                     }
-                    form.ShowMatrixValue2();
+                    dm.ShowMatrixValue2();
                     // A matrix that IsMatrix4 accepts leads to a firmware-update prompt instead of
                     // the read confirmation.
-                    if (BeamTransfer.IsMatrix4(form.MatrixCorrect))
+                    if (BeamTransfer.IsMatrix4(dm.MatrixCorrect))
                     {
-                        form.messageBox.Show(Resources.strTip, Resources.strTipUpdateFirmWare, 3);
+                        dm.messageBox.Show(Resources.strTip, Resources.strTipUpdateFirmWare, 3);
                     }
                     else
                     {
-                        form.messageBox.Show(Resources.strTip, Resources.strBeamCorrectReadOK, 3);
+                        dm.messageBox.Show(Resources.strTip, Resources.strBeamCorrectReadOK, 3);
                     }
                 }
             }
