@@ -253,7 +253,7 @@ namespace FCollector.Controls
                 }
             }
         }
-        private void yv()
+        private void ShowWholeImage()
         {
             // The previously shown image is disposed before wholeViewer replaces it.
             this.Image?.Dispose();

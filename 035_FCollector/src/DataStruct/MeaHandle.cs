@@ -25,7 +25,7 @@ namespace FCollector.DataStruct
 
 		private XmlDocument m_Transect;
 
-		private FSurveyLine obj;
+		private FSurveyLine surveyLine;
 
 		/// <summary>
 		/// Loads every XML template from the application folder. m_MEAFile and m_Config read the
@@ -135,7 +135,7 @@ namespace FCollector.DataStruct
 		{
 			if (line != null)
 			{
-				this.obj = line;
+				this.surveyLine = line;
 				this.m_Transect = new XmlDocument();
 				this.m_Transect.Load(Application.StartupPath + Resources.MeaTransectPath);
 				try
@@ -160,7 +160,7 @@ namespace FCollector.DataStruct
 					// "D:\run\line01.dat" gives "D:\run\line01". A path with no "." makes
 					// LastIndexOf return -1, and Substring then throws, which lands in the catch
 					// below.
-					xmlNode.SelectSingleNode("Title").InnerText = this.obj.FilePath.Substring(0, this.obj.FilePath.LastIndexOf("."));
+					xmlNode.SelectSingleNode("Title").InnerText = this.surveyLine.FilePath.Substring(0, this.surveyLine.FilePath.LastIndexOf("."));
 					this.m_MEAFile.SelectSingleNode("MEASURESTRUCT").AppendChild(xmlNode);
 					// This saves to the path set by CreateMeaStruct or LoadMeaFile, so one of them
 					// must have run first.
@@ -277,8 +277,8 @@ namespace FCollector.DataStruct
 			xmlNode.SelectSingleNode(intensityConfig + "Absorb_Coeff").InnerText = IFlowSys.IFowTask.meaIntensity.Absorbcoeff;
 			xmlNode.SelectSingleNode(intensityConfig + "Backscatter").InnerText = IFlowSys.IFowTask.meaIntensity.Backscatter;
 			string fileInfoConfig = "meaFileInfo/";
-			xmlNode.SelectSingleNode(fileInfoConfig + "FileName").InnerText = this.obj.FileName;
-			xmlNode.SelectSingleNode(fileInfoConfig + "FilePath").InnerText = this.obj.FilePath;
+			xmlNode.SelectSingleNode(fileInfoConfig + "FileName").InnerText = this.surveyLine.FileName;
+			xmlNode.SelectSingleNode(fileInfoConfig + "FilePath").InnerText = this.surveyLine.FilePath;
 			this.m_Transect.SelectSingleNode("eTRANSECT").AppendChild(xmlNode);
 		}
 
@@ -393,42 +393,42 @@ namespace FCollector.DataStruct
 			XmlNode xmlNode = this.m_Transect.ImportNode(this.m_Result.SelectSingleNode("TRANSECTRESULT"), true);
 			xmlNode.Attributes.GetNamedItem("Reference").InnerText = type;
 			int referenceIndex = this.JudgeReference(type);
-			if (this.obj.CurIflowInfo != null && this.obj.CurIflowInfo.CurResultData[referenceIndex] != null)
+			if (this.surveyLine.CurIflowInfo != null && this.surveyLine.CurIflowInfo.CurResultData[referenceIndex] != null)
 			{
 				xmlNode.SelectSingleNode("Vessel_Speed_Track_Pos").InnerText = para.Leftstart.ToString();
 				xmlNode.SelectSingleNode("Vessel_Speed_Heading").InnerText = para.Waterthree.ToString();
 				xmlNode.SelectSingleNode("Ek_WK_Threshold").InnerText = para.Boatthree.ToString();
-				xmlNode.SelectSingleNode("Ek_Total").InnerText = this.obj.DataCount.ToString();
-				xmlNode.SelectSingleNode("Ek_Number").InnerText = this.obj.DataCount.ToString();
+				xmlNode.SelectSingleNode("Ek_Total").InnerText = this.surveyLine.DataCount.ToString();
+				xmlNode.SelectSingleNode("Ek_Number").InnerText = this.surveyLine.DataCount.ToString();
 				xmlNode.SelectSingleNode("Boat_Delay").InnerText = IFlowSys.IFowTask.SysPara.WS.ToString();
 				xmlNode.SelectSingleNode("WN").InnerText = IFlowSys.IFowTask.SysPara.WN.ToString();
 				xmlNode.SelectSingleNode("Time_Delay").InnerText = IFlowSys.IFowTask.SysPara.WF.ToString();
-				xmlNode.SelectSingleNode("StartRecordTime").InnerText = this.obj.StartRecordTime.ToString();
-				xmlNode.SelectSingleNode("EndRecordTime").InnerText = this.obj.EndRecordTime.ToString();
-				xmlNode.SelectSingleNode("Sec_Total_Time").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].Time.ToString();
-				xmlNode.SelectSingleNode("Good_Ek_Number").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].PingNum.ToString();
-				xmlNode.SelectSingleNode("Avg_Ek_Error_Rate").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].BadPing.ToString();
-				xmlNode.SelectSingleNode("Qt").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].QTotal.ToString();
-				xmlNode.SelectSingleNode("QU_Cells").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].QTop.ToString();
-				xmlNode.SelectSingleNode("QL_Cells").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].QBottom.ToString();
-				xmlNode.SelectSingleNode("Q_Without_Top").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].QReal.ToString();
-				xmlNode.SelectSingleNode("Q_Top").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].QStart.ToString();
-				xmlNode.SelectSingleNode("Q_Bot").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].QEnd.ToString();
+				xmlNode.SelectSingleNode("StartRecordTime").InnerText = this.surveyLine.StartRecordTime.ToString();
+				xmlNode.SelectSingleNode("EndRecordTime").InnerText = this.surveyLine.EndRecordTime.ToString();
+				xmlNode.SelectSingleNode("Sec_Total_Time").InnerText = this.surveyLine.CurIflowInfo.CurResultData[referenceIndex].Time.ToString();
+				xmlNode.SelectSingleNode("Good_Ek_Number").InnerText = this.surveyLine.CurIflowInfo.CurResultData[referenceIndex].PingNum.ToString();
+				xmlNode.SelectSingleNode("Avg_Ek_Error_Rate").InnerText = this.surveyLine.CurIflowInfo.CurResultData[referenceIndex].BadPing.ToString();
+				xmlNode.SelectSingleNode("Qt").InnerText = this.surveyLine.CurIflowInfo.CurResultData[referenceIndex].QTotal.ToString();
+				xmlNode.SelectSingleNode("QU_Cells").InnerText = this.surveyLine.CurIflowInfo.CurResultData[referenceIndex].QTop.ToString();
+				xmlNode.SelectSingleNode("QL_Cells").InnerText = this.surveyLine.CurIflowInfo.CurResultData[referenceIndex].QBottom.ToString();
+				xmlNode.SelectSingleNode("Q_Without_Top").InnerText = this.surveyLine.CurIflowInfo.CurResultData[referenceIndex].QReal.ToString();
+				xmlNode.SelectSingleNode("Q_Top").InnerText = this.surveyLine.CurIflowInfo.CurResultData[referenceIndex].QStart.ToString();
+				xmlNode.SelectSingleNode("Q_Bot").InnerText = this.surveyLine.CurIflowInfo.CurResultData[referenceIndex].QEnd.ToString();
 				xmlNode.SelectSingleNode("Distance_Station_Left").InnerText = para.Dist[0].ToString();
 				xmlNode.SelectSingleNode("Distance_Station_Right").InnerText = para.Dist[1].ToString();
-				xmlNode.SelectSingleNode("Start_Edge").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].SideDepth[0].ToString();
-				xmlNode.SelectSingleNode("End_Edge").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].SideDepth[1].ToString();
-				xmlNode.SelectSingleNode("Effect_Wide").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].Wide.ToString();
-				xmlNode.SelectSingleNode("Effect_Area_R").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].SArea.ToString();
-				xmlNode.SelectSingleNode("Avg_Q_a").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].QPerS.ToString();
+				xmlNode.SelectSingleNode("Start_Edge").InnerText = this.surveyLine.CurIflowInfo.CurResultData[referenceIndex].SideDepth[0].ToString();
+				xmlNode.SelectSingleNode("End_Edge").InnerText = this.surveyLine.CurIflowInfo.CurResultData[referenceIndex].SideDepth[1].ToString();
+				xmlNode.SelectSingleNode("Effect_Wide").InnerText = this.surveyLine.CurIflowInfo.CurResultData[referenceIndex].Wide.ToString();
+				xmlNode.SelectSingleNode("Effect_Area_R").InnerText = this.surveyLine.CurIflowInfo.CurResultData[referenceIndex].SArea.ToString();
+				xmlNode.SelectSingleNode("Avg_Q_a").InnerText = this.surveyLine.CurIflowInfo.CurResultData[referenceIndex].QPerS.ToString();
 				// A zero width writes "None" instead of the value of the division.
-				xmlNode.SelectSingleNode("Effect_Area").InnerText = (this.obj.CurIflowInfo.CurResultData[referenceIndex].Wide == 0f) ? "None" : (this.obj.CurIflowInfo.CurResultData[referenceIndex].SArea / this.obj.CurIflowInfo.CurResultData[referenceIndex].Wide).ToString();
-				xmlNode.SelectSingleNode("Avg_Q_R").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].VboatMean.ToString();
-				xmlNode.SelectSingleNode("Track_Water").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].Drtrack.ToString();
-				xmlNode.SelectSingleNode("Track_Land").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].Distrack.ToString();
-				xmlNode.SelectSingleNode("Stream_Length").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].Disline.ToString();
-				xmlNode.SelectSingleNode("Avg_Water_Speed").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].VelMean.ToString();
-				xmlNode.SelectSingleNode("Avg_Night_Ek").InnerText = this.obj.CurIflowInfo.CurResultData[referenceIndex].DirMean.ToString();
+				xmlNode.SelectSingleNode("Effect_Area").InnerText = (this.surveyLine.CurIflowInfo.CurResultData[referenceIndex].Wide == 0f) ? "None" : (this.surveyLine.CurIflowInfo.CurResultData[referenceIndex].SArea / this.surveyLine.CurIflowInfo.CurResultData[referenceIndex].Wide).ToString();
+				xmlNode.SelectSingleNode("Avg_Q_R").InnerText = this.surveyLine.CurIflowInfo.CurResultData[referenceIndex].VboatMean.ToString();
+				xmlNode.SelectSingleNode("Track_Water").InnerText = this.surveyLine.CurIflowInfo.CurResultData[referenceIndex].Drtrack.ToString();
+				xmlNode.SelectSingleNode("Track_Land").InnerText = this.surveyLine.CurIflowInfo.CurResultData[referenceIndex].Distrack.ToString();
+				xmlNode.SelectSingleNode("Stream_Length").InnerText = this.surveyLine.CurIflowInfo.CurResultData[referenceIndex].Disline.ToString();
+				xmlNode.SelectSingleNode("Avg_Water_Speed").InnerText = this.surveyLine.CurIflowInfo.CurResultData[referenceIndex].VelMean.ToString();
+				xmlNode.SelectSingleNode("Avg_Night_Ek").InnerText = this.surveyLine.CurIflowInfo.CurResultData[referenceIndex].DirMean.ToString();
 				// These three fields are not computed here and are always written as "None".
 				xmlNode.SelectSingleNode("Avg_Ek_Wk_Err").InnerText = "None";
 				xmlNode.SelectSingleNode("Avg_Ek_Error_Dir").InnerText = "None";
@@ -536,24 +536,24 @@ namespace FCollector.DataStruct
 		private void CalSunm()
 		{
 			CalSummary calSummary = new CalSummary();
-			if (this.obj.CurIflowInfo == null)
+			if (this.surveyLine.CurIflowInfo == null)
 			{
 				return;
 			}
 			// Each array has one slot per reference, in the order of CurResultData. A reference
 			// with no result is stored as -32768 so that every array keeps the same length and
 			// index.
-			MEAResultList.TotalFlowList.Add(this.obj.CurIflowInfo.CurResultData.Select((ResultData t) => (t == null) ? -32768f : Math.Abs(t.QTotal)).ToArray<float>());
-			MEAResultList.TotalAreaList.Add(this.obj.CurIflowInfo.CurResultData.Select((ResultData t) => (t == null) ? -32768f : t.SArea).ToArray<float>());
-			MEAResultList.RiverWideList.Add(this.obj.CurIflowInfo.CurResultData.Select((ResultData t) => (t == null) ? -32768f : t.Wide).ToArray<float>());
-			MEAResultList.QPerAList.Add(this.obj.CurIflowInfo.CurResultData.Select((ResultData t) => (t == null) ? -32768.0 : t.QPerS).ToArray<double>());
-			MEAResultList.SperWList.Add(this.obj.CurIflowInfo.CurResultData.Select((ResultData t) => (t == null) ? -32768.0 : (t.SArea / t.Wide)).ToArray<double>());
-			MEAResultList.MeanBoatList.Add(this.obj.CurIflowInfo.CurResultData.Select((ResultData t) => (t == null) ? -32768f : t.VboatMean).ToArray<float>());
-			MEAResultList.BoatDireList.Add(this.obj.CurIflowInfo.CurResultData.Select((ResultData t) => (t == null) ? -32768f : t.Drtrack).ToArray<float>());
-			MEAResultList.TrackLengthList.Add(this.obj.CurIflowInfo.CurResultData.Select((ResultData t) => (t == null) ? -32768f : t.Distrack).ToArray<float>());
-			MEAResultList.LineLengthList.Add(this.obj.CurIflowInfo.CurResultData.Select((ResultData t) => (t == null) ? -32768f : t.Disline).ToArray<float>());
-			MEAResultList.MeanWaterList.Add(this.obj.CurIflowInfo.CurResultData.Select((ResultData t) => (t == null) ? -32768f : t.VelMean).ToArray<float>());
-			MEAResultList.WaterDireList.Add(this.obj.CurIflowInfo.CurResultData.Select((ResultData t) => (t == null) ? -32768f : t.DirMean).ToArray<float>());
+			MEAResultList.TotalFlowList.Add(this.surveyLine.CurIflowInfo.CurResultData.Select((ResultData t) => (t == null) ? -32768f : Math.Abs(t.QTotal)).ToArray<float>());
+			MEAResultList.TotalAreaList.Add(this.surveyLine.CurIflowInfo.CurResultData.Select((ResultData t) => (t == null) ? -32768f : t.SArea).ToArray<float>());
+			MEAResultList.RiverWideList.Add(this.surveyLine.CurIflowInfo.CurResultData.Select((ResultData t) => (t == null) ? -32768f : t.Wide).ToArray<float>());
+			MEAResultList.QPerAList.Add(this.surveyLine.CurIflowInfo.CurResultData.Select((ResultData t) => (t == null) ? -32768.0 : t.QPerS).ToArray<double>());
+			MEAResultList.SperWList.Add(this.surveyLine.CurIflowInfo.CurResultData.Select((ResultData t) => (t == null) ? -32768.0 : (t.SArea / t.Wide)).ToArray<double>());
+			MEAResultList.MeanBoatList.Add(this.surveyLine.CurIflowInfo.CurResultData.Select((ResultData t) => (t == null) ? -32768f : t.VboatMean).ToArray<float>());
+			MEAResultList.BoatDireList.Add(this.surveyLine.CurIflowInfo.CurResultData.Select((ResultData t) => (t == null) ? -32768f : t.Drtrack).ToArray<float>());
+			MEAResultList.TrackLengthList.Add(this.surveyLine.CurIflowInfo.CurResultData.Select((ResultData t) => (t == null) ? -32768f : t.Distrack).ToArray<float>());
+			MEAResultList.LineLengthList.Add(this.surveyLine.CurIflowInfo.CurResultData.Select((ResultData t) => (t == null) ? -32768f : t.Disline).ToArray<float>());
+			MEAResultList.MeanWaterList.Add(this.surveyLine.CurIflowInfo.CurResultData.Select((ResultData t) => (t == null) ? -32768f : t.VelMean).ToArray<float>());
+			MEAResultList.WaterDireList.Add(this.surveyLine.CurIflowInfo.CurResultData.Select((ResultData t) => (t == null) ? -32768f : t.DirMean).ToArray<float>());
 			float[] meanDepths = new float[4];
 			float[] maxWaters = new float[4];
 			float[] maxDepths = new float[4];
@@ -564,7 +564,7 @@ namespace FCollector.DataStruct
 			{
 				// Averages and maxima are taken across every record in iFlowRecordList. A record
 				// with no result for reference j adds -32768 to that set.
-				meanDepths[j] = this.obj.iFlowRecordList.Select((iFlowInfo t) =>
+				meanDepths[j] = this.surveyLine.iFlowRecordList.Select((iFlowInfo t) =>
 				{
 					if (t.CurResultData[j] != null)
 					{
@@ -572,7 +572,7 @@ namespace FCollector.DataStruct
 					}
 					return -32768f;
 				}).Average();
-				maxWaters[j] = this.obj.iFlowRecordList.Select((iFlowInfo t) =>
+				maxWaters[j] = this.surveyLine.iFlowRecordList.Select((iFlowInfo t) =>
 				{
 					if (t.CurResultData[j] != null)
 					{
@@ -580,7 +580,7 @@ namespace FCollector.DataStruct
 					}
 					return -32768f;
 				}).Max();
-				maxDepths[j] = this.obj.iFlowRecordList.Select((iFlowInfo t) =>
+				maxDepths[j] = this.surveyLine.iFlowRecordList.Select((iFlowInfo t) =>
 				{
 					if (t.CurResultData[j] != null)
 					{
@@ -604,9 +604,9 @@ namespace FCollector.DataStruct
 			XmlNode result;
 			
 			// The lookup only searches the first element with this tag name.
-			foreach (object obj in this.m_MEAFile.GetElementsByTagName(parentname)[0].ChildNodes)
+			foreach (object childNode in this.m_MEAFile.GetElementsByTagName(parentname)[0].ChildNodes)
 			{
-				XmlNode xmlNode = (XmlNode)obj;
+				XmlNode xmlNode = (XmlNode)childNode;
 				if (xmlNode.Name.Equals(name) && xmlNode.Attributes[0].InnerText.Equals(typeart))
 				{
 					result = xmlNode;

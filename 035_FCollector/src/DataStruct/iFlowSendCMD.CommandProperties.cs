@@ -3,8 +3,8 @@ namespace FCollector.DataStruct
     public partial class iFlowSendCMD
     {
         // Backing fields of the properties of this file (set in the constructor, iFlowSendCMD.Constructor.cs).
-        private string mp, nd, nm, no, np, nr, ns, nt, nu, nv, nw, nx, ny, nz, oa, ob, oc, od, oe, of, og, oh, oi, oj;
-        private string[] om, oo;
+        private string eu, ptxx, tp, ud, uf, wc, wd, we, wf, wm, wn, wp, wr, ws, wv, wx, zd, zp, kp, kd, kf, kv, ks, kn;
+        private string[] customCMD, projectCMD;
 #if REPEAT_OF_iFlowSendCMD_cs
         /// <summary>
         /// 部构编码
@@ -73,8 +73,8 @@ namespace FCollector.DataStruct
         {
             // The collector status value is stored as given, with no check that it matches any
             // expected format.
-            get { return mp; }
-            set { mp = value; }
+            get { return eu; }
+            set { eu = value; }
         }
 
 #if REPEAT_OF_iFlowSendCMD_cs
@@ -208,8 +208,8 @@ namespace FCollector.DataStruct
         /// </summary>
         public string PTXX
         {
-            get { return nd; }
-            set { nd = value; }
+            get { return ptxx; }
+            set { ptxx = value; }
         }
 
 #if REPEAT_OF_iFlowSendCMD_cs
@@ -293,8 +293,8 @@ namespace FCollector.DataStruct
         {
             // Ciphertext is held as a string and passed through untouched; no encoding or decoding
             // happens in this accessor.
-            get { return nm; }
-            set { nm = value; }
+            get { return tp; }
+            set { tp = value; }
         }
 
 #if REPEAT_OF_iFlowSendCMD_cs
@@ -315,8 +315,8 @@ namespace FCollector.DataStruct
         /// </summary>
         public string UD
         {
-            get { return no; }
-            set { no = value; }
+            get { return ud; }
+            set { ud = value; }
         }
 
         /// <summary>
@@ -325,8 +325,8 @@ namespace FCollector.DataStruct
         public string UF
         {
             // The routing transparent-transmission mode is stored without validation, like PC.
-            get { return np; }
-            set { np = value; }
+            get { return uf; }
+            set { uf = value; }
         }
 
 #if REPEAT_OF_iFlowSendCMD_cs
@@ -345,8 +345,8 @@ namespace FCollector.DataStruct
         /// </summary>
         public string WC
         {
-            get { return nr; }
-            set { nr = value; }
+            get { return wc; }
+            set { wc = value; }
         }
 
         /// <summary>
@@ -354,8 +354,8 @@ namespace FCollector.DataStruct
         /// </summary>
         public string WD
         {
-            get { return ns; }
-            set { ns = value; }
+            get { return wd; }
+            set { wd = value; }
         }
 
         /// <summary>
@@ -363,8 +363,8 @@ namespace FCollector.DataStruct
         /// </summary>
         public string WE
         {
-            get { return nt; }
-            set { nt = value; }
+            get { return we; }
+            set { we = value; }
         }
 
         /// <summary>
@@ -372,8 +372,8 @@ namespace FCollector.DataStruct
         /// </summary>
         public string WF
         {
-            get { return nu; }
-            set { nu = value; }
+            get { return wf; }
+            set { wf = value; }
         }
 
         /// <summary>
@@ -381,8 +381,8 @@ namespace FCollector.DataStruct
         /// </summary>
         public string WM
         {
-            get { return nv; }
-            set { nv = value; }
+            get { return wm; }
+            set { wm = value; }
         }
 
         /// <summary>
@@ -390,8 +390,8 @@ namespace FCollector.DataStruct
         /// </summary>
         public string WN
         {
-            get { return nw; }
-            set { nw = value; }
+            get { return wn; }
+            set { wn = value; }
         }
 
         /// <summary>
@@ -399,8 +399,8 @@ namespace FCollector.DataStruct
         /// </summary>
         public string WP
         {
-            get { return nx; }
-            set { nx = value; }
+            get { return wp; }
+            set { wp = value; }
         }
 
         /// <summary>
@@ -408,8 +408,8 @@ namespace FCollector.DataStruct
         /// </summary>
         public string WR
         {
-            get { return ny; }
-            set { ny = value; }
+            get { return wr; }
+            set { wr = value; }
         }
 
         /// <summary>
@@ -417,8 +417,8 @@ namespace FCollector.DataStruct
         /// </summary>
         public string WS
         {
-            get { return nz; }
-            set { nz = value; }
+            get { return ws; }
+            set { ws = value; }
         }
 
         /// <summary>
@@ -426,8 +426,8 @@ namespace FCollector.DataStruct
         /// </summary>
         public string WV
         {
-            get { return oa; }
-            set { oa = value; }
+            get { return wv; }
+            set { wv = value; }
         }
 
         /// <summary>
@@ -435,8 +435,8 @@ namespace FCollector.DataStruct
         /// </summary>
         public string WX
         {
-            get { return ob; }
-            set { ob = value; }
+            get { return wx; }
+            set { wx = value; }
         }
 
         /// <summary>
@@ -445,8 +445,8 @@ namespace FCollector.DataStruct
         public string ZD
         {
             // The scheduled command for port 0 is stored verbatim, with no check of its syntax.
-            get { return oc; }
-            set { oc = value; }
+            get { return zd; }
+            set { zd = value; }
         }
 
         /// <summary>
@@ -455,8 +455,8 @@ namespace FCollector.DataStruct
         public string ZP
         {
             // The scheduled command for port 1 follows the same rule as ZD.
-            get { return od; }
-            set { od = value; }
+            get { return zp; }
+            set { zp = value; }
         }
 
         /// <summary>
@@ -467,16 +467,16 @@ namespace FCollector.DataStruct
             // The baud rate is kept as text and never parsed here, so an empty or non-numeric
             // value is stored unchanged; whoever opens the serial port must convert and validate
             // it.
-            get { return oe; }
-            set { oe = value; }
+            get { return kp; }
+            set { kp = value; }
         }
         /// <summary>
         /// BF
         /// </summary>
         public string KD
         {
-            get { return of; }
-            set { of = value; }
+            get { return kd; }
+            set { kd = value; }
         }
 
         /// <summary>
@@ -484,8 +484,8 @@ namespace FCollector.DataStruct
         /// </summary>
         public string KF
         {
-            get { return og; }
-            set { og = value; }
+            get { return kf; }
+            set { kf = value; }
         }
 
         /// <summary>
@@ -493,8 +493,8 @@ namespace FCollector.DataStruct
         /// </summary>
         public string KV
         {
-            get { return oh; }
-            set { oh = value; }
+            get { return kv; }
+            set { kv = value; }
         }
 
         /// <summary>
@@ -502,8 +502,8 @@ namespace FCollector.DataStruct
         /// </summary>
         public string KS
         {
-            get { return oi; }
-            set { oi = value; }
+            get { return ks; }
+            set { ks = value; }
         }
 
         /// <summary>
@@ -511,8 +511,8 @@ namespace FCollector.DataStruct
         /// </summary>
         public string KN
         {
-            get { return oj; }
-            set { oj = value; }
+            get { return kn; }
+            set { kn = value; }
         }
 
 #if REPEAT_OF_iFlowSendCMD_cs
@@ -543,8 +543,8 @@ namespace FCollector.DataStruct
             // The getter hands back the stored array itself, not a copy, so changing an element
             // through it changes the list held here; the setter keeps the caller's reference the
             // same way, and null is accepted.
-            get { return om; }
-            set { om = value; }
+            get { return customCMD; }
+            set { customCMD = value; }
         }
 
         /// <summary>
@@ -556,13 +556,13 @@ namespace FCollector.DataStruct
             {
                 // Same reference sharing as CustomCMD: the returned array is the stored instance,
                 // so edits to its elements show up in every later read of ProjectCMD.
-                return oo;
+                return projectCMD;
             }
             set
             {
                 // No length or content check is made, so a null, empty or partly null array is
                 // stored as given and readers must handle each case.
-                oo = value;
+                projectCMD = value;
             }
         }
 

@@ -26,15 +26,15 @@ namespace FCollector.DataStruct
             ini_EN = (string)LhShguhD7DfO1jdu3EX(21964);
             ini_EV = (string)LhShguhD7DfO1jdu3EX(22036);
             ini_QS = (string)LhShguhD7DfO1jdu3EX(22690);
-            // om and oo both start as zero-length arrays, through two different syntaxes. Callers
+            // customCMD and projectCMD both start as zero-length arrays, through two different syntaxes. Callers
             // can read Length and enumerate them without a null check. Arrays have a fixed length,
             // so adding items means assigning a new array.
-            om = new string[] { };
-            // Many of the short-named fields reuse a key that an ini_ channel field also uses. nz
+            customCMD = new string[] { };
+            // Many of the short-named fields reuse a key that an ini_ channel field also uses. ws
             // shares 23190 with ini_WS_600K, cr shares 21874 with the CR group, and sv shares
             // 22146 with the SV group. Changing the key for either name leaves the other
             // unchanged.
-            nz = (string)LhShguhD7DfO1jdu3EX(23190);
+            ws = (string)LhShguhD7DfO1jdu3EX(23190);
             // ini_EA_300K uses 21894, the same key as ini_EA and all other EA variants. Every EA
             // rate therefore gets one identical string.
             ini_EA_300K = (string)LhShguhD7DfO1jdu3EX(21894);
@@ -75,7 +75,7 @@ namespace FCollector.DataStruct
             // ZD is empty only at 300K and 600K. ZD_1200k, both 3000k levels and the plain ini_ZD
             // use 22438. Code that picks a ZD command by rate gets "" at the two lower rates.
             ini_ZD_300K = "";
-            // nl, ne, mb, nf, nn, nd, my, mw and mx are set to "" rather than looked up. They are
+            // nl, ne, mb, nf, nn, ptxx, my, mw and mx are set to "" rather than looked up. They are
             // never null after construction.
             tf = "";
             ini_UF_1200K = (string)LhShguhD7DfO1jdu3EX(23012);
@@ -111,9 +111,9 @@ namespace FCollector.DataStruct
             // 23324. Unlike most channels, the plain ini_KS cannot stand in for any rate variant.
             ini_KS_1200K = (string)LhShguhD7DfO1jdu3EX(23262);
             ini_PT13_3000K_High = (string)LhShguhD7DfO1jdu3EX(22794);
-            // oo is the second empty list, built with new string[0]. It has the same length-zero
-            // result as om.
-            oo = new string[0];
+            // projectCMD is the second empty list, built with new string[0]. It has the same length-zero
+            // result as customCMD.
+            projectCMD = new string[0];
             ini_ER_3000k_High = (string)LhShguhD7DfO1jdu3EX(21992);
             ini_GE_300K = (string)LhShguhD7DfO1jdu3EX(22086);
             ini_SV_3000k_Low = (string)LhShguhD7DfO1jdu3EX(22146);
@@ -139,7 +139,7 @@ namespace FCollector.DataStruct
             en = (string)LhShguhD7DfO1jdu3EX(21964);
             ini_WP_3000k_Low = (string)LhShguhD7DfO1jdu3EX(22376);
             ini_ET_600K = (string)LhShguhD7DfO1jdu3EX(22020);
-            og = (string)LhShguhD7DfO1jdu3EX(22510);
+            kf = (string)LhShguhD7DfO1jdu3EX(22510);
             ini_ES_3000k_Low = (string)LhShguhD7DfO1jdu3EX(22010);
             ini_MR_1200k = (string)LhShguhD7DfO1jdu3EX(22106);
             ini_PT21_300K = (string)LhShguhD7DfO1jdu3EX(22878);
@@ -151,9 +151,9 @@ namespace FCollector.DataStruct
             ini_PS_600K = (string)LhShguhD7DfO1jdu3EX(22126);
             ini_BH = (string)LhShguhD7DfO1jdu3EX(21822);
             ini_TS_600K = "";
-            // nw uses 16730, the same key as ini_WN_600K. It does not use 16742, the key shared by
+            // wn uses 16730, the same key as ini_WN_600K. It does not use 16742, the key shared by
             // the other WN rates.
-            nw = (string)LhShguhD7DfO1jdu3EX(16730);
+            wn = (string)LhShguhD7DfO1jdu3EX(16730);
             ini_ME_600K = (string)LhShguhD7DfO1jdu3EX(21184);
             es = (string)LhShguhD7DfO1jdu3EX(22010);
             cb = (string)LhShguhD7DfO1jdu3EX(23376);
@@ -171,7 +171,7 @@ namespace FCollector.DataStruct
             ini_QG_3000K_High = (string)LhShguhD7DfO1jdu3EX(22598);
             ini_QK_1200K = (string)LhShguhD7DfO1jdu3EX(22626);
             ini_PD_3000k_Low = (string)LhShguhD7DfO1jdu3EX(22116);
-            oj = (string)LhShguhD7DfO1jdu3EX(23434);
+            kn = (string)LhShguhD7DfO1jdu3EX(23434);
             ec = (string)LhShguhD7DfO1jdu3EX(21912);
             ini_MM_1200k = (string)LhShguhD7DfO1jdu3EX(21192);
             eh = (string)LhShguhD7DfO1jdu3EX(21946);
@@ -202,7 +202,7 @@ namespace FCollector.DataStruct
             ini_MS = "";
             ini_TB_3000k_Low = (string)LhShguhD7DfO1jdu3EX(22156);
             ini_PT55 = "";
-            nx = (string)LhShguhD7DfO1jdu3EX(22376);
+            wp = (string)LhShguhD7DfO1jdu3EX(22376);
             ini_WV_300K = (string)LhShguhD7DfO1jdu3EX(23114);
             ini_SD_600K = (string)LhShguhD7DfO1jdu3EX(22926);
             ini_KS_300K = (string)LhShguhD7DfO1jdu3EX(23128);
@@ -249,9 +249,9 @@ namespace FCollector.DataStruct
             wa = (string)LhShguhD7DfO1jdu3EX(22276);
             ini_WN = (string)LhShguhD7DfO1jdu3EX(22366);
             ini_MS_3000k_High = "";
-            // The plain ini_WM uses 20992, the same key as nv. All WM rate variants use 23090.
+            // The plain ini_WM uses 20992, the same key as wm. All WM rate variants use 23090.
             ini_WM = (string)LhShguhD7DfO1jdu3EX(20992);
-            oc = (string)LhShguhD7DfO1jdu3EX(22438);
+            zd = (string)LhShguhD7DfO1jdu3EX(22438);
             ini_TS_3000k_Low = "";
             ini_MZ = "";
             tc = (string)LhShguhD7DfO1jdu3EX(22188);
@@ -267,7 +267,7 @@ namespace FCollector.DataStruct
             ini_PT21_1200K = (string)LhShguhD7DfO1jdu3EX(22878);
             ini_QD_3000K_High = (string)LhShguhD7DfO1jdu3EX(22580);
             ini_QG_300K = (string)LhShguhD7DfO1jdu3EX(22598);
-            no = (string)LhShguhD7DfO1jdu3EX(22256);
+            ud = (string)LhShguhD7DfO1jdu3EX(22256);
             ini_PT21_3000K_Low = (string)LhShguhD7DfO1jdu3EX(22878);
             ini_SV_3000k_High = (string)LhShguhD7DfO1jdu3EX(22146);
             ini_PT20_600K = (string)LhShguhD7DfO1jdu3EX(22866);
@@ -275,7 +275,7 @@ namespace FCollector.DataStruct
             // 16756. These keys fall well outside the range of the other channel keys, which are
             // mostly above 21000.
             ini_WN_3000k_Low = (string)LhShguhD7DfO1jdu3EX(16742);
-            oe = (string)LhShguhD7DfO1jdu3EX(22474);
+            kp = (string)LhShguhD7DfO1jdu3EX(22474);
             ini_QK_600K = (string)LhShguhD7DfO1jdu3EX(22626);
             ini_PT56_1200K = "";
             ini_MT_300K = "";
@@ -293,7 +293,7 @@ namespace FCollector.DataStruct
             ini_KP_3000k_Low = (string)LhShguhD7DfO1jdu3EX(22474);
             // ZD 3000k_Low matches ZD_1200k and 3000k_High, not the empty ZD_300K and ZD_600K.
             ini_ZD_3000k_Low = (string)LhShguhD7DfO1jdu3EX(22438);
-            nu = (string)LhShguhD7DfO1jdu3EX(23178);
+            wf = (string)LhShguhD7DfO1jdu3EX(23178);
             ini_WS_1200k = (string)LhShguhD7DfO1jdu3EX(23250);
             ini_PT55_600K = "";
             ini_BT_600K = (string)LhShguhD7DfO1jdu3EX(21848);
@@ -308,7 +308,7 @@ namespace FCollector.DataStruct
             ini_WX_3000k_High = (string)LhShguhD7DfO1jdu3EX(23294);
             ini_BH_600K = (string)LhShguhD7DfO1jdu3EX(21822);
             ini_KP_3000k_High = (string)LhShguhD7DfO1jdu3EX(22474);
-            ny = (string)LhShguhD7DfO1jdu3EX(22386);
+            wr = (string)LhShguhD7DfO1jdu3EX(22386);
             ini_WV_600K = (string)LhShguhD7DfO1jdu3EX(23114);
             ini_WR_600K = (string)LhShguhD7DfO1jdu3EX(22386);
             ini_QA_3000K_Low = (string)LhShguhD7DfO1jdu3EX(22550);
@@ -410,7 +410,7 @@ namespace FCollector.DataStruct
             ini_QM_3000K_Low = (string)LhShguhD7DfO1jdu3EX(22652);
             ini_ME = (string)LhShguhD7DfO1jdu3EX(21184);
             ini_ET_3000k_Low = (string)LhShguhD7DfO1jdu3EX(22020);
-            ob = (string)LhShguhD7DfO1jdu3EX(23294);
+            wx = (string)LhShguhD7DfO1jdu3EX(23294);
             ini_KV_3000k_Low = (string)LhShguhD7DfO1jdu3EX(23224);
             ini_TB_1200k = (string)LhShguhD7DfO1jdu3EX(22156);
             // The plain ini_BP uses 21834. Every BP rate variant uses 22720, the same key as lx.
@@ -421,7 +421,7 @@ namespace FCollector.DataStruct
             ini_QB_300K = (string)LhShguhD7DfO1jdu3EX(22560);
             ini_UD_1200k = (string)LhShguhD7DfO1jdu3EX(22256);
             ini_QG_3000K_Low = (string)LhShguhD7DfO1jdu3EX(22598);
-            nm = (string)LhShguhD7DfO1jdu3EX(22230);
+            tp = (string)LhShguhD7DfO1jdu3EX(22230);
             // SP has a command only at 300K (22944) and 600K (23164). The 1200k and both 3000k
             // fields are "", and SP has no plain field here.
             ini_SP_1200k = "";
@@ -453,9 +453,9 @@ namespace FCollector.DataStruct
             ini_ED_300K = (string)LhShguhD7DfO1jdu3EX(21928);
             ini_ME_3000k_Low = (string)LhShguhD7DfO1jdu3EX(21184);
             ini_TP_600K = (string)LhShguhD7DfO1jdu3EX(22230);
-            nd = "";
-            oa = (string)LhShguhD7DfO1jdu3EX(23114);
-            nr = (string)LhShguhD7DfO1jdu3EX(23032);
+            ptxx = "";
+            wv = (string)LhShguhD7DfO1jdu3EX(23114);
+            wc = (string)LhShguhD7DfO1jdu3EX(23032);
             ini_EA_3000k_High = (string)LhShguhD7DfO1jdu3EX(21894);
             ini_EP_3000k_Low = (string)LhShguhD7DfO1jdu3EX(21974);
             ini_PD = (string)LhShguhD7DfO1jdu3EX(22116);
@@ -495,7 +495,7 @@ namespace FCollector.DataStruct
             ms = "";
             cv = (string)LhShguhD7DfO1jdu3EX(23390);
             ini_WB = (string)LhShguhD7DfO1jdu3EX(22414);
-            mp = (string)LhShguhD7DfO1jdu3EX(23400);
+            eu = (string)LhShguhD7DfO1jdu3EX(23400);
             ini_CR_3000k_High = (string)LhShguhD7DfO1jdu3EX(21874);
             ini_WD_1200k = (string)LhShguhD7DfO1jdu3EX(23044);
             ini_WS_3000k_High = (string)LhShguhD7DfO1jdu3EX(22402);
@@ -527,11 +527,11 @@ namespace FCollector.DataStruct
             pa = (string)LhShguhD7DfO1jdu3EX(21224);
             ini_SC_600K = (string)LhShguhD7DfO1jdu3EX(22136);
             ini_TC_1200k = (string)LhShguhD7DfO1jdu3EX(22188);
-            // The plain ini_WX is "", but both 3000k levels use 23294, the same key as ob. WX has
+            // The plain ini_WX is "", but both 3000k levels use 23294, the same key as wx. WX has
             // no 300K, 600K or 1200k field here.
             ini_WX = "";
             ini_PA_1200k = (string)LhShguhD7DfO1jdu3EX(21224);
-            od = (string)LhShguhD7DfO1jdu3EX(22464);
+            zp = (string)LhShguhD7DfO1jdu3EX(22464);
             // SE0 has only a 300K and a 600K field. Both use 22934.
             ini_SE0_600K = (string)LhShguhD7DfO1jdu3EX(22934);
             ini_PT11_1200K = (string)LhShguhD7DfO1jdu3EX(22770);
@@ -559,13 +559,13 @@ namespace FCollector.DataStruct
             ini_PT31_600K = (string)LhShguhD7DfO1jdu3EX(22914);
             ini_PT31_1200K = (string)LhShguhD7DfO1jdu3EX(22914);
             ini_TP_300K = (string)LhShguhD7DfO1jdu3EX(22230);
-            nv = (string)LhShguhD7DfO1jdu3EX(20992);
+            wm = (string)LhShguhD7DfO1jdu3EX(20992);
             ini_GT_1200k = (string)LhShguhD7DfO1jdu3EX(22096);
             ini_QR_3000K_Low = (string)LhShguhD7DfO1jdu3EX(22674);
             ini_QL_3000K_Low = (string)LhShguhD7DfO1jdu3EX(22636);
             ini_EZ_1200k = (string)LhShguhD7DfO1jdu3EX(22748);
             ini_PT56_600K = "";
-            nt = (string)LhShguhD7DfO1jdu3EX(22334);
+            we = (string)LhShguhD7DfO1jdu3EX(22334);
             ini_PT11_3000K_High = (string)LhShguhD7DfO1jdu3EX(22770);
             ini_WC_600K = (string)LhShguhD7DfO1jdu3EX(23032);
             ini_WN_3000k_High = (string)LhShguhD7DfO1jdu3EX(16742);
@@ -574,8 +574,8 @@ namespace FCollector.DataStruct
             ini_KF_300K = (string)LhShguhD7DfO1jdu3EX(22510);
             ini_UF_3000K_High = (string)LhShguhD7DfO1jdu3EX(23012);
             ini_WA_3000k_High = (string)LhShguhD7DfO1jdu3EX(22276);
-            oi = (string)LhShguhD7DfO1jdu3EX(23422);
-            oh = (string)LhShguhD7DfO1jdu3EX(23410);
+            ks = (string)LhShguhD7DfO1jdu3EX(23422);
+            kv = (string)LhShguhD7DfO1jdu3EX(23410);
             ini_TF = "";
             ini_QL_1200K = (string)LhShguhD7DfO1jdu3EX(22636);
             ini_KF_3000k_Low = (string)LhShguhD7DfO1jdu3EX(22510);
@@ -589,7 +589,7 @@ namespace FCollector.DataStruct
             ini_MZ_600K = "";
             ini_SE0_300K = (string)LhShguhD7DfO1jdu3EX(22934);
             ini_SP_3000k_High = "";
-            // The plain ini_WV uses 22424. All WV variants use 23114, the same key as oa.
+            // The plain ini_WV uses 22424. All WV variants use 23114, the same key as wv.
             ini_WV = (string)LhShguhD7DfO1jdu3EX(22424);
             ini_QV_3000K_Low = (string)LhShguhD7DfO1jdu3EX(22700);
             ini_TF_3000k_Low = "";
@@ -599,7 +599,7 @@ namespace FCollector.DataStruct
             er = (string)LhShguhD7DfO1jdu3EX(21992);
             ini_PD_600K = (string)LhShguhD7DfO1jdu3EX(22116);
             // KF 3000K_High uses 23314. The plain KF field and the 300K, 600K, 1200K and 3000k_Low
-            // variants use 22510, as does og.
+            // variants use 22510, as does kf.
             ini_KF_3000K_High = (string)LhShguhD7DfO1jdu3EX(23314);
             ini_ED_1200k = (string)LhShguhD7DfO1jdu3EX(21928);
             ini_KV = (string)LhShguhD7DfO1jdu3EX(22522);
@@ -633,7 +633,7 @@ namespace FCollector.DataStruct
             ini_WE_3000k_High = (string)LhShguhD7DfO1jdu3EX(22334);
             ini_TB_600K = (string)LhShguhD7DfO1jdu3EX(22156);
             ini_KF = (string)LhShguhD7DfO1jdu3EX(22510);
-            of = (string)LhShguhD7DfO1jdu3EX(22484);
+            kd = (string)LhShguhD7DfO1jdu3EX(22484);
             ini_MR_3000k_Low = (string)LhShguhD7DfO1jdu3EX(22106);
             ini_BP_3000k_High = (string)LhShguhD7DfO1jdu3EX(22720);
             ini_KS_600K = (string)LhShguhD7DfO1jdu3EX(23202);
@@ -674,7 +674,7 @@ namespace FCollector.DataStruct
             ini_PT15_1200K = (string)LhShguhD7DfO1jdu3EX(22818);
             ini_PT30_3000K_Low = (string)LhShguhD7DfO1jdu3EX(22902);
             ini_QN_600K = (string)LhShguhD7DfO1jdu3EX(22662);
-            np = (string)LhShguhD7DfO1jdu3EX(23012);
+            uf = (string)LhShguhD7DfO1jdu3EX(23012);
             ini_ED_3000k_Low = (string)LhShguhD7DfO1jdu3EX(21928);
             ini_PT15_300K = (string)LhShguhD7DfO1jdu3EX(22818);
             ini_WR_3000k_High = (string)LhShguhD7DfO1jdu3EX(22386);
@@ -693,7 +693,7 @@ namespace FCollector.DataStruct
             ini_WR_3000k_Low = (string)LhShguhD7DfO1jdu3EX(22386);
             ini_TE_3000k_High = (string)LhShguhD7DfO1jdu3EX(22980);
             ini_ZD_600K = "";
-            ns = (string)LhShguhD7DfO1jdu3EX(23044);
+            wd = (string)LhShguhD7DfO1jdu3EX(23044);
             ini_SP_3000k_Low = "";
             ini_QM_600K = (string)LhShguhD7DfO1jdu3EX(22652);
             ini_QE_300K = (string)LhShguhD7DfO1jdu3EX(22710);
