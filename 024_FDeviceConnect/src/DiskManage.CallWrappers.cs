@@ -32,7 +32,7 @@ public partial class DiskManage : Form
 
 		public int arg3;
 
-		internal void OnFileDataReceived(object a, EventArgs e)
+		internal void OnFileDataReceived(object sender, EventArgs e)
 		{
 			try
 			{

@@ -42,26 +42,26 @@ namespace FCollector.DataStruct
 			return (string)a == (string)b;
         }
 
-		internal static object ToCharArray(object a)
+		internal static object ToCharArray(object text)
         {
-			return ((string)a).ToCharArray();
+			return ((string)text).ToCharArray();
         }
 
-		internal static object ListToArray(object a)
+		internal static object ListToArray(object list)
         {
-			return ((List<string>)a).ToArray();
+			return ((List<string>)list).ToArray();
         }
 
-		internal static bool IsNullOrEmpty(object a)
+		internal static bool IsNullOrEmpty(object text)
         {
-			return string.IsNullOrEmpty((string)a);
+			return string.IsNullOrEmpty((string)text);
         }
 
-		internal static double ParseDouble(object a)
+		internal static double ParseDouble(object text)
         {
 			// Parsing uses the current culture's number format. Malformed text throws
 			// FormatException and null throws ArgumentNullException.
-			return double.Parse((string)a);
+			return double.Parse((string)text);
         }
 
 		internal static bool AreNotEqual(object a, object b)
@@ -69,52 +69,52 @@ namespace FCollector.DataStruct
 			return (string)a != (string)b;
         }
 
-		internal static object SubstringFrom(object a, int b)
+		internal static object SubstringFrom(object text, int startIndex)
         {
-			// b must be between 0 and the string length. When b equals the length, the result is
+			// startIndex must be between 0 and the string length. When startIndex equals the length, the result is
 			// an empty string.
-			return ((string)a).Substring(b);
+			return ((string)text).Substring(startIndex);
         }
 
-		internal static bool FileExists(object a)
+		internal static bool FileExists(object path)
         {
-			return File.Exists((string)a);
+			return File.Exists((string)path);
         }
 
-		internal static object ReadIniString(object a, object b, object c)
+		internal static object ReadIniString(object ini, object section, object key)
         {
-			return ((INIClass)a).ReadString((string)b, (string)c);
+			return ((INIClass)ini).ReadString((string)section, (string)key);
         }
 
-		internal static void WriteAllText(object a, object b)
+		internal static void WriteAllText(object path, object contents)
         {
 			// Creates the file or overwrites an existing one entirely.
-			File.WriteAllText((string)a, (string)b);
+			File.WriteAllText((string)path, (string)contents);
         }
 
-		internal static void WriteIniValue(object a, object b, object c, object d)
+		internal static void WriteIniValue(object ini, object section, object key, object value)
         {
-			((INIClass)a).WriteValue((string)b, (string)c, (string)d);
+			((INIClass)ini).WriteValue((string)section, (string)key, (string)value);
         }
 
-		internal static int ToInt32(object a)
+		internal static int ToInt32(object text)
         {
 			// Null text gives 0 rather than an exception. Non-numeric text throws FormatException,
 			// and values outside the int range throw OverflowException.
-			return Convert.ToInt32((string)a);
+			return Convert.ToInt32((string)text);
         }
 
-		internal static object PadLeft(object a, int b, char c)
+		internal static object PadLeft(object text, int totalWidth, char paddingChar)
         {
 			// For example, "7" padded to width 3 with '0' gives "007". Strings already at or
 			// beyond the width come back unchanged.
-			return ((string)a).PadLeft(b, c);
+			return ((string)text).PadLeft(totalWidth, paddingChar);
         }
 
-		internal static object ConcatArray(object a)
+		internal static object ConcatArray(object values)
         {
 			// Null elements in the array are treated as empty strings.
-			return string.Concat((string[])a);
+			return string.Concat((string[])values);
         }
 
 		internal static object ConcatThree(object a, object b, object c)
