@@ -329,24 +329,24 @@ namespace iHCollector.Controls
         buffer = this.ReadAll(filePath, FCollector.DataStruct.IFlowSys.TotalByteMaxLength);
       else
         buffer = this.ReadAll(filePath, (int) fileInfo.Length);
-      int index1 = 0;
+      int offset = 0;
       int packetLength = 0;
       int count = 0;
-      foreach (int index2 in value)
+      foreach (int start in value)
       {
-        index1 = index2;
+        offset = start;
         // Offsets come from the caller and are checked here; one that is negative or too close to
         // the end is skipped.
-        if (index1 < 0 || buffer.Length - index1 < 4)
+        if (offset < 0 || buffer.Length - offset < 4)
           continue;
-        if (buffer[index1] == (byte) 127 && buffer[index1 + 1] == (byte) 127)
+        if (buffer[offset] == (byte) 127 && buffer[offset + 1] == (byte) 127)
         {
-          packetLength = BitConverter.ToInt16(buffer, 2 + index1) + 2;
+          packetLength = BitConverter.ToInt16(buffer, 2 + offset) + 2;
           // Unlike ReadPD0File, no checksum is checked here; the offsets are taken as already
           // found.
-          if (packetLength <= 2 || packetLength > buffer.Length - index1)
+          if (packetLength <= 2 || packetLength > buffer.Length - offset)
             continue;
-          byte[] packet = FMath.SplitByteArray(buffer, index1, packetLength);
+          byte[] packet = FMath.SplitByteArray(buffer, offset, packetLength);
           if (packet.Length == 0)
             break;
           try

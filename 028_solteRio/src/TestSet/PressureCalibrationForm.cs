@@ -90,12 +90,12 @@ namespace solteRio.TestSet
             // 确保最多一位小数
             if (text.Contains("."))
             {
-                int index2 = text.IndexOf('.');
+                int dotIndex = text.IndexOf('.');
                 // Only digits typed to the right of the point are limited. Digits before it are
                 // always accepted, so the integer part has no length cap here.
-                if (selectionStart > index2)
+                if (selectionStart > dotIndex)
                 {
-                    string decimalPart = text.Substring(index2 + 1);
+                    string decimalPart = text.Substring(dotIndex + 1);
                     int selectionLength = textbox.SelectionLength;
 
                     // 已选中的小数部分会被替换，不计入位数
@@ -103,7 +103,7 @@ namespace solteRio.TestSet
                     {
                         // Selected decimal digits are discarded before counting. For example, with
                         // "1.5", selecting "5" and typing "7" is allowed.
-                        decimalPart = decimalPart.Remove(selectionStart - index2 - 1, selectionLength);
+                        decimalPart = decimalPart.Remove(selectionStart - dotIndex - 1, selectionLength);
                     }
                     if (decimalPart.Length >= 1)
                     {
