@@ -127,12 +127,12 @@ namespace Tests
                 using (dialog)
                 {
                     bool[] usable = null;
-                    dialog.Shown += (s, e) => dialog.BeginInvoke((Action)(() =>
+                    dialog.Shown += (s, e) => dialog.BeginInvoke(() =>
                     {
                         usable = dialog.Controls.OfType<System.Windows.Forms.TabControl>().Single().TabPages.Cast<System.Windows.Forms.TabPage>()
                             .SelectMany(t => t.Controls.OfType<System.Windows.Forms.Form>()).Select(page => page.Enabled).ToArray();
                         dialog.Close();
-                    }));
+                    });
                     dialog.ShowDialog();
                     Assert.NotEmpty(usable);
                     Assert.All(usable, Assert.True);

@@ -192,7 +192,7 @@ namespace Tests
             using (var setting = new solteRio.DataPut.SerialOutputSetting(Field<solteRio.DataPut.OutDataPort[]>(form, "outDataPorts")))
             {
                 Call(setting, "SerialOutputSetting_Load", setting, EventArgs.Empty);
-                var ports = (solteRio.DataPut.OutDataPort[])setting.OutDataPorts;
+                var ports = setting.OutDataPorts;
                 Assert.Equal(3, ports.Length);
                 Assert.All(ports, p => Assert.Equal("", p.outPort.PortName));
             }

@@ -145,7 +145,7 @@ namespace Tests
             {
                 using (var dialog = new DeviceConnectForm(null, null))
                 {
-                    dialog.Shown += (s, e) => dialog.BeginInvoke((Action)(() =>
+                    dialog.Shown += (s, e) => dialog.BeginInvoke(() =>
                     {
                         try
                         {
@@ -156,7 +156,7 @@ namespace Tests
                         }
                         catch (Exception) { }
                         dialog.Close();
-                    }));
+                    });
                     Assert.Equal(DialogResult.OK, dialog.ShowDialog());
                 }
                 Assert.Equal(SerialPort.GetPortNames(), ports.Skip(1));

@@ -130,7 +130,7 @@ namespace Tests
             HPD0Info ping = new HPD0Info();
             Assert.True(ping.Analysis(Pd0.Ensemble(Pd0.VariableLeader(40))));
             int levelType = iHFlowSys.Param.LevelType;
-            iHFlowSys.Param.LevelType = (int)FCollector.DataStruct.LevelType.DepSensor2;
+            iHFlowSys.Param.LevelType = LevelType.DepSensor2;
             try
             {
                 iHDataProcess.VelParam param = new iHDataProcess.VelParam(true);

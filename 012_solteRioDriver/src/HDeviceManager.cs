@@ -19,9 +19,9 @@ namespace solteRioDriver
             // without touching hardware or showing a warning.
             if (comSetting.PortName == "")
             {
-                return (QuadatiaHIFlow)QuadatiaHIFlowFactory.CreateQuadatiaIFlow(0);
+                return QuadatiaHIFlowFactory.CreateQuadatiaIFlow(0);
             }
-            device = (QuadatiaHIFlow)QuadatiaHIFlowFactory.CreateQuadatiaIFlow(comSetting.DeviceType);
+            device = QuadatiaHIFlowFactory.CreateQuadatiaIFlow(comSetting.DeviceType);
             // DeviceSetting takes the form "COM3:9600" (port name and baud rate) and is
             // informational only; the port itself is configured below.
             device.DeviceSetting = comSetting.PortName + ":" + comSetting.BaudRate;
@@ -42,7 +42,7 @@ namespace solteRioDriver
             if (!device.Open())
             {
                 MessageBox.Show(Properties.Resources.StringOpenIFlowPortError, Properties.Resources.StringWarning, MessageBoxButtons.OK);
-                return (QuadatiaHIFlow)QuadatiaHIFlowFactory.CreateQuadatiaIFlow(0);
+                return QuadatiaHIFlowFactory.CreateQuadatiaIFlow(0);
             }
             return device;
         }
@@ -53,9 +53,9 @@ namespace solteRioDriver
             QuadatiaHIFlow device;
             if (comSetting.PortName == "")
             {
-                return (QuadatiaHIFlow)QuadatiaHIFlowFactory.CreateQuadatiaIFlow(0);
+                return QuadatiaHIFlowFactory.CreateQuadatiaIFlow(0);
             }
-            device = (QuadatiaHIFlow)QuadatiaHIFlowFactory.CreateQuadatiaIFlow(comSetting.DeviceType);
+            device = QuadatiaHIFlowFactory.CreateQuadatiaIFlow(comSetting.DeviceType);
             device.DeviceSetting = comSetting.PortName + ":" + comSetting.BaudRate;
             SerialPort port = ((SystemSerialPort)device.Comm)._innerComm;
             // The caller's settings object is mutated here, so DTR and RTS stay forced on for
@@ -74,7 +74,7 @@ namespace solteRioDriver
             if (!device.Open())
             {
                 MessageBox.Show(Properties.Resources.StringOpenIFlowPortError, Properties.Resources.StringWarning, MessageBoxButtons.OK);
-                return (QuadatiaHIFlow)QuadatiaHIFlowFactory.CreateQuadatiaIFlow(0);
+                return QuadatiaHIFlowFactory.CreateQuadatiaIFlow(0);
             }
             if (isBreak)
             {
@@ -115,9 +115,9 @@ namespace solteRioDriver
             // usable instance.
             if (comSetting.PortName == "")
             {
-                return (QuadatiaWaterLevel)QuadatiaHIFlowFactory.CreateQuadatiaWaterLevel(solteRioDriver.Controls.WaterLevelDataType.WFH2A);
+                return QuadatiaHIFlowFactory.CreateQuadatiaWaterLevel(solteRioDriver.Controls.WaterLevelDataType.WFH2A);
             }
-            device = (QuadatiaWaterLevel)QuadatiaHIFlowFactory.CreateQuadatiaWaterLevel(comSetting.DeviceType);
+            device = QuadatiaHIFlowFactory.CreateQuadatiaWaterLevel(comSetting.DeviceType);
             device.DeviceSetting = comSetting.PortName + ":" + comSetting.BaudRate;
             SerialPort port = ((SystemSerialPort)device.Comm)._innerComm;
             // As with the break variant, DTR and RTS are forced on and written back into the
@@ -136,7 +136,7 @@ namespace solteRioDriver
             if (!device.Open())
             {
                 MessageBox.Show(Properties.Resources.StringOpenIFlowPortError, Properties.Resources.StringWarning, MessageBoxButtons.OK);
-                return (QuadatiaWaterLevel)QuadatiaHIFlowFactory.CreateQuadatiaWaterLevel(solteRioDriver.Controls.WaterLevelDataType.WFH2A);
+                return QuadatiaHIFlowFactory.CreateQuadatiaWaterLevel(solteRioDriver.Controls.WaterLevelDataType.WFH2A);
             }
             return device;
         }

@@ -25,7 +25,7 @@ namespace solteRioDriver
                 // mixed with an earlier response.
                 Owner.tempData = null;
                 Owner.BufferData.Clear();
-                string[] cmd = (string[])FCollector.DataStruct.IFlowSys.SendCMD.CustomCMD;
+                string[] cmd = IFlowSys.SendCMD.CustomCMD;
 
                 Communication.WriteLine(GetText(774));
                 Owner.curSendParam = GetText(774);
@@ -71,7 +71,7 @@ namespace solteRioDriver
 
             private static string GetText(int id)
             {
-                return (string)LocalizedStrings.Strings.GetString(id);
+                return LocalizedStrings.Strings.GetString(id);
             }
         }
 
@@ -102,7 +102,7 @@ namespace solteRioDriver
 
             private static string GetText(int id)
             {
-                return (string)LocalizedStrings.Strings.GetString(id);
+                return LocalizedStrings.Strings.GetString(id);
             }
         }
 
@@ -129,7 +129,7 @@ namespace solteRioDriver
 
             private static string GetText(int id)
             {
-                return (string)LocalizedStrings.Strings.GetString(id);
+                return LocalizedStrings.Strings.GetString(id);
             }
         }
 
@@ -147,7 +147,7 @@ namespace solteRioDriver
 
             private static string GetText(int id)
             {
-                return (string)LocalizedStrings.Strings.GetString(id);
+                return LocalizedStrings.Strings.GetString(id);
             }
         }
 
@@ -185,7 +185,7 @@ namespace solteRioDriver
 
             private static string GetText(int id)
             {
-                return (string)LocalizedStrings.Strings.GetString(id);
+                return LocalizedStrings.Strings.GetString(id);
             }
         }
 

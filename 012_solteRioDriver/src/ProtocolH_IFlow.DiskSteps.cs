@@ -43,7 +43,7 @@ namespace solteRioDriver
             {
                 Flow.State = HDeviceState.Disk_FileQuery;
 
-                Communication.Write((string)LocalizedStrings.Strings.ol99ukmDA(220));
+                Communication.Write(LocalizedStrings.Strings.ol99ukmDA(220));
                 Flow.SendingStrs(new string[] { "<2382>" }, 0);
 
                 Flow.autoEvent.WaitOne();
@@ -144,8 +144,8 @@ namespace solteRioDriver
                 Communication.WriteLine("AT^FOPEN=\"load\"");
 
                 string logPrefix = FCollector.DataStruct.IFlowSys.CurrentLanguage == 0
-                    ? (string)LocalizedStrings.Strings.ol99ukmDA(882)
-                    : (string)LocalizedStrings.Strings.ol99ukmDA(870);
+                    ? LocalizedStrings.Strings.ol99ukmDA(882)
+                    : LocalizedStrings.Strings.ol99ukmDA(870);
                 FCollector.Functions.LogFunction.Log(logPrefix + "AT^FOPEN=\"load\"");
 
                 Flow.autoEvent.WaitOne();

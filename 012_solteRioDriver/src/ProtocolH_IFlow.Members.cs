@@ -151,7 +151,7 @@ namespace solteRioDriver
 
         private static string GetLookupString(int id)
         {
-            return (string)LocalizedStrings.Strings.GetString(id);
+            return LocalizedStrings.Strings.GetString(id);
         }
 
         private static string ConcatTwo(string a, string b)
@@ -189,7 +189,7 @@ namespace solteRioDriver
 
             private static string GetString2(int id)
             {
-                return (string)LocalizedStrings.Strings.GetString(id);
+                return LocalizedStrings.Strings.GetString(id);
             }
 
             private static void WaitForEvent(AutoResetEvent e)

@@ -26,7 +26,7 @@ namespace DeviceDriver
         /// </summary>
         public static QuadatiaGpsEx OpenQuadatiaGps(GpsDevice gpsSetting, QuadatiaCommunication comType)
         {
-            QuadatiaGpsEx gpsDevice = (QuadatiaGpsEx)QuadatiaGpsFactoryEx.CreateQuadatiaGps(GpsMessageType.QuadatiaGps, comType);
+            QuadatiaGpsEx gpsDevice = QuadatiaGpsFactoryEx.CreateQuadatiaGps(GpsMessageType.QuadatiaGps, comType);
             switch (comType)
             {
                 case QuadatiaCommunication.Commu:
@@ -49,7 +49,7 @@ namespace DeviceDriver
                             MessageBoxOptions.DefaultDesktopOnly);
                         // This fallback is always a serial device, whatever comType was, and the
                         // device created above is dropped unopened.
-                        return (QuadatiaGpsEx)QuadatiaGpsFactoryEx.CreateQuadatiaGps(GpsMessageType.QuadatiaGps, QuadatiaCommunication.Commu);
+                        return QuadatiaGpsFactoryEx.CreateQuadatiaGps(GpsMessageType.QuadatiaGps, QuadatiaCommunication.Commu);
                     }
 
                     // Settings go straight onto the inner SerialPort before Open, because
@@ -89,7 +89,7 @@ namespace DeviceDriver
                     MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1,
                     MessageBoxOptions.DefaultDesktopOnly);
                 // The fallback keeps the requested comType, unlike the missing-port case above.
-                return (QuadatiaGpsEx)QuadatiaGpsFactoryEx.CreateQuadatiaGps(GpsMessageType.QuadatiaGps, comType);
+                return QuadatiaGpsFactoryEx.CreateQuadatiaGps(GpsMessageType.QuadatiaGps, comType);
             }
             return gpsDevice;
         }
@@ -103,10 +103,10 @@ namespace DeviceDriver
             // PortName is not caught here.
             if (compassSetting.PortName == "")
             {
-                return (QuadatiaGpsEx)QuadatiaGpsFactoryEx.CreateQuadatiaGps(GpsMessageType.QuadatiaGps, QuadatiaCommunication.Commu);
+                return QuadatiaGpsFactoryEx.CreateQuadatiaGps(GpsMessageType.QuadatiaGps, QuadatiaCommunication.Commu);
             }
 
-            QuadatiaGpsEx gpsDevice = (QuadatiaGpsEx)QuadatiaGpsFactoryEx.CreateQuadatiaGps(GpsMessageType.QuadatiaGps, QuadatiaCommunication.Commu);
+            QuadatiaGpsEx gpsDevice = QuadatiaGpsFactoryEx.CreateQuadatiaGps(GpsMessageType.QuadatiaGps, QuadatiaCommunication.Commu);
 
             // Same "PortName_BaudRate" key as the other serial devices.
             gpsDevice.DeviceSetting = compassSetting.PortName + '_' + compassSetting.BaudRate.ToString();
@@ -128,7 +128,7 @@ namespace DeviceDriver
                 MessageBox.Show(Resources.StringOpenGPSPortError, Resources.StringWarning,
                     MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1,
                     MessageBoxOptions.DefaultDesktopOnly);
-                return (QuadatiaGpsEx)QuadatiaGpsFactoryEx.CreateQuadatiaGps(GpsMessageType.QuadatiaGps, QuadatiaCommunication.Commu);
+                return QuadatiaGpsFactoryEx.CreateQuadatiaGps(GpsMessageType.QuadatiaGps, QuadatiaCommunication.Commu);
             }
             return gpsDevice;
         }
@@ -142,12 +142,12 @@ namespace DeviceDriver
         {
             if (sounderSetting.PortName == "")
             {
-                return (QuadatiaSounder)QuadatiaSounderFactory.CreateQuadatiaSounder(SounderMessageType.QuadatiaSounder);
+                return QuadatiaSounderFactory.CreateQuadatiaSounder(SounderMessageType.QuadatiaSounder);
             }
 
             // The concrete sounder comes from the configured DeviceType, but both fallbacks use
             // the plain QuadatiaSounder type.
-            QuadatiaSounder sounderDevice = (QuadatiaSounder)QuadatiaSounderFactory.CreateQuadatiaSounder(sounderSetting.DeviceType);
+            QuadatiaSounder sounderDevice = QuadatiaSounderFactory.CreateQuadatiaSounder(sounderSetting.DeviceType);
             sounderDevice.DeviceSetting = sounderSetting.PortName + '_' + sounderSetting.BaudRate.ToString();
 
             SerialPort serialPortGps = ((SystemSerialPort)sounderDevice.Comm)._innerComm;
@@ -169,7 +169,7 @@ namespace DeviceDriver
                 MessageBox.Show(Resources.StringOpenSounderPortError, Resources.StringWarning,
                     MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1,
                     MessageBoxOptions.DefaultDesktopOnly);
-                return (QuadatiaSounder)QuadatiaSounderFactory.CreateQuadatiaSounder(SounderMessageType.QuadatiaSounder);
+                return QuadatiaSounderFactory.CreateQuadatiaSounder(SounderMessageType.QuadatiaSounder);
             }
             return sounderDevice;
         }
@@ -182,7 +182,7 @@ namespace DeviceDriver
         /// </summary>
         public static QuadatiaCompass OpenQuadatiaCompass(AttitudeDeviceNet compassSetting, QuadatiaCommunication comType)
         {
-            QuadatiaCompass compassDevice = (QuadatiaCompass)QuadatiaCompassFactory.CreateQuadatiaCompass(
+            QuadatiaCompass compassDevice = QuadatiaCompassFactory.CreateQuadatiaCompass(
                 compassSetting.AttitudeDeviceType, comType);
 
             switch (comType)
@@ -209,7 +209,7 @@ namespace DeviceDriver
                 // Every comType other than Commu and Udp is treated as Tcp and keyed by the local
                 // endpoint.
                 default:
-                    AttitudeDeviceNet compassSettingTcp = (AttitudeDeviceNet)compassSetting;
+                    AttitudeDeviceNet compassSettingTcp = compassSetting;
                     compassDevice.DeviceSetting = compassSettingTcp.localIPAddress + "_"
                         + compassSettingTcp.localPort.ToString();
                     break;
@@ -224,7 +224,7 @@ namespace DeviceDriver
                     MessageBoxOptions.DefaultDesktopOnly);
                 // The fallback is a default serial compass regardless of comType and
                 // AttitudeDeviceType.
-                return (QuadatiaCompass)QuadatiaCompassFactory.CreateQuadatiaCompass(PRHMessageType.QuadatiaCompass);
+                return QuadatiaCompassFactory.CreateQuadatiaCompass(PRHMessageType.QuadatiaCompass);
             }
             return compassDevice;
 
@@ -236,7 +236,7 @@ namespace DeviceDriver
         /// </summary>
         public static QuadatiaCompass OpenQuadatiaHeading(HeadingDeviceNet compassSetting, QuadatiaCommunication comType)
         {
-            QuadatiaCompass compassDevice = (QuadatiaCompass)QuadatiaCompassFactory.CreateQuadatiaCompass(
+            QuadatiaCompass compassDevice = QuadatiaCompassFactory.CreateQuadatiaCompass(
                 compassSetting.HeadingDeviceType, comType);
 
             switch (comType)
@@ -277,7 +277,7 @@ namespace DeviceDriver
                     MessageBoxOptions.DefaultDesktopOnly);
                 // The warning text and fallback are shared with the attitude sensor, so both
                 // failures look the same to the user.
-                return (QuadatiaCompass)QuadatiaCompassFactory.CreateQuadatiaCompass(PRHMessageType.QuadatiaCompass);
+                return QuadatiaCompassFactory.CreateQuadatiaCompass(PRHMessageType.QuadatiaCompass);
             }
             return compassDevice;
         }
@@ -290,10 +290,10 @@ namespace DeviceDriver
         {
             if (compassSetting.PortName == "")
             {
-                return (QuadatiaCompass)QuadatiaCompassFactory.CreateQuadatiaCompass(PRHMessageType.QuadatiaCompass);
+                return QuadatiaCompassFactory.CreateQuadatiaCompass(PRHMessageType.QuadatiaCompass);
             }
 
-            QuadatiaCompass compassDevice = (QuadatiaCompass)QuadatiaCompassFactory.CreateQuadatiaCompass(
+            QuadatiaCompass compassDevice = QuadatiaCompassFactory.CreateQuadatiaCompass(
                 compassSetting.DeviceType);
 
             compassDevice.DeviceSetting = compassSetting.PortName + '_' 
@@ -317,7 +317,7 @@ namespace DeviceDriver
                 MessageBox.Show(Resources.StringOpenPRHDPortError, Resources.StringWarning,
                     MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1,
                     MessageBoxOptions.DefaultDesktopOnly);
-                return (QuadatiaCompass)QuadatiaCompassFactory.CreateQuadatiaCompass(
+                return QuadatiaCompassFactory.CreateQuadatiaCompass(
                     PRHMessageType.QuadatiaCompass);
             }
             return compassDevice;
@@ -332,10 +332,10 @@ namespace DeviceDriver
             // An empty port name returns a default compass object, not a gauge-specific one.
             if (compassSetting.PortName == "")
             {
-                return (QuadatiaCompass)QuadatiaCompassFactory.CreateQuadatiaCompass(PRHMessageType.QuadatiaCompass);
+                return QuadatiaCompassFactory.CreateQuadatiaCompass(PRHMessageType.QuadatiaCompass);
             }
 
-            QuadatiaCompass compassDevice = (QuadatiaCompass)QuadatiaCompassFactory.CreateQuadatiaCompass(
+            QuadatiaCompass compassDevice = QuadatiaCompassFactory.CreateQuadatiaCompass(
                 compassSetting.DeviceType);
 
             compassDevice.DeviceSetting = compassSetting.PortName + '_'
@@ -361,7 +361,7 @@ namespace DeviceDriver
                     MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1,
                     MessageBoxOptions.DefaultDesktopOnly);
 
-                return (QuadatiaCompass)QuadatiaCompassFactory.CreateQuadatiaCompass(
+                return QuadatiaCompassFactory.CreateQuadatiaCompass(
                     PRHMessageType.QuadatiaCompass);
             }
             return compassDevice;
@@ -377,10 +377,10 @@ namespace DeviceDriver
         {
             if (integratedSetting.PortName == "")
             {
-                return (IntegratedDevice)IntegratedFactory.CreateIntegratedDevice(IntegratedDeviceType.dummy);
+                return IntegratedFactory.CreateIntegratedDevice(IntegratedDeviceType.dummy);
             }
 
-            IntegratedDevice integratedDevice = (IntegratedDevice)IntegratedFactory.CreateIntegratedDevice(
+            IntegratedDevice integratedDevice = IntegratedFactory.CreateIntegratedDevice(
                 integratedSetting.DeviceType);
 
             // Keyed as "PortName_BaudRate", like the other serial devices.
@@ -404,7 +404,7 @@ namespace DeviceDriver
                 MessageBox.Show(Resources.StrOpenIntegratedPortError, Resources.StringWarning,
                     MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1,
                     MessageBoxOptions.DefaultDesktopOnly);
-                return (IntegratedDevice)IntegratedFactory.CreateIntegratedDevice(IntegratedDeviceType.dummy);
+                return IntegratedFactory.CreateIntegratedDevice(IntegratedDeviceType.dummy);
             }
             return integratedDevice;
         }

@@ -99,7 +99,7 @@ namespace FDeviceConnect
 
                 // The new device is published to IFlowSys right away, before the link is known to
                 // be open, so other code sees it even when the connect fails.
-                adcpDevice = (QuadatiaIFlow)FDeviceManager.OpenQuadatiaIFlowNet(adcpSetting);
+                adcpDevice = FDeviceManager.OpenQuadatiaIFlowNet(adcpSetting);
                 IFlowSys.Device = adcpDevice;
 
                 // If the link or the handshake fails, the button still reads the disconnect text,
@@ -283,7 +283,7 @@ namespace FDeviceConnect
 
             // The device settings are saved on every close, whether or not a link was made.
             string clientSettingPath = Application.StartupPath + "\\Dat\\Client\\clientSetting.dat";
-            ((iFlowTask)IFlowSys.IFowTask).SaveDeviceParam(clientSettingPath);
+            IFlowSys.IFowTask.SaveDeviceParam(clientSettingPath);
             DialogResult = DialogResult.OK;
         }
         #endregion

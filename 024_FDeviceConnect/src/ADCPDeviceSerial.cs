@@ -371,11 +371,11 @@ namespace FDeviceConnect
             this.cbBaudRate.Items.Clear();
             // Items are stored as boxed ints; cbBaudRate_SelectedIndexChanged unboxes with (int),
             // so any other item type would throw.
-            this.cbBaudRate.Items.Add((int)9600);
-            this.cbBaudRate.Items.Add((int)19200);
-            this.cbBaudRate.Items.Add((int)38400);
-            this.cbBaudRate.Items.Add((int)57600);
-            this.cbBaudRate.Items.Add((int)115200);
+            this.cbBaudRate.Items.Add(9600);
+            this.cbBaudRate.Items.Add(19200);
+            this.cbBaudRate.Items.Add(38400);
+            this.cbBaudRate.Items.Add(57600);
+            this.cbBaudRate.Items.Add(115200);
             this.cbBaudRate.EndUpdate();
         }
 

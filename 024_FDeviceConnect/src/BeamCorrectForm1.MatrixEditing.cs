@@ -240,7 +240,7 @@ namespace FDeviceConnect
 
                     int n = (int)val;
 
-                    tbx.Text = ((float)n / 1000000f).ToString(@"0.000000");
+                    tbx.Text = (n / 1000000f).ToString(@"0.000000");
                 }
             }
 
@@ -287,7 +287,7 @@ namespace FDeviceConnect
             // In that case the paste just does nothing.
             try
             {
-                string str = Clipboard.GetText() as string;
+                string str = Clipboard.GetText();
 
                 // Text without a CRLF, such as a single row or LF-only text, is ignored.
                 if (str.Contains("\r\n"))
@@ -297,7 +297,7 @@ namespace FDeviceConnect
                     // The expression evaluates to 4, so the clipboard must hold at least four
                     // CRLF-separated lines. This guarantees lines[0] through lines[3] exist before
                     // they are indexed below.
-                    if (lines.Length < (int)1024 / 256)
+                    if (lines.Length < 1024 / 256)
                     {
                         return;
                     }

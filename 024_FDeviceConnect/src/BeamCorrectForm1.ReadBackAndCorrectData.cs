@@ -28,14 +28,14 @@ namespace FDeviceConnect
                     {
                         // Each value is a little-endian Int16 scaled by 1/10000. For example, a
                         // raw 10000 gives 1.0 and a raw -2500 gives -0.25.
-                        dm.MatrixCorrect[i] = (float)BitConverter.ToInt16(buf, i * 2) / 10000f;
+                        dm.MatrixCorrect[i] = BitConverter.ToInt16(buf, i * 2) / 10000f;
                     }
                     for (int m = 0; m < dm.MatrixCorrectLow.Length; m++)
                     {
                         // The low matrix starts at byte 32, which is value 16. This is the second
                         // half of the 64-byte buffer, so it sits after the values read for
                         // MatrixCorrect.
-                        dm.MatrixCorrectLow[m] = (float)BitConverter.ToInt16(buf, (m + 16) * 2) / 10000f;
+                        dm.MatrixCorrectLow[m] = BitConverter.ToInt16(buf, (m + 16) * 2) / 10000f;
                     }
                     dm.ShowMatrixValue2();
                     dm.ShowMatrixValueMinor();
@@ -45,7 +45,7 @@ namespace FDeviceConnect
                 {
                     for (int k = 0; k < dm.MatrixCorrect.Length; k++)
                     {
-                        dm.MatrixCorrect[k] = (float)BitConverter.ToInt16(buf, k * 2) / 10000f;
+                        dm.MatrixCorrect[k] = BitConverter.ToInt16(buf, k * 2) / 10000f;
                     }
                     dm.ShowMatrixValue2();
                     // A matrix that IsMatrix4 accepts leads to a firmware-update prompt instead of

@@ -165,7 +165,7 @@ namespace FDeviceConnect
 			{
 				return;
 			}
-			ReceiveEx<ProtocolIFlow, ADPInfo> receiver = (ReceiveEx<ProtocolIFlow, ADPInfo>)adcpDevice;
+			ReceiveEx<ProtocolIFlow, ADPInfo> receiver = adcpDevice;
 			if (receiver.DataAnalyzer == null)
 			{
 				return;

@@ -80,7 +80,7 @@ namespace FDeviceConnect
             directory = String.Empty;
             InitializeComponent();
             // The `as` cast yields null when the shared device is not an IFlowDevice.
-            adcpConfig = IFlowSys.IFowTask.iFlowDevice as IFlowDevice;
+            adcpConfig = IFlowSys.IFowTask.iFlowDevice;
             FileName = String.Empty;
             // -1 marks the file size as not yet known.
             FileSize = -1;

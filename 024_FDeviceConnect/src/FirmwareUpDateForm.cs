@@ -157,7 +157,7 @@ namespace FDeviceConnect
             if (this.InvokeRequired)
             {
                 Action<int> mAction = UpdateProgressbar;
-                this.BeginInvoke(mAction, new object[] { (Object)percent });
+                this.BeginInvoke(mAction, new object[] { percent });
                 return;
             }
             System.Threading.Thread.CurrentThread.CurrentUICulture = new CultureInfo(IFlowSys.CurrentLanguage == 0 ? "en-US" : "zh-cn");

@@ -94,29 +94,29 @@ namespace FDeviceConnect
             {
                 // Name and rate changes go straight into outDataPorts as they happen. Cancel does
                 // not undo them; only the on/off status waits for OK.
-                outDataPorts[0].outPort.PortName = (string)cmb.Text;
+                outDataPorts[0].outPort.PortName = cmb.Text;
             }
             else if (cmb.Name == cmbPortName2.Name)
             {
-                outDataPorts[1].outPort.PortName = (string)cmb.Text;
+                outDataPorts[1].outPort.PortName = cmb.Text;
             }
             else if (cmb.Name == cmbPortName3.Name)
             {
-                outDataPorts[2].outPort.PortName = (string)cmb.Text;
+                outDataPorts[2].outPort.PortName = cmb.Text;
             }
             else if (cmb.Name == cmbPortRate1.Name)
             {
                 // The rate combos only hold RateList entries, so the text always parses. Clearing
                 // the selection gives empty text, which this conversion does not accept.
-                outDataPorts[0].outPort.BaudRate = Convert.ToInt32((string)cmb.Text);
+                outDataPorts[0].outPort.BaudRate = Convert.ToInt32(cmb.Text);
             }
             else if (cmb.Name == cmbPortRate2.Name)
             {
-                outDataPorts[1].outPort.BaudRate = Convert.ToInt32((string)cmb.Text);
+                outDataPorts[1].outPort.BaudRate = Convert.ToInt32(cmb.Text);
             }
             else if (cmb.Name == cmbPortRate3.Name)
             {
-                outDataPorts[2].outPort.BaudRate = Convert.ToInt32((string)cmb.Text);
+                outDataPorts[2].outPort.BaudRate = Convert.ToInt32(cmb.Text);
             }
 
         }

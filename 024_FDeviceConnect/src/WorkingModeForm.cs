@@ -195,7 +195,7 @@ namespace FDeviceConnect
                     case DeviceState.StorageQueryEnd:
                         ControlAllGroupbox(true);
                         state = DeviceState.Idle;
-                        ((ProtocolIFlow)this.adcpDevice.DataAnalyzer).SendingStrs -= this.ShowStorageText;
+                        adcpDevice.DataAnalyzer.SendingStrs -= this.ShowStorageText;
                         break;
 
                     case DeviceState.FormatDisk:
@@ -204,7 +204,7 @@ namespace FDeviceConnect
 
                     case DeviceState.FormatDiskEnd:
                         ControlAllGroupbox(true);
-                        ((ProtocolIFlow)this.adcpDevice.DataAnalyzer).SendingStrs -= this.ShowFormatText;
+                        adcpDevice.DataAnalyzer.SendingStrs -= this.ShowFormatText;
                         break;
 
                     case DeviceState.InitDevice:
@@ -233,7 +233,7 @@ namespace FDeviceConnect
 
             if (this.adcpDevice != null)
             {
-                ((ProtocolIFlow)this.adcpDevice.DataAnalyzer).YModemDownLoad(adcpDevice.Comm);
+                adcpDevice.DataAnalyzer.YModemDownLoad(adcpDevice.Comm);
             }
         }
 
@@ -264,7 +264,7 @@ namespace FDeviceConnect
                     }
                 }
             }
-            ((ProtocolIFlow)this.adcpDevice.DataAnalyzer).HandshakeTF2(adcpDevice.Comm, mc);
+            adcpDevice.DataAnalyzer.HandshakeTF2(adcpDevice.Comm, mc);
             mc.Clear();
         }
 
@@ -274,8 +274,8 @@ namespace FDeviceConnect
             {
                 return;
             }
-            ((ProtocolIFlow)this.adcpDevice.DataAnalyzer).SendingStrs += this.ShowStorageText;
-            ((ProtocolIFlow)this.adcpDevice.DataAnalyzer).HandshakeMM(adcpDevice.Comm);
+            adcpDevice.DataAnalyzer.SendingStrs += this.ShowStorageText;
+            adcpDevice.DataAnalyzer.HandshakeMM(adcpDevice.Comm);
         }
 
         private void ShowStorageText(string[] storageStrs, int startindex)
@@ -312,9 +312,9 @@ namespace FDeviceConnect
         {
             if (this.adcpDevice != null)
             {
-                ((ProtocolIFlow)this.adcpDevice.DataAnalyzer).HandshakeME(adcpDevice.Comm);
-                ((ProtocolIFlow)this.adcpDevice.DataAnalyzer).OnStateChange += this.DataAnalyzer_OnStateChange;
-                ((ProtocolIFlow)this.adcpDevice.DataAnalyzer).SendingStrs += this.ShowFormatText;
+                adcpDevice.DataAnalyzer.HandshakeME(adcpDevice.Comm);
+                adcpDevice.DataAnalyzer.OnStateChange += this.DataAnalyzer_OnStateChange;
+                adcpDevice.DataAnalyzer.SendingStrs += this.ShowFormatText;
             }
         }
 

@@ -475,7 +475,7 @@ public class ExcelDataMerger
             return null;
         return ((ICell)cell).CellType switch
         {
-            CellType.Numeric => (object)((ICell)cell).NumericCellValue,
+            CellType.Numeric => ((ICell)cell).NumericCellValue,
             CellType.Boolean => ((ICell)cell).BooleanCellValue,
             CellType.String => ((ICell)cell).StringCellValue,
             _ => cell.ToString()

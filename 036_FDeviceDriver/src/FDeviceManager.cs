@@ -32,8 +32,8 @@ namespace FDeviceDriver
         /// one place so each opener uses the same transport selection.
         /// </summary>
         private const QUADATIA.CommunicationLibrary.GpsCfg.CommType NetCommType = (QUADATIA.CommunicationLibrary.GpsCfg.CommType)6;
-        private const NetWorkType DefaultConnectType = (NetWorkType)0;
-        private const QuadatiaCommunication SerialCommunication = (QuadatiaCommunication)0;
+        private const NetWorkType DefaultConnectType = 0;
+        private const QuadatiaCommunication SerialCommunication = 0;
         private const QuadatiaCommunication NetCommunication = (QuadatiaCommunication)2;
 
         /// <summary>
@@ -51,14 +51,14 @@ namespace FDeviceDriver
                 // a PortError object without any warning box.
                 if (comSetting.PortName == "")
                 {
-                    return (QuadatiaIFlow)QuadatiaIFlowFactory.CreateQuadatiaIFlow(IFlowMessageType.PortError);
+                    return QuadatiaIFlowFactory.CreateQuadatiaIFlow(IFlowMessageType.PortError);
                 }
                 else
                 {
                     //判断当前串口号是否可用
                     if (coms.Contains(comSetting.PortName))
                     {
-                        dev = (QuadatiaIFlow)QuadatiaIFlowFactory.CreateQuadatiaIFlow(comSetting.DeviceType);
+                        dev = QuadatiaIFlowFactory.CreateQuadatiaIFlow(comSetting.DeviceType);
                         dev.DeviceSetting = comSetting.PortName + StringResources.StringTable.GetString(154) + comSetting.BaudRate.ToString();
                         // The settings are written to the inner SerialPort before Open, because
                         // the framework rejects changes to PortName while a port is open.
@@ -86,7 +86,7 @@ namespace FDeviceDriver
                     else
                     {
                         MessageBox.Show(Resources.strOpenIFlowPortError, Resources.strWarning, MessageBoxButtons.OK);
-                        return (QuadatiaIFlow)QuadatiaIFlowFactory.CreateQuadatiaIFlow(IFlowMessageType.PortError);
+                        return QuadatiaIFlowFactory.CreateQuadatiaIFlow(IFlowMessageType.PortError);
                     }
                 }
             }
@@ -107,7 +107,7 @@ namespace FDeviceDriver
             // no warning; the result of Open is ignored and the device is returned either way.
             if (comSetting.PortName != "")
             {
-                dev = (QuadatiaIFlow)QuadatiaIFlowFactory.CreateQuadatiaIFlow(comSetting.DeviceType);
+                dev = QuadatiaIFlowFactory.CreateQuadatiaIFlow(comSetting.DeviceType);
                 dev.DeviceSetting = comSetting.PortName + StringResources.StringTable.GetString(154) + comSetting.BaudRate.ToString();
                 SerialPort comm = ((SystemSerialPort)dev.Comm)._innerComm;
                 comm.PortName = comSetting.PortName;
@@ -122,7 +122,7 @@ namespace FDeviceDriver
                 dev.Open();
                 return dev;
             }
-            return (QuadatiaIFlow)QuadatiaIFlowFactory.CreateQuadatiaIFlow(IFlowMessageType.PortError);
+            return QuadatiaIFlowFactory.CreateQuadatiaIFlow(IFlowMessageType.PortError);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -133,7 +133,7 @@ namespace FDeviceDriver
             // device setting text is built from IP and PortNumber.
             if (comSetting.PortName != "" && comSetting.PortNumber != 0)
             {
-                dev = (QuadatiaIFlow)QuadatiaIFlowFactory.CreateQuadatiaIFlow(comSetting.DeviceType);
+                dev = QuadatiaIFlowFactory.CreateQuadatiaIFlow(comSetting.DeviceType);
                 dev.DeviceSetting = comSetting.IP + StringResources.StringTable.GetString(154) + comSetting.PortNumber.ToString();
                 // The transport is switched to the network type before the cast below, which
                 // expects dev.Comm to be a SocketStreamEx.
@@ -143,11 +143,11 @@ namespace FDeviceDriver
                 if (!dev.Open())
                 {
                     MessageBox.Show(Resources.strOpenIFlowNetError, Resources.strWarning, MessageBoxButtons.OK);
-                    return (QuadatiaIFlow)QuadatiaIFlowFactory.CreateQuadatiaIFlow(IFlowMessageType.NetError);
+                    return QuadatiaIFlowFactory.CreateQuadatiaIFlow(IFlowMessageType.NetError);
                 }
                 return dev;
             }
-            return (QuadatiaIFlow)QuadatiaIFlowFactory.CreateQuadatiaIFlow(IFlowMessageType.NetError);
+            return QuadatiaIFlowFactory.CreateQuadatiaIFlow(IFlowMessageType.NetError);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -156,7 +156,7 @@ namespace FDeviceDriver
             QuadatiaIFlow dev = null;
             if (comSetting.PortName != "")
             {
-                dev = (QuadatiaIFlow)QuadatiaIFlowFactory.CreateQuadatiaIFlow(comSetting.DeviceType);
+                dev = QuadatiaIFlowFactory.CreateQuadatiaIFlow(comSetting.DeviceType);
                 dev.DeviceSetting = comSetting.PortName + StringResources.StringTable.GetString(154) + comSetting.BaudRate.ToString();
                 SerialPort comm = ((SystemSerialPort)dev.Comm)._innerComm;
                 comm.PortName = comSetting.PortName;
@@ -173,40 +173,40 @@ namespace FDeviceDriver
                 if (!dev.Open())
                 {
                     MessageBox.Show(Resources.strOpenIFlowPortError, Resources.strWarning, MessageBoxButtons.OK);
-                    return (QuadatiaIFlow)QuadatiaIFlowFactory.CreateQuadatiaIFlow(IFlowMessageType.PortInUse);
+                    return QuadatiaIFlowFactory.CreateQuadatiaIFlow(IFlowMessageType.PortInUse);
                 }
                 return dev;
             }
-            return (QuadatiaIFlow)QuadatiaIFlowFactory.CreateQuadatiaIFlow(IFlowMessageType.PortInUse);
+            return QuadatiaIFlowFactory.CreateQuadatiaIFlow(IFlowMessageType.PortInUse);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static QuadatiaGpsEx OpenQuadatiaGps(GpsDevice gpsSetting)
         {
-            return (QuadatiaGpsEx)DeviceDriver.DeviceManager.OpenQuadatiaGps(gpsSetting, SerialCommunication);
+            return DeviceDriver.DeviceManager.OpenQuadatiaGps(gpsSetting, SerialCommunication);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static QuadatiaGpsEx OpenQuadatiaGpsNet(GNSSDeviceNet gpsNetSetting)
         {
-            return (QuadatiaGpsEx)DeviceDriver.DeviceManager.OpenQuadatiaGps(gpsNetSetting, NetCommunication);
+            return DeviceDriver.DeviceManager.OpenQuadatiaGps(gpsNetSetting, NetCommunication);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static QuadatiaGpsEx OpenHeadingGps(GpsDevice gpsSetting, PRHDevice compassSetting)
         {
-            return (QuadatiaGpsEx)DeviceDriver.DeviceManager.OpenHeadingGps(gpsSetting, compassSetting);
+            return DeviceDriver.DeviceManager.OpenHeadingGps(gpsSetting, compassSetting);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static QuadatiaSounder OpenQuadatiaSounder(SounderDevice sounderSetting)
         {
-            return (QuadatiaSounder)DeviceDriver.DeviceManager.OpenQuadatiaSounder(sounderSetting);
+            return DeviceDriver.DeviceManager.OpenQuadatiaSounder(sounderSetting);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static QuadatiaCompass OpenQuadatiaCompass(PRHDevice compassSetting)
         {
-            return (QuadatiaCompass)DeviceDriver.DeviceManager.OpenQuadatiaCompass(compassSetting);
+            return DeviceDriver.DeviceManager.OpenQuadatiaCompass(compassSetting);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -105,7 +105,7 @@ namespace FDeviceDriver
                 previous = current;
                 T combined = (T)(object)Delegate.Combine((Delegate)(object)previous, (Delegate)(object)value);
                 current = Interlocked.CompareExchange(ref field, combined, previous);
-            } while ((object)current != (object)previous);
+            } while (current != previous);
         }
 
         /// <summary>
@@ -121,7 +121,7 @@ namespace FDeviceDriver
                 previous = current;
                 T remaining = (T)(object)Delegate.Remove((Delegate)(object)previous, (Delegate)(object)value);
                 current = Interlocked.CompareExchange(ref field, remaining, previous);
-            } while ((object)current != (object)previous);
+            } while (current != previous);
         }
         #endregion
 

@@ -298,7 +298,7 @@ namespace FDeviceDriver
                         }
                         // Overall progress counts finished files out of the count from the start
                         // block. For example, 3 of 12 gives 25.
-                        int cPercent = (int)((float)curNumber * 100 / (float)fileNumber);
+                        int cPercent = (int)((float)curNumber * 100 / fileNumber);
                         ProgressChanged?.Invoke(cPercent);
                         fileName = "";
                         fileSize = 0;

@@ -113,7 +113,7 @@ namespace FDeviceDriver
 
       for (int i = Sset; i < Eset; i++)
 			{
-				result += (int)buffer[i];
+				result += buffer[i];
 			}
 
 			return result;

@@ -267,7 +267,7 @@ namespace FDeviceDriver
                 {
                     // Progress is the share of input already sent. After the first block of a
                     // 5000-byte file this is 2048/5000, which shows as 41.
-                    float pro = (float)(receivedata.Length - sendBytev.Count) / (float)receivedata.Length;
+                    float pro = (receivedata.Length - sendBytev.Count) / (float)receivedata.Length;
                     countHandler(Convert.ToInt32((pro * 100).ToString("f0")));
                 }
                 // Pauses between blocks so the device can take in each block before the next one
@@ -287,11 +287,11 @@ namespace FDeviceDriver
             string hexparam;
             if (sum != 0)
             {
-                hexparam = (string)ConvertHex(sum.ToString());
+                hexparam = ConvertHex(sum.ToString());
             }
             else
             {
-                hexparam = (string)StringResources.StringTable.ol99ukmDA(1238);
+                hexparam = StringResources.StringTable.ol99ukmDA(1238);
             }
 
             string h1 = "";
@@ -350,14 +350,14 @@ namespace FDeviceDriver
                 sendBytev.RemoveRange(0, sendBytes.Length);
                 if (countHandler != null)
                 {
-                    float pro = (float)(receivedata.Length - sendBytev.Count) / (float)receivedata.Length;
+                    float pro = (receivedata.Length - sendBytev.Count) / (float)receivedata.Length;
                     countHandler(Convert.ToInt32((pro * 100).ToString("f0")));
                 }
                 Thread.Sleep(180);
             }
 
             //补尾
-            byte[] buf1 = (byte[])BitConverter.GetBytes(rdiExamine(receivedata, 0, receivedata.Length));
+            byte[] buf1 = BitConverter.GetBytes(rdiExamine(receivedata, 0, receivedata.Length));
             sendBytev.AddRange(buf1);
             com.Send(sendBytev.ToArray(), 0, sendBytev.Count);
 

@@ -139,9 +139,9 @@ namespace iHCollector.Controls
         List<byte> list = new List<byte>();
         // Type byte 11 marks an ensemble record; ReadPacketInfo only decodes packets whose first
         // byte is 11.
-        list.Add((byte) 11);
-        list.AddRange((IEnumerable<byte>) value.OriData);
-        byte[] numArray = (byte[]) this.MakePacket(list.ToArray());
+        list.Add(11);
+        list.AddRange(value.OriData);
+        byte[] numArray = this.MakePacket(list.ToArray());
         this.WriteBuffer(numArray);
         return true;
       }
@@ -159,9 +159,9 @@ namespace iHCollector.Controls
         if (value == null)
           return false;
         List<byte> list = new List<byte>();
-        list.Add((byte) 11);
-        list.AddRange((IEnumerable<byte>) value);
-        byte[] numArray = (byte[]) this.MakePacket(list.ToArray());
+        list.Add(11);
+        list.AddRange(value);
+        byte[] numArray = this.MakePacket(list.ToArray());
         this.WriteBuffer(numArray);
         return true;
       }
@@ -180,8 +180,8 @@ namespace iHCollector.Controls
         if (value == null || value.Length == 0)
           return false;
         List<byte> list = new List<byte>();
-        list.AddRange((IEnumerable<byte>) value);
-        byte[] numArray = (byte[]) this.MakePacket(list.ToArray());
+        list.AddRange(value);
+        byte[] numArray = this.MakePacket(list.ToArray());
         this.WriteBuffer(numArray);
         return true;
       }
@@ -198,11 +198,11 @@ namespace iHCollector.Controls
       this.Seek(this.packetStartPos, SeekOrigin.Begin);
       while (this.Position < this.m_dwFileSize)
       {
-        byte[] buffer = (byte[]) this.ReadPacket();
+        byte[] buffer = this.ReadPacket();
         if (buffer == null)
           continue;
         // Undecodable or non-ensemble packets are skipped rather than ending the scan.
-        object type = this.ReadPacketInfo(buffer, new byte[1]{ (byte) 11 });
+        object type = this.ReadPacketInfo(buffer, new byte[1]{ 11 });
         if (type == null)
           continue;
         if (type.GetType() == typeof (HPD0Info))
@@ -217,13 +217,13 @@ namespace iHCollector.Controls
       while (this.Position < this.m_dwFileSize)
       {
         long position = this.Position;
-        byte[] buffer = (byte[]) this.ReadPacket();
+        byte[] buffer = this.ReadPacket();
         // A null packet ends the search and returns -1, unlike ReadHSurveyFile which keeps going.
         if (buffer == null)
           return -1L;
         object type = this.ReadPacketInfo(buffer, new byte[1]
         {
-          (byte) 11
+           11
         });
         if (type != null)
         {
@@ -241,7 +241,7 @@ namespace iHCollector.Controls
       try
       {
         object packetInfo = base.ReadPacketInfo(content, type);
-        if (content[0] != (byte) 11)
+        if (content[0] != 11)
           return packetInfo;
         HPD0Info hpD0Info = new HPD0Info();
         // The leading type byte is stripped; the last two bytes of the rest hold the checksum over
@@ -277,7 +277,7 @@ namespace iHCollector.Controls
       {
         // Scans byte by byte for the 0x7F 0x7F ensemble header; after any rejected candidate it
         // moves on one byte, so a header-like pair inside data cannot hide a real ensemble.
-        if (data[index] != (byte) 127 || data[index + 1] != (byte) 127)
+        if (data[index] != 127 || data[index + 1] != 127)
         {
           ++index;
           continue;
@@ -339,7 +339,7 @@ namespace iHCollector.Controls
         // the end is skipped.
         if (offset < 0 || buffer.Length - offset < 4)
           continue;
-        if (buffer[offset] == (byte) 127 && buffer[offset + 1] == (byte) 127)
+        if (buffer[offset] == 127 && buffer[offset + 1] == 127)
         {
           packetLength = BitConverter.ToInt16(buffer, 2 + offset) + 2;
           // Unlike ReadPD0File, no checksum is checked here; the offsets are taken as already
@@ -359,7 +359,7 @@ namespace iHCollector.Controls
               // The raw ensemble is written to this file before its bytes are released, so the
               // HSurveyLine keeps only the derived flow data.
               this.Write(hflowInfo.OriPD0Data);
-              hflowInfo.OriPD0Data.OriData = (byte[]) null;
+              hflowInfo.OriPD0Data.OriData = null;
               hsurveyLine.Add(hflowInfo);
               ++count;
             }
@@ -386,7 +386,7 @@ namespace iHCollector.Controls
       int index = 0;
       while (data.Length - index >= 4)
       {
-        if (data[index] != (byte) 127 || data[index + 1] != (byte) 127)
+        if (data[index] != 127 || data[index + 1] != 127)
         {
           ++index;
           continue;

@@ -183,7 +183,7 @@ namespace iHCollector.Controls
                     OriHPD0RecordList.Clear();
                     // Replaces the list with the one from the returned line rather than copying
                     // into it, so the list instance changes.
-                    OriHPD0RecordList = ((HSurveyLine)Surveyfile.ReadPD0File(From)).OriHPD0RecordList;
+                    OriHPD0RecordList = Surveyfile.ReadPD0File(From).OriHPD0RecordList;
                     Surveyfile.Close();
                     Surveyfile = null;
                     // An empty result still returns true on this path, and the time fields are

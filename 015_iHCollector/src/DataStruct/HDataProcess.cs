@@ -62,10 +62,10 @@ namespace iHCollector.DataStruct
             resultStrList.Add(string.Format(Resources.strline, Resources.strline5));
             // Start and current times both come from the last record's result data, so the header
             // spans up to the newest measurement.
-            resultStrList.Add(string.Format(Resources.strline, ((HResultData)hFlowInfo.CurHResultData).StartTime));
+            resultStrList.Add(string.Format(Resources.strline, hFlowInfo.CurHResultData.StartTime));
             resultStrList.Add("");
             resultStrList.Add(string.Format(Resources.strline, Resources.strline6));
-            resultStrList.Add(string.Format(Resources.strline, ((HResultData)hFlowInfo.CurHResultData).CurTime));
+            resultStrList.Add(string.Format(Resources.strline, hFlowInfo.CurHResultData.CurTime));
             resultStrList.Add("");
             resultStrList.Add("");
             resultStrList.Add(string.Format(Resources.strline, Resources.strline8));
@@ -119,20 +119,20 @@ namespace iHCollector.DataStruct
                 // record.
                 hFlowInfo = (HFlowInfo)line.HFlowRecordList[n].Clone();
 
-                resultStrList.Add(string.Format(Resources.strline, ((HResultData)hFlowInfo.CurHResultData).PingNum));
-                resultStrList.Add(string.Format(Resources.strline, ((HResultData)hFlowInfo.CurHResultData).CurTime.ToShortDateString()));
-                resultStrList.Add(string.Format(Resources.strline, ((HResultData)hFlowInfo.CurHResultData).CurTime.ToShortTimeString()));
-                resultStrList.Add(string.Format(Resources.strline, ((HResultData)hFlowInfo.CurHResultData).TotalFlow));
-                resultStrList.Add(string.Format(Resources.strline, ((HResultData)hFlowInfo.CurHResultData).CurArea));
-                resultStrList.Add(string.Format(Resources.strline, ((HResultData)hFlowInfo.CurHResultData).CurAverageVel));
-                resultStrList.Add(string.Format(Resources.strline, ((HResultData)hFlowInfo.CurHResultData).CurLevel));
-                resultStrList.Add(string.Format(Resources.strline, ((HResultData)hFlowInfo.CurHResultData).VelX));
-                resultStrList.Add(string.Format(Resources.strline, ((HResultData)hFlowInfo.CurHResultData).VelY));
-                resultStrList.Add(string.Format(Resources.strline, ((HResultData)hFlowInfo.CurHResultData).VelX));
-                resultStrList.Add(string.Format(Resources.strline, ((HResultData)hFlowInfo.CurHResultData).VelY));
-                resultStrList.Add(string.Format(Resources.strline, ((HResultData)hFlowInfo.CurHResultData).VelX));
-                resultStrList.Add(string.Format(Resources.strline, ((HResultData)hFlowInfo.CurHResultData).VelY));
-                resultStrList.Add(string.Format(Resources.strline, ((HResultData)hFlowInfo.CurHResultData).VelY));
+                resultStrList.Add(string.Format(Resources.strline, hFlowInfo.CurHResultData.PingNum));
+                resultStrList.Add(string.Format(Resources.strline, hFlowInfo.CurHResultData.CurTime.ToShortDateString()));
+                resultStrList.Add(string.Format(Resources.strline, hFlowInfo.CurHResultData.CurTime.ToShortTimeString()));
+                resultStrList.Add(string.Format(Resources.strline, hFlowInfo.CurHResultData.TotalFlow));
+                resultStrList.Add(string.Format(Resources.strline, hFlowInfo.CurHResultData.CurArea));
+                resultStrList.Add(string.Format(Resources.strline, hFlowInfo.CurHResultData.CurAverageVel));
+                resultStrList.Add(string.Format(Resources.strline, hFlowInfo.CurHResultData.CurLevel));
+                resultStrList.Add(string.Format(Resources.strline, hFlowInfo.CurHResultData.VelX));
+                resultStrList.Add(string.Format(Resources.strline, hFlowInfo.CurHResultData.VelY));
+                resultStrList.Add(string.Format(Resources.strline, hFlowInfo.CurHResultData.VelX));
+                resultStrList.Add(string.Format(Resources.strline, hFlowInfo.CurHResultData.VelY));
+                resultStrList.Add(string.Format(Resources.strline, hFlowInfo.CurHResultData.VelX));
+                resultStrList.Add(string.Format(Resources.strline, hFlowInfo.CurHResultData.VelY));
+                resultStrList.Add(string.Format(Resources.strline, hFlowInfo.CurHResultData.VelY));
                 resultStrList.Add("");
             }
 

@@ -29,31 +29,31 @@ namespace iHCollector.Functions
             // above.
             FCollector.Functions.LastConfig config = new FCollector.Functions.LastConfig(path);
             // The language section holds the current language taken from the running system state.
-            string section = (string)Name.LastConfig;
+            string section = Name.LastConfig;
 
-            string Key = (string)(Name.Language);
+            string Key = Name.Language;
             string Val = iHFlowSys.CurrentLanguage.ToString();
             config.INIWriteValue(section, Key, Val);
 
             // The startup mode defaults to the normal value.
-            section = (string)(Name.Setting);
-            Key = (string)Name.HotKey;
-            Val = (string)(Name.Normal);
+            section = Name.Setting;
+            Key = Name.HotKey;
+            Val = Name.Normal;
             config.INIWriteValue(section, Key, Val);   //"启动程序进入的模式，0：普通；1：热键；2：普通+工程；3：自动"
             // The hotkey section stores whether hotkeys are enabled, written from the current
             // system flag.
-            section = (string)Name.HotKey;
+            section = Name.HotKey;
             Key = Name.UseHotKey;
             Val = iHFlowSys.UseHotKey.ToString();
             config.INIWriteValue(section, Key, Val);
 
             // The command section gets one entry per command, each key paired with its current
             // command string from iHFlowSys.Command.
-            section = (string)UI.Command;
+            section = UI.Command;
 
             // Each key here must line up with the matching ini_ field; a mismatch writes one
             // command's string under another's name.
-            Key = (string)(Name.BP);
+            Key = Name.BP;
             Val = iHFlowSys.Command.ini_BP;
             config.INIWriteValue(section, Key, Val);
                       
@@ -267,9 +267,9 @@ namespace iHCollector.Functions
            
             // This section gets the same keys from BP through IU, each with an empty value as a
             // slot to fill in later.
-            section = (string)Name.StrTyp;
+            section = Name.StrTyp;
 
-            Key = (string)(Name.BP);
+            Key = Name.BP;
             Val = "";
             config.INIWriteValue(section, Key, Val);
 
@@ -342,8 +342,8 @@ namespace iHCollector.Functions
             config.INIWriteValue(section, Key, Val);
 
             // The workspace folder starts empty.
-            section = (string)Name.WorkSpace;
-            Key = (string)Name.Dir;
+            section = Name.WorkSpace;
+            Key = Name.Dir;
             Val = "";
             config.INIWriteValue(section, Key, Val);
 

@@ -57,7 +57,7 @@ namespace iHCollector.Functions
 		public PrintDocument PrintDataTable(DataTable table)
 		{
 			prtDocument = new PrintDocument();
-			PrintSettings objPrintSetting = (PrintSettings)PrintSettings.Instance;
+			PrintSettings objPrintSetting = PrintSettings.Instance;
 			prtDocument.DefaultPageSettings.Margins = objPrintSetting.PrintDocumentForAll.DefaultPageSettings.Margins;
 			prtDocument.DefaultPageSettings.Landscape = true;
 			prtDocument.DefaultPageSettings.PaperSize = objPrintSetting.PrintDocumentForAll.DefaultPageSettings.PaperSize;
@@ -101,7 +101,7 @@ namespace iHCollector.Functions
 			{
 				for (int titleLine = 0; titleLine < this.titles.Length; titleLine++)
 				{
-					graphics.DrawString(this.titles[titleLine], this.prtTitleFont, Brushes.Black, (float)left, (float)(j + this.rowOfUpDistance));
+					graphics.DrawString(this.titles[titleLine], this.prtTitleFont, Brushes.Black, left, j + this.rowOfUpDistance);
 					j += this.prtTextFont.Height + this.rowOfDownDistance;
 				}
 				pR = j;
@@ -125,7 +125,7 @@ namespace iHCollector.Functions
 				// so the first column is printed again as a row label.
 				if (this.endColumnControls != 0)
 				{
-					graphics.DrawString(printedTable.Columns[0].ColumnName.Trim(), prtTextFont, Brushes.Black, (float)m_i, (float)(j + rowOfUpDistance));
+					graphics.DrawString(printedTable.Columns[0].ColumnName.Trim(), prtTextFont, Brushes.Black, m_i, j + rowOfUpDistance);
 					m_i = m_i + width[0];
 				}
 				for (n = endColumnControls; n < printedTable.Columns.Count; n++)
@@ -146,7 +146,7 @@ namespace iHCollector.Functions
 					{
 						break;
 					}
-					graphics.DrawString(iStringColumnName, prtTextFont, Brushes.Black, (float)m_i, (float)(j + rowOfUpDistance));
+					graphics.DrawString(iStringColumnName, prtTextFont, Brushes.Black, m_i, j + rowOfUpDistance);
 					m_i = m_i + width[n];
 				}
 				// The columns printed on this page run from startColumnControls up to, but not
@@ -173,12 +173,12 @@ namespace iHCollector.Functions
 					m_i = left;
 					if (this.startColumnControls != 0)
 					{
-						graphics.DrawString(printedTable.Rows[n][0].ToString().Trim(), prtTextFont, Brushes.Black, (float)m_i, (float)(j + rowOfUpDistance));
+						graphics.DrawString(printedTable.Rows[n][0].ToString().Trim(), prtTextFont, Brushes.Black, m_i, j + rowOfUpDistance);
 						m_i = m_i + this.width[0];
 					}
 					for (int nRowIndex = this.startColumnControls; nRowIndex < this.endColumnControls; nRowIndex++)
 					{
-						graphics.DrawString(printedTable.Rows[n][nRowIndex].ToString().Trim(), prtTextFont, Brushes.Black, (float)m_i, (float)(j + rowOfUpDistance));
+						graphics.DrawString(printedTable.Rows[n][nRowIndex].ToString().Trim(), prtTextFont, Brushes.Black, m_i, j + rowOfUpDistance);
 						m_i = m_i + width[nRowIndex];
 					}
 					j = j + rowOfUpDistance + prtTextFont.Height + rowOfDownDistance;

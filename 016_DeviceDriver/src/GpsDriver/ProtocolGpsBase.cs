@@ -569,7 +569,7 @@ namespace DeviceDriver.GpsDriver
 
                                 // Bytes 9 and 10 hold the 12-bit message number in their top bits:
                                 // byte 9 shifted left 4, ORed with the high nibble of byte 10.
-                                if (((int)data[9] << 4 | (int)data[10] >> 4) == 1021)
+                                if ((data[9] << 4 | data[10] >> 4) == 1021)
                                 {
                                     // The payload starts at offset 6 and leaves out the last byte,
                                     // which is the checksum. The bit offsets in Analyze count from
@@ -577,7 +577,7 @@ namespace DeviceDriver.GpsDriver
                                     rtcm1021 = new byte[data.Length - 7];
                                     Array.Copy(data, 6, rtcm1021, 0, rtcm1021.Length);
                                 }
-                                else if (((int)data[9] << 4 | (int)data[10] >> 4) == 1023)
+                                else if ((data[9] << 4 | data[10] >> 4) == 1023)
                                 {
                                     rtcm1023 = new byte[data.Length - 7];
                                     Array.Copy(data, 6, rtcm1023, 0, rtcm1023.Length);
@@ -598,7 +598,7 @@ namespace DeviceDriver.GpsDriver
         {
             byte sum = 0;
             ushort len;
-            len = (ushort)((int)buf[4] + (int)buf[5] * 0x100 + 7 - 1);
+            len = (ushort)(buf[4] + buf[5] * 0x100 + 7 - 1);
             if (len - 1 < 0)
                 return 0;
             if (len - 1 > buf.Length)

@@ -1235,7 +1235,7 @@ namespace DeviceDriver.GpsDriver
             int start_byte = bitstart / 8;
             int start_bit = bitstart % 8;
             int end_byte = (start_bit + bitlength + 7) / 8;
-            ulong value = (ulong)0;
+            ulong value = 0;
             for (int i = 0; i < end_byte; i++)
                 value = (value << 8) | buf[start_byte + i];
             // Left-aligns the field in the 64-bit word, dropping the start_bit leading bits of the
@@ -1244,14 +1244,14 @@ namespace DeviceDriver.GpsDriver
             // shifted left by 52 and right by 52. At most 8 bytes can be gathered, so
             // start_bit+bitlength must stay within 64.
             value <<= (64 - end_byte * 8 + start_bit);
-            value >>= (int)(64 - bitlength);
+            value >>= 64 - bitlength;
             // Sign extension: when the top bit of the field is set, every bit above the field is
             // filled with ones, so a 19-bit field of all ones comes back as -1.
             ulong tmpValue = (ulong)1 << (bitlength - 1);
 
-            if ((value & tmpValue) > (ulong)0)
+            if ((value & tmpValue) > 0)
             {
-                mask = (ulong)(mask << bitlength);
+                mask = mask << bitlength;
                 value |= mask;
             }
             return (long)value;

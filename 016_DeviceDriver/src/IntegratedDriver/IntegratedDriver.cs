@@ -147,7 +147,7 @@ namespace DeviceDriver.IntegratedDriver
                             switch (dataarray[13])
                             {
                                 case "INS_RTKFLOAT":
-                                    Msg.GINSStatus = (IntegratedInfo.IntegratedQuality)0;
+                                    Msg.GINSStatus = 0;
                                     break;
                                 case "INS_RTKFIXED":
                                     Msg.GINSStatus = (IntegratedInfo.IntegratedQuality)1;
@@ -168,14 +168,14 @@ namespace DeviceDriver.IntegratedDriver
                                     break;
                             }   
 
-                            Msg.AlignStatusQuality = (IntegratedInfo.AlignStatus)(0);
+                            Msg.AlignStatusQuality = 0;
 
                             // Field 14 is skipped. Fields 15 to 17 are matched against the same
                             // INS_* strings as the solution status.
                             switch (dataarray[15])
                             {
                                 case "INS_RTKFLOAT":
-                                    Msg.VodoStatus = ((IntegratedInfo.OdoStatus)(0));
+                                    Msg.VodoStatus = 0;
                                     break;
                                 case "INS_RTKFIXED":
                                     Msg.VodoStatus = ((IntegratedInfo.OdoStatus)(1));
@@ -187,7 +187,7 @@ namespace DeviceDriver.IntegratedDriver
                             switch (dataarray[16])
                             {
                                 case "INS_RTKFLOAT":
-                                    Msg.GpsHeadingStatus = ((IntegratedInfo.GPSHeadingStatus)(0));
+                                    Msg.GpsHeadingStatus = 0;
                                     break;
                                 case "INS_RTKFIXED":
                                     Msg.GpsHeadingStatus = ((IntegratedInfo.GPSHeadingStatus)(1));
@@ -208,7 +208,7 @@ namespace DeviceDriver.IntegratedDriver
                             switch (dataarray[17])
                             {
                                 case "INS_RTKFLOAT":
-                                    Msg.GPSVelStatus = (IntegratedInfo.VQuality)(0);
+                                    Msg.GPSVelStatus = 0;
                                     break;
                                 case "INS_RTKFIXED":
                                     Msg.GPSVelStatus = (IntegratedInfo.VQuality)(1);
@@ -227,7 +227,7 @@ namespace DeviceDriver.IntegratedDriver
                             }
 
                             Msg.Age = ConvertTools.StrToDouble(dataarray[18]);
-                            Msg.Warning = (IntegratedInfo.WarningStatus)0;
+                            Msg.Warning = 0;
 
                             // The tick count stamps when the record was last filled, and it is set
                             // before listeners are notified.

@@ -49,10 +49,10 @@ namespace FDeviceConnect.CommSetting
             // default. Setting it also raises SelectedIndexChanged.
             this.cmbBaudrate.SelectedIndex = 7;
             // Example: "57600" gives "80" + "11000000" = "8011000000".
-            this.BaudrateCMD = "80" + this.IsBaudRate((string)this.cmbBaudrate.Text);
+            this.BaudrateCMD = "80" + this.IsBaudRate(cmbBaudrate.Text);
         }
 
-        private void cbxBaudrate_SelectedIndexChanged(object sender, EventArgs e) => this.BaudrateCMD = "80" + this.IsBaudRate((string)this.cmbBaudrate.Text);
+        private void cbxBaudrate_SelectedIndexChanged(object sender, EventArgs e) => this.BaudrateCMD = "80" + this.IsBaudRate(cmbBaudrate.Text);
 
         /// <summary>
         /// IsSend changes only through this handler; until the box's state changes, it keeps the
@@ -120,19 +120,19 @@ namespace FDeviceConnect.CommSetting
             this.cbxIsSend = new CheckBox();
             this.cmbBaudrate = new ComboBox();
             this.SuspendLayout();
-            componentResourceManager.ApplyResources((object)this.cbxIsSend, "cbxIsSend");
+            componentResourceManager.ApplyResources(cbxIsSend, "cbxIsSend");
             this.cbxIsSend.Name = "cbxIsSend";
             this.cbxIsSend.UseVisualStyleBackColor = true;
             this.cbxIsSend.CheckStateChanged += new EventHandler(this.cbxIsSend_CheckStateChanged);
-            componentResourceManager.ApplyResources((object)this.cmbBaudrate, "cmbBaudrate");
+            componentResourceManager.ApplyResources(cmbBaudrate, "cmbBaudrate");
             this.cmbBaudrate.FormattingEnabled = true;
             this.cmbBaudrate.Name = "cmbBaudrate";
             this.cmbBaudrate.SelectedIndexChanged += new EventHandler(this.cbxBaudrate_SelectedIndexChanged);
             this.cmbBaudrate.KeyPress += new KeyPressEventHandler(this.Combox_KeyPress);
-            componentResourceManager.ApplyResources((object)this, "$this");
+            componentResourceManager.ApplyResources(this, "$this");
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.Controls.Add((Control)this.cmbBaudrate);
-            this.Controls.Add((Control)this.cbxIsSend);
+            this.Controls.Add(cmbBaudrate);
+            this.Controls.Add(cbxIsSend);
             this.DoubleBuffered = true;
             this.FormBorderStyle = FormBorderStyle.None;
             this.Name = nameof(BaudrateSet);

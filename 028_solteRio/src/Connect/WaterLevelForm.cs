@@ -45,7 +45,7 @@ namespace solteRio.Connect
             cbPortName.Items.Add(Properties.Resources.StringClosePort);
             cbPortName.Items.AddRange(SerialPort.GetPortNames());
             cbBaudRate.Items.AddRange(new object[] { 1200, 2400, 4800, 9600, 19200, 38400, 57600, 115200 });
-            cbPortName.SelectedItem = cbPortName.Items.Contains(levelSetting.PortName) ? (object)levelSetting.PortName : cbPortName.Items[0];
+            cbPortName.SelectedItem = cbPortName.Items.Contains(levelSetting.PortName) ? levelSetting.PortName : cbPortName.Items[0];
             cbBaudRate.SelectedItem = levelSetting.BaudRate;
             cbPortName.SelectedIndexChanged += (s, e) => levelSetting.PortName = cbPortName.SelectedIndex <= 0 ? "" : (string)cbPortName.SelectedItem;
             cbBaudRate.SelectedIndexChanged += (s, e) => levelSetting.BaudRate = (int)cbBaudRate.SelectedItem;

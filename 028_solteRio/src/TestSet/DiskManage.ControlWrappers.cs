@@ -239,8 +239,8 @@ namespace solteRio.TestSet
                 owner.tspbProcessBar.Value = (int)ProgValue;
                 // The label is formatted from the same clamped float, so it can show a fraction
                 // the bar drops.
-                owner.tsslProgInfo.Text = ProgValue.ToString((string)ResourceAccess.ResourceLookup.ol99ukmDA(314))
-                    + (string)ResourceAccess.ResourceLookup.ol99ukmDA(326);
+                owner.tsslProgInfo.Text = ProgValue.ToString(ResourceAccess.ResourceLookup.ol99ukmDA(314))
+                    + ResourceAccess.ResourceLookup.ol99ukmDA(326);
             }
         }
 
@@ -271,7 +271,7 @@ namespace solteRio.TestSet
 
             internal void VerifyFile(object sender, EventArgs e)
             {
-                string message = fileName + (string)ResourceAccess.ResourceLookup.ol99ukmDA(6562);
+                string message = fileName + ResourceAccess.ResourceLookup.ol99ukmDA(6562);
                 if (isTrue)
                 {
                     message += Resources.strDataVerificationOK;

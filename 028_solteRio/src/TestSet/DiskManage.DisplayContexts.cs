@@ -12,7 +12,7 @@ namespace solteRio.TestSet
 		{
 			internal void OnTipClicked(object sender, EventArgs e)
 			{
-				var fileName = obj + (string)ResourceAccess.ResourceLookup.ol99ukmDA(6562) + Properties.Resources.strFileCheckError;
+				var fileName = obj + ResourceAccess.ResourceLookup.ol99ukmDA(6562) + Properties.Resources.strFileCheckError;
 				Owner.ShowStorageProgressTip(new string[] { fileName }, 1);
 			}
 		}
@@ -32,7 +32,7 @@ namespace solteRio.TestSet
 				Owner.FileSize = fileSize;
 				Owner.tsslFileName.Text = Owner.FileName;
 				// The size is shown in KB, for example 2048 bytes becomes 2.
-				Owner.tsslFileSize.Text = (Owner.FileSize / 1024f).ToString((string)ResourceAccess.ResourceLookup.ol99ukmDA(314));
+				Owner.tsslFileSize.Text = (Owner.FileSize / 1024f).ToString(ResourceAccess.ResourceLookup.ol99ukmDA(314));
 			}
 		}
 
@@ -96,7 +96,7 @@ namespace solteRio.TestSet
 				Owner.FileName = fileName;
 				Owner.FileSize = fileSize;
 				Owner.tsslFileName.Text = Owner.FileName;
-				Owner.tsslFileSize.Text = (Owner.FileSize / 1024f).ToString((string)ResourceAccess.ResourceLookup.ol99ukmDA(6688));
+				Owner.tsslFileSize.Text = (Owner.FileSize / 1024f).ToString(ResourceAccess.ResourceLookup.ol99ukmDA(6688));
 				// The progress bar restarts at zero for the newly chosen file.
 				Owner.ShowProgressBarStatus(0f);
 			}

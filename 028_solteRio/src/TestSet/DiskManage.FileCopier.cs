@@ -46,7 +46,7 @@ namespace solteRio.TestSet
 							message
 						}, 1);
 					}
-					else if (new FileInfo(path).Length + (long)data.Length > (long)dataLength)
+					else if (new FileInfo(path).Length + data.Length > dataLength)
 					{
 						int copyNumber = 0;
 						// This finds the first unused numbered name, such as base(1).bin and then
@@ -102,7 +102,7 @@ namespace solteRio.TestSet
 					else if (this.Owner.curSize < this.Owner.FileSize)
 					{
 						// For example, 512 of 2048 bytes written gives 25 percent.
-						this.Owner.ShowProgressBarStatus((float)this.Owner.curSize * 100f / (float)this.Owner.FileSize);
+						this.Owner.ShowProgressBarStatus(Owner.curSize * 100f / Owner.FileSize);
 					}
 				}
 				catch (Exception ex)

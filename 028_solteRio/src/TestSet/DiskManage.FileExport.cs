@@ -71,17 +71,17 @@ namespace solteRio.TestSet
                 this.DisConnectTextShow();
                 return;
             }
-            if (((ReceiveEx<ProtocolH_IFlow, HPD0Info>)iHFlow).DataAnalyzer == null)
+            if (iHFlow.DataAnalyzer == null)
             {
                 return;
             }
 
-            ((ReceiveEx<ProtocolH_IFlow, HPD0Info>)iHFlow).DataAnalyzer.SendingStrs += ShowStorageProgressTip;
-            ((ReceiveEx<ProtocolH_IFlow, HPD0Info>)iHFlow).DataAnalyzer.SendFileDataInfo += UpdateCurrentFileInfo;
-            ((ReceiveEx<ProtocolH_IFlow, HPD0Info>)iHFlow).DataAnalyzer.SendDataVerificationResult += ShowDataVerificationResult;
-            ((ReceiveEx<ProtocolH_IFlow, HPD0Info>)iHFlow).DataAnalyzer.SendSerialPortFileData += DataAnalyzer_OnGetSerialPortData;
+            iHFlow.DataAnalyzer.SendingStrs += ShowStorageProgressTip;
+            iHFlow.DataAnalyzer.SendFileDataInfo += UpdateCurrentFileInfo;
+            iHFlow.DataAnalyzer.SendDataVerificationResult += ShowDataVerificationResult;
+            iHFlow.DataAnalyzer.SendSerialPortFileData += DataAnalyzer_OnGetSerialPortData;
 
-            ((ReceiveEx<ProtocolH_IFlow, HPD0Info>)iHFlow).DataAnalyzer.SendingDataAvailable(this.iHFlow.TypeName, fileNames);
+            iHFlow.DataAnalyzer.SendingDataAvailable(this.iHFlow.TypeName, fileNames);
         }
 
         /// <summary>
@@ -145,18 +145,18 @@ namespace solteRio.TestSet
                 return;
             }
 
-            if (((ReceiveEx<ProtocolH_IFlow, HPD0Info>)iHFlow).DataAnalyzer == null)
+            if (iHFlow.DataAnalyzer == null)
             {
                 return;
             }
 
-            ((ReceiveEx<ProtocolH_IFlow, HPD0Info>)iHFlow).DataAnalyzer.OnOpenDiskDisplay += OpenDiskDisplay;
+            iHFlow.DataAnalyzer.OnOpenDiskDisplay += OpenDiskDisplay;
 
             // The tip is shown before the request is sent so that it is visible before any reply
             // arrives through OpenDiskDisplay.
             this.ShowStorageProgressTip(new string[] { "正在获取文件信息..." }, 0);
 
-            ((ReceiveEx<ProtocolH_IFlow, HPD0Info>)iHFlow).DataAnalyzer.SendingDataInfoAvailable(this.iHFlow.TypeName);
+            iHFlow.DataAnalyzer.SendingDataInfoAvailable(this.iHFlow.TypeName);
 
         }
 

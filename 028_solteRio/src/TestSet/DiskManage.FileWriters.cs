@@ -64,7 +64,7 @@ namespace solteRio.TestSet
                                 Owner.FileName = fileName + suffix + LookupString(6568);
                                 savePath = Owner.directory + @"\" + Owner.FileName;
                             }
-                            desFile = (FileStream)File.Create(savePath);
+                            desFile = File.Create(savePath);
                             // Owner.FileSize / 1024 is integer division before the float cast, so
                             // the fraction is dropped: 1536 bytes shows as 1, not 1.5.
                             msg = LookupString(6628) + Owner.FileName + LookupString(6658) + ((float)(Owner.FileSize / 1024)).ToString(LookupString(6688)) + @"KB";
@@ -73,7 +73,7 @@ namespace solteRio.TestSet
                     }
                     else
                     {
-                        desFile = (FileStream)File.Create(savePath);
+                        desFile = File.Create(savePath);
                         msg = LookupString(6586) + Owner.FileName;
                         Owner.ShowStorageProgressTip(new string[] { msg }, 1);
                     }
@@ -103,7 +103,7 @@ namespace solteRio.TestSet
 
             private static string LookupString(int id)
             {
-                return (string)ResourceAccess.ResourceLookup.ol99ukmDA(id);
+                return ResourceAccess.ResourceLookup.ol99ukmDA(id);
             }
         }
 
@@ -149,7 +149,7 @@ namespace solteRio.TestSet
                     }
                     else
                     {
-                        desFile = (FileStream)File.Create(savePath);
+                        desFile = File.Create(savePath);
                         // Integer division happens before the float assignment, so 2047 bytes
                         // reports 1 KB.
                         float totalSize = Owner.FileSize / 1024;
@@ -192,7 +192,7 @@ namespace solteRio.TestSet
 
             private static string LookupString(int id)
             {
-                return (string)ResourceAccess.ResourceLookup.ol99ukmDA(id);
+                return ResourceAccess.ResourceLookup.ol99ukmDA(id);
             }
         }
 

@@ -15,22 +15,22 @@ namespace solteRio.TestSet
             // Every handler any button may attach is removed here. Removing a handler that was
             // never added does nothing, so this is also used to reset handlers before a new
             // operation.
-            if (iHFlow != null && ((HFlowReceiver)iHFlow).DataAnalyzer != null)
+            if (iHFlow != null && iHFlow.DataAnalyzer != null)
             {
-                ((HFlowReceiver)iHFlow).DataAnalyzer.SendSerialPortFileData -= DataAnalyzer_OnGetSerialPortData;
-                ((HFlowReceiver)iHFlow).DataAnalyzer.SendFileDataContext -= DataAnalyzer_OnGetSerialPortAllData;
-                ((HFlowReceiver)iHFlow).DataAnalyzer.SendFileDataContext -= DataAnalyzer_OnGetSerialPortAllData1;
-                ((HFlowReceiver)iHFlow).DataAnalyzer.SendingStrs -= ShowAdcpDeviceInfo;
-                ((HFlowReceiver)iHFlow).DataAnalyzer.SendingStrs -= ShowStorageText;
-                ((HFlowReceiver)iHFlow).DataAnalyzer.SendingStrs -= ShowFormatText;
-                ((HFlowReceiver)iHFlow).DataAnalyzer.SendingStrs -= ShowStorageProgressTip;
-                ((HFlowReceiver)iHFlow).DataAnalyzer.SendFileInfoList -= ShowFileQueryResult;
-                ((HFlowReceiver)iHFlow).DataAnalyzer.SendFileDataInfo -= UpdateCurrentFileInfo;
-                ((HFlowReceiver)iHFlow).DataAnalyzer.SendFileDataInfo -= ShowCurrentFileInfo;
-                ((HFlowReceiver)iHFlow).DataAnalyzer.SendDataVerificationResult -= ShowDataVerificationResult;
-                ((HFlowReceiver)iHFlow).DataAnalyzer.UpdateReceiveFileInfos -= ShowProgressBarStatus;
-                ((HFlowReceiver)iHFlow).DataAnalyzer.FileDataCheckError -= DataAnalyzer_FileDataCheckError;
-                ((HFlowReceiver)iHFlow).DataAnalyzer.OnOpenDiskDisplay -= OpenDiskDisplay;
+                iHFlow.DataAnalyzer.SendSerialPortFileData -= DataAnalyzer_OnGetSerialPortData;
+                iHFlow.DataAnalyzer.SendFileDataContext -= DataAnalyzer_OnGetSerialPortAllData;
+                iHFlow.DataAnalyzer.SendFileDataContext -= DataAnalyzer_OnGetSerialPortAllData1;
+                iHFlow.DataAnalyzer.SendingStrs -= ShowAdcpDeviceInfo;
+                iHFlow.DataAnalyzer.SendingStrs -= ShowStorageText;
+                iHFlow.DataAnalyzer.SendingStrs -= ShowFormatText;
+                iHFlow.DataAnalyzer.SendingStrs -= ShowStorageProgressTip;
+                iHFlow.DataAnalyzer.SendFileInfoList -= ShowFileQueryResult;
+                iHFlow.DataAnalyzer.SendFileDataInfo -= UpdateCurrentFileInfo;
+                iHFlow.DataAnalyzer.SendFileDataInfo -= ShowCurrentFileInfo;
+                iHFlow.DataAnalyzer.SendDataVerificationResult -= ShowDataVerificationResult;
+                iHFlow.DataAnalyzer.UpdateReceiveFileInfos -= ShowProgressBarStatus;
+                iHFlow.DataAnalyzer.FileDataCheckError -= DataAnalyzer_FileDataCheckError;
+                iHFlow.DataAnalyzer.OnOpenDiskDisplay -= OpenDiskDisplay;
             }
         }
 
@@ -130,7 +130,7 @@ namespace solteRio.TestSet
                 MessageBox.Show(Language.DirectoryNotExistTip);
                 return;
             }
-            if (iHFlow == null || ((HFlowReceiver)iHFlow).DataAnalyzer == null)
+            if (iHFlow == null || iHFlow.DataAnalyzer == null)
             {
                 return;
             }
@@ -142,12 +142,12 @@ namespace solteRio.TestSet
             // Handlers are cleared before the ones for this operation are attached. Without this,
             // repeated clicks would stack handlers and each event would fire more than once.
             DisConnectTextShow();
-            ((HFlowReceiver)iHFlow).DataAnalyzer.SendingStrs += ShowStorageProgressTip;
-            ((HFlowReceiver)iHFlow).DataAnalyzer.SendFileDataInfo += ShowCurrentFileInfo;
-            ((HFlowReceiver)iHFlow).DataAnalyzer.SendFileDataContext += DataAnalyzer_OnGetSerialPortAllData1;
-            ((HFlowReceiver)iHFlow).DataAnalyzer.FileDataCheckError += DataAnalyzer_FileDataCheckError;
-            ((HFlowReceiver)iHFlow).DataAnalyzer.UpdateReceiveFileInfos += ShowProgressBarStatus;
-            ((HFlowReceiver)iHFlow).DataAnalyzer.FileSend(GetComm(iHFlow));
+            iHFlow.DataAnalyzer.SendingStrs += ShowStorageProgressTip;
+            iHFlow.DataAnalyzer.SendFileDataInfo += ShowCurrentFileInfo;
+            iHFlow.DataAnalyzer.SendFileDataContext += DataAnalyzer_OnGetSerialPortAllData1;
+            iHFlow.DataAnalyzer.FileDataCheckError += DataAnalyzer_FileDataCheckError;
+            iHFlow.DataAnalyzer.UpdateReceiveFileInfos += ShowProgressBarStatus;
+            iHFlow.DataAnalyzer.FileSend(GetComm(iHFlow));
         }
 
         private void DataAnalyzer_FileDataCheckError(string obj)
@@ -174,13 +174,13 @@ namespace solteRio.TestSet
 
         private void tsbtnCommandDown_Click(object sender, EventArgs e)
         {
-            if (iHFlow == null || ((HFlowReceiver)iHFlow).DataAnalyzer == null)
+            if (iHFlow == null || iHFlow.DataAnalyzer == null)
                 return;
             if (GetComm(iHFlow).IsOpen)
             {
-                ((HFlowReceiver)iHFlow).DataAnalyzer.OnOpenDiskDisplay -= OpenDiskDisplay;
-                ((HFlowReceiver)iHFlow).DataAnalyzer.OnOpenDiskDisplay += OpenDiskDisplay;
-                ((HFlowReceiver)iHFlow).DataAnalyzer.LoadDisk(GetComm(iHFlow));
+                iHFlow.DataAnalyzer.OnOpenDiskDisplay -= OpenDiskDisplay;
+                iHFlow.DataAnalyzer.OnOpenDiskDisplay += OpenDiskDisplay;
+                iHFlow.DataAnalyzer.LoadDisk(GetComm(iHFlow));
             }
         }
 
@@ -198,7 +198,7 @@ namespace solteRio.TestSet
 
         private void btnSearch_Click(object sender, EventArgs e)
         {
-            if (iHFlow == null || ((HFlowReceiver)iHFlow).DataAnalyzer == null)
+            if (iHFlow == null || iHFlow.DataAnalyzer == null)
             {
                 return;
             }
@@ -208,9 +208,9 @@ namespace solteRio.TestSet
             }
 
             DisConnectTextShow();
-            ((HFlowReceiver)iHFlow).DataAnalyzer.SendingStrs += ShowStorageProgressTip;
-            ((HFlowReceiver)iHFlow).DataAnalyzer.SendFileInfoList += ShowFileQueryResult;
-            ((HFlowReceiver)iHFlow).DataAnalyzer.FileQuery(GetComm(iHFlow));
+            iHFlow.DataAnalyzer.SendingStrs += ShowStorageProgressTip;
+            iHFlow.DataAnalyzer.SendFileInfoList += ShowFileQueryResult;
+            iHFlow.DataAnalyzer.FileQuery(GetComm(iHFlow));
         }
 
         private void ShowFileQueryResult(string fileInfoList)

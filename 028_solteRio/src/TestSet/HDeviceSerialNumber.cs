@@ -60,7 +60,7 @@ namespace solteRio.TestSet
 			btnDevInit.Enabled = false;
 			autoEvent = new AutoResetEvent(false);
 			iHFlow = iflow;
-			((ReceiveEx<ProtocolH_IFlow, HPD0Info>)iHFlow).DataAnalyzer.OnLogInfo += DataAnalyzer_OnLogInfo;
+            iHFlow.DataAnalyzer.OnLogInfo += DataAnalyzer_OnLogInfo;
 		}
 
 		/// <summary>
@@ -135,7 +135,7 @@ namespace solteRio.TestSet
 
 		private void btnReading_Click(object sender, EventArgs e)
 		{
-			((ProtocolH_IFlow)((ReceiveEx<ProtocolH_IFlow, HPD0Info>)iHFlow).DataAnalyzer).ReadDeviceInfo((ICommunication)((ReceiveEx<ProtocolH_IFlow, HPD0Info>)iHFlow).Comm);
+            iHFlow.DataAnalyzer.ReadDeviceInfo(iHFlow.Comm);
 		}
 
 		private void btnDevInit_Click(object sender, EventArgs e)
@@ -235,7 +235,7 @@ namespace solteRio.TestSet
 			// six.
 			string serialTail = GetStringResource(1826) + txtserialnum.Text.Substring(8, 6);
 			list.Add(serialTail);
-			((ProtocolH_IFlow)((ReceiveEx<ProtocolH_IFlow, HPD0Info>)iHFlow).DataAnalyzer).InitAboutDevice((ICommunication)((ReceiveEx<ProtocolH_IFlow, HPD0Info>)iHFlow).Comm, list);
+            iHFlow.DataAnalyzer.InitAboutDevice(iHFlow.Comm, list);
 			// Written after the device call, so IFlowSys reflects the values just sent rather than
 			// values read back.
 			IFlowSys.Frequency = GetStringResource(1834) + txttype.Text;
@@ -273,12 +273,12 @@ namespace solteRio.TestSet
 		/// </summary>
 		private void HDeviceSerialNumber_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			((ReceiveEx<ProtocolH_IFlow, HPD0Info>)iHFlow).DataAnalyzer.OnLogInfo -= DataAnalyzer_OnLogInfo;
+            iHFlow.DataAnalyzer.OnLogInfo -= DataAnalyzer_OnLogInfo;
 		}
 
 		internal static string GetStringResource(int id)
 		{
-			return (string)ResourceAccess.ResourceLookup.ol99ukmDA(id);
+			return ResourceAccess.ResourceLookup.ol99ukmDA(id);
 		}
 
 		protected override void Dispose(bool disposing)

@@ -65,7 +65,7 @@ namespace solteRio.TestSet
         /// </summary>
         private void DataAnalyzer_OnDataOutput()
         {
-            (this.iHFlow.DataAnalyzer as ProtocolH_IFlow)
+            iHFlow.DataAnalyzer
                 .OutputUpgrade(IFlowSys.UpdateFileBytes, this.iHFlow.Comm);
         }
 
@@ -173,7 +173,7 @@ namespace solteRio.TestSet
                 MessageBox.Show(Resources.StrNoValidSoftwareFile);
                 return;
             }
-            (this.iHFlow.DataAnalyzer as ProtocolH_IFlow).HandshakeUD(this.iHFlow.Comm);
+            iHFlow.DataAnalyzer.HandshakeUD(this.iHFlow.Comm);
         }
 
         /// <summary>
@@ -185,11 +185,11 @@ namespace solteRio.TestSet
         {
             // The as-cast yields null when the analyzer is not a ProtocolH_IFlow. Otherwise the
             // handlers are detached so the analyzer no longer calls back into this closed form.
-            if ((this.iHFlow.DataAnalyzer as ProtocolH_IFlow) != null)
+            if (iHFlow.DataAnalyzer != null)
             {
-                (this.iHFlow.DataAnalyzer as ProtocolH_IFlow).OnDataOutput -= new Action(this.DataAnalyzer_OnDataOutput);
-                (this.iHFlow.DataAnalyzer as ProtocolH_IFlow).OnUpdateProcessDisplay -= new Action<int>(this.DataAnalyzer_OnUpdateProcessDisplay);
-                (this.iHFlow.DataAnalyzer as ProtocolH_IFlow).OnUpdateContentDisplay -= new Action<byte[]>(this.DataAnalyzer_OnUpdateContentDisplay);
+                iHFlow.DataAnalyzer.OnDataOutput -= new Action(this.DataAnalyzer_OnDataOutput);
+                iHFlow.DataAnalyzer.OnUpdateProcessDisplay -= new Action<int>(this.DataAnalyzer_OnUpdateProcessDisplay);
+                iHFlow.DataAnalyzer.OnUpdateContentDisplay -= new Action<byte[]>(this.DataAnalyzer_OnUpdateContentDisplay);
             }
             // Clears the shared package buffer so that the next time this form opens, Start
             // refuses to run until a file has been picked again.

@@ -46,7 +46,7 @@ namespace FCollector.Controls
             XmlAttributeCollection attrs = node.Attributes;
 
             //获取类名
-            string value = (string)attrs["Value"].Value;
+            string value = attrs["Value"].Value;
 
             //获取位置
             string[] posStr = attrs["Location"].Value.Split(new char[] { ',' });
@@ -84,7 +84,7 @@ namespace FCollector.Controls
             XmlAttributeCollection attrs = node.Attributes;
 
             //获取类名
-            string value = (string)attrs["Value"].Value;
+            string value = attrs["Value"].Value;
 
             //获取位置
             string[] posStr = attrs["Location"].Value.Split(new char[] { ',' });
@@ -138,22 +138,22 @@ namespace FCollector.Controls
         {
             try
             {
-                XmlElement node = (XmlElement)xmlDoc.CreateElement("WINDOW");
+                XmlElement node = xmlDoc.CreateElement("WINDOW");
 
                 //获取窗体类型名
-                XmlAttribute nameAttr = (XmlAttribute)xmlDoc.CreateAttribute("Value");
+                XmlAttribute nameAttr = xmlDoc.CreateAttribute("Value");
                 nameAttr.Value = this.GetType().ToString();
                 node.Attributes.Append(nameAttr);
 
                 //记录窗体位置
-                XmlAttribute posAttr = (XmlAttribute)xmlDoc.CreateAttribute("Location");
+                XmlAttribute posAttr = xmlDoc.CreateAttribute("Location");
                 // Location and Size are written unscaled, in the current screen's pixels, as "x,y"
                 // and "w,h".
                 posAttr.Value = this.Location.X.ToString() + "," + this.Location.Y.ToString();
                 node.Attributes.Append(posAttr);
 
                 //记录窗体大小
-                XmlAttribute sizeAttr = (XmlAttribute)xmlDoc.CreateAttribute("Size");
+                XmlAttribute sizeAttr = xmlDoc.CreateAttribute("Size");
                 sizeAttr.Value = this.Size.Width.ToString() + "," + this.Size.Height.ToString();
                 node.Attributes.Append(sizeAttr);
 

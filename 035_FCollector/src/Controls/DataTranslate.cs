@@ -102,7 +102,7 @@ namespace FCollector.Controls
                     for (int n = 0; n < arry.Length / 2; n++)
                     {
                         // Scaled by 1/100. Example: 0xE8,0x03 gives 10.0.
-                        floatValue = (short)(BitConverter.ToInt16(arry, n * 2)) / 100f;
+                        floatValue = BitConverter.ToInt16(arry, n * 2) / 100f;
                         list.Add(floatValue);
                     }
                     return list.ToArray();
@@ -147,7 +147,7 @@ namespace FCollector.Controls
                     return list.ToArray();
                 for (n = 0; n < (arry.Length / 2); n++)
                 {
-                    list.Add((float)(BitConverter.ToInt16(arry, n * 2)));
+                    list.Add(BitConverter.ToInt16(arry, n * 2));
                 }
             }
             catch
@@ -254,7 +254,7 @@ namespace FCollector.Controls
                 for (int n = 0; n < 4; n++)
                 {
                     // Same offsets as the flag 0 branch but without scaling.
-                    list.Add((float)BitConverter.ToInt16(tempbyte, 2 * cell + n * 2 * (cell + 1)));
+                    list.Add(BitConverter.ToInt16(tempbyte, 2 * cell + n * 2 * (cell + 1)));
                 }
             }
             return list.ToArray();

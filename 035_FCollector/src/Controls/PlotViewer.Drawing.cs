@@ -249,7 +249,7 @@ namespace FCollector.Controls
 						// The cursor hit area is 20 px wide around the cursor. It is shifted by
 						// rect_Center.X because curserViewer is positioned relative to
 						// rect_Center, not the control.
-						m_CursorRange = new RectangleF(new PointF(pointF.X - 10f + (float)rect_Center.X, 0f), new Size(20, curserViewer.Height));
+						m_CursorRange = new RectangleF(new PointF(pointF.X - 10f + rect_Center.X, 0f), new Size(20, curserViewer.Height));
 						float y = (int)pointF.Y;
 						float cursorX = (int)pointF.X;
 						// Nothing is drawn when the cursor maps left of the plot area.
@@ -334,7 +334,7 @@ namespace FCollector.Controls
 						if (displayData is DisplayLineData)
 						{
 							DisplayLineData displayLineData = (DisplayLineData)displayData;
-							PointF[] data = (PointF[])displayLineData.Data;
+							PointF[] data = displayLineData.Data;
 							if (data.Length == 0)
 							{
 								continue;

@@ -108,7 +108,7 @@ namespace FCollector.Controls
 					{
 						// PixelR mirrors X about the right edge. With width 200 and a scaled X of
 						// 10, the box sits at 190.
-						screenX = (float)dataViewer.Width - screenX;
+						screenX = dataViewer.Width - screenX;
 					}
 					PointF point = new PointF(screenX, cellInfo.Y);
 					if (!r.Contains(point))
@@ -130,15 +130,15 @@ namespace FCollector.Controls
 							{
 								// Boxes are shifted right by 32 px. The filled text area sits 1 px
 								// inside the 2 px black frame.
-								graphics.DrawRectangle(pen, screenX + 32f - (float)textOffset, cellInfo.Y, m_HScale * cellInfo.RectSize.Width - 1f, 1f * cellInfo.RectSize.Height);
-								RectangleF textRect = new RectangleF(screenX + 33f - (float)textOffset, cellInfo.Y + 1f, m_HScale * cellInfo.RectSize.Width - 3f, 1f * cellInfo.RectSize.Height - 2f);
+								graphics.DrawRectangle(pen, screenX + 32f - textOffset, cellInfo.Y, m_HScale * cellInfo.RectSize.Width - 1f, 1f * cellInfo.RectSize.Height);
+								RectangleF textRect = new RectangleF(screenX + 33f - textOffset, cellInfo.Y + 1f, m_HScale * cellInfo.RectSize.Width - 3f, 1f * cellInfo.RectSize.Height - 2f);
 								graphics.FillRectangle(brush, textRect);
 								graphics.DrawString(cellInfo.FillData.ToString("0.##"), font, textBrush, textRect, format);
 							}
 							else
 							{
-								graphics.DrawRectangle(pen, screenX - m_HScale * cellInfo.RectSize.Width + (float)textOffset, cellInfo.Y, m_HScale * cellInfo.RectSize.Width - 1f, 1f * cellInfo.RectSize.Height);
-								RectangleF textRect = new RectangleF(screenX - m_HScale * cellInfo.RectSize.Width + (float)textOffset, cellInfo.Y + 1f, m_HScale * cellInfo.RectSize.Width - 3f, 1f * cellInfo.RectSize.Height - 2f);
+								graphics.DrawRectangle(pen, screenX - m_HScale * cellInfo.RectSize.Width + textOffset, cellInfo.Y, m_HScale * cellInfo.RectSize.Width - 1f, 1f * cellInfo.RectSize.Height);
+								RectangleF textRect = new RectangleF(screenX - m_HScale * cellInfo.RectSize.Width + textOffset, cellInfo.Y + 1f, m_HScale * cellInfo.RectSize.Width - 3f, 1f * cellInfo.RectSize.Height - 2f);
 								graphics.FillRectangle(brush, textRect);
 								graphics.DrawString(cellInfo.FillData.ToString("0.##"), font, textBrush, textRect, format);
 							}
@@ -164,7 +164,7 @@ namespace FCollector.Controls
 			float screenY = 0f;
 			if (m_CoordMode == CoordModeType.PixelR)
 			{
-				screenX = (float)dataViewer.Width - (point.X - translation.X) * m_HScale;
+				screenX = dataViewer.Width - (point.X - translation.X) * m_HScale;
 				screenY = (point.Y - translation.Y) * m_VScale;
 			}
 			else if (m_CoordMode == CoordModeType.Pixel)
@@ -174,18 +174,18 @@ namespace FCollector.Controls
 			}
 			else if (m_CoordMode == CoordModeType.MathR)
 			{
-				screenX = (float)dataViewer.Width - (point.X - translation.X) * m_HScale;
-				screenY = (float)dataViewer.Height - (point.Y - translation.Y) * m_VScale;
+				screenX = dataViewer.Width - (point.X - translation.X) * m_HScale;
+				screenY = dataViewer.Height - (point.Y - translation.Y) * m_VScale;
 			}
 			else if (m_CoordMode == CoordModeType.Math)
 			{
 				screenX = (point.X - translation.X) * m_HScale;
-				screenY = (float)dataViewer.Height - (point.Y - translation.Y) * m_VScale;
+				screenY = dataViewer.Height - (point.Y - translation.Y) * m_VScale;
 			}
 			else if (m_CoordMode == CoordModeType.Geo)
 			{
 				float rotatedX = (point.Y - translation.Y) * m_VScale;
-				screenY = (float)dataViewer.Height;
+				screenY = dataViewer.Height;
 				screenY -= (point.X - translation.X) * m_HScale;
 				screenX = rotatedX;
 			}
@@ -202,7 +202,7 @@ namespace FCollector.Controls
 			switch (m_CoordMode)
 			{
 			case CoordModeType.PixelR:
-				result.X = (float)(((float)dataViewer.Width - p.X) / m_HScale + translation.X);
+				result.X = (float)((dataViewer.Width - p.X) / m_HScale + translation.X);
 				result.Y = (float)(p.Y / m_VScale + translation.Y);
 				break;
 			case CoordModeType.Pixel:
@@ -211,14 +211,14 @@ namespace FCollector.Controls
 				break;
 			case CoordModeType.Math:
 				result.X = (float)(p.X / m_HScale + translation.X);
-				result.Y = (float)(((float)dataViewer.Height - p.Y) / m_VScale + translation.Y);
+				result.Y = (float)((dataViewer.Height - p.Y) / m_VScale + translation.Y);
 				break;
 			case CoordModeType.MathR:
-				result.X = (float)(((float)dataViewer.Width - p.X) / m_HScale + translation.X);
-				result.Y = (float)(((float)dataViewer.Height - p.Y) / m_VScale + translation.Y);
+				result.X = (float)((dataViewer.Width - p.X) / m_HScale + translation.X);
+				result.Y = (float)((dataViewer.Height - p.Y) / m_VScale + translation.Y);
 				break;
 			case CoordModeType.Geo:
-				result.X = (float)(translation.X - ((float)dataViewer.Height - p.Y) / m_HScale);
+				result.X = (float)(translation.X - (dataViewer.Height - p.Y) / m_HScale);
 				result.Y = (float)(translation.Y + p.Y / m_VScale);
 				break;
 			}

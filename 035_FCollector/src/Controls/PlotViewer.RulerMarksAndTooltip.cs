@@ -45,7 +45,7 @@ namespace FCollector.Controls
                 }
                 else
                 {
-                    rulerSubscaleInterval = (double)rulerMainScaleInterval;
+                    rulerSubscaleInterval = rulerMainScaleInterval;
                     subScaleNumber = 1;
                 }
             }

@@ -502,27 +502,27 @@ namespace FCollector.Controls
             int FSpace3 = (UValue - RValue) / partCount;
             for (int i = 0; i < partCount; i++)
             {
-                myColors.Add(Color.FromArgb((int)(AValue + i * ASpace), (int)(BValue + i * ASpace2), (int)(CValue + i * ASpace3)));
+                myColors.Add(Color.FromArgb(AValue + i * ASpace, BValue + i * ASpace2, CValue + i * ASpace3));
             }
             for (int i = 0; i < partCount; i++)
             {
-                myColors.Add(Color.FromArgb((int)(DValue + i * BSpace), (int)(EValue + i * BSpace2), (int)(FValue + i * BSpace3)));
+                myColors.Add(Color.FromArgb(DValue + i * BSpace, EValue + i * BSpace2, FValue + i * BSpace3));
             }
             for (int i = 0; i < partCount; i++)
             {
-                myColors.Add(Color.FromArgb((int)(GValue + i * CSpace), (int)(HValue + i * CSpace2), (int)(IValue + i * CSpace3)));
+                myColors.Add(Color.FromArgb(GValue + i * CSpace, HValue + i * CSpace2, IValue + i * CSpace3));
             }
             for (int i = 0; i < partCount; i++)
             {
-                myColors.Add(Color.FromArgb((int)(JValue + i * DSpace), (int)(KValue + i * DSpace2), (int)(LValue + i * DSpace3)));
+                myColors.Add(Color.FromArgb(JValue + i * DSpace, KValue + i * DSpace2, LValue + i * DSpace3));
             }
             for (int i = 0; i < partCount; i++)
             {
-                myColors.Add(Color.FromArgb((int)(MValue + i * ESpace), (int)(NValue + i * ESpace2), (int)(OValue + i * ESpace3)));
+                myColors.Add(Color.FromArgb(MValue + i * ESpace, NValue + i * ESpace2, OValue + i * ESpace3));
             }
             for (int i = 0; i < partCount; i++)
             {
-                myColors.Add(Color.FromArgb((int)(PValue + i * FSpace), (int)(QValue + i * FSpace2), (int)(RValue + i * FSpace3)));
+                myColors.Add(Color.FromArgb(PValue + i * FSpace, QValue + i * FSpace2, RValue + i * FSpace3));
             }
             return myColors.ToArray();
         }
@@ -640,7 +640,7 @@ namespace FCollector.Controls
                                 }
                                 finally
                                 {
-                                    ((IDisposable)(brush)).Dispose();
+                                    brush.Dispose();
                                 }
                                 using (Brush brush1 = new SolidBrush(Color.Black))
                                 {

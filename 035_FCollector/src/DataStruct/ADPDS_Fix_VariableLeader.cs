@@ -66,19 +66,19 @@ namespace FCollector.DataStruct
                         // zero top byte, so it never exceeds 16777215.
                         byte[] pingNumBytes = new byte[4] { b, b2, b3, b4 };
                         PingNum = BitConverter.ToUInt32(pingNumBytes, 0);
-                        SoundVelocity = (float)BitConverter.ToInt16(Data, 14) / 10f;
-                        TransducerDraft = (float)BitConverter.ToInt16(Data, 16) / 10f;
+                        SoundVelocity = BitConverter.ToInt16(Data, 14) / 10f;
+                        TransducerDraft = BitConverter.ToInt16(Data, 16) / 10f;
                         // Headings are unsigned hundredths of a degree, e.g. 35999 gives 359.99;
                         // pitch and roll are signed hundredths.
-                        HeadingInner = (float)BitConverter.ToUInt16(Data, 18) / 100f;
-                        Pitch = (float)BitConverter.ToInt16(Data, 20) / 100f;
-                        Roll = (float)BitConverter.ToInt16(Data, 22) / 100f;
-                        Salinity = (float)BitConverter.ToInt16(Data, 24) / 1f;
-                        Temperature = (float)BitConverter.ToInt16(Data, 26) / 100f;
+                        HeadingInner = BitConverter.ToUInt16(Data, 18) / 100f;
+                        Pitch = BitConverter.ToInt16(Data, 20) / 100f;
+                        Roll = BitConverter.ToInt16(Data, 22) / 100f;
+                        Salinity = BitConverter.ToInt16(Data, 24) / 1f;
+                        Temperature = BitConverter.ToInt16(Data, 26) / 100f;
                         // Byte 34 holds whole volts and byte 35 tenths, e.g. 12 and 5 give 12.5.
                         Voltage = Data[35] / 10f + Data[34];
                         HeadingMode = (HeadingType)Data[56];
-                        HeadingOuter = (float)BitConverter.ToUInt16(Data, 54) / 100f;
+                        HeadingOuter = BitConverter.ToUInt16(Data, 54) / 100f;
                         // Any heading mode other than the two inner ones marks the task as using
                         // an external heading source.
                         if (HeadingMode == HeadingType.InnerCompass || HeadingMode == HeadingType.Inner)

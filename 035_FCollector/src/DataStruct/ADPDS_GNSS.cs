@@ -167,7 +167,7 @@ namespace FCollector.DataStruct
 
                     // Codes 204, 205 and 207 map to named members; any other code is cast through
                     // unchanged.
-                    Type = NormalizeType((short)type);
+                    Type = NormalizeType(type);
                     IsSucceedAnalysis = GetGNSS(Message);
 
                     return IsSucceedAnalysis;

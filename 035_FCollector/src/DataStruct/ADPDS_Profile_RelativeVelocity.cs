@@ -86,13 +86,13 @@ namespace FCollector.DataStruct
                         DepthCellStruct item = default(DepthCellStruct);
                         // Raw values are signed thousandths. For example, 1234 becomes 1.234 and
                         // -500 becomes -0.5. The range is -32.768 to 32.767.
-                        item.Cell1 = (float)BitConverter.ToInt16(Data, index) / 1000f;
+                        item.Cell1 = BitConverter.ToInt16(Data, index) / 1000f;
                         index += 2;
-                        item.Cell2 = (float)BitConverter.ToInt16(Data, index) / 1000f;
+                        item.Cell2 = BitConverter.ToInt16(Data, index) / 1000f;
                         index += 2;
-                        item.Cell3 = (float)BitConverter.ToInt16(Data, index) / 1000f;
+                        item.Cell3 = BitConverter.ToInt16(Data, index) / 1000f;
                         index += 2;
-                        item.Cell4 = (float)BitConverter.ToInt16(Data, index) / 1000f;
+                        item.Cell4 = BitConverter.ToInt16(Data, index) / 1000f;
                         // The list is created on first use and never cleared here, so calling
                         // Analysis again on the same object appends to the cells already held.
                         if (velocityList == null)

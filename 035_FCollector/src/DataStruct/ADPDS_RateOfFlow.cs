@@ -1134,13 +1134,13 @@ namespace FCollector.DataStruct
                 StartTimeSec = this.Data[8];
                 // This is stored in millimetres and converted to metres. For example, a raw value
                 // of 1250 gives 1.25.
-                Dadcp = ((float)BitConverter.ToInt16(this.Data, 10)) / 1000f;
+                Dadcp = BitConverter.ToInt16(this.Data, 10) / 1000f;
                 FileName = BitConverter.ToInt16(this.Data, 12);
                 StartLine = BitConverter.ToInt16(this.Data, 14);
                 // Bank distances are stored in hundredths. For example, a raw value of 1534 gives
                 // 15.34. As signed 16-bit values, they range from -327.68 to 327.67.
-                LeftDis = ((float)BitConverter.ToInt16(this.Data, 16)) / 100f;
-                RightDis = ((float)BitConverter.ToInt16(this.Data, 18)) / 100f;
+                LeftDis = BitConverter.ToInt16(this.Data, 16) / 100f;
+                RightDis = BitConverter.ToInt16(this.Data, 18) / 100f;
                 // Only bytes 20 and 21 carry the reference-mode bits. GetFlowMode reads index 0
                 // and index 1 of this two-byte copy.
                 byte[] tmpByte = new byte[2];
@@ -1166,7 +1166,7 @@ namespace FCollector.DataStruct
                 // The version is stored in hundredths and formatted with a literal "V" prefix and
                 // up to two decimals. For example, a raw value of 215 gives "V2.15", and a raw
                 // value of 200 gives "V2".
-                DSPVertion = (((float)BitConverter.ToInt16(this.Data, 36)) / 100f).ToString("V0.##");
+                DSPVertion = (BitConverter.ToInt16(this.Data, 36) / 100f).ToString("V0.##");
                 EnsembleCount = BitConverter.ToInt16(this.Data, 38).ToString();
                 // Only two bytes are read, although Time is an Int32, so its range stays -32768 to
                 // 32767.
@@ -1194,33 +1194,33 @@ namespace FCollector.DataStruct
                 // Directions, depths, headings, pitch, roll and temperature are stored in
                 // hundredths. For example, a raw value of 9000 gives 90.00. Velocities use
                 // thousandths: a raw value of 1234 gives 1.234.
-                TrackDir = ((float)BitConverter.ToInt16(this.Data, 88)) / 100f;
-                ActualRate = ((float)BitConverter.ToInt16(this.Data, 90)) / 100f;
-                MaxWaterDepth = ((float)BitConverter.ToInt16(this.Data, 92)) / 100f;
-                MaxFlowVel = ((float)BitConverter.ToInt16(this.Data, 94)) / 1000f;
-                AvgWaterDepth = ((float)BitConverter.ToInt16(this.Data, 96)) / 100f;
-                AvgFlowVel = ((float)BitConverter.ToInt16(this.Data, 98)) / 1000f;
-                AvgFlowDir = ((float)BitConverter.ToInt16(this.Data, 100)) / 100f;
-                AvgBoatVel = ((float)BitConverter.ToInt16(this.Data, 102)) / 1000f;
-                AvgBoatDir = ((float)BitConverter.ToInt16(this.Data, 104)) / 100f;
-                CurWaterDepth = ((float)BitConverter.ToInt16(this.Data, 106)) / 100f;
-                CurFlowVel = ((float)BitConverter.ToInt16(this.Data, 108)) / 1000f;
-                CurFlowDir = ((float)BitConverter.ToInt16(this.Data, 110)) / 100f;
-                CurBoatVel = ((float)BitConverter.ToInt16(this.Data, 112)) / 1000f;
-                CurBoatDir = ((float)BitConverter.ToInt16(this.Data, 114)) / 100f;
-                Heading = ((float)BitConverter.ToInt16(this.Data, 116)) / 100f;
-                Pitch = ((float)BitConverter.ToInt16(this.Data, 118)) / 100f;
-                Roll = ((float)BitConverter.ToInt16(this.Data, 120)) / 100f;
-                Temperature = ((float)BitConverter.ToInt16(this.Data, 122)) / 100f;
+                TrackDir = BitConverter.ToInt16(this.Data, 88) / 100f;
+                ActualRate = BitConverter.ToInt16(this.Data, 90) / 100f;
+                MaxWaterDepth = BitConverter.ToInt16(this.Data, 92) / 100f;
+                MaxFlowVel = BitConverter.ToInt16(this.Data, 94) / 1000f;
+                AvgWaterDepth = BitConverter.ToInt16(this.Data, 96) / 100f;
+                AvgFlowVel = BitConverter.ToInt16(this.Data, 98) / 1000f;
+                AvgFlowDir = BitConverter.ToInt16(this.Data, 100) / 100f;
+                AvgBoatVel = BitConverter.ToInt16(this.Data, 102) / 1000f;
+                AvgBoatDir = BitConverter.ToInt16(this.Data, 104) / 100f;
+                CurWaterDepth = BitConverter.ToInt16(this.Data, 106) / 100f;
+                CurFlowVel = BitConverter.ToInt16(this.Data, 108) / 1000f;
+                CurFlowDir = BitConverter.ToInt16(this.Data, 110) / 100f;
+                CurBoatVel = BitConverter.ToInt16(this.Data, 112) / 1000f;
+                CurBoatDir = BitConverter.ToInt16(this.Data, 114) / 100f;
+                Heading = BitConverter.ToInt16(this.Data, 116) / 100f;
+                Pitch = BitConverter.ToInt16(this.Data, 118) / 100f;
+                Roll = BitConverter.ToInt16(this.Data, 120) / 100f;
+                Temperature = BitConverter.ToInt16(this.Data, 122) / 100f;
                 // This value uses tenths rather than hundredths. For example, a raw value of 105
                 // gives 10.5.
-                PressDrop = ((float)BitConverter.ToInt16(this.Data, 124)) / 10f;
-                BlindRange = ((float)BitConverter.ToInt16(this.Data, 126)) / 100f;
-                WaterLayerThicknessK = ((float)BitConverter.ToInt16(this.Data, 128)) / 100f;
+                PressDrop = BitConverter.ToInt16(this.Data, 124) / 10f;
+                BlindRange = BitConverter.ToInt16(this.Data, 126) / 100f;
+                WaterLayerThicknessK = BitConverter.ToInt16(this.Data, 128) / 100f;
                 WaterLayerCountK = BitConverter.ToInt16(this.Data, 130);
-                WaterLayerThickness = ((float)BitConverter.ToInt16(this.Data, 132)) / 100f;
+                WaterLayerThickness = BitConverter.ToInt16(this.Data, 132) / 100f;
                 WaterLayerCount = BitConverter.ToInt16(this.Data, 134);
-                FuzzySpeed = ((float)BitConverter.ToInt16(this.Data, 136)) / 100f;
+                FuzzySpeed = BitConverter.ToInt16(this.Data, 136) / 100f;
                 PingSurface = BitConverter.ToInt16(this.Data, 138);
                 ImpulseNumToWater = BitConverter.ToInt16(this.Data, 140);
                 ImpulseNumToEarth = BitConverter.ToInt16(this.Data, 142);

@@ -646,12 +646,12 @@ namespace FCollector.DataStruct
                     // on. It is cloned so that later changes to the ping cannot alter it.
                     if (MatrixCorrectHigh == null && PingData.OriADPData.FixedLeader.WorkMode == iFlowWorkMode.RP9High)
                     {
-                        MatrixCorrectHigh = (float[])((ADPDS_CorrMatrix)PingData.OriADPData.CorrMatrix).Value.Clone();
+                        MatrixCorrectHigh = (float[])PingData.OriADPData.CorrMatrix.Value.Clone();
                     }
 
                     if (MatrixCorrectLow == null && PingData.OriADPData.FixedLeader.WorkMode == iFlowWorkMode.RP9Low)
                     {
-                        MatrixCorrectLow = (float[])((ADPDS_CorrMatrix)PingData.OriADPData.CorrMatrix).Value.Clone();
+                        MatrixCorrectLow = (float[])PingData.OriADPData.CorrMatrix.Value.Clone();
                     }
 
                     // In single-range mode with WaterMode 3, Frequency 0 fills the high matrix and
@@ -661,11 +661,11 @@ namespace FCollector.DataStruct
                         //单档模式按频率保存校正矩阵
                         if (PingData.OriADPData.FixedLeader.Frequency == 0 && MatrixCorrectHigh == null)
                         {
-                            MatrixCorrectHigh = (float[])((ADPDS_CorrMatrix)PingData.OriADPData.CorrMatrix).Value.Clone();
+                            MatrixCorrectHigh = (float[])PingData.OriADPData.CorrMatrix.Value.Clone();
                         }
                         if (PingData.OriADPData.FixedLeader.Frequency == 1 && MatrixCorrectLow == null)
                         {
-                            MatrixCorrectLow = (float[])((ADPDS_CorrMatrix)PingData.OriADPData.CorrMatrix).Value.Clone();
+                            MatrixCorrectLow = (float[])PingData.OriADPData.CorrMatrix.Value.Clone();
                         }
                     }
                 }
@@ -703,7 +703,7 @@ namespace FCollector.DataStruct
                         DataCount = iFlowRecordList.Where(it => it.IsRecord).Count();
 
                         List<ResultData> infoList = iFlowRecordList.
-                                   Where(item => item.IsRecord).Select(item => (ResultData)item.CurResultData[BackPara.Reference]).ToList();
+                                   Where(item => item.IsRecord).Select(item => item.CurResultData[BackPara.Reference]).ToList();
 
                         if (FMath.IsValid(pingData.CurResultData[BackPara.Reference].CurVel))
                         {
@@ -778,12 +778,12 @@ namespace FCollector.DataStruct
                 {
                     if (iFlowRecordList[0].CurResultData[BackPara.Reference] != null)
                     {
-                        StartRecordTime = SecondsToDateTime(((ResultData)iFlowRecordList[0].CurResultData[BackPara.Reference]).StartTime);
+                        StartRecordTime = SecondsToDateTime(iFlowRecordList[0].CurResultData[BackPara.Reference].StartTime);
                     }
 
                     if (iFlowRecordList[iFlowRecordList.Count - 1].CurResultData[BackPara.Reference] != null)
                     {
-                        EndRecordTime = SecondsToDateTime(((ResultData)iFlowRecordList[iFlowRecordList.Count - 1].CurResultData[BackPara.Reference]).CurTime);
+                        EndRecordTime = SecondsToDateTime(iFlowRecordList[iFlowRecordList.Count - 1].CurResultData[BackPara.Reference].CurTime);
                     }
                 }
             }

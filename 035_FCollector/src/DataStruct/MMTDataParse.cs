@@ -21,7 +21,7 @@ namespace FCollector.DataStruct
                 // Site info is written into the shared task before the sections are parsed. Each
                 // section then overwrites the shared ParaSet, offset and command lists in document
                 // order.
-                XmlElement firstChild = (XmlElement)this.mMTFile.DocumentElement;
+                XmlElement firstChild = mMTFile.DocumentElement;
                 XmlNodeList definedNodes = firstChild.SelectNodes("SectionMeasures/SectionMeasure");
                 parseResult.FileName = meaPath;
                 parseResult.siteinfo = GetSiteInfoParse(firstChild.GetElementsByTagName("SiteInformation")[0]);

@@ -263,7 +263,7 @@ namespace FCollector.DataStruct
                 // continuous. For example, {"A","","B"} gives Command_Value0 = A and
                 // Command_Value1 = B.
                 int cmdCount = 0;
-                string[] cmds = IFlowSys.SendCMD.ProjectCMD as String[];
+                string[] cmds = IFlowSys.SendCMD.ProjectCMD;
                 for (int cmdIndex = 0; cmdIndex < cmds.Length; cmdIndex++)
                 {
                     String commd = cmds[cmdIndex];
@@ -397,7 +397,7 @@ namespace FCollector.DataStruct
                     // Reference 0 is written under "Bottom". Every other reference uses its enum
                     // name, so a matching child node must exist in the Discharge template or
                     // AppendChild throws on null.
-                    string referenceName = (int)summary.Reference == 0 ? "Bottom" : summary.Reference.ToString();
+                    string referenceName = summary.Reference == 0 ? "Bottom" : summary.Reference.ToString();
                     m_Discharge.SelectSingleNode("Discharge_Summary/" + referenceName).AppendChild(disChargeSummary);
                 }
                 m_Discharge.SelectSingleNode("Discharge_Summary/Water_track").AppendChild(CreateDischargeSummaryIndex(line, null, i, true));

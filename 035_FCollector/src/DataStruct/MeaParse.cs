@@ -54,13 +54,13 @@ namespace FCollector.DataStruct
             }
             mea.FileName = meaPath;
           
-            XmlElement root = (XmlElement)m_MEAFile.DocumentElement;
+            XmlElement root = m_MEAFile.DocumentElement;
             // Only the first site element is used. If the file has none, the indexer returns null
             // and GetSiteInfoParse throws on the first lookup.
-            mea.siteinfo = GetSiteInfoParse((XmlNode)((XmlNodeList)((XmlElement)root).GetElementsByTagName("site"))[0]);
+            mea.siteinfo = GetSiteInfoParse(root.GetElementsByTagName("site")[0]);
             // GetElementsByTagName searches all descendants, so transect elements nested at any
             // depth are collected in document order.
-            mea.transect = GetTransectsParse((XmlNodeList)(((XmlElement)root).GetElementsByTagName("transect")));
+            mea.transect = GetTransectsParse(root.GetElementsByTagName("transect"));
             return mea;
         }
         #endregion
@@ -89,11 +89,11 @@ namespace FCollector.DataStruct
             // Takes the second attribute by position, not by name, so the order of attributes on
             // each transect element matters. A transect with fewer than two attributes throws
             // here.
-            trans.checkedArt = (string)element.Attributes[1].InnerText;
-            trans.FileName = (string)Path.GetFileNameWithoutExtension(GetTextFromNode(element, "name"));
+            trans.checkedArt = element.Attributes[1].InnerText;
+            trans.FileName = Path.GetFileNameWithoutExtension(GetTextFromNode(element, "name"));
             // Only the first section element under the transect is read. A transect without one
             // passes null, and the cast in GetConfigParam then fails.
-            trans.MEAConfigPara = GetConfigParam((XmlNode)((XmlElement)element).GetElementsByTagName("section")[0]);
+            trans.MEAConfigPara = GetConfigParam(element.GetElementsByTagName("section")[0]);
             return trans;
         }
 
@@ -141,11 +141,11 @@ namespace FCollector.DataStruct
             // meaShoreSideConfig, meaFlowConfig and meaIntensity. After parsing, these hold the
             // settings of the last transect only, while every ParaSet keeps its own converted
             // copy.
-            IFlowSys.IFowTask.meaScreenConfig = GetScreenConfig((XmlNode)((XmlElement)parentel).GetElementsByTagName("screen")[0]);
-            IFlowSys.IFowTask.meaSystemConfig = GetSystemConfig((XmlNode)((XmlElement)parentel).GetElementsByTagName("system")[0]);
-            IFlowSys.IFowTask.meaShoreSideConfig = GetEdgeConfig((XmlNode)((XmlElement)parentel).GetElementsByTagName("sidestreams")[0]);
-            IFlowSys.IFowTask.meaFlowConfig = GetFlowConfig((XmlNode)((XmlElement)parentel).GetElementsByTagName("channel")[0]);
-            IFlowSys.IFowTask.meaIntensity = GetIntensityConfig((XmlNode)((XmlElement)parentel).GetElementsByTagName("intensity")[0]);
+            IFlowSys.IFowTask.meaScreenConfig = GetScreenConfig(parentel.GetElementsByTagName("screen")[0]);
+            IFlowSys.IFowTask.meaSystemConfig = GetSystemConfig(parentel.GetElementsByTagName("system")[0]);
+            IFlowSys.IFowTask.meaShoreSideConfig = GetEdgeConfig(parentel.GetElementsByTagName("sidestreams")[0]);
+            IFlowSys.IFowTask.meaFlowConfig = GetFlowConfig(parentel.GetElementsByTagName("channel")[0]);
+            IFlowSys.IFowTask.meaIntensity = GetIntensityConfig(parentel.GetElementsByTagName("intensity")[0]);
 
             // The string settings must be stored in the shared configs above before this point,
             // because every conversion below reads them back from there.
@@ -497,7 +497,7 @@ namespace FCollector.DataStruct
             // Matches descendants at any depth and takes the first one. A name that also appears
             // in a nested child element can return that child's text.
             if (node.GetElementsByTagName(name).Count != 0)
-                text = (string)(node.GetElementsByTagName(name)[0].InnerText);
+                text = node.GetElementsByTagName(name)[0].InnerText;
             else
                 text = "";
 

@@ -491,36 +491,36 @@ public class PD22_OutData : ADPBaseStruct
             // Each scaled field is a signed 16-bit integer divided by a fixed factor, so it can
             // never exceed 32767 divided by that factor. For example, a raw 15000 gives 1500.0
             // here.
-            SpeedOfSound = (float)ReadInt16(Data, 10) / 10f;
+            SpeedOfSound = ReadInt16(Data, 10) / 10f;
             // Hundredths: a raw 1234 gives 12.34, and the range is -327.68 to 327.67.
-            PressDepth = (float)ReadInt16(Data, 12) / 100f;
+            PressDepth = ReadInt16(Data, 12) / 100f;
             // Angles share the /100 scale, so a raw 35999 would overflow a short. Headings above
             // 327.67 are therefore reachable only if the raw value is negative.
-            Heading = (float)ReadInt16(Data, 14) / 100f;
-            Pitch = (float)ReadInt16(Data, 16) / 100f;
-            Roll = (float)ReadInt16(Data, 18) / 100f;
-            Salinity = (float)ReadInt16(Data, 20) / 100f;
-            Temperature = (float)ReadInt16(Data, 22) / 100f;
+            Heading = ReadInt16(Data, 14) / 100f;
+            Pitch = ReadInt16(Data, 16) / 100f;
+            Roll = ReadInt16(Data, 18) / 100f;
+            Salinity = ReadInt16(Data, 20) / 100f;
+            Temperature = ReadInt16(Data, 22) / 100f;
             // Velocities are in thousandths: a raw -500 gives -0.5, and the magnitude is limited
             // to about 32.767.
-            NorthVelBeam = (float)ReadInt16(Data, 24) / 1000f;
-            EastVelBeam = (float)ReadInt16(Data, 26) / 1000f;
-            UpVelBeam = (float)ReadInt16(Data, 28) / 1000f;
-            ErrVelBeam = (float)ReadInt16(Data, 30) / 1000f;
-            NorthVelEarth = (float)ReadInt16(Data, 32) / 1000f;
-            EastVelEarth = (float)ReadInt16(Data, 34) / 1000f;
-            UpVelEarth = (float)ReadInt16(Data, 36) / 1000f;
-            ErrVelEarth = (float)ReadInt16(Data, 38) / 1000f;
+            NorthVelBeam = ReadInt16(Data, 24) / 1000f;
+            EastVelBeam = ReadInt16(Data, 26) / 1000f;
+            UpVelBeam = ReadInt16(Data, 28) / 1000f;
+            ErrVelBeam = ReadInt16(Data, 30) / 1000f;
+            NorthVelEarth = ReadInt16(Data, 32) / 1000f;
+            EastVelEarth = ReadInt16(Data, 34) / 1000f;
+            UpVelEarth = ReadInt16(Data, 36) / 1000f;
+            ErrVelEarth = ReadInt16(Data, 38) / 1000f;
             // The speed uses the velocity scale (/1000) but the direction uses the angle scale
             // (/100). Keep the two paired when changing either one.
-            EarthVel = (float)ReadInt16(Data, 40) / 1000f;
-            EarthDir = (float)ReadInt16(Data, 42) / 100f;
+            EarthVel = ReadInt16(Data, 40) / 1000f;
+            EarthDir = ReadInt16(Data, 42) / 100f;
             // The four bottom ranges are consecutive 2-byte fields ending at offset 50, which sets
             // the 52-byte minimum length.
-            Bm1RngBtm = (float)ReadInt16(Data, 44) / 100f;
-            Bm2RngBtm = (float)ReadInt16(Data, 46) / 100f;
-            Bm3RngBtm = (float)ReadInt16(Data, 48) / 100f;
-            Bm4RngBtm = (float)ReadInt16(Data, 50) / 100f;
+            Bm1RngBtm = ReadInt16(Data, 44) / 100f;
+            Bm2RngBtm = ReadInt16(Data, 46) / 100f;
+            Bm3RngBtm = ReadInt16(Data, 48) / 100f;
+            Bm4RngBtm = ReadInt16(Data, 50) / 100f;
             result = true;
         }
         catch

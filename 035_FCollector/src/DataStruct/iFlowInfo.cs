@@ -125,7 +125,7 @@ namespace FCollector.DataStruct
                 // Reset leaves it.
                 if (outerGNSS.Count() <= 0)
                 {
-                    outerGNSS = (ADPDS_GNSS[])OriADPData.GNSS;
+                    outerGNSS = OriADPData.GNSS;
                 }
                 return outerGNSS;
             }
@@ -1088,7 +1088,7 @@ namespace FCollector.DataStruct
         private GPGGA GetGNSSDataInfo()
         {
             GPGGA obj = new GPGGA();
-            ADPDS_GNSS[] gnssArray = (ADPDS_GNSS[])m_OriADPData.GNSS;
+            ADPDS_GNSS[] gnssArray = m_OriADPData.GNSS;
             for (int i = 0; i < gnssArray.Length; i++)
             {
                 var item = gnssArray[i];
@@ -1116,7 +1116,7 @@ namespace FCollector.DataStruct
         private GPGGANE GNSSDataInfo()
         {
             GPGGANE obj = new GPGGANE();
-            ADPDS_GNSS[] gnssArray = (ADPDS_GNSS[])m_OriADPData.GNSS;
+            ADPDS_GNSS[] gnssArray = m_OriADPData.GNSS;
             for (int i = 0; i < gnssArray.Length; i++)
             {
                 var item = gnssArray[i];

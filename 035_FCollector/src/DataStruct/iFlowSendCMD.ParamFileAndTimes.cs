@@ -24,77 +24,77 @@ namespace FCollector.DataStruct
                     // Section and key names must match the ones SaveParam writes, or the values
                     // will not round-trip.
                     sSection = "B参数";
-                    BP = (string)iflowini.IniReadValue(sSection, "BP");
+                    BP = iflowini.IniReadValue(sSection, "BP");
 
                     sSection = "通讯参数";
-                    CR = (string)iflowini.IniReadValue(sSection, "CR");
-                    CS = (string)iflowini.IniReadValue(sSection, "CS");
+                    CR = iflowini.IniReadValue(sSection, "CR");
+                    CS = iflowini.IniReadValue(sSection, "CS");
 
                     sSection = "转发参数";
-                    EA = (string)iflowini.IniReadValue(sSection, "EA");
-                    EC = (string)iflowini.IniReadValue(sSection, "EC");
-                    ED = (string)iflowini.IniReadValue(sSection, "ED");
-                    EH = (string)iflowini.IniReadValue(sSection, "EH");
-                    EP = (string)iflowini.IniReadValue(sSection, "EP");
-                    ER = (string)iflowini.IniReadValue(sSection, "ER");
-                    ES = (string)iflowini.IniReadValue(sSection, "ES");
-                    ET = (string)iflowini.IniReadValue(sSection, "ET");
-                    EU = (string)iflowini.IniReadValue(sSection, "EU");
-                    EX = (string)iflowini.IniReadValue(sSection, "EX");
-                    EZ = (string)iflowini.IniReadValue(sSection, "EZ");
+                    EA = iflowini.IniReadValue(sSection, "EA");
+                    EC = iflowini.IniReadValue(sSection, "EC");
+                    ED = iflowini.IniReadValue(sSection, "ED");
+                    EH = iflowini.IniReadValue(sSection, "EH");
+                    EP = iflowini.IniReadValue(sSection, "EP");
+                    ER = iflowini.IniReadValue(sSection, "ER");
+                    ES = iflowini.IniReadValue(sSection, "ES");
+                    ET = iflowini.IniReadValue(sSection, "ET");
+                    EU = iflowini.IniReadValue(sSection, "EU");
+                    EX = iflowini.IniReadValue(sSection, "EX");
+                    EZ = iflowini.IniReadValue(sSection, "EZ");
 
                     sSection = "参数参数";
-                    ME = (string)iflowini.IniReadValue(sSection, "ME");
-                    MM = (string)iflowini.IniReadValue(sSection, "MM");
-                    MR = (string)iflowini.IniReadValue(sSection, "MR");
+                    ME = iflowini.IniReadValue(sSection, "ME");
+                    MM = iflowini.IniReadValue(sSection, "MM");
+                    MR = iflowini.IniReadValue(sSection, "MR");
 
                     sSection = "P参数";
-                    PA = (string)iflowini.IniReadValue(sSection, "PA");
-                    PC = (string)iflowini.IniReadValue(sSection, "PC");
-                    PS = (string)iflowini.IniReadValue(sSection, "PS");
+                    PA = iflowini.IniReadValue(sSection, "PA");
+                    PC = iflowini.IniReadValue(sSection, "PC");
+                    PS = iflowini.IniReadValue(sSection, "PS");
 
                     sSection = "T参数";
-                    TB = (string)iflowini.IniReadValue(sSection, "TB");
-                    TC = (string)iflowini.IniReadValue(sSection, "TC");
-                    TE = (string)iflowini.IniReadValue(sSection, "TE");
-                    TF = (string)iflowini.IniReadValue(sSection, "TF");
-                    TP = (string)iflowini.IniReadValue(sSection, "TP");
-                    TS = (string)iflowini.IniReadValue(sSection, "TS");
+                    TB = iflowini.IniReadValue(sSection, "TB");
+                    TC = iflowini.IniReadValue(sSection, "TC");
+                    TE = iflowini.IniReadValue(sSection, "TE");
+                    TF = iflowini.IniReadValue(sSection, "TF");
+                    TP = iflowini.IniReadValue(sSection, "TP");
+                    TS = iflowini.IniReadValue(sSection, "TS");
 
                     sSection = "W参数";
-                    WC = (string)iflowini.IniReadValue(sSection, "WC");
-                    WD = (string)iflowini.IniReadValue(sSection, "WD");
-                    WE = (string)iflowini.IniReadValue(sSection, "WE");
-                    WF = (string)iflowini.IniReadValue(sSection, "WF");
-                    WM = (string)iflowini.IniReadValue(sSection, "WM");
-                    WN = (string)iflowini.IniReadValue(sSection, "WN");
-                    WP = (string)iflowini.IniReadValue(sSection, "WP");
-                    WS = (string)iflowini.IniReadValue(sSection, "WS");
-                    WV = (string)iflowini.IniReadValue(sSection, "WV");
+                    WC = iflowini.IniReadValue(sSection, "WC");
+                    WD = iflowini.IniReadValue(sSection, "WD");
+                    WE = iflowini.IniReadValue(sSection, "WE");
+                    WF = iflowini.IniReadValue(sSection, "WF");
+                    WM = iflowini.IniReadValue(sSection, "WM");
+                    WN = iflowini.IniReadValue(sSection, "WN");
+                    WP = iflowini.IniReadValue(sSection, "WP");
+                    WS = iflowini.IniReadValue(sSection, "WS");
+                    WV = iflowini.IniReadValue(sSection, "WV");
 
                     sSection = "Z参数";
-                    ZD = (string)iflowini.IniReadValue(sSection, "ZD");
-                    ZP = (string)iflowini.IniReadValue(sSection, "ZP");
-                    KP = (string)iflowini.IniReadValue(sSection, "KP");
+                    ZD = iflowini.IniReadValue(sSection, "ZD");
+                    ZP = iflowini.IniReadValue(sSection, "ZP");
+                    KP = iflowini.IniReadValue(sSection, "KP");
 
                     sSection = "G参数";
-                    GT = (string)iflowini.IniReadValue(sSection, "GT");
+                    GT = iflowini.IniReadValue(sSection, "GT");
 
                     sSection = "Q参数";
-                    QA = (string)iflowini.IniReadValue(sSection, "QA");
-                    QB = (string)iflowini.IniReadValue(sSection, "QB");
-                    QC = (string)iflowini.IniReadValue(sSection, "QC");
-                    QD = (string)iflowini.IniReadValue(sSection, "QD");
-                    QG = (string)iflowini.IniReadValue(sSection, "QG");
-                    QH = (string)iflowini.IniReadValue(sSection, "QH");
-                    QK = (string)iflowini.IniReadValue(sSection, "QK");
-                    QL = (string)iflowini.IniReadValue(sSection, "QL");
-                    QM = (string)iflowini.IniReadValue(sSection, "QM");
-                    QN = (string)iflowini.IniReadValue(sSection, "QN");
-                    QR = (string)iflowini.IniReadValue(sSection, "QR");
-                    QS = (string)iflowini.IniReadValue(sSection, "QS");
-                    QV = (string)iflowini.IniReadValue(sSection, "QV");
-                    QE = (string)iflowini.IniReadValue(sSection, "QE");
+                    QA = iflowini.IniReadValue(sSection, "QA");
+                    QB = iflowini.IniReadValue(sSection, "QB");
+                    QC = iflowini.IniReadValue(sSection, "QC");
+                    QD = iflowini.IniReadValue(sSection, "QD");
+                    QG = iflowini.IniReadValue(sSection, "QG");
+                    QH = iflowini.IniReadValue(sSection, "QH");
+                    QK = iflowini.IniReadValue(sSection, "QK");
+                    QL = iflowini.IniReadValue(sSection, "QL");
+                    QM = iflowini.IniReadValue(sSection, "QM");
+                    QN = iflowini.IniReadValue(sSection, "QN");
+                    QR = iflowini.IniReadValue(sSection, "QR");
+                    QS = iflowini.IniReadValue(sSection, "QS");
+                    QV = iflowini.IniReadValue(sSection, "QV");
+                    QE = iflowini.IniReadValue(sSection, "QE");
                     return true;
                 }
                 return false;
@@ -214,7 +214,7 @@ namespace FCollector.DataStruct
             //开启总流量
             int iTemp, iYear, iMonth, iDay, iHour, iMinute, iScend;
 
-            iTemp = (int)TFTime.Year;
+            iTemp = TFTime.Year;
             // Substring(2) keeps the last two digits of a four-digit year, so 2024 gives 24. A
             // year below 100 has a text shorter than two characters and makes Substring throw.
             iYear = HCollector.FunctionClass.Parse.Str2Integer(iTemp.ToString().Substring(2));

@@ -85,7 +85,7 @@ namespace FCollector.DataStruct
                     // concurrent subscription is lost.
                     handler = System.Threading.Interlocked.CompareExchange(ref currentProjectChanged, handler3, handler2);
                 }
-                while ((object)handler != (object)handler2);
+                while (handler != (object)handler2);
             }
             remove
             {
@@ -100,7 +100,7 @@ namespace FCollector.DataStruct
                     // first pass.
                     handler = System.Threading.Interlocked.CompareExchange(ref currentProjectChanged, handler3, handler2);
                 }
-                while ((object)handler != (object)handler2);
+                while (handler != (object)handler2);
             }
         }
         /// <summary>

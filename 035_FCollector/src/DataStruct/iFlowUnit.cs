@@ -19,7 +19,7 @@ namespace FCollector.DataStruct
             {
                 // Cloning before conversion matters because the conversion below rewrites every
                 // field in place; without it the caller's metric data would be overwritten.
-                lineOut = (FSurveyLine)line.Clone();
+                lineOut = line.Clone();
                 // Only call this on a line whose values are still in the metric base units;
                 // converting an already converted line scales it a second time (feet of feet).
                 ChangeLineDataByCurUnit(ref lineOut);
@@ -120,175 +120,175 @@ namespace FCollector.DataStruct
                 // Each field is widened to double for conversion and narrowed back to float.
                 // Precision is limited to float: 0.1 stored as float reads back as
                 // 0.100000001490116.
-                val_Conv = ((ResultData)pinData.CurResultData[i]).HDepth;
-                ((ResultData)pinData.CurResultData[i]).HDepth = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit);    //水深高;
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Wide;
-                ((ResultData)pinData.CurResultData[i]).Wide = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //断面宽
+                val_Conv = pinData.CurResultData[i].HDepth;
+                pinData.CurResultData[i].HDepth = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit);    //水深高;
+                val_Conv = pinData.CurResultData[i].Wide;
+                pinData.CurResultData[i].Wide = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //断面宽
                 // Areas use their own unit and converter, not the square of the length conversion,
                 // so the area and length settings may differ.
-                val_Conv = ((ResultData)pinData.CurResultData[i]).SArea;               //断面面积             
-                ((ResultData)pinData.CurResultData[i]).SArea = (float)ChangeAreaUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Areaunit);       //断面面积
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Hmean;
-                ((ResultData)pinData.CurResultData[i]).Hmean = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //水面平均深度
-                val_Conv = ((ResultData)pinData.CurResultData[i]).VelMean;
-                ((ResultData)pinData.CurResultData[i]).VelMean = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
-                val_Conv = ((ResultData)pinData.CurResultData[i]).CurVel;
-                ((ResultData)pinData.CurResultData[i]).CurVel = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
+                val_Conv = pinData.CurResultData[i].SArea;               //断面面积             
+                pinData.CurResultData[i].SArea = (float)ChangeAreaUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Areaunit);       //断面面积
+                val_Conv = pinData.CurResultData[i].Hmean;
+                pinData.CurResultData[i].Hmean = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //水面平均深度
+                val_Conv = pinData.CurResultData[i].VelMean;
+                pinData.CurResultData[i].VelMean = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
+                val_Conv = pinData.CurResultData[i].CurVel;
+                pinData.CurResultData[i].CurVel = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
                 // Discharge values change only when the flow unit is ft3ps; every other flow unit
                 // leaves them as they are.
-                val_Conv = ((ResultData)pinData.CurResultData[i]).QTotal;
-                ((ResultData)pinData.CurResultData[i]).QTotal = (float)ChangeFlowUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Flowunit);    //断面总流量
-                val_Conv = ((ResultData)pinData.CurResultData[i]).QReal;
-                ((ResultData)pinData.CurResultData[i]).QReal = (float)ChangeFlowUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Flowunit);
-                val_Conv = ((ResultData)pinData.CurResultData[i]).QCell[0];
-                ((ResultData)pinData.CurResultData[i]).QCell[0] = (float)ChangeFlowUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Flowunit);
-                val_Conv = ((ResultData)pinData.CurResultData[i]).QCell[1];
-                ((ResultData)pinData.CurResultData[i]).QCell[1] = (float)ChangeFlowUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Flowunit);
-                val_Conv = ((ResultData)pinData.CurResultData[i]).QCell[2];
-                ((ResultData)pinData.CurResultData[i]).QCell[2] = (float)ChangeFlowUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Flowunit);
-                val_Conv = ((ResultData)pinData.CurResultData[i]).QCell[3];
-                ((ResultData)pinData.CurResultData[i]).QCell[3] = (float)ChangeFlowUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Flowunit);
-                val_Conv = ((ResultData)pinData.CurResultData[i]).QStart;
-                ((ResultData)pinData.CurResultData[i]).QStart = (float)ChangeFlowUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Flowunit);
-                val_Conv = ((ResultData)pinData.CurResultData[i]).QTop;
-                ((ResultData)pinData.CurResultData[i]).QTop = (float)ChangeFlowUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Flowunit);
-                val_Conv = ((ResultData)pinData.CurResultData[i]).QBottom;
-                ((ResultData)pinData.CurResultData[i]).QBottom = (float)ChangeFlowUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Flowunit);
-                val_Conv = ((ResultData)pinData.CurResultData[i]).QCenter;
-                ((ResultData)pinData.CurResultData[i]).QCenter = (float)ChangeFlowUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Flowunit);
-                val_Conv = ((ResultData)pinData.CurResultData[i]).QEnd;
-                ((ResultData)pinData.CurResultData[i]).QEnd = (float)ChangeFlowUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Flowunit);
+                val_Conv = pinData.CurResultData[i].QTotal;
+                pinData.CurResultData[i].QTotal = (float)ChangeFlowUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Flowunit);    //断面总流量
+                val_Conv = pinData.CurResultData[i].QReal;
+                pinData.CurResultData[i].QReal = (float)ChangeFlowUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Flowunit);
+                val_Conv = pinData.CurResultData[i].QCell[0];
+                pinData.CurResultData[i].QCell[0] = (float)ChangeFlowUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Flowunit);
+                val_Conv = pinData.CurResultData[i].QCell[1];
+                pinData.CurResultData[i].QCell[1] = (float)ChangeFlowUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Flowunit);
+                val_Conv = pinData.CurResultData[i].QCell[2];
+                pinData.CurResultData[i].QCell[2] = (float)ChangeFlowUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Flowunit);
+                val_Conv = pinData.CurResultData[i].QCell[3];
+                pinData.CurResultData[i].QCell[3] = (float)ChangeFlowUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Flowunit);
+                val_Conv = pinData.CurResultData[i].QStart;
+                pinData.CurResultData[i].QStart = (float)ChangeFlowUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Flowunit);
+                val_Conv = pinData.CurResultData[i].QTop;
+                pinData.CurResultData[i].QTop = (float)ChangeFlowUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Flowunit);
+                val_Conv = pinData.CurResultData[i].QBottom;
+                pinData.CurResultData[i].QBottom = (float)ChangeFlowUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Flowunit);
+                val_Conv = pinData.CurResultData[i].QCenter;
+                pinData.CurResultData[i].QCenter = (float)ChangeFlowUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Flowunit);
+                val_Conv = pinData.CurResultData[i].QEnd;
+                pinData.CurResultData[i].QEnd = (float)ChangeFlowUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Flowunit);
                 #endregion
                 #region 流速数据转换
                 // Acell and Ecell are converted over their full length, whatever size they have;
                 // an empty array is simply skipped.
-                for (j = 0; j < ((ResultData)pinData.CurResultData[i]).Acell.Length; j++)
+                for (j = 0; j < pinData.CurResultData[i].Acell.Length; j++)
                 {
-                    val_Conv = ((ResultData)pinData.CurResultData[i]).Acell[j];
-                    ((ResultData)pinData.CurResultData[i]).Acell[j] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit);
+                    val_Conv = pinData.CurResultData[i].Acell[j];
+                    pinData.CurResultData[i].Acell[j] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit);
                 }
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Distrack;
-                ((ResultData)pinData.CurResultData[i]).Distrack = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //定位累计距离
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Vboat;
-                ((ResultData)pinData.CurResultData[i]).Vboat = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //船体速度
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Vearth[0];
-                ((ResultData)pinData.CurResultData[i]).Vearth[0] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //X轴大地速度
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Vearth[1];
-                ((ResultData)pinData.CurResultData[i]).Vearth[1] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //Y轴大地速度              
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Vearth[2];
-                ((ResultData)pinData.CurResultData[i]).Vearth[2] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //Z轴大地速度
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Vearth[3];
-                ((ResultData)pinData.CurResultData[i]).Vearth[3] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //大地速度模值
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Vgps[0];
-                ((ResultData)pinData.CurResultData[i]).Vgps[0] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //GPS修正船体速度
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Vgps[1];
-                ((ResultData)pinData.CurResultData[i]).Vgps[1] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //GPS修正船体速度
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Vgps[2];
-                ((ResultData)pinData.CurResultData[i]).Vgps[2] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //GPS修正船体速度
+                val_Conv = pinData.CurResultData[i].Distrack;
+                pinData.CurResultData[i].Distrack = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //定位累计距离
+                val_Conv = pinData.CurResultData[i].Vboat;
+                pinData.CurResultData[i].Vboat = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //船体速度
+                val_Conv = pinData.CurResultData[i].Vearth[0];
+                pinData.CurResultData[i].Vearth[0] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //X轴大地速度
+                val_Conv = pinData.CurResultData[i].Vearth[1];
+                pinData.CurResultData[i].Vearth[1] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //Y轴大地速度              
+                val_Conv = pinData.CurResultData[i].Vearth[2];
+                pinData.CurResultData[i].Vearth[2] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //Z轴大地速度
+                val_Conv = pinData.CurResultData[i].Vearth[3];
+                pinData.CurResultData[i].Vearth[3] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //大地速度模值
+                val_Conv = pinData.CurResultData[i].Vgps[0];
+                pinData.CurResultData[i].Vgps[0] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //GPS修正船体速度
+                val_Conv = pinData.CurResultData[i].Vgps[1];
+                pinData.CurResultData[i].Vgps[1] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //GPS修正船体速度
+                val_Conv = pinData.CurResultData[i].Vgps[2];
+                pinData.CurResultData[i].Vgps[2] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //GPS修正船体速度
 
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Vgps[3];
-                ((ResultData)pinData.CurResultData[i]).Vgps[3] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //GPS修正船体速度
+                val_Conv = pinData.CurResultData[i].Vgps[3];
+                pinData.CurResultData[i].Vgps[3] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //GPS修正船体速度
 
-                for (k = 0; k < ((ResultData)pinData.CurResultData[i]).Ecell.Length; k++)
+                for (k = 0; k < pinData.CurResultData[i].Ecell.Length; k++)
                 {
-                    val_Conv = ((ResultData)pinData.CurResultData[i]).Ecell[k];
-                    ((ResultData)pinData.CurResultData[i]).Ecell[k] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit);
+                    val_Conv = pinData.CurResultData[i].Ecell[k];
+                    pinData.CurResultData[i].Ecell[k] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit);
                 }
 
 
                 // Velocity-type fields use the velocity unit, and boat or earth speeds use the
                 // speed unit. The two settings are independent, so which converter a field gets
                 // decides the unit it is shown in.
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Vcell[0];
-                ((ResultData)pinData.CurResultData[i]).Vcell[0] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Vcell[2];
-                ((ResultData)pinData.CurResultData[i]).Vcell[2] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Vcell[3];
-                ((ResultData)pinData.CurResultData[i]).Vcell[3] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
+                val_Conv = pinData.CurResultData[i].Vcell[0];
+                pinData.CurResultData[i].Vcell[0] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
+                val_Conv = pinData.CurResultData[i].Vcell[2];
+                pinData.CurResultData[i].Vcell[2] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
+                val_Conv = pinData.CurResultData[i].Vcell[3];
+                pinData.CurResultData[i].Vcell[3] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
 
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Vflow[0];
-                ((ResultData)pinData.CurResultData[i]).Vflow[0] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Vflow[1];
-                ((ResultData)pinData.CurResultData[i]).Vflow[1] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Vflow[2];
-                ((ResultData)pinData.CurResultData[i]).Vflow[2] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Vflow[3];
-                ((ResultData)pinData.CurResultData[i]).Vflow[3] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
+                val_Conv = pinData.CurResultData[i].Vflow[0];
+                pinData.CurResultData[i].Vflow[0] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
+                val_Conv = pinData.CurResultData[i].Vflow[1];
+                pinData.CurResultData[i].Vflow[1] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
+                val_Conv = pinData.CurResultData[i].Vflow[2];
+                pinData.CurResultData[i].Vflow[2] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
+                val_Conv = pinData.CurResultData[i].Vflow[3];
+                pinData.CurResultData[i].Vflow[3] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
 
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Vvtg[0];
-                ((ResultData)pinData.CurResultData[i]).Vvtg[0] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //VTG修正船体速度
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Vvtg[1];
-                ((ResultData)pinData.CurResultData[i]).Vvtg[1] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //VTG修正船体速度
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Vvtg[2];
-                ((ResultData)pinData.CurResultData[i]).Vvtg[2] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //VTG修正船体速度
+                val_Conv = pinData.CurResultData[i].Vvtg[0];
+                pinData.CurResultData[i].Vvtg[0] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //VTG修正船体速度
+                val_Conv = pinData.CurResultData[i].Vvtg[1];
+                pinData.CurResultData[i].Vvtg[1] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //VTG修正船体速度
+                val_Conv = pinData.CurResultData[i].Vvtg[2];
+                pinData.CurResultData[i].Vvtg[2] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //VTG修正船体速度
 
 
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Vvtg[3];
-                ((ResultData)pinData.CurResultData[i]).Vvtg[3] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //VTG修正船体速度
+                val_Conv = pinData.CurResultData[i].Vvtg[3];
+                pinData.CurResultData[i].Vvtg[3] = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //VTG修正船体速度
 
-                val_Conv = ((ResultData)pinData.CurResultData[i]).VboatMean;
-                ((ResultData)pinData.CurResultData[i]).VboatMean = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //船体速度
-                val_Conv = ((ResultData)pinData.CurResultData[i]).SideSpeed[0];
-                ((ResultData)pinData.CurResultData[i]).SideSpeed[0] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
-                val_Conv = ((ResultData)pinData.CurResultData[i]).SideSpeed[1];
-                ((ResultData)pinData.CurResultData[i]).SideSpeed[1] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
-                val_Conv = ((ResultData)pinData.CurResultData[i]).ReVflow[0];
-                ((ResultData)pinData.CurResultData[i]).ReVflow[0] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
-                val_Conv = ((ResultData)pinData.CurResultData[i]).ReVflow[1];
-                ((ResultData)pinData.CurResultData[i]).ReVflow[1] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
-                val_Conv = ((ResultData)pinData.CurResultData[i]).ReVflow[2];
-                ((ResultData)pinData.CurResultData[i]).ReVflow[2] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
-                val_Conv = ((ResultData)pinData.CurResultData[i]).ReVflow[3];
-                ((ResultData)pinData.CurResultData[i]).ReVflow[3] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
+                val_Conv = pinData.CurResultData[i].VboatMean;
+                pinData.CurResultData[i].VboatMean = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit); //船体速度
+                val_Conv = pinData.CurResultData[i].SideSpeed[0];
+                pinData.CurResultData[i].SideSpeed[0] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
+                val_Conv = pinData.CurResultData[i].SideSpeed[1];
+                pinData.CurResultData[i].SideSpeed[1] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
+                val_Conv = pinData.CurResultData[i].ReVflow[0];
+                pinData.CurResultData[i].ReVflow[0] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
+                val_Conv = pinData.CurResultData[i].ReVflow[1];
+                pinData.CurResultData[i].ReVflow[1] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
+                val_Conv = pinData.CurResultData[i].ReVflow[2];
+                pinData.CurResultData[i].ReVflow[2] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
+                val_Conv = pinData.CurResultData[i].ReVflow[3];
+                pinData.CurResultData[i].ReVflow[3] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit);
 
                 #endregion
                 #region 断面数据转换
-                val_Conv = ((ResultData)pinData.CurResultData[i]).SideArea[0];
-                ((ResultData)pinData.CurResultData[i]).SideArea[0] = (float)ChangeAreaUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Areaunit);    //左断面构成面积
-                val_Conv = ((ResultData)pinData.CurResultData[i]).SideArea[1];
-                ((ResultData)pinData.CurResultData[i]).SideArea[1] = (float)ChangeAreaUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Areaunit);    //右断面构成面积
-                val_Conv = ((ResultData)pinData.CurResultData[i]).SideDepth[0];
-                ((ResultData)pinData.CurResultData[i]).SideDepth[0] = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //断面左侧末端水深
-                val_Conv = ((ResultData)pinData.CurResultData[i]).SideDepth[1];
-                ((ResultData)pinData.CurResultData[i]).SideDepth[1] = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //断面右侧末端水深
-                val_Conv = ((ResultData)pinData.CurResultData[i]).HVert;
-                ((ResultData)pinData.CurResultData[i]).HVert = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //垂直声道水深
+                val_Conv = pinData.CurResultData[i].SideArea[0];
+                pinData.CurResultData[i].SideArea[0] = (float)ChangeAreaUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Areaunit);    //左断面构成面积
+                val_Conv = pinData.CurResultData[i].SideArea[1];
+                pinData.CurResultData[i].SideArea[1] = (float)ChangeAreaUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Areaunit);    //右断面构成面积
+                val_Conv = pinData.CurResultData[i].SideDepth[0];
+                pinData.CurResultData[i].SideDepth[0] = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //断面左侧末端水深
+                val_Conv = pinData.CurResultData[i].SideDepth[1];
+                pinData.CurResultData[i].SideDepth[1] = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //断面右侧末端水深
+                val_Conv = pinData.CurResultData[i].HVert;
+                pinData.CurResultData[i].HVert = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //垂直声道水深
                 #endregion
                 #region 断面定位数据转换
                 // Track positions are distances and use the length unit, so a track drawn from
                 // them is scaled together with depths and widths.
-                val_Conv = ((ResultData)pinData.CurResultData[i]).GGAPosTrack[0];
-                ((ResultData)pinData.CurResultData[i]).GGAPosTrack[0] = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //GGA航迹X
-                val_Conv = ((ResultData)pinData.CurResultData[i]).GGAPosTrack[1];
-                ((ResultData)pinData.CurResultData[i]).GGAPosTrack[1] = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //GGA航迹Y
-                val_Conv = ((ResultData)pinData.CurResultData[i]).VTGPosTrack[0];
-                ((ResultData)pinData.CurResultData[i]).VTGPosTrack[0] = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //VTG航迹X
-                val_Conv = ((ResultData)pinData.CurResultData[i]).VTGPosTrack[1];
-                ((ResultData)pinData.CurResultData[i]).VTGPosTrack[1] = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //VTG航迹Y
-                val_Conv = ((ResultData)pinData.CurResultData[i]).NonePosTrack[0];
-                ((ResultData)pinData.CurResultData[i]).NonePosTrack[0] = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //无航迹X
-                val_Conv = ((ResultData)pinData.CurResultData[i]).NonePosTrack[1];
-                ((ResultData)pinData.CurResultData[i]).NonePosTrack[1] = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //无航迹Y
-                val_Conv = ((ResultData)pinData.CurResultData[i]).BottomPosTrack[0];
-                ((ResultData)pinData.CurResultData[i]).BottomPosTrack[0] = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //底跟踪航迹X
-                val_Conv = ((ResultData)pinData.CurResultData[i]).BottomPosTrack[1];
-                ((ResultData)pinData.CurResultData[i]).BottomPosTrack[1] = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //底跟踪航迹Y
+                val_Conv = pinData.CurResultData[i].GGAPosTrack[0];
+                pinData.CurResultData[i].GGAPosTrack[0] = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //GGA航迹X
+                val_Conv = pinData.CurResultData[i].GGAPosTrack[1];
+                pinData.CurResultData[i].GGAPosTrack[1] = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //GGA航迹Y
+                val_Conv = pinData.CurResultData[i].VTGPosTrack[0];
+                pinData.CurResultData[i].VTGPosTrack[0] = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //VTG航迹X
+                val_Conv = pinData.CurResultData[i].VTGPosTrack[1];
+                pinData.CurResultData[i].VTGPosTrack[1] = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //VTG航迹Y
+                val_Conv = pinData.CurResultData[i].NonePosTrack[0];
+                pinData.CurResultData[i].NonePosTrack[0] = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //无航迹X
+                val_Conv = pinData.CurResultData[i].NonePosTrack[1];
+                pinData.CurResultData[i].NonePosTrack[1] = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //无航迹Y
+                val_Conv = pinData.CurResultData[i].BottomPosTrack[0];
+                pinData.CurResultData[i].BottomPosTrack[0] = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //底跟踪航迹X
+                val_Conv = pinData.CurResultData[i].BottomPosTrack[1];
+                pinData.CurResultData[i].BottomPosTrack[1] = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //底跟踪航迹Y
                 #endregion
                 #region 近底监测
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Mcell[0];
-                ((ResultData)pinData.CurResultData[i]).Mcell[0] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit); //近底监测流速模值
+                val_Conv = pinData.CurResultData[i].Mcell[0];
+                pinData.CurResultData[i].Mcell[0] = (float)ChangeVelocityUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Velocityunit); //近底监测流速模值
                 #endregion
                 #region 断面垂线数据转换
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Hbeam;
-                ((ResultData)pinData.CurResultData[i]).Hbeam = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //垂线测深      
-                val_Conv = ((ResultData)pinData.CurResultData[i]).BeamFlag;
-                ((ResultData)pinData.CurResultData[i]).BeamFlag = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit);
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Disline;
-                ((ResultData)pinData.CurResultData[i]).Disline = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //定位时航向偏移
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Dtop;
-                ((ResultData)pinData.CurResultData[i]).Dtop = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //垂线多线堆垛法测深上
-                val_Conv = ((ResultData)pinData.CurResultData[i]).Dbottom;
-                ((ResultData)pinData.CurResultData[i]).Dbottom = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //垂线多线堆垛法测深下
+                val_Conv = pinData.CurResultData[i].Hbeam;
+                pinData.CurResultData[i].Hbeam = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //垂线测深      
+                val_Conv = pinData.CurResultData[i].BeamFlag;
+                pinData.CurResultData[i].BeamFlag = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit);
+                val_Conv = pinData.CurResultData[i].Disline;
+                pinData.CurResultData[i].Disline = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //定位时航向偏移
+                val_Conv = pinData.CurResultData[i].Dtop;
+                pinData.CurResultData[i].Dtop = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //垂线多线堆垛法测深上
+                val_Conv = pinData.CurResultData[i].Dbottom;
+                pinData.CurResultData[i].Dbottom = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //垂线多线堆垛法测深下
                 #endregion            
         }
     }

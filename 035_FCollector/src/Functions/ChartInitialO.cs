@@ -47,7 +47,7 @@ namespace FCollector.Functions
             chart.ChartAreas[0].AxisX.MajorGrid.Enabled = true;
             chart.ChartAreas[0].AxisY.MajorGrid.Enabled = true;
             chart.ChartAreas[0].AxisY.IsReversed = false;
-            chart.ChartAreas[0].AxisX.TitleFont = new Font((string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(7546), 10f, FontStyle.Regular);
+            chart.ChartAreas[0].AxisX.TitleFont = new Font(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(7546), 10f, FontStyle.Regular);
             chart.ChartAreas[0].AxisX.TitleAlignment = StringAlignment.Near;
             chart.BackGradientStyle = GradientStyle.VerticalCenter;
             // The fixed 0 to 1000 ranges with a 200 step give six labelled gridlines per axis: 0,
@@ -84,7 +84,7 @@ namespace FCollector.Functions
                 series.BackGradientStyle = GradientStyle.DiagonalRight;
                 series.BorderColor = Color.Black;
                 series.IsVisibleInLegend = false;
-                series.LegendText = (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(7554);
+                series.LegendText = btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(7554);
                 series.BorderWidth = 1;
                 series.ChartType = SeriesChartType.Line;
                 chart.Series.Add(series);
@@ -97,8 +97,8 @@ namespace FCollector.Functions
                 chart.Series[k].LabelAngle = 10;
             }
 
-            chart.ChartAreas[0].AxisX.LabelStyle.Format = (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(7562);
-            chart.ChartAreas[0].AxisY.LabelStyle.Format = (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(7562);
+            chart.ChartAreas[0].AxisX.LabelStyle.Format = btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(7562);
+            chart.ChartAreas[0].AxisY.LabelStyle.Format = btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(7562);
             // The chart is disabled after it is built, so it does not respond to user input.
             chart.Enabled = false;
         }

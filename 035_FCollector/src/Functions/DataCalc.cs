@@ -45,7 +45,7 @@ namespace FCollector.Functions
 
             // Words are read two bytes at a time in machine byte order. The last two bytes are
             // never read, and an odd trailing byte is dropped.
-            short[] ValueList = (short[])TransToInt16(bt);
+            short[] ValueList = TransToInt16(bt);
 
             // Point x values are numbered from 1, one per step of k.
             int x = 0;
@@ -63,10 +63,10 @@ namespace FCollector.Functions
                 Bea4List.Add(new PointF(x, ValueList[k + 3]));
             }
 
-            originalData.Beam1PF = (PointF[])Bea1List.ToArray();
-            originalData.Beam2PF = (PointF[])Bea2List.ToArray();
-            originalData.Beam3PF = (PointF[])Bea3List.ToArray();
-            originalData.Beam4PF = (PointF[])Bea4List.ToArray();
+            originalData.Beam1PF = Bea1List.ToArray();
+            originalData.Beam2PF = Bea2List.ToArray();
+            originalData.Beam3PF = Bea3List.ToArray();
+            originalData.Beam4PF = Bea4List.ToArray();
 
             Bea1List.Clear();
             Bea1List.Clear();
@@ -85,7 +85,7 @@ namespace FCollector.Functions
         private static short[] GetBeamValue(object bt, int flag)
         {
             // 16位数组存储
-            short[] value = (short[])TransToShort(bt);
+            short[] value = TransToShort(bt);
             // The first two words are skipped. For 40 bytes, 19 words are read and offset takes 2, 6
             // and 10, so each beam gets 3 values. For 20 bytes, each beam is empty.
             List<short> BeamList = new List<short>();
@@ -109,7 +109,7 @@ namespace FCollector.Functions
                 bealist.Add(BitConverter.ToInt16((byte[])bt, i));
             }
 
-            return (short[])(bealist.ToArray());
+            return bealist.ToArray();
         }
 
 
@@ -127,7 +127,7 @@ namespace FCollector.Functions
                 bealist.Add(BitConverter.ToInt16((byte[])bt, i));
             }
 
-            return (short[])(bealist.ToArray());
+            return bealist.ToArray();
         }
     }
 }

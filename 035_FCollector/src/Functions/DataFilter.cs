@@ -79,7 +79,7 @@ namespace FCollector.Functions
             }
 
 
-            return (int[])(identifyList.ToArray());
+            return identifyList.ToArray();
         }
 
 
@@ -103,7 +103,7 @@ namespace FCollector.Functions
 
             if (VX.Length == 0 || VY.Length == 0)
             {
-                return (Int16[])(identifyList.ToArray());
+                return identifyList.ToArray();
             }
 
             // The grouping and test must match TransToIdentifyDataX exactly, so the kept X and Y
@@ -134,7 +134,7 @@ namespace FCollector.Functions
             }
 
 
-            return (Int16[])(identifyList.ToArray());
+            return identifyList.ToArray();
         }
     }
 }

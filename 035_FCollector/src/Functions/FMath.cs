@@ -37,7 +37,7 @@ namespace FCollector.Functions
             if (buffer != null && buffer.Length != 0 && Sset < Eset && Eset <= buffer.Length)
             {
                 for (int i = Sset; i < Eset; i++)
-                    total += (ulong)buffer[i];
+                    total += buffer[i];
             }
             // When the Newcrc flag is set the sum is increased by one before truncation. So an
             // invalid range returns 1 instead of 0, and a sum of 70000 returns 70001 - 65536 =
@@ -66,7 +66,7 @@ namespace FCollector.Functions
                     if (Eset <= buffer.Count)
                     {
                         for (int i = Sset; i < Eset; i++)
-                            total += (ulong)buffer[i];
+                            total += buffer[i];
                     }
                 }
             }

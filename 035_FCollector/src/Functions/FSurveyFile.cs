@@ -260,94 +260,94 @@ namespace FCollector.Functions
                 buffer.AddRange(BitConverter.GetBytes(oriADPData.Length));
                 buffer.AddRange(oriADPData);
 
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Angle));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).CellNum));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).CellNumH));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).CurTime));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Dbottom));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Dtop));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Hmean));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).StartCell));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).StartTime));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Time));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Angle));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.CellNum));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.CellNumH));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.CurTime));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Dbottom));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Dtop));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Hmean));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.StartCell));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.StartTime));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Time));
 
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Vearth[0]));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Vearth[1]));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Vearth[2]));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Vearth[3]));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Vgps[0]));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Vgps[1]));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Vgps[2]));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Vgps[3]));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Vvtg[0]));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Vvtg[1]));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Vvtg[2]));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Vvtg[3]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Vearth[0]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Vearth[1]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Vearth[2]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Vearth[3]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Vgps[0]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Vgps[1]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Vgps[2]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Vgps[3]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Vvtg[0]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Vvtg[1]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Vvtg[2]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Vvtg[3]));
 
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Vflow.Length));
-                buffer.AddRange(GetBytesFromArray(((ResultData)value.CurSingleData).Vflow));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Vflow.Length));
+                buffer.AddRange(GetBytesFromArray(value.CurSingleData.Vflow));
 
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).BottomPosTrack[0]));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).BottomPosTrack[1]));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Direction[0]));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Direction[1]));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Direction[2]));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).DirVboat));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Disline));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Distrack));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Drtrack));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).GGAPosTrack[0]));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).GGAPosTrack[1]));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).NonePosTrack[0]));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).NonePosTrack[1]));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Vboat));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).VboatMean));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).VTGPosTrack[0]));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).VTGPosTrack[1]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.BottomPosTrack[0]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.BottomPosTrack[1]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Direction[0]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Direction[1]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Direction[2]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.DirVboat));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Disline));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Distrack));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Drtrack));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.GGAPosTrack[0]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.GGAPosTrack[1]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.NonePosTrack[0]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.NonePosTrack[1]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Vboat));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.VboatMean));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.VTGPosTrack[0]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.VTGPosTrack[1]));
 
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).BadPing));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).DiffTime));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).PingNum));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.BadPing));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.DiffTime));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.PingNum));
 
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).QTop));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).QReal));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).QBottom));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).QStart));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).QEnd));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).QCenter));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).QTotal));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).QCell.Length));
-                buffer.AddRange(GetBytesFromArray(((ResultData)value.CurSingleData).QCell));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).QPerS));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).SArea));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.QTop));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.QReal));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.QBottom));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.QStart));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.QEnd));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.QCenter));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.QTotal));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.QCell.Length));
+                buffer.AddRange(GetBytesFromArray(value.CurSingleData.QCell));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.QPerS));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.SArea));
 
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).SideSpeed[0]));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).SideSpeed[1]));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).SideDepth[0]));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).SideDepth[1]));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).SideArea[0]));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).SideArea[1]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.SideSpeed[0]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.SideSpeed[1]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.SideDepth[0]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.SideDepth[1]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.SideArea[0]));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.SideArea[1]));
 
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).ValidCell));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).ValidPing));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Wide));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.ValidCell));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.ValidPing));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Wide));
 
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Acell.Length));
-                buffer.AddRange(GetBytesFromArray(((ResultData)value.CurSingleData).Acell));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).CurDir));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).DirMean));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Ecell.Length));
-                buffer.AddRange(GetBytesFromArray(((ResultData)value.CurSingleData).Ecell));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Mcell.Length));
-                buffer.AddRange(GetBytesFromArray(((ResultData)value.CurSingleData).Mcell));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).CurVel));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).Vcell.Length));
-                buffer.AddRange(GetBytesFromArray(((ResultData)value.CurSingleData).Vcell));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).VelMean));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).ReVflow.Length));
-                buffer.AddRange(GetBytesFromArray(((ResultData)value.CurSingleData).ReVflow));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).BeamFlag));
-                buffer.AddRange(BitConverter.GetBytes((int)((ResultData)value.CurSingleData).Reference));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Acell.Length));
+                buffer.AddRange(GetBytesFromArray(value.CurSingleData.Acell));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.CurDir));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.DirMean));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Ecell.Length));
+                buffer.AddRange(GetBytesFromArray(value.CurSingleData.Ecell));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Mcell.Length));
+                buffer.AddRange(GetBytesFromArray(value.CurSingleData.Mcell));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.CurVel));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.Vcell.Length));
+                buffer.AddRange(GetBytesFromArray(value.CurSingleData.Vcell));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.VelMean));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.ReVflow.Length));
+                buffer.AddRange(GetBytesFromArray(value.CurSingleData.ReVflow));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.BeamFlag));
+                buffer.AddRange(BitConverter.GetBytes((int)value.CurSingleData.Reference));
 
                 buffer.AddRange(BitConverter.GetBytes(value.IsRecord));
                 buffer.AddRange(BitConverter.GetBytes(value.UseOuterGNSS));
@@ -363,8 +363,8 @@ namespace FCollector.Functions
                     buffer.AddRange(BitConverter.GetBytes(0));
                 }
 
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).RatioArea));
-                buffer.AddRange(BitConverter.GetBytes(((ResultData)value.CurSingleData).MRUHeading));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.RatioArea));
+                buffer.AddRange(BitConverter.GetBytes(value.CurSingleData.MRUHeading));
 
                 buffer.AddRange(BitConverter.GetBytes(value.UseOuterDepth));
 
@@ -373,7 +373,7 @@ namespace FCollector.Functions
                     if (value.OuterDepth != null && value.OuterDepth.Length > 0)
                     {
                         buffer.AddRange(BitConverter.GetBytes(value.OuterDepth.Length));
-                        double[] vals = (double[])value.OuterDepth;
+                        double[] vals = value.OuterDepth;
                         for (int i = 0; i < vals.Length; i++)
                         {
                             buffer.AddRange(BitConverter.GetBytes(vals[i]));
@@ -425,11 +425,11 @@ namespace FCollector.Functions
                     if (value.OuterHeading != null && value.OuterHeading.Length > 0)
                     {
                         buffer.AddRange(BitConverter.GetBytes(value.OuterHeading.Length));
-                        HCollector.DataSturct.HeadingInfo[] infoArray = (HCollector.DataSturct.HeadingInfo[])value.OuterHeading;
+                        HCollector.DataSturct.HeadingInfo[] infoArray = value.OuterHeading;
                         for (int i = 0; i < infoArray.Length; i++)
                         {
                             HCollector.DataSturct.HeadingInfo info = infoArray[i];
-                            buffer.AddRange(BitConverter.GetBytes((double)info.Heading));
+                            buffer.AddRange(BitConverter.GetBytes(info.Heading));
                             buffer.AddRange(BitConverter.GetBytes((int)info.Quality));
                             buffer.AddRange(BitConverter.GetBytes(info.Flag));
                             buffer.AddRange(Encoding.ASCII.GetBytes(info.Time.ToString(Program.StringsManager.Get(9166))));// 此处是时间
@@ -443,7 +443,7 @@ namespace FCollector.Functions
                     if (value.OuterDepth != null && value.OuterDepth.Length > 0)
                     {
                         buffer.AddRange(BitConverter.GetBytes(value.OuterDepth.Length));
-                        double[] vals = (double[])value.OuterDepth;
+                        double[] vals = value.OuterDepth;
                         for (int i = 0; i < vals.Length; i++)
                         {
                             double val = vals[i];

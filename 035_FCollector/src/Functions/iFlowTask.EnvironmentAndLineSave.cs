@@ -39,7 +39,7 @@ namespace FCollector.Functions
                 // Formatted once here and stored later in the FileName Path attribute; temp is
                 // reused for the address afterwards, so that assignment must stay before the
                 // reuse.
-                temp= (String) (Date.To_Format_String(currenttime));
+                temp= Date.To_Format_String(currenttime);
                 _para.Site.attribute[A_XML._site.Date] = measureSiteInfo.MeasureDate;
                 _para.Weather.value = measureEnvironment.Weather;
                 _para.Wind.value = measureEnvironment.Wind;

@@ -56,7 +56,7 @@ namespace FCollector.Functions
             node = "StartPoint";
 
             key = "DeviceType";
-            str = (string)ini.GetValue(node, key);
+            str = ini.GetValue(node, key);
             // An empty or unrecognised device type falls back to IFlow, so the flow meter always
             // has a type after this block.
             if (str != "")
@@ -74,20 +74,20 @@ namespace FCollector.Functions
                 iFlowDevice.DeviceType = IFlowMessageType.IFlow;
 
             key = "PortName";
-            str = (string)ini.GetValue(node, key);
+            str = ini.GetValue(node, key);
             iFlowDevice.PortName = str;
             key = "FormatName";
-            iFlowDevice.FormatName = (string)ini.GetValue(node, key);
+            iFlowDevice.FormatName = ini.GetValue(node, key);
             key = "BaudRate";
-            str = (string)ini.GetValue(node, key);
+            str = ini.GetValue(node, key);
             // Convert.ToInt32 returns 0 for a null string and throws FormatException for text that
             // is not a number. Unlike the other devices, the flow meter has no try/catch here.
             iFlowDevice.BaudRate = Convert.ToInt32(str);
             key = "DataBits";
-            str = (string)ini.GetValue(node, key);
+            str = ini.GetValue(node, key);
             iFlowDevice.Settings.DataBits = Convert.ToInt32(str);
             key = "StopBits";
-            str = (string)ini.GetValue(node, key);
+            str = ini.GetValue(node, key);
             // These checks match exact uppercase tokens only. Any other spelling leaves the
             // StopBits value it had before the call.
             if (str == "NONE")
@@ -99,7 +99,7 @@ namespace FCollector.Functions
             if (str == "ONEPOINTFIVE")
                 iFlowDevice.Settings.StopBits = System.IO.Ports.StopBits.OnePointFive;
             key = "Parity";
-            str = (string)ini.GetValue(node, key);
+            str = ini.GetValue(node, key);
             // As with the stop bits, an unrecognised parity token keeps the previous setting.
             if (str == "NONE")
                 iFlowDevice.Settings.Parity = System.IO.Ports.Parity.None;
@@ -113,7 +113,7 @@ namespace FCollector.Functions
                 iFlowDevice.Settings.Parity = System.IO.Ports.Parity.Space;
 
             key = "Handshake";
-            str = (string)ini.GetValue(node, key);
+            str = ini.GetValue(node, key);
             // Only three handshake tokens are recognised. RequestToSendXOnXOff has no token, so it
             // cannot be set from the file.
             if (str == "NONE")
@@ -124,18 +124,18 @@ namespace FCollector.Functions
                 iFlowDevice.Settings.Handshake = System.IO.Ports.Handshake.RequestToSend;
 
             key = "RTSENABLE";
-            str = (string)ini.GetValue(node, key);
+            str = ini.GetValue(node, key);
             // Convert.ToBoolean accepts "True" or "False" in any letter case and returns false for
             // null. Any other text throws.
             iFlowDevice.Settings.RtsEnable = Convert.ToBoolean(str);
             key = "DTRENABLE";
-            str = (string)ini.GetValue(node, key);
+            str = ini.GetValue(node, key);
             iFlowDevice.Settings.DtrEnable = Convert.ToBoolean(str);
 
             node = "GPS";
 
             key = "PortName";
-            str = (string)ini.GetValue(node, key);
+            str = ini.GetValue(node, key);
             // The fallback port is used only if the property setter throws. An empty string from
             // the file is assigned without any check.
             try
@@ -147,7 +147,7 @@ namespace FCollector.Functions
                 GNSSSetting.PortName = "COM4";
             }
             key = "BaudRate";
-            str = (string)ini.GetValue(node, key);
+            str = ini.GetValue(node, key);
             // A non-numeric baud rate falls back to 19200. A missing key turns into 0 rather than
             // the fallback, because Convert.ToInt32(null) does not throw.
             try
@@ -161,7 +161,7 @@ namespace FCollector.Functions
             node = "MRU";
 
             key = "PortName";
-            str = (string)ini.GetValue(node, key);
+            str = ini.GetValue(node, key);
             try
             {
                 MRUSeting.PortName = str;
@@ -171,7 +171,7 @@ namespace FCollector.Functions
                 MRUSeting.PortName = "COM3";
             }
             key = "BaudRate";
-            str = (string)ini.GetValue(node, key);
+            str = ini.GetValue(node, key);
             try
             {
                 MRUSeting.BaudRate = Convert.ToInt32(str);
@@ -184,7 +184,7 @@ namespace FCollector.Functions
 
             node = "REP8";
             key = "PortName";
-            str = (string)ini.GetValue(node, key);
+            str = ini.GetValue(node, key);
             try
             {
                 SounderSetting.PortName = str;
@@ -194,7 +194,7 @@ namespace FCollector.Functions
                 SounderSetting.PortName = "COM7";
             }
             key = "BaudRate";
-            str = (string)ini.GetValue(node, key);
+            str = ini.GetValue(node, key);
             try
             {
                 SounderSetting.BaudRate = Convert.ToInt32(str);
@@ -225,13 +225,13 @@ namespace FCollector.Functions
 
             node = "FormatName";
             key = "PgmVersion";
-            PgmVersion = (string)ini.GetValue(node, key);
+            PgmVersion = ini.GetValue(node, key);
             key = "DSPSoftVer";
-            IFlowSys.DSPSoftVersion = (string)ini.GetValue(node, key);
+            IFlowSys.DSPSoftVersion = ini.GetValue(node, key);
             key = "SoftVer";
-            IFlowSys.SerialNum = (string)ini.GetValue(node, key);
+            IFlowSys.SerialNum = ini.GetValue(node, key);
             key = "Name";
-            IFlowSys.ProjectSoftwareVersion = (string)ini.GetValue(node, key);
+            IFlowSys.ProjectSoftwareVersion = ini.GetValue(node, key);
 
             // V2 files keep the site details under MeasureSystemInfos and other files use
             // MeasureSiteInfos. The same key names are read under either section.
@@ -240,57 +240,57 @@ namespace FCollector.Functions
             else
                 node = "MeasureSiteInfos";
             key = "SiteName";
-            measureSiteInfo.SiteName = (string)ini.GetValue(node, key);
+            measureSiteInfo.SiteName = ini.GetValue(node, key);
             key = "SiteNumber";
-            measureSiteInfo.SiteNumber = (string)ini.GetValue(node, key);
+            measureSiteInfo.SiteNumber = ini.GetValue(node, key);
             key = "RiverName";
-            measureSiteInfo.RiverName = (string)ini.GetValue(node, key);
+            measureSiteInfo.RiverName = ini.GetValue(node, key);
             key = "Date";
-            measureSiteInfo.MeasureDate = (string)ini.GetValue(node, key);
+            measureSiteInfo.MeasureDate = ini.GetValue(node, key);
             key = "MeasNum";
-            measureSiteInfo.MeasureNum = (string)ini.GetValue(node, key);
+            measureSiteInfo.MeasureNum = ini.GetValue(node, key);
             key = "MeasureParty";
-            measureSiteInfo.MeasureParty = (string)ini.GetValue(node, key);
+            measureSiteInfo.MeasureParty = ini.GetValue(node, key);
             key = "Country";
-            measureSiteInfo.Country = (string)ini.GetValue(node, key);
+            measureSiteInfo.Country = ini.GetValue(node, key);
             key = "Province";
-            measureSiteInfo.Province = (string)ini.GetValue(node, key);
+            measureSiteInfo.Province = ini.GetValue(node, key);
             key = "City";
-            measureSiteInfo.City = (string)ini.GetValue(node, key);
+            measureSiteInfo.City = ini.GetValue(node, key);
             key = "Conty";
-            measureSiteInfo.Conty = (string)ini.GetValue(node, key);
+            measureSiteInfo.Conty = ini.GetValue(node, key);
             key = "AffiliationUnit";
-            measureSiteInfo.AffiliationUnit = (string)ini.GetValue(node, key);
+            measureSiteInfo.AffiliationUnit = ini.GetValue(node, key);
             key = "MeasureUnit";
-            measureSiteInfo.MeasureUnit = (string)ini.GetValue(node, key);
+            measureSiteInfo.MeasureUnit = ini.GetValue(node, key);
             key = "Staff";
-            measureSiteInfo.StaffNum = (string)ini.GetValue(node, key);
+            measureSiteInfo.StaffNum = ini.GetValue(node, key);
             key = "instType";
-            measureSiteInfo.InstallationMethod = (string)ini.GetValue(node, key);
+            measureSiteInfo.InstallationMethod = ini.GetValue(node, key);
             key = "BoatNum";
-            measureSiteInfo.BoatNum = (string)ini.GetValue(node, key);
+            measureSiteInfo.BoatNum = ini.GetValue(node, key);
             key = "MeasureLocation";
-            measureSiteInfo.MeasureLocation = (string)ini.GetValue(node, key);
+            measureSiteInfo.MeasureLocation = ini.GetValue(node, key);
             key = "MeasureWaterSystem";
-            measureSiteInfo.WaterSystem = (string)ini.GetValue(node, key);
+            measureSiteInfo.WaterSystem = ini.GetValue(node, key);
             key = "Note";
-            measureSiteInfo.Note = (string)ini.GetValue(node, key);
+            measureSiteInfo.Note = ini.GetValue(node, key);
             key = "CompassType";
-            measureSiteInfo.CompassType = (string)ini.GetValue(node, key);
+            measureSiteInfo.CompassType = ini.GetValue(node, key);
 
             // Weather, wind and water levels are read from the same section as the site details.
             key = "Weather";
-            measureEnvironment.Weather = (string)ini.GetValue(node, key);
+            measureEnvironment.Weather = ini.GetValue(node, key);
             key = "wind";
-            measureEnvironment.Wind = (string)ini.GetValue(node, key);
+            measureEnvironment.Wind = ini.GetValue(node, key);
 
             key = "WaterLevel";
-            str = (string)ini.GetValue(node, key);
+            str = ini.GetValue(node, key);
             if (str != null && str != "")
                 measureEnvironment.WaterLevel[0] = Convert.ToSingle(str);
 
             key = "WaterLevels";
-            str = (string)ini.GetValue(node, key);
+            str = ini.GetValue(node, key);
             if (str != null && str != "")
                 measureEnvironment.WaterLevel[1] = Convert.ToSingle(str);
 
@@ -300,9 +300,9 @@ namespace FCollector.Functions
             // LoadKeys receives the raw split, which can include an empty last entry. SetKeys
             // below receives the trimmed list. If the Keys entry is missing, the cast gives null
             // and Split throws.
-            IFlowSys.SendCMD.LoadKeys(((string)ini.GetValue(node, key)).Split(','));
+            IFlowSys.SendCMD.LoadKeys(ini.GetValue(node, key).Split(','));
             sendKeyList = new List<string>();
-            sendKeyList.AddRange(((string)ini.GetValue(node, key)).Split(','));
+            sendKeyList.AddRange(ini.GetValue(node, key).Split(','));
             // Only one trailing empty entry is removed. For example, "A,B," becomes [A, B], but
             // "A,B,," keeps one empty entry. A blank Keys value gives [""], which becomes an empty
             // list.

@@ -75,7 +75,7 @@ namespace HCollector.FunctionClass
                 if (net == _comm is SocketStreamEx)
                     return;
                 _comm.BytesReceived -= Comm_BytesReceived;
-                _comm = net ? (ICommunication)new SocketStreamEx() : new SystemSerialPort();
+                _comm = net ? new SocketStreamEx() : new SystemSerialPort();
                 _protocol.Comm = _comm;
                 _comm.BytesReceived += Comm_BytesReceived;
             }

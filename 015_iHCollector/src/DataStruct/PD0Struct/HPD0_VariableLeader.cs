@@ -53,7 +53,7 @@ namespace iHCollector.DataStruct.PD0Struct
             byte b = 0, c = 0, d = 0, e = 0;
             try
             {
-                byte[] buffer = (byte[])Data;
+                byte[] buffer = Data;
                 // The first two bytes must read 0x80 in BitConverter's native byte order; any
                 // other header id leaves every field untouched and returns false.
                 if (BitConverter.ToInt16(buffer, 0) == 0x80)

@@ -264,15 +264,15 @@ namespace iHCollector.DataStruct.PD0Struct
                     // The single-byte fields at offsets 10, 11, 12 and 33 sit between the 4-byte
                     // fields, so the offsets are not 4-byte aligned and must stay exactly as
                     // written.
-                    EvaAmplitude = ((byte[])Data)[10];
-                    SurfaceAmplitude = ((byte[])Data)[11];
-                    GoodData = ((byte[])Data)[12];
+                    EvaAmplitude = Data[10];
+                    SurfaceAmplitude = Data[11];
+                    GoodData = Data[12];
                     STD = Data.GetInt32RevABCD(13);
                     MinData = Data.GetInt32RevABCD(17);
                     MaxData = Data.GetInt32RevABCD(21);
                     CorrPressureDepth = Data.GetInt32RevABCD(25);
                     UnCorrPressureDepth = Data.GetInt32RevABCD(29);
-                    GoodofPressure = ((byte[])Data)[33];
+                    GoodofPressure = Data[33];
                     STDofCorrPressure = Data.GetInt32RevABCD(34);
                     MinofCorrPressure = Data.GetInt32RevABCD(38);
                     // The last field ends at byte 45, so a block needs at least 46 bytes; a

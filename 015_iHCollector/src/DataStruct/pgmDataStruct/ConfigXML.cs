@@ -69,7 +69,7 @@ namespace iHCollector.DataStruct.pgmDataStruct
                 m_Project.DocumentElement.AppendChild(configNode);
                 // Lines starts empty; CreateLineInfo appends Line elements to it and
                 // ReadProjectFile expects it to exist.
-                XmlElement lineNode = (XmlElement)m_Project.CreateElement("Lines");
+                XmlElement lineNode = m_Project.CreateElement("Lines");
                 m_Project.DocumentElement.AppendChild(lineNode);
                 XmlElement commandNode = (XmlElement)CreateCommandInfo(m_Project);
                 m_Project.DocumentElement.AppendChild(commandNode);
@@ -93,18 +93,18 @@ namespace iHCollector.DataStruct.pgmDataStruct
         {
             try
             {
-                XmlNode headerNode = (XmlNode)(project.CreateElement("Header"));
+                XmlNode headerNode = project.CreateElement("Header");
 
-                XmlNode softName = (XmlNode)(project.CreateElement("SoftName"));
+                XmlNode softName = project.CreateElement("SoftName");
                 headerNode.AppendChild(softName);
 
-                XmlNode softTitle = (XmlNode)(project.CreateElement("SoftTitle"));
+                XmlNode softTitle = project.CreateElement("SoftTitle");
                 headerNode.AppendChild(softTitle);
 
-                XmlNode version = (XmlNode)(project.CreateElement("Version"));
+                XmlNode version = project.CreateElement("Version");
                 headerNode.AppendChild(version);
 
-                XmlNode copyright = (XmlNode)(project.CreateElement("Copyright"));
+                XmlNode copyright = project.CreateElement("Copyright");
                 headerNode.AppendChild(copyright);
                 if (path != null)
                 {
@@ -123,21 +123,21 @@ namespace iHCollector.DataStruct.pgmDataStruct
         {
             try
             {
-                XmlNode siteNode = (XmlNode)(project.CreateElement("SiteInfo"));
+                XmlNode siteNode = project.CreateElement("SiteInfo");
 
-                XmlNode sitesCount = (XmlNode)(project.CreateElement("SitesCount"));
+                XmlNode sitesCount = project.CreateElement("SitesCount");
                 siteNode.AppendChild(sitesCount);
 
-                XmlNode siteName = (XmlNode)(project.CreateElement("SiteName"));
+                XmlNode siteName = project.CreateElement("SiteName");
                 siteNode.AppendChild(siteName);
 
-                XmlNode siteCode = (XmlNode)(project.CreateElement("SiteCode"));
+                XmlNode siteCode = project.CreateElement("SiteCode");
                 siteNode.AppendChild(siteCode);
 
-                XmlNode location = (XmlNode)(project.CreateElement("Location"));
+                XmlNode location = project.CreateElement("Location");
                 siteNode.AppendChild(location);
 
-                XmlNode Lasttime = (XmlNode)(project.CreateElement("Lasttime"));
+                XmlNode Lasttime = project.CreateElement("Lasttime");
                 siteNode.AppendChild(Lasttime);
 
                 if (path != null)
@@ -157,9 +157,9 @@ namespace iHCollector.DataStruct.pgmDataStruct
         {
             try
             {
-                XmlNode commandNode = (XmlNode)(project.CreateElement("CMDInfo"));
+                XmlNode commandNode = project.CreateElement("CMDInfo");
 
-                XmlNode modeNode = (XmlNode)(project.CreateElement("ModeCommand"));
+                XmlNode modeNode = project.CreateElement("ModeCommand");
                 commandNode.AppendChild(modeNode);
 
                 if (path != null)
@@ -185,33 +185,33 @@ namespace iHCollector.DataStruct.pgmDataStruct
         {
             try
             {
-                XmlNode deviceNode = (XmlNode)(project.CreateElement("DeviceInfo"));
+                XmlNode deviceNode = project.CreateElement("DeviceInfo");
 
-                XmlNode commNode = (XmlNode)(project.CreateElement("CommParams"));
+                XmlNode commNode = project.CreateElement("CommParams");
                 deviceNode.AppendChild(commNode);
 
-                XmlNode nameNode = (XmlNode)(project.CreateElement("PortName"));
+                XmlNode nameNode = project.CreateElement("PortName");
                 deviceNode.AppendChild(nameNode);
 
-                XmlNode baudRateNode = (XmlNode)(project.CreateElement("BaudRate"));
+                XmlNode baudRateNode = project.CreateElement("BaudRate");
                 deviceNode.AppendChild(baudRateNode);
 
-                XmlNode settingsNode = (XmlNode)(project.CreateElement("Settings"));
+                XmlNode settingsNode = project.CreateElement("Settings");
                 deviceNode.AppendChild(settingsNode);
 
-                XmlNode dataBitsNode = (XmlNode)(project.CreateElement("DataBits"));
+                XmlNode dataBitsNode = project.CreateElement("DataBits");
                 deviceNode.AppendChild(dataBitsNode);
 
-                XmlNode parityNode = (XmlNode)(project.CreateElement("Parity"));
+                XmlNode parityNode = project.CreateElement("Parity");
                 deviceNode.AppendChild(parityNode);
 
-                XmlNode stopBitsNode = (XmlNode)(project.CreateElement("StopBits"));
+                XmlNode stopBitsNode = project.CreateElement("StopBits");
                 deviceNode.AppendChild(stopBitsNode);
 
-                XmlNode rtsEnableNode = (XmlNode)(project.CreateElement("RtsEnable"));
+                XmlNode rtsEnableNode = project.CreateElement("RtsEnable");
                 deviceNode.AppendChild(rtsEnableNode);
 
-                XmlNode dtrEnableNode = (XmlNode)(project.CreateElement("DtrEnable"));
+                XmlNode dtrEnableNode = project.CreateElement("DtrEnable");
                 deviceNode.AppendChild(dtrEnableNode);
                 if (path != null)
                 {
@@ -275,11 +275,11 @@ namespace iHCollector.DataStruct.pgmDataStruct
                 // builds its dictionary key from this Name.
                 string text = Path.GetFileNameWithoutExtension(fullPath);
 
-                XmlNode name = (XmlNode)(m_Project.CreateElement("Name"));
+                XmlNode name = m_Project.CreateElement("Name");
                 name.InnerText = text;
                 infoNode.AppendChild(name);
 
-                XmlNode path = (XmlNode)(m_Project.CreateElement("FilePath"));
+                XmlNode path = m_Project.CreateElement("FilePath");
                 path.InnerText = fullPath;
                 infoNode.AppendChild(path);
 
@@ -327,37 +327,37 @@ namespace iHCollector.DataStruct.pgmDataStruct
             XmlNode velParamStruct = null;
             try
             {
-                velParamStruct = (XmlNode)(project.CreateElement("VelParam"));
+                velParamStruct = project.CreateElement("VelParam");
 
-                XmlNode areaCoff = (XmlNode)(project.CreateElement("AreaCoff"));
+                XmlNode areaCoff = project.CreateElement("AreaCoff");
                 areaCoff.InnerText = iHFlowSys.Param.AreaCoff1.ToString() + "," + iHFlowSys.Param.AreaCoff2.ToString() + "," + iHFlowSys.Param.AreaCoff3.ToString();
                 velParamStruct.AppendChild(areaCoff);
 
-                XmlNode zADCP = (XmlNode)project.CreateElement("ZADCP");
+                XmlNode zADCP = project.CreateElement("ZADCP");
                 zADCP.InnerText = iHFlowSys.Param.ZADCP.ToString();
                 velParamStruct.AppendChild(zADCP);
 
-                XmlNode iBank = (XmlNode)project.CreateElement("Ibank");
+                XmlNode iBank = project.CreateElement("Ibank");
                 iBank.InnerText = iHFlowSys.Param.Ibank.ToString();
                 velParamStruct.AppendChild(iBank);
 
-                XmlNode velType = (XmlNode)project.CreateElement("VelType");
+                XmlNode velType = project.CreateElement("VelType");
                 velType.InnerText = iHFlowSys.Param.VelType.ToString();
                 velParamStruct.AppendChild(velType);
 
-                XmlNode coeff = (XmlNode)(project.CreateElement("Coeff"));
+                XmlNode coeff = project.CreateElement("Coeff");
                 coeff.InnerText = iHFlowSys.Param.Coeff1.ToString() + "," + iHFlowSys.Param.Coeff2.ToString() + "," + iHFlowSys.Param.Coeff3.ToString();
                 velParamStruct.AppendChild(coeff);
 
-                XmlNode startEndCell = (XmlNode)project.CreateElement("StartEndCell");
+                XmlNode startEndCell = project.CreateElement("StartEndCell");
                 startEndCell.InnerText = iHFlowSys.Param.StartCell.ToString() + "," + iHFlowSys.Param.EndCell.ToString();
                 velParamStruct.AppendChild( startEndCell);
 
-                XmlNode levelType = (XmlNode)project.CreateElement("LevelType");
+                XmlNode levelType = project.CreateElement("LevelType");
                 levelType.InnerText = iHFlowSys.Param.LevelType.ToString();
                 velParamStruct.AppendChild(levelType);
 
-                XmlNode averageInterval = (XmlNode)project.CreateElement("AverageInterval");
+                XmlNode averageInterval = project.CreateElement("AverageInterval");
                 averageInterval.InnerText = iHFlowSys.Param.AverageInterval.ToString();
                 velParamStruct.AppendChild(averageInterval);
             }

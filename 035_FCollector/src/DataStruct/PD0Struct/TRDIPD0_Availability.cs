@@ -22,7 +22,7 @@ namespace FCollector.DataStruct.PD0Struct
         /// <summary>
         /// 可用性
         /// </summary>
-        public DepthCellStruct[] Availability { get { return (DepthCellStruct[])availabilityList.ToArray(); } }
+        public DepthCellStruct[] Availability { get { return availabilityList.ToArray(); } }
 
         /// <summary>
         /// 解析

@@ -21,7 +21,7 @@ namespace FCollector.DataStruct.PD0Struct
         /// <summary>
         /// 回波强度
         /// </summary>
-        public DepthCellStruct[] Intensity { get { return (DepthCellStruct[])intensityList.ToArray(); } }
+        public DepthCellStruct[] Intensity { get { return intensityList.ToArray(); } }
 
         /// <summary>
         /// 解析

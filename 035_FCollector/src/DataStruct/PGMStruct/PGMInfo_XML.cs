@@ -58,9 +58,9 @@ namespace FCollector.DataStruct.PGMStruct
             {
                 // The declaration must come before the root element, since XmlDocument accepts it
                 // only as the first node.
-                XmlDeclaration dec = (XmlDeclaration)m_Doc.CreateXmlDeclaration("1.0", "utf-8", "yes");
+                XmlDeclaration dec = m_Doc.CreateXmlDeclaration("1.0", "utf-8", "yes");
                 m_Doc.AppendChild(dec);
-                XmlElement xmlElem = (XmlElement)m_Doc.CreateElement("PGMFile");
+                XmlElement xmlElem = m_Doc.CreateElement("PGMFile");
                 // The root is always named PGMFile, and every path used by the other methods is
                 // resolved relative to it.
                 xmlElem.SetAttribute("type",type.ToString());
@@ -102,7 +102,7 @@ namespace FCollector.DataStruct.PGMStruct
                     string[] nameArray = subPGMNode.nodePath.Split('/');
                     name = nameArray[nameArray.Length - 1];
                 }
-                XmlElement ele = (XmlElement)m_Doc.CreateElement(name);
+                XmlElement ele = m_Doc.CreateElement(name);
                 ele.InnerText = subPGMNode.value;
                 if (subPGMNode.attribute != null && subPGMNode.attribute.Count>0)
                 {
@@ -161,7 +161,7 @@ namespace FCollector.DataStruct.PGMStruct
                                 tag = sub.name;
                             }
                         }
-                        XmlElement xmlSub = (XmlElement)m_Doc.CreateElement(tag);
+                        XmlElement xmlSub = m_Doc.CreateElement(tag);
                         xmlSub.InnerText = sub.value;
                         // attribute must not be null here, or the call fails and returns false.
                         if (sub.attribute.Count > 0)
@@ -220,7 +220,7 @@ namespace FCollector.DataStruct.PGMStruct
                         }
                         // Line elements carry attributes only; their values live in the nested
                         // sub-item elements.
-                        XmlElement linexml = (XmlElement)m_Doc.CreateElement(linetag);
+                        XmlElement linexml = m_Doc.CreateElement(linetag);
                         if (kv.attribute.Count > 0)
                         {
                             foreach (var att in kv.attribute)
@@ -245,7 +245,7 @@ namespace FCollector.DataStruct.PGMStruct
                                         tag = subnode.name;
                                     }
                                 }
-                                XmlElement xmlSub = (XmlElement)m_Doc.CreateElement(tag);
+                                XmlElement xmlSub = m_Doc.CreateElement(tag);
                                 xmlSub.InnerText = subnode.value;
                                 if (subnode.attribute.Count > 0)
                                 {
@@ -489,7 +489,7 @@ namespace FCollector.DataStruct.PGMStruct
                 if (node != null)
                 {
                     subPGM.value = node.InnerText;
-                    XmlAttributeCollection lineAtt = (XmlAttributeCollection)node.Attributes;
+                    XmlAttributeCollection lineAtt = node.Attributes;
                     //是否有属性
                     if (lineAtt != null && lineAtt.Count > 0)
                     {
@@ -619,7 +619,7 @@ namespace FCollector.DataStruct.PGMStruct
 
                 pgmlineNode.attribute = new Dictionary<string, string>();
                 //有可能会返回空
-                XmlAttributeCollection lineAtt = (XmlAttributeCollection)character.Attributes;
+                XmlAttributeCollection lineAtt = character.Attributes;
                 //获取特性节点属性的详细信息
                 if (lineAtt.Count > 0)
                 {
