@@ -117,11 +117,11 @@ namespace Tests
                     BitConverter.GetBytes((short)10000).CopyTo(reply, 0);
                     BitConverter.GetBytes((short)-2500).CopyTo(reply, 2);
                     BitConverter.GetBytes((short)5000).CopyTo(reply, 32);
-                    Type handlerType = typeof(BeamCorrectForm1).GetNestedType("g", BindingFlags.NonPublic);
+                    Type handlerType = typeof(BeamCorrectForm1).GetNestedType("ReadBackClosure", BindingFlags.NonPublic);
                     object handler = Activator.CreateInstance(handlerType, true);
-                    handlerType.GetField("dm").SetValue(handler, form);
+                    handlerType.GetField("owner").SetValue(handler, form);
                     handlerType.GetField("buf").SetValue(handler, reply);
-                    handlerType.GetMethod("dn", Any).Invoke(handler, new object[] { null, EventArgs.Empty });
+                    handlerType.GetMethod("OnDataReceived", Any).Invoke(handler, new object[] { null, EventArgs.Empty });
 
                     float[] main = (float[])Field(form, "MatrixCorrect");
                     float[] low = (float[])Field(form, "MatrixCorrectLow");
@@ -156,9 +156,9 @@ namespace Tests
                     {
                         object c = Activator.CreateInstance(closureType, true);
                         closureType.GetField("owner").SetValue(c, form);
-                        closureType.GetField("arg2").SetValue(c, kind);
-                        closureType.GetField("arg1").SetValue(c, bytes);
-                        closureType.GetField("arg3").SetValue(c, index);
+                        closureType.GetField("kind").SetValue(c, kind);
+                        closureType.GetField("packet").SetValue(c, bytes);
+                        closureType.GetField("index").SetValue(c, index);
                         closureType.GetMethod("OnFileDataReceived", Any).Invoke(c, new object[] { null, EventArgs.Empty });
                     };
                     packet(1, Encoding.ASCII.GetBytes("DATA001.TXT 1A\0"), 0);

@@ -10,12 +10,12 @@ namespace FDeviceConnect
 {
     public partial class BeamCorrectForm1 : Form
     {
-        private sealed partial class g
+        private sealed partial class ReadBackClosure
         {
-            internal void dn(object sender, EventArgs e)
+            internal void OnDataReceived(object sender, EventArgs e)
             {
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo(IFlowSys.CurrentLanguage == 0 ? "" : "");
-                dm.tbxInfos.AppendText("ReadDataArray:" + dm.ToHexStrFromByte(buf) + "\r\n");
+                owner.tbxInfos.AppendText("ReadDataArray:" + owner.ToHexStrFromByte(buf) + "\r\n");
                 if (IFlowSys.Frequency == "")
                 {
                     // Any other length is dropped silently: no matrix is touched and no message is
@@ -24,39 +24,39 @@ namespace FDeviceConnect
                     {
                         return;
                     }
-                    for (int i = 0; i < dm.MatrixCorrect.Length; i++)
+                    for (int i = 0; i < owner.MatrixCorrect.Length; i++)
                     {
                         // Each value is a little-endian Int16 scaled by 1/10000. For example, a
                         // raw 10000 gives 1.0 and a raw -2500 gives -0.25.
-                        dm.MatrixCorrect[i] = BitConverter.ToInt16(buf, i * 2) / 10000f;
+                        owner.MatrixCorrect[i] = BitConverter.ToInt16(buf, i * 2) / 10000f;
                     }
-                    for (int m = 0; m < dm.MatrixCorrectLow.Length; m++)
+                    for (int m = 0; m < owner.MatrixCorrectLow.Length; m++)
                     {
                         // The low matrix starts at byte 32, which is value 16. This is the second
                         // half of the 64-byte buffer, so it sits after the values read for
                         // MatrixCorrect.
-                        dm.MatrixCorrectLow[m] = BitConverter.ToInt16(buf, (m + 16) * 2) / 10000f;
+                        owner.MatrixCorrectLow[m] = BitConverter.ToInt16(buf, (m + 16) * 2) / 10000f;
                     }
-                    dm.ShowMatrixValue2();
-                    dm.ShowMatrixValueMinor();
-                    dm.messageBox.Show(Resources.strTip, Resources.strBeamCorrectReadOK, 3);
+                    owner.ShowMatrixValue2();
+                    owner.ShowMatrixValueMinor();
+                    owner.messageBox.Show(Resources.strTip, Resources.strBeamCorrectReadOK, 3);
                 }
                 else if (buf.Length == 32)
                 {
-                    for (int k = 0; k < dm.MatrixCorrect.Length; k++)
+                    for (int k = 0; k < owner.MatrixCorrect.Length; k++)
                     {
-                        dm.MatrixCorrect[k] = BitConverter.ToInt16(buf, k * 2) / 10000f;
+                        owner.MatrixCorrect[k] = BitConverter.ToInt16(buf, k * 2) / 10000f;
                     }
-                    dm.ShowMatrixValue2();
+                    owner.ShowMatrixValue2();
                     // A matrix that IsMatrix4 accepts leads to a firmware-update prompt instead of
                     // the read confirmation.
-                    if (BeamTransfer.IsMatrix4(dm.MatrixCorrect))
+                    if (BeamTransfer.IsMatrix4(owner.MatrixCorrect))
                     {
-                        dm.messageBox.Show(Resources.strTip, Resources.strTipUpdateFirmWare, 3);
+                        owner.messageBox.Show(Resources.strTip, Resources.strTipUpdateFirmWare, 3);
                     }
                     else
                     {
-                        dm.messageBox.Show(Resources.strTip, Resources.strBeamCorrectReadOK, 3);
+                        owner.messageBox.Show(Resources.strTip, Resources.strBeamCorrectReadOK, 3);
                     }
                 }
             }

@@ -18,19 +18,19 @@ namespace FDeviceConnect;
 public partial class DiskManage : Form
 {
 	/// <summary>
-	/// This handler deals with one received packet. arg2 selects the packet kind, where 1 is a
-	/// header carrying the name and size and 2 is file data. arg1 holds the bytes, and arg3 is the
+	/// This handler deals with one received packet. kind selects the packet kind, where 1 is a
+	/// header carrying the name and size and 2 is file data. packet holds the bytes, and index is the
 	/// packet index within the current round.
 	/// </summary>
 	private sealed class FileDataClosure
 	{
-		public int arg2;
+		public int kind;
 
-		public byte[] arg1;
+		public byte[] packet;
 
 		public DiskManage owner;
 
-		public int arg3;
+		public int index;
 
 		internal void OnFileDataReceived(object sender, EventArgs e)
 		{
@@ -40,16 +40,16 @@ public partial class DiskManage : Form
 				// language setting on whichever thread raises the event.
 				Thread.CurrentThread.CurrentUICulture = new CultureInfo((IFlowSys.CurrentLanguage == 0) ? "zh-CN" : "en");
 				string info = "";
-				if (arg2 == 1)
+				if (kind == 1)
 				{
 					List<byte> list = new List<byte>();
 					// An empty packet is ignored and leaves the open file untouched.
-					int packetLength = arg1.Length;
+					int packetLength = packet.Length;
 					if (packetLength <= 0)
 					{
 						return;
 					}
-					list.AddRange(arg1);
+					list.AddRange(packet);
 					List<int> nameRange = new List<int>();
 					for (int i = 0; i < packetLength - 3; i++)
 					{
@@ -182,23 +182,23 @@ public partial class DiskManage : Form
 				{
 					// Data packets are dropped until a header has opened a writer. Packet types
 					// other than 1 and 2 are ignored.
-					if (arg2 != 2 || owner.bwriter == null)
+					if (kind != 2 || owner.bwriter == null)
 					{
 						return;
 					}
-					owner.bwriter.Write(arg1);
-					// arg3 returning to zero starts a new round. The packet number shown is arg3 +
-					// 256 × curBagNum; for example, arg3 = 5 in round 2 shows as 517.
-					if (arg3 == 0)
+					owner.bwriter.Write(packet);
+					// index returning to zero starts a new round. The packet number shown is index +
+					// 256 × curBagNum; for example, index = 5 in round 2 shows as 517.
+					if (index == 0)
 					{
 						owner.curBagNum++;
 					}
-					info = "读取" + (arg3 + owner.curBagNum * 256) + "包数据" + ",数据长度" + (arg1.Length / 1024f).ToString("0.00") + "KB" + "!";
+					info = "读取" + (index + owner.curBagNum * 256) + "包数据" + ",数据长度" + (packet.Length / 1024f).ToString("0.00") + "KB" + "!";
 					owner.tbxProInfo.AppendText(info);
 					// The percentage is computed in integer arithmetic, so it is truncated before
 					// the float cast. A FileSize of zero or less shows 0 instead of dividing by
 					// zero.
-					float percent = ((owner.FileSize > 0) ? (arg3 + owner.curBagNum * 255) * arg1.Length * 100 / owner.FileSize : 0f);
+					float percent = ((owner.FileSize > 0) ? (index + owner.curBagNum * 255) * packet.Length * 100 / owner.FileSize : 0f);
 					// Values within one point of 100, on either side, are snapped to exactly 100.
 					// For example, 99.5 and 100.4 both become 100.
 					if (100f - percent < 1f && 100f - percent > 0f)

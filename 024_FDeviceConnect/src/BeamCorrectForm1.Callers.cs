@@ -38,9 +38,9 @@ namespace FDeviceConnect
         }
 
         /// <summary>Matrix read-back handler (BeamCorrectForm1.ReadBackAndCorrectData.cs): the window and the device reply.</summary>
-        private sealed partial class g
+        private sealed partial class ReadBackClosure
         {
-            public BeamCorrectForm1 dm;
+            public BeamCorrectForm1 owner;
             public byte[] buf;
         }
 
