@@ -11,7 +11,7 @@ namespace SingleSurvey
         /// </summary>
         private sealed partial class GpsUpdateContext
         {
-            public SurveyMainForm az;
+            public SurveyMainForm owner;
             public GPSInfo newGpsInfo;
             public TrackRecord trackPos;
             public string[] alarmInfo;

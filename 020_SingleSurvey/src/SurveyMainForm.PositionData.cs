@@ -484,7 +484,7 @@ namespace SingleSurvey
             {
                 lastUpdatePos = Environment.TickCount;
                 if (IsHandleCreated)
-                    BeginInvoke(new EventHandler(new GpsUpdateContext { az = this, newGpsInfo = newGpsInfo, trackPos = trackPos, alarmInfo = alarmInfo, bMarkEvent = markEvent, lastRecord = lastRecord }.OnPositionUpdated));
+                    BeginInvoke(new EventHandler(new GpsUpdateContext { owner = this, newGpsInfo = newGpsInfo, trackPos = trackPos, alarmInfo = alarmInfo, bMarkEvent = markEvent, lastRecord = lastRecord }.OnPositionUpdated));
             }
 
             // A copy is stored so later changes to newGpsInfo, including those from queued display

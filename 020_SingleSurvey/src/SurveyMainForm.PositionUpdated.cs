@@ -40,7 +40,7 @@ namespace SingleSurvey
         {
             internal void OnPositionUpdated(object sender, EventArgs e)
             {
-                this.az.updateGPSFlag = true;
+                this.owner.updateGPSFlag = true;
 
                 // The fix is cloned so that the tracked latitude, longitude and height can be
                 // written without changing newGpsInfo, which the boat redraw and line catching
@@ -49,18 +49,18 @@ namespace SingleSurvey
                 newGps.Latitude = this.trackPos.SampleB;
                 newGps.Longitude = this.trackPos.SampleL;
                 newGps.Heigh = this.trackPos.Height;
-                this.az.SurveyInfo.Position = newGps;
+                this.owner.SurveyInfo.Position = newGps;
 
                 #region 报警信息
                 // Alarm texts are pushed at most once every 5 seconds; a null alarmInfo leaves the
                 // previous texts shown but still restarts the 5-second window.
-                if (Math.Abs(Environment.TickCount - this.az.lastUpdateAlarm) > 5000)
+                if (Math.Abs(Environment.TickCount - this.owner.lastUpdateAlarm) > 5000)
                 {
                     if (this.alarmInfo != null)
                     {
-                        this.az.SurveyInfo.AlarmTexts = this.alarmInfo;
+                        this.owner.SurveyInfo.AlarmTexts = this.alarmInfo;
                     }
-                    this.az.lastUpdateAlarm = Environment.TickCount;
+                    this.owner.lastUpdateAlarm = Environment.TickCount;
                 }
                 #endregion
 
@@ -68,16 +68,16 @@ namespace SingleSurvey
                 // With the boat locked or north-up the whole chart moves on each redraw, so the
                 // interval is held to at least 200 ms; otherwise it is held to at least the
                 // viewer's refresh time.
-                if (this.az.LockBoat || this.az.IsNorthUp)
+                if (this.owner.LockBoat || this.owner.IsNorthUp)
                 {
-                    if (this.az.updateBoatSpace < 200)
+                    if (this.owner.updateBoatSpace < 200)
                     {
-                        this.az.updateBoatSpace = 200;
+                        this.owner.updateBoatSpace = 200;
                     }
                 }
-                else if (this.az.updateBoatSpace < this.az.chartLayersViewer.RefreshTime)
+                else if (this.owner.updateBoatSpace < this.owner.chartLayersViewer.RefreshTime)
                 {
-                    this.az.updateBoatSpace = this.az.chartLayersViewer.RefreshTime;
+                    this.owner.updateBoatSpace = this.owner.chartLayersViewer.RefreshTime;
                 }
                 #endregion
 
@@ -85,31 +85,31 @@ namespace SingleSurvey
                 // Environment.TickCount wraps from Int32.MaxValue to negative after about 24.9
                 // days, so the elapsed time is taken as an absolute difference; near the wrap this
                 // gives a large value and simply forces a redraw.
-                if (Math.Abs(Environment.TickCount - this.az.lastUpdateBoat) > this.az.updateBoatSpace)
+                if (Math.Abs(Environment.TickCount - this.owner.lastUpdateBoat) > this.owner.updateBoatSpace)
                 {
                     int startTick = Environment.TickCount;
-                    if (this.az.CenterDeviation.dEast != 0 || this.az.CenterDeviation.dNorth != 0)
+                    if (this.owner.CenterDeviation.dEast != 0 || this.owner.CenterDeviation.dNorth != 0)
                     {
-                        this.az.UpdateBoatPos(new Collector.PointXY(this.newGpsInfo.Latitude, this.newGpsInfo.Longitude), this.az.SurveyInfo.Heading.Heading, this.az.CenterDeviation);
+                        this.owner.UpdateBoatPos(new Collector.PointXY(this.newGpsInfo.Latitude, this.newGpsInfo.Longitude), this.owner.SurveyInfo.Heading.Heading, this.owner.CenterDeviation);
                     }
                     else
                     {
-                        this.az.UpdateBoatPos(new Collector.PointXY(this.newGpsInfo.Latitude, this.newGpsInfo.Longitude), this.az.SurveyInfo.Heading.Heading);
+                        this.owner.UpdateBoatPos(new Collector.PointXY(this.newGpsInfo.Latitude, this.newGpsInfo.Longitude), this.owner.SurveyInfo.Heading.Heading);
                     }
                     // The next redraw interval becomes the time this redraw took, so a slow chart
                     // throttles itself: a 350 ms redraw means no redraw for the next 350 ms,
                     // raised to the floor above on the next fix.
-                    this.az.updateBoatSpace = Math.Abs(Environment.TickCount - startTick);
-                    this.az.lastUpdateBoat = Environment.TickCount;
+                    this.owner.updateBoatSpace = Math.Abs(Environment.TickCount - startTick);
+                    this.owner.lastUpdateBoat = Environment.TickCount;
                 }
                 #endregion
 
                 #region 标记处理
-                if ((((SingleSurveyInfo)this.az.SurveyInfo).SounderOpened & this.bMarkEvent) && this.lastRecord != null)
+                if ((((SingleSurveyInfo)this.owner.SurveyInfo).SounderOpened & this.bMarkEvent) && this.lastRecord != null)
                 {
                     try
                     {
-                        byte[] markByteArray = HCollector.FunctionClass.ConvertTools.HexStrToBytes(this.az.currentTask.DeviceSounder.MarkOrder);
+                        byte[] markByteArray = HCollector.FunctionClass.ConvertTools.HexStrToBytes(this.owner.currentTask.DeviceSounder.MarkOrder);
                         if (markByteArray != null)
                         {
                             List<byte> markByteArrayList = new List<byte>();
@@ -123,7 +123,7 @@ namespace SingleSurvey
 
                             if (recordPos >= 0)
                             {
-                                int markNumber = ((SingleSurveyLineManager)this.az.surveyLineManager).MarkNumber;
+                                int markNumber = ((SingleSurveyLineManager)this.owner.surveyLineManager).MarkNumber;
                                 // Mark text is the mark number, then the time of the last record,
                                 // a dash, and its depth to one decimal, e.g. number 12 and depth
                                 // 8.46 give "12" + time + "-8.5".
@@ -134,9 +134,9 @@ namespace SingleSurvey
 
                             // The command is built on every marked fix but is written to the
                             // sounder only when returning mark data is enabled.
-                            if (this.az.currentTask.RecordParam.IsReturnMarkData == true)
+                            if (this.owner.currentTask.RecordParam.IsReturnMarkData == true)
                             {
-                                this.az.sounder.Comm.Write(markByteArrayList.ToArray(), 0, markByteArrayList.Count);
+                                this.owner.sounder.Comm.Write(markByteArrayList.ToArray(), 0, markByteArrayList.Count);
                             }
                         }
                     }
@@ -147,21 +147,21 @@ namespace SingleSurvey
                 #region 抓线
                 if (HiMaxSys.CurrentDisplayConfig.AutoOnline.IsAutoOnLine)
                 {
-                    ToolStripButton recordButton = this.az.toolStripButtonRecord;
+                    ToolStripButton recordButton = this.owner.toolStripButtonRecord;
 
-                    if (this.az.planLineLayer.CatchLine(new Collector.PointXY(this.newGpsInfo.Latitude, this.newGpsInfo.Longitude), HiMaxSys.CurrentDisplayConfig.AutoOnline.Gate,
-                        ref this.az.CatchPlanLine) == true) //抓到核查线
+                    if (this.owner.planLineLayer.CatchLine(new Collector.PointXY(this.newGpsInfo.Latitude, this.newGpsInfo.Longitude), HiMaxSys.CurrentDisplayConfig.AutoOnline.Gate,
+                        ref this.owner.CatchPlanLine) == true) //抓到核查线
                     {
                         Collector.PointXY curPos = new Collector.PointXY(this.newGpsInfo.Latitude, this.newGpsInfo.Longitude);
                         double distance = 0;
 
-                        if (this.az.CatchPlanLine != null)
+                        if (this.owner.CatchPlanLine != null)
                         {
                             double minDistance = 0;
                             // The nearest distance is the minimum over every segment of the caught
                             // line; a line with fewer than two points leaves the distance at 0,
                             // which passes the gate below.
-                            for (int i = 1; i < this.az.CatchPlanLine.Count; i++)
+                            for (int i = 1; i < this.owner.CatchPlanLine.Count; i++)
                             {
                                 // Each point is projected with a converter set up from the current
                                 // longitude, so all distances are in the same planar frame around
@@ -169,8 +169,8 @@ namespace SingleSurvey
                                 HCollector.FunctionClass.CoordConvert convert =
                                     new HCollector.FunctionClass.CoordConvert(curPos.dEast);
                                 Collector.PointXY peakPosXY = convert.BLtoxy(curPos.dNorth, curPos.dEast);
-                                Collector.PointXY beginPos = convert.BLtoxy(this.az.CatchPlanLine[i - 1].dNorth, this.az.CatchPlanLine[i - 1].dEast);
-                                Collector.PointXY endPos = convert.BLtoxy(this.az.CatchPlanLine[i].dNorth, this.az.CatchPlanLine[i].dEast);
+                                Collector.PointXY beginPos = convert.BLtoxy(this.owner.CatchPlanLine[i - 1].dNorth, this.owner.CatchPlanLine[i - 1].dEast);
+                                Collector.PointXY endPos = convert.BLtoxy(this.owner.CatchPlanLine[i].dNorth, this.owner.CatchPlanLine[i].dEast);
                                 double segmentDistance = FunctionOfLine.msDistancePointToSegment(peakPosXY.dNorth, peakPosXY.dEast, beginPos.dNorth, beginPos.dEast, endPos.dNorth, endPos.dEast);
 
                                 if (i == 1 || minDistance > segmentDistance)
@@ -187,54 +187,54 @@ namespace SingleSurvey
                         if (Math.Abs(distance) < HiMaxSys.CurrentDisplayConfig.AutoOnline.Gate) //满足条件
                         {
                             #region 压记录
-                            this.az.SurveyInfo.Recording = true;
+                            this.owner.SurveyInfo.Recording = true;
 
                             recordButton.Image = SingleSurvey.Properties.Resources.StopRecord;
                             recordButton.Text = Properties.Resources.StringPauseRecord;
                             recordButton.ForeColor = Color.Lime;
-                            this.az.tsslRecordStatus.Text = Properties.Resources.StringRecording;
-                            this.az.tsslRecordStatus.BackColor = Color.Lime;
-                            this.az.surveyLineLayer.Tag = false;
+                            this.owner.tsslRecordStatus.Text = Properties.Resources.StringRecording;
+                            this.owner.tsslRecordStatus.BackColor = Color.Lime;
+                            this.owner.surveyLineLayer.Tag = false;
                             // The old font is disposed only after the new one is assigned, so the
                             // button never holds a disposed font.
                             Font oriFont = recordButton.Font;
                             recordButton.Font = new Font("Arial", 9F, FontStyle.Bold);
                             oriFont.Dispose();
 
-                            this.az.toolStripButtonSwitchLine.Enabled = true;
+                            this.owner.toolStripButtonSwitchLine.Enabled = true;
                             #endregion
                         }
                         else
                         {
-                            this.az.CatchPlanLine = null;
-                            this.az.planLineLayer.CatchPlanLine = this.az.CatchPlanLine;
+                            this.owner.CatchPlanLine = null;
+                            this.owner.planLineLayer.CatchPlanLine = this.owner.CatchPlanLine;
                         }
                     }
-                    else if (this.az.isNormalOnlineRecord == false)
+                    else if (this.owner.isNormalOnlineRecord == false)
                     {
-                        this.az.SurveyInfo.Recording = false;
-                        ((SingleSurveyLineManager)this.az.surveyLineManager).FlushBuffer();
+                        this.owner.SurveyInfo.Recording = false;
+                        ((SingleSurveyLineManager)this.owner.surveyLineManager).FlushBuffer();
 
                         recordButton.Image = SingleSurvey.Properties.Resources.survey;
                         recordButton.Text = Properties.Resources.StringStartRecord;
                         recordButton.ForeColor = HiMaxSys.themestyle.Text_forecolor;
-                        this.az.tsslRecordStatus.Text = Properties.Resources.StringNoRecord;
-                        this.az.tsslRecordStatus.BackColor = Color.Red;
+                        this.owner.tsslRecordStatus.Text = Properties.Resources.StringNoRecord;
+                        this.owner.tsslRecordStatus.BackColor = Color.Red;
                         Font oriFont = recordButton.Font;
-                        this.az.surveyLineLayer.Tag = true;
+                        this.owner.surveyLineLayer.Tag = true;
                         recordButton.Font = new Font("Arial", 9F, FontStyle.Regular);
                         oriFont.Dispose();
 
-                        this.az.dsLine = 0;
-                        this.az.toolStripButtonSwitchLine.Enabled = false;
+                        this.owner.dsLine = 0;
+                        this.owner.toolStripButtonSwitchLine.Enabled = false;
                     }
                 }
                 #endregion
 
                 // The update flag is cleared last so other code sees updateGPSFlag set for the
                 // whole time this fix is being applied.
-                this.az.lastUpdatePos = Environment.TickCount;
-                this.az.updateGPSFlag = false;
+                this.owner.lastUpdatePos = Environment.TickCount;
+                this.owner.updateGPSFlag = false;
             }
         }
 

@@ -4,12 +4,12 @@ namespace FSurvey
 {
     public partial class SurveysExportForm : Form
     {
-        private sealed partial class z
+        private sealed partial class ExportFinishedClosure
         {
             /// <summary>
             /// 导出结束时要恢复的窗体
             /// </summary>
-            internal SurveysExportForm iy;
+            internal SurveysExportForm owner;
         }
     }
 }

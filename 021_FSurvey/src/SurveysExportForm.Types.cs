@@ -7,7 +7,7 @@ namespace FSurvey
 {
     public partial class SurveysExportForm : Form
     {
-        private sealed partial class z
+        private sealed partial class ExportFinishedClosure
         {
             /// <summary>
             /// Restores the controls that were locked for the export, hides the progress bar and
@@ -15,11 +15,11 @@ namespace FSurvey
             /// </summary>
             internal void OnExportFinished(object sender, EventArgs e)
             {
-                this.iy.groupBoxUser.Enabled = true;
-                this.iy.buttonBrowse.Enabled = true;
-                this.iy.progressBar1.Visible = false;
-                this.iy.progressBar1.Value = 100;
-                this.iy.buttonOK.Text = FSurvey.Properties.Resources.strStartExpoirt;
+                this.owner.groupBoxUser.Enabled = true;
+                this.owner.buttonBrowse.Enabled = true;
+                this.owner.progressBar1.Visible = false;
+                this.owner.progressBar1.Value = 100;
+                this.owner.buttonOK.Text = FSurvey.Properties.Resources.strStartExpoirt;
             }
         }
 

@@ -12,7 +12,7 @@ namespace FSurvey.Controls
 
         private sealed partial class PDDataDisplay
         {
-            internal PDDataForm po;
+            internal PDDataForm owner;
             internal PD4_OutData pdData;
             internal PD5_OutData pd5Data;
 
@@ -22,9 +22,9 @@ namespace FSurvey.Controls
             /// </summary>
             internal void ShowData(object sender, EventArgs e)
             {
-                po.txtPD4ID.Text = "";
-                po.txtPD4Bytes.Text = pdData.BytesNum.ToString();
-                po.txtPD4Time.Text = string.Concat(new string[]
+                owner.txtPD4ID.Text = "";
+                owner.txtPD4Bytes.Text = pdData.BytesNum.ToString();
+                owner.txtPD4Time.Text = string.Concat(new string[]
                 {
                     pdData.TOPHour.ToString(""),
                     "",
@@ -35,31 +35,31 @@ namespace FSurvey.Controls
                     pdData.TOPHunSec.ToString("")
                 });
 
-                po.txtPD4BtmVelNorth.Text = FormatSpeed(pdData.NorthVelBtm);
-                po.txtPD4BtmVelEast.Text = FormatSpeed(pdData.EastVelBtm);
-                po.txtPD4BtmVelUp.Text = FormatSpeed(pdData.UpVelBtm);
-                po.txtPD4EVelBtm.Text = FormatSpeed(pdData.EVelBtm);
-                po.txtPD4WtmVelNorth.Text = FormatSpeed(pdData.NorthVelWtm);
-                po.txtPD4WtmVelEast.Text = FormatSpeed(pdData.EastVelWtm);
-                po.txtPD4WtmVelUp.Text = FormatSpeed(pdData.UpVelWtm);
-                po.txtPD4EVelWtm.Text = FormatSpeed(pdData.EVelWtm);
+                owner.txtPD4BtmVelNorth.Text = FormatSpeed(pdData.NorthVelBtm);
+                owner.txtPD4BtmVelEast.Text = FormatSpeed(pdData.EastVelBtm);
+                owner.txtPD4BtmVelUp.Text = FormatSpeed(pdData.UpVelBtm);
+                owner.txtPD4EVelBtm.Text = FormatSpeed(pdData.EVelBtm);
+                owner.txtPD4WtmVelNorth.Text = FormatSpeed(pdData.NorthVelWtm);
+                owner.txtPD4WtmVelEast.Text = FormatSpeed(pdData.EastVelWtm);
+                owner.txtPD4WtmVelUp.Text = FormatSpeed(pdData.UpVelWtm);
+                owner.txtPD4EVelWtm.Text = FormatSpeed(pdData.EVelWtm);
 
-                po.txtPD4Depth1.Text = FormatDepth(pdData.Bm1RngBtm);
-                po.txtPD4Depth2.Text = FormatDepth(pdData.Bm2RngBtm);
-                po.txtPD4Depth3.Text = FormatDepth(pdData.Bm3RngBtm);
-                po.txtPD4Depth4.Text = FormatDepth(pdData.Bm4RngBtm);
+                owner.txtPD4Depth1.Text = FormatDepth(pdData.Bm1RngBtm);
+                owner.txtPD4Depth2.Text = FormatDepth(pdData.Bm2RngBtm);
+                owner.txtPD4Depth3.Text = FormatDepth(pdData.Bm3RngBtm);
+                owner.txtPD4Depth4.Text = FormatDepth(pdData.Bm4RngBtm);
 
                 // Reference layer bounds are lengths, so they follow the chosen length unit, not
                 // the speed unit.
-                po.txtPD4RefLayStart.Text = FormatLength(pdData.RefLayStart, "");
-                po.txtPD4RefLayEnd.Text = FormatLength(pdData.RefLayEnd, "");
+                owner.txtPD4RefLayStart.Text = FormatLength(pdData.RefLayStart, "");
+                owner.txtPD4RefLayEnd.Text = FormatLength(pdData.RefLayEnd, "");
 
                 // Sound speed is converted without the validity check the velocity fields use, so
                 // an invalid value is still converted and shown.
                 double speedOfSound = iFlowUnit.ChangeSpeedUnit(pdData.SpeedOfSound, IFlowSys.IFowTask.CurUnit.Speedunit);
-                po.txtPD4SpeedOfSound.Text = speedOfSound.ToString("");
+                owner.txtPD4SpeedOfSound.Text = speedOfSound.ToString("");
                 // Temperature and salinity are shown as stored, with no unit conversion.
-                po.txtPD4Temperature.Text = pdData.Temperature.ToString("");
+                owner.txtPD4Temperature.Text = pdData.Temperature.ToString("");
 
                 // Fields past this point exist only for profiler type 5, so any other type leaves
                 // the PD5 boxes holding their last values.
@@ -69,22 +69,22 @@ namespace FSurvey.Controls
                 }
 
                 double depth = iFlowUnit.ChangeLengthUnit(pd5Data.Depth, IFlowSys.IFowTask.CurUnit.Lengthunit);
-                po.txtPD5Depth.Text = depth.ToString("");
-                po.txtPD5Salinity.Text = pd5Data.Salinity.ToString("");
-                po.txtPD5Pitch.Text = pd5Data.Pitch.ToString("");
-                po.txtPD5Roll.Text = pd5Data.Roll.ToString("");
-                po.txtPD5Heading.Text = pd5Data.Heading.ToString("");
+                owner.txtPD5Depth.Text = depth.ToString("");
+                owner.txtPD5Salinity.Text = pd5Data.Salinity.ToString("");
+                owner.txtPD5Pitch.Text = pd5Data.Pitch.ToString("");
+                owner.txtPD5Roll.Text = pd5Data.Roll.ToString("");
+                owner.txtPD5Heading.Text = pd5Data.Heading.ToString("");
 
                 // The made-good values are converted and formatted as lengths, with the length
                 // unit, unlike the speed-converted velocities above.
-                po.txtPD5DMGBtmVelNorth.Text = FormatLength(pd5Data.NorthDMGBtm, "");
-                po.txtPD5DMGBtmVelEast.Text = FormatLength(pd5Data.EastDMGBtm, "");
-                po.txtPD5DMGBtmVelUp.Text = FormatLength(pd5Data.UpDMGBtm, "");
-                po.txtPD5DMGEVelBtm.Text = FormatLength(pd5Data.ErrorDMGBtm, "");
-                po.txtPD5DMGWtmVelNorth.Text = FormatLength(pd5Data.NorthDMGRef, "");
-                po.txtPD5DMGWtmVelEast.Text = FormatLength(pd5Data.EastDMGRef, "");
-                po.txtPD5DMGWtmVelUp.Text = FormatLength(pd5Data.UpDMGRef, "");
-                po.txtPD5DMGEVelWtm.Text = FormatLength(pd5Data.ErrorDMGRef, "");
+                owner.txtPD5DMGBtmVelNorth.Text = FormatLength(pd5Data.NorthDMGBtm, "");
+                owner.txtPD5DMGBtmVelEast.Text = FormatLength(pd5Data.EastDMGBtm, "");
+                owner.txtPD5DMGBtmVelUp.Text = FormatLength(pd5Data.UpDMGBtm, "");
+                owner.txtPD5DMGEVelBtm.Text = FormatLength(pd5Data.ErrorDMGBtm, "");
+                owner.txtPD5DMGWtmVelNorth.Text = FormatLength(pd5Data.NorthDMGRef, "");
+                owner.txtPD5DMGWtmVelEast.Text = FormatLength(pd5Data.EastDMGRef, "");
+                owner.txtPD5DMGWtmVelUp.Text = FormatLength(pd5Data.UpDMGRef, "");
+                owner.txtPD5DMGEVelWtm.Text = FormatLength(pd5Data.ErrorDMGRef, "");
             }
 
             private static string FormatSpeed(float value)
@@ -113,7 +113,7 @@ namespace FSurvey.Controls
             {
                 // A beam range must pass both the numeric check and the form's own check; failing
                 // either shows an empty box rather than a converted number.
-                if (!FMath.IsValid(value) || !po.IsValid(value))
+                if (!FMath.IsValid(value) || !owner.IsValid(value))
                 {
                     return "";
                 }

@@ -9,7 +9,7 @@ namespace FSurvey.Controls
     {
         private sealed partial class PDTextUpdater
         {
-            internal PDDataForm ps;
+            internal PDDataForm owner;
             internal string showPDText;
             internal int length;
 
@@ -17,15 +17,15 @@ namespace FSurvey.Controls
             {
                 // Clearing and repainting before assigning the new text makes the box visibly
                 // redraw, even when the new text is identical.
-                ps.rtPDData.Text = "";
-                ps.rtPDData.Refresh();
-                ps.rtPDData.Text = showPDText;
-                ps.rtPDData.SelectionStart = 0;
-                ps.rtPDData.SelectionLength = length;
+                owner.rtPDData.Text = "";
+                owner.rtPDData.Refresh();
+                owner.rtPDData.Text = showPDText;
+                owner.rtPDData.SelectionStart = 0;
+                owner.rtPDData.SelectionLength = length;
                 // Only the first length characters become bold.
-                ps.rtPDData.SelectionFont = new Font(ps.rtPDData.Font, FontStyle.Bold);
+                owner.rtPDData.SelectionFont = new Font(owner.rtPDData.Font, FontStyle.Bold);
                 // Collapsing the selection leaves none of the text highlighted.
-                ps.rtPDData.SelectionLength = 0;
+                owner.rtPDData.SelectionLength = 0;
             }
         }
     }

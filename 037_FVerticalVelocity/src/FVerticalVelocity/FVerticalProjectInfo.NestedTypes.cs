@@ -10,9 +10,9 @@ namespace FVerticalVelocity
 {
     public partial class FVerticalProjectInfo : FCollector.Controls.BaseWindow
     {
-        private sealed partial class ap
+        private sealed partial class LineTreeClosure
         {
-            internal FVerticalProjectInfo hs;
+            internal FVerticalProjectInfo owner;
             internal int i;
             /// <summary>
             /// Rebuilds the survey line entries under the second child of the root node. The active
@@ -21,13 +21,13 @@ namespace FVerticalVelocity
             /// </summary>
             internal void UpdateLineTree(object sender, EventArgs e)
             {
-                TreeNode linesNode = hs.projectTreeView.Nodes[0].Nodes[1];
+                TreeNode linesNode = owner.projectTreeView.Nodes[0].Nodes[1];
                 // Clears the old entries first so that repeated calls do not add duplicate line
                 // nodes.
                 linesNode.Nodes.Clear();
-                hs.projectTreeView.Nodes[0].Text = new DirectoryInfo(IFlowSys.CurrentProjectPath).Parent.Name;
+                owner.projectTreeView.Nodes[0].Text = new DirectoryInfo(IFlowSys.CurrentProjectPath).Parent.Name;
 
-                foreach (FSurveyLine line in hs.surveyLineManager.Lines)
+                foreach (FSurveyLine line in owner.surveyLineManager.Lines)
                 {
                     TreeNode lineNode = new TreeNode();
                     lineNode.Checked = true;
@@ -45,7 +45,7 @@ namespace FVerticalVelocity
 
                     // Matching is by file name. If two lines share a file name, the later one
                     // becomes the selected line.
-                    if (line.FileName == hs.surveyLineManager.CurrentLine.FileName)
+                    if (line.FileName == owner.surveyLineManager.CurrentLine.FileName)
                     {
                         selectedlineindex = i;
                     }

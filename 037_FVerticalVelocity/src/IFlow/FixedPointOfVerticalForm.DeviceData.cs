@@ -29,7 +29,7 @@ namespace IFlow
 					{
 						FCollector.DataStruct.ADPDS_GNSS adpds_gnss = gnssRecords[i];
 						byte[] bytes = Encoding.ASCII.GetBytes(adpds_gnss.Message);
-						FixedPointOfVerticalForm.SendSerialPortDatas send = this.dk;
+						FixedPointOfVerticalForm.SendSerialPortDatas send = this.sendSerialPortDatas;
 						if (send != null)
 						{
 							send(bytes);
@@ -252,9 +252,9 @@ namespace IFlow
 		{
 			// Raw receiver data is forwarded to the serial port before it is buffered, whatever
 			// the survey status.
-			if (this.dk != null)
+			if (this.sendSerialPortDatas != null)
 			{
-				this.dk(commData);
+				this.sendSerialPortDatas(commData);
 			}
 			// Past 4096 bytes only the newest 1024 are kept, bounding memory when no ping drains
 			// the buffer.

@@ -69,14 +69,14 @@ namespace IFlow
         private bool reopenNewProjectAfterDeviceConnect;
 
         // backing fields of the events below
-        private SendSerialPortDatas dk;
+        private SendSerialPortDatas sendSerialPortDatas;
         private Action<int, int> dl;
 
         /// <summary>Raw bytes of the outer GNSS and of the profiler's GNSS sentences, for a serial forward.</summary>
         public event SendSerialPortDatas SendSerialPortDatasEvent
         {
-            add { dk += value; }
-            remove { dk -= value; }
+            add { sendSerialPortDatas += value; }
+            remove { sendSerialPortDatas -= value; }
         }
 
         /// <summary>Records collected so far and records wanted, raised for each valid ping of a vertical.</summary>

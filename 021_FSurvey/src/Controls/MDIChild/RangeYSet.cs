@@ -9,7 +9,7 @@ namespace FSurvey.Controls.MDIChild
     {
         private float oriTop, oriBottom;
         private float topDepth, btmDepth;
-        private RangeYChangedEventHandler re;
+        private RangeYChangedEventHandler rangeYChanged;
 
         public delegate void RangeYChangedEventHandler(float top, float bottom, bool recover);
 
@@ -62,15 +62,15 @@ namespace FSurvey.Controls.MDIChild
                 topDepth = float.Parse(numTop.Text );
                 btmDepth = float.Parse(numBottom.Text );
 
-                // re is invoked without a null check, so Apply or OK throws unless RangeYChange
+                // rangeYChanged is invoked without a null check, so Apply or OK throws unless RangeYChange
                 // has a subscriber.
-                re(topDepth, btmDepth, false);
+                rangeYChanged(topDepth, btmDepth, false);
             }
             else
             {
                 // Recovery passes the last accepted topDepth and btmDepth with recover true; the
                 // boxes are then reset to oriTop and oriBottom.
-                re(topDepth, btmDepth, true);
+                rangeYChanged(topDepth, btmDepth, true);
                 numTop.Value = (decimal)oriTop;
                 numBottom.Value = (decimal)oriBottom;
             }
@@ -110,29 +110,29 @@ namespace FSurvey.Controls.MDIChild
         #region Properties
         /// <summary>
         /// Hand-written event accessors: add and remove retry Interlocked.CompareExchange until no
-        /// other thread swapped re in between, so concurrent subscribers are never lost.
+        /// other thread swapped rangeYChanged in between, so concurrent subscribers are never lost.
         /// </summary>
         public event RangeYChangedEventHandler RangeYChange
         {
             add
             {
-                RangeYChangedEventHandler rangeYChange = this.re;
+                RangeYChangedEventHandler rangeYChange = this.rangeYChanged;
                 RangeYChangedEventHandler comparand;
                 do
                 {
                     comparand = rangeYChange;
-                    rangeYChange = Interlocked.CompareExchange<RangeYChangedEventHandler>(ref this.re, (RangeYChangedEventHandler)Delegate.Combine(comparand, value), comparand);
+                    rangeYChange = Interlocked.CompareExchange<RangeYChangedEventHandler>(ref this.rangeYChanged, (RangeYChangedEventHandler)Delegate.Combine(comparand, value), comparand);
                 }
                 while (rangeYChange != comparand);
             }
             remove
             {
-                RangeYChangedEventHandler rangeYChange = this.re;
+                RangeYChangedEventHandler rangeYChange = this.rangeYChanged;
                 RangeYChangedEventHandler comparand;
                 do
                 {
                     comparand = rangeYChange;
-                    rangeYChange = Interlocked.CompareExchange<RangeYChangedEventHandler>(ref this.re, (RangeYChangedEventHandler)Delegate.Remove(comparand, value), comparand);
+                    rangeYChange = Interlocked.CompareExchange<RangeYChangedEventHandler>(ref this.rangeYChanged, (RangeYChangedEventHandler)Delegate.Remove(comparand, value), comparand);
                 }
                 while (rangeYChange != comparand);
             }

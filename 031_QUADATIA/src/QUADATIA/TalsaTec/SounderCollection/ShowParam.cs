@@ -14,7 +14,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
         /// instance.
         /// </summary>
         public delegate void EventHandleShowParam();
-        private EventHandleShowParam ap;
+        private EventHandleShowParam showParamChange;
 
         /// <summary>
         /// 显示参数改变事件
@@ -26,31 +26,31 @@ namespace QUADATIA.TalsaTec.SounderCollection
             // retries with the fresh list, so concurrent subscriptions are not lost.
             add
             {
-                EventHandleShowParam _ap;
-                EventHandleShowParam ap1;
+                EventHandleShowParam comparand;
+                EventHandleShowParam updated;
                 do
                 {
-                    _ap = this.ap;
+                    comparand = this.showParamChange;
                     // Combining with a null list yields just the new handler, so the first
                     // subscription needs no special case.
-                    ap1 = (EventHandleShowParam)Delegate.Combine(_ap, value);
+                    updated = (EventHandleShowParam)Delegate.Combine(comparand, value);
                 }
-                while (System.Threading.Interlocked.CompareExchange(ref this.ap, ap1, _ap) != _ap);
+                while (System.Threading.Interlocked.CompareExchange(ref this.showParamChange, updated, comparand) != comparand);
             }
             // Same retry loop as add. Removing a handler that was never added leaves the list as
             // it was.
             remove
             {
-                EventHandleShowParam _ap;
-                EventHandleShowParam ap1;
+                EventHandleShowParam comparand;
+                EventHandleShowParam updated;
                 do
                 {
-                    _ap = this.ap;
+                    comparand = this.showParamChange;
                     // Delegate.Remove drops the last matching occurrence, so a handler added twice
                     // stays subscribed once after one removal.
-                    ap1 = (EventHandleShowParam)Delegate.Remove(_ap, value);
+                    updated = (EventHandleShowParam)Delegate.Remove(comparand, value);
                 }
-                while (System.Threading.Interlocked.CompareExchange(ref this.ap, ap1, _ap) != _ap);
+                while (System.Threading.Interlocked.CompareExchange(ref this.showParamChange, updated, comparand) != comparand);
             }
         }
 
@@ -71,8 +71,8 @@ namespace QUADATIA.TalsaTec.SounderCollection
                     // The field is stored before the event is raised, so handlers already see the
                     // new value.
                     m_WaveVel = value;
-                    if (null != ap)
-                        ap();
+                    if (null != showParamChange)
+                        showParamChange();
 
                 }
             }
@@ -90,8 +90,8 @@ namespace QUADATIA.TalsaTec.SounderCollection
                 if (m_IsShowWave != value)
                 {
                     m_IsShowWave = value;
-                    if (null != ap)
-                        ap();
+                    if (null != showParamChange)
+                        showParamChange();
 
                 }
             }
@@ -112,8 +112,8 @@ namespace QUADATIA.TalsaTec.SounderCollection
                 if (m_WaveColor != value)
                 {
                     m_WaveColor = value;
-                    if (null != ap)
-                        ap();
+                    if (null != showParamChange)
+                        showParamChange();
 
                 }
             }
@@ -131,8 +131,8 @@ namespace QUADATIA.TalsaTec.SounderCollection
                 if (m_IsShowTrack != value)
                 {
                     m_IsShowTrack = value;
-                    if (null != ap)
-                        ap();
+                    if (null != showParamChange)
+                        showParamChange();
 
                 }
             }
@@ -150,8 +150,8 @@ namespace QUADATIA.TalsaTec.SounderCollection
                 if (m_TrackGateColor != value)
                 {
                     m_TrackGateColor = value;
-                    if (null != ap)
-                        ap();
+                    if (null != showParamChange)
+                        showParamChange();
 
                 }
             }
@@ -169,8 +169,8 @@ namespace QUADATIA.TalsaTec.SounderCollection
                 if (m_HeaveLineColor != value)
                 {
                     m_HeaveLineColor = value;
-                    if (null != ap)
-                        ap();
+                    if (null != showParamChange)
+                        showParamChange();
 
                 }
             }
@@ -188,8 +188,8 @@ namespace QUADATIA.TalsaTec.SounderCollection
                 if (m_IsShowHeave != value)
                 {
                     m_IsShowHeave = value;
-                    if (null != ap)
-                        ap();
+                    if (null != showParamChange)
+                        showParamChange();
 
                 }
             }
@@ -207,8 +207,8 @@ namespace QUADATIA.TalsaTec.SounderCollection
                 if (m_IsShowBottomLine != value)
                 {
                     m_IsShowBottomLine = value;
-                    if (null != ap)
-                        ap();
+                    if (null != showParamChange)
+                        showParamChange();
 
                 }
             }
@@ -226,8 +226,8 @@ namespace QUADATIA.TalsaTec.SounderCollection
                 if (m_BottomLineColor != value)
                 {
                     m_BottomLineColor = value;
-                    if (null != ap)
-                        ap();
+                    if (null != showParamChange)
+                        showParamChange();
 
                 }
             }
@@ -245,8 +245,8 @@ namespace QUADATIA.TalsaTec.SounderCollection
                 if (m_IsShowDraft != value)
                 {
                     m_IsShowDraft = value;
-                    if (null != ap)
-                        ap();
+                    if (null != showParamChange)
+                        showParamChange();
 
                 }
             }
@@ -264,8 +264,8 @@ namespace QUADATIA.TalsaTec.SounderCollection
                 if (m_DraftColor != value)
                 {
                     m_DraftColor = value;
-                    if (null != ap)
-                        ap();
+                    if (null != showParamChange)
+                        showParamChange();
 
                 }
             }
@@ -283,8 +283,8 @@ namespace QUADATIA.TalsaTec.SounderCollection
                 if (m_IsShowGrid != value)
                 {
                     m_IsShowGrid = value;
-                    if (null != ap)
-                        ap();
+                    if (null != showParamChange)
+                        showParamChange();
 
                 }
             }
@@ -302,8 +302,8 @@ namespace QUADATIA.TalsaTec.SounderCollection
                 if (m_GridColor != value)
                 {
                     m_GridColor = value;
-                    if (null != ap)
-                        ap();
+                    if (null != showParamChange)
+                        showParamChange();
 
                 }
             }
@@ -323,8 +323,8 @@ namespace QUADATIA.TalsaTec.SounderCollection
                 if (m_IsLeft != value)
                 {
                     m_IsLeft = value;
-                    if (null != ap)
-                        ap();
+                    if (null != showParamChange)
+                        showParamChange();
 
                 }
             }
@@ -388,8 +388,8 @@ namespace QUADATIA.TalsaTec.SounderCollection
                 if (m_IsAcross != value)
                 {
                     m_IsAcross = value;
-                    if (null != ap)
-                        ap();
+                    if (null != showParamChange)
+                        showParamChange();
 
                 }
             }

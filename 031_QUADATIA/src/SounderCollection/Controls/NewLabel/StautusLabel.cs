@@ -15,13 +15,13 @@ namespace SounderCollection.Controls.NewLabel
     public class StautusLabel : UserControl
     {
         public delegate void ValueChangedHandler();
-        private ValueChangedHandler bt;
+        private ValueChangedHandler valueChanged;
         public event ValueChangedHandler ValueChanged
         {
             add
             {
                 ValueChangedHandler handler;
-                ValueChangedHandler handler2 = this.bt;
+                ValueChangedHandler handler2 = this.valueChanged;
                 ValueChangedHandler handler3;
                 do
                 {
@@ -29,14 +29,14 @@ namespace SounderCollection.Controls.NewLabel
                     // Lock-free subscribe: combine with the snapshot and publish only if no other
                     // thread swapped the list meanwhile, otherwise retry with the newer list.
                     handler = (ValueChangedHandler) Delegate.Combine(handler3, value);
-                    handler2 = Interlocked.CompareExchange<ValueChangedHandler>(ref this.bt, handler, handler3);
+                    handler2 = Interlocked.CompareExchange<ValueChangedHandler>(ref this.valueChanged, handler, handler3);
                 }
                 while (handler2 != handler3);
             }
             remove
             {
                 ValueChangedHandler handler;
-                ValueChangedHandler handler2 = this.bt;
+                ValueChangedHandler handler2 = this.valueChanged;
                 ValueChangedHandler handler3;
                 do
                 {
@@ -44,7 +44,7 @@ namespace SounderCollection.Controls.NewLabel
                     // Same retry loop as add; removing a handler that is not subscribed leaves the
                     // list unchanged.
                     handler = (ValueChangedHandler)Delegate.Remove(handler3, value);
-                    handler2 = Interlocked.CompareExchange<ValueChangedHandler>(ref this.bt, handler, handler3);
+                    handler2 = Interlocked.CompareExchange<ValueChangedHandler>(ref this.valueChanged, handler, handler3);
                 }
                 while (handler2 != handler3);
             }
@@ -75,8 +75,8 @@ namespace SounderCollection.Controls.NewLabel
                     this.isAuto = value;
                     // The event fires before the colours and buttons change, so handlers see the
                     // new mode flag but the old appearance.
-                    if (this.bt != null)
-                        bt();
+                    if (this.valueChanged != null)
+                        valueChanged();
                     this.SetContolValue(this.isAuto);
                 }
                 
@@ -168,8 +168,8 @@ namespace SounderCollection.Controls.NewLabel
                         this.val = value;
                     // Listeners run before the meter is updated, so a handler that reads the meter
                     // still sees the old number; read Value instead, which is already clamped.
-                    if (this.bt != null)
-                        bt();
+                    if (this.valueChanged != null)
+                        valueChanged();
                     this.lbValue.Value=this.val;
                 }
             }
