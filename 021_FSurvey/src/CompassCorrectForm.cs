@@ -68,34 +68,34 @@ namespace FSurvey
         }
 
         public delegate void CompassCorrectStates();
-        CompassCorrectStates cn;
+        CompassCorrectStates formStateHandlers;
         public event CompassCorrectStates formState
         {
             add
             {
                 // The subscriber list is updated with a lock-free compare-exchange loop, retrying
-                // until no other thread changed cn between the read and the write.
-                CompassCorrectStates comparand = this.cn;
+                // until no other thread changed formStateHandlers between the read and the write.
+                CompassCorrectStates comparand = this.formStateHandlers;
                 CompassCorrectStates original;
-                CompassCorrectStates newCn;
+                CompassCorrectStates updated;
                 do
                 {
                     original = comparand;
-                    newCn = (CompassCorrectStates)Delegate.Combine(original, value);
-                    comparand = System.Threading.Interlocked.CompareExchange(ref this.cn, newCn, original);
+                    updated = (CompassCorrectStates)Delegate.Combine(original, value);
+                    comparand = System.Threading.Interlocked.CompareExchange(ref this.formStateHandlers, updated, original);
                 }
                 while (comparand != original);
             }
             remove
             {
-                CompassCorrectStates comparand = this.cn;
+                CompassCorrectStates comparand = this.formStateHandlers;
                 CompassCorrectStates original;
-                CompassCorrectStates newCn;
+                CompassCorrectStates updated;
                 do
                 {
                     original = comparand;
-                    newCn = (CompassCorrectStates)Delegate.Remove(original, value);
-                    comparand = System.Threading.Interlocked.CompareExchange(ref this.cn, newCn, original);
+                    updated = (CompassCorrectStates)Delegate.Remove(original, value);
+                    comparand = System.Threading.Interlocked.CompareExchange(ref this.formStateHandlers, updated, original);
                 }
                 while (comparand != original);
             }

@@ -11,9 +11,9 @@ namespace Survey.Controls
     {
         private void btnDeleteAllMark_Click(object sender, EventArgs e)
         {
-            if (this.at != null)
+            if (this.MarkOperationChanged != null)
             {
-                this.at(MarkOperation.DeleteAll, default(PointXY));
+                this.MarkOperationChanged(MarkOperation.DeleteAll, default(PointXY));
             }
         }
 
@@ -29,14 +29,14 @@ namespace Survey.Controls
             {
                 return;
             }
-            if (this.at != null)
+            if (this.MarkOperationChanged != null)
             {
                 double x = 0.0;
                 double y = 0.0;
                 // Grid north and east are converted to geographic coordinates by the current
                 // coordinate system; x and y receive the results.
                 HiMaxSys.CurrentCoord.xytoBL(coordInputForm.Pos.dNorth, coordInputForm.Pos.dEast, ref x, ref y);
-                this.at(MarkOperation.InputAdd, new PointXY(x, y));
+                this.MarkOperationChanged(MarkOperation.InputAdd, new PointXY(x, y));
             }
         }
 
@@ -45,7 +45,7 @@ namespace Survey.Controls
             this.markLayer.Refresh();
             // The handler is copied to a local so the null check and the call see the same
             // delegate.
-            MarkOperationHandler markOperationHandler = this.at;
+            MarkOperationHandler markOperationHandler = this.MarkOperationChanged;
             if (markOperationHandler != null)
             {
                 markOperationHandler(MarkOperation.End, default(PointXY));
@@ -63,9 +63,9 @@ namespace Survey.Controls
             }
             // Marking is ended before the file is written, so the owner finishes the current
             // operation before the layer is exported.
-            if (this.at != null)
+            if (this.MarkOperationChanged != null)
             {
-                this.at(MarkOperation.End, default(PointXY));
+                this.MarkOperationChanged(MarkOperation.End, default(PointXY));
             }
             SaveMarksToDXF(saveFileDialog.FileName);
         }

@@ -18,11 +18,6 @@ namespace Survey.Controls
         public event MarkAreaStatusChangedHandler MarkAreaStatusChanged;
         public event MarkLinePointCatchStatusChangedHandler MarkLinePointCatchStatusChanged;
 
-        /// <summary>The handler of the mark operations, as MarkForm.InputOutput.cs calls it.</summary>
-        private MarkOperationHandler at
-        {
-            get { return this.MarkOperationChanged; }
-        }
 
         /// <summary>Told the style of the tab shown, when one is attached.</summary>
         private interface IMarkEditor<T>
