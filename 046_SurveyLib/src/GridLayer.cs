@@ -223,8 +223,7 @@ namespace SurveyLib
             PointXY grid = coordLayer.CoordToGrid(toBL.dNorth, toBL.dEast);
             PointXY grid2 = coordLayer.CoordToGrid(toBL2.dNorth, toBL2.dEast);
             double space = Math.Abs(grid.dEast - grid2.dEast);
-            bool flag7 = GridDrawType.Type_Dot == drawType;
-            if (flag7)
+            if (GridDrawType.Type_Dot == drawType)
             {
                 DrawDotGrid(hdc, areaRect, space);
             }
