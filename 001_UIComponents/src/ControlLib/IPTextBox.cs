@@ -110,8 +110,8 @@ namespace ControlLib
             // selected.
             if (textBox1.SelectionLength == textBox1.Text.Length || textBox1.Text.Length != 2 || c == 8)
                 return;
-            string str = textBox1.Text + c;
-            if (IsValid(str))
+            string partText = textBox1.Text + c;
+            if (IsValid(partText))
             {
                 textBox2.Focus();
                 textBox2.SelectAll();
@@ -160,8 +160,8 @@ namespace ControlLib
             }
             if (textBox2.Text.Length != 2 || c == 8)
                 return;
-            string str = textBox2.Text + c;
-            if (IsValid(str))
+            string partText = textBox2.Text + c;
+            if (IsValid(partText))
             {
                 textBox3.Focus();
                 textBox3.SelectAll();
@@ -207,8 +207,8 @@ namespace ControlLib
             }
             if (textBox3.Text.Length != 2 || c == 8)
                 return;
-            string str = textBox3.Text + c;
-            if (IsValid(str))
+            string partText = textBox3.Text + c;
+            if (IsValid(partText))
             {
                 textBox4.Focus();
                 textBox4.SelectAll();
@@ -240,8 +240,8 @@ namespace ControlLib
             }
             if (textBox4.Text.Length != 2 || c == 8)
                 return;
-            string str = textBox4.Text + c;
-            if (!IsValid(str))
+            string partText = textBox4.Text + c;
+            if (!IsValid(partText))
             {
                 textBox4.SelectAll();
                 e.Handled = true;
@@ -344,12 +344,12 @@ namespace ControlLib
         /// Checks one part while typing. Only an out-of-range number shows a message box; text that
         /// does not parse returns false without one.
         /// </summary>
-        private bool IsValid(string str)
+        private bool IsValid(string partText)
         {
             bool result;
             try
             {
-                int i = int.Parse(str);
+                int i = int.Parse(partText);
                 if (i < 0 || i > 255)
                 {
                     MessageBox.Show(string.Format("ip地址, 0-255", (string) null),

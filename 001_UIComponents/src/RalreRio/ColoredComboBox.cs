@@ -118,9 +118,9 @@ namespace RalreRio
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void WndProc(ref Message m)
         {
-            int num = m.Msg;
+            int messageId = m.Msg;
             // 15 is WM_PAINT; every other message goes straight to the base handler.
-            if (num == 15)
+            if (messageId == 15)
             {
                 this.WmPaint(ref m);
                 return;
@@ -371,7 +371,7 @@ namespace RalreRio
                 return;
             }
 
-            string str = base.Items[e.Index].ToString();
+            string itemText = base.Items[e.Index].ToString();
 
             // This matches only when the state is exactly these two flags together; any other
             // combination gets the Window background.
@@ -385,7 +385,7 @@ namespace RalreRio
             }
 
             // Item text is drawn in the border colour, 2 px below the top of the item bounds.
-            e.Graphics.DrawString(str, base.Font, new SolidBrush(this._BorderColor), boundBox.Left, boundBox.Top + 2);
+            e.Graphics.DrawString(itemText, base.Font, new SolidBrush(this._BorderColor), boundBox.Left, boundBox.Top + 2);
             e.DrawFocusRectangle();
         }
 

@@ -110,13 +110,13 @@ namespace UIComponents
 			}
 			// Adding through InnerList skips the CollectionBase hooks, so the subscription and
 			// notice here are the only ones made for this item.
-			int num = base.InnerList.Add(textElement);
-			if (num != -1)
+			int index = base.InnerList.Add(textElement);
+			if (index != -1)
 			{
 				textElement.PropertyChange += elementPropertyChanged;
 				OnChangeEvent();
 			}
-			return num;
+			return index;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
