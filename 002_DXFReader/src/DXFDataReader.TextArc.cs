@@ -81,15 +81,15 @@ namespace DXFReader
               // degrees. The pi constants are float precision, so results differ slightly from
               // exact degrees.
               dxftext.Rotation = angle * 180.0 / 3.1415927410125732;
-              string[] array = dxftext.Text.Split(new char[]
+              string[] textParts = dxftext.Text.Split(new char[]
               {
                 ';'
               });
               // Only text holding exactly one ';' is trimmed. The part after it is kept, minus its
               // last character, so "\fArial;Hello}" becomes "Hello".
-              if (array.Length == 2)
+              if (textParts.Length == 2)
               {
-                dxftext.Text = array[1].Substring(0, array[1].Length - 1);
+                dxftext.Text = textParts[1].Substring(0, textParts[1].Length - 1);
               }
               m_TextList.Add(dxftext);
               return;

@@ -132,11 +132,11 @@ namespace DXFReader {
                 // or negative angles are written as given.
                 writer.WriteLine(texts[index].Angle.ToString(StringCipher.Decoder.Decode(1092)));
                 writer.WriteLine(StringCipher.Decoder.Decode(518));
-                string text = "";
+                string cleanedText = "";
                 // Every occurrence of one fixed substring is removed from the text before it is
                 // written. All other characters, including line breaks, pass through unchanged.
-                text = texts[index].Text.Replace(StringCipher.Decoder.Decode(2296), "");
-                writer.WriteLine(text);
+                cleanedText = texts[index].Text.Replace(StringCipher.Decoder.Decode(2296), "");
+                writer.WriteLine(cleanedText);
                 writer.WriteLine(StringCipher.Decoder.Decode(904));
                 writer.WriteLine(StringCipher.Decoder.Decode(650));
             }
