@@ -27,7 +27,7 @@ namespace Survey
         /// <param name="e"></param>
         private void lineEditForm_OperationChanged(Object sender, EventArgs e)
         {
-            string text;
+            string tipText;
             switch (lineEditForm.CurrentOperation)
             {
                 // Reverse acts at once and does not change the current edit mode or cursor.
@@ -37,12 +37,12 @@ namespace Survey
                 case LineToolForm.Operation.DeletePoint:        // 删除点
                     EditLineOperation = lineEditForm.CurrentOperation;
                     chartLayersViewer.Cursor = chartViewerCursor[12];
-                    text = Global.plcProduct.badCatchPoint;
+                    tipText = Global.plcProduct.badCatchPoint;
                     break;
                 case LineToolForm.Operation.SetPoint:           // 增加点
                     EditLineOperation = lineEditForm.CurrentOperation;
                     chartLayersViewer.Cursor = chartViewerCursor[13];
-                    text = Global.plcProduct.canCatchPoint;
+                    tipText = Global.plcProduct.canCatchPoint;
                     break;
                 case LineToolForm.Operation.Delete:             // 删除
                     // Delete removes the line from the plan layer only; the edit layer and
@@ -53,12 +53,12 @@ namespace Survey
                 case LineToolForm.Operation.MovePoint:          // 移动点
                     EditLineOperation = lineEditForm.CurrentOperation;
                     chartLayersViewer.Cursor = chartViewerCursor[11];
-                    text = Global.plcProduct.canCatchPort;
+                    tipText = Global.plcProduct.canCatchPort;
                     break;
                 default:
                     return;
             }
-            toolStripStatusLabelTip.Text = text;
+            toolStripStatusLabelTip.Text = tipText;
         }
 
         /// <summary>

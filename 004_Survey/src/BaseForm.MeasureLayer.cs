@@ -234,7 +234,7 @@ namespace Survey
             GDI.DeleteObject(hPen);
 
             // Shown as "east,north" to three decimals, that is longitude then latitude.
-            string str = start.dEast.ToString("f3") + "," + start.dNorth.ToString("f3");
+            string coordLabel = start.dEast.ToString("f3") + "," + start.dNorth.ToString("f3");
             int hFont = GDI.CreateFont(16, 0, 0, 0, 400, 0, 0, 0, 1, 0, 0, 0, 32, "");
             int hBrush = GDI.CreateSolidBrush(GDI.RGB(255, 255, 225));
             // Stock object 7 is the black pen, used for the label box outline.
@@ -245,7 +245,7 @@ namespace Survey
             int textColor = GDI.SetTextColor(hdc, GDI.RGB(122, 122, 122));
 
             WindowsAPI.RECT rect = new WindowsAPI.RECT();
-            GDI.DrawText(hdc, str, str.Length, ref rect, 1024);
+            GDI.DrawText(hdc, coordLabel, coordLabel.Length, ref rect, 1024);
             if (pt1.X > center.X)
             {
                 rect.Left = pt1.X - 10 - (rect.Right - rect.Left);
@@ -267,7 +267,7 @@ namespace Survey
                 rect.Bottom += pt1.Y + 10;
             }
             GDI.Rectangle(hdc, rect.Left - 3, rect.Top - 3, rect.Right + 3, rect.Bottom + 3);
-            GDI.DrawText(hdc, str, str.Length, ref rect, 288);
+            GDI.DrawText(hdc, coordLabel, coordLabel.Length, ref rect, 288);
 
             GDI.SetTextColor(hdc, textColor);
             GDI.SetBkMode(hdc, previousBkMode);

@@ -75,65 +75,65 @@ namespace Survey
       }
       double dis = Distance(start.dNorth, start.dEast, end.dNorth, end.dEast);
       double area = Area();
-      string text = "方位角:" + azimuthDegrees.ToString("F4") + "°";
-      string lpchText = "距离:" + dis.ToString("F3") + MapManager.RuleConvert.GetLengthUnits(HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
-      string lpString = "面积:" + area.ToString("F2") + MapManager.RuleConvert.GetAreaUnits(HiMaxSys.CurrentDisplayConfig.DisplayUnits.AreaUnit);
+      string azimuthLabel = "方位角:" + azimuthDegrees.ToString("F4") + "°";
+      string distanceLabel = "距离:" + dis.ToString("F3") + MapManager.RuleConvert.GetLengthUnits(HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
+      string areaLabel = "面积:" + area.ToString("F2") + MapManager.RuleConvert.GetAreaUnits(HiMaxSys.CurrentDisplayConfig.DisplayUnits.AreaUnit);
       int hFont = GDI.CreateFont(15, 0, 0, 0, 400, 0, 0, 0, 134, 0, 0, 0, 32, SystemFonts.DefaultFont.Name);
       int hBrush = GDI.CreateSolidBrush(ColorTranslator.ToWin32(Color.FromArgb(0xff, 0xff, 0xe1)));
       int prevPen = GDI.SelectObject(hdc, GDI.GetStockObject(GDI.BLACK_PEN));
       int prevBrush = GDI.SelectObject(hdc, hBrush);
       int prevFont = GDI.SelectObject(hdc, hFont);
       int textColor = GDI.SetTextColor(hdc, ColorTranslator.ToWin32(Color.FromArgb(0x7a, 0x7a, 0x7a)));
-      RECT lpRect = new RECT();
-      RECT lpRect2 = new RECT();
-      RECT lpRect3 = new RECT();
+      RECT azimuthRect = new RECT();
+      RECT distanceRect = new RECT();
+      RECT areaRect = new RECT();
       // These calls only measure. DT_CALCRECT fills each RECT with the text extent from origin
       // zero, so Right and Bottom hold width and height until the placement below shifts them.
-      GDI.DrawText(hdc, text, text.Length, ref lpRect, GDI.DT_CALCRECT);
-      GDI.DrawText(hdc, lpchText, lpchText.Length, ref lpRect2, GDI.DT_CALCRECT);
-      GDI.DrawText(hdc, lpString, lpString.Length, ref lpRect3, GDI.DT_CALCRECT);
+      GDI.DrawText(hdc, azimuthLabel, azimuthLabel.Length, ref azimuthRect, GDI.DT_CALCRECT);
+      GDI.DrawText(hdc, distanceLabel, distanceLabel.Length, ref distanceRect, GDI.DT_CALCRECT);
+      GDI.DrawText(hdc, areaLabel, areaLabel.Length, ref areaRect, GDI.DT_CALCRECT);
       // Label box goes on the side of the end point facing the view centre. Right of centre, the
       // box ends 70 px left of the point; otherwise it starts 20 px right of it, keeping it on
       // screen.
       if (endScreen.X > viewCenter.X)
       {
-        lpRect.Left = (endScreen.X - 70) - (lpRect.Right - lpRect.Left);
-        lpRect.Right = endScreen.X - 70;
+        azimuthRect.Left = (endScreen.X - 70) - (azimuthRect.Right - azimuthRect.Left);
+        azimuthRect.Right = endScreen.X - 70;
       }
       else
       {
-        lpRect.Left += endScreen.X + 20;
-        lpRect.Right += endScreen.X + 20;
+        azimuthRect.Left += endScreen.X + 20;
+        azimuthRect.Right += endScreen.X + 20;
       }
       // Vertical placement mirrors the horizontal rule: above the end point when it lies below the
       // view centre, otherwise below it, so the box grows toward the middle of the view.
       if (endScreen.Y > viewCenter.Y)
       {
-        lpRect.Top = (endScreen.Y - 20) - (lpRect.Bottom - lpRect.Top);
-        lpRect.Bottom = endScreen.Y - 20;
+        azimuthRect.Top = (endScreen.Y - 20) - (azimuthRect.Bottom - azimuthRect.Top);
+        azimuthRect.Bottom = endScreen.Y - 20;
       }
       else
       {
-        lpRect.Top += endScreen.Y + 20;
-        lpRect.Bottom += endScreen.Y + 20;
+        azimuthRect.Top += endScreen.Y + 20;
+        azimuthRect.Bottom += endScreen.Y + 20;
       }
       // Distance and area rows stack under the azimuth row at the same left edge. The += works
       // only because each RECT still holds its measured size from origin zero.
-      lpRect2.Left = lpRect.Left;
-      lpRect2.Right += lpRect.Left;
-      lpRect2.Top = lpRect.Bottom;
-      lpRect2.Bottom += lpRect.Bottom;
-      lpRect3.Left = lpRect2.Left;
-      lpRect3.Right += lpRect2.Left;
-      lpRect3.Top = lpRect2.Bottom;
-      lpRect3.Bottom += lpRect2.Bottom;
-      int maxRight = Math.Max(lpRect.Right, lpRect2.Right);
+      distanceRect.Left = azimuthRect.Left;
+      distanceRect.Right += azimuthRect.Left;
+      distanceRect.Top = azimuthRect.Bottom;
+      distanceRect.Bottom += azimuthRect.Bottom;
+      areaRect.Left = distanceRect.Left;
+      areaRect.Right += distanceRect.Left;
+      areaRect.Top = distanceRect.Bottom;
+      areaRect.Bottom += distanceRect.Bottom;
+      int maxRight = Math.Max(azimuthRect.Right, distanceRect.Right);
       // One background box encloses all three rows with 3 px padding, and is drawn before the text
       // so the text lands on top.
-      GDI.Rectangle(hdc, lpRect.Left - 3, lpRect.Top - 3, Math.Max(maxRight, lpRect3.Right) + 3, lpRect3.Bottom + 3);
-      GDI.DrawText(hdc, text, text.Length, ref lpRect, 0x120);
-      GDI.DrawText(hdc, lpchText, lpchText.Length, ref lpRect2, 0x120);
-      GDI.DrawText(hdc, lpString, lpString.Length, ref lpRect3, 0x120);
+      GDI.Rectangle(hdc, azimuthRect.Left - 3, azimuthRect.Top - 3, Math.Max(maxRight, areaRect.Right) + 3, areaRect.Bottom + 3);
+      GDI.DrawText(hdc, azimuthLabel, azimuthLabel.Length, ref azimuthRect, 0x120);
+      GDI.DrawText(hdc, distanceLabel, distanceLabel.Length, ref distanceRect, 0x120);
+      GDI.DrawText(hdc, areaLabel, areaLabel.Length, ref areaRect, 0x120);
       GDI.SetTextColor(hdc, textColor);
       GDI.SetBkMode(hdc, bkMode);
       GDI.SelectObject(hdc, prevFont);

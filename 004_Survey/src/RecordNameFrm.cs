@@ -98,35 +98,35 @@ namespace Survey
         // convector the dateme
         private string DateToString(DateTime time)
         {
-            string str;
+            string timeStamp;
             // The format is yyyyMMdd_HHmmss with zero-padded fields, for example 20240305_091502.
-            str = time.Year.ToString() +time.Month.ToString("00") + time.Day.ToString("00") + "_" + time.Hour.ToString("00") + time.Minute.ToString("00") + time.Second.ToString("00");
-            return str;
+            timeStamp = time.Year.ToString() +time.Month.ToString("00") + time.Day.ToString("00") + "_" + time.Hour.ToString("00") + time.Minute.ToString("00") + time.Second.ToString("00");
+            return timeStamp;
         }
 
         // get user define name
         private string GetName()
         {
-            string str;
-            str = "";
+            string recordName;
+            recordName = "";
             if (checkBoxFlag.Checked)
-                str = str + textBoxFlag.Text;
+                recordName = recordName + textBoxFlag.Text;
             if(checkBoxLineCode.Checked)
             {
                 // The prefix and the code are joined with no separator: prefix "L" and code 17
                 // give "L17".
-                str = str + numericUpDownCode.Value.ToString();
+                recordName = recordName + numericUpDownCode.Value.ToString();
             }
             if (checkBoxTime.Checked)
             {
                 // The underscore goes in only when a prefix or code came first, so a time-only
                 // name has no leading separator.
-                if (str != "")
-                    str = str + "_" + textBoxTime.Text;
+                if (recordName != "")
+                    recordName = recordName + "_" + textBoxTime.Text;
                 else
-                    str = textBoxTime.Text;
+                    recordName = textBoxTime.Text;
             }
-            return str;
+            return recordName;
         }
 
         

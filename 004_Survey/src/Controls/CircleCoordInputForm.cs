@@ -109,7 +109,7 @@ namespace Survey.Controls
       HiMaxSys.CurrentCoord.xytoBL(this.pos.dNorth, this.pos.dEast, ref lat, ref lon);
       if (lat > 90.0 || lat < -90.0 || lon > 180.0 || lon < -180.0)
       {
-        int num = (int) MessageBox.Show(Resources.StringCoordInputError, Resources.StringTips);
+        MessageBox.Show(Resources.StringCoordInputError, Resources.StringTips);
       }
       else
         this.DialogResult = DialogResult.OK;

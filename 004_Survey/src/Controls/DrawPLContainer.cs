@@ -163,13 +163,13 @@ namespace Survey.Controls
                 {
                     try
                     {
-                        string text = tstbX.Text;
+                        string coordText = tstbX.Text;
                         // Degree-minute text is read by fixed positions: three degree digits, one
                         // separator at index 3, then minutes until one character before the end.
                         // For example "030 15.5X" gives 30 + 15.5/60 ≈ 30.2583.
-                        curPosition.dNorth = int.Parse(text.Substring(0, 3)) + double.Parse(text.Substring(4, text.Length - 5)) / 60.0;
-                        text = tstbY.Text;
-                        curPosition.dEast = int.Parse(text.Substring(0, 3)) + double.Parse(text.Substring(4, text.Length - 5)) / 60.0;
+                        curPosition.dNorth = int.Parse(coordText.Substring(0, 3)) + double.Parse(coordText.Substring(4, coordText.Length - 5)) / 60.0;
+                        coordText = tstbY.Text;
+                        curPosition.dEast = int.Parse(coordText.Substring(0, 3)) + double.Parse(coordText.Substring(4, coordText.Length - 5)) / 60.0;
                     }
                     catch { }
                 }
@@ -177,15 +177,15 @@ namespace Survey.Controls
                 {
                     try
                     {
-                        string text = tstbX.Text;
+                        string coordText = tstbX.Text;
                         // Degree-minute-second text is read by fixed positions: three degree
                         // digits at 0–2, two minute digits at 4–5, seconds from index 7 up to two
                         // characters before the end. For example "030 15 36.0XX" gives 30 + 15/60
                         // + 36/3600 = 30.26. Any other layout throws, and the catch leaves the old
                         // value in place.
-                        curPosition.dNorth = int.Parse(text.Substring(0, 3)) + double.Parse(text.Substring(4, 2)) / 60.0 + double.Parse(text.Substring(7, text.Length - 9)) / 3600.0;
-                        text = tstbY.Text;
-                        curPosition.dEast = int.Parse(text.Substring(0, 3)) + double.Parse(text.Substring(4, 2)) / 60.0 + double.Parse(text.Substring(7, text.Length - 9)) / 3600.0;
+                        curPosition.dNorth = int.Parse(coordText.Substring(0, 3)) + double.Parse(coordText.Substring(4, 2)) / 60.0 + double.Parse(coordText.Substring(7, coordText.Length - 9)) / 3600.0;
+                        coordText = tstbY.Text;
+                        curPosition.dEast = int.Parse(coordText.Substring(0, 3)) + double.Parse(coordText.Substring(4, 2)) / 60.0 + double.Parse(coordText.Substring(7, coordText.Length - 9)) / 3600.0;
                     }
                     catch { }
                 }

@@ -155,13 +155,13 @@ namespace Survey.Controls
 
         private static NumericUpDown NewNumber(decimal max, int decimals, decimal value)
         {
-            NumericUpDown num = new NumericUpDown();
-            num.Minimum = 0;
-            num.Maximum = max;
-            num.DecimalPlaces = decimals;
-            num.Increment = decimals > 0 ? 0.1m : 1m;
-            num.Value = value;
-            return num;
+            NumericUpDown upDown = new NumericUpDown();
+            upDown.Minimum = 0;
+            upDown.Maximum = max;
+            upDown.DecimalPlaces = decimals;
+            upDown.Increment = decimals > 0 ? 0.1m : 1m;
+            upDown.Value = value;
+            return upDown;
         }
 
         private static RadioButton NewRadio(string text, bool isChecked)
