@@ -261,8 +261,8 @@ namespace iPDataProcess.Controls
         /// 刷新工区下各种文件内容.
         /// </summary>
         ///
-        /// <param name="obj"> 文件.</param>
-        private void RefreshTreeInfo(iPSurveyLine[] obj)
+        /// <param name="lines"> 文件.</param>
+        private void RefreshTreeInfo(iPSurveyLine[] lines)
         {
             // Both group nodes are emptied first, so each refresh rebuilds the line and point
             // lists from scratch instead of appending duplicates.
@@ -272,19 +272,19 @@ namespace iPDataProcess.Controls
             {//文件列表
                 // With no lines loaded, the current line is cleared so nothing keeps pointing at a
                 // removed file.
-                if (obj.Length == 0)
+                if (lines.Length == 0)
                 {
                     this.bratezaManager.curLine = null;
                 }
                 else
                 {
-                    for (int i = 0; i < obj.Length; i++)
+                    for (int i = 0; i < lines.Length; i++)
                     {
                         TreeNode node = new TreeNode();
-                        node.Checked = obj[i].IsSelect;
-                        node.Text = obj[i].FileName;
+                        node.Checked = lines[i].IsSelect;
+                        node.Text = lines[i].FileName;
                         node.Name = Properties.Resources.strLine + i.ToString();
-                        node.Tag = obj[i].FileName;
+                        node.Tag = lines[i].FileName;
                         tvManager.Nodes[0].Nodes[0].Nodes.Add(node);
                     }
                     // The node at curLineIndex is selected, so curLineIndex must be a valid index

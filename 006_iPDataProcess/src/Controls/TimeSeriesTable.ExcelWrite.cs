@@ -77,14 +77,14 @@ namespace iPDataProcess.Controls
                                 }
                                 else
                                 {
-                                    string str = "";
+                                    string referenceText = "";
                                     // Any nonzero ReferHeading selects the Reference2 text, and
                                     // only zero selects Reference3.
                                     if (bratezaManager.CurParaSet.ReferHeading != 0)
-                                        str = UIData.GetString("Reference.Reference2");
+                                        referenceText = UIData.GetString("Reference.Reference2");
                                     else
-                                        str = UIData.GetString("Reference.Reference3");
-                                    cell.SetCellValue(str);
+                                        referenceText = UIData.GetString("Reference.Reference3");
+                                    cell.SetCellValue(referenceText);
                                 }
                                 break;
                             case 3:

@@ -29,8 +29,8 @@ namespace iPDataProcess.Function
             tempPar = hiMaxCoord.TempPar;
             // The ellipsoid file is read from the Config folder under the startup directory. The
             // datum's ellipsoid indices select entries from it.
-            string text = Application.StartupPath + "/Config/Ellipse.xml";
-            tempPar.pEllipser = DatumReader.ReadEllipses(text);
+            string ellipseFile = Application.StartupPath + "/Config/Ellipse.xml";
+            tempPar.pEllipser = DatumReader.ReadEllipses(ellipseFile);
             sourceea = tempPar.pEllipser[datumPar.SouceEllips].A;
             sourceef = tempPar.pEllipser[datumPar.SouceEllips].F;
             localea = tempPar.pEllipser[datumPar.LocalEllips].A;

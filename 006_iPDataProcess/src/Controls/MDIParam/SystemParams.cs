@@ -90,9 +90,9 @@ namespace iPDataProcess.Controls.MDIParam
             ParaSet.DepthRange[1] = (float)numRangeMax.Value;
         }
 
-        private static decimal Clamp(NumericUpDown num, float value)
+        private static decimal Clamp(NumericUpDown upDown, float value)
         {
-            return Math.Max(num.Minimum, Math.Min(num.Maximum, (decimal)value));
+            return Math.Max(upDown.Minimum, Math.Min(upDown.Maximum, (decimal)value));
         }
 
         private void cbDelBeam_CheckedChanged(object sender, EventArgs e)

@@ -38,9 +38,9 @@ namespace iPDataProcess.Controls.MDIParam
             numWaterMaxVel.Value = Limit(numWaterMaxVel, ParaSet.WaterMaxVel);
         }
 
-        private static decimal Limit(NumericUpDown num, float value)
+        private static decimal Limit(NumericUpDown upDown, float value)
         {
-            return System.Math.Max(num.Minimum, System.Math.Min(num.Maximum, (decimal)value));
+            return System.Math.Max(upDown.Minimum, System.Math.Min(upDown.Maximum, (decimal)value));
         }
 
         /// <summary>

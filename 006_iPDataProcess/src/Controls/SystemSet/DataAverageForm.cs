@@ -163,19 +163,19 @@ namespace iPDataProcess.Controls.SystemSet
 				return;
 			}
 			historyDirectory.SaveOpenFilePath(Path.GetDirectoryName(fileDialog.FileName));
-			string str = "";
+			string headerLine = "";
 			//先写首列坐标参考值
-			str += iPDataProcess.Properties.Resources.strDataGroupId + "," + iPDataProcess.Properties.Resources.strObserveTime + "," + iPDataProcess.Properties.Resources.strWaterDepth + ","
+			headerLine += iPDataProcess.Properties.Resources.strDataGroupId + "," + iPDataProcess.Properties.Resources.strObserveTime + "," + iPDataProcess.Properties.Resources.strWaterDepth + ","
 							+ iPDataProcess.Properties.Resources.strLatitude + "," + iPDataProcess.Properties.Resources.strLongitude + "," + iPDataProcess.Properties.Resources.strShipVel + "," + iPDataProcess.Properties.Resources.strShipDir + ",";
 			//再写各层的名称
 			for (int i = 0; i < manager.ExtractAVGDataList[0].AvgVcell.Count; i++)
 			{
-				str += iPDataProcess.Properties.Resources.strLayer + (i + 1) + iPDataProcess.Properties.Resources.strVelValue + "," + iPDataProcess.Properties.Resources.strLayer + (i + 1) + iPDataProcess.Properties.Resources.strDir + ",";
+				headerLine += iPDataProcess.Properties.Resources.strLayer + (i + 1) + iPDataProcess.Properties.Resources.strVelValue + "," + iPDataProcess.Properties.Resources.strLayer + (i + 1) + iPDataProcess.Properties.Resources.strDir + ",";
 			}
 			// The header line ends with CRLF and is passed to DataAverageOutPut, which writes it
 			// along with the data rows.
-			str += "\r\n";
-			DataFunction.DataAverageOutPut(str, manager, fileDialog.FileName);
+			headerLine += "\r\n";
+			DataFunction.DataAverageOutPut(headerLine, manager, fileDialog.FileName);
 			MessageBox.Show(iPDataProcess.Properties.Resources.strDataOutPut);
 		}
 		/// <summary>
