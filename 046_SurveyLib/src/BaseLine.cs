@@ -23,13 +23,13 @@ namespace SurveyLib
        
         public void AddLine(Line line)
         {
-            object obj = baseLineLock;
+            object lockObject = baseLineLock;
             bool lockTaken = false;
             try
             {
                 // The lock is taken through a lockTaken so that finally releases it only when Enter
                 // really succeeded.
-                Monitor.Enter(obj,ref lockTaken);
+                Monitor.Enter(lockObject,ref lockTaken);
                 line.Container = this;
                 //当前桩的后边插入一个桩
                 line.addNum = lines.Count;
@@ -40,7 +40,7 @@ namespace SurveyLib
                 if (lockTaken)
                 {
                     //退出
-                    Monitor.Exit(obj);
+                    Monitor.Exit(lockObject);
                 }
             }
         }
@@ -48,11 +48,11 @@ namespace SurveyLib
         //清空
         public void ClearLines()
         {
-            object obj = baseLineLock;
+            object lockObject = baseLineLock;
             bool lockTaken = false;
             try
             {
-                Monitor.Enter(obj,ref lockTaken);
+                Monitor.Enter(lockObject,ref lockTaken);
                     this.lines.Clear();
             }
             finally
@@ -60,18 +60,18 @@ namespace SurveyLib
                 if (lockTaken)
                 {
                     //退出
-                    Monitor.Exit(obj);
+                    Monitor.Exit(lockObject);
                 }
             }
         }
 
         public void AddLines(Line[] line)
         {
-            object obj = baseLineLock;
+            object lockObject = baseLineLock;
             bool lockTaken = false;
             try
             {
-                Monitor.Enter(obj,ref lockTaken);
+                Monitor.Enter(lockObject,ref lockTaken);
                     Line[] _line = line;
                     for (int i = 0; i < _line.Length; i++)
                     {
@@ -87,7 +87,7 @@ namespace SurveyLib
                 if (lockTaken)
                 {
                     //退出
-                    Monitor.Exit(obj);
+                    Monitor.Exit(lockObject);
                 }
             }
         }
@@ -407,10 +407,10 @@ namespace SurveyLib
                     return null;
                 }
                 // 通过判断标识符来区分基线(P)与桩线(S)数据
-                char flag = br.ReadChar();
+                char lineKind = br.ReadChar();
                 // The flag byte must match the bBL mode: 'P' is accepted only when bBL is true and
                 // 'S' only when it is false. A mismatch returns null without reading further.
-                if (bBL ? flag != 'P' : flag != 'S')
+                if (bBL ? lineKind != 'P' : lineKind != 'S')
                 {
                     return null;
                 }

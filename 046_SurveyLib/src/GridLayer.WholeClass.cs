@@ -633,11 +633,11 @@ namespace SurveyLib
         }
 
         /// <summary>
-        /// Formats an absolute angle with an N/S hemisphere letter when flag is true, or E/W when
+        /// Formats an absolute angle with an N/S hemisphere letter when isLatitude is true, or E/W when
         /// it is false. The degree field is padded to 2 digits for latitude and 3 for longitude,
         /// and latitude gets a leading space so the two line up.
         /// </summary>
-        private string ToFormatCoord(double value, CoordUnits unit, bool flag)
+        private string ToFormatCoord(double value, CoordUnits unit, bool isLatitude)
         {
             bool bIsNeg = value < 0;
             value = Math.Abs(value);
@@ -654,7 +654,7 @@ namespace SurveyLib
                     iDegree += 1;
                     min = 0;
                 }
-                if (flag)
+                if (isLatitude)
                 {
                     return " " + iDegree.ToString().PadLeft(2, '0') + "°" + min.ToString("00.0000") + ((bIsNeg) ? "S" : "N");
                 }
@@ -678,7 +678,7 @@ namespace SurveyLib
                     iDegree += 1;
                     iMin = 0;
                 }
-                if (flag)
+                if (isLatitude)
                 {
                     return " " + iDegree.ToString().PadLeft(2, '0') + "°" + iMin.ToString("00") + "'" + sec.ToString("00.00") + "\"" + ((bIsNeg) ? "S" : "N");
                 }
@@ -687,7 +687,7 @@ namespace SurveyLib
             }
             else
             {
-                if (flag)
+                if (isLatitude)
                 {
                     return " " + value.ToString("0.0000000").PadLeft(10, '0') + "°" + ((bIsNeg) ? "S" : "N");
                 }

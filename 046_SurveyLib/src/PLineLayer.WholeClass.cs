@@ -207,7 +207,7 @@ namespace SurveyLib
                     WindowsAPI.GDI.SelectObject(hdc, hPenOld);
                     WindowsAPI.GDI.DeleteObject(hPen);
                 }
-                string text = line.LineNumber.ToString();
+                string lineNumberText = line.LineNumber.ToString();
                 {
                     bool markerDrawn = false;
                     // The start marker points its circle from pts[0]. The end marker takes
@@ -217,16 +217,16 @@ namespace SurveyLib
                     {
                         if (rect.Contains(pts[0]))
                         {
-                            markerDrawn = DrawFlagPoint(hdc, pts[0], pts[1], text, line.Selected, false);
+                            markerDrawn = DrawFlagPoint(hdc, pts[0], pts[1], lineNumberText, line.Selected, false);
                         }
                         if (rect.Contains(pts[pts.Count - 1]))
                         {
-                            markerDrawn = DrawFlagPoint(hdc, pts[pts.Count - 1], pts[pts.Count - 2], text, line.Selected, true);
+                            markerDrawn = DrawFlagPoint(hdc, pts[pts.Count - 1], pts[pts.Count - 2], lineNumberText, line.Selected, true);
                         }
                     }
                     else if (pts.Count > 0 && rect.Contains(pts[0]))
                     {
-                        markerDrawn = DrawFlagPoint(hdc, pts[0], text, line.Selected, true);
+                        markerDrawn = DrawFlagPoint(hdc, pts[0], lineNumberText, line.Selected, true);
                     }
                     // A marker inside the view marks the line visible even when clipping found no
                     // visible segment.

@@ -553,10 +553,10 @@ namespace SurveyLib
                 textRect.Right = pt.X + flagSize;
                 textRect.Top = pt.Y - flagSize;
                 textRect.Bottom = pt.Y;
-                string text = sr.Depth.ToString("0.00");
+                string depthText = sr.Depth.ToString("0.00");
                 // Length is passed as a byte count, which equals the character count for the
                 // digits, sign and point of a "0.00" label.
-                GDI.DrawText(hdc, text, StringStream.GetByteCount(text), ref textRect, GDI.DT_VCENTER | GDI.DT_LEFT | GDI.DT_SINGLELINE);
+                GDI.DrawText(hdc, depthText, StringStream.GetByteCount(depthText), ref textRect, GDI.DT_VCENTER | GDI.DT_LEFT | GDI.DT_SINGLELINE);
                 // Each font, brush and pen is deselected before it is deleted, since a GDI object
                 // still selected into a DC cannot be deleted.
                 GDI.SelectObject(hdc, oldFont);

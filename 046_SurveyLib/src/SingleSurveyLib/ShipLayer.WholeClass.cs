@@ -215,13 +215,13 @@ namespace SingleSurveyLib
             PointXY ptTrans = new PointXY(CurrentDevicePosition.TransducerPosX + ptHalf.dNorth, CurrentDevicePosition.TransducerPosY + ptHalf.dEast);
             PointXY ptGps = new PointXY(CurrentDevicePosition.GpsPosX + ptHalf.dNorth, CurrentDevicePosition.GpsPosY + ptHalf.dEast);
 
-            foreach (var obj in currentBoatData)
+            foreach (var boatShape in currentBoatData)
             {
-                int color = GDI.RGB(obj.Color.R, obj.Color.G, obj.Color.B);
-                if (obj is HCollector.FunctionClass.BoatPolygon)
+                int color = GDI.RGB(boatShape.Color.R, boatShape.Color.G, boatShape.Color.B);
+                if (boatShape is HCollector.FunctionClass.BoatPolygon)
                 {
                     List<Point> pts = new List<Point>();
-                    foreach (PointXY pt in ((HCollector.FunctionClass.BoatPolygon)obj).Points)
+                    foreach (PointXY pt in ((HCollector.FunctionClass.BoatPolygon)boatShape).Points)
                     {
                         // Shape points are taken relative to the GPS point, so the antenna lands
                         // exactly on antennaPos after rotation.
@@ -243,10 +243,10 @@ namespace SingleSurveyLib
                         GDI.SelectObject(hdc, oldPen);
                     }
                 }
-                else if (obj is HCollector.FunctionClass.BoatLine)
+                else if (boatShape is HCollector.FunctionClass.BoatLine)
                 {
                     List<Point> pts = new List<Point>();
-                    foreach (PointXY pt in ((HCollector.FunctionClass.BoatLine)obj).Points)
+                    foreach (PointXY pt in ((HCollector.FunctionClass.BoatLine)boatShape).Points)
                     {
                         PointXY ptr = Rotate(new PointXY(pt.dNorth - ptGps.dNorth, pt.dEast - ptGps.dEast), cosa, sina);
                         ptr.dNorth += center.dNorth;
@@ -275,14 +275,14 @@ namespace SingleSurveyLib
                         GDI.DeleteObject(newPen);
                     }
                 }
-                else if (obj is HCollector.FunctionClass.BoatCircle)
+                else if (boatShape is HCollector.FunctionClass.BoatCircle)
                 {
-                    PointXY pt1 = ((HCollector.FunctionClass.BoatCircle)obj).CenterPoint;
+                    PointXY pt1 = ((HCollector.FunctionClass.BoatCircle)boatShape).CenterPoint;
                     PointXY pt0 = Rotate(new PointXY(pt1.dNorth - ptGps.dNorth, pt1.dEast - ptGps.dEast), cosa, sina);
                     pt0.dNorth += center.dNorth;
                     pt0.dEast += center.dEast;
                     Point ptc = coordLayer.CoordToScreen(c.xyToBL(pt0.dNorth, pt0.dEast));
-                    Point pt = coordLayer.CoordToScreen(c.xyToBL(pt0.dNorth + ((HCollector.FunctionClass.BoatCircle)obj).Radius, pt0.dEast));
+                    Point pt = coordLayer.CoordToScreen(c.xyToBL(pt0.dNorth + ((HCollector.FunctionClass.BoatCircle)boatShape).Radius, pt0.dEast));
                     // The radius is in map units. Projecting a point one radius to the north and
                     // measuring its screen distance gives the radius in pixels. For example,
                     // centre (100, 100) and edge (100, 88) give 12.
@@ -302,14 +302,14 @@ namespace SingleSurveyLib
                         GDI.SelectObject(hdc, oldPen);
                     }
                 }
-                else if (obj is HCollector.FunctionClass.BoatRound)
+                else if (boatShape is HCollector.FunctionClass.BoatRound)
                 {
-                    PointXY pt1 = ((HCollector.FunctionClass.BoatRound)obj).CenterPoint;
+                    PointXY pt1 = ((HCollector.FunctionClass.BoatRound)boatShape).CenterPoint;
                     PointXY pt0 = Rotate(new PointXY(pt1.dNorth - ptGps.dNorth, pt1.dEast - ptGps.dEast), cosa, sina);
                     pt0.dNorth += center.dNorth;
                     pt0.dEast += center.dEast;
                     Point ptc = coordLayer.CoordToScreen(c.xyToBL(pt0.dNorth, pt0.dEast));
-                    Point pt = coordLayer.CoordToScreen(c.xyToBL(pt0.dNorth + ((HCollector.FunctionClass.BoatRound)obj).Radius, pt0.dEast));
+                    Point pt = coordLayer.CoordToScreen(c.xyToBL(pt0.dNorth + ((HCollector.FunctionClass.BoatRound)boatShape).Radius, pt0.dEast));
                     int radiu = (int)Math.Sqrt((ptc.X - pt.X) * (ptc.X - pt.X) + (ptc.Y - pt.Y) * (ptc.Y - pt.Y));
                     Rectangle rect = new Rectangle(new Point(ptc.X - radiu, ptc.Y - radiu), new Size(radiu * 2, radiu * 2));
                     if (rect.IntersectsWith(clipRect))
@@ -324,10 +324,10 @@ namespace SingleSurveyLib
                         GDI.SelectObject(hdc, oldPen);
                     }
                 }
-                else if (obj is HCollector.FunctionClass.BoatText)
+                else if (boatShape is HCollector.FunctionClass.BoatText)
                 {
-                    string context = ((HCollector.FunctionClass.BoatText)obj).Context;
-                    PointXY pt1 = ((HCollector.FunctionClass.BoatText)obj).Point;
+                    string context = ((HCollector.FunctionClass.BoatText)boatShape).Context;
+                    PointXY pt1 = ((HCollector.FunctionClass.BoatText)boatShape).Point;
                     PointXY pt0 = Rotate(new PointXY(pt1.dNorth - ptGps.dNorth, pt1.dEast - ptGps.dEast), cosa, sina);
                     pt0.dNorth += center.dNorth;
                     pt0.dEast += center.dEast;
@@ -382,7 +382,7 @@ namespace SingleSurveyLib
                 }
                 GDI.DeleteObject(oldColor);
 
-                string str = SurveyLib.Properties.Resources.StringTrans;
+                string transLabel = SurveyLib.Properties.Resources.StringTrans;
 
                 int font = GDI.CreateFont(18, 0, "Arial");
                 int oldFont = GDI.SelectObject(hdc, font);
@@ -397,14 +397,14 @@ namespace SingleSurveyLib
                 {
                     if (HCollector.DataSturct.HiMaxSys.SoftwareType != HCollector.DataSturct.HiMaxType.HiMaxEcho100S)
                     {
-                        GDI.DrawText(hdc, str, StringStream.GetByteCount(str), ref rect, DtNoClip | DtSingleLine | DtBottom | DtRight);
+                        GDI.DrawText(hdc, transLabel, StringStream.GetByteCount(transLabel), ref rect, DtNoClip | DtSingleLine | DtBottom | DtRight);
                     }
                 }
                 else
                 {
                     if (HCollector.DataSturct.HiMaxSys.SoftwareType != HCollector.DataSturct.HiMaxType.HiMaxEcho100S)
                     {
-                        GDI.DrawText(hdc, str, StringStream.GetByteCount(str), ref rect, DtNoClip | DtSingleLine | DtBottom | DtLeft);
+                        GDI.DrawText(hdc, transLabel, StringStream.GetByteCount(transLabel), ref rect, DtNoClip | DtSingleLine | DtBottom | DtLeft);
                     }
                 }
                 GDI.SetTextColor(hdc, oldCol);
@@ -431,7 +431,7 @@ namespace SingleSurveyLib
                 GDI.SelectObject(hdc, oldBrush);
                 GDI.SelectObject(hdc, oldPen);
 
-                string str = "GPS";
+                string gpsLabel = "GPS";
 
                 int font = GDI.CreateFont(
                     18, 0, 0, 0, GDI.FW_BOLD, 0, 0, 0,
@@ -453,14 +453,14 @@ namespace SingleSurveyLib
                 {
                     if (HCollector.DataSturct.HiMaxSys.SoftwareType != HCollector.DataSturct.HiMaxType.HiMaxEcho100S)
                     {
-                        GDI.DrawText(hdc, str, StringStream.GetByteCount(str), ref rect, DtNoClip | DtSingleLine | DtTop | DtRight);
+                        GDI.DrawText(hdc, gpsLabel, StringStream.GetByteCount(gpsLabel), ref rect, DtNoClip | DtSingleLine | DtTop | DtRight);
                     }
                 }
                 else
                 {
                     if (HCollector.DataSturct.HiMaxSys.SoftwareType != HCollector.DataSturct.HiMaxType.HiMaxEcho100S)
                     {
-                        GDI.DrawText(hdc, str, StringStream.GetByteCount(str), ref rect, DtNoClip | DtSingleLine | DtTop | DtLeft);
+                        GDI.DrawText(hdc, gpsLabel, StringStream.GetByteCount(gpsLabel), ref rect, DtNoClip | DtSingleLine | DtTop | DtLeft);
                     }
                 }
                 GDI.SetTextColor(hdc, oldCol);
