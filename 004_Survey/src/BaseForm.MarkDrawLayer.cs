@@ -87,11 +87,11 @@ namespace Survey
 
             // The query result from QuePoint is cast to MapQue[]; the list form opens at the click
             // point converted to screen coordinates.
-            Survey.Controls.MapSearchForm f = new MapSearchForm((MapQue[])chartViewerLayer.QuePoint(pos));
-            f.QueResultSelected += new MapSearchForm.QueResultSelectedHandle(form_QueResultSelectedEvent);
-            f.Location = chartLayersViewer.PointToScreen(pos);
-            f.FormClosed += new FormClosedEventHandler(MapSearchForm_Closed);
-            f.Show(chartLayersViewer.PointToScreen(pos), true);
+            Survey.Controls.MapSearchForm searchForm = new MapSearchForm((MapQue[])chartViewerLayer.QuePoint(pos));
+            searchForm.QueResultSelected += new MapSearchForm.QueResultSelectedHandle(form_QueResultSelectedEvent);
+            searchForm.Location = chartLayersViewer.PointToScreen(pos);
+            searchForm.FormClosed += new FormClosedEventHandler(MapSearchForm_Closed);
+            searchForm.Show(chartLayersViewer.PointToScreen(pos), true);
         }
 
         #region 标注显示绘制
@@ -176,8 +176,7 @@ namespace Survey
                 addMark = addMark.Clone();
                 return;
             }
-            MarkType t = markTp;
-            switch (t)
+            switch (markTp)
             {
                 case MarkType.Point:
                     addMark = new MarkPoint();

@@ -30,9 +30,9 @@ namespace Survey
             measureLayer.RedrawEvent += new EventHandler(measureLayer_RedrawEvent);
             // The layer's Tag holds a list of point lists. The path being picked is always element
             // 0 and is empty after init.
-            List<List<PointXY>> list = new List<List<PointXY>>();
-            list.Add(new List<PointXY>());
-            measureLayer.Tag = list;
+            List<List<PointXY>> measurements = new List<List<PointXY>>();
+            measurements.Add(new List<PointXY>());
+            measureLayer.Tag = measurements;
             chartLayersViewer.AddLayer(measureLayer);
             chartLayersViewer.CurrentLayer.Tag = null;
         }

@@ -146,11 +146,11 @@ namespace Survey
     //移动测量中的点
     protected void MeasureLayer_MouseMove(PointXY pos)
     {
-      List<List<PointXY>> tag = (List<List<PointXY>>)measureLayer.Tag;
-      List<PointXY> list = tag[tag.Count - 1];
+      List<List<PointXY>> measurements = (List<List<PointXY>>)measureLayer.Tag;
+      List<PointXY> currentPath = measurements[measurements.Count - 1];
       // The cursor position is stored on the cursor layer's Tag so the cursor redraw can draw the
       // rubber-band segment from the last point.
-      if (list.Count > 0)
+      if (currentPath.Count > 0)
       {
         chartLayersViewer.CursorLayer.Tag = pos;
         chartLayersViewer.Invalidate();
@@ -160,46 +160,46 @@ namespace Survey
     protected void MeasureLayer_CursorRedraw()
     {
       ChartLayer cursorLayer = this.chartLayersViewer.CursorLayer;
-      List<List<PointXY>> tag = (List<List<PointXY>>)this.measureLayer.Tag;
-      List<PointXY> list = tag[tag.Count - 1];
+      List<List<PointXY>> measurements = (List<List<PointXY>>)this.measureLayer.Tag;
+      List<PointXY> currentPath = measurements[measurements.Count - 1];
       // Tag stays null until the first mouse move, so nothing is drawn before that.
-      if (list.Count > 0 && cursorLayer.Tag != null)
+      if (currentPath.Count > 0 && cursorLayer.Tag != null)
       {
         cursorLayer.setRedraw(false);
-        this.DrawMeasureElement(cursorLayer.getDC(), list[list.Count - 1], (PointXY)cursorLayer.Tag);
+        this.DrawMeasureElement(cursorLayer.getDC(), currentPath[currentPath.Count - 1], (PointXY)cursorLayer.Tag);
       }
     }
 
     //鼠标点击添加测量点
     protected void MeasureLayer_MouseDown(PointXY pos)
     {
-      List<List<PointXY>> tag = (List<List<PointXY>>)measureLayer.Tag;
-      List<PointXY> list;
+      List<List<PointXY>> measurements = (List<List<PointXY>>)measureLayer.Tag;
+      List<PointXY> currentPath;
       //只保留最近一次测量
-      if (tag.Count > 1)
+      if (measurements.Count > 1)
       {
-        tag.RemoveAt(0);
+        measurements.RemoveAt(0);
         measureLayer.ReDraw();
       }
-      list = tag[tag.Count - 1];
-      if (list.Count > 0)
+      currentPath = measurements[measurements.Count - 1];
+      if (currentPath.Count > 0)
       {
-        Point lastScreen = chartLayersViewer.CoordinateLayer.CoordToScreen(list[list.Count - 1]);//上一个点的屏幕坐标
+        Point lastScreen = chartLayersViewer.CoordinateLayer.CoordToScreen(currentPath[currentPath.Count - 1]);//上一个点的屏幕坐标
         Point clickScreen = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);//本次点击点的屏幕坐标
-        // A click landing on the same screen pixel as the last lastScreen is ignored, so no zero-length
-        // segment or duplicate lastScreen is added.
+        // A click landing on the same screen pixel as the last point is ignored, so no zero-length
+        // segment or duplicate point is added.
         if (lastScreen == clickScreen)
         {
           return;
         }
-        this.DrawMeasureElement(measureLayer.getDC(), list[list.Count - 1], pos);
+        this.DrawMeasureElement(measureLayer.getDC(), currentPath[currentPath.Count - 1], pos);
       }
       else
       {
-        // The first lastScreen has no previous lastScreen, so no segment is drawn yet.
+        // The first point has no previous point, so no segment is drawn yet.
         this.DrawMeasureElement(measureLayer.getDC(), pos);
       }
-      list.Add(pos);
+      currentPath.Add(pos);
       // Redraw is turned off so the segment just drawn directly onto the layer's DC is kept rather
       // than erased by a repaint.
       measureLayer.setRedraw(false);
@@ -207,16 +207,16 @@ namespace Survey
     }
     protected void MeasureLayer_MouseDoubleClick()
     {
-      List<List<PointXY>> tag = (List<List<PointXY>>)measureLayer.Tag;
+      List<List<PointXY>> measurements = (List<List<PointXY>>)measureLayer.Tag;
       // A double click closes the measurement and opens a fresh one only if it has at least two
       // points. Otherwise the current list is replaced, dropping a lone point.
-      if (tag[tag.Count - 1].Count >= 2)
+      if (measurements[measurements.Count - 1].Count >= 2)
       {
-        tag.Add(new List<PointXY>());
+        measurements.Add(new List<PointXY>());
       }
       else
       {
-        tag[tag.Count - 1] = new List<PointXY>();
+        measurements[measurements.Count - 1] = new List<PointXY>();
       }
       measureLayer.ReDraw();
       chartLayersViewer.CursorLayer.ReDraw();

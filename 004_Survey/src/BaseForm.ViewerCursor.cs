@@ -28,27 +28,27 @@ namespace Survey
         {
             add
             {
-                EventHandler eventHandler = this.l;
-                EventHandler eventHandler2;
+                EventHandler seenHandler = this.l;
+                EventHandler expectedHandler;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler value2 = (EventHandler)Delegate.Combine(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange<EventHandler>(ref this.l, value2, eventHandler2);
+                    expectedHandler = seenHandler;
+                    EventHandler updatedHandler = (EventHandler)Delegate.Combine(expectedHandler, value);
+                    seenHandler = Interlocked.CompareExchange<EventHandler>(ref this.l, updatedHandler, expectedHandler);
                 }
-                while (eventHandler != eventHandler2);
+                while (seenHandler != expectedHandler);
             }
             remove
             {
-                EventHandler eventHandler = this.l;
-                EventHandler eventHandler2;
+                EventHandler seenHandler = this.l;
+                EventHandler expectedHandler;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler value2 = (EventHandler)Delegate.Remove(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange<EventHandler>(ref this.l, value2, eventHandler2);
+                    expectedHandler = seenHandler;
+                    EventHandler updatedHandler = (EventHandler)Delegate.Remove(expectedHandler, value);
+                    seenHandler = Interlocked.CompareExchange<EventHandler>(ref this.l, updatedHandler, expectedHandler);
                 }
-                while (eventHandler != eventHandler2);
+                while (seenHandler != expectedHandler);
             }
         }
         #endregion
@@ -127,7 +127,7 @@ namespace Survey
         //编辑点位鼠标弹起
         protected void LineEditLayer_MouseUp(PointXY pos)
         {
-            int p;
+            int pointIndex;
             Point point = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);
             // When snapping is enabled, pos may be replaced by a caught point before it is stored.
             if (CanCatchPort)
@@ -136,12 +136,12 @@ namespace Survey
             {
                 if (lineEditLayer.Tag != null)
                 {
-                    p = (int)lineEditLayer.Tag;
+                    pointIndex = (int)lineEditLayer.Tag;
                     // The bounds check covers the list having shrunk since mouse-down; when it
                     // fails, Tag is left set.
-                    if (p >= 0 && p < EditLineData.Count)
+                    if (pointIndex >= 0 && pointIndex < EditLineData.Count)
                     {
-                        EditLineData[p] = pos;
+                        EditLineData[pointIndex] = pos;
                         lineEditLayer.Tag = null;
                         lineEditLayer.Refresh();
                         chartLayersViewer.Refresh();

@@ -62,26 +62,26 @@ namespace Survey.Controls
             // is lost. The same pattern is used for the other two events.
             add
             {
-                DrawPlanLine.LinePointsChangedHandler linePointsChangedHandler = this.LinePointsChangedEvent;
-                DrawPlanLine.LinePointsChangedHandler linePointsChangedHandler2;
+                DrawPlanLine.LinePointsChangedHandler seenHandler = this.LinePointsChangedEvent;
+                DrawPlanLine.LinePointsChangedHandler expectedHandler;
                 do
                 {
-                    linePointsChangedHandler2 = linePointsChangedHandler;
-                    DrawPlanLine.LinePointsChangedHandler value2 = (DrawPlanLine.LinePointsChangedHandler)Delegate.Combine(linePointsChangedHandler2, value);
-                    linePointsChangedHandler = Interlocked.CompareExchange<DrawPlanLine.LinePointsChangedHandler>(ref this.LinePointsChangedEvent, value2, linePointsChangedHandler2);
-                } while (linePointsChangedHandler != linePointsChangedHandler2);
+                    expectedHandler = seenHandler;
+                    DrawPlanLine.LinePointsChangedHandler updatedHandler = (DrawPlanLine.LinePointsChangedHandler)Delegate.Combine(expectedHandler, value);
+                    seenHandler = Interlocked.CompareExchange<DrawPlanLine.LinePointsChangedHandler>(ref this.LinePointsChangedEvent, updatedHandler, expectedHandler);
+                } while (seenHandler != expectedHandler);
             }
             remove
             {
-                DrawPlanLine.LinePointsChangedHandler linePointsChangedHandler = this.LinePointsChangedEvent;
-                DrawPlanLine.LinePointsChangedHandler linePointsChangedHandler2;
+                DrawPlanLine.LinePointsChangedHandler seenHandler = this.LinePointsChangedEvent;
+                DrawPlanLine.LinePointsChangedHandler expectedHandler;
                 do
                 {
-                    linePointsChangedHandler2 = linePointsChangedHandler;
-                    DrawPlanLine.LinePointsChangedHandler value2 = (DrawPlanLine.LinePointsChangedHandler)Delegate.Remove(linePointsChangedHandler2, value);
-                    linePointsChangedHandler = Interlocked.CompareExchange<DrawPlanLine.LinePointsChangedHandler>(ref this.LinePointsChangedEvent, value2, linePointsChangedHandler2);
+                    expectedHandler = seenHandler;
+                    DrawPlanLine.LinePointsChangedHandler updatedHandler = (DrawPlanLine.LinePointsChangedHandler)Delegate.Remove(expectedHandler, value);
+                    seenHandler = Interlocked.CompareExchange<DrawPlanLine.LinePointsChangedHandler>(ref this.LinePointsChangedEvent, updatedHandler, expectedHandler);
                 }
-                while (linePointsChangedHandler != linePointsChangedHandler2);
+                while (seenHandler != expectedHandler);
             }
         }
 
@@ -89,27 +89,27 @@ namespace Survey.Controls
         {
             add
             {
-                EventHandler eventHandler = this._DataSaved;
-                EventHandler eventHandler2;
+                EventHandler seenHandler = this._DataSaved;
+                EventHandler expectedHandler;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler value2 = (EventHandler)Delegate.Combine(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange<EventHandler>(ref this._DataSaved, value2, eventHandler2);
+                    expectedHandler = seenHandler;
+                    EventHandler updatedHandler = (EventHandler)Delegate.Combine(expectedHandler, value);
+                    seenHandler = Interlocked.CompareExchange<EventHandler>(ref this._DataSaved, updatedHandler, expectedHandler);
                 }
-                while (eventHandler != eventHandler2);
+                while (seenHandler != expectedHandler);
             }
             remove
             {
-                EventHandler eventHandler = this._DataSaved;
-                EventHandler eventHandler2;
+                EventHandler seenHandler = this._DataSaved;
+                EventHandler expectedHandler;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler value2 = (EventHandler)Delegate.Remove(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange<EventHandler>(ref this._DataSaved, value2, eventHandler2);
+                    expectedHandler = seenHandler;
+                    EventHandler updatedHandler = (EventHandler)Delegate.Remove(expectedHandler, value);
+                    seenHandler = Interlocked.CompareExchange<EventHandler>(ref this._DataSaved, updatedHandler, expectedHandler);
                 }
-                while (eventHandler != eventHandler2);
+                while (seenHandler != expectedHandler);
             }
         }
 
@@ -117,27 +117,27 @@ namespace Survey.Controls
         {
             add
             {
-                DrawPlanLine.LinePointsSelectedHandler linePointsSelectedHandler = this.LinePointsSelectedEvent;
-                DrawPlanLine.LinePointsSelectedHandler linePointsSelectedHandler2;
+                DrawPlanLine.LinePointsSelectedHandler seenHandler = this.LinePointsSelectedEvent;
+                DrawPlanLine.LinePointsSelectedHandler expectedHandler;
                 do
                 {
-                    linePointsSelectedHandler2 = linePointsSelectedHandler;
-                    DrawPlanLine.LinePointsSelectedHandler value2 = (DrawPlanLine.LinePointsSelectedHandler)Delegate.Combine(linePointsSelectedHandler2, value);
-                    linePointsSelectedHandler = Interlocked.CompareExchange<DrawPlanLine.LinePointsSelectedHandler>(ref this.LinePointsSelectedEvent, value2, linePointsSelectedHandler2);
+                    expectedHandler = seenHandler;
+                    DrawPlanLine.LinePointsSelectedHandler updatedHandler = (DrawPlanLine.LinePointsSelectedHandler)Delegate.Combine(expectedHandler, value);
+                    seenHandler = Interlocked.CompareExchange<DrawPlanLine.LinePointsSelectedHandler>(ref this.LinePointsSelectedEvent, updatedHandler, expectedHandler);
                 }
-                while (linePointsSelectedHandler != linePointsSelectedHandler2);
+                while (seenHandler != expectedHandler);
             }
             remove
             {
-                DrawPlanLine.LinePointsSelectedHandler linePointsSelectedHandler = this.LinePointsSelectedEvent;
-                DrawPlanLine.LinePointsSelectedHandler linePointsSelectedHandler2;
+                DrawPlanLine.LinePointsSelectedHandler seenHandler = this.LinePointsSelectedEvent;
+                DrawPlanLine.LinePointsSelectedHandler expectedHandler;
                 do
                 {
-                    linePointsSelectedHandler2 = linePointsSelectedHandler;
-                    DrawPlanLine.LinePointsSelectedHandler value2 = (DrawPlanLine.LinePointsSelectedHandler)Delegate.Remove(linePointsSelectedHandler2, value);
-                    linePointsSelectedHandler = Interlocked.CompareExchange<DrawPlanLine.LinePointsSelectedHandler>(ref this.LinePointsSelectedEvent, value2, linePointsSelectedHandler2);
+                    expectedHandler = seenHandler;
+                    DrawPlanLine.LinePointsSelectedHandler updatedHandler = (DrawPlanLine.LinePointsSelectedHandler)Delegate.Remove(expectedHandler, value);
+                    seenHandler = Interlocked.CompareExchange<DrawPlanLine.LinePointsSelectedHandler>(ref this.LinePointsSelectedEvent, updatedHandler, expectedHandler);
                 }
-                while (linePointsSelectedHandler != linePointsSelectedHandler2);
+                while (seenHandler != expectedHandler);
             }
         }
 
@@ -180,12 +180,12 @@ namespace Survey.Controls
         {
             if (this.LinePointsChangedEvent != null)
             {
-                List<Collector.PointXY> list = new List<Collector.PointXY>();
+                List<Collector.PointXY> linePoints = new List<Collector.PointXY>();
                 foreach (ListViewItem itm in this.listView1.Items)
                 {
-                    list.Add((Collector.PointXY)itm.Tag);
+                    linePoints.Add((Collector.PointXY)itm.Tag);
                 }
-                this.LinePointsChangedEvent(this, list.ToArray());
+                this.LinePointsChangedEvent(this, linePoints.ToArray());
             }
         }
 

@@ -176,7 +176,7 @@ namespace Survey.Controls
             {
                 while (!sr.EndOfStream)
                 {
-                    string[] v = sr.ReadLine().Split(new char[]{','});
+                    string[] fields = sr.ReadLine().Split(new char[]{','});
                     // A line that fails to parse still becomes a default entry instead of being
                     // dropped, so the row count matches the file's line count.
                     try
@@ -184,8 +184,8 @@ namespace Survey.Controls
                         // This overwrites the form's user field, so after loading, Add starts from
                         // the last entry read.
                         user = new UserEventArgs(
-                            new CoordLib { Coord = new Collector.PointXY(Convert.ToDouble(v[1]), Convert.ToDouble(v[2])), B = Convert.ToDouble(v[3]), L = Convert.ToDouble(v[4]) }
-                            ,Convert.ToInt32(v[0]));
+                            new CoordLib { Coord = new Collector.PointXY(Convert.ToDouble(fields[1]), Convert.ToDouble(fields[2])), B = Convert.ToDouble(fields[3]), L = Convert.ToDouble(fields[4]) }
+                            ,Convert.ToInt32(fields[0]));
                     }
                     catch
                     {

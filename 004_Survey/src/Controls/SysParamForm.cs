@@ -83,13 +83,13 @@ namespace Survey.Controls
         /// <param name="e"></param>
         protected override void OnLoad(EventArgs e)
         {
-            Size t = this.Size;
+            Size savedSize = this.Size;
             // Scales the child controls by the ratio of the current size to the size captured in
             // the constructor, then restores the form size. For example, a form widened from 400
             // to 600 scales its children by 1.5 horizontally. With AutoScaleMode set to None, this
             // is the only scaling the controls get.
             this.Scale(new SizeF(Width / (float)oldSize.Width, Height / (float)oldSize.Height));
-            this.Size = t;
+            this.Size = savedSize;
 
             // Fills the combos only when the form loads. Init adds items without clearing them, so
             // calling it a second time would list every entry twice.
