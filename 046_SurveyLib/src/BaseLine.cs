@@ -502,13 +502,13 @@ namespace SurveyLib
         /// <param ReaderWriter="br"></param>
         public void FromFileStream(BinaryReader br, bool bBL)
         {
-            byte[] tmp;
+            byte[] nameBytes;
             try
             {
                 // 读取名称 取出线路的名称
                 int strNameLen = br.ReadInt32();
-                tmp = br.ReadBytes(strNameLen);
-                lineName = Encoding.Unicode.GetString(tmp);
+                nameBytes = br.ReadBytes(strNameLen);
+                lineName = Encoding.Unicode.GetString(nameBytes);
                 //线路的类型
                 this.lineType = br.ReadInt32();
 
@@ -558,7 +558,7 @@ namespace SurveyLib
             Line newLine;
             PointXY pt;
             double y, x;
-            int tmp;
+            int pointCount;
             try
             {
                 this.lineNum = br.ReadInt32();
@@ -578,8 +578,8 @@ namespace SurveyLib
                     newLine.totalNum = br.ReadInt64();
                     newLine.addNum = br.ReadInt64();
                     newLine.LineNumber = br.ReadInt64();
-                    tmp = br.ReadInt32();
-                    for (int i = 0; i < tmp; i++)
+                    pointCount = br.ReadInt32();
+                    for (int i = 0; i < pointCount; i++)
                     {
                         pt = new PointXY();
                         // With bBL the stored pair is used as is. Otherwise the file holds

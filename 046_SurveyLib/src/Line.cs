@@ -403,14 +403,14 @@ namespace SurveyLib
             Point pend0 = new Point((int)(p1.X - Math.Sin(theda - angle) * length), p1.Y - (int)(Math.Cos(theda - angle) * length));
             Point pend1 = new Point((int)(p1.X - Math.Sin(theda + angle) * length), p1.Y - (int)(Math.Cos(theda + angle) * length));
 
-            List<Point> list = new List<Point>();
-            list.Add(p1);
+            List<Point> arrowPoints = new List<Point>();
+            arrowPoints.Add(p1);
 
             //画终点
-            list.Add(pend0);
-            list.Add(pend1);
+            arrowPoints.Add(pend0);
+            arrowPoints.Add(pend1);
             // Returning to p1 closes the triangle outline; Polyline draws it unfilled.
-            list.Add(p1);
+            arrowPoints.Add(p1);
 
             int newPenWidth = lineWidth;
             int newPen = GDI.CreatePen(0, newPenWidth, color);
@@ -419,7 +419,7 @@ namespace SurveyLib
             // pen is deleted, so no GDI object stays selected.
             int oldBrush = GDI.SelectObject(hdc, GDI.GetStockObject(GDI.NULL_BRUSH));
 
-            GDI.Polyline(hdc, list.ToArray(), list.Count);
+            GDI.Polyline(hdc, arrowPoints.ToArray(), arrowPoints.Count);
 
             GDI.SelectObject(hdc, oldPen);
             GDI.SelectObject(hdc, oldBrush);

@@ -87,13 +87,13 @@ namespace SurveyLib
             Point[][] pt = point_array;
             for (int i = 0; i < pt.Length; i++)
             {
-                Point[] f = pt[i];
+                Point[] piece = pt[i];
                 // Null pieces from the clipper are skipped.
-                if (f == null)
+                if (piece == null)
                     continue;
                 {
 
-                    WindowsAPI.GDI.Polyline(hdc, f, f.Length);
+                    WindowsAPI.GDI.Polyline(hdc, piece, piece.Length);
                     
                 }
             }

@@ -52,15 +52,15 @@ namespace SurveyLib
             rect = marks[0].GetAreaRect(this._coordLayer);
             foreach (Mark mar in marks)
             {
-                AreaRect t = mar.GetAreaRect(this._coordLayer);
-                if (rect.ToNorth < t.ToNorth)
-                    rect.ToNorth = t.ToNorth;
-                if (rect.ToSouth > t.ToSouth)
-                    rect.ToSouth = t.ToSouth;
-                if (rect.ToEast < t.ToEast)
-                    rect.ToEast = t.ToEast;
-                if (rect.ToWest > t.ToWest)
-                    rect.ToWest = t.ToWest;
+                AreaRect markRect = mar.GetAreaRect(this._coordLayer);
+                if (rect.ToNorth < markRect.ToNorth)
+                    rect.ToNorth = markRect.ToNorth;
+                if (rect.ToSouth > markRect.ToSouth)
+                    rect.ToSouth = markRect.ToSouth;
+                if (rect.ToEast < markRect.ToEast)
+                    rect.ToEast = markRect.ToEast;
+                if (rect.ToWest > markRect.ToWest)
+                    rect.ToWest = markRect.ToWest;
             }
             return rect;
         }

@@ -775,12 +775,12 @@ namespace SurveyLib
                         //
                         if (curLine.Container.lineNum - 1 >= 0)
                         {
-                            var p = BaseLines[curLine.Container.lineNum - 1];
-                            if (p.Lines.Length == 0)
+                            var previousBaseLine = BaseLines[curLine.Container.lineNum - 1];
+                            if (previousBaseLine.Lines.Length == 0)
                                 return curLine;
 
-                            p.Lines[p.LineCount - 1].LineWidth = (int)BaseLines[curLine.Container.lineNum - 1].LineWidth;
-                            return p.Lines[p.LineCount - 1].Clone() as Line;
+                            previousBaseLine.Lines[previousBaseLine.LineCount - 1].LineWidth = (int)BaseLines[curLine.Container.lineNum - 1].LineWidth;
+                            return previousBaseLine.Lines[previousBaseLine.LineCount - 1].Clone() as Line;
                         }
                     }
                     else
@@ -817,13 +817,13 @@ namespace SurveyLib
                         //
                         if (curLine.Container.lineNum + 1 < BaseLinesCount)
                         {
-                            BaseLine p = BaseLines[curLine.Container.lineNum + 1];
-                            int childCount = p.Lines.Length;
+                            BaseLine nextBaseLine = BaseLines[curLine.Container.lineNum + 1];
+                            int childCount = nextBaseLine.Lines.Length;
                             if (childCount == 0)
                                 return curLine;
 
-                            p.Lines[0].LineWidth = (int)BaseLines[curLine.Container.lineNum + 1].LineWidth;
-                            return p.Lines[0].Clone() as Line;
+                            nextBaseLine.Lines[0].LineWidth = (int)BaseLines[curLine.Container.lineNum + 1].LineWidth;
+                            return nextBaseLine.Lines[0].Clone() as Line;
                         }
                     }
                     else

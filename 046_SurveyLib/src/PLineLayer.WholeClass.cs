@@ -564,7 +564,7 @@ namespace SurveyLib
                 // The best distance starts at radius, so a candidate is preferred only if one of
                 // its segments is closer than radius. Otherwise the first candidate is returned.
                 // Any candidate makes the result true.
-                double tmp = radius;
+                double bestDistance = radius;
                 line = lineList[0];
                 foreach (Line l in lineList)
                 {
@@ -575,9 +575,9 @@ namespace SurveyLib
                         // The distance uses the raw coordinates of centerPt and the segment ends,
                         // not the grid results computed just above.
                         double distance = FunctionOfLine.msDistancePointToSegment(centerPt, l[j], l[j + 1]);
-                        if (distance < tmp)
+                        if (distance < bestDistance)
                         {
-                            tmp = distance;
+                            bestDistance = distance;
                             line = l;
                         }
                     }
@@ -639,7 +639,7 @@ namespace SurveyLib
                 // The result is the sub-line with the smallest segment distance below radius. It
                 // falls back to the first sub-line of the last candidate. Selected flags on the
                 // sub-lines are changed as a side effect.
-                double tmp = radius;
+                double bestDistance = radius;
                 foreach (BaseLine bl in BaseLineList)
                 {
                     for (int k = 0; k < BaseLineList.Count; k++)
@@ -653,9 +653,9 @@ namespace SurveyLib
                                 convert.BLtoxy(l[j].dNorth, l[j].dEast);
                                 convert.BLtoxy(l[j + 1].dNorth, l[j + 1].dEast);
                                 double distance = FunctionOfLine.msDistancePointToSegment(centerPt, l[j], l[j + 1]);
-                                if (distance < tmp)
+                                if (distance < bestDistance)
                                 {
-                                    tmp = distance;
+                                    bestDistance = distance;
                                     line = l;
                                     line.Selected = true;
                                 }
