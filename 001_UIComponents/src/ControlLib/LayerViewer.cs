@@ -999,13 +999,13 @@ namespace ControlLib
 		/// <param name="pe">包含图形输出所需的信息</param>
 		protected override void OnPaint(PaintEventArgs pe)
 		{
-			Graphics e = pe.Graphics;
-			IntPtr hdc = e.GetHdc();
+			Graphics graphics = pe.Graphics;
+			IntPtr hdc = graphics.GetHdc();
 
 			this.coordinateLayer.CopyTo(hdc, pe.ClipRectangle.Location, pe.ClipRectangle, false);
 			this.cursorLayer.CopyTo(hdc, pe.ClipRectangle.Location, pe.ClipRectangle, true);
 
-			e.ReleaseHdc(hdc);
+			graphics.ReleaseHdc(hdc);
 			base.OnPaint(pe);
 		}
 
