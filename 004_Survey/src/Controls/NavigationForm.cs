@@ -96,7 +96,7 @@ namespace Survey.Controls
         /// </summary>
         private void cbxOpenOrClose_CheckedChanged(object sender, EventArgs e)
         {
-            int r = 0;
+            int radius = 0;
             if (cbxOpenOrClose.Checked)
             {
                 cbxOpenOrClose.Checked = true;
@@ -116,22 +116,22 @@ namespace Survey.Controls
                     cord.Coord.dNorth = 0;
                     HiMaxSys.CurrentCoord.xyhtoBLH(cord.Coord.dNorth, cord.Coord.dEast, cord.h, out cord.B, out cord.L, out cord.H);
                 }
-                r = 0;
+                radius = 0;
                 // A radius that is empty or not an integer (for example "12.5") becomes 100 rather
                 // than cancelling the switch-on; a parse failure on either coordinate makes both
                 // 0.
                 try
                 {
-                    r = Convert.ToInt32(tbRadius.Text);
+                    radius = Convert.ToInt32(tbRadius.Text);
                 }
                 catch
                 {
-                    r = 100;
+                    radius = 100;
                 }
                 // The same userEventArgs instance is handed to listeners on every change, so a
                 // listener that keeps it sees later edits made here and on closing.
                 userEventArgs.NavigationCoord = cord;
-                userEventArgs.Radius = r;
+                userEventArgs.Radius = radius;
                 userEventArgs.IsOpen = true;
                 // Picking is cancelled while navigation is on, so SetPickCoord cannot overwrite
                 // the locked coordinates; the button text goes back to its idle label.
@@ -187,7 +187,7 @@ namespace Survey.Controls
         /// </summary>
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            int r = 0;
+            int radius = 0;
             try
             {
                 cord.Coord.dNorth = Convert.ToDouble(tbdNorth.Text);
@@ -200,17 +200,17 @@ namespace Survey.Controls
                 cord.Coord.dNorth = 0;
                 HiMaxSys.CurrentCoord.xyhtoBLH(cord.Coord.dNorth, cord.Coord.dEast, cord.h, out cord.B, out cord.L, out cord.H);
             }
-            r = 0;
+            radius = 0;
             try
             {
-                r = Convert.ToInt32(tbRadius.Text);
+                radius = Convert.ToInt32(tbRadius.Text);
             }
             catch
             {
-                r = 100;
+                radius = 100;
             }
             userEventArgs.NavigationCoord = cord;
-            userEventArgs.Radius = r;
+            userEventArgs.Radius = radius;
             base.OnFormClosing(e);
         }
 
