@@ -258,7 +258,7 @@ namespace iPDataProcess.Controls
                 return;
             XSSFWorkbook m_Workbook = new XSSFWorkbook();
             XSSFSheet sheet = (XSSFSheet)m_Workbook.CreateSheet(Resources.strDataAvgTable);
-            int q = 0;
+            int sheetColumn = 0;
             XSSFRow RowSetting, RowTm1, CreateRow;
             XSSFCell m_Cell;
             string _val;
@@ -319,10 +319,10 @@ namespace iPDataProcess.Controls
             {
                 if (dataGridView1.Columns[j].Visible)
                 {
-                    m_Cell = (XSSFCell)RowTm1.CreateCell(q, CellType.String);
+                    m_Cell = (XSSFCell)RowTm1.CreateCell(sheetColumn, CellType.String);
                     m_Cell.SetCellValue(dataGridView1.Columns[j].HeaderText);
                     isVisible.Add(true);
-                    q += 1;
+                    sheetColumn += 1;
                 }
                 else
                 {
@@ -334,18 +334,18 @@ namespace iPDataProcess.Controls
             {
                 CreateRow = (XSSFRow)sheet.CreateRow(i + 7);
                 DataGridViewRow row = dataGridView1.Rows[i];
-                q = 0;
+                sheetColumn = 0;
                 for (int j = 0; j < row.Cells.Count; j++)
                 {
                     if (isVisible[j])
                     {
-                        m_Cell = (XSSFCell)CreateRow.CreateCell(q);
+                        m_Cell = (XSSFCell)CreateRow.CreateCell(sheetColumn);
                         m_Cell.SetCellType(CellType.String);
                         if (row.Cells[j].Value != null)
                             m_Cell.SetCellValue(row.Cells[j].Value.ToString());
                         else
                             m_Cell.SetCellValue("");
-                        q = q + 1;
+                        sheetColumn = sheetColumn + 1;
                     }
                 }
             }
