@@ -1004,10 +1004,10 @@ namespace DXFReader.BLOCKS
         private Color GetLineColor(string sColorIndex, string sLayerName)
         {
             Color color;
-            int v = -1;
-            // If the string does not parse, v becomes 0, so only the text checks below can select
+            int colorIndex = -1;
+            // If the string does not parse, colorIndex becomes 0, so only the text checks below can select
             // the layer colour.
-            int.TryParse(sColorIndex, out v);       //尝试转化
+            int.TryParse(sColorIndex, out colorIndex);       //尝试转化
             // Blue is returned for codes that are neither by-layer nor in the range 1 to 255, for
             // example 0 or 256.
             color = Color.FromArgb(255, 0, 0, 255);      //默认颜色为蓝色
@@ -1027,9 +1027,9 @@ namespace DXFReader.BLOCKS
                     m++;
                 }
             }
-            else if (v > 0 && v < 256)
+            else if (colorIndex > 0 && colorIndex < 256)
             {
-                // The lookup uses the raw string rather than v, so the table must hold a key
+                // The lookup uses the raw string rather than colorIndex, so the table must hold a key
                 // spelled exactly as the file writes the code.
                 color = this.aciAndColor[sColorIndex];
             }
