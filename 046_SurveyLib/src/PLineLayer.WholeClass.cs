@@ -207,7 +207,7 @@ namespace SurveyLib
                     WindowsAPI.GDI.SelectObject(hdc, hPenOld);
                     WindowsAPI.GDI.DeleteObject(hPen);
                 }
-                string text = line.LineNumber.ToString();
+                string lineNumberText = line.LineNumber.ToString();
                 {
                     bool markerDrawn = false;
                     // The start marker points its circle from pts[0]. The end marker takes
@@ -217,16 +217,16 @@ namespace SurveyLib
                     {
                         if (rect.Contains(pts[0]))
                         {
-                            markerDrawn = DrawFlagPoint(hdc, pts[0], pts[1], text, line.Selected, false);
+                            markerDrawn = DrawFlagPoint(hdc, pts[0], pts[1], lineNumberText, line.Selected, false);
                         }
                         if (rect.Contains(pts[pts.Count - 1]))
                         {
-                            markerDrawn = DrawFlagPoint(hdc, pts[pts.Count - 1], pts[pts.Count - 2], text, line.Selected, true);
+                            markerDrawn = DrawFlagPoint(hdc, pts[pts.Count - 1], pts[pts.Count - 2], lineNumberText, line.Selected, true);
                         }
                     }
                     else if (pts.Count > 0 && rect.Contains(pts[0]))
                     {
-                        markerDrawn = DrawFlagPoint(hdc, pts[0], text, line.Selected, true);
+                        markerDrawn = DrawFlagPoint(hdc, pts[0], lineNumberText, line.Selected, true);
                     }
                     // A marker inside the view marks the line visible even when clipping found no
                     // visible segment.
@@ -564,7 +564,7 @@ namespace SurveyLib
                 // The best distance starts at radius, so a candidate is preferred only if one of
                 // its segments is closer than radius. Otherwise the first candidate is returned.
                 // Any candidate makes the result true.
-                double tmp = radius;
+                double bestDistance = radius;
                 line = lineList[0];
                 foreach (Line l in lineList)
                 {
@@ -575,9 +575,9 @@ namespace SurveyLib
                         // The distance uses the raw coordinates of centerPt and the segment ends,
                         // not the grid results computed just above.
                         double distance = FunctionOfLine.msDistancePointToSegment(centerPt, l[j], l[j + 1]);
-                        if (distance < tmp)
+                        if (distance < bestDistance)
                         {
-                            tmp = distance;
+                            bestDistance = distance;
                             line = l;
                         }
                     }
@@ -639,7 +639,7 @@ namespace SurveyLib
                 // The result is the sub-line with the smallest segment distance below radius. It
                 // falls back to the first sub-line of the last candidate. Selected flags on the
                 // sub-lines are changed as a side effect.
-                double tmp = radius;
+                double bestDistance = radius;
                 foreach (BaseLine bl in BaseLineList)
                 {
                     for (int k = 0; k < BaseLineList.Count; k++)
@@ -653,9 +653,9 @@ namespace SurveyLib
                                 convert.BLtoxy(l[j].dNorth, l[j].dEast);
                                 convert.BLtoxy(l[j + 1].dNorth, l[j + 1].dEast);
                                 double distance = FunctionOfLine.msDistancePointToSegment(centerPt, l[j], l[j + 1]);
-                                if (distance < tmp)
+                                if (distance < bestDistance)
                                 {
-                                    tmp = distance;
+                                    bestDistance = distance;
                                     line = l;
                                     line.Selected = true;
                                 }
