@@ -294,13 +294,13 @@ namespace QUADATIA.CoordSetCE
                 if (index == 3 || index == 6 || index == 9)
                     index++;
 
-                string text = sub.Substring(0, index) + e.KeyChar.ToString() + sub.Substring(index + 1);
-                if (new Regex("^-?[0-9]\\d*(\\:[0-9]\\d*(\\.[0-9]+)?)?$").IsMatch(text))
+                string newDigits = sub.Substring(0, index) + e.KeyChar.ToString() + sub.Substring(index + 1);
+                if (new Regex("^-?[0-9]\\d*(\\:[0-9]\\d*(\\.[0-9]+)?)?$").IsMatch(newDigits))
                 {
-                    _host.Text = _host.Text.Substring(0, 1) + text;
+                    _host.Text = _host.Text.Substring(0, 1) + newDigits;
                     _host.SelectionStart = index + 2;
                 }
-                else if (new Regex("^[0-9]{3}:[0-9]{2}:[0-9]{2}\\.[0-9]{2}$").IsMatch(text))
+                else if (new Regex("^[0-9]{3}:[0-9]{2}:[0-9]{2}\\.[0-9]{2}$").IsMatch(newDigits))
                 {
                     _host.Text = _host.Text.Substring(0, 3) + "0:00:00.00";
                     _host.SelectionStart = 3;

@@ -414,9 +414,9 @@ namespace solteRioDriver
                 {
                     info = new byte[buf.Count - index];
                     Array.Copy(buf.ToArray(), index, info, 0, info.Length);
-                    var text = Encoding.ASCII.GetString(info);
-                    FCollector.Functions.LogFunction.Log((FCollector.DataStruct.IFlowSys.CurrentLanguage == 0 ? "#接收:" : "#rec:") + "data:" + text);
-                    foreach (var item in text.Split('\r', '\n'))
+                    var infoText = Encoding.ASCII.GetString(info);
+                    FCollector.Functions.LogFunction.Log((FCollector.DataStruct.IFlowSys.CurrentLanguage == 0 ? "#接收:" : "#rec:") + "data:" + infoText);
+                    foreach (var item in infoText.Split('\r', '\n'))
                     {
 
                         if (item.Contains("DSP系统版本号："))
@@ -453,7 +453,7 @@ namespace solteRioDriver
                        
                     if (deviceInfoCallback != null)
                     {
-                        deviceInfoCallback(text);
+                        deviceInfoCallback(infoText);
                     }
                     // Handshaked ends the ReadDeviceInfo loop, and autoEvent releases any waiter.
                     State = HDeviceState.Handshaked;

@@ -226,24 +226,24 @@ namespace solteRioDriver
         private void AnalysisMM(List<byte> buf)
         {
             bool hit = false;
-            string str = Encoding.ASCII.GetString(buf.ToArray());
+            string reply = Encoding.ASCII.GetString(buf.ToArray());
 
-            if (str.Contains("名称") && str.Contains("卷标")
-                && str.Contains("剩余空间") && str.Contains("总空间"))
+            if (reply.Contains("名称") && reply.Contains("卷标")
+                && reply.Contains("剩余空间") && reply.Contains("总空间"))
             {
-                int last = str.LastIndexOf("剩余空间");
-                int next = str.LastIndexOf("总空间");
+                int last = reply.LastIndexOf("剩余空间");
+                int next = reply.LastIndexOf("总空间");
                 // The reply is handled only once "总空间" appears after the last "剩余空间". An earlier
                 // position means the text is still incomplete, so it waits for more data.
                 if (next < last) return;
 
-                string[] driveInfo = str.Split(new[] { '\r', '\n' });
+                string[] driveInfo = reply.Split(new[] { '\r', '\n' });
                 if (SendingStrs != null)
                     SendingStrs(driveInfo, 1);
 
                 hit = true;
             }
-            else if (str.Contains("具体原因已隔离"))
+            else if (reply.Contains("具体原因已隔离"))
             {
                 var res = new[] { Properties.Resources.strMemoryFailure };
 
@@ -267,11 +267,11 @@ namespace solteRioDriver
         {
             // Format replies are decoded as GB2312, unlike the ASCII decoding used for the other
             // replies.
-            string str = Encoding.GetEncoding("GB2312").GetString(buf.ToArray());
+            string reply = Encoding.GetEncoding("GB2312").GetString(buf.ToArray());
 
             // A cancelled format only reports a warning and clears buf. It does not set autoEvent,
             // so the waiting step is not released here.
-            if (str.Contains("格式化已取消"))
+            if (reply.Contains("格式化已取消"))
             {
                 var res = new[] { Properties.Resources.strFormattingWarning };
                 if (SendingStrs != null)
@@ -279,16 +279,16 @@ namespace solteRioDriver
                 buf.Clear();
             }
 
-            if (str.Contains("格式化为102") || str.Contains("与容量不兼容"))
+            if (reply.Contains("格式化为102") || reply.Contains("与容量不兼容"))
             {
                 State = HDeviceState.Disk_Formatted;
                 var res = new[] { Properties.Resources.strFormatError };
 
                 // The success text is checked before "失败", so a reply containing both is reported
                 // as completed. If neither text is present, the format error message is kept.
-                if (str.Contains("格式化成功完成"))
+                if (reply.Contains("格式化成功完成"))
                     res = new[] { Properties.Resources.strFormatCompleted };
-                else if (str.Contains("失败"))
+                else if (reply.Contains("失败"))
                     res = new[] { Properties.Resources.strFormatFailed };
 
                 if (SendingStrs != null)
@@ -301,8 +301,8 @@ namespace solteRioDriver
 
         private void AnalysisML(List<byte> buf)
         {
-            string str = Encoding.ASCII.GetString(buf.ToArray());
-            if (str.Contains("时间戳") && str.Contains("设备编号"))
+            string reply = Encoding.ASCII.GetString(buf.ToArray());
+            if (reply.Contains("时间戳") && reply.Contains("设备编号"))
             {
                 var res = new[] { Properties.Resources.strFileQuery };
                 if (SendingStrs != null)
@@ -311,10 +311,10 @@ namespace solteRioDriver
 
             // A reply containing "设备编号" alone completes the query. The raw text is passed to
             // SendFileInfoList subscribers before buf is cleared.
-            if (str.Contains("设备编号"))
+            if (reply.Contains("设备编号"))
             {
                 State = HDeviceState.Disk_FileQueryComleted;
-                textReportHandlers?.Invoke(str);
+                textReportHandlers?.Invoke(reply);
 
                 if (SendingStrs != null)
                 {
@@ -333,13 +333,13 @@ namespace solteRioDriver
             // parsed as a header line.
             if (fileName == "" || fileSize == 0)
             {//分析获取文件信息
-                string str = Encoding.ASCII.GetString(buf.ToArray());
-                if (str.Contains(curMTCMD) && str.Contains("AW_") && str.Contains("\r\n"))
+                string reply = Encoding.ASCII.GetString(buf.ToArray());
+                if (reply.Contains(curMTCMD) && reply.Contains("AW_") && reply.Contains("\r\n"))
                 {
                     SendingStrs(new[] { curMTCMD }, 1);
                     int regionLength = 0;
-                    int startIndex = str.IndexOf("AW_");
-                    string fileStr = str.Substring(startIndex);
+                    int startIndex = reply.IndexOf("AW_");
+                    string fileStr = reply.Substring(startIndex);
                     if (!fileStr.Contains("\r\n"))
                         return;
 
@@ -408,19 +408,19 @@ namespace solteRioDriver
                 {
                     bool receiveCompleted = false;
                     UInt16 crc16 = 0;
-                    string str = Encoding.ASCII.GetString(buf.ToArray());
+                    string chunkText = Encoding.ASCII.GetString(buf.ToArray());
                     // Content bytes are only expected up to fileSize. Once the total would pass
                     // it, the trailer must be in this chunk. Without the marker the method waits
                     // for more bytes and keeps buf as it is.
                     if (dataCache.Count + buf.Count > fileSize)
                     {
-                        System.Console.WriteLine(str);
-                        if (str.Contains("\xAA\x17\xFF"))
+                        System.Console.WriteLine(chunkText);
+                        if (chunkText.Contains("\xAA\x17\xFF"))
                         {
                             // With ASCII decoding each byte becomes one character, so string
                             // indexes match buffer indexes. That lets IndexOf results be used
                             // directly with RemoveRange and BitConverter.
-                            int startIndex = str.IndexOf("\xAA\x17\xFF");
+                            int startIndex = chunkText.IndexOf("\xAA\x17\xFF");
                             if (buf.Count < startIndex + 8)
                                 return;
 

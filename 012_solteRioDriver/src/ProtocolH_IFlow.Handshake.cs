@@ -286,11 +286,11 @@ namespace solteRioDriver
 
         string StrProcess(string strinput)
         {
-            string str = "";
+            string stripped = "";
             // Removes CR, LF and '.' so that echoes split across lines or written with decimal
             // points still match.
-            str = strinput.Replace("\n", "").Replace("\r", "").Replace(".", "");
-            return str;
+            stripped = strinput.Replace("\n", "").Replace("\r", "").Replace(".", "");
+            return stripped;
         }
 
         void AnalysisSetSend(List<byte> buf)

@@ -71,15 +71,15 @@ namespace solteRioDriver
         private void AnalysisTS(List<byte> buf)
         {
             // Decoded as ASCII, so any byte above 0x7F becomes '?'.
-            string text = Encoding.ASCII.GetString(buf.ToArray());
-            LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? "H-->" : "下位机-->") + "时间同步返回：" + text);
+            string reply = Encoding.ASCII.GetString(buf.ToArray());
+            LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? "H-->" : "下位机-->") + "时间同步返回：" + reply);
             // The buffer is cleared before the event is released, so the waiter's next reply
             // starts from an empty buffer.
             buf.Clear();
             autoEvent.Set();
             // Only a reply containing "TS:OK" shows success and moves the state to Handshaked. Any
             // other reply is still logged and forwarded, with no message.
-            if (text.Contains("TS:OK"))
+            if (reply.Contains("TS:OK"))
             {
                 // MessageBox.Show blocks until dismissed. The event is set beforehand so the
                 // waiter is not held up by the dialog.
@@ -87,7 +87,7 @@ namespace solteRioDriver
                 State = HDeviceState.Handshaked;
             }
             // Every time reply reaches the callback, success or not, with CR LF appended.
-            deviceInfoCallback?.Invoke("时间回送：" + text + "\r\n");
+            deviceInfoCallback?.Invoke("时间回送：" + reply + "\r\n");
         }
 
         #endregion
@@ -125,12 +125,12 @@ namespace solteRioDriver
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AnalysisCalibrationCollect(List<byte> buf)
         {
-            string text = Encoding.ASCII.GetString(buf.ToArray());
+            string reply = Encoding.ASCII.GetString(buf.ToArray());
             // A reply is handled only when it holds both "DH:" and "X:". Otherwise the buffer is
             // left as is and nothing is signalled.
-            if (text.Contains("DH:") && text.Contains("X:"))
+            if (reply.Contains("DH:") && reply.Contains("X:"))
             {
-                if (text.Contains("DH:"))
+                if (reply.Contains("DH:"))
                 {
                     // The message depends on isCalibration. The flag is cleared only after a
                     // calibration failure, so the next such reply reports a pressure fault
@@ -145,17 +145,17 @@ namespace solteRioDriver
                         isCalibration = false;
                     }
                     State = HDeviceState.Handshaked;
-                    LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? "H-->" : "下位机-->") + "AD：" + text);
+                    LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? "H-->" : "下位机-->") + "AD：" + reply);
                     buf.Clear();
                     autoEvent.Set();
                     return;
                 }
                 State = HDeviceState.Handshaked;
-                LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? "H-->" : "下位机-->") + "AD：" + text);
+                LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? "H-->" : "下位机-->") + "AD：" + reply);
                 buf.Clear();
                 autoEvent.Set();
                 if (errorHandlers != null)
-                    errorHandlers(text);
+                    errorHandlers(reply);
             }
         }
 
@@ -194,12 +194,12 @@ namespace solteRioDriver
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AnalysisCalibrationSearch(List<byte> buf)
         {
-            string text = Encoding.ASCII.GetString(buf.ToArray());
+            string reply = Encoding.ASCII.GetString(buf.ToArray());
             // Only this exact "DH:the value is invalid" text together with "X:" is acted on. Other
             // replies leave the buffer and event untouched.
-            if (text.Contains("DH:the value is invalid") && text.Contains("X:"))
+            if (reply.Contains("DH:the value is invalid") && reply.Contains("X:"))
             {
-                if (text.Contains("DH:"))
+                if (reply.Contains("DH:"))
                 {
                     if (isCalibration)
                     {
@@ -210,17 +210,17 @@ namespace solteRioDriver
                         MessageBox.Show(Properties.Resources.strPressureException);
                     }
                     State = HDeviceState.Handshaked;
-                    LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? "H-->" : "下位机-->") + "AD：" + text);
+                    LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? "H-->" : "下位机-->") + "AD：" + reply);
                     buf.Clear();
                     autoEvent.Set();
                     return;
                 }
                 State = HDeviceState.Handshaked;
-                LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? "H-->" : "下位机-->") + "AD：" + text);
+                LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? "H-->" : "下位机-->") + "AD：" + reply);
                 buf.Clear();
                 autoEvent.Set();
                 if (infoHandlers != null)
-                    infoHandlers(text);
+                    infoHandlers(reply);
             }
         }
         #endregion
@@ -259,13 +259,13 @@ namespace solteRioDriver
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AnalysisCalibrationSet(List<byte> buf)
         {
-            string text = Encoding.ASCII.GetString(buf.ToArray());
+            string reply = Encoding.ASCII.GetString(buf.ToArray());
             // Success requires both "X:" and "dPC0" in the reply. Without them, no state change,
             // log or message happens.
-            if (text.Contains("X:") && text.Contains("dPC0"))
+            if (reply.Contains("X:") && reply.Contains("dPC0"))
             {
                 State = HDeviceState.Handshaked;
-                LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? "H-->" : "下位机-->") + "AD：" + text);
+                LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? "H-->" : "下位机-->") + "AD：" + reply);
                 buf.Clear();
                 autoEvent.Set();
 

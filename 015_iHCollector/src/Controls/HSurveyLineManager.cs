@@ -146,7 +146,7 @@ namespace iHCollector.Controls
             }
             HSurveyLine lineInfo = new HSurveyLine(filePath);
             //创建.SURVEY文件
-            bool flag = lineInfo.CreateSurveyFile();
+            lineInfo.CreateSurveyFile();
             lineInfo.FileName = Path.GetFileNameWithoutExtension(filePath);
             lineInfo.LineName = Path.GetFileNameWithoutExtension(filePath);
             lineInfo.FilePath = filePath;

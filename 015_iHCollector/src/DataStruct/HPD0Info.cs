@@ -186,18 +186,18 @@ namespace iHCollector.DataStruct
         public override object Clone()
         {
             
-            HPD0Info obj = new HPD0Info();
-            obj.PinNum = PinNum;
-            obj.Header = this.Header;
-            obj.FixedLeader = this.FixedLeader;
-            obj.PD0VariableLeader = PD0VariableLeader;
-            obj.RelativeVelocity = RelativeVelocity;
-            obj.Relevance = Relevance;
-            obj.EchoIntensity = EchoIntensity;
-            obj.Availability = Availability;
-            obj.SurfaceTrackStatus = SurfaceTrackStatus;
-            obj.OriData = OriData;
-            return obj;
+            HPD0Info copy = new HPD0Info();
+            copy.PinNum = PinNum;
+            copy.Header = this.Header;
+            copy.FixedLeader = this.FixedLeader;
+            copy.PD0VariableLeader = PD0VariableLeader;
+            copy.RelativeVelocity = RelativeVelocity;
+            copy.Relevance = Relevance;
+            copy.EchoIntensity = EchoIntensity;
+            copy.Availability = Availability;
+            copy.SurfaceTrackStatus = SurfaceTrackStatus;
+            copy.OriData = OriData;
+            return copy;
         }
 
         /// <summary>

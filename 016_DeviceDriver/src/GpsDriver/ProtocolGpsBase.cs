@@ -881,10 +881,10 @@ namespace DeviceDriver.GpsDriver
                 // Field 9 is the altitude above the geoid. The undulation in field 11 is added
                 // further down to give the ellipsoidal height.
                 _msg.Position.Data.Blh84.H = row[9] == string.Empty ? 0 : Trans.ParseDouble(row[9]);
-                var flag = row[6];
+                var fixQuality = row[6];
                 // Maps the GGA fix quality digit. An empty field counts as no fix, and unlisted
                 // digits give UNKNOWN.
-                switch (flag)
+                switch (fixQuality)
                 {
                     case "0":
                     case "":
@@ -1581,10 +1581,10 @@ namespace DeviceDriver.GpsDriver
                     _msg.Position.Data.Blh84.B = this.MyParse(row[4]);
                     _msg.Position.Data.Blh84.L = this.MyParse(row[5]);
                     _msg.Position.Data.Blh84.H = this.MyParse(row[6]);
-                    string flag = row[7];
+                    string fixQuality = row[7];
                     // PTNL quality codes follow their own table, not the GGA one: 3 and 7 mean
                     // fixed, 2 means float.
-                    switch (flag)
+                    switch (fixQuality)
                     {
                         case "0":
                         case "":

@@ -47,7 +47,7 @@ namespace iHCollector.DataStruct.PD0Struct
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool Analysis()
         {
-            bool flag;
+            bool parsed;
             // The ping number is assembled from three bytes that are not contiguous, so each is
             // picked out separately before packing.
             byte b = 0, c = 0, d = 0, e = 0;
@@ -89,23 +89,23 @@ namespace iHCollector.DataStruct.PD0Struct
                         Temperature = BitConverter.ToInt16(buffer, 26) / 100.0f;
                         Voltage = buffer[35] / 10.0f;
                         this.Pressure = BitConverter.ToInt32(buffer, 48) / 100.0f;
-                        flag = true;
+                        parsed = true;
                     }
                     else
                     {
-                        flag = false;
+                        parsed = false;
                     }
                 }
                 else
                 {
-                    flag = false;
+                    parsed = false;
                 }
             }
             catch
             {
-                flag = false;
+                parsed = false;
             }
-            return flag;
+            return parsed;
         }
 
         /// <summary>

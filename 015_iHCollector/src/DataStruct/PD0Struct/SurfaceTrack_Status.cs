@@ -249,7 +249,7 @@ namespace iHCollector.DataStruct.PD0Struct
             {
                 return false;
             }
-            bool flag;
+            bool parsed;
             try
             {
                 // The block id is checked with GetInt16 while the fields after it use
@@ -279,18 +279,18 @@ namespace iHCollector.DataStruct.PD0Struct
                     // shorter one throws, is caught, and returns false with the fields read so far
                     // already updated.
                     MaxofCorrPressure = Data.GetInt32RevABCD(42);
-                    flag = true;
+                    parsed = true;
                 }
                 else
                 {
-                    flag = false;
+                    parsed = false;
                 }
             }
             catch
             {
-                flag = false;
+                parsed = false;
             }
-            return flag;
+            return parsed;
         }
     }
 }

@@ -273,10 +273,10 @@ namespace iHCollector.DataStruct.pgmDataStruct
 
                 // The Name is the file name with no folder and no extension; ReadProjectFile
                 // builds its dictionary key from this Name.
-                string text = Path.GetFileNameWithoutExtension(fullPath);
+                string lineName = Path.GetFileNameWithoutExtension(fullPath);
 
                 XmlNode name = m_Project.CreateElement("Name");
-                name.InnerText = text;
+                name.InnerText = lineName;
                 infoNode.AppendChild(name);
 
                 XmlNode path = m_Project.CreateElement("FilePath");
