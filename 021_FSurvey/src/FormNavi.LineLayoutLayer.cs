@@ -121,15 +121,15 @@ namespace FSurvey
         private void lineLayoutLayer_RedrawEvent(object sender, EventArgs e)
         {
             nint handle = lineLayoutLayer.Handle;
-            int num;
+            int i;
             List<Collector.PointXY> list = (List<Collector.PointXY>)lineLayoutLayer.Tag;
             if (list.Count > 1)
             {
                 this.DrawLineElement2(handle, list[0]);
-                for (num = 1; num < list.Count; num++)
+                for (i = 1; i < list.Count; i++)
                 {
-                    this.DrawLineElement2(handle, list[num]);
-                    this.DrawLineElement2(handle, list[num - 1], list[num]);
+                    this.DrawLineElement2(handle, list[i]);
+                    this.DrawLineElement2(handle, list[i - 1], list[i]);
                 }
             }
             else if (list.Count == 1)

@@ -451,11 +451,11 @@ namespace FSurvey
                         continue;
                     ICell cell = row.CreateCell(cellIndex);
                     cell.SetCellType(CellType.String);
-                    string text = "";
+                    string cellText = "";
                     // Empty grid cells are written as empty strings rather than left out.
                     if (gridRow.Cells[q].Value != null)
-                        text = gridRow.Cells[q].Value.ToString();
-                    cell.SetCellValue(text);
+                        cellText = gridRow.Cells[q].Value.ToString();
+                    cell.SetCellValue(cellText);
                     cellIndex++;
                 }
             }

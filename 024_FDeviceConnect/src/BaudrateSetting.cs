@@ -146,15 +146,15 @@ namespace FDeviceConnect
         /// <summary>
         /// 根据通信口波特率获取波特率类型。
         /// </summary>
-        /// <param name="i">通信口波特率</param>
+        /// <param name="baudRate">通信口波特率</param>
         /// <returns>返回波特率类型。</returns>
-        private string IsBaudRate(string i)
+        private string IsBaudRate(string baudRate)
         {
             // The method returns a code for exact matches only. Null, empty, or any text that is
             // not a listed rate falls through to "1".
             string IsReturn = "";
 
-            if (i == null)
+            if (baudRate == null)
             {
                 IsReturn = "1";
                 return IsReturn;
@@ -163,13 +163,13 @@ namespace FDeviceConnect
             // Matching goes first by length, then by first character, then by full string. For
             // example, "38400" has length 5 and starts with '3', so it is compared with "38400"
             // and gives "66".
-            switch (i.Length)
+            switch (baudRate.Length)
             {
                 case 4:
-                    switch (i[0])
+                    switch (baudRate[0])
                     {
                         case '1':
-                            if (i == "1200")
+                            if (baudRate == "1200")
                             {
                                 IsReturn = "A6";
                             }
@@ -179,7 +179,7 @@ namespace FDeviceConnect
                             }
                             break;
                         case '2':
-                            if (i == "2400")
+                            if (baudRate == "2400")
                             {
                                 IsReturn = "86";
                             }
@@ -189,7 +189,7 @@ namespace FDeviceConnect
                             }
                             break;
                         case '4':
-                            if (i == "4800")
+                            if (baudRate == "4800")
                             {
                                 IsReturn = "26";
                             }
@@ -199,7 +199,7 @@ namespace FDeviceConnect
                             }
                             break;
                         case '9':
-                            if (i == "9600")
+                            if (baudRate == "9600")
                             {
                                 IsReturn = "26";
                             }
@@ -214,10 +214,10 @@ namespace FDeviceConnect
                     }
                     break;
                 case 5:
-                    switch (i[0])
+                    switch (baudRate[0])
                     {
                         case '1':
-                            if (i == "19200")
+                            if (baudRate == "19200")
                             {
                                 IsReturn = "C7";
                             }
@@ -227,7 +227,7 @@ namespace FDeviceConnect
                             }
                             break;
                         case '3':
-                            if (i == "38400")
+                            if (baudRate == "38400")
                             {
                                 IsReturn = "66";
                             }
@@ -237,7 +237,7 @@ namespace FDeviceConnect
                             }
                             break;
                         case '5':
-                            if (i == "57600")
+                            if (baudRate == "57600")
                             {
                                 IsReturn = "46";
                             }
@@ -253,7 +253,7 @@ namespace FDeviceConnect
                     break;
                 case 6:
                     // "115200" yields "1", the same value as the fallback.
-                    if (i == "115200")
+                    if (baudRate == "115200")
                     {
                         IsReturn = "1";
                     }

@@ -238,9 +238,9 @@ namespace FDeviceConnect
                     // unchanged, with no six-decimal format.
                     val = val * 1000000;
 
-                    int n = (int)val;
+                    int truncated = (int)val;
 
-                    tbx.Text = (n / 1000000f).ToString(@"0.000000");
+                    tbx.Text = (truncated / 1000000f).ToString(@"0.000000");
                 }
             }
 
@@ -287,12 +287,12 @@ namespace FDeviceConnect
             // In that case the paste just does nothing.
             try
             {
-                string str = Clipboard.GetText();
+                string clipboardText = Clipboard.GetText();
 
                 // Text without a CRLF, such as a single row or LF-only text, is ignored.
-                if (str.Contains("\r\n"))
+                if (clipboardText.Contains("\r\n"))
                 {
-                    string[] lines = str.Split(new String[] { "\r\n" }, StringSplitOptions.None);
+                    string[] lines = clipboardText.Split(new String[] { "\r\n" }, StringSplitOptions.None);
 
                     // The expression evaluates to 4, so the clipboard must hold at least four
                     // CRLF-separated lines. This guarantees lines[0] through lines[3] exist before

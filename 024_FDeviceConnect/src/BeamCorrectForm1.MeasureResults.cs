@@ -105,15 +105,15 @@ namespace FDeviceConnect
 		private string GetLineStr(int length)
 		{
 			// A length of zero or less returns an empty string.
-			string str = "";
+			string dashes = "";
 			if (length > 0)
 			{
 				for (int i = 0; i < length; i++)
 				{
-					str += "-";
+					dashes += "-";
 				}
 			}
-			return str;
+			return dashes;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -152,8 +152,8 @@ namespace FDeviceConnect
 					rowMergeView1.Rows[row].Cells[col + 1].Value = ((value == 0f) ? "0.000" : value.ToString(format));
 				}
 				// Row labels pair up: rows 0 to 3 become 1.1, 1.2, 2.1, 2.2.
-				double num = Math.Floor(row / 2d) + 1d;
-				rowMergeView1.Rows[row].Cells[0].Value = ((row % 2 == 0) ? (num + 0.1) : (num + 0.2)).ToString();
+				double pairNumber = Math.Floor(row / 2d) + 1d;
+				rowMergeView1.Rows[row].Cells[0].Value = ((row % 2 == 0) ? (pairNumber + 0.1) : (pairNumber + 0.2)).ToString();
 			}
 		}
 

@@ -329,14 +329,14 @@ namespace FDeviceConnect
         /// <param name="e"></param>
         private void tsbSaveAs_Click(object sender, EventArgs e)
         {
-            String text = rtbInfowShow.Text;
+            String logText = rtbInfowShow.Text;
             // An empty log is not saved; the user is told there is nothing to save.
-            if(text == null)
+            if(logText == null)
             {
                 MessageBox.Show(Properties.Resources.strNoInfo);
                 return;
             }
-            if ("" == text)
+            if ("" == logText)
             {
                 MessageBox.Show(Properties.Resources.strNoInfo);
                 return;
@@ -350,7 +350,7 @@ namespace FDeviceConnect
                 return;
             // The second argument true appends to an existing file rather than overwriting it.
             StreamWriter w = new StreamWriter(this.saveFileDialog.FileName, true);
-            w.Write(text);
+            w.Write(logText);
             w.Close();
         }
 

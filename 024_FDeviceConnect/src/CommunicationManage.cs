@@ -55,29 +55,29 @@ namespace FDeviceConnect
 
 		private void cmbCommClass_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			string text = cmbCommClass.SelectedItem.ToString();
-			if (text == "COM1")
+			string commName = cmbCommClass.SelectedItem.ToString();
+			if (commName == "COM1")
 			{
 				IFlowSys.SendCMD.CV = "COM1";
 				ShowForm(baudrateSet);
 			}
-			else if (text == "COM2")
+			else if (commName == "COM2")
 			{
 				IFlowSys.SendCMD.CV = "COM2";
 				ShowForm(baudrateSet);
 			}
-			else if (text == "COM3")
+			else if (commName == "COM3")
 			{
 				IFlowSys.SendCMD.CV = "COM3";
 				ShowForm(baudrateSet);
 			}
-			else if (text == "COM4")
+			else if (commName == "COM4")
 			{
 				IFlowSys.SendCMD.CV = "COM4";
 				// COM4 and COM5 have no settings, so an empty form is shown in their place.
 				ShowForm(new Form());
 			}
-			else if (text == "COM5")
+			else if (commName == "COM5")
 			{
 				IFlowSys.SendCMD.CV = "COM5";
 				ShowForm(new Form());
@@ -112,17 +112,17 @@ namespace FDeviceConnect
 				{
 					if (Msg != "")
 					{
-						string text = "";
+						string message = "";
 						if (IsSend)
 						{
-							text += "";
+							message += "";
 						}
 						else
 						{
-							text += "";
+							message += "";
 						}
-						text += Msg;
-						rtbMessage.AppendText(text);
+						message += Msg;
+						rtbMessage.AppendText(message);
 					}
 				});
 			}

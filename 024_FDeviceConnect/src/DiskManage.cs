@@ -290,23 +290,23 @@ namespace FDeviceConnect
         #region 设备“握手“命令
         private void btnRecord_Click(object sender, EventArgs e)
         {
-            var str = new List<string>();
+            var commands = new List<string>();
             var cmd = IFlowSys.SendCMD;
             if (cmd.ToArray().Length != 0)
             {
-                str.AddRange(cmd.ToArray());
+                commands.AddRange(cmd.ToArray());
                 // Walk backwards so that removing an entry does not shift the ones still to be
                 // checked. Every command containing "WATCH" is dropped and the rest keep their
                 // order. An empty SendCMD leaves the list empty, and the handshake is still sent
                 // with no commands.
-                for (var i = str.Count - 1; i >= 0; i--)
-                    if (str[i].Contains("WATCH"))
-                        str.Remove(str[i]);
+                for (var i = commands.Count - 1; i >= 0; i--)
+                    if (commands[i].Contains("WATCH"))
+                        commands.Remove(commands[i]);
 
             }
-            adcpDevice.DataAnalyzer.HandshakeTF2(adcpDevice.Comm, str);
+            adcpDevice.DataAnalyzer.HandshakeTF2(adcpDevice.Comm, commands);
             // The list is emptied once the handshake call returns.
-            str.Clear();
+            commands.Clear();
         }
         #endregion
 

@@ -64,41 +64,41 @@ namespace FDeviceConnect.CommSetting
         /// Turns a speed string into an 8-character code. Text outside the cases falls to the
         /// default branch, which returns "11000000".
         /// </summary>
-        private string IsBaudRate(string i)
+        private string IsBaudRate(string baudRate)
         {
-            string str;
-            str = "";
-            switch (i)
+            string code;
+            code = "";
+            switch (baudRate)
             {
                 case "2400":
-                    str = "11000000";
+                    code = "11000000";
                     break;
                 case "4800":
-                    str = "10000000";
+                    code = "10000000";
                     break;
                 case "9600":
-                    str = "01000000";
+                    code = "01000000";
                     break;
                 case "14400":
-                    str = "00000000";
+                    code = "00000000";
                     break;
                 case "19200":
-                    str = "00100000";
+                    code = "00100000";
                     break;
                 case "28800":
-                    str = "10100000";
+                    code = "10100000";
                     break;
                 case "38400":
-                    str = "01100000";
+                    code = "01100000";
                     break;
                 case "57600":
-                    str = "11000000";
+                    code = "11000000";
                     break;
                 default:
-                    str = "11000000";
+                    code = "11000000";
                     break;
             }
-            return str;
+            return code;
         }
 
         /// <summary>

@@ -128,33 +128,31 @@ namespace FSurvey.Controls.SamplingDataForm
 			int rowCount = dataViewer1.Rows.Count;
 			for (int i = 0; i < adp.BottomSampling.Count; i++)
 			{
-				string[] array = new string[5];
-				float num = adp.BottomSampling.EchoSamplingList[i].Cell1;
-				array[0] = depthList[i];
+				string[] rowValues = new string[5];
+				float cellValue = adp.BottomSampling.EchoSamplingList[i].Cell1;
+				rowValues[0] = depthList[i];
 				// A reading that fails the validity check leaves its cell null, which shows as
 				// blank.
-				if (FMath.IsValid(num))
+				if (FMath.IsValid(cellValue))
 				{
-					array[1] = num.ToString("f2");
+					rowValues[1] = cellValue.ToString("f2");
 				}
-				num = adp.BottomSampling.EchoSamplingList[i].Cell2;
-				if (FMath.IsValid(num))
+				cellValue = adp.BottomSampling.EchoSamplingList[i].Cell2;
+				if (FMath.IsValid(cellValue))
 				{
-					array[2] = num.ToString("f2");
+					rowValues[2] = cellValue.ToString("f2");
 				}
-				num = adp.BottomSampling.EchoSamplingList[i].Cell3;
-				if (FMath.IsValid(num))
+				cellValue = adp.BottomSampling.EchoSamplingList[i].Cell3;
+				if (FMath.IsValid(cellValue))
 				{
-					array[3] = num.ToString("f2");
+					rowValues[3] = cellValue.ToString("f2");
 				}
-				num = adp.BottomSampling.EchoSamplingList[i].Cell4;
-				if (FMath.IsValid(num))
+				cellValue = adp.BottomSampling.EchoSamplingList[i].Cell4;
+				if (FMath.IsValid(cellValue))
 				{
-					array[4] = num.ToString("f2");
+					rowValues[4] = cellValue.ToString("f2");
 				}
-				object value = dataViewer1.Rows[i];
-				object[] values = array;
-				((DataGridViewRow)value).SetValues(values);
+				dataViewer1.Rows[i].SetValues(rowValues);
 			}
 		}
 

@@ -90,15 +90,15 @@ namespace FSurvey.Controls.SamplingDataForm
         /// </summary>
         private void ClearData()
         {
-            int num = depthList.Count;
+            int depthCount = depthList.Count;
             // Rows are rebuilt only when the depth count changes; an unchanged count keeps the
             // existing rows and just overwrites their values.
-            if (dataViewer1.Rows.Count == num) return;
+            if (dataViewer1.Rows.Count == depthCount) return;
             dataViewer1.Rows.Clear();
             // An empty depth list leaves the grid with no rows.
             if (depthList.Count > 0)
             {
-                dataViewer1.Rows.Add(num);
+                dataViewer1.Rows.Add(depthCount);
             }
         }
 
