@@ -15,12 +15,12 @@ namespace FDeviceDriver
             this.ShowIcon = false;
             // Starts empty so the label is blank when no command was rejected; each entry then
             // adds one line ending in CRLF.
-            string str = "";
+            string badCommands = "";
             foreach (var item in FCollector.DataStruct.IFlowSys.BadCommdList)
             {
-                str = str + item + "\r\n";
+                badCommands = badCommands + item + "\r\n";
             }
-            lblbadcommdvalue.Text = str;
+            lblbadcommdvalue.Text = badCommands;
         }
     }
 }

@@ -278,7 +278,7 @@ namespace FDeviceDriver
             // comes out in the language chosen by IFlowSys.CurrentLanguage.
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(IFlowSys.CurrentLanguage == 0 ? StringResources.StringTable.ol99ukmDA(314) : StringResources.StringTable.ol99ukmDA(306));
 
-            bool flag = false;
+            bool handled = false;
             string analysisData = System.Text.Encoding.ASCII.GetString(buf.ToArray());
 
             if (analysisData.Contains(StringResources.StringTable.ol99ukmDA(272)) && analysisData.Contains(StringResources.StringTable.ol99ukmDA(280)) && analysisData.Contains(StringResources.StringTable.ol99ukmDA(294)) && analysisData.Contains(StringResources.StringTable.ol99ukmDA(330)))
@@ -300,7 +300,7 @@ namespace FDeviceDriver
                 {
                     SendingStrs.Invoke(strs, 1);
                 }
-                flag = true;
+                handled = true;
             }
             else if (analysisData.Contains(StringResources.StringTable.ol99ukmDA(336)))
             {
@@ -310,10 +310,10 @@ namespace FDeviceDriver
                 {
                     SendingStrs.Invoke(strs, 1);
                 }
-                flag = true;
+                handled = true;
             }
 
-            if (flag)
+            if (handled)
             {
 
                 State = DeviceState.Disk_StorageQueryComleted;
@@ -328,10 +328,10 @@ namespace FDeviceDriver
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(IFlowSys.CurrentLanguage == 0 ? StringResources.StringTable.ol99ukmDA(314) : StringResources.StringTable.ol99ukmDA(306));
             // The reply is decoded with a named encoding rather than ASCII so it can be compared
             // with localized resource strings.
-            string str = Encoding.GetEncoding(StringResources.StringTable.ol99ukmDA(368)).GetString(buf.ToArray());
+            string reply = Encoding.GetEncoding(StringResources.StringTable.ol99ukmDA(368)).GetString(buf.ToArray());
             // A formatting warning is only reported and buf cleared. The worker is not signalled
             // until the completion text arrives.
-            if (str.Contains(Properties.Resources.strFormattingWarning))
+            if (reply.Contains(Properties.Resources.strFormattingWarning))
             {
                 string[] strs = new string[] { Properties.Resources.strFormattingWarning };
                 if (SendingStrs != null)
@@ -342,7 +342,7 @@ namespace FDeviceDriver
                 buf.Clear();
             }
 
-            if (str.Contains(Properties.Resources.strFormatCompleted))
+            if (reply.Contains(Properties.Resources.strFormatCompleted))
             {
                 State = DeviceState.Disk_Formatted;
                 string[] strs = new string[] { Properties.Resources.strFormatCompleted };
@@ -364,9 +364,9 @@ namespace FDeviceDriver
             dataMLlist.AddRange(buf);
             buf.Clear();
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(IFlowSys.CurrentLanguage == 0 ? StringResources.StringTable.ol99ukmDA(314) : StringResources.StringTable.ol99ukmDA(306));
-            string str = Encoding.ASCII.GetString(dataMLlist.ToArray());
+            string listText = Encoding.ASCII.GetString(dataMLlist.ToArray());
 
-            if (str.Contains(StringResources.StringTable.ol99ukmDA(384)) && str.Contains(StringResources.StringTable.ol99ukmDA(396)))
+            if (listText.Contains(StringResources.StringTable.ol99ukmDA(384)) && listText.Contains(StringResources.StringTable.ol99ukmDA(396)))
             {
                 string[] strs = new string[] { Properties.Resources.strFileQuery };
                 if (SendingStrs != null)
@@ -377,10 +377,10 @@ namespace FDeviceDriver
 
             // fileInfoListHandler gets the whole accumulated text, and autoEvent wakes the waiting
             // query job.
-            if (str.Contains(StringResources.StringTable.ol99ukmDA(396)))
+            if (listText.Contains(StringResources.StringTable.ol99ukmDA(396)))
             {
                 State = DeviceState.Disk_FileQueryComleted;
-                fileInfoListHandler?.Invoke(str);
+                fileInfoListHandler?.Invoke(listText);
 
                 if (SendingStrs != null)
                 {
@@ -400,14 +400,14 @@ namespace FDeviceDriver
             // payload of the current file.
             if (fileName == "" || fileSize == 0)
             {
-                string str = Encoding.ASCII.GetString(buf.ToArray());
-                if (str.Contains(curMTCMD) && str.Contains(StringResources.StringTable.ol99ukmDA(410)) && str.Contains(StringResources.StringTable.ol99ukmDA(0)))
+                string reply = Encoding.ASCII.GetString(buf.ToArray());
+                if (reply.Contains(curMTCMD) && reply.Contains(StringResources.StringTable.ol99ukmDA(410)) && reply.Contains(StringResources.StringTable.ol99ukmDA(0)))
                 {
                     SendingStrs.Invoke(new string[] { curMTCMD }, 1);
 
                     int checkSize = 0;
-                    int headerStart = str.IndexOf(StringResources.StringTable.ol99ukmDA(410));
-                    string start = str.Substring(headerStart);
+                    int headerStart = reply.IndexOf(StringResources.StringTable.ol99ukmDA(410));
+                    string start = reply.Substring(headerStart);
                     if (!start.Contains(StringResources.StringTable.ol99ukmDA(0)))
                     {
                         return;

@@ -69,8 +69,8 @@ namespace FDeviceDriver
                 Device.curSize = 0;
                 Device.fileNumber = 0;
                 Device.dataCache.Clear();
-                string str = "MTCM IFLOWDATA\r\n";
-                Communication.Write(str);
+                string command = "MTCM IFLOWDATA\r\n";
+                Communication.Write(command);
                 Device.SendingStrs(new string[] { NoticeUI.ReceiverStatic }, 0);
                 // One wait covers the whole transfer of all stored data.
                 Device.autoEvent.WaitOne();

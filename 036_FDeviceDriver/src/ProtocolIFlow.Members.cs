@@ -251,17 +251,17 @@ namespace FDeviceDriver
                 try
                 {
                     Owner.State = DeviceState.CommModelSet;
-                    string str = ((IFlowSys.CurrentLanguage == 0) ? "发送" : "Send");
+                    string sendLabel = ((IFlowSys.CurrentLanguage == 0) ? "发送" : "Send");
                     if (CMDList.Contains("U"))
                     {
                         Communicator.WriteLine(IFlowSys.SendCMD.CV);
-                        LogFunction.Log(str + " " + IFlowSys.SendCMD.CV);
+                        LogFunction.Log(sendLabel + " " + IFlowSys.SendCMD.CV);
                         Owner.autoEvent.WaitOne();
                     }
                     if (CMDList.Contains("V"))
                     {
                         Communicator.WriteLine(IFlowSys.SendCMD.CB);
-                        LogFunction.Log(str + " " + IFlowSys.SendCMD.CB);
+                        LogFunction.Log(sendLabel + " " + IFlowSys.SendCMD.CB);
                         Owner.autoEvent.WaitOne();
                     }
                 }
@@ -319,9 +319,9 @@ namespace FDeviceDriver
                 try
                 {
                     Device.State = DeviceState.TFSetting;
-                    string str = IFlowSys.SendCMD.GetTFCommand(IFlowSys.TFDatetime);
-                    Device.curSendParam = str;
-                    Communication.WriteLine(str);
+                    string tfCommand = IFlowSys.SendCMD.GetTFCommand(IFlowSys.TFDatetime);
+                    Device.curSendParam = tfCommand;
+                    Communication.WriteLine(tfCommand);
                     Device.autoEvent.WaitOne();
                 }
                 catch (Exception ex)
@@ -356,9 +356,9 @@ namespace FDeviceDriver
                         }
                     }
                     Device.State = DeviceState.TFSetting;
-                    string str = IFlowSys.SendCMD.GetTFCommand(IFlowSys.TFDatetime);
-                    Device.curSendParam = str;
-                    Communication.WriteLine(str);
+                    string tfCommand = IFlowSys.SendCMD.GetTFCommand(IFlowSys.TFDatetime);
+                    Device.curSendParam = tfCommand;
+                    Communication.WriteLine(tfCommand);
                     Device.autoEvent.WaitOne();
                 }
                 catch (Exception ex)

@@ -281,10 +281,10 @@ public partial class ProtocolIFlow : Protocol<ADPInfo>
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void AnalysisMode(List<byte> buf)
     {
-        var text = Encoding.ASCII.GetString(buf.ToArray());
-        if (text.Contains(ol99ukmDA(1094)))
+        var reply = Encoding.ASCII.GetString(buf.ToArray());
+        if (reply.Contains(ol99ukmDA(1094)))
         {
-            LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? ol99ukmDA(710) : ol99ukmDA(692)) + ol99ukmDA(722) + text);
+            LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? ol99ukmDA(710) : ol99ukmDA(692)) + ol99ukmDA(722) + reply);
             State = DeviceState.ModeChanged;
             buf.Clear();
             autoEvent.Set();
@@ -294,11 +294,11 @@ public partial class ProtocolIFlow : Protocol<ADPInfo>
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void AnalysisParam(List<byte> buf)
     {
-        var text = Encoding.ASCII.GetString(buf.ToArray());
+        var reply = Encoding.ASCII.GetString(buf.ToArray());
         // The same stripping is applied to both the reply and the sent parameter, so the two are
         // compared in the same form.
-        text = StrProcess(text);
-        if (text.Contains(ol99ukmDA(1106)))
+        reply = StrProcess(reply);
+        if (reply.Contains(ol99ukmDA(1106)))
         {
             // A rejected command is recorded here, and is shown later once sending starts.
             IFlowSys.BadCommdList.Add(IFlowSys.CurCommd);
@@ -306,9 +306,9 @@ public partial class ProtocolIFlow : Protocol<ADPInfo>
 
         // An echo of the sent parameter together with the acknowledgement marker releases the
         // waiting sender, and so does a rejection.
-        if ((text.Contains(StrProcess(curSendParam)) && text.Contains(ol99ukmDA(410))) || text.Contains(ol99ukmDA(1106)))
+        if ((reply.Contains(StrProcess(curSendParam)) && reply.Contains(ol99ukmDA(410))) || reply.Contains(ol99ukmDA(1106)))
         {
-            LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? ol99ukmDA(710) : ol99ukmDA(692)) + ol99ukmDA(722) + text);
+            LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? ol99ukmDA(710) : ol99ukmDA(692)) + ol99ukmDA(722) + reply);
             buf.Clear();
             autoEvent.Set();
         }
@@ -323,13 +323,13 @@ public partial class ProtocolIFlow : Protocol<ADPInfo>
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void AnalysisSetSend(List<byte> buf)
     {
-        var text = Encoding.ASCII.GetString(buf.ToArray());
-        if (!text.Contains(ol99ukmDA(1138)))
+        var reply = Encoding.ASCII.GetString(buf.ToArray());
+        if (!reply.Contains(ol99ukmDA(1138)))
         {
             return;
         }
 
-        LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? ol99ukmDA(710) : ol99ukmDA(692)) + ol99ukmDA(722) + text);
+        LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? ol99ukmDA(710) : ol99ukmDA(692)) + ol99ukmDA(722) + reply);
         State = DeviceState.Sending;
         buf.Clear();
         // The waiting sender is released before the dialog opens. ShowDialog blocks this thread

@@ -50,9 +50,9 @@ namespace FDeviceDriver
 
                 // The clock is sent last, after every parameter command has been answered.
                 State = DeviceState.TFSetting;
-                string str = IFlowSys.SendCMD.GetTFCommand(IFlowSys.TFDatetime);
-                com.WriteLine(str);
-                curSendParam = str;
+                string tfCommand = IFlowSys.SendCMD.GetTFCommand(IFlowSys.TFDatetime);
+                com.WriteLine(tfCommand);
+                curSendParam = tfCommand;
                 autoEvent.WaitOne();
             });
         }
@@ -79,9 +79,9 @@ namespace FDeviceDriver
                 }
 
                 State = DeviceState.TFSetting;
-                string str = IFlowSys.SendCMD.GetTFCommand(IFlowSys.TFDatetime);
-                com.WriteLine(str);
-                curSendParam = str;
+                string tfCommand = IFlowSys.SendCMD.GetTFCommand(IFlowSys.TFDatetime);
+                com.WriteLine(tfCommand);
+                curSendParam = tfCommand;
                 autoEvent.WaitOne();
             });
         }

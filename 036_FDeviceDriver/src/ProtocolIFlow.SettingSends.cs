@@ -29,9 +29,9 @@ namespace FDeviceDriver
                     // reply comes back.
                     State = DeviceState.VFSetting;
                     // Language 0 logs in Chinese. Any other value logs in English.
-                    string str = ((IFlowSys.CurrentLanguage == 0) ? "发送" : "Send");
+                    string sendLabel = ((IFlowSys.CurrentLanguage == 0) ? "发送" : "Send");
                     Comm.WriteLine(IFlowSys.SendCMD.UF);
-                    LogFunction.Log(str + " " + IFlowSys.SendCMD.UF);
+                    LogFunction.Log(sendLabel + " " + IFlowSys.SendCMD.UF);
 
                     // This blocks until autoEvent is signalled. If it never is, the thread stays
                     // parked here.
@@ -55,9 +55,9 @@ namespace FDeviceDriver
                 try
                 {
                     State = DeviceState.VUSetting;
-                    string str = ((IFlowSys.CurrentLanguage == 0) ? "发送" : "Send");
+                    string sendLabel = ((IFlowSys.CurrentLanguage == 0) ? "发送" : "Send");
                     Comm.WriteLine(IFlowSys.SendCMD.UD);
-                    LogFunction.Log(str + " " + IFlowSys.SendCMD.UD);
+                    LogFunction.Log(sendLabel + " " + IFlowSys.SendCMD.UD);
                     autoEvent.WaitOne();
                 }
                 catch (Exception ex)
@@ -80,13 +80,13 @@ namespace FDeviceDriver
                 try
                 {
                     State = DeviceState.SPortDebug;
-                    string str = ((IFlowSys.CurrentLanguage == 0) ? "发送" : "Send"); //自定义发送
+                    string sendLabel = ((IFlowSys.CurrentLanguage == 0) ? "发送" : "Send"); //自定义发送
 
                     // An empty custom command writes nothing and does not wait for a reply.
                     if (IFlowSys.CustomCMD != "")//如果自定义的数据不为空
                     {
                         Comm.WriteLine(IFlowSys.CustomCMD);
-                        LogFunction.Log(str + " " + IFlowSys.CustomCMD);
+                        LogFunction.Log(sendLabel + " " + IFlowSys.CustomCMD);
                         autoEvent.WaitOne();
                     }
                 }
@@ -109,21 +109,21 @@ namespace FDeviceDriver
                 try
                 {
                     State = DeviceState.CommModelSet;
-                    string str = ((IFlowSys.CurrentLanguage == 0) ? "发送" : "Send");
+                    string sendLabel = ((IFlowSys.CurrentLanguage == 0) ? "发送" : "Send");
                     // A list containing both "U" and "V" sends CV first and then CB, each waiting
                     // for its own reply. A list with neither sends nothing.
                     if (CMDList.Contains("U"))
                     {
 
                         Comm.WriteLine(IFlowSys.SendCMD.CV);
-                        LogFunction.Log(str + " " + IFlowSys.SendCMD.CV);
+                        LogFunction.Log(sendLabel + " " + IFlowSys.SendCMD.CV);
                         autoEvent.WaitOne();
                     }
                     if (CMDList.Contains("V"))
                     {
 
                         Comm.WriteLine(IFlowSys.SendCMD.CB);
-                        LogFunction.Log(str + " " + IFlowSys.SendCMD.CB);
+                        LogFunction.Log(sendLabel + " " + IFlowSys.SendCMD.CB);
                         autoEvent.WaitOne();
                     }
                 }
@@ -172,8 +172,8 @@ namespace FDeviceDriver
                         }
                         cmd = cmd + cmdEnd;
                         Comm.WriteLine(cmd);
-                        string str = ((IFlowSys.CurrentLanguage == 0) ? "发送" : "Send");
-                        LogFunction.Log(str + " " + cmd);
+                        string sendLabel = ((IFlowSys.CurrentLanguage == 0) ? "发送" : "Send");
+                        LogFunction.Log(sendLabel + " " + cmd);
                         beamCorrectHandler?.Invoke(cmd, true);
                         // Each beam value waits for its reply before the next is written, so the
                         // four commands go out strictly one after another.

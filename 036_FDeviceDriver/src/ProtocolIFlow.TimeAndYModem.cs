@@ -17,10 +17,10 @@ namespace FDeviceDriver
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void AnalysisMR(List<byte> buf)
 		{
-      string str = Encoding.ASCII.GetString(buf.ToArray());
-      if (str.Contains("MR uploader"))
+      string reply = Encoding.ASCII.GetString(buf.ToArray());
+      if (reply.Contains("MR uploader"))
 			{
-				LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? "仪器" : "IFlow") + "反馈：" + str);
+				LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? "仪器" : "IFlow") + "反馈：" + reply);
 				buf.Clear();
 				// Wakes the thread waiting for this reply. The buffer is cleared first so the same
 				// reply is not matched again.
@@ -74,7 +74,7 @@ namespace FDeviceDriver
 		public static string ConvertHex(string value)
 		{
       double quotient = 0.0;
-      string text = string.Empty;
+      string hex = string.Empty;
       try
 			{
         // Repeated division by 16, putting each remainder in front of the text. For example, 255
@@ -84,20 +84,20 @@ namespace FDeviceDriver
 				{
           int number = int.Parse(value);
           int remainder = number % 16;
-          text = GetHexChar(remainder.ToString()) + text;
+          hex = GetHexChar(remainder.ToString()) + hex;
           quotient = number / 16;
           value = quotient.ToString();
         }
 
-        text = GetHexChar(value) + text;
-				return text;
+        hex = GetHexChar(value) + hex;
+				return hex;
       }
       catch
       {
-        text = "0";
+        hex = "0";
       }
 
-      return text;
+      return hex;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -122,13 +122,13 @@ namespace FDeviceDriver
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void AnalysisTS(List<byte> buf)
 		{
-      string text = Encoding.ASCII.GetString(buf.ToArray());
+      string reply = Encoding.ASCII.GetString(buf.ToArray());
       // The handshake reply is accepted only when both markers appear somewhere in the text
       // received so far.
-      if (text.Contains("C5") && text.Contains("5AA5"))
+      if (reply.Contains("C5") && reply.Contains("5AA5"))
 			{
 				State = DeviceState.Handshaked;
-				LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? "仪器" : "IFlow") + "反馈：" + text);
+				LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? "仪器" : "IFlow") + "反馈：" + reply);
 				buf.Clear();
 				autoEvent.Set();
 			}

@@ -86,8 +86,8 @@ namespace solteRio.Connect
 			this.cbPortName.Items.Add(solteRio.Properties.Resources.StringClosePort);
 			for (int i = 0; i < portNames.Length; i++)
 			{
-				string text = portNames[i];
-				this.cbPortName.Items.Add(text);
+				string portName = portNames[i];
+				this.cbPortName.Items.Add(portName);
 			}
 		}
 

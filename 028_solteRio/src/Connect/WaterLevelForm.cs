@@ -92,9 +92,9 @@ namespace solteRio.Connect
         /// </summary>
         private void LevelDevice_GetNewData(WaterLevelInfo m)
         {
-            string text = m.LevelData.ToString("0.00");
+            string levelText = m.LevelData.ToString("0.00");
             if (IsHandleCreated)
-                BeginInvoke(new Action(() => txbLevel.Text = text));
+                BeginInvoke(new Action(() => txbLevel.Text = levelText));
         }
     }
 }

@@ -68,15 +68,15 @@ namespace solteRio.DataPut
         /// </summary>
         private void DataSelect_Click(object sender, EventArgs e)
         {
-            var obj = sender as CheckBox;
-            if (obj != null)
+            var checkBox = sender as CheckBox;
+            if (checkBox != null)
             {
-                if (cbxGNSSData.Name == obj.Name)
+                if (cbxGNSSData.Name == checkBox.Name)
                 {
                     this.Items["GNSS"] = cbxGNSSData.Checked;
                 }
 
-                if (cbxPD19Data.Name == obj.Name)
+                if (cbxPD19Data.Name == checkBox.Name)
                 {
                     if (cbxPD19Data.Checked)
                     {
@@ -87,7 +87,7 @@ namespace solteRio.DataPut
                     }
                 }
 
-                if (cbxPD23Data.Name == obj.Name)
+                if (cbxPD23Data.Name == checkBox.Name)
                 {
                     if (cbxPD23Data.Checked)
                     {

@@ -102,9 +102,9 @@ namespace solteRio.TestSet
                 // Invoke, and only once the window handle exists, since Invoke needs one.
                 this.Invoke(new EventHandler(delegate
                 {
-                    string text = Encoding.Default.GetString(mbyte);
+                    string reply = Encoding.Default.GetString(mbyte);
                     isGetRlt = true;
-                    if (text.Contains(ClsInternational.GetValueByName(2752)))
+                    if (reply.Contains(ClsInternational.GetValueByName(2752)))
                     {
                         isSucceed = true;
                     }

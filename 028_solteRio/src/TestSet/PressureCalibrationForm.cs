@@ -39,7 +39,7 @@ namespace solteRio.TestSet
         private void TextBox1_KeyPress(object sender, KeyPressEventArgs e)
         {
             TextBox textbox = sender as TextBox;
-            string text = textbox.Text;
+            string boxText = textbox.Text;
             int selectionStart = textbox.SelectionStart;
 
             // 允许退格键
@@ -51,7 +51,7 @@ namespace solteRio.TestSet
             // 负号只允许在开头输入，并确保只有一个负号
             if (e.KeyChar == '-')
             {
-                if (selectionStart != 0 || text.Contains("-"))
+                if (selectionStart != 0 || boxText.Contains("-"))
                 {
                     e.Handled = true;
                 }
@@ -62,18 +62,18 @@ namespace solteRio.TestSet
             if (e.KeyChar == '.')
             {
                 // 已有小数点则不允许再输入
-                if (text.Contains("."))
+                if (boxText.Contains("."))
                 {
                     e.Handled = true;
                     return;
                 }
 
                 // 文本为空或只有负号时，自动补上0
-                if (string.IsNullOrEmpty(text) || (text == "-" && selectionStart == 1))
+                if (string.IsNullOrEmpty(boxText) || (boxText == "-" && selectionStart == 1))
                 {
                     // Typing '.' into an empty box, or just after a lone '-', yields "0." or "-0."
                     // with the caret after the point.
-                    textbox.Text = text.Insert(selectionStart, "0.");
+                    textbox.Text = boxText.Insert(selectionStart, "0.");
                     textbox.SelectionStart = selectionStart + 2;
                     e.Handled = true;
                 }
@@ -88,14 +88,14 @@ namespace solteRio.TestSet
             }
 
             // 确保最多一位小数
-            if (text.Contains("."))
+            if (boxText.Contains("."))
             {
-                int dotIndex = text.IndexOf('.');
+                int dotIndex = boxText.IndexOf('.');
                 // Only digits typed to the right of the point are limited. Digits before it are
                 // always accepted, so the integer part has no length cap here.
                 if (selectionStart > dotIndex)
                 {
-                    string decimalPart = text.Substring(dotIndex + 1);
+                    string decimalPart = boxText.Substring(dotIndex + 1);
                     int selectionLength = textbox.SelectionLength;
 
                     // 已选中的小数部分会被替换，不计入位数

@@ -33,23 +33,23 @@ namespace QUADATIA.TalsaTec.SounderCollection
         /// </summary>
         private static T ReadValue<T>(INIClass sw, string section, string key, T current)
         {
-            string text = sw.IniReadValue(section, key);
-            if (string.IsNullOrEmpty(text))
+            string storedText = sw.IniReadValue(section, key);
+            if (string.IsNullOrEmpty(storedText))
                 return current;
             try
             {
                 Type type = typeof(T);
                 object value;
                 if (type == typeof(string))
-                    value = text;
+                    value = storedText;
                 else if (type == typeof(bool))
-                    value = bool.Parse(text);
+                    value = bool.Parse(storedText);
                 else if (type == typeof(IPAddress))
-                    value = IPAddress.Parse(text);
+                    value = IPAddress.Parse(storedText);
                 else if (type.IsEnum)
-                    value = Enum.ToObject(type, int.Parse(text, CultureInfo.InvariantCulture));
+                    value = Enum.ToObject(type, int.Parse(storedText, CultureInfo.InvariantCulture));
                 else
-                    value = Convert.ChangeType(double.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture), type, CultureInfo.InvariantCulture);
+                    value = Convert.ChangeType(double.Parse(storedText, NumberStyles.Float, CultureInfo.InvariantCulture), type, CultureInfo.InvariantCulture);
                 return (T)value;
             }
             catch (FormatException)
