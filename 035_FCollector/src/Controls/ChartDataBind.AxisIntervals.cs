@@ -43,7 +43,7 @@ namespace FCollector.Controls
         {
             // Only the first Line series in the given colour gets the legend entry. Point series
             // of that colour are used only when no Line series matches.
-            int flag = 0;
+            int lineSeriesCount = 0;
             int count = 0;
 
             foreach (Series series in chart.Series)
@@ -53,8 +53,8 @@ namespace FCollector.Controls
                     continue;
                 }
 
-                flag++;
-                if (flag == 1)
+                lineSeriesCount++;
+                if (lineSeriesCount == 1)
                 {
                     series.Legend = "Test" + index.ToString();
                     series.LegendText = legendText;
@@ -63,7 +63,7 @@ namespace FCollector.Controls
                 }
             }
 
-            if (flag != 0)
+            if (lineSeriesCount != 0)
             {
                 return;
             }

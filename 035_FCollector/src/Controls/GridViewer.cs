@@ -197,10 +197,10 @@ namespace FCollector.Controls
             for (var i = 0; i < data.Length; i++)
             {
                 var header = "列名_" + i;
-                string text = data[i];
+                string headerText = data[i];
                 // Column names are "列名_" plus the position, so calling this again on a grid that
                 // already has headers adds duplicate names.
-                Columns.Add(header, text);
+                Columns.Add(header, headerText);
             }
         }
 
@@ -213,8 +213,8 @@ namespace FCollector.Controls
                 for (var i = 0; i < data.Length; i++)
                 {
                     var header = "列名_" + i;
-                    string text = data[i];
-                    Columns.Add(header, text);
+                    string headerText = data[i];
+                    Columns.Add(header, headerText);
                 }
                 DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 // Widths are indexed by header position, so width needs at least as many entries
@@ -235,8 +235,8 @@ namespace FCollector.Controls
                 for (var i = 0; i < data.Length; i++)
                 {
                     var header = "列名_" + i;
-                    string text = data[i];
-                    Columns.Add(header, text);
+                    string headerText = data[i];
+                    Columns.Add(header, headerText);
                 }
                 DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 for (int i = 0; i < data.Length; i++)

@@ -209,11 +209,11 @@ namespace FCollector.Controls
 		{
 			// imageLock is shared with DrawData, so cursor and data drawing never touch the images
 			// at the same time.
-			object obj = imageLock;
+			object lockTarget = imageLock;
 			bool lockTaken = false;
 			try
 			{
-				Monitor.Enter(obj, ref lockTaken);
+				Monitor.Enter(lockTarget, ref lockTaken);
 				wholeViewer = new Bitmap(base.Width, base.Height);
 				// When there is no data or the cursor is off, a blank image of the control's size
 				// is shown.
@@ -306,7 +306,7 @@ namespace FCollector.Controls
 			{
 				if (lockTaken)
 				{
-					Monitor.Exit(obj);
+					Monitor.Exit(lockTarget);
 				}
 			}
 		}
@@ -319,11 +319,11 @@ namespace FCollector.Controls
 			{
 				return;
 			}
-			object obj = imageLock;
+			object lockTarget = imageLock;
 			bool lockTaken = false;
 			try
 			{
-				Monitor.Enter(obj, ref lockTaken);
+				Monitor.Enter(lockTarget, ref lockTaken);
 				RectangleF rect = new RectangleF(default(PointF), new Size(dataViewer.Width, dataViewer.Height));
 				rect.Inflate(1f, 1f);
 				using (Graphics graphics = Graphics.FromImage(dataViewer))
@@ -408,7 +408,7 @@ namespace FCollector.Controls
 			{
 				if (lockTaken)
 				{
-					Monitor.Exit(obj);
+					Monitor.Exit(lockTarget);
 				}
 			}
 		}

@@ -409,7 +409,7 @@ namespace FCollector.DataStruct
         public virtual bool Analysis(byte[] data)
         {
             List<ADPDS_GNSS> tmpGNSS = default;
-            bool flag = default;
+            bool parsed = default;
             int i = default;
             int tmpLength = default;
             byte[] curdata = default;
@@ -648,16 +648,16 @@ namespace FCollector.DataStruct
                 RateOfFlow.Data = null;
 
                 // Success is reported only if every section was handled without an exception.
-                flag = true;
+                parsed = true;
             }
             catch
             {
                 // Any exception from any section parser is swallowed and reported as false. Fields
                 // already assigned in this pass are not rolled back.
-                flag = false;
+                parsed = false;
             }
 
-            return flag;
+            return parsed;
         }
 
 
@@ -721,7 +721,7 @@ namespace FCollector.DataStruct
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool AnalysisPDStr(byte[] data, int PDType)
         {
-            bool flag = default;
+            bool parsed = default;
             try
             {
 
@@ -755,13 +755,13 @@ namespace FCollector.DataStruct
                 }
 
                 OriData = data;
-                flag = true;
+                parsed = true;
             }
             catch
             {
-                flag = false;
+                parsed = false;
             }
-            return flag;
+            return parsed;
         }
         #endregion
 

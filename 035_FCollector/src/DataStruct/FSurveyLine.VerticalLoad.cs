@@ -70,11 +70,11 @@ namespace FCollector.DataStruct
 
         private static float ReadNumber(Dictionary<string, string> attribute, string key)
         {
-            string text;
+            string valueText;
             float value;
-            if (attribute.TryGetValue(key, out text)
-                && (float.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out value)
-                    || float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value)))
+            if (attribute.TryGetValue(key, out valueText)
+                && (float.TryParse(valueText, NumberStyles.Float, CultureInfo.CurrentCulture, out value)
+                    || float.TryParse(valueText, NumberStyles.Float, CultureInfo.InvariantCulture, out value)))
                 return value;
             return 0f;
         }

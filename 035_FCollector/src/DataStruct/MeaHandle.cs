@@ -34,27 +34,27 @@ namespace FCollector.DataStruct
 		/// </summary>
 		public MeaHandle()
 		{
-			string text = Application.StartupPath + Resources.MeaVer424Path;
+			string templatePath = Application.StartupPath + Resources.MeaVer424Path;
 			this.m_XmlDoc = new XmlDocument();
-			this.m_XmlDoc.Load(text);
-			text = Application.StartupPath + Resources.MeaConfigPath;
+			this.m_XmlDoc.Load(templatePath);
+			templatePath = Application.StartupPath + Resources.MeaConfigPath;
 			this.m_MEAFile = new XmlDocument();
-			this.m_MEAFile.Load(text);
-			text = Application.StartupPath + Resources.MeaConfigPath;
+			this.m_MEAFile.Load(templatePath);
+			templatePath = Application.StartupPath + Resources.MeaConfigPath;
 			this.m_Config = new XmlDocument();
-			this.m_Config.Load(text);
-			text = Application.StartupPath + Resources.MeaResultPath;
+			this.m_Config.Load(templatePath);
+			templatePath = Application.StartupPath + Resources.MeaResultPath;
 			this.m_Result = new XmlDocument();
-			this.m_Result.Load(text);
-			text = Application.StartupPath + Resources.MeaSiteInfoPath;
+			this.m_Result.Load(templatePath);
+			templatePath = Application.StartupPath + Resources.MeaSiteInfoPath;
 			this.m_SiteInfo = new XmlDocument();
-			this.m_SiteInfo.Load(text);
-			text = Application.StartupPath + Resources.MeaSummaryPath;
+			this.m_SiteInfo.Load(templatePath);
+			templatePath = Application.StartupPath + Resources.MeaSummaryPath;
 			this.m_Summary = new XmlDocument();
-			this.m_Summary.Load(text);
-			text = Application.StartupPath + Resources.MeaTransectPath;
+			this.m_Summary.Load(templatePath);
+			templatePath = Application.StartupPath + Resources.MeaTransectPath;
 			this.m_Transect = new XmlDocument();
-			this.m_Transect.Load(text);
+			this.m_Transect.Load(templatePath);
 		}
 
 		public string FilePath
@@ -97,8 +97,8 @@ namespace FCollector.DataStruct
 				this.m_FilePath = savePath;
 				// The Title attribute takes only the file name, for example "C:\data\survey.mea"
 				// gives "survey.mea".
-				string text = savePath.Substring(savePath.LastIndexOf("\\") + 1);
-				this.m_MEAFile.SelectSingleNode("MEASURESTRUCT").Attributes.GetNamedItem("Title").InnerText = text;
+				string title = savePath.Substring(savePath.LastIndexOf("\\") + 1);
+				this.m_MEAFile.SelectSingleNode("MEASURESTRUCT").Attributes.GetNamedItem("Title").InnerText = title;
 				this.m_MEAFile.Save(savePath);
 			}
 			catch
@@ -250,15 +250,15 @@ namespace FCollector.DataStruct
 			xmlNode.SelectSingleNode(bankConfig + "Alpha_Left").InnerText = para.Alpha[0].ToString();
 			xmlNode.SelectSingleNode(bankConfig + "Distance_Right").InnerText = para.Dist[1].ToString();
 			xmlNode.SelectSingleNode(bankConfig + "Alpha_Right").InnerText = para.Alpha[1].ToString();
-			string text = "meaFlowConfig/";
-			xmlNode.SelectSingleNode(text + "Top_Mode").InnerText = IFlowSys.IFowTask.meaFlowConfig.TopMethod;
-			xmlNode.SelectSingleNode(text + "Bottom_Mode").InnerText = IFlowSys.IFowTask.meaFlowConfig.BtmMethod;
-			xmlNode.SelectSingleNode(text + "Power_Index_Top").InnerText = IFlowSys.IFowTask.meaFlowConfig.PowerTop;
-			xmlNode.SelectSingleNode(text + "Power_Index_Bottom").InnerText = IFlowSys.IFowTask.meaFlowConfig.PowerBtm;
-			xmlNode.SelectSingleNode(text + "Num_Top_Cell_Del").InnerText = IFlowSys.IFowTask.meaFlowConfig.TopDelNum;
-			xmlNode.SelectSingleNode(text + "Num_Bot_Cell_Del").InnerText = IFlowSys.IFowTask.meaFlowConfig.BtmDelNum;
-			xmlNode.SelectSingleNode(text + "Project_Angle").InnerText = IFlowSys.IFowTask.meaFlowConfig.ProjAngel;
-			xmlNode.SelectSingleNode(text + "Area").InnerText = IFlowSys.IFowTask.meaFlowConfig.SectArea;
+			string flowConfig = "meaFlowConfig/";
+			xmlNode.SelectSingleNode(flowConfig + "Top_Mode").InnerText = IFlowSys.IFowTask.meaFlowConfig.TopMethod;
+			xmlNode.SelectSingleNode(flowConfig + "Bottom_Mode").InnerText = IFlowSys.IFowTask.meaFlowConfig.BtmMethod;
+			xmlNode.SelectSingleNode(flowConfig + "Power_Index_Top").InnerText = IFlowSys.IFowTask.meaFlowConfig.PowerTop;
+			xmlNode.SelectSingleNode(flowConfig + "Power_Index_Bottom").InnerText = IFlowSys.IFowTask.meaFlowConfig.PowerBtm;
+			xmlNode.SelectSingleNode(flowConfig + "Num_Top_Cell_Del").InnerText = IFlowSys.IFowTask.meaFlowConfig.TopDelNum;
+			xmlNode.SelectSingleNode(flowConfig + "Num_Bot_Cell_Del").InnerText = IFlowSys.IFowTask.meaFlowConfig.BtmDelNum;
+			xmlNode.SelectSingleNode(flowConfig + "Project_Angle").InnerText = IFlowSys.IFowTask.meaFlowConfig.ProjAngel;
+			xmlNode.SelectSingleNode(flowConfig + "Area").InnerText = IFlowSys.IFowTask.meaFlowConfig.SectArea;
 			string screenConfig = "meaScreenConfig/";
 			xmlNode.SelectSingleNode(screenConfig + "Left_Start_Bank").InnerText = IFlowSys.IFowTask.meaScreenConfig.BottomLineType;
 			xmlNode.SelectSingleNode(screenConfig + "Boat_Track").InnerText = IFlowSys.IFowTask.meaScreenConfig.Bottom3Beams;

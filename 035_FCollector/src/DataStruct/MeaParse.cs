@@ -492,22 +492,22 @@ namespace FCollector.DataStruct
         }
         private string GetTextFromNode(XmlElement node, string name)
         {
-            string text;
+            string nodeText;
 
             // Matches descendants at any depth and takes the first one. A name that also appears
             // in a nested child element can return that child's text.
             if (node.GetElementsByTagName(name).Count != 0)
-                text = node.GetElementsByTagName(name)[0].InnerText;
+                nodeText = node.GetElementsByTagName(name)[0].InnerText;
             else
-                text = "";
+                nodeText = "";
 
             // A missing element and an empty element both give string.Empty, so callers cannot
             // tell them apart. This function never returns null.
-            if (string.IsNullOrEmpty(text))
+            if (string.IsNullOrEmpty(nodeText))
             {
                 return string.Empty;
             }
-            return text;
+            return nodeText;
         }
         #endregion
     }

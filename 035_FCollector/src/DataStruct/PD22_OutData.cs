@@ -536,40 +536,40 @@ public class PD22_OutData : ADPBaseStruct
         // The copy is built with the parameterless constructor, so only EnsembleCount and the
         // values set below carry over. Any new property must also be added here, or clones will
         // silently keep its default.
-        PD22_OutData obj = new PD22_OutData
+        PD22_OutData copy = new PD22_OutData
         {
             EnsembleCount = EnsembleCount
         };
         // The setters are private, so values are copied through the static helpers below. Each
         // helper casts its target to PD22_OutData.
-        SetTOPYear(obj, TOPYear);
-        SetTOPMonth(obj, TOPMonth);
-        SetTOPDay(obj, TOPDay);
-        SetTOPHour(obj, TOPHour);
-        SetTOPMin(obj, TOPMin);
-        SetTOPSec(obj, TOPSec);
-        SetSpeedOfSound(obj, SpeedOfSound);
-        SetPressDepth(obj, PressDepth);
-        SetHeading(obj, Heading);
-        SetPitch(obj, Pitch);
-        SetRoll(obj, Roll);
-        SetSalinity(obj, Salinity);
-        SetTemperature(obj, Temperature);
-        SetNorthVelBeam(obj, NorthVelBeam);
-        SetEastVelBeam(obj, EastVelBeam);
-        SetUpVelBeam(obj, UpVelBeam);
-        SetErrVelBeam(obj, ErrVelBeam);
-        SetNorthVelEarth(obj, NorthVelEarth);
-        SetEastVelEarth(obj, EastVelEarth);
-        SetUpVelEarth(obj, UpVelEarth);
-        SetErrVelEarth(obj, ErrVelEarth);
-        SetEarthVel(obj, EarthVel);
-        SetEarthDir(obj, EarthDir);
-        SetBm1RngBtm(obj, Bm1RngBtm);
-        SetBm2RngBtm(obj, Bm2RngBtm);
-        SetBm3RngBtm(obj, Bm3RngBtm);
-        SetBm4RngBtm(obj, Bm4RngBtm);
-        return obj;
+        SetTOPYear(copy, TOPYear);
+        SetTOPMonth(copy, TOPMonth);
+        SetTOPDay(copy, TOPDay);
+        SetTOPHour(copy, TOPHour);
+        SetTOPMin(copy, TOPMin);
+        SetTOPSec(copy, TOPSec);
+        SetSpeedOfSound(copy, SpeedOfSound);
+        SetPressDepth(copy, PressDepth);
+        SetHeading(copy, Heading);
+        SetPitch(copy, Pitch);
+        SetRoll(copy, Roll);
+        SetSalinity(copy, Salinity);
+        SetTemperature(copy, Temperature);
+        SetNorthVelBeam(copy, NorthVelBeam);
+        SetEastVelBeam(copy, EastVelBeam);
+        SetUpVelBeam(copy, UpVelBeam);
+        SetErrVelBeam(copy, ErrVelBeam);
+        SetNorthVelEarth(copy, NorthVelEarth);
+        SetEastVelEarth(copy, EastVelEarth);
+        SetUpVelEarth(copy, UpVelEarth);
+        SetErrVelEarth(copy, ErrVelEarth);
+        SetEarthVel(copy, EarthVel);
+        SetEarthDir(copy, EarthDir);
+        SetBm1RngBtm(copy, Bm1RngBtm);
+        SetBm2RngBtm(copy, Bm2RngBtm);
+        SetBm3RngBtm(copy, Bm3RngBtm);
+        SetBm4RngBtm(copy, Bm4RngBtm);
+        return copy;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

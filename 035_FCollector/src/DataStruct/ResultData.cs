@@ -116,16 +116,16 @@ namespace FCollector.DataStruct
         /// </summary>
         public object Clone()
         {
-            ResultData obj = (ResultData)MemberwiseClone();
-            obj.Vearth = Copy(Vearth); obj.Vgps = Copy(Vgps); obj.Vvtg = Copy(Vvtg);
-            obj.Vflow = Copy(Vflow); obj.ReVflow = Copy(ReVflow);
-            obj.BottomPosTrack = Copy(BottomPosTrack); obj.GGAPosTrack = Copy(GGAPosTrack);
-            obj.VTGPosTrack = Copy(VTGPosTrack); obj.NonePosTrack = Copy(NonePosTrack);
-            obj.Direction = Copy(Direction);
-            obj.Vcell = Copy(Vcell); obj.Acell = Copy(Acell); obj.Ecell = Copy(Ecell); obj.Mcell = Copy(Mcell);
-            obj.QCell = Copy(QCell);
-            obj.SideSpeed = Copy(SideSpeed); obj.SideDepth = Copy(SideDepth); obj.SideArea = Copy(SideArea);
-            return obj;
+            ResultData copy = (ResultData)MemberwiseClone();
+            copy.Vearth = Copy(Vearth); copy.Vgps = Copy(Vgps); copy.Vvtg = Copy(Vvtg);
+            copy.Vflow = Copy(Vflow); copy.ReVflow = Copy(ReVflow);
+            copy.BottomPosTrack = Copy(BottomPosTrack); copy.GGAPosTrack = Copy(GGAPosTrack);
+            copy.VTGPosTrack = Copy(VTGPosTrack); copy.NonePosTrack = Copy(NonePosTrack);
+            copy.Direction = Copy(Direction);
+            copy.Vcell = Copy(Vcell); copy.Acell = Copy(Acell); copy.Ecell = Copy(Ecell); copy.Mcell = Copy(Mcell);
+            copy.QCell = Copy(QCell);
+            copy.SideSpeed = Copy(SideSpeed); copy.SideDepth = Copy(SideDepth); copy.SideArea = Copy(SideArea);
+            return copy;
         }
 
         private static float[] Copy(float[] array)

@@ -334,7 +334,7 @@ namespace FCollector.DataStruct
                 // Changing the order of any read shifts every later field.
                 int index = 0;
                 ResultData lobjR = new ResultData();
-                ADPInfo obj = new ADPInfo();
+                ADPInfo ensemble = new ADPInfo();
 
                 //解析 原始ADCP
                 int oriLength = BitConverter.ToInt32(data, index);
@@ -351,11 +351,11 @@ namespace FCollector.DataStruct
                 // The ensemble is accepted only when the computed checksum matches exactly.
                 if (FMath.rdiExamine(oridata, 0, endIndex) != BitConverter.ToUInt16(oridata, endIndex))
                     return false;
-                if (!obj.Analysis(oridata))
+                if (!ensemble.Analysis(oridata))
                     return false;
                 // OriADPData is replaced only after the checksum and ensemble parse succeed. A
                 // failure after this point still leaves the new ensemble in place.
-                OriADPData = obj;
+                OriADPData = ensemble;
 
                 lobjR.Angle = BitConverter.ToSingle(data, index);
                 index += 4;
@@ -933,26 +933,26 @@ namespace FCollector.DataStruct
         /// <returns></returns>
         public object Clone()
         {
-            iFlowInfo obj = new iFlowInfo();
+            iFlowInfo copy = new iFlowInfo();
             if (m_OriADPData != null)
-                obj.m_OriADPData = (ADPInfo)m_OriADPData.Clone();
+                copy.m_OriADPData = (ADPInfo)m_OriADPData.Clone();
             if (outerGNSS != null)
-                obj.outerGNSS = (ADPDS_GNSS[])outerGNSS.Clone();
+                copy.outerGNSS = (ADPDS_GNSS[])outerGNSS.Clone();
             if (outerHeading != null)
-                obj.outerHeading = (HeadingInfo[])outerHeading.Clone();
+                copy.outerHeading = (HeadingInfo[])outerHeading.Clone();
             if (outerDepth != null)
-                obj.outerDepth = (double[])outerDepth.Clone();
+                copy.outerDepth = (double[])outerDepth.Clone();
             if (GNSSBuffer != null)
-                obj.GNSSBuffer = (byte[])GNSSBuffer.Clone();
-            obj.UseOuterGNSS = UseOuterGNSS;
-            obj.UseOuterHeading = UseOuterHeading;
-            obj.UseOuterDepth = UseOuterDepth;
-            obj.IsRecord = IsRecord;
+                copy.GNSSBuffer = (byte[])GNSSBuffer.Clone();
+            copy.UseOuterGNSS = UseOuterGNSS;
+            copy.UseOuterHeading = UseOuterHeading;
+            copy.UseOuterDepth = UseOuterDepth;
+            copy.IsRecord = IsRecord;
             // Array.Clone copies only the slots, so the clone and the original share the same
             // ResultData objects.
-            obj.CurResultData = (ResultData[])CurResultData.Clone();
-            obj.curFileVersionNum = curFileVersionNum;
-            return obj;
+            copy.CurResultData = (ResultData[])CurResultData.Clone();
+            copy.curFileVersionNum = curFileVersionNum;
+            return copy;
         }
         #endregion
 
@@ -1087,7 +1087,7 @@ namespace FCollector.DataStruct
 
         private GPGGA GetGNSSDataInfo()
         {
-            GPGGA obj = new GPGGA();
+            GPGGA gga = new GPGGA();
             ADPDS_GNSS[] gnssArray = m_OriADPData.GNSS;
             for (int i = 0; i < gnssArray.Length; i++)
             {
@@ -1096,26 +1096,26 @@ namespace FCollector.DataStruct
                 {
                     // Only the first GGA fix is used, because a non-zero UTCTime stops later ones.
                     // A fix at exactly midnight gives 0, so a later GGA would still overwrite it.
-                    if (obj.UTCTime == 0)
+                    if (gga.UTCTime == 0)
                     {
                         // Time is packed as hhmmss.sss. For example, 12:34:56.789 becomes
                         // 123456.789.
-                        obj.UTCTime = item.Time.Hour * 10000 + item.Time.Minute * 100 + item.Time.Second + item.Time.Millisecond / 1000.0;
+                        gga.UTCTime = item.Time.Hour * 10000 + item.Time.Minute * 100 + item.Time.Second + item.Time.Millisecond / 1000.0;
                         // Decimal degrees are turned into ddmm.mmm form. For example, 30.5°
                         // becomes 3030.0.
-                        obj.Latitude = Math.Floor(item.Latitude) * 100 + (item.Latitude - Math.Floor(item.Latitude)) * 60;
-                        obj.Longitude = Math.Floor(item.Longitude) * 100 + (item.Longitude - Math.Floor(item.Longitude)) * 60;
-                        obj.LonDir = item.LonDir;
-                        obj.LatDir = item.LatDir;
+                        gga.Latitude = Math.Floor(item.Latitude) * 100 + (item.Latitude - Math.Floor(item.Latitude)) * 60;
+                        gga.Longitude = Math.Floor(item.Longitude) * 100 + (item.Longitude - Math.Floor(item.Longitude)) * 60;
+                        gga.LonDir = item.LonDir;
+                        gga.LatDir = item.LatDir;
                     }
                 }
             }
-            return obj;
+            return gga;
         }
 
         private GPGGANE GNSSDataInfo()
         {
-            GPGGANE obj = new GPGGANE();
+            GPGGANE gga = new GPGGANE();
             ADPDS_GNSS[] gnssArray = m_OriADPData.GNSS;
             for (int i = 0; i < gnssArray.Length; i++)
             {
@@ -1123,19 +1123,19 @@ namespace FCollector.DataStruct
                 if (item.Type == NMEAType.InnerGGA || item.Type == NMEAType.OuterGGA)
                 {
                     // As in GetGNSSDataInfo, only the first GGA fix is used.
-                    if (obj.UTCTime == 0)
+                    if (gga.UTCTime == 0)
                     {
-                        obj.UTCTime = item.Time.Hour * 10000 + item.Time.Minute * 100 + item.Time.Second + item.Time.Millisecond / 1000.0;
+                        gga.UTCTime = item.Time.Hour * 10000 + item.Time.Minute * 100 + item.Time.Second + item.Time.Millisecond / 1000.0;
                         // Latitude and longitude are projected through the current coordinate
                         // system to north and east.
-                        IFlowSys.CurrentCoord.BLtoxy(item.Latitude, item.Longitude, ref obj.North, ref obj.East);
-                        obj.Altitude = item.Altitude;
+                        IFlowSys.CurrentCoord.BLtoxy(item.Latitude, item.Longitude, ref gga.North, ref gga.East);
+                        gga.Altitude = item.Altitude;
                         // The water level is the fix altitude minus the task's vertical offset.
-                        obj.Waterlevel = item.Altitude - IFlowSys.IFowTask.OffsetZ;
+                        gga.Waterlevel = item.Altitude - IFlowSys.IFowTask.OffsetZ;
                     }
                 }
             }
-            return obj;
+            return gga;
         }
 
         /// <summary>

@@ -145,13 +145,13 @@ namespace FCollector.DataStruct
         {
             if (string.IsNullOrEmpty(command))
                 return;
-            string text = prefix + command;
+            string fullCommand = prefix + command;
             if (replace)
             {
-                string key = CommandKey(text);
+                string key = CommandKey(fullCommand);
                 sendKeys.RemoveAll(k => k != null && CommandKey(k) == key);
             }
-            sendKeys.Add(text);
+            sendKeys.Add(fullCommand);
         }
 
         private static string CommandKey(string command)

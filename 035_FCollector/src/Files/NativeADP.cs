@@ -32,11 +32,11 @@ namespace FCollector.Files
                 if (data[i] == 120 && IsFrame(data, i, 65))
                     return 10;
             }
-            string text = Encoding.ASCII.GetString(data);
-            if (text.Contains("$PDRDI"))
+            string asciiText = Encoding.ASCII.GetString(data);
+            if (asciiText.Contains("$PDRDI"))
                 return 6;
             int current = FCollector.DataStruct.IFlowSys.PDType;
-            if (text.IndexOf('>') >= 0 && (current == 6 || current == 8 || current == 9 || current == 21 || current == 23))
+            if (asciiText.IndexOf('>') >= 0 && (current == 6 || current == 8 || current == 9 || current == 21 || current == 23))
                 return current;
             return 0;
         }

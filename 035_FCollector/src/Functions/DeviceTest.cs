@@ -15,7 +15,7 @@ namespace FCollector.Functions
         /// </summary>
         public static bool CalculateBeamCoorectMatrix(ADCP_MEASURE_RESULT[] MeasureResult, float[] Trans_Matrix, float[] Alpha_Dev, float[] Beta_Dev)
         {
-            bool flag = false;
+            bool computed = false;
             try
             {
                 iFlowDll.CalTransMatrix(MeasureResult, Trans_Matrix, Alpha_Dev, Beta_Dev);
@@ -25,7 +25,7 @@ namespace FCollector.Functions
                 {
                     if (Trans_Matrix.Length == 16)
                     {
-                        flag = true;
+                        computed = true;
                     }
                 }
             }
@@ -37,9 +37,9 @@ namespace FCollector.Functions
                 var fullName = System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.FullName;
                 var name = System.Reflection.MethodBase.GetCurrentMethod().Name;
                 IFlowSys.SendCurRunnningErrInfo?.Invoke(namespace_ + "\n类名：" + fullName + "\nFunction：" + name, ex);
-                flag = false;
+                computed = false;
             }
-            return flag;
+            return computed;
         }
     }
 }

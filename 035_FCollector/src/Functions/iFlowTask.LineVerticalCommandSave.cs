@@ -139,12 +139,12 @@ namespace FCollector.Functions
 
                 if (lineNode.name != null && lineNode.name != "")
                 {
-                    bool flag = false;
+                    bool sectionFound = false;
                     string nodeName = "";
                     foreach (PGMLineNode node in lineNode.lineNodes)
                     {
-                        // Stops the outer scan once an inner match has set flag.
-                        if (flag) break;
+                        // Stops the outer scan once an inner match has set sectionFound.
+                        if (sectionFound) break;
                         if (node.subPGMNodes.Count > 0)
                         {
                             foreach (SubPGMNode sub in node.subPGMNodes)
@@ -183,14 +183,14 @@ namespace FCollector.Functions
                                     pgm_info.Line.nodePath = node.nodePath;
 
                                     nodeName = node.name;//获得检测到的断面名称对应的lineNode节点
-                                    flag = true;
+                                    sectionFound = true;
                                     break;
                                 }
                             }
                         }
                     }
                     //如果能匹配上，此次计算的断面名称在pgm中有记录
-                    if (nodeName != "" && flag == true)
+                    if (nodeName != "" && sectionFound == true)
                     {
                         // Existing section: its children are written over in place, and other
                         // sections are untouched.
@@ -296,14 +296,14 @@ namespace FCollector.Functions
                 //2022-02-13:修改垂线文件命名规则为按序号从1开始，无论是新建，还是打开更新
                 if (lineNode.name != null && lineNode.name != "")
                 {
-                    bool flag = false;
+                    bool sectionFound = false;
                     string nodeName = "";
                     bool newFlag = false;
                     string verticalNum = null;
                     PGMLineNode lineSubPGMNodes = default(PGMLineNode);
                     foreach (PGMLineNode node in lineNode.lineNodes)
                     {
-                        if (flag) break;
+                        if (sectionFound) break;
                         if (node.subPGMNodes.Count > 0)
                         {
                             foreach (SubPGMNode sub in node.subPGMNodes)
@@ -315,13 +315,13 @@ namespace FCollector.Functions
                                     lineSubPGMNodes.subPGMNodes = node.subPGMNodes;//存放断面节点下的子节点
                                     nodeName = node.name;
                                     pgm_info.Line.nodePath = node.nodePath;
-                                    flag = true;
+                                    sectionFound = true;
                                     // After the section's name entry matches, the scan keeps going
                                     // through the same node's children to look for the vertical
                                     // with the same number.
                                     continue;
                                 }
-                                if (!flag)
+                                if (!sectionFound)
                                 {
                                     continue;
                                 }

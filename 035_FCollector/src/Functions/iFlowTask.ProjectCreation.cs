@@ -25,7 +25,7 @@ namespace FCollector.Functions
 
         public virtual bool CreateNewProject(string directory, string name)
         {
-            bool flag;
+            bool created;
             try
             {
                 // The result is ignored, so a directory that could not be created shows up later
@@ -33,32 +33,32 @@ namespace FCollector.Functions
                 DataStruct.IFlowSys.IFowTask.CreateProjectDirectory(directory);
                 if (string.IsNullOrWhiteSpace(DataStruct.IFlowSys.DefaultDamPath))
                 {
-                    flag = false;
+                    created = false;
                 }
                 else if (File.Exists(DataStruct.IFlowSys.DefaultDamPath))
                 {
                     // Overwrite is true, so a dam file left by an earlier project with the same
                     // name is replaced.
                     File.Copy(DataStruct.IFlowSys.DefaultDamPath, directory + "/Exp/PSTData/" + name + ".dam", true);
-                    flag = true;
+                    created = true;
                 }
                 else
                 {
-                    flag = false;
+                    created = false;
                 }
             }
             catch (Exception e)
             {
                 Console.WriteLine(e.Message);
-                flag = false;
+                created = false;
             }
             // Parameters are saved only after the dam file copy succeeds; a missing default dam
             // path leaves folders but no .ifow file.
-            if (flag)
+            if (created)
             {
-                flag = DataStruct.IFlowSys.IFowTask.SaveParamV3(directory + "/Exp/" + name + ".ifow");
+                created = DataStruct.IFlowSys.IFowTask.SaveParamV3(directory + "/Exp/" + name + ".ifow");
             }
-            return (flag);
+            return (created);
         }
 
         public virtual iFlowTask CreateFromFile(string filePath)

@@ -39,28 +39,28 @@ namespace FCollector.Functions
             add
             {
                 Action handler = this.unitTypeChanged;
-                Action obj;
+                Action expected;
                 do
                 {
-                    obj = handler;
-                    Action action = obj + value;
-                    handler = Interlocked.CompareExchange<Action>(ref this.unitTypeChanged, action, obj);
+                    expected = handler;
+                    Action action = expected + value;
+                    handler = Interlocked.CompareExchange<Action>(ref this.unitTypeChanged, action, expected);
                 }
-                while (handler != obj);
+                while (handler != expected);
             }
             // Same compare-and-swap retry as add. Removing a handler that is not subscribed leaves
             // the list unchanged, and removing the last one leaves the field null.
             remove
             {
-                Action obj;
-                Action obj2 = this.unitTypeChanged;
+                Action expected;
+                Action current = this.unitTypeChanged;
                 do
                 {
-                    obj = obj2;
-                    Action action = (Action)Delegate.Remove(obj, value);
-                    obj2 = Interlocked.CompareExchange<Action>(ref this.unitTypeChanged, action, obj);
+                    expected = current;
+                    Action action = (Action)Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<Action>(ref this.unitTypeChanged, action, expected);
                 }
-                while (obj2 != obj);
+                while (current != expected);
             }
         }
 

@@ -28,7 +28,7 @@ namespace FCollector.DataStruct.PD0Struct
         /// <returns></returns>
         public override bool Analysis()
         {
-            bool flag = false;
+            bool parsed = false;
             if (!base.Analysis())
             {
                 return false;
@@ -46,17 +46,17 @@ namespace FCollector.DataStruct.PD0Struct
                     // gives 2.5.
                     Thickness = BitConverter.ToInt16(Data, 6) / 100f;
                     PingNum = BitConverter.ToInt16(Data, 4);
-                    flag = true;
+                    parsed = true;
                 }
             }
             catch
             {
                 // A buffer too short for the reads at offsets 0 to 7 throws, and the exception is
                 // reported here as a failed parse.
-                flag = false;
+                parsed = false;
             }
 
-            return flag;
+            return parsed;
         }
 
         /// <summary>
