@@ -180,10 +180,10 @@ namespace DGVPrinterHelper
 
         void DrawPageNumber(Graphics g, Font font, RectangleF area)
         {
-            string text = PageText + pageNumber + (ShowTotalPageNumber ? PageSeparator + totalPages : "");
+            string pageLabel = PageText + pageNumber + (ShowTotalPageNumber ? PageSeparator + totalPages : "");
             using (StringFormat format = new StringFormat { Alignment = StringAlignment.Far })
             {
-                g.DrawString(text, font, Brushes.Black, area, format);
+                g.DrawString(pageLabel, font, Brushes.Black, area, format);
             }
         }
     }

@@ -36,12 +36,12 @@ namespace HCollector.DataSturct
             INIClass ini = new INIClass(displayFilePath);
             foreach (Setting setting in Settings())
             {
-                string text = ini.IniReadValue(Section, setting.Name);
-                if (text.Length == 0)
+                string storedText = ini.IniReadValue(Section, setting.Name);
+                if (storedText.Length == 0)
                     continue;
                 try
                 {
-                    setting.Field.SetValue(setting.Owner, TypeDescriptor.GetConverter(setting.Field.FieldType).ConvertFromInvariantString(text));
+                    setting.Field.SetValue(setting.Owner, TypeDescriptor.GetConverter(setting.Field.FieldType).ConvertFromInvariantString(storedText));
                 }
                 catch
                 {

@@ -47,10 +47,10 @@ namespace LBSoft.IndustrialCtrls.Meters
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            string text;
-            try { text = value.ToString(format); }
-            catch (FormatException) { text = value.ToString(); }
-            TextRenderer.DrawText(e.Graphics, text, Font, ClientRectangle, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+            string displayText;
+            try { displayText = value.ToString(format); }
+            catch (FormatException) { displayText = value.ToString(); }
+            TextRenderer.DrawText(e.Graphics, displayText, Font, ClientRectangle, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
         }
     }
 }
