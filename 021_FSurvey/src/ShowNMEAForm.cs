@@ -42,7 +42,7 @@ namespace FSurvey
             int count = 0;
             if(SurveyLine.CurIflowInfo.OriADPData!=null&&SurveyLine.CurIflowInfo.OriADPData.GNSS!=null)
                 count = SurveyLine.CurIflowInfo.OriADPData.GNSS.Count();
-            string str = "";
+            string sentences = "";
             // With no GNSS entries the box keeps its previous text rather than being cleared.
             if (count <= 0) return;
             for (int i = 0; i < count; i++)
@@ -53,24 +53,24 @@ namespace FSurvey
                 // removed, e.g. ",,,,," or ",,,,,,,,,,".
                 if (newStr.Replace(",,,,,", "") != "")
                 {
-                    str += newStr + Environment.NewLine;
+                    sentences += newStr + Environment.NewLine;
                 }
             }
             // Strips runs of five commas from every kept sentence too, so a line like "$X,,,,,,1"
             // shows as "$X,1".
-            str = str.Replace(",,,,,", "");
+            sentences = sentences.Replace(",,,,,", "");
             // The data-change event may be raised off the UI thread, so the text is set through
             // Invoke when needed.
             if (rtxShowNMEA.InvokeRequired)
             {
                 rtxShowNMEA.Invoke(new MethodInvoker(() =>
                 {
-                    rtxShowNMEA.Text = str;
+                    rtxShowNMEA.Text = sentences;
                 }));
             }
             else
             {
-                rtxShowNMEA.Text = str;
+                rtxShowNMEA.Text = sentences;
             }
         }
         public void ResetFormToInitState(FSurveyLine line)

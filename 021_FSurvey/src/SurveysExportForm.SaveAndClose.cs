@@ -30,14 +30,14 @@ namespace FSurvey
 				StreamWriter streamWriter = new StreamWriter(userRecordFile);
 				try
 				{
-					string text = "";
+					string formatLine = "";
 					RecordAttr[] data = format.data;
 					for (int i = 0; i < data.Length; i++)
 					{
 						// Every field is followed by "(", including the last one.
-						text = text + data[i].ToString() + "(";
+						formatLine = formatLine + data[i].ToString() + "(";
 					}
-					streamWriter.WriteLine(text);
+					streamWriter.WriteLine(formatLine);
 					streamWriter.Write(format.Separator);
 				}
 				finally

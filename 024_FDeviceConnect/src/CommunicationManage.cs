@@ -169,30 +169,30 @@ namespace FDeviceConnect
 
 		private int[] GetCommSetting(string CVType)
 		{
-			int[] obj = new int[2];
+			int[] commSetting = new int[2];
 			string cV = CVType;
 			if (cV == "COM1")
 			{
 				// This stores the chosen baud command in the shared SendCMD.CB before the command
 				// is built.
 				IFlowSys.SendCMD.CB = baudrateSet.BaudrateCMD;
-				obj[0] = 0;
-				obj[1] = (baudrateSet.IsSend ? 1 : 0);
-				return obj;
+				commSetting[0] = 0;
+				commSetting[1] = (baudrateSet.IsSend ? 1 : 0);
+				return commSetting;
 			}
 			if (cV == "COM2")
 			{
 				IFlowSys.SendCMD.CB = baudrateSet.BaudrateCMD;
-				obj[0] = 1;
-				obj[1] = (baudrateSet.IsSend ? 1 : 0);
-				return obj;
+				commSetting[0] = 1;
+				commSetting[1] = (baudrateSet.IsSend ? 1 : 0);
+				return commSetting;
 			}
 			if (cV == "COM3")
 			{
 				IFlowSys.SendCMD.CB = baudrateSet.BaudrateCMD;
-				obj[0] = 4;
-				obj[1] = (baudrateSet.IsSend ? 1 : 0);
-				return obj;
+				commSetting[0] = 4;
+				commSetting[1] = (baudrateSet.IsSend ? 1 : 0);
+				return commSetting;
 			}
 			if (cV == "COM4")
 			{
@@ -203,7 +203,7 @@ namespace FDeviceConnect
 				return null;
 			}
 			// A channel name not in the list returns {0, 0}, so no line ending is added.
-			return obj;
+			return commSetting;
 		}
 
 		private void CommunicationManage_FormClosing(object sender, FormClosingEventArgs e)

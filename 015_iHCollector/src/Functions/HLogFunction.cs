@@ -153,13 +153,13 @@ namespace iHCollector.Functions
         public static string ReadLog()
         {
             // An empty string is returned when the file is missing or unreadable.
-            string str = "";
+            string logText = "";
             try
             {
                 StreamReader streamR = new StreamReader(filePath);
                 try
                 {
-                    str = streamR.ReadToEnd();
+                    logText = streamR.ReadToEnd();
                 }
                 finally
                 {
@@ -172,7 +172,7 @@ namespace iHCollector.Functions
             catch
             {
             }
-            return str;
+            return logText;
         }
     }
 }

@@ -114,7 +114,7 @@ namespace FSurvey.Controls
 
                     tbxInfos.AppendText("\r\n");
 
-                    string str = "";
+                    string matrixText = "";
                     string nextStr = "   ";
 
                     // Each value prints as eight hex digits; every fourth value ends its row with
@@ -131,20 +131,20 @@ namespace FSurvey.Controls
                             nextStr = "   ";
                         }
 
-                        str += pinData.OriADPData.CorrMatrix.Value[i].ToString("X8");
+                        matrixText += pinData.OriADPData.CorrMatrix.Value[i].ToString("X8");
 
-                        str += nextStr;
+                        matrixText += nextStr;
                     }
 
                     // A count that is not a multiple of four leaves trailing spaces instead of a
                     // line break, so one is added to close the last row.
-                    if (str.EndsWith("\r\n"))
+                    if (matrixText.EndsWith("\r\n"))
                     {
-                        tbxInfos.AppendText(str);
+                        tbxInfos.AppendText(matrixText);
                     }
                     else
                     {
-                        tbxInfos.AppendText(str + "\r\n");
+                        tbxInfos.AppendText(matrixText + "\r\n");
                     }
 
                     tbxInfos.AppendText("\r\n");

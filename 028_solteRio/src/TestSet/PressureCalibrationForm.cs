@@ -215,11 +215,11 @@ namespace solteRio.TestSet
                         int index = collectStrs.IndexOf(":");
                         if (index >= 0 && index < collectStrs.Length - 1)
                         {
-                            string str = collectStrs.Substring(index + 1);
-                            str = str.Replace("kPa", "");
+                            string valueText = collectStrs.Substring(index + 1);
+                            valueText = valueText.Replace("kPa", "");
                             //去掉字符串中的分隔符
-                            str = str.Replace(";", "").Replace("|", "").Trim();
-                            pressureCollect = double.Parse(str);
+                            valueText = valueText.Replace(";", "").Replace("|", "").Trim();
+                            pressureCollect = double.Parse(valueText);
                             lblCollectValue.Text = pressureCollect.ToString("0.000");
                         }
                     }
@@ -253,11 +253,11 @@ namespace solteRio.TestSet
                         int index = collectStrs.IndexOf(":");
                         if (index >= 0 && index < collectStrs.Length - 1)
                         {
-                            string str = collectStrs.Substring(index + 1);
-                            str = str.Replace("kPa", "");
+                            string valueText = collectStrs.Substring(index + 1);
+                            valueText = valueText.Replace("kPa", "");
                             //去掉字符串中的分隔符
-                            str = str.Replace(";", "").Replace("|", "").Trim();
-                            pressureSearch = double.Parse(str);
+                            valueText = valueText.Replace(";", "").Replace("|", "").Trim();
+                            pressureSearch = double.Parse(valueText);
                             // The stored value is written into the correction box with three
                             // decimals. The box's own one-decimal limit applies only to typed
                             // keys, not to this assignment.

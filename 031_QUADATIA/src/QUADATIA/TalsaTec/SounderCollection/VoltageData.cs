@@ -63,7 +63,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
         /// </summary>
         public bool GetFrombyte(byte[] data)
         {
-            string str = null;
+            string version = null;
             if (data.Length >= 16)
             {
                 if ((data[0] != 0) || (data[1] != 0xcc))
@@ -76,8 +76,8 @@ namespace QUADATIA.TalsaTec.SounderCollection
                     // 0x23 and byte 8 = 0x40 give "G3.3.4".
                     if ((data[8] & 15) == 0)
                     {
-                        str = "G" + (((data[9] >> 4) + 1)) + "." + (data[9] & 15) + "." + (data[8] >> 4);
-                        this.m_SounderVersion = str;
+                        version = "G" + (((data[9] >> 4) + 1)) + "." + (data[9] & 15) + "." + (data[8] >> 4);
+                        this.m_SounderVersion = version;
                     }
                     else
                     {
@@ -108,8 +108,8 @@ namespace QUADATIA.TalsaTec.SounderCollection
                     // text than above.
                     if ((data[8] & 15) == 0)
                     {
-                        str = "G" + (((data[9] >> 4) + 1)) + "." + (data[9] & 15) + "." + (data[8] >> 4);
-                        this.m_SounderVersion = str;
+                        version = "G" + (((data[9] >> 4) + 1)) + "." + (data[9] & 15) + "." + (data[8] >> 4);
+                        this.m_SounderVersion = version;
                     }
                     else
                     {
