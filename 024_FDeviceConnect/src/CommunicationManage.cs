@@ -55,29 +55,29 @@ namespace FDeviceConnect
 
 		private void cmbCommClass_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			string text = cmbCommClass.SelectedItem.ToString();
-			if (text == "COM1")
+			string commName = cmbCommClass.SelectedItem.ToString();
+			if (commName == "COM1")
 			{
 				IFlowSys.SendCMD.CV = "COM1";
 				ShowForm(baudrateSet);
 			}
-			else if (text == "COM2")
+			else if (commName == "COM2")
 			{
 				IFlowSys.SendCMD.CV = "COM2";
 				ShowForm(baudrateSet);
 			}
-			else if (text == "COM3")
+			else if (commName == "COM3")
 			{
 				IFlowSys.SendCMD.CV = "COM3";
 				ShowForm(baudrateSet);
 			}
-			else if (text == "COM4")
+			else if (commName == "COM4")
 			{
 				IFlowSys.SendCMD.CV = "COM4";
 				// COM4 and COM5 have no settings, so an empty form is shown in their place.
 				ShowForm(new Form());
 			}
-			else if (text == "COM5")
+			else if (commName == "COM5")
 			{
 				IFlowSys.SendCMD.CV = "COM5";
 				ShowForm(new Form());
@@ -112,17 +112,17 @@ namespace FDeviceConnect
 				{
 					if (Msg != "")
 					{
-						string text = "";
+						string message = "";
 						if (IsSend)
 						{
-							text += "";
+							message += "";
 						}
 						else
 						{
-							text += "";
+							message += "";
 						}
-						text += Msg;
-						rtbMessage.AppendText(text);
+						message += Msg;
+						rtbMessage.AppendText(message);
 					}
 				});
 			}
@@ -169,30 +169,30 @@ namespace FDeviceConnect
 
 		private int[] GetCommSetting(string CVType)
 		{
-			int[] obj = new int[2];
+			int[] commSetting = new int[2];
 			string cV = CVType;
 			if (cV == "COM1")
 			{
 				// This stores the chosen baud command in the shared SendCMD.CB before the command
 				// is built.
 				IFlowSys.SendCMD.CB = baudrateSet.BaudrateCMD;
-				obj[0] = 0;
-				obj[1] = (baudrateSet.IsSend ? 1 : 0);
-				return obj;
+				commSetting[0] = 0;
+				commSetting[1] = (baudrateSet.IsSend ? 1 : 0);
+				return commSetting;
 			}
 			if (cV == "COM2")
 			{
 				IFlowSys.SendCMD.CB = baudrateSet.BaudrateCMD;
-				obj[0] = 1;
-				obj[1] = (baudrateSet.IsSend ? 1 : 0);
-				return obj;
+				commSetting[0] = 1;
+				commSetting[1] = (baudrateSet.IsSend ? 1 : 0);
+				return commSetting;
 			}
 			if (cV == "COM3")
 			{
 				IFlowSys.SendCMD.CB = baudrateSet.BaudrateCMD;
-				obj[0] = 4;
-				obj[1] = (baudrateSet.IsSend ? 1 : 0);
-				return obj;
+				commSetting[0] = 4;
+				commSetting[1] = (baudrateSet.IsSend ? 1 : 0);
+				return commSetting;
 			}
 			if (cV == "COM4")
 			{
@@ -203,7 +203,7 @@ namespace FDeviceConnect
 				return null;
 			}
 			// A channel name not in the list returns {0, 0}, so no line ending is added.
-			return obj;
+			return commSetting;
 		}
 
 		private void CommunicationManage_FormClosing(object sender, FormClosingEventArgs e)
