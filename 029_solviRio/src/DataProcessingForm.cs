@@ -102,14 +102,14 @@ namespace solviRio
 		{
 			// LastRowNum is zero-based, so adding 1 gives the row count; the loop starts at 1 to
 			// skip the header row.
-			int num = sheet.LastRowNum + 1;
+			int rowCount = sheet.LastRowNum + 1;
 			pd0Datalist.Clear();
 			timeList.Clear();
 			// Both values start at default(DateTime). A non-numeric date or time cell keeps the
 			// value from the previous row.
 			DateTime? dateTime1 = new DateTime?(default(DateTime));
 			DateTime? dateTime2 = new DateTime?(default(DateTime));
-			for (int i = 1; i < num; i++)
+			for (int i = 1; i < rowCount; i++)
 			{
 				string pd0Hstr;
 				
@@ -486,7 +486,7 @@ namespace solviRio
 		{
 			try
 			{
-				int num = 0;
+				int pingNumber = 0;
 				totalRow = 2;
 				bool isFirstOutput = false;
 				for (int i = 0; i < pd0Datalist.Count; i++)
@@ -550,7 +550,7 @@ namespace solviRio
 									}
 								}
 								iHCollector.DataStruct.HFlowInfo hFlowInfo = new iHCollector.DataStruct.HFlowInfo(hPD0Info);
-								if (hFlowInfo.GetIHFlowData(num, iHCollector.DataStruct.iHFlowSys.Param))
+								if (hFlowInfo.GetIHFlowData(pingNumber, iHCollector.DataStruct.iHFlowSys.Param))
 								{
 									IRow row = sheet.CreateRow(totalRow);
 									row.CreateCell(0).SetCellValue(hFlowInfo.CurHResultData.CurTime.ToString());
@@ -600,7 +600,7 @@ namespace solviRio
 									if (cellArray.Count < hPD0Info.FixedLeader.WaterLayerCount)
 									{
 										// A record with fewer intensity cells than layers skips
-										// the rest, so num and totalRow are not advanced for it.
+										// the rest, so pingNumber and totalRow are not advanced for it.
 										continue;
 									}
 									for (int k = 0; k < hPD0Info.FixedLeader.WaterLayerCount; k++)
@@ -614,7 +614,7 @@ namespace solviRio
 											row.CreateCell(372 + k + 1).SetCellValue(Math.Round(cellArray[k].Cell2));
 										}
 									}
-									num++;
+									pingNumber++;
 									totalRow++;
 								}
 							}

@@ -383,17 +383,17 @@ namespace solviRio.SystemSet
             }
             for (int i = 0; i < data.Rows.Count; i++)
             {
-                double num = 0;
+                double pointNumber = 0;
                 double dist = 0;
                 double level = 0;
                 // Rows with any non-numeric cell, such as header text, are dropped from the grid,
                 // while the unfiltered table is still what gets plotted and used for the
                 // calculation.
-                if (!double.TryParse(data.Rows[i][0].ToString(), out num)) continue;
+                if (!double.TryParse(data.Rows[i][0].ToString(), out pointNumber)) continue;
                 if (!double.TryParse(data.Rows[i][1].ToString(), out dist)) continue;
                 if (!double.TryParse(data.Rows[i][2].ToString(), out level)) continue;
                 index = dgvData.Rows.Add();
-                dgvData.Rows[index].Cells[0].Value = num;
+                dgvData.Rows[index].Cells[0].Value = pointNumber;
                 dgvData.Rows[index].Cells[1].Value = dist;
                 dgvData.Rows[index].Cells[2].Value = level;
             }

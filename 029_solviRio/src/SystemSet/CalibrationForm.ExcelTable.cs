@@ -36,7 +36,7 @@ namespace solviRio.SystemSet
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateTable(IWorkbook workbook, ISheet isheet, string tablename)
         {
-            string text;
+            string cellText;
             ICellStyle style;
             ICell cell;
             IRow row;
@@ -77,8 +77,8 @@ namespace solviRio.SystemSet
             cell = row.CreateCell(8);
             // Written as a half-open interval: the spin value at three decimals, then the label
             // text, e.g. "[0.050, 0.100)".
-            text = "[" + numSigntest.Value.ToString("0.000") + ", " + lblSigntest.Text + ")";
-            cell.SetCellValue(text);
+            cellText = "[" + numSigntest.Value.ToString("0.000") + ", " + lblSigntest.Text + ")";
+            cell.SetCellValue(cellText);
             cell.CellStyle = style;
 
             row = isheet.GetRow(31) ?? isheet.CreateRow(31);
@@ -86,8 +86,8 @@ namespace solviRio.SystemSet
             cell.SetCellValue("趋势测试");
             cell.CellStyle = style;
             cell = row.CreateCell(8);
-            text = "[" + numLine.Value.ToString("0.000") + ", " + lblLineTest.Text + ")";
-            cell.SetCellValue(text);
+            cellText = "[" + numLine.Value.ToString("0.000") + ", " + lblLineTest.Text + ")";
+            cell.SetCellValue(cellText);
             cell.CellStyle = style;
 
             row = isheet.GetRow(32) ?? isheet.CreateRow(32);
@@ -95,8 +95,8 @@ namespace solviRio.SystemSet
             cell.SetCellValue("");
             cell.CellStyle = style;
             cell = row.CreateCell(8);
-            text = "[" + numDeviation.Value.ToString("0.000") + ", " + lblDeviation.Text + ")";
-            cell.SetCellValue(text);
+            cellText = "[" + numDeviation.Value.ToString("0.000") + ", " + lblDeviation.Text + ")";
+            cell.SetCellValue(cellText);
             cell.CellStyle = style;
 
             row = isheet.GetRow(33) ?? isheet.CreateRow(33);
@@ -106,8 +106,8 @@ namespace solviRio.SystemSet
             cell = row.CreateCell(8);
             // Unlike the interval rows, these values use the default decimal format, so trailing
             // zeros follow the control's value.
-            text = "" + numstd.Value.ToString();
-            cell.SetCellValue(text);
+            cellText = "" + numstd.Value.ToString();
+            cell.SetCellValue(cellText);
             cell.CellStyle = style;
 
             row = isheet.GetRow(34) ?? isheet.CreateRow(34);

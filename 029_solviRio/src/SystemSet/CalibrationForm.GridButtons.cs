@@ -15,7 +15,7 @@ namespace solviRio.SystemSet {
         /// </summary>
         private void btInputR_Click(object sender, EventArgs e) {
             DataTable dataTable;
-            int num;
+            int rowIndex;
             int j;
             try {
                 OpenFileDialog openFileDialog = new OpenFileDialog();
@@ -52,20 +52,20 @@ namespace solviRio.SystemSet {
                             // three result values.
                             mergedDatasR = ExcelDataProcess.ReadAndProcessExcelData(openFileDialog.FileName);
                             for (int k = 0; k < mergedDatasR.Count; k++) {
-                                num = dgvDataRight.Rows.Add();
-                                dgvDataRight.Rows[num].Cells[0].Value = mergedDatasR[k].Time.ToString();
-                                dgvDataRight.Rows[num].Cells[1].Value = mergedDatasR[k].RhoResult.ToString();
-                                dgvDataRight.Rows[num].Cells[2].Value = mergedDatasR[k].Vh1Result.ToString();
-                                dgvDataRight.Rows[num].Cells[3].Value = mergedDatasR[k].Vv1Result.ToString();
+                                rowIndex = dgvDataRight.Rows.Add();
+                                dgvDataRight.Rows[rowIndex].Cells[0].Value = mergedDatasR[k].Time.ToString();
+                                dgvDataRight.Rows[rowIndex].Cells[1].Value = mergedDatasR[k].RhoResult.ToString();
+                                dgvDataRight.Rows[rowIndex].Cells[2].Value = mergedDatasR[k].Vh1Result.ToString();
+                                dgvDataRight.Rows[rowIndex].Cells[3].Value = mergedDatasR[k].Vv1Result.ToString();
                             }
                         } else {
                             // Starts at 1 so the header row is not copied. Column 2 is left empty
                             // on this path.
                             for (int i = 1; i < dataR.Rows.Count; i++) {
-                                num = dgvDataRight.Rows.Add();
-                                dgvDataRight.Rows[num].Cells[0].Value = dataR.Rows[i][0].ToString();
-                                dgvDataRight.Rows[num].Cells[1].Value = dataR.Rows[i][1].ToString();
-                                dgvDataRight.Rows[num].Cells[3].Value = dataR.Rows[i][3].ToString();
+                                rowIndex = dgvDataRight.Rows.Add();
+                                dgvDataRight.Rows[rowIndex].Cells[0].Value = dataR.Rows[i][0].ToString();
+                                dgvDataRight.Rows[rowIndex].Cells[1].Value = dataR.Rows[i][1].ToString();
+                                dgvDataRight.Rows[rowIndex].Cells[3].Value = dataR.Rows[i][3].ToString();
                             }
                         }
                         for (j = 0; j < dgvDataRight.Columns.Count; j++) {

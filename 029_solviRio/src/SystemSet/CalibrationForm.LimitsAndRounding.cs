@@ -150,18 +150,18 @@ namespace solviRio.SystemSet
         /// </summary>
         public string SignificantFigure(decimal aNumber, int n)
         {
-            double num = Convert.ToDouble(aNumber.ToString());
+            double doubleValue = Convert.ToDouble(aNumber.ToString());
             decimal value;
-            if (!Convert.ToBoolean((float)num))
+            if (!Convert.ToBoolean((float)doubleValue))
                 return "0";
-            if (num == 0.0)
+            if (doubleValue == 0.0)
             {
                 return "0";
             }
-            if ((num > 1.0) || (num < -1.0))
-                n = n - (int)Math.Log10(Math.Abs(num)) - 1;
+            if ((doubleValue > 1.0) || (doubleValue < -1.0))
+                n = n - (int)Math.Log10(Math.Abs(doubleValue)) - 1;
             else
-                n += (int)Math.Log10(1.0 / Math.Abs(num));
+                n += (int)Math.Log10(1.0 / Math.Abs(doubleValue));
             // Large numbers would need negative places, which Math.Round rejects, so they keep
             // their integer part unrounded.
             if (n < 0)
@@ -174,11 +174,11 @@ namespace solviRio.SystemSet
 
         public int AfterPoint(decimal input)
         {
-            string text = input.ToString();
-            if (text.Contains("."))
+            string numberText = input.ToString();
+            if (numberText.Contains("."))
             {
-                int num = text.Length - text.IndexOf(".") - 1;
-                return num;
+                int decimalPlaces = numberText.Length - numberText.IndexOf(".") - 1;
+                return decimalPlaces;
             }
             return 0;
         }

@@ -93,10 +93,10 @@ namespace solviRio.SystemSet
 
         public void GetLeadingCommand()
         {
-            bool flag = false;
+            bool mbbbOff = false;
             this.txtUser.Clear();
             string[] strArray = new string[0];
-            float num = 0f;
+            float versionNumber = 0f;
             // The literal is compared as it stands; when CurrentData equals it, the list is
             // rebuilt from CompareCMD even outside state 0.
             if (this.m_State == 0 || IFlowSys.CurrentData == "Œœ∫£¥“¬Ù¿Ì-P8.0")
@@ -107,21 +107,21 @@ namespace solviRio.SystemSet
             {
                 strArray = IFlowSys.SendCMD.CustomCMD;
             }
-            // MBBBON takes precedence: if both MBBBON and MBBBOFF are present, flag stays false
+            // MBBBON takes precedence: if both MBBBON and MBBBOFF are present, mbbbOff stays false
             // and the filter below applies.
             if (Enumerable.Contains<string>(strArray, "MBBBON"))
             {
-                flag = false;
+                mbbbOff = false;
             }
             else if (Enumerable.Contains<string>(strArray, "MBBBOFF"))
             {
-                flag = true;
+                mbbbOff = true;
             }
             if (iHFlowSys.ProductVersion != null && iHFlowSys.ProductVersion.Length > 2)
             {
                 // Parses ProductVersion from its third character on; this throws if that part is
-                // not a number. With no usable version, num stays 0, so "O1" is skipped.
-                num = Convert.ToSingle(iHFlowSys.ProductVersion.Substring(2));
+                // not a number. With no usable version, versionNumber stays 0, so "O1" is skipped.
+                versionNumber = Convert.ToSingle(iHFlowSys.ProductVersion.Substring(2));
             }
             int index = 0;
             while (index < strArray.Length)
@@ -129,7 +129,7 @@ namespace solviRio.SystemSet
                 string str = strArray[index];
                 // "O1" is skipped entirely when the version number is below 2.1, so neither it nor
                 // the CSUG line after it is written.
-                if (!(str == "O1" && num < 2.1))
+                if (!(str == "O1" && versionNumber < 2.1))
                 {
                     if (str.Contains("$GPGGA"))
                     {
@@ -138,7 +138,7 @@ namespace solviRio.SystemSet
                         this.txtUser.AppendText("$GPGGK\r\n");
                         this.txtUser.AppendText(str + "\r\n");
                     }
-                    else if (flag)
+                    else if (mbbbOff)
                     {
                         this.txtUser.AppendText(str + "\r\n");
                     }

@@ -25,13 +25,13 @@ namespace solviRio.SystemSet
             // Returns 0 for a null or empty command and for any text that fails to convert. If no
             // digit is found, k stays 0 and the whole string is converted, so a command with a
             // prefix and no digits also gives 0.
-            float num = 0;
+            float commandValue = 0;
             char[] ch;
             int k, j;
             string strTemp;
             if (string.IsNullOrEmpty(strCMD))
             {
-                return num;
+                return commandValue;
             }
             ch = strCMD.ToCharArray();
             k = 0;
@@ -51,13 +51,13 @@ namespace solviRio.SystemSet
                 {
                     strTemp = strTemp.Split(new char[] { ',' })[splitIndex];
                 }
-                num = Convert.ToSingle(strTemp);
+                commandValue = Convert.ToSingle(strTemp);
             }
             catch
             {
-                num = 0;
+                commandValue = 0;
             }
-            return num;
+            return commandValue;
         }
 
         private void rbOpen_CheckedChanged(object sender, EventArgs e)
@@ -210,13 +210,13 @@ namespace solviRio.SystemSet
                     UtilityTool.GetTimeSeriesDataAverageInterval(TE, UtilityTool.DecimalToHex(multiplier)));
                 multiplier++;
             }
-            float num = 1f;
+            float averageInterval = 1f;
             switch (m_State)
             {
                 case 1:
                 case 2:
                 case 3:
-                    num = line.BackParam.AverageInterval;
+                    averageInterval = line.BackParam.AverageInterval;
                     break;
                 default:
                     break;
@@ -224,7 +224,7 @@ namespace solviRio.SystemSet
             // The stored interval is cast to an int, truncating any fraction, and used as a
             // 1-based index. A value outside 1..60 throws ArgumentOutOfRangeException. In states
             // other than 1–3 the first item is selected.
-            this.cbAverageInterval.SelectedIndex = (int) num - 1;
+            this.cbAverageInterval.SelectedIndex = (int) averageInterval - 1;
         }
 
         private void GenerateEZ()
@@ -261,9 +261,9 @@ namespace solviRio.SystemSet
         /// </summary>
         private void EZToDataOutParams(string EZCommand)
         {
-            float num = this.GetNumFromCommand(EZCommand);
-            char[] array = num.ToString().PadLeft(7, '0').ToCharArray();
-            if (array[0] == '1')
+            float ezValue = this.GetNumFromCommand(EZCommand);
+            char[] ezDigits = ezValue.ToString().PadLeft(7, '0').ToCharArray();
+            if (ezDigits[0] == '1')
             {
                 this.chkSound.Checked = true;
             }
@@ -271,7 +271,7 @@ namespace solviRio.SystemSet
             {
                 this.chkSound.Checked = false;
             }
-            if (array[1] == '1')
+            if (ezDigits[1] == '1')
             {
                 this.chkTransducerDepthFromSensor.Checked = true;
             }
@@ -279,7 +279,7 @@ namespace solviRio.SystemSet
             {
                 this.chkTransducerDepthFromSensor.Checked = false;
             }
-            if (array[3] == '1')
+            if (ezDigits[3] == '1')
             {
                 this.chkPitch.Checked = true;
             }
@@ -287,7 +287,7 @@ namespace solviRio.SystemSet
             {
                 this.chkPitch.Checked = false;
             }
-            if (array[4] == '1')
+            if (ezDigits[4] == '1')
             {
                 this.chkRoll.Checked = true;
             }
@@ -295,7 +295,7 @@ namespace solviRio.SystemSet
             {
                 this.chkRoll.Checked = false;
             }
-            if (array[5] == '1')
+            if (ezDigits[5] == '1')
             {
                 this.chkSalinity.Checked = true;
             }
@@ -303,7 +303,7 @@ namespace solviRio.SystemSet
             {
                 this.chkSalinity.Checked = false;
             }
-            if (array[6] == '1')
+            if (ezDigits[6] == '1')
             {
                 this.chkTemperature.Checked = true;
                 return;

@@ -217,12 +217,12 @@ namespace solviRio.SystemSet
 
             for (int i = 0; i < data.Rows.Count; i++)
             {
-                double num = 0;
+                double pointNumber = 0;
                 double dist = 0;
                 double level = 0;
                 // A row goes into the grid only when all three of its first cells parse as
                 // numbers; any other row is skipped.
-                if (!double.TryParse(data.Rows[i][0].ToString(), out num))
+                if (!double.TryParse(data.Rows[i][0].ToString(), out pointNumber))
                     continue;
                 if (!double.TryParse(data.Rows[i][1].ToString(), out dist))
                     continue;
@@ -230,7 +230,7 @@ namespace solviRio.SystemSet
                     continue;
                 // Rows.Add returns the index of the new row, which the next three lines fill.
                 rowIndex = dgvData.Rows.Add();
-                dgvData.Rows[rowIndex].Cells[0].Value = num;
+                dgvData.Rows[rowIndex].Cells[0].Value = pointNumber;
                 dgvData.Rows[rowIndex].Cells[1].Value = dist;
                 dgvData.Rows[rowIndex].Cells[2].Value = level;
             }
