@@ -75,10 +75,10 @@ namespace PlanLine
             double length = HiMaxSys.CurrentCoord.Distance(start.dNorth, start.dEast, end.dNorth, end.dEast);
             Point p1 = chartLayersViewer.CoordinateLayer.CoordToScreen(start);
             Point p2 = chartLayersViewer.CoordinateLayer.CoordToScreen(end);
-            string text = length.ToString("F2") + "m";
+            string lengthLabel = length.ToString("F2") + "m";
             int oldBkMode = WindowsAPI.GDI.SetBkMode(hdc, 1);
             int oldColor = WindowsAPI.GDI.SetTextColor(hdc, WindowsAPI.GDI.RGB(252, 127, 68));
-            WindowsAPI.GDI.TextOut(hdc, (p1.X + p2.X) / 2 + 5, (p1.Y + p2.Y) / 2 + 5, text, text.Length);
+            WindowsAPI.GDI.TextOut(hdc, (p1.X + p2.X) / 2 + 5, (p1.Y + p2.Y) / 2 + 5, lengthLabel, lengthLabel.Length);
             WindowsAPI.GDI.SetTextColor(hdc, oldColor);
             WindowsAPI.GDI.SetBkMode(hdc, oldBkMode);
         }
