@@ -32,9 +32,9 @@ namespace FReport
                     {
                         // Example: LastRowNum 40 gives 36 template rows, so 50 lines need 14 more
                         // rows, numbered 41 to 54.
-                        int num = this.lines.Count - (sheet.LastRowNum - 4);
+                        int extraRows = this.lines.Count - (sheet.LastRowNum - 4);
                         int lastRowNum = sheet.LastRowNum;
-                        for (int j = lastRowNum + 1; j <= lastRowNum + num; j++)
+                        for (int j = lastRowNum + 1; j <= lastRowNum + extraRows; j++)
                         {
                             sheet.CreateRow(j);
                         }

@@ -60,7 +60,7 @@ namespace FReport
                             tt = "[checked]";
                         else
                             tt = "[unchecked]";
-                        HSSFRichTextString text = new HSSFRichTextString(tt);
+                        HSSFRichTextString markText = new HSSFRichTextString(tt);
 
                         //初始化一个字体
                         var font = (NPOI.HSSF.UserModel.HSSFFont)workbook.CreateFont();
@@ -68,8 +68,8 @@ namespace FReport
                         font.FontHeightInPoints = 10;               //设置字体大小
 
                         // The font covers only the first character of the mark.
-                        text.ApplyFont(0, 1, font);
-                        headerCell.SetCellValue(text);
+                        markText.ApplyFont(0, 1, font);
+                        headerCell.SetCellValue(markText);
                         headerColLength++;
                         headerCell = (HSSFCell)headerRow.CreateCell(headerColLength, NPOI.SS.UserModel.CellType.String);
                     }
@@ -113,15 +113,15 @@ namespace FReport
                             mark = "[checked]";
                         else
                             mark = "[unchecked]";
-                        HSSFRichTextString text = new HSSFRichTextString(mark);
+                        HSSFRichTextString markText = new HSSFRichTextString(mark);
 
                         //初始化一个字体
                         var font = (NPOI.HSSF.UserModel.HSSFFont)workbook.CreateFont();
                         font.FontName = "宋体";
                         font.FontHeightInPoints = 10;
 
-                        text.ApplyFont(0, 1, font);
-                        cellTable.SetCellValue(text);
+                        markText.ApplyFont(0, 1, font);
+                        cellTable.SetCellValue(markText);
                         rowLength++;
                         cellTable = (HSSFCell)rowTable.CreateCell(rowLength);
                         cellTable.SetCellValue("");

@@ -188,8 +188,8 @@ namespace FReport.Functions
                 // The second-to-last backslash segment of the data directory is printed as the
                 // measurement time. If the path ends with a backslash, that segment is the last
                 // folder name. With no backslash, index -1 throws and the whole report fails.
-                string[] array = fSurveyLineManager.fileDirectory.Split('\\');
-                table5.AddCell(new PdfPCell(new Phrase(Resources.strMeasurementTime + array[array.Length - 2], fontChinese))
+                string[] pathParts = fSurveyLineManager.fileDirectory.Split('\\');
+                table5.AddCell(new PdfPCell(new Phrase(Resources.strMeasurementTime + pathParts[pathParts.Length - 2], fontChinese))
                 {
                     Border = 0
                 });
@@ -902,8 +902,8 @@ namespace FReport.Functions
         /// </summary>
         public int AfterPoint(decimal input)
         {
-            string text = input.ToString();
-            return text.Length - text.LastIndexOf(".") - 1;
+            string numberText = input.ToString();
+            return numberText.Length - numberText.LastIndexOf(".") - 1;
         }
 
         /// <summary>
