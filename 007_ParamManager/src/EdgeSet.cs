@@ -156,12 +156,12 @@ namespace ParamManager
 		private int ShoreType(float data)
 		{
 			int result = 0;
-			string text = data.ToString();
-			if (text == "0")
+			string dataText = data.ToString();
+			if (dataText == "0")
 			{
 				result = 0;
 			}
-			else if (text == "0.91")
+			else if (dataText == "0.91")
 			{
 				result = 1;
 			}
@@ -265,51 +265,51 @@ namespace ParamManager
 		/// </summary>
 		private void numPing_Validated(object sender, EventArgs e)
 		{
-			UpDownBase obj = this.numPing;
-			if (string.IsNullOrEmpty(obj.Text))
+			UpDownBase upDownBox = this.numPing;
+			if (string.IsNullOrEmpty(upDownBox.Text))
 			{
 				this.numPing.Value = decimal.Zero;
-				obj.Text = "0";
+				upDownBox.Text = "0";
 			}
 		}
 
 		private void numStartDis_Validated(object sender, EventArgs e)
 		{
-			UpDownBase obj = this.numStartDis;
-			if (string.IsNullOrEmpty(obj.Text))
+			UpDownBase upDownBox = this.numStartDis;
+			if (string.IsNullOrEmpty(upDownBox.Text))
 			{
 				this.numStartDis.Value = decimal.Zero;
-				obj.Text = "0";
+				upDownBox.Text = "0";
 			}
 		}
 
 		private void numStartCoeff_Validated(object sender, EventArgs e)
 		{
-			UpDownBase obj = this.numStartCoeff;
-			if (string.IsNullOrEmpty(obj.Text))
+			UpDownBase upDownBox = this.numStartCoeff;
+			if (string.IsNullOrEmpty(upDownBox.Text))
 			{
 				this.numStartCoeff.Value = decimal.Zero;
-				obj.Text = "0";
+				upDownBox.Text = "0";
 			}
 		}
 
 		private void numEndDis_Validated(object sender, EventArgs e)
 		{
-			UpDownBase obj = this.numEndDis;
-			if (string.IsNullOrEmpty(obj.Text))
+			UpDownBase upDownBox = this.numEndDis;
+			if (string.IsNullOrEmpty(upDownBox.Text))
 			{
 				this.numEndDis.Value = decimal.Zero;
-				obj.Text = "0";
+				upDownBox.Text = "0";
 			}
 		}
 
 		private void numEndCoeff_Validated(object sender, EventArgs e)
 		{
-			UpDownBase obj = this.numEndCoeff;
-			if (string.IsNullOrEmpty(obj.Text))
+			UpDownBase upDownBox = this.numEndCoeff;
+			if (string.IsNullOrEmpty(upDownBox.Text))
 			{
 				this.numEndCoeff.Value = decimal.Zero;
-				obj.Text = "0";
+				upDownBox.Text = "0";
 			}
 		}
 
@@ -330,10 +330,10 @@ namespace ParamManager
 			}
 			// Items are matched by their text, so items that share the same text would all end up
 			// checked.
-			string a = Convert.ToString(this.clbStartEdge.SelectedItem);
+			string selectedText = Convert.ToString(this.clbStartEdge.SelectedItem);
 			for (int i = 0; i < this.clbStartEdge.Items.Count; i++)
 			{
-				if (Convert.ToString(this.clbStartEdge.Items[i]) != a)
+				if (Convert.ToString(this.clbStartEdge.Items[i]) != selectedText)
 				{
 					this.clbStartEdge.SetItemChecked(i, false);
 				}
@@ -344,7 +344,7 @@ namespace ParamManager
 			}
 			// Only the item whose text equals Resources.strParams enables manual coefficient
 			// entry.
-			if (a == Resources.strParams)
+			if (selectedText == Resources.strParams)
 			{
 				this.numStartCoeff.Enabled = true;
 				return;
@@ -363,10 +363,10 @@ namespace ParamManager
 			{
 				return;
 			}
-			string a = Convert.ToString(this.clbEndEdge.SelectedItem);
+			string selectedText = Convert.ToString(this.clbEndEdge.SelectedItem);
 			for (int i = 0; i < this.clbEndEdge.Items.Count; i++)
 			{
-				if (Convert.ToString(this.clbEndEdge.Items[i]) != a)
+				if (Convert.ToString(this.clbEndEdge.Items[i]) != selectedText)
 				{
 					this.clbEndEdge.SetItemChecked(i, false);
 				}
@@ -375,7 +375,7 @@ namespace ParamManager
 					this.clbEndEdge.SetItemChecked(i, true);
 				}
 			}
-			if (a == Resources.strParams)
+			if (selectedText == Resources.strParams)
 			{
 				this.numEndCoeff.Enabled = true;
 				return;

@@ -148,10 +148,10 @@ namespace ParamManager
             {
                 // SelectedItem is null when nothing is selected. The ToString call then throws,
                 // and the empty catch swallows it, leaving the checks and colours unchanged.
-                string text = this.ClbArea.SelectedItem.ToString();
+                string selectedText = this.ClbArea.SelectedItem.ToString();
                 for (int i = 0; i < this.ClbArea.Items.Count; i++)
                 {
-                    if (this.ClbArea.Items[i].ToString() == text)
+                    if (this.ClbArea.Items[i].ToString() == selectedText)
                     {
                         this.ClbArea.SetItemChecked(i, true);
                     }
@@ -162,7 +162,7 @@ namespace ParamManager
                 }
                 // Only the item whose text equals Resources.strVerticalAngel enables the angle
                 // box, so the match depends on that resource string matching the list item text.
-                if (text == Resources.strVerticalAngel)
+                if (selectedText == Resources.strVerticalAngel)
                 {
                     this.numAngle.Enabled = true;
                 }

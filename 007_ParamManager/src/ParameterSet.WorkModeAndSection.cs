@@ -21,27 +21,27 @@ namespace ParamManager
         /// </summary>
         private void cbWorkMode_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string text;
+            string section;
             if (this.cbWorkMode.SelectedIndex == 0)
             {
-                text = "";
-                this.GetValue(text);
+                section = "";
+                this.GetValue(section);
                 IFlowSys.WorkMode = iFlowWorkMode.iFlowWorkModeSurface;
                 this.cboPingNumOfFifthBeam.Enabled = false;
                 this.cbSurface.Enabled = false;
             }
             else if (this.cbWorkMode.SelectedIndex == 1)
             {
-                text = "0.27";
-                this.GetValue(text);
+                section = "0.27";
+                this.GetValue(section);
                 IFlowSys.WorkMode = iFlowWorkMode.iflowWorkModeStreamFollow;
                 this.cboPingNumOfFifthBeam.Enabled = false;
                 this.cbSurface.Enabled = false;
             }
             else if (this.cbWorkMode.SelectedIndex == 2)
             {
-                text = "0.272";
-                this.GetValue(text);
+                section = "0.272";
+                this.GetValue(section);
                 IFlowSys.WorkMode = iFlowWorkMode.iflowWorkModeUnderWater;
                 this.cboPingNumOfFifthBeam.Enabled = true;
                 this.cbSurface.Enabled = true;
@@ -53,8 +53,8 @@ namespace ParamManager
             }
             else if (this.cbWorkMode.SelectedIndex == 3)
             {
-                text = "";
-                this.GetValue(text);
+                section = "";
+                this.GetValue(section);
                 // Bottom track sends a ping count of 4 to the device, and bottom area below sends
                 // 0. The other modes send no ping command.
                 this.iflowSendCMD.SendCmd("CSET,PINGNUM,4");
@@ -66,8 +66,8 @@ namespace ParamManager
             }
             else if (this.cbWorkMode.SelectedIndex == 4)
             {
-                text = "0.272";
-                this.GetValue(text);
+                section = "0.272";
+                this.GetValue(section);
                 this.iflowSendCMD.SendCmd("CSET,PINGNUM,0");
                 IFlowSys.WorkMode = iFlowWorkMode.iflowWorkModeBottomArea;
                 this.cboPingNumOfFifthBeam.Enabled = true;
@@ -77,8 +77,8 @@ namespace ParamManager
             }
             else if (this.cbWorkMode.SelectedIndex == 5)
             {
-                text = "0.272";
-                this.GetValue(text);
+                section = "0.272";
+                this.GetValue(section);
                 IFlowSys.WorkMode = iFlowWorkMode.iflowWorkModeOther;
                 this.cboPingNumOfFifthBeam.Enabled = true;
                 this.cbSurface.Enabled = true;
