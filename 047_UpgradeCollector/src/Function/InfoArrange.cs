@@ -206,42 +206,42 @@ namespace UpgradeCollector.Function
             // then select exactly the appended range and style it. Appending must come before
             // Select, or the selection would cover old text.
             int start = 0;
-            string text = null;
+            string appendedText = null;
             string[] lines;
             // The box is cleared first, so the first offset is 0 and earlier notices never mix
             // with this one.
             richTextBox.Clear();
             start = richTextBox.Text.Length;
             Font fontPath = new Font(Properties.Resources.ngnYee0CAg, 10, FontStyle.Bold);
-            text = info.Title + Environment.NewLine;
-            richTextBox.AppendText(text);
-            richTextBox.Select(start, text.Length);
+            appendedText = info.Title + Environment.NewLine;
+            richTextBox.AppendText(appendedText);
+            richTextBox.Select(start, appendedText.Length);
             richTextBox.SelectionFont = fontPath;
             richTextBox.SelectionAlignment = HorizontalAlignment.Center;
             richTextBox.SelectionColor = Color.FromKnownColor(KnownColor.DarkSlateGray);
             // The date is appended straight after the title's newline, so it forms the second line
             // of the notice.
-            text = info.ReleaseDate.ToString(Properties.Resources.YsPu5S0qeV);
+            appendedText = info.ReleaseDate.ToString(Properties.Resources.YsPu5S0qeV);
             start = richTextBox.Text.Length;
-            richTextBox.AppendText(text);
-            richTextBox.Select(start, text.Length);
+            richTextBox.AppendText(appendedText);
+            richTextBox.Select(start, appendedText.Length);
             Font fontContent = new Font(Properties.Resources.ngnYee0CAg, 8f, FontStyle.Regular);
             richTextBox.SelectionFont = fontContent;
             richTextBox.SelectionAlignment = HorizontalAlignment.Center;
             richTextBox.SelectionColor = Color.FromKnownColor(KnownColor.Black);
-            text = info.Content;
+            appendedText = info.Content;
             // This separates the date from the content. Each content branch adds one more newline
             // before its first text, which leaves a blank line.
             richTextBox.AppendText(Environment.NewLine);
             // Content holding the marker resource is treated as multi-line. The marker is replaced
             // by the line-end resource, then the text is split on CR and LF.
-            if (text.Contains(Properties.Resources.VLbiKcpEY8))
+            if (appendedText.Contains(Properties.Resources.VLbiKcpEY8))
             {
-                text = text.Replace(Properties.Resources.VLbiKcpEY8, Properties.Resources.fYfjtyywL4);
+                appendedText = appendedText.Replace(Properties.Resources.VLbiKcpEY8, Properties.Resources.fYfjtyywL4);
                 // Splitting on both '\r' and '\n' turns a CRLF pair into an empty entry. The
                 // empty-line check below drops such entries, so no blank lines appear between
                 // items.
-                string[] arr = text.Split(new[] { '\r', '\n' });
+                string[] arr = appendedText.Split(new[] { '\r', '\n' });
                 lines = arr;
                 foreach (string line in lines)
                 {
@@ -266,8 +266,8 @@ namespace UpgradeCollector.Function
                 // same style as one line of the multi-line branch.
                 richTextBox.AppendText(Environment.NewLine);
                 start = richTextBox.Text.Length;
-                richTextBox.AppendText(text);
-                richTextBox.Select(start, text.Length);
+                richTextBox.AppendText(appendedText);
+                richTextBox.Select(start, appendedText.Length);
                 Font fontTitle = new Font(Properties.Resources.ngnYee0CAg, 9f, FontStyle.Regular);
                 richTextBox.SelectionFont = fontTitle;
                 richTextBox.SelectionAlignment = HorizontalAlignment.Left;

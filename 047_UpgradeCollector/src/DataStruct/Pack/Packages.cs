@@ -610,7 +610,7 @@ namespace UpgradeCollector.DataStruct.Pack
                 // the attribute update. A list that is empty or null returns false.
                 if (mnode.subNodes != null && mnode.subNodes.Count > 0)
                 {
-                    int num = 0;
+                    int updatedCount = 0;
                     foreach (SubNode sn in mnode.subNodes)
                     {
                         // 修改节点
@@ -627,10 +627,10 @@ namespace UpgradeCollector.DataStruct.Pack
                             continue;
                         }
 
-                        num++;
+                        updatedCount++;
                     }
 
-                    if (mnode.subNodes.Count == num)
+                    if (mnode.subNodes.Count == updatedCount)
                     {
                         return true;
                     }
@@ -657,7 +657,7 @@ namespace UpgradeCollector.DataStruct.Pack
                 // disk.
                 if (compt.parentNodes != null && compt.parentNodes.Count > 0)
                 {
-                    int num = 0;
+                    int updatedParentCount = 0;
                     foreach (ParentNode pn in compt.parentNodes)
                     {
                         // 修改父节点属性
@@ -669,7 +669,7 @@ namespace UpgradeCollector.DataStruct.Pack
                         // 修改相关子节点
                         if (pn.subNodes != null && pn.subNodes.Count > 0)
                         {
-                            int num1 = 0;
+                            int updatedChildCount = 0;
                             foreach (SubNode sn in pn.subNodes)
                             {
                                 // 修改节点
@@ -681,20 +681,20 @@ namespace UpgradeCollector.DataStruct.Pack
                                 // 修改子节点属性
                                 if (this.ModifyAttributeInfo(sn))
                                 {
-                                    num1++;
+                                    updatedChildCount++;
                                 }
                             }
                         }
 
-                        if (pn.subNodes.Count == num)
+                        if (pn.subNodes.Count == updatedParentCount)
                         {
                             break;
                         }
 
-                        num++;
+                        updatedParentCount++;
                     }
 
-                    if (compt.parentNodes.Count == num)
+                    if (compt.parentNodes.Count == updatedParentCount)
                     {
                         return true;
                     }
