@@ -108,18 +108,18 @@ namespace iFlow_H
             // The unit marker is written before the executable is checked, so it stays in the file
             // even when the handover stops afterwards.
             new LastConfig(Application.StartupPath + "/汉衡流量单位设置文件.ini").WriteStr("SetUnitInfo", "Unit_Type", "3");
-            string text = Application.StartupPath + GetResourceString(3218);
-            if (!File.Exists(text))
+            string exePath = Application.StartupPath + GetResourceString(3218);
+            if (!File.Exists(exePath))
             {
                 return;
             }
             // The sibling program is not started again if a process with its file name is already
             // running, and this window then stays open.
-            if (Process.GetProcessesByName(Path.GetFileNameWithoutExtension(text)).Length >= 1)
+            if (Process.GetProcessesByName(Path.GetFileNameWithoutExtension(exePath)).Length >= 1)
             {
                 return;
             }
-            Process.Start(text);
+            Process.Start(exePath);
             // This window closes only after the sibling program has been started, so a missing
             // executable or a running instance leaves the user here.
             Close();
@@ -134,16 +134,16 @@ namespace iFlow_H
             // Same handover as the survey entry, with a different unit marker and target
             // executable.
             new LastConfig(Application.StartupPath + "/汉衡流量单位设置文件.ini").WriteStr("SetUnitInfo", "Unit_Type", "2");
-            string text = Application.StartupPath + GetResourceString(3248);
-            if (!File.Exists(text))
+            string exePath = Application.StartupPath + GetResourceString(3248);
+            if (!File.Exists(exePath))
             {
                 return;
             }
-            if (Process.GetProcessesByName(Path.GetFileNameWithoutExtension(text)).Length >= 1)
+            if (Process.GetProcessesByName(Path.GetFileNameWithoutExtension(exePath)).Length >= 1)
             {
                 return;
             }
-            Process.Start(text);
+            Process.Start(exePath);
             Close();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -155,16 +155,16 @@ namespace iFlow_H
             }
             // Same handover again, with its own unit marker and target executable.
             new LastConfig(Application.StartupPath + "/汉衡流量单位设置文件.ini").WriteStr("SetUnitInfo", "Unit_Type", "21");
-            string text = Application.StartupPath + GetResourceString(3286);
-            if (!File.Exists(text))
+            string exePath = Application.StartupPath + GetResourceString(3286);
+            if (!File.Exists(exePath))
             {
                 return;
             }
-            if (Process.GetProcessesByName(Path.GetFileNameWithoutExtension(text)).Length >= 1)
+            if (Process.GetProcessesByName(Path.GetFileNameWithoutExtension(exePath)).Length >= 1)
             {
                 return;
             }
-            Process.Start(text);
+            Process.Start(exePath);
             Close();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
