@@ -231,47 +231,47 @@ namespace FProjectTask
         private void treeView1_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
             treeView1.SelectedNode = e.Node;
-            string str = treeView1.SelectedNode.Text;
-            if (str == Properties.Resources.strCommand)
+            string nodeText = treeView1.SelectedNode.Text;
+            if (nodeText == Properties.Resources.strCommand)
             {
                 this.ReplaceForm(commandPreview);
                 commandPreview.btnDefault.Visible = false;
                 commandPreview.btnEditOrSave.Visible = false;
                 commandPreview.Show();
             }
-            else if (str == Properties.Resources.strParamSet)
+            else if (nodeText == Properties.Resources.strParamSet)
             {
                 this.ReplaceForm(systemSet);
                 systemSet.Show();
             }
-            else if (str == Properties.Resources.strEdgeSet)
+            else if (nodeText == Properties.Resources.strEdgeSet)
             {
                 this.ReplaceForm(edgeSet);
                 // IsManual is set each time the edge page is opened from the tree.
                 edgeSet.IsManual = true;
                 edgeSet.Show();
             }
-            else if (str == Properties.Resources.strFlowSet)
+            else if (nodeText == Properties.Resources.strFlowSet)
             {
                 this.ReplaceForm(flowSet);
                 flowSet.Show();
             }
-            else if (str == Properties.Resources.strScreenSet)
+            else if (nodeText == Properties.Resources.strScreenSet)
             {
                 this.ReplaceForm(screenSet);
                 screenSet.Show();
             }
-            else if (str == Properties.Resources.strThreshlodSet)
+            else if (nodeText == Properties.Resources.strThreshlodSet)
             {
                 this.ReplaceForm(threshlodSet);
                 threshlodSet.Show();
             }
-            else if (str == Properties.Resources.strCoefficientSet)
+            else if (nodeText == Properties.Resources.strCoefficientSet)
             {
                 this.ReplaceForm(coefficientSet);
                 coefficientSet.Show();
             }
-            else if (str == Properties.Resources.strRecord)
+            else if (nodeText == Properties.Resources.strRecord)
             {
                 this.ReplaceForm(outputFile);
                 outputFile.Show();
@@ -284,18 +284,18 @@ namespace FProjectTask
             {
                 if (EnableFlag == 0)
                 {
-                    if (str == Properties.Resources.strCommand)
+                    if (nodeText == Properties.Resources.strCommand)
                         commandPreview.EnableSet(false);
-                    else if (str == Properties.Resources.strCoefficientSet)
+                    else if (nodeText == Properties.Resources.strCoefficientSet)
                         coefficientSet.EnableSet(false);
                     else
                         c.Enabled = false;
                 }
                 else
                 {
-                    if (str == Properties.Resources.strCommand)
+                    if (nodeText == Properties.Resources.strCommand)
                         commandPreview.EnableSet(true);
-                    else if (str == Properties.Resources.strCoefficientSet)
+                    else if (nodeText == Properties.Resources.strCoefficientSet)
                         coefficientSet.EnableSet(true);
                     else
                         c.Enabled = true;

@@ -43,7 +43,7 @@ namespace FProjectTask
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void FillTreeNodeInfoByName(string surveyname, string measurenum)
         {
-            string str = "";
+            string lineNodeText = "";
             TreeNodeCollection nodes = this.projectTreeView.Nodes;
             foreach (TreeNode item in nodes)
             {
@@ -60,8 +60,8 @@ namespace FProjectTask
                 node1.Text = GetTestText() + measurenum;
                 stationNode.Nodes.Add(node1);
                 TreeNode node2 = new TreeNode();
-                str = surveyname + GetLocalizedText(4954);
-                node2.Text = str;
+                lineNodeText = surveyname + GetLocalizedText(4954);
+                node2.Text = lineNodeText;
                 // This tag is what the double-click handler checks to open line data for the node.
                 node2.Tag = GetLocalizedText(246);
                 node1.Nodes.Add(node2);
@@ -72,9 +72,9 @@ namespace FProjectTask
                 node4.Text = (string)GetPlaybackConfigText();
                 node1.Nodes.Add(node4);
             }
-            // Runs after the loop even when no station node was found, in which case str is still
-            // the empty string.
-            NodeChangeColor(str);
+            // Runs after the loop even when no station node was found, in which case lineNodeText is
+            // still the empty string.
+            NodeChangeColor(lineNodeText);
             NodeFlod(GetTestText() + measurenum);
         }
 
@@ -87,8 +87,8 @@ namespace FProjectTask
             projectTreeView.Nodes[0].Nodes[1].Nodes.Clear();
             // The root is labelled with the name of the folder above the current project path,
             // which must have a parent directory.
-            string text = new DirectoryInfo((string)GetCurrentProjectPath()).Parent.Name;
-            projectTreeView.Nodes[0].Text = text;
+            string parentFolderName = new DirectoryInfo((string)GetCurrentProjectPath()).Parent.Name;
+            projectTreeView.Nodes[0].Text = parentFolderName;
             if (InitNewProjectAndLoading != null)
             {
                 InitNewProjectAndLoading();
@@ -102,17 +102,17 @@ namespace FProjectTask
             {
                 return;
             }
-            string text = Path.GetDirectoryName(IFlowSys.CurProjectPath);
-            string a = Path.GetFileNameWithoutExtension(IFlowSys.CurProjectPath);
-            if (IsBlankText(text) || IsBlankText(a))
+            string projectFolder = Path.GetDirectoryName(IFlowSys.CurProjectPath);
+            string projectName = Path.GetFileNameWithoutExtension(IFlowSys.CurProjectPath);
+            if (IsBlankText(projectFolder) || IsBlankText(projectName))
             {
                 return;
             }
             // The project is created only when its folder is missing; an existing folder is left
             // untouched.
-            if (!Directory.Exists(text))
+            if (!Directory.Exists(projectFolder))
             {
-                CreateNewFlowProject(IFlowSys.IFowTask, text, a);
+                CreateNewFlowProject(IFlowSys.IFowTask, projectFolder, projectName);
             }
         }
 

@@ -141,8 +141,8 @@ namespace FProjectTask
             }
             catch (Exception ex)
             {
-                string str = MethodBase.GetCurrentMethod().DeclaringType.Namespace + "." + MethodBase.GetCurrentMethod().DeclaringType.FullName + "." + MethodBase.GetCurrentMethod().Name;
-                IFlowSys.SendCurRunnningErrInfo?.Invoke(str, ex);
+                string methodName = MethodBase.GetCurrentMethod().DeclaringType.Namespace + "." + MethodBase.GetCurrentMethod().DeclaringType.FullName + "." + MethodBase.GetCurrentMethod().Name;
+                IFlowSys.SendCurRunnningErrInfo?.Invoke(methodName, ex);
                 dateTimePicker1.Text = DateTime.Now.ToString();
             }
             textMeasureNum.Text = IFlowSys.IFowTask.measureSiteInfo.MeasureNum;
@@ -334,8 +334,8 @@ namespace FProjectTask
                     }
                     catch (Exception ex)
                     {
-                        string str = MethodBase.GetCurrentMethod().DeclaringType.Namespace + "." + MethodBase.GetCurrentMethod().DeclaringType.FullName + "." + MethodBase.GetCurrentMethod().Name;
-                        IFlowSys.SendCurRunnningErrInfo?.Invoke(str, ex);
+                        string methodName = MethodBase.GetCurrentMethod().DeclaringType.Namespace + "." + MethodBase.GetCurrentMethod().DeclaringType.FullName + "." + MethodBase.GetCurrentMethod().Name;
+                        IFlowSys.SendCurRunnningErrInfo?.Invoke(methodName, ex);
                         dateTimePicker1.Text = DateTime.Now.ToString();
                     }
                     textMeasureNum.Text = IFlowSys.IFowTask.measureSiteInfo.MeasureNum;
@@ -376,20 +376,20 @@ namespace FProjectTask
             {
                 saveFileDialog.DefaultExt = "ini";
                 saveFileDialog.Filter = "InI(*.ini)|*.ini";
-                string text;
+                string baseFileName;
                 // The suggested file name is the site name, or the default INI base name when the
                 // site name is empty. For example, a site name "A1" gives "A1.ini".
                 if (IFlowSys.IFowTask.measureSiteInfo.SiteName != "")
                 {
-                    text = IFlowSys.IFowTask.measureSiteInfo.SiteName;
+                    baseFileName = IFlowSys.IFowTask.measureSiteInfo.SiteName;
                 }
                 else
                 {
-                    text = "配置文件_测量建站";
+                    baseFileName = "配置文件_测量建站";
                 }
-                saveFileDialog.FileName = text + ".ini";
+                saveFileDialog.FileName = baseFileName + ".ini";
                 saveFileDialog.OverwritePrompt = true;
-                saveFileDialog.Title = Resources.strSave + "\\" + text + "\\" + Resources.strTemplate;
+                saveFileDialog.Title = Resources.strSave + "\\" + baseFileName + "\\" + Resources.strTemplate;
                 // Cancelling the dialog writes nothing, though btnNext_Click has already updated
                 // IFowTask and the last-entry INI.
                 if (saveFileDialog.ShowDialog() != DialogResult.OK)
@@ -480,8 +480,8 @@ namespace FProjectTask
             }
             catch (Exception ex)
             {
-                string str = MethodBase.GetCurrentMethod().DeclaringType.Namespace + "." + MethodBase.GetCurrentMethod().DeclaringType.FullName + "." + MethodBase.GetCurrentMethod().Name;
-                IFlowSys.SendCurRunnningErrInfo?.Invoke(str, ex);
+                string methodName = MethodBase.GetCurrentMethod().DeclaringType.Namespace + "." + MethodBase.GetCurrentMethod().DeclaringType.FullName + "." + MethodBase.GetCurrentMethod().Name;
+                IFlowSys.SendCurRunnningErrInfo?.Invoke(methodName, ex);
             }
         }
 
