@@ -284,7 +284,7 @@ namespace solviRio
         }
 
         //内部函数待封装，责任分离
-        private void GetCell(HFlowInfo flowInfo, int num)
+        private void GetCell(HFlowInfo flowInfo, int pingIndex)
         {
             // Adds one cell per valid velocity in the clamped cell range of one ping, and widens
             // the colour range to include it.
@@ -308,7 +308,7 @@ namespace solviRio
                 }
                 value = (float)iHFlowUnit.ChangeVelocityUnit(value, iHFlowSys.CurUnit.Velocityunit);
                 cell = new CellInfo();
-                cell.X = num;
+                cell.X = pingIndex;
                 cell.FillData = value;
 
                 //单元格深度

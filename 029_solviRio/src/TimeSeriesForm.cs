@@ -632,7 +632,7 @@ namespace solviRio
                     return;
                 }
 
-                string str = Properties.Resources.strPingCollectNum;
+                string tipText = Properties.Resources.strPingCollectNum;
                 string name;
                 PlotViewer plot = sender as PlotViewer;
 
@@ -668,7 +668,7 @@ namespace solviRio
                 }
 
                 // The ping number is shown one-based, so index 0 is displayed as 1.
-                str = str + ":" + (pos + 1).ToString() + "\n";
+                tipText = tipText + ":" + (pos + 1).ToString() + "\n";
 
                 name = plot.Name;
                 if (name == "pvPitchRoll")
@@ -684,7 +684,7 @@ namespace solviRio
                         }
 
                         //纵倾值
-                        str = str +
+                        tipText = tipText +
                                 Properties.Resources.strPitch +
                                 ":" +
                                 pitchData[pos].Y.ToString("F4") +
@@ -692,7 +692,7 @@ namespace solviRio
                                 "\n";
 
                         //横滚值
-                        str = str +
+                        tipText = tipText +
                                 Properties.Resources.strRoll +
                                 ":" +
                                 rollData[pos].Y.ToString("F4") +
@@ -701,8 +701,8 @@ namespace solviRio
                     }
                     else
                     {
-                        str = str + Properties.Resources.strPitch + "\n";
-                        str = str + Properties.Resources.strRoll + "\n";
+                        tipText = tipText + Properties.Resources.strPitch + "\n";
+                        tipText = tipText + Properties.Resources.strRoll + "\n";
                     }
                 }
                 else if (name == "pvVel")
@@ -717,7 +717,7 @@ namespace solviRio
                         }
 
                         //水速X
-                        str = str +
+                        tipText = tipText +
                                 Properties.Resources.strVelX +
                                 ":" +
                                 xVelData[pos].Y.ToString("F4") +
@@ -725,7 +725,7 @@ namespace solviRio
                                 "\n";
 
                         //水速Y
-                        str = str +
+                        tipText = tipText +
                                 Properties.Resources.strVelY +
                                 ":" +
                                 yVelData[pos].Y.ToString("F4") +
@@ -733,8 +733,8 @@ namespace solviRio
                     }
                     else
                     {
-                        str = str + Properties.Resources.strVelX + "\n";
-                        str = str + Properties.Resources.strVelY + "\n";
+                        tipText = tipText + Properties.Resources.strVelX + "\n";
+                        tipText = tipText + Properties.Resources.strVelY + "\n";
                     }
                 }
                 else if (name == "pvTemperature")
@@ -747,7 +747,7 @@ namespace solviRio
                         }
 
                         //温度
-                        str = str +
+                        tipText = tipText +
                                 Properties.Resources.strTemperature +
                                 ":" +
                                 temperatureData[pos].Y.ToString("F4") +
@@ -756,7 +756,7 @@ namespace solviRio
                     }
                     else
                     {
-                        str = str + Properties.Resources.strTemperature + "\n";
+                        tipText = tipText + Properties.Resources.strTemperature + "\n";
                     }
                 }
                 else if (name == "pvTransducerDraft")
@@ -769,7 +769,7 @@ namespace solviRio
                         }
 
                         //换能器吃水深度
-                        str = str +
+                        tipText = tipText +
                                 Properties.Resources.strDadcp +
                                 ":" +
                                 transducerDraftData[pos].Y.ToString("F2") +
@@ -777,13 +777,13 @@ namespace solviRio
                     }
                     else
                     {
-                        str = str + Properties.Resources.strDadcp + "\n";
+                        tipText = tipText + Properties.Resources.strDadcp + "\n";
                     }
                 }
 
                 // lastposition is only updated after a tooltip is shown, so early returns leave
                 // the previous position in place.
-                tooltip.Show(str, plot);
+                tooltip.Show(tipText, plot);
                 lastposition = e;
             }
         }

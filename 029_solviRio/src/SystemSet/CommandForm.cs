@@ -81,12 +81,12 @@ namespace solviRio.SystemSet
         private void GetDefaultCommand()
         {
             this.txtDefault.Clear();
-            string[] strArray = iHFlowSys.Command.GetDefault();
+            string[] commands = iHFlowSys.Command.GetDefault();
             int index = 0;
-            while (index < strArray.Length)
+            while (index < commands.Length)
             {
-                string str = strArray[index];
-                this.txtDefault.AppendText(str);
+                string command = commands[index];
+                this.txtDefault.AppendText(command);
                 index++;
             }
         }
@@ -95,25 +95,25 @@ namespace solviRio.SystemSet
         {
             bool mbbbOff = false;
             this.txtUser.Clear();
-            string[] strArray = new string[0];
+            string[] commands = new string[0];
             float versionNumber = 0f;
             // The literal is compared as it stands; when CurrentData equals it, the list is
             // rebuilt from CompareCMD even outside state 0.
             if (this.m_State == 0 || IFlowSys.CurrentData == "Œœ∫£¥“¬Ù¿Ì-P8.0")
             {
-                strArray = iHFlowSys.Command.CompareCMD();
+                commands = iHFlowSys.Command.CompareCMD();
             }
             else
             {
-                strArray = IFlowSys.SendCMD.CustomCMD;
+                commands = IFlowSys.SendCMD.CustomCMD;
             }
             // MBBBON takes precedence: if both MBBBON and MBBBOFF are present, mbbbOff stays false
             // and the filter below applies.
-            if (Enumerable.Contains<string>(strArray, "MBBBON"))
+            if (Enumerable.Contains<string>(commands, "MBBBON"))
             {
                 mbbbOff = false;
             }
-            else if (Enumerable.Contains<string>(strArray, "MBBBOFF"))
+            else if (Enumerable.Contains<string>(commands, "MBBBOFF"))
             {
                 mbbbOff = true;
             }
@@ -124,29 +124,29 @@ namespace solviRio.SystemSet
                 versionNumber = Convert.ToSingle(iHFlowSys.ProductVersion.Substring(2));
             }
             int index = 0;
-            while (index < strArray.Length)
+            while (index < commands.Length)
             {
-                string str = strArray[index];
+                string command = commands[index];
                 // "O1" is skipped entirely when the version number is below 2.1, so neither it nor
                 // the CSUG line after it is written.
-                if (!(str == "O1" && versionNumber < 2.1))
+                if (!(command == "O1" && versionNumber < 2.1))
                 {
-                    if (str.Contains("$GPGGA"))
+                    if (command.Contains("$GPGGA"))
                     {
                         // $GPGGK is always written just before each $GPGGA line, even when GGA
                         // filtering is active.
                         this.txtUser.AppendText("$GPGGK\r\n");
-                        this.txtUser.AppendText(str + "\r\n");
+                        this.txtUser.AppendText(command + "\r\n");
                     }
                     else if (mbbbOff)
                     {
-                        this.txtUser.AppendText(str + "\r\n");
+                        this.txtUser.AppendText(command + "\r\n");
                     }
-                    else if (!(str.Contains("GGA") || (str.Contains("GGK") || (str.Contains("GST") || (str.Contains("GLL") || (str.Contains("MBB") || (str.Contains("$GPGLL") || str.Contains("$GPGST"))))))))
+                    else if (!(command.Contains("GGA") || (command.Contains("GGK") || (command.Contains("GST") || (command.Contains("GLL") || (command.Contains("MBB") || (command.Contains("$GPGLL") || command.Contains("$GPGST"))))))))
                     {
-                        this.txtUser.AppendText(str + "\r\n");
+                        this.txtUser.AppendText(command + "\r\n");
                     }
-                    if (str.Contains("O1") && iHFlowSys.ProductVersion != null && iHFlowSys.ProductVersion.Contains("I"))
+                    if (command.Contains("O1") && iHFlowSys.ProductVersion != null && iHFlowSys.ProductVersion.Contains("I"))
                     {
                         this.txtUser.AppendText("CSUG,UPDATE,START\r\n");
                     }
@@ -160,11 +160,11 @@ namespace solviRio.SystemSet
 
         public void btSend_Click(object sender, EventArgs e)
         {
-            string[] strArray = this.txtUser.Text.Split(new char[] { '\r', '\n' });
+            string[] userLines = this.txtUser.Text.Split(new char[] { '\r', '\n' });
             List<string> list = new List<string>();
-            for (int index = 0; index < strArray.Length; index++)
+            for (int index = 0; index < userLines.Length; index++)
             {
-                string item = strArray[index];
+                string item = userLines[index];
                 // Only lines that are exactly empty or begin with "//" are dropped;
                 // whitespace-only lines are kept. Splitting on both '\r' and '\n' leaves an empty
                 // entry for each CRLF, and those are removed here.

@@ -188,18 +188,18 @@ namespace solviRio.SystemSet
                 Shown += new EventHandler(dz);
                 return;
             }
-            string[] text = new string[0];
+            string[] teParts = new string[0];
             // The string from SetTE is split on ':' and ' '. Parts 1 and 2 are taken as hours and
             // minutes, and part 3 is passed on as-is. For example, 0 hours and 2 minutes gives
             // 0*3600 + 2*60 = 120.
-            text = SetTE(numTimeBetPings.Value).Split(new char[]
+            teParts = SetTE(numTimeBetPings.Value).Split(new char[]
             {
                 ':',
                 ' '
             });
             TE = UtilityTool.GetTEDecimalFromHex(
-                UtilityTool.DecimalToHex(int.Parse(text[1]) * 3600 + int.Parse(text[2]) * 60),
-                int.Parse(text[3]));
+                UtilityTool.DecimalToHex(int.Parse(teParts[1]) * 3600 + int.Parse(teParts[2]) * 60),
+                int.Parse(teParts[3]));
             // Offers one averaging-interval choice per multiplier from 1 to 60, so item i stands
             // for multiplier i+1.
             cbAverageInterval.Items.Clear();

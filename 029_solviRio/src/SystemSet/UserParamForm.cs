@@ -192,11 +192,11 @@ namespace solviRio.SystemSet
         public void btOK_Click(object sender, EventArgs e)
         {
             this.GetParam();
-            string str = Program.SERIALCOMNAME;
+            string section = Program.SERIALCOMNAME;
             // Only states other than 2 and 3 write the values back through WriteValue. In states 2
             // and 3 the settings are only collected by GetParam before the dialog closes with OK.
             if (this.m_State != 2 && this.m_State != 3)
-                this.WriteValue(str);
+                this.WriteValue(section);
             this.DialogResult = DialogResult.OK;
             this.Close();
         }
@@ -236,11 +236,11 @@ namespace solviRio.SystemSet
                 string sendCmdText = "";
                 // Each queued command is followed by CRLF, so the stored value ends with a line
                 // break. An empty queue writes an empty string.
-                string[] strArray = FCollector.DataStruct.IFlowSys.SendCMD.ToArray();
-                for (int i = 0; i < strArray.Length; i++)
+                string[] queuedCommands = FCollector.DataStruct.IFlowSys.SendCMD.ToArray();
+                for (int i = 0; i < queuedCommands.Length; i++)
                 {
-                    string str = strArray[i];
-                    sendCmdText = sendCmdText + str + "\r\n";
+                    string command = queuedCommands[i];
+                    sendCmdText = sendCmdText + command + "\r\n";
                 }
                 iniClass.IniWriteValue(section, "SendCmdParam", sendCmdText);
             }
@@ -298,8 +298,8 @@ namespace solviRio.SystemSet
             // Splitting on both ':' and ' ' expects at least three fields, with minutes in the
             // second and seconds with decimals in the third. For example "TP 01:30.50" gives 1 *
             // 60 + 30.50 = 90.50. Text with fewer fields throws.
-            string[] array = strTP.Split(new char[2] { ':', ' ' });
-            return Convert.ToInt32(array[1]) * 60 + Convert.ToDecimal(array[2]);
+            string[] tpFields = strTP.Split(new char[2] { ':', ' ' });
+            return Convert.ToInt32(tpFields[1]) * 60 + Convert.ToDecimal(tpFields[2]);
         }
     }
 }
