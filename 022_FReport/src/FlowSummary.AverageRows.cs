@@ -21,21 +21,21 @@ namespace FReport
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private string CorrectStringDatas(string str)
+		private string CorrectStringDatas(string valueText)
 		{
 			double value = 0.0;
-			if (str.Contains("_") || str == "")
+			if (valueText.Contains("_") || valueText == "")
 			{
 				return "";
 			}
-			value = Convert.ToDouble(str);
+			value = Convert.ToDouble(valueText);
 			// Values equal to the 16-bit signed extremes, or those extremes scaled by 1/1000 or
 			// 1/100, are shown as blank cells rather than numbers.
 			if (value == 32767.0 || value == -32768.0 || value == -32.768 || value == 32.767 || value == 327.67 || value == -327.68)
 			{
 				return "";
 			}
-			return str;
+			return valueText;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
