@@ -168,22 +168,22 @@ namespace FReport
             try
             {
                 string FlowSpeed = "";
-                decimal s1 = Convert.ToDecimal(str);
-                decimal s2 = Math.Abs(s1);
+                decimal speedValue = Convert.ToDecimal(str);
+                decimal speedMagnitude = Math.Abs(speedValue);
                 // A zero speed, or text that does not parse, gives an empty string.
-                if (Convert.ToBoolean((float)Convert.ToDouble(s1)))
+                if (Convert.ToBoolean((float)Convert.ToDouble(speedValue)))
                 {
                     // Speeds with magnitude of at least 1 keep 3 significant figures. The text is
                     // padded when rounding left fewer digits. Example: 2.5 rounds to "2.5", which
                     // has two digits, so "0" is appended and the result is "2.50".
-                    if (s2 >= 1 || s2 == 1)
+                    if (speedMagnitude >= 1 || speedMagnitude == 1)
                     {
-                        s1 = Convert.ToDecimal(SignificantFigure(s1, 3));
-                        FlowSpeed = s1.ToString();
-                        string s3 = Math.Abs(s1).ToString();
+                        speedValue = Convert.ToDecimal(SignificantFigure(speedValue, 3));
+                        FlowSpeed = speedValue.ToString();
+                        string magnitudeText = Math.Abs(speedValue).ToString();
                         if (FlowSpeed.Contains(Resources.strPoint))
                         {
-                            string digits = s3.Replace(Resources.strPoint, Resources.strNull);
+                            string digits = magnitudeText.Replace(Resources.strPoint, Resources.strNull);
                             if (digits.Length == 2)
                             {
                                 FlowSpeed += "0";
@@ -193,11 +193,11 @@ namespace FReport
                                 FlowSpeed += Resources.strMov;
                             }
                         }
-                        else if (s3.Length == 1)
+                        else if (magnitudeText.Length == 1)
                         {
                             FlowSpeed += Resources.strMov;
                         }
-                        else if (s3.Length == 2)
+                        else if (magnitudeText.Length == 2)
                         {
                             FlowSpeed += Resources.strMov;
                         }
@@ -208,23 +208,23 @@ namespace FReport
                         // Speeds below 1 in magnitude are first cut to 2 significant figures. The
                         // trailing decimals are then fixed by size: at most 3 for |v| <= 0.1, and
                         // 2 above that.
-                        s1 = Convert.ToDecimal(SignificantFigure(s1, 2));
-                        FlowSpeed = s1.ToString();
-                        s2 = Math.Abs(s1);
+                        speedValue = Convert.ToDecimal(SignificantFigure(speedValue, 2));
+                        FlowSpeed = speedValue.ToString();
+                        speedMagnitude = Math.Abs(speedValue);
                         // If rounding drove the value to zero, Resources.strNull is returned
                         // instead of "0".
-                        if (s2 == 0)
+                        if (speedMagnitude == 0)
                         {
                             SpeedStr = Resources.strNull;
                         }
                         else
                         {
-                            int count = AfterPoint(s1);
-                            if (s2 <= 0.1M)
+                            int count = AfterPoint(speedValue);
+                            if (speedMagnitude <= 0.1M)
                             {
                                 if (count > 3)
                                 {
-                                    FlowSpeed = Math.Round(s1, 3).ToString();
+                                    FlowSpeed = Math.Round(speedValue, 3).ToString();
                                 }
                                 else if (count == 2)
                                 {
@@ -235,7 +235,7 @@ namespace FReport
                             {
                                 if (count > 2)
                                 {
-                                    FlowSpeed = Math.Round(s1, 2).ToString();
+                                    FlowSpeed = Math.Round(speedValue, 2).ToString();
                                 }
                                 else if (count == 1)
                                 {
