@@ -293,41 +293,41 @@ namespace iFlow_H
         /// <summary>
         /// 功能界面使能
         /// </summary>
-        /// <param name="flag"></param>
+        /// <param name="idle"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ControlState(bool flag)
+        private void ControlState(bool idle)
         {
             // true enables the idle controls and disables Stop; false does the reverse while
             // measuring.
-            tsmStart.Enabled = flag;
-            tsbStart.Enabled = flag;
-            tsbFirst.Visible = flag;
-            tsbLast.Visible = flag;
-            tsbPlay.Visible = flag;
-            tsbNext.Visible = flag;
-            tsbEnd.Visible = flag;
-            tbFrequency.Visible = flag;
-            tsmConnect.Enabled = flag;
-            tsbPingNum.Visible = flag;
-            tsbSearch.Visible = flag;
-            tsmStop.Enabled = !flag;
-            tsbStop.Enabled = !flag;
-            tsmNewProject.Enabled = flag;
-            tsbCreateProject.Enabled = flag;
-            tsmOpenProject.Enabled = flag;
-            tsmClose.Enabled = flag;
-            tsmExist.Enabled = flag;
-            tsmSysParam.Enabled = flag;
-            tsmiAreaCaculate.Enabled = flag;
-            tsmiVertical.Enabled = flag;
-            tsmiCacheSetting.Enabled = flag;
-            tsbLanguage.Enabled = flag;
-            tsmiDataCut.Enabled = flag;
-            tsmiSerialSend.Enabled = flag;
-            tsmASCII.Enabled = flag;
-            tsmFlowReport.Enabled = flag;
-            tsmAVG.Enabled = flag;
-            tsmiUpdateCheck.Enabled = flag;
+            tsmStart.Enabled = idle;
+            tsbStart.Enabled = idle;
+            tsbFirst.Visible = idle;
+            tsbLast.Visible = idle;
+            tsbPlay.Visible = idle;
+            tsbNext.Visible = idle;
+            tsbEnd.Visible = idle;
+            tbFrequency.Visible = idle;
+            tsmConnect.Enabled = idle;
+            tsbPingNum.Visible = idle;
+            tsbSearch.Visible = idle;
+            tsmStop.Enabled = !idle;
+            tsbStop.Enabled = !idle;
+            tsmNewProject.Enabled = idle;
+            tsbCreateProject.Enabled = idle;
+            tsmOpenProject.Enabled = idle;
+            tsmClose.Enabled = idle;
+            tsmExist.Enabled = idle;
+            tsmSysParam.Enabled = idle;
+            tsmiAreaCaculate.Enabled = idle;
+            tsmiVertical.Enabled = idle;
+            tsmiCacheSetting.Enabled = idle;
+            tsbLanguage.Enabled = idle;
+            tsmiDataCut.Enabled = idle;
+            tsmiSerialSend.Enabled = idle;
+            tsmASCII.Enabled = idle;
+            tsmFlowReport.Enabled = idle;
+            tsmAVG.Enabled = idle;
+            tsmiUpdateCheck.Enabled = idle;
         }
         #endregion
 

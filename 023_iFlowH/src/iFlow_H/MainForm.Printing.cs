@@ -176,12 +176,12 @@ namespace iFlow_H
                 // Every visible pane of the time-series window is drawn on one page, stacked top
                 // to bottom. Each image is sized to the full margin bounds, so panes after the
                 // first can run past the page.
-                foreach (IDockContent y in timeSeriesForm.dockPanel1.Contents)
+                foreach (IDockContent paneContent in timeSeriesForm.dockPanel1.Contents)
                 {
-                    DockContent j = (DockContent)y;
-                    if (j.IsHidden)
+                    DockContent paneForm = (DockContent)paneContent;
+                    if (paneForm.IsHidden)
                         continue;
-                    this.printImage = (Bitmap)RenderDocumentImage(p, j, new Size(e.MarginBounds.Width, e.MarginBounds.Height));
+                    this.printImage = (Bitmap)RenderDocumentImage(p, paneForm, new Size(e.MarginBounds.Width, e.MarginBounds.Height));
                     g.DrawImage(this.printImage, location);
                     location.Y += this.printImage.Height;
                 }

@@ -17,27 +17,28 @@ namespace iFlow_H
         /// 根据测量状态设置菜单和工具栏
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ControlState1(bool flag)
+        private void ControlState1(bool measuring)
         {
-            // Most entry points are disabled and the replay controls are hidden while flag is
-            // true. Stop is the only control that is enabled by flag rather than by !flag.
-            tsmNewProject.Enabled = !flag;
-            tsbCreateProject.Enabled = !flag;
-            tsbStart.Enabled = !flag;
-            tsmStart.Enabled = !flag;
-            tsmSysParam.Enabled = !flag;
-            tsbStop.Enabled = flag;
-            tsmStop.Enabled = flag;
-            tsmOpenProject.Enabled = !flag;
-            tsbFirst.Visible = !flag;
-            tsbLast.Visible = !flag;
-            tsbPlay.Visible = !flag;
-            tsbNext.Visible = !flag;
-            tsbEnd.Visible = !flag;
-            tbFrequency.Visible = !flag;
-            tsbPingNum.Visible = !flag;
-            tsbSearch.Visible = !flag;
-            tsmClose.Enabled = !flag;
+            // Most entry points are disabled and the replay controls are hidden while measuring
+            // is true. Stop is the only control that is enabled by measuring rather than by
+            // !measuring.
+            tsmNewProject.Enabled = !measuring;
+            tsbCreateProject.Enabled = !measuring;
+            tsbStart.Enabled = !measuring;
+            tsmStart.Enabled = !measuring;
+            tsmSysParam.Enabled = !measuring;
+            tsbStop.Enabled = measuring;
+            tsmStop.Enabled = measuring;
+            tsmOpenProject.Enabled = !measuring;
+            tsbFirst.Visible = !measuring;
+            tsbLast.Visible = !measuring;
+            tsbPlay.Visible = !measuring;
+            tsbNext.Visible = !measuring;
+            tsbEnd.Visible = !measuring;
+            tbFrequency.Visible = !measuring;
+            tsbPingNum.Visible = !measuring;
+            tsbSearch.Visible = !measuring;
+            tsmClose.Enabled = !measuring;
         }
 
         /// <summary>
