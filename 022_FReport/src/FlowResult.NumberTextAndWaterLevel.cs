@@ -409,13 +409,13 @@ namespace FReport
         {
             //时间在范围内
             bool found = false;
-            int b, c, result = 10000;
+            int endCompare, gapMinutes, result = 10000;
             // The list must be non-empty. A time equal to the first or last reading is treated as
             // out of range, because both comparisons are strict.
             int startCompare = DateTime.Compare(time, timeList[0]);
             //计算时间差
-            b = DateTime.Compare(time, timeList[timeList.Count - 1]);
-            if (startCompare > 0 && b < 0)
+            endCompare = DateTime.Compare(time, timeList[timeList.Count - 1]);
+            if (startCompare > 0 && endCompare < 0)
             {
                 foreach (var item in timeList)
                 {
@@ -428,12 +428,12 @@ namespace FReport
                         // Only the Hours and Minutes parts are used, so seconds are ignored.
                         // Within one day the gap is at most 1439, which is always below the
                         // starting 10000.
-                        c = Math.Abs(timeSpanHour * 60 + timeSpanMini);
+                        gapMinutes = Math.Abs(timeSpanHour * 60 + timeSpanMini);
                         // The strict < keeps the earliest of equally near readings, because the
                         // list is sorted ascending.
-                        if (c < result)
+                        if (gapMinutes < result)
                         {
-                            result = c;
+                            result = gapMinutes;
                             key = item;
                             found = true;
                         }
@@ -444,13 +444,13 @@ namespace FReport
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void TimeJuge(DateTime date, List<string> result, bool flag)
+        private void TimeJuge(DateTime date, List<string> result, bool isStart)
         {
-            int a, b, c, d = 10000;
+            int endCompare, b, gapMinutes, closestGap = 10000;
             int startCompare = DateTime.Compare(date, Convert.ToDateTime(result[0]));
             //计算时间差
-            a = DateTime.Compare(date, Convert.ToDateTime(result[result.Count - 1]));
-            if (startCompare > 0 && a < 0)
+            endCompare = DateTime.Compare(date, Convert.ToDateTime(result[result.Count - 1]));
+            if (startCompare > 0 && endCompare < 0)
             {
                 foreach (var item in result)
                 {
@@ -459,19 +459,19 @@ namespace FReport
                     {
                         int timeSpanHour = (date - Convert.ToDateTime(item)).Hours;
                         int timeSpanMini = (date - Convert.ToDateTime(item)).Minutes;
-                        c = Math.Abs(timeSpanHour * 60 + timeSpanMini);
-                        if (c < d)
+                        gapMinutes = Math.Abs(timeSpanHour * 60 + timeSpanMini);
+                        if (gapMinutes < closestGap)
                         {
-                            d = c;
+                            closestGap = gapMinutes;
                         }
                     }
                 }
             }
             else
             {
-                // flag picks the message: true reports the start time, and false reports the end
+                // isStart picks the message: true reports the start time, and false reports the end
                 // time.
-                if (flag)
+                if (isStart)
                 {
                     MessageBox.Show(Resources.strStartWaterLevelErr);
                 }

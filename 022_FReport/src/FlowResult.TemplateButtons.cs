@@ -238,20 +238,20 @@ namespace FReport
             // Convert.ToSingle turns a null string into 0 but throws on text that is not a number.
             // That exception stops the assignment partway, after the earlier boxes are already
             // set.
-            float a = Convert.ToSingle(txtlist.FirstOrDefault(w => w.Key == "StartWaterLevel").Value);
+            float waterLevel = Convert.ToSingle(txtlist.FirstOrDefault(w => w.Key == "StartWaterLevel").Value);
             // The stored number is converted to the current length unit before it is shown.
-            a = (float)iFlowUnit.ChangeLengthUnit(a, IFowTask.CurUnit.Lengthunit);
-            numStartWaterLevel.Text = a.ToString();
+            waterLevel = (float)iFlowUnit.ChangeLengthUnit(waterLevel, IFowTask.CurUnit.Lengthunit);
+            numStartWaterLevel.Text = waterLevel.ToString();
             txtComputerName.Text = txtlist.FirstOrDefault(w => w.Key == "Computer").Value;
-            a = Convert.ToSingle(txtlist.FirstOrDefault(w => w.Key == "RightBankSta").Value);
-            a = (float)iFlowUnit.ChangeLengthUnit(a, IFowTask.CurUnit.Lengthunit);
-            numCorrectWaterLevel.Text = a.ToString();
-            a = Convert.ToSingle(txtlist.FirstOrDefault(w => w.Key == "LeftBankSta").Value);
-            a = (float)iFlowUnit.ChangeLengthUnit(a, IFowTask.CurUnit.Lengthunit);
-            numEndWaterLevel.Text = a.ToString();
-            a = Convert.ToSingle(txtlist.FirstOrDefault(w => w.Key == "AveragerWaterLevel").Value);
-            a = (float)iFlowUnit.ChangeLengthUnit(a, IFowTask.CurUnit.Lengthunit);
-            numAveragerWaterLevel.Text = a.ToString();
+            waterLevel = Convert.ToSingle(txtlist.FirstOrDefault(w => w.Key == "RightBankSta").Value);
+            waterLevel = (float)iFlowUnit.ChangeLengthUnit(waterLevel, IFowTask.CurUnit.Lengthunit);
+            numCorrectWaterLevel.Text = waterLevel.ToString();
+            waterLevel = Convert.ToSingle(txtlist.FirstOrDefault(w => w.Key == "LeftBankSta").Value);
+            waterLevel = (float)iFlowUnit.ChangeLengthUnit(waterLevel, IFowTask.CurUnit.Lengthunit);
+            numEndWaterLevel.Text = waterLevel.ToString();
+            waterLevel = Convert.ToSingle(txtlist.FirstOrDefault(w => w.Key == "AveragerWaterLevel").Value);
+            waterLevel = (float)iFlowUnit.ChangeLengthUnit(waterLevel, IFowTask.CurUnit.Lengthunit);
+            numAveragerWaterLevel.Text = waterLevel.ToString();
             txtRemark.Text = txtlist.FirstOrDefault(w => w.Key == "Reserve").Value;
         }
     }

@@ -170,8 +170,8 @@ namespace FReport
             // margin; e.g. a grid 400 high sets Height to 410.
             if (dataGridView1.Height >= this.ClientSize.Height)
             {
-                int a = dataGridView1.Height + 10;
-                this.Height = a;
+                int newHeight = dataGridView1.Height + 10;
+                this.Height = newHeight;
             }
 
             UpdateSelectLinesNum();

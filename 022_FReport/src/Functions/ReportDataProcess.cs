@@ -80,26 +80,26 @@ namespace FReport.Functions
         {
             try
             {
-                double a = Convert.ToDouble(str);
+                double speed = Convert.ToDouble(str);
                 // Readings below 1 get two significant figures and then at most three decimals.
                 // Readings of 1 and above get three significant figures.
-                if (a < 1)
+                if (speed < 1)
                 {
-                    a = SignificantFigure(a, 2);
-                    if (AfterPoint(a) > 3)
+                    speed = SignificantFigure(speed, 2);
+                    if (AfterPoint(speed) > 3)
                     {
-                        a = Math.Round(a, 3);
+                        speed = Math.Round(speed, 3);
                     }
                 }
-                else if (a == 1)
+                else if (speed == 1)
                 {
-                    a = SignificantFigure(a, 3);
+                    speed = SignificantFigure(speed, 3);
                 }
-                else if (a > 1)
+                else if (speed > 1)
                 {
-                    a = SignificantFigure(a, 3);
+                    speed = SignificantFigure(speed, 3);
                 }
-                return a.ToString();
+                return speed.ToString();
             }
             catch
             {
@@ -119,20 +119,20 @@ namespace FReport.Functions
             try
             {
                 // Same rules as the string overload, with 1 and above merged into one branch.
-                double a = Convert.ToDouble(obj);
-                if (a < 1)
+                double speed = Convert.ToDouble(obj);
+                if (speed < 1)
                 {
-                    a = SignificantFigure(a, 2);
-                    if (AfterPoint(a) > 3)
+                    speed = SignificantFigure(speed, 2);
+                    if (AfterPoint(speed) > 3)
                     {
-                        a = Math.Round(a, 3);
+                        speed = Math.Round(speed, 3);
                     }
                 }
-                else if (a >= 1)
+                else if (speed >= 1)
                 {
-                    a = SignificantFigure(a, 3);
+                    speed = SignificantFigure(speed, 3);
                 }
-                return a.ToString();
+                return speed.ToString();
             }
             catch
             {
@@ -149,27 +149,27 @@ namespace FReport.Functions
         {
             try
             {
-                double a = Convert.ToDouble(str);
-                int b;
+                double depth = Convert.ToDouble(str);
+                int wholeDepth;
                 // Depths of 100 and above are truncated to an integer, so 123.7 gives "123". From
                 // 5 up to 100 they keep one decimal, so 7.46 gives 7.5. Below 5 they keep two
                 // decimals, so 3.456 gives 3.46.
-                if (a >= 100)
+                if (depth >= 100)
                 {
-                    b = (int)a;
-                    return b.ToString();
+                    wholeDepth = (int)depth;
+                    return wholeDepth.ToString();
                 }
 
-                if (a >= 5)
+                if (depth >= 5)
                 {
-                    a = Math.Round(a, 1);
+                    depth = Math.Round(depth, 1);
                 }
                 else
                 {
-                    a = Math.Round(a, 2);
+                    depth = Math.Round(depth, 2);
                 }
 
-                return a.ToString();
+                return depth.ToString();
             }
             catch
             {
@@ -187,24 +187,24 @@ namespace FReport.Functions
             try
             {
                 // Same rules as the string overload.
-                double a = Convert.ToDouble(obj);
-                int b;
-                if (a >= 100)
+                double depth = Convert.ToDouble(obj);
+                int wholeDepth;
+                if (depth >= 100)
                 {
-                    b = (int)a;
-                    return b.ToString();
+                    wholeDepth = (int)depth;
+                    return wholeDepth.ToString();
                 }
 
-                if (a >= 5)
+                if (depth >= 5)
                 {
-                    a = Math.Round(a, 1);
+                    depth = Math.Round(depth, 1);
                 }
                 else
                 {
-                    a = Math.Round(a, 2);
+                    depth = Math.Round(depth, 2);
                 }
 
-                return a.ToString();
+                return depth.ToString();
             }
             catch
             {
@@ -221,25 +221,25 @@ namespace FReport.Functions
         {
             try
             {
-                double a = Convert.ToDouble(str);
+                double width = Convert.ToDouble(str);
                 // The width is first cut to three significant figures. Then it is held to at most
                 // one decimal at 5 and above, or two decimals below 5.
-                a = SignificantFigure(a, 3);
-                if (a >= 5)
+                width = SignificantFigure(width, 3);
+                if (width >= 5)
                 {
-                    if (AfterPoint(a) > 1)
+                    if (AfterPoint(width) > 1)
                     {
-                        a = Math.Round(a, 1);
+                        width = Math.Round(width, 1);
                     }
                 }
                 else
                 {
-                    if (AfterPoint(a) > 2)
+                    if (AfterPoint(width) > 2)
                     {
-                        a = Math.Round(a, 2);
+                        width = Math.Round(width, 2);
                     }
                 }
-                return a.ToString();
+                return width.ToString();
             }
             catch
             {
@@ -256,24 +256,24 @@ namespace FReport.Functions
         {
             try
             {
-                double a = Convert.ToDouble(obj);
+                double width = Convert.ToDouble(obj);
                 // Same rules as the string overload.
-                a = SignificantFigure(a, 3);
-                if (a >= 5)
+                width = SignificantFigure(width, 3);
+                if (width >= 5)
                 {
-                    if (AfterPoint(a) > 1)
+                    if (AfterPoint(width) > 1)
                     {
-                        a = Math.Round(a, 1);
+                        width = Math.Round(width, 1);
                     }
                 }
                 else
                 {
-                    if (AfterPoint(a) > 2)
+                    if (AfterPoint(width) > 2)
                     {
-                        a = Math.Round(a, 2);
+                        width = Math.Round(width, 2);
                     }
                 }
-                return a.ToString();
+                return width.ToString();
             }
             catch
             {
@@ -290,15 +290,15 @@ namespace FReport.Functions
         {
             try
             {
-                double a = Convert.ToDouble(str);
+                double discharge = Convert.ToDouble(str);
                 // The discharge is cut to three significant figures, then held to at most two
                 // decimals.
-                a = SignificantFigure(a, 3);
-                if (AfterPoint(a) > 2)
+                discharge = SignificantFigure(discharge, 3);
+                if (AfterPoint(discharge) > 2)
                 {
-                    a = Math.Round(a, 2);
+                    discharge = Math.Round(discharge, 2);
                 }
-                return a.ToString();
+                return discharge.ToString();
             }
             catch
             {
@@ -315,14 +315,14 @@ namespace FReport.Functions
         {
             try
             {
-                double a = Convert.ToDouble(obj);
+                double discharge = Convert.ToDouble(obj);
                 // Same rules as the string overload.
-                a = SignificantFigure(a, 3);
-                if (AfterPoint(a) > 2)
+                discharge = SignificantFigure(discharge, 3);
+                if (AfterPoint(discharge) > 2)
                 {
-                    a = Math.Round(a, 2);
+                    discharge = Math.Round(discharge, 2);
                 }
-                return a.ToString();
+                return discharge.ToString();
             }
             catch
             {
@@ -409,18 +409,18 @@ namespace FReport.Functions
             string data = "";
             try
             {
-                double a = Convert.ToDouble(str);
+                double speed = Convert.ToDouble(str);
                 // Values below 0.1 show three decimals and all others show two. The F format keeps
                 // trailing zeros, so 0.2 gives "0.20".
-                if (a < 0.1)
+                if (speed < 0.1)
                 {
-                    a = Math.Round(a, 3);
-                    data = a.ToString("F3");
+                    speed = Math.Round(speed, 3);
+                    data = speed.ToString("F3");
                 }
                 else
                 {
-                    a = Math.Round(a, 2);
-                    data = a.ToString("F2");
+                    speed = Math.Round(speed, 2);
+                    data = speed.ToString("F2");
                 }
             }
             catch
@@ -441,16 +441,16 @@ namespace FReport.Functions
             try
             {
                 // Same rules as the string overload.
-                double a = Convert.ToDouble(obj);
-                if (a < 0.1)
+                double speed = Convert.ToDouble(obj);
+                if (speed < 0.1)
                 {
-                    a = Math.Round(a, 3);
-                    data = a.ToString("F3");
+                    speed = Math.Round(speed, 3);
+                    data = speed.ToString("F3");
                 }
                 else
                 {
-                    a = Math.Round(a, 2);
-                    data = a.ToString("F2");
+                    speed = Math.Round(speed, 2);
+                    data = speed.ToString("F2");
                 }
             }
             catch
