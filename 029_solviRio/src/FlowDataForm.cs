@@ -142,14 +142,14 @@ namespace solviRio
             if (FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == FCollector.Functions.SurveyStatusType.Measuring
                 || FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == FCollector.Functions.SurveyStatusType.Paused)
             {
-                object o = surveyLine.CurHflowInfo;
+                object currentInfo = surveyLine.CurHflowInfo;
 
-                if (o != null)
+                if (currentInfo != null)
                 {
                     // While a survey is measuring or paused, only the ensembles counted so far by
                     // the current result's PingNum are plotted. Otherwise every record in
                     // HFlowRecordList is plotted.
-                    count = ((HFlowInfo)o).CurHResultData.PingNum;
+                    count = ((HFlowInfo)currentInfo).CurHResultData.PingNum;
                 }
             }
             else

@@ -12,131 +12,131 @@ namespace solviRio.SystemSet
     {
           public string FlowSpeedProcess(string str)  //计算流量数据进行有效数字处理
           {
-              string a = "";
-              decimal n;
-              string t;
-              decimal x;
-              string mstr;
-              string s;
+              string speedText = "";
+              decimal speedValue;
+              string magnitudeText;
+              decimal speedMagnitude;
+              string digits;
+              string formatted;
 
               try
               {
-                  a = "";//定义结果字符串
-                  n = Convert.ToDecimal(str);
-                  int m;
-                  x = Math.Abs(n);
+                  speedText = "";//定义结果字符串
+                  speedValue = Convert.ToDecimal(str);
+                  int decimalCount;
+                  speedMagnitude = Math.Abs(speedValue);
                   // A zero input returns an empty string rather than "0.00".
-                  if ((float)n == 0)
+                  if ((float)speedValue == 0)
                   {
-                      s = "";
+                      formatted = "";
                   }
                   //1.对平均速度做有效数字处理
                   //1.1 确定平均速度的量纲
-                  else if (x >= 1)//当流量平均值的绝对值>=1
+                  else if (speedMagnitude >= 1)//当流量平均值的绝对值>=1
                   {
                       //1.2对待处理的平均速度保留三位有效数字
-                      n = Convert.ToDecimal(SignificantFigure(n, 3));
+                      speedValue = Convert.ToDecimal(SignificantFigure(speedValue, 3));
                       //1.3将处理后的结果转化为字符串
-                      a = n.ToString();
+                      speedText = speedValue.ToString();
                       //1.4提取数字位数
-                      t = Math.Abs(n).ToString();
+                      magnitudeText = Math.Abs(speedValue).ToString();
                       //1.5 位数不足三位时补零
-                      if (a.Contains("."))
+                      if (speedText.Contains("."))
                       {
                           // Counts the digits without the point, so a rounded result such as 2.5
                           // has two digits and is padded to 2.50.
-                          mstr = t.Replace(".", "");
-                          if (mstr.Length == 2)
+                          digits = magnitudeText.Replace(".", "");
+                          if (digits.Length == 2)
                           {
-                              a = a + "0";
+                              speedText = speedText + "0";
                           }
-                          else if (mstr.Length == 1)
+                          else if (digits.Length == 1)
                           {
-                              a = a + "00";
+                              speedText = speedText + "00";
                           }
                       }
                       else
                       {
                           // A whole number is given a point and zeros up to three digits: 5
                           // becomes 5.00 and 15 becomes 15.0.
-                          if (t.Length == 1)
+                          if (magnitudeText.Length == 1)
                           {
-                              a = a + ".00";
+                              speedText = speedText + ".00";
                           }
-                          else if (t.Length == 2)
+                          else if (magnitudeText.Length == 2)
                           {
-                              a = a + ".0";
+                              speedText = speedText + ".0";
                           }
                       }
-                      s = a;
+                      formatted = speedText;
                   }
                   else // 当流量平均值的绝对值<1
                   {
-                      n = Convert.ToDecimal(SignificantFigure(n, 2));
-                      a = n.ToString();
-                      x = Math.Abs(n);
-                      if (x == 0)//处理后的值=0时
+                      speedValue = Convert.ToDecimal(SignificantFigure(speedValue, 2));
+                      speedText = speedValue.ToString();
+                      speedMagnitude = Math.Abs(speedValue);
+                      if (speedMagnitude == 0)//处理后的值=0时
                       {
-                          s = "0.00";
+                          formatted = "0.00";
                       }
                       else
                       {
-                          m = AfterPoint(n);
+                          decimalCount = AfterPoint(speedValue);
                           // Values below 0.1 are shown with three decimals and values from 0.1 up
                           // with two. For example, 0.05 becomes 0.050 and 0.3 becomes 0.30.
-                          if (x < 0.1m)
+                          if (speedMagnitude < 0.1m)
                           {
-                              if (m > 3)
+                              if (decimalCount > 3)
                               {
-                                  a = Math.Round(n, 3).ToString();
+                                  speedText = Math.Round(speedValue, 3).ToString();
                               }
-                              else if (m == 2)
+                              else if (decimalCount == 2)
                               {
-                                  a = a + "0";
+                                  speedText = speedText + "0";
                               }
                           }
                           else
                           {
-                              if (m > 2)
+                              if (decimalCount > 2)
                               {
-                                  a = Math.Round(n, 2).ToString();
+                                  speedText = Math.Round(speedValue, 2).ToString();
                               }
-                              else if (m == 1)
+                              else if (decimalCount == 1)
                               {
-                                  a = a + "0";
+                                  speedText = speedText + "0";
                               }
                           }
-                          s = a;
+                          formatted = speedText;
                       }
                   }
               }
               catch
               {
                   // A string that fails to parse returns an empty string instead of throwing.
-                  s = "";
+                  formatted = "";
               }
-              return s;
+              return formatted;
 
 
           }
         public string SignificantFigure(decimal e, int n) //提取有效数字
         {
-            double f;
-            decimal a;
-            f = Convert.ToDouble(e.ToString());
-            if (f == 0) //1.判断是否为0
+            double doubleValue;
+            decimal rounded;
+            doubleValue = Convert.ToDouble(e.ToString());
+            if (doubleValue == 0) //1.判断是否为0
             {
                 return "0.00";
             }
-            if (f > 1 || f < -1)
+            if (doubleValue > 1 || doubleValue < -1)
             {
                 // Decimals to keep are the requested figures minus the integer digits. For 12.345
                 // with 3 figures, floor(log10) is 1, so n = 1 and the result is 12.3.
-                n = n - (int)Math.Floor(Math.Log10(Math.Abs(f))) - 1;
+                n = n - (int)Math.Floor(Math.Log10(Math.Abs(doubleValue))) - 1;
             }
             else
             {
-                n = n + (int)Math.Floor(1 / Math.Log10(f));
+                n = n + (int)Math.Floor(1 / Math.Log10(doubleValue));
             }
             // Math.Round on a decimal takes only 0 to 28 decimals, so a negative count is raised
             // to 0. Integer digits beyond the requested figures are then kept whole: 12345 with 3
@@ -145,8 +145,8 @@ namespace solviRio.SystemSet
             {
                 n = 0;
             }  //负数：有效数字截取至整数部分；
-            a = Math.Round(e, n);
-            return (a).ToString();
+            rounded = Math.Round(e, n);
+            return (rounded).ToString();
         }
         /// <summary>
         /// Returns the number of characters after the point, so "0.050" gives 3 and "150" gives 0.
