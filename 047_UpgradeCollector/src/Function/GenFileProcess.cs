@@ -229,16 +229,16 @@ namespace UpgradeCollector.Function
             string[] files = Directory.GetFileSystemEntries(dir);
             for (int i = 0; i < files.Length; ++i)
             {
-                string p = files[i];
+                string entryPath = files[i];
                 // Any entry that is not a file is taken to be a folder and is deleted recursively.
-                if (File.Exists(p))//是文件
+                if (File.Exists(entryPath))//是文件
                 {
-                    File.Delete(p);
+                    File.Delete(entryPath);
                     continue;
                 }
                 else//是文件夹
                 {
-                    if (DeleteFolder(p) == false)
+                    if (DeleteFolder(entryPath) == false)
                         return false;
                     continue;
                 }
@@ -262,11 +262,11 @@ namespace UpgradeCollector.Function
             {
                 if (Directory.Exists(dir))//如果存在这个文件夹删除之 
                 {
-                    foreach (string d in Directory.GetFileSystemEntries(dir))
+                    foreach (string entryPath in Directory.GetFileSystemEntries(dir))
                     {
-                        if (File.Exists(d))
-                            File.Delete(d);//直接删除其中的文件  
-                        else if (DeleteFolder1(d) == false)//递归删除子文件夹    
+                        if (File.Exists(entryPath))
+                            File.Delete(entryPath);//直接删除其中的文件  
+                        else if (DeleteFolder1(entryPath) == false)//递归删除子文件夹    
                             return false;
                     }
                     // The recursive flag also removes anything left after the loop.
