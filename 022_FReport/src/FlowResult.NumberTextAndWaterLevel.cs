@@ -168,22 +168,22 @@ namespace FReport
             try
             {
                 string FlowSpeed = "";
-                decimal s1 = Convert.ToDecimal(str);
-                decimal s2 = Math.Abs(s1);
+                decimal speedValue = Convert.ToDecimal(str);
+                decimal speedMagnitude = Math.Abs(speedValue);
                 // A zero speed, or text that does not parse, gives an empty string.
-                if (Convert.ToBoolean((float)Convert.ToDouble(s1)))
+                if (Convert.ToBoolean((float)Convert.ToDouble(speedValue)))
                 {
                     // Speeds with magnitude of at least 1 keep 3 significant figures. The text is
                     // padded when rounding left fewer digits. Example: 2.5 rounds to "2.5", which
                     // has two digits, so "0" is appended and the result is "2.50".
-                    if (s2 >= 1 || s2 == 1)
+                    if (speedMagnitude >= 1 || speedMagnitude == 1)
                     {
-                        s1 = Convert.ToDecimal(SignificantFigure(s1, 3));
-                        FlowSpeed = s1.ToString();
-                        string s3 = Math.Abs(s1).ToString();
+                        speedValue = Convert.ToDecimal(SignificantFigure(speedValue, 3));
+                        FlowSpeed = speedValue.ToString();
+                        string magnitudeText = Math.Abs(speedValue).ToString();
                         if (FlowSpeed.Contains(Resources.strPoint))
                         {
-                            string digits = s3.Replace(Resources.strPoint, Resources.strNull);
+                            string digits = magnitudeText.Replace(Resources.strPoint, Resources.strNull);
                             if (digits.Length == 2)
                             {
                                 FlowSpeed += "0";
@@ -193,11 +193,11 @@ namespace FReport
                                 FlowSpeed += Resources.strMov;
                             }
                         }
-                        else if (s3.Length == 1)
+                        else if (magnitudeText.Length == 1)
                         {
                             FlowSpeed += Resources.strMov;
                         }
-                        else if (s3.Length == 2)
+                        else if (magnitudeText.Length == 2)
                         {
                             FlowSpeed += Resources.strMov;
                         }
@@ -208,23 +208,23 @@ namespace FReport
                         // Speeds below 1 in magnitude are first cut to 2 significant figures. The
                         // trailing decimals are then fixed by size: at most 3 for |v| <= 0.1, and
                         // 2 above that.
-                        s1 = Convert.ToDecimal(SignificantFigure(s1, 2));
-                        FlowSpeed = s1.ToString();
-                        s2 = Math.Abs(s1);
+                        speedValue = Convert.ToDecimal(SignificantFigure(speedValue, 2));
+                        FlowSpeed = speedValue.ToString();
+                        speedMagnitude = Math.Abs(speedValue);
                         // If rounding drove the value to zero, Resources.strNull is returned
                         // instead of "0".
-                        if (s2 == 0)
+                        if (speedMagnitude == 0)
                         {
                             SpeedStr = Resources.strNull;
                         }
                         else
                         {
-                            int count = AfterPoint(s1);
-                            if (s2 <= 0.1M)
+                            int count = AfterPoint(speedValue);
+                            if (speedMagnitude <= 0.1M)
                             {
                                 if (count > 3)
                                 {
-                                    FlowSpeed = Math.Round(s1, 3).ToString();
+                                    FlowSpeed = Math.Round(speedValue, 3).ToString();
                                 }
                                 else if (count == 2)
                                 {
@@ -235,7 +235,7 @@ namespace FReport
                             {
                                 if (count > 2)
                                 {
-                                    FlowSpeed = Math.Round(s1, 2).ToString();
+                                    FlowSpeed = Math.Round(speedValue, 2).ToString();
                                 }
                                 else if (count == 1)
                                 {
@@ -409,13 +409,13 @@ namespace FReport
         {
             //时间在范围内
             bool found = false;
-            int b, c, result = 10000;
+            int endCompare, gapMinutes, result = 10000;
             // The list must be non-empty. A time equal to the first or last reading is treated as
             // out of range, because both comparisons are strict.
             int startCompare = DateTime.Compare(time, timeList[0]);
             //计算时间差
-            b = DateTime.Compare(time, timeList[timeList.Count - 1]);
-            if (startCompare > 0 && b < 0)
+            endCompare = DateTime.Compare(time, timeList[timeList.Count - 1]);
+            if (startCompare > 0 && endCompare < 0)
             {
                 foreach (var item in timeList)
                 {
@@ -428,12 +428,12 @@ namespace FReport
                         // Only the Hours and Minutes parts are used, so seconds are ignored.
                         // Within one day the gap is at most 1439, which is always below the
                         // starting 10000.
-                        c = Math.Abs(timeSpanHour * 60 + timeSpanMini);
+                        gapMinutes = Math.Abs(timeSpanHour * 60 + timeSpanMini);
                         // The strict < keeps the earliest of equally near readings, because the
                         // list is sorted ascending.
-                        if (c < result)
+                        if (gapMinutes < result)
                         {
-                            result = c;
+                            result = gapMinutes;
                             key = item;
                             found = true;
                         }
@@ -444,13 +444,13 @@ namespace FReport
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void TimeJuge(DateTime date, List<string> result, bool flag)
+        private void TimeJuge(DateTime date, List<string> result, bool isStart)
         {
-            int a, b, c, d = 10000;
+            int endCompare, b, gapMinutes, closestGap = 10000;
             int startCompare = DateTime.Compare(date, Convert.ToDateTime(result[0]));
             //计算时间差
-            a = DateTime.Compare(date, Convert.ToDateTime(result[result.Count - 1]));
-            if (startCompare > 0 && a < 0)
+            endCompare = DateTime.Compare(date, Convert.ToDateTime(result[result.Count - 1]));
+            if (startCompare > 0 && endCompare < 0)
             {
                 foreach (var item in result)
                 {
@@ -459,19 +459,19 @@ namespace FReport
                     {
                         int timeSpanHour = (date - Convert.ToDateTime(item)).Hours;
                         int timeSpanMini = (date - Convert.ToDateTime(item)).Minutes;
-                        c = Math.Abs(timeSpanHour * 60 + timeSpanMini);
-                        if (c < d)
+                        gapMinutes = Math.Abs(timeSpanHour * 60 + timeSpanMini);
+                        if (gapMinutes < closestGap)
                         {
-                            d = c;
+                            closestGap = gapMinutes;
                         }
                     }
                 }
             }
             else
             {
-                // flag picks the message: true reports the start time, and false reports the end
+                // isStart picks the message: true reports the start time, and false reports the end
                 // time.
-                if (flag)
+                if (isStart)
                 {
                     MessageBox.Show(Resources.strStartWaterLevelErr);
                 }
