@@ -391,10 +391,10 @@ namespace DeviceConnect
         {
             // DataReceived runs on a thread-pool thread, not the UI thread; every control change
             // from here must go through Invoke.
-            string sisomething=_port.ReadExisting();
+            string newText=_port.ReadExisting();
             // Replies arrive in fragments, so text accumulates in rcvStr until a handler finds a
             // complete reply and clears it.
-            rcvStr.Append(sisomething);
+            rcvStr.Append(newText);
 
             // The state decides which parser sees the buffer; it must be set before the matching
             // command is written or the reply is lost.
@@ -424,23 +424,23 @@ namespace DeviceConnect
             }
         }
 
-        private void OnSearchData(string e)
+        private void OnSearchData(string received)
         {
             // The search starts at the echoed command, so older text still in the buffer is
             // skipped.
-            int iStart = e.IndexOf("SYSTEM EXECUTE DISC 15");
+            int iStart = received.IndexOf("SYSTEM EXECUTE DISC 15");
             if (iStart == -1)
             {
                 return;
             }
 
-            int iEnd = e.IndexOf("REPLY_END", iStart);
+            int iEnd = received.IndexOf("REPLY_END", iStart);
             if (iEnd == -1)
             {
                 return;
             }
 
-            string lpszBuff = e.Substring(iStart, iEnd - iStart);
+            string lpszBuff = received.Substring(iStart, iEnd - iStart);
             MatchCollection mc = Regex.Matches(lpszBuff, "ADDRESS_PATTERN", RegexOptions.Compiled);
             if (mc.Count != 0)
             {
@@ -460,9 +460,9 @@ namespace DeviceConnect
             autoEvent.Set();
         }
 
-        private void OnNameData(string e)
+        private void OnNameData(string received)
         {
-            int iStart = e.IndexOf("NAME_REPLY");
+            int iStart = received.IndexOf("NAME_REPLY");
             if (iStart == -1)
             {
                 return;
@@ -470,14 +470,14 @@ namespace DeviceConnect
 
             // On REPLY_FAIL the waiting loop is released, but parsing goes on, so a buffer holding
             // both markers may Set twice and skip the next address's wait.
-            int iEnd = e.IndexOf("REPLY_FAIL", iStart);
+            int iEnd = received.IndexOf("REPLY_FAIL", iStart);
             if (iEnd != -1)
             {
                 rcvStr.Remove(0, rcvStr.Length);
                 autoEvent.Set();
             }
 
-            iEnd = e.IndexOf("REPLY_END", iStart);
+            iEnd = received.IndexOf("REPLY_END", iStart);
             if (iEnd == -1)
             {
                 return;
@@ -485,7 +485,7 @@ namespace DeviceConnect
 
             // The name is matched only between NAME_REPLY and REPLY_END, so a name from a later
             // reply in the same buffer is not taken.
-            string lpszBuff = e.Substring(iStart, iEnd - iStart);
+            string lpszBuff = received.Substring(iStart, iEnd - iStart);
             Match matchName = Regex.Match(lpszBuff, "NAME_PATTERN", RegexOptions.Compiled);
             if (matchName.Success && IsHandleCreated)
             {
@@ -523,24 +523,24 @@ namespace DeviceConnect
             autoEvent.Set();
         }
 
-        private void OnConnectData(string e)
+        private void OnConnectData(string received)
         {
-            int iStart = e.IndexOf("CALL ");
+            int iStart = received.IndexOf("CALL ");
             if (iStart == -1)
             {
                 return;
             }
 
             // Each marker is searched after the echoed CALL; the buffer is cleared on the first
-            // two but the method continues with the old string e.
-            int iPos = e.IndexOf("CONNECT_STATE", iStart);
+            // two but the method continues with the old received string.
+            int iPos = received.IndexOf("CONNECT_STATE", iStart);
             if (iPos != -1)
             {
                 ShowStatus(Resources.ConnectState);
                 rcvStr.Remove(0, rcvStr.Length);
             }
 
-            iPos = e.IndexOf("REPLY_FAIL", iStart);
+            iPos = received.IndexOf("REPLY_FAIL", iStart);
             if (iPos != -1)
             {
                 ShowStatus(Resources.ConnectFailed);
@@ -549,7 +549,7 @@ namespace DeviceConnect
 
             // Only CONNECTED re-enables the buttons; after REPLY_FAIL they stay disabled until
             // Stop is pressed.
-            iPos = e.IndexOf("CONNECTED", iStart);
+            iPos = received.IndexOf("CONNECTED", iStart);
             if (iPos == -1)
             {
                 return;
@@ -563,15 +563,15 @@ namespace DeviceConnect
             }
         }
 
-        private void OnCheckData(string e)
+        private void OnCheckData(string received)
         {
-            int iCmd = e.IndexOf("RESET");
+            int iCmd = received.IndexOf("RESET");
             if (iCmd == -1)
             {
                 return;
             }
 
-            int iFail = e.IndexOf("CHECK_FAIL", iCmd);
+            int iFail = received.IndexOf("CHECK_FAIL", iCmd);
             if (iFail == -1)
             {
                 return;

@@ -100,8 +100,8 @@ namespace DeviceConnect
                     // Length before the append, which marks where the new block starts so it can
                     // be coloured afterwards.
                     Int32 start = showBox.Text.Length;
-                    string text = GetGpsDate(showType, data, null);
-                    showBox.AppendText(text);
+                    string resultBlock = GetGpsDate(showType, data, null);
+                    showBox.AppendText(resultBlock);
                     showBox.ScrollToCaret();//滚动条滚动到最下面
 
                     if (isInvalid)
@@ -110,7 +110,7 @@ namespace DeviceConnect
                         // find the end of the time line. If the next '\r' is at index 12, the
                         // selection covers 11 characters starting at start + 1, so only the time
                         // line turns red.
-                        Int32 index = text.IndexOf('\r', 1);
+                        Int32 index = resultBlock.IndexOf('\r', 1);
                         if (index > 2)
                         {
                             showBox.Select(start + 1, index - 1);
@@ -121,7 +121,7 @@ namespace DeviceConnect
                     {
                         // Moves the caret past the new block so the next append does not pick up
                         // an earlier selection or colour.
-                        showBox.SelectionStart = start + text.Length;
+                        showBox.SelectionStart = start + resultBlock.Length;
                     }
                 }));
 
@@ -132,8 +132,8 @@ namespace DeviceConnect
         /// gps接收数据时触发
         /// </summary>
         /// <param name="e">gps数据</param>
-        /// <param name="h">原始数据</param>
-        private void gpsDevice_GetNewDataEvent(DeviceDriver.GpsDriver.GpsDataEx e, byte[] h)
+        /// <param name="rawData">原始数据</param>
+        private void gpsDevice_GetNewDataEvent(DeviceDriver.GpsDriver.GpsDataEx e, byte[] rawData)
         {
             // Data events arrive from the device side, and Invoke needs a window handle, so data
             // that arrives before the handle exists is dropped.
@@ -143,7 +143,7 @@ namespace DeviceConnect
             Invoke(new EventHandler(delegate
             {
                 //设置真实数据
-                showBox.AppendText(GetGpsDate(showType, e, h));
+                showBox.AppendText(GetGpsDate(showType, e, rawData));
                 showBox.SelectionStart = showBox.Text.Length;
                 showBox.ScrollToCaret();//滚动条滚动到最下面
 

@@ -162,7 +162,7 @@ namespace DeviceConnect
 
         private bool OpenPpsPort()
         {
-            bool flag = false;
+            bool opened = false;
             // An empty pulse port means the pulse shares the message port, so there is nothing to
             // open here and the open goes on.
             if (_PPSConfig.PPSPort == "")
@@ -177,24 +177,24 @@ namespace DeviceConnect
                 if (!serialPortPps.IsOpen)
                 {
                     MessageBox.Show(Properties.Resources.raFhFq24xY());
-                    flag = false;
+                    opened = false;
                 }
                 else
                 {
-                    flag = true;
+                    opened = true;
                 }
             }
             catch
             {
                 MessageBox.Show(Properties.Resources.raFhFq24xY());
-                flag = false;
+                opened = false;
             }
-            return flag;
+            return opened;
         }
 
         private bool OpenPpsDevice()
         {
-            bool flag = false;
+            bool opened = false;
             try
             {
                 // A new device object is made on each open, so handlers must be detached from the
@@ -205,8 +205,8 @@ namespace DeviceConnect
                 // separator; an empty port gives a string starting with that separator.
                 this.PPSDeviceFlag.DeviceSetting = (this._PPSConfig.ZDAPort + Properties.Resources.h2jeYuSwiv + this._PPSConfig.ZDABaudRate);
 
-                flag = this.PPSDeviceFlag.Open();
-                if (flag)
+                opened = this.PPSDeviceFlag.Open();
+                if (opened)
                 {
                     this.PPSDeviceFlag.OnData += new HCollector.FunctionClass.ReceiveEx<PPSZDADriver, PPSZDAProtocol>.DataDispatched(this.OnDataDispatched);
                     PPSZDAProtocol.GetNewDataHandle GetNewDataHandle = new PPSZDAProtocol.GetNewDataHandle(this.OnNewPpsInfo);
@@ -219,33 +219,33 @@ namespace DeviceConnect
                     {
                         ((SystemSerialPort)this.PPSDeviceFlag.Comm)._innerComm.PinChanged += new SerialPinChangedEventHandler(this.OnPinChanged);
                     }
-                    flag = true;
+                    opened = true;
                 }
                 else
                 {
                     MessageBox.Show(Properties.Resources.NixoIookf4());
-                    flag = false;
+                    opened = false;
                 }
             }
             catch
             {
                 MessageBox.Show(Properties.Resources.NixoIookf4());
-                flag = false;
+                opened = false;
             }
-            return flag;
+            return opened;
         }
 
         private void btnOpen_Click(object sender, EventArgs e)
         {
             // The pulse port is opened first; if the device then fails to open, the pulse port is
             // closed again below so a retry can open it.
-            bool flag = OpenPpsPort();
-            if (!flag)
+            bool opened = OpenPpsPort();
+            if (!opened)
             {
                 return;
             }
-            flag = OpenPpsDevice();
-            if (flag)
+            opened = OpenPpsDevice();
+            if (opened)
             {
                 cmbPpsBaudRate.Enabled = false;
                 cmbZdaBaudRate.Enabled = false;
@@ -265,8 +265,8 @@ namespace DeviceConnect
 
         private void btnClose_Click(object sender, EventArgs e)
         {
-            bool flag = PPSDeviceFlag.Comm.IsOpen;
-            if (flag)
+            bool portOpen = PPSDeviceFlag.Comm.IsOpen;
+            if (portOpen)
             {
                 PPSDeviceFlag.OnData -= new HCollector.FunctionClass.ReceiveEx<PPSZDADriver, PPSZDAProtocol>.DataDispatched(this.OnDataDispatched);
                 PPSZDAProtocol.GetNewDataHandle GetNewDataHandle = new PPSZDAProtocol.GetNewDataHandle(this.OnNewPpsInfo);
@@ -280,8 +280,8 @@ namespace DeviceConnect
 
 
 
-            flag = serialPortPps.IsOpen;
-            if (flag)
+            portOpen = serialPortPps.IsOpen;
+            if (portOpen)
             {
                 serialPortPps.Close();
             }
@@ -460,8 +460,7 @@ namespace DeviceConnect
 
         private void rbAscii_CheckedChanged(object sender, EventArgs e)
         {
-            bool flag = this.rbAscii.Checked;
-            if (flag)
+            if (this.rbAscii.Checked)
             {
                 _PPSType = MessageType.AscII;
 
@@ -472,8 +471,7 @@ namespace DeviceConnect
 
         private void rbResult_CheckedChanged(object sender, EventArgs e)
         {
-            bool flag = this.rbResult.Checked;
-            if (flag)
+            if (this.rbResult.Checked)
             {
                 _PPSType = MessageType.Result;
 

@@ -83,9 +83,9 @@ namespace DeviceConnect
         /// <summary>
         /// 窗口加载事件
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="h"></param>
-        private void PRHForm_Load(object e, EventArgs h)
+        private void PRHForm_Load(object sender, EventArgs e)
         {
             this.LoadPortNames();
             this.LoadBaudRates();
@@ -106,9 +106,9 @@ namespace DeviceConnect
         /// <summary>
         /// 窗口关闭事件
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="h"></param>
-        private void PRHForm_FormClosing(object e, FormClosingEventArgs h)
+        private void PRHForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Handlers are removed before closing, so data that is already queued is not appended
             // to a form that is being torn down.
@@ -260,9 +260,9 @@ namespace DeviceConnect
         /// <summary>
         /// 通讯端口发生改变
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="h"></param>
-        private void PortChanged(object e, EventArgs h)
+        private void PortChanged(object sender, EventArgs e)
         {
             // Index 0 is always the "none" entry added by LoadPortNames, stored as an empty name
             // that OpenCom refuses.
@@ -271,27 +271,27 @@ namespace DeviceConnect
         /// <summary>
         /// 波特率发生改变
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="h"></param>
-        private void BaudRateChanged(object e, EventArgs h)
+        private void BaudRateChanged(object sender, EventArgs e)
         {
             this.seting.BaudRate = (int)this.cmbBaudRate.SelectedItem;
         }
         /// <summary>
         /// 航向姿态仰角类型选项改变
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="h"></param>
-        private void cmbDeviceType_SelectedIndexChanged(object e, EventArgs h)
+        private void cmbDeviceType_SelectedIndexChanged(object sender, EventArgs e)
         {
             this.seting.DeviceType = (PRHMessageType)((DeviceTypeIndex)this.cmbDeviceType.SelectedItem).Obj;
         }
         /// <summary>
         /// 打开端口按键
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="h"></param>
-        private void OpenCom(object e, EventArgs h)
+        private void OpenCom(object sender, EventArgs e)
         {
             if (this.seting.PortName == "")
             {
@@ -338,9 +338,9 @@ namespace DeviceConnect
         /// <summary>
         /// 关闭端口按键
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="h"></param>
-        private void CloseCom(object e, EventArgs h)
+        private void CloseCom(object sender, EventArgs e)
         {
             this.pgqPRH.OnData -= Compass_OnData;
             this.gps.OnData -= Gps_OnData;
@@ -458,9 +458,9 @@ namespace DeviceConnect
         /// <summary>
         /// 显示格式选项改变
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="h"></param>
-        private void cbFrmString_CheckedChanged(object e, EventArgs h)
+        private void cbFrmString_CheckedChanged(object sender, EventArgs e)
         {
             // Only new data follows the new format; text already shown stays as it was.
             if (this.cbFrmString.Checked)
@@ -472,9 +472,9 @@ namespace DeviceConnect
         /// <summary>
         /// 设置按键
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="h"></param>
-        private void OpenSetPort(object e, EventArgs h)
+        private void OpenSetPort(object sender, EventArgs e)
         {
             var form = new SetPortForm(seting.Settings);
             // The port settings change only when the dialog returns OK; a cancel keeps the old
@@ -485,12 +485,12 @@ namespace DeviceConnect
         /// <summary>
         /// 波特率测试窗体
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="h"></param>
-        private void OpenBaudRateForm(object e, EventArgs h)
+        private void OpenBaudRateForm(object sender, EventArgs e)
         {
             // The port is closed first so that the baud-rate test can open it itself.
-            this.CloseCom(e, h);
+            this.CloseCom(sender, e);
             var form = new BaundRateTestForm(null, null, seting);
             form.ShowDialog();
         }

@@ -426,7 +426,7 @@ namespace DeviceConnect
             HiMaxSys.ProjectTask.SaveParam(HiMaxSys.CurrentProjectPath);
         }
 
-        private void Comm_OnDataReceive(SounderInfo m, byte[] commData)
+        private void Comm_OnDataReceive(SounderInfo sounderInfo, byte[] commData)
         {
             // Data may arrive before the window exists or after it is destroyed, and Invoke needs
             // a created handle.
@@ -447,15 +447,15 @@ namespace DeviceConnect
                 richTextBox1.SelectionStart = richTextBox1.Text.Length;
                 richTextBox1.ScrollToCaret();
 
-                richTextBox2.AppendText(FormatDepth(m));
+                richTextBox2.AppendText(FormatDepth(sounderInfo));
                 richTextBox2.SelectionStart = richTextBox2.Text.Length;
                 richTextBox2.ScrollToCaret();
 
                 // The lamp goes green only when the first quality flag is 1 and the message
                 // carries a depth type. A null or empty Quality array counts as no fix.
-                if (null != m.Quality && 0 < m.Quality.Length && m.Quality[0] == 1)
+                if (null != sounderInfo.Quality && 0 < sounderInfo.Quality.Length && sounderInfo.Quality[0] == 1)
                 {
-                    SetFixState(m.Type != SounderInfo.SounderDataType.None);
+                    SetFixState(sounderInfo.Type != SounderInfo.SounderDataType.None);
                 }
                 else
                 {
@@ -516,21 +516,21 @@ namespace DeviceConnect
         /// Dual-frequency data reads Depth and Quality at indices 0 and 1, and the other types read
         /// index 0. Type None yields an empty string.
         /// </summary>
-        private string FormatDepth(SounderInfo m)
+        private string FormatDepth(SounderInfo sounderInfo)
         {
             StringBuilder sb = new StringBuilder();
-            if (m.Type == SounderInfo.SounderDataType.HighFrequency)
+            if (sounderInfo.Type == SounderInfo.SounderDataType.HighFrequency)
             {
                 // A quality value of 0 inserts the "have not" text before the quality word.
-                sb.AppendLine(Resources.FORMAT_REVEIVE + m.Depth[0].ToString("0.00") + Resources.FORMAT_METER + (0 == m.Quality[0] ? Resources.FORMAT_HAVE_NOT : "") + Resources.FORMAT_QUALITY);
+                sb.AppendLine(Resources.FORMAT_REVEIVE + sounderInfo.Depth[0].ToString("0.00") + Resources.FORMAT_METER + (0 == sounderInfo.Quality[0] ? Resources.FORMAT_HAVE_NOT : "") + Resources.FORMAT_QUALITY);
             }
-            else if (m.Type == SounderInfo.SounderDataType.LowFrequency)
+            else if (sounderInfo.Type == SounderInfo.SounderDataType.LowFrequency)
             {
-                sb.AppendLine(Resources.FORMAT_REVEIVE2 + m.Depth[0].ToString("0.00") + Resources.FORMAT_METER + (0 == m.Quality[0] ? Resources.FORMAT_HAVE_NOT : "") + Resources.FORMAT_QUALITY);
+                sb.AppendLine(Resources.FORMAT_REVEIVE2 + sounderInfo.Depth[0].ToString("0.00") + Resources.FORMAT_METER + (0 == sounderInfo.Quality[0] ? Resources.FORMAT_HAVE_NOT : "") + Resources.FORMAT_QUALITY);
             }
-            else if (m.Type == SounderInfo.SounderDataType.DualFrequency)
+            else if (sounderInfo.Type == SounderInfo.SounderDataType.DualFrequency)
             {
-                sb.AppendLine(Resources.FORMAT_REVEIVE + m.Depth[0].ToString("0.00") + Resources.FORMAT_METER + (0 == m.Quality[0] ? Resources.FORMAT_HAVE_NOT : "") + ", " + Resources.FORMAT_REVEIVE2 + m.Depth[1].ToString("0.00") + Resources.FORMAT_METER + (0 == m.Quality[1] ? Resources.FORMAT_HAVE_NOT : "") + Resources.FORMAT_QUALITY);
+                sb.AppendLine(Resources.FORMAT_REVEIVE + sounderInfo.Depth[0].ToString("0.00") + Resources.FORMAT_METER + (0 == sounderInfo.Quality[0] ? Resources.FORMAT_HAVE_NOT : "") + ", " + Resources.FORMAT_REVEIVE2 + sounderInfo.Depth[1].ToString("0.00") + Resources.FORMAT_METER + (0 == sounderInfo.Quality[1] ? Resources.FORMAT_HAVE_NOT : "") + Resources.FORMAT_QUALITY);
             }
             return sb.ToString();
         }

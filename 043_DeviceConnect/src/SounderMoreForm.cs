@@ -119,15 +119,15 @@ namespace DeviceConnect
 			base.DialogResult = DialogResult.OK;
 		}
 
-		private void ShowParams(UserDefinedParams e)
+		private void ShowParams(UserDefinedParams userParams)
 		{
 			// The name always starts from the resource default, not from the passed-in value.
 			this.txt_Name.Text = Resources.UserDefinedName;
-			this.ShowDataHead(e);
-			this.ShowDataEnd(e);
-			this.ShowDataType(e);
-			this.ShowDataUnit(e);
-			this.ShowErrorParams(e);
+			this.ShowDataHead(userParams);
+			this.ShowDataEnd(userParams);
+			this.ShowDataType(userParams);
+			this.ShowDataUnit(userParams);
+			this.ShowErrorParams(userParams);
 		}
 		
 		/// <summary>
@@ -152,7 +152,7 @@ namespace DeviceConnect
 			return true;
 		}
 
-		private void ShowDataHead(UserDefinedParams e)
+		private void ShowDataHead(UserDefinedParams userParams)
 		{
 			this.cmb_Custom.Items.Add("Head1");
 			this.cmb_Custom.Items.Add("Head2");
@@ -161,45 +161,45 @@ namespace DeviceConnect
 			this.cmb_Custom.Items.Add("Head5");
 			this.cmb_Custom.Items.Add(Resources.Custom);
 			// With no stored head, the first item is used.
-			if (e._dataHead == null)
+			if (userParams._dataHead == null)
 			{
 				this.cmb_Custom.SelectedIndex = 0;
 				return;
 			}
-			string @string = "";
-			if (e._dataHead.Length != 0)
+			string headText = "";
+			if (userParams._dataHead.Length != 0)
 			{
-				@string = Encoding.ASCII.GetString(e._dataHead);
+				headText = Encoding.ASCII.GetString(userParams._dataHead);
 			}
 			// The stored head is matched by its ASCII text against the fixed items. If it matches
 			// none of them, the last item (Custom) is selected and the text is copied into the
 			// custom box, so Custom must stay last.
-			int num = this.cmb_Custom.Items.IndexOf(@string);
-			if (num != -1)
+			int itemIndex = this.cmb_Custom.Items.IndexOf(headText);
+			if (itemIndex != -1)
 			{
-				this.cmb_Custom.SelectedIndex = num;
+				this.cmb_Custom.SelectedIndex = itemIndex;
 			}
 			else
 			{
 				this.cmb_Custom.SelectedIndex = this.cmb_Custom.Items.Count - 1;
-				this.txt_UserCustom.Text = @string;
+				this.txt_UserCustom.Text = headText;
 			}
 		}
 
-		private void ShowDataEnd(UserDefinedParams e)
+		private void ShowDataEnd(UserDefinedParams userParams)
 		{
 			this.cmb_EndType.Items.Add(Resources.EndCRLF);
 			this.cmb_EndType.Items.Add(Resources.EndCR);
 			this.cmb_EndType.Items.Add(Resources.EndLF);
 			this.cmb_EndType.Items.Add(Resources.Custom);
-			if (e._dataEnd == null)
+			if (userParams._dataEnd == null)
 			{
 				this.cmb_EndType.SelectedIndex = 0;
 				return;
 			}
 			// The line ending is compared against CRLF, then CR, then LF. Because lengths are
 			// compared first, CR never matches CRLF.
-			if (this.BytesEqual(e._dataEnd, new byte[]
+			if (this.BytesEqual(userParams._dataEnd, new byte[]
 			{
 				13,
 				10
@@ -208,7 +208,7 @@ namespace DeviceConnect
 				this.cmb_EndType.SelectedIndex = 0;
 				return;
 			}
-			if (this.BytesEqual(e._dataEnd, new byte[]
+			if (this.BytesEqual(userParams._dataEnd, new byte[]
 			{
 				13
 			}))
@@ -216,7 +216,7 @@ namespace DeviceConnect
 				this.cmb_EndType.SelectedIndex = 1;
 				return;
 			}
-			if (this.BytesEqual(e._dataEnd, new byte[]
+			if (this.BytesEqual(userParams._dataEnd, new byte[]
 			{
 				10
 			}))
@@ -227,13 +227,13 @@ namespace DeviceConnect
 			// A line ending that is not CRLF, CR or LF is shown as Custom. An empty array selects
 			// Custom but leaves the box blank.
 			this.cmb_EndType.SelectedIndex = this.cmb_EndType.Items.Count - 1;
-			if (e._dataEnd.Length != 0)
+			if (userParams._dataEnd.Length != 0)
 			{
-				this.txt_EndOther.Text = Encoding.ASCII.GetString(e._dataEnd);
+				this.txt_EndOther.Text = Encoding.ASCII.GetString(userParams._dataEnd);
 			}
 		}
 		
-		private void ShowDataType(UserDefinedParams e)
+		private void ShowDataType(UserDefinedParams userParams)
 		{
 			this.cmb_HexDatatype.Items.Add(Resources.DataType1);
 			this.cmb_HexDatatype.Items.Add(Resources.DataType2);
@@ -241,50 +241,50 @@ namespace DeviceConnect
 			// The data type enum starts at 1 while the list starts at 0, so a value of 2 selects
 			// index 1. Any value below 1 gives a negative index, and the first entry is then used
 			// instead.
-			this.cmb_HexDatatype.SelectedIndex = (int)e._dataType - 1;
+			this.cmb_HexDatatype.SelectedIndex = (int)userParams._dataType - 1;
 			if (this.cmb_HexDatatype.SelectedIndex < 0)
 			{
 				this.cmb_HexDatatype.SelectedIndex = 0;
 			}
 		}
 
-		private void ShowDataUnit(UserDefinedParams e)
+		private void ShowDataUnit(UserDefinedParams userParams)
 		{
 			this.cmb_UnitType.Items.Add(Resources.Unit1);
 			this.cmb_UnitType.Items.Add(Resources.Unit2);
 			this.cmb_UnitType.Items.Add(Resources.Unit3);
 			// The unit is stored as the list index itself, with no shift, so the order of the
 			// three unit items must match the stored values.
-			this.cmb_UnitType.SelectedIndex = e._dataUnit;
+			this.cmb_UnitType.SelectedIndex = userParams._dataUnit;
 		}
 
-		private void ShowErrorParams(UserDefinedParams e)
+		private void ShowErrorParams(UserDefinedParams userParams)
 		{
-			this.num_HighBegin_Start.Value = e._indexHighError;
+			this.num_HighBegin_Start.Value = userParams._indexHighError;
 			// A marker byte of 255 means the value has no error marker, so the box is left empty.
 			// GetParams turns an empty box back into 255, so both directions must keep this rule.
-			if (e._highError == 255)
+			if (userParams._highError == 255)
 			{
 				this.txt_HighError.Text = "";
 			}
 			else
 			{
 				// This is the reverse of the byte taken in GetParams: 69 is shown as "E".
-				this.txt_HighError.Text = ((char)e._highError).ToString();
+				this.txt_HighError.Text = ((char)userParams._highError).ToString();
 			}
-			this.num_HighBegin.Value = e._indexHighBegin;
-			this.num_HighLenth_Start.Value = e._indexHighLenth;
-			this.num_LowError_Start.Value = e._indexLowError;
-			if (e._lowError == 255)
+			this.num_HighBegin.Value = userParams._indexHighBegin;
+			this.num_HighLenth_Start.Value = userParams._indexHighLenth;
+			this.num_LowError_Start.Value = userParams._indexLowError;
+			if (userParams._lowError == 255)
 			{
 				this.txt_LowError.Text = "";
 			}
 			else
 			{
-				this.txt_LowError.Text = ((char)e._lowError).ToString();
+				this.txt_LowError.Text = ((char)userParams._lowError).ToString();
 			}
-			this.num_LowBegin.Value = e._indexLowBegin;
-			this.num_LowLenth_Start.Value = e._indexLowLenth;
+			this.num_LowBegin.Value = userParams._indexLowBegin;
+			this.num_LowLenth_Start.Value = userParams._indexLowLenth;
 		}
 
 		private UserDefinedParams GetParams()
