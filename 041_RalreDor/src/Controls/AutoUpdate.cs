@@ -79,9 +79,9 @@ namespace RalreDor.Controls
         {
             if (formMove)
             {
-                Point temp = Control.MousePosition;
-                temp.Offset(this.formPoint.X, this.formPoint.Y);
-                this.Location = temp;
+                Point newLocation = Control.MousePosition;
+                newLocation.Offset(this.formPoint.X, this.formPoint.Y);
+                this.Location = newLocation;
             }
         }
 
@@ -99,9 +99,9 @@ namespace RalreDor.Controls
                 // border. For example, a click at (30,10) with a 4-pixel border gives (-34,-14).
                 // MouseMove then adds this to the screen cursor, so at (500,300) the form moves to
                 // (466,286).
-                int w = -e.X - SystemInformation.FrameBorderSize.Width;
-                int h = -e.Y - SystemInformation.FrameBorderSize.Height;
-                this.formPoint = new Point(w, h);
+                int offsetX = -e.X - SystemInformation.FrameBorderSize.Width;
+                int offsetY = -e.Y - SystemInformation.FrameBorderSize.Height;
+                this.formPoint = new Point(offsetX, offsetY);
                 formMove = true;
             }
         }
@@ -512,7 +512,7 @@ namespace RalreDor.Controls
                                 int length = repalceFiles.Length;
                                 string newDirectory = Application.StartupPath;
                                 bool newTemp = true;
-                                int temp1 = 0;
+                                int stagedCount = 0;
                                 for (int i = 0; i < length; i++)
                                 {
                                     string dir = Path.GetDirectoryName(repalceFiles[i]);
@@ -522,32 +522,33 @@ namespace RalreDor.Controls
                                     {
                                         // Files flagged by IsUpdateFile are staged under
                                         // CacheDirectory\temp rather than copied over the
-                                        // application. temp1 counts them for the restart decision.
+                                        // application. stagedCount counts them for the restart
+                                        // decision.
                                         if (InfoArrange.IsUpdateFile(repalceFiles[i]))
                                         {
-                                            string temp = UpdateInfoSys.Instance.CacheDirectory + @"\temp";
+                                            string stagingDir = UpdateInfoSys.Instance.CacheDirectory + @"\temp";
                                             // The temp folder is emptied once per install, on the
                                             // first staged file. Leftovers from an earlier run
                                             // therefore do not mix in.
                                             if (newTemp)
                                             {
-                                                if (Directory.Exists(temp))
+                                                if (Directory.Exists(stagingDir))
                                                 {
                                                     //清空文件夹目录下文件
-                                                    GenFileProcess.DeleteFolder1(temp);
+                                                    GenFileProcess.DeleteFolder1(stagingDir);
                                                 }
                                                 newTemp = false;
                                             }
                                             // Only the caches prefix is swapped. For example,
                                             // <caches>\bin becomes <CacheDirectory>\temp\bin,
                                             // keeping the package's subfolder layout.
-                                            string newDir = dir.Replace(caches, temp);
+                                            string newDir = dir.Replace(caches, stagingDir);
                                             if (!Directory.Exists(newDir))
                                             {
                                                 Directory.CreateDirectory(newDir);
                                             }
                                             GenFileProcess.CopyFile(repalceFiles[i], newDir);
-                                            temp1++;
+                                            stagedCount++;
                                         }
                                         else
                                         {
@@ -577,7 +578,7 @@ namespace RalreDor.Controls
                                 // Staged files need an outside step, so the window ends in Finish
                                 // and the restart launches the batch file. With none staged, the
                                 // install is complete and only closing is offered.
-                                if (temp1 > 0)
+                                if (stagedCount > 0)
                                 {
                                     UpdateInfoSys.Instance.IsOutStart = true;
                                     SetProcessInformation(Resources.strPleaseContinueTip, false);

@@ -101,18 +101,18 @@ namespace RalreDor.Controls
 
         private void pbxClose_Paint(object sender, PaintEventArgs e)
         {
-            PictureBox b = (PictureBox)sender;
-            Pen p = null;
+            PictureBox closeBox = (PictureBox)sender;
+            Pen borderPen = null;
             if (actived)
             {
-                p = new Pen(System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.ActiveCaption));
+                borderPen = new Pen(System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.ActiveCaption));
             }
             else
             {
-                p = new Pen(System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.Window));
+                borderPen = new Pen(System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.Window));
             }
 
-            e.Graphics.DrawRectangle(p, e.ClipRectangle.X, e.ClipRectangle.Y,
+            e.Graphics.DrawRectangle(borderPen, e.ClipRectangle.X, e.ClipRectangle.Y,
                 e.ClipRectangle.X + e.ClipRectangle.Width - 1, e.ClipRectangle.Y + e.ClipRectangle.Height - 1);
         }
 

@@ -270,8 +270,8 @@ namespace RalreDor.Controls
                         for (Int32 i = 0; i < selectedPack.SHA1.Length; i++)
                         {
                             string source = selectedPack.SHA1.Substring(i, 1);
-                            string obj = localHash.Substring(i, 1);
-                            if (source.Equals(obj))
+                            string localDigit = localHash.Substring(i, 1);
+                            if (source.Equals(localDigit))
                             {
                                 ValidAndShowDownloadInfo(i + 1, localHash.Length);
                             }
@@ -699,16 +699,16 @@ namespace RalreDor.Controls
                 }
 
                 lblTips.Text = Resources.strIsLoading + dot;
-                Int32 t = (Int32)tmRefresh.Tag;
-                if (t == 0)
+                Int32 ticksLeft = (Int32)tmRefresh.Tag;
+                if (ticksLeft == 0)
                 {                   
                     startGetWaresInfo();
                     tmRefresh.Tag = -1;
                 }
-                else if (t > 0)
+                else if (ticksLeft > 0)
                 {
-                    t -= 1;
-                    tmRefresh.Tag = t;
+                    ticksLeft -= 1;
+                    tmRefresh.Tag = ticksLeft;
                 }
             }
             else if (status == 1)
