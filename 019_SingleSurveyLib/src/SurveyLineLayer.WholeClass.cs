@@ -141,29 +141,29 @@ namespace SingleSurveyLib
         public override void Invalidate()
         {
             // The mark size in pixels is clamped to 0..100.
-            int n = (int)coordLayer.GetScreenLength(currentDisplay.RectSize);//计算标记矩形大小
-            if (n < 0)
+            int screenLength = (int)coordLayer.GetScreenLength(currentDisplay.RectSize);//计算标记矩形大小
+            if (screenLength < 0)
             {
-                n = 0;
+                screenLength = 0;
             }
-            if (n > 100)
+            if (screenLength > 100)
             {
-                n = 100;
+                screenLength = 100;
             }
-            drawPointSize = n;
+            drawPointSize = screenLength;
 
             // The minimum record spacing is at least 5 px and never smaller than the mark size;
             // for example, a mark size of 8 with a spacing of 3 gives 8.
-            n = (int)coordLayer.GetScreenLength(currentDisplay.ShowSpace);//计算记录最小间距指标
-            if (n < 5)
+            screenLength = (int)coordLayer.GetScreenLength(currentDisplay.ShowSpace);//计算记录最小间距指标
+            if (screenLength < 5)
             {
-                n = 5;
+                screenLength = 5;
             }
-            if (n < drawPointSize)
+            if (screenLength < drawPointSize)
             {
-                n = drawPointSize;
+                screenLength = drawPointSize;
             }
-            drawPointSpace = n;
+            drawPointSpace = screenLength;
 
             // Select only sees records drawn after this point, because the background pass refills
             // the list.
@@ -711,20 +711,20 @@ namespace SingleSurveyLib
             int oldFont = WindowsAPI.GDI.SelectObject(hdc, font);
             int oldBrush = WindowsAPI.GDI.SelectObject(hdc, WindowsAPI.GDI.GetStockObject(WindowsAPI.GDI.NULL_BRUSH));
             WindowsAPI.RECT rect = new WindowsAPI.RECT();
-            string text = sr.MarkNumber.ToString();
+            string markText = sr.MarkNumber.ToString();
             // The first DrawText only measures the text. Its width and height centre the second
             // call, with 2 px of padding at each side and 4 px in height.
-            WindowsAPI.GDI.DrawText(hdc, text, StringStream.GetByteCount(text), ref rect, DT_CALCRECT | DT_NOCLIP | DT_SINGLELINE);
+            WindowsAPI.GDI.DrawText(hdc, markText, StringStream.GetByteCount(markText), ref rect, DT_CALCRECT | DT_NOCLIP | DT_SINGLELINE);
 
-            int w = rect.Right - rect.Left;
-            int h = rect.Bottom - rect.Top;
+            int textWidth = rect.Right - rect.Left;
+            int textHeight = rect.Bottom - rect.Top;
 
-            rect.Left = pt.X - w / 2 - 2;
-            rect.Right = pt.X + w / 2 + 2;
+            rect.Left = pt.X - textWidth / 2 - 2;
+            rect.Right = pt.X + textWidth / 2 + 2;
             rect.Top = pt.Y + drawPointSize;
-            rect.Bottom = pt.Y + drawPointSize + h + 4;
+            rect.Bottom = pt.Y + drawPointSize + textHeight + 4;
 
-            WindowsAPI.GDI.DrawText(hdc, text, StringStream.GetByteCount(text), ref rect, DT_CENTER | DT_VCENTER | DT_SINGLELINE | DT_NOCLIP);
+            WindowsAPI.GDI.DrawText(hdc, markText, StringStream.GetByteCount(markText), ref rect, DT_CENTER | DT_VCENTER | DT_SINGLELINE | DT_NOCLIP);
             WindowsAPI.GDI.SelectObject(hdc, oldBrush);
             WindowsAPI.GDI.SelectObject(hdc, oldFont);
             WindowsAPI.GDI.DeleteObject(font);
@@ -736,7 +736,6 @@ namespace SingleSurveyLib
         {
             int oldColor = WindowsAPI.GDI.SetTextColor(hdc, color);
             int bkMode = WindowsAPI.GDI.SetBkMode(hdc, 0);
-            string text = lineName;
             int textSize = drawPointSize;
             if (textSize < 13)
             {
@@ -751,17 +750,17 @@ namespace SingleSurveyLib
 
             WindowsAPI.RECT rect = new WindowsAPI.RECT();
             // Measures the text first, the same way DrawMarkNumber does.
-            WindowsAPI.GDI.DrawText(hdc, text, StringStream.GetByteCount(text), ref rect, DT_CALCRECT | DT_NOCLIP | DT_SINGLELINE);
+            WindowsAPI.GDI.DrawText(hdc, lineName, StringStream.GetByteCount(lineName), ref rect, DT_CALCRECT | DT_NOCLIP | DT_SINGLELINE);
 
-            int w = rect.Right - rect.Left;
-            int h = rect.Bottom - rect.Top;
+            int textWidth = rect.Right - rect.Left;
+            int textHeight = rect.Bottom - rect.Top;
 
-            rect.Left = pt.X - w / 2 - 2;
-            rect.Right = pt.X + w / 2 + 2;
+            rect.Left = pt.X - textWidth / 2 - 2;
+            rect.Right = pt.X + textWidth / 2 + 2;
             rect.Top = pt.Y;
-            rect.Bottom = pt.Y + h + 4;
+            rect.Bottom = pt.Y + textHeight + 4;
 
-            WindowsAPI.GDI.DrawText(hdc, text, StringStream.GetByteCount(text), ref rect, DT_CENTER | DT_VCENTER | DT_SINGLELINE | DT_NOCLIP);
+            WindowsAPI.GDI.DrawText(hdc, lineName, StringStream.GetByteCount(lineName), ref rect, DT_CENTER | DT_VCENTER | DT_SINGLELINE | DT_NOCLIP);
             WindowsAPI.GDI.SelectObject(hdc, bkMode);
             WindowsAPI.GDI.SelectObject(hdc, oldObj);
             WindowsAPI.GDI.DeleteObject(font);
@@ -787,7 +786,7 @@ namespace SingleSurveyLib
             {
                 SurveyLine[] lines = surveyLineManager.SurveyLines;
                 int i = lines.Length - 1;
-                int n;
+                int cellsToDraw;
                 SingleRecord[] sr;
 
                 SurveyLine line;
@@ -806,14 +805,14 @@ namespace SingleSurveyLib
                         int rectSize = 0;
                         if (Contain(line.ShowRect, ref rectSize))
                         {
-                            n = line.CellsCount;
+                            cellsToDraw = line.CellsCount;
                             // A line that is smaller on screen than the minimum spacing is reduced
                             // to its first cell.
                             if (rectSize < drawPointSpace)
                             {
-                                n = 1;
+                                cellsToDraw = 1;
                             }
-                            int j = n - 1;
+                            int j = cellsToDraw - 1;
                             while (j >= 0)
                             {
                                 if (restartDrawLayer)
