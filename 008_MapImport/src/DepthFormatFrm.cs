@@ -72,42 +72,42 @@ namespace MapImport
             {
                 using (StreamReader read = new StreamReader(userDepthFile))
                 {
-                    string s = read.ReadLine();
+                    string line = read.ReadLine();
                     //信息格式配置。
                     {
                         List<ComboxItem> list = new List<ComboxItem>();
 
-                        string[] fs = s.Split(',');
+                        string[] fieldNames = line.Split(',');
                         int c;
-                        for (int i = 0; i < fs.Length; i++)
+                        for (int i = 0; i < fieldNames.Length; i++)
                         {
                             // SaveFormat ends every name with a comma, so the last split field is
                             // empty and is skipped here.
-                            if (fs[i] == "") continue;
-                            DepthAttr attr = (DepthAttr)Enum.Parse(typeof(DepthAttr), fs[i]);
-                            ComboxItem r = null;
+                            if (fieldNames[i] == "") continue;
+                            DepthAttr attr = (DepthAttr)Enum.Parse(typeof(DepthAttr), fieldNames[i]);
+                            ComboxItem matchedItem = null;
                             // The same ComboxItem instances shown in listBoxAttr are reused, so
                             // the mode list holds the same objects that buttonAdd would add.
-                            for (c = 0; r == null && c < attrItems.Length; c++) if ((DepthAttr)attrItems[c].Data == attr) r = attrItems[c];
-                            if (r != null) list.Add(r);
+                            for (c = 0; matchedItem == null && c < attrItems.Length; c++) if ((DepthAttr)attrItems[c].Data == attr) matchedItem = attrItems[c];
+                            if (matchedItem != null) list.Add(matchedItem);
                         }
 
                         listBoxMode.Items.AddRange(list.ToArray());
                     }
-                    s = read.ReadLine();
+                    line = read.ReadLine();
                     //分割符配置。
-                    if (s.Length > 0)
+                    if (line.Length > 0)
                     {
                         int c;
-                        ComboxItem r = null;
+                        ComboxItem matchedItem = null;
                         // A saved separator that matches one of the fixed choices selects it. Any
                         // other character selects Other and is shown in the text box.
-                        for (c = 0; r == null && c < separatorItems.Length; c++) if (separatorItems[c].Data.ToString()[0] == s[0]) r = separatorItems[c];
-                        if (r != null) comboBoxSeparator.SelectedItem = r;
+                        for (c = 0; matchedItem == null && c < separatorItems.Length; c++) if (separatorItems[c].Data.ToString()[0] == line[0]) matchedItem = separatorItems[c];
+                        if (matchedItem != null) comboBoxSeparator.SelectedItem = matchedItem;
                         else
                         {
                             comboBoxSeparator.SelectedItem = separatorItems[3];
-                            textBoxSeparator.Text = s.Substring(0, 1);
+                            textBoxSeparator.Text = line.Substring(0, 1);
                         }
                     }
                 }

@@ -40,7 +40,7 @@ namespace FlowSurvey
     private static bool ApplicationRuningEnvironmentDetect()
     {
       bool result = false;
-      StartReminderForm f = null;
+      StartReminderForm reminder = null;
 
       // Environment.Version reports the CLR version, not the framework release, so 4.x covers
       // every .NET Framework 4 build; only CLR 2.0 hosts reach the reminder.
@@ -52,18 +52,18 @@ namespace FlowSurvey
       if (GetLastTipSetting())
         return true;
 
-      f = new StartReminderForm();
+      reminder = new StartReminderForm();
       try
       {
-        f.ShowDialog();
+        reminder.ShowDialog();
         // Closing the reminder any way other than OK, including the window close box, counts as
         // cancel and quits.
-        if (f.DialogResult == DialogResult.OK)
+        if (reminder.DialogResult == DialogResult.OK)
           result = true;
       }
       finally
       {
-        if (f != null) f.Dispose();
+        if (reminder != null) reminder.Dispose();
       }
       return result;
     }

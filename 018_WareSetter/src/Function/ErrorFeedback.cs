@@ -248,19 +248,19 @@ namespace WareSetter.Function
         {
             // Multiplies (byte + 1) over the 16 GUID bytes. Each factor is between 1 and 256, so
             // the product quickly exceeds long range and wraps, because the default context is
-            // unchecked. If all bytes were 0, i would stay 1.
-            long i = 1;
+            // unchecked. If all bytes were 0, product would stay 1.
+            long product = 1;
             Guid guid = Guid.NewGuid();
             byte[] bytes = guid.ToByteArray();
             for (int j = 0; j < bytes.Length; j++)
             {
-                i *= ((byte)bytes.GetValue(j) + 1);
+                product *= ((byte)bytes.GetValue(j) + 1);
             }
 
             // Subtracting Ticks usually makes the value negative. "{0:x}" then prints its 64-bit
             // two's complement, as 16 hex digits. This id is only informational and is not
             // guaranteed to be unique.
-            return string.Format("{0:x}", i - DateTime.Now.Ticks);
+            return string.Format("{0:x}", product - DateTime.Now.Ticks);
         }
 
         /// <summary>

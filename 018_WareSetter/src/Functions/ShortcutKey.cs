@@ -117,11 +117,11 @@ namespace WareSetter.Functions
             {
                 // Two items are equal only when both the key and the modifier set match exactly.
                 // Ctrl+S therefore does not match Ctrl+Shift+S.
-                if (!(obj is KeyItem e))
+                if (!(obj is KeyItem other))
                     return false;
-                if (HotKey != e.HotKey)
+                if (HotKey != other.HotKey)
                     return false;
-                if (ComKey != e.ComKey)
+                if (ComKey != other.ComKey)
                     return false;
                 return true;
             }
