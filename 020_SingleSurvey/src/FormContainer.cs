@@ -263,13 +263,13 @@ namespace SingleSurvey
         /// <summary>
         /// 重新定义布局
         /// </summary>
-        private void SurveyForm_LayoutChange(string str)
+        private void SurveyForm_LayoutChange(string layoutName)
         {
             this.dockPanel.SuspendLayout(true);
 
             CloseAllContents();
 
-            layoutPersistor.CurDisplay.CurrentLayoutName = str;
+            layoutPersistor.CurDisplay.CurrentLayoutName = layoutName;
 
             configFile = layoutPersistor.GetCurrentLayoutFilePath();
 
@@ -307,13 +307,13 @@ namespace SingleSurvey
         /// <summary>
         /// 保存布局
         /// </summary>
-        private void SurveyForm_SaveLayoutFile(string str)
+        private void SurveyForm_SaveLayoutFile(string layoutName)
         {
             layoutPersistor.IsSaveLayout = true;
 
-            configFile = layoutPersistor.GetLayoutFileDir(str);
+            configFile = layoutPersistor.GetLayoutFileDir(layoutName);
 
-            layoutPersistor.CurDisplay.CurrentLayoutName = str;
+            layoutPersistor.CurDisplay.CurrentLayoutName = layoutName;
 
             if (layoutPersistor.IsSaveLayout && SurveyMainForm.IsSave)
                 dockPanel.SaveAsXml(configFile);

@@ -218,9 +218,9 @@ namespace SingleSurvey
 #endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void SurveyMainForm_GetNewData(GPSInfo obj)
+        private void SurveyMainForm_GetNewData(GPSInfo gpsInfo)
         {
-            Position_GetNewData(obj);
+            Position_GetNewData(gpsInfo);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

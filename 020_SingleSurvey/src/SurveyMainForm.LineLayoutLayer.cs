@@ -96,9 +96,9 @@ namespace SingleSurvey
 
             // The layer's Tag is the shared point list read by lineLayoutLayer_RedrawEvent; it is
             // refilled in place so that handler keeps the same list instance.
-            List<PointXY> temp = (List<PointXY>)lineLayoutLayer.Tag;
-            temp.Clear();
-            temp.AddRange(points);
+            List<PointXY> layoutPoints = (List<PointXY>)lineLayoutLayer.Tag;
+            layoutPoints.Clear();
+            layoutPoints.AddRange(points);
             lineLayoutLayer.Redraw();
             chartLayersViewer.CursorLayer.Tag = null;
             chartLayersViewer.CursorLayer.Invalidate();
@@ -118,9 +118,9 @@ namespace SingleSurvey
 
             // A circle centre replaces any line points, so the redraw shows a single square
             // marker.
-            List<PointXY> temp = (List<PointXY>)lineLayoutLayer.Tag;
-            temp.Clear();
-            temp.Add(pos);
+            List<PointXY> layoutPoints = (List<PointXY>)lineLayoutLayer.Tag;
+            layoutPoints.Clear();
+            layoutPoints.Add(pos);
 
             lineLayoutLayer.Redraw();
             chartLayersViewer.CursorLayer.Tag = null;
@@ -214,23 +214,23 @@ namespace SingleSurvey
         /// </summary>
         private void lineLayoutLayer_RedrawEvent(object sender, EventArgs e)
         {
-            List<PointXY> temp = (List<PointXY>)lineLayoutLayer.Tag;
+            List<PointXY> layoutPoints = (List<PointXY>)lineLayoutLayer.Tag;
             IntPtr hdc = lineLayoutLayer.LayerDC;
 
             // With n points, each point gets a square and each adjacent pair a segment: 3 points
             // draw 3 squares and 2 segments.
-            if (temp.Count > 1)
+            if (layoutPoints.Count > 1)
             {
-                DrawLineElement2(hdc, temp[0]);
-                for (int i = 1; i < temp.Count; i++)
+                DrawLineElement2(hdc, layoutPoints[0]);
+                for (int i = 1; i < layoutPoints.Count; i++)
                 {
-                    DrawLineElement2(hdc, temp[i]);
-                    DrawLineElement2(hdc, temp[i - 1], temp[i]);
+                    DrawLineElement2(hdc, layoutPoints[i]);
+                    DrawLineElement2(hdc, layoutPoints[i - 1], layoutPoints[i]);
                 }
             }
-            else if (temp.Count == 1)
+            else if (layoutPoints.Count == 1)
             {
-                DrawLineElement2(hdc, temp[0]);
+                DrawLineElement2(hdc, layoutPoints[0]);
             }
         }
 

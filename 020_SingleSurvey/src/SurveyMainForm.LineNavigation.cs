@@ -206,7 +206,7 @@ namespace SingleSurvey
         /// <param name="e"></param>
         protected void NavigationStateChange(object sender, UserEventArgs e)
         {
-            string str;
+            string configPath;
             #region 单机版时读取设备偏移
             //判断是否为单机版
             if (HiMaxSys.SoftwareType == HiMaxType.SingleSurvey)
@@ -214,8 +214,8 @@ namespace SingleSurvey
                 // In the single-survey build the device offset is reloaded from the config file on
                 // every navigation state change. MeasureDirection 1 and 2 choose between the two
                 // work configurations, and any other value means no offset.
-                str = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "SysCfg\\CorrectEngine.cfg");
-                deceiveConfigXML.ReadXML(str);
+                configPath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "SysCfg\\CorrectEngine.cfg");
+                deceiveConfigXML.ReadXML(configPath);
                 if (HiMaxSys.MeasureDirection == 1)
                 {
                     OffsetX = deceiveConfigXML.cfgWork1.DevicePosx;

@@ -14,7 +14,7 @@ namespace SingleSurvey
         /// </summary>
         private string GetEA440FormatString(object obj, int marknum)
         {
-            string text = "";
+            string sentence = "";
             TrackRecord trackRecord = null;
             SingleRecord singleRecord = null;
             if (obj is TrackRecord)
@@ -22,16 +22,16 @@ namespace SingleSurvey
                 trackRecord = obj as TrackRecord;
                 // Track records carry no depth, so this line stops after the longitude and has no
                 // depth fields.
-                text = "$FALEA," + marknum + "," + trackRecord.Time.ToLongTimeString() + "," + trackRecord.SampleB.ToString("0.000000000") + "," + trackRecord.SampleL.ToString("0.000000000") + "\r\n";
+                sentence = "$FALEA," + marknum + "," + trackRecord.Time.ToLongTimeString() + "," + trackRecord.SampleB.ToString("0.000000000") + "," + trackRecord.SampleL.ToString("0.000000000") + "\r\n";
             }
             else
             {
                 singleRecord = (obj as SingleRecord);
                 // Both depth values are written in one line, each preceded by an "M" unit field
                 // and an empty field.
-                text = "$FALEA," + marknum + "," + singleRecord.Time.ToLongTimeString() + "," + singleRecord.SampleB.ToString("0.000000000") + "," + singleRecord.SampleL.ToString("0.000000000") + ",M,," + singleRecord.SampleDepthH.ToString("0.000") + ",M,," + singleRecord.SampleDepthL.ToString("0.000") + "\r\n";
+                sentence = "$FALEA," + marknum + "," + singleRecord.Time.ToLongTimeString() + "," + singleRecord.SampleB.ToString("0.000000000") + "," + singleRecord.SampleL.ToString("0.000000000") + ",M,," + singleRecord.SampleDepthH.ToString("0.000") + ",M,," + singleRecord.SampleDepthL.ToString("0.000") + "\r\n";
             }
-            return text;
+            return sentence;
         }
 
         /// <summary>
@@ -146,42 +146,42 @@ namespace SingleSurvey
 
         private string GetGGUFormatString(object obj)
         {
-            string text = "";
+            string sentence = "";
             TrackRecord trackRecord = null;
             SingleRecord singleRecord = null;
             if (obj is TrackRecord)
             {
                 trackRecord = (obj as TrackRecord);
-                text = "$SDGGU,13," + trackRecord.SampleNorth.ToString("0.000000") + "," + trackRecord.SampleEast.ToString("0.000000") + "," + trackRecord.Time.ToString("o") + ",";
+                sentence = "$SDGGU,13," + trackRecord.SampleNorth.ToString("0.000000") + "," + trackRecord.SampleEast.ToString("0.000000") + "," + trackRecord.Time.ToString("o") + ",";
             }
             else
             {
                 singleRecord = (obj as SingleRecord);
-                text = "$SDGGU,13," + singleRecord.SampleNorth.ToString("0.000000") + "," + singleRecord.SampleEast.ToString("0.000000") + "," + singleRecord.Time.ToString("o") + ",";
+                sentence = "$SDGGU,13," + singleRecord.SampleNorth.ToString("0.000000") + "," + singleRecord.SampleEast.ToString("0.000000") + "," + singleRecord.Time.ToString("o") + ",";
             }
             // The body ends with a comma and no '*' because GetCheckedString appends the checksum
             // and line ending.
-            return GetCheckedString(text);
+            return GetCheckedString(sentence);
         }
 
         private string GetGXYFormatString(object obj)
         {
-            string text = "";
+            string sentence = "";
             TrackRecord trackRecord = null;
             SingleRecord singleRecord = null;
             if (obj is TrackRecord)
             {
                 trackRecord = (obj as TrackRecord);
-                text = "$SDGXY,15," + trackRecord.SampleNorth.ToString("0.000000000") + "," + trackRecord.SampleEast.ToString("0.000000000") + "," + trackRecord.Time.ToString("o") + ",";
+                sentence = "$SDGXY,15," + trackRecord.SampleNorth.ToString("0.000000000") + "," + trackRecord.SampleEast.ToString("0.000000000") + "," + trackRecord.Time.ToString("o") + ",";
             }
             else
             {
                 singleRecord = (obj as SingleRecord);
-                text = "$SDGXY,15," + singleRecord.SampleNorth.ToString("0.000000000") + "," + singleRecord.SampleEast.ToString("0.000000000") + "," + singleRecord.Time.ToString("o") + ",";
+                sentence = "$SDGXY,15," + singleRecord.SampleNorth.ToString("0.000000000") + "," + singleRecord.SampleEast.ToString("0.000000000") + "," + singleRecord.Time.ToString("o") + ",";
             }
             // Same framing as the GGU sentence, but coordinates carry nine decimals instead of
             // six.
-            return GetCheckedString(text);
+            return GetCheckedString(sentence);
         }
 
         /// <summary>

@@ -34,7 +34,7 @@ namespace SingleSurvey
                 }
                 OutPutFormat format = outFormat.OutFormat;
 
-                string str;
+                string sentence;
                 byte[] cmdSend;
 
                 // Inside this switch, "continue" moves on to the next output and "break" only
@@ -63,16 +63,16 @@ namespace SingleSurvey
                         }
                         // The offset sentence is sent exactly as getGGAOffset returns it, with no
                         // line ending added here.
-                        str = getGGAOffset(GGAString);
-                        cmdSend = Encoding.ASCII.GetBytes(str);
+                        sentence = getGGAOffset(GGAString);
+                        cmdSend = Encoding.ASCII.GetBytes(sentence);
                         outFormat.UdpClient.Send(cmdSend, cmdSend.Length, outFormat.SendPoint);
                         OutPutUdpMarkStr(outFormat);
                         break;
                     case OutPutFormat.HDSFIX:
                         // With a mark number of 12 this sends "[#FIX,12]", with no line ending on
                         // the network path.
-                        str = "[#FIX," + markNumber.ToString() + "]";
-                        cmdSend = Encoding.ASCII.GetBytes(str);
+                        sentence = "[#FIX," + markNumber.ToString() + "]";
+                        cmdSend = Encoding.ASCII.GetBytes(sentence);
                         outFormat.UdpClient.Send(cmdSend, cmdSend.Length, outFormat.SendPoint);
                         OutPutUdpMarkStr(outFormat);
                         break;
@@ -88,56 +88,56 @@ namespace SingleSurvey
                         if (usvData != null)
                             list.AddRange(usvData);
 
-                        byte[] m = list.ToArray();
-                        outFormat.UdpClient.Send(m, m.Length, outFormat.SendPoint);
+                        byte[] datagram = list.ToArray();
+                        outFormat.UdpClient.Send(datagram, datagram.Length, outFormat.SendPoint);
                         OutPutUdpMarkStr(outFormat);
 
                         break;
                     case OutPutFormat.xyhzv:
                         // The xyhzv form is the only one that also takes the speed field dspeed.
                         // The other x/y forms use only the record and the output's SelectMode.
-                        str = GetxyhzvFormatString(obj,outFormat.SelectMode,dspeed);
-                        byte[] xyhzvStr = Encoding.ASCII.GetBytes(str);
+                        sentence = GetxyhzvFormatString(obj,outFormat.SelectMode,dspeed);
+                        byte[] xyhzvStr = Encoding.ASCII.GetBytes(sentence);
                         outFormat.UdpClient.Send(xyhzvStr, xyhzvStr.Length, outFormat.SendPoint);
                         OutPutUdpMarkStr(outFormat);
                         break;
 
                     case OutPutFormat.xyhz:
-                        str = GetxyhzFormatString(obj, outFormat.SelectMode);
-                        byte[] xyhzStr = Encoding.ASCII.GetBytes(str);
+                        sentence = GetxyhzFormatString(obj, outFormat.SelectMode);
+                        byte[] xyhzStr = Encoding.ASCII.GetBytes(sentence);
                         outFormat.UdpClient.Send(xyhzStr, xyhzStr.Length, outFormat.SendPoint);
                         OutPutUdpMarkStr(outFormat);
                         break;
 
                     case OutPutFormat.txyzh:
-                        str = GetTimexyhzFormatString(obj, outFormat.SelectMode);
-                        byte[] txyzhStr = Encoding.ASCII.GetBytes(str);
+                        sentence = GetTimexyhzFormatString(obj, outFormat.SelectMode);
+                        byte[] txyzhStr = Encoding.ASCII.GetBytes(sentence);
                         outFormat.UdpClient.Send(txyzhStr, txyzhStr.Length, outFormat.SendPoint);
                         OutPutUdpMarkStr(outFormat);
                         break;
                     case OutPutFormat.xyhzdss:
-                        str = GetxyhzdssFormatString(obj, outFormat.SelectMode);
-                        byte[] xyhzdssStr = Encoding.ASCII.GetBytes(str);
+                        sentence = GetxyhzdssFormatString(obj, outFormat.SelectMode);
+                        byte[] xyhzdssStr = Encoding.ASCII.GetBytes(sentence);
                         outFormat.UdpClient.Send(xyhzdssStr, xyhzdssStr.Length, outFormat.SendPoint);
                         OutPutUdpMarkStr(outFormat);
                         break;
 
                     case OutPutFormat.GXY:
-                        str = GetGXYFormatString(obj);
-                        byte[] gxyStr = Encoding.ASCII.GetBytes(str);
+                        sentence = GetGXYFormatString(obj);
+                        byte[] gxyStr = Encoding.ASCII.GetBytes(sentence);
                         outFormat.UdpClient.Send(gxyStr, gxyStr.Length, outFormat.SendPoint);
                         OutPutUdpMarkStr(outFormat);
                         break;
                     case OutPutFormat.GGU:
-                        str = GetGGUFormatString(obj);
-                        byte[] gguStr = Encoding.ASCII.GetBytes(str);
+                        sentence = GetGGUFormatString(obj);
+                        byte[] gguStr = Encoding.ASCII.GetBytes(sentence);
                         outFormat.UdpClient.Send(gguStr, gguStr.Length, outFormat.SendPoint);
                         OutPutUdpMarkStr(outFormat);
                         break;
                     case OutPutFormat.EA440:
                         // EA440 is the only record-based format that also carries the mark number.
-                        str = GetEA440FormatString(obj, markNumber);
-                        byte[] ea440Str = Encoding.ASCII.GetBytes(str);
+                        sentence = GetEA440FormatString(obj, markNumber);
+                        byte[] ea440Str = Encoding.ASCII.GetBytes(sentence);
                         outFormat.UdpClient.Send(ea440Str, ea440Str.Length, outFormat.SendPoint);
                         OutPutUdpMarkStr(outFormat);
                         break;
@@ -208,7 +208,7 @@ namespace SingleSurvey
                     continue;
                 }
                 OutPutFormat format = outFormat.OutFormat;
-                string str;
+                string sentence;
 
                 switch (format)
                 {
@@ -227,16 +227,16 @@ namespace SingleSurvey
                         {
                             continue;
                         }
-                        str = getGGAOffset(GGAString);
+                        sentence = getGGAOffset(GGAString);
                         // On serial, the line ending comes from WriteLine and the port's NewLine.
-                        outFormat.CurSerialPort.WriteLine(str);
+                        outFormat.CurSerialPort.WriteLine(sentence);
                         OutPutMarkStr(outFormat);
                         break;
                     case OutPutFormat.HDSFIX:
                         // Same "[#FIX,n]" text as the network path, ending with the port's
                         // NewLine.
-                        str = "[#FIX," + markNumber.ToString() + "]";
-                        outFormat.CurSerialPort.WriteLine(str);
+                        sentence = "[#FIX," + markNumber.ToString() + "]";
+                        outFormat.CurSerialPort.WriteLine(sentence);
                         OutPutMarkStr(outFormat);
                         break;
                     case OutPutFormat.All:
@@ -248,49 +248,49 @@ namespace SingleSurvey
                         if (usvData != null)
                             list.AddRange(usvData);
 
-                        byte[] m = list.ToArray();
+                        byte[] datagram = list.ToArray();
                         // Serial sends the same concatenation as the network path, then a "\r\n"
                         // line through WriteLine. When all three parts are null, only that line
                         // ending is written.
-                        outFormat.CurSerialPort.Write(m, 0, m.Length);
+                        outFormat.CurSerialPort.Write(datagram, 0, datagram.Length);
                         // The port's NewLine follows the "\r\n" written here.
                         outFormat.CurSerialPort.WriteLine("\r\n");
                         OutPutMarkStr(outFormat);
                         break;
                     case OutPutFormat.xyhzv:
-                        str = GetxyhzvFormatString(obj, outFormat.SelectMode, dspeed);
-                        outFormat.CurSerialPort.WriteLine(str);
+                        sentence = GetxyhzvFormatString(obj, outFormat.SelectMode, dspeed);
+                        outFormat.CurSerialPort.WriteLine(sentence);
                         OutPutMarkStr(outFormat);
                         break;
                     case OutPutFormat.xyhz:
-                        str = GetxyhzFormatString(obj, outFormat.SelectMode);
-                        outFormat.CurSerialPort.WriteLine(str);
+                        sentence = GetxyhzFormatString(obj, outFormat.SelectMode);
+                        outFormat.CurSerialPort.WriteLine(sentence);
                         OutPutMarkStr(outFormat);
                         break;
                     case OutPutFormat.txyzh:
-                        str = GetTimexyhzFormatString(obj, outFormat.SelectMode);
-                        outFormat.CurSerialPort.WriteLine(str);
+                        sentence = GetTimexyhzFormatString(obj, outFormat.SelectMode);
+                        outFormat.CurSerialPort.WriteLine(sentence);
                         OutPutMarkStr(outFormat);
                         break;
                     case OutPutFormat.xyhzdss:
-                        str = GetxyhzdssFormatString(obj, outFormat.SelectMode);
-                        outFormat.CurSerialPort.WriteLine(str);
+                        sentence = GetxyhzdssFormatString(obj, outFormat.SelectMode);
+                        outFormat.CurSerialPort.WriteLine(sentence);
                         OutPutMarkStr(outFormat);
                         break;
 
                     case OutPutFormat.GXY:
-                        str = GetGXYFormatString(obj);
-                        outFormat.CurSerialPort.WriteLine(str);
+                        sentence = GetGXYFormatString(obj);
+                        outFormat.CurSerialPort.WriteLine(sentence);
                         OutPutMarkStr(outFormat);
                         break;
                     case OutPutFormat.GGU:
-                        str = GetGGUFormatString(obj);
-                        outFormat.CurSerialPort.WriteLine(str);
+                        sentence = GetGGUFormatString(obj);
+                        outFormat.CurSerialPort.WriteLine(sentence);
                         OutPutMarkStr(outFormat);
                         break;
                     case OutPutFormat.EA440:
-                        str = GetEA440FormatString(obj, markNumber);
-                        outFormat.CurSerialPort.WriteLine(str);
+                        sentence = GetEA440FormatString(obj, markNumber);
+                        outFormat.CurSerialPort.WriteLine(sentence);
                         OutPutMarkStr(outFormat);
                         break;
                     // Unlike the network path, the serial RMC output does not check IsUseRMC.

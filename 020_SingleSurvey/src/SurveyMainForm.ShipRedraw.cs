@@ -39,11 +39,11 @@ namespace SingleSurvey
             if (HiMaxSys.CurrentDisplayConfig.IsShowLine && SurveyInfo.Recording && lastShipPosition.Equals(new PointXY()) == false)
             {
                 RecordDisplay rd = ((SingleDisplayConfig)HiMaxSys.CurrentDisplayConfig).RecordParam;
-                Color c = Color.Black;
+                Color lineColor = Color.Black;
                 // Falls back to black when no line colour is configured, so an empty or null
                 // colour array never throws.
                 if (rd.ColorsTemplate != null && rd.ColorsTemplate.Length > 0)
-                    c = rd.ColorsTemplate[0];
+                    lineColor = rd.ColorsTemplate[0];
                 Point ps = chartLayersViewer.CoordinateLayer.CoordToScreen(lastShipPosition);
                 Point pe = chartLayersViewer.CoordinateLayer.CoordToScreen(shipPostion);
                 // This Graphics is disposed in finally, so it must not be cached beyond this
@@ -56,7 +56,7 @@ namespace SingleSurvey
                     // setting that takes effect.
                     sm.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
                     sm.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
-                    using (Pen p = new Pen(c))
+                    using (Pen p = new Pen(lineColor))
                     {
                         sm.DrawLine(p, ps, pe);
                     }

@@ -35,23 +35,23 @@ namespace SingleSurvey
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void toolStripButtonSwitchLine_Click(object sender, EventArgs e)
         {
-            int n;
+            int lineNumber;
             string name;
             BaseLine planLine;
             #region 自动对线
 
-            n = -1;
+            lineNumber = -1;
             // Set before the early return, so the flag stays true even when the switch is
             // cancelled.
             IsNeedSynchronizedClock = true;
             if (this.CatchPlanLine != null && HiMaxSys.CurrentDisplayConfig.AutoCatchLine)
             {
-                n = (int)CatchPlanLine.LineNumber;
+                lineNumber = (int)CatchPlanLine.LineNumber;
             }
-            // GetRecordName takes n by reference and may change it; n stays -1 unless automatic
-            // line matching is on with a caught line. A null name means no line was chosen, so the
-            // method leaves before anything is switched.
-            name = GetRecordName(ref n, true);
+            // GetRecordName takes lineNumber by reference and may change it; lineNumber stays -1
+            // unless automatic line matching is on with a caught line. A null name means no line was
+            // chosen, so the method leaves before anything is switched.
+            name = GetRecordName(ref lineNumber, true);
             if (name == null)
             {
                 return;
@@ -61,18 +61,19 @@ namespace SingleSurvey
             #region 检查设置线是否在计划线上 IsNeedLine
             if (HiMaxSys.CurrentDisplayConfig.AutoCatchLine)
             {
-                // Reads the layer object at index n, so this relies on n being a valid index into
-                // planLineLayer.Objects once GetRecordName returns.
-                planLine = planLineLayer.PlanManager[n];
+                // Reads the layer object at index lineNumber, so this relies on lineNumber being a
+                // valid index into planLineLayer.Objects once GetRecordName returns.
+                planLine = planLineLayer.PlanManager[lineNumber];
                 if (planLine!= null)
                 {
                     Line[] lines = planLine.Lines;
                     for (int i = 0; i < lines.Length; i++)
                     {
                         Line line = lines[i];
-                        // A child line matches when its totalNum is one below n; for example, n =
-                        // 5 picks the child whose totalNum is 4. Only the first match is kept.
-                        if (line.totalNum == n - 1)
+                        // A child line matches when its totalNum is one below lineNumber; for
+                        // example, lineNumber = 5 picks the child whose totalNum is 4. Only the first
+                        // match is kept.
+                        if (line.totalNum == lineNumber - 1)
                         {
                             CatchPlanLine = line;
                             break;

@@ -205,14 +205,14 @@ namespace SingleSurvey
         private void LoadSubMenu(ref ContextMenuStrip topMenu)
         {
             //读取布局文件夹所文件
-            List<string> lstr =
+            List<string> layoutNames =
                 LayoutPersistor.GetDirFileList(LayoutPersistor.LayoutDirectory);
 
-            LoadlayoutSubmenu(lstr);
+            LoadlayoutSubmenu(layoutNames);
         }
 
         //载入布局子菜单
-        private void LoadlayoutSubmenu(List<string> lstr)
+        private void LoadlayoutSubmenu(List<string> layoutNames)
         {
             // The three fixed entries always come first, followed by one entry per layout file.
             windowsLayoutMenu.Items.Clear();
@@ -222,23 +222,23 @@ namespace SingleSurvey
 
             //取得已选择布局，设置菜单前的勾选，
             layoutPersistor.CurDisplay = HiMaxSys.CurrentDisplayConfig;
-            string ustr = layoutPersistor.CurDisplay.CurrentLayoutName; //获得已选择布的名字，用于模板匹配。
-            foreach (var str in lstr)
+            string currentLayoutName = layoutPersistor.CurDisplay.CurrentLayoutName; //获得已选择布的名字，用于模板匹配。
+            foreach (var layoutName in layoutNames)
             {
                 ToolStripMenuItem tsm = new ToolStripMenuItem();
-                tsm.Name = str;
+                tsm.Name = layoutName;
                 tsm.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
                 // The file named "Default" is shown with a resource text instead of its name.
-                if (str == "Default")
+                if (layoutName == "Default")
                 {
                     tsm.Text = Properties.Resources.StrRecentlyusedlayout;
                 }
                 else
                 {
-                    tsm.Text = str;
+                    tsm.Text = layoutName;
                 }
                 // The check image marks the layout whose name matches the current display setting.
-                if (str == ustr)
+                if (layoutName == currentLayoutName)
                 {
                     tsm.Image = Properties.Resources.Ok;
                 }
@@ -330,28 +330,28 @@ namespace SingleSurvey
         }
 
         //布局设置当前布局
-        private void LayoutSet_LayoutSetCurrent(string str)
+        private void LayoutSet_LayoutSetCurrent(string layoutName)
         {
             // Setting the layout already in use is ignored.
-            if (str == layoutPersistor.CurDisplay.CurrentLayoutName)
+            if (layoutName == layoutPersistor.CurDisplay.CurrentLayoutName)
             {
                 return;
             }
 
             // The name is stored before loading; if the load fails it stays stored and, unlike the
             // menu path, no default layout is restored.
-            layoutPersistor.CurDisplay.CurrentLayoutName = str; //记录当前已选择布局状态；
+            layoutPersistor.CurDisplay.CurrentLayoutName = layoutName; //记录当前已选择布局状态；
 
-            string layoutName = layoutPersistor.GetLayoutFileDir(layoutPersistor.CurDisplay.CurrentLayoutName);
+            string fileName = layoutPersistor.GetLayoutFileDir(layoutPersistor.CurDisplay.CurrentLayoutName);
 
             CloseOtherForm();
 
-            if (layoutPersistor.LoadLayout(layoutName))
+            if (layoutPersistor.LoadLayout(fileName))
             {
                 System.Action<string> tempfunc = textAction;
                 if (tempfunc != null)
                 {
-                    tempfunc(str);
+                    tempfunc(layoutName);
                 }
             }
             else
@@ -363,11 +363,11 @@ namespace SingleSurvey
         // <summary>
         //     新建自定义布局
         // </summary>
-        // <param name="str"></param>
-        private void Layout_LayoutNew(string str)
+        // <param name="layoutName"></param>
+        private void Layout_LayoutNew(string layoutName)
         {
             // Does nothing when no handler is attached.
-            LayoutSave?.Invoke(str);
+            LayoutSave?.Invoke(layoutName);
         }
 
         public void ResetDefaultLayout()

@@ -89,8 +89,8 @@ namespace SingleSurvey
             ggaMsg = ggaMsg.Remove(ggaMsg.Length - 1);
 
             String[] data = ggaMsg.Split("$*".ToCharArray());
-            byte[] tmp = Encoding.Default.GetBytes(data[1]);
-            byte checksum = GetChecksum(tmp, 0, tmp.Length);
+            byte[] bytes = Encoding.Default.GetBytes(data[1]);
+            byte checksum = GetChecksum(bytes, 0, bytes.Length);
             return "$" + data[1] + "*" + checksum.ToString("X2") + "\r\n";
         }
 
@@ -138,20 +138,20 @@ namespace SingleSurvey
             string connectTag = "\r\nCONNECT\r\n";
             string disconnectTag = "\r\n DISCONNECT\r\n";
 
-            int n = -1;
+            int tagIndex = -1;
 
             // CONNECT and DISCONNECT are only searched for after the first "+BTSTATE:". If the
             // marker is missing, the result is 2. If the marker is present but neither reply
             // follows it, the result is 3.
-            n = allString.IndexOf(stateTag);
-            if (n != -1)
+            tagIndex = allString.IndexOf(stateTag);
+            if (tagIndex != -1)
             {
-                if (allString.IndexOf(connectTag, n) != -1)
+                if (allString.IndexOf(connectTag, tagIndex) != -1)
                 {
                     status = 1;
                     return;
                 }
-                if (allString.IndexOf(disconnectTag, n) != -1)
+                if (allString.IndexOf(disconnectTag, tagIndex) != -1)
                 {
                     status = 0;
                     return;

@@ -120,11 +120,11 @@ namespace SingleSurvey.Controls
         {
             // Rows are drawn newest first, so list index = last index - row index. For example,
             // with 10 alarms, row 0 maps to index 9 and row 9 to index 0.
-            int temp = AlertTime.Count - 1;
+            int lastIndex = AlertTime.Count - 1;
             //获取当前的行的索引
-            rowIndex = temp - e.RowIndex;
+            rowIndex = lastIndex - e.RowIndex;
             //修改当前行的Color属性
-            if (rowIndex >= 0 & rowIndex < temp)
+            if (rowIndex >= 0 & rowIndex < lastIndex)
             {
                 // White marks the alarm as acknowledged. The grid is rebuilt from the lists, so
                 // only the colour list needs changing.
@@ -266,28 +266,28 @@ namespace SingleSurvey.Controls
             playSounding = false;
             playOver = false;
             string[] AlarmTexts = new string[1];
-            List<string> str = new List<string>();
+            List<string> recentTexts = new List<string>();
 
             // Only the last five alarm texts count, taken newest first. Fewer than five are all
             // taken.
             if (surveyInfo.AlarmTexts.Length >= 5)
             {
-                str.Add(surveyInfo.AlarmTexts[surveyInfo.AlarmTexts.Length - 1]);
-                str.Add(surveyInfo.AlarmTexts[surveyInfo.AlarmTexts.Length - 2]);
-                str.Add(surveyInfo.AlarmTexts[surveyInfo.AlarmTexts.Length - 3]);
-                str.Add(surveyInfo.AlarmTexts[surveyInfo.AlarmTexts.Length - 4]);
-                str.Add(surveyInfo.AlarmTexts[surveyInfo.AlarmTexts.Length - 5]);
+                recentTexts.Add(surveyInfo.AlarmTexts[surveyInfo.AlarmTexts.Length - 1]);
+                recentTexts.Add(surveyInfo.AlarmTexts[surveyInfo.AlarmTexts.Length - 2]);
+                recentTexts.Add(surveyInfo.AlarmTexts[surveyInfo.AlarmTexts.Length - 3]);
+                recentTexts.Add(surveyInfo.AlarmTexts[surveyInfo.AlarmTexts.Length - 4]);
+                recentTexts.Add(surveyInfo.AlarmTexts[surveyInfo.AlarmTexts.Length - 5]);
             }
             else
             {
                 for (int i = surveyInfo.AlarmTexts.Length - 1; i >= 0; i--)
                 {
-                    str.Add(surveyInfo.AlarmTexts[i]);
+                    recentTexts.Add(surveyInfo.AlarmTexts[i]);
                 }
             }
             // The texts are read again from surveyInfo at this point, so they may differ from the
             // batch that started the thread.
-            AlarmTexts = str.ToArray();
+            AlarmTexts = recentTexts.ToArray();
 
             // Each of the four groups plays at most one sound. Within a group, level 1 wins over 2
             // and 2 over 3. Up to four sounds can play in turn from one batch.
@@ -421,11 +421,11 @@ namespace SingleSurvey.Controls
         private void btnCloseAll_Click(object sender, EventArgs e)
         {
             // Whitens every alarm and acknowledges them all, while keeping them in the list.
-            int temp = AlertColor.Count - 1;
-            while (temp >= 0)
+            int alarmIndex = AlertColor.Count - 1;
+            while (alarmIndex >= 0)
             {
-                AlertColor[temp] = Color.White;
-                temp--;
+                AlertColor[alarmIndex] = Color.White;
+                alarmIndex--;
             }
             UpdatedgvAlertinfo();
             dgvAlertInfoList.ClearSelection();

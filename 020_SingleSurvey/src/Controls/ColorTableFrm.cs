@@ -47,24 +47,24 @@ namespace SingleSurvey.Controls
             // Clearing first means only the entries in table are shown. A null table throws in the
             // foreach below.
             this.dataGridViewColorTable.Rows.Clear();
-            SCollector.FunctionClass.ColorTable temp;
+            SCollector.FunctionClass.ColorTable entry;
             foreach (SCollector.FunctionClass.ColorTable table2 in table)
             {
-                temp = table2;
+                entry = table2;
                 DataGridViewRow row = this.dataGridViewColorTable.Rows[this.dataGridViewColorTable.Rows.Add()];
-                row.Cells[0].Value = temp.Min.ToString("F");
-                row.Cells[1].Value = temp.Max.ToString("F");
-                row.Cells[2].Style.BackColor = temp.Color;
-                row.Cells[2].Style.SelectionBackColor = temp.Color;
+                row.Cells[0].Value = entry.Min.ToString("F");
+                row.Cells[1].Value = entry.Max.ToString("F");
+                row.Cells[2].Style.BackColor = entry.Color;
+                row.Cells[2].Style.SelectionBackColor = entry.Color;
                 row.Cells[3].Value = Properties.Resources.No;
-                row.Tag = temp;
+                row.Tag = entry;
             }
         }
         private void dataGridViewColorTable_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
             
             DataGridViewTextBoxCell tb;
-            string str;
+            string cellText;
             // Tag is always set by RowsAdded, including on the placeholder new row, so the
             // unboxing cast does not meet a null Tag here.
             SCollector.FunctionClass.ColorTable value = (SCollector.FunctionClass.ColorTable)dataGridViewColorTable.Rows[e.RowIndex].Tag;
@@ -72,16 +72,16 @@ namespace SingleSurvey.Controls
             {
                 case 0:
                    tb = (DataGridViewTextBoxCell)dataGridViewColorTable.Rows[e.RowIndex].Cells[e.ColumnIndex];
-                    str = (string)tb.Value;                    
+                    cellText = (string)tb.Value;                    
                     // If the text does not parse, the cell goes back to the last good Min. A value
                     // that does parse stays as typed rather than in "F" format.
-                    try{value.Min = double.Parse(str);}
+                    try{value.Min = double.Parse(cellText);}
                     catch{tb.Value = value.Min.ToString("F");}
                     break;
                 case 1:
                     tb = (DataGridViewTextBoxCell)dataGridViewColorTable.Rows[e.RowIndex].Cells[e.ColumnIndex];
-                    str = (string)tb.Value;
-                    try{value.Max = double.Parse(str);}
+                    cellText = (string)tb.Value;
+                    try{value.Max = double.Parse(cellText);}
                     catch{tb.Value = value.Max.ToString("F");}
                     break;
                // Only the two bound columns are edited here, so edits elsewhere raise no
@@ -99,8 +99,8 @@ namespace SingleSurvey.Controls
         private void dataGridViewColorTable_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             DataGridViewTextBoxCell tb;
-            ColorDialog o;
-            SCollector.FunctionClass.ColorTable temp;
+            ColorDialog dialog;
+            SCollector.FunctionClass.ColorTable entry;
             // A negative row index is a header click.
             if (e.RowIndex < 0)
                 return;
@@ -117,18 +117,18 @@ namespace SingleSurvey.Controls
             if(e.ColumnIndex!=2)
                 return;
             tb =(DataGridViewTextBoxCell) this.dataGridViewColorTable.Rows[e.RowIndex].Cells[2];
-             o = new ColorDialog();
-             temp = (SCollector.FunctionClass.ColorTable)dataGridViewColorTable.Rows[e.RowIndex].Tag;            
-             o.Color = temp.Color;
+             dialog = new ColorDialog();
+             entry = (SCollector.FunctionClass.ColorTable)dataGridViewColorTable.Rows[e.RowIndex].Tag;            
+             dialog.Color = entry.Color;
           
-            if (o.ShowDialog()== DialogResult.OK)
+            if (dialog.ShowDialog()== DialogResult.OK)
             {
-                tb.Style.BackColor = o.Color;
-                tb.Style.SelectionBackColor = o.Color;
+                tb.Style.BackColor = dialog.Color;
+                tb.Style.SelectionBackColor = dialog.Color;
                 // Same struct rule: the new colour is kept only because Tag is reassigned just
                 // below.
-                temp.Color = o.Color;
-                dataGridViewColorTable.Rows[e.RowIndex].Tag = temp;
+                entry.Color = dialog.Color;
+                dataGridViewColorTable.Rows[e.RowIndex].Tag = entry;
                 if (ValueChanged != null)
                     ValueChanged(this, new EventArgs());
             }

@@ -591,9 +591,9 @@ namespace SingleSurvey.Controls
 				string arg = argb.ToString();
 				// The palette string starts with entry 0 and then adds each of entries 1 to 11
 				// after a comma. ColorSingal must hold at least 12 colours.
-				for (int num = 1; num < 12; num++)
+				for (int colorIndex = 1; colorIndex < 12; colorIndex++)
 				{
-					argb = SounderConfig.ColorSet.ColorSingal[num].ToArgb();
+					argb = SounderConfig.ColorSet.ColorSingal[colorIndex].ToArgb();
 					arg = arg + ",0x" + argb.ToString();
 				}
 				iniclass.WriteValue("彩色调色板配置", "彩色调色板", arg);

@@ -73,9 +73,9 @@ namespace SingleSurvey.Controls
                         item.SubItems.Add(Resources.不可见);
                     }
 
-                    Color c = FromGDIRGB(arrChartLayer[i].TransparentColor);
+                    Color transparentColor = FromGDIRGB(arrChartLayer[i].TransparentColor);
                     //增加透明度的那一列
-                    item.SubItems.Add("(" + c.R.ToString() + "," + c.G.ToString() + "," + c.B.ToString(), item.ForeColor, Color.FromArgb(255, c.R, c.G, c.B), item.Font);
+                    item.SubItems.Add("(" + transparentColor.R.ToString() + "," + transparentColor.G.ToString() + "," + transparentColor.B.ToString(), item.ForeColor, Color.FromArgb(255, transparentColor.R, transparentColor.G, transparentColor.B), item.Font);
                     // Tag keeps the ChartLayer object itself, so later visibility and colour edits
                     // change the caller's list entries directly.
                     item.Tag = arrChartLayer[i];
@@ -306,8 +306,8 @@ namespace SingleSurvey.Controls
                     {
                         listItem.SubItems.Add(Resources.不可见);
                     }
-                    Color c = FromGDIRGB(arrChartLayer[item].TransparentColor);//颜色值
-                    listItem.SubItems.Add("(" + c.R + "," + c.G + "," + c.B, listItem.ForeColor, Color.FromArgb(255, c.R, c.G, c.B), listItem.Font);
+                    Color transparentColor = FromGDIRGB(arrChartLayer[item].TransparentColor);//颜色值
+                    listItem.SubItems.Add("(" + transparentColor.R + "," + transparentColor.G + "," + transparentColor.B, listItem.ForeColor, Color.FromArgb(255, transparentColor.R, transparentColor.G, transparentColor.B), listItem.Font);
                     listItem.Tag = arrChartLayer[item];
                     listItem.ImageIndex = arrChartLayer[item].CanShow ? 0 : 1;
                     listViewLayer.Items.Add(listItem);
@@ -374,7 +374,7 @@ namespace SingleSurvey.Controls
         }
 
 
-        private void Frm_TransparentColorChange(Color obj)
+        private void Frm_TransparentColorChange(Color transparentColor)
         {
             listViewLayer.BeginUpdate();
             foreach (ListViewItem item in listViewLayer.Items)
@@ -383,15 +383,15 @@ namespace SingleSurvey.Controls
                 {
                     continue;
                 }
-                ((ChartLayer)item.Tag).TransparentColor = WindowsAPI.GDI.RGB(obj.R, obj.G, obj.B);
+                ((ChartLayer)item.Tag).TransparentColor = WindowsAPI.GDI.RGB(transparentColor.R, transparentColor.G, transparentColor.B);
                 // Rows without a transparency column keep the new colour on the layer, but their
                 // display cell is not updated.
                 if (item.SubItems.Count <= 4)
                 {
                     continue;
                 }
-                item.SubItems[4].Text = "(" + obj.R + "," + obj.G + "," + obj.B;
-                item.SubItems[4].BackColor = obj;
+                item.SubItems[4].Text = "(" + transparentColor.R + "," + transparentColor.G + "," + transparentColor.B;
+                item.SubItems[4].BackColor = transparentColor;
             }
             listViewLayer.EndUpdate();
             if (LayerTransparencyChanged != null)
@@ -410,7 +410,7 @@ namespace SingleSurvey.Controls
         /// The bool argument is not used. The selected rows are simply toggled through the show
         /// button logic.
         /// </summary>
-        private void Frm_ShowStateChange(bool obj)
+        private void Frm_ShowStateChange(bool isShown)
         {
             buttonShow_Click(this, new System.EventArgs());
         }

@@ -39,12 +39,12 @@ namespace SingleSurvey.Controls
                 FieldInfo[] pi = fi;
                 for (int j = 0; j < pi.Length; j++)
                 {
-                    FieldInfo p = pi[j];
-                    if (p.Name == SelectedInfo[i].Name.ToString())
+                    FieldInfo info = pi[j];
+                    if (info.Name == SelectedInfo[i].Name.ToString())
                     {
                         #region Set FontColor
-                        dataGridView1.Rows[i].DefaultCellStyle.Font = new Font(HiMaxSys.CurrentDisplayConfig.font.fontName, ((ConditionPara)p.GetValue(HiMaxSys.CurrentDisplayConfig.Condition)).fontSize, FontStyle.Regular);
-                        dataGridView1.Rows[i].DefaultCellStyle.ForeColor = ((ConditionPara)p.GetValue(HiMaxSys.CurrentDisplayConfig.Condition)).fontColor;
+                        dataGridView1.Rows[i].DefaultCellStyle.Font = new Font(HiMaxSys.CurrentDisplayConfig.font.fontName, ((ConditionPara)info.GetValue(HiMaxSys.CurrentDisplayConfig.Condition)).fontSize, FontStyle.Regular);
+                        dataGridView1.Rows[i].DefaultCellStyle.ForeColor = ((ConditionPara)info.GetValue(HiMaxSys.CurrentDisplayConfig.Condition)).fontColor;
                         #endregion
                         break;
                     }

@@ -120,22 +120,21 @@ namespace SingleSurvey.Controls
             dataGridView1.Rows.Clear();
             for (int i = 0; i < SelectedInfo.Count; i++)
             {
-                string[] str;
+                string[] rowValues;
                 // The label goes in the first column. The value column starts empty until the next
                 // update writes it.
-                str = new string[] { SelectedInfo[i].Text, "" };
-                dataGridView1.Rows.Add(str);
+                rowValues = new string[] { SelectedInfo[i].Text, "" };
+                dataGridView1.Rows.Add(rowValues);
 
-                FieldInfo[] s = fi;
-                foreach (FieldInfo by in s)
+                foreach (FieldInfo info in fi)
                 {
                     // The field is matched by the item's enum name, so each AllInfo member needs a
                     // field of the same name on the condition object. If none matches, the row
                     // keeps the grid's default style.
-                    if (by.Name == SelectedInfo[i].Name.ToString())
+                    if (info.Name == SelectedInfo[i].Name.ToString())
                     {
                         // The matched field must hold a ConditionPara, or this cast throws.
-                        ConditionPara para = (ConditionPara)by.GetValue(HiMaxSys.CurrentDisplayConfig.Condition);
+                        ConditionPara para = (ConditionPara)info.GetValue(HiMaxSys.CurrentDisplayConfig.Condition);
                         // A new font is created for each row, at the configured size in the fixed
                         // face 宋体.
                         dataGridView1.Rows[i].DefaultCellStyle.Font = new Font("宋体", para.fontSize, FontStyle.Regular);

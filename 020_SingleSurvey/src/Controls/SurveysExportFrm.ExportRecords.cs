@@ -13,15 +13,15 @@ using System.IO;
 namespace SingleSurvey.Controls {
 	public partial class SurveysExportFrm : SkinForm {
 		void ExportRecords() {
-			var e = new ExportEvent();
-			e.Owner = this;
+			var exportEvent = new ExportEvent();
+			exportEvent.Owner = this;
 			CancelExport = false;
 			IsExporting = true;
-			e.Files = null;
-			e.OnlyMark = true;
-			e.saveFile = "";
+			exportEvent.Files = null;
+			exportEvent.OnlyMark = true;
+			exportEvent.saveFile = "";
 			if (InvokeRequired) {
-				Invoke(new EventHandler(e.BeginEvent));
+				Invoke(new EventHandler(exportEvent.BeginEvent));
 			}
 			try {
 				// Each survey goes to its own file named after the survey in the chosen folder,
@@ -29,11 +29,11 @@ namespace SingleSurvey.Controls {
 				// page.
 				if (!cbxFileCombine.Checked) {
 					FileEvent fileEvent = new FileEvent();
-					fileEvent.Export = e;
-					for (fileEvent.Index = 0; fileEvent.Index < e.Files.Length; fileEvent.Index++) {
+					fileEvent.Export = exportEvent;
+					for (fileEvent.Index = 0; fileEvent.Index < exportEvent.Files.Length; fileEvent.Index++) {
 						int i = fileEvent.Index;
-						e.saveFile = Path.Combine(textBoxSavePath.Text, e.Files[i] + format);
-						using (StreamWriter writer = new StreamWriter(e.saveFile, false, Encoding.Default)) {
+						exportEvent.saveFile = Path.Combine(textBoxSavePath.Text, exportEvent.Files[i] + format);
+						using (StreamWriter writer = new StreamWriter(exportEvent.saveFile, false, Encoding.Default)) {
 							// The header lists the checked column names in list order, joined by
 							// headerSeparator with none after the last one.
 							for (int modeIndex = 0; modeIndex < listBoxMode.Items.Count; modeIndex++) {
@@ -52,7 +52,7 @@ namespace SingleSurvey.Controls {
 							SurveyFile fileInfo = new SurveyFile();
 							// All position and motion state below is created per survey, so speed
 							// and azimuth never span two surveys.
-							string filePath = Path.Combine(Path.Combine(SystemPath.UserDataPath, "HiSurvey"), e.Files[i] + Keywords.Survey + HCollector.Keywords.file.pf);
+							string filePath = Path.Combine(Path.Combine(SystemPath.UserDataPath, "HiSurvey"), exportEvent.Files[i] + Keywords.Survey + HCollector.Keywords.file.pf);
 							if (fileInfo.Open(filePath, OpenMode.Read)) {
 								var records = (Array)fileInfo.ReadRecords();
 								string[] attributes = new string[19];
@@ -116,7 +116,7 @@ namespace SingleSurvey.Controls {
 										// With OnlyMark set, unmarked points are read for state
 										// but not written, and startRecord does not advance. The
 										// exported line numbers stay consecutive.
-										if (e.OnlyMark && ((sr.SampleQuality & SingleRecord.DepthQuality.Mark) == 0)) {
+										if (exportEvent.OnlyMark && ((sr.SampleQuality & SingleRecord.DepthQuality.Mark) == 0)) {
 											continue;
 										}
 										string line = "";
@@ -185,7 +185,7 @@ namespace SingleSurvey.Controls {
 										lastAEL = tr.SampleL;
 										// Track points are filtered on RecordFlag.TrackMark rather
 										// than RecordFlag.Mark.
-										if (e.OnlyMark && (tr.MarkNumber == 0)) {
+										if (exportEvent.OnlyMark && (tr.MarkNumber == 0)) {
 											continue;
 										}
 										string line = "";
@@ -243,7 +243,7 @@ namespace SingleSurvey.Controls {
 				} else {
 					// In combined mode one header is written, and all surveys are appended under
 					// it in e.Files order.
-					using (StreamWriter writer = new StreamWriter(e.saveFile, false, Encoding.Default)) {
+					using (StreamWriter writer = new StreamWriter(exportEvent.saveFile, false, Encoding.Default)) {
 						for (int modeIndex = 0; modeIndex < listBoxMode.Items.Count; modeIndex++) {
 							if (modeIndex < listBoxMode.Items.Count - 1) {
 								writer.Write(listBoxMode.Items[modeIndex].ToString() + headerSeparator);
@@ -253,8 +253,8 @@ namespace SingleSurvey.Controls {
 						}
 						writer.WriteLine(string.Empty);
 						CombineFileEvent fileEvent = new CombineFileEvent();
-						fileEvent.Export = e;
-						for (fileEvent.Index = 0; fileEvent.Index < e.Files.Length; fileEvent.Index++) {
+						fileEvent.Export = exportEvent;
+						for (fileEvent.Index = 0; fileEvent.Index < exportEvent.Files.Length; fileEvent.Index++) {
 							// Cancelling here stops before the next survey. Rows already written
 							// stay in the file.
 							if (CancelExport) {
@@ -263,7 +263,7 @@ namespace SingleSurvey.Controls {
 							SurveyFile fileInfo = new SurveyFile();
 							// A survey that fails to open is skipped silently, but progress is
 							// still reported for it.
-							string filePath = Path.Combine(Path.Combine(SystemPath.UserDataPath, "HiSurvey"), e.Files[fileEvent.Index] + Keywords.Survey + HCollector.Keywords.file.pf);
+							string filePath = Path.Combine(Path.Combine(SystemPath.UserDataPath, "HiSurvey"), exportEvent.Files[fileEvent.Index] + Keywords.Survey + HCollector.Keywords.file.pf);
 							if (fileInfo.Open(filePath, OpenMode.Read)) {
 								var records = (Array)fileInfo.ReadRecords();
 								// Attribute state is reset per survey, so held heading and motion
@@ -318,7 +318,7 @@ namespace SingleSurvey.Controls {
 										lastE = sr.SampleEast;
 										lastAEH = sr.SampleB;
 										lastAEL = sr.SampleL;
-										if (e.OnlyMark && ((sr.SampleQuality & SingleRecord.DepthQuality.Mark) == 0)) {
+										if (exportEvent.OnlyMark && ((sr.SampleQuality & SingleRecord.DepthQuality.Mark) == 0)) {
 											continue;
 										}
 										string line = "";
@@ -371,7 +371,7 @@ namespace SingleSurvey.Controls {
 										lastE = tr.SampleEast;
 										lastAEH = tr.SampleB;
 										lastAEL = tr.SampleL;
-										if (e.OnlyMark && (tr.MarkNumber == 0)) {
+										if (exportEvent.OnlyMark && (tr.MarkNumber == 0)) {
 											continue;
 										}
 										string line = "";
@@ -425,16 +425,16 @@ namespace SingleSurvey.Controls {
 				// EndEvent is raised only if both loops finished without throwing, including after
 				// a cancel.
 				if (InvokeRequired) {
-					Invoke(new EventHandler(e.EndEvent));
+					Invoke(new EventHandler(exportEvent.EndEvent));
 				}
 			} catch {
 				if (InvokeRequired) {
-					Invoke(new EventHandler(e.FatalEvent));
+					Invoke(new EventHandler(exportEvent.FatalEvent));
 				}
 			}
 			// FinishEvent and the reset of IsExporting run on success, cancel and failure alike.
 			if (InvokeRequired) {
-				Invoke(new EventHandler(e.FinishEvent));
+				Invoke(new EventHandler(exportEvent.FinishEvent));
 			}
 			IsExporting = false;
 		}

@@ -5,9 +5,9 @@ namespace SingleSurvey.Controls
     public partial class SurveysExportFrm
     {
         /// <summary>提示用户: 警告框</summary>
-        private void Warning(string text)
+        private void Warning(string message)
         {
-            MessageBox.Show(this, text, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            MessageBox.Show(this, message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
     }
 }

@@ -129,19 +129,19 @@ namespace SingleSurvey.Controls
                 {
                     string rc = sr.ReadLine();
 
-                    string[] str = rc.Split(',');
+                    string[] fieldNames = rc.Split(',');
                     List<ComboxItem> list = new List<ComboxItem>();
-                    for (int i = 0; i < str.Length; i++)
+                    for (int i = 0; i < fieldNames.Length; i++)
                     {
                         // Empty entries come from a trailing or doubled comma in the saved line
                         // and are ignored.
-                        if (str[i] == "")
+                        if (fieldNames[i] == "")
                             continue;
 
                         // Enum.Parse throws on a name with no matching RecordAttr member, which
                         // aborts the rest of the load through the catch below; names that parse
                         // but are absent from itemA are skipped silently.
-                        RecordAttr attr = (RecordAttr)Enum.Parse(typeof(RecordAttr), str[i]);
+                        RecordAttr attr = (RecordAttr)Enum.Parse(typeof(RecordAttr), fieldNames[i]);
                         for (int j = 0; j < itemA.Length; j++)
                         {
                             if ((RecordAttr)itemA[j].Data == attr)

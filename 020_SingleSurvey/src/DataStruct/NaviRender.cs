@@ -90,10 +90,10 @@ namespace SingleSurvey.DataStruct
                 grh.DrawEllipse(Pens.Red, naviScreenPos.X - r, naviScreenPos.Y - r, 2 * r, 2 * r);
                 // The cross arms reach 20% of the radius on each side of the centre. For example,
                 // r = 50 gives arms of 10 px.
-                float c = r * 0.2f;
+                float armLength = r * 0.2f;
                 // 然后绘制该点的十字图示
-                grh.DrawLine(Pens.Red, naviScreenPos.X, naviScreenPos.Y - c, naviScreenPos.X, naviScreenPos.Y + c);
-                grh.DrawLine(Pens.Red, naviScreenPos.X - c, naviScreenPos.Y, naviScreenPos.X + c, naviScreenPos.Y);
+                grh.DrawLine(Pens.Red, naviScreenPos.X, naviScreenPos.Y - armLength, naviScreenPos.X, naviScreenPos.Y + armLength);
+                grh.DrawLine(Pens.Red, naviScreenPos.X - armLength, naviScreenPos.Y, naviScreenPos.X + armLength, naviScreenPos.Y);
             }
         }
         /// <summary>
