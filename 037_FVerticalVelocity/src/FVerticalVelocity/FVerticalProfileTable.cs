@@ -394,10 +394,10 @@ namespace FVerticalVelocity
             saveFileDialog.RestoreDirectory = true;
             if (FCollector.DataStruct.IFlowSys.CurrentProjectPath != null && FCollector.DataStruct.IFlowSys.CurrentProjectPath != "")
             {
-                DirectoryInfo d = new DirectoryInfo(FCollector.DataStruct.IFlowSys.CurrentProjectPath);
+                DirectoryInfo projectDirectory = new DirectoryInfo(FCollector.DataStruct.IFlowSys.CurrentProjectPath);
                 // The default file name is the parent folder of the project path, not the project
                 // folder itself.
-                string curPath = d.Parent.Name;
+                string curPath = projectDirectory.Parent.Name;
                 saveFileDialog.FileName = curPath;
             }
             if (saveFileDialog.ShowDialog() != DialogResult.OK)

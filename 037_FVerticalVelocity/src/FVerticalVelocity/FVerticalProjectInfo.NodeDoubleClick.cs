@@ -19,8 +19,8 @@ namespace FVerticalVelocity
         private void NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
         {
             int i = default;
-            string str = default;
-            FontFamily a = default;
+            string lineFileName = default;
+            FontFamily fontFamily = default;
             int j = default;
             string lineName = default;
             if (e.Button != MouseButtons.Left)
@@ -48,11 +48,11 @@ namespace FVerticalVelocity
                 i = e.Node.Text.Length;
                 // Drops the last 14 characters of the node text to get the line's file name; text
                 // shorter than 14 characters throws here.
-                str = e.Node.Text.Substring(0, i - 14);
-                OpenLineDataByNodeInfo(sender, e, str);
+                lineFileName = e.Node.Text.Substring(0, i - 14);
+                OpenLineDataByNodeInfo(sender, e, lineFileName);
                 NodeChangeColor(e.Node.Text);
-                a = new FontFamily(IFlowSys.FontName);
-                e.Node.NodeFont = new Font(a, 10f, FontStyle.Bold);
+                fontFamily = new FontFamily(IFlowSys.FontName);
+                e.Node.NodeFont = new Font(fontFamily, 10f, FontStyle.Bold);
                 e.Node.Parent.Expand();
                 return;
             }
@@ -207,10 +207,10 @@ namespace FVerticalVelocity
 
         private void SetTreeNodeStyle(TreeNode nodes, bool IsCurr)
         {
-            FontFamily a = new FontFamily(IFlowSys.FontName);
+            FontFamily fontFamily = new FontFamily(IFlowSys.FontName);
             int i = 0, j = 0;
             nodes.ForeColor = Color.Black;
-            nodes.NodeFont = new Font(a, 9f, FontStyle.Regular);
+            nodes.NodeFont = new Font(fontFamily, 9f, FontStyle.Regular);
             if (IsCurr)
             {
                 // In the current task the first child, its line node, is shown bold and blue, and
@@ -219,12 +219,12 @@ namespace FVerticalVelocity
                 {
                     if (i != 0)
                     {
-                        nodes.Nodes[i].NodeFont = new Font(a, 9f, FontStyle.Regular);
+                        nodes.Nodes[i].NodeFont = new Font(fontFamily, 9f, FontStyle.Regular);
                         nodes.Nodes[i].ForeColor = Color.Black;
                     }
                     else
                     {
-                        nodes.Nodes[i].NodeFont = new Font(a, 10f, FontStyle.Bold);
+                        nodes.Nodes[i].NodeFont = new Font(fontFamily, 10f, FontStyle.Bold);
                         nodes.Nodes[i].ForeColor = Color.Blue;
                     }
                     i++;
@@ -234,7 +234,7 @@ namespace FVerticalVelocity
             {
                 while (j < nodes.Nodes.Count)
                 {
-                    nodes.Nodes[j].NodeFont = new Font(a, 9f, FontStyle.Regular);
+                    nodes.Nodes[j].NodeFont = new Font(fontFamily, 9f, FontStyle.Regular);
                     nodes.Nodes[j].ForeColor = Color.Gray;
                     j++;
                 }

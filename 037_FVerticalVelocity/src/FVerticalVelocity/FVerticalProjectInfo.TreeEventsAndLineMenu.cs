@@ -361,9 +361,9 @@ namespace FVerticalVelocity
                     StopDataAutoPalying();
                 }
             }
-            QuickProject g1 = new QuickProject(1);
-            g1.ProjectCreateCompleted += Form_ProjectCreateCompleted;
-            if (g1.ShowDialog() != DialogResult.OK) return;
+            QuickProject quickProject = new QuickProject(1);
+            quickProject.ProjectCreateCompleted += Form_ProjectCreateCompleted;
+            if (quickProject.ShowDialog() != DialogResult.OK) return;
             // QuickProjectFlag 2, set by the quick-project dialog, also starts the normal
             // new-project flow.
             if (IFlowSys.QuickProjectFlag == 2)

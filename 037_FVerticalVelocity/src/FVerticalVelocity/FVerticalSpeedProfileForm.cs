@@ -622,7 +622,7 @@ namespace FVerticalVelocity
         /// Replays the cached info through the normal handler; the sender has to be an FSurveyLine for it
         /// to pass that handler's check.
         /// </summary>
-        private void ReloadDisplayData(object a, EventArgs b)
+        private void ReloadDisplayData(object sender, EventArgs e)
         {
             if (surveyLine != null)
                 SurveyLine_OnCurIflowInfoChange(surveyLine, iflowInfo);

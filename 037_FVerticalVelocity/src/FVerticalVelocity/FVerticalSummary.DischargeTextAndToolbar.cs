@@ -29,30 +29,30 @@ namespace FVerticalVelocity
         // SignificantFigure's result is round-tripped through a string so a decimal comes back;
         // e.g. "123.456" becomes 123.
         value = Convert.ToDecimal(this.SignificantFigure(value, 3).ToString());
-        string text = value.ToString();
+        string valueText = value.ToString();
         if (value == 0M)
         {
           result = "0";
         }
         else
         {
-          if (text.Contains("."))
+          if (valueText.Contains("."))
           {
             // Values below one in magnitude keep the rounded text as is, so "0.01234" stays at its
             // three significant digits without padding.
             if (Math.Abs(value).ToString().Split('.')[0] == "0")
             {
-              text = value.ToString();
+              valueText = value.ToString();
             }
             else
             {
-              int pointIndex = text.IndexOf(".");
-              int length = text.Substring(pointIndex).Replace(".", "").Length;
+              int pointIndex = valueText.IndexOf(".");
+              int length = valueText.Substring(pointIndex).Replace(".", "").Length;
               // Pads the fraction to two digits, so 12.3 shows as "12.30"; longer fractions are
               // left untouched.
               while (length < 2)
               {
-                text += "0";
+                valueText += "0";
                 ++length;
               }
             }
@@ -63,15 +63,15 @@ namespace FVerticalVelocity
             int length = Math.Abs(value).ToString().Length;
             if (length < 2)
             {
-              text += ".";
+              valueText += ".";
               while (length < 2)
               {
-                text += "0";
+                valueText += "0";
                 ++length;
               }
             }
           }
-          result = text;
+          result = valueText;
         }
       }
       catch

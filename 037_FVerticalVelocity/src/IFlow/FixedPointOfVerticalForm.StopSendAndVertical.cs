@@ -264,7 +264,7 @@ namespace IFlow
                 {
                     new ParamManager.EdgeSet(this.surveyLine).ShowDialog();
                 }
-                var d = FalshProjectData();
+                FalshProjectData();
                 surveyLine.CurParaSet = (ParaSet)IFlowSys.IFowTask.ParaSet.Clone();
                 VerticalData vd = new VerticalData(true);
                 vd.LoadEA(HCollector.HDevice.PreceSettingCollection.IFlow.Para.EAMaxTilt);

@@ -232,7 +232,7 @@ namespace FVerticalVelocity.FunctionClass
         public static string DepthProcess(string str)
         {
 
-            string a = "";
+            string result = "";
             try
             {
 
@@ -240,34 +240,34 @@ namespace FVerticalVelocity.FunctionClass
 
                 if (!FMath.IsValid((float)input))
                 {
-                    a = "";
+                    result = "";
                 }
                 else if (input >= 100)
                 {
-                    a = ((int)input).ToString();
+                    result = ((int)input).ToString();
                 }
                 else if (input >= 5)
                 {
                     input = Math.Round(input, 1);
-                    a = input.ToString();
+                    result = input.ToString();
                 }
                 else if (input == 0)
                 {
-                    a = "0";
+                    result = "0";
                 }
                 else
                 {
                     input = Math.Round(input, 2);
-                    a = input.ToString();
+                    result = input.ToString();
                 }
 
 
             }
             catch
             {
-                a = "";
+                result = "";
             }
-            return a;
+            return result;
 
         }
         /// <summary>
@@ -277,37 +277,37 @@ namespace FVerticalVelocity.FunctionClass
         /// <returns></returns>
         public static string FlowSpeedProcess(string str)
         {
-            string sxc = "";
+            string result = "";
             try
             {
-                string a = "";
+                string roundedText = "";
 
                 decimal input = Convert.ToDecimal(str);
                 //小数点后有几位数字  
-                int b = AfterPoint(input);
-                string s1 = input.ToString();
+                int decimalPlaces = AfterPoint(input);
+                string inputText = input.ToString();
 
                 // Only values written with a decimal point and a magnitude below 1 are rounded;
                 // all others are returned as their decimal text.
-                if (s1.Contains("."))
+                if (inputText.Contains("."))
                 {
                     if (Math.Abs(input) < 1)
                     {   //小于1      
-                        if (b <= 3)
+                        if (decimalPlaces <= 3)
                         {
                             input = Math.Round(input, 3);
                         }
                     }
                 }
-                a = input.ToString();
-                sxc = a;
+                roundedText = input.ToString();
+                result = roundedText;
 
             }
             catch
             {
-                sxc = "";
+                result = "";
             }
-            return sxc;
+            return result;
         }
         //找小数点
         public static int AfterPoint(decimal input)
@@ -348,7 +348,7 @@ namespace FVerticalVelocity.FunctionClass
         }
         public static string DischargeProcess(string str)
         {
-            string sxc = "";
+            string result = "";
             try
             {
                 decimal input =  Convert.ToDecimal(str);
@@ -356,26 +356,26 @@ namespace FVerticalVelocity.FunctionClass
 
                 int eStr = -Regex.Match(tempstr, @"[1-9]\d*\.(.+)00$").Index;
                 int eStr2 = Math.Abs(eStr);
-                sxc = tempstr.Substring(eStr2);
-                if (sxc.Length < 4)
+                result = tempstr.Substring(eStr2);
+                if (result.Length < 4)
                 {
-                    sxc = "0" + sxc;
+                    result = "0" + result;
                 }
-                if (sxc.Substring(sxc.Length - 2) == "00" && input == 0)
+                if (result.Substring(result.Length - 2) == "00" && input == 0)
                 {
-                    sxc = "0.00";
+                    result = "0.00";
                 }
-                if (sxc.Length - sxc.Replace(".", "").Length >= 2)
+                if (result.Length - result.Replace(".", "").Length >= 2)
                 {
-                    sxc = (Convert.ToDecimal(input)).ToString("N3");
+                    result = (Convert.ToDecimal(input)).ToString("N3");
                 }
 
             }
             catch
             {
-                sxc = "";
+                result = "";
             }
-            return sxc;
+            return result;
         }
 
     }
