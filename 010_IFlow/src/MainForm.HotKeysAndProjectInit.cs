@@ -103,10 +103,9 @@ namespace IFlow
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void ChangeReference(int type, FSurveyLine[] lines)
 		{
-			FSurveyLine[] array = lines;
-			for (int j = 0; j < array.Length; j++)
+			for (int j = 0; j < lines.Length; j++)
 			{
-				FSurveyLine fsurveyLine = array[j];
+				FSurveyLine fsurveyLine = lines[j];
 				if (fsurveyLine == null)
 				{
 					// The first null entry ends the whole pass, so lines after it keep their old

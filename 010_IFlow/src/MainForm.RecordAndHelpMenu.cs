@@ -247,20 +247,20 @@ namespace IFlow
                 // inserted at positions 0 and 1. After the inserts that disabled item sits at
                 // index 2.
                 toolStrip.Items[0].Enabled = false;
-                ToolStripButton toolStripButton = new ToolStripButton
+                ToolStripButton printButton = new ToolStripButton
                 {
                     Text = "DigitalFlow",
                     Image = Resources.Digital_Flow
                 };
-                toolStripButton.Click += PrintResultReport;
-                toolStrip.Items.Insert(0, toolStripButton);
-                ToolStripButton toolStripButton2 = new ToolStripButton
+                printButton.Click += PrintResultReport;
+                toolStrip.Items.Insert(0, printButton);
+                ToolStripButton exportButton = new ToolStripButton
                 {
                     Text = "Export",
                     Image = Resources.导出
                 };
-                toolStripButton2.Click += Export;
-                toolStrip.Items.Insert(1, toolStripButton2);
+                exportButton.Click += Export;
+                toolStrip.Items.Insert(1, exportButton);
 
                 printPreviewDialog.Icon = Resources.PrintIcon;
                 printPreviewDialog.ShowInTaskbar = false;

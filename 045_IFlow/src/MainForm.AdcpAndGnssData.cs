@@ -245,9 +245,9 @@ namespace IFlow
                 // rethrown, so one bad reading does not stop later ones.
                 System.Reflection.MethodBase method = System.Reflection.MethodBase.GetCurrentMethod();
 
-                String str = $"{method.DeclaringType.Namespace} {method.DeclaringType.FullName} {method.Name}";
+                String errorSource = $"{method.DeclaringType.Namespace} {method.DeclaringType.FullName} {method.Name}";
 
-                IFlowSys.SendCurRunnningErrInfo?.Invoke(str, ex);
+                IFlowSys.SendCurRunnningErrInfo?.Invoke(errorSource, ex);
             }
         }
 

@@ -139,17 +139,17 @@ namespace IFlow
         {
             // The ping counter restarts each time a collection view is opened.
             pingIndex = 0;
-            CollectDataForm m = new CollectDataForm();
+            CollectDataForm collectDataForm = new CollectDataForm();
             // In every view-opening handler, a non-zero modeFlag means docking layout and zero
             // means a classic MDI child window.
             if (this.modeFlag != 0)
             {
-                FloatPanelShow(m);
+                FloatPanelShow(collectDataForm);
             }
             else
             {
-                m.MdiParent = this;
-                m.Show();
+                collectDataForm.MdiParent = this;
+                collectDataForm.Show();
             }
         }
 
@@ -314,12 +314,12 @@ namespace IFlow
 
         private void tsmiChildTimeSeries_Click(object sender, EventArgs e)
         {
-            ToolStripMenuItem o = sender as ToolStripMenuItem;
+            ToolStripMenuItem clickedItem = sender as ToolStripMenuItem;
             // Each click toggles the matching series window by the menu item's name. Names that
             // match no ProfileType only flip the check mark.
-            if (o.Checked)
+            if (clickedItem.Checked)
             {
-                string name = o.Name;
+                string name = clickedItem.Name;
                 if (name == ProfileType.方向.ToString())
                     compassForm.Hide();
                 else if (name == ProfileType.传感器.ToString())
@@ -330,11 +330,11 @@ namespace IFlow
                     flowForm.Hide();
                 else if (name == ProfileType.温度.ToString())
                     temperatureForm.Hide();
-                o.Checked = false;
+                clickedItem.Checked = false;
             }
             else
             {
-                string name = o.Name;
+                string name = clickedItem.Name;
                 if (name == ProfileType.方向.ToString())
                     compassForm.Show();
                 else if (name == ProfileType.传感器.ToString())
@@ -345,7 +345,7 @@ namespace IFlow
                     flowForm.Show();
                 else if (name == ProfileType.温度.ToString())
                     temperatureForm.Show();
-                o.Checked = true;
+                clickedItem.Checked = true;
             }
             // The time-series window is activated again after any toggle.
             timeSeriesesForm.Activate();

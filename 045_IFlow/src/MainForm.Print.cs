@@ -111,7 +111,7 @@ namespace IFlow
         }
 #endif
 
-        private void Print(bool flag, object content)
+        private void Print(bool printDirectly, object content)
         {
             var Grid = content as BaseGridViewer;
             var Graph = content as BaseGraphViewer;
@@ -133,8 +133,8 @@ namespace IFlow
                     return;
                 }
 
-                // A true flag prints directly; false opens a preview.
-                if (flag)
+                // When printDirectly is true it prints at once; false opens a preview.
+                if (printDirectly)
                 {
                     printer.PrintTarget(dataGV);
                 }
@@ -152,7 +152,7 @@ namespace IFlow
                 return;
             }
 
-            if (flag)
+            if (printDirectly)
             {
                 printer.PrintTarget(bt);
             }

@@ -297,8 +297,8 @@ namespace IFlow
                     // With ten readings or fewer, all of them are returned and padded with zeros.
                     // Example: 7 readings plus 3 zeros.
                     result.AddRange(depthList);
-                    int n = 10 - depthList.Count;
-                    for (int i = 0; i < n; i++)
+                    int padCount = 10 - depthList.Count;
+                    for (int i = 0; i < padCount; i++)
                     {
                         result.Add(0);
                     }

@@ -192,18 +192,18 @@ namespace IFlow
 
                 //主窗体信息标记
                 XmlNode mainWinNode = doc.CreateElement("MainWindow");
-                XmlAttribute n = doc.CreateAttribute("Name");
-                n.InnerText = this.Name.ToString();
-                mainWinNode.Attributes.Append(n);
+                XmlAttribute nameAttribute = doc.CreateAttribute("Name");
+                nameAttribute.InnerText = this.Name.ToString();
+                mainWinNode.Attributes.Append(nameAttribute);
 
-                XmlAttribute m = doc.CreateAttribute("Path");
+                XmlAttribute pathAttribute = doc.CreateAttribute("Path");
                 // Stored as "X,Y", for example "100,50"; Size below is stored as "Width,Height",
                 // for example "1024,768".
-                m.InnerText = this.Location.X + "," + this.Location.Y;
-                mainWinNode.Attributes.Append(m);
-                XmlAttribute o = doc.CreateAttribute("Size");
-                o.InnerText = this.Size.Width + "," + this.Size.Height;
-                mainWinNode.Attributes.Append(o);
+                pathAttribute.InnerText = this.Location.X + "," + this.Location.Y;
+                mainWinNode.Attributes.Append(pathAttribute);
+                XmlAttribute sizeAttribute = doc.CreateAttribute("Size");
+                sizeAttribute.InnerText = this.Size.Width + "," + this.Size.Height;
+                mainWinNode.Attributes.Append(sizeAttribute);
                 doc.DocumentElement.AppendChild(mainWinNode);
 
                 //载入到文本xml中
@@ -216,8 +216,8 @@ namespace IFlow
                 string errNmsp = System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Namespace;
                 string ClsName = System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.FullName;
                 string FuncName = System.Reflection.MethodBase.GetCurrentMethod().Name;
-                string s = errNmsp + "." + ClsName + "." + FuncName;
-                IFlowSys.SendCurRunnningErrInfo?.Invoke(s, e);
+                string errorSource = errNmsp + "." + ClsName + "." + FuncName;
+                IFlowSys.SendCurRunnningErrInfo?.Invoke(errorSource, e);
             }
         }
 
@@ -250,8 +250,8 @@ namespace IFlow
                 string errNmsp = System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Namespace;
                 string ClsName = System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.FullName;
                 string FuncName = System.Reflection.MethodBase.GetCurrentMethod().Name;
-                string s = errNmsp + "." + ClsName + "." + FuncName;
-                IFlowSys.SendCurRunnningErrInfo?.Invoke(s, e);
+                string errorSource = errNmsp + "." + ClsName + "." + FuncName;
+                IFlowSys.SendCurRunnningErrInfo?.Invoke(errorSource, e);
                 res = false;
             }
             return res;
