@@ -543,6 +543,8 @@ namespace Tests
                     foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "configs")))
                         File.Copy(file, Path.Combine(Directory.CreateDirectory(configs).FullName, Path.GetFileName(file)));
                 string xlsx = Path.Combine(dir, "summary.xlsx");
+                // Mono's file dialog opens in the folder it last used, or else on the desktop; a missing one stops it.
+                Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
                 using (FVerticalSummary summary = new FVerticalSummary(line))
                 using (Timer answer = new Timer { Interval = 100 })
                 {

@@ -104,6 +104,8 @@ namespace Tests
         {
             string tif = Path.Combine(projectDir, "new.tif");
             File.WriteAllText(tif, "x");
+            // Mono's file dialog opens in the folder it last used, or else on the desktop; a missing one stops it.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
             using (MapImportForm form = new MapImportForm())
             using (Timer answer = new Timer { Interval = 100 })
             {
