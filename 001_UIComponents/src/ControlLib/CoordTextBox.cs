@@ -117,6 +117,8 @@ namespace ControlLib
                  this.SelectionStart = 0;
                  this.SelectionLength = 1;
              }
+
+             base.OnTextChanged(e);
         }
 
 
@@ -128,6 +130,7 @@ namespace ControlLib
         protected override void OnKeyDown(KeyEventArgs e)
         {
             Int32 t;
+            base.OnKeyDown(e);
             switch (e.KeyCode)
             {
                 case Keys.Left:
@@ -301,6 +304,7 @@ namespace ControlLib
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             Int32 t;
+            base.OnKeyPress(e);
 
             // 末尾（方位文字）の位置
             if (this.SelectionStart == this.FormatMask.Length - 1)
