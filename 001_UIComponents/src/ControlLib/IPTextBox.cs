@@ -294,8 +294,8 @@ namespace ControlLib
         }
 
         /// <summary>
-        /// Entering the surrounding panel always sends focus to the first part, since the text
-        /// boxes have TabStop turned off.
+        /// Entering the surrounding panel always sends focus to the first part, since only the
+        /// first text box has TabStop turned on.
         /// </summary>
         private void panel1_Enter(object sender, EventArgs e)
         {
@@ -412,7 +412,7 @@ namespace ControlLib
             textBox1.Name = "textBox1";
             textBox1.Size = new Size(30, 14);
             textBox1.TabIndex = 0;
-            textBox1.TabStop = false;
+            textBox1.TabStop = true;
             textBox1.TextAlign = HorizontalAlignment.Center;
             textBox1.TextChanged += textBox_TextChanged;
             textBox1.KeyDown += TextBox1_KeyDown;
