@@ -76,7 +76,7 @@ namespace ControlLib
             // Tiles are square, so Height is also divided by the tile width.
             this._rows = this.Height / this._images.ImageSize.Width;
 
-            for (int i = 0; i < this._images.Images.Count; i++)
+            for (int i = 0; this._columns > 0 && i < this._images.Images.Count; i++)
             {
                 // Images fill the grid row by row, in the same order as the hover index.
                 int column = i % this._columns;
