@@ -225,7 +225,7 @@ namespace ControlLib
 			try
 			{
 				using (StreamReader ReadStream = new StreamReader(
-					System.Windows.Forms.Application.StartupPath + "D:\\file.txt"))
+					Path.Combine(System.Windows.Forms.Application.StartupPath, "file.txt")))
 				{
 					string strLineRead = ReadStream.ReadLine();
 					string[] listSub = strLineRead.Split(new char[] { ',' });
@@ -252,7 +252,7 @@ namespace ControlLib
 			try
 			{
 				using (StreamWriter WriteStream = new StreamWriter(
-					System.Windows.Forms.Application.StartupPath + "D:\\file.txt"))
+					Path.Combine(System.Windows.Forms.Application.StartupPath, "file.txt")))
 				{
 					PointXY ptXY = this.coordinateLayer.CurrentOrgPt;
 
@@ -377,6 +377,10 @@ namespace ControlLib
 
 						dScale = Math.Max(dScale1, dScale2);
 						dScale = (int)(dScale / 0.015625) * 0.015625;
+						if (dScale < 0.015625)
+						{
+							dScale = 0.015625;
+						}
 					}
 					else
 					{
