@@ -219,7 +219,12 @@ namespace UIComponents
                 ImageList imageList = new ImageList();
                 // A new ImageList is built on every read from a freshly composed strip. Changes to
                 // the ImageList do not flow back into this collection.
-                imageList.Images.AddStrip(this.Images);
+                Image strip = this.Images;
+                if (strip != null)
+                {
+                    imageList.ImageSize = this.imageSize;
+                    imageList.Images.AddStrip(strip);
+                }
                 return imageList;
             }
         }
