@@ -16,7 +16,7 @@ namespace UIComponents
 		/// </summary>
 		[NonSerialized] private ImageSet images;
 		private readonly int[] indexes;
-		private EventHandler propertyChange;
+		[NonSerialized] private EventHandler propertyChange;
 
 		public ImageItemCollection(int numImages)
 		{
