@@ -59,7 +59,7 @@ namespace UIComponents
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				base.InnerList[index] = value;
+				base.List[index] = value;
 			}
 		}
 
@@ -95,7 +95,7 @@ namespace UIComponents
 			{
 				return;
 			}
-			base.List.Insert(index, textElement);
+			base.InnerList.Insert(index, textElement);
 			textElement.PropertyChange += elementPropertyChanged;
 			OnChangeEvent();
 		}
@@ -265,6 +265,7 @@ namespace UIComponents
 			{
 				((ITextElement)oldValue).PropertyChange -= elementPropertyChanged;
 			}
+			OnChangeEvent();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
