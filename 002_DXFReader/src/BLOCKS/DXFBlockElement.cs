@@ -343,7 +343,10 @@ namespace DXFReader.BLOCKS
                         }
                         break;
                     case "70":                                      //标志
-                        dxfPolyline.Flag = int.Parse(strData[1]);
+                        if (!bStartVertex)
+                        {
+                            dxfPolyline.Flag = int.Parse(strData[1]);
+                        }
                         break;
                     case "71":                                      //光滑类型
                         dxfPolyline.SmoothType = int.Parse(strData[1]);
