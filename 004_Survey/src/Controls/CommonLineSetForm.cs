@@ -180,12 +180,14 @@ namespace Survey.Controls
             }
             if (rbtBL.Checked)
             {
-                // A blank point is inserted directly after the selected row, in whichever list the
-                // grid currently shows.
+                // A blank point is inserted directly after the selected row, in both lists so the
+                // BL and XY rows stay paired.
                 dataBindBL.Insert(dgvCoord.CurrentRow.Index+1, new CoordDataBL());
+                dataBindXY.Insert(dgvCoord.CurrentRow.Index+1, new CoordDataXY());
             }
             else
             {
+            dataBindBL.Insert(dgvCoord.CurrentRow.Index+1, new CoordDataBL());
             dataBindXY.Insert(dgvCoord.CurrentRow.Index+1, new CoordDataXY());
             }
             CoordChenged = true;
@@ -205,7 +207,9 @@ namespace Survey.Controls
                 return;
 
             }
-            dgvCoord.Rows.Remove(dgvCoord.CurrentRow);
+            int index = dgvCoord.CurrentRow.Index;
+            dataBindBL.RemoveAt(index);
+            dataBindXY.RemoveAt(index);
             CoordChenged = true;
         }
         private void dgvCoord_RowHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
