@@ -80,6 +80,8 @@ namespace Survey.Controls
             // From here on, mapParams and param.mapparams refer to the same object until the set
             // is replaced.
             this.mapParams = param.mapparams;
+            // ItemCheck is raised before the check state changes, so the write-back is queued to run after it.
+            ChartDisplay.ItemCheck += (s, ev) => BeginInvoke(new MethodInvoker(() => ChartDisplay_SelectedIndexChanged(ChartDisplay, EventArgs.Empty)));
         }
 
         /// <summary>
