@@ -102,7 +102,7 @@ namespace Survey.Controls
             ListViewItem selectedItem = listView1.SelectedItems[0];
             // The row's own Tag object is passed in, so the dialog edits it in place. Closing only
             // refreshes the displayed text.
-            user = selectedItem.Tag as UserEventArgs;
+            UserEventArgs user = selectedItem.Tag as UserEventArgs;
             navForm = new NavigationForm(user);
             navForm.IsNaviSetMode = false;
             navForm.Owner = this;
