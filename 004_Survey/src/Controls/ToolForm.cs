@@ -52,6 +52,8 @@ namespace Survey.Controls
 
 		protected override void OnSizeChanged(EventArgs e)
 		{
+			SetRegion();
+			base.OnSizeChanged(e);
 		}
 
 		private void ToolForm_Paint(object sender, PaintEventArgs e)
