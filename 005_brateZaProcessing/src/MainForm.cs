@@ -251,8 +251,8 @@ namespace brateZaProcessing
             StartLogger(GetLogger());
 
             PostManger = new brateZaManager();
-            // These handlers are bound only to this first brateZaManager instance. A manager created
-            // later does not get them.
+            // These handlers are bound to this first brateZaManager instance. A manager created
+            // later for a new project gets them too.
             PostManger.OnLineParamsChanged += new Action<Object, String>(brateZaManagerForm_RayTraceLine);
             PostManger.OnLoadingFile += new Action<int, int>(PostManager_OnLoadingFile);
             printer = new PrintFunction();
@@ -346,9 +346,11 @@ namespace brateZaProcessing
             if (manager.ShowDialog() == DialogResult.OK)
             {
                 // Replaces the manager with a new instance for the new project. The new instance
-                // has no line-parameter or file-loading handlers attached, so progress and
-                // ray-trace events from it are not handled here.
+                // gets the same line-parameter and file-loading handlers, so progress and
+                // ray-trace events from it are handled here.
                 PostManger = new brateZaManager();
+                PostManger.OnLineParamsChanged += new Action<Object, String>(brateZaManagerForm_RayTraceLine);
+                PostManger.OnLoadingFile += new Action<int, int>(PostManager_OnLoadingFile);
                 // Nothing is read if the dialog is cancelled, and the previous manager stays in
                 // place.
                 PostManger.ReadAllFile(manager.PathList.ToList<string>());
