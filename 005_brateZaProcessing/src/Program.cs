@@ -32,10 +32,12 @@ namespace brateZaProcessing
                 Application.SetCompatibleTextRenderingDefault(false);
 
                 GetSorftwareVersion();
-                // Writes the 页面编码 key that GetLastLanguageSetting reads just after. That method
-                // therefore sees this value, and it changes the UI culture only when the value is
+                // Writes the 页面编码 key, only when it holds no value yet, that GetLastLanguageSetting
+                // reads just after. That method changes the UI culture only when the value is
                 // exactly "English" or "简体中文".
-                new FCollector.Functions.LastConfig(Application.StartupPath + @"\基本模块.ini").INIWriteValue("上次设置", "页面编码", "dfe45c2bcf6e429296e5a750130fae04");
+                FCollector.Functions.LastConfig startupConfig = new FCollector.Functions.LastConfig(Application.StartupPath + @"\基本模块.ini");
+                if (string.IsNullOrEmpty(startupConfig.LoadLastPara(null, "上次设置", "页面编码")))
+                    startupConfig.INIWriteValue("上次设置", "页面编码", "dfe45c2bcf6e429296e5a750130fae04");
                 // Must run before MainForm is constructed, so that resources loaded by the form
                 // use the chosen UI culture.
                 GetLastLanguageSetting();
