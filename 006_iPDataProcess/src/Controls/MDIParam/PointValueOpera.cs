@@ -224,10 +224,10 @@ namespace iPDataProcess.Controls.MDIParam
 
         private bool IsMatchDegreesNumber(string inputStr)
         {
-            // The alternation is not grouped as a whole, so the ^ anchor applies only to the first
-            // branch and the $ anchor only to "90". Range limits of 90 and 180 are enforced later,
+            // The alternation is grouped as a whole, so both anchors apply to every branch.
+            // Range limits of 90 and 180 are enforced later,
             // when the field is left.
-            if (Regex.IsMatch(inputStr, @"^\s*([0,1]{0,1}[0-8][0-9])|(90)$"))
+            if (Regex.IsMatch(inputStr, @"^\s*(([01]{0,1}[0-8]{0,1}[0-9])|(90))$"))
                 return true;
 
             return false;
@@ -302,7 +302,7 @@ namespace iPDataProcess.Controls.MDIParam
             box = sender as TextBox;
             if (box == null)
                 return;
-            if (Regex.IsMatch(box.Text.Trim(), @"^\s*$"))
+            if (Regex.IsMatch(box.Text.Trim(), @"^\s*\.?\s*$"))
                 box.Text = "0";
 
             float result = Convert.ToSingle(box.Text);
