@@ -141,10 +141,10 @@ namespace iPDataProcess.Function
                 //单元平均值计算
                 if (brateZaManager.extractSet.isDefault == true)
                 {
-                    if (brateZaManager.avgSet.isDefault == true&&lines.Count()>0)
+                    if (brateZaManager.avgSet.isDefault == true&&lines.Any(x => x.oriData.Count > 0))
                     {
                         brateZaManager.avgSet.StartRange = 1;
-                        brateZaManager.avgSet.EndRange = lines[0].oriData[0].WN;
+                        brateZaManager.avgSet.EndRange = lines.First(x => x.oriData.Count > 0).oriData[0].WN;
                     }
                     List<ADCPAVGDATA> tempVel = new List<ADCPAVGDATA>();
                     for (int i = 0; i < lines.Count(); i++)
@@ -857,12 +857,12 @@ namespace iPDataProcess.Function
                         return;
                     for (int k = 0; k < LayerNum; k++)
                     {
-                        if (layerStart + k > endRange)
+                        if (layerStart + k > endRange || (layerStart + k - 1) * 4 + 4 > oriData.EnuSpeedArray.Count())
                         {
                             break;
                         }
-                        float u = oriData.EnuSpeedArray[(layerStart - 1) * 4 + k];
-                        float v = oriData.EnuSpeedArray[(layerStart - 1) * 4 + 1 + k];
+                        float u = oriData.EnuSpeedArray[(layerStart + k - 1) * 4];
+                        float v = oriData.EnuSpeedArray[(layerStart + k - 1) * 4 + 1];
                         if (!FMath.IsValid(u) || !FMath.IsValid(v))
                         {
                             continue;
