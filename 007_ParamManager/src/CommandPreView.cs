@@ -28,7 +28,7 @@ namespace ParamManager
         private void GetDefaultFixed()
         {
             string[] temp = new string[] { };
-            if (Path.GetExtension(IFlowSys.CurrentData).ToLowerInvariant() == "SmartEM")
+            if (string.Equals(Path.GetExtension(IFlowSys.CurrentData), ".SmartEM", StringComparison.OrdinalIgnoreCase))
             {
                 temp = IFlowSys.MMTFixedCommd.ToArray();
             }
@@ -125,7 +125,7 @@ namespace ParamManager
             }
             else if (IFlowSys.IFowTask.ProjectStatus == ProjectStatusType.Config)
             {
-                if (Path.GetExtension(IFlowSys.CurrentData).ToLowerInvariant() == "SmartEM")
+                if (string.Equals(Path.GetExtension(IFlowSys.CurrentData), ".SmartEM", StringComparison.OrdinalIgnoreCase))
                     comm = IFlowSys.MMTUCommd.ToArray();
                 else
                     comm = IFlowSys.SendCMD.ProjectCMD;
