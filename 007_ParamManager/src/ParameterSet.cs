@@ -292,9 +292,9 @@ namespace ParamManager
         /// </summary>
         private void SetTEValueByTimeOfDataArray()
         {
-            // TextChanged fires while the box is being cleared, so an empty text is skipped
+            // TextChanged fires while the box is being edited, so empty or partial text is skipped
             // instead of failing in float.Parse.
-            if (cboTimeOfDataArray.Text == "")
+            if (!float.TryParse(cboTimeOfDataArray.Text, out _))
             {
                 return;
             }
