@@ -418,11 +418,11 @@ namespace ParamManager
                 return true;
             }
 
-            // Firmware below version 5 does not get the file query; only the "F274" command string
+            // Firmware below version 5 does not get the file query; only the "54" command string
             // is queued. An empty version string skips this branch and goes on to query.
             if (!string.IsNullOrEmpty(IFlowSys.DSPSoftVersion) && Convert.ToDouble(IFlowSys.DSPSoftVersion) < 5d)
             {
-                iflowSendCMD.UpdateString("F274");
+                iflowSendCMD.UpdateString("54");
                 return true;
             }
 
