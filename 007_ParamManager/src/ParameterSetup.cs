@@ -94,10 +94,10 @@ namespace ParamManager
             // The speed limit is sent scaled by 100, so 0.25 goes out as "25". The raw value is
             // sent, not the unit-converted one shown on screen.
             iflowSendCMD.SendCmd(GetString(4174) + (speedFuzzy * 100).ToString());
-            // The native routine may change the distance. Writing it back raises ValueChanged
-            // again only if the value differs, so the second pass sends the commands again with
-            // the adjusted distance.
-            numDistance.Value = (decimal)distance;
+            // The native routine may change the distance, which is in metres. Writing it back in
+            // the task's length unit raises ValueChanged again only if the value differs, so the
+            // second pass sends the commands again with the adjusted distance.
+            numDistance.Value = Math.Round((decimal)(distance / IFlowSys.IFowTask.CurUnit.LenTimes), numDistance.DecimalPlaces);
             if (!cbSurface.Checked)
             {
                 return;
