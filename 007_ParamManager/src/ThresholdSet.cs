@@ -213,7 +213,7 @@ namespace ParamManager
             if (String.IsNullOrEmpty(udb.Text))
             {
                 numWaterErrorSpeed.Value = 1.0668M;
-                udb.Text = ".1066";
+                udb.Text = numWaterErrorSpeed.Value.ToString();
             }
         }
 
@@ -223,7 +223,7 @@ namespace ParamManager
             if (String.IsNullOrEmpty(udb.Text))
             {
                 numBtmVerpeed.Value = .5M;
-                udb.Text = ".05";
+                udb.Text = numBtmVerpeed.Value.ToString();
             }
         }
 
