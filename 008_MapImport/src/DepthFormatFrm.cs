@@ -280,7 +280,11 @@ namespace MapImport
                 buffer = null;
                 if (comboBoxFormat.SelectedIndex == 0) buffer = ProjectMapFile.ReadDatFile(files[i]);
                 else if (comboBoxFormat.SelectedIndex == 1) buffer = ProjectMapFile.ReadXyzFile(files[i]);
-                else if (comboBoxFormat.SelectedIndex == 2) buffer = ReadCustomFile(files[i], custom);
+                else if (comboBoxFormat.SelectedIndex == 2)
+                {
+                    try { buffer = ReadCustomFile(files[i], custom); }
+                    catch (Exception) { buffer = null; }
+                }
                 if (buffer != null && ProjectMapFile.WriteDepFile(targetFile, buffer))
                 {
                     // Overwriting the same target twice in one session does not add its path a
