@@ -109,6 +109,7 @@ namespace QUADATIA.CoordSetCE
             catch
             {
                 datumPar = new QUADATIADatumPar();
+                isLoadSucceed = false;
             }
             // Reading by name never loads offsets, so they are always reset here, even when the
             // read succeeds.
@@ -228,6 +229,11 @@ namespace QUADATIA.CoordSetCE
                         this.cBSEllipse.SelectedIndex = CoordProjConvert.GetSourceEllipseIndex(datumPar);
                         this.cBDEllipse.SelectedIndex = CoordProjConvert.GetLocalEllipseIndex(datumPar);
                     }
+                }
+                else
+                {
+                    this.cBSEllipse.SelectedIndex = CoordProjConvert.GetSourceEllipseIndex(datumPar);
+                    this.cBDEllipse.SelectedIndex = CoordProjConvert.GetLocalEllipseIndex(datumPar);
                 }
                 // Setting SelectedIndex to its current value does not raise SelectedIndexChanged,
                 // so the handler is called directly to keep dependent fields in step.
