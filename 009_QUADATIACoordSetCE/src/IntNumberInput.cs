@@ -43,7 +43,7 @@ namespace QUADATIA.CoordSetCE
                 }
                 if (value > this.maxvalue)
                 {
-                    this._number = this.minvalue;
+                    this._number = this.maxvalue;
                     this._text = this._number.ToString();
                     if (_host != null)
                     {
