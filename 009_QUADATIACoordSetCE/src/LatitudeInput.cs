@@ -86,15 +86,15 @@ namespace QUADATIA.CoordSetCE
                 if (value < 0)
                 {
                     _text = degree.ToString() + "° " +
-                               minute.ToString() + "° " +
-                               second.ToString("f2") + "S";
+                               minute.ToString() + "′ " +
+                               second.ToString("f2") + "″S";
 
                 }
                 else
                 {
                     _text = degree.ToString() + "° " +
-                                minute.ToString() + "° " +
-                                second.ToString("f2") + "N";
+                                minute.ToString() + "′ " +
+                                second.ToString("f2") + "″N";
 
                 }
 
@@ -143,15 +143,15 @@ namespace QUADATIA.CoordSetCE
                 if (value < 0)
                 {
                     _text = degree.ToString() + "° " +
-                               minute.ToString() + "° " +
-                               second.ToString("f2") + "S";
+                               minute.ToString() + "′ " +
+                               second.ToString("f2") + "″S";
 
                 }
                 else
                 {
                     _text = degree.ToString() + "° " +
-                             minute.ToString() + "° " +
-                             second.ToString("f2") + "N";
+                             minute.ToString() + "′ " +
+                             second.ToString("f2") + "″N";
 
                 }
                 if (_host != null) _host.Text = _text;
@@ -264,7 +264,7 @@ namespace QUADATIA.CoordSetCE
                 // The pattern is tested against the whole value including its trailing N or S,
                 // while numText has that mark removed; any text failing the pattern resets the
                 // state to zero degrees north.
-                if (!Regex.IsMatch(value, @"^(-?\d+)(°\s)?(\d+)(′\s)?(\d+.?)?(S|N)?$"))
+                if (!Regex.IsMatch(value, @"^(-?\d+)(°\s|:)?(\d+)(′\s|:)?(\d+.?\d*″?)?(S|N)?$"))
                 {
                     _text = "N 00°00′00.00″";
                     _latAng = 0;
@@ -274,9 +274,10 @@ namespace QUADATIA.CoordSetCE
                     return;
                 }
 
-                // Degrees, minutes and seconds are split on ':'; a text with no colon yields one
-                // part and is read as whole degrees, e.g. "30N" gives 30° 0′ 0″.
-                string[] veString = numText.Split(':');
+                // Degrees, minutes and seconds are split on ':' or on the degree and minute signs; a
+                // text with no separator yields one part and is read as whole degrees, e.g. "30N"
+                // gives 30° 0′ 0″.
+                string[] veString = numText.Replace("° ", ":").Replace("′ ", ":").Replace("″", "").Split(':');
 
                 double degree = 0;
                 double minute = 0;
@@ -312,8 +313,8 @@ namespace QUADATIA.CoordSetCE
 
                 #region 计算纬度值
                 _text = degree.ToString() + "° " +
-                           minute.ToString() + "° " +
-                           second.ToString("f2") + value.Substring(value.Length - 1);
+                           minute.ToString() + "′ " +
+                           second.ToString("f2") + "″" + value.Substring(value.Length - 1);
 
                 // Example: 30:30:36 gives 30 + 0.5 + 0.01 = 30.51 degrees; the sign is applied
                 // afterwards from the trailing mark.
@@ -493,6 +494,10 @@ namespace QUADATIA.CoordSetCE
                 _chnged++;
             }
 
+            if (_chnged >= _vText.Length)
+            {
+                return;
+            }
             // The candidate text overwrites one character rather than inserting, so the field
             // widths stay fixed.
             string _tempStr = _vText.Substring(0, _chnged) + e.KeyChar.ToString() + _vText.Substring(_chnged + 1);
@@ -522,15 +527,25 @@ namespace QUADATIA.CoordSetCE
             string[] veString = null;
 
             _text = _host.Text;
-            // The trailing mark is removed before splitting; anything other than exactly three ':'
-            // parts resets the value to zero north.
-            veString = _text.Substring(0, _text.Length - 1).Split(':');
+            // The trailing mark is removed and the degree and minute signs become ':' before
+            // splitting; anything other than exactly three parts resets the value to zero north.
+            veString = (_text.Length > 0 ? _text.Substring(0, _text.Length - 1) : _text).Replace("° ", ":").Replace("′ ", ":").Replace("″", "").Split(':');
 
             if (veString.Length == 3)
             {
-                degree = double.Parse(veString[0]);
-                minute = double.Parse(veString[1]);
-                second = double.Parse(veString[2]);
+                try
+                {
+                    degree = double.Parse(veString[0]);
+                    minute = double.Parse(veString[1]);
+                    second = double.Parse(veString[2]);
+                }
+                catch (FormatException)
+                {
+                    degree = 0;
+                    minute = 0;
+                    second = 0;
+                    _text = "N 00°00′00.00″";
+                }
             }
             else
             {
