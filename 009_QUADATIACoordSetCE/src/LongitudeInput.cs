@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -191,7 +192,7 @@ namespace QUADATIA.CoordSetCE
                         value = value + "E";
                     }
                 }
-                regex = new Regex("^[-]?\\d{1,3}''\\d{1,2}'\\d{1,2}\\.\\d{1,8}\\''$");
+                regex = new Regex("^\\d{1,3}(:\\d{1,2}(:\\d{1,2}(\\.\\d{1,8})?)?)?[EWew]$");
                 s = value.Substring(0, value.Length - 1);
                 // Strips stray leading or trailing colons so Split does not yield empty fields.
                 s = s.Trim(new char[] { ':' });
@@ -357,8 +358,8 @@ namespace QUADATIA.CoordSetCE
                     x++;
                 }
                 // y is the text with the digit at x replaced by the typed one.
-                y = s.Substring(0, x) + c.ToString() + s.Substring(x + 1);
-                if (new Regex("^[-]?\\d{1,3}''\\d{1,2}'\\d{1,2}\\.\\d{1,8}\\''$").IsMatch(y))
+                y = s.Substring(0, x) + c.ToString() + s.Substring(Math.Min(x + 1, s.Length));
+                if (new Regex("^(0\\d\\d|1[0-7]\\d):\\d\\d:\\d\\d\\.\\d{1,8}[EW]$").IsMatch(y))
                 {
                     // Removes the old character, and the unhandled key then inserts the typed one
                     // at the caret, giving an overwrite.
@@ -398,11 +399,11 @@ namespace QUADATIA.CoordSetCE
             // Re-parses after every key. Any layout other than three colon-separated fields reads
             // as zero.
             ss = _text.Substring(0, _text.Length - 1).Split(new char[] { ':' });
-            if (ss.Length == 3)
+            if (ss.Length == 3
+                && double.TryParse(ss[0], NumberStyles.Float | NumberStyles.AllowThousands, null, out X)
+                && double.TryParse(ss[1], NumberStyles.Float | NumberStyles.AllowThousands, null, out Y)
+                && double.TryParse(ss[2], NumberStyles.Float | NumberStyles.AllowThousands, null, out Z))
             {
-                X = double.Parse(ss[0]);
-                Y = double.Parse(ss[1]);
-                Z = double.Parse(ss[2]);
             }
             else
             {
