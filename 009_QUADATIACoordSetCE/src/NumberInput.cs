@@ -74,7 +74,7 @@ namespace QUADATIA.CoordSetCE
 					else
 					{
 						System.Text.RegularExpressions.Regex re = new System.Text.RegularExpressions.Regex("^[-+]?[0-9.]+([eE][-+]?[0-9]+)?$");
-						if (re.IsMatch(value))
+						if (re.IsMatch(value) || value == "-")
 						{
 							_text = value;
 
@@ -85,7 +85,7 @@ namespace QUADATIA.CoordSetCE
 							}
 							else
 							{
-								_number = double.Parse(_text);
+								double.TryParse(_text, out _number);
 							}
 						}
 						else
@@ -164,7 +164,7 @@ namespace QUADATIA.CoordSetCE
 				return;
 			}
 
-			System.Text.RegularExpressions.Regex re = new System.Text.RegularExpressions.Regex("[-+]{1}");
+			System.Text.RegularExpressions.Regex re = new System.Text.RegularExpressions.Regex("[.]");
 			string strExpress = _host.Text;
 			if (re.IsMatch(strExpress))
 			{
@@ -226,13 +226,13 @@ namespace QUADATIA.CoordSetCE
 			if (strText.Length > 0)
 			{
 				// A lone minus is an entry still being typed. It keeps its text and counts as zero
-				// instead of going to double.Parse.
+				// instead of being parsed.
 				if (strText == "-")
 				{
 					_number = 0;
 					return;
 				}
-				_number = double.Parse(strText);
+				double.TryParse(strText, out _number);
 			}
 			else
 			{
