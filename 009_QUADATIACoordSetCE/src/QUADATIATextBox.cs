@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -102,11 +103,11 @@ namespace QUADATIA.CoordSetCE
                     default:
                         // Text without a matching helper is parsed only when it is an optional
                         // minus sign, digits and an optional fraction. "-12." parses, while ".5",
-                        // "1e3" and "" give 0. double.Parse follows the current culture's number
-                        // format.
+                        // "1e3" and "" give 0. double.Parse uses the invariant culture, so the dot
+                        // is always the decimal separator.
                         if (Regex.Match(Text, @"^-?\d{1,1000}(\.\d*)?$").Success)
                         {
-                            return double.Parse(Text);
+                            return double.Parse(Text, CultureInfo.InvariantCulture);
                         }
                         return 0;
                 }
