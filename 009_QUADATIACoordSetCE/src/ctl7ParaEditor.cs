@@ -21,15 +21,22 @@ namespace QUADATIA.CoordSetCE
         {
             try
             {
-                // Fields are written in order, so if one box fails to parse, the fields before it
-                // keep their new values and the rest keep their old ones, with no error raised.
-                sPs.DX = MyDoubleParse(tbdx.Text);
-                sPs.DY = MyDoubleParse(tbdy.Text);
-                sPs.DZ = MyDoubleParse(tbdz.Text);
-                sPs.sWX = MyDoubleParse(tbrx.Text);
-                sPs.sWY = MyDoubleParse(tbry.Text);
-                sPs.sWZ = MyDoubleParse(tbrz.Text);
-                sPs.K = MyDoubleParse(tbk.Text);
+                // All boxes are parsed before any field is written, so if one box fails to parse,
+                // every field keeps its old value, with no error raised.
+                double dx = MyDoubleParse(tbdx.Text);
+                double dy = MyDoubleParse(tbdy.Text);
+                double dz = MyDoubleParse(tbdz.Text);
+                double rx = MyDoubleParse(tbrx.Text);
+                double ry = MyDoubleParse(tbry.Text);
+                double rz = MyDoubleParse(tbrz.Text);
+                double k = MyDoubleParse(tbk.Text);
+                sPs.DX = dx;
+                sPs.DY = dy;
+                sPs.DZ = dz;
+                sPs.sWX = rx;
+                sPs.sWY = ry;
+                sPs.sWZ = rz;
+                sPs.K = k;
             }
             catch { }
         }
