@@ -38,7 +38,7 @@ namespace IFlow {
             Action doConnect = () => {
                 try {
                     da.QueryInstrument(this.iflowDevice.DeviceSocket);
-                } catch { }
+                } catch (Exception ex) { tcs.TrySetException(ex); }
             };
 
             Action fail = () => {
@@ -57,11 +57,12 @@ namespace IFlow {
             try {
                 await FlushAndBarrier.Enqueue("ShowConnecting", showProgress);
                 await FlushAndBarrier.Enqueue("ConnectDevice", doConnect);
+                await FlushAndBarrier.Enqueue("OnConnected", () => onComplete(DeviceState.Connected));
                 await FlushAndBarrier.WaitAsync();
                 // Waits until the task is completed. An exception anywhere above goes to the
                 // failure path.
-                await tcs.Task;
-                await FlushAndBarrier.Enqueue("OnConnected", () => onComplete(DeviceState.Connected));
+                ok = await tcs.Task;
+                await FlushAndBarrier.Enqueue("Fail", fail);
                 await FlushAndBarrier.WaitAsync();
             } catch {
                 // ok must be false before fail runs, because fail reads it to choose the red
