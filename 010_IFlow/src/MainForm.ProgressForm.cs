@@ -66,10 +66,10 @@ namespace IFlow {
                 try {
                     connectLoading = new FDeviceConnect.ConnectLoading();
                     connectLoading.TopMost = true;
-                    // Signals as soon as the form exists, so the waiting thread can get a
-                    // reference before ShowDialog blocks. The catch also signals, so WaitOne
+                    // Signals once the dialog is shown, so its handle exists before the waiting
+                    // thread calls Invoke. The catch also signals, so WaitOne
                     // cannot hang.
-                    loadingReady.Set();
+                    connectLoading.Shown += (s, e) => loadingReady.Set();
                     connectLoading.ShowDialog();
                 }
                 catch {
