@@ -11,6 +11,7 @@ using HCollector.FunctionClass;
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
@@ -245,10 +246,11 @@ namespace IFlow
             {
                 HiMaxSys.ProjectsDirectoy = Path.Combine(LastConfig.PlantfDir, "Projects");
                 Directory.CreateDirectory(HiMaxSys.ProjectsDirectoy);
+                HiMaxSys.ProjectsTabFilePath = Path.Combine(HiMaxSys.ProjectsDirectoy, "ProjectTable.db");
             }
             HiMaxSys.SoftwareVersion = IFlowSys.SoftwareVersion;
             // The ellipse path is built from GeoPathDirectoy before that directory is checked
-            // below, so it uses the directory value as it was on entry.
+            // below, and is rebuilt there when the fallback directory is taken.
             HiMaxSys.EllipseFilePath = Path.Combine(HiMaxSys.GeoPathDirectoy, "QUADATIA95.ell");
             if (Directory.Exists(LastConfig.ComputeDataDir) == false)
             {
@@ -259,6 +261,7 @@ namespace IFlow
             if (Directory.Exists(HiMaxSys.GeoPathDirectoy) == false)
             {
                 HiMaxSys.GeoPathDirectoy = Path.Combine(LastConfig.PlantfDir, "Parameter");
+                HiMaxSys.EllipseFilePath = Path.Combine(HiMaxSys.GeoPathDirectoy, "QUADATIA95.ell");
                 if (Directory.Exists(HiMaxSys.GeoPathDirectoy) == false)
                 {
                     Directory.CreateDirectory(HiMaxSys.GeoPathDirectoy);
@@ -340,6 +343,7 @@ namespace IFlow
             if (!File.Exists(historyFilePathArr[itemIndex]))
             {
                 tsmiOpenProject.DropDownItems.RemoveAt(itemIndex);
+                historyFilePathArr = historyFilePathArr.Where((p, i) => i != itemIndex).ToArray();
                 MessageBox.Show(ProjectMsg.ProjectFileNotExist);
                 return;
             }
