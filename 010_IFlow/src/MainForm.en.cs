@@ -186,12 +186,13 @@ namespace IFlow
             // returns 0 seconds.
             if (TE.Contains(":") && SplitTEs.Count() == 3)
             {
-                // SplitTEs[0] is produced by Split(':'), so it never contains ':', and Hour always
-                // stays 0 here. Only minutes and seconds add to the result.
-                if (SplitTEs[0].Contains(":"))
+                // The hour is taken from the trailing digits of SplitTEs[0], so any text in
+                // front of the hour field is skipped.
+                string hourText = new string(SplitTEs[0].Trim().Reverse().TakeWhile(char.IsDigit).Reverse().ToArray());
+                if (hourText.Length > 0)
                 {
 
-                    Hour = Convert.ToInt32(SplitTEs[0].Substring(3));
+                    Hour = Convert.ToInt32(hourText);
                 }
                 Minute = Convert.ToInt32(SplitTEs[1]);
                 Seccond = float.Parse(SplitTEs[2]);
@@ -216,9 +217,11 @@ namespace IFlow
                     // already arrived.
                     IFlow.API.StopCmdRetCount = 11;
 
+                    StopSendTimer.Stop();
+
                     // IsReStop is set only by a confirmed-stop callback. When it is true, the
-                    // confirmation path has already reset the controls, so the timer is left
-                    // running here.
+                    // confirmation path has already reset the controls, so only the timer is
+                    // stopped here.
                     if (!IsReStop)
                     {
 
