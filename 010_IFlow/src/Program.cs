@@ -349,10 +349,10 @@ namespace IFlow
                 string FileName = Path.Combine(Application.StartupPath, "BugCatcher.exe");
                 if (File.Exists(FileName))
                 {
-                    // Arguments are joined with plain spaces and no quotes, so a log path or
-                    // executable name containing a space splits into extra arguments for the
+                    // The log path and executable name are wrapped in quotes, so a name
+                    // containing a space stays a single argument for the
                     // helper.
-                    string arguments = Path.Combine(logFilePath, logFileName) + " " + Path.GetFileName(Application.ExecutablePath) + " " + Thread.CurrentThread.CurrentUICulture.Name;
+                    string arguments = "\"" + Path.Combine(logFilePath, logFileName) + "\" \"" + Path.GetFileName(Application.ExecutablePath) + "\" " + Thread.CurrentThread.CurrentUICulture.Name;
                     System.Diagnostics.Process.Start(FileName, arguments);
                 }
                 #endregion
