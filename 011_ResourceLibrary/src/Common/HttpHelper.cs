@@ -50,22 +50,16 @@ namespace ResourceLibrary.Common
         {
             try
             {
+                var request = new HttpRequestMessage(HttpMethod.Post, url);
                 if (headers != null)
                 {
                     foreach (var header in headers)
                     {
-                        _httpClient.DefaultRequestHeaders.Add(header.Key, header.Value);
+                        request.Headers.Add(header.Key, header.Value);
                     }
                 }
-                var content = new StringContent(jsonContent, Encoding.UTF8, "application/json");
-                var response = await _httpClient.PostAsync(url, content);
-                if (headers != null)
-                {
-                    foreach (var header in headers)
-                    {
-                        _httpClient.DefaultRequestHeaders.Remove(header.Key);
-                    }
-                }
+                request.Content = new StringContent(jsonContent, Encoding.UTF8, "application/json");
+                var response = await _httpClient.SendAsync(request);
                 // 确保响应成功并返回响应内容
                 response.EnsureSuccessStatusCode();
                 return await response.Content.ReadAsStringAsync();
