@@ -47,7 +47,7 @@ namespace solteRioDriver.DeviceDataStruct
                 // The checksum covers every byte except the last two, which BitConverter reads as
                 // a UInt16 in machine byte order (low byte first on x86).
                 if (CRCCheck.crcExamine( Data.ToList().Take(Data.Length - 2).ToArray(), 1, Data.Length - 2) != BitConverter.ToUInt16(Data, Data.Length - 2))
-                    return true;
+                    return false;
 
                 this.StationName = Data[0];
                 this.DataType = Data[1];
