@@ -25,7 +25,7 @@ namespace solteRioDriver
         private HDeviceState m_State;
         private BadCommdForm badCommdForm;
         int number, index;
-        Queue queuelist = new Queue();
+        Queue queuelist = Queue.Synchronized(new Queue());
         #endregion
         private Action<HDeviceState> stateChangeHandlers;
         private Thread analysThread = null;
