@@ -18,6 +18,8 @@ namespace solteRioDriver
 
 		private List<byte> bufferData;
 
+		private readonly object bufferLock = new object();
+
 		private readonly int MAX_SEND_SIZE;
 
 		private bool IsCompeted;
@@ -98,33 +100,44 @@ namespace solteRioDriver
 
 		public void WriteDataToPort(byte[] data)
 		{
-			bufferData.AddRange(data);
-			if (!dataSender.Enabled)
+			lock (bufferLock)
 			{
-				dataSender.Start();
-			}
-			// Once more than 1045760 bytes are queued, the whole buffer is dropped, including the
-			// data just added.
-			if (bufferData.Count > 1045760)
-			{
-				bufferData.Clear();
+				bufferData.AddRange(data);
+				if (!dataSender.Enabled)
+				{
+					dataSender.Start();
+				}
+				// Once more than 1045760 bytes are queued, the whole buffer is dropped, including the
+				// data just added.
+				if (bufferData.Count > 1045760)
+				{
+					bufferData.Clear();
+				}
 			}
 		}
 
 		private void dataSender_Tick(object sender, ElapsedEventArgs e)
 		{
-			if (bufferData == null || bufferData.Count <= 0)
+			lock (bufferLock)
 			{
-				dataSender.Stop();
-				return;
+				if (bufferData == null || bufferData.Count <= 0)
+				{
+					dataSender.Stop();
+					return;
+				}
 			}
 			try
 			{
 				// Elapsed can fire on several pool threads; this flag makes an overlapping tick
 				// skip instead of writing.
-				if (IsCompeted)
+				bool canSend;
+				lock (bufferLock)
 				{
+					canSend = IsCompeted;
 					IsCompeted = false;
+				}
+				if (canSend)
+				{
 					if (!com.IsOpen)
 					{
 						com.Open();
@@ -133,16 +146,23 @@ namespace solteRioDriver
 							throw new Exception("没有可发送的数据");
 						}
 					}
-					if (bufferData.Count >= MAX_SEND_SIZE)
+					// The chunk is taken under the lock and written outside it, so callers adding
+					// data never wait for the port.
+					byte[] chunk;
+					lock (bufferLock)
 					{
-						com.Write(bufferData.ToArray(), 0, MAX_SEND_SIZE);
-						bufferData.RemoveRange(0, MAX_SEND_SIZE);
+						if (bufferData.Count >= MAX_SEND_SIZE)
+						{
+							chunk = bufferData.GetRange(0, MAX_SEND_SIZE).ToArray();
+							bufferData.RemoveRange(0, MAX_SEND_SIZE);
+						}
+						else
+						{
+							chunk = bufferData.ToArray();
+							bufferData.RemoveRange(0, bufferData.Count);
+						}
 					}
-					else
-					{
-						com.Write(bufferData.ToArray(), 0, bufferData.Count);
-						bufferData.RemoveRange(0, bufferData.Count);
-					}
+					com.Write(chunk, 0, chunk.Length);
 					IsCompeted = true;
 				}
 				else
@@ -154,10 +174,13 @@ namespace solteRioDriver
 			{
 				// Any send failure discards all pending data and stops the timer until the next
 				// WriteDataToPort call.
-				bufferData.Clear();
-				dataSender.Stop();
+				lock (bufferLock)
+				{
+					bufferData.Clear();
+					dataSender.Stop();
+					IsCompeted = true;
+				}
 				Console.WriteLine(ex.Message);
-				IsCompeted = true;
 			}
 		}
 
