@@ -322,11 +322,11 @@ namespace iHCollector.Controls
                     else
                     {
                         m_SurveyRecordList.Add(OriHPD0RecordList[i]);
-                        // An average is emitted when the batch fills or at the file's last ping,
-                        // so a short tail is averaged over fewer pings. If the last in-range ping
-                        // is not the file's last ping, pings still held in the batch are never
-                        // emitted.
-                        if (m_SurveyRecordList.Count != m_inter && i != OriHPD0RecordList.Count - 1)
+                        // An average is emitted when the batch fills, at the file's last ping or
+                        // when the next ping lies after EndTime, so a short tail is averaged over
+                        // fewer pings.
+                        if (m_SurveyRecordList.Count != m_inter && i != OriHPD0RecordList.Count - 1
+                            && OriHPD0RecordList[i + 1].PD0VariableLeader.RTCTime <= EndTime)
                         {
                             continue;
                         }
