@@ -167,7 +167,7 @@ namespace iHCollector.Controls
             HSurveyLine lineInfo;
             // Opened files always get the flow extension, whatever kind of line they were created
             // as.
-            filePath = fileDirectory + Resources.strFlowLog + name + Resources.strExtStFlow;
+            filePath = fileDirectory + Resources.strFlowLog + Path.GetFileNameWithoutExtension(fileDirectory) + "\\" + name + Resources.strExtStFlow;
             lineInfo = new HSurveyLine(filePath);
             lineInfo.ReadSurveyFile();
             lineInfo.FileName = Path.GetFileNameWithoutExtension(filePath);
