@@ -403,16 +403,16 @@ namespace iHCollector.DataStruct
             }
 
             // The divisor is the layer span, capped at the last valid index: with s=2, t=8 and
-            // last valid index 3, this gives 3+1-(2-1)=3; with last index 9 it gives 8+1-2=7. It
+            // last valid index 3, this gives 3+1=4; the span itself is at most t-s=6. It
             // counts skipped NaN layers inside the span, so the average is not over valid values
             // only.
-            if (t > maxIndex + 1)
+            if (t - s > maxIndex + 1)
             {
-                return maxIndex + 1 - (s - 1);
+                return maxIndex + 1;
             }
             else
             {
-                return t + 1 - s;
+                return t - s;
             }
         }
 
