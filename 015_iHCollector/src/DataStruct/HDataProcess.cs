@@ -147,10 +147,9 @@ namespace iHCollector.DataStruct
         /// </summary>
         public void FileDataSave(string data, string path, string fileExtension)
         {
-            // Everything from the last occurrence of the resource string onward is cut off before
-            // the extension is added. If that string is absent, LastIndexOf returns -1 and
-            // Substring throws ArgumentOutOfRangeException.
-            path = path.Substring(0, path.LastIndexOf(Resources.strline)) + fileExtension;
+            // The file name's current extension, if any, is cut off before the new extension is
+            // added.
+            path = path.Substring(0, path.Length - Path.GetExtension(path).Length) + fileExtension;
             FileStream nFS;
             StreamWriter swr;
 
