@@ -162,6 +162,9 @@ namespace iHCollector.DataStruct.pgmDataStruct
                 XmlNode modeNode = project.CreateElement("ModeCommand");
                 commandNode.AppendChild(modeNode);
 
+                XmlNode customNode = (XmlNode)(project.CreateElement("CustomCMD"));
+                commandNode.AppendChild(customNode);
+
                 if (path != null)
                 {
                     project.DocumentElement.AppendChild(commandNode);
@@ -178,8 +181,7 @@ namespace iHCollector.DataStruct.pgmDataStruct
 
         /// <summary>
         /// CommParams is created empty here, and PortName, BaudRate and the serial flags are its
-        /// siblings under DeviceInfo; SaveParam writes to DeviceInfo/CommParams/... paths, which
-        /// this layout does not create.
+        /// siblings under DeviceInfo; SaveParam writes to these DeviceInfo/... paths.
         /// </summary>
         public XmlNode CreateDeviceInfo(XmlDocument project, string path = null)
         {
@@ -445,25 +447,25 @@ namespace iHCollector.DataStruct.pgmDataStruct
             ModifyNodeInfo($"SoftParam/Serialnum", val);
 
             val = FCollector.DataStruct.IFlowSys.IFowTask.iFlowDevice.PortName;
-            ModifyNodeInfo($"DeviceInfo/CommParams/PortName", val);
+            ModifyNodeInfo($"DeviceInfo/PortName", val);
 
             val = FCollector.DataStruct.IFlowSys.IFowTask.iFlowDevice.BaudRate.ToString();
-            ModifyNodeInfo($"DeviceInfo/CommParams/BaudRate", val);
+            ModifyNodeInfo($"DeviceInfo/BaudRate", val);
 
             val = FCollector.DataStruct.IFlowSys.IFowTask.iFlowDevice.Settings.DataBits.ToString();
-            ModifyNodeInfo($"DeviceInfo/CommParams/Settings/DataBits", val);
+            ModifyNodeInfo($"DeviceInfo/DataBits", val);
 
             val = FCollector.DataStruct.IFlowSys.IFowTask.iFlowDevice.Settings.StopBits.ToString();
-            ModifyNodeInfo($"DeviceInfo/CommParams/Settings/StopBits", val);
+            ModifyNodeInfo($"DeviceInfo/StopBits", val);
 
             val = FCollector.DataStruct.IFlowSys.IFowTask.iFlowDevice.Settings.Parity.ToString();
-            ModifyNodeInfo($"DeviceInfo/CommParams/Settings/Parity", val);
+            ModifyNodeInfo($"DeviceInfo/Parity", val);
 
             val = FCollector.DataStruct.IFlowSys.IFowTask.iFlowDevice.Settings.DtrEnable.ToString();
-            ModifyNodeInfo($"DeviceInfo/CommParams/Settings/DtrEnable", val);
+            ModifyNodeInfo($"DeviceInfo/DtrEnable", val);
 
             val = FCollector.DataStruct.IFlowSys.IFowTask.iFlowDevice.Settings.RtsEnable.ToString();
-            ModifyNodeInfo($"DeviceInfo/CommParams/Settings/RtsEnable", val);
+            ModifyNodeInfo($"DeviceInfo/RtsEnable", val);
 
             SaveProject(path);
             return true;
@@ -486,7 +488,7 @@ namespace iHCollector.DataStruct.pgmDataStruct
                 // splitting on comma, and then the flag is overwritten with the project name and
                 // the commands are saved back with semicolons, so the conversion happens only
                 // once.
-                if (m_Project.DocumentElement.SelectSingleNode("Headers/Lines").InnerText == "true")
+                if (m_Project.DocumentElement.SelectSingleNode("Headers/Lines")?.InnerText == "true")
                 {
                     FCollector.DataStruct.IFlowSys.SendCMD.CustomCMD = m_Project.DocumentElement.SelectSingleNode($"CMDInfo/CustomCMD").InnerText.Split(',');
                     ModifyNodeInfo("Headers/Lines", iHFlowSys.ProjectName);
