@@ -49,7 +49,7 @@ namespace iHCollector.Functions
         public static string FilePath
         {
             get { return filePath; }
-            set { logPath = value; }
+            set { filePath = value; }
         }
 
         /// <summary>
