@@ -113,11 +113,11 @@ namespace iHCollector.Functions
             PrintDocumentForAll.DefaultPageSettings.Landscape = !isVertical;
             PrintDocumentForAll.DefaultPageSettings.Margins = margin;
             // Inside the constructor paperStyle has not yet been assigned, so the else branch
-            // always runs and takes the fifth paper size the installed printer reports; this fails
-            // if the printer lists fewer than five sizes or none is installed.
+            // always runs and takes the fifth paper size the installed printer reports; if the
+            // printer lists fewer than five sizes or none is installed, the default paper size is kept.
             if (paperStyle != null)
                 PrintDocumentForAll.DefaultPageSettings.PaperSize = paperStyle;
-            else
+            else if (PrintDocumentForAll.PrinterSettings.PaperSizes.Count > 4)
                 PrintDocumentForAll.DefaultPageSettings.PaperSize = PrintDocumentForAll.PrinterSettings.PaperSizes[4];
         }
 
