@@ -177,13 +177,21 @@ namespace DeviceDriver
 
         #region Compass
         /// <summary>
-        /// Opens an attitude sensor over serial, Udp or Tcp. There is no empty-port check, so a
-        /// blank serial port reaches Open and ends in the warning.
+        /// Opens an attitude sensor over serial, Udp or Tcp. A blank serial port name shows the
+        /// warning and yields the default compass.
         /// </summary>
         public static QuadatiaCompass OpenQuadatiaCompass(AttitudeDeviceNet compassSetting, QuadatiaCommunication comType)
         {
             QuadatiaCompass compassDevice = QuadatiaCompassFactory.CreateQuadatiaCompass(
                 compassSetting.AttitudeDeviceType, comType);
+
+            if (comType == QuadatiaCommunication.Commu && compassSetting.PortName == "")
+            {
+                MessageBox.Show(Resources.StringOpenPRHDPortError, Resources.StringWarning,
+                    MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1,
+                    MessageBoxOptions.DefaultDesktopOnly);
+                return QuadatiaCompassFactory.CreateQuadatiaCompass(PRHMessageType.QuadatiaCompass);
+            }
 
             switch (comType)
             {
