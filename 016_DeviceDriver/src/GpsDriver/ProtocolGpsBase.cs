@@ -554,15 +554,16 @@ namespace DeviceDriver.GpsDriver
                         break;
                     case 5:
                         // The binary frame ends at the first CR LF whose last byte before CR
-                        // matches GetChecksum. A CR LF inside the payload that fails the checksum
-                        // is skipped and scanning goes on.
+                        // matches GetChecksum. A CR LF before the end that the length field gives
+                        // lies inside the payload and is skipped; a whole frame that fails the
+                        // checksum ends the search for this frame.
                         if (buf[i] == 0x0D && buf.Count > (i + 1) && buf[i + 1] == 0x0A)   //读到最后一个字符
                         {
-                            step = 0;
                             data = new byte[i - start];
                             buf.CopyTo(start, data, 0, i - start);
                             if (GetChecksum(data) == data[i - start - 1])
                             {
+                                step = 0;
                                 buf.RemoveRange(start, i + 2 - start);
                                 head = 0;
                                 i = -1;
@@ -583,6 +584,10 @@ namespace DeviceDriver.GpsDriver
                                     Array.Copy(data, 6, rtcm1023, 0, rtcm1023.Length);
                                 }
                             }
+                            else if (data.Length >= data[4] + data[5] * 0x100 + 7)
+                            {
+                                step = 0;
+                            }
                         }
                         break;
                 }
@@ -601,7 +606,7 @@ namespace DeviceDriver.GpsDriver
             len = (ushort)(buf[4] + buf[5] * 0x100 + 7 - 1);
             if (len - 1 < 0)
                 return 0;
-            if (len - 1 > buf.Length)
+            if (len > buf.Length)
                 return 0;
             for (int i = 2; i < len; i++)
                 sum ^= buf[i];
@@ -648,6 +653,7 @@ namespace DeviceDriver.GpsDriver
         /// </summary>
         public override void Analyze()
         {
+            isFromPPP = false;
             if (isPPPMode)
             {
                 if (pppInfo != null)
@@ -970,8 +976,8 @@ namespace DeviceDriver.GpsDriver
                     {
                         string[] row = strsat[kk].Split(',');
                         // Each satellite takes four fields (PRN, elevation, azimuth, SNR) after
-                        // the four header fields. The checksum is attached to the last SNR.
-                        int satCount = (row.Length - 5) / 4;
+                        // the four header fields. The checksum attached to the last SNR is cut off.
+                        int satCount = (row.Length - 4) / 4;
                         for (int ii = 0; ii < satCount; ii++)
                         {  //"$GPGSV,4,4,14,02,34,042,41,15,12,053,33,16,03,289,32,50,37,064,42*7E"
                             satellite tmp = new satellite();
@@ -987,7 +993,7 @@ namespace DeviceDriver.GpsDriver
                                 tmp.Prn += 60;
                             tmp.Elevation = (int)MyParse(row[ii * 4 + 5]);
                             tmp.Azimuth = (int)MyParse(row[ii * 4 + 6]);
-                            tmp.SignalToNoiseL1 = (int)MyParse(row[ii * 4 + 7]);
+                            tmp.SignalToNoiseL1 = (int)MyParse(row[ii * 4 + 7].Split('*')[0]);
 
                             switch (this.GetPrnType(tmp.Prn))
                             {
@@ -1703,8 +1709,8 @@ namespace DeviceDriver.GpsDriver
                     int index = 36;
 
                     this._msg.Rtcm1023.Data.Num_Identify = (int)GetU64BitUnit(rtcm1023, index, 8);
-                    this._msg.Rtcm1023.Data.PShif_Indicator = (Get64BitUnit(rtcm1023, index + 8, 1) == 1);
-                    this._msg.Rtcm1023.Data.VShif_Indicator = (Get64BitUnit(rtcm1023, index + 9, 1) == 1);
+                    this._msg.Rtcm1023.Data.PShif_Indicator = (GetU64BitUnit(rtcm1023, index + 8, 1) == 1);
+                    this._msg.Rtcm1023.Data.VShif_Indicator = (GetU64BitUnit(rtcm1023, index + 9, 1) == 1);
                     this._msg.Rtcm1023.Data.Origin_B = 0.5 * Get64BitUnit(rtcm1023, index + 10, 21);
                     this._msg.Rtcm1023.Data.Origin_L = 0.5 * Get64BitUnit(rtcm1023, index + 31, 22);
                     this._msg.Rtcm1023.Data.DeltaBe = 0.5 * GetU64BitUnit(rtcm1023, index + 53, 12);
