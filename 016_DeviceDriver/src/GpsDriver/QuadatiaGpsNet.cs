@@ -999,10 +999,10 @@ namespace DeviceDriver.GpsDriver
                         int DT = (int)MyParse(values[3].Substring(2, 2));
                         int MT = (int)MyParse(values[3].Substring(0, 2));
                         int YT = 2000 + (int)MyParse(values[3].Substring(4));
-                        int H = (int)MyParse(values[1].Substring(0, 2));
-                        int M = (int)MyParse(values[1].Substring(2, 2));
-                        int S = (int)MyParse(values[1].Substring(4));
-                        int Ms = (int)((MyParse(values[1].Substring(4)) - S) * 1000.0 + 0.1);
+                        int H = (int)MyParse(values[2].Substring(0, 2));
+                        int M = (int)MyParse(values[2].Substring(2, 2));
+                        int S = (int)MyParse(values[2].Substring(4));
+                        int Ms = (int)((MyParse(values[2].Substring(4)) - S) * 1000.0 + 0.1);
                         bool isRight = true;
                         if (YT < 1981) { YT = 1981; isRight = false; }
                         if (YT > 2100) { YT = 2100; isRight = false; }
@@ -1162,8 +1162,8 @@ namespace DeviceDriver.GpsDriver
                 {
                     const int index_1023 = 36;
                     Msg.Rtcm1023.Data.Num_Identify = (int)GetU64BitUnit(this.rtcm1023, index_1023, 8);
-                    Msg.Rtcm1023.Data.PShif_Indicator = Get64BitUnit(this.rtcm1023, index_1023 + 8, 1) == 1 ? true : false;
-                    Msg.Rtcm1023.Data.VShif_Indicator = Get64BitUnit(this.rtcm1023, index_1023 + 9, 1) == 1 ? true : false;
+                    Msg.Rtcm1023.Data.PShif_Indicator = GetU64BitUnit(this.rtcm1023, index_1023 + 8, 1) == 1 ? true : false;
+                    Msg.Rtcm1023.Data.VShif_Indicator = GetU64BitUnit(this.rtcm1023, index_1023 + 9, 1) == 1 ? true : false;
                     Msg.Rtcm1023.Data.Origin_B = 0.5 * Get64BitUnit(this.rtcm1023, index_1023 + 10, 21);
                     Msg.Rtcm1023.Data.Origin_L = 0.5 * Get64BitUnit(this.rtcm1023, index_1023 + 31, 22);
                     Msg.Rtcm1023.Data.DeltaBe = 0.5 * GetU64BitUnit(this.rtcm1023, index_1023 + 53, 12);
