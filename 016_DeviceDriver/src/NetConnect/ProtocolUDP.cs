@@ -100,6 +100,7 @@ namespace DeviceDriver.NetConnect
                 m_IsDone = true;
                 m_RecvThread = new Thread(new ThreadStart(Received));
                 m_RecvThread.Priority = ThreadPriority.Normal;
+                m_RecvThread.IsBackground = true;
                 m_RecvThread.Start();
                 m_udpStatus = ServerStatus.statusListening;
 
@@ -118,6 +119,7 @@ namespace DeviceDriver.NetConnect
                 m_IsDone = false;
                 if (m_RecvThread != null)
                     m_RecvThread.Abort();
+                m_Client.Close();
                 m_udpStatus = ServerStatus.statusClosed;
             }
         }
