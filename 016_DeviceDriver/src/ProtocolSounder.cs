@@ -120,8 +120,9 @@ namespace DeviceDriver
                     }
                     else
                     {
-                        // A short frame returns early without clearing its field, which stops the
-                        // later kinds from being published.
+                        // A short frame is dropped and returns early; the later kinds are
+                        // published on the next call.
+                        _DPTData = null;
                         return;
                     }
                     _DPTData = null;
