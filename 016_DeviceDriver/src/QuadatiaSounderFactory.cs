@@ -109,6 +109,10 @@ namespace DeviceDriver
                             // 10 means a 5-character name.
                             pam.Name = Encoding.Unicode.GetString(bufs);
                         }
+                        else
+                        {
+                            pam.Name = string.Empty;
+                        }
 
                         len = r.ReadByte();
                         if (len > 0)
