@@ -47,10 +47,11 @@ namespace FResult.Controls
             try
             {
                 start = Convert.ToDouble(numDist.Value);
-                // numLength may be 0, and then the division below gives infinity or NaN before the
-                // int cast. An exception from anywhere in this handler is swallowed by the empty
-                // catch, so no message appears and no success is reported.
+                // numLength may be 0, and then nothing is exported. An exception from anywhere in
+                // this handler is shown in a message box, and no success is reported.
                 interval = Convert.ToDouble(numLength.Value);
+                if (interval <= 0)
+                    return;
                 // Indexes 0, 1 and 2 choose Hbeam, HDepth and HVert in that order, and this must
                 // match the order of the three cbDepth items. Any other index leaves the depth
                 // cell unset or the depth column empty.
@@ -71,10 +72,10 @@ namespace FResult.Controls
                         dataRow.CreateCell(1, NPOI.SS.UserModel.CellType.String).SetCellValue(Resources.strdistance);
                         dataRow.CreateCell(2, NPOI.SS.UserModel.CellType.String).SetCellValue(Resources.strWaterDepth1);
 
-                        // The sample count is the last record's Distrack divided by the step,
-                        // rounded down, and the start offset plays no part in it. For example, a
+                        // The sample count is the last record's Distrack less the start, divided
+                        // by the step, rounded down. For example, with a start of 0, a
                         // last Distrack of 10.5 with a step of 2 gives 5 rows, at exa 0 to 4.
-                        int maxCount = (int)Math.Floor(fSurveyLine.iFlowRecordList[fSurveyLine.DataCount - 1].CurSingleData.Distrack / interval);
+                        int maxCount = (int)Math.Floor((fSurveyLine.iFlowRecordList[fSurveyLine.DataCount - 1].CurSingleData.Distrack - start) / interval);
                         double temp;
                         ResultData singleData;
 
@@ -137,7 +138,7 @@ namespace FResult.Controls
 
                             // This is the same count as the Excel branch, so both formats write
                             // the same rows.
-                            int maxCount = (int)Math.Floor(fSurveyLine.iFlowRecordList[fSurveyLine.DataCount - 1].CurSingleData.Distrack / interval);
+                            int maxCount = (int)Math.Floor((fSurveyLine.iFlowRecordList[fSurveyLine.DataCount - 1].CurSingleData.Distrack - start) / interval);
                             ResultData singleData;
                             for (int exa = 0; exa < maxCount; exa++)
                             {
@@ -172,9 +173,9 @@ namespace FResult.Controls
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
         }
 
