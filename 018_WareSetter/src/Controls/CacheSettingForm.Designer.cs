@@ -110,8 +110,8 @@ namespace WareSetter.Controls
                 this.label2.Enabled = false;
                 this.cbxNearbyCahce.Enabled = false;
                 this.cbxCahceClear.Enabled = false;
-                this.btnOK.Enabled = false;
-                this.btnCancel.Enabled = false;
+                this.btnOK.Enabled = true;
+                this.btnCancel.Enabled = true;
                 return;
             }
             iFlowWareSetting.UseCache = true;
