@@ -80,6 +80,7 @@ namespace WareSetter.Controls.SETChild
             this.rdbDefultLanguage.TabStop = true;
             this.ttsInfo.SetToolTip(this.rdbDefultLanguage, resources.GetString("rdbDefultLanguage.ToolTip"));
             this.rdbDefultLanguage.UseVisualStyleBackColor = true;
+            this.rdbDefultLanguage.Click += new System.EventHandler(this.Language_Setting);
             // 
             // pbxKeyTips
             // 
