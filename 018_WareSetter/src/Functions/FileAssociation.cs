@@ -55,7 +55,7 @@ namespace WareSetter.Functions
         {
             if (RegKey.OpenSubKey(fileType, true) != null)
             {
-                RegKey.DeleteSubKey(fileType, true);
+                RegKey.DeleteSubKeyTree(fileType);
             }
             RegKey.CreateSubKey(fileType);
 
@@ -92,13 +92,13 @@ namespace WareSetter.Functions
         /// <param name="fileType"></param>
         void DeleteRegistryKey(string fileType)
         {
-            // DeleteSubKey without a tree delete succeeds here only because the extension keys
-            // hold a value and no subkeys.
+            // The extension key is removed with its whole tree, since ".HApp" also holds the
+            // shell subkeys.
             var OptionKey = RegKey.OpenSubKey(fileType);
             if (OptionKey != null)
-                RegKey.DeleteSubKey(fileType);   //删除项
+                RegKey.DeleteSubKeyTree(fileType, false);   //删除项
             if (OptionKey != null)
-                RegKey.DeleteSubKeyTree(".HApp");
+                RegKey.DeleteSubKeyTree(".HApp", false);
         }
 
         /// <summary>
