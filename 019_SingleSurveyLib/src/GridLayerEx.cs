@@ -345,9 +345,9 @@ namespace SingleSurveyLib
             //绘制格网
             double sinValue = Math.Sin(Math.PI - angle);
             double cosValue = Math.Cos(Math.PI - angle);
-            // The sign arrangement of this rotated pan offset differs from the one in DrawDotGrid.
-            double screenOffsetX = XOffSet * cosValue - YOffSet * sinValue;
-            double screenOffsetY = XOffSet * sinValue + YOffSet * cosValue;
+            // The rotated pan offset matches the one in DrawDotGrid.
+            double screenOffsetX = XOffSet * cosValue + YOffSet * sinValue;
+            double screenOffsetY = YOffSet * cosValue - XOffSet * sinValue;
             for (int j = 0; j <= clientRect.Height * 6 / space; j++)
             {
                 int nYOffset = (int)(-3 * clientRect.Height + screenOffsetY % space + j * space);
@@ -406,7 +406,6 @@ namespace SingleSurveyLib
             if (coordType == GridCoordType.TYPE_WGS84_DEGREE)
             {
                 strValue = ToFormatCoord(pt.dNorth, HCollector.DataSturct.CoordUnits.DEGREE, true);
-                strValue += pt.dNorth >= 0 ? "N" : "S";
             }
             else
             {
@@ -463,7 +462,6 @@ namespace SingleSurveyLib
             {
                 // The east value is formatted with flag false, so it gets no latitude prefix.
                 strValue = ToFormatCoord(pt.dEast, HCollector.DataSturct.CoordUnits.DEGREE, false);
-                strValue += pt.dEast >= 0 ? "E" : "W";
             }
             else
             {
