@@ -44,7 +44,7 @@ namespace SingleSurveyLib
 
                     return sinfoT;
                 }
-                else if (singleSounderL.Type == SounderInfo.SounderDataType.Interpolation)
+                else if (singleSounderL.Type == SounderInfo.SounderDataType.Interpolation && singleSounderL.Time >= singleSounder.Time)
                 {
                     sinfoT.Type = SounderInfo.SounderDataType.Interpolation;
                     sinfoT.Number = singleSounderL.Number;
