@@ -158,7 +158,7 @@ namespace SingleSurveyLib
         {
             try
             {
-                FileInfo[] files = new DirectoryInfo(dataDirectory).GetFiles("*.txt");
+                FileInfo[] files = new DirectoryInfo(dataDirectory).GetFiles("*.PC0");
                 lock (surveyDataLock)
                 {
                     // The list is cleared before reading so a reload replaces lines instead of
@@ -373,11 +373,24 @@ namespace SingleSurveyLib
                             return false;
                     }
                 }
-                else if (curSurveyFile.Position > currentCondition.FileMaxSize * 1024 * 1024)
+                else if (HiMaxSys.CurrentDisplayConfig.FileLimitParam.IsFileSize)
                 {
-                    string name = GetNextName();
-                    if (AddSurveyLine(name) == false)
-                        return false;
+                    if (curSurveyFile.Position > currentCondition.FileMaxSize * 1024 * 1024)
+                    {
+                        string name = GetNextName();
+                        if (AddSurveyLine(name) == false)
+                            return false;
+                    }
+                }
+                else if (HiMaxSys.CurrentDisplayConfig.FileLimitParam.IsTimeLength)
+                {
+                    TimeSpan time = point.Time - currentSurveyLine.StartRecordTime;
+                    if ((int)time.TotalSeconds > (int)(HiMaxSys.CurrentDisplayConfig.FileLimitParam.LimitTimeLength * 60))
+                    {
+                        string name = GetNextName();
+                        if (AddSurveyLine(name) == false)
+                            return false;
+                    }
                 }
 
                 // Track points are copied into a SingleRecord for display, with the same flag
