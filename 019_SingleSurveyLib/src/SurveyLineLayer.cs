@@ -143,7 +143,8 @@ namespace SingleSurveyLib
                 // While a fresh background image exists, it is reprojected into the current view
                 // as a quick preview before the buffered records and the legend are drawn on top.
                 if (redrawChartMapFlag)
-                    CoordinateLayer.LayerCoordinateConvert(coordLayer, this, redrawChartMap, redrawChartMap);
+                    lock (redrawChartMap.LayerDCLock)
+                        CoordinateLayer.LayerCoordinateConvert(coordLayer, this, redrawChartMap, redrawChartMap);
                 DrawBufferRecords();
                 if (DrawGradient(LayerDC)) IsNull = false;
             }
