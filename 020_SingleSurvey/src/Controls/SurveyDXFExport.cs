@@ -47,11 +47,11 @@ namespace SingleSurvey.Controls
 
         /// <summary>
         /// Builds every entity list, asks for a target file, writes the drawing and closes the
-        /// form. If cbSelectNone is checked, nothing happens and the form stays open.
+        /// form. If cbSelectNone is checked and no option is ticked, nothing happens and the form stays open.
         /// </summary>
         private void btExport_Click(object sender, EventArgs e)
         {
-            if (cbSelectNone.Checked == true)
+            if (cbSelectNone.Checked == true && !(cbLineName.Checked || cbMark.Checked || cbSurLine.Checked || cbLineMark.Checked || cbPointMark.Checked || cbFaceMark.Checked))
                 return;
 
             List<DXFText> textlist = new List<DXFText>();
