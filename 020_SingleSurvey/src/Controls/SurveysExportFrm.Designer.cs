@@ -344,11 +344,12 @@ namespace SingleSurvey.Controls
             // 
             // tab_SelectAttr
             // 
-            this.tab_SelectAttr.Controls.Add(this.lb_survey_text);
-            this.tab_SelectAttr.Controls.Add(this.lb_survey_csv);
-            this.tab_SelectAttr.Controls.Add(this.lb_survey_excel);
-            this.tab_SelectAttr.Controls.Add(this.lb_chartLayer_copy);
-            this.tab_SelectAttr.Controls.Add(this.lb_chartLayer_remove);
+            this.tab_SelectAttr.Controls.Add(this.tabPage3);
+            this.tabPage3.Controls.Add(this.lb_survey_text);
+            this.tabPage3.Controls.Add(this.lb_survey_csv);
+            this.tabPage3.Controls.Add(this.lb_survey_excel);
+            this.tabPage3.Controls.Add(this.lb_chartLayer_copy);
+            this.tabPage3.Controls.Add(this.lb_chartLayer_remove);
             resources.ApplyResources(this.tab_SelectAttr, "tab_SelectAttr");
             this.tab_SelectAttr.Name = "tab_SelectAttr";
             this.tab_SelectAttr.SelectedIndex = 0;
