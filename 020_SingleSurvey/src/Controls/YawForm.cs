@@ -270,7 +270,12 @@ namespace SingleSurvey.Controls
             DrawYawStatusBar(image, rectDisplay, this._maxDistance, this._minDistance,
                 this._currentDistance);
             // A new bitmap is built for every refresh and assigned as the background image.
+            Image oldImage = this.pictureBox1.BackgroundImage;
             this.pictureBox1.BackgroundImage = image;
+            if (oldImage != null)
+            {
+                oldImage.Dispose();
+            }
         }
         public int rectHeight = 0;
 
