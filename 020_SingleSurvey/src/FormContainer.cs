@@ -288,6 +288,10 @@ namespace SingleSurvey
                     MessageBox.Show(Properties.Resources.StrLayoutErrorWarning);
                 }
             }
+            else
+            {
+                SurveyForm_ResetLayout();
+            }
 
             dockPanel.ResumeLayout(true, true);
         }
