@@ -30,7 +30,7 @@ namespace SingleSurvey
 				xmlDocument.AppendChild(xmlNode);
 				for (int i = 0; i < deCog.Count; i++)
 				{
-					XmlElement xmlElement = xmlDocument.CreateElement(i.ToString());
+					XmlElement xmlElement = xmlDocument.CreateElement(kgbOBx7BanbFa22Hp9.ol99ukmDA(202));
 					xmlElement.SetAttribute(kgbOBx7BanbFa22Hp9.ol99ukmDA(40), deCog[i].DeviceName);
 					xmlElement.SetAttribute(kgbOBx7BanbFa22Hp9.ol99ukmDA(64), deCog[i].DeviceID.ToString());
 					xmlElement.SetAttribute(kgbOBx7BanbFa22Hp9.ol99ukmDA(84), deCog[i].DevicePosx.ToString());
@@ -44,6 +44,7 @@ namespace SingleSurvey
 			{
 				// Failures are only written to the console and are not rethrown.
 				Console.WriteLine(kgbOBx7BanbFa22Hp9.ol99ukmDA(170), ex.Message);
+				return false;
 			}
 			return true;
 		}
