@@ -291,6 +291,7 @@ namespace FSurvey
             {
                 isDepth = true;
                 isX = true;
+                oldline = null;
             }
             // oriProperty always receives the automatic range first. That gives the property
             // dialog and double-click something to return to.
