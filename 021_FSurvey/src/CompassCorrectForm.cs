@@ -268,10 +268,10 @@ namespace FSurvey
                         directionVTGStr = "";
                     }
 
-                    // The deviation is blanked when GGA or VTG reads 32768 or -32768, but not when
-                    // the device heading does. Such rows are shown without a deviation, and
+                    // The deviation is blanked when GGA or the device heading reads 32768 or
+                    // -32768. Such rows are shown without a deviation, and
                     // GetListRealtime skips them when averaging.
-                    if ((directionVTG == 32768) || (directionVTG == -32768))
+                    if ((directionBottom == 32768) || (directionBottom == -32768))
                     {
                         DeviationStr = "";
                     }
@@ -410,7 +410,7 @@ namespace FSurvey
                 if (dgv.Rows[i].Cells["chk"].Value.ToString() == "True")  // 判断是否选中
                 {
                     // Column 5 is the deviation column. Blank deviations, which come from 32768
-                    // GGA or VTG readings, are left out of the average.
+                    // GGA or device readings, are left out of the average.
                     if (dgv.Rows[i].Cells[5].Value != null && dgv.Rows[i].Cells[5].Value.ToString() != "" && dgv.Rows[i].Cells[5].Value.ToString() != "")
                     {
                         HeadingCorrectList.Add(Convert.ToSingle(dgv.Rows[i].Cells[5].Value));
