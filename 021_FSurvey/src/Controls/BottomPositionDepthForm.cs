@@ -73,7 +73,7 @@ namespace FSurvey.Controls
             {
                 SaveFileDialog saveFileDialog = new SaveFileDialog();
                 saveFileDialog.Title = Resources.strSaveExcel;
-                saveFileDialog.Filter = "strExcelfile";
+                saveFileDialog.Filter = "strExcelfile|*.xls";
                 saveFileDialog.InitialDirectory = "";
                 saveFileDialog.RestoreDirectory = true;
                 if (FCollector.DataStruct.IFlowSys.CurrentProjectPath != null && FCollector.DataStruct.IFlowSys.CurrentProjectPath != "")
