@@ -73,12 +73,12 @@ namespace FSurvey.Controls
             ResultData ggaData = (ResultData)results[1];
             ResultData vtgData = (ResultData)results[2];
             ResultData noneData = (ResultData)results[3];
-            // X is taken from the reference-specific record in results, but Y comes from the
-            // current single record; the four tracks below follow the same pattern.
-            PointF btm = new PointF(btmData.BottomPosTrack[0], resultData.BottomPosTrack[1]);
-            PointF ggaTrack = new PointF(ggaData.GGAPosTrack[0], resultData.GGAPosTrack[1]);
-            PointF vtgTrack = new PointF(vtgData.VTGPosTrack[0], resultData.VTGPosTrack[1]);
-            PointF noneTrack = new PointF(noneData.NonePosTrack[0], resultData.NonePosTrack[1]);
+            // X and Y are both taken from the reference-specific record in results; the four
+            // tracks below follow the same pattern.
+            PointF btm = new PointF(btmData.BottomPosTrack[0], btmData.BottomPosTrack[1]);
+            PointF ggaTrack = new PointF(ggaData.GGAPosTrack[0], ggaData.GGAPosTrack[1]);
+            PointF vtgTrack = new PointF(vtgData.VTGPosTrack[0], vtgData.VTGPosTrack[1]);
+            PointF noneTrack = new PointF(noneData.NonePosTrack[0], noneData.NonePosTrack[1]);
             float heading = resultData.Drtrack;
             float btmHeading = btmData.Drtrack;
             float ggaHeading = ggaData.Drtrack;
