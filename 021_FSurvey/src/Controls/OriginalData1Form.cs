@@ -158,7 +158,7 @@ public partial class OriginalData1Form : DockContent
         this.ShowIcon = false;
         this.Text = FCollector.Properties.Resources.strTitle_4ChannelNoise;
         this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.OriginalData1Form_FormClosed);
-        this.DockChanged += new EventHandler(OriginalData1Form_DockStateChanged);
+        this.DockStateChanged += new EventHandler(OriginalData1Form_DockStateChanged);
         this.ResumeLayout(false);
     }
 
