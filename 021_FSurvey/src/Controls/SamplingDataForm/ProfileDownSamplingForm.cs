@@ -98,8 +98,9 @@ namespace FSurvey.Controls.SamplingDataForm
             }
             else
             {
-                // Without a window handle, Invoke cannot run, so the grid is filled directly and
-                // ClearData is skipped.
+                // Without a window handle, Invoke cannot run, so the grid is cleared and filled
+                // directly.
+                this.ClearData();
                 this.SetDisplayData(flowInfo.OriADPData, flowInfo);
             }
         }
@@ -124,8 +125,8 @@ namespace FSurvey.Controls.SamplingDataForm
         /// </summary>
         private void SetDisplayData(ADPInfo adp, iFlowInfo obj)
         {
-            // The array is reused across rows and never reset, so a cell whose value is invalid
-            // keeps the text from the row above, and stays empty only on the first row.
+            // The array is reused across rows and its value cells are reset on each row, so a
+            // cell whose value is invalid stays empty.
             string[] td = new string[5] { "", "", "", "", "" };
             float value = 0;
             var s4 = adp.DownSampling;
@@ -133,6 +134,7 @@ namespace FSurvey.Controls.SamplingDataForm
             for (int i = 0; i < s4.Count; i++)
             {
                 td[0] = depthList[i];
+                td[1] = td[2] = td[3] = td[4] = "";
                 value = s4.EchoSamplingList[i].Cell1;
                 if (FMath.IsValid(value))
                 {
