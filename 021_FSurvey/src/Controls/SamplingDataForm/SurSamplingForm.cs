@@ -79,8 +79,9 @@ namespace FSurvey.Controls.SamplingDataForm
             }
             else
             {
-                // Without a window handle Invoke cannot marshal, so the values are written
-                // directly, and rows are not resized first.
+                // Without a window handle Invoke cannot marshal, so the rows are resized and the
+                // values are written directly.
+                ClearData();
                 SetDisplayData(flowInfo.OriADPData, flowInfo);
             }
         }
