@@ -55,6 +55,8 @@ namespace FSurvey.Controls.SamplingDataForm
             // clearing runs first so the row count matches before values are written.
             if (IsHandleCreated)
                 Invoke(new EventHandler(delegate { ClearData(); }));
+            else
+                ClearData();
             if (IsHandleCreated)
                 Invoke(new EventHandler(delegate { SetDisplayData(flowInfo.OriADPData, flowInfo); }));
             else
@@ -119,6 +121,8 @@ namespace FSurvey.Controls.SamplingDataForm
         private void VelSamplingForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // The form is hidden rather than closed, so it can be shown again.
+            if (e.CloseReason == CloseReason.UserClosing)
+                e.Cancel = true;
             Hide();
         }
 
