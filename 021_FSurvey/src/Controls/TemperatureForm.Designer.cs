@@ -40,7 +40,7 @@ namespace FSurvey.Controls
             // 
             // pvCompass
             // 
-            resources.ApplyResources(this.pvCompass, "pvcompass");
+            resources.ApplyResources(this.pvCompass, "pvCompass");
             this.pvCompass.BackColor = System.Drawing.SystemColors.Window;
             this.pvCompass.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.pvCompass.Checked = false;
