@@ -25,6 +25,7 @@ public partial class BaseGridViewer : WeifenLuo.WinFormsUI.Docking.DockContent
         // A table subscribed here is redrawn with its current units whenever the unit type changes
         // anywhere in the program.
         iUnitTask.OnUnitTypeChange += UnitChange;
+        this.Disposed += (s, e) => iUnitTask.OnUnitTypeChange -= UnitChange;
         this.dataGridView.ColumnHeadersHeight = 80;//设置列头高度
         this.dataGridView.MultiSelect = true;
         this.dataGridView.ColumnHeadersDefaultCellStyle.WrapMode = DataGridViewTriState.True; //设置标题列自动换行 
@@ -35,8 +36,7 @@ public partial class BaseGridViewer : WeifenLuo.WinFormsUI.Docking.DockContent
     /// </summary>
     ~BaseGridViewer()
     {
-        // The handler is removed in the finalizer, and until that runs the unit event keeps a
-        // reference to this table.
+        // The handler is removed when the table is disposed, and again here in the finalizer.
         iUnitTask.OnUnitTypeChange -= UnitChange;
     }
     public FlowUnit flowUnit { get; set; }
@@ -126,7 +126,7 @@ public partial class BaseGridViewer : WeifenLuo.WinFormsUI.Docking.DockContent
                             }
                             else
                             {
-                                dataGridView.Columns[((ToolStripMenuItem)sender).Text].Visible = true;
+                                if (dataGridView.Columns[item] != null) dataGridView.Columns[item].Visible = true;
                             }
                         }
                     }
@@ -158,7 +158,7 @@ public partial class BaseGridViewer : WeifenLuo.WinFormsUI.Docking.DockContent
 
             if (contextMenuOn == "scroll")
             {
-                if (((ToolStripMenuItem)sender).Name == "Show" == false)
+                if (((ToolStripMenuItem)sender).Text != "显示同一个测线")
                 {
                     if (((ToolStripMenuItem)sender).Text == "隐藏同一个测线")
                     {
@@ -294,7 +294,7 @@ public partial class BaseGridViewer : WeifenLuo.WinFormsUI.Docking.DockContent
         //从上往下寻找直到为可显示的行
         for(int i=showRow+1;i<dataGridView.Rows.Count;i++)
         {
-            if(seclectlines.Contains(i))
+            if(!seclectlines.Contains(i))
             {
                 dataGridView.Rows[i].Visible = true;
             }
@@ -390,9 +390,8 @@ public partial class BaseGridViewer : WeifenLuo.WinFormsUI.Docking.DockContent
 
             }
 
-            // Hiding is the checked choice at start, which matches the starting state of the
-            // button.
-            menuShowSameLine[0].Checked = true;
+            // Both choices start unchecked, so the first click on either one takes effect.
+            menuShowSameLine[0].Checked = false;
             want.DropDownItems.Add(menuShowSameLine[0]);
             want.DropDownItems.Add(menuShowSameLine[1]);
 
@@ -447,7 +446,7 @@ public partial class BaseGridViewer : WeifenLuo.WinFormsUI.Docking.DockContent
     {
         SaveFileDialog dlg = new SaveFileDialog();
         dlg.Title = Properties.Resources.strSaveExcel;
-        dlg.Filter = "Excel Files(*.xlsx)|*.xlsx";
+        dlg.Filter = "Excel Files(*.xls)|*.xls";
         dlg.InitialDirectory = @"D:\";
         dlg.RestoreDirectory = true;
         if (dlg.ShowDialog() == DialogResult.OK)
@@ -495,8 +494,7 @@ public partial class BaseGridViewer : WeifenLuo.WinFormsUI.Docking.DockContent
     /// <returns></returns>
     public bool SaveDataGridViewToExcel(string FilePath, bool isShowExcle)
     {
-        // An HSSF workbook writes the older binary Excel format, even though the file gets an
-        // .xlsx name.
+        // An HSSF workbook writes the older binary Excel format, which matches the .xls name.
         NPOI.HSSF.UserModel.HSSFWorkbook workbook = new NPOI.HSSF.UserModel.HSSFWorkbook();
 
         NPOI.HSSF.UserModel.HSSFSheet sheet1 = (NPOI.HSSF.UserModel.HSSFSheet)workbook.CreateSheet(Properties.Resources.strFlowSummaryTable);
@@ -528,9 +526,8 @@ public partial class BaseGridViewer : WeifenLuo.WinFormsUI.Docking.DockContent
                     continue;
                 }
                 NPOI.HSSF.UserModel.HSSFCell contentCell = (NPOI.HSSF.UserModel.HSSFCell)contentRow.CreateCell(j);
-                // A cell with a null value throws an exception here, and SaveAsReport catches it
-                // and shows the message.
-                contentCell.SetCellValue(dataGridView.Rows[i].Cells[j].Value.ToString());
+                // A cell with a null value is written as an empty string.
+                contentCell.SetCellValue(dataGridView.Rows[i].Cells[j].Value?.ToString() ?? "");
             }//设置每行每列的单元格,  
         }
         for (int j = 0; j < dataGridView.Columns.Count; j++)
