@@ -119,8 +119,8 @@ namespace FSurvey
             this.toolStripButtonDrawLine_Click(new object(), new EventArgs());
         }
         /// <summary>
-        /// The layout, layout-menu and draw-line buttons are enabled only while the pointer is over
-        /// the layout button, and disabled again on leave.
+        /// The layout, layout-menu and draw-line buttons are enabled when the pointer is over
+        /// the layout button, and stay enabled on leave so they can still be clicked.
         /// </summary>
         private void toolStripButtonLayout_MouseEnter(object sender, EventArgs e)
         {
@@ -130,9 +130,9 @@ namespace FSurvey
         }
         private void toolStripButtonLayout_MouseLeave(object sender, EventArgs e)
         {
-            toolStripButtonLayout.Enabled = false;
-            toolStripButtonLayoutMenu.Enabled = false;
-            toolStripButtonDrawLine.Enabled = false;
+            toolStripButtonLayout.Enabled = true;
+            toolStripButtonLayoutMenu.Enabled = true;
+            toolStripButtonDrawLine.Enabled = true;
         }
         public void toolStripButtonLayoutMenu_Click(object sender, EventArgs e)
         {
