@@ -595,7 +595,7 @@ namespace FSurvey
                             ADPInfo adp = info.OriADPData;
                             if (adp == null)
                             {
-                                return;
+                                continue;
                             }
                             string[] value;
                             value = GetRowData(adp, info);
