@@ -110,9 +110,9 @@ namespace FSurvey
                 return;
             }
             // When the row count already matches the depth list, rows are kept so the grid does
-            // not flicker on each new measurement. A list of 0 entries and a grid of 0 rows still
-            // counts as a match.
-            if (this.dataViewer1.Rows.Count == depthList.Count)
+            // not flicker on each new measurement. An empty depth list never counts as a match,
+            // so the grid is rebuilt from gridCount.
+            if (depthList.Count > 0 && this.dataViewer1.Rows.Count == depthList.Count)
                 return;
             this.dataViewer1.Rows.Clear();
             if (depthList.Count > 0)
