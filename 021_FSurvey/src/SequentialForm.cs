@@ -108,10 +108,12 @@ namespace FSurvey
                 return;
             // A new table is built on every change, so the grid is always a full rebuild of
             // iFlowRecordList and never an append. English uses its own column widths.
+            DisplayDataTable table;
             if (IFlowSys.CurrentLanguage == QUADATIA.PublicData.CurrentLanguage.Chinese)
-                disDataTable = new DisplayDataTable(headerData, headerWidth, tooltipList);
+                table = new DisplayDataTable(headerData, headerWidth, tooltipList);
             else
-                disDataTable = new DisplayDataTable(headerData, headerWidthEnglish, tooltipList);
+                table = new DisplayDataTable(headerData, headerWidthEnglish, tooltipList);
+            disDataTable = table;
             referData = new ResultData();
             string formata = "F2";
             string formatb = "F4";
@@ -128,21 +130,22 @@ namespace FSurvey
                         // rows added before it stay in the table.
                         if (line.iFlowRecordList[i].CurSingleData == null)
                             return;
-                        referData = (ResultData)(line.iFlowRecordList[i].CurSingleData).Clone();
-                        currentTime = SecondsToDateTime(this.referData.CurTime);
+                        ResultData rowData = (ResultData)(line.iFlowRecordList[i].CurSingleData).Clone();
+                        referData = rowData;
+                        currentTime = SecondsToDateTime(rowData.CurTime);
 
-                        List<float> subRowData = GetSubrowData(referData);
+                        List<float> subRowData = GetSubrowData(rowData);
 
                         // The element order here must match headerData, tooltipList and the column
                         // indices 0..22 used in DataDisplay. Element 0 is the 1-based record
                         // number. F2 is used for speeds; F4 is used for directions, lengths, areas
                         // and discharges, e.g. 1.23456 gives "1.2346".
                         string[] subStr = { (i + 1).ToString(),
-                    currentTime.ToString(Properties.Resources.strTimeUnit), referData.Time.ToString(Properties.Resources.strTimeUnit), subRowData[0].ToString(formatb),
-                    referData.ValidCell.ToString(), subRowData[1].ToString(formata),
-                    referData.CurDir.ToString(formatb), subRowData[2].ToString(formata),
-                    referData.DirMean.ToString(formatb), subRowData[3].ToString(formata),
-                    referData.DirVboat.ToString(formatb), subRowData[4].ToString(formata), referData.Drtrack.ToString(formatb), subRowData[5].ToString(formatb),
+                    currentTime.ToString(Properties.Resources.strTimeUnit), rowData.Time.ToString(Properties.Resources.strTimeUnit), subRowData[0].ToString(formatb),
+                    rowData.ValidCell.ToString(), subRowData[1].ToString(formata),
+                    rowData.CurDir.ToString(formatb), subRowData[2].ToString(formata),
+                    rowData.DirMean.ToString(formatb), subRowData[3].ToString(formata),
+                    rowData.DirVboat.ToString(formatb), subRowData[4].ToString(formata), rowData.Drtrack.ToString(formatb), subRowData[5].ToString(formatb),
                     subRowData[6].ToString(formatb), subRowData[7].ToString(formatb), subRowData[8].ToString(formatb), subRowData[9].ToString(formatb),subRowData[10].ToString(formatb), 
                     subRowData[11].ToString(formatb), subRowData[12].ToString(formatb), subRowData[13].ToString(formatb), subRowData[14].ToString(formatb)};
                         double temp = 0;
@@ -166,7 +169,7 @@ namespace FSurvey
                             }
                         });
                             
-                        disDataTable.AddData(show);
+                        table.AddData(show);
                     }
                 }
                 catch (Exception ex)
@@ -176,7 +179,8 @@ namespace FSurvey
                     Console.WriteLine(ex.Message);
                 }
             });
-            DataShow();
+            if (table == disDataTable)
+                DataShow();
         }
         /// <summary>
         /// Returns 15 values in a fixed order: depth, current water velocity, mean water velocity,
@@ -376,6 +380,8 @@ namespace FSurvey
         }
         public void ResetFormToInitState(FSurveyLine line)
         {
+            // The table is emptied and shown first; a line given is then rebuilt into a table of its own.
+            ClearData();
             if (line != null)
             {
                 if (surveyLine != null)
@@ -384,8 +390,6 @@ namespace FSurvey
                 surveyLine.OnCurIflowInfoChange += SurveyLine_OnCurIflowInfoChange;
                 SurveyLine_OnCurIflowInfoChange(surveyLine, surveyLine.CurIflowInfo);
             }
-            // Runs after subscribing. It replaces the table with an empty one and shows it.
-            ClearData();
         }
         /// <summary>
         /// 当测线为空时，简单表格初始化
@@ -586,7 +590,7 @@ namespace FSurvey
 
             // The table is checked only after the file name has been chosen. An empty table writes
             // no file.
-            if (disDataTable.rowDataArray.Length == 0)
+            if (disDataTable == null || disDataTable.rowDataArray == null || disDataTable.rowDataArray.Length == 0)
             {
                 MessageBox.Show(Properties.Resources.strExportError);
                 return;
