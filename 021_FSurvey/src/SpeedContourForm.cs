@@ -355,8 +355,8 @@ namespace FSurvey
                                 }
                                 CellInfo fillCell = new CellInfo();
                                 fillCell.X = n;
-                                fillCell.Y = minDtop;
-                                fillCell.RectSize = new SizeF(1, Math.Abs(curSurface - lastSurface));
+                                fillCell.Y = (float)iFlowUnit.ChangeLengthUnit(minDtop, lengthUnit);
+                                fillCell.RectSize = new SizeF(1, (float)iFlowUnit.ChangeLengthUnit(Math.Abs(curSurface - lastSurface), lengthUnit));
                                 fillCell.IsAdd = true;
                                 fillCell.FillData = preRes.Vcell[0] * 1.05f;
                                 histogramData.AddData(fillCell);
@@ -367,8 +367,8 @@ namespace FSurvey
                         {
                             CellInfo fillCell = new CellInfo();
                             fillCell.X = i;
-                            fillCell.Y = minDtop;
-                            fillCell.RectSize = new SizeF(1, Math.Abs(curSurface - lastSurface));
+                            fillCell.Y = (float)iFlowUnit.ChangeLengthUnit(minDtop, lengthUnit);
+                            fillCell.RectSize = new SizeF(1, (float)iFlowUnit.ChangeLengthUnit(Math.Abs(curSurface - lastSurface), lengthUnit));
                             fillCell.IsAdd = true;
                             fillCell.FillData = res.Vcell[0] * 1.05f;
                             histogramData.AddData(fillCell);
@@ -487,11 +487,9 @@ namespace FSurvey
                         if (FMath.IsValid(bottom))
                         {
                             bottom = (float)iFlowUnit.ChangeLengthUnit(bottom, lengthUnit);
-                            // A negative bottom reuses the previous point's Y. Index
-                            // i-START_INDEX-1 assumes every earlier ping added a bottom point, so
-                            // a skipped or invalid ping can make this read the wrong point or go
-                            // out of range.
-                            float bottomY = bottom < 0 ? bottomList[i - START_INDEX - 1].Y : bottom;
+                            // A negative bottom reuses the previous point's Y, or the surface when
+                            // no bottom point exists yet.
+                            float bottomY = bottom < 0 ? (bottomList.Count > 0 ? bottomList[bottomList.Count - 1].Y : dtop) : bottom;
                             if (END_INDEX > 2)
                             {
                                 bottomList.Add(new PointF(i, bottomY));
@@ -523,7 +521,7 @@ namespace FSurvey
                         if (FMath.IsValid(bottom))
                         {
                             bottom = (float)iFlowUnit.ChangeLengthUnit(bottom, lengthUnit);
-                            bottomList.Add(new PointF((float)(i + 0.5), bottom < 0 ? bottomList[i - START_INDEX - 1].Y : bottom));
+                            bottomList.Add(new PointF((float)(i + 0.5), bottom < 0 ? (bottomList.Count > 0 ? bottomList[bottomList.Count - 1].Y : dtop) : bottom));
                         }
                         #region 河底线
                         float river = res.Hmean;
@@ -592,8 +590,9 @@ namespace FSurvey
                 if (IFlowSys.IFowTask.meaScreenConfig.Compensation == 1)
                 {
                     // With compensation on, the whole surface line is flattened to the shallowest
-                    // Dtop, in raw units because minDtop is not converted.
-                    surfaceList = surfaceList.Select(point => new PointF(point.X, minDtop)).ToList();
+                    // Dtop, converted to the current length unit.
+                    float flatDtop = (float)iFlowUnit.ChangeLengthUnit(minDtop, lengthUnit);
+                    surfaceList = surfaceList.Select(point => new PointF(point.X, flatDtop)).ToList();
                 }
                 surfaceDepth.AddData(surfaceList.ToArray());
                 allDisplayData.Add(surfaceDepth);
@@ -1069,6 +1068,10 @@ namespace FSurvey
                 layerThickness = (float)iFlowUnit.ChangeLengthUnit(layerThickness, IFlowSys.IFowTask.CurUnit.Lengthunit);
             }
             float cellThickness = adpInfo.SurfaceLeader.CellThickness;
+            if (FMath.IsValid(cellThickness))
+            {
+                cellThickness = (float)iFlowUnit.ChangeLengthUnit(cellThickness, IFlowSys.IFowTask.CurUnit.Lengthunit);
+            }
 
             //深度
             List<CellInfo> cells = histogramData.SingleData.Where(t => t.X == index).ToList();
@@ -1090,7 +1093,11 @@ namespace FSurvey
                     // With no cells for this ping, the depth shown is the first bin centre within
                     // half a layer of the pointer. If there is none, the tooltip keeps only the
                     // ping number.
-                    float[] depths = depthList.Where(t => t <= position.Y + 0.5 * layerThickness && position.Y <= t + 0.5 * layerThickness).ToArray();
+                    float[] depths = depthList.Where(t =>
+                    {
+                        float d = FMath.IsValid(t) ? (float)iFlowUnit.ChangeLengthUnit(t, IFlowSys.IFowTask.CurUnit.Lengthunit) : t;
+                        return d <= position.Y + 0.5 * layerThickness && position.Y <= d + 0.5 * layerThickness;
+                    }).ToArray();
                     if (depths.Length == 0)
                     {
                         return;
@@ -1174,15 +1181,26 @@ namespace FSurvey
             flowRate.Unit = FMath.IsValid(fillData) ? UnitSystem.GetUnitName(IFlowSys.IFowTask.CurUnit.Velocityunit) : "";
             plotViewer1.ToolMsgList.Add(flowRate);
 
-            // Filler cells added for surface compensation come first in the cell list for a ping
-            // but have no Vcell entry, so they are not counted before reading Vcell.
-            cellIndex -= cells.Count(t => t.IsAdd);
+            // Filler cells added for surface compensation have no Vcell entry and skipped cells
+            // leave gaps, so the cell's bin is found by matching its top edge as it was built.
+            float[] pingDepths = surveyLine.iFlowRecordList[index].DepthList.ToArray();
+            for (int d = surveyLine.BackPara.Deltopcell; d < pingDepths.Length; d++)
+            {
+                float binThickness = d < adpInfo.SurfaceLeader.CellCount ? adpInfo.SurfaceLeader.CellThickness : adpInfo.FixedLeader.WaterLayerThickness;
+                binThickness = (float)iFlowUnit.ChangeLengthUnit(binThickness, IFlowSys.IFowTask.CurUnit.Lengthunit);
+                float binPos = (float)iFlowUnit.ChangeLengthUnit(pingDepths[d], IFlowSys.IFowTask.CurUnit.Lengthunit);
+                if (float.Parse((binPos - binThickness / 2f).ToString("F2")) == singleCell[0].Y)
+                {
+                    cellIndex = d - surveyLine.BackPara.Deltopcell;
+                    break;
+                }
+            }
 
             //方向
             var direction = new ToolTipData();
             direction.Name = Properties.Resources.strFlowDirection;
-            // Direction sits one slot after speed in each four-float group of Vcell. cellIndex has
-            // had the filler cells taken off, so with Deltopcell 1 and cellIndex 3 this reads
+            // Direction sits one slot after speed in each four-float group of Vcell. cellIndex is
+            // the bin below the skipped top cells, so with Deltopcell 1 and cellIndex 3 this reads
             // Vcell[17].
             float directionValue = pr.Vcell[4 * (cellIndex + surveyLine.BackPara.Deltopcell) + 1];
             direction.Data = FMath.IsValid(directionValue) ? Math.Round(directionValue, 2).ToString() : Properties.Resources.strBadData;
