@@ -290,7 +290,7 @@ namespace FSurvey
                 }
             }
 
-            if (fixTrack)
+            if (fixTrack && tsmVel.Checked)
             {
                 // The view half-width is 1.5 times the largest vector length seen since follow
                 // mode was last set, so the window grows but never shrinks. Example: a vector of
