@@ -104,7 +104,7 @@ namespace DXFReader
 				outfile.WriteLine(StringDecoder.Get(904));
 				outfile.WriteLine(StringDecoder.Get(914));
 				outfile.WriteLine(StringDecoder.Get(972));
-				outfile.WriteLine(lines[0].LayerName);
+				outfile.WriteLine(lines[i].LayerName);
 				outfile.WriteLine(StringDecoder.Get(982));
 				outfile.WriteLine(StringDecoder.Get(948));
 				outfile.WriteLine(StringDecoder.Get(904));
