@@ -55,9 +55,9 @@ namespace Survey
         {
             int hPenNew, hPenOld, hBrushOld, bkModeOld;
 
-            // Stock object 8 is selected as the brush and the background mode set to 1, so the
+            // Stock object 5 is selected as the brush and the background mode set to 1, so the
             // polygon outline is drawn without a fill.
-            hBrushOld = SelectObject(hdc, GetStockObject(8));
+            hBrushOld = SelectObject(hdc, GetStockObject(5));
             bkModeOld = SetBkMode(hdc, 1);
             hPenNew = CreateSolidPen(5, ColorTranslator.ToWin32(System.Drawing.Color.Red));  // 实心画笔
             hPenOld = SelectObject(hdc, hPenNew);        // 选入设备
