@@ -115,6 +115,7 @@ namespace Survey.Controls
                 {
                     this.markStyles.RowEnabled = true;
                     this.markStyles.MarkLayer_UC.Enabled = true;
+                    this.markStyles.MarkLayerChoose_BT.Enabled = true;
 
                 }
                 this.markStyles.MarkLayer_UC.Enabled = false;
