@@ -444,11 +444,11 @@ namespace iPDataProcess.Controls
                     if (!alignHistoryTime.Contains(timecode))
                     {
                         // An entry goes into the existing grid row that CheckInsertTimeCode
-                        // returns. When that returns -1, it is appended as a new DataTable row
-                        // instead.
+                        // returns when that row has no valid time. Otherwise it is appended as a
+                        // new DataTable row instead.
                         int insertRowIndex = CheckInsertTimeCode(timecode);
 
-                        if (insertRowIndex != -1)
+                        if (insertRowIndex != -1 && !DateTime.TryParse((string)tlbGrid.Rows[insertRowIndex].Cells[Properties.Resources.strObserveTime].Value, out _))
                         {
                             //插入的目标行，修改目标行的后处理结果
                             DataGridViewRow insertRow = tlbGrid.Rows[insertRowIndex];
@@ -1035,12 +1035,12 @@ namespace iPDataProcess.Controls
             Action action = () =>
             {
                 // When there are ten lines or fewer, this count is zero or negative and the loop
-                // adds nothing.
+                // removes nothing.
                 int extraLines = rtbShowMsg.Lines.Length - 10;
 
                 for (int i = 0; i < extraLines; i++)
                 {
-                    rtbShowMsg.Text += "\n";
+                    rtbShowMsg.Text = rtbShowMsg.Text.Substring(rtbShowMsg.Text.IndexOf('\n') + 1);
                 }
             };
 
@@ -1262,16 +1262,16 @@ namespace iPDataProcess.Controls
 
             //6000行1组
             #region==写入每一组数据==
-            for (int i = 1; i < tlbGrid.RowCount; i++)
+            for (int i = 0; i < tlbGrid.RowCount; i++)
             {
                 // The first data pass also writes header labels into sheet row 1 and overwrites
                 // the titles in row 0 with the full list of labels.
-                if (i == 1)
+                if (i == 0)
                 {
-                    // This row sits at index RowCount, one past the last data row index.
-                    totalRow = postProcess.CreateRow(tlbGrid.RowCount);
+                    // This row sits at index RowCount + 1, one past the last sheet row that holds data.
+                    totalRow = postProcess.CreateRow(tlbGrid.RowCount + 1);
 
-                    row = postProcess.CreateRow(i);
+                    row = postProcess.CreateRow(i + 1);
                     row.CreateCell((int)ExcelDataColName.Time, CellType.String);
                     row.CreateCell((int)ExcelDataColName.VelY0, CellType.Numeric);
                     row.CreateCell((int)ExcelDataColName.VelX0, CellType.Numeric);
@@ -1459,7 +1459,7 @@ namespace iPDataProcess.Controls
                 {
                     // From the second pass on, each row gets one cell per grid column. Time is the
                     // only string column, so every other column is numeric.
-                    row = postProcess.CreateRow(i);
+                    row = postProcess.CreateRow(i + 1);
                     for (int j = 0; j < tlbGrid.ColumnCount; j++)
                     {
                         row.CreateCell(j, j == (int)ExcelDataColName.Time ? CellType.String : CellType.Numeric);
@@ -1547,6 +1547,10 @@ namespace iPDataProcess.Controls
         #endregion
 
         #region==由于10行1组，需要写入最后一行==
+        if (totalRow == null)
+        {
+            totalRow = postProcess.CreateRow(tlbGrid.RowCount + 1);
+        }
         totalRow.CreateCell(0);
         totalRow.CreateCell(1);
         totalRow.CreateCell(2);
