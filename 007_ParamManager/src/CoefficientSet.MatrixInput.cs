@@ -120,11 +120,9 @@ namespace ParamManager
 		}
 		private bool IsMatchNumber(string inputStr)
 		{
-			// The alternation splits at the top level, so "^" binds only to the first branch and
-			// "$" only to the second; any text that merely starts with an optional sign, a "0",
-			// one character and a digit passes, and so does text ending in 1s, one character and
-			// zeros.
-			return Regex.IsMatch(inputStr, "^[+-]?(0.?\\d+)|(1+0.?[0]+)$");
+			// The whole text must be an optional sign followed by digits with at most one decimal
+			// point, so partly typed numbers such as "-", "0" or "0." pass while typing.
+			return Regex.IsMatch(inputStr, "^[+-]?\\d*\\.?\\d*$");
 		}
 		private void Colums_Leave(object sender, EventArgs e)
 		{
@@ -137,9 +135,9 @@ namespace ParamManager
 		}
 		private void SetTextBoxValueFormat(TextBox tbx)
 		{
-			// A value with no "0" followed by one character and at least one "0" at a word
-			// boundary, such as "1" or "2.5", is reset to "0.0" rather than being parsed.
-			System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex("\\b0.0+\\b");
+			// A value that is not an optional sign followed by digits with an optional decimal
+			// point, such as "-" or ".", is reset to "0.0" rather than being parsed.
+			System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex("^[+-]?(\\d+\\.?\\d*|\\.\\d+)$");
 			bool success = regex.Match(tbx.Text).Success;
 			if (!success)
 			{
