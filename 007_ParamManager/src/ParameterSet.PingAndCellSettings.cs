@@ -222,7 +222,7 @@ namespace ParamManager
             float fCellSizeInput = Convert.ToSingle(this.cboCellSizeK.SelectedItem);
             float fCellSize = (float) UnitHelper.ToMetric(fCellSizeInput,
                 UnitHelper.GetLengthUnit(IFlowSys.IFowTask.CurUnit));
-            this.iflowSendCMD.SetWorkingCellSize("鑒퐈杵닸" + (fCellSizeInput * 100f).ToString());
+            this.iflowSendCMD.SetWorkingCellSize("鑒퐈杵닸" + (fCellSize * 100f).ToString());
             // distance is kept in metres in the field, and WriteValue later saves it times 100.
             distance = (float) UnitHelper.ToMetric(Convert.ToSingle(this.numDistance.Value),
                 UnitHelper.GetLengthUnit(IFlowSys.IFowTask.CurUnit));
