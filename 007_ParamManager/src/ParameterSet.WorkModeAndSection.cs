@@ -205,26 +205,26 @@ namespace ParamManager
                             return;
                         }
                         IRow row = sheet.GetRow(0);
-                        // cellCount counts the non-null cells in the first row, not the highest
-                        // index. A gap in that row can therefore cut off the columns to its right.
+                        // cellCount is one past the highest index of a non-null cell in the first
+                        // row, so gaps in that row do not cut off the columns to their right.
                         int cellCount = 0;
                         for (int i = 0; i < row.LastCellNum; i++)
                         {
                             if (row.GetCell(i) != null)
                             {
-                                cellCount++;
+                                cellCount = i + 1;
                             }
                         }
-                        for (int i = row.FirstCellNum; i < cellCount; i++)
+                        for (int i = 0; i < cellCount; i++)
                         {
                             // Excel columns are named by their index, "0", "1" and so on, while
                             // text columns take their names from the header line.
                             DataColumn dataColumn = new DataColumn(i.ToString());
                             dataTable.Columns.Add(dataColumn);
                         }
-                        // The loop starts at FirstRowNum, so the first row is imported as data
-                        // here, unlike the text branch.
-                        for (int k = sheet.FirstRowNum; k <= sheet.LastRowNum; k++)
+                        // The loop starts after FirstRowNum, so the header row is skipped here,
+                        // as in the text branch.
+                        for (int k = sheet.FirstRowNum + 1; k <= sheet.LastRowNum; k++)
                         {
                             IRow row2 = sheet.GetRow(k);
                             if (row2 == null)
