@@ -227,7 +227,7 @@ namespace ParamManager
             internal static bool IsNullOrEmptyString(object a) => string.IsNullOrEmpty((string)a);
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static double ParseDouble(object a) => double.Parse((string)a);
+            internal static double ParseDouble(object a) => double.Parse((string)a, System.Globalization.CultureInfo.InvariantCulture);
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void SetCmdMr(object a, object c) => ((iFlowSendCMD)a).MR = (string)c;
