@@ -51,8 +51,8 @@ namespace ParamManager
                     break;
                 case 1:
                     // In unit mode 1 the entry is taken as feet and converted to metres before
-                    // sending. For example, 10 becomes about 32.81, since 10 / 0.3048 = 32.808.
-                    value = (float)((float)(value) / 0.3048);
+                    // sending. For example, 10 becomes about 3.05, since 10 * 0.3048 = 3.048.
+                    value = (float)((float)(value) * 0.3048);
                     break;
                 default:
                     break;
@@ -122,15 +122,15 @@ namespace ParamManager
         }
 
         /// <summary>
-        /// Raises load on a worker thread, then clears it after the await returns on the UI thread.
+        /// Raises load on the UI thread, then clears it after the await returns on the UI thread.
         /// comboBox1_SelectedIndexChanged skips one call and clears load whenever it finds the flag
         /// set.
         /// </summary>
         private async void checkBox1_CheckedChanged(object sender, EventArgs e)
         {
+            this.load = true;
             await Task.Factory.StartNew(() =>
             {
-                this.load = true;
             });
 
             this.load = false;
@@ -286,7 +286,7 @@ namespace ParamManager
                     case 0:
                         break;
                     case 1:
-                        // Converted the same way as the depth estimate, so 5000 in unit mode 1
+                        // Divided by 0.3048, so 5000 in unit mode 1
                         // goes out as about 16404.2.
                         datum = (float)((float)(datum) / 0.3048);
                         break;
