@@ -245,14 +245,20 @@ namespace QUADATIA.CoordSetCE
             cBXYGridFile2.Items.Add("无");
             cbBGridFile.Items.Add("无");
             cbLGridFile.Items.Add("无");
-            // The three secondary lists are filled only from HGrid.* files.
+            // The second XY list is filled from HGrid.* files, the B and L lists from their own grid files.
             fileInofs = hGridFiles;
             for (int j = 0; j < fileInofs.Length; j++)
             {
                 FileInfo fileInfo = fileInofs[j];
                 cBXYGridFile2.Items.Add(fileInfo.Name);
-                cbBGridFile.Items.Add(fileInfo.Name);
-                cbLGridFile.Items.Add(fileInfo.Name);
+            }
+            for (int j = 0; j < bGridFiles.Length; j++)
+            {
+                cbBGridFile.Items.Add(bGridFiles[j].Name);
+            }
+            for (int j = 0; j < lGridFiles.Length; j++)
+            {
+                cbLGridFile.Items.Add(lGridFiles[j].Name);
             }
 
             // When the folder holds no HGrid files, only "无" is present. The list is left just
