@@ -109,6 +109,7 @@ namespace QUADATIA.CoordSetCE
                             {
                                 // Continues from where the tower read stopped, so the chart datum
                                 // section must come after the tower section in the file.
+                                ChartDatumHeight = 0;
                                 while (!SR.EndOfStream)
                                 {
                                     if (SR.ReadLine().StartsWith("[CHART DATUM HEIGHT]"))
