@@ -147,7 +147,7 @@ namespace QUADATIA.CoordSetCE
             {
                 if (cassobj.iUseId == 1)
                 {
-                    ucCassSoldner1.SelectedIndex += 2;
+                    ucCassSoldner1.SelectedIndex = cassobj.iIndex + 2;
                 }
                 if (cassobj.iUseId == 2)
                 {
@@ -155,7 +155,7 @@ namespace QUADATIA.CoordSetCE
                 }
                 if (cassobj.iUseId == 0)
                 {
-                    ucCassSoldner1.SelectedIndex = cassobj.iIndex;
+                    ucCassSoldner1.SelectedIndex = cassobj.iIndex + 2 + ucCassSoldner1.ProjectList.Count;
                 }
                 // Indexes 0 and 1 map straight onto the combo box. Larger indexes first rebuild
                 // the point entries from strList and then select 2 or 3. Indexes 2 and 3 leave the
@@ -179,19 +179,21 @@ namespace QUADATIA.CoordSetCE
                     else
                         cMB_ParaMeter.SelectedIndex = 3;
                 }
-                if (convparObj.ConvIndex < 2)
+                // A file-based entry is saved as ConvIndex 1 with its item text as sIndex, so a
+                // non-empty sIndex marks it.
+                if (convparObj.ConvIndex < 2 && string.IsNullOrEmpty(convparObj.sIndex))
                 {
                     comboBox7.SelectedIndex = convparObj.ConvIndex;
                 }
-                else if (convparObj.ConvIndex >= 2)
+                else
                 {
                     string strPath = convparObj.sIndex;
                     string fileExt = Path.GetExtension(strPath);
                     // An empty path leaves comboBox7's selection unchanged. Otherwise the index
-                    // counts from the end of the list, plus one for a ".par" extension.
+                    // counts from the end of the list, minus one for a ".par" extension.
                     if (strPath != "")
                         comboBox7.SelectedIndex = comboBox7.Items.Count - 1 +
-                            ((fileExt != ".par") ? 0 : 1);
+                            ((fileExt != ".par") ? 0 : -1);
                 }
                 comboBox4.SelectedIndex = localObj.iCurindex;
                 return true;
@@ -200,11 +202,15 @@ namespace QUADATIA.CoordSetCE
 			//导入投影信息
             if (cassobj.iUseId == 1)
             {
-                ucCassSoldner2.SelectedIndex += 2;
+                ucCassSoldner2.SelectedIndex = cassobj.iIndex + 2;
             }
             else if (cassobj.iUseId == 2)
             {
                 ucCassSoldner2.SelectedIndex += ucCassSoldner2.ProjectList.Count + 1;
+            }
+            else if (cassobj.iUseId == 0)
+            {
+                ucCassSoldner2.SelectedIndex = cassobj.iIndex + 2 + ucCassSoldner2.ProjectList.Count;
             }
             else if (cassobj.iIndex == 0)
             {
@@ -233,17 +239,17 @@ namespace QUADATIA.CoordSetCE
             }
 			
 			//导入转换参数
-            if (convparObj.ConvIndex < 2)
+            if (convparObj.ConvIndex < 2 && string.IsNullOrEmpty(convparObj.sIndex))
             {
                 comboBox7.SelectedIndex = convparObj.ConvIndex;
             }
-            else if (convparObj.ConvIndex >= 2)
+            else
             {
                 string strPath = convparObj.sIndex;
                 string fileExt = Path.GetExtension(strPath);
                 if (strPath != "")
                     comboBox7.SelectedIndex = comboBox7.Items.Count - 1 + 
-						((fileExt != ".par") ? 0 : 1);
+						((fileExt != ".par") ? 0 : -1);
             }
 
 			//导入全局信息
@@ -283,8 +289,9 @@ namespace QUADATIA.CoordSetCE
                 {
                     dGV_UTMTran.CurrentRow.Selected = false;
                     textBox17.Text = e.Source;
-                    dGV_UTMTran.Rows.Add();
-                    dGV_UTMTran.Rows[dGV_UTMTran.Rows.Count - 1].Selected = true;
+                    int newRow = dGV_UTMTran.Rows.Add();
+                    dGV_UTMTran.CurrentCell = dGV_UTMTran.Rows[newRow].Cells[0];
+                    dGV_UTMTran.Rows[newRow].Selected = true;
                 }
                 else
                 {
@@ -346,17 +353,17 @@ namespace QUADATIA.CoordSetCE
                 }
                 // Selection index layout: 0 means none, then from 2 the built-in projects, then
                 // the user-defined ones. With ProjectList.Count 3, index 3 saves ProjectList[1]
-                // with iUseId 1, and index 5 saves UDProjectList[1] with iUseId 0.
+                // with iUseId 1, and index 5 saves UDProjectList[0] with iUseId 0.
                 if (ucCassSoldner2.SelectedIndex >= 2 && ucCassSoldner2.SelectedIndex < 2 + ucCassSoldner2.ProjectList.Count)
                 {
                     cassobj.Para = ucCassSoldner2.ProjectList[ucCassSoldner2.SelectedIndex - 2];
                     cassobj.iIndex = ucCassSoldner2.SelectedIndex - 2;
                     cassobj.iUseId = 1;
                 }
-                if (ucCassSoldner2.SelectedIndex >= 1 + ucCassSoldner2.ProjectList.Count)
+                if (ucCassSoldner2.SelectedIndex >= 2 + ucCassSoldner2.ProjectList.Count)
                 {
-                    cassobj.Para = ucCassSoldner2.UDProjectList[ucCassSoldner2.SelectedIndex - 1 - ucCassSoldner2.ProjectList.Count];
-                    cassobj.iIndex = ucCassSoldner2.SelectedIndex - 1 - ucCassSoldner2.ProjectList.Count;
+                    cassobj.Para = ucCassSoldner2.UDProjectList[ucCassSoldner2.SelectedIndex - 2 - ucCassSoldner2.ProjectList.Count];
+                    cassobj.iIndex = ucCassSoldner2.SelectedIndex - 2 - ucCassSoldner2.ProjectList.Count;
                     cassobj.iUseId = 0;
                 }
                 if (cMB_ParaMeter.SelectedIndex >= 4)
@@ -424,10 +431,10 @@ namespace QUADATIA.CoordSetCE
                 cassobj.iIndex = ucCassSoldner1.SelectedIndex - 2;
                 cassobj.iUseId = 1;
             }
-            if (ucCassSoldner1.SelectedIndex >= 1 + ucCassSoldner1.ProjectList.Count)
+            if (ucCassSoldner1.SelectedIndex >= 2 + ucCassSoldner1.ProjectList.Count)
             {
-                cassobj.Para = ucCassSoldner1.UDProjectList[ucCassSoldner1.SelectedIndex - 1 - ucCassSoldner1.ProjectList.Count];
-                cassobj.iIndex = ucCassSoldner1.SelectedIndex - 1 - ucCassSoldner1.ProjectList.Count;
+                cassobj.Para = ucCassSoldner1.UDProjectList[ucCassSoldner1.SelectedIndex - 2 - ucCassSoldner1.ProjectList.Count];
+                cassobj.iIndex = ucCassSoldner1.SelectedIndex - 2 - ucCassSoldner1.ProjectList.Count;
                 cassobj.iUseId = 0;
             }
 			//导出异常高信息
