@@ -88,14 +88,14 @@ namespace QUADATIA.CoordSetCE
                     {
                         if (szName[0] == 'X')
                         {
-                            if (szName == "[HPs.X0]")
+                            if (szName == "X0")
                             {
                                 datumPar.HPs.X0 = MyDoubleParse(textHInput.Text);
                             }
                         }
                         else if (szName[0] == 'Y')
                         {
-                            if (szName == "[HPs.Y0]")
+                            if (szName == "Y0")
                             {
                                 datumPar.HPs.Y0 = MyDoubleParse(textHInput.Text);
                             }
