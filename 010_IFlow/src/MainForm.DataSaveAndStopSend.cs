@@ -50,9 +50,9 @@ namespace IFlow
                 {
                     // Roll to a new file when this write would reach the limit; FileSize is in
                     // megabytes, so 10 gives 10 * 1024 * 1024 = 10485760 bytes. The file just
-                    // named by ResetDataSavePath is opened with OpenOrCreate, which overwrites
-                    // from the start if that name already exists.
-                    if (new FileInfo(NetDataSaveParams.CurFilePath).Length + buffer.Length >= NetDataSaveParams.FileSize * 1024 * 1024) { ResetDataSavePath(filename); fw = new FileStream(NetDataSaveParams.CurFilePath, FileMode.OpenOrCreate); }
+                    // named by ResetDataSavePath is opened with Append, which adds to the end
+                    // if that name already exists.
+                    if (new FileInfo(NetDataSaveParams.CurFilePath).Length + buffer.Length >= NetDataSaveParams.FileSize * 1024 * 1024) { ResetDataSavePath(filename); fw = new FileStream(NetDataSaveParams.CurFilePath, FileMode.Append); }
                     else fw = new FileStream(NetDataSaveParams.CurFilePath, FileMode.Append);
                 }
                 else { fw = new FileStream(NetDataSaveParams.CurFilePath, FileMode.OpenOrCreate); }
