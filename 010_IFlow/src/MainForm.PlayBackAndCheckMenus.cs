@@ -43,9 +43,11 @@ namespace IFlow
         /// </summary>
         public void tsbPlay_Click()
         {
-            // Marshals onto the UI thread only; a call already on the UI thread does nothing.
+            // Marshals onto the UI thread when needed; a call already on the UI thread runs directly.
             if (this.InvokeRequired)
                 this.Invoke(new EventHandler(OnPlayClick));
+            else
+                OnPlayClick(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -57,9 +59,11 @@ namespace IFlow
             updater.fSurveyLine = fSurveyLine;
             updater.IsShow = IsShow;
             updater.Owner = this;
-            // Like tsbPlay_Click, the state change runs only when called from a non-UI thread.
+            // Like tsbPlay_Click, the state change is marshalled onto the UI thread when needed.
             if (this.InvokeRequired)
                 this.Invoke(new EventHandler(updater.OnPlayBackStateChanged));
+            else
+                updater.OnPlayBackStateChanged(this, EventArgs.Empty);
         }
 
         /// <summary>
