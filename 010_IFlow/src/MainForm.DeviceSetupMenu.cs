@@ -170,9 +170,10 @@ namespace IFlow
             fileDialog.InitialDirectory = initialPath;
             if (fileDialog.ShowDialog() != DialogResult.OK) return;
 
+            MeaHandle handle = null;
             try
             {
-                MeaHandle handle = new MeaHandle();
+                handle = new MeaHandle();
                 // Lines are written with indexes starting at 1, so the first survey line is saved
                 // as index 1.
                 handle.Open(fileDialog.FileName);
@@ -209,6 +210,10 @@ namespace IFlow
                 string log = (projectName + "\t" + fullName + "\t" + method);
                 IFlowSys.SendCurRunnningErrInfo?.Invoke(log, ex);
                 Pub_Class.ShowMessageBox(Pub_Class.CreateInstance().ChineseLanguageSet("保存失败!"));
+            }
+            finally
+            {
+                handle?.Close();
             }
         }
 #endif
