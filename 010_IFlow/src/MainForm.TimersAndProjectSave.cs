@@ -325,8 +325,8 @@ namespace IFlow
                 return;
             }
 
-            // A project that already has a path goes through the Save As dialog.
-            if (!string.IsNullOrEmpty(FCollector.DataStruct.IFlowSys.CurProjectPath))
+            // A project without a path goes through the Save As dialog.
+            if (string.IsNullOrEmpty(FCollector.DataStruct.IFlowSys.CurProjectPath))
             {
                 SaveProjectInfoByCustomPath();
                 return;
@@ -355,8 +355,8 @@ namespace IFlow
         private void SaveProjectInfoByCustomPath()
         {
             string curProjectName = "";
-            // The dialog opens in the parent folder of the current project path.
-            string initialDirectory = new DirectoryInfo(FCollector.DataStruct.IFlowSys.CurProjectPath).Parent.FullName;
+            // The dialog opens in the parent folder of the current project path, when there is one.
+            string initialDirectory = string.IsNullOrEmpty(FCollector.DataStruct.IFlowSys.CurProjectPath) ? "" : new DirectoryInfo(FCollector.DataStruct.IFlowSys.CurProjectPath).Parent.FullName;
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.Title = DevCommStrings.saveProjectTitle;
             saveFileDialog.Filter = "Project File(*.*)|*.*";
