@@ -289,6 +289,7 @@ namespace IFlow
         private void PrintResultReport(object sender, EventArgs e)
         {
             PrintDialog printDlg = new PrintDialog();
+            printDlg.Document = printdocument;
             printDlg.UseEXDialog = true;
             if (printDlg.ShowDialog() == DialogResult.OK)
             {
@@ -359,9 +360,20 @@ namespace IFlow
 
                 if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    // printImage is only set by the full-view print handler, so an image export
-                    // needs a prior print or preview of the view.
-                    printImage.Save(saveFileDialog1.FileName);
+                    // printImage is only set by the full-view print handler; without it the
+                    // active view is rendered directly for the image export.
+                    if (printImage != null)
+                    {
+                        printImage.Save(saveFileDialog1.FileName);
+                    }
+                    else
+                    {
+                        using (var image = new Bitmap(activeContent.Width, activeContent.Height))
+                        {
+                            activeContent.DrawToBitmap(image, new Rectangle(0, 0, image.Width, image.Height));
+                            image.Save(saveFileDialog1.FileName);
+                        }
+                    }
                     MessageBox.Show(Constant.ExportSucceeded);
                 }
             }
