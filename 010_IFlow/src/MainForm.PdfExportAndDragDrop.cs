@@ -128,7 +128,7 @@ namespace IFlow
       string filePath = ((Array)e.Data.GetData(DataFormats.FileDrop , true)).GetValue(0).ToString();
       string fileName = Path.GetFileName(filePath).ToLower();
       // Plan and line files go to the line-file path, which has its own status checks.
-      if (fileName.Equals("planinfo.ezf") || fileName.Equals(".rcd"))
+      if (fileName.Equals("planinfo.ezf") || Path.GetExtension(fileName).Equals(".rcd"))
       {
         DragDropAddLineFile(filePath);
         return;
@@ -215,7 +215,7 @@ namespace IFlow
         string fileName = Path.GetFileName(filePath).ToLower();
         string extension = Path.GetExtension(filePath).ToLower();
 
-        if ((extension.Equals(".raw") || extension.Equals(".rowfile") || fileName.Equals(".rcd") || fileName.Equals("planinfo.ezf")))
+        if ((extension.Equals(".raw") || extension.Equals(".rowfile") || extension.Equals(".rcd") || fileName.Equals("planinfo.ezf")))
         {
           accept = true;
         }
