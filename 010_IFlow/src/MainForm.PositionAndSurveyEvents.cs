@@ -151,8 +151,14 @@ namespace IFlow
                     this.BeginInvoke(new Action(() =>
                     {
                         SetTsbDeviceConnectIamge(isValid);
-                        reopenNewProjectAfterDeviceConnect = true;
-                        tsbDeviceConnect_Click(null, null);
+                        if (!isValid)
+                        {
+                            reopenNewProjectAfterDeviceConnect = true;
+                            if (tsbDeviceConnect != null && !tsbDeviceConnect.Checked)
+                            {
+                                tsbDeviceConnect_Click(null, null);
+                            }
+                        }
                     }));
                 }
                 else
