@@ -283,7 +283,7 @@ namespace IFlow
 
             // When the acquire control is floating, it is hidden instead of being left as a
             // separate window.
-            if (acquireControl.IsFloat)
+            if (acquireControl != null && acquireControl.IsFloat)
             {
                 acquireControl.IsHidden = true;
             }
