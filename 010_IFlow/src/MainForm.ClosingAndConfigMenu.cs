@@ -300,8 +300,8 @@ namespace IFlow
             }
             else
             {
-                // In this branch the new log form is only activated, not shown.
-                commandLog.Activate();
+                // In this branch the new log form is shown through the float panel.
+                FloatPanelShow(commandLog);
             }
         }
         #endregion
