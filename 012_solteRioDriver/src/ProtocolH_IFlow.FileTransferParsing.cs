@@ -67,10 +67,15 @@ namespace solteRioDriver
                
                 recStr = Encoding.ASCII.GetString(buf.ToArray());
                 // Once EOT is present, every complete file still buffered is parsed. The loop
-                // stops at 8 bytes or fewer, the size of one file trailer.
+                // stops at 8 bytes or fewer, the size of one file trailer, or when a pass consumes nothing.
                 if (recStr.Contains("EOT"))
                 {
-                    while (buf.Count > 8) AnalysisMTAll_Data(buf);
+                    while (buf.Count > 8)
+                    {
+                        int countBefore = buf.Count;
+                        AnalysisMTAll_Data(buf);
+                        if (buf.Count == countBefore) break;
+                    }
     
                     State = HDeviceState.Disk_AllDataSendCompeted;
                     if (SendingStrs != null) SendingStrs(new string[] { Properties.Resources.strAllFileDataCompeted }, 0);
@@ -106,7 +111,7 @@ namespace solteRioDriver
                     headerEndIndex = recStr.IndexOf("NP000");
                     // Waits until 9 bytes from the NP000 position are buffered, so the '>' and the
                     // 2-byte file count after it have arrived.
-                    if (dataCache.Count < headerEndIndex + 9) return;
+                    if (headerEndIndex < 0 || dataCache.Count < headerEndIndex + 9) return;
 
                     string[] startStrs = new string[] { "MT000" };
                     // Drops everything through "NP0", so the next '>' found is the one that closes
@@ -301,9 +306,8 @@ namespace solteRioDriver
 
                 buf.Clear();
                 autoEvent.Set();
-                // The waiter is released and handlers are told the request finished, even though
-                // it failed.
-                if (boolResultHandlers != null) boolResultHandlers(true);
+                // The waiter is released and handlers are told the request failed.
+                if (boolResultHandlers != null) boolResultHandlers(false);
 
             }
         }
