@@ -326,12 +326,14 @@ namespace solteRioDriver
 
         private void Timer_Tick(object sender, EventArgs e)
         {
-            // The count is never reset here, so the close condition only holds on the tick that
-            // makes it exactly 3.
+            // The count is reset and the timer stopped once the form closes, so each dialog
+            // closes on its own third tick.
             number++;
             while (number == 3)
             {
                 badCommdForm.Close();
+                ((System.Windows.Forms.Timer)sender).Stop();
+                number = 0;
                 break;
             }
         }
