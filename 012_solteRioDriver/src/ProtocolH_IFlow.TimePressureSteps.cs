@@ -129,8 +129,8 @@ namespace solteRioDriver
 
             internal void Run()
             {
-                // The flag marks a calibration run in progress. It is only set to false at the end
-                // of this method.
+                // The flag marks a calibration run in progress. It is set to false when the collect
+                // stage fails and at the end of this method.
                 Owner.isCalibration = true;
 
                 Owner.State = HDeviceState.PressureCalibration_Collect;
@@ -144,11 +144,12 @@ namespace solteRioDriver
                 LogFunction.Log(prefix + LocalizedStrings.Strings.GetString(2326));
 
                 Owner.autoEvent.WaitOne(3000);
-                // This is the first stage. A timeout here resets the state and reports a failure,
-                // but it does not by itself stop the second stage.
+                // This is the first stage. A timeout here resets the state, reports a failure and
+                // clears isCalibration so the second stage does not run.
                 if (Owner.State == HDeviceState.PressureCalibration_Collect)
                 {
                     Owner.State = HDeviceState.Handshaked;
+                    Owner.isCalibration = false;
                     MessageBox.Show(Properties.Resources.strCalibraeFail);
                 }
 
