@@ -337,9 +337,9 @@ namespace SingleSurveyLib
             //绘制格网
             double sinValue = Math.Sin(Math.PI - angle);
             double cosValue = Math.Cos(Math.PI - angle);
-            // The sign arrangement of this rotated pan offset differs from the one in DrawDotGrid.
-            double screenOffsetX = XOffSet * cosValue - YOffSet * sinValue;
-            double screenOffsetY = XOffSet * sinValue + YOffSet * cosValue;
+            // The sign arrangement of this rotated pan offset matches the one in DrawDotGrid.
+            double screenOffsetX = XOffSet * cosValue + YOffSet * sinValue;
+            double screenOffsetY = YOffSet * cosValue - XOffSet * sinValue;
             for (int j = 0; j <= clientRect.Height * 6 / space; j++)
             {
                 int nYOffset = (int)(-3 * clientRect.Height + screenOffsetY % space + j * space);
