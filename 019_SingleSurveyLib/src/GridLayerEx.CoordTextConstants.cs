@@ -352,11 +352,11 @@ namespace SingleSurveyLib
             xOffset = (XOffSet * cos_a - YOffSet * sin_a);
             yOffset = (XOffSet * sin_a + YOffSet * cos_a);
 
-            for (kj = 0; kj <= (clientRect.Height / space); kj++)
+            for (kj = 0; kj <= (clientRect.Height * 6 / space); kj++)
             {
                 m = (int)(-3 * clientRect.Height + yOffset % space + kj * space);//根据比例尺计算格网的间距
 
-                for (ki = 0; ki <= (clientRect.Width / space); ki++)
+                for (ki = 0; ki <= (clientRect.Width * 6 / space); ki++)
                 {
                     k = (int)(-3 * clientRect.Width + xOffset % space + ki * space);
                     // Each cross is made of two 8 px strokes, rotated separately around the grid
@@ -407,7 +407,7 @@ namespace SingleSurveyLib
             // turned by 90 degrees so the text runs along the meridian line, and kept below 1800.
             // Example: PI/6 gives 300 + 900 = 1200.
             newFont = GDI.CreateFont(15, 0, ((int)(180.0 * angle / Math.PI) * 10 + 900) % 1800, 0, 400, 0, 0, 0, 0, 0, 0, (NorthUpMode ? 0 : 8), 32, "宋体");
-            GDI.SelectObject(hdc, newFont);
+            int oldFont = GDI.SelectObject(hdc, newFont);
             oldAlign = GDI.SetTextAlign(hdc, 8);
             xyt = coordLayer.ScreenToCoord(pt1);
             str = "";
@@ -450,9 +450,9 @@ namespace SingleSurveyLib
                 GDI.TextOut(hdc, pt1.X, pt1.Y, str, str.Length);
             }
 
-            // Only the alignment and the font handle are restored here. The font is deleted while
-            // it may still be selected into the DC.
+            // The alignment and the previous font are restored before the font handle is deleted.
             GDI.SetTextAlign(hdc, oldAlign);
+            GDI.SelectObject(hdc, oldFont);
             GDI.DeleteObject(newFont);
         }
 
@@ -475,7 +475,7 @@ namespace SingleSurveyLib
             // Same escapement rule as the longitude label, but without the 90 degree turn, so the
             // text runs along the parallel.
             newFont = GDI.CreateFont(15, 0, (int)(180.0 * angle / Math.PI) * 10 % 1800, 0, 400, 0, 0, 0, 0, 0, 0, (NorthUpMode ? 0 : 8), 32, "宋体");
-            GDI.SelectObject(hdc, newFont);
+            int oldFont = GDI.SelectObject(hdc, newFont);
             oldAlign = GDI.SetTextAlign(hdc, 0);
             xyt = coordLayer.ScreenToCoord(pt1);
             str = "";
@@ -515,6 +515,7 @@ namespace SingleSurveyLib
             }
 
             GDI.SetTextAlign(hdc, oldAlign);
+            GDI.SelectObject(hdc, oldFont);
             GDI.DeleteObject(newFont);
         }
 
