@@ -169,6 +169,7 @@ namespace SingleSurveyLib
             double distance = this.coordLayer.GetDistance(rect.Height);
             double space = DataFormat((long)(distance / this.gridSpace));
             int nSpace = (int)Math.Round(this.coordLayer.GetScreenLength(space));
+            if (nSpace > 0)
             switch (this.drawType)
             {
                 case GridDrawType.Type_Line:
@@ -328,15 +329,14 @@ namespace SingleSurveyLib
             double f_cos = Math.Cos(Math.PI - angle);
             double nRotatedX = this.XOffSet * f_cos - this.YOffSet * f_sin;
             double nRotatedY = this.XOffSet * f_sin + this.YOffSet * f_cos;
-            // Unlike the line grid, the cross loops only count cells across one view, but still
-            // start at -3 times the size. The crosses therefore cover part of the extended square,
-            // and which part depends on angle and offset.
-            for (int j = 0; j <= clientRect.Height / space; j++)
+            // Like the line grid, the cross loops count cells across six views, starting at -3
+            // times the size, so the crosses cover the whole extended square.
+            for (int j = 0; j <= clientRect.Height * 6 / space; j++)
             {
                 int y = (int)(-3 * clientRect.Height + nRotatedY % space + j * space);
-                for (int i = 0; i <= clientRect.Width / space; i++)
+                for (int i = 0; i <= clientRect.Width * 6 / space; i++)
                 {
-                    int x = (int)(-3 * clientRect.Width + nRotatedX % space + j * space);
+                    int x = (int)(-3 * clientRect.Width + nRotatedX % space + i * space);
                     // Each cross is two 8 px strokes centred on the grid point, rotated with the
                     // same transform as the grid lines.
                     System.Drawing.Point ptFrom = new System.Drawing.Point(x - 4, y);
@@ -533,7 +533,7 @@ namespace SingleSurveyLib
             if (this.coordType != GridCoordType.Coord84)
             {
                 strText = this.ToFormatCoord(pt.dEast, CoordUnits.dmS, false);
-                strText = strText + (pt.dEast >= 0 ? "E" : "N");
+                strText = strText + (pt.dEast >= 0 ? "S" : "N");
             }
             else
             {
