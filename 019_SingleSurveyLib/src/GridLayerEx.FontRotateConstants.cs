@@ -380,13 +380,13 @@ namespace SingleSurveyLib
             Point pt3;
             Point pt4;
             int y = 0;
-            while (y <= clientRect.Height / space)
+            while (y <= clientRect.Height * 6 / space)
             {
                 int yOffset = (int)(-3 * clientRect.Height + y1 % space + y * space);
                 int x = 0;
-                while (x <= clientRect.Width / space)
+                while (x <= clientRect.Width * 6 / space)
                 {
-                    int xOffset = (int)(-3 * clientRect.Width + x1 % space + y * space);
+                    int xOffset = (int)(-3 * clientRect.Width + x1 % space + x * space);
 
                     //绘制交点横线
                     pt1 = new Point(xOffset - 4, yOffset);
@@ -432,7 +432,7 @@ namespace SingleSurveyLib
 
             //设置显示字体，随格网旋转
             font = WindowsAPI.GDI.CreateFont(15, 0, (int)(180.0 * angle / Math.PI) * 10 % 1800, 0, 400, 0, 0, 0, 0, 0, 0, NorthUpMode ? 0 : FONT_QUALITY_ROTATE, 32, "Arial");
-            WindowsAPI.GDI.SelectObject(hdc, font);
+            int oldFont = WindowsAPI.GDI.SelectObject(hdc, font);
             nOldTextAlign = WindowsAPI.GDI.SetTextAlign(hdc, TA_LEFT);
             //计算开始点的坐标值
             pt = coordLayer.ScreenToCoord(pt1);
@@ -475,6 +475,7 @@ namespace SingleSurveyLib
                 WindowsAPI.GDI.TextOut(hdc, pt1.X, pt1.Y, drawStr, drawStr.Length);
             }
             WindowsAPI.GDI.SetTextAlign(hdc, nOldTextAlign);
+            WindowsAPI.GDI.SelectObject(hdc, oldFont);
             WindowsAPI.GDI.DeleteObject(font);
         }
 
@@ -503,7 +504,7 @@ namespace SingleSurveyLib
             {
                 drawStr = ToFormatCoord(pt.dEast, HCollector.DataSturct.CoordUnits.COORD_DEG, false);
                 if (pt.dEast >= 0.0)
-                    drawStr = drawStr + "S";
+                    drawStr = drawStr + "E";
                 else
                     drawStr = drawStr + "W";
             }
