@@ -402,17 +402,17 @@ namespace SingleSurveyLib
             double sinA = Math.Sin(Math.PI - angle);
             double cosA = Math.Cos(Math.PI - angle);
 
-            // The pan offset is rotated here with the opposite sign convention from the dot grid.
-            double xShift = XOffSet * cosA - YOffSet * sinA;
-            double yShift = XOffSet * sinA + YOffSet * cosA;
+            // The pan offset is rotated into the grid frame, as in the dot grid.
+            double xShift = XOffSet * cosA + YOffSet * sinA;
+            double yShift = YOffSet * cosA - XOffSet * sinA;
 
-            // The crosses start at −3 times the view size, but only Height/space rows and
-            // Width/space columns are drawn. Each cross has 4 px arms before rotation, and it is
+            // The crosses are laid out from −3 to +3 times the view size, 6·Height/space rows and
+            // 6·Width/space columns. Each cross has 4 px arms before rotation, and it is
             // not clipped.
-            for (int i = 0; i <= clientRect.Height / space; i++)
+            for (int i = 0; i <= clientRect.Height * 6 / space; i++)
             {
                 int yOffset = (int)(-3 * clientRect.Height + yShift % space + i * space);
-                for (int j = 0; j <= clientRect.Width / space; j++)
+                for (int j = 0; j <= clientRect.Width * 6 / space; j++)
                 {
                     int xOffset = (int)(-3 * clientRect.Width + xShift % space + j * space);
 
@@ -514,7 +514,7 @@ namespace SingleSurveyLib
             //字符角度 
             int lnTextAngle = GDI.CreateFont(15, 0, (int)(180 * angle / Math.PI) * 10 % 1800,
                 0, 400, 0, 0, 0, 0, 0, 0, NorthUpMode ? 0 : 8, 32, "宋体");
-            GDI.SelectObject(hdc, lnTextAngle);
+            int oldFont = GDI.SelectObject(hdc, lnTextAngle);
             int lnText = GDI.SetTextAlign(hdc, 0);
 
             // The label value is taken at the edge point where the line meets the border, not at
@@ -525,15 +525,7 @@ namespace SingleSurveyLib
             double coordX = 0, coordY = 0;
             if (coordType == GridCoordType.Type_BL)
             {
-                y = ToFormatCoord(pxy.dNorth, CoordUnits.Type_DEGREE, true);
-                if (pxy.dNorth >= 0)
-                {
-                    y = y + "E";
-                }
-                else
-                {
-                    y = y + "W";
-                }
+                y = ToFormatCoord(pxy.dNorth, CoordUnits.Type_DEGREE, false);
             }
             else
             {
@@ -566,6 +558,7 @@ namespace SingleSurveyLib
             // lnText holds the alignment returned by the last SetTextAlign call, and that value is
             // restored here.
             GDI.SetTextAlign(hdc, lnText);
+            GDI.SelectObject(hdc, oldFont);
             GDI.DeleteObject(lnTextAngle);
         }
 
@@ -583,7 +576,7 @@ namespace SingleSurveyLib
             //调整字符角度
             int lnTextAngle = GDI.CreateFont(15, 0, ((int)(180 * angle / Math.PI) * 10 + 900) % 1800,
                 0, 400, 0, 0, 0, 0, 0, 0, NorthUpMode ? 0 : 8, 32, "宋体");
-            GDI.SelectObject(hdc, lnTextAngle);
+            int oldFont = GDI.SelectObject(hdc, lnTextAngle);
             int lnText = GDI.SetTextAlign(hdc, 8);
 
             PointXY pxy = coordLayer.ScreenToCoord(pt1);
@@ -592,15 +585,7 @@ namespace SingleSurveyLib
             double coordX = 0, coordY = 0;
             if (coordType == GridCoordType.Type_BL)
             {
-                x = ToFormatCoord(pxy.dEast, CoordUnits.Type_DEGREE, false);
-                if (pxy.dEast >= 0)
-                {
-                    x = x + "W";
-                }
-                else
-                {
-                    x = x + "S";
-                }
+                x = ToFormatCoord(pxy.dEast, CoordUnits.Type_DEGREE, true);
             }
             else
             {
@@ -629,6 +614,7 @@ namespace SingleSurveyLib
                 GDI.TextOut(hdc, pt1.X, pt1.Y, x, x.Length);
             }
             GDI.SetTextAlign(hdc, lnText);
+            GDI.SelectObject(hdc, oldFont);
             GDI.DeleteObject(lnTextAngle);
         }
 
