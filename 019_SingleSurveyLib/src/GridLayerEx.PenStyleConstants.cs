@@ -313,17 +313,17 @@ namespace SingleSurveyLib
             // strokes, each rotated separately, so the crosses turn with the map.
             double sin = Math.Sin(Math.PI - angle);
             double cos = Math.Cos(Math.PI - angle);
-            double xOffset = XOffSet * cos - YOffSet * sin;
-            double yOffset = XOffSet * sin + YOffSet * cos;
+            double xOffset = XOffSet * cos + YOffSet * sin;
+            double yOffset = YOffSet * cos - XOffSet * sin;
 
-            // The bounds Height/space and Width/space give roughly one cross per cell across the
-            // view.
-            for (int row = 0; row <= clientRect.Height / space; row++)
+            // As in DrawDotGrid, crosses span three view sizes on each side of the origin, so
+            // after any rotation they still cover the whole view.
+            for (int row = 0; row <= clientRect.Height * 6 / space; row++)
             {
                 int y = (int)(-3 * clientRect.Height + yOffset % space + row * space);
-                for (int col = 0; col <= clientRect.Width / space; col++)
+                for (int col = 0; col <= clientRect.Width * 6 / space; col++)
                 {
-                    int x = (int)(-3 * clientRect.Width + xOffset % space + row * space);
+                    int x = (int)(-3 * clientRect.Width + xOffset % space + col * space);
 
                     Point start = new Point(x - 4, y);
                     Point end = new Point(x + 4, y);
