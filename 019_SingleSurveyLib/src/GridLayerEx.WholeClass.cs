@@ -313,16 +313,16 @@ namespace SingleSurveyLib
             //需要决定横纵坐标的屏幕轴距为:space
             double sinAngle = Math.Sin(Math.PI - angle);
             double cosAngle = Math.Cos(Math.PI - angle);
-            double xOffset = XOffSet * cosAngle - YOffSet * sinAngle;
-            double yOffset = XOffSet * sinAngle + YOffSet * cosAngle;
+            double xOffset = XOffSet * cosAngle + YOffSet * sinAngle;
+            double yOffset = YOffSet * cosAngle - XOffSet * sinAngle;
             Point pt1, pt2, upt1, upt2;
 
-            for (int row = 0; row <= clientRect.Height / space; row++)
+            for (int row = 0; row <= clientRect.Height * 6 / space; row++)
             {
-                // The cross grid uses the same rotated frame as the dot grid but a differently
-                // rotated pan offset.
+                // The cross grid uses the same rotated frame and rotated pan offset as the dot
+                // grid.
                 int startY = (int)(-3 * clientRect.Height + yOffset % space + row * space);
-                for (int column = 0; column <= clientRect.Width / space; column++)
+                for (int column = 0; column <= clientRect.Width * 6 / space; column++)
                 {
                     int startX = (int)(-3 * clientRect.Width + xOffset % space + column * space);
 
@@ -362,7 +362,7 @@ namespace SingleSurveyLib
             // Escapement is in tenths of a degree and follows the map rotation. Taking it % 1800
             // keeps the text within a half turn.
             int lFont = GDI.CreateFont(15, 0, (int)(180.0 * angle / Math.PI) * 10 % 1800, 0, 400, 0, 0, 0, 0, 0, 0, NorthUpMode ? 0 : 8, 32, "宋体");
-            GDI.SelectObject(hdc, lFont);
+            int oldFont = GDI.SelectObject(hdc, lFont);
             int oldAlign = GDI.SetTextAlign(hdc, 0);
 
             PointXY ptXY = coordLayer.ScreenToCoord(pt1);
@@ -397,6 +397,7 @@ namespace SingleSurveyLib
             }
 
             GDI.SetTextAlign(hdc, oldAlign);
+            GDI.SelectObject(hdc, oldFont);
             GDI.DeleteObject(lFont);
         }
 
@@ -413,7 +414,7 @@ namespace SingleSurveyLib
             if (!enableCoordText) return;
 
             int lfont = GDI.CreateFont(15, 0, ((int)(180.0 * angle / Math.PI) * 10 + 900) % 1800, 0, 400, 0, 0, 0, 0, 0, 0, NorthUpMode ? 0 : 8, 32, "宋体");
-            GDI.SelectObject(hdc, lfont);
+            int oldFont = GDI.SelectObject(hdc, lfont);
             int oldAlign = GDI.SetTextAlign(hdc, 8);
 
             PointXY ptXY = coordLayer.ScreenToCoord(pt1);
@@ -427,9 +428,9 @@ namespace SingleSurveyLib
             }
             else
             {
-                tmpBuf = ToFormatCoord(ptXY.dEast, CoordUnits.Degree, false);
-                if (ptXY.dEast >= 0) tmpBuf = tmpBuf + "S";
-                else tmpBuf = tmpBuf + "-";
+                tmpBuf = ToFormatCoord(Math.Abs(ptXY.dEast), CoordUnits.Degree, false);
+                if (ptXY.dEast >= 0) tmpBuf = tmpBuf + "E";
+                else tmpBuf = tmpBuf + "W";
             }
 
             // Same edge and alignment rules as for horizontal lines.
@@ -447,6 +448,7 @@ namespace SingleSurveyLib
             }
 
             GDI.SetTextAlign(hdc, oldAlign);
+            GDI.SelectObject(hdc, oldFont);
             GDI.DeleteObject(lfont);
         }
 
