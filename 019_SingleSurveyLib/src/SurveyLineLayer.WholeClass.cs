@@ -365,7 +365,7 @@ namespace SingleSurveyLib
                 {
                     Rectangle drawRect = new Rectangle(new Point(0, 0), LayerSize);
                     List<SingleRecord> records = new List<SingleRecord>();
-                    if (lastDrawRecord != null)
+                    if (lastDrawRecord != null && (lastRecords.Length == 0 || !ReferenceEquals(lastDrawRecord, lastRecords[lastRecords.Length - 1])))
                         records.Add(lastDrawRecord);
                     records.AddRange(lastRecords);
 
