@@ -152,6 +152,7 @@ namespace SingleSurvey.Controls
                         case AllInfo.Heave:
                         case AllInfo.Pitch://纵摇
                         case AllInfo.Roll://横摇
+                        case AllInfo.Draught://吃水
                             SelectedInfo[info.Number].Value = 0;
                             SelectedInfo[info.Number].ViewValue = DBNull.Value.ToString();
                             dataGridView1.Rows[info.Number].Cells[1].Value = info.ViewValue;
