@@ -107,11 +107,17 @@ namespace SingleSurvey.Controls
                 // headers, whatever the style holds.
                 dataViewGrid.RowHeadersDefaultCellStyle.BackColor = Color.White;
                 dataViewGrid.RowHeadersDefaultCellStyle.ForeColor = Color.Black;
+                dataViewGrid.RowsDefaultCellStyle.BackColor = Color.White;
+                dataViewGrid.RowsDefaultCellStyle.ForeColor = Color.Black;
             }
             else
             {
                 // Row-level DefaultCellStyle takes precedence over RowsDefaultCellStyle, so the
                 // back colour DisplayHeading sets on row 12 still shows in this theme.
+                foreach (DataGridViewRow item in dataViewGrid.Rows)
+                {
+                    item.DefaultCellStyle.ForeColor = Color.Empty;
+                }
                 dataViewGrid.RowsDefaultCellStyle.BackColor = m_SysStyle.Backgroudcolor;
                 dataViewGrid.RowsDefaultCellStyle.ForeColor = m_SysStyle.Text_forecolor;
                 dataViewGrid.RowHeadersDefaultCellStyle.BackColor = m_SysStyle.Backgroudcolor;
