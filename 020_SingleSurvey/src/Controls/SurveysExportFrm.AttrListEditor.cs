@@ -56,10 +56,14 @@ namespace SingleSurvey.Controls
             int rlstCnt = lb_InfoRight.Items.Count;
             for (int i = 0; i < rlstCnt; i++)
             {
-                // Every entry in the right list must be a ListBox whose Tag names the record. Its
-                // selected items become that record's attributes, in list order. Other item types
-                // make this cast throw.
-                ListBox lb = (ListBox)lb_InfoRight.Items[i];
+                // Each entry in the right list that is a ListBox, whose Tag names the record, gives a
+                // record. Its selected items become that record's attributes, in list order. Other
+                // item types are skipped.
+                ListBox lb = lb_InfoRight.Items[i] as ListBox;
+                if (lb == null)
+                {
+                    continue;
+                }
                 RecordAttr ra = new SurveysExportFrm.RecordAttr();
                 ra.recordName = lb.Tag.ToString();
                 ra.attrList = new List<string>();
@@ -422,9 +426,17 @@ namespace SingleSurvey.Controls
                     {
                         string line1 = tr.ReadLine();
                         string[] sSep = line1.Split(',');
-                        // The first comma-separated field must parse as a combo index within
-                        // range, or this throws.
-                        this.cmb_mode.SelectedIndex = int.Parse(sSep[0]);
+                        // A numeric first field selects the combo index. Otherwise the line is the
+                        // mode title, and the blank line written after it is skipped.
+                        int modeIndex;
+                        if (int.TryParse(sSep[0], out modeIndex))
+                        {
+                            this.cmb_mode.SelectedIndex = modeIndex;
+                        }
+                        else if (tr.Peek() >= 0)
+                        {
+                            tr.ReadLine();
+                        }
                     }
                     if (tr.Peek() >= 0)                                                         //如果读取器的读取位置不在最后一行之后
                     {
@@ -651,9 +663,9 @@ namespace SingleSurvey.Controls
                                 }
                                 if (l_str.Last() != ",")
                                 {
-                                    l_str[l_str.Count - 2] = " ";
+                                    l_str[l_str.Count - 2] += " ";
                                 }
-                                else
+                                else if (i == cnt - 1)
                                 {
                                     l_str.RemoveAt(l_str.Count - 1);
                                 }
@@ -699,9 +711,9 @@ namespace SingleSurvey.Controls
                                     }
                                     if (l_str.Last() != ",")
                                     {
-                                        l_str[l_str.Count - 2] = " ";
+                                        l_str[l_str.Count - 2] += " ";
                                     }
-                                    else
+                                    else if (i == cnt - 1)
                                     {
                                         l_str.RemoveAt(l_str.Count - 1);
                                     }
@@ -764,11 +776,11 @@ namespace SingleSurvey.Controls
                     }
                 }
 
-                // This GPS pass runs for every mode except procedure chain, after the
-                // mode-specific block above.
+                // This GPS pass runs for every mode except procedure chain and survey, after the
+                // mode-specific block above. Survey writes its GPS record in its own block.
                 foreach (RecordAttr item in ra)
                 {
-                    if (item.recordName == "GPS")
+                    if (item.recordName == "GPS" && (this.cmb_mode.SelectedItem as ComboxItem).Text != Resources.StrSurveyMode)
                     {
                         if (item.attrList.Count != 15)
                         {
@@ -793,9 +805,9 @@ namespace SingleSurvey.Controls
                                 }
                                 if (l_str.Last() != ",")
                                 {
-                                    l_str[l_str.Count - 2] = " ";
+                                    l_str[l_str.Count - 2] += " ";
                                 }
-                                else
+                                else if (i == cnt - 1)
                                 {
                                     l_str.RemoveAt(l_str.Count - 1);
                                 }
