@@ -80,8 +80,8 @@ namespace SingleSurvey
 				} else {
 					btnSender.Text = Properties.Resources.StringHeadUp + "";
 				}
-				// NaviRender.IsHeadUp stays false on this path too, unlike the head-up menu item.
-				NaviRender.IsHeadUp = false;
+				// NaviRender.IsHeadUp is set here as well, like the head-up menu item.
+				NaviRender.IsHeadUp = true;
 				return;
 			}
 			IsNorthUp = true;
