@@ -293,7 +293,7 @@ namespace SingleSurvey
         //布局菜单栏事件
         private void layoutFileMenu_Click(object sender, EventArgs e)
         {
-            string layoutName = (sender as ToolStripMenuItem).Text;
+            string layoutName = (sender as ToolStripMenuItem).Name;
 
             // Choosing the layout already in use does nothing; no windows close and no file is
             // read.
@@ -305,8 +305,8 @@ namespace SingleSurvey
             // The current layout name is recorded before the load is attempted, so it stays set to
             // the new name even when the load fails.
             layoutPersistor.CurDisplay.CurrentLayoutName = layoutName; //记录当前已选择布局状态；
-            // Path is built from the clicked item's text, so the file must be named after that
-            // text with a ".lyt" extension; the item's Name holds the listed file name.
+            // Path is built from the clicked item's Name, which holds the listed file name, with a
+            // ".lyt" extension added.
             string fileName = layoutPersistor.GetLayoutFileDir(layoutPersistor.CurDisplay.CurrentLayoutName);
 
             // Open tool windows are closed before the saved layout is applied.
