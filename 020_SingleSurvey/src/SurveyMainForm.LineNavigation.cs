@@ -436,11 +436,15 @@ namespace SingleSurvey
         /// <param name="e"></param>
         void RecordForm_RecordDisplayChanged(object sender, EventArgs e)
         {
-            // The UI is updated only when the call comes from another thread. A call already on
-            // the UI thread does nothing here.
+            // A call from another thread is marshalled with Invoke. A call already on the UI
+            // thread updates the UI directly.
             if (this.InvokeRequired)
             {
                 this.Invoke(new EventHandler(OnUIChanged));
+            }
+            else
+            {
+                OnUIChanged(sender, e);
             }
         }
 
