@@ -77,10 +77,11 @@ namespace SingleSurvey
 			sb.Append(Encoding.Default.GetString(commData));
 
 			data = sb.ToString().Split('\n');
-			// The buffer is emptied after every split, so a sentence cut across two reads is split
-			// in two and not joined.
+			// The buffer keeps the text after the last newline, so a sentence cut across two reads
+			// is joined on the next read.
 			sb.Remove(0, sb.Length);
-			for (int i = 0; i < data.Length; i++)
+			sb.Append(data[data.Length - 1]);
+			for (int i = 0; i < data.Length - 1; i++)
 			{
 
 				string lineData = data[i];
