@@ -503,7 +503,7 @@ namespace SingleSurvey {
                 // the list send the same position twice per update.
                 foreach (SingleSurvey.Controls.OutPortFormat format in this.form.outPutFormatList) {
                     if (format.IsUseRMC) {
-                        if (this.form.outPutGGA == null) {
+                        if (this.form.outPutRMC == null) {
                             continue;
                         }
                         this.form.sendMessage(this.form.outPutRMC, GetCurDataIndex(this.form.surveyLineManager) + 1, this.trackPos);
