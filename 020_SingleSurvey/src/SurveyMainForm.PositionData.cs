@@ -37,18 +37,18 @@ namespace SingleSurvey
             if (!bd.Position.Valid || !bd.Time.Valid)
                 return;
 
-            // The receiver time is shifted into the display time zone before any date check or
-            // comparison.
+            // The receiver time is shifted into the display time zone before any comparison. The
+            // lost date check uses the receiver's own date.
             DateTime time = bd.Time.Data.AddHours(HiMaxSys.CurrentDisplayConfig.TimeZone);
             //如果直接读取卫星发送的日期时间信息,可受到周跳影响
             //返回的日期为19810101,而不是实际的日期
             DateTime date = time.Date;
             // A lost date shows up as 1981-01-01, so today's date is kept and the time of day is
             // moved onto it. For example, 1981-01-01 08:30:05 becomes today at 08:30:05.
-            if (date.Equals(new DateTime(1981, 1, 1)))
+            if (bd.Time.Data.Date.Equals(new DateTime(1981, 1, 1)))
             {
                 date = DateTime.Today;
-                time = date.Add(time.Subtract(new DateTime(1981, 1, 1)));
+                time = date.Add(time.TimeOfDay);
             }
 
             // The receiver can send the same epoch more than once. Processing it again would give
@@ -459,12 +459,13 @@ namespace SingleSurvey
 
             alarmInfo = alarmList.ToArray();
 
-            // In Hydrographic and Integrated modes, a marked track record takes the last depth
-            // event's position, time and numbers, so the mark lines up with the sounding.
+            // In Hydrographic and Integrated modes, outside track record mode, a marked track record
+            // takes the last depth event's position, time and numbers, so the mark lines up with the
+            // sounding.
             if (markEvent)
             {
                 trackPos.SampleQuality |= TrackRecord.TrackQuality.Mark;
-                if (HiMaxSys.SoftwareType == HiMaxType.Hydrographic || HiMaxSys.SoftwareType == HiMaxType.Integrated)
+                if (!trackRecordMode && (HiMaxSys.SoftwareType == HiMaxType.Hydrographic || HiMaxSys.SoftwareType == HiMaxType.Integrated))
                 {
                     trackPos.SampleB = lastEventRecord.SampleB;
                     trackPos.SampleL = lastEventRecord.SampleL;
