@@ -273,10 +273,10 @@ namespace FSurvey
                 sx = strsss[i];
                 // Only GGA lines are handled; every other sentence in the buffer is skipped.
                 if (!sx.StartsWith("$GPGGA") && !sx.StartsWith("$GNGGA")) continue;
-                int index = sx.IndexOf("$GPGGA");
-                // Takes a fixed 75-character slice starting at the "$GPGGA" tag and strips NUL
-                // padding; a line shorter than that makes Substring throw.
-                string gga = sx.Substring(index, 75).Trim('\0') + "\r\n";
+                int index = sx.StartsWith("$GNGGA") ? sx.IndexOf("$GNGGA") : sx.IndexOf("$GPGGA");
+                // Takes the rest of the line starting at the GGA tag and strips NUL padding and the
+                // line's carriage return.
+                string gga = sx.Substring(index).Trim('\0', '\r') + "\r\n";
 
                 // When several GGA lines arrive in one buffer only the last converted one is kept;
                 // with none, the previous outPutGGA is returned unchanged.
@@ -308,6 +308,8 @@ namespace FSurvey
             // GGA fields by comma index: 2 is latitude as ddmm.mmmm, 4 is longitude as dddmm.mmmm;
             // hemisphere fields 3 and 5 are not read or changed.
             string[] gGGAArry = oriGGA.Split(',');
+            if (gGGAArry.Length < 5 || gGGAArry[2].Length == 0 || gGGAArry[4].Length == 0)
+                return oriGGA;
             // Split ddmm.mmmm into whole degrees and minutes, e.g. 3015.6000 gives 30 + 15.6/60 =
             // 30.26 degrees.
             double latDegree = Math.Floor(Convert.ToDouble(gGGAArry[2]) / 100);
