@@ -57,7 +57,7 @@ namespace FSurvey
 				// one. If no record matches, CurPing keeps its old value.
 				if (GetSurveyStatus(IFlowSys.IFowTask) == (SurveyStatusType)2 || GetSurveyStatus(IFlowSys.IFowTask) == (SurveyStatusType)1)
 				{
-					pingNum = resultData.PingNum;
+					pingNum = resultData != null ? resultData.PingNum : pingNum;
 				}
 				else
 				{
