@@ -177,10 +177,9 @@ namespace FSurvey
                         item.Text = FrmMainInfor.ShieldFilter;
                         break;
                     case AllParams.CH2Impedance:
-                        // This channel's impedance entry displays the AD2 current reading in
-                        // microamps, not an impedance value. The text matches the CH2Current and
-                        // AD2PhaseCurrent cases.
-                        item.Text = FrmMainInfor.AD2Current+"uA";
+                        // This channel's impedance entry displays the AD2 impedance, in the same
+                        // format as Z1 in the ChanelImpedanceValue case.
+                        item.Text = FrmMainInfor.AD2Impedance.ToString("f3") + Target(FCollector.DataStruct.IFlowSys.IFowTask.CurUnit);
                         break;
                     case AllParams.RealFourLineDistance:
                         item.Text = FrmMainInfor.RealFourLineDistance.ToString() + Task.CurUnit.ToString();
@@ -189,9 +188,9 @@ namespace FSurvey
                         item.Text = FrmMainInfor.AD2Freq+"Hz";
                         break;
                     case AllParams.CH1Impedance:
-                        // Likewise, the CH1 impedance entry shows the AD1 current, the same text
-                        // as the CH1Current and AD1PhaseCurrent cases.
-                        item.Text = FrmMainInfor.AD1Current + "uA";
+                        // Likewise, the CH1 impedance entry shows the AD1 impedance, the same text
+                        // as Z1 in the ChanelImpedanceValue case.
+                        item.Text = FrmMainInfor.AD1Impedance.ToString("f3") + Target(FCollector.DataStruct.IFlowSys.IFowTask.CurUnit);
                         break;
                     case AllParams.EharthFourLineDistance:
                         item.Text = FrmMainInfor.EharthFourLnieDistance.ToString() + Task.CurUnit.ToString();
