@@ -51,10 +51,10 @@ namespace FSurvey
 					Resources.strTransducerDepth,
 					Resources.strLeftDis,
 					Resources.strRightDis};
-			// The command names begin at the third caption. File name and starting bank have no
-			// command of their own here, so captions and commands do not pair by position.
-			item.CmdName = "TransducerDepth,LeftEdge,RightEdge";
-			item.UnitType = "TransDepth,EdgeDis,EdgeDis";
+			// File name and starting bank have no command of their own here, so their entries are
+			// left empty to keep captions and commands paired by position.
+			item.CmdName = ",,TransducerDepth,LeftEdge,RightEdge";
+			item.UnitType = ",,TransDepth,EdgeDis,EdgeDis";
 			dataTable.AddParamsInfo(item);
 
 			//流量参数
