@@ -11,6 +11,8 @@ namespace FSurvey;
 /// </summary>
 public partial class RateOfFlowTable : BaseGridViewer
 {
+    private bool hideSameLine;
+
     /// <summary>
     /// 初始化
     /// </summary>
@@ -66,9 +68,8 @@ public partial class RateOfFlowTable : BaseGridViewer
                     // repeated transect, and the button image decides whether it is shown.
                     if(dist[i].StartLine==startline)
                     {
-                        // This compares image references, not pixels, so it only matches when the
-                        // button was last given this same resource object.
-                        if(closeBtn.Image == Properties.Resources.strRight)
+                        // The flag is set whenever the button was last given the right arrow image.
+                        if(hideSameLine)
                         {
                             continue;
                         }
@@ -164,15 +165,17 @@ public partial class RateOfFlowTable : BaseGridViewer
     /// </summary>
     protected override void AddSameLineBtn()
     {
-        // The arrow image acts as the on/off state for hiding repeated transects, which ShowData
-        // reads when it groups the rows.
-        if (closeBtn.Image == Properties.Resources.strRight)
+        // The arrow image shows the on/off state for hiding repeated transects, kept in a flag
+        // that ShowData reads when it groups the rows.
+        if (hideSameLine)
         {
             closeBtn.Image = Properties.Resources.strLeft;
+            hideSameLine = false;
         }
         else
         {
             closeBtn.Image = Properties.Resources.strRight;
+            hideSameLine = true;
         }
     }
 
