@@ -497,12 +497,12 @@ namespace FSurvey
                                             // Stake coordinates are in metres and the moves in
                                             // millimetres. For example, MotionE 100.0125 with E
                                             // 100.0100 gives MoveE 2.5.
-                                            stakePoint.MoveE = (stakePoint2.MotionE - stakePoint2.E) * 1000;
-                                            stakePoint.MoveN = (stakePoint2.MotionN - stakePoint2.N) * 1000;
-                                            stakePoint.MoveZ = (stakePoint2.MotionZ - stakePoint2.Z) * 1000;
+                                            stakePoint.MoveE = (stakePoint.MotionE - stakePoint2.E) * 1000;
+                                            stakePoint.MoveN = (stakePoint.MotionN - stakePoint2.N) * 1000;
+                                            stakePoint.MoveZ = (stakePoint.MotionZ - stakePoint2.Z) * 1000;
                                             // The differences passed here stay in metres, not
                                             // millimetres.
-                                            CStakePoint.GetErr(stakePoint2.MotionE - stakePoint2.E, stakePoint2.MotionN - stakePoint2.N, RejectZErr, RejectEErr, RejectNErr, ref stakePoint);
+                                            CStakePoint.GetErr(stakePoint.MotionE - stakePoint2.E, stakePoint.MotionN - stakePoint2.N, RejectZErr, RejectEErr, RejectNErr, ref stakePoint);
                                             break;
                                         }
                                         // E, N and Z are reset to zero only after the last stake
@@ -526,9 +526,9 @@ namespace FSurvey
                                 foreach (var itm in iSC.SurveyDatas)
                                 {
                                     // The generated name is written back only when the stored name
-                                    // is exactly empty, so the output file name never has an empty
+                                    // is null or empty, so the output file name never has an empty
                                     // station part.
-                                    if (RealSurvey.ZCStatOriPara.StationName == "")
+                                    if (string.IsNullOrEmpty(RealSurvey.ZCStatOriPara.StationName))
                                     {
                                         RealSurvey.ZCStatOriPara.StationName = strStopName;
                                     }
@@ -718,9 +718,12 @@ namespace FSurvey
                         break;
                 }
 
-                // Every non-plug-in source gets a fresh converter here, whatever detailType is.
-                // This replaces the converter built in the VH branch.
-                srcData = new iSurveyConvert(dataSource.iSurveys, dataSource.CompPara);
+                // Every non-plug-in source other than VH gets a fresh converter here. The VH
+                // branch keeps the converter it built.
+                if (dataSource.detailType != (int)CDataSource.tagDetailType.DetailType_VH)
+                {
+                    srcData = new iSurveyConvert(dataSource.iSurveys, dataSource.CompPara);
+                }
             }
 
             return dataSource.iSurveys;
