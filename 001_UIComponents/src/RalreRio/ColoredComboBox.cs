@@ -96,13 +96,29 @@ namespace RalreRio
         protected override void OnCreateControl()
         {
             base.OnCreateControl();
+            this.UpdateRectangles();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            if (base.IsHandleCreated)
+            {
+                this.UpdateRectangles();
+                base.Invalidate();
+            }
+        }
+
+        private void UpdateRectangles()
+        {
             // GetComboBoxInfo needs cbSize filled in before the call, so the size is set from the
             // marshalled struct.
             ComboBoxInfo comboBoxInfo = new ComboBoxInfo();
             comboBoxInfo.cbSize = Marshal.SizeOf(comboBoxInfo);
             GetComboBoxInfo(base.Handle, ref comboBoxInfo);
-            // The button rectangle and content rectangle are worked out once, when the handle is
-            // created.
+            // The button rectangle and content rectangle are worked out when the handle is
+            // created and again whenever the size changes.
             this._ArrowRectangle = comboBoxInfo.rcButton.ToRectangle();
             // Content is inset 3 px on every side and stops before the button. For example, a
             // width of 121 with a 17 px button gives 121 - 17 - 6 = 98.
@@ -371,7 +387,7 @@ namespace RalreRio
                 return;
             }
 
-            string itemText = base.Items[e.Index].ToString();
+            string itemText = base.GetItemText(base.Items[e.Index]);
 
             // This matches only when the state is exactly these two flags together; any other
             // combination gets the Window background.
