@@ -48,6 +48,8 @@ namespace QUADATIA.CoordSetCE
                 int degree = (int)_Ang;
                 int minute = (int)((_Ang - degree) * 60);
                 double second = (_Ang - degree - minute / 60.0) * 3600;
+                if (_Rad < 0)
+                    _Ang = -_Ang;
 
                 // Text layout is sign, degrees, two-digit minutes and seconds with two decimals,
                 // e.g. 1.5 rad gives "+85:56:37.26".
@@ -73,6 +75,7 @@ namespace QUADATIA.CoordSetCE
                     value -= 360;
 
                 _Ang = value;
+                _Rad = value / 180.0 * Math.PI;
 
                 string s = "";
                 if (_Ang < 0)
@@ -88,6 +91,7 @@ namespace QUADATIA.CoordSetCE
                 int degree = (int)_Ang;
                 int minute = (int)((_Ang - degree) * 60);
                 double second = (_Ang - degree - minute / 60.0) * 3600;
+                _Ang = value;
 
                 _text = s + degree.ToString("0") + ":" + minute.ToString("00") + ":" + second.ToString("00.00");
                 if (_host != null)
@@ -125,7 +129,7 @@ namespace QUADATIA.CoordSetCE
                     if (value.Length > _host.MaxLength)
                         value = value.Substring(0, _host.MaxLength - 1);
 
-                    Regex reg = new Regex("^-?[0-9]\\d*(\\:[0-9]\\d*(\\.[0-9]+)?)?$");
+                    Regex reg = new Regex("^-?[0-9]\\d*(\\:[0-9]\\d*(\\:[0-9]\\d*)?(\\.[0-9]+)?)?$");
                     string str = "";
                     string sign = value.Substring(0, 1);
                     // Sign is taken off before the pattern test because the pattern allows only
@@ -294,8 +298,8 @@ namespace QUADATIA.CoordSetCE
                 if (index == 3 || index == 6 || index == 9)
                     index++;
 
-                string newDigits = sub.Substring(0, index) + e.KeyChar.ToString() + sub.Substring(index + 1);
-                if (new Regex("^-?[0-9]\\d*(\\:[0-9]\\d*(\\.[0-9]+)?)?$").IsMatch(newDigits))
+                string newDigits = sub.Substring(0, Math.Min(index, sub.Length)) + e.KeyChar.ToString() + (index < sub.Length ? sub.Substring(index + 1) : "");
+                if (new Regex("^-?[0-9]\\d*(\\:[0-9]\\d*(\\:[0-9]\\d*)?(\\.[0-9]+)?)?$").IsMatch(newDigits))
                 {
                     _host.Text = _host.Text.Substring(0, 1) + newDigits;
                     _host.SelectionStart = index + 2;
@@ -332,9 +336,17 @@ namespace QUADATIA.CoordSetCE
             {
                 // Double.Parse uses the current culture, so the '.' in the seconds must match its
                 // decimal separator.
-                degree = Double.Parse(s[0]);
-                minute = Double.Parse(s[1]);
-                second = Double.Parse(s[2]);
+                try
+                {
+                    degree = Double.Parse(s[0]);
+                    minute = Double.Parse(s[1]);
+                    second = Double.Parse(s[2]);
+                }
+                catch (FormatException)
+                {
+                    minute = second = degree = 0.0;
+                    _text = "*";
+                }
             }
             else
             {
