@@ -230,7 +230,7 @@ namespace IFlow
                     // A port name no longer listed by the system means the device was unplugged.
                     if (!SerialPort.GetPortNames().Contains(FCollector.DataStruct.IFlowSys.IFowTask.devicePort.PortName))
                     {
-                        Status.StatusText.Text = "端口连接断开";
+                        SetStatusText("端口连接断开");
                         connectStatus = false;
                     }
                     else
@@ -238,14 +238,14 @@ namespace IFlow
                         //该端口是否被其他程序占用
                         if (!FCollector.DataStruct.IFlowSys.IFowTask.devicePort.IsOpen)
                         {
-                            Status.StatusText.Text = "端口被其它程序占用";
+                            SetStatusText("端口被其它程序占用");
                             connectStatus = false;
                         }
                     }
                 }
                 catch
                 {
-                    Status.StatusText.Text = "端口被其它程序占用";
+                    SetStatusText("端口被其它程序占用");
                     connectStatus = false;
                 }
                 if (!connectStatus)
@@ -260,6 +260,14 @@ namespace IFlow
                 }
                 // 给线程一个时间结束的机会
                 Thread.Sleep(2000);
+            }
+        }
+
+        private void SetStatusText(string text)
+        {
+            if (this.IsHandleCreated)
+            {
+                BeginInvoke(new Action(() => Status.StatusText.Text = text));
             }
         }
 
