@@ -195,11 +195,11 @@ namespace solteRioDriver
         private void AnalysisCalibrationSearch(List<byte> buf)
         {
             string reply = Encoding.ASCII.GetString(buf.ToArray());
-            // Only this exact "DH:the value is invalid" text together with "X:" is acted on. Other
+            // Replies with "X:" are acted on; "DH:the value is invalid" marks a failure. Other
             // replies leave the buffer and event untouched.
-            if (reply.Contains("DH:the value is invalid") && reply.Contains("X:"))
+            if (reply.Contains("X:"))
             {
-                if (reply.Contains("DH:"))
+                if (reply.Contains("DH:the value is invalid"))
                 {
                     if (isCalibration)
                     {
