@@ -68,6 +68,11 @@ namespace SingleSurvey.Controls
         /// </summary>
         private int rowIndex;
 
+        /// <summary>
+        /// Font of the top grid row. It is kept for the life of the panel and released in Dispose.
+        /// </summary>
+        private Font topRowFont;
+
         private System.ComponentModel.IContainer components;
         private DataGridView dgvAlertInfoList;
         private Button btnSoundSwitch;
@@ -124,7 +129,7 @@ namespace SingleSurvey.Controls
             //获取当前的行的索引
             rowIndex = lastIndex - e.RowIndex;
             //修改当前行的Color属性
-            if (rowIndex >= 0 & rowIndex < lastIndex)
+            if (rowIndex >= 0 & rowIndex <= lastIndex)
             {
                 // White marks the alarm as acknowledged. The grid is rebuilt from the lists, so
                 // only the colour list needs changing.
@@ -235,18 +240,11 @@ namespace SingleSurvey.Controls
                 // row keeps the 9-point default.
                 if (current == 0)
                 {
-                    Font styleFont = new Font("宋体", 12.0f, System.Drawing.FontStyle.Regular);
-                    try
+                    if (topRowFont == null)
                     {
-                        dgvAlertInfoList.Rows[0].DefaultCellStyle.Font = styleFont;
+                        topRowFont = new Font("宋体", 12.0f, System.Drawing.FontStyle.Regular);
                     }
-                    finally
-                    {
-                        if (styleFont != null)
-                        {
-                            styleFont.Dispose();
-                        }
-                    }
+                    dgvAlertInfoList.Rows[0].DefaultCellStyle.Font = topRowFont;
                 }
                 //换色
                 dgvAlertInfoList.Rows[current].DefaultCellStyle.BackColor = AlertColor[i];
@@ -519,6 +517,11 @@ namespace SingleSurvey.Controls
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (topRowFont != null))
+            {
+                topRowFont.Dispose();
+                topRowFont = null;
             }
             base.Dispose(disposing);
         }
