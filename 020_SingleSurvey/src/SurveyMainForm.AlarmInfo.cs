@@ -148,9 +148,9 @@ namespace SingleSurvey
                 lastUpdateDepthAlarm = Environment.TickCount;
             }
 
-            // Attitude limits are only checked when the RPH data is older than 2000 ms. When
-            // device alarms are on, the invalid-data case can add the RAM warning a second time.
-            if (Math.Abs(Environment.TickCount - SurveyInfo.RPH.Flag) > 2000)
+            // Attitude limits are only checked when the RPH data is no older than 2000 ms. When
+            // device alarms are on, the invalid-data case adds the RAM warning.
+            if (Math.Abs(Environment.TickCount - SurveyInfo.RPH.Flag) <= 2000)
             {
                 if (SurveyInfo.RPH.Quality == RPHInfo.RPHQuality.Invalid)
                 {
