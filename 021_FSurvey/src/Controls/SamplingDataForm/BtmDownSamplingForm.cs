@@ -90,6 +90,7 @@ namespace FSurvey.Controls.SamplingDataForm
 			{
 				// Without a window handle there is no UI thread to marshal to, so the grid is
 				// filled directly.
+				ClearData();
 				SetDisplayData(flowInfo.OriADPData, flowInfo);
 			}
 		}
