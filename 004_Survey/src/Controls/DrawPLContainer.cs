@@ -146,8 +146,7 @@ namespace Survey.Controls
                 HCollector.DataSturct.CoordUnits unit = HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit;
                 if (unit == HCollector.DataSturct.CoordUnits.Degree)
                 {
-                    // A parse failure is swallowed, so the point is still announced below with the
-                    // previous curPosition.
+                    // A parse failure leaves curPosition as it was and no point is announced.
                     try
                     {
                         // The last two characters are dropped before parsing, so the text must end
@@ -157,7 +156,7 @@ namespace Survey.Controls
                         curPosition.dEast = tempEast;
                         curPosition.dNorth = tempNorth;
                     }
-                    catch { }
+                    catch { return; }
                 }
                 else if (unit == HCollector.DataSturct.CoordUnits.DegreeMinute)
                 {
@@ -167,11 +166,13 @@ namespace Survey.Controls
                         // Degree-minute text is read by fixed positions: three degree digits, one
                         // separator at index 3, then minutes until one character before the end.
                         // For example "030 15.5X" gives 30 + 15.5/60 ≈ 30.2583.
-                        curPosition.dNorth = int.Parse(coordText.Substring(0, 3)) + double.Parse(coordText.Substring(4, coordText.Length - 5)) / 60.0;
+                        double tempNorth = int.Parse(coordText.Substring(0, 3)) + double.Parse(coordText.Substring(4, coordText.Length - 5)) / 60.0;
                         coordText = tstbY.Text;
-                        curPosition.dEast = int.Parse(coordText.Substring(0, 3)) + double.Parse(coordText.Substring(4, coordText.Length - 5)) / 60.0;
+                        double tempEast = int.Parse(coordText.Substring(0, 3)) + double.Parse(coordText.Substring(4, coordText.Length - 5)) / 60.0;
+                        curPosition.dNorth = tempNorth;
+                        curPosition.dEast = tempEast;
                     }
-                    catch { }
+                    catch { return; }
                 }
                 else
                 {
@@ -183,11 +184,13 @@ namespace Survey.Controls
                         // characters before the end. For example "030 15 36.0XX" gives 30 + 15/60
                         // + 36/3600 = 30.26. Any other layout throws, and the catch leaves the old
                         // value in place.
-                        curPosition.dNorth = int.Parse(coordText.Substring(0, 3)) + double.Parse(coordText.Substring(4, 2)) / 60.0 + double.Parse(coordText.Substring(7, coordText.Length - 9)) / 3600.0;
+                        double tempNorth = int.Parse(coordText.Substring(0, 3)) + double.Parse(coordText.Substring(4, 2)) / 60.0 + double.Parse(coordText.Substring(7, coordText.Length - 9)) / 3600.0;
                         coordText = tstbY.Text;
-                        curPosition.dEast = int.Parse(coordText.Substring(0, 3)) + double.Parse(coordText.Substring(4, 2)) / 60.0 + double.Parse(coordText.Substring(7, coordText.Length - 9)) / 3600.0;
+                        double tempEast = int.Parse(coordText.Substring(0, 3)) + double.Parse(coordText.Substring(4, 2)) / 60.0 + double.Parse(coordText.Substring(7, coordText.Length - 9)) / 3600.0;
+                        curPosition.dNorth = tempNorth;
+                        curPosition.dEast = tempEast;
                     }
-                    catch { }
+                    catch { return; }
                 }
             }
             else if (toolStripComboBox1.SelectedIndex == 1)
@@ -200,10 +203,9 @@ namespace Survey.Controls
                     // holds B/L whichever mode is shown.
                     HCollector.DataSturct.HiMaxSys.CurrentCoord.xytoBL(tempNorth, tempEast, ref curPosition.dNorth, ref curPosition.dEast);
                 }
-                catch { }
+                catch { return; }
             }
-            // This runs even when every parse above failed, so listeners can get the last shown
-            // position again.
+            // This runs only when the typed position was read; a parse failure returns above.
             if (LinePointAdd != null)
             {
                 LinePointAdd(curPosition);
