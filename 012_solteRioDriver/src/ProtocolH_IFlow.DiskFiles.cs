@@ -226,7 +226,7 @@ namespace solteRioDriver
         private void AnalysisMM(List<byte> buf)
         {
             bool hit = false;
-            string reply = Encoding.ASCII.GetString(buf.ToArray());
+            string reply = Encoding.GetEncoding("GB2312").GetString(buf.ToArray());
 
             if (reply.Contains("名称") && reply.Contains("卷标")
                 && reply.Contains("剩余空间") && reply.Contains("总空间"))
@@ -301,7 +301,7 @@ namespace solteRioDriver
 
         private void AnalysisML(List<byte> buf)
         {
-            string reply = Encoding.ASCII.GetString(buf.ToArray());
+            string reply = Encoding.GetEncoding("GB2312").GetString(buf.ToArray());
             if (reply.Contains("时间戳") && reply.Contains("设备编号"))
             {
                 var res = new[] { Properties.Resources.strFileQuery };
@@ -408,7 +408,7 @@ namespace solteRioDriver
                 {
                     bool receiveCompleted = false;
                     UInt16 crc16 = 0;
-                    string chunkText = Encoding.ASCII.GetString(buf.ToArray());
+                    string chunkText = Encoding.GetEncoding(28591).GetString(buf.ToArray());
                     // Content bytes are only expected up to fileSize. Once the total would pass
                     // it, the trailer must be in this chunk. Without the marker the method waits
                     // for more bytes and keeps buf as it is.
@@ -417,7 +417,7 @@ namespace solteRioDriver
                         System.Console.WriteLine(chunkText);
                         if (chunkText.Contains("\xAA\x17\xFF"))
                         {
-                            // With ASCII decoding each byte becomes one character, so string
+                            // With single-byte decoding each byte becomes one character, so string
                             // indexes match buffer indexes. That lets IndexOf results be used
                             // directly with RemoveRange and BitConverter.
                             int startIndex = chunkText.IndexOf("\xAA\x17\xFF");
