@@ -38,7 +38,7 @@ namespace FSurvey
             surfaceCellCount = adp.SurfaceLeader.CellCount;
             // Index into the ADP per-layer arrays, which are offset by the surface-leader cell
             // count; with CellCount 2 and cellIndex 5 this reads entry 3. It can go negative for
-            // the first layers, and only the upper bound is checked.
+            // the first layers, which then leave those columns empty.
             layerIndex = cellIndex - surfaceCellCount;
             if ((depthList != null) && (depthList.Count > cellIndex))
             {
@@ -48,7 +48,7 @@ namespace FSurvey
             }
             // Beam velocities are written only when BeamFlag is exactly zero; otherwise columns 3
             // to 6 stay empty.
-            if ((data.BeamFlag == 0.0) && (adp.RelativeVelocity.Velocity.Length > layerIndex))
+            if ((data.BeamFlag == 0.0) && (layerIndex >= 0) && (adp.RelativeVelocity.Velocity.Length > layerIndex))
             {
                 value = adp.RelativeVelocity.Velocity[layerIndex].Cell1;
                 if (FMath.IsValid(value))
@@ -151,7 +151,7 @@ namespace FSurvey
                     cells[0x10] = value.ToString("F4");
                 }
             }
-            if (adp.Relevance.Relevances.Length > layerIndex)
+            if ((layerIndex >= 0) && (adp.Relevance.Relevances.Length > layerIndex))
             {
                 value = adp.Relevance.Relevances[layerIndex].Cell1;
                 if (FMath.IsValid(value))
@@ -174,7 +174,7 @@ namespace FSurvey
                     cells[20] = value.ToString("F2");
                 }
             }
-            if (adp.EchoIntensity.Intensity.Length > layerIndex)
+            if ((layerIndex >= 0) && (adp.EchoIntensity.Intensity.Length > layerIndex))
             {
                 // The length test above already rules out an empty array here, so the -32768
                 // fallback is only reached if that test changes.
