@@ -44,6 +44,8 @@ namespace FSurvey
 
         //锁对象
         private Object locker;
+        //绘制序号
+        private int drawVersion;
 
         //属性界面
         PropertyForm property = null;
@@ -132,16 +134,20 @@ namespace FSurvey
             // scratch on each call and the field is left untouched.
             List<PointF> pointLine = new List<PointF>();
             float tempData = 0;
-            currentVel.Clear();
-            averageVel.Clear();
-            depthList.Clear();
-            dataList.Clear();
+            int version = ++drawVersion;
+            lock (locker)
+            {
+                currentVel.Clear();
+                averageVel.Clear();
+                depthList.Clear();
+                dataList.Clear();
             // Axis ranges restart at X 0..1 and Y 0..0 before the cells widen them; the X range
             // therefore always contains 0 and 1 even when every velocity is smaller.
-            plotViewer1.MinX = 0f;
-            plotViewer1.MaxX = 1f;
-            plotViewer1.MinY = 0f;
-            plotViewer1.MaxY = 0f;
+                plotViewer1.MinX = 0f;
+                plotViewer1.MaxX = 1f;
+                plotViewer1.MinY = 0f;
+                plotViewer1.MaxY = 0f;
+            }
             tempData = surveyLine.BackPara.Dadcp;
             if (FMath.IsValid(tempData))
             {
@@ -161,6 +167,8 @@ namespace FSurvey
             // ranges from there; the drawing steps below wait for it to finish.
             await Task.Run(() =>
             {
+              lock (locker)
+              {
                 foreach (float d in flowInfo.DepthList)
                 {
                     tempData = d;
@@ -176,7 +184,7 @@ namespace FSurvey
                 {
                     // Cells beyond the profiler's water layer count or beyond the depth list are
                     // skipped, so CellNumH may be larger than the data actually plotted.
-                    if (i >= flowInfo.OriADPData.FixedLeader.WaterLayerCount || i >= depthList.Count)
+                    if (i >= flowInfo.OriADPData.FixedLeader.WaterLayerCount || i + surveyLine.BackPara.Deltopcell >= depthList.Count)
                     {
                         continue;
                     }
@@ -189,8 +197,7 @@ namespace FSurvey
                         tempData = (float)iFlowUnit.ChangeVelocityUnit(tempData, IFlowSys.IFowTask.CurUnit.Velocityunit);
                     }
                     // The depth is read at i + Deltopcell, skipping the top cells the settings
-                    // discard; the bound check above tests only i against depthList.Count, so a
-                    // nonzero Deltopcell can push this index past the end of the list.
+                    // discard; the bound check above tests this index against depthList.Count.
                     if (FMath.IsValid(tempData) && FMath.IsValid(depthList[i + surveyLine.BackPara.Deltopcell]))
                     {
                         currentVel.Add(new PointF(tempData, depthList[i + surveyLine.BackPara.Deltopcell]));
@@ -210,7 +217,12 @@ namespace FSurvey
                         plotViewer1.MaxX = Math.Max(plotViewer1.MaxX, tempData);
                     }
                 }
+              }
             });
+            if (version != drawVersion)
+            {
+                return;
+            }
 
             // The water surface is drawn as a horizontal line at the first depth, spanning the
             // full velocity range just computed.
@@ -230,8 +242,8 @@ namespace FSurvey
 
             if (surveyLine.iFlowRecordList.Count > 0)
             {
-                // Only records with a valid Hmean are counted here, yet the maximum below is taken
-                // over every record, invalid values included.
+                // Only records with a valid Hmean are counted here, and the maximum below is taken
+                // over those records only.
                 var averdata = (from t in surveyLine.iFlowRecordList
                                 where FMath.IsValid(t.CurSingleData.Hmean)
                                 select t.CurSingleData.Hmean).ToList();
@@ -247,9 +259,9 @@ namespace FSurvey
 
                 if (averdata.Count > 0)
                 {
-                    // The largest mean depth over all records of the line fixes the bottom of the
+                    // The largest valid mean depth over the records of the line fixes the bottom of the
                     // depth axis, so every ensemble of the line shares the same Y range.
-                    tempData = surveyLine.iFlowRecordList.Max(s => s.CurSingleData.Hmean);
+                    tempData = surveyLine.iFlowRecordList.Where(s => FMath.IsValid(s.CurSingleData.Hmean)).Max(s => s.CurSingleData.Hmean);
                     if (FMath.IsValid(tempData))
                     {
                         tempData = (float)iFlowUnit.ChangeLengthUnit(tempData, IFlowSys.IFowTask.CurUnit.Lengthunit);
@@ -327,11 +339,15 @@ namespace FSurvey
                 surveyLine.OnCurIflowInfoChange += SurveyLine_OnCurIflowInfoChange;
                 SurveyLine_OnCurIflowInfoChange(surveyLine, surveyLine.CurIflowInfo);
             }
-            currentVel.Clear();
-            averageVel.Clear();
-            depthList.Clear();
-            dataList.Clear();
-            pointLine.Clear();
+            lock (locker)
+            {
+                drawVersion++;
+                currentVel.Clear();
+                averageVel.Clear();
+                depthList.Clear();
+                dataList.Clear();
+                pointLine.Clear();
+            }
             if (plotViewer1.ToolMsgList != null)
             {
                 plotViewer1.ToolMsgList.Clear();
