@@ -236,7 +236,9 @@ namespace PlanLine
             }
 
 
-            dgvCoord.Rows.Remove(dgvCoord.CurrentRow);
+            int index = dgvCoord.CurrentRow.Index;
+            dataBindBL.RemoveAt(index);
+            dataBindXY.RemoveAt(index);
 
             CoordChenged = true;
         }
@@ -247,10 +249,8 @@ namespace PlanLine
             if (dgvCoord.CurrentRow == null)
                 return;
 
-            if (rbtBL.Checked)
-                dataBindBL.Insert(dgvCoord.CurrentRow.Index + 1, new CoordDataBL());
-            else
-                dataBindXY.Insert(dgvCoord.CurrentRow.Index + 1, new CoordDataXY());
+            dataBindBL.Insert(dgvCoord.CurrentRow.Index + 1, new CoordDataBL());
+            dataBindXY.Insert(dgvCoord.CurrentRow.Index + 1, new CoordDataXY());
 
             CoordChenged = true;
         }
