@@ -265,7 +265,9 @@ namespace PlanLine
                 {
                     // At least two base points must remain, since a route needs two points to
                     // define a cross-line axis.
-                    dgvCoord.Rows.Remove(dgvCoord.CurrentRow);
+                    int index = dgvCoord.CurrentRow.Index;
+                    dataBindBL.RemoveAt(index);
+                    dataBindXY.RemoveAt(index);
                     CoordChenged = true;
                 }
                 else
@@ -299,16 +301,9 @@ namespace PlanLine
         {
             if (dgvCoord.CurrentRow != null)
             {
-                if (rbtBL.Checked)
-                {
-                    // An inserted row is added to the visible list only, so the other coordinate
-                    // list no longer has the same number of rows.
-                    dataBindBL.Insert(dgvCoord.CurrentRow.Index + 1, new CoordDataBL());
-                }
-                else
-                {
-                    dataBindXY.Insert(dgvCoord.CurrentRow.Index + 1, new CoordDataXY() );
-                }
+                // An inserted row goes into both coordinate lists, so their rows stay paired.
+                dataBindBL.Insert(dgvCoord.CurrentRow.Index + 1, new CoordDataBL());
+                dataBindXY.Insert(dgvCoord.CurrentRow.Index + 1, new CoordDataXY() );
                 CoordChenged = true;
             }
         }
