@@ -99,11 +99,11 @@ namespace iPAssistTools.Functions
             {
                 PrintDocumentForAll.DefaultPageSettings.PaperSize   = paperStyle;
             }
-            else
+            else if (PrintDocumentForAll.PrinterSettings.PaperSizes.Count > 4)
             {
                 // paperStyle is never assigned before this point, so this branch always runs; it
-                // takes the fifth paper size the printer lists, which throws if fewer than five
-                // are listed.
+                // takes the fifth paper size the printer lists; with fewer than five listed the
+                // default paper size is kept.
                 PrintDocumentForAll.DefaultPageSettings.PaperSize   = PrintDocumentForAll.PrinterSettings.PaperSizes[4];
             }
         }
