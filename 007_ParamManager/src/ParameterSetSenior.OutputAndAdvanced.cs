@@ -286,9 +286,9 @@ namespace ParamManager
                     case 0:
                         break;
                     case 1:
-                        // Divided by 0.3048, so 5000 in unit mode 1
-                        // goes out as about 16404.2.
-                        datum = (float)((float)(datum) / 0.3048);
+                        // Converted the same way as the depth estimate, so 5000 in unit mode 1
+                        // goes out as about 1524.
+                        datum = (float)((float)(datum) * 0.3048);
                         break;
                     default:
                         break;
