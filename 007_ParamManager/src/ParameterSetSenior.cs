@@ -185,7 +185,7 @@ namespace ParamManager
                 {
                     iflowSendCMD.UpdateString("F274");
                 }
-                else if (string.IsNullOrEmpty(IFlowSys.DSPSoftVersion) || Convert.ToDouble(IFlowSys.DSPSoftVersion) >= 5d)
+                else if (string.IsNullOrEmpty(IFlowSys.DSPSoftVersion) || Convert.ToDouble(IFlowSys.DSPSoftVersion, System.Globalization.CultureInfo.InvariantCulture) >= 5d)
                 {
                     iflowSendCMD.UpdateString("F274");
                 }
@@ -420,7 +420,7 @@ namespace ParamManager
 
             // Firmware below version 5 does not get the file query; only the "54" command string
             // is queued. An empty version string skips this branch and goes on to query.
-            if (!string.IsNullOrEmpty(IFlowSys.DSPSoftVersion) && Convert.ToDouble(IFlowSys.DSPSoftVersion) < 5d)
+            if (!string.IsNullOrEmpty(IFlowSys.DSPSoftVersion) && Convert.ToDouble(IFlowSys.DSPSoftVersion, System.Globalization.CultureInfo.InvariantCulture) < 5d)
             {
                 iflowSendCMD.UpdateString("54");
                 return true;
