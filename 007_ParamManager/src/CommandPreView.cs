@@ -113,9 +113,9 @@ namespace ParamManager
                 foreach (string item in comm)
                 {
                     // On DSP firmware below version 5, the three listed commands are left out of
-                    // the default set. The version string must parse as a number under the current
-                    // culture, or double.Parse throws.
-                    if (IFlowSys.DSPSoftVersion != null && double.Parse(IFlowSys.DSPSoftVersion) < 5)
+                    // the default set. The version string must parse as a number with a '.'
+                    // decimal point, or double.Parse throws.
+                    if (IFlowSys.DSPSoftVersion != null && double.Parse(IFlowSys.DSPSoftVersion, System.Globalization.CultureInfo.InvariantCulture) < 5)
                     {
                         if (item == "UNSUPPORTED_1" || item == "UNSUPPORTED_2" || item == "UNSUPPORTED_3")
                             continue;
