@@ -211,7 +211,7 @@ namespace FProjectTask
                 rbtnShallowHighPrecision.Visible = true;
                 rbtnIntellegentVel.Visible = true;
                 rbtnIntellegentVel.Checked = true;
-                if (Convert.ToDouble(IFlowSys.DSPSoftVersion) >= 5.31)
+                if (Convert.ToDouble(IFlowSys.DSPSoftVersion, System.Globalization.CultureInfo.InvariantCulture) >= 5.31)
                 {
                     if (iFlowWareSetting.DeveloperMode)
                     {
