@@ -123,28 +123,28 @@ namespace FProjectTask
                                     return;
                                 }
                                 IRow headerRow = sheet.GetRow(0);
-                                // Only non-null header cells are counted. For example, header
-                                // cells at indexes 0, 1 and 3 give cellCount 3, so columns "0" to
-                                // "2" are created and index 3 is never read.
+                                // cellCount is one past the highest index of a non-null header
+                                // cell. For example, header cells at indexes 0, 1 and 3 give
+                                // cellCount 4, so columns "0" to "3" are created.
                                 int cellCount = 0;
                                 for (int k = 0; k < headerRow.LastCellNum; k++)
                                 {
                                     if (headerRow.GetCell(k) != null)
                                     {
-                                        cellCount++;
+                                        cellCount = k + 1;
                                     }
                                 }
 
-                                for (int j = headerRow.FirstCellNum; j < cellCount; j++)
+                                for (int j = 0; j < cellCount; j++)
                                 {
                                     // Excel columns are named by their index ("0", "1", ...), not
                                     // by the header text, unlike the CSV path.
                                     column = new DataColumn(j.ToString());
                                     dataTableSection.Columns.Add(column);
                                 }
-                                // The loop starts at the first row, so the header row is also
-                                // stored as a data row.
-                                for (int i = sheet.FirstRowNum; i <= sheet.LastRowNum; i++)
+                                // The loop starts after the first row, so the header row is
+                                // skipped, as in the CSV path.
+                                for (int i = sheet.FirstRowNum + 1; i <= sheet.LastRowNum; i++)
                                 {
                                     IRow row1 = sheet.GetRow(i);
                                     if (row1 == null) continue;
