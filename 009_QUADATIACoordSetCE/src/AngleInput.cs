@@ -253,6 +253,8 @@ namespace QUADATIA.CoordSetCE
 
             if (_host.SelectionLength > 0)
                 _host.SelectionLength = 0;
+            if (_host.Text.Length == 0)
+                return;
 
             // Editing works on the text after the sign character, so the sign is handled apart
             // from the digits.
@@ -331,7 +333,7 @@ namespace QUADATIA.CoordSetCE
 
             // Only text with three ':' fields gives a value. Anything else turns into "*" with a
             // zero angle.
-            string[] s = _text.Substring(1).Split(new char[] { ':' });
+            string[] s = (_text.Length > 0 ? _text.Substring(1) : _text).Split(new char[] { ':' });
             if (s.Length == 3)
             {
                 // Double.Parse uses the current culture, so the '.' in the seconds must match its
