@@ -398,7 +398,7 @@ namespace QUADATIA.CoordSetCE
             _text = _host.Text;
             // Re-parses after every key. Any layout other than three colon-separated fields reads
             // as zero.
-            ss = _text.Substring(0, _text.Length - 1).Split(new char[] { ':' });
+            ss = (_text.Length > 0 ? _text.Substring(0, _text.Length - 1) : _text).Split(new char[] { ':' });
             if (ss.Length == 3
                 && double.TryParse(ss[0], NumberStyles.Float | NumberStyles.AllowThousands, null, out X)
                 && double.TryParse(ss[1], NumberStyles.Float | NumberStyles.AllowThousands, null, out Y)
