@@ -71,13 +71,13 @@ namespace QUADATIA.CoordSetCE
                                 switch (txt[0])
                                 {
                                     case 'X':
-                                        if (txt == "潮汐表采用的基准面")
+                                        if (txt == "X0")
                                         {
                                             datumPar.HPs.X0 = MyDoubleParse(textHInput.Text);
                                         }
                                         break;
                                     case 'Y':
-                                        if (txt == "潮汐表采用的基准面到我采用的海图基准面改正值")
+                                        if (txt == "Y0")
                                         {
                                             datumPar.HPs.Y0 = MyDoubleParse(textHInput.Text);
                                         }
