@@ -55,14 +55,14 @@ namespace QUADATIA.CoordSetCE
                     // is only found if it comes after the offsets in the file.
                     try
                     {
+                        ChartDatumHeight = 0;
                         while (!reader.EndOfStream)
                         {
                             string dataString = reader.ReadLine();
                             if (dataString == "#测量水尺零点")
                             {
                                 // Only the line directly after the marker is read as the height. A
-                                // bad value makes it 0. If the marker is absent, the previous
-                                // ChartDatumHeight is kept.
+                                // bad value makes it 0, and so does an absent marker.
                                 ChartDatumHeight = Convert.ToDouble(reader.ReadLine());
                                 break;
                             }
