@@ -78,7 +78,7 @@ namespace IFlow
                     // A single buffer larger than the limit is still written whole into the fresh
                     // file.
                     ResetDataSavePath(basePath);
-                    fileStream = new FileStream(NetDataSaveParams.CurFilePath, FileMode.OpenOrCreate);
+                    fileStream = new FileStream(NetDataSaveParams.CurFilePath, FileMode.Append);
                 }
                 fileStream.Write(buffer, 0, buffer.Length);
                 fileStream.Flush();
