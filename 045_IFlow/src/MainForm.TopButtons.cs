@@ -320,11 +320,15 @@ namespace IFlow
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void tsbPlay_Click()
         {
-            // Runs the play handler only when called from another thread. A call on the UI thread
-            // does nothing.
+            // Runs the play handler on the UI thread; a call from another thread is marshalled
+            // there.
             if (InvokeRequired)
             {
                 Invoke(new EventHandler(PlayButtonClick));
+            }
+            else
+            {
+                PlayButtonClick(this, EventArgs.Empty);
             }
         }
         /// <summary>
@@ -339,10 +343,15 @@ namespace IFlow
             handler.fSurveyLine = fSurveyLine;
             handler.IsShow = IsShow;
             handler.Owner = this;
-            // The playback form is shown or closed only when called off the UI thread.
+            // The playback form is shown or closed on the UI thread; a call from another thread
+            // is marshalled there.
             if (InvokeRequired)
             {
                 Invoke(new EventHandler(handler.RunPlayBackSequence));
+            }
+            else
+            {
+                handler.RunPlayBackSequence(this, EventArgs.Empty);
             }
         }
         /// <summary>
