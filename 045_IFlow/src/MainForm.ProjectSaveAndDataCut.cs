@@ -140,7 +140,7 @@ namespace IFlow
         private void SaveProjectInfoByCustomPath()
         {
             string SurveyPath = "";
-            string projectName = (string)GetFileSystemName(GetDirectoryParent(new DirectoryInfo(IFlowSys.CurProjectPath)));
+            string projectName = string.IsNullOrEmpty(IFlowSys.CurProjectPath) ? "" : (string)GetFileSystemName(GetDirectoryParent(new DirectoryInfo(IFlowSys.CurProjectPath)));
 
             System.Windows.Forms.SaveFileDialog saveFileDialog = new System.Windows.Forms.SaveFileDialog();
             SetDialogTitle(saveFileDialog, GetSaveDialogTitle());
