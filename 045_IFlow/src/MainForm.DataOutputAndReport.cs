@@ -379,6 +379,7 @@ namespace IFlow
         private void PrintResultReport(Object sender, System.EventArgs e)
         {
             PrintDialog pd = new PrintDialog();
+            pd.Document = printdocument;
             // Page-range selection is offered in the dialog. Printing only starts if the user
             // confirms it.
             pd.AllowSomePages = true;
