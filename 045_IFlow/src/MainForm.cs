@@ -362,19 +362,18 @@ namespace IFlow
             ToolStripMenuItem clickedItem = (ToolStripMenuItem)sender;
             int i = clickedItem.Owner.Items.IndexOf(clickedItem);
             // The index is the item's position in the drop-down, which matches historyFilePathArr
-            // only while the menu was built from that array in the same order; after a missing
-            // entry is removed below, later items shift down one position while the array does
-            // not, so the next click can pick the path of the following entry.
+            // because the menu was built from that array in the same order; a missing entry is
+            // removed below from both, so later items keep their paths.
             if (File.Exists(historyFilePathArr[i]))
             {
                 FProjectTask.ProjectTask.OpenCurrSurveyProject(projectInfo, historyFilePathArr[i]);
             }
             else
             {
-                // Only the menu item is removed; historyFilePathArr and the recent-file list keep
-                // the missing path, so it shows again the next time DisplayHistoryPath rebuilds
-                // the menu.
+                // The menu item and its historyFilePathArr entry are removed; the recent-file list
+                // keeps the missing path, so it shows again the next time the list is read.
                 this.tsmiOpenProject.DropDownItems.RemoveAt(i);
+                historyFilePathArr = historyFilePathArr.Where((p, k) => k != i).ToArray();
                 MessageBox.Show(Collector.text.FileNotExist);
             }
             #endregion
