@@ -10,6 +10,7 @@ namespace FDeviceDriver
         private Thread backThread;
         private System.Timers.Timer dataSender;
         private List<byte> bufferData;
+        private readonly object bufferLock = new object();
         readonly int MAX_SEND_SIZE;
         bool IsCompeted;
         public string PortName
@@ -89,14 +90,17 @@ namespace FDeviceDriver
         }
         public void WriteDataToPort(byte[] data)
         {
-            bufferData.AddRange(data);
-            if (!dataSender.Enabled)
-                dataSender.Start();
-            // Checked after the add, so an oversized call is queued and then the whole queue, old
-            // and new bytes alike, is dropped once it passes 1045760 bytes.
-            if (bufferData.Count > 1045760)
+            lock (bufferLock)
             {
-                bufferData.Clear();
+                bufferData.AddRange(data);
+                if (!dataSender.Enabled)
+                    dataSender.Start();
+                // Checked after the add, so an oversized call is queued and then the whole queue, old
+                // and new bytes alike, is dropped once it passes 1045760 bytes.
+                if (bufferData.Count > 1045760)
+                {
+                    bufferData.Clear();
+                }
             }
         }
         private void dataSender_Tick(object sender, ElapsedEventArgs e)
@@ -106,9 +110,14 @@ namespace FDeviceDriver
                 {
                     // The flag skips a tick that starts while another tick is still writing, since
                     // the timer fires its handler on the thread pool and ticks can overlap.
-                    if (IsCompeted)
+                    bool canSend;
+                    lock (bufferLock)
                     {
+                        canSend = IsCompeted;
                         IsCompeted = false;
+                    }
+                    if (canSend)
+                    {
                         if (!com.IsOpen)
                         {
                             com.Open();
@@ -118,32 +127,45 @@ namespace FDeviceDriver
                             }
                         }
                         // Each tick sends at most MAX_SEND_SIZE bytes, so 2500 queued bytes go out
-                        // as 1024, 1024 and 452 over three ticks.
-                        if (bufferData.Count < MAX_SEND_SIZE)
+                        // as 1024, 1024 and 452 over three ticks. The chunk is taken under the
+                        // lock and written outside it.
+                        byte[] chunk;
+                        lock (bufferLock)
                         {
-                            com.Write(bufferData.ToArray(), 0, bufferData.Count);
-                            bufferData.RemoveRange(0, bufferData.Count);
+                            if (bufferData.Count < MAX_SEND_SIZE)
+                            {
+                                chunk = bufferData.ToArray();
+                                bufferData.RemoveRange(0, bufferData.Count);
+                            }
+                            else
+                            {
+                                chunk = bufferData.GetRange(0, MAX_SEND_SIZE).ToArray();
+                                bufferData.RemoveRange(0, MAX_SEND_SIZE);
+                            }
                         }
-                        else
-                        {
-                            com.Write(bufferData.ToArray(), 0, MAX_SEND_SIZE);
-                            bufferData.RemoveRange(0, MAX_SEND_SIZE);
-                        }
+                        com.Write(chunk, 0, chunk.Length);
                         IsCompeted = true;
                     }
 
                 }
                 catch (Exception ex)
                 {
-                    bufferData.Clear();
-                    dataSender.Stop();
+                    lock (bufferLock)
+                    {
+                        bufferData.Clear();
+                        dataSender.Stop();
+                    }
                     Console.WriteLine(ex.Message);
                     // Reset in the catch as well, or a single failed write would leave the flag
                     // false and every later tick would skip sending.
                     IsCompeted = true;
                 }
             else
-                dataSender.Stop();
+                lock (bufferLock)
+                {
+                    if (bufferData.Count == 0)
+                        dataSender.Stop();
+                }
         }
         public void Output_Clear()
         {
