@@ -42,7 +42,7 @@ namespace FDeviceDriver
         public Action<string[], int> SendingStrs;
 
         private int index = 0;
-        private Queue queuelist = new Queue();
+        private Queue queuelist = Queue.Synchronized(new Queue());
         private string fileName = string.Empty;
         private int fileSize = 0;
         private int curSize = 0;
