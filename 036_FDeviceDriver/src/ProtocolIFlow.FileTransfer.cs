@@ -424,7 +424,7 @@ namespace FDeviceDriver
                 if (strData.Contains("<S"))
                 {
                     int idx = strData.IndexOf("S10");
-                    if (dataCache.Count < idx + 9) return;
+                    if (idx < 0 || dataCache.Count < idx + 9) return;
                     string[] strTmps = { "<S" };
                     dataCache.RemoveRange(0, idx + 3);
                     strData = Encoding.ASCII.GetString(dataCache.ToArray());
