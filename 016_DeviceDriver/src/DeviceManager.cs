@@ -247,6 +247,14 @@ namespace DeviceDriver
             QuadatiaCompass compassDevice = QuadatiaCompassFactory.CreateQuadatiaCompass(
                 compassSetting.HeadingDeviceType, comType);
 
+            if (comType == QuadatiaCommunication.Commu && compassSetting.PortName == "")
+            {
+                MessageBox.Show(Resources.StringOpenPRHDPortError, Resources.StringWarning,
+                    MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1,
+                    MessageBoxOptions.DefaultDesktopOnly);
+                return QuadatiaCompassFactory.CreateQuadatiaCompass(PRHMessageType.QuadatiaCompass);
+            }
+
             switch (comType)
             {
                 case QuadatiaCommunication.Commu:
