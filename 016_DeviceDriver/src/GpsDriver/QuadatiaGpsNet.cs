@@ -374,14 +374,15 @@ namespace DeviceDriver.GpsDriver
                         #region
                         if (buf[i_buf] == 0x0d && buf.Count > i_buf + 1 && buf[i_buf + 1] == 0x0a)
                         {
-                            n = 0;
                             tPacket = new byte[i_buf - index_1];
                             buf.CopyTo(index_1, tPacket, 0, i_buf - index_1);
-                            // The checksum byte is the last byte before CR. A frame that fails the
-                            // check is left in the buffer; the search returns to state 0 and
-                            // carries on from the following byte.
+                            // The checksum byte is the last byte before CR. A CR LF before the end
+                            // that the length field gives lies inside the payload, so the search
+                            // stays in this frame; a whole frame that fails the check is left in
+                            // the buffer and the search returns to state 0.
                             if (tPacket.Length > 10 && GetChecksum(tPacket) == tPacket[i_buf - index_1 - 1])
                             {
+                                n = 0;
                                 buf.RemoveRange(index_1, (i_buf + 2) - index_1);
                                 searchNmea_status = 0;
                                 i_buf = -1;         // Buf减少后清零重新搜索
@@ -404,6 +405,10 @@ namespace DeviceDriver.GpsDriver
                                     Array.Copy(tPacket, 6, this.rtcm1023, 0, this.rtcm1023.Length);
                                 }
                             }
+                            else if (tPacket.Length > 5 && tPacket.Length >= tPacket[4] + tPacket[5] * 256 + 7)
+                            {
+                                n = 0;
+                            }
                         }
                         #endregion
                         break;
@@ -423,6 +428,7 @@ namespace DeviceDriver.GpsDriver
             // In PPP mode a usable PPP sentence sets isFromPPP. That flag then makes the GGA, GST,
             // RMC and ZDA blocks below skip updating position, time and RMS, so the PPP values are
             // not overwritten within the same cycle.
+            isFromPPP = false;
             if (isPPPMode)
             {
                 if (pppInfo != null)
@@ -693,8 +699,9 @@ namespace DeviceDriver.GpsDriver
                     {
                         string[] values = gsvStrings[i].Split(',');
                         // Each satellite takes four fields after the four header fields; a
-                        // trailing partial group is ignored.
-                        int satCount = (values.Length - 5) / 4;
+                        // trailing partial group is ignored. The checksum attached to the last
+                        // SNR is cut off.
+                        int satCount = (values.Length - 4) / 4;
                         for (int j = 0; j < satCount; j++)
                         {
                             satellite tEphemeris = new QUADATIA.CommunicationLibrary.satellite();
@@ -710,7 +717,7 @@ namespace DeviceDriver.GpsDriver
                                 tEphemeris.Prn += 60;
                             tEphemeris.Elevation = (int)MyParse(values[4 * j + 5]);
                             tEphemeris.Azimuth = (int)MyParse(values[4 * j + 6]);
-                            tEphemeris.SignalToNoiseL1 = (int)MyParse(values[4 * j + 7]);
+                            tEphemeris.SignalToNoiseL1 = (int)MyParse(values[4 * j + 7].Split('*')[0]);
                             //分别记录GPS，Glonass，Sbas，Bds
                             switch (GetPrnType(tEphemeris.Prn))
                             {
