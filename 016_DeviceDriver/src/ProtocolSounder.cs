@@ -143,6 +143,7 @@ namespace DeviceDriver
                     }
                     else
                     {
+                        _DBTData = null;
                         return;
                     }
                     _DBTData = null;
