@@ -159,9 +159,9 @@ namespace SingleSurveyLib
             double gridDistance = DataFormat((long)(coordLayer.GetDistance(rect.Height) / gridSpace));
             int space = (int)(Math.Round(coordLayer.GetScreenLength(gridDistance)));
 
-            if (drawType == GridDrawType.Type_Dot)
+            if (space > 0 && drawType == GridDrawType.Type_Dot)
                 DrawDotGrid(hdc, rect, space, coordLayer.CurrentAngle);
-            else
+            else if (space > 0)
                 DrawCrossGrid(hdc, rect, space, coordLayer.CurrentAngle);
             // The scale bar is labelled with the rounded map distance, not the pixel spacing.
             DrawGridTip(hdc, rect, gridDistance);
@@ -377,8 +377,6 @@ namespace SingleSurveyLib
             else
             {
                 tmpBuf = ToFormatCoord(ptXY.dNorth, CoordUnits.Degree, true);
-                if (ptXY.dNorth >= 0) tmpBuf = tmpBuf + "N";
-                else tmpBuf = tmpBuf + "S";
             }
 
             // Alignment 8 (bottom) or 0 (top) is chosen from the direction the line leaves the
