@@ -178,7 +178,8 @@ namespace SingleSurveyLib
                 // in, converted to the current view, so the map does not go blank.
                 if (redrawChartMapFlag)
                 {
-                    CoordinateLayer.LayerCoordinateConvert(coordLayer, this, redrawChartMap, redrawChartMap);
+                    lock (redrawChartMap.LayerDCLock)
+                        CoordinateLayer.LayerCoordinateConvert(coordLayer, this, redrawChartMap, redrawChartMap);
                 }
                 DrawBufferRecords();
                 if (DrawGradient(LayerDC))
