@@ -276,6 +276,7 @@ namespace FSurvey
             {
                 isY = true;
                 isX = true;
+                oldline = null;
             }
             // The automatic ranges are stored in oriProperty before a user range is applied, so a
             // double click or the "recover" option can restore them.
