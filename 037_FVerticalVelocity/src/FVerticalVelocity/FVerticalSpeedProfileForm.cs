@@ -240,6 +240,7 @@ namespace FVerticalVelocity
             {
                 isY = true;
                 isX = true;
+                oldline = null;
             }
 
             // The data-derived range is saved before the user range is applied. This lets a
