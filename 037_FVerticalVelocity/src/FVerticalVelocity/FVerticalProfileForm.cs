@@ -319,6 +319,7 @@ namespace FVerticalVelocity
             {
                 isDepth = true;
                 isX = true;
+                oldline = null;
             }
             // oriProperty always records the automatic range of this redraw. It is what "restore"
             // in the property dialog and a double click go back to.
