@@ -211,6 +211,7 @@ namespace FVerticalVelocity
             {
                 isY = true;
                 isX = true;
+                oldline = null;
             }
             // oriProperty always receives the automatic ranges computed on this pass. The isX and
             // isY branches below then either keep them or apply the user's stored ranges from
