@@ -419,6 +419,7 @@ namespace FVerticalVelocity
             {
                 isDepth = true;
                 isX = true;
+                oldline = null;
             }
 
             // The original range always takes the automatic range computed for this ensemble.
