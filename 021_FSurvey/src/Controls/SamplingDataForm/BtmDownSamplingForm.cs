@@ -97,6 +97,8 @@ namespace FSurvey.Controls.SamplingDataForm
 
 		private void BtmDownSamplingForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
+			if (e.CloseReason == CloseReason.UserClosing)
+				e.Cancel = true;
 			Hide();
 		}
 
