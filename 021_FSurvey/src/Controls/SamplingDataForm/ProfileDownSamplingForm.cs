@@ -179,6 +179,8 @@ namespace FSurvey.Controls.SamplingDataForm
         {
             // Closing only hides the panel, so the form and its line subscription stay alive for
             // reuse.
+            if (e.CloseReason == CloseReason.UserClosing)
+                e.Cancel = true;
             this.Hide();
         }
 
