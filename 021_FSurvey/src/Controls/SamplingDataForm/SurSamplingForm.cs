@@ -168,6 +168,8 @@ namespace FSurvey.Controls.SamplingDataForm
         {
             // Closing only hides the panel, so the instance, its grid and its line subscription
             // stay alive for reuse.
+            if (e.CloseReason == CloseReason.UserClosing)
+                e.Cancel = true;
             this.Hide();
         }
         #endregion
