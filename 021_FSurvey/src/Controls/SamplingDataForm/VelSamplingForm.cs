@@ -83,9 +83,8 @@ namespace FSurvey.Controls.SamplingDataForm
         /// </summary>
         private void SetDisplayData(ADPInfo adp, iFlowInfo obj)
         {
-            // The buffer is created once, outside the loop, so a cell whose value fails
-            // FMath.IsValid keeps the text from the previous sample's row rather than resetting to
-            // "0".
+            // The buffer is created once, outside the loop, and its value cells are reset to "0"
+            // on each row, so a cell whose value fails FMath.IsValid shows "0".
             string[] str = new string[5] { "0", "0", "0", "0", "0"};
 
 
@@ -95,6 +94,7 @@ namespace FSurvey.Controls.SamplingDataForm
             for (; i < adp.VerSampling.Count; i++)
             {
                 str[0] = depthList[i];
+                str[1] = str[2] = str[3] = str[4] = "0";
                 temp = adp.VerSampling.EchoSamplingList[i].Cell1;
                 if (FMath.IsValid(temp))
                     str[1] = temp.ToString("0.00");
