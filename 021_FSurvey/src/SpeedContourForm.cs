@@ -501,7 +501,7 @@ namespace FSurvey
                         if (FMath.IsValid(river))
                         {
                             river = (float)iFlowUnit.ChangeLengthUnit(river, lengthUnit);
-                            float riverY = river < 0 ? riverBtmList[i - START_INDEX - 1].Y : river;
+                            float riverY = river < 0 ? (riverBtmList.Count > 0 ? riverBtmList[riverBtmList.Count - 1].Y : dtop) : river;
                             if (END_INDEX > 2)
                             {
                                 riverBtmList.Add(new PointF(i, riverY));
@@ -528,7 +528,7 @@ namespace FSurvey
                         if (FMath.IsValid(river))
                         {
                             river = (float)iFlowUnit.ChangeLengthUnit(river, lengthUnit);
-                            riverBtmList.Add(new PointF((float)(i + 0.5), river < 0 ? riverBtmList[i - START_INDEX - 1].Y : river));
+                            riverBtmList.Add(new PointF((float)(i + 0.5), river < 0 ? (riverBtmList.Count > 0 ? riverBtmList[riverBtmList.Count - 1].Y : dtop) : river));
                         }
                         #endregion
                     }
