@@ -371,8 +371,8 @@ namespace FSurvey
                                 ResultData former = (ResultData)surveyLine.iFlowRecordList[k].CurSingleData.Clone();
                                 CellInfo fillcell = new CellInfo();
                                 fillcell.X = k;
-                                fillcell.Y = minDtop;
-                                fillcell.RectSize = new SizeF(1, (float)braveRatioDepth);
+                                fillcell.Y = (float)iFlowUnit.ChangeLengthUnit(minDtop, IFlowSys.IFowTask.CurUnit.Lengthunit);
+                                fillcell.RectSize = new SizeF(1, (float)iFlowUnit.ChangeLengthUnit(braveRatioDepth, IFlowSys.IFowTask.CurUnit.Lengthunit));
                                 fillcell.IsAdd = true;
                                 // Fill color is taken from the third velocity field of the ping's
                                 // first cell raised by 5%; Vcell is laid out in groups of four
@@ -388,8 +388,8 @@ namespace FSurvey
                             double braveRatioDepth = Math.Abs(topDistance - lastTopDistance);
                             CellInfo cell = new CellInfo();
                             cell.X = i;
-                            cell.Y = minDtop;
-                            cell.RectSize = new SizeF(1, (float)braveRatioDepth);
+                            cell.Y = (float)iFlowUnit.ChangeLengthUnit(minDtop, IFlowSys.IFowTask.CurUnit.Lengthunit);
+                            cell.RectSize = new SizeF(1, (float)iFlowUnit.ChangeLengthUnit(braveRatioDepth, IFlowSys.IFowTask.CurUnit.Lengthunit));
                             cell.IsAdd = true;
                             cell.FillData = sigleresult.Vcell[2] * 1.05f;
                             histogramData.AddData(cell);
@@ -616,9 +616,10 @@ namespace FSurvey
 
                 if (IFlowSys.IFowTask.meaScreenConfig.Compensation == 1)
                 {
-                    // With compensation on, the surface line is flattened to the raw minDtop,
-                    // which is not converted to the current length unit.
-                    positionlist = positionlist.Select(o => new PointF(o.X, minDtop)).ToList();
+                    // With compensation on, the surface line is flattened to minDtop, converted to
+                    // the current length unit.
+                    float flatDtop = (float)iFlowUnit.ChangeLengthUnit(minDtop, IFlowSys.IFowTask.CurUnit.Lengthunit);
+                    positionlist = positionlist.Select(o => new PointF(o.X, flatDtop)).ToList();
                 }
                 surfaceDepth.AddData(positionlist.ToArray());
                 allDisplayData.Add(surfaceDepth);
