@@ -130,9 +130,10 @@ namespace FReport.Functions
                 return;
             }
             // Reached only when paperStyle is null, which is always the case here since no field
-            // initializer sets it. Indexing slot 4 assumes the installed printer lists at least
-            // five paper sizes, otherwise this throws ArgumentOutOfRangeException.
-            PrintDocumentForAll.DefaultPageSettings.PaperSize = PrintDocumentForAll.PrinterSettings.PaperSizes[4];
+            // initializer sets it. Slot 4 is taken when the installed printer lists at least five
+            // paper sizes; otherwise the default paper size is kept.
+            if (PrintDocumentForAll.PrinterSettings.PaperSizes.Count > 4)
+                PrintDocumentForAll.DefaultPageSettings.PaperSize = PrintDocumentForAll.PrinterSettings.PaperSizes[4];
         }
 
         /// <summary>
