@@ -46,6 +46,31 @@ namespace Tests
             }
         }
 
+        private class CoordProbe : CoordTextBox
+        {
+            public void Press(Keys key) { OnKeyDown(new KeyEventArgs(key)); }
+            public void Type(char key) { OnKeyPress(new KeyPressEventArgs(key)); }
+        }
+
+        // A form's own text, key-down and key-press handlers on the box are called.
+        [Fact]
+        public void CoordTextBoxRaisesItsEventsToTheForm()
+        {
+            using (CoordProbe box = new CoordProbe { IsLatitude = true })
+            {
+                int texts = 0, downs = 0, presses = 0;
+                box.TextChanged += delegate { texts++; };
+                box.KeyDown += delegate { downs++; };
+                box.KeyPress += delegate { presses++; };
+                box.Value = 35.5;
+                box.Press(Keys.Right);
+                box.Type('7');
+                Assert.True(texts > 0);
+                Assert.Equal(1, downs);
+                Assert.Equal(1, presses);
+            }
+        }
+
         [Fact]
         public void IPTextBoxChecksEachPartRange()
         {
