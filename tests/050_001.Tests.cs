@@ -137,6 +137,17 @@ namespace Tests
             }
         }
 
+        // Images of any size, and none, give their ImageList.
+        [Fact]
+        public void ImageSetGivesAnImageListOfItsSize()
+        {
+            using (Bitmap strip = new Bitmap(64, 32))
+            {
+                Assert.Equal(2, new ImageSet(strip, 2).ImageList.Images.Count);
+                Assert.Empty(new ImageSet().ImageList.Images);
+            }
+        }
+
         [Fact]
         public void ImageItemCollectionRejectsNoImagesWithItsMessage()
         {
