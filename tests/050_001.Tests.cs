@@ -148,6 +148,24 @@ namespace Tests
             }
         }
 
+        // A picker narrower than one tile still paints.
+        [Fact]
+        public void ImagePickerNarrowerThanATilePaints()
+        {
+            using (PickerProbe picker = new PickerProbe { Width = 20 })
+            using (Bitmap canvas = new Bitmap(40, 40))
+            using (Graphics g = Graphics.FromImage(canvas))
+            {
+                picker.Add(new Bitmap(36, 36));
+                picker.PaintOn(new PaintEventArgs(g, new Rectangle(0, 0, 40, 40)));
+            }
+        }
+
+        private class PickerProbe : ImagePicker
+        {
+            public void PaintOn(PaintEventArgs e) { OnPaint(e); }
+        }
+
         [Fact]
         public void ImageItemCollectionRejectsNoImagesWithItsMessage()
         {
