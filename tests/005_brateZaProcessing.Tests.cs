@@ -148,6 +148,38 @@ namespace Tests
             }
         }
 
+        // New project, confirmed: the new manager's loading progress reaches the main window's bar.
+        [Fact]
+        public void NewProject_NewManagerReportsLoadingToTheWindow()
+        {
+            EventHandler ok = (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    if (f is ProjectManager)
+                        f.DialogResult = DialogResult.OK;
+            };
+            try
+            {
+                using (MainForm form = new MainForm())
+                {
+                    brateZaManager first = Manager(form);
+                    Application.Idle += ok;
+                    typeof(MainForm).GetMethod("tsmiNewProject_Click", Any).Invoke(form, new object[] { form, EventArgs.Empty });
+                    Assert.NotSame(first, Manager(form));
+
+                    Manager(form).RefreshLoadingFileBar(1, 4);
+
+                    ToolStripProgressBar bar = (ToolStripProgressBar)typeof(MainForm).GetField("tspbFileLoadingbar", Any).GetValue(form);
+                    Assert.Equal(4, bar.Maximum);
+                    Assert.Equal(1, bar.Value);
+                }
+            }
+            finally
+            {
+                Application.Idle -= ok;
+            }
+        }
+
         // Processing parameters: after they change, each line is calibrated again, which hands the
         // current set to the flow task and puts the line back into the calculation.
         [Fact]
