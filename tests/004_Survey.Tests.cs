@@ -96,5 +96,26 @@ namespace Tests
             // ended at once (the record test's name dialog).
             Application.DoEvents();
         }
+
+        // A point deleted from the plan line's grid while it shows plane X/Y is gone from the line saved.
+        [Fact]
+        public void PlanLineGrid_PointDeletedInXYView_IsNotSaved()
+        {
+            BindingFlags f = BindingFlags.Instance | BindingFlags.NonPublic;
+            SurveyLib.CommonBaseLine line = new SurveyLib.CommonBaseLine();
+            for (int i = 0; i < 3; i++)
+                line.AddBasePoint(new PointXY(30.0 + 0.01 * i, 120.0));
+            using (Survey.Controls.CommonLineSetForm form = new Survey.Controls.CommonLineSetForm(line))
+            {
+                form.Show();
+                ((RadioButton)typeof(Survey.Controls.CommonLineSetForm).GetField("rbtBL", f).GetValue(form)).Checked = false;
+                DataGridView grid = (DataGridView)typeof(Survey.Controls.CommonLineSetForm).GetField("dgvCoord", f).GetValue(form);
+                grid.CurrentCell = grid.Rows[1].Cells[0];
+                typeof(Survey.Controls.CommonLineSetForm).GetMethod("tsmiDelete_Click", f).Invoke(form, new object[] { form, EventArgs.Empty });
+                form.Save();
+                Assert.Equal(new[] { 30.0, 30.02 }, Array.ConvertAll(line.BaseLines, p => p.dNorth));
+            }
+            Application.DoEvents();
+        }
     }
 }
