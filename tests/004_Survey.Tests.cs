@@ -117,5 +117,22 @@ namespace Tests
             }
             Application.DoEvents();
         }
+
+        // A point typed in the add-point bar that cannot be read adds no point to the line.
+        [Fact]
+        public void AddPointBar_UnreadableText_AddsNoPoint()
+        {
+            BindingFlags f = BindingFlags.Instance | BindingFlags.NonPublic;
+            using (Survey.Controls.DrawPLContainer bar = new Survey.Controls.DrawPLContainer())
+            {
+                int added = 0;
+                bar.LinePointAdd += p => added++;
+                ((ToolStripComboBox)typeof(Survey.Controls.DrawPLContainer).GetField("toolStripComboBox1", f).GetValue(bar)).SelectedIndex = 1;
+                ((ToolStripTextBox)typeof(Survey.Controls.DrawPLContainer).GetField("tstbX", f).GetValue(bar)).Text = "3300000x";
+                ((ToolStripTextBox)typeof(Survey.Controls.DrawPLContainer).GetField("tstbY", f).GetValue(bar)).Text = "500000";
+                typeof(Survey.Controls.DrawPLContainer).GetMethod("toolStripButton1_Click", f).Invoke(bar, new object[] { bar, EventArgs.Empty });
+                Assert.Equal(0, added);
+            }
+        }
     }
 }
