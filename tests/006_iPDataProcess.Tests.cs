@@ -116,6 +116,35 @@ namespace Tests
             Assert.Equal(new[] { 0, 1 }, results.Select(r => r.ObserveTime.Second).ToArray());
         }
 
+        // The first selected line has no ping within the control points' radius: the layer averages are still
+        // worked out from the line that has pings.
+        [Fact]
+        public void Calculation_WithControlPoints_EmptyFirstLine_StillAveragesLayers()
+        {
+            brateZaManager manager = new brateZaManager();
+            iPSurveyLine far = new iPSurveyLine(), near = new iPSurveyLine();
+            far.oriData.Add(Ping(30.01, 114.0, 0));      // about 1.1 km north
+            near.oriData.Add(Ping(30.0, 114.0, 1));
+            manager.AddLines(new[] { far, near });
+            brateZaPoint center = new brateZaPoint(true);
+            center.B = 30.0;
+            center.L = 114.0;
+            manager.CurParaSet.CtrlPoints.Add(center);
+            manager.CurParaSet.UseCtrlPoint = true;
+            manager.CurParaSet.CtrlRange = 100f;
+
+            BackgroundWorker worker = new BackgroundWorker { WorkerReportsProgress = true };
+            worker.DoWork += new DataCalculator(manager).brateZaManager_DataCalculate;
+            using (ManualResetEvent done = new ManualResetEvent(false))
+            {
+                worker.RunWorkerCompleted += (s, e) => done.Set();
+                worker.RunWorkerAsync();
+                Assert.True(done.WaitOne(30000));
+            }
+
+            Assert.NotEmpty(manager.ExtractAVGDataList);
+        }
+
         // The extraction and file-process dialogs hold their pages as forms in tabs: shown modal, as the
         // main window shows them, the pages take clicks.
         [Fact]
