@@ -184,5 +184,46 @@ namespace Tests
                 File.Delete(dep);
             }
         }
+
+        // A line of the user-laid-out file that is too short is told as a failed import; the dialog stays open.
+        [Fact]
+        public void DepthImport_UserLayout_ShortLine_ToldAsFailedImport()
+        {
+            string source = Path.Combine(projectDir, "short.txt");
+            File.WriteAllLines(source, new[] { "500.5;300.25;2.5", "501;301" });
+            string shown = null;
+            using (DepthFormatFrm form = new DepthFormatFrm())
+            using (Timer closer = new Timer { Interval = 50 })
+            {
+                Run(form, "DepthFormatFrm_Load", EventArgs.Empty);
+                Field<ComboBox>(form, "comboBoxFormat").SelectedIndex = 2;
+                ListBox attr = Field<ListBox>(form, "listBoxAttr");
+                ListBox mode = Field<ListBox>(form, "listBoxMode");
+                mode.Items.Clear();
+                foreach (DepthFormatFrm.DepthAttr a in new[] { DepthFormatFrm.DepthAttr.East, DepthFormatFrm.DepthAttr.North, DepthFormatFrm.DepthAttr.Height })
+                    mode.Items.Add(attr.Items.Cast<object>().First(o => (DepthFormatFrm.DepthAttr)o.GetType().GetField("Data").GetValue(o) == a));
+                Field<ComboBox>(form, "comboBoxSeparator").SelectedIndex = 3;
+                Field<TextBox>(form, "textBoxSeparator").Text = ";";
+                Field<TextBox>(form, "textBoxFiles").Tag = new[] { source };
+                // The message is read from its box, which is then closed.
+                closer.Tick += (s, e) =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
+                    {
+                        FieldInfo text = open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        if (text == null) continue;
+                        shown = (string)text.GetValue(open);
+                        open.Close();
+                    }
+                };
+                closer.Start();
+                Run(form, "buttonOK_Click", EventArgs.Empty);
+                closer.Stop();
+
+                Assert.EndsWith("\"short.txt\"", shown);
+                Assert.NotEqual(DialogResult.OK, form.DialogResult);
+                Assert.Empty(form.ImportFilePath);
+            }
+        }
     }
 }
