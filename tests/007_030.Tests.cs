@@ -141,6 +141,23 @@ namespace Tests
                 IFlowSys.IFowTask.ParaSet = saved;
             }
         }
+
+        // A matrix coefficient typed digit by digit stays in its box and is kept, to six
+        // decimals, when the box is left.
+        [Fact]
+        public void CoefficientSet_TypedCoefficientIsKeptWhenTheBoxIsLeft()
+        {
+            using (CoefficientSet page = new CoefficientSet())
+            {
+                TextBox box = Find<TextBox>(page, "tbxColum01");
+                foreach (string typed in new[] { "", "0", "0.", "0.5" })
+                    box.Text = typed;
+                Assert.Equal("0.5", box.Text);
+                typeof(CoefficientSet).GetMethod("Colums_Leave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(page, new object[] { box, EventArgs.Empty });
+                Assert.Equal("0.500000", box.Text);
+            }
+        }
     }
 
     public class FProjectTaskTests
