@@ -202,6 +202,28 @@ namespace Tests
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void ConfigXML_FreshProjectFileReadsBack()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xpgm");
+            string[] commands = IFlowSys.SendCMD.CustomCMD;
+            iHDataProcess.VelParam param = iHFlowSys.Param;
+            try
+            {
+                iHCollector.DataStruct.pgmDataStruct.ConfigXML config = new iHCollector.DataStruct.pgmDataStruct.ConfigXML(path);
+                Assert.True(config.CreateProjectFile());
+                Dictionary<string, iHDataProcess.VelParam> lines = null;
+                Assert.True(config.ReadProjectFile(Path.GetTempPath(), ref lines));
+                Assert.Empty(lines);
+            }
+            finally
+            {
+                IFlowSys.SendCMD.CustomCMD = commands;
+                iHFlowSys.Param = param;
+                File.Delete(path);
+            }
+        }
     }
 
     public class IPCollector027Tests
