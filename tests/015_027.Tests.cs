@@ -224,6 +224,22 @@ namespace Tests
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void FileDataSave_WritesTheDataUnderTheNewExtension()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                new HDataProcess().FileDataSave("L1 data", Path.Combine(dir, "L1-Vec.txt"), ".dat");
+                Assert.Equal("L1 data", File.ReadAllText(Path.Combine(dir, "L1-Vec.dat")));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
     }
 
     public class IPCollector027Tests
