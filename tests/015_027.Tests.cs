@@ -240,6 +240,43 @@ namespace Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        // With an interval of 2 and the time range ending at the third of four pings, that ping
+        // is averaged on its own instead of being dropped.
+        [Fact]
+        public void CalculateLineFlowData_AveragesTheShortBatchAtTheEndOfTheRange()
+        {
+            HSurveyLine line = new HSurveyLine();
+            for (byte second = 0; second < 4; second++)
+            {
+                byte[] leader = Pd0.VariableLeader(40);
+                leader[9] = second;
+                HPD0Info ping = new HPD0Info();
+                Assert.True(ping.Analysis(Pd0.Ensemble(leader)));
+                line.OriHPD0RecordList.Add(ping);
+            }
+            int levelType = iHFlowSys.Param.LevelType;
+            iHFlowSys.Param.LevelType = LevelType.DepSensor2;
+            try
+            {
+                iHDataProcess.VelParam param = new iHDataProcess.VelParam(true);
+                param.AreaCoff2 = 10f;
+                param.Coeff1 = 0.4f;
+                param.AverageInterval = 2;
+                line.BackParam = param;
+                line.StartTime = line.OriHPD0RecordList[0].PD0VariableLeader.RTCTime;
+                line.EndTime = line.OriHPD0RecordList[2].PD0VariableLeader.RTCTime;
+
+                line.CalculateLineFlowData(new System.ComponentModel.BackgroundWorker { WorkerReportsProgress = true }, null);
+
+                Assert.Equal(2, line.HFlowRecordList.Count);
+                Assert.Equal(2, line.flowReportList.Count);
+            }
+            finally
+            {
+                iHFlowSys.Param.LevelType = levelType;
+            }
+        }
     }
 
     public class IPCollector027Tests
