@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using QUADATIA.CoordSetCE;
 using Xunit;
 
@@ -56,6 +57,23 @@ namespace Tests
             using (CoordSetCE editor = new CoordSetCE { GeoPath = NewFolder() })
             {
                 Assert.False(editor.LoadDamFile(Path.Combine(NewFolder(), "none.dam")));
+            }
+        }
+
+        [Fact]
+        public void GridListsOfferTheirOwnFiles()
+        {
+            string dir = NewFolder();
+            foreach (string name in new[] { "BGrid.b1", "LGrid.l1", "HGrid.h1" })
+                File.WriteAllText(Path.Combine(dir, name), "");
+
+            using (CoordSetCE editor = new CoordSetCE { GeoPath = dir, SysPath = dir })
+            {
+                editor.InitControl();
+                ComboBox bGrid = (ComboBox)editor.Controls.Find("cbBGridFile", true)[0];
+                ComboBox lGrid = (ComboBox)editor.Controls.Find("cbLGridFile", true)[0];
+                Assert.Equal(new[] { "无", "BGrid.b1" }, bGrid.Items.Cast<object>().Select(i => i.ToString()));
+                Assert.Equal(new[] { "无", "LGrid.l1" }, lGrid.Items.Cast<object>().Select(i => i.ToString()));
             }
         }
     }
