@@ -76,5 +76,35 @@ namespace Tests
                 Assert.Equal(new[] { "无", "LGrid.l1" }, lGrid.Items.Cast<object>().Select(i => i.ToString()));
             }
         }
+
+        // A QUADATIATextBox sends its text through the helper again on every mouse-up, so each
+        // helper must read back the text it shows.
+        [Fact]
+        public void TypedInputsReadTheirOwnTextBack()
+        {
+            using (TextBox angleBox = new TextBox())
+            using (TextBox latBox = new TextBox())
+            using (TextBox lonBox = new TextBox())
+            {
+                AngleInput angle = new AngleInput();
+                angle.Regist(angleBox);
+                angle.Angle = -12.5;
+                Assert.Equal(-12.5 / 180 * Math.PI, angle.Radian, 9);
+                angle.strText = angleBox.Text;
+                Assert.Equal(-12.5, angle.Angle, 6);
+
+                LatitudeInput lat = new LatitudeInput();
+                lat.Regist(latBox);
+                lat.latAngle = 30.51;
+                lat.strText = latBox.Text;
+                Assert.Equal(30.51, lat.latAngle, 6);
+
+                LongitudeInput lon = new LongitudeInput();
+                lon.Regist(lonBox);
+                lon.longAngle = -12.5;
+                lon.strText = lonBox.Text;
+                Assert.Equal(-12.5, lon.longAngle, 6);
+            }
+        }
     }
 }
