@@ -607,5 +607,41 @@ namespace Tests
                 Assert.Equal(new[] { new System.Drawing.PointF(40, depths[0]), new System.Drawing.PointF(80, depths[1]) }, ((FCollector.Controls.DisplayLineData)lines[3]).Data);
             }
         }
+
+        // The static-read timer waits the send command's TE time (hours, minutes, seconds) plus 20 s.
+        [Fact]
+        public void Collect_StaticReadTimerWaitsTheWholeTeTime()
+        {
+            string saved = IFlowSys.SendCMD.TE;
+            IFlowSys.SendCMD.TE = "TE01:02:05";
+            try
+            {
+                using (MainForm form = NewMainForm())
+                {
+                    Call(form, "InitTimer1");
+                    Assert.Equal((3600 + 120 + 5) * 1000 + 20000, Field<Timer>(form, "srrTimer").Interval);
+                }
+            }
+            finally
+            {
+                IFlowSys.SendCMD.TE = saved;
+            }
+        }
+
+        // Stop sending: once the count passes six the stop timer ends, also when the device confirmed the stop.
+        [Fact]
+        public void Collect_StopSendTimerEndsAfterAConfirmedStop()
+        {
+            using (MainForm form = NewMainForm())
+            {
+                Call(form, "InitTimer");
+                Timer timer = Field<Timer>(form, "StopSendTimer");
+                timer.Start();
+                form.GetType().GetField("GetSatSTimes", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, 7);
+                form.GetType().GetField("IsReStop", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).SetValue(form, true);
+                Call(form, "StopSendTimer_Tick", timer, EventArgs.Empty);
+                Assert.False(timer.Enabled);
+            }
+        }
     }
 }
