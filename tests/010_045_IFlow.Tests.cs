@@ -643,5 +643,18 @@ namespace Tests
                 Assert.False(timer.Enabled);
             }
         }
+
+        // Device > command log in docking mode shows the log window on the dock panel.
+        [Fact]
+        public void Device_CommandLogOpensInDockingMode()
+        {
+            using (MainForm form = NewMainForm())
+            {
+                Call(form, "MainForm_Load", form, EventArgs.Empty);
+                form.GetType().GetField("modeFlag", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).SetValue(form, 1);
+                Call(form, "tsmiCommandLog_Click", form, EventArgs.Empty);
+                Assert.Contains(Field<DockPanel>(form, "dockPanel1").Contents, c => c.GetType().Name == "CommandLogForm");
+            }
+        }
     }
 }
