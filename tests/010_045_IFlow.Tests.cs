@@ -644,6 +644,21 @@ namespace Tests
             }
         }
 
+        // The project window opens and closes the playback form on the window's own thread.
+        [Fact]
+        public void Playback_ProjectWindowShowsAndClosesThePlaybackForm()
+        {
+            using (MainForm form = NewMainForm())
+            {
+                IFlowSys.IFowTask.SurveyStatus = SurveyStatusType.Playback;
+                Call(form, "ShowOrClosePalyForm", LineWithPings(), true);
+                Assert.NotNull(Field<object>(form, "playBackForm"));
+                Call(form, "ShowOrClosePalyForm", null, false);
+                Assert.Null(Field<object>(form, "playBackForm"));
+                Assert.Equal(SurveyStatusType.None, IFlowSys.IFowTask.SurveyStatus);
+            }
+        }
+
         // Device > command log in docking mode shows the log window on the dock panel.
         [Fact]
         public void Device_CommandLogOpensInDockingMode()
