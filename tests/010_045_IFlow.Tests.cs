@@ -671,5 +671,39 @@ namespace Tests
                 Assert.Contains(Field<DockPanel>(form, "dockPanel1").Contents, c => c.GetType().Name == "CommandLogForm");
             }
         }
+
+        // Network data save: a rollover whose numbered name is already taken (an earlier file of the series was
+        // deleted) adds to that file and keeps what it held.
+        [Fact]
+        public void Collect_NetDataRolloverKeepsAnExistingFile()
+        {
+            string dir = TempDir();
+            string old = Path.Combine(dir, "Net.raw_1.bin");
+            byte[] held = Enumerable.Range(0, 1024 * 1024).Select(i => (byte)i).ToArray();
+            File.WriteAllBytes(old, held);
+            string[] saved = { FDeviceDriver.NetDataSaveParams.FileSaveDirectory, FDeviceDriver.NetDataSaveParams.FileName1, FDeviceDriver.NetDataSaveParams.CurFilePath };
+            int savedSize = FDeviceDriver.NetDataSaveParams.FileSize;
+            bool savedStamp = FDeviceDriver.NetDataSaveParams.AddTimeStamp;
+            FDeviceDriver.NetDataSaveParams.FileSaveDirectory = dir;
+            FDeviceDriver.NetDataSaveParams.FileName1 = "Net";
+            FDeviceDriver.NetDataSaveParams.CurFilePath = "";
+            FDeviceDriver.NetDataSaveParams.FileSize = 1;
+            FDeviceDriver.NetDataSaveParams.AddTimeStamp = false;
+            try
+            {
+                using (MainForm form = NewMainForm())
+                    Call(form, "adcpNetDevice_OnDataSave", new byte[] { 1, 2, 3 });
+                Assert.Equal(held.Concat(new byte[] { 1, 2, 3 }).ToArray(), File.ReadAllBytes(old));
+            }
+            finally
+            {
+                FDeviceDriver.NetDataSaveParams.FileSaveDirectory = saved[0];
+                FDeviceDriver.NetDataSaveParams.FileName1 = saved[1];
+                FDeviceDriver.NetDataSaveParams.CurFilePath = saved[2];
+                FDeviceDriver.NetDataSaveParams.FileSize = savedSize;
+                FDeviceDriver.NetDataSaveParams.AddTimeStamp = savedStamp;
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }
