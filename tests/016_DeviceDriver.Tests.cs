@@ -75,6 +75,16 @@ namespace Tests
             Assert.True(p.Msg.Position.GetNew);
         }
 
+        // Every satellite of a GSV sentence is kept, the last one too (its SNR carries the checksum).
+        [Fact]
+        public void Gnss_GsvSentence_GivesEverySatellite()
+        {
+            var p = new ProtocolGpsEx(new FedLink());
+            p.Receive(Encoding.ASCII.GetBytes(Nmea("GPGSV,1,1,04,02,34,042,41,15,12,053,33,16,03,289,32,20,37,064,42")));
+            Assert.Equal(4, p.Msg.Ephemeris.Data.Count);
+            Assert.Equal(42, p.Msg.Ephemeris.Data[20].SignalToNoiseL1);
+        }
+
         [Fact]
         public void GnssNet_UdpSentence_GivesPosition()
         {
