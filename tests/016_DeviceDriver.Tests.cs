@@ -127,6 +127,23 @@ namespace Tests
             Assert.Equal(new[] { 12.3, 12.5 }, depths.ToArray());
         }
 
+        // A DPT sentence too short to read does not stop the depths that follow it.
+        [Fact]
+        public void Sounder_ShortDptSentence_LaterDepthsStillCome()
+        {
+            var link = new FedLink();
+            var sounder = new QuadatiaSounder(new ProtocolSounder { Comm = link });
+            var depths = new List<double>();
+            sounder.IsMessageMode = false;
+            sounder.OnData += (m, raw) => { if (m.Depth.Length > 0) depths.Add(m.Depth[0]); };
+            sounder.Open();
+
+            link.Feed("$SDDPT,12.3*00\r\n");
+            link.Feed("$SDDBT,41.0,f,12.5,M,6.8,F*00\r\n");
+
+            Assert.Equal(new[] { 12.5 }, depths.ToArray());
+        }
+
         [Fact]
         public void Sounder_UserFormat_IsSavedReadAndParsed()
         {
