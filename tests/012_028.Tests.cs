@@ -87,6 +87,16 @@ namespace Tests
             Assert.Equal(HDeviceState.Handshaking, p.State);
         }
 
+        // The device answers the storage query in Chinese (GB2312); that reply completes the query.
+        [Fact]
+        public void HAdcpStorageQueryReplyInChineseCompletes()
+        {
+            ProtocolH_IFlow p = new ProtocolH_IFlow();
+            p.State = HDeviceState.Disk_StorageQuery;
+            p.Receive(Encoding.GetEncoding("GB2312").GetBytes("名称: SD\r\n卷标: DATA\r\n剩余空间: 1024MB\r\n总空间: 2048MB\r\n"));
+            Assert.Equal(HDeviceState.Disk_StorageQueryComleted, p.State);
+        }
+
         private static object Field(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
