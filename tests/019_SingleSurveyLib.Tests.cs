@@ -90,6 +90,23 @@ namespace Tests
             });
         }
 
+        // Reloading the data folder lists the recorded line files (.PC0) as survey lines.
+        [Fact]
+        public void LoadRecordData_ListsTheRecordedLineFiles()
+        {
+            WithManager(manager =>
+            {
+                SurveyFile file = new SurveyFile();
+                Assert.True(file.Open(Path.Combine(manager.datafilepath, "A.PC0"), OpenMode.FILE_ExistedOrNew));
+                Assert.True(file.Write(Sounding(new DateTime(2024, 5, 1, 10, 0, 0), 12.5)));
+                file.Close();
+
+                manager.LoadRecordData();
+                Assert.Equal(new[] { "A" }, Array.ConvertAll(manager.SurveyLines, l => l.LineName));
+                Assert.Equal(1, manager.SurveyLines[0].TotalCount);
+            });
+        }
+
         // Soundings between two fixes are placed by time along the track; a gap of ten minutes
         // or more between fixes gives no records.
         [Fact]
@@ -112,5 +129,6 @@ namespace Tests
             info.AddBuffer(new SounderInfo { Time = t0.AddMinutes(5), Type = SounderInfo.SounderDataType.Single, Depth = new[] { 9.0 }, Quality = new byte[] { 1 } });
             Assert.Empty(info.GetRecords(pre, new GPSInfo { Time = t0.AddMinutes(10), Latitude = 30.01, Longitude = 120.0 }));
         }
+
     }
 }
