@@ -130,5 +130,16 @@ namespace Tests
             Assert.Empty(info.GetRecords(pre, new GPSInfo { Time = t0.AddMinutes(10), Latitude = 30.01, Longitude = 120.0 }));
         }
 
+        // A high reading that comes after an old, unmatched low reading is the one shown.
+        [Fact]
+        public void SingleSounder_ShowsTheNewHighReadingAfterAnOldLowOne()
+        {
+            SingleSurveyInfo info = new SingleSurveyInfo();
+            DateTime t0 = new DateTime(2024, 5, 1, 10, 0, 0);
+            info.AddBuffer(new SounderInfo { Time = t0, Flag = 1000, Type = SounderInfo.SounderDataType.Interpolation, Depth = new[] { 9.0 }, Quality = new byte[] { 1 } });
+            info.AddBuffer(new SounderInfo { Time = t0.AddSeconds(5), Flag = 6000, Type = SounderInfo.SounderDataType.Single, Depth = new[] { 8.0 }, Quality = new byte[] { 1 } });
+            Assert.Equal(SounderInfo.SounderDataType.Single, info.SingleSounder.Type);
+            Assert.Equal(new[] { 8.0 }, info.SingleSounder.Depth);
+        }
     }
 }
