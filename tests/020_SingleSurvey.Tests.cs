@@ -339,5 +339,22 @@ namespace Tests
                 Assert.Null(toolForm.GetValue(form));
             }
         }
+
+        // A roll past its limit on live attitude data (updated just now) raises the roll alarm.
+        [Fact]
+        public void Alarms_LiveRollPastItsLimitIsReported()
+        {
+            using (SurveyMainForm form = new SurveyMainForm(true))
+            {
+                typeof(SurveyMainForm).GetField("alarm", Any).SetValue(form, new Alarms { RollAlarm = true, RollLimit = 5 });
+                SingleSurveyInfo info = (SingleSurveyInfo)typeof(SurveyMainForm).BaseType.GetField("SurveyInfo", Any).GetValue(form);
+                info.RPH.Roll = 8;
+                info.RPH.Quality = RPHInfo.RPHQuality.Roll | RPHInfo.RPHQuality.Pitch;
+                info.RPH.Flag = Environment.TickCount;
+                typeof(SurveyMainForm).BaseType.GetField("lastPositionInfo", Any).SetValue(form, new GPSInfo());
+                Assert.Null(Run(form, typeof(SurveyMainForm), "UpdateAlarmInfo", new GPSInfo { Time = new DateTime(2024, 5, 1, 10, 0, 0) }));
+                Assert.Contains("※※船的左右摇摆角度过大", info.AlarmTexts);
+            }
+        }
     }
 }
