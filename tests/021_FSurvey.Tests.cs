@@ -3,6 +3,8 @@ using System.Runtime.Serialization;
 using System.Windows.Forms;
 using FSurvey.Controls.MDIChild;
 using FSurvey.Controls;
+using FSurvey.Controls.SamplingDataForm;
+using FCollector.DataStruct;
 using Xunit;
 
 namespace Tests
@@ -64,6 +66,29 @@ namespace Tests
             {
                 var tree = form.Controls.OfType<TreeView>().Single();
                 Assert.Equal(options, tree.Nodes[0].Nodes.Count);
+            }
+        }
+
+        // The vertical-beam sampling table opened on a line (before its window exists) shows a row a
+        // sample; a beam whose value is the "no value" marker shows 0, not the row above's value.
+        [Fact]
+        public void VelSampling_ShowsTheLineItIsOpenedOn()
+        {
+            // Header word, then the four beams of two samples as hundredths; the last value is the marker.
+            byte[] data = new byte[18];
+            System.BitConverter.GetBytes((short)0x0800).CopyTo(data, 0);
+            short[] values = { 110, 120, 130, 140, -32768 };
+            for (int i = 0; i < values.Length; i++)
+                System.BitConverter.GetBytes(values[i]).CopyTo(data, 2 + 2 * i);
+            var adp = new ADPInfo();
+            Assert.True(adp.VerSampling.Analysis(data));
+            var line = new FSurveyLine { CurIflowInfo = new iFlowInfo(adp) };
+            using (var form = new VelSamplingForm(line))
+            {
+                var rows = form.dataViewer1.Rows.Cast<DataGridViewRow>().ToList();
+                Assert.Equal(2, rows.Count);
+                Assert.Equal(new object[] { "1.10", "1.20", "1.30", "1.40" }, rows[0].Cells.Cast<DataGridViewCell>().Skip(1).Select(c => c.Value));
+                Assert.Equal(new object[] { "1.20", "1.30", "1.40", "0" }, rows[1].Cells.Cast<DataGridViewCell>().Skip(1).Select(c => c.Value));
             }
         }
     }
