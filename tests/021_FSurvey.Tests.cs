@@ -91,5 +91,22 @@ namespace Tests
                 Assert.Equal(new object[] { "1.20", "1.30", "1.40", "0" }, rows[1].Cells.Cast<DataGridViewCell>().Skip(1).Select(c => c.Value));
             }
         }
+
+        // On connect the GPS table is rebuilt from the line's records: a record without raw data is
+        // passed over and the records after it are still listed.
+        [Fact]
+        public void GPSTable_OnConnect_ListsTheRecordsAfterOneWithoutData()
+        {
+            var line = new FSurveyLine();
+            line.iFlowRecordList.Add(new iFlowInfo(new ADPInfo()));
+            line.iFlowRecordList.Add(new iFlowInfo());
+            line.iFlowRecordList.Add(new iFlowInfo(new ADPInfo()));
+            using (var form = new FSurvey.GPSTableForm(line))
+            {
+                typeof(FSurvey.GPSTableForm).GetMethod("IFowTask_OnSurveyStatusChange", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(form, new object[] { FCollector.Functions.SurveyStatusType.SConnect });
+                Assert.Equal(2, form.dataViewer1.Rows.Count);
+            }
+        }
     }
 }
