@@ -506,7 +506,12 @@ namespace Tests
             {
                 Call(form, "tsmiUnitMetric_Click", form, EventArgs.Empty);
                 IntPtr handle = view.Handle; // the table is shown on the window's thread
-                view.CurrentLineChange(LineWithPings());
+                // Mono posts every WinForms await continuation to the thread that first made a control, which need not
+                // be this test's; without a context the table's build resumes on a pool thread and shows through Invoke.
+                var context = System.Threading.SynchronizationContext.Current;
+                System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+                try { view.CurrentLineChange(LineWithPings()); }
+                finally { System.Threading.SynchronizationContext.SetSynchronizationContext(context); }
                 DataGridView grid = view.dataViewer1;
                 System.Threading.SpinWait.SpinUntil(() => { Application.DoEvents(); return grid.Rows.Count == 2; }, 5000);
                 var depthItem = Field<ToolStripMenuItem>(view, "tsmiWaterDepth");
