@@ -159,10 +159,13 @@ namespace SingleSurveyLib
             double gridDistance = DataFormat((long)(coordLayer.GetDistance(rect.Height) / gridSpace));
             int space = (int)(Math.Round(coordLayer.GetScreenLength(gridDistance)));
 
-            if (space > 0 && drawType == GridDrawType.Type_Dot)
-                DrawDotGrid(hdc, rect, space, coordLayer.CurrentAngle);
-            else if (space > 0)
-                DrawCrossGrid(hdc, rect, space, coordLayer.CurrentAngle);
+            if (space > 0)
+            {
+                if (drawType == GridDrawType.Type_Dot)
+                    DrawDotGrid(hdc, rect, space, coordLayer.CurrentAngle);
+                else
+                    DrawCrossGrid(hdc, rect, space, coordLayer.CurrentAngle);
+            }
             // The scale bar is labelled with the rounded map distance, not the pixel spacing.
             DrawGridTip(hdc, rect, gridDistance);
 

@@ -178,18 +178,10 @@ namespace Survey.Controls
             {
                 return;
             }
-            if (rbtBL.Checked)
-            {
-                // A blank point is inserted directly after the selected row, in both lists so the
-                // BL and XY rows stay paired.
-                dataBindBL.Insert(dgvCoord.CurrentRow.Index+1, new CoordDataBL());
-                dataBindXY.Insert(dgvCoord.CurrentRow.Index+1, new CoordDataXY());
-            }
-            else
-            {
+            // A blank point is inserted directly after the selected row, in both lists so the
+            // BL and XY rows stay paired.
             dataBindBL.Insert(dgvCoord.CurrentRow.Index+1, new CoordDataBL());
             dataBindXY.Insert(dgvCoord.CurrentRow.Index+1, new CoordDataXY());
-            }
             CoordChenged = true;
         }
 
