@@ -151,16 +151,9 @@ namespace solteRioDriver
 					byte[] chunk;
 					lock (bufferLock)
 					{
-						if (bufferData.Count >= MAX_SEND_SIZE)
-						{
-							chunk = bufferData.GetRange(0, MAX_SEND_SIZE).ToArray();
-							bufferData.RemoveRange(0, MAX_SEND_SIZE);
-						}
-						else
-						{
-							chunk = bufferData.ToArray();
-							bufferData.RemoveRange(0, bufferData.Count);
-						}
+						int count = Math.Min(bufferData.Count, MAX_SEND_SIZE);
+						chunk = bufferData.GetRange(0, count).ToArray();
+						bufferData.RemoveRange(0, count);
 					}
 					com.Write(chunk, 0, chunk.Length);
 					IsCompeted = true;

@@ -132,16 +132,9 @@ namespace FDeviceDriver
                         byte[] chunk;
                         lock (bufferLock)
                         {
-                            if (bufferData.Count < MAX_SEND_SIZE)
-                            {
-                                chunk = bufferData.ToArray();
-                                bufferData.RemoveRange(0, bufferData.Count);
-                            }
-                            else
-                            {
-                                chunk = bufferData.GetRange(0, MAX_SEND_SIZE).ToArray();
-                                bufferData.RemoveRange(0, MAX_SEND_SIZE);
-                            }
+                            int count = Math.Min(bufferData.Count, MAX_SEND_SIZE);
+                            chunk = bufferData.GetRange(0, count).ToArray();
+                            bufferData.RemoveRange(0, count);
                         }
                         com.Write(chunk, 0, chunk.Length);
                         IsCompeted = true;
