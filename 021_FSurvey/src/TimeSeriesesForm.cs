@@ -247,6 +247,8 @@ namespace FSurvey
             pvCompass.MaxY = pvPitchRoll.MaxY = pvVel.MaxY = pvFlow.MaxY = pvTemperature.MaxY = 0;
             pvCompass.MinY = pvPitchRoll.MinY = pvVel.MinY = pvFlow.MinY = pvTemperature.MinY = 0;
 
+            lock (lockData)
+            {
             compassData.Clear();
             compassLineDisData.Clear();
             pitchData.Clear();
@@ -359,6 +361,7 @@ namespace FSurvey
                 flowLineDisData.Add(new PointF(disValue, panValue));
 
                 temperatureLineDisData.Add(new PointF(disValue, leader.Temperature));
+            }
             }
 
             //画图控件的处理
@@ -539,6 +542,8 @@ namespace FSurvey
                             else
                             {
                                 index = compassLineDisData.FindLastIndex(s => s.X <= temp.X);
+                                if (index < 0)
+                                    return;
                                 if (index >= compassLineDisData.Count)
                                     index = compassLineDisData.Count - 1;
                                 strTooltip = strTooltip + ":" + compassLineDisData[index].X.ToString("0.00") + "\r";
@@ -567,6 +572,8 @@ namespace FSurvey
                             else
                             {
                                 index = pitchLineDisData.FindLastIndex(s => s.X <= temp.X);
+                                if (index < 0)
+                                    return;
                                 if (index >= pitchLineDisData.Count)
                                     index = pitchLineDisData.Count - 1;
                                 strTooltip = strTooltip + ":" + pitchLineDisData[index].X.ToString("0.00") + "\r";
@@ -597,6 +604,8 @@ namespace FSurvey
                             else
                             {
                                 index = boatLineDisVelData.FindLastIndex(s => s.X <= temp.X);
+                                if (index < 0)
+                                    return;
                                 if (index >= boatLineDisVelData.Count)
                                     index = boatLineDisVelData.Count - 1;
                                 strTooltip = strTooltip + ":" + boatLineDisVelData[index].X.ToString("0.00") + "\r";
@@ -624,6 +633,8 @@ namespace FSurvey
                             else
                             {
                                 index = flowLineDisData.FindLastIndex(s => s.X <= temp.X);
+                                if (index < 0)
+                                    return;
                                 if (index >= flowLineDisData.Count)
                                     index = flowLineDisData.Count - 1;
                                 strTooltip = strTooltip + ":" + flowLineDisData[index].X.ToString("0.00") + "\r";
@@ -649,6 +660,8 @@ namespace FSurvey
                             else
                             {
                                 index = temperatureLineDisData.FindLastIndex(s => s.X <= temp.X);
+                                if (index < 0)
+                                    return;
                                 if (index >= temperatureLineDisData.Count)
                                     index = temperatureLineDisData.Count - 1;
                                 strTooltip = strTooltip + ":" + temperatureLineDisData[index].X.ToString("0.00") + "\r";
