@@ -300,9 +300,8 @@ namespace FReport
                         {
                             FrameSheet.SetCellText(rowLineNumber, 1, ss.VerticalMeanVelocityList[0].SectionID);
                             // The columns list is consumed front to back, one entry per vertical
-                            // whose ROCSU and ROCSD are both nonzero. With more such verticals
-                            // than entries, columns[0] throws, and the whole export then ends in
-                            // the outer catch, which only logs it.
+                            // whose ROCSU and ROCSD are both nonzero. Such verticals beyond the
+                            // available entries are not written.
                             List<int> columns = new List<int>();
                             if (vFlowfix3.ResultData[0].Results.Exists(p => p.Depth == vFlowfix3.Sections[0].DataGroupInfo.IceThickness))
                                 //mudline
@@ -323,7 +322,7 @@ namespace FReport
 
                             foreach (VMInfo vm in ss.VerticalMeanVelocityList)
                             {
-                                if (vm.ROCSU == 0 || vm.ROCSD == 0)
+                                if (vm.ROCSU == 0 || vm.ROCSD == 0 || columns.Count == 0)
                                     continue;
 
                                 FrameSheet.SetCellText(rowLineNumber, columns[0], Convert.ToInt16(UtilsBasic.GetBottomDepth(vm.DataGroupInfo.EndDepth, vFlowfix3)));
@@ -346,7 +345,7 @@ namespace FReport
 
 
                                 //Upstream;
-                                if (waterTop.OriginalUpstreamV != null && waterTop.OriginalUpstreamV.Direction != 0)
+                                if (waterTop?.OriginalUpstreamV != null && waterTop.OriginalUpstreamV.Direction != 0)
                                 {
                                     if (waterTop.OriginalUpstreamV.AccordFlag == true)
                                         FrameSheet.SetCellText(floorStartLineNumber, 175, ConvertVectorToStringA(waterTop.OriginalUpstreamV, vFlowfix3.PlumLineDirect));
@@ -355,7 +354,7 @@ namespace FReport
                                 }
 
                                 //Downstream;
-                                if (waterTop.OriginalDownstreamV != null && waterTop.OriginalDownstreamV.Direction != 0)
+                                if (waterTop?.OriginalDownstreamV != null && waterTop.OriginalDownstreamV.Direction != 0)
                                 {
                                     if (waterTop.OriginalDownstreamV.AccordFlag == true)
                                         FrameSheet.SetCellText(floorStartLineNumber, 176, ConvertVectorToStringA(waterTop.OriginalDownstreamV, vFlowfix3.PlumLineDirect));
@@ -852,16 +851,15 @@ namespace FReport
                         entry.Delete();
                     }
                     RemovePrinterSettingsContentTypes(archive);
-                    // Only the relationships part of sheet1 and the sheet1.xml part are cleaned
-                    // here. Printer references on other worksheets are left as they are, while
-                    // their printerSettings parts have already been deleted above.
+                    // The relationships part and the sheet part of every worksheet are cleaned
+                    // here, matching the printerSettings parts already deleted above.
                     foreach (ZipArchiveEntry entry in archive.Entries.Where(entry =>
-                        entry.FullName.EndsWith("/worksheets/_rels/sheet1.xml.rels")).ToList())
+                        Regex.IsMatch(entry.FullName, @"/worksheets/_rels/sheet\d+\.xml\.rels$")).ToList())
                     {
                         RemovePrinterSettingsRelationships(archive, entry.FullName);
                     }
                     foreach (ZipArchiveEntry entry in archive.Entries.Where(entry =>
-                        entry.FullName.EndsWith("/worksheets/sheet1.xml", StringComparison.OrdinalIgnoreCase)).ToList())
+                        Regex.IsMatch(entry.FullName, @"/worksheets/sheet\d+\.xml$", RegexOptions.IgnoreCase)).ToList())
                     {
                         RemovePageSetupRelationshipId(archive, entry.FullName);
                     }
@@ -884,7 +882,11 @@ namespace FReport
             // Parse [Content_Types].xml and drop every Default or Override entry whose Extension
             // or ContentType mentions printerSettings, so the package lists no content type for
             // the deleted parts. The file is rewritten only when at least one entry was removed.
-            XDocument xDocument = XDocument.Load(entry.Open());
+            XDocument xDocument;
+            using (Stream entryStream = entry.Open())
+            {
+                xDocument = XDocument.Load(entryStream);
+            }
             XNamespace xNamespace = (XNamespace)"http://schemas.openxmlformats.org/package/2006/content-types";
             bool removed = false;
             foreach (XElement item in xDocument.Root.Elements().ToList())
@@ -913,7 +915,11 @@ namespace FReport
             // Remove each Relationship whose Type or Target mentions printerSettings, so no
             // relationship points at the printerSettings parts deleted earlier. The part is saved
             // back only if something was removed.
-            XDocument xDocument = XDocument.Load(((ZipArchive)archive).GetEntry((string)entryName).Open());
+            XDocument xDocument;
+            using (Stream entryStream = ((ZipArchive)archive).GetEntry((string)entryName).Open())
+            {
+                xDocument = XDocument.Load(entryStream);
+            }
             XNamespace relationshipsNamespace = (XNamespace)"http://schemas.openxmlformats.org/package/2006/relationships";
             bool removed = false;
             foreach (XElement item in xDocument.Root.Elements(relationshipsNamespace + "Relationship").ToList())
