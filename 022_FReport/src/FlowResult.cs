@@ -135,7 +135,8 @@ namespace FReport
                 }
 
                 // Lines are taken in pairs (0,1), (2,3), (4,5). The first line of a pair stores
-                // its own QTotal. The second stores the mean of that entry and its own QTotal. For
+                // its own QTotal. The second stores the mean of that entry and its own QTotal, or
+                // only its own QTotal when the first line added nothing. For
                 // example, QTotal 100 then 110 gives the entries 100 and 105.
                 switch (i)
                 {
@@ -143,25 +144,22 @@ namespace FReport
                         flowAverageList.Add(curLine.summaryResult.result.QTotal);
                         continue;
                     case 1:
-                        // flowAverageList[0] is simply the first entry added. It matches line 0
-                        // only when line 0 had flow records.
-                        flowAverageList.Add((flowAverageList[0] + curLine.summaryResult.result.QTotal) / 2);
+                        // The last entry added belongs to line 0 when line 0 had flow records.
+                        flowAverageList.Add(lines[i - 1].iFlowRecordList.Count > 0 ? (flowAverageList[flowAverageList.Count - 1] + curLine.summaryResult.result.QTotal) / 2 : curLine.summaryResult.result.QTotal);
                         continue;
                     case 2:
                         flowAverageList.Add(curLine.summaryResult.result.QTotal);
                         continue;
                     case 3:
-                        // Index 2 means the third entry added. This matches line 2 only when lines
-                        // 0 to 2 each added an entry.
-                        flowAverageList.Add((flowAverageList[2] + curLine.summaryResult.result.QTotal) / 2);
+                        // The last entry added belongs to line 2 when line 2 had flow records.
+                        flowAverageList.Add(lines[i - 1].iFlowRecordList.Count > 0 ? (flowAverageList[flowAverageList.Count - 1] + curLine.summaryResult.result.QTotal) / 2 : curLine.summaryResult.result.QTotal);
                         continue;
                     case 4:
                         flowAverageList.Add(curLine.summaryResult.result.QTotal);
                         continue;
                     case 5:
-                        // Index 4 means the fifth entry added. This matches line 4 only when lines
-                        // 0 to 4 each added an entry.
-                        flowAverageList.Add((flowAverageList[4] + curLine.summaryResult.result.QTotal) / 2);
+                        // The last entry added belongs to line 4 when line 4 had flow records.
+                        flowAverageList.Add(lines[i - 1].iFlowRecordList.Count > 0 ? (flowAverageList[flowAverageList.Count - 1] + curLine.summaryResult.result.QTotal) / 2 : curLine.summaryResult.result.QTotal);
                         continue;
                 }
             }
