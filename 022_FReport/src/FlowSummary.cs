@@ -262,7 +262,7 @@ namespace FReport
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IntPtr getMemory(Object obj)
         {
-            return (GCHandle.Alloc(obj, GCHandleType.WeakTrackResurrection)).AddrOfPinnedObject();
+            return GCHandle.ToIntPtr(GCHandle.Alloc(obj, GCHandleType.WeakTrackResurrection));
         }
 
 
