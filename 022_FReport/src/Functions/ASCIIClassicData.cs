@@ -182,7 +182,7 @@ namespace FReport.Functions
                     }
                 }
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
 
             // Every field, including the empty spacer entries, is separated by one tab. The empty
             // entries mark group boundaries in the output.
