@@ -766,6 +766,17 @@ namespace FReport.Functions
             }
             catch
             {
+                if (tip != null)
+                {
+                    tip.Close();
+                }
+                try
+                {
+                    document.Close();
+                }
+                catch
+                {
+                }
                 MessageBox.Show(Resources.strSavePdfFailed);
                 return false;
             }
