@@ -33,7 +33,7 @@ namespace FReport.Functions
                 }
                 else
                 {
-                    i -= (int)Math.Log10(Math.Abs(1 / input)) + 1;
+                    i += (int)Math.Log10(Math.Abs(1 / input));
                 }
 
                 // When i goes negative there are more integer digits than requested. The value is
@@ -467,11 +467,11 @@ namespace FReport.Functions
         /// <returns></returns>
         public string SecondConvertToTime(double second)
         {
-            // The seconds are added to a fixed midnight on day 1, so the "d" part starts at 1. For
-            // example, 90061 seconds gives "2天01时01分01秒".
+            // The seconds are added to a fixed midnight, and the day part counts whole days since
+            // then. For example, 90061 seconds gives "1天01时01分01秒".
             DateTime dateTime = new DateTime(1970, 1, 1, 0, 0, 0);
             dateTime = dateTime.AddSeconds(second);
-            return dateTime.ToString("d天hh时mm分ss秒");
+            return (dateTime - new DateTime(1970, 1, 1, 0, 0, 0)).Days + dateTime.ToString("天HH时mm分ss秒");
         }
 
         /// <summary>
