@@ -62,8 +62,8 @@ namespace FReport.Functions
             // Excel refuses to load the file if the table holds more rows or columns than these
             // declared counts. The twelve header rows plus the column-title row use 13 of the 50
             // rows, which leaves room for at most 37 measurement rows. Raise ExpandedRowCount if
-            // more rows may be written, and keep every row within 15 columns.
-            string item = "<Table ss:ExpandedColumnCount=\"15\" ss:ExpandedRowCount=\"50\" x:FullColumns=\"1\" x:FullRows=\"1\">";
+            // more rows may be written, and keep every row within 16 columns.
+            string item = "<Table ss:ExpandedColumnCount=\"16\" ss:ExpandedRowCount=\"50\" x:FullColumns=\"1\" x:FullRows=\"1\">";
             list.Add(item);
             list.AddRange(data);
             item = "</Table>";
@@ -497,7 +497,7 @@ namespace FReport.Functions
             list.Add(item);
             item = "<Cell ss:StyleID=\"s21\"><Data ss:Type=\"String\">" + riverWide + "</Data></Cell>";
             list.Add(item);
-            // The note goes in the last column, 13th, which is within the 15 columns declared for
+            // The note goes in the last column, 13th, which is within the 16 columns declared for
             // the table.
             item = "<Cell ss:StyleID=\"s13\"><Data ss:Type=\"String\">" + note + "</Data></Cell>";
             list.Add(item);
