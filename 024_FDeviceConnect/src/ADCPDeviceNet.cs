@@ -174,9 +174,9 @@ namespace FDeviceConnect
             // with this event, not any later one.
             DeviceState sectorNum = obj;
 
-            // Calls already on the UI thread are dropped; only state changes raised from another
-            // thread update the form.
-            if (!this.InvokeRequired)
+            // Calls made before the form has a window handle are dropped; all others are queued to
+            // the UI thread.
+            if (!this.IsHandleCreated)
                 return;
 
             this.BeginInvoke(new EventHandler((sender, e) =>
@@ -205,7 +205,7 @@ namespace FDeviceConnect
 
                 if (sectorNum == DeviceState.NetRemoteClosed)
                 {
-                    this.picStatus.Image = Properties.Resources.Normal;
+                    this.picStatus.Image = Properties.Resources.InValid;
                 }
             }));
         }
