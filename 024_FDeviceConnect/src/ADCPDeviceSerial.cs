@@ -425,12 +425,13 @@ namespace FDeviceConnect
             // 设置当前端口
             if (this.cbPortName.Items.Count > 0)
             {
+                string savedPortName = FCollector.DataStruct.IFlowSys.IFowTask.iFlowDevice.PortName;
                 foreach (object item in this.cbPortName.Items)
                 {
                     // Index 0 is selected whenever the current item does not match, and a later
                     // match overrides it; if the saved port is absent the closed-port entry stays
                     // selected.
-                    if (item.ToString() == FCollector.DataStruct.IFlowSys.IFowTask.iFlowDevice.PortName)
+                    if (item.ToString() == savedPortName)
                     {
                         this.cbPortName.SelectedItem = item;
                         break;
