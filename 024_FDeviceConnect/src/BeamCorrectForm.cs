@@ -99,7 +99,7 @@ namespace FDeviceConnect
             // This zeroed array is what is displayed when no coefficients are stored in ConstPara.
             // All sixteen boxes then come out empty.
             MatrixCorrect = new float[16];
-            if (!ConstPara.BEAMCORREACT.Equals(null))
+            if (ConstPara.BEAMCORREACT != null)
             {
                 // The cast assigns the shared ConstPara array itself, replacing the zeroed
                 // 16-element fallback. From here on, edits to MatrixCorrect and
