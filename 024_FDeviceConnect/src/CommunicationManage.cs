@@ -51,6 +51,10 @@ namespace FDeviceConnect
 			// Setting the index fires SelectedIndexChanged, which sets SendCMD.CV to COM1.
 			cmbCommClass.SelectedIndex = 0;
 			ShowForm(baudrateSet);
+			if (iFlow != null && ((ReceiveEx<ProtocolIFlow, ADPInfo>)(object)iFlow).DataAnalyzer != null)
+			{
+				((ReceiveEx<ProtocolIFlow, ADPInfo>)(object)iFlow).DataAnalyzer.OnCommSettingReturnInfo += ShowCommSettingReturnInfo;
+			}
 		}
 
 		private void cmbCommClass_SelectedIndexChanged(object sender, EventArgs e)
