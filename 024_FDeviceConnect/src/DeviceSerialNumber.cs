@@ -127,9 +127,9 @@ namespace FDeviceConnect
             }
             List<string> list = new List<string>();
             string info = "";
-            // A blank model or a serial shorter than 13 characters is rejected before any
+            // A blank model or a serial shorter than 14 characters is rejected before any
             // Substring call is made.
-            if ("" == this.txttype.Text || this.txtserialnum.Text.Length < 13)
+            if ("" == this.txttype.Text || this.txtserialnum.Text.Length < 14)
             {
                 MessageBox.Show(FDeviceConnect.Properties.Resources.strSerialNum);
                 return;
