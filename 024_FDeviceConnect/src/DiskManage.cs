@@ -182,7 +182,7 @@ namespace FDeviceConnect
             // This handler only does work when it is raised off the UI thread. A call already on
             // the UI thread returns without writing the packet.
             if (!InvokeRequired) return;
-            // Marshal onto the UI thread so that bwriter, curBagNum and the message box are all
+            // Marshal onto the UI thread so that bwriter, curBagNum and the info text box are all
             // used from one thread, one packet at a time.
             Invoke(new EventHandler(delegate
             {
@@ -202,7 +202,7 @@ namespace FDeviceConnect
                     throw new Exception("异常信息：升级升级文件数据包异常");
                 }
 
-                MessageBox.Show(Info, "升级文件", MessageBoxButtons.OK);
+                this.tbxProInfo.AppendText(Info + Environment.NewLine);
             }));
         }
         #endregion
@@ -270,6 +270,8 @@ namespace FDeviceConnect
         #region 取消按钮的click事件
         private void btnDisconnect_Click(object sender, EventArgs e)
         {
+            if (adcpDevice == null) return;
+            if (adcpDevice.DataAnalyzer == null) return;
             adcpDevice.DataAnalyzer.StopSending(adcpDevice.Comm);           //取消按钮          
         }
         #endregion
