@@ -77,8 +77,8 @@ namespace FDeviceConnect
                 {
                     FileStream fileStream = null;
                     // An existing file is appended to, so chunks arrive in order and accumulate; a
-                    // file left from an earlier download is extended, not replaced.
-                    if (File.Exists(filePath))
+                    // file left from an earlier download is replaced by the first chunk.
+                    if (this.curSize > 0 && File.Exists(filePath))
                     {
                         fileStream = new FileStream(filePath, FileMode.Append);
                     }
