@@ -295,19 +295,19 @@ namespace FDeviceConnect
             // reply carrying both is treated as a result and does not restart the transfer.
             if (info.Contains("OK"))
             {
-                rtbContent.Text = Properties.Resources.strFPGAModel + "OK";
+                SetContentText(Properties.Resources.strFPGAModel + "OK");
             }
             else if (info.Contains("UF FAILED"))
             {
-                rtbContent.Text = Properties.Resources.strFPGAModel + "UF FAILED";
+                SetContentText(Properties.Resources.strFPGAModel + "UF FAILED");
             }
             else if (info.Contains("UF OVERTIME"))
             {
-                rtbContent.Text = Properties.Resources.strFPGAModel + "UF OVERTIME";
+                SetContentText(Properties.Resources.strFPGAModel + "UF OVERTIME");
             }
             else if (info.Contains("UF ERROR"))
             {
-                rtbContent.Text = Properties.Resources.strFPGAModel + "UF ERROR";
+                SetContentText(Properties.Resources.strFPGAModel + "UF ERROR");
             }
             else if (info.Contains(FCollector.DataStruct.IFlowSys.SendCMD.UF))
             {
@@ -316,9 +316,20 @@ namespace FDeviceConnect
             }
         }
 
+        private void SetContentText(string text)
+        {
+            if (this.IsHandleCreated)
+            {
+                this.Invoke(new EventHandler(delegate
+                    {
+                        rtbContent.Text = text;
+                    }));
+            }
+        }
+
         private void FPGAUpdateForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (iFlow != null)
+            if (iFlow != null && iFlow.DataAnalyzer != null)
             {
                 // Handlers are detached so the analyzer, which outlives this window, no longer
                 // calls into a closed form.
