@@ -254,10 +254,10 @@ namespace FDeviceConnect
 
             if (chk.Name == cbxPort1.Name)
             {
-                // Click fires after the box has already toggled, so this check runs whether the
-                // channel is being turned on or off. Any non-Normal result shows a message and
+                // Click fires after the box has already toggled, so this check runs only when the
+                // channel is being turned on. Any non-Normal result shows a message and
                 // forces the box back to unticked, leaving the fields unlocked.
-                if (ShowMsgBoxInfo(CheckSettingEffect(0)))
+                if (cbxPort1.Checked && ShowMsgBoxInfo(CheckSettingEffect(0)))
                 {
                     cbxPort1.Checked = false;
                     return;
@@ -280,7 +280,7 @@ namespace FDeviceConnect
             }
             else if (chk.Name == cbxPort2.Name)
             {
-                if (ShowMsgBoxInfo(CheckSettingEffect(1)))
+                if (cbxPort2.Checked && ShowMsgBoxInfo(CheckSettingEffect(1)))
                 {
                     cbxPort2.Checked = false;
                     return;
@@ -301,7 +301,7 @@ namespace FDeviceConnect
             }
             else if (chk.Name == cbxPort3.Name)
             {
-                if (ShowMsgBoxInfo(CheckSettingEffect(2)))
+                if (cbxPort3.Checked && ShowMsgBoxInfo(CheckSettingEffect(2)))
                 {
                     cbxPort3.Checked = false;
                     return;
@@ -400,9 +400,9 @@ namespace FDeviceConnect
                 {
                     return PortSettingStatus.NoData;
                 }
-                // The duplicate-port test only looks at other channels whose saved status is true.
-                // Status is written only in SaveSettingInfos, so channels ticked earlier in this
-                // same session are not counted here.
+                // The duplicate-port test only looks at other channels whose box is currently
+                // ticked, so channels ticked earlier in this same session are counted too.
+                CheckBox[] chks = { cbxPort1, cbxPort2, cbxPort3 };
                 for (int chkIdx = 0; chkIdx < outDataPorts.Length; chkIdx++)
                 {
                     if (chkIdx == portSNum)
@@ -410,7 +410,7 @@ namespace FDeviceConnect
                         continue;
                     }
 
-                    if (!outDataPorts[chkIdx].status)
+                    if (chkIdx < chks.Length ? !chks[chkIdx].Checked : !outDataPorts[chkIdx].status)
                     {
                         continue;
                     }
@@ -521,7 +521,8 @@ namespace FDeviceConnect
             for (int i = 0; i < portName.Length; i++)
             {
                 string serialName = portName[i];
-                // A port that raises an exception here is treated as free and still listed.
+                // A port that refuses access is treated as used; any other exception leaves it
+                // treated as free and still listed.
                 if (SerialUsed(serialName))
                 {
                     continue;
@@ -549,9 +550,14 @@ namespace FDeviceConnect
                 using (SerialPort existingSerialPort = new SerialPort(serialName))
                 {
                     //如果为真被占用为假则未被占用
-                    bUsed = (existingSerialPort.IsOpen == true);
+                    existingSerialPort.Open();
+                    bUsed = false;
 
                 }
+            }
+            catch (UnauthorizedAccessException)
+            {
+                bUsed = true;
             }
             catch
             {
