@@ -394,6 +394,12 @@ namespace FDeviceConnect
         {
             this.DialogResult = DialogResult.OK;
 
+            if (bwriter != null)
+            {
+                bwriter.Close();
+                bwriter = null;
+            }
+
             if (adcpDevice != null)
             {
                 this.adcpDevice.DataAnalyzer.OnLogInfo -= this.ShowCMDLog;
