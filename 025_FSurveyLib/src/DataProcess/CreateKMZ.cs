@@ -68,10 +68,10 @@ namespace FSurveyLib.DataProcess
                         lg84 = t2.Hmean.ToString("F2");
                     if (strCoods != "")
                     {
-                        strCoods += ",";
+                        strCoods += " ";
                     }
-                    // Each entry is "lon,lat,height " and entries are joined by commas. Only the
-                    // first GNSS fix of a record is used.
+                    // Each entry is "lon,lat,height " and entries are separated by whitespace.
+                    // Only the first GNSS fix of a record is used.
                     strCoods += t1.GNSS[0].Longitude + "," + t1.GNSS[0].Latitude + "," + lg84 + " ";
                 }
                 string strAll = strHead + strCoods + strTail;
@@ -108,7 +108,7 @@ namespace FSurveyLib.DataProcess
                     var str = "";
                     if (strCoods != "")
                     {
-                        strCoods += ",";
+                        strCoods += " ";
                     }
                     strCoods += p.Lng + "," + p.Lat + "," + str + " ";
                 }
@@ -120,9 +120,9 @@ namespace FSurveyLib.DataProcess
                 sw.WriteLine(strAll);
             }
 
-            // The KMZ name comes from the file name alone, without the directory of path. The
+            // The KMZ name comes from the file name of path, placed in the same directory. The
             // written KML file is kept.
-            ZipHelper.AddFileToZip(Path.GetFileNameWithoutExtension(path) + FSurveyLib.Properties.Resources.StrKmz, filePath);
+            ZipHelper.AddFileToZip(Path.Combine(Path.GetDirectoryName(path) ?? "", Path.GetFileNameWithoutExtension(path) + FSurveyLib.Properties.Resources.StrKmz), filePath);
 
             return true;
         }
@@ -256,10 +256,10 @@ namespace FSurveyLib.DataProcess
                             PointNum = 5;
                         }
                         // A zero coordinate counts as "no previous point", so the first point gets
-                        // distance 0. A record without GNSS leaves x and y at 0, and since
-                        // LastX/LastY then become 0, the next located point restarts without
-                        // adding a leg.
-                        if (LastX == 0 || LastY == 0)
+                        // distance 0. A record without GNSS adds no leg and leaves x and y at 0,
+                        // and since LastX/LastY then become 0, the next located point restarts
+                        // without adding a leg.
+                        if (LastX == 0 || LastY == 0 || t3.GNSS.Length == 0)
                         {
                             LastX = x;
                             LastY = y;
