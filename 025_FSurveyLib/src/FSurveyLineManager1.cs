@@ -337,7 +337,8 @@ namespace FSurveyLib
                                 if (VerParams.Count <= 0)
                                 {
                                     FShare.FLog(PublicStrings.verdata_num_0);
-                                    return;
+                                    sf.Close();
+                                    continue;
                                 }
 
                                 line.CurParaSet = (ParaSet)pubPara.Clone();
