@@ -36,11 +36,11 @@ namespace iPCollector.DataStruct
                 return logPath; }
             set => logPath = value; }
         /// <summary>
-        /// filePath is assigned only by StartLog, so Log and ReadLog depend on StartLog having run
-        /// first.
+        /// filePath is assigned by StartLog or by this setter, so Log and ReadLog depend on one of
+        /// them having run first.
         /// </summary>
         public string FilePath { get { return filePath; }
-            set => logPath = value; }
+            set => filePath = value; }
         #endregion
         #region public Methods
         /// <summary>
