@@ -124,6 +124,7 @@ namespace iPCollector.DataStruct
            PageSetupDialog m_Page = new PageSetupDialog();
            if (m_Page.Document == null)
                m_Page.Document = new PrintDocument();
+           m_Page.PageSettings = (PageSettings)PageSetting.Clone();
            // Cancel keeps the previous PageSetting.
            if (m_Page.ShowDialog() == DialogResult.OK) PageSetting = m_Page.PageSettings;
         }
