@@ -85,7 +85,7 @@ namespace iPCollector.DataStruct
                                 index++;
                                 continue;
                             }
-                            if (OriginalData[val - 2] == 0xF7 && OriginalData[val - 1] == 0xE7)
+                            if (OriginalData[index + val - 2] == 0xF7 && OriginalData[index + val - 1] == 0xE7)
                                 return;
                             // The count excludes the two checksum bytes, so the slice is two bytes
                             // longer. For example, a count of 100 takes 102 bytes and moves the
