@@ -36,6 +36,7 @@ namespace solteRio.Connect
         QuadatiaHIFlow hflow;
         private IContainer components;
         QuadatiaWaterLevel levelDevice;
+        bool cancelled;
         public DeviceConnectForm()
         {
         	// Runs before InitializeComponent, because the layout code reads its text and names
@@ -96,8 +97,17 @@ namespace solteRio.Connect
         /// </summary>
         private void DeviceConnect_FormClosing(object sender, FormClosingEventArgs e)
         {
+        	// Cancel closes the child forms and keeps the earlier devices and mode.
+        	if (cancelled)
+        	{
+        		cancelled = false;
+        		CloseForm(adcpSet);
+        		CloseForm(waterLevel);
+        		SetDialogResult(this, DialogResult.Cancel);
+        		return;
+        	}
         	// Reads the flow device before the child forms close, and replaces hflow on every
-        	// close, whether OK or Cancel was used. adcpSet and waterLevel must already exist, or
+        	// close other than Cancel. adcpSet and waterLevel must already exist, or
         	// this throws.
         	hflow = (QuadatiaHIFlow)GetAdcp(adcpSet);
         	// The mode goes into the shared iHFlowSys setting, not this form, so other code sees
@@ -119,8 +129,7 @@ namespace solteRio.Connect
         	// Closing the child forms comes last, so their state has already been read above.
         	CloseForm(adcpSet);
         	CloseForm(waterLevel);
-        	// The result is OK no matter which button closed the dialog, because both buttons only
-        	// call Close.
+        	// The result is OK for every close other than Cancel.
         	SetDialogResult(this, DialogResult.OK);
         }
 
@@ -138,8 +147,8 @@ namespace solteRio.Connect
         /// </summary>
         private void btnCancel_Click(object sender, EventArgs e)
         {
-        	// Cancel takes the same path as OK, so the selected devices are kept and the result is
-        	// still OK.
+        	// Cancel marks the close so the selected devices are not kept and the result is Cancel.
+        	cancelled = true;
         	CloseWindow(this);
         }
 
