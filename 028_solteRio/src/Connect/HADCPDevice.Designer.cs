@@ -361,7 +361,9 @@ namespace solteRio.Connect
         #region 窗体事件
         private void cbBaudRate_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            adcpSetting.BaudRate = (int)cbBaudRate.SelectedItem;
+            int baud;
+            if (cbBaudRate.SelectedItem != null && int.TryParse(cbBaudRate.SelectedItem.ToString(), out baud))
+                adcpSetting.BaudRate = baud;
         }
 
         /// <summary>
