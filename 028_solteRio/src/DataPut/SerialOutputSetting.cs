@@ -551,9 +551,9 @@ namespace solteRio.DataPut
 
             //端口可用判断(检查其他已启用端口的端口号)
             var port = 0;//检查循环记数
-            // Only other ports whose status is true are compared. Status changes only in
-            // SaveSettingInfos, so this sees the state as loaded or last saved, not the other
-            // checkboxes as they stand now.
+            // Only other ports that are switched on are compared. The checkboxes are read as they
+            // stand now; an entry without a checkbox uses its saved status.
+            CheckBox[] _boxes = { cbxPort1, cbxPort2, cbxPort3 };
             while (port < outDataPorts.Length)
             {
                 // The port being checked is skipped, so it never conflicts with itself.
@@ -562,7 +562,7 @@ namespace solteRio.DataPut
                     port++;
                     continue;
                 }
-                if (!outDataPorts[port].status)
+                if (!(port < _boxes.Length ? _boxes[port].Checked : outDataPorts[port].status))
                 {
                     port++;
                     continue;
