@@ -109,9 +109,9 @@ namespace solteRio
             {
                 diameter = this.Width - 15;
             }
-            // Four labels per side, so the range is split into thirds and truncated to an integer.
+            // Four labels per side, so MaxValue is split into thirds and truncated to an integer.
             // Example: 0..90 gives 30 (labels 0, 30, 60, 90), and 0..100 gives 33.
-            intervalValue = (int)((MaxValue - minValue) / 3f);
+            intervalValue = (int)(MaxValue / 3f);
             multiple = diameter / maxSize;
             // Example: a control of 800x500 gives a diameter of 785, which is capped to 371 with
             // multiple 1.0.
