@@ -21,7 +21,7 @@ namespace solteRio.TestSet
         private double pressureSearch;
         /// <summary>
         /// Opens the dialog over a device link. A null link is allowed: the collect, search and set
-        /// handlers then do nothing, but the calibrate handler dereferences it unconditionally.
+        /// handlers then do nothing, and so does the calibrate handler.
         /// </summary>
         public PressureCalibrationForm(QuadatiaHIFlow iflow)
         {
@@ -261,7 +261,7 @@ namespace solteRio.TestSet
                             // The stored value is written into the correction box with three
                             // decimals. The box's own one-decimal limit applies only to typed
                             // keys, not to this assignment.
-                            txtValue.Text = pressureSearch.ToString("0.000");
+                            txtValue.Text = pressureSearch.ToString("0.000", CultureInfo.InvariantCulture);
                         }
                     }
                 }));
@@ -285,7 +285,7 @@ namespace solteRio.TestSet
             }
             // The correction is sent in tenths. For example, 1.5 becomes "15" and -12.7 becomes
             // "-127".
-            strSet = (double.Parse(this.txtValue.Text) * 10).ToString();
+            strSet = ((long)Math.Round(double.Parse(this.txtValue.Text, CultureInfo.InvariantCulture) * 10)).ToString(CultureInfo.InvariantCulture);
 
             //调用SendPressureCalibrationSet()方法，并传入strSet参数，设置当前被校正压力的压力值
             iHFlow.DataAnalyzer.SendPressureCalibrationSet(iHFlow.Comm, strSet);
@@ -294,6 +294,11 @@ namespace solteRio.TestSet
 
         private void btnCalibration_Click(object sender, EventArgs e)
         {
+            if (iHFlow == null)
+            {
+                return;
+            }
+
             if (MessageBox.Show("确定执行校正？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
             {
                 //先取消 OnReceiveCollectStrs、OnReceiveSearchStrs 和 OnPressureCalibration 事件绑定的方法
@@ -318,7 +323,7 @@ namespace solteRio.TestSet
                 this.BeginInvoke(new EventHandler((object e, EventArgs g) =>
                 {
                     //显示当前界面的压力值
-                    txtValue.Text = (pressureCollect - pressureSearch).ToString("0.000");
+                    txtValue.Text = (pressureCollect - pressureSearch).ToString("0.000", CultureInfo.InvariantCulture);
 
                 }));
             }
