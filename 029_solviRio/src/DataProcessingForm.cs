@@ -489,12 +489,12 @@ namespace solviRio
 				int pingNumber = 0;
 				totalRow = 2;
 				bool isFirstOutput = false;
+				List<float> listVelX = new List<float>();
+				List<float> listVelY = new List<float>();
+				List<float> listaverage = new List<float>();
 				for (int i = 0; i < pd0Datalist.Count; i++)
 				{
 					byte[] tempBuff = pd0Datalist[i];
-					List<float> listVelX = new List<float>();
-					List<float> listVelY = new List<float>();
-					List<float> listaverage = new List<float>();
 
 					// Only records starting with 0x7F 0x7F are processed; any other record is
 					// silently skipped.
@@ -622,15 +622,17 @@ namespace solviRio
 							{
 								Console.WriteLine(ex.Message);
 							}
-							// The record's averages go in columns 10-12 of the row at totalRow,
-							// which is not advanced here. With no row written the lists are empty
-							// and Average throws, which the outer handler catches and which ends
-							// the loop.
-							sheet.CreateRow(totalRow).CreateCell(10).SetCellValue(Math.Round(Enumerable.Average(listVelX) * 1000f));
-							sheet.GetRow(totalRow).CreateCell(11).SetCellValue(Math.Round(Enumerable.Average(listVelY) * 1000f));
-							sheet.GetRow(totalRow).CreateCell(12).SetCellValue(Math.Round(Enumerable.Average(listaverage) * 1000f));
 						}
 					}
+				}
+				if (listVelX.Count > 0)
+				{
+					// The averages over all records go in columns 10-12 of the row after the
+					// last data row, which is then counted in totalRow.
+					sheet.CreateRow(totalRow).CreateCell(10).SetCellValue(Math.Round(Enumerable.Average(listVelX) * 1000f));
+					sheet.GetRow(totalRow).CreateCell(11).SetCellValue(Math.Round(Enumerable.Average(listVelY) * 1000f));
+					sheet.GetRow(totalRow).CreateCell(12).SetCellValue(Math.Round(Enumerable.Average(listaverage) * 1000f));
+					totalRow++;
 				}
 			}
 			catch (System.Exception ex)
