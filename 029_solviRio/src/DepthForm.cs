@@ -219,10 +219,11 @@ namespace solviRio
             if (this.IsDisposed)
                 return;
 
-            // The refresh only runs when the unit change arrives from another thread.
+            // On the UI thread the refresh runs directly; from another thread it goes through Invoke.
             if (!this.InvokeRequired)
-                return;
-            this.Invoke(new MethodInvoker(RefreshCurrentLine));
+                RefreshCurrentLine();
+            else
+                this.Invoke(new MethodInvoker(RefreshCurrentLine));
         }
 
         protected override void Dispose(bool disposing)
