@@ -32,6 +32,8 @@ namespace solviRio
             curProperty = new PropertyData();
             flowData = new List<PointF>();
             oriProperty = new PropertyData();
+
+            iHFlowSys.OnUnitTypeChange += new Action(ChangeUnitLabelInfos);
         }
         public FlowDataForm(HSurveyLine line) : this()
         {
