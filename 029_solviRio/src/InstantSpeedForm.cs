@@ -288,19 +288,22 @@ namespace solviRio
 
             // When a user range was applied from the dialog (isX or isDepth false), the computed
             // range is still stored as the original above, but the view keeps the user's range.
-            // MaxX and MaxY are overwritten from curProperty even if only the other axis was
-            // fixed.
+            // Only the axis that was fixed takes its range from curProperty.
             if (!isX || !isDepth)
             {
                 plotViewer1.FixView = true;
 
                 if (!isX)
+                {
                     plotViewer1.MinX = curProperty.MinX;
-                plotViewer1.MaxX = curProperty.MaxX;
+                    plotViewer1.MaxX = curProperty.MaxX;
+                }
 
                 if (!isDepth)
+                {
                     plotViewer1.MinY = curProperty.MinY;
-                plotViewer1.MaxY = curProperty.MaxY;
+                    plotViewer1.MaxY = curProperty.MaxY;
+                }
             }
 
             if (IsHandleCreated)
