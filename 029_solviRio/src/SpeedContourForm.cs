@@ -96,6 +96,11 @@ namespace solviRio
         /// </summary>
         private void SurveyLine_OnCurDataChange(object obj)
         {
+            if (InvokeRequired)
+            {
+                this.Invoke(new Action<object>(SurveyLine_OnCurDataChange), obj);
+                return;
+            }
             line = obj as HSurveyLine;
             if (line == null)
             {
@@ -393,9 +398,10 @@ namespace solviRio
                     {
                         return;
                     }
-                    // This is the position of the matched cell among the cells drawn for this
-                    // ping.
-                    int cellIndex = datas.FindIndex(t => t.Y == singleCell[0].Y);
+                    // This is the velocity index of the matched cell, found by rebuilding each
+                    // cell's top edge the same way GetCell does.
+                    float cellThickness = (float)iHFlowUnit.ChangeLengthUnit(line.HFlowRecordList[index].OriPD0Data.FixedLeader.WaterLayerThickness, iHFlowSys.CurUnit.Lengthunit);
+                    int cellIndex = Array.FindIndex(distList, d => float.Parse(((float)iHFlowUnit.ChangeLengthUnit(d, iHFlowSys.CurUnit.Lengthunit) - cellThickness / 2f).ToString("f3")) == singleCell[0].Y);
 
                     ToolTipData pingTip = new ToolTipData();
                     pingTip.Name = Resources.StrPingNum;
