@@ -89,10 +89,11 @@ namespace solviRio.SystemSet
                 }
                 else
                 {
-                    // The saved command has the form "A a1,a2,a3" as written by WriteValue; three
+
+                    // The saved command has the form "A a1,a2,a3" as written by WriteValue; two
                     // characters are skipped before splitting on commas, and fewer than three
                     // values fall back to 1,1,1.
-                    string[] list = cmd.Substring(3).Split(',');
+                    string[] list = cmd.Substring(2).Split(',');
                     if (list.Length > 2)
                     {
                         this.numA1.Value = decimal.Parse(list[0]);
@@ -381,6 +382,7 @@ namespace solviRio.SystemSet
                 MessageBox.Show(Properties.Resources.StrFileFormatError);
                 return;
             }
+            dgvData.Rows.Clear();
             for (int i = 0; i < data.Rows.Count; i++)
             {
                 double pointNumber = 0;
