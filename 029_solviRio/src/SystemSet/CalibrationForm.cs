@@ -196,12 +196,12 @@ namespace solviRio.SystemSet
                 numEndCell.Value = numEndCell.Minimum;
 
             }
-            // A start above the end pushes the end one past the start rather than lowering the
-            // start. For example, start 5 and end 3 give end 6. That assignment re-enters this
-            // handler, where start is no longer greater, so it stops.
+            // A start above the end pushes the end one past the start, capped at the maximum,
+            // rather than lowering the start. For example, start 5 and end 3 give end 6. That
+            // assignment re-enters this handler, where start is no longer greater, so it stops.
             if (numStartCell.Value > numEndCell.Value)
             {
-                numEndCell.Value = numStartCell.Value + 1;
+                numEndCell.Value = Math.Min(numStartCell.Value + 1, numEndCell.Maximum);
             }
         }
 
