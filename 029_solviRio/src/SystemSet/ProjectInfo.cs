@@ -26,6 +26,7 @@ namespace solviRio.SystemSet
         {
             InitializeComponent();
             InitTreeViewList();//初始化treeview
+            SetLineManager(surveyManager);
         }
 
         private void InitTreeViewList()
@@ -293,7 +294,8 @@ namespace solviRio.SystemSet
                         try
                         {
                             HSurveyLine des = new HSurveyLine(dlg.FileName);
-                            if (des.CreateSurveyFile())
+                            bool created = des.CreateSurveyFile();
+                            if (created)
                             {
                                 //判删起始结束时间
                                 //pd0
@@ -315,7 +317,7 @@ namespace solviRio.SystemSet
                                 des.Surveyfile.Close();
                                 des.Surveyfile = null;
                             }
-                            MessageBox.Show(Resources.strFileSaveCompleted);
+                            MessageBox.Show(created ? Resources.strFileSaveCompleted : Resources.strFileSaveFailed);
                         }
                         catch (Exception)
                         {
