@@ -136,13 +136,17 @@ namespace solviRio.SystemSet
             //通过上述路径创建一个控制配置类
             iHCollector.DataStruct.iHFlowSys.ProjectConfig = new iHCollector.DataStruct.pgmDataStruct.ConfigXML(wnewFile);
             // CurProjectPath and CurrentProjectPath switch to the new project only when the file
-            // is created. The storage and naming settings below are applied either way.
+            // is created. If creation fails the dialog stays open and no settings are applied.
             if (iHCollector.DataStruct.iHFlowSys.ProjectConfig.CreateProjectFile())
             {
                 FCollector.DataStruct.IFlowSys.CurProjectPath = wnewFile;
                 FCollector.DataStruct.IFlowSys.CurrentProjectPath = Path.Combine(filePath, projectName);
                 //保存
                 SaveProjectFile(wnewFile);
+            }
+            else
+            {
+                return;
             }
 
             //存储方式 - 整编处理
