@@ -366,6 +366,8 @@ namespace solviRio
             DisplayLineData temperature = new DisplayLineData();
             DisplayLineData transducerDraft = new DisplayLineData();
 
+            lock (lockData)
+            {
             this.pitchData.Clear();
             this.rollData.Clear();
             this.xVelData.Clear();
@@ -468,6 +470,7 @@ namespace solviRio
                     currvalue = (float)iHFlowUnit.ChangeLengthUnit(currvalue, iHFlowSys.CurUnit.Lengthunit);
                     this.transducerDraftData.Add(new PointF((float)(index + 0.5), currvalue));
                 }
+            }
             }
 
             //写入各个数据
