@@ -349,8 +349,7 @@ namespace FProjectTask
             // started elsewhere once the task status reads calculating.
             thread = new Thread(()=>
                 {
-                    fm.Close();
-                    this.Close();
+                    this.BeginInvoke(new MethodInvoker(delegate { fm.Close(); this.Close(); }));
                 });
             // The worker takes the UI thread's cultures so that any localized text it produces
             // matches the rest of the window.
@@ -473,8 +472,7 @@ namespace FProjectTask
             SurveyManager.CurrentLine.BackPara = (ParaSet)this.SurveyManager.CurrentLine.CurParaSet.Clone();
             thread = new Thread(()=>
                 {
-                    fm.Close();
-                    this.Close();
+                    this.BeginInvoke(new MethodInvoker(delegate { fm.Close(); this.Close(); }));
                 });
             thread.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
             thread.CurrentCulture = Thread.CurrentThread.CurrentCulture;
@@ -509,6 +507,7 @@ namespace FProjectTask
             screenSet.btOK_Click(sender, e);
             threshlodSet.btOK_Click(sender, e);
             coefficientSet.btOK_Click(sender, e);
+            IFlowSys.IFowTask.ParaSet = (ParaSet)SurveyManager.CurrentLine.BackPara.Clone();
             IFlowSys.IFowTask.Closedloop.OptPara = new OptPara(1);
             IFlowSys.IFowTask.SurveyStatus = SurveyStatusType.calculating;
             IFlowSys.SetEdgeFlag = 0;
@@ -520,8 +519,7 @@ namespace FProjectTask
             threshlodSet.ApplyAllThresholdSet();
             thread = new System.Threading.Thread(()=>
                 {
-                    fm.Close();
-                    this.Close();
+                    this.BeginInvoke(new MethodInvoker(delegate { fm.Close(); this.Close(); }));
                 });
             thread.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
             thread.CurrentCulture = Thread.CurrentThread.CurrentCulture;
