@@ -265,9 +265,9 @@ namespace FProjectTask
             {
                 filePath = IFlowSys.FileHistoryPath;
             }
-            // The folder is created before it is shown, so the path text box and file preview
-            // always point to an existing directory.
-            if (!Directory.Exists(filePath))
+            // A non-empty folder is created before it is shown, so the path text box and file
+            // preview point to an existing directory.
+            if (filePath != "" && !Directory.Exists(filePath))
             {
                 Directory.CreateDirectory(filePath);
             }
