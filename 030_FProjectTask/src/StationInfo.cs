@@ -321,9 +321,8 @@ namespace FProjectTask
                     // decimal separator.
                     IFlowSys.IFowTask.measureEnvironment.WaterLevel[0] = Convert.ToSingle(lastConfig.LoadLastPara(null, "LastPara", "StartWaterLevel"));
                     IFlowSys.IFowTask.measureEnvironment.WaterLevel[1] = Convert.ToSingle(lastConfig.LoadLastPara(null, "LastPara", "EndWaterLevel"));
-                    // Only the text fields and the date are pushed back to the controls. The two
-                    // water-level boxes keep their current values even though WaterLevel was just
-                    // replaced.
+                    // The text fields, the date and the two water-level boxes are pushed back to
+                    // the controls.
                     textStationName.Text = IFlowSys.IFowTask.measureSiteInfo.SiteName;
                     textStationNum.Text = IFlowSys.IFowTask.measureSiteInfo.SiteNumber;
                     // The date gets the same fallback as in the constructor: an unparseable date
@@ -355,6 +354,8 @@ namespace FProjectTask
                     textUnit1.Text = IFlowSys.IFowTask.measureSiteInfo.AffiliationUnit;
                     tbxWeather.Text = IFlowSys.IFowTask.measureEnvironment.Weather;
                     tbxWind.Text = IFlowSys.IFowTask.measureEnvironment.Wind;
+                    numStartWaterLevel.Value = (decimal)IFlowSys.IFowTask.measureEnvironment.WaterLevel[0];
+                    numEndWaterLevel.Value = (decimal)IFlowSys.IFowTask.measureEnvironment.WaterLevel[1];
                 }
             }
             finally
