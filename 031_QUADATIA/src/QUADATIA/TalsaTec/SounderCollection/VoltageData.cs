@@ -98,7 +98,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
                     if (data[3] == 0xaa)
                     {
                         byte[] buffer1 = new byte[] { data[12], data[13], data[14], data[15] };
-                        this.m_BatteryVoltage = double.Parse(Encoding.ASCII.GetString(buffer1));
+                        this.m_BatteryVoltage = double.Parse(Encoding.ASCII.GetString(buffer1), System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else
                     {
