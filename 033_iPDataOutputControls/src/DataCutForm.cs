@@ -87,9 +87,9 @@ namespace iPDataOutput.Controls
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(this.txtResultPath.Text));
             }
-            // FileMode.Append keeps whatever the target file already holds and adds the selected
-            // records after it, so cutting twice into the same file stacks both ranges.
-            using (FileStream bstream = new FileStream(this.txtResultPath.Text, FileMode.Append))
+            // FileMode.Create replaces whatever the target file already holds, so the file ends up
+            // with only the selected records.
+            using (FileStream bstream = new FileStream(this.txtResultPath.Text, FileMode.Create))
             {
                 BinaryWriter bw = new BinaryWriter(bstream);
                 // This uses the records loaded when the source path last changed; if the box was
@@ -125,8 +125,12 @@ namespace iPDataOutput.Controls
             line = new iPSurveyLine();
             line.FilePath = this.txtOriPath.Text;
             line.ReadSurveyLine(line.FilePath);
+            if (line.ResultDatas.Count == 0)
+            {
+                return;
+            }
             // These take the first and last record as the lowest and highest numbers, which relies
-            // on the records being in ascending order; an empty file makes index 0 throw.
+            // on the records being in ascending order; an empty file returns before this point.
             int minPingNum = (int)line.ResultDatas[0].VariableLeader.PingNum;
             int maxPingNum = (int)line.ResultDatas[line.ResultDatas.Count - 1].VariableLeader.PingNum;
             labTip.Text = Resources.strTipContent1 + line.ResultDatas.Count.ToString() + Resources.strTipContent2 + minPingNum.ToString() + "~" + maxPingNum.ToString();
