@@ -129,8 +129,13 @@ namespace FCollector.Controls
 
         private void AutoCloseMessageBox_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Every close request is cancelled, so the form is only hidden and the same instance
-            // can be shown again.
+            // Close requests other than application exit or system shutdown are cancelled, so the
+            // form is only hidden and the same instance can be shown again.
+            if (e.CloseReason == CloseReason.ApplicationExitCall || e.CloseReason == CloseReason.WindowsShutDown)
+            {
+                timer.Stop();
+                return;
+            }
             e.Cancel = true;
             this.Hide();
         }
