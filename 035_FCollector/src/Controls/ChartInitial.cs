@@ -187,8 +187,8 @@ namespace FCollector.Controls
                 new ElementPosition(74f, 95f, 15f, 5f),
                 new ElementPosition(85f, 95f, 15f, 5f)
             };
-            // Positions are applied only when the legend count equals the length of this array.
-            // With any other count, no legend is moved.
+            // Positions are applied to the first legends, one per entry of this array, when at
+            // least that many legends exist. With fewer legends, no legend is moved.
             SetLegendPosition(chart, legendPositions);
             // The plot area spans Y 5 to 92. This leaves the band above it for the title at Y 3
             // and the band below it for the legends at Y 95.
@@ -399,7 +399,7 @@ namespace FCollector.Controls
             // An ElementPosition[] can be read through object[] because reference arrays are
             // covariant.
             object[] positions = (object[])elementPosition;
-            if (target.Legends.Count != positions.Length)
+            if (target.Legends.Count < positions.Length)
             {
                 return;
             }
