@@ -93,11 +93,12 @@ namespace FCollector.Controls
                 }
             }
 
-            // Y always scales by Height, even when X used Width1; Height1 is never read here.
-            Min.Y = (int)(RatioMinY * Height);
+            // Y scales by Height for ChartType 0 and by Height1 otherwise, matching the width used for X.
+            int h = ChartType == 0 ? Height : Height1;
+            Min.Y = (int)(RatioMinY * h);
             // Example: Height 449 gives MinY (int)(0.91537 * 449) = 411 and MaxY (int)(0.93096 *
             // 449) = 418.
-            Max.Y = (int)(RatioMaxY * Height);
+            Max.Y = (int)(RatioMaxY * h);
 
             p[0] = Min;
             p[1] = Max;
