@@ -302,6 +302,7 @@ namespace FCollector.Controls
                                 if (startChartAxis.X >= area.AxisX.Minimum && startChartAxis.X <= area.AxisX.Maximum)
                                 {
                                     area.AxisX.Minimum = Math.Round(startChartAxis.X, 2);
+                                    area.AxisX2.Minimum = Math.Round(startChartAxis2.X, 2);
                                     isExeChange = true;
                                     isModifyImage = true;
                                 }
@@ -314,6 +315,7 @@ namespace FCollector.Controls
                                 if (endChartAxis.X >= area.AxisX.Minimum && endChartAxis.X <= area.AxisX.Maximum)
                                 {
                                     area.AxisX.Maximum = Math.Round(endChartAxis.X, 2);//设置x轴范围
+                                    area.AxisX2.Maximum = Math.Round(endChartAxis2.X, 2);
                                     isExeChange = true;
                                     isModifyImage = true;
                                 }
