@@ -103,7 +103,7 @@ namespace FCollector.Controls
                 // Tag holds the DockStyle recorded when the viewer was added. A viewer whose Tag
                 // is not a DockStyle makes this cast throw.
                 DockStyle style = (DockStyle)viewer.Tag;
-                if (style != DockStyle.Fill)
+                if (style != DockStyle.Fill && style != DockStyle.None)
                 {
                     Splitter splitter = new Splitter();
                     splitter.Dock = style;
@@ -169,6 +169,11 @@ namespace FCollector.Controls
             // viewer was not the current one. An empty list leaves CurrentViewer unchanged.
             if (this.m_ViewerList.Count > 0)
             {
+                if (this.CurrentViewer != null && this.CurrentViewer != this.m_ViewerList[0])
+                {
+                    this.CurrentViewer.Checked = false;
+                }
+
                 this.CurrentViewer = this.m_ViewerList[0];
                 this.CurrentViewer.Checked = true;
             }
