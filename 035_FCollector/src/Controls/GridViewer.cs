@@ -273,9 +273,11 @@ namespace FCollector.Controls
             var dataRow = data.rowDataArray;
             foreach (var row in dataRow)
             {
-                // Each row is added as a two-value array, true followed by the row itself, so the
-                // table needs at least two columns to accept it.
-                table.Rows.Add(true, row);
+                // Each row's values are spread across the table's columns.
+                if (row != null)
+                {
+                    table.Rows.Add(row);
+                }
             }
 
             DataSource = table;
