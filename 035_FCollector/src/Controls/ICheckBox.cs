@@ -476,11 +476,11 @@ namespace FCollector.Controls
                 else
                 {
                     // 绘制不可用状态图片
-                    if (!Checked)
+                    if (!Checked && btnMouseNormalImage != null)
                         bitmap = btnMouseNormalImage;
                     // The copy is grayed so the stored button image is not changed. The Image
                     // property copy below is grayed in the same way.
-                    using (Bitmap grayBmp = bitmap.Clone() as Bitmap)
+                    using (Bitmap grayBmp = new Bitmap(bitmap))
                     {
                         GrayImage(grayBmp);
                         g.DrawImage(grayBmp, boxRect,
@@ -502,7 +502,7 @@ namespace FCollector.Controls
                 }
                 else
                 {
-                    using (Bitmap img = Image.Clone() as Bitmap)
+                    using (Bitmap img = new Bitmap(Image))
                     {
                         GrayImage(img);
                         g.DrawImage(img, img_bound, new Rectangle(Point.Empty, img.Size), GraphicsUnit.Pixel);
@@ -557,9 +557,8 @@ namespace FCollector.Controls
             pevent.Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
             pevent.Graphics.PixelOffsetMode = PixelOffsetMode.HighQuality;
 
-            // In button mode the image and text fill the clip rectangle. A partial invalidation
-            // therefore scales them into just that region.
-            Rectangle clipRect = pevent.ClipRectangle;
+            // In button mode the image and text fill the whole client area.
+            Rectangle clipRect = ClientRectangle;
 
             if (Appearance == Appearance.Button)
             {
