@@ -77,7 +77,7 @@ namespace FCollector.Controls
             {
                 for (int i = 0; i < Groups.Count; i++)
                 {
-                    if (Groups[i].Tag.ToString() == "Collapse")
+                    if (Groups[i].Tag != null && Groups[i].Tag.ToString() == "Collapse")
                     {
                         // Only groups tagged "Collapse" are sent a state, and each one is retagged
                         // so clicks and menu actions agree.
@@ -94,9 +94,9 @@ namespace FCollector.Controls
             {
                 for (int i = 0; i < Groups.Count; i++)
                 {
-                    // Only groups tagged "Extend" are collapsed. Groups with other Tags keep their
-                    // current state.
-                    if (Groups[i].Tag.ToString() == "Extend")
+                    // Only groups tagged "Extend", or not tagged yet, are collapsed. Groups with
+                    // other Tags keep their current state.
+                    if (Groups[i].Tag == null || Groups[i].Tag.ToString() == "Extend")
                     {
                         SetGroupCollapseEx(i, GroupState.COLLAPSED | GroupState.COLLAPSIBLE);
                         Groups[i].Tag = "Collapse";
@@ -110,9 +110,9 @@ namespace FCollector.Controls
             for (int i = 0; i < Groups.Count; i++)
             {
                 LVGROUP group = new LVGROUP();
-                // The group id is taken to be the loop index, so this assumes ids follow the order
-                // of Groups.
-                group.iGroupId = i;
+                // The group id is read from the group itself, because native ids do not follow the
+                // order of Groups.
+                group.iGroupId = GetGroupId(Groups[i]);
                 // cbSize is the managed size of LVGROUP, and it must be set before the struct is
                 // copied to native memory, because the native side reads it from there.
                 group.mask = 0x00000004;
@@ -123,7 +123,7 @@ namespace FCollector.Controls
                 {
                     pGroup = Marshal.AllocHGlobal(group.cbSize);
                     Marshal.StructureToPtr(group, pGroup, false);
-                    SendMessage(Handle, LVM_SETGROUPINFO, i, pGroup);
+                    SendMessage(Handle, LVM_SETGROUPINFO, group.iGroupId, pGroup);
                 }
                 catch (Exception ex)
                 {
@@ -137,6 +137,11 @@ namespace FCollector.Controls
                     Marshal.FreeHGlobal(pGroup);
                 }
             }
+        }
+        private int GetGroupId(ListViewGroup grp)
+        {
+            PropertyInfo prop = typeof(ListViewGroup).GetProperty("ID", BindingFlags.NonPublic | BindingFlags.Instance);
+            return prop != null ? (int)prop.GetValue(grp, null) : Groups.IndexOf(grp);
         }
         // 접혀지도록 하는 그룹에 대하여
         public void SetGroupCollapseEx(int id, GroupState groupState)
