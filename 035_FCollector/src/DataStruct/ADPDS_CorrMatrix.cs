@@ -32,7 +32,7 @@ namespace FCollector.DataStruct
     {
         public float[] Value;
         public string dataName { get; private set; }
-        private bool isEmpty;
+        private bool isEmpty = true;
         public bool IsEmpty
         {
             get { return isEmpty; }
