@@ -381,7 +381,7 @@ namespace FCollector.DataStruct
             double v = 2.766 * (((cellcount + 1) * ws) + wf) / 1500d;
             // The round trip through "f3" text rounds v to three decimals before the caps are
             // applied.
-            v = Convert.ToSingle(v.ToString("f3"));
+            v = Convert.ToDouble(v.ToString("f3"));
 
             if (type == DeviceType.RP9)
             {
