@@ -39,6 +39,7 @@ namespace FCollector.DataStruct
                 // read throws and the parse fails.
                 int Count = Data[5];
                 Int16 last = -1;
+                sectionList.Clear();
                 for (int i = 0; i < Count; i++)
                 {
                     Int16 strVal = BitConverter.ToInt16(Data, 6 + i * 2);
@@ -47,8 +48,8 @@ namespace FCollector.DataStruct
                     // Negative offsets are dropped because last starts at -1.
                     if (strVal > last)
                     {
-                        // sectionList is never cleared, so calling Analysis again on the same
-                        // instance appends to the earlier results.
+                        // sectionList is cleared at the start of each parse, so it holds only
+                        // the offsets of the current block.
                         sectionList.Add(strVal);
                         last = strVal;
                     }
