@@ -194,8 +194,8 @@ namespace FCollector.DataStruct
             try
             {
                 // A sentence carrying '*' passes only when DataVerification accepts it, and
-                // DataVerification only accepts text containing "!AIVDM". Sentences without '*'
-                // skip verification.
+                // DataVerification accepts text containing "!AIVDM" or starting with '$'. Sentences
+                // without '*' skip verification.
                 if (content.Contains('*') && !DataVerification(content))
                     return false;
 
@@ -271,7 +271,7 @@ namespace FCollector.DataStruct
 
                     return true;
                 }
-                else if (content.StartsWith("$GPRMC") || content.StartsWith("$GNRMC") || content.StartsWith("$BDRMC"))
+                else if (content.StartsWith("$GPVTG") || content.StartsWith("$GNVTG") || content.StartsWith("$BDVTG"))
                 {
                     var fmprmcs = default(string[]);
 
@@ -356,7 +356,7 @@ namespace FCollector.DataStruct
         {
             string[] arry = default(string[]);
 
-            if (Message.Contains("!AIVDM"))
+            if (Message.Contains("!AIVDM") || Message.StartsWith("$"))
             {
                 //分解数据
                 arry = Message.Split('*');
@@ -369,7 +369,7 @@ namespace FCollector.DataStruct
                 string YZ = default(string);
 
                 // The checksum covers the text after the leading character up to '*'.
-                if (arry[0].Contains("!AIVDM"))
+                if (arry[0].Contains("!AIVDM") || arry[0].StartsWith("$"))
                     YZCalcStr = arry[0].Substring(1, arry[0].Length - 1);
                 else
                     return false;
