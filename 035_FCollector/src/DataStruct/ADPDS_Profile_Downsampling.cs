@@ -47,12 +47,11 @@ namespace FCollector.DataStruct
                             int st = i * 2 + 2;
                             // Raw Int16 values are in hundredths, so 1234 becomes 12.34.
                             cellStruct.Cell1 = BitConverter.ToInt16(this.Data, st) / 100.0f;
-                            // Channel offsets step by Count bytes, not Count*2. Reads run past the
-                            // buffer unless it is long enough for that layout, and any throw ends
-                            // in false.
-                            cellStruct.Cell2 = BitConverter.ToInt16(this.Data, st + this.Count) / 100.0f;
-                            cellStruct.Cell3 = BitConverter.ToInt16(this.Data, st + this.Count * 2) / 100.0f;
-                            cellStruct.Cell4 = BitConverter.ToInt16(this.Data, st + this.Count * 3) / 100.0f;
+                            // Channel offsets step by Count*2 bytes, one Int16 per cell in each
+                            // channel, and any throw ends in false.
+                            cellStruct.Cell2 = BitConverter.ToInt16(this.Data, st + this.Count * 2) / 100.0f;
+                            cellStruct.Cell3 = BitConverter.ToInt16(this.Data, st + this.Count * 4) / 100.0f;
+                            cellStruct.Cell4 = BitConverter.ToInt16(this.Data, st + this.Count * 6) / 100.0f;
                             EchoSamplingList.Add(cellStruct);
                             i++;
                         }
