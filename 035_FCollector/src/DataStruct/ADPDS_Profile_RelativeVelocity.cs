@@ -77,6 +77,7 @@ namespace FCollector.DataStruct
                     {
                         return false;
                     }
+                    velocityList?.Clear();
 
                     do
                     {
@@ -93,8 +94,8 @@ namespace FCollector.DataStruct
                         item.Cell3 = BitConverter.ToInt16(Data, index) / 1000f;
                         index += 2;
                         item.Cell4 = BitConverter.ToInt16(Data, index) / 1000f;
-                        // The list is created on first use and never cleared here, so calling
-                        // Analysis again on the same object appends to the cells already held.
+                        // The list is created on first use; Analysis clears it before each new
+                        // record, so cells from an earlier record are not kept.
                         if (velocityList == null)
                         {
                             velocityList = new List<DepthCellStruct>();
@@ -155,6 +156,7 @@ namespace FCollector.DataStruct
                     {
                         return false;
                     }
+                    velocityList?.Clear();
 
                     do
                     {
@@ -256,6 +258,7 @@ namespace FCollector.DataStruct
                     {
                         return false;
                     }
+                    velocityList?.Clear();
 
                     do
                     {
@@ -350,6 +353,7 @@ namespace FCollector.DataStruct
                     {
                         return false;
                     }
+                    velocityList?.Clear();
 
                     do
                     {
