@@ -49,6 +49,7 @@ namespace FCollector.DataStruct
                 {
                     return false;
                 }
+                velocityList.Clear();
 
                 for (int k = 0; k < WaterLayerCount; k++)
                 {
@@ -63,9 +64,9 @@ namespace FCollector.DataStruct
                     depthCell.Cell3 = BitConverter.ToInt16(Data, j) / 1000.0f;
                     j += 2;
                     depthCell.Cell4 = BitConverter.ToInt16(Data, j) / 1000.0f;
-                    // Cells are appended to the existing list and it is never cleared here, so
-                    // velocityList must be non-null before parsing. Cells from a second parse are
-                    // added after those from an earlier one.
+                    // Cells are appended to the existing list, so velocityList must be non-null
+                    // before parsing. The list is emptied before each record is decoded, so it
+                    // holds only the cells of the current record.
                     velocityList.Add(depthCell);
                 }
 
@@ -98,6 +99,7 @@ namespace FCollector.DataStruct
                 {
                     return false;
                 }
+                velocityList.Clear();
 
                 for (int j = 0; j < WaterLayerCount; j++)
                 {
@@ -157,6 +159,7 @@ namespace FCollector.DataStruct
                 {
                     return false;
                 }
+                velocityList.Clear();
 
                 for (int j = 0; j < WaterLayerCount; j++)
                 {
@@ -215,6 +218,7 @@ namespace FCollector.DataStruct
                 {
                     return false;
                 }
+                velocityList.Clear();
 
                 for (int j = 0; j < WaterLayerCount; j++)
                 {
