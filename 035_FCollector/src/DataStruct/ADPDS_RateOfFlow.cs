@@ -1275,9 +1275,9 @@ namespace FCollector.DataStruct
                     fr.reference = ReferType.Bottom;
                     break;
             }
-            // Masking with 8 gives only 0 or 8, so neither case 1 nor case 2 matches and
-            // depthReference always ends up as BottomDepth.
-            tmp = data[0] & 8;
+            // The two bits of byte 20 starting at bit 3 select the depth reference. Value 0 and
+            // any other unlisted value fall back to BottomDepth.
+            tmp = (data[0] >> 3) & 3;
             switch (tmp)
             {
                 case 1:
