@@ -786,6 +786,7 @@ namespace FCollector.DataStruct
             tmp.FixedLeader = FixedLeader;
             tmp.VariableLeader = VariableLeader;
             tmp.RelativeVelocity = RelativeVelocity;
+            tmp.RelativeVelocityADD = RelativeVelocityADD;
             tmp.Relevance = Relevance;
             tmp.EchoIntensity = EchoIntensity;
             tmp.Availability = Availability;
