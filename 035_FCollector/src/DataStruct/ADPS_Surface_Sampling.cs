@@ -66,9 +66,9 @@ namespace FCollector.DataStruct
                             DepthCellStruct depthCell = new DepthCellStruct();
                             // Raw values are in hundredths, so a raw value of 250 becomes 2.5.
                             depthCell.Cell1 = BitConverter.ToInt16(Data, int16) / 100f;
-                            depthCell.Cell2 = BitConverter.ToInt16(Data, int16 + Count) / 100f;
-                            depthCell.Cell3 = BitConverter.ToInt16(Data, int16 + Count * 2) / 100f;
-                            depthCell.Cell4 = BitConverter.ToInt16(Data, int16 + Count * 3) / 100f;
+                            depthCell.Cell2 = BitConverter.ToInt16(Data, int16 + Count * 2) / 100f;
+                            depthCell.Cell3 = BitConverter.ToInt16(Data, int16 + Count * 4) / 100f;
+                            depthCell.Cell4 = BitConverter.ToInt16(Data, int16 + Count * 6) / 100f;
 
                             // The list is appended to and not cleared, so parsing again on the
                             // same instance adds to the earlier results.
