@@ -207,6 +207,7 @@ namespace FCollector.DataStruct
             msi.AffiliationUnit = AffiliationUnit;
             msi.WaterSystem = WaterSystem;
             msi.RiverName = RiverName;
+            msi.MeasureUnit = MeasureUnit;
             msi.Note = Note;
             return msi;
         }
@@ -479,6 +480,7 @@ namespace FCollector.DataStruct
             msb.DepthRatio = DepthRatio;
             msb.ExterHeading = ExterHeading;
             msb.GPSMethod = GPSMethod;
+            msb.EComFlag = EComFlag;
             msb.GPSTimeDelay = GPSTimeDelay;
             msb.NorthDirect = NorthDirect;
             msb.Reference = Reference;
@@ -656,6 +658,7 @@ namespace FCollector.DataStruct
             msb.BottomUp = BottomUp;
             msb.BtmFltrDep = BtmFltrDep;
             msb.DepthFliter = DepthFliter;
+            msb.WeighDepth = WeighDepth;
             msb.Compensation = Compensation;
             msb.WaterDepthSmooth = WaterDepthSmooth;
             msb.FishStr = FishStr;
