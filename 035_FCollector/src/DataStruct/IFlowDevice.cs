@@ -48,6 +48,8 @@ namespace FCollector.DataStruct
             ds.Settings = (PortSettings)this.Settings.Clone();
             ds.DeviceType = this.DeviceType;
             ds.FormatName = this.FormatName;
+            ds.IP = this.IP;
+            ds.PortNumber = this.PortNumber;
             return ds;
         }
 
