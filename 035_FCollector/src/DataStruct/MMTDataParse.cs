@@ -275,7 +275,7 @@ namespace FCollector.DataStruct
             IFlowSys.IFowTask.ParaSet.Topmethod = int.Parse(GetTextFromNode(dischaNode, "TopMethod"));
             IFlowSys.IFowTask.ParaSet.Btmmethod = int.Parse(GetTextFromNode(dischaNode, "BottomMethod"));
             IFlowSys.IFowTask.ParaSet.CoeffTop = double.Parse(GetTextFromNode(dischaNode, "TopExponent"));
-            IFlowSys.IFowTask.ParaSet.CoeffBtm = double.Parse(GetTextFromNode(dischaNode, "TopExponent"));
+            IFlowSys.IFowTask.ParaSet.CoeffBtm = double.Parse(GetTextFromNode(dischaNode, "BottomExponent"));
             IFlowSys.IFowTask.ParaSet.Deltopcell = int.Parse(GetTextFromNode(dischaNode, "TopCellIndex"));
             IFlowSys.IFowTask.ParaSet.Delbtmcell = int.Parse(GetTextFromNode(dischaNode, "BottomCellIndex"));
             IFlowSys.IFowTask.ParaSet.Alpha[0] = float.Parse(GetTextFromNode(dischaNode, "TopErrorCoefficient"));
@@ -363,13 +363,13 @@ namespace FCollector.DataStruct
             IFlowSys.IFowTask.ParaSet.Dist[0] = float.Parse(GetTextFromNode((XmlElement)edgeNode.GetElementsByTagName("EdgesSetup")[0], "StartDistance"));
 
             string sLeft = GetTextFromNode((XmlElement)edgeNode.GetElementsByTagName("EdgesSetup")[0], "LeftDistance");
-            // Leftstart is left untouched for any other value. It then keeps whatever an earlier
-            // section or prior setting stored.
+            // Leftstart is set to 0 for any other value, so it never carries over from an earlier
+            // section or prior setting.
             if (sLeft == "TRUE")
             {
                 IFlowSys.IFowTask.ParaSet.Leftstart = 1;
             }
-            else if (sLeft == "停止测验")
+            else
             {
                 IFlowSys.IFowTask.ParaSet.Leftstart = 0;
             }
