@@ -167,14 +167,14 @@ namespace FCollector.DataStruct
                 m_MMTFile.SelectSingleNode("MMT").AppendChild(siteInfo);
             }
             IFlowSys.IFowTask.measureSiteInfo.SiteName = siteInfo.SelectSingleNode("Name").InnerText;
-            IFlowSys.IFowTask.measureSiteInfo.Note = siteInfo.SelectSingleNode("Measure_site").InnerText;
+            IFlowSys.IFowTask.measureSiteInfo.Note = siteInfo.SelectSingleNode("Note").InnerText;
             IFlowSys.IFowTask.measureSiteInfo.Province = siteInfo.SelectSingleNode("Province").InnerText;
-            IFlowSys.IFowTask.measureSiteInfo.Conty = siteInfo.SelectSingleNode("City").InnerText;
-            IFlowSys.IFowTask.measureSiteInfo.AffiliationUnit = siteInfo.SelectSingleNode("Affiliation_Unit").InnerText;
+            IFlowSys.IFowTask.measureSiteInfo.Conty = siteInfo.SelectSingleNode("County").InnerText;
+            IFlowSys.IFowTask.measureSiteInfo.AffiliationUnit = siteInfo.SelectSingleNode("Unit").InnerText;
             IFlowSys.IFowTask.measureSiteInfo.Country = siteInfo.SelectSingleNode("Country").InnerText;
             IFlowSys.IFowTask.measureSiteInfo.RiverName = siteInfo.SelectSingleNode("River_name").InnerText;
-            IFlowSys.IFowTask.measureSiteInfo.MeasureNum = siteInfo.SelectSingleNode("Measure_Num").InnerText;
-            IFlowSys.IFowTask.measureSiteInfo.MeasureDate = siteInfo.SelectSingleNode("Measure_Date").InnerText;
+            IFlowSys.IFowTask.measureSiteInfo.MeasureNum = siteInfo.SelectSingleNode("Measure_num").InnerText;
+            IFlowSys.IFowTask.measureSiteInfo.MeasureDate = siteInfo.SelectSingleNode("Measure_date").InnerText;
         }
         public void LoadMMTCommd(string filePath)
         {
@@ -205,7 +205,7 @@ namespace FCollector.DataStruct
             transect.SelectSingleNode(path + "Transect_Enabled").InnerText = "True";
             path = "Edge_Left/";
             transect.SelectSingleNode(path + "Distance_Left").InnerText = "0.00";
-            path = "GPSParas/";
+            path = "Transect_Paras/GPSParas/";
             transect.SelectSingleNode(path + "TrackDadcp").InnerText = "0.00";
             path = "Edge_Right/";
             transect.SelectSingleNode(path + "Distance_Right").InnerText = "0.00";
@@ -419,10 +419,10 @@ namespace FCollector.DataStruct
 
         private void WriteQA_QC_Data()
         {
-            // Works directly on the loaded QA_QC template. The Discharge_Check pattern is saved
+            // Works on a copy of the loaded QA_QC template. The Discharge_Check pattern is saved
             // before RemoveAll clears the node, which also removes its attributes. Later steps
             // copy from that saved pattern.
-            XmlNode wqaqc = m_QA_QC.SelectSingleNode("MMT/QA_QC");
+            XmlNode wqaqc = m_QA_QC.SelectSingleNode("MMT/QA_QC").Clone();
             XmlNode discharge_data = wqaqc.SelectSingleNode("Discharge_Data");
             XmlNode template = discharge_data.SelectSingleNode("Discharge_Check");
             discharge_data.RemoveAll();
