@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Xml;
 
@@ -169,18 +170,18 @@ namespace FCollector.DataStruct
             ps.Btmfltrdep = StringToBtmFltrDep(IFlowSys.IFowTask.meaScreenConfig.BtmFltrDep);
             ps.Reference = (int)GetReference(IFlowSys.IFowTask.meaSystemConfig.Reference);
             ps.Gpsmethod = StringToGPSMethod(IFlowSys.IFowTask.meaSystemConfig.GPSMethod);
-            // Convert.ToSingle and float.Parse use the current culture. A file written with "."
-            // decimals can fail or misread on a system that uses "," as the decimal separator.
-            ps.Dadcp = Convert.ToSingle(IFlowSys.IFowTask.meaSystemConfig.ADCPDepth);
+            // These numbers are read with the invariant culture, so "." decimals parse the same
+            // on every system.
+            ps.Dadcp = Convert.ToSingle(IFlowSys.IFowTask.meaSystemConfig.ADCPDepth, CultureInfo.InvariantCulture);
             // An empty projection angle is treated as 0 instead of throwing. The error, limit and
             // fish-strength thresholds below follow the same rule.
-            ps.Angle = IFlowSys.IFowTask.meaFlowConfig.ProjAngel == "" ? 0f : Convert.ToSingle(IFlowSys.IFowTask.meaFlowConfig.ProjAngel);
-            ps.Dist[0] = float.Parse(IFlowSys.IFowTask.meaShoreSideConfig.LeftDistance);
-            ps.Dist[1] = float.Parse(IFlowSys.IFowTask.meaShoreSideConfig.RightDistance);
+            ps.Angle = IFlowSys.IFowTask.meaFlowConfig.ProjAngel == "" ? 0f : Convert.ToSingle(IFlowSys.IFowTask.meaFlowConfig.ProjAngel, CultureInfo.InvariantCulture);
+            ps.Dist[0] = float.Parse(IFlowSys.IFowTask.meaShoreSideConfig.LeftDistance, CultureInfo.InvariantCulture);
+            ps.Dist[1] = float.Parse(IFlowSys.IFowTask.meaShoreSideConfig.RightDistance, CultureInfo.InvariantCulture);
             // The shore type text is converted directly to a float coefficient, so left_type and
             // right_type must hold numbers, not names.
-            ps.Alpha[0] = Convert.ToSingle(IFlowSys.IFowTask.meaShoreSideConfig.LeftType);
-            ps.Alpha[1] = Convert.ToSingle(IFlowSys.IFowTask.meaShoreSideConfig.RightType);
+            ps.Alpha[0] = Convert.ToSingle(IFlowSys.IFowTask.meaShoreSideConfig.LeftType, CultureInfo.InvariantCulture);
+            ps.Alpha[1] = Convert.ToSingle(IFlowSys.IFowTask.meaShoreSideConfig.RightType, CultureInfo.InvariantCulture);
 
             ps.Boaterror = IFlowSys.IFowTask.meaScreenConfig.BottomError == "" ? 0f : Convert.ToSingle(IFlowSys.IFowTask.meaScreenConfig.BottomError);
             ps.Watererror = IFlowSys.IFowTask.meaScreenConfig.WaterError == "" ? 0f : Convert.ToSingle(IFlowSys.IFowTask.meaScreenConfig.WaterError);
