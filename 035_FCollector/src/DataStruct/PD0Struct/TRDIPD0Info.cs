@@ -163,6 +163,22 @@ namespace FCollector.DataStruct.PD0Struct
                 {
                     return false;
                 }
+                // Each ensemble is parsed into new section objects, so an earlier clone keeps its own values.
+                FixedLeader = new TRDIPD0_FixLeader();
+                VariableLeader = new TRDIPD0_VariableLeader();
+                RelativeVelocity = new TRDIPD0_RelativeVelocity();
+                Relevance = new TRDIPD0_Relevance();
+                EchoIntensity = new TRDIPD0_EchoIntensity();
+                Availability = new TRDIPD0_Availability();
+                Bottom = new TRDIPD0_BtmTrack();
+                VerticalBeam = new TRDIPD0_VerticalBeam();
+                VerLeader = new TDRIPD0_VerticalBeam_Leader();
+                SurfaceLeader = new TRDIPD0_SurfaceLeader();
+                SurfaceVelocity = new TRDIPD0_Surface_Velocity();
+                SurfaceRelevance = new TRDIPD0_Surface_Relevance();
+                SurfaceEchoIntensity = new TRDIPD0_Surface_EchoIntensity();
+                SurfaceAvailability = new TRDIPD0_Surface_Availability();
+                CorrMatrix = new ADPDS_CorrMatrix();
                 List<ADPDS_GNSS> gnssList = new List<ADPDS_GNSS>();
                 for (int i = 0; i < Header.Sections.Length; i++)
                 {
