@@ -57,6 +57,8 @@ namespace FCollector.DataStruct.PD0Struct
                     return false;
                 }
 
+                availabilityList.Clear();
+
                 for (int i = 0; i < WaterLayerCount; i++)
                 {
                     // Cell i starts at byte i * 4 + 2, skipping the ID. Cell 0 spans bytes 2 to 5,
