@@ -22,23 +22,23 @@ namespace FCollector.DataStruct.PD0Struct
         /// <summary>
         /// 深度
         /// </summary>
-        private BeamStruct depth;
+        private BeamStruct depth = new BeamStruct();
         /// <summary>
         /// 速度
         /// </summary>
-        private BeamStruct velocity;
+        private BeamStruct velocity = new BeamStruct();
         /// <summary>
         /// 相关性
         /// </summary>
-        private BeamStruct relevance;
+        private BeamStruct relevance = new BeamStruct();
         /// <summary>
         /// 强度
         /// </summary>
-        private BeamStruct intensity;
+        private BeamStruct intensity = new BeamStruct();
         /// <summary>
         /// 可用性
         /// </summary>
-        private BeamStruct availability;
+        private BeamStruct availability = new BeamStruct();
 
         /// <summary>
         /// 深度
