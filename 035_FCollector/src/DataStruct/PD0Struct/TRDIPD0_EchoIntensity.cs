@@ -12,7 +12,7 @@ namespace FCollector.DataStruct.PD0Struct
         /// <summary>
         /// 回波强度列表
         /// </summary>
-        public List<DepthCellStruct> intensityList;
+        public List<DepthCellStruct> intensityList = new List<DepthCellStruct>();
 
         /// <summary>
         /// 水层数
