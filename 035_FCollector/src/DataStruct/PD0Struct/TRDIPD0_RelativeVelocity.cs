@@ -15,7 +15,7 @@ namespace FCollector.DataStruct.PD0Struct
 
         public int WaterLayerCount { get; private set; }
 
-        public List<DepthCellStruct> velocityList;
+        public List<DepthCellStruct> velocityList = new List<DepthCellStruct>();
         public DepthCellStruct[] Velocity { get { return velocityList.ToArray(); } }
 
         public override bool Analysis()
@@ -99,7 +99,7 @@ namespace FCollector.DataStruct.PD0Struct
     {
         public int WaterLayerCount { get; private set; }
 
-        public List<DepthCellStruct> relevanceList;
+        public List<DepthCellStruct> relevanceList = new List<DepthCellStruct>();
         public DepthCellStruct[] Relevances { get { return relevanceList.ToArray(); } }
 
         public override bool Analysis()
