@@ -13,7 +13,7 @@ namespace FCollector.DataStruct.PD0Struct
         /// <summary>
         /// 相干系数
         /// </summary>
-        public List<DepthCellStruct> relevanceList;
+        public List<DepthCellStruct> relevanceList = new List<DepthCellStruct>();
         /// <summary>
         /// 格子数
         /// </summary>
