@@ -13,7 +13,7 @@ namespace FCollector.DataStruct.PD0Struct
         /// <summary>
         /// 流速列表
         /// </summary>
-        public List<DepthCellStruct> velocityList;
+        public List<DepthCellStruct> velocityList = new List<DepthCellStruct>();
         /// <summary>
         /// 格子数
         /// </summary>
