@@ -461,6 +461,7 @@ public class PD22_OutData : ADPBaseStruct
     public override bool Analysis(byte[] data)
     {
         bool result;
+        Data = data;
         if (!base.Analysis())
         {
             return false;
