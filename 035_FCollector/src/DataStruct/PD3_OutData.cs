@@ -164,6 +164,7 @@ namespace FCollector.DataStruct
                 Bm3RngBtm = this.Bm3RngBtm,
                 Bm4RngBtm = this.Bm4RngBtm,
                 AveRngBtm = this.AveRngBtm,
+                SensorOtherData = this.SensorOtherData,
                 TOPHour = this.TOPHour,
                 TOPMin = this.TOPMin,
                 TOPSec = this.TOPSec,
