@@ -33,6 +33,7 @@ namespace FCollector.DataStruct.PGMStruct
                 {
                     // CreateFile appends to m_Doc, so it only succeeds on an empty document; a
                     // second declaration or root throws and is reported as false.
+                    m_Doc.RemoveAll();
                     CreateFile();
                 }
             }
