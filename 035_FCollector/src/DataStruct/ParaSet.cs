@@ -239,19 +239,19 @@ namespace FCollector.DataStruct
                 {
                     DepthFlag = 0;
                 }
-                if (para.Length >= i + 1)
+                if (para.Length >= i + 4)
                 {
                     GGA_Exist = BitConverter.ToInt32(para, i);
-                    i++;
+                    i += 4;
                 }
                 else
                 {
                     GGA_Exist = 0;
                 }
-                if (para.Length >= i + 1)
+                if (para.Length >= i + 4)
                 {
                     MB_Flag = BitConverter.ToInt32(para, i);
-                    i++;
+                    i += 4;
                 }
                 else
                 {
@@ -278,22 +278,22 @@ namespace FCollector.DataStruct
                 // A fresh zeroed array is made, so any mean velocity that is absent from the block
                 // stays 0.
                 MB_VMean = new float[4];
-                if (para.Length > i + 4)
+                if (para.Length >= i + 4)
                 {
                     MB_VMean[0] = BitConverter.ToSingle(para, i);
                     i += 4;
                 }
-                if (para.Length > i + 4)
+                if (para.Length >= i + 4)
                 {
                     MB_VMean[1] = BitConverter.ToSingle(para, i);
                     i += 4;
                 }
-                if (para.Length > i + 4)
+                if (para.Length >= i + 4)
                 {
                     MB_VMean[2] = BitConverter.ToSingle(para, i);
                     i += 4;
                 }
-                if (para.Length > i + 4)
+                if (para.Length >= i + 4)
                 {
                     MB_VMean[3] = BitConverter.ToSingle(para, i);
                     i = i + 4;
