@@ -149,9 +149,10 @@ namespace FCollector.DataStruct
         public void ShowPageSetting()
         {
             PageSetupDialog pageSetupDialog = new PageSetupDialog();
-            // The dialog gets a new document each time, so it opens with that document's defaults,
-            // not the current settings.
+            // The dialog gets a new document each time, then a copy of the current settings, so it
+            // opens with the current settings.
             pageSetupDialog.Document = new PrintDocument();
+            pageSetupDialog.PageSettings = (PageSettings)PageSetting.Clone();
             if (pageSetupDialog.ShowDialog() == DialogResult.OK)
             {
                 // Only the page settings are replaced on OK; origin and layout are left as they
