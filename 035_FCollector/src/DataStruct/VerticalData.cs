@@ -64,8 +64,7 @@ namespace FCollector.DataStruct
         public object Clone()
         {
             // Not a full deep copy: CellVel, CellDir, EchoList and info are assigned by reference,
-            // so editing an element through the copy also changes the source. AvgVelocity is not
-            // copied and stays 0.
+            // so editing an element through the copy also changes the source.
             VerticalData vd = new VerticalData(true);
             vd.VerticalNum = this.VerticalNum;
             vd.StartTime = this.StartTime;
@@ -74,6 +73,7 @@ namespace FCollector.DataStruct
             vd.Area = this.Area;
             vd.Wide = this.Wide;
             vd.Velocity = this.Velocity;
+            vd.AvgVelocity = this.AvgVelocity;
             vd.Direction = this.Direction;
             vd.Depth = this.Depth;
             vd.DepthMean = this.DepthMean;
