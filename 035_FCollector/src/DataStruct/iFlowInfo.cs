@@ -525,10 +525,13 @@ namespace FCollector.DataStruct
                 IsRecord = BitConverter.ToBoolean(data, index);
                 index++;
 
-                // Older records end after IsRecord. Stopping here returns success with only the
-                // ensemble and IsRecord set, and no result slot is stored.
+                // Older records end after IsRecord. Stopping here returns success with the
+                // ensemble, IsRecord and the parsed result slot set.
                 if (data.Length <= index + 1)
+                {
+                    CurResultData[(int)lobjR.Reference] = lobjR;
                     return true;
+                }
 
                 //解析是否使用外部GPS
                 UseOuterGNSS = BitConverter.ToBoolean(data, index);
