@@ -143,7 +143,8 @@ namespace FCollector.DataStruct
         {
 			return new iFlowCommand
 			{
-				BH = BH
+				BH = BH,
+				BM = BM
 			};
         }
 
