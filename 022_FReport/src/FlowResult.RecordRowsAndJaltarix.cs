@@ -68,10 +68,9 @@ namespace FReport
             list.AddRange(VersionInfo("", txtFirmVer.Text, softVer, txtGPS.Text));
             list.AddRange(CDTab(txtHDT.Text, txtDepthVer.Text, txtSpeed.Text, ""));
 
-            // Each value is a transect's start time minus the current time, so for past recordings
-            // the average is negative milliseconds. Average throws on an empty sequence, which the
-            // guard at the top rules out.
-            var values = lines.Select(line => line.StartRecordTime.Subtract(DateTime.Now).TotalMilliseconds).ToArray();
+            // Each value is a transect's end time minus its start time, in milliseconds. Average
+            // throws on an empty sequence, which the guard at the top rules out.
+            var values = lines.Select(line => line.EndRecordTime.Subtract(line.StartRecordTime).TotalMilliseconds).ToArray();
             var projectFile = new FileInfo(IFlowSys.CurProjectPath);
             var average = values.Average();
             list.AddRange(FileInfos(average.ToString(), projectFile.Length.ToString(), projectFile.Name, ""));
