@@ -144,8 +144,9 @@ namespace FReport
                     wr.Close();
                     fs.Close();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.ToString());
 
                 }
             }
