@@ -207,10 +207,9 @@ namespace FReport
                     decimal integral = Math.Truncate(ndeci);
 
                     // Math.Truncate on a decimal can keep a trailing scale, so the split takes
-                    // only the digits before any point. A zero in the integer part means the value
-                    // has three or more integer digits (e.g. 102.5 or 1000). In that case the
-                    // fraction is dropped with F0.
-                    if (integral.ToString().Split('.')[0].Contains("0"))
+                    // only the digits before any point. When the value has three or more integer
+                    // digits (e.g. 102.5 or 1000), the fraction is dropped with F0.
+                    if (integral.ToString().Split('.')[0].Length >= 3)
                     {
                         result = ndeci.ToString("F0");
                     }
