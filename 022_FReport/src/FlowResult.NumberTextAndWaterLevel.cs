@@ -34,14 +34,14 @@ namespace FReport
             {
                 // For |d| > 1 the decimals kept are n minus the integer digits. Example: 12.345
                 // with n = 3 gives floor(log10) = 1, so n = 3 - 1 - 1 = 1 and the result is 12.3.
-                n = n - (int)Math.Floor(Math.Log10(d)) - 1;
+                n = n - (int)Math.Floor(Math.Log10(Math.Abs(d))) - 1;
             }
             else
             {
-                // For |d| <= 1 the decimals come from floor(1 / log10(d)) added to n, not from the
-                // digit count. Check small inputs by hand before relying on a given number of
-                // figures.
-                n += (int)Math.Floor(1 / Math.Log10(d));
+                // For |d| <= 1 the decimals kept are n plus the leading zeros after the point.
+                // Example: 0.0123 with n = 2 gives floor(log10) = -2, so n = 2 + 2 - 1 = 3 and the
+                // result is 0.012.
+                n = n - (int)Math.Floor(Math.Log10(Math.Abs(d))) - 1;
             }
             // A negative n would make Math.Round(decimal, int) throw, so it is clamped to 0 and
             // the result is rounded to a whole number.
@@ -335,14 +335,19 @@ namespace FReport
             {
                 string currentLine = fileLines[i];
                 // Only lines containing Resources.strMov are read. Each must be "time,level" with
-                // a parsable date first and a float second. Otherwise Convert throws here, and
-                // nothing catches it.
+                // a parsable date first and a float second. Other lines are skipped.
                 if (currentLine.Contains(Resources.strMov))
                 {
                     string[] strInfo = currentLine.Split(',');
-                    // Dictionary.Add throws on a repeated timestamp, so the file must not list the
-                    // same time twice.
-                    waterLevelList.Add(Convert.ToDateTime(strInfo[0]), Convert.ToSingle(strInfo[1]));
+                    // A repeated timestamp keeps the first level read for it.
+                    DateTime levelTime;
+                    float levelValue;
+                    if (strInfo.Length < 2 || !DateTime.TryParse(strInfo[0], out levelTime)
+                        || !float.TryParse(strInfo[1], out levelValue) || waterLevelList.ContainsKey(levelTime))
+                    {
+                        continue;
+                    }
+                    waterLevelList.Add(levelTime, levelValue);
                     resultListFile.Add(strInfo[0]);
                 }
             }
