@@ -167,21 +167,23 @@ namespace FReport
                         // Mean depth is area over width; any exception here resets the max speed,
                         // mean depth and max depth for this line to 0, and those zeros are what
                         // get added to the lists below.
-                        sheet.GetRow(25).GetCell(13 + i * 4).SetCellValue(DepthProcess((Convert.ToSingle(stemp1) / Convert.ToSingle(res2)).ToString("0.000")));
+                        meanDepth = Convert.ToSingle(stemp1) / Convert.ToSingle(res2);
+                        sheet.GetRow(25).GetCell(13 + i * 4).SetCellValue(DepthProcess(meanDepth.ToString("0.000")));
                         if (line.summaryResult.WaterDepthMax > 0)
                         {
+                            maxDepth = (float)line.summaryResult.WaterDepthMax;
                             sheet.GetRow(26).GetCell(13 + i * 4).SetCellValue(DepthProcess(line.summaryResult.WaterDepthMax.ToString("0.000")));
                         }
                         else
                         {
                             // A non-positive maximum depth is shown as "/" instead of a number.
+                            maxDepth = 0;
                             sheet.GetRow(26).GetCell(13 + i * 4).SetCellValue("/");
                         }
                     }
                     catch (Exception ex)
                     {
-                        // meanDepth and maxDepth are never set from line data in this loop, so the
-                        // depth lists always receive 0.
+                        // On failure the depth lists receive 0 for this line.
                         maxSpeed = 0;
                         meanDepth = 0;
                         maxDepth = 0;
