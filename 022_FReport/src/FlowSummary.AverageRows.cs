@@ -285,8 +285,8 @@ namespace FReport
 			int i;
 			for (i = 0; i < surveyLines.Count(); i++)
 			{
-				// Both branches apply the same test and add the same value, so the count check
-				// does not change which lines are collected.
+				// Both branches apply the same test and add the same value; lines without a
+				// matching check entry are not collected.
 				if (checklist.Count() > 0 && checklist.Count() == surveyLines.Count())
 				{
 					if (checklist[i].ToString() == Resources.FSLDataGridView_Delete_CheckRow_已计算 && surveyLines[i].summaryResult.result != null)
@@ -298,7 +298,7 @@ namespace FReport
 						list.Add(qTotal);
 					}
 				}
-				else if (checklist[i].ToString() == Resources.FSLDataGridView_Delete_CheckRow_已计算 && surveyLines[i].summaryResult.result != null)
+				else if (i < checklist.Count() && checklist[i].ToString() == Resources.FSLDataGridView_Delete_CheckRow_已计算 && surveyLines[i].summaryResult.result != null)
 				{
 					float qTotal = surveyLines[i].summaryResult.result.QTotal;
 					qTotal = (float)iFlowUnit.ChangeFlowUnit(qTotal, IFlowSys.IFowTask.CurUnit.Flowunit);
