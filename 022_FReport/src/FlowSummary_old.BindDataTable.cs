@@ -54,7 +54,7 @@ namespace FReport
                 List<iFlowInfo> validRecords = item.iFlowRecordList.Where(IsValidRecord).ToList();
                 List<ResultData> results = new List<ResultData>();
                 int reference = item.BackPara.Reference;
-                foreach (iFlowInfo record in item.iFlowRecordList.ToArray())
+                foreach (iFlowInfo record in validRecords)
                 {
                     results.Add(record.Results[reference]);
                 }
