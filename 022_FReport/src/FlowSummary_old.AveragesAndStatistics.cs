@@ -173,8 +173,8 @@ namespace FReport
             sO = GetAverage(linelength, false);
             for (int i = 0; i < n; i++)
             {
-                // Only bad-line footprint records are counted; that count is then used as an index
-                // into the full record list.
+                // Only bad-line footprint records are counted into RecCount; the flow is read from
+                // the last entry of the full record list.
                 List<iFlowInfo> list = surveyLines[i].iFlowRecordList.Where(x => x.fpInfo.fpType == enFootprint.badLine).ToList();
                 List<ResultData> copyResultListFlow = new List<ResultData>();
 
@@ -191,11 +191,9 @@ namespace FReport
                 // the loop ends.
                 RecCount = list.Count();
                 double ref_Flow = sA;
-                // The total flow is read from the record at position RecCount - 1, where RecCount
-                // counts bad-line records rather than all records. With no bad-line records the
-                // index is -1 and the list access throws. When oldQ20 is set, its value for this
-                // transect is used instead.
-                double calc_Flow = oldQ20 == null ? Convert.ToDouble(copyResultListFlow[RecCount - 1].QTotal.ToString("f4")) : oldQ20[i];
+                // The total flow is read from the last record of the transect. When oldQ20 is set,
+                // its value for this transect is used instead.
+                double calc_Flow = oldQ20 == null ? Convert.ToDouble(copyResultListFlow[copyResultListFlow.Count - 1].QTotal.ToString("f4")) : oldQ20[i];
                 // A transect is marked unchecked and shaded grey when its flow differs from the
                 // mean flow by more than 20 percent of that mean. Example: mean 100, transect 125
                 // gives 0.25, so it is excluded; 118 gives 0.18 and stays white. If the mean is
@@ -281,9 +279,12 @@ namespace FReport
                                "",
                                CorrectStringDatas(flowrate[n - 1].ToString(p)),
                                CorrectStringDatas(area[n - 1].ToString(p)),
+                               CorrectStringDatas(areaa[n - 1].ToString(p)),
                                CorrectStringDatas(speed[n - 1].ToString(p)),
+                               CorrectStringDatas(speeddir[n - 1].ToString(p)),
                                CorrectStringDatas(((double)kAdcpSummaryFunc.Instance.CalculateMaxVelocity(CalculateSurveyLineList.GetCurResultDatas(surveyLines[kAdcpSummaryFunc.Instance.SelectedIndex]))).ToString(p)),
                                CorrectStringDatas(boatspeed[n - 1].ToString(p)),
+                               CorrectStringDatas(heading[n - 1].ToString(p)),
                                CorrectStringDatas(ratioArea[n - 1].ToString(p)),
                                CorrectStringDatas(areawide[n - 1].ToString(p)),
                                strFlg,
@@ -356,9 +357,8 @@ namespace FReport
                 if (checklist.Count > 0 && checklist.Count == surveyLines.Count())
                 {
                     bool check = checklist[i];
-                    // bool.ToString() returns "True", so this comparison is never true. As a
-                    // result the filtered branch adds nothing.
-                    if (check.ToString().Equals("true"))
+                    // Only transects left checked contribute their flow.
+                    if (check)
                     {
                         List<iFlowInfo> list = surveyLines[i].iFlowRecordList.Where(x => x.fpInfo.fpType == enFootprint.badLine).ToList();
                         List<ResultData> copyResultListFlow = new List<ResultData>();
