@@ -73,7 +73,7 @@ namespace FReport
                     List<iFlowInfo> ilist = FLine.iFlowRecordList.Where(x => x != null).ToList();
                     List<ResultData> ensList = new List<ResultData>();//当前FLine的平均结果
                     int reference = FLine.BackPara.Reference;//2015.11.5底跟踪参考
-                    iFlowInfo[] RecordList = FLine.iFlowRecordList.ToArray();
+                    iFlowInfo[] RecordList = ilist.ToArray();
                     for (int j = 0; j < RecordList.Length; j++)
                     {
                         object[] Ensembles = (object[])RecordList[j].ToArray();
