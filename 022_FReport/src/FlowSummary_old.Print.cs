@@ -53,9 +53,8 @@ namespace FReport
             NPOI.HSSF.UserModel.HSSFWorkbook workbook = new NPOI.HSSF.UserModel.HSSFWorkbook();
             NPOI.HSSF.UserModel.HSSFSheet NPOIsheet = (NPOI.HSSF.UserModel.HSSFSheet)workbook.CreateSheet(Properties.Resources.strFlowSummaryTable);
             NPOI.HSSF.UserModel.HSSFRow row0 = (NPOI.HSSF.UserModel.HSSFRow)NPOIsheet.CreateRow(0);
-            // The loop bound is the count of visible columns, but the index runs over all columns.
-            // When a column in front is hidden, the trailing visible columns are never reached.
-            for (int k = 0; k < dgFlow.Columns.GetColumnCount(DataGridViewElementStates.Visible); k++)
+            // The loop runs over all columns and skips the hidden ones.
+            for (int k = 0; k < dgFlow.Columns.Count; k++)
             {
                 if (dgFlow.Columns[k].Visible)
                 {
@@ -83,7 +82,7 @@ namespace FReport
                 // The sheet row comes from the grid row index plus one for the header, so hidden
                 // grid rows leave empty sheet rows instead of being closed up.
                 NPOI.HSSF.UserModel.HSSFRow row = (NPOI.HSSF.UserModel.HSSFRow)NPOIsheet.CreateRow(Row.Index - rowBegin + 1);
-                for (int k = 0; k < dgFlow.Columns.GetColumnCount(DataGridViewElementStates.Visible); k++)
+                for (int k = 0; k < dgFlow.Columns.Count; k++)
                 {
                     if (dgFlow.Columns[k].Visible)
                     {
@@ -100,7 +99,7 @@ namespace FReport
                     }
                 }
             }
-            for (int k = 0; k < dgFlow.Columns.GetColumnCount(DataGridViewElementStates.Visible); k++)
+            for (int k = 0; k < dgFlow.Columns.Count; k++)
             {
                 if (dgFlow.Columns[k].Visible)
                 {
