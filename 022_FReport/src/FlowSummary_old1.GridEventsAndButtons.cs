@@ -194,7 +194,7 @@ namespace FReport
                     MessageBox.Show("导出成功！");
                     Process p = new Process();
                     // Opens the saved PDF with the default program for the file type.
-                    p.StartInfo = new ProcessStartInfo(savefile.FileName, "", null);
+                    p.StartInfo = new ProcessStartInfo(savefile.FileName, "");
                     p.Start();
                 }
                 catch
