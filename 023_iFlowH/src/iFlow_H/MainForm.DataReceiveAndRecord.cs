@@ -203,6 +203,7 @@ namespace iFlow_H
             // -1 marks a new line with no records yet, so the first averaged record goes to index
             // 0.
             surveyLine.m_CurIndex = -1;
+            sbAVG = new StringBuilder();
         }
 
         /// <summary>
@@ -267,21 +268,21 @@ namespace iFlow_H
             }
             SetSurveyStatus(FCollector.DataStruct.IFlowSys.IFowTask, FCollector.Functions.SurveyStatusType.COMPLETE);
             HPD0InfoList.Clear();
-            // The time range is taken from the first and last raw records, and the survey file is
-            // closed, only when records were received.
+            // The time range is taken from the first and last raw records only when records were
+            // received; the survey file is always closed.
             if (surveyLine.OriHPD0RecordList.Count > 0)
             {
                 surveyLine.FileStartTime = GetRtcTime(GetPd0VariableLeader(surveyLine.OriHPD0RecordList[0]));
                 surveyLine.FileEndTime = GetRtcTime(GetPd0VariableLeader(surveyLine.OriHPD0RecordList[surveyLine.OriHPD0RecordList.Count - 1]));
                 surveyLine.StartTime = GetRtcTime(GetPd0VariableLeader(surveyLine.OriHPD0RecordList[0]));
                 surveyLine.EndTime = GetRtcTime(GetPd0VariableLeader(surveyLine.OriHPD0RecordList[surveyLine.OriHPD0RecordList.Count - 1]));
-                HSurveyFile surveyFile = surveyLine.Surveyfile;
-                if (surveyFile != null)
-                {
-                    CloseBinaryFile(surveyFile);
-                }
-                surveyLine.Surveyfile = null;
             }
+            HSurveyFile surveyFile = surveyLine.Surveyfile;
+            if (surveyFile != null)
+            {
+                CloseBinaryFile(surveyFile);
+            }
+            surveyLine.Surveyfile = null;
             ControlState(true);
             StopProtocolSending(adcpDevice.DataAnalyzer, GetSendTarget(adcpDevice));
             // The pause between stopping sending and setting the paused state gives the device
