@@ -320,6 +320,7 @@ namespace iFlow_H
                 // Disabling the timer here stops further ticks, and the button image is reset to
                 // play, so the next click resumes the timer from the last record.
                 this.timePlay.Enabled = false;
+                SetSurveyStatus(IFlowSys.IFowTask, SurveyStatusType.处于测验状态);
             }
         }
 
