@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -30,9 +31,10 @@ namespace iFlow_H
 			}
 			else
 			{
-				// A missing file is dropped from the menu only, not from historyFilePathArr. Later
-				// items then sit one position lower than their paths in the array.
+				// A missing file is dropped from both the menu and historyFilePathArr, so later
+				// items keep matching their paths in the array.
 				this.tsmOpenProject.DropDownItems.RemoveAt(historyFileIdx);
+				historyFilePathArr = historyFilePathArr.Where((p, i) => i != historyFileIdx).ToArray();
 				MessageBox.Show((string)GetErrorFileText());
 			}
 		}
