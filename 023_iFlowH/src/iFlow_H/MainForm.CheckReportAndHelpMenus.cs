@@ -242,7 +242,7 @@ namespace iFlow_H
                 return;
             }
 
-            if (surveyManager.Lines.Length == 0)
+            if (surveyManager.Lines.Length == 0 || surveyManager.CurrentLine.HFlowRecordList.Count == 0)
             {
                 MessageBox.Show(MessageInfo.PathRemind);
                 return;
@@ -262,7 +262,7 @@ namespace iFlow_H
 
             var avg = new StringBuilder();
             // Start and end times come from the first and last records; an empty record list on
-            // the current line would throw here, because only the line count is checked above.
+            // the current line is refused above, before the dialog opens.
             string startTime = surveyManager.CurrentLine.HFlowRecordList[0].CurHResultData.StartTime.ToString((string)GetResourceString(1844));
             // The last index is taken from surveyLine's list while indexing the current line's
             // list, so both must hold the same records or the end time comes from the wrong record
