@@ -206,13 +206,19 @@ namespace iFlow_H
         {
             PrintDialog pd;
             pd = new PrintDialog();
-            // Printing reuses the document configured for preview, so margins, landscape and paper
-            // size match what was previewed.
-            pd.Document = this.printdocument;
+            // Printing uses the document shown in the preview, so the printed pages match what was
+            // previewed.
+            PrintDocument document = this.printdocument;
+            PrintPreviewDialog preview = ((ToolStripItem)sender).Owner.FindForm() as PrintPreviewDialog;
+            if (preview != null && preview.Document != null)
+            {
+                document = preview.Document;
+            }
+            pd.Document = document;
             pd.UseEXDialog = true;
             if ((pd.ShowDialog() == DialogResult.OK))
             {
-                this.printdocument.Print();
+                document.Print();
             }
         }
         /// <summary>
