@@ -326,16 +326,15 @@ namespace FDeviceConnect
 
             float ValueF = tbx.Text.ToFloat();
 
-            // Out-of-range input is not clamped to ±3 but replaced by ±0.000003, so typing 5
-            // leaves 0.000003 in the box.
+            // Out-of-range input is clamped to ±3, so typing 5 leaves 3.000000 in the box.
             if (ValueF < -3)
             {
-                tbx.Text = "-0.000003";
+                tbx.Text = "-3.000000";
                 return;
             }
             else if (ValueF > 3)
             {
-                tbx.Text = "0.000003";
+                tbx.Text = "3.000000";
                 return;
             }
             else if (ValueF == 0f)
