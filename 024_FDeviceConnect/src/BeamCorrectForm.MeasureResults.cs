@@ -145,7 +145,7 @@ namespace FDeviceConnect
             if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
             {
                 //空单元格不合并
-                if (e.Value.ToString() != string.Empty)
+                if (e.Value != null && e.Value.ToString() != string.Empty)
                 {
                     //向上相同的行数
                     int upRows = 0;
@@ -162,7 +162,7 @@ namespace FDeviceConnect
                         // Both scans start at the current row, so it is counted in downRows and in
                         // upRows; count subtracts it once. Example: two equal rows above, one
                         // below gives upRows 3, downRows 2, count 4.
-                        if (rowMergeView1.Rows[i].Cells[e.ColumnIndex].Value.ToString() == e.Value.ToString())
+                        if (Convert.ToString(rowMergeView1.Rows[i].Cells[e.ColumnIndex].Value) == e.Value.ToString())
                             downRows++;
                         else
                             break;
@@ -170,7 +170,7 @@ namespace FDeviceConnect
                     //向上查找相同的单元格
                     for (int j = e.RowIndex; j >= 0; j--)
                     {
-                        if (rowMergeView1.Rows[j].Cells[e.ColumnIndex].Value.ToString() == e.Value.ToString())
+                        if (Convert.ToString(rowMergeView1.Rows[j].Cells[e.ColumnIndex].Value) == e.Value.ToString())
                             upRows++;
                         else
                             break;
@@ -200,7 +200,7 @@ namespace FDeviceConnect
                             {
                                 // The bottom line is drawn only where the next row differs, so
                                 // rows inside a merged run show no separating line.
-                                if (rowMergeView1.Rows[e.RowIndex + 1].Cells[e.ColumnIndex].Value.ToString() != e.Value.ToString())
+                                if (Convert.ToString(rowMergeView1.Rows[e.RowIndex + 1].Cells[e.ColumnIndex].Value) != e.Value.ToString())
                                 {
                                     e.Graphics.DrawLine(gridLinePen, e.CellBounds.Left,
                                          e.CellBounds.Bottom - 1, e.CellBounds.Right - 1, e.CellBounds.Bottom - 1);
