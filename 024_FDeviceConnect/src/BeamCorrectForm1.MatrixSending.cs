@@ -129,7 +129,15 @@ namespace FDeviceConnect
             switch (cbWorkMode.SelectedIndex)
             {
                 case 0:
-                    GetMatrixValue1();
+                    try
+                    {
+                        GetMatrixValue1();
+                    }
+                    catch (FormatException)
+                    {
+                        tbxInfos.Text = "校正值格式错误，不能下发.";
+                        return;
+                    }
                     // The limit check runs only when MtxChange is set. Otherwise only the all-zero
                     // check applies.
                     if (IFlowSys.IFowTask.MtxChange)
@@ -138,6 +146,7 @@ namespace FDeviceConnect
                         {
                             tbxInfos.Text = "校正值超过上限，不能下发.";
                             MatrixCorrect = (float[])MatrixCorrect.Clone();
+                            return;
                         }
                     }
                     else if (IsZeroMatrix(MatrixCorrect))
@@ -151,7 +160,15 @@ namespace FDeviceConnect
                     dev.DataAnalyzer.SendBeamMatrixCorrect(dev.Comm, MatrixCorrect, 0);
                     break;
                 default:
-                    GetMatrixValue2();
+                    try
+                    {
+                        GetMatrixValue2();
+                    }
+                    catch (FormatException)
+                    {
+                        tbxInfos.Text = "校正值格式错误，不能下发.";
+                        return;
+                    }
                     // The same checks as mode 0 are applied here to MatrixCorrectLow.
                     if (IFlowSys.IFowTask.MtxChange)
                     {
@@ -159,6 +176,7 @@ namespace FDeviceConnect
                         {
                             tbxInfos.Text = "校正值超过上限，不能下发.";
                             MatrixCorrectLow = (float[])MatrixCorrectLow.Clone();
+                            return;
                         }
                     }
                     else if (IsZeroMatrix(MatrixCorrectLow))
