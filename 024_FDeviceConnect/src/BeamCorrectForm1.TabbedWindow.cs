@@ -126,7 +126,11 @@ namespace FDeviceConnect
 
 				// Reached only with the comm lock held. A busy device returns above without
 				// changing the screen.
-				GetSurveyInfo(tabADPInfo);
+				if (GetSurveyInfo(tabADPInfo) == null)
+				{
+					ipP.UnLockComm();
+					return;
+				}
 				// showError only resets the screen. Calling it first returns the tab, tip and
 				// progress text to their idle state before the lines below switch to burning mode.
 				showError();
@@ -238,7 +242,11 @@ namespace FDeviceConnect
 					return;
 				}
 
-				GetSurveyInfo(tab194AS);
+				if (GetSurveyInfo(tab194AS) == null)
+				{
+					ipP.UnLockComm();
+					return;
+				}
 				showError();
 
 				tab194AS.Enabled = false;
@@ -389,7 +397,7 @@ namespace FDeviceConnect
 				{
 					txtMessage.SelectionStart = txtMessage.Text.Length;
 					txtMessage.SelectionLength = 1;
-					if (Convert.ToInt32(strMatrix[i]) != 0)
+					if (strMatrix[i].Trim().Length != 0)
 					{
 						// A field that fails to parse is set to 0 by TryParse rather than stopping
 						// the read.
@@ -565,19 +573,20 @@ namespace FDeviceConnect
 					for (int i = 0; i < dataFs.Count; i++)
 					{
 						sdrObj.A1t194[i] = new ADP();
-						// The cells must hold boxed floats. A string or empty cell throws here,
-						// and the catch below resets the screen and returns null.
-						sdrObj.A1t194[i].theRealAngle = ((float)DataGridView1.Rows[i].Cells[1].Value).ToString();
-						sdrObj.A1t194[i].theRealFs = ((float)DataGridView1.Rows[i].Cells[2].Value).ToString();
-						sdrObj.A1t194[i].theActualAngle = ((float)DataGridView1.Rows[i].Cells[3].Value).ToString();
+						// The cells may hold floats, numeric text or nothing, which reads as 0. Text
+						// that is not a number throws here, and the catch below resets the screen
+						// and returns null.
+						sdrObj.A1t194[i].theRealAngle = Convert.ToSingle(DataGridView1.Rows[i].Cells[1].Value).ToString();
+						sdrObj.A1t194[i].theRealFs = Convert.ToSingle(DataGridView1.Rows[i].Cells[2].Value).ToString();
+						sdrObj.A1t194[i].theActualAngle = Convert.ToSingle(DataGridView1.Rows[i].Cells[3].Value).ToString();
 						sdrObj.A1t194[i].theSerialNumber = i + 1;
 					}
 					for (int i = 0; i < dataAngle.Count; i++)
 					{
 						sdrObj.A2t194[i] = new ADP();
-						sdrObj.A2t194[i].theRealAngle = ((float)dataGridView3.Rows[i].Cells[1].Value).ToString();
-						sdrObj.A2t194[i].theRealFs = ((float)dataGridView3.Rows[i].Cells[2].Value).ToString();
-						sdrObj.A2t194[i].theActualAngle = ((float)dataGridView3.Rows[i].Cells[3].Value).ToString();
+						sdrObj.A2t194[i].theRealAngle = Convert.ToSingle(dataGridView3.Rows[i].Cells[1].Value).ToString();
+						sdrObj.A2t194[i].theRealFs = Convert.ToSingle(dataGridView3.Rows[i].Cells[2].Value).ToString();
+						sdrObj.A2t194[i].theActualAngle = Convert.ToSingle(dataGridView3.Rows[i].Cells[3].Value).ToString();
 						sdrObj.A2t194[i].theSerialNumber = i + 1;
 					}
 					// Sorting by serial number descending reverses the rows: rows 1, 2, 3 are
@@ -632,17 +641,17 @@ namespace FDeviceConnect
 						for (int i = 0; i < dataFs.Count; i++)
 						{
 							sdrObj.A1t194S[i] = new ADP();
-							sdrObj.A1t194S[i].theRealAngle = ((float)dataGridView2.Rows[i].Cells[1].Value).ToString();
-							sdrObj.A1t194S[i].theRealFs = ((float)dataGridView2.Rows[i].Cells[2].Value).ToString();
-							sdrObj.A1t194S[i].theActualAngle = ((float)dataGridView2.Rows[i].Cells[3].Value).ToString();
+							sdrObj.A1t194S[i].theRealAngle = Convert.ToSingle(dataGridView2.Rows[i].Cells[1].Value).ToString();
+							sdrObj.A1t194S[i].theRealFs = Convert.ToSingle(dataGridView2.Rows[i].Cells[2].Value).ToString();
+							sdrObj.A1t194S[i].theActualAngle = Convert.ToSingle(dataGridView2.Rows[i].Cells[3].Value).ToString();
 							sdrObj.A1t194S[i].theSerialNumber = i + 1;
 						}
 						for (int i = 0; i < dataAngle.Count; i++)
 						{
 							sdrObj.A2t194S[i] = new ADP();
-							sdrObj.A2t194S[i].theRealAngle = ((float)dataGridView6.Rows[i].Cells[1].Value).ToString();
-							sdrObj.A2t194S[i].theRealFs = ((float)dataGridView6.Rows[i].Cells[2].Value).ToString();
-							sdrObj.A2t194S[i].theActualAngle = ((float)dataGridView6.Rows[i].Cells[3].Value).ToString();
+							sdrObj.A2t194S[i].theRealAngle = Convert.ToSingle(dataGridView6.Rows[i].Cells[1].Value).ToString();
+							sdrObj.A2t194S[i].theRealFs = Convert.ToSingle(dataGridView6.Rows[i].Cells[2].Value).ToString();
+							sdrObj.A2t194S[i].theActualAngle = Convert.ToSingle(dataGridView6.Rows[i].Cells[3].Value).ToString();
 							sdrObj.A2t194S[i].theSerialNumber = i + 1;
 						}
 						sdrObj.A1x194S = (from p in sdrObj.A1t194S orderby p.theSerialNumber descending select p).ToArray();
@@ -715,6 +724,7 @@ namespace FDeviceConnect
 				txtProgress.Text = Properties.Resources.strTip;
 			}
 			else{
+				ipP.UnLockComm();
 				Text1.Text = Properties.Resources.strErrBurning;
 			}
 		}
