@@ -369,6 +369,7 @@ namespace FSurveyLib
 				aDPInfo = new ADPInfo();
 				headpos = 0;
 				fixedpos = 0;
+				varpos = 0;
 				bit_pos = 0;
 				if (!aDPInfo.Analysis(list[i]))
 				{
@@ -484,10 +485,13 @@ namespace FSurveyLib
 					byte[] bytes8 = BitConverter.GetBytes(0 - (int)(iFlowList[i].CurSingleData.Vearth[1] * 1000f));
 					byte[] bytes9 = BitConverter.GetBytes(0 - (int)(iFlowList[i].CurSingleData.Vearth[0] * 1000f));
 					bytes7 = new byte[2] { bytes9[0], bytes9[1] };
-					list[i][varpos + 24] = bytes8[0];
-					list[i][varpos + 25] = bytes8[1];
-					list[i][varpos + 26] = bytes7[0];
-					list[i][varpos + 27] = bytes7[1];
+					if (varpos > 0)
+					{
+						list[i][varpos + 24] = bytes8[0];
+						list[i][varpos + 25] = bytes8[1];
+						list[i][varpos + 26] = bytes7[0];
+						list[i][varpos + 27] = bytes7[1];
+					}
 				}
 				list[i] = EnsureExportGnssSections(list[i], aDPInfo, iFlowList[i]);
 				// The trailing two bytes hold the checksum, computed over everything before them.
