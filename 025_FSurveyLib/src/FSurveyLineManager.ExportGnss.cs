@@ -467,7 +467,7 @@ namespace FSurveyLib
             return BuildNmeaSentence(
                 string.Format(
                     CultureInfo.InvariantCulture,
-                    "$GPHDT,{0},",
+                    "$GPHDT,{0:F2},T",
                     heading));
         }
 
