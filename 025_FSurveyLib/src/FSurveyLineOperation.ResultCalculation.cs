@@ -124,10 +124,11 @@ namespace FSurveyLib
             data.NonePosTrack[0] = GetAverage(dataArray.Select(x => x.NonePosTrack[0]).ToList());
             data.NonePosTrack[1] = GetAverage(dataArray.Select(x => x.NonePosTrack[1]).ToList());
 
-            // Each heading entry is a plain arithmetic mean of the batch values.
-            data.Direction[0] = GetAverage(dataArray.Select(x => x.Direction[0]).ToList());
-            data.Direction[1] = GetAverage(dataArray.Select(x => x.Direction[1]).ToList());
-            data.Direction[2] = GetAverage(dataArray.Select(x => x.Direction[2]).ToList());
+            // Each heading entry is a circular mean of the batch values, so angles either side of
+            // 0/360 average correctly.
+            data.Direction[0] = GetAngleAverage(dataArray.Select(x => (double)x.Direction[0]).ToList());
+            data.Direction[1] = GetAngleAverage(dataArray.Select(x => (double)x.Direction[1]).ToList());
+            data.Direction[2] = GetAngleAverage(dataArray.Select(x => (double)x.Direction[2]).ToList());
 
             // Mcell, mean velocity and direction, cell and ping counts, and all discharge values
             // come from the last record only.
@@ -161,6 +162,18 @@ namespace FSurveyLib
             data.DiffTime = dataArray[dataArray.Count - 1].DiffTime;
             data.BeamFlag = dataArray[dataArray.Count - 1].BeamFlag;
             return data;
+        }
+
+        private static float GetAngleAverage(List<double> angles)
+        {
+            double sin = angles.Sum(a => Math.Sin(a * Math.PI / 180));
+            double cos = angles.Sum(a => Math.Cos(a * Math.PI / 180));
+            double mean = Math.Atan2(sin, cos) * 180 / Math.PI;
+            if (mean < 0 && angles.All(a => a >= 0))
+            {
+                mean += 360;
+            }
+            return (float)mean;
         }
     }
 }
