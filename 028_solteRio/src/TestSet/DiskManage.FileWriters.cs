@@ -13,9 +13,10 @@ namespace solteRio.TestSet
             {
                 // Cuts fileName at its last extension marker so the prefix check and numbered
                 // names use the bare name; LastIndexOf returns -1 when the marker is absent, and
-                // Remove(-1) then throws outside the try block.
+                // the name is then kept whole.
                 int extensionIndex = fileName.LastIndexOf(LookupString(6568));
-                fileName = fileName.Remove(extensionIndex);
+                if (extensionIndex >= 0)
+                    fileName = fileName.Remove(extensionIndex);
 
                 if (String.Empty == Owner.FileName)
                 {
