@@ -72,7 +72,7 @@ namespace solviRio
 						infoDataStruct = (InfoDataStruct)this.dic["温度"];
 						infoDataStruct.Value = string.Format("{0}℃", this.curSer.VerticalADP.CurRecord.VariableLeader.Temperature);
 					}
-					else
+					else if (this.curSer.HorizonADP == null)
 					{
 						this.m_txtInfo.Items.Clear();
 						this.dic.Clear();
