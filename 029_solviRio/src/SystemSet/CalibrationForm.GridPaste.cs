@@ -149,8 +149,7 @@ namespace solviRio.SystemSet
                         }
 
                         // Both groups need at least one parsed cell; otherwise the speed cell is
-                        // not written, and the row still shows whatever value it already held
-                        // (empty on first add).
+                        // cleared, so the row shows no speed.
                         if (actualCount > 0 && itotalCount > 0)
                         {
                             halfspreadVelAvg = halfspreadVelAvg / actualCount / 1000;
@@ -161,6 +160,10 @@ namespace solviRio.SystemSet
                             // averaging 4000 give 3 and 4, so the speed is 5.00.
                             VelOffsetAvg = Math.Round(Math.Sqrt(Math.Pow(halfspreadVelAvg, 2) + Math.Pow(fullspreadVelAvg, 2)), 2);
                             dt.Rows[iRow]["速度"] = VelOffsetAvg.ToString("0.00");
+                        }
+                        else
+                        {
+                            dt.Rows[iRow]["速度"] = DBNull.Value;
                         }
 
                         rowIndex = dgv.Rows.Add();
