@@ -118,10 +118,11 @@ namespace solviRio.SystemSet
                     btVelCalculate.Enabled = false;
                     gbWeightedValue.Enabled = false;
                 }
-                btVelCalculate.Enabled = true;
+                btVelCalculate.Enabled = gbWeightedValue.Enabled;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(string.Format(Resources.QTpH_XLSXReadException, ex.Message), Resources.QTpH_XLSXErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
