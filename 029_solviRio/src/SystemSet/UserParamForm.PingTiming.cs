@@ -119,8 +119,8 @@ namespace solviRio.SystemSet
 			float adcpDepth = 0f;
 			try
 			{
-				// Starts a fresh command each time. Any parse failure below is swallowed by the
-				// catch, which skips the Clone into iHFlowSys.Command and the Param updates.
+				// Starts a fresh command each time. Any parse failure below skips the Clone into
+				// iHFlowSys.Command and the Param updates and is passed on to the caller.
 				this.iflowSendCMD = new iHFlowCommand(true);
 				this.iflowSendCMD.CellCount = "Ens " + this.nudCellCount.Value.ToString();
 				// Lengths and speeds are scaled by 100 before unit conversion, and the device
@@ -241,6 +241,7 @@ namespace solviRio.SystemSet
 			}
 			catch
 			{
+				throw;
 			}
 		}
 	}
