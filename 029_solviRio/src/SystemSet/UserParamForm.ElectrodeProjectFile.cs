@@ -32,10 +32,9 @@ namespace solviRio.SystemSet
 
             this.txt_X_Origin_Coord.Text = ConvertNullToString(iflowSendCMD.SendCMD.Where(f => f.KeyString == "X_Origin_Coord").ToList().FirstOrDefault());//接地电极中心点X坐标
             this.txt_Y_Origin_Coord.Text = ConvertNullToString(iflowSendCMD.SendCMD.Where(f => f.KeyString == "Y_Origin_Coord").ToList().FirstOrDefault());//接地电极中心点Y坐标
-            // Unlike most lines here, this one does not guard against null: if no "CoordSys" entry
-            // exists, calling ToString() on the missing value throws. A value that is not in the
+            // A missing "CoordSys" entry is read as an empty string. A value that is not in the
             // combo box list gives IndexOf -1, which clears the selection.
-            this.comboBox_CoordSys.SelectedIndex = comboBox_CoordSys.Items.IndexOf(iflowSendCMD.SendCMD.Where(f => f.KeyString == "CoordSys").ToList().FirstOrDefault().ToString().Trim());//坐标系
+            this.comboBox_CoordSys.SelectedIndex = comboBox_CoordSys.Items.IndexOf(ConvertNullToString(iflowSendCMD.SendCMD.Where(f => f.KeyString == "CoordSys").ToList().FirstOrDefault()).Trim());//坐标系
             // LevelType has no text box here; it is kept in a field, with a missing entry stored
             // as "" instead of null.
             LevelType = iflowSendCMD.SendCMD.Where(f => f.KeyString == "LevelType").ToList().FirstOrDefault()==null?"":iflowSendCMD.SendCMD.Where(f => f.KeyString == "LevelType").ToList().FirstOrDefault();//高程系
@@ -46,10 +45,10 @@ namespace solviRio.SystemSet
             this.txt_NoticeMessage.Text = ConvertNullToString(iflowSendCMD.SendCMD.Where(f => f.KeyString == "NoticeMessage").ToList().FirstOrDefault());//采集备注信息
             this.txt_AccuracyReport.Text = ConvertNullToString(iflowSendCMD.SendCMD.Where(f => f.KeyString == "AccuracyReport").ToList().FirstOrDefault());//质量评价
             // A stored "0" means locked, so "0" checks the box and any other value unchecks it. A
-            // missing "IsLockOrigin" entry throws before the comparison.
-            this.ckLock.Checked = iflowSendCMD.SendCMD.Where(f => f.KeyString == "IsLockOrigin").ToList().FirstOrDefault().ToString().Equals("0") ? true : false;
+            // missing "IsLockOrigin" entry leaves the box unchecked.
+            this.ckLock.Checked = ConvertNullToString(iflowSendCMD.SendCMD.Where(f => f.KeyString == "IsLockOrigin").ToList().FirstOrDefault()).Equals("0") ? true : false;
             // Same rule as the line above, for "IsLockBoard".
-            this.ckLockBoard.Checked = iflowSendCMD.SendCMD.Where(f => f.KeyString == "IsLockBoard").ToList().FirstOrDefault().ToString().Equals("0") ? true : false;
+            this.ckLockBoard.Checked = ConvertNullToString(iflowSendCMD.SendCMD.Where(f => f.KeyString == "IsLockBoard").ToList().FirstOrDefault()).Equals("0") ? true : false;
             this.txt_dataSoft.Text= ConvertNullToString(iflowSendCMD.SendCMD.Where(f => f.KeyString == "KeyWord_D").ToList().FirstOrDefault());
             this.txtTabValue.Text = ConvertNullToString(iflowSendCMD.SendCMD.Where(f => f.KeyString == "TabularInfo").ToList().FirstOrDefault());//列表备注
             this.txtTabValue2.Text = ConvertNullToString(iflowSendCMD.SendCMD.Where(f => f.KeyString == "TabularInfov2").ToList().FirstOrDefault());//列表备注
