@@ -47,7 +47,7 @@ namespace solviRio.SystemSet
             try
             {
                 strTemp = strCMD.Substring(k);
-                if (strTemp.Equals(string.Empty))
+                if (!strTemp.Equals(string.Empty))
                 {
                     strTemp = strTemp.Split(new char[] { ',' })[splitIndex];
                 }
