@@ -176,8 +176,9 @@ namespace solviRio.SystemSet
                     AddLinePlot(tim.ToArray(), guess.ToArray());
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
