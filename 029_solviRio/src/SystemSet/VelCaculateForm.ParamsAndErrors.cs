@@ -41,7 +41,7 @@ namespace solviRio.SystemSet
 			}
 			else
 			{
-				iHFlowSys.Command.SetMethod("Command" + 0);
+				iHFlowSys.Command.SetMethod("Command" + 2);
 				iHFlowSys.Command.SetCoeff("X=" + ((double)numF.Value).ToString("0.00") + ",Y=" + ((double)numG.Value).ToString("0.00") + ",Y=" + ((double)numH.Value).ToString("0.00"));
 			}
 			iHFlowSys.Command.SetCell("X=" + ((int)numStartCell.Value).ToString() + ",Y=" + ((int)numEndCell.Value).ToString());
