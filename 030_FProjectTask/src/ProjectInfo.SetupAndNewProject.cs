@@ -119,7 +119,8 @@ namespace FProjectTask
             // Outside Survey and Pilot, the editing items are enabled only for the current line. A
             // node counts as current when its first child's text equals the current line's file
             // name plus localized text 4782.
-            bool isCurrentLine = e.Node.FirstNode.Text == ((FSurveyLine)GetCurrentLine(surveyLineManager)).FileName + GetLocalizedText(4782);
+            FSurveyLine currentLine = surveyLineManager == null ? null : (FSurveyLine)GetCurrentLine(surveyLineManager);
+            bool isCurrentLine = currentLine != null && e.Node.FirstNode.Text == currentLine.FileName + GetLocalizedText(4782);
             tsmAverage.Enabled = isCurrentLine;
             tsmDataSegment.Enabled = isCurrentLine;
             tsmSaveAs.Enabled = isCurrentLine;
