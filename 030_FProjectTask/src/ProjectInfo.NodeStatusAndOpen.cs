@@ -311,7 +311,7 @@ namespace FProjectTask
             {
                 fileInfo.CopyTo(pd0Temp, true);
             }
-            else if (filePath != pd0Temp
+            else if (!string.Equals(Path.GetFullPath(filePath), Path.GetFullPath(pd0Temp), StringComparison.OrdinalIgnoreCase)
                 && MessageBox.Show(GetOverwriteText(), GetStringTipText(), MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
                 File.Delete(pd0Temp);
