@@ -204,8 +204,9 @@ namespace FProjectTask
                 string masterFilePath = save.FileName;
 
                 // When SaveSurveyFile returns false, surveyFile stays null, nothing is written,
-                // and the success message still appears.
-                if (SaveSurveyFile(surveyLineManager, masterFilePath))
+                // and the failure message appears.
+                bool saved = SaveSurveyFile(surveyLineManager, masterFilePath);
+                if (saved)
                 {
                     FlowRecordCollector collector = new FlowRecordCollector();
                     surveyFile = (FSurveyFile)GetCurrentSurveyFile(surveyLineManager);
@@ -249,7 +250,14 @@ namespace FProjectTask
                     surveyFile = null;
                 }
 
-                ShowMessage(GetFileSaveSuccessText());
+                if (saved)
+                {
+                    ShowMessage(GetFileSaveSuccessText());
+                }
+                else
+                {
+                    ShowMessage(GetFileSaveFailedText());
+                }
             }
             catch (Exception mex)
             {
@@ -297,7 +305,8 @@ namespace FProjectTask
                 // 保存主路径
                 string masterFilePath = save.FileName;
 
-                if (SaveSurveyFile(surveyLineManager, masterFilePath))
+                bool saved = SaveSurveyFile(surveyLineManager, masterFilePath);
+                if (saved)
                 {
                     surveyFile = (FSurveyFile)GetCurrentSurveyFile(surveyLineManager);
                     FSurveyLine currentSurveyLineInfo = (FSurveyLine)GetCurrentLine(surveyLineManager);
@@ -315,7 +324,14 @@ namespace FProjectTask
                     surveyFile = null;
                 }
 
-                ShowMessage(GetFileSaveSuccessText());
+                if (saved)
+                {
+                    ShowMessage(GetFileSaveSuccessText());
+                }
+                else
+                {
+                    ShowMessage(GetFileSaveFailedText());
+                }
             }
             catch (Exception mex)
             {
