@@ -213,11 +213,18 @@ namespace FProjectTask
             }
         }
 
+        private bool quickProjectCloseRequested;
+
         /// <summary>
         /// 窗口关闭事件
         /// </summary>
         private void QuickProject_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (quickProjectCloseRequested)
+            {
+                return;
+            }
+            quickProjectCloseRequested = true;
             this.Close();
         }
 
