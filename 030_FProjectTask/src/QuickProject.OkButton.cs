@@ -29,9 +29,15 @@ namespace FProjectTask
             }
             if (iFlowSoftType == 0)
             {
-                // int.Parse throws on empty or non-numeric text; no guard is applied here.
-                IFlowSys.PingNum = int.Parse(txtNum.Text.ToString());
-                IFlowSys.IFowTask.ParaSet.Sidenum = int.Parse(txtNum.Text);
+                // Empty or non-numeric text leaves the dialog open with a message.
+                if (!int.TryParse(txtNum.Text, out int pingNum))
+                {
+                    MessageBox.Show("Please enter a valid number.", Resources.StringTip, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    txtNum.Focus();
+                    return;
+                }
+                IFlowSys.PingNum = pingNum;
+                IFlowSys.IFowTask.ParaSet.Sidenum = pingNum;
                 // Index 1 keeps the start level in slot 0; otherwise the two water levels are
                 // swapped so slot order follows the start edge.
                 if (cmbStartEdge.SelectedIndex == 1)
