@@ -268,9 +268,9 @@ namespace SounderCollection.DataStructs.USVDataStuct
         /// <returns></returns>
         public bool AddByte(byte packetByte)
         {
-            // A 0xFE byte always starts a new frame: everything buffered so far is dropped, so a
-            // 0xFE inside a payload or checksum also restarts the frame.
-            if (packetByte == 0xFE)
+            // A 0xFE byte starts a new frame unless a frame is still being received, so a 0xFE
+            // inside a payload or checksum is kept as data.
+            if (packetByte == 0xFE && !IsPartialFrame())
                 _packetBuffer.Clear();
 
             _packetBuffer.Add(packetByte);
@@ -283,6 +283,12 @@ namespace SounderCollection.DataStructs.USVDataStuct
                 return true;
 
             return false;
+        }
+
+        private bool IsPartialFrame()
+        {
+            return _packetBuffer.Count > 0 && _packetBuffer[0] == 0xFE
+                && (_packetBuffer.Count < 2 || _packetBuffer.Count < 8 + _packetBuffer[1]);
         }
 
         /// <summary>
