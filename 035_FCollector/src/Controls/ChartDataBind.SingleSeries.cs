@@ -47,9 +47,9 @@ namespace FCollector.Controls
         public void initialAxisValue(int axisType, float xValue, float yValue, Chart chart)
         {
             // The Y range is centred on yValue with 10% either side, e.g. yValue 50 gives 45 to 55
-            // with interval 1. A negative yValue makes diffValue negative, so Maximum falls below
-            // Minimum; a zero yValue gives an empty range.
-            double diffValue = yValue / 10d;
+            // with interval 1. A negative yValue uses its magnitude for diffValue, so Maximum stays
+            // above Minimum; a zero yValue gives an empty range.
+            double diffValue = System.Math.Abs(yValue) / 10d;
             chart.ChartAreas[0].AxisY2.MajorGrid.Enabled = false;
             // axisType 0 sets primary X and Y, 1 primary X and Y2, 2 X2 and Y, 3 X2 and Y2; any
             // other value changes only the Y2 grid.
