@@ -150,14 +150,14 @@ namespace FCollector.Controls
         /// </summary>
         private void DealMM(float[] varArr, Chart chart, bool isX = true)
         {
-            // When every value is equal, the data has no span, so X gets a fixed -3..3 window
-            // instead of a zero-width one.
+            // When every value is equal, the data has no span, so X gets a window from 3 below
+            // to 3 above that value instead of a zero-width one.
             if (getMM(varArr)[1] == getMM(varArr)[0])
             {
                 if (isX)
                 {
-                    chart.ChartAreas[0].AxisX.Maximum = 3;
-                    chart.ChartAreas[0].AxisX.Minimum = -3;
+                    chart.ChartAreas[0].AxisX.Maximum = getMM(varArr)[1] + 3;
+                    chart.ChartAreas[0].AxisX.Minimum = getMM(varArr)[0] - 3;
                     return;
                 }
                 // Data with no span on the Y side still only widens AxisX2, the same as the
