@@ -46,7 +46,7 @@ namespace FCollector.Controls
                     // X values that round to 32.767, -32.768, 32767 or -32768, or are NaN or
                     // infinite, count as invalid. Each one closes the current series and opens a
                     // new one, so the line breaks there instead of joining across the gap.
-                    if (Math.Round(list[i].X, 3) == 32.767 || Math.Round(list[i].X, 3) == -32.768 || Math.Round(list[i].X, 3) == -32768 || Math.Round(list[i].X, 3) == 32767 || double.IsNaN(list[i].X) || double.IsPositiveInfinity(varX[i]) || double.IsNegativeInfinity(varX[i]))
+                    if (Math.Round(list[i].X, 3) == 32.767 || Math.Round(list[i].X, 3) == -32.768 || Math.Round(list[i].X, 3) == -32768 || Math.Round(list[i].X, 3) == 32767 || double.IsNaN(list[i].X) || double.IsPositiveInfinity(list[i].X) || double.IsNegativeInfinity(list[i].X))
                     {
                         // If the closed segment holds exactly one valid point, it is drawn as a
                         // circle marker, since a one-point line would not show. The invalid point
