@@ -203,9 +203,12 @@ namespace FCollector.Controls
                 Series series2 = new Series();
                 series2.ChartType = SeriesChartType.Line;
                 series2.Color = c;
-                // Series names repeat for the same index across runs; the shown code does not rely
-                // on unique names.
-                series2.Name = string.Concat("1-2", index.ToString());
+                // Series names must be unique, so only the first series for an index takes the
+                // index-based name; later ones keep the name the chart assigns.
+                if (chart.Series.FindByName(string.Concat("1-2", index.ToString())) == null)
+                {
+                    series2.Name = string.Concat("1-2", index.ToString());
+                }
                 series2.LegendText = legendText;
                 series2.IsVisibleInLegend = false;
                 series2.MarkerSize = 10;
@@ -223,7 +226,10 @@ namespace FCollector.Controls
             series.MarkerStyle = MarkerStyle.Circle;
             series.BorderWidth = 3;
             series.Color = c;
-            series.Name = string.Concat("1-2", index.ToString());
+            if (chart.Series.FindByName(string.Concat("1-2", index.ToString())) == null)
+            {
+                series.Name = string.Concat("1-2", index.ToString());
+            }
             series.LegendText = legendText;
             series.IsVisibleInLegend = false;
             series.MarkerSize = 10;
