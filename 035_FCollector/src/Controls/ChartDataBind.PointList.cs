@@ -30,7 +30,7 @@ public partial class ChartDataBind
 						});
 					}
 				}
-				else if (i == varX.Length - 1)
+				else if (i == varX.Length - 1 && i > 0)
 				{
 					if (IsExceptionData(varX[i - 1]) || (IsExceptionData(varY[i - 1]) && !IsExceptionData(varX[i])) ||
 					    !IsExceptionData(varY[i]))
@@ -42,10 +42,10 @@ public partial class ChartDataBind
 						});
 					}
 				}
-				else if (varX.Length > 3)
+				else if (varX.Length > 2)
 				{
 					if (IsExceptionData(varX[i - 1]) || (IsExceptionData(varY[i - 1]) && !IsExceptionData(varX[i]))
-					    || (!IsExceptionData(varY[i]) && IsExceptionData(varX[i + 1])) || IsExceptionData(varY[i + 1]))
+					    || !IsExceptionData(varY[i]) || IsExceptionData(varX[i + 1]) || IsExceptionData(varY[i + 1]))
 					{
 						list.Add(new Velocity
 						{
