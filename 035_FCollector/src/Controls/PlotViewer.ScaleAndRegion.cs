@@ -500,9 +500,9 @@ namespace FCollector.Controls
             L = Math.Sqrt(Math.Pow(endP.Y - startP.Y, 2) + Math.Pow(endP.X - startP.X, 2));
             L *= VectorScale;
             #endregion 
-            // When the vector is vertical (equal X), the else branch always points the scaled
-            // arrow toward +Y, whatever the sign of endP.Y - startP.Y. For start (0,0), end (0,-4)
-            // and scale 1, the new end is (0,4).
+            // When the vector is vertical (equal X), the else branch keeps the sign of
+            // endP.Y - startP.Y. For start (0,0), end (0,-4)
+            // and scale 1, the new end is (0,-4).
             if (endP.X - startP.X != 0)
             {
                 theta = Math.Atan2(endP.Y - startP.Y, endP.X - startP.X);
@@ -516,7 +516,7 @@ namespace FCollector.Controls
             else
             {
                 // Only Y moves here; X is already equal to startP.X, so the vector stays vertical.
-                endP.Y = (float)(startP.Y + L);
+                endP.Y = (float)(startP.Y + (endP.Y - startP.Y < 0 ? -L : L));
             }
         }
     }
