@@ -207,6 +207,11 @@ namespace FCollector.Controls
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void DrawCursor()
 		{
+			if (base.InvokeRequired)
+			{
+				BeginInvoke(new Action(DrawCursor));
+				return;
+			}
 			// imageLock is shared with DrawData, so cursor and data drawing never touch the images
 			// at the same time.
 			object lockTarget = imageLock;
