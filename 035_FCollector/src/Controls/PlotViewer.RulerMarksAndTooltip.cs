@@ -275,6 +275,10 @@ namespace FCollector.Controls
             {
                 this.Invoke(new EventHandler(delegate { lblStatus.Text = displayData; }));
             }
+            else
+            {
+                lblStatus.Text = displayData;
+            }
             // By default the label sits 20 px below and to the right of the cursor.
             var p = new Point((int)(tip.X + 20), (int)(tip.Y + 20));
 
