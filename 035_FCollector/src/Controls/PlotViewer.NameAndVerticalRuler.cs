@@ -291,7 +291,7 @@ namespace FCollector.Controls
                     // included, so nothing from the previous pass shows through the background.
                     g.CompositingMode = CompositingMode.SourceCopy;
                     //绘制背景色
-                    g.FillRectangle(new SolidBrush(Color.White), 0, 0,
+                    g.FillRectangle(new SolidBrush(m_VRulerBackgroundColor), 0, 0,
                         leftRulerViewerV.Width, leftRulerViewerV.Height);
 
                     // Switch back to blending so anti-aliased tick lines and label text mix with
@@ -327,7 +327,7 @@ namespace FCollector.Controls
                                 {
 
                                     marked.Add(sscale);
-                                    using (Pen MainLinePen = new Pen(m_HRulerMainScaleColor))
+                                    using (Pen MainLinePen = new Pen(m_VRulerMainScaleColor))
                                     {
                                         // Tick lengths come from fractions of the ruler width:
                                         // main ticks start at 80%, mid ticks at 88% and minor
@@ -338,7 +338,7 @@ namespace FCollector.Controls
                                         g.DrawLine(MainLinePen, (int)(leftRulerViewerV.Width * 0.8), m_VRulerMarkList[i].Offset,
                                              leftRulerViewerV.Width, m_VRulerMarkList[i].Offset);
                                     }
-                                    using (Brush markBrush = new SolidBrush(m_HRulerMarkColor))
+                                    using (Brush markBrush = new SolidBrush(m_VRulerMarkColor))
                                     using (StringFormat markFormat = new StringFormat())
                                     {
                                         // The first and last main labels are anchored at the ends
@@ -407,7 +407,7 @@ namespace FCollector.Controls
                                 break;
 
                             case MarkType.MidSubscale:
-                                using (Pen MidLinePen = new Pen(m_HRulerMainScaleColor))
+                                using (Pen MidLinePen = new Pen(m_VRulerMainScaleColor))
                                 {
                                     g.DrawLine(MidLinePen, (int)(leftRulerViewerV.Width * 0.88), m_VRulerMarkList[i].Offset,
                                         leftRulerViewerV.Width, m_VRulerMarkList[i].Offset);
@@ -415,7 +415,7 @@ namespace FCollector.Controls
                                 break;
 
                             case MarkType.NormalSubscale:
-                                using (Pen NormalPen = new Pen(m_HRulerSubscaleColor))
+                                using (Pen NormalPen = new Pen(m_VRulerSubscaleColor))
                                 {
                                     g.DrawLine(NormalPen, (int)(leftRulerViewerV.Width * 0.92), m_VRulerMarkList[i].Offset,
                                          leftRulerViewerV.Width, m_VRulerMarkList[i].Offset);
