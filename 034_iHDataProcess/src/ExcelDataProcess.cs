@@ -96,11 +96,13 @@ namespace iHDataProcess
                     int headerCellCount = 0;
                     //获取第一行列头
                     rowHead = sheet.GetRow(0);
-                    // The column count is the number of non-null header cells, not the last header
-                    // index. A header with a gap therefore drops the rightmost columns.
+                    // The column count is the first header cell's index plus the number of non-null
+                    // header cells, not the last header index. A header with a gap therefore drops
+                    // the rightmost columns.
                     for (int n = 0; n < rowHead.LastCellNum; n++)
                         if (rowHead.GetCell(n) != null) headerCellCount++;
-                    for (int n = rowHead.FirstCellNum; n < headerCellCount; n++)
+                    if (rowHead.FirstCellNum > 0) headerCellCount += rowHead.FirstCellNum;
+                    for (int n = 0; n < headerCellCount; n++)
                     {
                         dc = new DataColumn(n.ToString());
                         dt.Columns.Add(dc);
@@ -145,7 +147,7 @@ namespace iHDataProcess
                                         }
                                 }
                                 //不追加无数据行
-                                if (rowHead.FirstCellNum != -1 && dr[rowHead.FirstCellNum].ToString() != "")
+                                if (rowHead.FirstCellNum != -1 && rowHead.FirstCellNum < headerCellCount && dr[rowHead.FirstCellNum].ToString() != "")
                                 {
                                     dt.Rows.Add(dr);
                                 }
