@@ -361,7 +361,7 @@ namespace solteRio.DataPut
             if (_cbx.Name == cbxPort1.Name)
             {
                 //判断是否应用后，消息提示并取消当前操作
-                if (ShowMsgBoxInfo(CheckSettingEffect(0)))
+                if (cbxPort1.Checked && ShowMsgBoxInfo(CheckSettingEffect(0)))
                 {
                     // Click is raised after the box has already toggled, so Checked holds the new
                     // value here. Setting it back to false undoes a refused enable.
@@ -389,7 +389,7 @@ namespace solteRio.DataPut
             if (_cbx.Name == cbxPort2.Name)
             {
                 //判断是否应用后，消息提示并取消当前操作
-                if (ShowMsgBoxInfo(CheckSettingEffect(1)))
+                if (cbxPort2.Checked && ShowMsgBoxInfo(CheckSettingEffect(1)))
                 {
                     cbxPort2.Checked = false;
                     return;
@@ -413,7 +413,7 @@ namespace solteRio.DataPut
             if (_cbx.Name == cbxPort3.Name)
             {
                 //判断是否应用后，消息提示并取消当前操作
-                if (ShowMsgBoxInfo(CheckSettingEffect(2)))
+                if (cbxPort3.Checked && ShowMsgBoxInfo(CheckSettingEffect(2)))
                 {
                     cbxPort3.Checked = false;
                     return;
