@@ -213,7 +213,7 @@ namespace solteRio.Connect
         /// </summary>
         void DataAnalyzer_OnStateChange(HDeviceState obj)
         {
-            if (this.InvokeRequired)
+            if (this.IsHandleCreated)
             {                
                 EventHandler action = (o, a) =>
                 {
