@@ -169,13 +169,13 @@ namespace solteRio.TestSet
             {
                 // Out-of-range input is clamped, not rejected. For example, 20 becomes 12.7 and
                 // -15 becomes -12.7.
-                textBox.Text = minValue.ToString();
+                textBox.Text = minValue.ToString(CultureInfo.InvariantCulture);
                 textBox.SelectAll();
                 e.Cancel = true;
             }
             else if (result > maxValue)
             {
-                textBox.Text = maxValue.ToString();
+                textBox.Text = maxValue.ToString(CultureInfo.InvariantCulture);
                 textBox.SelectAll();
                 e.Cancel = true;
             }
@@ -208,8 +208,8 @@ namespace solteRio.TestSet
                 this.BeginInvoke(new EventHandler((object e, EventArgs g) =>
                 {
                     // Expects a reply like "$COLLECT:<number>kPa" with optional ';' or '|'. The
-                    // value starts after the first ':' in the string. double.Parse uses the
-                    // current culture and throws on any other text left over.
+                    // value starts after the first ':' in the string. double.Parse reads a point as
+                    // the decimal separator and throws on any other text left over.
                     if (collectStrs != null && collectStrs.Contains("$COLLECT:") && collectStrs.Contains("kPa"))
                     {
                         int index = collectStrs.IndexOf(":");
@@ -219,7 +219,7 @@ namespace solteRio.TestSet
                             valueText = valueText.Replace("kPa", "");
                             //去掉字符串中的分隔符
                             valueText = valueText.Replace(";", "").Replace("|", "").Trim();
-                            pressureCollect = double.Parse(valueText);
+                            pressureCollect = double.Parse(valueText, CultureInfo.InvariantCulture);
                             lblCollectValue.Text = pressureCollect.ToString("0.000");
                         }
                     }
@@ -257,7 +257,7 @@ namespace solteRio.TestSet
                             valueText = valueText.Replace("kPa", "");
                             //去掉字符串中的分隔符
                             valueText = valueText.Replace(";", "").Replace("|", "").Trim();
-                            pressureSearch = double.Parse(valueText);
+                            pressureSearch = double.Parse(valueText, CultureInfo.InvariantCulture);
                             // The stored value is written into the correction box with three
                             // decimals. The box's own one-decimal limit applies only to typed
                             // keys, not to this assignment.
