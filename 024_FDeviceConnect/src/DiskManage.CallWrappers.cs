@@ -198,7 +198,7 @@ public partial class DiskManage : Form
 					// The percentage is computed in integer arithmetic, so it is truncated before
 					// the float cast. A FileSize of zero or less shows 0 instead of dividing by
 					// zero.
-					float percent = ((owner.FileSize > 0) ? (index + owner.curBagNum * 255) * packet.Length * 100 / owner.FileSize : 0f);
+					float percent = ((owner.FileSize > 0) ? (long)(index + owner.curBagNum * 255) * packet.Length * 100 / owner.FileSize : 0f);
 					// Values within one point of 100, on either side, are snapped to exactly 100.
 					// For example, 99.5 and 100.4 both become 100.
 					if (100f - percent < 1f && 100f - percent > 0f)
