@@ -34,6 +34,12 @@ namespace solteRio.TestSet
 				string path = this.Owner.directory + "\\" + this.Owner.FileName;
 				try
 				{
+					string fullDir = Path.GetFullPath(this.Owner.directory).TrimEnd('\\') + "\\";
+					if (!Path.GetFullPath(path).StartsWith(fullDir, StringComparison.OrdinalIgnoreCase))
+					{
+						MessageBox.Show(Resources.strFileInfoError);
+						return;
+					}
 					byte[] data = this.Buffer;
 					int dataLength = this.DataLength;
 					FileStream fileStream;
