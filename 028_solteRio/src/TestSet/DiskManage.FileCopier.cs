@@ -14,10 +14,11 @@ namespace solteRio.TestSet
 		{
 			internal void OnSaveClicked(object sender, EventArgs e)
 			{
-				// BaseName must contain ".bin". Without it, LastIndexOf gives -1 and Remove throws
-				// outside the try block.
+				// BaseName is cut at its last ".bin"; without it, LastIndexOf gives -1 and the name
+				// is kept whole.
 				int binIndex = this.BaseName.LastIndexOf(".bin");
-				this.BaseName = this.BaseName.Remove(binIndex);
+				if (binIndex >= 0)
+					this.BaseName = this.BaseName.Remove(binIndex);
 				// Only a file whose name starts with the stripped base name is accepted, so
 				// numbered files from earlier splits still match.
 				if (this.Owner.FileName == string.Empty || !this.Owner.FileName.StartsWith(this.BaseName))
