@@ -162,6 +162,7 @@ namespace solviRio.SystemSet
             // Sign changes are only meaningful along increasing test speed, so the pairs are
             // sorted by key before the errors are compared.
             List<Velocity> sortedPoints= list.OrderBy(s => s.key).ToList();//按试验流速排序
+            int[] order = Enumerable.Range(0, arr1.Length).OrderBy(j => arr1[j]).ToArray();
             for (int i = 0; i < sortedPoints.Count; i++)
             {
                 switch (type)
@@ -175,7 +176,7 @@ namespace solviRio.SystemSet
                         test = double.Parse(FlowSpeedProcess(test.ToString()));
                         break;
                     case 2://修正后
-                        test = cofflist[0] + (cofflist[1] + cofflist[2] * level[i]) * sortedPoints[i].key;
+                        test = cofflist[0] + (cofflist[1] + cofflist[2] * level[order[i]]) * sortedPoints[i].key;
                         test = double.Parse(FlowSpeedProcess(test.ToString()));
                         break;
                     default:
