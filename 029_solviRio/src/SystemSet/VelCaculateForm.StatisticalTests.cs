@@ -104,9 +104,10 @@ namespace solviRio.SystemSet
             }
             else if (type == 2)
             {
+                int[] order = Enumerable.Range(0, arr1.Length).OrderBy<int, double>(idx => arr1[idx]).ToArray<int>();
                 for (int j = 0; j < arr1.Length; j++)
                 {
-                    deviation = cofflist[0] + (cofflist[1] + (cofflist[2] * level[j])) * sortedPoints[j].key;
+                    deviation = cofflist[0] + (cofflist[1] + (cofflist[2] * level[order[j]])) * sortedPoints[j].key;
                     deviation = Convert.ToDouble(this.FlowSpeedProcess(deviation.ToString("F3")));
                     deviation = this.syserr(sortedPoints[j].value, deviation);
                     if ((j > 0) && ((deviation * previousDeviation) <= 0.0))
