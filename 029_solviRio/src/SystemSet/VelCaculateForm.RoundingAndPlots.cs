@@ -25,10 +25,10 @@ namespace solviRio.SystemSet
                   speedValue = Convert.ToDecimal(str);
                   int decimalCount;
                   speedMagnitude = Math.Abs(speedValue);
-                  // A zero input returns an empty string rather than "0.00".
+                  // A zero input returns "0.00".
                   if ((float)speedValue == 0)
                   {
-                      formatted = "";
+                      formatted = "0.00";
                   }
                   //1.对平均速度做有效数字处理
                   //1.1 确定平均速度的量纲
@@ -136,7 +136,7 @@ namespace solviRio.SystemSet
             }
             else
             {
-                n = n + (int)Math.Floor(1 / Math.Log10(doubleValue));
+                n = n - (int)Math.Floor(Math.Log10(Math.Abs(doubleValue))) - 1;
             }
             // Math.Round on a decimal takes only 0 to 28 decimals, so a negative count is raised
             // to 0. Integer digits beyond the requested figures are then kept whole: 12345 with 3
