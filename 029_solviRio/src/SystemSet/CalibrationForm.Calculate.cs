@@ -241,9 +241,9 @@ namespace solviRio.SystemSet
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show(ex.Message);
                 }
             }
         }
