@@ -11,7 +11,7 @@ namespace solviRio.SystemSet {
     public partial class CalibrationForm : Form {
         /// <summary>
         /// Loads a spreadsheet into the right grid. Any exception, including a file that cannot be
-        /// read or has fewer than four columns, is swallowed and the form stays as it was.
+        /// read or has fewer than four columns, is shown in a message.
         /// </summary>
         private void btInputR_Click(object sender, EventArgs e) {
             DataTable dataTable;
@@ -85,8 +85,8 @@ namespace solviRio.SystemSet {
                     // Shown after any confirmed dialog, even when reading the file returned null.
                     btVelCalculate.Visible = true;
                 }
-            } catch {
-
+            } catch (Exception ex) {
+                MessageBox.Show(string.Format(Properties.Resources.QTpH_XLSXReadException, ex.Message), Properties.Resources.QTpH_XLSXErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
