@@ -39,6 +39,7 @@ namespace solviRio
         public DepthForm()
         {
             InitializeComponent();
+            iHFlowSys.OnUnitTypeChange += ChangeUnitLabelInfos;
         }
         public DepthForm(HSurveyLine line) : this()
         {
