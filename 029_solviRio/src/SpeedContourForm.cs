@@ -63,6 +63,7 @@ namespace solviRio
         public SpeedContourForm()
         {
             InitializeComponent();
+            iHCollector.DataStruct.iHFlowSys.OnUnitTypeChange += ChangeUnitLabelInfos;
         }   
 
         #endregion
