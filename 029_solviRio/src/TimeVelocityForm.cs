@@ -46,6 +46,7 @@ namespace solviRio
             curProperty = new FSurvey.Controls.MDIChild.PropertyData();
             oriProperty = new FSurvey.Controls.MDIChild.PropertyData();
             InitializeComponent();
+            iHFlowSys.OnUnitTypeChange += ChangeUnitLabelInfos;
         }
         public TimeVelocityForm(HSurveyLine line) : this()
         {
