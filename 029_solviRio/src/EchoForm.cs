@@ -37,6 +37,7 @@ namespace solviRio
 
             oriProperty = new PropertyData();
             curProperty = new PropertyData();
+            iHCollector.DataStruct.iHFlowSys.OnUnitTypeChange += ChangeUnitLabelInfos;
         }
         public EchoForm(HSurveyLine line) : this()
         {
