@@ -155,6 +155,7 @@ namespace solviRio
             this.transducerDraftData = new List<PointF>();
             this.lockData = new object();
             InitializeComponent();
+            iHFlowSys.OnUnitTypeChange += ChangeUnitLabelInfos;
         }
 
         /// <summary>
