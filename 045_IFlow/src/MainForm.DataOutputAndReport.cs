@@ -379,7 +379,13 @@ namespace IFlow
         private void PrintResultReport(Object sender, System.EventArgs e)
         {
             PrintDialog pd = new PrintDialog();
-            pd.Document = printdocument;
+            PrintDocument document = printdocument;
+            PrintPreviewDialog preview = ((ToolStripItem)sender).Owner.FindForm() as PrintPreviewDialog;
+            if (preview != null && preview.Document != null)
+            {
+                document = preview.Document;
+            }
+            pd.Document = document;
             // Page-range selection is offered in the dialog. Printing only starts if the user
             // confirms it.
             pd.AllowSomePages = true;
@@ -388,7 +394,7 @@ namespace IFlow
             if (pd.ShowDialog() == DialogResult.OK)
             {
                 // The PrintPage event is raised for each page to be printed.
-                printdocument.Print();
+                document.Print();
             }
         }
 
