@@ -208,12 +208,17 @@ namespace brateZaProcessing
         private void PrintResultReport(object sender, EventArgs e)
         {
             PrintDialog printDialog = new PrintDialog();
+            // The document shown in the preview is printed, so table views print their grid.
+            iPrint.PrintDocument document = printdocument;
+            PrintPreviewDialog preview = ((ToolStripItem)sender).Owner.FindForm() as PrintPreviewDialog;
+            if (preview != null && preview.Document != null)
+            {
+                document = preview.Document;
+            }
             printDialog.AllowSomePages = true;
             if (printDialog.ShowDialog() == DialogResult.OK)
             {
-                // The shared document is printed, so table views print through its page handler,
-                // not the grid document shown in the preview.
-                printdocument.Print();
+                document.Print();
             }
         }
 
