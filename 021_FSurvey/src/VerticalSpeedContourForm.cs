@@ -254,6 +254,11 @@ namespace FSurvey
         /// <param name="obj"></param>
         void SurveyLine_OnCurDataChange(object obj)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new Action<object>(SurveyLine_OnCurDataChange), obj);
+                return;
+            }
             // A false reload means the change came from a click inside this view: the cursor only
             // moves and the chart is redrawn without rebuilding, and the flag is reset so the next
             // change rebuilds.
@@ -504,7 +509,7 @@ namespace FSurvey
                             bottom = (float)iFlowUnit.ChangeLengthUnit(bottom, IFlowSys.IFowTask.CurUnit.Lengthunit);
                             float ydata;
                             if (bottom < 0)
-                                ydata = bottomlist[i - startindex - 1].Y;
+                                ydata = bottomlist.Count > 0 ? bottomlist[bottomlist.Count - 1].Y : surface;
                             else
                                 ydata = bottom;
                             if (endindex > 2)
@@ -543,7 +548,7 @@ namespace FSurvey
                             bottom = (float)iFlowUnit.ChangeLengthUnit(bottom, IFlowSys.IFowTask.CurUnit.Lengthunit);
                             float ydata;
                             if (bottom < 0)
-                                ydata = bottomlist[i - startindex - 1].Y;
+                                ydata = bottomlist.Count > 0 ? bottomlist[bottomlist.Count - 1].Y : surface;
                             else
                                 ydata = bottom;
                             bottomlist.Add(new PointF(i + 0.5f, ydata));
@@ -809,6 +814,8 @@ namespace FSurvey
             if (FMath.IsValid(layerThickness))
                 layerThickness = (float)iFlowUnit.ChangeLengthUnit(layerThickness, IFlowSys.IFowTask.CurUnit.Lengthunit);
             float min = config.SurfaceLeader.CellThickness;
+            if (FMath.IsValid(min))
+                min = (float)iFlowUnit.ChangeLengthUnit(min, IFlowSys.IFowTask.CurUnit.Lengthunit);
 
             List<CellInfo> pingCells = histogramData.SingleData.Where(t => t.X == index).ToList();
             if (pingCells.Count <= 0)
