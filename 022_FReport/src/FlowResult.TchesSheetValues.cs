@@ -23,10 +23,10 @@ namespace FReport
 			float endWaterLevel = 0f;
 			double meanWaterLevel = 0d;
 
-			// The template is laid out for six transects, so rowShift is how many rows the table grew
-			// or shrank; every fixed row below the per-transect rows (15, 16, 18) is shifted by
+			// The template is laid out for six transects, so rowShift is how many rows the table grew,
+			// and 0 when it holds six or fewer; every fixed row below the per-transect rows (15, 16, 18) is shifted by
 			// it. With 8 transects rowShift is 2 and the averages land on row 17.
-			rowShift = lines.Count - 6;
+			rowShift = Math.Max(lines.Count - 6, 0);
 			try
 			{
 				int count;
