@@ -99,6 +99,7 @@ namespace FReport.Functions
 			try
 			{
 				ISheet sheet = hssfworkbook.GetSheetAt(0);
+				IFormulaEvaluator evaluator = hssfworkbook.GetCreationHelper().CreateFormulaEvaluator();
 				// The input stream is reused for the PDF output after the workbook has been
 				// parsed. The finally block closes whichever stream it then holds.
 				input = new MemoryStream();
@@ -121,18 +122,18 @@ namespace FReport.Functions
 #pragma warning disable CA1416 // 验证平台兼容性
 				table.SetWidths(colWidth);
 #pragma warning restore CA1416 // 验证平台兼容性
-				for (int rowIndex = sheet.FirstRowNum; rowIndex < sheet.PhysicalNumberOfRows; rowIndex++)
+				for (int rowIndex = sheet.FirstRowNum; rowIndex <= sheet.LastRowNum; rowIndex++)
 				{
 					IRow row = sheet.GetRow(rowIndex);
 					if (row != null)
 					{
 						// Each row is padded with borderless empty cells up to the column count
-						// from GetColWidth, so a short row still fills a whole table row. The
-						// cellIndex > -1 test stops the loop when FirstCellNum is -1, which NPOI
-						// reports for a row with no cells.
-						for (int cellIndex = row.FirstCellNum; ((cellIndex < row.PhysicalNumberOfCells) || (cellIndex < colWidth.Length)) && (cellIndex > -1); cellIndex++)
+						// from GetColWidth, so a short row still fills a whole table row. Columns
+						// are walked by index, so a missing cell becomes an empty cell in its own
+						// column.
+						for (int cellIndex = 0; cellIndex < colWidth.Length; cellIndex++)
 						{
-							if (cellIndex >= row.PhysicalNumberOfCells)
+							if (row.GetCell(cellIndex) == null)
 							{
 								PdfPCell emptyCell = new PdfPCell(new Phrase(""));
 								emptyCell.Border = Rectangle.NO_BORDER;
@@ -142,14 +143,14 @@ namespace FReport.Functions
 							}
 							else
 							{
-								ICell cell = row.Cells[cellIndex];
+								ICell cell = row.GetCell(cellIndex);
 								string cellValue = "";
 
 								string cellHorAlign = cell.CellStyle.Alignment.ToString();
 								string cellVerAlign = cell.CellStyle.VerticalAlignment.ToString();
 								if (cell != null)
 								{
-									cellValue = (cell.ToString().Trim());
+									cellValue = (cell.CellType == CellType.Formula ? new DataFormatter().FormatCellValue(cell, evaluator) : cell.ToString()).Trim();
 									if (!string.IsNullOrEmpty(cellValue))
 									{
 										//去掉数值超出范围的格式;
@@ -164,10 +165,10 @@ namespace FReport.Functions
 											{
 												string numStyle = GetNumStyle(dataFormat);
 #pragma warning disable CA1416 // 验证平台兼容性
-												cellValue = string.Concat("{0:", numStyle, "}"); //".00"
+												string numFormat = string.Concat("{0:", numStyle, "}"); //".00"
 #pragma warning restore CA1416 // 验证平台兼容性
 #pragma warning disable CA1416 // 验证平台兼容性
-												cellValue = string.Format(cellValue, cell.NumericCellValue);
+												cellValue = DateUtil.IsCellDateFormatted(cell) ? new DataFormatter().FormatCellValue(cell, evaluator) : string.Format(numFormat, cell.NumericCellValue);
 #pragma warning restore CA1416 // 验证平台兼容性
 											}
 											catch { }
@@ -284,11 +285,12 @@ namespace FReport.Functions
 					}
 					else
 					{
-						// A missing sheet row becomes a single empty cell 13pt high, which fills
-						// only one table column.
+						// A missing sheet row becomes a single empty cell 13pt high, which spans
+						// every table column.
 						PdfPCell emptyCell = new PdfPCell(new Phrase(""));
 						emptyCell.Border = Rectangle.NO_BORDER;
 						emptyCell.MinimumHeight = 13f;
+						emptyCell.Colspan = colWidth.Length;
 #pragma warning disable CA1416 // 验证平台兼容性
 						table.AddCell(emptyCell);
 #pragma warning restore CA1416 // 验证平台兼容性
@@ -363,10 +365,10 @@ namespace FReport.Functions
 			{
 				return style;
 			}
-			// This drops the last two characters of an Excel format, e.g. "#,##0.00_)" becomes
+			// This drops a trailing "_x" padding pair of an Excel format, e.g. "#,##0.00_)" becomes
 			// "#,##0.00", used as "{0:#,##0.00}". A format containing '%' is passed through
 			// unchanged.
-			return style.Substring(0, style.Length - 2);
+			return (style.Length > 1 && style[style.Length - 2] == '_') ? style.Substring(0, style.Length - 2) : style;
 		}
 
 		//获取每列的列宽;
@@ -381,16 +383,15 @@ namespace FReport.Functions
 			IRow row = sheet.GetRow(index);
 #pragma warning restore CA1416 // 验证平台兼容性
 #pragma warning disable CA1416 // 验证平台兼容性
-			int columnCount = row.PhysicalNumberOfCells;
+			int columnCount = row.LastCellNum;
 #pragma warning restore CA1416 // 验证平台兼容性
 			double[] excelWidths = new double[columnCount];
 			float[] relativeWidths = new float[columnCount];
 			double totalWidth = 0.0;
 #pragma warning disable CA1416 // 验证平台兼容性
-			for (int j = row.FirstCellNum; j < columnCount; j++)
+			for (int j = 0; j < columnCount; j++)
 			{
 #pragma warning restore CA1416 // 验证平台兼容性
-				if (row.Cells[j] != null)
 				{
 #pragma warning disable CA1416 // 验证平台兼容性
 					excelWidths[j] = sheet.GetColumnWidth(j);
@@ -403,7 +404,7 @@ namespace FReport.Functions
 #pragma warning disable CA1416 // 验证平台兼容性
 			int firstRow = row.FirstCellNum;
 #pragma warning restore CA1416 // 验证平台兼容性
-			for (int i = firstRow; i < columnCount; i++)
+			for (int i = 0; i < columnCount; i++)
 			{
 				// Only the ratios matter, because SetWidths treats them as relative and
 				// WidthPercentage sets the real width. For example, Excel widths 2560 and 5120
