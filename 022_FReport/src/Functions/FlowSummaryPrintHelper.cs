@@ -52,7 +52,7 @@ namespace FReport.Functions
             Size size;
             foreach (Control ctrl in c.Controls)
             {
-                if (ctrl.GetType().ToString() == "Control")
+                if (ctrl is Label)
                     g.DrawString(ctrl.Text, ctrl.Font, Brushes.Black, ctrl.Location.X, ctrl.Location.Y);
                 lbl = ctrl as Label;
                 if (lbl == null)
