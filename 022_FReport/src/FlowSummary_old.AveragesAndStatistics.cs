@@ -372,7 +372,7 @@ namespace FReport
                         int RecCount = list.Count();
                         if (RecCount > 0)
                         {
-                            float Qtotal = copyResultListFlow[RecCount - 1].QTotal;
+                            float Qtotal = copyResultListFlow[copyResultListFlow.Count - 1].QTotal;
                             // Only this branch converts the flow to the current task unit; the
                             // unfiltered branch adds the raw QTotal.
                             Qtotal = (float)iFlowUnit.ChangeFlowUnit(Qtotal, IFlowSys.IFowTask.CurUnit.Flowunit);
@@ -395,7 +395,7 @@ namespace FReport
                     // shorter than the transect count.
                     if (RecCount > 0)
                     {
-                        qTotalList.Add(copyResultListFlow[RecCount - 1].QTotal);
+                        qTotalList.Add(copyResultListFlow[copyResultListFlow.Count - 1].QTotal);
                     }
 
                 }
