@@ -523,7 +523,7 @@ namespace FSurvey
                             river = (float)iFlowUnit.ChangeLengthUnit(river, IFlowSys.IFowTask.CurUnit.Lengthunit);
                             float ydata;
                             if (river < 0)
-                                ydata = Riverbtmlist[i - startindex - 1].Y;
+                                ydata = Riverbtmlist.Count > 0 ? Riverbtmlist[Riverbtmlist.Count - 1].Y : surface;
                             else
                                 ydata = river;
                             if (endindex > 2)
@@ -560,7 +560,7 @@ namespace FSurvey
                             river = (float)iFlowUnit.ChangeLengthUnit(river, IFlowSys.IFowTask.CurUnit.Lengthunit);
                             float ydata;
                             if (river < 0)
-                                ydata = Riverbtmlist[i - startindex - 1].Y;
+                                ydata = Riverbtmlist.Count > 0 ? Riverbtmlist[Riverbtmlist.Count - 1].Y : surface;
                             else
                                 ydata = river;
                             Riverbtmlist.Add(new PointF(i + 0.5f, ydata));
