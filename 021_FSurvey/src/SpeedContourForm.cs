@@ -193,6 +193,11 @@ namespace FSurvey
 
         private void SurveyLine_OnCurDataChange(object obj)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new Action<object>(SurveyLine_OnCurDataChange), obj);
+                return;
+            }
             // reload is cleared while this form itself moves the current ping, so the change event
             // only redraws the cursor and does not rebuild the whole contour. It is set again here
             // for the next change.
