@@ -419,7 +419,7 @@ namespace FReport.Functions
 			int result = 0;
 			int maxCellCount = 0;
 #pragma warning disable CA1416 // 验证平台兼容性
-			for (int i = sheet.FirstRowNum; i < sheet.PhysicalNumberOfRows; i++)
+			for (int i = sheet.FirstRowNum; i <= sheet.LastRowNum; i++)
 			{
 #pragma warning restore CA1416 // 验证平台兼容性
 #pragma warning disable CA1416 // 验证平台兼容性
