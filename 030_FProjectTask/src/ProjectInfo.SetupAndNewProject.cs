@@ -94,11 +94,12 @@ namespace FProjectTask
             if (e.Node.Tag.ToString() != GetLocalizedText(210)) return;
 
             SurveyStatusType status = GetSurveyStatus(IFlowSys.IFowTask);
+            FSurveyLine currentLine = surveyLineManager == null ? null : (FSurveyLine)GetCurrentLine(surveyLineManager);
             if (status == SurveyStatusType.Survey || status == SurveyStatusType.Pilot)
             {
                 // While surveying or piloting, right-clicking the line being recorded shows no
                 // menu at all; any other line gets the menu with every editing item disabled.
-                if (e.Node.FirstNode.Text == ((FSurveyLine)GetCurrentLine(surveyLineManager)).FileName + GetLocalizedText(4782))
+                if (currentLine != null && e.Node.FirstNode.Text == currentLine.FileName + GetLocalizedText(4782))
                 {
                     return;
                 }
@@ -119,7 +120,6 @@ namespace FProjectTask
             // Outside Survey and Pilot, the editing items are enabled only for the current line. A
             // node counts as current when its first child's text equals the current line's file
             // name plus localized text 4782.
-            FSurveyLine currentLine = surveyLineManager == null ? null : (FSurveyLine)GetCurrentLine(surveyLineManager);
             bool isCurrentLine = currentLine != null && e.Node.FirstNode.Text == currentLine.FileName + GetLocalizedText(4782);
             tsmAverage.Enabled = isCurrentLine;
             tsmDataSegment.Enabled = isCurrentLine;
