@@ -203,7 +203,7 @@ namespace FProjectTask
                                     // A FirstCellNum of -1 means the row has no cells. A row is
                                     // kept only when its first present cell has a non-empty value,
                                     // so rows whose leading cell is blank or missing are dropped.
-                                    if (row1.FirstCellNum != -1 && dataRow[row1.FirstCellNum].ToString() != "")
+                                    if (row1.FirstCellNum != -1 && row1.FirstCellNum < cellCount && dataRow[row1.FirstCellNum].ToString() != "")
                                     {
                                         dataTableSection.Rows.Add(dataRow);
                                     }
