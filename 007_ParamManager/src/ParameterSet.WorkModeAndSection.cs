@@ -271,7 +271,7 @@ namespace ParamManager
                             }
                             // A row is kept only if its first present cell is non-empty. A
                             // FirstCellNum of -1 means the row has no cells at all.
-                            if (row2.FirstCellNum != -1 && dataRow[row2.FirstCellNum].ToString() != "")
+                            if (row2.FirstCellNum != -1 && row2.FirstCellNum < cellCount && dataRow[row2.FirstCellNum].ToString() != "")
                             {
                                 dataTable.Rows.Add(dataRow);
                             }
