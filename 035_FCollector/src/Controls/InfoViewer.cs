@@ -81,7 +81,7 @@ namespace FCollector.Controls
                     {
                         // Only groups tagged "Collapse" are sent a state, and each one is retagged
                         // so clicks and menu actions agree.
-                        SetGroupCollapseEx(i, GroupState.COLLAPSIBLE);
+                        SetGroupCollapseEx(GetGroupId(Groups[i]), GroupState.COLLAPSIBLE);
                         Groups[i].Tag = "Extend";
                     }
                 }
@@ -98,7 +98,7 @@ namespace FCollector.Controls
                     // other Tags keep their current state.
                     if (Groups[i].Tag == null || Groups[i].Tag.ToString() == "Extend")
                     {
-                        SetGroupCollapseEx(i, GroupState.COLLAPSED | GroupState.COLLAPSIBLE);
+                        SetGroupCollapseEx(GetGroupId(Groups[i]), GroupState.COLLAPSED | GroupState.COLLAPSIBLE);
                         Groups[i].Tag = "Collapse";
                     }
                 }
