@@ -42,26 +42,31 @@ namespace FCollector.Controls
             var lvhit = new LVHITTESTINFO { pt = new Point(e.X, e.Y) };
             try
             {
-                // The returned value is used as an index into Groups, so group ids must match
-                // their position in the Groups collection for the toggle to reach the group that
-                // was clicked.
+                // The returned value is the native group id, so the group is looked up by id in
+                // the Groups collection.
                 int groupID = SendMessage(Handle, LVM_HITTEST, -1, ref lvhit);
-                if (lvhit.flags == 0x50000000)
+                int index = -1;
+                for (int i = 0; i < Groups.Count; i++)
+                {
+                    if (GetGroupId(Groups[i]) == groupID)
+                        index = i;
+                }
+                if (lvhit.flags == 0x50000000 && index >= 0)
                 {
                     // Toggling relies on each group's Tag holding the string "Extend" or
-                    // "Collapse". A group with any other Tag is left alone. A null Tag throws, and
-                    // the catch below logs it.
-                    if (Groups[groupID].Tag.ToString() == "Extend")
+                    // "Collapse"; a group not tagged yet counts as "Extend". A group with any other
+                    // Tag is left alone.
+                    if (Groups[index].Tag == null || Groups[index].Tag.ToString() == "Extend")
                     {
                         SetGroupCollapseEx(groupID, GroupState.COLLAPSED | GroupState.COLLAPSIBLE);
                         // The Tag is updated only after the native call, so the next click reads
                         // the state that was just applied.
-                        Groups[groupID].Tag = "Collapse";
+                        Groups[index].Tag = "Collapse";
                     }
-                    else if (Groups[groupID].Tag.ToString() == "Collapse")
+                    else if (Groups[index].Tag.ToString() == "Collapse")
                     {
                         SetGroupCollapseEx(groupID, GroupState.COLLAPSIBLE);
-                        Groups[groupID].Tag = "Extend";
+                        Groups[index].Tag = "Extend";
                     }
                 }
             }
