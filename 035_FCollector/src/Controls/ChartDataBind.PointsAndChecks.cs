@@ -246,7 +246,10 @@ namespace FCollector.Controls
             Series series = new Series();
             series.ChartType = SeriesChartType.Line;
             series.Color = c;
-            series.Name = string.Concat("1-2", index.ToString());
+            if (chart.Series.FindByName(string.Concat("1-2", index.ToString())) == null)
+            {
+                series.Name = string.Concat("1-2", index.ToString());
+            }
             series.LegendText = legendText;
             series.IsVisibleInLegend = false;
             series.MarkerSize = 10;
