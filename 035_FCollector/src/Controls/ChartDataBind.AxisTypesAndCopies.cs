@@ -67,7 +67,7 @@ namespace FCollector.Controls
             // with 0 to 50 the margin is 0.5, and a point of 60 raises the maximum to 60.5.
             double yMargin = (yAxis.Maximum - yAxis.Minimum) / 100.0;
             yAxis.Maximum = (yAxis.Maximum > yValue ? yAxis.Maximum : yValue + yMargin);
-            yAxis.Minimum = (yAxis.Minimum > yValue ? yValue + yMargin : yAxis.Minimum);
+            yAxis.Minimum = (yAxis.Minimum > yValue ? yValue - yMargin : yAxis.Minimum);
             return type;
         }
         //显示数据为空的曲线
