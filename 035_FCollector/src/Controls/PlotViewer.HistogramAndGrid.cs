@@ -104,9 +104,9 @@ namespace FCollector.Controls
 					// Only X is mapped to the screen. Y is used as given, in bitmap pixels, and is
 					// not scaled by m_VScale.
 					float screenX = (cellInfo.X - translation.X) * m_HScale;
-					if (m_CoordMode == CoordModeType.PixelR)
+					if (m_CoordMode == CoordModeType.PixelR || m_CoordMode == CoordModeType.MathR)
 					{
-						// PixelR mirrors X about the right edge. With width 200 and a scaled X of
+						// PixelR and MathR mirror X about the right edge. With width 200 and a scaled X of
 						// 10, the box sits at 190.
 						screenX = dataViewer.Width - screenX;
 					}
@@ -193,7 +193,7 @@ namespace FCollector.Controls
 		}
 
 		/// <summary>
-		/// Converts screen to data for Pixel, PixelR, Math and MathR as the inverse of
+		/// Converts screen to data for Pixel, PixelR, Math, MathR and Geo as the inverse of
 		/// CoordToScreen. m_HScale and m_VScale must be non-zero. Any other mode gives (0, 0).
 		/// </summary>
 		private PointF ScreenToCoord(PointF p)
@@ -218,8 +218,8 @@ namespace FCollector.Controls
 				result.Y = (float)((dataViewer.Height - p.Y) / m_VScale + translation.Y);
 				break;
 			case CoordModeType.Geo:
-				result.X = (float)(translation.X - (dataViewer.Height - p.Y) / m_HScale);
-				result.Y = (float)(translation.Y + p.Y / m_VScale);
+				result.X = (float)(translation.X + (dataViewer.Height - p.Y) / m_HScale);
+				result.Y = (float)(translation.Y + p.X / m_VScale);
 				break;
 			}
 			return result;
