@@ -48,9 +48,9 @@ namespace FCollector.DataStruct
                     DepthCellStruct item = default(DepthCellStruct);
                     // Raw values are in hundredths. For example, 1234 becomes 12.34.
                     item.Cell1 = BitConverter.ToInt16(Data, offset) / 100f;
-                    item.Cell2 = BitConverter.ToInt16(Data, offset + Count) / 100f;
-                    item.Cell3 = BitConverter.ToInt16(Data, offset + Count * 2) / 100f;
-                    item.Cell4 = BitConverter.ToInt16(Data, offset + Count * 3) / 100f;
+                    item.Cell2 = BitConverter.ToInt16(Data, offset + Count * 2) / 100f;
+                    item.Cell3 = BitConverter.ToInt16(Data, offset + Count * 4) / 100f;
+                    item.Cell4 = BitConverter.ToInt16(Data, offset + Count * 6) / 100f;
                     EchoSamplingList.Add(item);
                 }
                 return true;
