@@ -42,9 +42,9 @@ public partial class ADPDS_BottomTrackSampling : ADPBaseStruct
                 DepthCellStruct data = new DepthCellStruct();
                 // Raw signed 16-bit values are scaled by 1/100, so 1234 becomes 12.34.
                 data.Cell1 = BitConverter.ToInt16(Data, temp) / 100f;
-                data.Cell2 = BitConverter.ToInt16(Data, temp + Count) / 100f;
-                data.Cell3 = BitConverter.ToInt16(Data, temp + Count * 2) / 100f;
-                data.Cell4 = BitConverter.ToInt16(Data, temp + Count * 3) / 100f;
+                data.Cell2 = BitConverter.ToInt16(Data, temp + Count * 2) / 100f;
+                data.Cell3 = BitConverter.ToInt16(Data, temp + Count * 4) / 100f;
+                data.Cell4 = BitConverter.ToInt16(Data, temp + Count * 6) / 100f;
                 EchoSamplingList.Add(data);
 
             }
