@@ -28,16 +28,16 @@ namespace FCollector.DataStruct
 		private FSurveyLine surveyLine;
 
 		/// <summary>
-		/// Loads every XML template from the application folder. m_MEAFile and m_Config read the
-		/// same file into separate documents, so changes made to the output document leave the
-		/// config template untouched. A missing template throws from the constructor.
+		/// Loads every XML template from the application folder. m_XmlDoc and m_MEAFile read the
+		/// same file into separate documents, so changes made to the output document leave
+		/// m_XmlDoc untouched. A missing template throws from the constructor.
 		/// </summary>
 		public MeaHandle()
 		{
 			string templatePath = Application.StartupPath + Resources.MeaVer424Path;
 			this.m_XmlDoc = new XmlDocument();
 			this.m_XmlDoc.Load(templatePath);
-			templatePath = Application.StartupPath + Resources.MeaConfigPath;
+			templatePath = Application.StartupPath + Resources.MeaVer424Path;
 			this.m_MEAFile = new XmlDocument();
 			this.m_MEAFile.Load(templatePath);
 			templatePath = Application.StartupPath + Resources.MeaConfigPath;
@@ -101,8 +101,10 @@ namespace FCollector.DataStruct
 				this.m_MEAFile.SelectSingleNode("MEASURESTRUCT").Attributes.GetNamedItem("Title").InnerText = title;
 				this.m_MEAFile.Save(savePath);
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message);
+				Console.WriteLine(ex.Message);
 			}
 		}
 
