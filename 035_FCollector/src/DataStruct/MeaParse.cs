@@ -183,16 +183,16 @@ namespace FCollector.DataStruct
             ps.Alpha[0] = Convert.ToSingle(IFlowSys.IFowTask.meaShoreSideConfig.LeftType, CultureInfo.InvariantCulture);
             ps.Alpha[1] = Convert.ToSingle(IFlowSys.IFowTask.meaShoreSideConfig.RightType, CultureInfo.InvariantCulture);
 
-            ps.Boaterror = IFlowSys.IFowTask.meaScreenConfig.BottomError == "" ? 0f : Convert.ToSingle(IFlowSys.IFowTask.meaScreenConfig.BottomError);
-            ps.Watererror = IFlowSys.IFowTask.meaScreenConfig.WaterError == "" ? 0f : Convert.ToSingle(IFlowSys.IFowTask.meaScreenConfig.WaterError);
-            ps.Boatup = IFlowSys.IFowTask.meaScreenConfig.BottomUp == "" ? 0f : Convert.ToSingle(IFlowSys.IFowTask.meaScreenConfig.BottomUp);
-            ps.Waterup = IFlowSys.IFowTask.meaScreenConfig.WaterUp == "" ? 0f : Convert.ToSingle(IFlowSys.IFowTask.meaScreenConfig.WaterUp);
-            ps.Fishstr = IFlowSys.IFowTask.meaScreenConfig.FishStr == "" ? 0f : Convert.ToSingle(IFlowSys.IFowTask.meaScreenConfig.FishStr);
+            ps.Boaterror = IFlowSys.IFowTask.meaScreenConfig.BottomError == "" ? 0f : Convert.ToSingle(IFlowSys.IFowTask.meaScreenConfig.BottomError, CultureInfo.InvariantCulture);
+            ps.Watererror = IFlowSys.IFowTask.meaScreenConfig.WaterError == "" ? 0f : Convert.ToSingle(IFlowSys.IFowTask.meaScreenConfig.WaterError, CultureInfo.InvariantCulture);
+            ps.Boatup = IFlowSys.IFowTask.meaScreenConfig.BottomUp == "" ? 0f : Convert.ToSingle(IFlowSys.IFowTask.meaScreenConfig.BottomUp, CultureInfo.InvariantCulture);
+            ps.Waterup = IFlowSys.IFowTask.meaScreenConfig.WaterUp == "" ? 0f : Convert.ToSingle(IFlowSys.IFowTask.meaScreenConfig.WaterUp, CultureInfo.InvariantCulture);
+            ps.Fishstr = IFlowSys.IFowTask.meaScreenConfig.FishStr == "" ? 0f : Convert.ToSingle(IFlowSys.IFowTask.meaScreenConfig.FishStr, CultureInfo.InvariantCulture);
 
             // The power-law exponents are read as double, unlike the float screening values. An
             // empty value gives 0.
-            ps.CoeffTop = IFlowSys.IFowTask.meaFlowConfig.PowerTop == "" ? 0d : Convert.ToDouble(IFlowSys.IFowTask.meaFlowConfig.PowerTop);
-            ps.CoeffBtm = IFlowSys.IFowTask.meaFlowConfig.PowerBtm == "" ? 0d : Convert.ToDouble(IFlowSys.IFowTask.meaFlowConfig.PowerBtm);
+            ps.CoeffTop = IFlowSys.IFowTask.meaFlowConfig.PowerTop == "" ? 0d : Convert.ToDouble(IFlowSys.IFowTask.meaFlowConfig.PowerTop, CultureInfo.InvariantCulture);
+            ps.CoeffBtm = IFlowSys.IFowTask.meaFlowConfig.PowerBtm == "" ? 0d : Convert.ToDouble(IFlowSys.IFowTask.meaFlowConfig.PowerBtm, CultureInfo.InvariantCulture);
 
             // Convert.ToInt32 returns 0 for a null string but throws on an empty one, so a missing
             // extern_headsrc element fails here.
