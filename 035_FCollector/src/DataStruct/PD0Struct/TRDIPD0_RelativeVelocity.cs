@@ -49,6 +49,8 @@ namespace FCollector.DataStruct.PD0Struct
 
                 int dataStart = 2;
 
+                velocityList.Clear();
+
                 for (int i = 0; i < WaterLayerCount; i++)
                 {
                     dataStart = i * 8 + 2;
@@ -130,6 +132,8 @@ namespace FCollector.DataStruct.PD0Struct
                 }
 
                 int dataStart = 2;
+
+                relevanceList.Clear();
 
                 for (int i = 0; i < WaterLayerCount; i++)
                 {
