@@ -55,6 +55,8 @@ namespace FCollector.DataStruct.PD0Struct
                     return false;
                 }
 
+                intensityList.Clear();
+
                 for (int i = 0; i < WaterLayerCount; i++)
                 {
                     int index = i * 4 + 2;
