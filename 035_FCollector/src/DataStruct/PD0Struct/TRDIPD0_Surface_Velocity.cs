@@ -65,6 +65,8 @@ namespace FCollector.DataStruct.PD0Struct
                     return false;
                 int index;
                 DepthCellStruct velocity;
+                velocityList.Clear();
+
                 for (int i = 0; i < CellCount; i++)
                 {
                     index = i * 8 + 2;
