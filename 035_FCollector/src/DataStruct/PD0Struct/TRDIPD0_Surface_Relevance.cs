@@ -63,6 +63,8 @@ namespace FCollector.DataStruct.PD0Struct
                     return false;
                 int index;
                 DepthCellStruct relevance;
+                relevanceList.Clear();
+
                 for (int i = 0; i < CellCount; i++)
                 {
                     index = i * 4 + 2;
