@@ -187,6 +187,8 @@ namespace FCollector.DataStruct.PD0Struct
                     return false;
                 }
                 DepthCellStruct cell; int index;
+                availableList.Clear();
+
                 for (int i = 0; i < CellCount; i++)
                 {
                     // Cell i starts after the 2-byte ID, so cell 0 is at offset 2 and cell 1 at
@@ -197,7 +199,7 @@ namespace FCollector.DataStruct.PD0Struct
                     cell.Cell2 = Data[index + 1];
                     cell.Cell3 = Data[index + 2];
                     cell.Cell4 = Data[index + 3];
-                    // Each parsed cell is appended to the list's current contents.
+                    // Each parsed cell is appended to the list, emptied above for this record.
                     availableList.Add(cell);
                 }
                 return true;
@@ -292,6 +294,8 @@ namespace FCollector.DataStruct.PD0Struct
                     return false;
                 }
                 DepthCellStruct cell; int index;
+                echoList.Clear();
+
                 for (int i = 0; i < CellCount; i++)
                 {
                     index = i * 4 + 2;
