@@ -74,10 +74,10 @@ namespace Tests
         [Fact]
         public void VelSampling_ShowsTheLineItIsOpenedOn()
         {
-            // Header word, then the four beams of two samples as hundredths; the last value is the marker.
+            // Header word, then each beam's two samples in turn as hundredths; the last value is the marker.
             byte[] data = new byte[18];
             System.BitConverter.GetBytes((short)0x0800).CopyTo(data, 0);
-            short[] values = { 110, 120, 130, 140, -32768 };
+            short[] values = { 110, 120, 120, 130, 130, 140, 140, -32768 };
             for (int i = 0; i < values.Length; i++)
                 System.BitConverter.GetBytes(values[i]).CopyTo(data, 2 + 2 * i);
             var adp = new ADPInfo();
