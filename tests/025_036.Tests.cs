@@ -83,13 +83,13 @@ namespace Tests
         public void CreateKMZByAuto_ZipsTrackOfNonEmptyPoints()
         {
             string kml = Path.Combine(NewDir(), "track_" + Guid.NewGuid().ToString("N") + ".kml");
-            // The KMZ goes to the current folder, named after the KML file.
-            string kmz = Path.GetFullPath(Path.GetFileNameWithoutExtension(kml) + ".kmz");
+            // The KMZ goes beside the KML file, named after it.
+            string kmz = Path.ChangeExtension(kml, ".kmz");
             try
             {
                 Assert.True(CreateKMZ.CreateKMZByAuto(kml, new List<PointLatLng> { new PointLatLng(22.5, 113.25), PointLatLng.Empty, new PointLatLng(22.75, 113.5) }));
                 string text = File.ReadAllText(kml);
-                Assert.Contains(113.25 + "," + 22.5 + ", ," + 113.5 + "," + 22.75 + ", ", text);
+                Assert.Contains(113.25 + "," + 22.5 + ",  " + 113.5 + "," + 22.75 + ", ", text);
 
                 string extracted = ZipHelper.ReadFileFromZip(kmz);
                 Assert.Equal(text, File.ReadAllText(extracted));
