@@ -33,6 +33,17 @@ namespace Tests
         }
 
         [Fact]
+        public void ResultDataCaculate_HeadingsEitherSideOfNorthAverageToNorth()
+        {
+            ResultData a = Record(0f, 1f);
+            ResultData b = Record(0f, 1f);
+            a.Direction[0] = 355f;
+            b.Direction[0] = 15f;
+            ResultData result = FSurveyLineOperation.ResultDataCaculate(new List<ResultData> { a, b });
+            Assert.Equal(5f, result.Direction[0], 3);
+        }
+
+        [Fact]
         public void ResultDataCaculate_RecordWithSerial255_GivesEmptyResult()
         {
             ResultData bad = Record(3f, 4f);
