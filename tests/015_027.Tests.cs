@@ -318,5 +318,22 @@ namespace Tests
                 File.Delete(path);
             }
         }
+
+        // A longer ensemble followed by a shorter one: the end mark is looked for in each
+        // ensemble's own bytes, so both are kept.
+        [Fact]
+        public void DataAnalysis_KeepsEnsembleWhoseCountPointsAtEndMarkInEarlierEnsemble()
+        {
+            byte[] marked = Pd0.VariableLeader(40);
+            marked[58] = 0xF7;
+            marked[59] = 0xE7;
+            List<byte> recording = new List<byte>(Pd0.Ensemble(marked, Pd0.VariableLeader(50)));
+            recording.AddRange(Pd0.Ensemble(Pd0.VariableLeader(60)));
+
+            iPSurveyLine line = new iPSurveyLine();
+            line.DataAnalysis(recording.ToArray());
+
+            Assert.Equal(2, line.ResultDatas.Count);
+        }
     }
 }
