@@ -146,6 +146,34 @@ namespace Tests
         }
 
         [Fact]
+        public void SheetWhoseHeaderStartsInColumnBReadsBack()
+        {
+            var book = new NPOI.XSSF.UserModel.XSSFWorkbook();
+            var sheet = book.CreateSheet();
+            string[][] rows = { new[] { "No", "Distance", "Elevation" }, new[] { "1", "0", "5.5" }, new[] { "2", "10", "0" } };
+            for (int r = 0; r < rows.Length; r++)
+            {
+                var row = sheet.CreateRow(r);
+                for (int c = 0; c < 3; c++)
+                    row.CreateCell(c + 1).SetCellValue(rows[r][c]);
+            }
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xlsx");
+            try
+            {
+                using (FileStream f = File.Create(path)) book.Write(f);
+                DataTable read = null;
+                // A failed read shows a message box, so the read runs apart and is given a time.
+                var reader = new System.Threading.Thread(() => read = ExcelDataProcess.ReadExcelData(path)) { IsBackground = true };
+                reader.Start();
+                Assert.True(reader.Join(20000));
+                Assert.Equal(3, read.Rows.Count);
+                Assert.Equal("Distance", read.Rows[0][2]);
+                Assert.Equal("5.5", read.Rows[1][3]);
+            }
+            finally { File.Delete(path); }
+        }
+
+        [Fact]
         public void CalibrationSheetFillsBlankMonthAndDayFromRowAbove()
         {
             DataTable table = new DataTable();
