@@ -179,5 +179,32 @@ namespace Tests
                 if (!hadConfig) File.Delete(config);
             }
         }
+
+        // Cancel on iFlow_H's device connect answers Cancel (the caller then keeps its devices)
+        // and leaves the shared profiler mode as it was.
+        [Fact]
+        public void ConnectDialogCancelAnswersCancelAndKeepsTheMode()
+        {
+            if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
+            string config = Application.StartupPath + "\\Config.xml";
+            bool hadConfig = File.Exists(config);
+            var kept = iHCollector.DataStruct.iHFlowSys.HdeviceType;
+            try
+            {
+                iHCollector.DataStruct.iHFlowSys.HdeviceType = iHCollector.DataStruct.HDeviceType.USB;
+                using (var dialog = new DeviceConnectForm(null, null))
+                {
+                    dialog.Shown += (s, e) => dialog.BeginInvoke(() =>
+                        typeof(DeviceConnectForm).GetMethod("btnCancel_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty }));
+                    Assert.Equal(DialogResult.Cancel, dialog.ShowDialog());
+                }
+                Assert.Equal(iHCollector.DataStruct.HDeviceType.USB, iHCollector.DataStruct.iHFlowSys.HdeviceType);
+            }
+            finally
+            {
+                iHCollector.DataStruct.iHFlowSys.HdeviceType = kept;
+                if (!hadConfig) File.Delete(config);
+            }
+        }
     }
 }
