@@ -177,5 +177,40 @@ namespace Tests
                 }
             }
         }
+
+        // A large export (32 MB) shows its true progress: packet round 101 of 1 KB packets is 78%.
+        [Fact]
+        public void DiskExport_LargeFile_ShowsItsProgress()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "fdc_disk_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            using (DiskManage form = new DiskManage())
+            {
+                try
+                {
+                    typeof(DiskManage).GetField("directory", Any).SetValue(form, dir);
+                    Type closureType = typeof(DiskManage).GetNestedType("FileDataClosure", BindingFlags.NonPublic);
+                    Action<int, byte[], int> packet = (kind, bytes, index) =>
+                    {
+                        object c = Activator.CreateInstance(closureType, true);
+                        closureType.GetField("owner").SetValue(c, form);
+                        closureType.GetField("kind").SetValue(c, kind);
+                        closureType.GetField("packet").SetValue(c, bytes);
+                        closureType.GetField("index").SetValue(c, index);
+                        closureType.GetMethod("OnFileDataReceived", Any).Invoke(c, new object[] { null, EventArgs.Empty });
+                    };
+                    packet(1, Encoding.ASCII.GetBytes("DATA001.TXT 2000000\0"), 0);
+                    Assert.Equal(0x2000000, Field(form, "FileSize"));
+                    typeof(DiskManage).GetField("curBagNum", Any).SetValue(form, 100);
+                    packet(2, new byte[1024], 0);
+                    Assert.Equal(78, ((ToolStripProgressBar)Field(form, "tspbProcessBar")).Value);
+                }
+                finally
+                {
+                    if (Field(form, "bwriter") != null) ((BinaryWriter)Field(form, "bwriter")).Close();
+                    Directory.Delete(dir, true);
+                }
+            }
+        }
     }
 }
