@@ -212,5 +212,32 @@ namespace Tests
                 }
             }
         }
+
+        // The serial connect page selects the saved port when it is shown, though it is not the
+        // first entry, and keeps it as the saved port.
+        [Fact]
+        public void SerialConnect_Shown_SelectsTheSavedPort()
+        {
+            if (FCollector.DataStruct.IFlowSys.IFowTask == null) FCollector.DataStruct.IFlowSys.IFowTask = new FCollector.Functions.iFlowTask();
+            FCollector.DataStruct.IFlowDevice device = FCollector.DataStruct.IFlowSys.IFowTask.iFlowDevice;
+            string keptPort = device.PortName;
+            try
+            {
+                using (ADCPDeviceSerial form = new ADCPDeviceSerial())
+                {
+                    ComboBox ports = (ComboBox)Field(form, "cbPortName");
+                    ports.Items.Clear();
+                    ports.Items.AddRange(new object[] { "(closed)", "COM1", "COM7" });
+                    device.PortName = "COM7";
+                    Call(form, "FrmDeviceConnect_Shown", null, EventArgs.Empty);
+                    Assert.Equal("COM7", ports.SelectedItem);
+                    Assert.Equal("COM7", device.PortName);
+                }
+            }
+            finally
+            {
+                device.PortName = keptPort;
+            }
+        }
     }
 }
