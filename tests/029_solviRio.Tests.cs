@@ -42,6 +42,19 @@ namespace Tests
             Assert.Equal(0.02, c[2], 6);
         }
 
+        // The velocity calibration rounds every fitted speed through FlowSpeedProcess before its
+        // statistics: two significant figures below 1, and zero reads back as "0.00".
+        [Theory]
+        [InlineData("0.3", "0.30")]
+        [InlineData("0.05", "0.050")]
+        [InlineData("-0.3", "-0.30")]
+        [InlineData("0", "0.00")]
+        public void VelCalculation_rounds_speeds_below_one_to_two_figures(string input, string expected)
+        {
+            var form = (VelCaculateForm)FormatterServices.GetUninitializedObject(typeof(VelCaculateForm));
+            Assert.Equal(expected, form.FlowSpeedProcess(input));
+        }
+
         private static object Call(object o, string name, params object[] args)
         {
             return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
