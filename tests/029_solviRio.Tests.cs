@@ -111,5 +111,54 @@ namespace Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        // Batch output: a record that gives no flow (here one that is not a PD0 ensemble) takes
+        // no row, and the records after it are still written.
+        [Fact]
+        public void BatchOutput_KeepsThePingsAfterARecordWithNoFlow()
+        {
+            if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
+            string dir = Path.Combine(Path.GetTempPath(), "iflowh-batch-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                string hbf = Path.Combine(dir, "mixed.hbf"), xlsx = Path.Combine(dir, "out.xlsx");
+                var input = new XSSFWorkbook();
+                ISheet rows = input.CreateSheet("Sheet1");
+                rows.CreateRow(0).CreateCell(0).SetCellValue("Date");
+                string ping = BitConverter.ToString(Pd0.Ensemble(new byte[59], Pd0.VariableLeader(40))).Replace("-", "");
+                string[] pings = { ping, "7F7F0C00" + new string('0', 24), ping };
+                for (int i = 1; i <= pings.Length; i++)
+                {
+                    IRow row = rows.CreateRow(i);
+                    row.CreateCell(0).SetCellValue(new DateTime(2024, 5, 17));
+                    row.CreateCell(1).SetCellValue(new DateTime(2024, 5, 17, 10, 30, i));
+                    row.CreateCell(2).SetCellValue(pings[i - 1]);
+                    row.CreateCell(3).SetCellValue("1");
+                }
+                using (var fs = new FileStream(hbf, FileMode.Create)) input.Write(fs);
+
+                using (var form = new DataProcessingForm())
+                using (var dlg = new SaveFileDialog { FileName = xlsx })
+                {
+                    XSSFWorkbook read = new XSSFWorkbook(new FileStream(hbf, FileMode.Open, FileAccess.Read), false);
+                    Call(form, "DataRead", read, read.GetSheet("Sheet1"));
+                    Call(form, "ProcessDataSynchronously", dlg);
+                }
+                using (var fs = File.OpenRead(xlsx))
+                {
+                    ISheet sheet = new XSSFWorkbook(fs).GetSheet("Sheet1");
+                    for (int r = 2; r <= 3; r++)
+                    {
+                        Assert.Equal("1", sheet.GetRow(r).GetCell(1).StringCellValue);
+                        Assert.Equal("4.0", sheet.GetRow(r).GetCell(8).StringCellValue);
+                    }
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }
