@@ -73,6 +73,26 @@ namespace Tests
                 File.Delete(path);
             }
         }
+
+        // A source file that holds no records leaves the form as it was instead of throwing.
+        [Fact]
+        public void CutForm_EmptyDatSource_LeavesTheRange()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".DAT");
+            File.WriteAllBytes(path, new byte[0]);
+            try
+            {
+                using (DataCutForm form = new DataCutForm())
+                {
+                    Field<TextBox>(form, "txtOriPath").Text = path;
+                    Assert.Equal(100m, Field<NumericUpDown>(form, "numRangeEnd").Maximum);
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
     }
 
     public class IPAssistTools038Tests
