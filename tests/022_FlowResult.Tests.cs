@@ -137,5 +137,32 @@ namespace Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        // A report on lines whose first has no pings yet and whose second has some opens; the pair's
+        // second line took its mean from an entry the first never added.
+        [Fact]
+        public void FlowResult_OpensWhenTheFirstLineHasNoPings()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "fres" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                var manager = new FSurveyLineManager { fileDirectory = dir };
+                Assert.True(manager.CreateFile("L0"));
+                Assert.True(manager.CreateFile("L1"));
+                manager.Lines[1].iFlowRecordList.Add(new iFlowInfo(new ADPInfo()));
+                manager.Lines[1].summaryResult.result = new ResultData { QTotal = 12f };
+                manager.Dispose();
+
+                using (var form = new FlowResult(manager))
+                {
+                    Assert.Equal(2, ((System.Collections.IList)typeof(FlowResult).GetField("lines", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Count);
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }
