@@ -164,5 +164,16 @@ namespace Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        // Discharges below 1 and with a zero in their integer part keep their fraction.
+        [Fact]
+        public void FlowResultTable_KeepsTheFractionOfSmallDischarges()
+        {
+            using (var form = new FlowResult())
+            {
+                Assert.Equal("0.50", form.DischargeProcess("0.5"));
+                Assert.Equal("10.50", form.DischargeProcess("10.5"));
+            }
+        }
     }
 }
