@@ -175,5 +175,16 @@ namespace Tests
                 Assert.Equal("10.50", form.DischargeProcess("10.5"));
             }
         }
+
+        // Speeds below 1 keep two significant figures, and a negative speed keeps its figures too.
+        [Fact]
+        public void FlowResultTable_RoundsSpeedsToTheirFigures()
+        {
+            using (var form = new FlowResult())
+            {
+                Assert.Equal("0.50", form.FlowSpeedProcess("0.5"));
+                Assert.Equal("-2.46", form.FlowSpeedProcess("-2.456"));
+            }
+        }
     }
 }
