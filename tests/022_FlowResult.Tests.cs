@@ -186,5 +186,42 @@ namespace Tests
                 Assert.Equal("-2.46", form.FlowSpeedProcess("-2.456"));
             }
         }
+
+        // With fewer than the template's six transects, the means land on the template's mean row, not
+        // on the transect rows above it.
+        [Fact]
+        public void FlowResultTable_TchesMeansStayOnTheirRowWithFewLines()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "fres" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                var manager = new FSurveyLineManager { fileDirectory = dir };
+                Assert.True(manager.CreateFile("L0"));
+                FSurveyLine line = manager.CurrentLine;
+                line.CurIflowInfo = new iFlowInfo(new ADPInfo());
+                line.CurIflowInfo.OriADPData.FixedLeader = new ADPDS_Fix_FixLeader(new byte[59]);
+                line.summaryResult.result = new ResultData { QTotal = 12f, SArea = 20f, Wide = 10f };
+                line.BackPara.Dist = new float[] { 1f, 2f };
+                manager.Dispose();
+
+                XSSFWorkbook book;
+                using (var fs = File.OpenRead(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "xls", "Chengdu2011M.xlsx")))
+                    book = new XSSFWorkbook(fs);
+                using (var form = new FlowResult(manager))
+                {
+                    typeof(FlowResult).GetField("projectPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, @"C:\p\site.ifow");
+                    MethodInfo tches = typeof(FlowResult).GetMethod("AssignmentValueTCHES", BindingFlags.NonPublic | BindingFlags.Instance);
+                    ISheet sheet = (ISheet)tches.Invoke(form, new object[] { book, book.GetSheet("Chengdu2011") });
+                    // The mean of the one transect is its own discharge text.
+                    Assert.Equal(sheet.GetRow(9).GetCell(8).StringCellValue, sheet.GetRow(15).GetCell(8).StringCellValue);
+                    Assert.Equal("", sheet.GetRow(10).GetCell(8).ToString());
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }
