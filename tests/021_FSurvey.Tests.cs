@@ -108,5 +108,27 @@ namespace Tests
                 Assert.Equal(2, form.dataViewer1.Rows.Count);
             }
         }
+
+        // The vertical speed contour built on a line whose second ping reports a negative bottom after
+        // a first ping without a valid one draws it at the surface instead of throwing.
+        [Fact]
+        public void VerticalSpeedContour_DrawsANegativeBottomAfterAnInvalidOne()
+        {
+            var line = new FSurveyLine();
+            foreach (float bottom in new[] { float.NaN, -1f, 3f })
+            {
+                byte[] fixedLeader = new byte[59];
+                fixedLeader[9] = 1;                                   // one cell
+                var adp = new ADPInfo { FixedLeader = new ADPDS_Fix_FixLeader(fixedLeader) };
+                Assert.True(adp.FixedLeader.Analysis());
+                var ping = new iFlowInfo(adp);
+                ping.CurResultData = Enumerable.Range(0, 4).Select(r => new ResultData { Dtop = 0.5f, Dbottom = bottom, Hmean = 4f }).ToArray();
+                line.iFlowRecordList.Add(ping);
+            }
+            using (var form = new FSurvey.VerticalSpeedContourForm())
+            {
+                form.CurrentLineChange(line);
+            }
+        }
     }
 }
