@@ -55,6 +55,26 @@ namespace Tests
             finally { Directory.Delete(dir, true); }
         }
 
+        // The printed WinRiver II page carries the form's labels: with no lines, its title is all
+        // there is to draw, and it is drawn.
+        [Fact]
+        public void WinRiverIIReport_PrintedPageShowsTheTitle()
+        {
+            using (var report = new WinRiverIIReport(new FSurveyLineManager()))
+            using (var page = new System.Drawing.Bitmap(900, 600))
+            using (var g = System.Drawing.Graphics.FromImage(page))
+            {
+                g.Clear(System.Drawing.Color.White);
+                var bounds = new System.Drawing.Rectangle(0, 0, 900, 600);
+                new FlowSummaryPrintHelper().PrintFlowSummary(null, new System.Drawing.Printing.PrintPageEventArgs(g, bounds, bounds, null), report);
+                bool inked = false;
+                for (int x = 0; x < page.Width && !inked; x++)
+                    for (int y = 0; y < page.Height && !inked; y++)
+                        inked = page.GetPixel(x, y).R < 128;
+                Assert.True(inked);
+            }
+        }
+
         // The summary table: a row per line, the deviation from the mean of all lines, then the means.
         [Fact]
         public void FlowSummary_ListsLinesDeviationAndMean()
