@@ -231,5 +231,32 @@ namespace Tests
             Assert.Empty(config.INIGetAllSectionNames(file + ".none"));
             File.Delete(file);
         }
+
+        [Fact]
+        public void QuickProject_OpensWithNoStoredHistoryPath()
+        {
+            string ini = Application.StartupPath + @"\init.ini";  // the dialog reads its settings there
+            string frequency = IFlowSys.Frequency;
+            string caption = IFlowSys.SendCMD.GetCaptionText();
+            string history = IFlowSys.FileHistoryPath;
+            File.WriteAllLines(ini, new[] { "[Text]", "PreviousFilePath=EZ1111101" });
+            IFlowSys.Frequency = "5898";
+            try
+            {
+                using (QuickProject dialog = new QuickProject(0))
+                {
+                    System.Reflection.BindingFlags f = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                    typeof(QuickProject).GetMethod("QuickProject_Load", f).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
+                    Assert.Equal("", ((TextBox)typeof(QuickProject).GetField("tbxFilePath", f).GetValue(dialog)).Text);
+                }
+            }
+            finally
+            {
+                IFlowSys.Frequency = frequency;
+                IFlowSys.SendCMD.SetCaptionText(caption);
+                IFlowSys.FileHistoryPath = history;
+                File.Delete(ini);
+            }
+        }
     }
 }
