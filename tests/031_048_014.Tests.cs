@@ -103,5 +103,25 @@ namespace Tests
             frame[1] = 0;
             Assert.False(new VoltageData().GetFrombyte(frame));
         }
+
+        [Fact]
+        public void VoltageData_ReadsTextBatteryVoltage_UnderCommaCulture()
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                VoltageData v = new VoltageData();
+                byte[] frame = new byte[16];
+                frame[1] = 0xCC; frame[3] = 0xAA;
+                System.Text.Encoding.ASCII.GetBytes("12.5").CopyTo(frame, 12);
+                Assert.True(v.GetFrombyte(frame));
+                Assert.Equal(12.5, v.BatteryVoltage, 6);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
     }
 }
