@@ -233,6 +233,38 @@ namespace Tests
         }
 
         [Fact]
+        public void Configuration_ApplyAll_MakesThePendingParametersActive()
+        {
+            FSurveyLineManager manager = new FSurveyLineManager { fileDirectory = Path.Combine(Path.GetTempPath(), "cf_" + Guid.NewGuid().ToString("N")) };
+            Directory.CreateDirectory(manager.fileDirectory);
+            Assert.True(manager.CreateFile("L1"));
+            iFlowTask saved = IFlowSys.IFowTask;
+            string version = IFlowSys.DSPSoftVersion;
+            IFlowSys.IFowTask = new iFlowTask();  // a fresh task: no window of another test listens to it
+            IFlowSys.DSPSoftVersion = null;  // no device version read: the full command preview
+            try
+            {
+                using (Configuration form = new Configuration(manager))
+                {
+                    System.Reflection.BindingFlags f = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                    form.EnableFlag = 1;
+                    Assert.NotEqual(IntPtr.Zero, form.Handle);  // the wait window is closed through it
+                    typeof(Configuration).GetMethod("Configuration_Load", f).Invoke(form, new object[] { form, EventArgs.Empty });
+                    ScreenSet page = (ScreenSet)typeof(Configuration).GetField("screenSet", f).GetValue(form);
+                    ((CheckBox)page.Controls.Find("cbBadLine", true)[0]).Checked = true;
+                    typeof(Configuration).GetMethod("btnallapply_Click", f).Invoke(form, new object[] { form, EventArgs.Empty });
+                }
+                Assert.Equal(1, IFlowSys.IFowTask.ParaSet.Badline);
+            }
+            finally
+            {
+                IFlowSys.IFowTask = saved;
+                IFlowSys.DSPSoftVersion = version;
+                manager.Dispose();
+            }
+        }
+
+        [Fact]
         public void QuickProject_OpensWithNoStoredHistoryPath()
         {
             string ini = Application.StartupPath + @"\init.ini";  // the dialog reads its settings there
