@@ -411,5 +411,22 @@ namespace Tests
                 if (unitFile != null && File.Exists(unitFile)) File.Delete(unitFile);
             }
         }
+
+        // A GNSS section of an ensemble: marker 0x2022, type, text length, time difference, then
+        // the sentence as sent, with its checksum.
+        [Fact]
+        public void GnssSectionWithAChecksummedGgaSentenceGivesThePosition()
+        {
+            byte[] text = System.Text.Encoding.ASCII.GetBytes("$GPGGA,123519,4807.038,N,01131.000,E,1,08,0.9,545.4,M,46.9,M,,*47");
+            byte[] section = new byte[14 + text.Length];
+            BitConverter.GetBytes((short)0x2022).CopyTo(section, 0);
+            BitConverter.GetBytes((short)4).CopyTo(section, 2);
+            BitConverter.GetBytes((short)text.Length).CopyTo(section, 4);
+            text.CopyTo(section, 14);
+            ADPDS_GNSS gnss = new ADPDS_GNSS(section);
+            Assert.True(gnss.Analysis());
+            Assert.Equal(48.1173, gnss.Latitude, 4);
+            Assert.Equal(11.5167, gnss.Longitude, 4);
+        }
     }
 }
