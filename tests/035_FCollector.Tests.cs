@@ -428,5 +428,23 @@ namespace Tests
             Assert.Equal(48.1173, gnss.Latitude, 4);
             Assert.Equal(11.5167, gnss.Longitude, 4);
         }
+
+        // A saved parameter block in the order the survey file writes it: the mandatory 128 bytes,
+        // then the optional flags and the four moving-bed mean velocities.
+        [Fact]
+        public void SavedParameterBlockLoadsBackItsMovingBedSettings()
+        {
+            List<byte> block = new List<byte>(new byte[128]);
+            foreach (int flag in new[] { 1, 1, 1, 1, 3, 2 }) // KPFlag, DepthFlag, GGA_Exist, MB_Flag, MB_Method, MB_VMean_Method
+                block.AddRange(BitConverter.GetBytes(flag));
+            foreach (float mean in new[] { 0.1f, 0.2f, 0.3f, 0.4f })
+                block.AddRange(BitConverter.GetBytes(mean));
+            ParaSet para = new ParaSet(block.ToArray());
+            Assert.Equal(1, para.GGA_Exist);
+            Assert.Equal(1, para.MB_Flag);
+            Assert.Equal(3, para.MB_Method);
+            Assert.Equal(2, para.MB_VMean_Method);
+            Assert.Equal(new[] { 0.1f, 0.2f, 0.3f, 0.4f }, para.MB_VMean);
+        }
     }
 }
