@@ -446,5 +446,22 @@ namespace Tests
             Assert.Equal(2, para.MB_VMean_Method);
             Assert.Equal(new[] { 0.1f, 0.2f, 0.3f, 0.4f }, para.MB_VMean);
         }
+
+        // A surface echo sampling frame: the 0x0510 header, then the values of each of the four
+        // groups one after another, one 16-bit value per cell.
+        [Fact]
+        public void SurfaceSamplingFrameGivesEachCellItsFourGroupValues()
+        {
+            short[] values = { 100, 200, 300, 400, 500, 600, 700, 800 }; // group 1 cells 0-1, group 2 cells 0-1, ...
+            byte[] frame = new byte[2 + 2 * values.Length];
+            BitConverter.GetBytes((short)0x0510).CopyTo(frame, 0);
+            for (int i = 0; i < values.Length; i++)
+                BitConverter.GetBytes(values[i]).CopyTo(frame, 2 + 2 * i);
+            ADPS_Surface_Sampling sampling = new ADPS_Surface_Sampling();
+            Assert.True(sampling.Analysis(frame));
+            Assert.Equal(2, sampling.EchoSamplingList.Count);
+            Assert.Equal(new[] { 1f, 3f, 5f, 7f }, new[] { sampling.EchoSamplingList[0].Cell1, sampling.EchoSamplingList[0].Cell2, sampling.EchoSamplingList[0].Cell3, sampling.EchoSamplingList[0].Cell4 });
+            Assert.Equal(new[] { 2f, 4f, 6f, 8f }, new[] { sampling.EchoSamplingList[1].Cell1, sampling.EchoSamplingList[1].Cell2, sampling.EchoSamplingList[1].Cell3, sampling.EchoSamplingList[1].Cell4 });
+        }
     }
 }
