@@ -463,5 +463,33 @@ namespace Tests
             Assert.Equal(new[] { 1f, 3f, 5f, 7f }, new[] { sampling.EchoSamplingList[0].Cell1, sampling.EchoSamplingList[0].Cell2, sampling.EchoSamplingList[0].Cell3, sampling.EchoSamplingList[0].Cell4 });
             Assert.Equal(new[] { 2f, 4f, 6f, 8f }, new[] { sampling.EchoSamplingList[1].Cell1, sampling.EchoSamplingList[1].Cell2, sampling.EchoSamplingList[1].Cell3, sampling.EchoSamplingList[1].Cell4 });
         }
+
+        // An ADP ensemble of two sections: a velocity profile (ID 0x0100, two cells of four 16-bit
+        // words) and a correlation profile (ID 0x0200). The header holds the section count at byte 5
+        // and the offsets from byte 6; the last section ends 4 bytes before the end.
+        private static byte[] AdpEnsemble(short velocityWord)
+        {
+            byte[] ens = new byte[10 + 18 + 10 + 4];
+            ens[5] = 2;
+            BitConverter.GetBytes((short)10).CopyTo(ens, 6);
+            BitConverter.GetBytes((short)28).CopyTo(ens, 8);
+            BitConverter.GetBytes((short)0x0100).CopyTo(ens, 10);
+            for (int i = 0; i < 8; i++)
+                BitConverter.GetBytes(velocityWord).CopyTo(ens, 12 + 2 * i);
+            BitConverter.GetBytes((short)0x0200).CopyTo(ens, 28);
+            return ens;
+        }
+
+        [Fact]
+        public void AdpEnsembleParsedAfterAnotherKeepsOnlyItsOwnVelocities()
+        {
+            if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
+            ADPInfo info = new ADPInfo();
+            Assert.True(info.Analysis(AdpEnsemble(1000)));
+            Assert.True(info.Analysis(AdpEnsemble(2000)));
+            DepthCellStruct[] cells = info.RelativeVelocity.Velocity;
+            Assert.Equal(2, cells.Length);
+            Assert.All(cells, c => Assert.Equal(new[] { 2f, 2f, 2f, 2f }, new[] { c.Cell1, c.Cell2, c.Cell3, c.Cell4 }));
+        }
     }
 }
