@@ -30,19 +30,11 @@ namespace FReport
             {
                 return "0";
             }
-            if (d > 1 || d < -1)
-            {
-                // For |d| > 1 the decimals kept are n minus the integer digits. Example: 12.345
-                // with n = 3 gives floor(log10) = 1, so n = 3 - 1 - 1 = 1 and the result is 12.3.
-                n = n - (int)Math.Floor(Math.Log10(Math.Abs(d))) - 1;
-            }
-            else
-            {
-                // For |d| <= 1 the decimals kept are n plus the leading zeros after the point.
-                // Example: 0.0123 with n = 2 gives floor(log10) = -2, so n = 2 + 2 - 1 = 3 and the
-                // result is 0.012.
-                n = n - (int)Math.Floor(Math.Log10(Math.Abs(d))) - 1;
-            }
+            // For |d| > 1 the decimals kept are n minus the integer digits. Example: 12.345
+            // with n = 3 gives floor(log10) = 1, so n = 3 - 1 - 1 = 1 and the result is 12.3.
+            // For |d| <= 1 they are n plus the leading zeros after the point. Example: 0.0123
+            // with n = 2 gives floor(log10) = -2, so n = 2 + 2 - 1 = 3 and the result is 0.012.
+            n = n - (int)Math.Floor(Math.Log10(Math.Abs(d))) - 1;
             // A negative n would make Math.Round(decimal, int) throw, so it is clamped to 0 and
             // the result is rounded to a whole number.
             if (n < 0)

@@ -128,16 +128,10 @@ namespace solviRio.SystemSet
             {
                 return "0.00";
             }
-            if (doubleValue > 1 || doubleValue < -1)
-            {
-                // Decimals to keep are the requested figures minus the integer digits. For 12.345
-                // with 3 figures, floor(log10) is 1, so n = 1 and the result is 12.3.
-                n = n - (int)Math.Floor(Math.Log10(Math.Abs(doubleValue))) - 1;
-            }
-            else
-            {
-                n = n - (int)Math.Floor(Math.Log10(Math.Abs(doubleValue))) - 1;
-            }
+            // Decimals to keep are the requested figures minus the integer digits, or plus the
+            // leading zeros after the point. For 12.345 with 3 figures, floor(log10) is 1, so
+            // n = 1 and the result is 12.3.
+            n = n - (int)Math.Floor(Math.Log10(Math.Abs(doubleValue))) - 1;
             // Math.Round on a decimal takes only 0 to 28 decimals, so a negative count is raised
             // to 0. Integer digits beyond the requested figures are then kept whole: 12345 with 3
             // figures gives n = -2, clamped to 0, and stays 12345.
