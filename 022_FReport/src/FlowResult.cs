@@ -141,24 +141,15 @@ namespace FReport
                 switch (i)
                 {
                     case 0:
-                        flowAverageList.Add(curLine.summaryResult.result.QTotal);
-                        continue;
-                    case 1:
-                        // The last entry added belongs to line 0 when line 0 had flow records.
-                        flowAverageList.Add(lines[i - 1].iFlowRecordList.Count > 0 ? (flowAverageList[flowAverageList.Count - 1] + curLine.summaryResult.result.QTotal) / 2 : curLine.summaryResult.result.QTotal);
-                        continue;
                     case 2:
-                        flowAverageList.Add(curLine.summaryResult.result.QTotal);
-                        continue;
-                    case 3:
-                        // The last entry added belongs to line 2 when line 2 had flow records.
-                        flowAverageList.Add(lines[i - 1].iFlowRecordList.Count > 0 ? (flowAverageList[flowAverageList.Count - 1] + curLine.summaryResult.result.QTotal) / 2 : curLine.summaryResult.result.QTotal);
-                        continue;
                     case 4:
                         flowAverageList.Add(curLine.summaryResult.result.QTotal);
                         continue;
+                    case 1:
+                    case 3:
                     case 5:
-                        // The last entry added belongs to line 4 when line 4 had flow records.
+                        // The last entry added belongs to the pair's first line when that line had
+                        // flow records.
                         flowAverageList.Add(lines[i - 1].iFlowRecordList.Count > 0 ? (flowAverageList[flowAverageList.Count - 1] + curLine.summaryResult.result.QTotal) / 2 : curLine.summaryResult.result.QTotal);
                         continue;
                 }
