@@ -392,18 +392,13 @@ namespace FReport.Functions
 			for (int j = 0; j < columnCount; j++)
 			{
 #pragma warning restore CA1416 // 验证平台兼容性
-				{
 #pragma warning disable CA1416 // 验证平台兼容性
-					excelWidths[j] = sheet.GetColumnWidth(j);
+				excelWidths[j] = sheet.GetColumnWidth(j);
 #pragma warning restore CA1416 // 验证平台兼容性
 #pragma warning disable CA1416 // 验证平台兼容性
-					totalWidth += sheet.GetColumnWidth(j);
+				totalWidth += sheet.GetColumnWidth(j);
 #pragma warning restore CA1416 // 验证平台兼容性
-				}
 			}
-#pragma warning disable CA1416 // 验证平台兼容性
-			int firstRow = row.FirstCellNum;
-#pragma warning restore CA1416 // 验证平台兼容性
 			for (int i = 0; i < columnCount; i++)
 			{
 				// Only the ratios matter, because SetWidths treats them as relative and
