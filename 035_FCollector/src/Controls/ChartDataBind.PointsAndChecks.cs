@@ -203,12 +203,7 @@ namespace FCollector.Controls
                 Series series2 = new Series();
                 series2.ChartType = SeriesChartType.Line;
                 series2.Color = c;
-                // Series names must be unique, so only the first series for an index takes the
-                // index-based name; later ones keep the name the chart assigns.
-                if (chart.Series.FindByName(string.Concat("1-2", index.ToString())) == null)
-                {
-                    series2.Name = string.Concat("1-2", index.ToString());
-                }
+                NameByIndex(chart, series2, index);
                 series2.LegendText = legendText;
                 series2.IsVisibleInLegend = false;
                 series2.MarkerSize = 10;
@@ -226,10 +221,7 @@ namespace FCollector.Controls
             series.MarkerStyle = MarkerStyle.Circle;
             series.BorderWidth = 3;
             series.Color = c;
-            if (chart.Series.FindByName(string.Concat("1-2", index.ToString())) == null)
-            {
-                series.Name = string.Concat("1-2", index.ToString());
-            }
+            NameByIndex(chart, series, index);
             series.LegendText = legendText;
             series.IsVisibleInLegend = false;
             series.MarkerSize = 10;
@@ -246,14 +238,24 @@ namespace FCollector.Controls
             Series series = new Series();
             series.ChartType = SeriesChartType.Line;
             series.Color = c;
-            if (chart.Series.FindByName(string.Concat("1-2", index.ToString())) == null)
-            {
-                series.Name = string.Concat("1-2", index.ToString());
-            }
+            NameByIndex(chart, series, index);
             series.LegendText = legendText;
             series.IsVisibleInLegend = false;
             series.MarkerSize = 10;
             chart.Series.Add(series);
+        }
+
+        /// <summary>
+        /// Series names must be unique, so only the first series for an index takes the
+        /// index-based name; later ones keep the name the chart assigns.
+        /// </summary>
+        private static void NameByIndex(Chart chart, Series series, int index)
+        {
+            string name = string.Concat("1-2", index.ToString());
+            if (chart.Series.FindByName(name) == null)
+            {
+                series.Name = name;
+            }
         }
     }
 }
