@@ -250,14 +250,7 @@ namespace FProjectTask
                     surveyFile = null;
                 }
 
-                if (saved)
-                {
-                    ShowMessage(GetFileSaveSuccessText());
-                }
-                else
-                {
-                    ShowMessage(GetFileSaveFailedText());
-                }
+                ShowMessage(saved ? GetFileSaveSuccessText() : GetFileSaveFailedText());
             }
             catch (Exception mex)
             {
@@ -324,14 +317,7 @@ namespace FProjectTask
                     surveyFile = null;
                 }
 
-                if (saved)
-                {
-                    ShowMessage(GetFileSaveSuccessText());
-                }
-                else
-                {
-                    ShowMessage(GetFileSaveFailedText());
-                }
+                ShowMessage(saved ? GetFileSaveSuccessText() : GetFileSaveFailedText());
             }
             catch (Exception mex)
             {
