@@ -60,74 +60,22 @@ namespace Tests
             return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
         }
 
-        // Batch output: a .hbf (Sheet1: date, time, a ping as hex, bank; header row first) read as
-        // the scan button reads it, then exported into the template shipped beside the program:
-        // its header rows stay, each ping gives a row.
-        [Fact]
-        public void BatchOutput_WritesTheHbfPingsIntoTheShippedTemplate()
+        /// <summary>
+        /// Batch output as the program runs it: a .hbf (Sheet1: date, time, a ping as hex, bank;
+        /// header row first) read as the scan button reads it, then exported into the template
+        /// shipped beside the program. Returns the written Sheet1.
+        /// </summary>
+        private static ISheet BatchOutput(params string[] pings)
         {
             if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
             string dir = Path.Combine(Path.GetTempPath(), "iflowh-batch-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             try
             {
-                string hbf = Path.Combine(dir, "good.hbf"), xlsx = Path.Combine(dir, "out.xlsx");
+                string hbf = Path.Combine(dir, "in.hbf"), xlsx = Path.Combine(dir, "out.xlsx");
                 var input = new XSSFWorkbook();
                 ISheet rows = input.CreateSheet("Sheet1");
                 rows.CreateRow(0).CreateCell(0).SetCellValue("Date");
-                string ping = BitConverter.ToString(Pd0.Ensemble(new byte[59], Pd0.VariableLeader(40))).Replace("-", "");
-                for (int i = 1; i <= 2; i++)
-                {
-                    IRow row = rows.CreateRow(i);
-                    row.CreateCell(0).SetCellValue(new DateTime(2024, 5, 17));
-                    row.CreateCell(1).SetCellValue(new DateTime(2024, 5, 17, 10, 30, i));
-                    row.CreateCell(2).SetCellValue(ping);
-                    row.CreateCell(3).SetCellValue("1");
-                }
-                using (var fs = new FileStream(hbf, FileMode.Create)) input.Write(fs);
-
-                using (var form = new DataProcessingForm())
-                using (var dlg = new SaveFileDialog { FileName = xlsx })
-                {
-                    XSSFWorkbook read = new XSSFWorkbook(new FileStream(hbf, FileMode.Open, FileAccess.Read), false);
-                    Call(form, "DataRead", read, read.GetSheet("Sheet1"));
-                    Call(form, "ProcessDataSynchronously", dlg);
-                }
-                using (var fs = File.OpenRead(xlsx))
-                {
-                    ISheet sheet = new XSSFWorkbook(fs).GetSheet("Sheet1");
-                    Assert.Equal("Time", sheet.GetRow(0).GetCell(0).StringCellValue);
-                    Assert.Equal("mm/s", sheet.GetRow(1).GetCell(10).StringCellValue);
-                    Assert.Equal("Vx1", sheet.GetRow(0).GetCell(13).StringCellValue);
-                    for (int r = 2; r <= 3; r++)
-                    {
-                        Assert.Equal("1", sheet.GetRow(r).GetCell(1).StringCellValue);
-                        Assert.Equal("4.0", sheet.GetRow(r).GetCell(8).StringCellValue);
-                    }
-                }
-            }
-            finally
-            {
-                Directory.Delete(dir, true);
-            }
-        }
-
-        // Batch output: a record that gives no flow (here one that is not a PD0 ensemble) takes
-        // no row, and the records after it are still written.
-        [Fact]
-        public void BatchOutput_KeepsThePingsAfterARecordWithNoFlow()
-        {
-            if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
-            string dir = Path.Combine(Path.GetTempPath(), "iflowh-batch-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            try
-            {
-                string hbf = Path.Combine(dir, "mixed.hbf"), xlsx = Path.Combine(dir, "out.xlsx");
-                var input = new XSSFWorkbook();
-                ISheet rows = input.CreateSheet("Sheet1");
-                rows.CreateRow(0).CreateCell(0).SetCellValue("Date");
-                string ping = BitConverter.ToString(Pd0.Ensemble(new byte[59], Pd0.VariableLeader(40))).Replace("-", "");
-                string[] pings = { ping, "7F7F0C00" + new string('0', 24), ping };
                 for (int i = 1; i <= pings.Length; i++)
                 {
                     IRow row = rows.CreateRow(i);
@@ -146,18 +94,41 @@ namespace Tests
                     Call(form, "ProcessDataSynchronously", dlg);
                 }
                 using (var fs = File.OpenRead(xlsx))
-                {
-                    ISheet sheet = new XSSFWorkbook(fs).GetSheet("Sheet1");
-                    for (int r = 2; r <= 3; r++)
-                    {
-                        Assert.Equal("1", sheet.GetRow(r).GetCell(1).StringCellValue);
-                        Assert.Equal("4.0", sheet.GetRow(r).GetCell(8).StringCellValue);
-                    }
-                }
+                    return new XSSFWorkbook(fs).GetSheet("Sheet1");
             }
             finally
             {
                 Directory.Delete(dir, true);
+            }
+        }
+
+        private static readonly string Ping = BitConverter.ToString(Pd0.Ensemble(new byte[59], Pd0.VariableLeader(40))).Replace("-", "");
+
+        // Batch output: the template's header rows stay, each ping gives a row.
+        [Fact]
+        public void BatchOutput_WritesTheHbfPingsIntoTheShippedTemplate()
+        {
+            ISheet sheet = BatchOutput(Ping, Ping);
+            Assert.Equal("Time", sheet.GetRow(0).GetCell(0).StringCellValue);
+            Assert.Equal("mm/s", sheet.GetRow(1).GetCell(10).StringCellValue);
+            Assert.Equal("Vx1", sheet.GetRow(0).GetCell(13).StringCellValue);
+            for (int r = 2; r <= 3; r++)
+            {
+                Assert.Equal("1", sheet.GetRow(r).GetCell(1).StringCellValue);
+                Assert.Equal("4.0", sheet.GetRow(r).GetCell(8).StringCellValue);
+            }
+        }
+
+        // Batch output: a record that gives no flow (here one that is not a PD0 ensemble) takes
+        // no row, and the records after it are still written.
+        [Fact]
+        public void BatchOutput_KeepsThePingsAfterARecordWithNoFlow()
+        {
+            ISheet sheet = BatchOutput(Ping, "7F7F0C00" + new string('0', 24), Ping);
+            for (int r = 2; r <= 3; r++)
+            {
+                Assert.Equal("1", sheet.GetRow(r).GetCell(1).StringCellValue);
+                Assert.Equal("4.0", sheet.GetRow(r).GetCell(8).StringCellValue);
             }
         }
     }
