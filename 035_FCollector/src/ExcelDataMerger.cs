@@ -207,11 +207,11 @@ public class ExcelDataMerger
             if (timeColumnIndex == -1)
                 throw new Exception(FCollector.Properties.Resources.strTimeColumnNotFound);
                 
-            // Only columns after the time column are named, while each record keeps every column
-            // except the time column. When the time column is not first, the earlier columns shift
-            // the values against these headers.
-            for (int i = timeColumnIndex + 1; i < headerValues.Count; i++)
+            // Every column except the time column is named, in the same order in which each record
+            // keeps its values.
+            for (int i = 0; i < headerValues.Count; i++)
             {
+                if (i == timeColumnIndex) continue;
                 string h = headerValues[i].Trim();
                 if(string.IsNullOrEmpty(h))h=string.Format(FCollector.Properties.Resources.strColumnFormat, i + 1);
                 headerName.Add(h);
@@ -347,10 +347,9 @@ public class ExcelDataMerger
             throw new ArgumentException(string.Format(FCollector.Properties.Resources.strInvalidDateFormat, date));
         }
         
-        // Start time is taken as HHmm text: "930" pads to "0930", giving 09:30. Text already in
-        // "M月-dd:HH" form, as produced from DateTime cells, does not parse as digits and throws,
-        // and MatchData then skips that record.
-        timeStr = timeStr.ToString().Trim().PadLeft(4, '0');
+        // Start time is taken as HHmm text with any colon removed: "930" pads to "0930", giving
+        // 09:30. Text that does not parse as digits throws, and MatchData then skips that record.
+        timeStr = timeStr.ToString().Trim().Replace(":", "").PadLeft(4, '0');
         int hour=int.Parse(((string)timeStr).Substring(0,2));
         int minute=int.Parse(((string)timeStr).Substring(2,2));
         // The year is fixed, so the Table2 times must fall in the same year for any reading to lie
@@ -544,10 +543,10 @@ public class ExcelDataMerger
         string? sValue = value as string;
         if (sValue != null) return sValue.Trim();
         
-        // 处理DateTime类型 - 格式化为"M月-dd:HH"格式
+        // 处理DateTime类型 - 格式化为"HHmm"格式
         if (value is DateTime dateTimeValue)
         {
-            return dateTimeValue.ToString("M月-dd:HH");
+            return dateTimeValue.ToString("HHmm");
         }
         else if (value is double doubleValue)
         {
@@ -556,7 +555,7 @@ public class ExcelDataMerger
             if (doubleValue > 0 && doubleValue < 1) // 处理时间值(0-1之间的小数)
             {
                 DateTime timeValue = DateTime.FromOADate(doubleValue);
-                return timeValue.ToString("M月-dd:HH");
+                return timeValue.ToString("HHmm");
             }
             else
             {
