@@ -86,9 +86,9 @@ public static class ExcelDataReaderExtensions
                 }
                 catch
                 {
-                    // A failed read ends only this sheet. Rows already copied are kept, and the
-                    // loop moves on to the next result.
-                    break;
+                    // A failed read is passed on to the caller, so a sheet is never returned
+                    // with rows silently missing.
+                    throw;
                 }
 
                 if (!hasRow)
