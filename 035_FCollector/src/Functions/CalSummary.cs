@@ -101,12 +101,16 @@ private void GetStandardDeviation()
     FlowSum.StdMeanDepth = CalStandardDeviation(MEAResultList.OneTimeMeanDepthList, FlowSum.MeanDepth);
     FlowSum.StdMaxDepth = CalStandardDeviation(MEAResultList.MaxDepthList, FlowSum.MeanMaxDepth);
     FlowSum.StdWater = CalStandardDeviation(MEAResultList.MeanWaterList, FlowSum.MeanWater);
+    List<float[]> qPerA = MEAResultList.QPerAList.ConvertAll(t => Array.ConvertAll(t, v => (float)v));
+    List<float[]> sPerW = MEAResultList.SperWList.ConvertAll(t => Array.ConvertAll(t, v => (float)v));
+    float[] stdQPerA = CalStandardDeviation(qPerA, CalMeanValue(qPerA));
+    float[] stdSPerW = CalStandardDeviation(sPerW, CalMeanValue(sPerW));
     for (int i = 0; i < 4; i++)
     {
-        // This ratio is taken between the two standard deviations, not between the values of each
-        // pass. With StdFlow 2 and StdArea 4 it is 0.5, and GetError divides that by MeanQPerA.
-        FlowSum.StdQperArea[i] = FlowSum.StdArea[i] == 0 ? 0 : FlowSum.StdFlow[i] / FlowSum.StdArea[i];
-        FlowSum.StdSperW[i] = FlowSum.StdWide[i] == 0 ? 0 : FlowSum.StdArea[i] / FlowSum.StdWide[i];
+        // These spreads are taken over the ratio of each pass, around the mean of those ratios.
+        // GetError divides them by MeanQPerA and MeanSPerW.
+        FlowSum.StdQperArea[i] = stdQPerA[i];
+        FlowSum.StdSperW[i] = stdSPerW[i];
     }
 }
 
