@@ -53,7 +53,7 @@ namespace FCollector.Functions
 
             // The bound keeps k + 3 inside the word array, and the first two words are skipped.
             // Fewer than six words give empty series.
-            for (k = 2; k < ValueList.Length - 3; k++)
+            for (k = 2; k < ValueList.Length - 3; k += 4)
             {
                 x++;
 
