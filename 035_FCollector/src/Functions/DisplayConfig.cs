@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using FCollector.DataStruct;
 using HCollector.FunctionClass;
@@ -225,10 +226,9 @@ namespace FCollector.Functions
             // stored value can turn it on.
             WaterLevelStatus.isShow = false;
             // The voltage item starts shown only when the device frequency equals a fixed string
-            // and its DSP version parses to 5.31 or more. double.Parse uses the current culture
-            // and throws on text that is not a number, so a version string like "5.31" can fail on
-            // a system whose decimal separator is a comma.
-            VoltageStatus.isShow = IFlowSys.Frequency == GetString(7836) && double.Parse(IFlowSys.DSPSoftVersion) >= 5.31;
+            // and its DSP version parses to 5.31 or more. The version is parsed with the invariant
+            // culture, and text that is not a number counts as failing the test.
+            VoltageStatus.isShow = IFlowSys.Frequency == GetString(7836) && IsDspVersionAtLeast(5.31);
         }
 
         /// <summary>
@@ -307,9 +307,8 @@ namespace FCollector.Functions
             WaterLevelStatus.isShow = ReadBool(values, GetString(9062), WaterLevelStatus.isShow);
             // The stored voltage choice is read only for devices that pass the same frequency and
             // version test as the constructor; for any other device the item is forced off
-            // whatever the file says. Because the test runs first, double.Parse can throw here
-            // before any stored value is consulted.
-            VoltageStatus.isShow = IFlowSys.Frequency == GetString(7836) && double.Parse(IFlowSys.DSPSoftVersion) >= 5.31
+            // whatever the file says. A version that does not parse counts as failing the test.
+            VoltageStatus.isShow = IFlowSys.Frequency == GetString(7836) && IsDspVersionAtLeast(5.31)
                 ? ReadBool(values, GetString(9086), VoltageStatus.isShow)
                 : false;
 
@@ -376,6 +375,13 @@ namespace FCollector.Functions
             }
 
             return values;
+        }
+
+        private static bool IsDspVersionAtLeast(double minVersion)
+        {
+            double version;
+            return double.TryParse(IFlowSys.DSPSoftVersion, NumberStyles.Float, CultureInfo.InvariantCulture, out version)
+                && version >= minVersion;
         }
 
         /// <summary>
