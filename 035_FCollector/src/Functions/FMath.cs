@@ -296,7 +296,7 @@ namespace FCollector.Functions
                 }
             }
 
-            if (arr.Length > 0)
+            if (arrLen > 0)
             {
                 return (float)(arrSum) / arrLen;
             }
@@ -372,6 +372,8 @@ namespace FCollector.Functions
         public static List<int> AllIndexesOf(this string str, string value)
         {
             List<int> indexes = new List<int>();
+            if (value == string.Empty)
+                return indexes;
 
             // The next search starts after the whole match, so overlapping occurrences are
             // skipped, e.g. "aa" in "aaa" yields only [0].
@@ -612,8 +614,8 @@ namespace FCollector.Functions
             int second = DateTime.Now.Second;
             int ms = DateTime.Now.Millisecond;
 
-            // Example: at 01:00:00.500 this gives (500 + 360000) / 10 = 36050.
-            return (uint)((ms + (hour * 60 * 60 * 100) + (minute * 60 * 100) + (second * 100)) / 10);
+            // Example: at 01:00:00.500 this gives 500 / 10 + 360000 = 360050.
+            return (uint)((ms / 10) + (hour * 60 * 60 * 100) + (minute * 60 * 100) + (second * 100));
         }
 
         /// <summary>
