@@ -100,7 +100,7 @@ namespace FCollector.Functions
             }
             // The step widens through 1, 2, 5, 10, 20... while the loop condition holds; a leading
             // digit outside 1, 2 and 5 stops the loop and keeps the current step.
-            while (width >= N * interval / Z || interval >= Z)
+            while (width >= N * interval / Z && interval < Z)
             {
                 //取得间距的首位数字，按1,2,5的顺序放大
                 Int32 head = (int)(interval / Math.Pow(10, Y));
