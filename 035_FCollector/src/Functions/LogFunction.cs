@@ -120,7 +120,7 @@ namespace FCollector.Functions
         public static void StartLog()
         {
             // Each start picks a new file name, so every run begins its own log file.
-            filePath = Path.Combine(LogPath, DateTime.Now + ".log");
+            filePath = Path.Combine(LogPath, DateTime.Now.ToString(Resources.strDateTimeFileFormat) + ".log");
 
             try
             {
