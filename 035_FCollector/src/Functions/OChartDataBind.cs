@@ -43,7 +43,7 @@ namespace FCollector.Functions
         {
             // The Y range is centred on yValue with a margin of one tenth of it, e.g. yValue 50
             // gives 45 to 55. When yValue is 0 the minimum equals the maximum.
-            double defaultValue = yValue / 10d;
+            double defaultValue = Math.Abs(yValue) / 10d;
             chart.ChartAreas[0].AxisY2.MajorGrid.Enabled = false;
 
             switch (axisType)
@@ -107,7 +107,7 @@ namespace FCollector.Functions
                     // adds 2 above a new maximum.
                     deltaY = (chart.ChartAreas[0].AxisY.Maximum - chart.ChartAreas[0].AxisY.Minimum) / 100;
                     chart.ChartAreas[0].AxisY.Maximum = chart.ChartAreas[0].AxisY.Maximum > yValue ? chart.ChartAreas[0].AxisY.Maximum : yValue + deltaY;
-                    chart.ChartAreas[0].AxisY.Minimum = chart.ChartAreas[0].AxisY.Minimum > yValue ? yValue + deltaY : chart.ChartAreas[0].AxisY.Minimum;
+                    chart.ChartAreas[0].AxisY.Minimum = chart.ChartAreas[0].AxisY.Minimum > yValue ? yValue - deltaY : chart.ChartAreas[0].AxisY.Minimum;
                     break;
                 case 1:
                     types[0] = AxisType.Primary;
@@ -119,7 +119,7 @@ namespace FCollector.Functions
                     types[1] = AxisType.Secondary;
                     deltaY = (chart.ChartAreas[0].AxisY2.Maximum - chart.ChartAreas[0].AxisY2.Minimum) / 100;
                     chart.ChartAreas[0].AxisY2.Maximum = chart.ChartAreas[0].AxisY2.Maximum > yValue ? chart.ChartAreas[0].AxisY2.Maximum : yValue + deltaY;
-                    chart.ChartAreas[0].AxisY2.Minimum = chart.ChartAreas[0].AxisY2.Minimum > yValue ? yValue + deltaY : chart.ChartAreas[0].AxisY2.Minimum;
+                    chart.ChartAreas[0].AxisY2.Minimum = chart.ChartAreas[0].AxisY2.Minimum > yValue ? yValue - deltaY : chart.ChartAreas[0].AxisY2.Minimum;
                     break;
                 case 2:
                     types[0] = AxisType.Secondary;
@@ -131,7 +131,7 @@ namespace FCollector.Functions
                     types[1] = AxisType.Primary;
                     deltaY = (chart.ChartAreas[0].AxisY.Maximum - chart.ChartAreas[0].AxisY.Minimum) / 100;
                     chart.ChartAreas[0].AxisY.Maximum = chart.ChartAreas[0].AxisY.Maximum > yValue ? chart.ChartAreas[0].AxisY.Maximum : yValue + deltaY;
-                    chart.ChartAreas[0].AxisY.Minimum = chart.ChartAreas[0].AxisY.Minimum > yValue ? yValue + deltaY : chart.ChartAreas[0].AxisY.Minimum;
+                    chart.ChartAreas[0].AxisY.Minimum = chart.ChartAreas[0].AxisY.Minimum > yValue ? yValue - deltaY : chart.ChartAreas[0].AxisY.Minimum;
                     break;
                 case 3:
                     types[0] = AxisType.Secondary;
@@ -143,7 +143,7 @@ namespace FCollector.Functions
                     types[1] = AxisType.Secondary;
                     deltaY = (chart.ChartAreas[0].AxisY2.Maximum - chart.ChartAreas[0].AxisY2.Minimum) / 100;
                     chart.ChartAreas[0].AxisY2.Maximum = chart.ChartAreas[0].AxisY2.Maximum > yValue ? chart.ChartAreas[0].AxisY2.Maximum : yValue + deltaY;
-                    chart.ChartAreas[0].AxisY2.Minimum = chart.ChartAreas[0].AxisY2.Minimum > yValue ? yValue + deltaY : chart.ChartAreas[0].AxisY2.Minimum;
+                    chart.ChartAreas[0].AxisY2.Minimum = chart.ChartAreas[0].AxisY2.Minimum > yValue ? yValue - deltaY : chart.ChartAreas[0].AxisY2.Minimum;
                     break;
                 default:
                     break;
@@ -196,12 +196,12 @@ namespace FCollector.Functions
             double minMaxTickInterval = (chart.ChartAreas[0].AxisY.Maximum - chart.ChartAreas[0].AxisY.Minimum) / 10;//获得方格间隔
 
             // Each bound only grows outward: the current minimum is kept unless the data minimum
-            // minus a tick is smaller, and likewise for the maximum. Rounding to whole numbers can
-            // cut the margin, e.g. a data max of 9.4 with a tick of 0.5 gives 9.9, rounded to 10.
-            chart.ChartAreas[0].AxisX.Minimum = Math.Round(getMM(varX)[0] - chartTickInterval > chart.ChartAreas[0].AxisX.Minimum ? chart.ChartAreas[0].AxisX.Minimum : getMM(varX)[0] - chartTickInterval);
-            chart.ChartAreas[0].AxisX.Maximum = Math.Round(getMM(varX)[1] + chartTickInterval > chart.ChartAreas[0].AxisX.Maximum ? getMM(varX)[1] + chartTickInterval : chart.ChartAreas[0].AxisX.Maximum);
-            chart.ChartAreas[0].AxisY.Minimum = Math.Round(getMM(varY)[0] - minMaxTickInterval > chart.ChartAreas[0].AxisY.Minimum ? chart.ChartAreas[0].AxisY.Minimum : getMM(varY)[0] - minMaxTickInterval);
-            chart.ChartAreas[0].AxisY.Maximum = Math.Round(getMM(varY)[1] + minMaxTickInterval > chart.ChartAreas[0].AxisY.Maximum ? getMM(varY)[1] + minMaxTickInterval : chart.ChartAreas[0].AxisY.Maximum);
+            // minus a tick is smaller, and likewise for the maximum. Bounds are snapped outward to
+            // whole numbers, e.g. a data max of 9.4 with a tick of 0.5 gives 9.9, raised to 10.
+            chart.ChartAreas[0].AxisX.Minimum = Math.Floor(getMM(varX)[0] - chartTickInterval > chart.ChartAreas[0].AxisX.Minimum ? chart.ChartAreas[0].AxisX.Minimum : getMM(varX)[0] - chartTickInterval);
+            chart.ChartAreas[0].AxisX.Maximum = Math.Ceiling(getMM(varX)[1] + chartTickInterval > chart.ChartAreas[0].AxisX.Maximum ? getMM(varX)[1] + chartTickInterval : chart.ChartAreas[0].AxisX.Maximum);
+            chart.ChartAreas[0].AxisY.Minimum = Math.Floor(getMM(varY)[0] - minMaxTickInterval > chart.ChartAreas[0].AxisY.Minimum ? chart.ChartAreas[0].AxisY.Minimum : getMM(varY)[0] - minMaxTickInterval);
+            chart.ChartAreas[0].AxisY.Maximum = Math.Ceiling(getMM(varY)[1] + minMaxTickInterval > chart.ChartAreas[0].AxisY.Maximum ? getMM(varY)[1] + minMaxTickInterval : chart.ChartAreas[0].AxisY.Maximum);
             chart.ChartAreas[0].AxisX.LabelStyle.Format = "#0.00";
             chart.ChartAreas[0].AxisY.LabelStyle.Format = "#0.00";
 
