@@ -181,13 +181,14 @@ namespace FDeviceDriver
         /// </summary>
         public void Close()
         {
-            if (socketWatch != null && socketWatch.Connected)
+            if (socketWatch != null)
             {
                 try
                 {
                     // Shutdown comes before Close so both directions are ended on the connection
                     // first. Any failure is swallowed so Close always resets isBandSuccess.
-                    socketWatch.Shutdown(System.Net.Sockets.SocketShutdown.Both);
+                    if (socketWatch.Connected)
+                        socketWatch.Shutdown(System.Net.Sockets.SocketShutdown.Both);
                     socketWatch.Close();
                     socketWatch.Dispose();
                 }
@@ -255,6 +256,7 @@ namespace FDeviceDriver
                     if (isEqualWa(array, index - 7))
                     {
                         array.RemoveRange(0, index - 7);
+                        startIndex = array.Count - 1;
                     }
                     else
                     {
@@ -281,6 +283,7 @@ namespace FDeviceDriver
                     if (isEqualBt(array, index - 7))
                     {
                         array.RemoveRange(0, index - 7);
+                        startIndex = array.Count - 1;
                     }
                     else
                     {
