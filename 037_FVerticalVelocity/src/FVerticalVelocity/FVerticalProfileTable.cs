@@ -413,10 +413,17 @@ namespace FVerticalVelocity
                         System.Windows.Forms.MessageBoxIcon.Information);
                     return;
                 }
-                // WriteInformation catches its own exceptions, so the success message appears even
-                // if writing failed.
-                WriteInformation(saveFileDialog.FileName);
-                MessageBox.Show(Resources.strExportSuccess);
+                // WriteInformation logs and rethrows its exceptions, so a failed write shows the
+                // export error instead of the success message.
+                try
+                {
+                    WriteInformation(saveFileDialog.FileName);
+                    MessageBox.Show(Resources.strExportSuccess);
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show(Resources.strExportError);
+                }
             }
             else
                 MessageBox.Show(Resources.strExportError);
@@ -468,6 +475,7 @@ namespace FVerticalVelocity
             catch (Exception w)
             {
                 Console.WriteLine(w.Message);
+                throw;
             }
 
         }
