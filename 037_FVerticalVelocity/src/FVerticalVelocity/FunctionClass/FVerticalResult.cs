@@ -151,10 +151,14 @@ namespace FVerticalVelocity.FunctionClass
                 if (item.CellVel.Length > 0)
                 {
                     float Cellvelocity;
-                    // Invalid cell velocities are dropped. If none is valid, Max throws and the
-                    // whole export returns false.
-                    Cellvelocity = item.CellVel.Where(s => FMath.IsValid(s)).ToList().Max();
-                    listCellVel.Add(Cellvelocity);
+                    // Invalid cell velocities are dropped. If none is valid, nothing is added for
+                    // this vertical.
+                    List<float> validCellVel = item.CellVel.Where(s => FMath.IsValid(s)).ToList();
+                    if (validCellVel.Count > 0)
+                    {
+                        Cellvelocity = validCellVel.Max();
+                        listCellVel.Add(Cellvelocity);
+                    }
                 }
             }
             if (surveyLine.TotalResultData != null)
@@ -166,16 +170,20 @@ namespace FVerticalVelocity.FunctionClass
                 sheet.GetRow(24).GetCell(5).SetCellValue(DepthProcess((surveyLine.TotalResultData.TotalArea / surveyLine.TotalResultData.Wide).ToString("f2")));//平均深度
                 // Mean velocity is discharge over area, for example 123 / 45.6 = 2.70.
                 sheet.GetRow(25).GetCell(2).SetCellValue(FlowSpeedProcess((surveyLine.TotalResultData.TotalQ / surveyLine.TotalResultData.TotalArea).ToString()));
-                // The maximum depth is taken over every vertical, including those past the 20
-                // written rows.
-                sheet.GetRow(25).GetCell(5).SetCellValue(DepthProcess(surveyLine.VerticalDataList.Max(s => s.Depth).ToString("f2")));
-                // This throws when no vertical added a cell velocity, and the export then fails.
-                sheet.GetRow(26).GetCell(2).SetCellValue(FlowSpeedProcess(listCellVel.Max() + ""));
-                // The first vertical gives the upstream level and the last one, at count - 1,
+                var verticals = surveyLine.VerticalDataList.Where(s => s != null).ToList();
+                // The maximum depth is taken over every non-null vertical, including those past
+                // the 20 written rows.
+                sheet.GetRow(25).GetCell(5).SetCellValue(verticals.Count > 0 ? DepthProcess(verticals.Max(s => s.Depth).ToString("f2")) : "");
+                // This cell is left empty when no vertical added a cell velocity.
+                sheet.GetRow(26).GetCell(2).SetCellValue(listCellVel.Count > 0 ? FlowSpeedProcess(listCellVel.Max() + "") : "");
+                // The first non-null vertical gives the upstream level and the last non-null one
                 // gives the downstream level.
-                sheet.GetRow(23).GetCell(9).SetCellValue(Math.Round(surveyLine.VerticalDataList[0].Level, 2).ToString("f2"));//上游水位
-                sheet.GetRow(24).GetCell(9).SetCellValue(Math.Round(surveyLine.VerticalDataList[count - 1].Level, 2).ToString("f2"));//下游水位
-                sheet.GetRow(25).GetCell(9).SetCellValue(Math.Round(surveyLine.VerticalDataList.Average(s => s.Level), 2).ToString("f2"));
+                if (verticals.Count > 0)
+                {
+                    sheet.GetRow(23).GetCell(9).SetCellValue(Math.Round(verticals[0].Level, 2).ToString("f2"));//上游水位
+                    sheet.GetRow(24).GetCell(9).SetCellValue(Math.Round(verticals[verticals.Count - 1].Level, 2).ToString("f2"));//下游水位
+                    sheet.GetRow(25).GetCell(9).SetCellValue(Math.Round(verticals.Average(s => s.Level), 2).ToString("f2"));
+                }
             }
             return sheet;
         }
