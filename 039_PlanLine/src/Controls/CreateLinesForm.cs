@@ -145,6 +145,7 @@ namespace PlanLine.Controls
         /// Static, so every instance shares the line last passed to a constructor.
         /// </summary>
         public static PlanLineCls planLineCls = new PlanLineCls();
+        private PlanLineCls ownLine;
         private ListViewItem selectedItem;
         private Mode currentMode = Mode.Draw;
         #endregion 定义字段
@@ -164,6 +165,7 @@ namespace PlanLine.Controls
         {
             InitializeComponent();
             planLineCls = plc;
+            ownLine = plc;
             DrawModel = plc.LineType;
             Init();
             buttonCreate.BackColor = HiMaxSys.themestyle.Button_backcolor;
@@ -296,7 +298,7 @@ namespace PlanLine.Controls
             {
                 LinePointsChangedEvent(this, points.ToArray());
             }
-            switch (planLineCls.LineType)
+            switch (ownLine.LineType)
             {
                 // An area needs at least three points; for example two points leave the button
                 // disabled.
@@ -427,7 +429,7 @@ namespace PlanLine.Controls
         {
             if (DataSavedEvent != null)
             {
-                DataSavedEvent(planLineCls, new EventArgs());
+                DataSavedEvent(ownLine, new EventArgs());
                 listView1.Items.Clear();
                 OnPointsChanged();
             }
