@@ -54,9 +54,9 @@ namespace PlanLine.FunctionClass
             set
             {
                 double noraml_degree;
-                // Unlike the start angle, exactly 0 and 360 are folded here, and 360 becomes 0, so
-                // an end of 360 is stored as 0.
-                if (value >= 360 || value <= 0)
+                // As with the start angle, only values outside 0-360 are folded here, so an end of
+                // 360 is kept as 360.
+                if (value > 360 || value < 0)
                 {
                     //将值折算到0-360度之间
                     noraml_degree = (value / 360 - (int)(value / 360)) * 360;
