@@ -52,7 +52,7 @@ namespace PlanLine.FunctionClass
             bool trueValue = true;
             try
             {
-                if (planStartLine.ToArray().Length < 2)
+                if (planStartLine.ToArray().Length < 2 || VerticlaInterval <= 0)
                 {
                     return false;
                 }
