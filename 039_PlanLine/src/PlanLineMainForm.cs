@@ -216,7 +216,7 @@ namespace PlanLine
             if (lineLayoutLayer != null)
             {
                 List<PointXY> points = (List<PointXY>)lineLayoutLayer.Tag;
-                for (int i = 0; i < points.Count - 1; i++)
+                for (int i = 0; i < points.Count; i++)
                 {
                     PointXY p = points[i];
 
