@@ -162,8 +162,8 @@ namespace PlanLine
             // order.
             PointXY[] newps = new PointXY[] { line.BaseLines[0], line.BaseLines[1], p1, p2 };
 
-            // AddBasePoints is called without a prior clear, so these points go after whatever
-            // ResetBaseCoord left in the line.
+            // AddBasePoints replaces the points ResetBaseCoord left in the line, so the stored
+            // line holds exactly these four points.
             line.AddBasePoints(newps);
             base.OnDataChanged(baseline, new Survey.Controls.BaseLineArgs() { IsDelete = false, IsNewLine = CreateNewLine });
         }
