@@ -348,7 +348,11 @@ namespace RalreDor.Controls
                 String logoFilePath = UpdateInfoSys.Instance.CacheDirectory + "\\" + UpdateCommFile.LOGO_FILE_NAME;
                 Int32 count = UpdateInfoSys.Instance.Packages.Count;
 
-                Image logoImg = Image.FromFile(logoFilePath);
+                Image logoImg;
+                using (Image logoFileImg = Image.FromFile(logoFilePath))
+                {
+                    logoImg = new Bitmap(logoFileImg);
+                }
                 Boolean IsEnd = false;
                 Boolean IsHas = false;
 
