@@ -252,7 +252,8 @@ namespace RalreDor
                     }
                     catch (Exception)
                     {
-                        throw new Exception("check is error!");
+                        // A failed fetch still refreshes the panes from whatever the list holds.
+                        try { startCheckInforms?.Invoke(); } catch (Exception) { }
                     }
                 }
                 );
