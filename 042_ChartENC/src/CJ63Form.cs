@@ -235,6 +235,10 @@ namespace ChartENC
                         {
                             throw new System.Exception(Resources.A3KLFG4wuu() + GetLocalizedText(1400) + varInfo.MapCode);
                         }
+                        if (File.Exists(zipPath))
+                        {
+                            File.Delete(zipPath);
+                        }
                         try
                         {
                             webClient.DownloadFile(text, zipPath);
