@@ -234,9 +234,9 @@ namespace ChartENC
                     }
                 }
 
-                // A match needs an extension ending in 000 other than ".000" itself, and the
+                // A match needs a three-digit extension other than ".000" itself, and the
                 // catalogue file is excluded.
-                r = new Regex("(?i)000$");
+                r = new Regex("^\\.[0-9]{3}$");
                 for (int i = 0; i < files.Length; i++)
                 {
                     path = files[i].FullName;
@@ -305,9 +305,9 @@ namespace ChartENC
             for (int i = 0; i < catalogInfo.Length; i++ )
             {
                 CATD curData = catalogInfo[i];
-                // Only catalogue entries with IMPL "ASC" name chart files; any other entry is
+                // Only catalogue entries with IMPL "BIN" name chart files; any other entry is
                 // skipped.
-                if( curData.IMPL != "ASC")
+                if( curData.IMPL != "BIN")
                 {
                     continue;
                 }
@@ -325,7 +325,7 @@ namespace ChartENC
             for (int i = 0; i < catalogInfo.Length; i++)
             {
                 CATD curData = catalogInfo[i];
-                if (curData.IMPL != "ASC")
+                if (curData.IMPL != "BIN")
                 {
                     continue;
                 }
