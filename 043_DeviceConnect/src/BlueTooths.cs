@@ -327,7 +327,7 @@ namespace DeviceConnect
             ShowStatus(Resources.Searching);
             btAddr = new List<string>();
             devices = new List<BluetoothItems>();
-            CurrentAdress = string.Empty;
+            curAdress = string.Empty;
             // Must precede the write so the discovery reply reaches OnSearchData.
             search = SearchStatus.searching;
             _port.Write("SYSTEM EXECUTE DISC 15" + Environment.NewLine);
@@ -468,13 +468,13 @@ namespace DeviceConnect
                 return;
             }
 
-            // On REPLY_FAIL the waiting loop is released, but parsing goes on, so a buffer holding
-            // both markers may Set twice and skip the next address's wait.
+            // On REPLY_FAIL the waiting loop is released and parsing of this reply stops.
             int iEnd = received.IndexOf("REPLY_FAIL", iStart);
             if (iEnd != -1)
             {
                 rcvStr.Remove(0, rcvStr.Length);
                 autoEvent.Set();
+                return;
             }
 
             iEnd = received.IndexOf("REPLY_END", iStart);
@@ -577,6 +577,7 @@ namespace DeviceConnect
                 return;
             }
 
+            rcvStr.Remove(0, rcvStr.Length);
             bAuto = false;
         }
 
