@@ -292,9 +292,9 @@ namespace DeviceConnect
         {
             try
             {
-                // Parsing the text, rather than using Value, also catches entries that are not
-                // numbers; these reset the height to zero.
-                HCollector.DataSturct.HiMaxSys.ProjectTask.BoatShape.AntennaHeight = double.Parse(this.nupAntennaHeight.Text);
+                // Value is already updated when this event fires, while the edit text may still
+                // hold the previous entry.
+                HCollector.DataSturct.HiMaxSys.ProjectTask.BoatShape.AntennaHeight = (double)this.nupAntennaHeight.Value;
             }
             catch
             {
