@@ -321,9 +321,9 @@ namespace DeviceConnect
 
                 comboBox_Baudrate.BeginUpdate();
                 comboBox_Baudrate.Items.Clear();
-                // Index 9 is the tenth entry of _magicOrder. Reordering that array changes which
-                // model gets 256000.
-                if (comboBox_DeviceType.SelectedIndex == 9)
+                // The last entry of _magicOrder is the user-defined model, which gets 256000
+                // instead of 4800.
+                if (comboBox_DeviceType.SelectedIndex == comboBox_DeviceType.Items.Count - 1)
                 {
                     comboBox_Baudrate.Items.Add(9600);
                     comboBox_Baudrate.Items.Add(19200);
@@ -334,6 +334,7 @@ namespace DeviceConnect
                 }
                 else
                 {
+                    comboBox_Baudrate.Items.Add(4800);
                     comboBox_Baudrate.Items.Add(9600);
                     comboBox_Baudrate.Items.Add(19200);
                     comboBox_Baudrate.Items.Add(38400);
