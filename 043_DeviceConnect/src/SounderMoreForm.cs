@@ -121,8 +121,8 @@ namespace DeviceConnect
 
 		private void ShowParams(UserDefinedParams userParams)
 		{
-			// The name always starts from the resource default, not from the passed-in value.
-			this.txt_Name.Text = Resources.UserDefinedName;
+			// The name starts from the passed-in value, or from the resource default when it has none.
+			this.txt_Name.Text = string.IsNullOrEmpty(userParams.Name) ? Resources.UserDefinedName : userParams.Name;
 			this.ShowDataHead(userParams);
 			this.ShowDataEnd(userParams);
 			this.ShowDataType(userParams);
