@@ -128,8 +128,11 @@ namespace DeviceConnect
 
         private void btnGetheight_Click(object sender, EventArgs e)
         {
-            // Throws FormatException if the edited text is not a number in the current culture.
-            antennaHeight = double.Parse(txtInputheight.Text);
+            // The form stays open if the edited text is not a number in the current culture.
+            double value;
+            if (!double.TryParse(txtInputheight.Text, out value))
+                return;
+            antennaHeight = value;
             DialogResult = DialogResult.OK;
         }
 
@@ -170,9 +173,12 @@ namespace DeviceConnect
 
         private void numUpDownStep_ValueChanged(object sender, EventArgs e)
         {
-            // Each change subtracts the new full offset from the current height, not the
-            // difference from the previous offset, and the result is clamped at zero.
-            antennaHeight -= (double)numUpDownStep.Value;
+            // After a run the height is recomputed from the average minus the current offset;
+            // otherwise the offset is subtracted from the current height. The result is clamped at zero.
+            if (sampleCount > 0)
+                antennaHeight = heightSum / sampleCount - (double)numUpDownStep.Value;
+            else
+                antennaHeight -= (double)numUpDownStep.Value;
             if (antennaHeight < 0d)
                 antennaHeight = 0d;
             txtInputheight.Text = antennaHeight.ToString("");
