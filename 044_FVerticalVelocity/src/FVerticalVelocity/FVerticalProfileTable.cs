@@ -240,9 +240,9 @@ namespace FVerticalVelocity
         public static void SaveConfigDataInExcel(string filename, DataGridView dataGridView, string title)
         {
             HSSFSheet sheet;
-            // OpenOrCreate does not truncate, so if the new workbook is shorter than an existing
-            // file, bytes from the old file stay at its end.
-            using (FileStream myfile = new FileStream(filename, FileMode.OpenOrCreate))
+            // Create truncates an existing file, so no bytes from the old file remain after the
+            // new workbook.
+            using (FileStream myfile = new FileStream(filename, FileMode.Create))
             {
                 HSSFWorkbook workbook = new HSSFWorkbook();
                 sheet = (HSSFSheet)workbook.CreateSheet(title);
