@@ -103,6 +103,8 @@ namespace FVerticalVelocity
         {
             List<PointF> pointLine = new List<PointF>();
             float data;
+            lock (locker)
+            {
             currentVel.Clear();
             averageVel.Clear();
             depthList.Clear();
@@ -136,7 +138,7 @@ namespace FVerticalVelocity
                 // Cells beyond the instrument's water layer count or beyond the depth list are
                 // skipped, not clamped, so only the shorter of the three limits is plotted.
                 if (j >= info.OriADPData.FixedLeader.WaterLayerCount) continue;
-                if (j >= depthList.Count) continue;
+                if (j + surveyLine.BackPara.Deltopcell >= depthList.Count) continue;
                 // Vcell is read with a stride of 4 per cell and Mcell with a stride of 3, so cell
                 // j's current velocity sits at Vcell[4*j] and its mean at Mcell[3*j]. For example,
                 // cell 2 reads Vcell[8] and Mcell[6].
@@ -145,7 +147,7 @@ namespace FVerticalVelocity
                     data = (float)iFlowUnit.ChangeVelocityUnit(data, IFlowSys.IFowTask.CurUnit.Velocityunit);
                 // Result cells are indexed from zero, but depths are read at j + Deltopcell, so
                 // depthList must hold at least Deltopcell more entries than there are plotted
-                // cells. The check on line 129 compares only j, not the shifted index.
+                // cells. The depth list check above compares the shifted index.
                 if (FMath.IsValid(data) && FMath.IsValid(depthList[j + surveyLine.BackPara.Deltopcell]))
                 {
                     currentVel.Add(new PointF(data, depthList[j + surveyLine.BackPara.Deltopcell]));
@@ -161,6 +163,7 @@ namespace FVerticalVelocity
                     plotViewer1.MinX = Math.Min(plotViewer1.MinX, data);
                     plotViewer1.MaxX = Math.Max(plotViewer1.MaxX, data);
                 }
+            }
             }
 
             // The surface line spans the full X range found above at the first depth. depthList is
@@ -180,6 +183,12 @@ namespace FVerticalVelocity
                     SetLineData(averageVel.ToArray(), Color.Blue, DashStyle.Solid, Properties.Resources.strMeanWaterVel, 1.6f);
                 }));
             }
+            else
+            {
+                SetLineData(pointLine.ToArray(), Color.BlueViolet, DashStyle.Solid, Properties.Resources.strSurfaceDepth, 1.5f);
+                SetLineData(currentVel.ToArray(), Color.Green, DashStyle.Solid, Properties.Resources.strCurrentWaterVel, 1.6f);
+                SetLineData(averageVel.ToArray(), Color.Blue, DashStyle.Solid, Properties.Resources.strMeanWaterVel, 1.6f);
+            }
 
             if (surveyLine.iFlowRecordList.Count > 0)
             {
@@ -195,10 +204,9 @@ namespace FVerticalVelocity
                 }
                 if (hmeanList.Count > 0)
                 {
-                    // The depth axis maximum uses the largest Hmean over all records, including
-                    // invalid ones, while hmeanList above drops invalid values. If an invalid
-                    // marker is larger than the real depths, it sets MaxY.
-                    data = surveyLine.iFlowRecordList.Max(t => t.CurSingleData.Hmean);
+                    // The depth axis maximum uses the largest valid Hmean over all records, the
+                    // same values kept in hmeanList above.
+                    data = surveyLine.iFlowRecordList.Where(t => FMath.IsValid(t.CurSingleData.Hmean)).Max(t => t.CurSingleData.Hmean);
                     if (FMath.IsValid(data))
                         data = (float)iFlowUnit.ChangeLengthUnit(data, IFlowSys.IFowTask.CurUnit.Lengthunit);
                     plotViewer1.MaxY = data;
@@ -266,6 +274,8 @@ namespace FVerticalVelocity
                 if (surveyLine != null)
                 {
                     surveyLine.OnCurIflowInfoChange -= SurveyLine_OnCurIflowInfoChange;
+                    if (surveyLine != line)
+                        surveyLine.OnVerticalDataChange -= new Action<object>(SurveyLine_OnCurVerticalInfoChange);
                     oldline = (FSurveyLine)surveyLine.Clone();
                 }
                 surveyLine = line;
