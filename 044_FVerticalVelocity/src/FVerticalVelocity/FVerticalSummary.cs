@@ -182,7 +182,7 @@ namespace FVerticalVelocity
             {
                 if (ckb.Name == "ckBox" + a.ToString())
                 {
-                    checklist[a] = ckb.Checked;
+                    checklist[a] = ckb.Checked && surveyLine.VerticalDataList[a] != null;
                     dataTable = BindDataTable(false);
                     dataGridView1.DataSource = dataTable;
                     ListClear();
@@ -341,11 +341,11 @@ namespace FVerticalVelocity
                                    vdata.VerticalNum,
                                    CorrectStringDatas(DisOfFromHomeSideToVCenter.ToString(pr)),
                                    CorrectStringDatas(Depth.ToString(pr)),
-                                   CorrectStringDatas(vdata.Wide.ToString(pr1)),
+                                   CorrectStringDatas(iFlowUnit.ChangeLengthUnit(vdata.Wide, unit.Lengthunit).ToString(pr1)),
                                    CorrectStringDatas(Area.ToString(pr)),
                                    CorrectStringDatas(vertical_speed.ToString(pr1)),
                                    CorrectStringDatas(vdata.Direction.ToString(pr)),
-                                   CorrectStringDatas(vdata.Dadcp.ToString(pr)),
+                                   CorrectStringDatas(iFlowUnit.ChangeLengthUnit(vdata.Dadcp, unit.Lengthunit).ToString(pr)),
                                    CorrectStringDatas(FlowQ.ToString(pr1)),
                                    vdata.StartTime == 0 ? "-" : SecondsToDateTime(vdata.StartTime).ToString("hh:mm:ss"),
                                    vdata.PingNum);
@@ -358,7 +358,7 @@ namespace FVerticalVelocity
                     speeddir.Add((double)vdata.Direction);
                     depth.Add(Depth);             //水深
                     linelength.Add(DisOfFromHomeSideToVCenter);        //起点距
-                    interval.Add((double)vdata.Wide);          //垂线间隔
+                    interval.Add(iFlowUnit.ChangeLengthUnit(vdata.Wide, unit.Lengthunit));          //垂线间隔
                     ADCPDepth.Add((double)vdata.Dadcp);     //ADCP的探头下沉深度hADCP
                     times.Add((double)vdata.PingNum);
                 }
@@ -444,7 +444,7 @@ namespace FVerticalVelocity
             double averageSpeed = sumq / sumArea;
 
             //计算平均流向
-            double averageSpeedDir = GetAverage(speeddir, true);
+            double averageSpeedDir = GetAverageDirection(speeddir);
 
             //计算平均水深 = 汇总面积 / 汇总间隔
             double averageDepth = sumArea / sumInterval;
@@ -498,6 +498,36 @@ namespace FVerticalVelocity
             }
 
             return 0;
+        }
+
+        private double GetAverageDirection(List<double> arr)
+        {
+            if (arr.Count == 0)
+            {
+                return 0;
+            }
+
+            double sumSin = 0;
+            double sumCos = 0;
+            int count_value = 0;
+            foreach (double d in arr)
+            {
+                if (FCollector.Functions.FMath.IsValid((float)d))
+                {
+                    double r = d * Math.PI / 180.0;
+                    sumSin += Math.Sin(r);
+                    sumCos += Math.Cos(r);
+                    count_value++;
+                }
+            }
+
+            if (count_value == 0)
+            {
+                return double.NaN;
+            }
+
+            double deg = Math.Atan2(sumSin, sumCos) * 180.0 / Math.PI;
+            return deg < 0 ? deg + 360 : deg;
         }
 
         /// <summary>
@@ -610,7 +640,7 @@ namespace FVerticalVelocity
                 speeddir.Add((double)vdata.Direction);
                 depth.Add(Depth);
                 linelength.Add(DisOfFromHomeSideToVCenter);
-                interval.Add((double)vdata.Wide);
+                interval.Add(iFlowUnit.ChangeLengthUnit(vdata.Wide, unit.Lengthunit));
                 ADCPDepth.Add((double)vdata.Dadcp);     //ADCP的探头下沉深度hADCP
                 times.Add((double)vdata.PingNum);
             }
@@ -676,7 +706,7 @@ namespace FVerticalVelocity
 
         /// <summary>
         /// The boxes are child controls, not cells, so they do not scroll with the rows. Each
-        /// scroll unit moves them 10 pixels the opposite way.
+        /// scroll unit moves them 23 pixels, one row height, the opposite way.
         /// </summary>
         private void dataGridView1_Scroll(object sender, ScrollEventArgs e)
         {
@@ -693,7 +723,7 @@ namespace FVerticalVelocity
                     int x = ckBoxList[a].Location.X;
                     int y = ckBoxList[a].Location.Y;
 
-                    y -= y_factor * 10;
+                    y -= y_factor * 23;
                     ckBoxList[a].Location = new System.Drawing.Point(x, y);
                 }
             }
