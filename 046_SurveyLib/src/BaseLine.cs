@@ -367,7 +367,7 @@ namespace SurveyLib
         {
             try
             {
-                using (FileStream fs = new FileStream(filePath, FileMode.Open))
+                using (FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     // Any failure here is caught below and returned as null, including a missing
                     // file, a truncated stream or a failed plug-in load. Callers cannot tell these
@@ -604,6 +604,7 @@ namespace SurveyLib
             }
             catch
             {
+                throw;
             }
         }
 
@@ -679,6 +680,7 @@ namespace SurveyLib
             Rectangle catchPos = new Rectangle(pos.X - 5, pos.Y - 5, 10, 10);
             // The rectangle is a ±5 pixel catch area around the click. A line counts as hit when
             // any part of its screen polyline is clipped inside that area.
+            lock (baseLineLock)
             foreach (Line l in lines)
             {
                 if (this.coordLayer == null)
