@@ -633,9 +633,9 @@ namespace SurveyLib
                 }
                 if (flag)
                 {
-                    return Resources.StrLatitudePrefix + num2.ToString().PadLeft(2, '0') + Resources.StrJWD + num3.ToString("00°") + Resources.StrMinute + num.ToString("00.00") + Resources.StrSecond + (flag2 ? Resources.StrSouth : Resources.StrNorth);
+                    return Resources.StrLatitudePrefix + num2.ToString().PadLeft(2, '0') + Resources.StrJWD + num3.ToString("00") + Resources.StrMinute + num.ToString("00.00") + Resources.StrSecond + (flag2 ? Resources.StrSouth : Resources.StrNorth);
                 }
-                return num2.ToString().PadLeft(3, '0') + Resources.StrJWD + num3.ToString("00°") + Resources.StrMinute + num.ToString("00.00") + Resources.StrSecond + (flag2 ? Resources.StrWest : Resources.StrEast);
+                return num2.ToString().PadLeft(3, '0') + Resources.StrJWD + num3.ToString("00") + Resources.StrMinute + num.ToString("00.00") + Resources.StrSecond + (flag2 ? Resources.StrWest : Resources.StrEast);
             }
             // Plain decimal degrees, zero-padded to a fixed width so labels line up.
             if (flag)
