@@ -231,10 +231,9 @@ namespace SurveyLib
             IsOnScreen = false;
             Rectangle clipRect = new Rectangle(new Point(0, 0), coord.LayerSize);
             List<Point> pts = new List<Point>();
-            // This loop reads linePoints directly without taking linePointsLock, unlike every
-            // other accessor, so it relies on no other thread adding or clearing points while
-            // drawing.
-            foreach (PointXY pxy in linePoints)
+            // This loop reads a snapshot of the points taken under linePointsLock, so other
+            // threads may add or clear points while drawing.
+            foreach (PointXY pxy in LinePoints)
             {
                 Point pt = coord.CoordToScreen(pxy);
                 pts.Add(pt);
@@ -311,8 +310,8 @@ namespace SurveyLib
             IsOnScreen = false;
             Rectangle clipRect = new Rectangle(new Point(0, 0), coord.LayerSize);
             List<Point> pts = new List<Point>();
-            // Same direct read of linePoints without the lock as in DrawLine.
-            foreach (PointXY pxy in linePoints)
+            // Same locked snapshot of the points as in DrawLine.
+            foreach (PointXY pxy in LinePoints)
             {
                 Point pt = coord.CoordToScreen(pxy);
                 pts.Add(pt);
