@@ -335,7 +335,7 @@ namespace SurveyLib
             if (_points.Count == 0)
                 return rect;
 
-            if (_shapeType == MarkLineShape.Circle)
+            if (_shapeType == MarkLineShape.Circle && _points.Count >= 2)
             {
                 // The radius is a length in grid units, so it is added in grid space and the
                 // corners are then converted back. The same value is applied to both north and
