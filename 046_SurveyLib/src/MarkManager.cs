@@ -191,9 +191,10 @@ namespace SurveyLib
             string filepath = Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + HiMaxSys.CurrentCoord.MarkFileName;
             // Saves a snapshot taken under the lock, so the file reflects one consistent state of
             // the list.
-            SaveMarks(filepath, Marks);
+            if (!SaveMarks(filepath, Marks))
+                return;
 
-            // The event is raised only after SaveMarks returns, and only when someone is
+            // The event is raised only after SaveMarks succeeds, and only when someone is
             // subscribed.
             if (eMarksSaved == null)
                 return;
@@ -817,7 +818,7 @@ namespace SurveyLib
                 //保存到文件
                 File.WriteAllBytes(filename, source.ToArray());
             }
-            catch { }
+            catch { return false; }
             return true;
         }
         #endregion
