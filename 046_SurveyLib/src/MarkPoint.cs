@@ -173,6 +173,7 @@ namespace SurveyLib
         {
             return new MarkPoint()
             {
+                _position = this._position,
                 _color = this._color,
                 _markType = this._markType,
                 _message = this._message,
