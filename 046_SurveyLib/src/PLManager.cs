@@ -384,6 +384,7 @@ namespace SurveyLib
                 //
                 if (lastData != null)
                     AddToHistory(lastData);
+                now.Clear();
             }
             // 重置矩形:
             //
@@ -637,7 +638,7 @@ namespace SurveyLib
                     // or not numeric are skipped.
                     if (n.lineName.StartsWith("剖面线"))
                     {
-                        string numstr = n.lineName.Substring(8, n.lineName.Length - 8);
+                        string numstr = n.lineName.Substring(3, n.lineName.Length - 3);
                         if (numstr.Length == 0)
                             return;
                         // Convert.ToInt16 throws when a suffix is above 32767. The catch then
