@@ -582,7 +582,7 @@ namespace SurveyLib {
             List<Line> resultLines = new List<Line>();
 
             Line[] planLines = (Line[])planManager.PlanLines;
-            for (int i = 0; i < planManager.BaseLinesCount; i++) {
+            for (int i = 0; i < planLines.Length; i++) {
                 List<PointXY> gridPoints = new List<PointXY>();
                 PointXY[] linePoints = planLines[i].LinePoints;
                 for (int j = 0; j < planLines[i].Count; j++) {
@@ -602,9 +602,9 @@ namespace SurveyLib {
             for (int j = 0; j < resultLines.Count; j++) {
                 Line lineTmp = resultLines[j];
                 for (int i = 0; i < lineTmp.Count - 1; i++) {
-                    coordLayer.CoordToGrid(lineTmp[i].dNorth, lineTmp[i].dEast);
-                    coordLayer.CoordToGrid(lineTmp[i + 1].dNorth, lineTmp[i + 1].dEast);
-                    double dis = FunctionOfLine.msDistancePointToSegment(centerPt, lineTmp[i], lineTmp[i + 1]);
+                    PointXY gridStart = coordLayer.CoordToGrid(lineTmp[i].dNorth, lineTmp[i].dEast);
+                    PointXY gridEnd = coordLayer.CoordToGrid(lineTmp[i + 1].dNorth, lineTmp[i + 1].dEast);
+                    double dis = FunctionOfLine.msDistancePointToSegment(gridCenter, gridStart, gridEnd);
                     if (dis < minDistance) {
                         minDistance = dis;
                         line = lineTmp;
@@ -670,7 +670,9 @@ namespace SurveyLib {
                 foreach (BaseLine resultLine in resultLines) {
                     for (int i = 0; i < resultLines.Count; i++) {
                         Line[] lx = (Line[])resultLines[i].Lines;
-                        line = lx[0];
+                        if (resultLine == resultLines[0] && i == 0) {
+                            line = lx[0];
+                        }
                         for (int j = 0; j < lx.Length; j++) {
                             for (int k = 0; k < lx[j].Count - 1; k++) {
                                 convert.BLtoxy(lx[j][k].dNorth, lx[j][k].dEast);
