@@ -121,26 +121,27 @@ namespace SurveyLib
         /// </summary>
         public override void Dispose()
         {
+            if (drawThread != null)
+            {
+                try
+                {
+                    // The thread is aborted and waited for before the bitmaps are disposed, so a
+                    // running pass cannot touch freed DCs; the empty catch swallows whatever
+                    // Abort throws.
+                    drawThread.Abort();
+                    drawThread.Join();
+                }
+                catch
+                {
+                }
+            }
+
             lock (LayerDCLock)
             {
                 // The bitmaps are released under the layer lock so that a small-drawing Invalidate
                 // running at the same moment cannot draw into a disposed DC.
                 lastChartMap.Dispose();
                 merger.Dispose();
-            }
-
-            if (drawThread != null)
-            {
-                try
-                {
-                    // The thread is aborted after the bitmaps are disposed, so a running pass may
-                    // touch freed DCs before the abort lands; the empty catch swallows whatever
-                    // Abort throws.
-                    drawThread.Abort();
-                }
-                catch
-                {
-                }
             }
 
             base.Dispose();
@@ -225,9 +226,13 @@ namespace SurveyLib
             UpdateToScreen();
 
             // The status goes back to idle only after the screen update. An Invalidate arriving
-            // before this line only sets the restart flag, which this finished pass no longer
-            // reads, so that request is not redrawn.
+            // before this line only sets the restart flag, so the flag is read once more here and
+            // such a request starts a new pass.
             processStatus = ProcessStatus.idle;
+            if (restartDrawLayer)
+            {
+                Invalidate();
+            }
         }
 
 
@@ -1202,9 +1207,9 @@ namespace SurveyLib
             startPt = this.coordLayer.CoordToScreen(new PointXY(arc.StartPoint.X, arc.StartPoint.Y));
             endPt = this.coordLayer.CoordToScreen(new PointXY(arc.EndPoint.X, arc.EndPoint.Y));
 
-            // A Rectangle built from the start and end points can have a negative width or height,
-            // and IntersectsWith then treats it as empty.
-            rect = new Rectangle(startPt.X, startPt.Y, endPt.X - startPt.X, endPt.Y - startPt.Y);
+            // The box spanned by the start and end points is normalised so that its width and
+            // height are never negative.
+            rect = new Rectangle(Math.Min(startPt.X, endPt.X), Math.Min(startPt.Y, endPt.Y), Math.Abs(endPt.X - startPt.X), Math.Abs(endPt.Y - startPt.Y));
 
             if (!rect.IntersectsWith(clipRect))
             {
@@ -1277,9 +1282,11 @@ namespace SurveyLib
             centerPt = this.coordLayer.CoordToScreen(new PointXY(circle.Center.X, circle.Center.Y));
             Point leftTopPt = this.coordLayer.CoordToScreen(new PointXY(circle.Center.X - circle.Radiu, circle.Center.Y - circle.Radiu));
             Point rightBottomPt = this.coordLayer.CoordToScreen(new PointXY(circle.Center.X + circle.Radiu, circle.Center.Y + circle.Radiu));
-            // The screen radius comes from the projected horizontal extent, so it follows the
-            // scale but ignores the view rotation.
-            radiu = (rightBottomPt.X - leftTopPt.X) / 2;
+            // The screen radius is the distance from the centre to the point one radius east of
+            // it (the radius is kept in the same converted units as the centre), so the view
+            // rotation does not change it.
+            Point edgePt = this.coordLayer.CoordToScreen(new PointXY(circle.Center.X, circle.Center.Y + circle.Radiu));
+            radiu = (int)Math.Sqrt((double)(edgePt.X - centerPt.X) * (edgePt.X - centerPt.X) + (double)(edgePt.Y - centerPt.Y) * (edgePt.Y - centerPt.Y));
             startPt = new Point(centerPt.X - radiu, centerPt.Y - radiu);
             endPt = new Point(centerPt.X + radiu, centerPt.Y + radiu);
 
@@ -1290,7 +1297,7 @@ namespace SurveyLib
                 return res;
             }
 
-            if (rect.Contains(clipRect))
+            if (rect.Contains(clipRect) && CornersInsideCircle(centerPt, radiu, clipRect))
             {
                 return res;
             }
@@ -1314,6 +1321,31 @@ namespace SurveyLib
             GDI.DeleteObject(selectObject);
 
             return res = true;
+        }
+
+        /// <summary>
+        /// Whether all four corners of the box lie strictly inside the circle.
+        /// </summary>
+        private static bool CornersInsideCircle(Point center, int radiu, Rectangle box)
+        {
+            Point[] corners = new Point[]
+            {
+                new Point(box.Left, box.Top),
+                new Point(box.Right, box.Top),
+                new Point(box.Left, box.Bottom),
+                new Point(box.Right, box.Bottom)
+            };
+            long r2 = (long)radiu * radiu;
+            foreach (Point c in corners)
+            {
+                long dx = (long)c.X - center.X;
+                long dy = (long)c.Y - center.Y;
+                if (dx * dx + dy * dy >= r2)
+                {
+                    return false;
+                }
+            }
+            return true;
         }
 
 
