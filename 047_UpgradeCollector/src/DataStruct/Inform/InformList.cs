@@ -672,9 +672,8 @@ namespace UpgradeCollector.DataStruct.Inform
                                 }
                             }
                             #endregion
-                            // This is reached even when pnode.subNodes is null, which throws, so
-                            // that case returns false through the catch.
-                            if (pnode.subNodes.Count != i)
+                            // A null sub-node list counts as no sub nodes to update.
+                            if ((pnode.subNodes == null ? 0 : pnode.subNodes.Count) != i)
                             {
                                 continue;
                             }
