@@ -927,14 +927,14 @@ namespace UpgradeCollector.DataStruct.Patch
 
                                         }
 
+                                        if (sresult != pnode.subNodes.Count)
+                                        {
+                                            continue;
+                                        }
+
 
                                     }
 
-                                }
-
-                                if (pnode.subNodes.Count == result)
-                                {
-                                    break;
                                 }
 
                                 result++;
