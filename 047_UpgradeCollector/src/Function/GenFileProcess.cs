@@ -43,7 +43,7 @@ namespace UpgradeCollector.Function
                 patchList.AddElementInfo(sorftware);
 
                 //添加补丁信息
-                if (UpdateInfoSys.Instance.PatchInfos.Count > 0)
+                if (patchInfos.Count > 0)
                 {
                     int counter = 0;
                     foreach (PatchInfo info2 in patchInfos)
@@ -161,7 +161,7 @@ namespace UpgradeCollector.Function
             destDirInfo = new DirectoryInfo(destDir);
 
             //目标文件夹不能位于原始文件夹中
-            if (destDirInfo.FullName.StartsWith(srcDirInfo.FullName, StringComparison.CurrentCultureIgnoreCase))
+            if ((destDirInfo.FullName.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar).StartsWith(srcDirInfo.FullName.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.CurrentCultureIgnoreCase))
                 return false;
 
             if (!srcDirInfo.Exists)//检测原始文件夹是否存在
