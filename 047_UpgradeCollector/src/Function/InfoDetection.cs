@@ -273,6 +273,8 @@ namespace UpgradeCollector.Function
         //读取文件图标
         [DllImport("shell32.dll", EntryPoint = "ExtractIconEx")]
         static extern int GetExeFileIcon(string appPath, int i, IntPtr[] p, IntPtr[] p1, int iconCount);
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
         /// <summary>
         /// 通过Win32Api获取exe文件的图标
         /// </summary>
@@ -294,8 +296,14 @@ namespace UpgradeCollector.Function
                 List<System.Drawing.Icon> list = new List<System.Drawing.Icon>();
                 for (int i = 0; i < iconCount; i++)
                 {
-                    // Icon.FromHandle wraps the existing handle and does not take ownership of it.
-                    list.Add(System.Drawing.Icon.FromHandle(ptrLarge[i]));
+                    // Icon.FromHandle wraps the existing handle without owning it, so a clone that owns
+                    // its own copy is kept and the extracted handles are destroyed.
+                    using (System.Drawing.Icon icon = System.Drawing.Icon.FromHandle(ptrLarge[i]))
+                    {
+                        list.Add((System.Drawing.Icon)icon.Clone());
+                    }
+                    DestroyIcon(ptrLarge[i]);
+                    if (ptrSmall[i] != IntPtr.Zero) DestroyIcon(ptrSmall[i]);
                 }
                 //获取所有图标
                 return list.ToArray();
