@@ -149,9 +149,10 @@ namespace UpgradeCollector.Function
                 // returns true.
                 webRequest.AllowAutoRedirect = false;
 
-                HttpWebResponse httpResponse = (HttpWebResponse)webRequest.GetResponse();
-
-                return httpResponse.StatusCode == System.Net.HttpStatusCode.OK;                       
+                using (HttpWebResponse httpResponse = (HttpWebResponse)webRequest.GetResponse())
+                {
+                    return httpResponse.StatusCode == System.Net.HttpStatusCode.OK;
+                }
             }
             catch (Exception ex) { return false; }
         }
