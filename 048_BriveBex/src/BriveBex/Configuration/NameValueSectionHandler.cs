@@ -40,7 +40,7 @@ namespace BriveBex.Configuration
                 : new CaseInsensitiveHashtable((CaseInsensitiveHashtable)parent);
 
             // The section element itself may carry no attributes.
-            XmlConfigNavigator.EnsureNoAttributes(section);
+            XmlConfigNavigator.EnsureNoAttributes((XmlNode)section);
 
             IEnumerator nodes = ((XmlNode)section).ChildNodes.GetEnumerator();
 
@@ -69,8 +69,8 @@ namespace BriveBex.Configuration
                         // A later add with the same key, compared without case, overwrites the
                         // earlier value, including one inherited from the parent.
                         case "add":
-                            string key = (string)XmlConfigNavigator.GetAttributeText(node, keyAttributeName);
-                            string val = (string)XmlConfigNavigator.ResolveAttributeText(node, valueAttributeName, true);
+                            string key = (string)XmlConfigNavigator.GetAttributeText(node, (string)keyAttributeName);
+                            string val = (string)XmlConfigNavigator.ResolveAttributeText(node, (string)valueAttributeName, true);
                             // Called after reading the expected attributes, so it only catches
                             // attributes left over.
                             XmlConfigNavigator.EnsureNoAttributes(node);
@@ -78,7 +78,7 @@ namespace BriveBex.Configuration
                             break;
 
                         case "remove":
-                            key = (string)XmlConfigNavigator.GetAttributeText(node, keyAttributeName);
+                            key = (string)XmlConfigNavigator.GetAttributeText(node, (string)keyAttributeName);
                             XmlConfigNavigator.EnsureNoAttributes(node);
                             // Removing an absent key is not an error.
                             config.Remove(key);
