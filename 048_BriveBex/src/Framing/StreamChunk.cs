@@ -53,7 +53,7 @@ namespace Framing {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void WriteSizeHeader()
 		{
-			int size = SizeOf(this);
+			int size = SizeOf(this) - 8;
 			long position = GetPosition(tsCKfDCts9);
 			// The size field sits 4 bytes after the header start, just after the kind field; the
 			// caller's position is restored afterwards.
