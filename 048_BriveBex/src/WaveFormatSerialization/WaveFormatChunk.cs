@@ -33,11 +33,11 @@ namespace WaveFormatSerialization
 			int count = PH5K9LbyuX > 0 ? MinOf(18, PH5K9LbyuX) : 0;
 			ReadStreamBytes(stream, array, 0, count);
 			waveFormat = new WaveFormatEx(array);
-			// Skips any bytes past the 18 read, positioning from the header start plus the
-			// declared size; a negative size leaves the stream where reading stopped.
+			// Skips any bytes past the 18 read, positioning from the header start plus the 8-byte
+			// header and the declared size; a negative size leaves the stream where reading stopped.
 			if (PH5K9LbyuX >= 0)
 			{
-				MoveStreamPosition(stream, qTFKD5V65L + PH5K9LbyuX);
+				MoveStreamPosition(stream, qTFKD5V65L + 8L + PH5K9LbyuX);
 			}
 		}
 
