@@ -22,15 +22,15 @@ namespace SCollector.FunctionClass
                 if (ColorMode == RecordColorMode.Single)//单色
                 {
                     // colors is never assigned in the constructor, so reading this before the
-                    // setter runs throws on the null array.
-                    if (colors.Length >= 1)
+                    // setter runs falls back to the default colours.
+                    if (colors != null && colors.Length >= 1)
                         return colors;
                     else
                         return new Color[] { Color.Blue };
                 }
                 else if (ColorMode == RecordColorMode.Double)//双色
                 {
-                    if (colors.Length >= 2)
+                    if (colors != null && colors.Length >= 2)
                         return colors;
                     else
                         return new Color[] { Color.Red, Color.Blue };
