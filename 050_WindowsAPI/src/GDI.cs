@@ -1135,7 +1135,7 @@ namespace WindowsAPI
 			// end is searched from the start index first, so that an end point lying after the
 			// start along the outline is preferred.
 			int startIndex = GetPointIndex(0, x3, y3, points.ToArray());
-			int endIndex = GetPointIndex(startIndex, x4, y4, points.ToArray());
+			int endIndex = GetPointIndex(Math.Max(startIndex, 0), x4, y4, points.ToArray());
 			// A second search from index 0 handles an end point that lies before the start on the
 			// outline.
 			if (endIndex == -1)
@@ -1143,13 +1143,13 @@ namespace WindowsAPI
 
 			// When the end follows the start, the result is the outline slice [startIndex,
 			// endIndex).
-			if (startIndex < endIndex)
+			if (startIndex >= 0 && startIndex < endIndex)
 			{
 				points.RemoveRange(endIndex, points.Count - endIndex);
 				points.RemoveRange(0, startIndex);
 				resultpoints = points;
 			}
-			else if (startIndex > endIndex)
+			else if (endIndex >= 0 && startIndex > endIndex)
 			{
 				resultpoints.AddRange(points.GetRange(startIndex, points.Count - startIndex - 1));
 				resultpoints.AddRange(points.GetRange(0, endIndex));
