@@ -156,6 +156,8 @@ namespace FCollector.DataStruct
                             iniFile.IniWriteValue(sSection, "PS", PS);
 
                             sSection = "T参数";
+                            iniFile.IniWriteValue(sSection, "TB", TB);
+                            iniFile.IniWriteValue(sSection, "TC", TC);
                             iniFile.IniWriteValue(sSection, "TE", TE);
                             iniFile.IniWriteValue(sSection, "TF", TF);
                             iniFile.IniWriteValue(sSection, "TP", TP);
@@ -175,6 +177,7 @@ namespace FCollector.DataStruct
                             sSection = "Z参数";
                             iniFile.IniWriteValue(sSection, "ZD", ZD);
                             iniFile.IniWriteValue(sSection, "ZP", ZP);
+                            iniFile.IniWriteValue(sSection, "KP", KP);
 
                             sSection = "G参数";
                             iniFile.IniWriteValue(sSection, "GT", GT);
