@@ -15,32 +15,33 @@ namespace FCollector.DataStruct
             DateTime CurDatetime;
             int CurValue;
 
-            // Each part reads DateTime.Now again, so the parts can come from successive instants.
-            CurDatetime = DateTime.Now;
+            // DateTime.Now is read once, so every part comes from the same instant.
+            DateTime TakenAt = DateTime.Now;
+            CurDatetime = TakenAt;
             CurValue = CurDatetime.Year;
             // Keeps the digits after the first two, so 2024 becomes 24. This assumes a four-digit
             // year.
             year = int.Parse(CurValue.ToString().Substring(2));
 
-            CurDatetime = DateTime.Now;
+            CurDatetime = TakenAt;
             CurValue = CurDatetime.Month;
             // Padding is lost again by int.Parse, so this yields the plain number. SetTS adds the
             // leading zero.
             month = int.Parse(CurValue.ToString().PadLeft(2, '0'));
 
-            CurDatetime = DateTime.Now;
+            CurDatetime = TakenAt;
             CurValue = CurDatetime.Day;
             day = int.Parse(CurValue.ToString().PadLeft(2, '0'));
 
-            CurDatetime = DateTime.Now;
+            CurDatetime = TakenAt;
             CurValue = CurDatetime.Hour;
             hour = int.Parse(CurValue.ToString().PadLeft(2, '0'));
 
-            CurDatetime = DateTime.Now;
+            CurDatetime = TakenAt;
             CurValue = CurDatetime.Minute;
             munite = int.Parse(CurValue.ToString().PadLeft(2, '0'));
 
-            CurDatetime = DateTime.Now;
+            CurDatetime = TakenAt;
             CurValue = CurDatetime.Second;
             second = int.Parse(CurValue.ToString().PadLeft(2, '0'));
 
