@@ -330,9 +330,8 @@ namespace FCollector.Functions
             try
             {
                 INIClass ini = new INIClass(filePath);
-                // Always writes to MeasureSystemInfos, the section that LoadParam reads only for
-                // V2 files. For other versions, the saved values are not the ones read back.
-                string node = "MeasureSystemInfos";
+                // Writes to the same section that LoadParam reads for this file's program version.
+                string node = (string)ini.GetValue("FormatName", "PgmVersion") == "V2" ? "MeasureSystemInfos" : "MeasureSiteInfos";
                 ini.SetValue(node, "SiteName", measureSiteInfo.SiteName);
                 ini.SetValue(node, "SiteNumber", measureSiteInfo.SiteNumber);
                 ini.SetValue(node, "RiverName", measureSiteInfo.RiverName);
