@@ -69,7 +69,7 @@ namespace FCollector.Functions
                         // it is parsed. Shorter or comma-free text keeps the earlier levels.
                         if (tmpStr.Contains(",") && tmpStr.Length > 2)
                         {
-                            string regexStr = @"-*\d*";
+                            string regexStr = @"(-?\d+(?:\.\d+)?)\s*,\s*(-?\d+(?:\.\d+)?)";
                             Match match1 = Regex.Match(tmpStr, regexStr);
                             if (match1.Success)
                             {
