@@ -149,10 +149,9 @@ namespace FCollector.Functions
                         {
                             foreach (SubPGMNode sub in node.subPGMNodes)
                             {
-                                // The match uses Contains, not equality. A section name that is a
-                                // substring of any stored sub-node value picks that section, and
-                                // the first match wins.
-                                if (sub.value != "" && sub.value != null && sub.value.Contains(pgm_info.LineName.value))
+                                // The match uses equality: the section whose sub-node value is the
+                                // section name is picked, and the first match wins.
+                                if (sub.value != "" && sub.value != null && sub.value == pgm_info.LineName.value)
                                 {
                                     pgm_info.Line.name = node.name;
                                     // The LineName path swaps only the literal "Line" for the
@@ -367,12 +366,11 @@ namespace FCollector.Functions
                         // The whole lines node is rewritten with the updated section, as in the
                         // section save.
                         pgminfo_xml.DeleteElementInfo(lineNode);
-                        // Takes everything after the first four characters of the section name as
-                        // its 1-based number. For example, "Line3" gives 3 and removes list index
-                        // 2. The rebuilt section is then appended at the end, so its position in
-                        // the list changes.
-                        int index = Convert.ToInt32(pgm_info.Line.name.Substring(4, pgm_info.Line.name.Length - 4));
-                        lineNode.lineNodes.RemoveAt(index - 1);
+                        // Removes the matched section at its current position in the list. The
+                        // rebuilt section is then appended at the end, so its position in the
+                        // list changes.
+                        int index = lineNode.lineNodes.IndexOf(lineSubPGMNodes);
+                        lineNode.lineNodes.RemoveAt(index);
                         lineNode.lineNodes.Add(pgm_info.Line);
                         pgminfo_xml.AddElementLines(lineNode);
                     }
