@@ -158,7 +158,7 @@ namespace FDeviceDriver
                     {
                         State = DeviceState.BeamCorrect;
                         string cmd = "";
-                        string cmdData = (data[i] != 0 ? (data[i] > 0 ? "8" + (data[i] * 10000).ToString("X4") : (data[i] * 10000).ToString("X4")) : "0000");
+                        string cmdData = (data[i] != 0 ? (data[i] > 0 ? "8" + ((int)(data[i] * 10000)).ToString("X4") : ((int)(data[i] * 10000)).ToString("X4")) : "0000");
                         // With frequency 0, index i is the register number (00 to 03). Otherwise
                         // it is offset by 16 (10 to 13). For example, i = 2 gives "W002…" or
                         // "W012…".
