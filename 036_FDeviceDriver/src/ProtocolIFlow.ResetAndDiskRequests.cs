@@ -239,7 +239,7 @@ namespace FDeviceDriver
             autoEvent.Reset();
             ThreadPool.QueueUserWorkItem((o) =>
             {
-                while (fileNames == null || fileNames.Length == 0
+                while (fileNames != null && fileNames.Length > 0
                 && State != DeviceState.Disk_FilePhysicalDumping)
                 {
                     State = DeviceState.Disk_FilePhysicalDumping;
