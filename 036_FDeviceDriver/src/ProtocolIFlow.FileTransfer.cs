@@ -305,9 +305,9 @@ namespace FDeviceDriver
                     }
                     if (dataCache.Count < 5) return;
                     content = Encoding.ASCII.GetString(dataCache.ToArray());
-                    // Tests sCnt, which was built before this file's bytes were removed, not the
-                    // newly decoded content.
-                    if (sCnt.Contains("<C"))
+                    // Tests the newly decoded content, built after this file's bytes were
+                    // removed.
+                    if (content.Contains("<C"))
                     {
                         State = DeviceState.Disk_AllDataSendCompeted;
 
