@@ -325,12 +325,13 @@ namespace FDeviceDriver
         private void AnalysisSerialPortDebugInfo(List<byte> buf)
         {
             // The incoming bytes are read as ASCII, so each byte becomes one character.
-            var Version = Encoding.ASCII.GetString(buf.ToArray());
+            var data = buf.ToArray();
+            var Version = Encoding.ASCII.GetString(data);
             // The shared buffer is emptied here, so its bytes are not read a second time.
             buf.Clear();
             // The handler is optional. If none is attached, the call is skipped and the state is
             // still set below.
-            debugInfoHandler?.Invoke("RV2.02.01", buf.ToArray());
+            debugInfoHandler?.Invoke(Version, data);
             // The state is set to Reseted only after the handler returns, so the handler still
             // sees the state from before the reset.
             State = DeviceState.Reseted;
