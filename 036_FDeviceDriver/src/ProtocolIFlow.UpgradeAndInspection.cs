@@ -294,6 +294,8 @@ namespace FDeviceDriver
                 hexparam = StringResources.StringTable.ol99ukmDA(1238);
             }
 
+            hexparam = hexparam.PadLeft(8, '0');
+            hexparam = hexparam.Substring(hexparam.Length - 8);
             string h1 = "";
             // A hex string of exactly 8 characters gives its top byte from the first two
             // characters. A shorter one gives it from the single character 7 from the end, so the
@@ -439,10 +441,14 @@ namespace FDeviceDriver
                 LogFunction.Log((IFlowSys.CurrentLanguage == 0 ? "主线程执行 [" : "Main") + "Port" + (" ] Thread:" + read.Substring(0, length)));
                 buf.RemoveRange(0, length);
 
+                int offset = 0;
+                int consumed = length;
                 if (temp.Count >= 0)
                 {
                     for (int i = 0; i < temp.Count; i++)
                     {
+                        int start = offset;
+                        offset += temp[i].Length + 1;
                         if (temp[i].Length > 0)
                         {
                             // Only "19.5:" lines for axes AX2, AY2 or AZ2 count toward the
@@ -469,10 +475,12 @@ namespace FDeviceDriver
 
                                 selfCheckTimes = selfCheckTimes - 1;
                                 devCheckResultHandler?.Invoke(temp[i], sense);
+                                consumed = Math.Max(consumed, start + temp[i].Length);
                             }
                         }
                     }
                 }
+                buf.RemoveRange(0, consumed - length);
                 // The check is for exactly zero, so if selfCheckTimes is already at or below zero
                 // on entry it never ends here.
                 if (selfCheckTimes == 0)
