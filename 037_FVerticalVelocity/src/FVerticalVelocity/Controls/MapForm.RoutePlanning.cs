@@ -128,7 +128,7 @@ namespace FVerticalVelocity.Controls
                 // The spacing is split into longitude and latitude steps, with the angle measured
                 // from north.
                 xMove = threshold * Math.Sin(angle / 180.0f * Math.PI);
-                yMove = threshold * Math.Cos(angle / 180.0f * Math.PI);
+                yMove = threshold * Math.Cos(angle / 180.0f * Math.PI) * Math.Cos(map.drawingPoints[0].Lat / 180.0 * Math.PI);
                 RouteDirection_K = Math.Tan(angle / 180f * Math.PI);
                 WayPointRoutesPlanMul();
             }
