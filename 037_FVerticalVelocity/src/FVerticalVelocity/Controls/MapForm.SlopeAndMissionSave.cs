@@ -121,7 +121,7 @@ namespace FVerticalVelocity.Controls
             }
             else if (-1 * ang > 45)
             {
-                ang = 90 - ang;
+                ang = -90 - ang;
             }
 
             if (ang > 45)
@@ -190,9 +190,9 @@ namespace FVerticalVelocity.Controls
                     routeplanningform.removeangle(point_K.Count - 2);
 
                     point_K.RemoveAt(point_K.Count - 2);
-                    point_K.RemoveAt(point_K.Count - 2);
+                    point_K.RemoveAt(point_K.Count - 1);
                     point_B.RemoveAt(point_B.Count - 2);
-                    point_B.RemoveAt(point_B.Count - 2);
+                    point_B.RemoveAt(point_B.Count - 1);
                 }
                 else
                 {
@@ -240,8 +240,9 @@ namespace FVerticalVelocity.Controls
             //计算截距
             b = (newLng * Lat - Lng * newLat) / (newLng - Lng);
 
-            point_K.Insert(j, k);
-            point_B.Insert(j, b);
+            int insertIndex = j - 1 >= 0 ? j - 1 : point_K.Count;
+            point_K.Insert(insertIndex, k);
+            point_B.Insert(insertIndex, b);
 
             //计算角度
             ang = Math.Atan(k) / Math.PI * 180;
