@@ -54,7 +54,7 @@ namespace FVerticalVelocity.Controls
                     line = sr.ReadLine();
                 }
 
-                this.map.drawingPoints = drawLines;
+                this.map.drawingPoints = this.map.SystemModeID == 1 ? new List<PointLatLngAlt>() : drawLines;
                 // The names are reversed on purpose. "min" starts at the lowest corner and grows
                 // to the largest latitude and longitude seen. "max" starts at the highest corner
                 // and shrinks to the smallest. Their midpoint is the centre of the bounding box.
