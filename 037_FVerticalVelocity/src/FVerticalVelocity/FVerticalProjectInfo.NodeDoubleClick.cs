@@ -144,10 +144,14 @@ namespace FVerticalVelocity
                     sendLoadingInfo(line.VerticalDataList.Count > 0 ? loadedCount / (line.VerticalDataList.Count * 2) + 50 : 50, 100);
                     sendLoadingInfo(100, 100);
                 }
-                // With no vertical data the progress bar stays in the tree and the node styling
-                // below is skipped.
+                // With no vertical data the progress bar is removed, the change handler is
+                // attached again, and the node styling below is skipped.
                 if (line.VerticalDataList.Count <= 0)
+                {
+                    e.Node.TreeView.Controls.Remove(loadingBar);
+                    surveyLineManager.OnCurLineChange += SurveyLineManager_OnCurLineChange;
                     return;
+                }
                 e.Node.TreeView.Controls.Remove(loadingBar);
                 surveyLineManager.OnCurLineChange += SurveyLineManager_OnCurLineChange;
                 IFlowSys.IFowTask.SurveyStatus = SurveyStatusType.IsStopped;
