@@ -11,6 +11,8 @@ namespace FVerticalVelocity
 {
     public partial class FVerticalSpeedContourForm : BaseGraphViewer
     {
+        private EventHandler pendingVisibleHandler;
+
         #region 曲线绘制（当前测线）
 
         /// <summary>
@@ -427,16 +429,21 @@ namespace FVerticalVelocity
             Bitmap bitmap = null;
 
             // A hidden panel cannot be captured at its real size, so binding and capture are
-            // deferred until it becomes visible; each hidden refresh adds another handler.
+            // deferred until it becomes visible; a hidden refresh replaces any handler still pending.
             if (IsHidden)
             {
-                VisibleChanged += (sender, args) =>
+                if (pendingVisibleHandler != null)
+                    VisibleChanged -= pendingVisibleHandler;
+                pendingVisibleHandler = (sender, args) =>
                 {
+                    VisibleChanged -= pendingVisibleHandler;
+                    pendingVisibleHandler = null;
                     plotViewer1.SetBindingData(dataArray);
                     bitmap = (Bitmap)plotViewer1.GetCaptureBitmap(flowCellInfo.ToArray(), panFlow.Size);
                     panFlow.BackgroundImageLayout = ImageLayout.Stretch;
                     panFlow.BackgroundImage = bitmap;
                 };
+                VisibleChanged += pendingVisibleHandler;
             }
             else
             {
