@@ -78,8 +78,14 @@ namespace FVerticalVelocity {
             // GetFlowPlane may return null; the old background image is then kept.
             if (bitmap != null)
             {
-                panFlow.BackgroundImageLayout = ImageLayout.Stretch;
-                panFlow.BackgroundImage = bitmap;
+                Action applyImage = () => {
+                    panFlow.BackgroundImageLayout = ImageLayout.Stretch;
+                    panFlow.BackgroundImage = bitmap;
+                };
+                if (this.InvokeRequired)
+                    this.Invoke(applyImage);
+                else
+                    applyImage();
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -99,13 +105,13 @@ namespace FVerticalVelocity {
             var pList = new List<PointF>();
             pList.Add(new PointF(pingNum + 0.5f, 0));
             float xdata = data.Velocity;
-            // NaN is left unconverted and skipped by Math.Max, so a missing velocity does not
-            // raise the axis maximum.
+            // NaN is left unconverted and kept out of Math.Max, so a missing velocity does not
+            // change the axis maximum.
             if (!float.IsNaN(xdata)) {
                 xdata = (float)CMGetDisplayValue(
                     xdata, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.VelUnit);
+                pvVel.MaxValueY = Math.Max(pvVel.MaxValueY, xdata);
             }
-            pvVel.MaxValueY = Math.Max(pvVel.MaxValueY, xdata);
             pList.Add(new PointF(pingNum + 0.5f, xdata));
             var p = new DisplayLineData();
             p.Name = FWords.ChenXiang;
