@@ -16,8 +16,8 @@ namespace FVerticalVelocity
     {
         /// <summary>
         /// Exports the selected verticals into a copy of the summary template, saves it under the
-        /// chosen name and opens it. Any exception is swallowed, so a failure part way leaves no
-        /// message and possibly no file.
+        /// chosen name and opens it. Any exception is shown in a message box; a failure part way
+        /// may leave no file.
         /// </summary>
         private void tsbServeyResult_Click(object sender, EventArgs e)
         {
@@ -270,10 +270,10 @@ namespace FVerticalVelocity
                         if (order != selectedVerticals.Count - 1)
                         {
                             int nextVertical = selectedVerticals[order + 1];
-                            // The interval after the first bank vertical is written on the bank's
-                            // own number row, to match the merge that starts at row 6 for the
+                            // The interval after the first selected vertical is written on that
+                            // vertical's own number row, to match the merge that starts at row 6 for the
                             // first interval. Other intervals go on the data row.
-                            if (i == 0)
+                            if (order == 0)
                             {
                                 float AvgVelocity = 0;
                                 float DepthMean = 0;
@@ -302,7 +302,7 @@ namespace FVerticalVelocity
                             {
                                 float AvgVelocity = surveyLine.VerticalDataList[nextVertical].AvgVelocity;
                                 sheet.GetRow(datastartRow + 2 * order + 1).GetCell(29).SetCellValue(FlowSpeedProcess(AvgVelocity.ToString("F2")));
-                                float Depth = surveyLine.VerticalDataList[nextVertical].Depth;
+                                float Depth = surveyLine.VerticalDataList[nextVertical].DepthMean;
                                 sheet.GetRow(datastartRow + 2 * order + 1).GetCell(30).SetCellValue(DepthProcess(Depth.ToString("F2")));
                                 float Wide = surveyLine.VerticalDataList[nextVertical].Wide;
                                 sheet.GetRow(datastartRow + 2 * order + 1).GetCell(31).SetCellValue(DepthProcess(Wide.ToString("F2")));
@@ -382,9 +382,9 @@ namespace FVerticalVelocity
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
         }
 
