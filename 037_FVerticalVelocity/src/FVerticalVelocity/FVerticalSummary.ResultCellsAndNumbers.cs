@@ -265,11 +265,11 @@ namespace FVerticalVelocity
                     }
                     else if (absString.Length == 1)
                     {
-                        resultString += "（逆）";
+                        resultString += ".00";
                     }
                     else if (absString.Length == 2)
                     {
-                        resultString += "（逆）";
+                        resultString += ".0";
                     }
                     return resultString;
                 }
@@ -295,7 +295,7 @@ namespace FVerticalVelocity
                     }
                     else if (DecimalPlaces == 2)
                     {
-                        resultString += "（逆）";
+                        resultString += "0";
                     }
                 }
                 else if (DecimalPlaces > 2)
@@ -304,7 +304,7 @@ namespace FVerticalVelocity
                 }
                 else if (DecimalPlaces == 1)
                 {
-                    resultString += "（逆）";
+                    resultString += "0";
                 }
                 Str = resultString;
             }
@@ -319,9 +319,9 @@ namespace FVerticalVelocity
         public int AfterPoint(decimal input)
         {
             string result = input.ToString();
-            if (result.Contains("-"))
+            if (result.Contains("."))
             {
-                return result.Length - result.IndexOf("-") - 1;
+                return result.Length - result.IndexOf(".") - 1;
             }
             return 0;
         }
