@@ -79,6 +79,7 @@ namespace IFlow
                 return;
             }
             surveyLine.CurVerNum--;
+            IFlowSys.IFowTask.SurveyStatus = SurveyStatusType.Browse;
             playing = !playing;
             tsbPlay.Text = "播放";
             timer1.Enabled = false;
