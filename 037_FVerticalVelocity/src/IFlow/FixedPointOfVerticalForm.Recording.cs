@@ -118,8 +118,8 @@ namespace IFlow
             surveyLine.BackEA = IFlowSys.IFowTask.EAAngle;
             // Index 0 holds the left-bank water level and index 1 the right-bank level, which
             // matches the choice by start bank further down.
-            surveyLine.StartWaterLevel = IFlowSys.curWaterLevel[0];
-            surveyLine.EndWaterLevel = IFlowSys.curWaterLevel[1];
+            surveyLine.StartWaterLevel = IFlowSys.curWaterLevel[IFlowSys.IFowTask.ParaSet.Leftstart == 1 ? 0 : 1];
+            surveyLine.EndWaterLevel = IFlowSys.curWaterLevel[IFlowSys.IFowTask.ParaSet.Leftstart == 1 ? 1 : 0];
 
             IFlowSys.IFowTask.SurveyStatus = SurveyStatusType.Recording;
             isSettingEdge = false;
