@@ -25,7 +25,7 @@ namespace IFlow
             // This must come before disposal and nulling. It dereferences every menu item, toolbar
             // button and projectInfo without a null check, so all of them must be non-null here.
             this.DisConnectedAllPlot();
-            foreach (Control controlClient in this.Controls)
+            foreach (Control controlClient in new System.Collections.ArrayList(this.Controls))
             {
                 ControlDispose(controlClient);
             }
