@@ -176,9 +176,16 @@ namespace PlanLine
                                 tempP = new PointXY(pline.NodePoint[j].X, pline.NodePoint[j].Y);
                                 r20 = pline.Converxity[j];
                                 flag = true;
-                                // Same precondition as the closing arc: plManager must already
-                                // hold a line. Converxity needs an entry for every node.
-                                this.CalArc(tempP, this.plManager[this.plManager.Count - 1].StartPoint, r20);
+                                // With no line in plManager yet, the vertex starts a new Line.
+                                // Converxity needs an entry for every node.
+                                if (this.plManager.Count == 0)
+                                {
+                                    this.plManager.Add(new Line { tempP });
+                                }
+                                else
+                                {
+                                    this.CalArc(tempP, this.plManager[this.plManager.Count - 1].StartPoint, r20);
+                                }
                             }
                             r20 = pline.Converxity[j];
                         }
@@ -391,9 +398,9 @@ namespace PlanLine
                         stream.Write(bytes, 0, bytes.Length);
                         stream.Close();
                         this.SaveResult();
+                        this.plManager.IsSaved = true;
                     }
                     // Reached whether or not the DXF export succeeded.
-                    this.plManager.IsSaved = true;
                     this.layerViewer1.MapState = MapState.Normal;
                 }
                 catch (Exception exception)
