@@ -145,8 +145,7 @@ namespace PlanLine
         private void AssociateEvent()
         {
             this.Load += new EventHandler(PlanLineMainForm_Load);
-            this._PLMgr.SaveEvent += new EventHandler((o, e) => { this.SetViewText(); });
-            // Invoking SaveEvent directly also runs the title refresh attached just above.
+            // Invoking SaveEvent directly also runs the title refresh attached in the Load handler.
             this.toolStripButton_SavePic.Control.MouseUp += (o, e) => { this._PLMgr.SaveEvent(o, e); };
             this.toolStripButton_SavePic.Control.MouseEnter += new EventHandler(Control_MouseEnter);
             // The form sees keys before the focused child control, so the shortcuts work while the
@@ -198,6 +197,7 @@ namespace PlanLine
             this._PLMgr = new PLManager(layerViewer1, this.treeView1, this.mHardxmlToolStripMenuItem);
             this._PLMgr.NameChanged += new EventHandler((o, e2) => { this.OnNameChanged(); });
             this._PLMgr.EnableUndoRedoChanged += this.EnableUndoRedo;
+            this._PLMgr.SaveEvent += new EventHandler((o, e2) => { this.SetViewText(); });
             // LoadFile returns at once while _PLMgr is null, so the manager and its handlers must
             // exist before this call.
             this.LoadFile();
