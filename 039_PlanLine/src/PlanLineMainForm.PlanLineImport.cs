@@ -231,11 +231,16 @@ namespace PlanLine
                 {
                     endAngle = 360f;
                 }
+                float sweepAngle = endAngle - startAngle;
+                if (sweepAngle < 0f)
+                {
+                    sweepAngle += 360f;
+                }
                 double angle = 0.0;
                 float step = 0f;
-                if (endAngle > 0f)
+                if (sweepAngle > 0f)
                 {
-                    while (step++ <= endAngle)
+                    while (step++ <= sweepAngle)
                     {
                         angle = startAngle + step;
                         angle *= Math.PI / 180.0;
@@ -246,7 +251,7 @@ namespace PlanLine
                 }
                 else
                 {
-                    while (step-- >= endAngle)
+                    while (step-- >= sweepAngle)
                     {
                         angle = startAngle + step;
                         if (angle < 0.0)
