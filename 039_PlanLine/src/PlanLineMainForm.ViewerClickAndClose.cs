@@ -28,9 +28,12 @@ namespace PlanLine
 
         private void chartLayersViewer_MouseEnter(object sender, EventArgs e)
         {
-            // Entering the map view always aborts any operation in progress, before a double-click
-            // can act.
-            chartLayersViewer.AbortOperation();
+            // Entering the map view aborts any operation in progress other than plan or map drawing,
+            // so a double-click can still act on those.
+            if (chartLayersViewer.CurrentOperation != Operation.PlanDraw && chartLayersViewer.CurrentOperation != Operation.MapDraw)
+            {
+                chartLayersViewer.AbortOperation();
+            }
         }
 
         private void planDrawform_FormClosed(object sender, FormClosedEventArgs e)
