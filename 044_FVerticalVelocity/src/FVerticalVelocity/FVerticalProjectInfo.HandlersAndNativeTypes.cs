@@ -76,14 +76,17 @@ namespace FVerticalVelocity
 				{
 					if (m == selectedlineindex)
 					{
-						if (FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == FCollector.Functions.SurveyStatusType.SurveyAdjustParameter)
+						if (FCollector.DataStruct.IFlowSys.IFowTask.SurveyStatus == FCollector.Functions.SurveyStatusType.SurveyAdjustParameter
+							&& projectTreeView.Nodes[0].Nodes[1].Nodes[m].Nodes.Count > 2)
 						{
 							projectTreeView.Nodes[0].Nodes[1].Nodes[m].Nodes[2].ForeColor = Color.Gray;
 						}
 						continue;
 					}
-					projectTreeView.Nodes[0].Nodes[1].Nodes[m].Nodes[1].ForeColor = Color.Gray;
-					projectTreeView.Nodes[0].Nodes[1].Nodes[m].Nodes[2].ForeColor = Color.Gray;
+					if (projectTreeView.Nodes[0].Nodes[1].Nodes[m].Nodes.Count > 1)
+						projectTreeView.Nodes[0].Nodes[1].Nodes[m].Nodes[1].ForeColor = Color.Gray;
+					if (projectTreeView.Nodes[0].Nodes[1].Nodes[m].Nodes.Count > 2)
+						projectTreeView.Nodes[0].Nodes[1].Nodes[m].Nodes[2].ForeColor = Color.Gray;
 				}
 			};
 		}
