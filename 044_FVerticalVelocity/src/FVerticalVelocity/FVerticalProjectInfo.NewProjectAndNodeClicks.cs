@@ -257,7 +257,7 @@ namespace FVerticalVelocity
             {
                 contextMenuStrip1.Show(Cursor.Position.X, Cursor.Position.Y);
             }
-            if (!String.Equals(e.Node.Tag.ToString(), "测验文件"))
+            if (!String.Equals(e.Node.Tag.ToString(), "测验文件") || surveyLineManager == null)
             {
                 return;
             }
