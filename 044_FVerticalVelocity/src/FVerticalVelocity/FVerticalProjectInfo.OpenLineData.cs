@@ -42,9 +42,9 @@ namespace FVerticalVelocity
                 // The current-line handler stays detached while the line loads. It is attached
                 // again before CurLine is assigned, so that assignment does raise the event.
                 this.surveyLineManager.OnCurLineChange -= new Action<FSurveyLine>(this.SurveyLineManager_OnCurLineChange);
-                if (this.surveyLineManager.CurLine.LineName == null)
+                if (surveyLine.LineName == null)
                 {
-                    this.surveyLineManager.CurLine.LineName = this.surveyLineManager.CurLine.FileName;
+                    surveyLine.LineName = surveyLine.FileName;
                 }
 
                 str = "";
