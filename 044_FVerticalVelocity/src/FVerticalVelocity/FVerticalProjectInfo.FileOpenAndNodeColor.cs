@@ -213,9 +213,11 @@ namespace FVerticalVelocity
         }
         private void SendStopPlaySignal()
         {
-            // dw runs only when called from another thread; on the UI thread this does nothing.
+            // dw is marshalled to the UI thread when called from another thread, else run directly.
             if (this.InvokeRequired)
                 this.Invoke(new EventHandler(dw));
+            else
+                dw(this, EventArgs.Empty);
         }
     }
 }
