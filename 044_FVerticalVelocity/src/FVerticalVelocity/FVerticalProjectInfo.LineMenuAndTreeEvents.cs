@@ -74,6 +74,7 @@ namespace FVerticalVelocity
                     {
                         List<FSurveyLine> alist = surveyLineManager.ToList<FSurveyLine>();
                         alist.RemoveAt(index);
+                        surveyLineManager = alist.ToArray();
                     }
                 }
             }
