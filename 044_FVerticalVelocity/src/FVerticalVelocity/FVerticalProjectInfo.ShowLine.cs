@@ -81,7 +81,8 @@ namespace FVerticalVelocity
                 {
                     if (y0 == selectedlineindex)
                     {
-                        if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Surveying)
+                        if (IFlowSys.IFowTask.SurveyStatus == SurveyStatusType.Surveying
+                            && projectTreeView.Nodes[0].Nodes[1].Nodes[y0].Nodes.Count > 2)
                         {
                             projectTreeView.Nodes[0].Nodes[1].Nodes[y0].Nodes[2].ForeColor = Color.Gray;
                         }
