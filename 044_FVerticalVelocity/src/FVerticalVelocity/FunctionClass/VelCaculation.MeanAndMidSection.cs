@@ -160,7 +160,7 @@ namespace FVerticalVelocity.FunctionClass
             // with depths 0 and 2 gives area 4.
             line2.Area = line2.Wide * ((line1.EdgeDepth + line2.Depth) / 2);
             //断面流速
-            velocity = line2.Velocity * line2.Coff;
+            velocity = line2.Velocity * line1.Coff;
             //流量
             line2.FlowData = line2.Area * velocity;
         }
