@@ -184,10 +184,12 @@ namespace IFlow
 
             if (!System.IO.File.Exists(historyFilePathArr[index]))
             {
-                // A missing file's item is removed from the menu, but historyFilePathArr keeps its
-                // entry, so later items no longer line up with their array index until
-                // DisplayHistoryPath runs again.
+                // A missing file's item is removed from the menu and its entry from
+                // historyFilePathArr, so later items still line up with their array index.
                 tsmiOpenProject.DropDownItems.RemoveAt(index);
+                System.Collections.Generic.List<string> paths = new System.Collections.Generic.List<string>(historyFilePathArr);
+                paths.RemoveAt(index);
+                historyFilePathArr = paths.ToArray();
                 return;
             }
 
