@@ -117,6 +117,7 @@ namespace IFlow
             {
                 MessageBox.Show("文件名无效");
                 this.isSettingEdge = false;
+                this.iflowDevice.DataAnalyzer.Msg.GetNewData += new ADPInfo.GetNewDataHandle(Msg_GetNewData1);
                 return;
             }
 
