@@ -55,6 +55,7 @@ namespace IFlow
             // Merging needs at least one record; Last() below would throw on an empty vertical
             // list.
             if (surveyManager.GetCurrentSurveyLine().iFlowRecordList.Count() <= 0) return;
+            if (surveyLine.VerticalDataList.Count <= 0) return;
 
             surveyLine.TotalResultData = surveyLine.VerticalDataList.Last().MergeResult(
                 (FVerticalVelocity.DataStruct.FlowMethod)FCollector.DataStruct.IFlowSys.DischargeMethod);
