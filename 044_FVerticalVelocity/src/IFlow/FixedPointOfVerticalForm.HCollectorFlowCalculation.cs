@@ -77,8 +77,8 @@ namespace IFlow
 
                 Stopwatch sw = new Stopwatch();
 
-                // Sequence number of the last reading that produced a calculation. Zero means
-                // nothing has been computed yet, so the first reading is always accepted.
+                // Sequence number of the last accepted reading. Zero means no reading has been
+                // accepted yet, so the first reading is always accepted.
                 uint sequence = 0;
 
                 while(true)
@@ -113,6 +113,8 @@ namespace IFlow
                                     vd_this._sequence - sequence < 0 &&
                                     (sequence - vd_this._sequence > 65535 * 0.5)))
                                 {
+                                    sequence = vd_this._sequence;
+
                                     // Invalid depth values are cleared before the reading is
                                     // persisted and queued, so both the saved copy and the
                                     // calculation see the cleaned reading.
@@ -128,10 +130,6 @@ namespace IFlow
                                     if ((__VerticalData.Count == 1 && __bImportVerData ||
                                         (__VerticalData.Count >= __par_set.NearVerticalDistance)))
                                     {
-                                        // The sequence advances only when a calculation runs, so
-                                        // readings collected below the threshold do not move it
-                                        // forward.
-                                        sequence = vd_this._sequence;
                                                                                 
                                         res_list_vd1 = new List<iFlowInfo>();
 
@@ -198,9 +196,9 @@ namespace IFlow
                         }
 
                         sw.Stop();
-                        // Restart zeroes the elapsed time, so every cycle gets a fresh 100 ms
-                        // window.
-                        sw.Restart();
+                        // Reset stops the clock and zeroes the elapsed time, so every cycle gets a
+                        // fresh 100 ms window.
+                        sw.Reset();
                     }
                     catch { };
                 }
@@ -684,7 +682,8 @@ namespace IFlow
                             __CurrentLine.IsRecording = false;
 
                             __CurrentLine._survey_data.Release();
-                            __CurrentLine.iFlowInfo_s.Remove(__CurrentLine.iFlowInfo_s.Last());
+                            if (__CurrentLine.iFlowInfo_s.Any())
+                                __CurrentLine.iFlowInfo_s.Remove(__CurrentLine.iFlowInfo_s.Last());
                             
                                 if (cbxLineList.InvokeRequired)
                                 {
