@@ -177,13 +177,13 @@ namespace IFlow
                     // swaps them.
                     if (IFlowSys.IFowTask.ParaSet.Leftstart == 1)
                     {
-                        IFlowSys.curWaterLevel[0] = ParseInt(GetSubstring(GetSendCmdReplyThree(IFlowSys.SendCMD), 2)) / 100;
-                        IFlowSys.curWaterLevel[1] = ParseInt(GetSubstring(GetSendCmdReplyFour(IFlowSys.SendCMD), 2)) / 100;
+                        IFlowSys.curWaterLevel[0] = ParseInt(GetSubstring(GetSendCmdReplyThree(IFlowSys.SendCMD), 2)) / 100f;
+                        IFlowSys.curWaterLevel[1] = ParseInt(GetSubstring(GetSendCmdReplyFour(IFlowSys.SendCMD), 2)) / 100f;
                     }
                     else
                     {
-                        IFlowSys.curWaterLevel[0] = ParseInt(GetSubstring(GetSendCmdReplyFour(IFlowSys.SendCMD), 2)) / 100;
-                        IFlowSys.curWaterLevel[1] = ParseInt(GetSubstring(GetSendCmdReplyThree(IFlowSys.SendCMD), 2)) / 100;
+                        IFlowSys.curWaterLevel[0] = ParseInt(GetSubstring(GetSendCmdReplyFour(IFlowSys.SendCMD), 2)) / 100f;
+                        IFlowSys.curWaterLevel[1] = ParseInt(GetSubstring(GetSendCmdReplyThree(IFlowSys.SendCMD), 2)) / 100f;
                     }
 
                     SaveTaskWithDevicesInfo();
@@ -263,6 +263,7 @@ namespace IFlow
                 pingIndex = 0;
                 if (!AddSurveyLine(surveyManager, lineName))
                 {
+                    isSettingEdge = false;
                     ShowMessage(GetCreateSurveyLineFailedText());
                     return;
                 }
