@@ -108,10 +108,13 @@ namespace IFlow
             // survey line so none of them keeps data from the closed project.
             this.InitProject();
             projectInfo.Dispose();
-            surveyManager.CurrentLine = null;
-            surveyManager.fileDirectory = "";
-            surveyManager.Dispose();
-            surveyManager = null;
+            if (surveyManager != null)
+            {
+                surveyManager.CurrentLine = null;
+                surveyManager.fileDirectory = "";
+                surveyManager.Dispose();
+                surveyManager = null;
+            }
             surveyLine = new FCollector.DataStruct.FSurveyLine();
             //初始化分窗口的data
             ResetAllSubWindowsStatus(surveyLine);
