@@ -87,6 +87,7 @@ namespace IFlow
         private void timer1_Tick(object sender, EventArgs e)
         {
             //结束当前测验
+            SetTimerEnabled(timer1, false);
             SetTaskSurveyStatus(IFlowSys.IFowTask, SurveyStatusType.Finished);
             ShowMessage(GetTimerMessage());
         }
