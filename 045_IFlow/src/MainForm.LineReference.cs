@@ -240,6 +240,10 @@ namespace IFlow
                     // The manager's current line is replaced by the edited instance before
                     // recalculating.
                     surveyManager.FSurvey = surveyLine;
+                    if (surveyLine.DataCount <= 0)
+                    {
+                        continue;
+                    }
                     // DataCount - 1 indexes the last record, so this needs DataCount of at least
                     // 1. For example, 120 records means index 119.
                     surveyManager.FSurvey.RecalcLastCoordData(surveyManager.FSurvey.iFlowRecordList[surveyLine.DataCount - 1]);
