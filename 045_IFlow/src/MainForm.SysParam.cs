@@ -170,11 +170,10 @@ namespace IFlow {
         private void InitAndLoadingNewProject() {
             // On the first load surveyManager is still null, so there is nothing to dispose and no
             // views to reset; InitProject then runs on either path.
+            bool hadProject = surveyManager != null;
             if (surveyManager != null) {
                 surveyManager.Dispose();
-                // The views are reset with the line that is being replaced, before InitProject and
-                // before the new FSurveyLine exists, so they are pointed at the old line here.
-                ResetAllSubWindowsStatus(surveyLine);
+                // The views are reset further down, once the new FSurveyLine exists.
             }
             InitProject();
 
@@ -187,6 +186,9 @@ namespace IFlow {
                 surveyManager.fileDirectory = Application.StartupPath;
             }
             surveyManager.SetCurrentLine(surveyLine);
+            if (hadProject) {
+                ResetAllSubWindowsStatus(surveyLine);
+            }
         }
 
         /// <summary>
