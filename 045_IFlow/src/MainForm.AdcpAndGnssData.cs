@@ -135,7 +135,9 @@ namespace IFlow
                         if (WriteSurveyFileInfo(surveyFile, info))
                             UpdateSurveyLineRecord(surveyLine, GetLastFlowRecord(surveyLine));
 
-                        if (IFlowSys.IFowTask.GNSSEnable && gnssFile != null)
+                        if (IFlowSys.IFowTask.GNSSEnable && gnssFile != null
+                            && GetAdpGnss(GetOriAdpData(info)) != null
+                            && ((Array)GetAdpGnss(GetOriAdpData(info))).Length != 0)
                         {
                             List<byte> list = new List<byte>();
                             ADPDS_GNSS[] oriGnssArray = (ADPDS_GNSS[])GetAdpGnss(GetOriAdpData(info));
