@@ -122,7 +122,7 @@ namespace IFlow
         {
             SaveFileDialog fileDg = new SaveFileDialog();
             //过滤文件类型
-            fileDg.Filter = "project files (*.ipw)|*.ipw";
+            fileDg.Filter = "project files (*.iwk)|*.iwk";
             fileDg.FilterIndex = 1;
             //打开上次页面
             fileDg.RestoreDirectory = true;
