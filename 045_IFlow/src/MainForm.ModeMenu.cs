@@ -91,7 +91,7 @@ namespace IFlow
 			// The status handler runs with the current task status so the menus match the layout
 			// rebuilt by resetMainWindows.
 			IFowTask_OnSurveyStatusChange(IFlowSys.IFowTask.SurveyStatus);
-			DeviceDriverPath = Marshal.PtrToStringAnsi(CheckUpdateCore.GetModuleFileNameA(CheckUpdateCore.GetCurrentModule(), CheckUpdateCore.MAXCHARSIZE));
+			DeviceDriverPath = Path.GetDirectoryName(Marshal.PtrToStringAnsi(CheckUpdateCore.GetModuleFileNameA(CheckUpdateCore.GetCurrentModule(), CheckUpdateCore.MAXCHARSIZE)));
 			// In developer mode the simulator key file is written next to the module path, and the
 			// directory is created first when it is missing; outside developer mode the file is
 			// deleted if it exists, so the mode switch shows up as that file being present or
