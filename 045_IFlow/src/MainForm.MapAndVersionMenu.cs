@@ -120,7 +120,8 @@ namespace IFlow
                 {
                     // Without the item list, the most recently written .frp file in the parent's
                     // 坐标参数 folder supplies the name; if there is none, the folder name is kept.
-                    FileInfo[] Files = new DirectoryInfo(TDir.Parent.FullName + @"\坐标参数").GetFiles("*.frp");
+                    DirectoryInfo CoordDir = new DirectoryInfo(TDir.Parent.FullName + @"\坐标参数");
+                    FileInfo[] Files = CoordDir.Exists ? CoordDir.GetFiles("*.frp") : new FileInfo[0];
                     if (Files.Length > 0)
                     {
                         // The comparison is negated, so the sort runs newest first and Files[0] is
