@@ -495,7 +495,7 @@ namespace SurveyLib
             pds[4] = pds[0];
             List<Line> ln = new List<Line>();
             Line[] planLines = (Line[])planManager.PlanLines;
-            for (int i = 0; i < planManager.BaseLinesCount; i++)
+            for (int i = 0; i < planLines.Length; i++)
             {
                 List<PointXY> pl = new List<PointXY>();
                 PointXY[] PlanPoints = planLines[i].LinePoints;
@@ -574,12 +574,12 @@ namespace SurveyLib
             }
             if (fl.Count <= 0) return false;
             double num = radius;
+            line = ((Line[])fl[0].Lines)[0];
             // Only lines closer than the radius become the result and are selected.
             foreach (BaseLine fb in fl)
             {
                 for (int k = 0; k < fl.Count; k++)
                 {
-                    line = ((Line[])fl[k].Lines)[0];
                     Line[] ls = (Line[])fl[k].Lines;
                     for (int n = 0; n < ls.Length; n++)
                     {
@@ -590,12 +590,13 @@ namespace SurveyLib
                             if (d < num)
                             {
                                 num = d;
+                                line.Selected = false;
                                 line = l;
                                 line.Selected = true;
                             }
-                            else
+                            else if (l != line)
                             {
-                                line.Selected = false;
+                                l.Selected = false;
                             }
                         }
                     }
