@@ -547,17 +547,17 @@ namespace SurveyLib
             rect[4] = rect[0];
             List<Line> lineList = new List<Line>();
             // Only lines whose grid-projected polyline crosses the search square are candidates.
-            for (int i = 0; i < planManager.BaseLinesCount; i++)
+            foreach (Line pl in planManager.PlanLines)
             {
                 List<PointXY> Ps = new List<PointXY>();
-                PointXY[] pPt = planManager.PlanLines[i].LinePoints;
-                for (int j = 0; j < planManager.PlanLines[i].Count; j++)
+                PointXY[] pPt = pl.LinePoints;
+                for (int j = 0; j < pl.Count; j++)
                 {
                     PointXY blpt = coordLayer.CoordToGrid(pPt[j].dNorth, pPt[j].dEast);
                     Ps.Add(blpt);
                 }
                 if (AreaClip.PolylineCross(Ps.ToArray(), rect))
-                    lineList.Add(planManager.PlanLines[i]);
+                    lineList.Add(pl);
             }
             if (lineList.Count > 0)
             {
@@ -640,11 +640,10 @@ namespace SurveyLib
                 // falls back to the first sub-line of the last candidate. Selected flags on the
                 // sub-lines are changed as a side effect.
                 double bestDistance = radius;
-                foreach (BaseLine bl in BaseLineList)
+                line = BaseLineList[BaseLineList.Count - 1].Lines[0];
                 {
                     for (int k = 0; k < BaseLineList.Count; k++)
                     {
-                        line = BaseLineList[k].Lines[0];
                         foreach (Line l in BaseLineList[k].Lines)
                         {
 
@@ -656,12 +655,13 @@ namespace SurveyLib
                                 if (distance < bestDistance)
                                 {
                                     bestDistance = distance;
+                                    line.Selected = false;
                                     line = l;
                                     line.Selected = true;
                                 }
-                                else
+                                else if (l != line)
                                 {
-                                    line.Selected = false;
+                                    l.Selected = false;
                                 }
                             }
                         }
