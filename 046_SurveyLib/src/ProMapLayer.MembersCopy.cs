@@ -27,6 +27,9 @@ namespace SurveyLib
             get {return Resources.StrProMapLayer;}
         }
 
+        // Guards the status check against the end of a background redraw.
+        private readonly object drawStatusSync = new object();
+
         // 数据管理
         public ProMapManager ProMapLayerData
         {
@@ -84,25 +87,28 @@ namespace SurveyLib
                     // DrawMap(ChartLayer) checks that flag and returns early, and the do-while in
                     // DrawMap() then starts over with the current view. This avoids starting a
                     // second thread.
-                    if (this.processStatus != ProcessStatus.Stopped)
+                    lock (drawStatusSync)
                     {
-                        restartDrawLayer = true;
-                    }
-                    else
-                    {
-                        // 独立线程执行
-                        drawThread = new Thread(DrawMap);
-                        restartDrawLayer = false;
-                        // The cultures are copied so the depth label format and the resource
-                        // strings on the worker match the UI thread.
-                        this.drawThread.CurrentCulture = Thread.CurrentThread.CurrentCulture;
-                        this.drawThread.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
-                        // As a background thread, it does not keep the process alive on exit.
-                        this.drawThread.IsBackground = true;
-                        // The status is set before Start so that an Invalidate arriving right
-                        // after sees Running and only sets the restart flag.
-                        this.processStatus = ProcessStatus.Running;
-                        this.drawThread.Start();
+                        if (this.processStatus != ProcessStatus.Stopped)
+                        {
+                            restartDrawLayer = true;
+                        }
+                        else
+                        {
+                            // 独立线程执行
+                            drawThread = new Thread(DrawMap);
+                            restartDrawLayer = false;
+                            // The cultures are copied so the depth label format and the resource
+                            // strings on the worker match the UI thread.
+                            this.drawThread.CurrentCulture = Thread.CurrentThread.CurrentCulture;
+                            this.drawThread.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
+                            // As a background thread, it does not keep the process alive on exit.
+                            this.drawThread.IsBackground = true;
+                            // The status is set before Start so that an Invalidate arriving right
+                            // after sees Running and only sets the restart flag.
+                            this.processStatus = ProcessStatus.Running;
+                            this.drawThread.Start();
+                        }
                     }
                 }
             }
@@ -113,28 +119,29 @@ namespace SurveyLib
 
         /// <summary>
         /// The buffers are disposed under the layer lock so a copy in progress on the worker
-        /// finishes first. The worker is aborted afterwards and may still touch the disposed
-        /// buffers, so any exception from Abort is swallowed.
+        /// finishes first. The worker is aborted and waited for before that, so it no longer
+        /// touches the buffers once they are disposed. Any exception from Abort is swallowed.
         /// </summary>
         public override void Dispose()
         {
-            // 锁定释放
-            lock (LayerDCLock)
-            {
-                lastChartMap.Dispose();
-                merger.Dispose();
-            }
-
             // 关闭线程
             if (this.drawThread != null)
             {
                 try
                 {
                     drawThread.Abort();
+                    drawThread.Join();
                 }
                 catch
                 {
                 }
+            }
+
+            // 锁定释放
+            lock (LayerDCLock)
+            {
+                lastChartMap.Dispose();
+                merger.Dispose();
             }
 
             base.Dispose();
@@ -151,6 +158,7 @@ namespace SurveyLib
         {
             this.processStatus = ProcessStatus.Running;
 
+        redraw:
             do
             {
                 // This is cleared at the start of each pass, so a request that arrives mid-pass
@@ -213,7 +221,16 @@ namespace SurveyLib
             }
 
             this.UpdateToScreen();
-            this.processStatus = ProcessStatus.Stopped;
+            lock (drawStatusSync)
+            {
+                // A request that arrived after the last pass check starts another pass.
+                if (restartDrawLayer)
+                {
+                    goto redraw;
+                }
+
+                this.processStatus = ProcessStatus.Stopped;
+            }
         }
         #endregion
 
