@@ -282,7 +282,7 @@ namespace FCollector.DataStruct
                 val_Conv = pinData.CurResultData[i].Hbeam;
                 pinData.CurResultData[i].Hbeam = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //垂线测深      
                 val_Conv = pinData.CurResultData[i].BeamFlag;
-                pinData.CurResultData[i].BeamFlag = (float)ChangeSpeedUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Speedunit);
+                pinData.CurResultData[i].BeamFlag = (float)val_Conv;
                 val_Conv = pinData.CurResultData[i].Disline;
                 pinData.CurResultData[i].Disline = (float)ChangeLengthUnit(val_Conv, IFlowSys.IFowTask.CurUnit.Lengthunit); //定位时航向偏移
                 val_Conv = pinData.CurResultData[i].Dtop;
