@@ -909,7 +909,7 @@ namespace FCollector.Functions
                     continue;
                 }
                 dataLength = BitConverter.ToInt16(oriData, 2 + i);
-                if (dataLength < 2)
+                if (dataLength < 2 || dataLength > oriData.Length)
                 {
                     break;
                 }
@@ -919,6 +919,10 @@ namespace FCollector.Functions
                 }
                 packetLength = dataLength + 2;
                 iArray = FMath.SplitByteArray(oriData, i, packetLength);
+                if (iArray.Length == 0)
+                {
+                    break;
+                }
                 // 需要判断是否校验成功,因为0x7F 0x7F可能连续出现导致误判
                 if (FMath.rdiExamine(FMath.SplitByteArray(oriData, i, dataLength), 0, dataLength) != BitConverter.ToUInt16(iArray, dataLength))
                 {
@@ -993,7 +997,7 @@ namespace FCollector.Functions
                     continue;
                 }
                 dataLength = BitConverter.ToInt16(oriData, 2 + i);
-                if (dataLength < 2)
+                if (dataLength < 2 || dataLength > oriData.Length)
                 {
                     break;
                 }
@@ -1083,7 +1087,7 @@ namespace FCollector.Functions
             int pingIndex = 0;
             byte[] iArray;
 
-            while (oriData.Length > i)
+            while (oriData.Length > i + 4)
             {
                 if (oriData[i] != 0x7F || oriData[i + 1] != 0x7F)
                 {
@@ -1091,6 +1095,10 @@ namespace FCollector.Functions
                     continue;
                 }
                 dataLength = BitConverter.ToInt16(oriData, 2 + i);
+                if (dataLength < 2 || dataLength > oriData.Length)
+                {
+                    break;
+                }
                 if (oriData[dataLength - 2] == 0xF7 && oriData[dataLength - 1] == 0xE7)
                 {
                     break;
@@ -1160,7 +1168,7 @@ namespace FCollector.Functions
             int pingIndex = 0;
             byte[] iArray;
 
-            while (oriData.Length > i)
+            while (oriData.Length > i + 4)
             {
                 if (oriData[i] != 0x7F || oriData[i + 1] != 0x7F)
                 {
@@ -1168,6 +1176,10 @@ namespace FCollector.Functions
                     continue;
                 }
                 dataLength = BitConverter.ToInt16(oriData, 2 + i);
+                if (dataLength < 2 || dataLength > oriData.Length)
+                {
+                    break;
+                }
                 if (oriData[dataLength - 2] == 0xF7 && oriData[dataLength - 1] == 0xE7)
                 {
                     break;
