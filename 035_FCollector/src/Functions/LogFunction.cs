@@ -51,7 +51,7 @@ namespace FCollector.Functions
             // replaces it with a new name.
             if (string.IsNullOrWhiteSpace(filePath))
             {
-                filePath = Path.Combine(LogPath, DateTime.Now + ".log");
+                filePath = Path.Combine(LogPath, DateTime.Now.ToString(Resources.strDateTimeFileFormat) + ".log");
             }
 
             // This runs on every call, but it only does work while the folder is missing.
