@@ -307,7 +307,7 @@ namespace FCollector.Functions
                         {
                             foreach (SubPGMNode sub in node.subPGMNodes)
                             {
-                                if (sub.value != "" && sub.value != null && sub.value.Contains(pgm_info.LineName.value))
+                                if (sub.value != "" && sub.value != null && sub.value == pgm_info.LineName.value)
                                 {
                                     pgm_info.Line.name = node.name;
                                     lineSubPGMNodes = node;
