@@ -609,10 +609,11 @@ namespace FCollector.Functions
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static uint GetHundredthsOfSecondsPCTime()
         {
-            int hour = DateTime.Now.Hour;
-            int minute = DateTime.Now.Minute;
-            int second = DateTime.Now.Second;
-            int ms = DateTime.Now.Millisecond;
+            DateTime now = DateTime.Now;
+            int hour = now.Hour;
+            int minute = now.Minute;
+            int second = now.Second;
+            int ms = now.Millisecond;
 
             // Example: at 01:00:00.500 this gives 500 / 10 + 360000 = 360050.
             return (uint)((ms / 10) + (hour * 60 * 60 * 100) + (minute * 60 * 100) + (second * 100));
