@@ -102,9 +102,9 @@ namespace FCollector.DataStruct
 			Console.WriteLine(GetStrFromCommand(WD));
 
 			// Q settings are sent only for QFlow instruments. An empty firmware version counts as
-			// new enough. Otherwise the version is parsed with the current culture: "5.31" sends
+			// new enough. Otherwise the version is parsed with the invariant culture: "5.31" sends
 			// the group and "5.3" skips it. A non-numeric version throws FormatException.
-			if (IFlowSys.IsQFlow && (string.IsNullOrEmpty(IFlowSys.DSPSoftVersion) || Convert.ToDouble(IFlowSys.DSPSoftVersion) >= 5.31))
+			if (IFlowSys.IsQFlow && (string.IsNullOrEmpty(IFlowSys.DSPSoftVersion) || Convert.ToDouble(IFlowSys.DSPSoftVersion, System.Globalization.CultureInfo.InvariantCulture) >= 5.31))
 			{
 				if (QA != ini_QA_3000K_Low) list.Add(QA + suffix);
 				if (QB != ini_QB_3000K_Low) list.Add(QB + suffix);
