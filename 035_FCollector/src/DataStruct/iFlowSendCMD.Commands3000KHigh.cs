@@ -829,7 +829,7 @@ namespace FCollector.DataStruct
 			{
 				return list.ToArray();
 			}
-			if (!string.IsNullOrEmpty(IFlowSys.DSPSoftVersion) && !(Convert.ToDouble(IFlowSys.DSPSoftVersion) >= 5.31))
+			if (!string.IsNullOrEmpty(IFlowSys.DSPSoftVersion) && !(Convert.ToDouble(IFlowSys.DSPSoftVersion, System.Globalization.CultureInfo.InvariantCulture) >= 5.31))
 			{
 				return list.ToArray();
 			}
