@@ -404,9 +404,10 @@ namespace FDeviceDriver
 							data.CopyTo(headerIndex + 3, block, 0, block.Length);
 							packetCount = Convert.ToInt32(data[headerIndex + 1]);
 							// Removes everything up to the end of this block, including any bytes
-							// before the header, so the next call starts at fresh input. The loop
-							// keeps running over the shortened list.
+							// before the header, so the next call starts at fresh input. The block
+							// is returned at once and any later bytes wait for the next call.
 							data.RemoveRange(0, headerIndex + 1029);
+							return block;
 						}
 					}
 				}
@@ -450,6 +451,7 @@ namespace FDeviceDriver
 							data.CopyTo(headerIndex + 3, block, 0, block.Length);
 							packetCount = Convert.ToInt32(data[headerIndex + 1]);
 							data.RemoveRange(0, headerIndex + 133);
+							return block;
 						}
 					}
 				}
