@@ -461,9 +461,7 @@ namespace FDeviceDriver
                             return;
                         }
 
-                        FileChunkReceived?.Invoke(buf.ToArray(), fileName, fileSize);
-                        dataCache.AddRange(buf.ToArray());
-                        buf.Clear();
+                        AnalysisMTFile(buf);
                     }
                     else
                     {
@@ -487,14 +485,20 @@ namespace FDeviceDriver
             {
                 // sum stays 0 unless this chunk contains the trailer marker.
                 ushort sum = 0;
+                bool trailerFound = false;
 
                 string received = Encoding.ASCII.GetString(buf.ToArray());
                 if (received.Contains(StringResources.StringTable.ol99ukmDA(428)))
                 {
                     int index = received.IndexOf(StringResources.StringTable.ol99ukmDA(428));
+                    if (buf.Count < index + 8)
+                    {
+                        return;
+                    }
                     // The checksum is two bytes read 6 bytes past the trailer marker. BitConverter
                     // reads them in the machine's byte order.
                     sum = BitConverter.ToUInt16(buf.ToArray(), index + 6);
+                    trailerFound = true;
 
                     // The trailer and everything after it are cut off, so only file bytes reach
                     // dataCache and the checksum.
@@ -505,10 +509,10 @@ namespace FDeviceDriver
 
                 FileChunkReceived?.Invoke(buf.ToArray(), fileName, fileSize);
                 buf.Clear();
-                // The file counts as complete once the cached bytes reach the size announced in
-                // the header. The checksum is then computed over the whole cache, not just the
-                // last chunk.
-                if (dataCache.Count >= fileSize)
+                // The file counts as complete once its trailer has arrived and the cached bytes
+                // reach the size announced in the header. The checksum is then computed over the
+                // whole cache, not just the last chunk.
+                if (trailerFound && dataCache.Count >= fileSize)
                 {
                     if (FMath.rdiExamine(dataCache.ToArray(), 0, dataCache.Count) == sum)
                     {
