@@ -42,6 +42,7 @@ namespace FDeviceDriver
         public Action<string[], int> SendingStrs;
 
         private int index = 0;
+        private int clearCount = 0;
         private Queue queuelist = Queue.Synchronized(new Queue());
         private string fileName = string.Empty;
         private int fileSize = 0;
@@ -109,7 +110,8 @@ namespace FDeviceDriver
                 {
                     byte[] received = (byte[])queuelist.Dequeue();
                     if (received != null && received.Length != 0)
-                        BufferData.AddRange(received);
+                        lock (BufferData)
+                            BufferData.AddRange(received);
                 }
                 catch (Exception ex)
                 {
@@ -119,13 +121,18 @@ namespace FDeviceDriver
 
                 // Removes bytes consumed in an earlier pass that the trim at the end of the loop
                 // did not remove. Without this, offsets into data would not line up with index.
-                if (index != 0)
+                int seenClears;
+                lock (BufferData)
                 {
-                    BufferData.RemoveRange(0, index);
-                    index = 0;
-                }
+                    if (index != 0)
+                    {
+                        BufferData.RemoveRange(0, index);
+                        index = 0;
+                    }
 
-                data = BufferData.ToArray();
+                    data = BufferData.ToArray();
+                    seenClears = clearCount;
+                }
                 if (data == null)
                     continue;
                 // Fewer than six buffered bytes are not enough for any frame layout below. Those
@@ -326,11 +333,16 @@ namespace FDeviceDriver
 
                 // Drops the consumed bytes now. The check guards against BufferData having been
                 // cleared by BufferClear while index still refers to the old contents. In that
-                // case the trim at the top of the loop is attempted on the next pass.
-                if (index != 0 && BufferData.Count >= index)
+                // case index is simply reset, since the old contents are already gone.
+                lock (BufferData)
                 {
-                    BufferData.RemoveRange(0, index);
-                    index = 0;
+                    if (clearCount != seenClears)
+                        index = 0;
+                    else if (index != 0 && BufferData.Count >= index)
+                    {
+                        BufferData.RemoveRange(0, index);
+                        index = 0;
+                    }
                 }
             }
         }
@@ -477,12 +489,16 @@ namespace FDeviceDriver
 
         /// <summary>
         /// Drops the current frame and all unparsed bytes. Bytes that are still queued in queuelist
-        /// are not affected, and neither is index.
+        /// are not affected; the parsing thread resets index after a clear.
         /// </summary>
         public void BufferClear()
         {
-            tempData = null;
-            BufferData.Clear();
+            lock (BufferData)
+            {
+                tempData = null;
+                BufferData.Clear();
+                clearCount++;
+            }
         }
 
         /// <summary>
