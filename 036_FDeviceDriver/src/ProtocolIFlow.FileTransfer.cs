@@ -68,9 +68,7 @@ namespace FDeviceDriver
                     {
                         if (buf.Count <= 0)
                             return;
-                        FileChunkReceived?.Invoke(buf.ToArray(), fileName, fileSize);
-                        dataCache.AddRange(buf.ToArray());
-                        buf.Clear();
+                        AnalysisMTFile1(buf);
                     }
                     else
                     {
