@@ -268,7 +268,7 @@ namespace UpgradeCollector.DataStruct.Pack
             try
             {
                 // 获取通行文档结构
-                XmlNode mn = this.Doc.CreateElement(mnode.nodePath);
+                XmlNode mn = this.Doc.CreateElement(mnode.nodePath.Substring(mnode.nodePath.LastIndexOf('/') + 1));
 
                 // 视节点中的数据而定
                 if (mnode.subNodes != null && mnode.subNodes.Count > 0)
@@ -316,7 +316,7 @@ namespace UpgradeCollector.DataStruct.Pack
                 if (this.filePath != null)
                 {
                     // 附加该节点到doc节点之下
-                    this.Doc.DocumentElement.AppendChild(mn);
+                    this.GetPathParent(mnode.nodePath).AppendChild(mn);
                     // 保存xml文档
                     this.Doc.Save(this.filePath);
                 }
@@ -330,6 +330,21 @@ namespace UpgradeCollector.DataStruct.Pack
         }
 
         /// <summary>
+        /// The element named by the last segment of a slash path goes under the elements its
+        /// leading segments name, created when missing, so it sits at the path the Find methods read.
+        /// </summary>
+        private XmlNode GetPathParent(string nodePath)
+        {
+            XmlNode parent = this.Doc.DocumentElement;
+            string[] names = nodePath.Split('/');
+            for (int i = 0; i < names.Length - 1; i++)
+            {
+                parent = parent.SelectSingleNode(names[i]) ?? parent.AppendChild(this.Doc.CreateElement(names[i]));
+            }
+            return parent;
+        }
+
+        /// <summary>
         ///  添加软件构件信息（须先初始化对象数据）
         /// </summary>
         public bool AddElementComponent(MasterNode compt)
@@ -338,7 +353,7 @@ namespace UpgradeCollector.DataStruct.Pack
             try
             {
                 // 获取通行文档结构
-                XmlNode mn = this.Doc.CreateElement(compt.nodePath);
+                XmlNode mn = this.Doc.CreateElement(compt.nodePath.Substring(compt.nodePath.LastIndexOf('/') + 1));
 
                 // 视节点中的数据而定
                 if (compt.parentNodes != null && compt.parentNodes.Count > 0)
@@ -422,7 +437,7 @@ namespace UpgradeCollector.DataStruct.Pack
                 if (this.filePath != null)
                 {
                     // 附加该节点到doc节点之下
-                    this.Doc.DocumentElement.AppendChild(mn);
+                    this.GetPathParent(compt.nodePath).AppendChild(mn);
                     // 保存xml文档
                     this.Doc.Save(this.filePath);
                 }
@@ -667,9 +682,9 @@ namespace UpgradeCollector.DataStruct.Pack
                         }
 
                         // 修改相关子节点
+                        int updatedChildCount = 0;
                         if (pn.subNodes != null && pn.subNodes.Count > 0)
                         {
-                            int updatedChildCount = 0;
                             foreach (SubNode sn in pn.subNodes)
                             {
                                 // 修改节点
@@ -686,9 +701,9 @@ namespace UpgradeCollector.DataStruct.Pack
                             }
                         }
 
-                        if (pn.subNodes.Count == updatedParentCount)
+                        if (pn.subNodes.Count != updatedChildCount)
                         {
-                            break;
+                            continue;
                         }
 
                         updatedParentCount++;
