@@ -701,7 +701,7 @@ namespace UpgradeCollector.DataStruct.Pack
                             }
                         }
 
-                        if (pn.subNodes.Count != updatedChildCount)
+                        if ((pn.subNodes == null ? 0 : pn.subNodes.Count) != updatedChildCount)
                         {
                             continue;
                         }
