@@ -443,7 +443,10 @@ namespace RalreDor.Controls
             {
                 //modify logo
                 String logoFilePath = UpdateInfoSys.Instance.CacheDirectory + "\\" + UpdateCommFile.LOGO_FILE_NAME;
-                pbxLogo.BackgroundImage = Image.FromFile(logoFilePath);
+                using (Image logoFileImg = Image.FromFile(logoFilePath))
+                {
+                    pbxLogo.BackgroundImage = new Bitmap(logoFileImg);
+                }
 
                 //modify info
                 lblWareName.Text = UpdateInfoSys.Instance.CurwareName;
