@@ -75,7 +75,7 @@ namespace IFlow
                 }
                 else
                 {
-                    // A single buffer larger than the limit is still written whole into the fresh
+                    // A single buffer larger than the limit is still written whole into the next
                     // file.
                     ResetDataSavePath(basePath);
                     fileStream = new FileStream(NetDataSaveParams.CurFilePath, FileMode.Append);
