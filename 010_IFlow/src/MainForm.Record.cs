@@ -434,6 +434,7 @@ namespace IFlow
 
                         if (surveyManager.GetLine(initFileName) == null)
                         {
+                            isSettingEdge = false;
                             this.tssEquipmentState.Text = IFlowDevicePrompt.mess_0;
 
                             return;
