@@ -149,6 +149,10 @@ namespace IFlow
 				if ((surveyManager.CurrentLine).FileName == fsurveyLine.FileName)
 				{
 					surveyManager.CurrentLine = fsurveyLine;
+					if (fsurveyLine.DataCount <= 0)
+					{
+						continue;
+					}
 					// The view is refreshed with the last record, index DataCount - 1; with 20
 					// records that is record 19.
 					surveyManager.UpdateRecord((surveyManager.CurrentLine).iFlowRecordList[fsurveyLine.DataCount - 1]);
