@@ -382,10 +382,10 @@ namespace SurveyLib
             }
             HeadingInfo earlierInfo = null;
             HeadingInfo laterInfo = null;
-            // Scans from the newest sample backwards and skips invalid ones. It stops once a
-            // sample before and one at or after the target have both been seen. The earlier
-            // bracket keeps being replaced until then, so it ends up as the sample nearest the
-            // target on that side.
+            // Scans from the newest sample backwards and skips invalid ones. It stops at the first
+            // sample before the target, which is the nearest one on that side. The later bracket
+            // keeps being replaced until then, so it ends up as the sample nearest the target on
+            // that side.
             for (int index = buffer.Length - 1; index >= 0; index--)
             {
                 if (buffer[index].Quality == HeadingInfo.HeadingQuality.Invalid)
@@ -401,7 +401,7 @@ namespace SurveyLib
                 {
                     earlierInfo = buffer[index];
                 }
-                if ((earlierInfo != null) && (laterInfo != null))
+                if (earlierInfo != null)
                 {
                     break;
                 }
@@ -586,7 +586,7 @@ namespace SurveyLib
                 {
                     earlierInfo = buffer[index];
                 }
-                if ((earlierInfo != null) && (laterInfo != null))
+                if (earlierInfo != null)
                 {
                     break;
                 }
