@@ -222,11 +222,12 @@ public class CoordOperation
       System.Drawing.Point toVertex = new System.Drawing.Point(crossP[vertexIndex].X - pos.X, crossP[vertexIndex].Y - pos.Y);
       System.Drawing.Point toNext = new System.Drawing.Point(crossP[nextIndex].X - pos.X, crossP[nextIndex].Y - pos.Y);
       double dotProduct = toVertex.X * toNext.X + toVertex.Y * toNext.Y;
+      double crossProduct = toVertex.X * toNext.Y - toVertex.Y * toNext.X;
       double lengthProduct = Math.Sqrt(toVertex.X * toVertex.X + toVertex.Y * toVertex.Y) * Math.Sqrt(toNext.X * toNext.X + toNext.Y * toNext.Y);
       if (lengthProduct > 0.0)
-        angleSum += Math.Acos(dotProduct / lengthProduct) / Math.PI * 180.0;
+        angleSum += Math.Atan2(crossProduct, dotProduct) / Math.PI * 180.0;
     }
-    return Math.Abs(angleSum - 360.0) < 0.5;
+    return Math.Abs(Math.Abs(angleSum) - 360.0) < 0.5;
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
@@ -349,12 +350,12 @@ public class CoordOperation
     PointXY endPoint = ComputeStartCoord(endlength, var, ref endIndex);
     // These adjustments keep startIndex below endIndex + 1, so the kept range spans at least one
     // segment. UpdateBaseLine records which adjustment was made last.
-    if (startIndex == endIndex && startIndex > 0)
+    if (startIndex == endIndex && startIndex == var.Length - 1)
     {
       --startIndex;
       UpdateBaseLine = 1;
     }
-    if (startIndex == endIndex && startIndex == 0)
+    if (startIndex == endIndex && startIndex == -1)
     {
       ++endIndex;
       UpdateBaseLine = 2;
@@ -607,12 +608,12 @@ public class CoordOperation
     // determinant is zero when the lines are parallel. If they are also collinear, an endpoint is chosen.
     // Otherwise pt is left unchanged.
     double determinant = line1A * line2B - line2A * line1B;
-    if (determinant != 0.0)
+    if (Math.Abs(determinant) > 1E-09 * (Math.Abs(line1A * line2B) + Math.Abs(line2A * line1B)))
     {
       pt.dNorth = (line2B * line1C - line1B * line2C) / determinant;
       pt.dEast = (line1A * line2C - line2A * line1C) / determinant;
     }
-    else if (line1A * pt3.dNorth + line1B * pt3.dEast == line1C)
+    else if (Math.Abs(line1A * pt3.dNorth + line1B * pt3.dEast - line1C) <= 1E-09 * (Math.Abs(line1A * pt3.dNorth) + Math.Abs(line1B * pt3.dEast) + Math.Abs(line1C)))
     {
       pt = Distance(pt1, pt2) > Distance(pt3, pt4) ? pt3 : pt2;
     }
