@@ -570,11 +570,10 @@ namespace SurveyLib
                 {
                     for (int j = 0; j < l.Count - 1; j++)
                     {
-                        coordLayer.CoordToGrid(l[j].dNorth, l[j].dEast);
-                        coordLayer.CoordToGrid(l[j + 1].dNorth, l[j + 1].dEast);
-                        // The distance uses the raw coordinates of centerPt and the segment ends,
-                        // not the grid results computed just above.
-                        double distance = FunctionOfLine.msDistancePointToSegment(centerPt, l[j], l[j + 1]);
+                        PointXY gridStart = coordLayer.CoordToGrid(l[j].dNorth, l[j].dEast);
+                        PointXY gridEnd = coordLayer.CoordToGrid(l[j + 1].dNorth, l[j + 1].dEast);
+                        // The distance is measured in grid units, like the radius.
+                        double distance = FunctionOfLine.msDistancePointToSegment(pxy, gridStart, gridEnd);
                         if (distance < bestDistance)
                         {
                             bestDistance = distance;
