@@ -519,7 +519,7 @@ namespace SurveyLib
             {
                 for (int k = 0; k < l.Count - 1; k++)
                 {
-                    double d = FunctionOfLine.msDistancePointToSegment(centerPt, l[k], l[k + 1]);
+                    double d = FunctionOfLine.msDistancePointToSegment(pt, coordLayer.CoordToGrid(l[k].dNorth, l[k].dEast), coordLayer.CoordToGrid(l[k + 1].dNorth, l[k + 1].dEast));
                     if (d < num)
                     {
                         num = d;
