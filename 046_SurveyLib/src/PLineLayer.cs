@@ -680,11 +680,12 @@ namespace SurveyLib {
                                 double dis = FunctionOfLine.msDistancePointToSegment(centerPt, lx[j][k], lx[j][k + 1]);
                                 if (dis < minDistance) {
                                     minDistance = dis;
+                                    line.Selected = false;
                                     line = lx[j];
                                     line.Selected = true;
                                 }
-                                else {
-                                    line.Selected = false;
+                                else if (lx[j] != line) {
+                                    lx[j].Selected = false;
                                 }
                             }
                         }
