@@ -48,6 +48,10 @@ namespace SurveyLib
         /// </summary>
         private volatile bool restartDrawLayer = false;
         /// <summary>
+        /// Guards the status check against the end of a background redraw.
+        /// </summary>
+        private readonly object drawStatusSync = new object();
+        /// <summary>
         /// 审图数据对象
         /// </summary>
         private ProMapManager proMapLayerData = null;
@@ -152,27 +156,30 @@ namespace SurveyLib
                         CoordinateLayer.LayerCoordinateConvert(coordLayer, this, lastChartMap, lastChartMap);
                     }
                 }
-                // A draw is already running: raising the flag makes the running pass stop early
-                // and its loop draw again, instead of starting a second thread.
-                if (processStatus != ProcessStatus.Free)
+                lock (drawStatusSync)
                 {
-                    restartDrawLayer = true;
-                    return;
+                    // A draw is already running: raising the flag makes the running pass stop early
+                    // and its loop draw again, instead of starting a second thread.
+                    if (processStatus != ProcessStatus.Free)
+                    {
+                        restartDrawLayer = true;
+                        return;
+                    }
+                    // A fresh thread is created for each draw, because a finished Thread object cannot
+                    // be started again.
+                    drawThread = new Thread(new ThreadStart(this.DrawMap));
+                    restartDrawLayer = false;
+                    // The worker takes the caller's cultures, so depth labels formatted with "0.00"
+                    // and resource strings match the UI thread.
+                    drawThread.CurrentCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                    drawThread.CurrentUICulture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+                    // Background, so a draw in progress does not keep the process alive on exit.
+                    drawThread.IsBackground = true;
+                    // Status is set before Start, so an Invalidate that arrives before the thread runs
+                    // sees it as busy and only sets the restart flag.
+                    processStatus = ProcessStatus.Runing;
+                    drawThread.Start();
                 }
-                // A fresh thread is created for each draw, because a finished Thread object cannot
-                // be started again.
-                drawThread = new Thread(new ThreadStart(this.DrawMap));
-                restartDrawLayer = false;
-                // The worker takes the caller's cultures, so depth labels formatted with "0.00"
-                // and resource strings match the UI thread.
-                drawThread.CurrentCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
-                drawThread.CurrentUICulture = System.Threading.Thread.CurrentThread.CurrentUICulture;
-                // Background, so a draw in progress does not keep the process alive on exit.
-                drawThread.IsBackground = true;
-                // Status is set before Start, so an Invalidate that arrives before the thread runs
-                // sees it as busy and only sets the restart flag.
-                processStatus = ProcessStatus.Runing;
-                drawThread.Start();
             }
             catch { }
         }
@@ -181,6 +188,17 @@ namespace SurveyLib
         /// </summary>
         override public void Dispose()
         {
+            if (drawThread != null)
+                try
+                {
+                    // Stops a draw that may still be running and waits for it, so it no longer
+                    // touches the surfaces once they are freed; any exception from the abort is
+                    // swallowed.
+                    drawThread.Abort();
+                    drawThread.Join();
+                }
+                catch { }
+
             // Surfaces are released under the layer lock, so they are not freed while Invalidate
             // is reprojecting or copying under the same lock.
             lock (LayerDCLock)
@@ -188,15 +206,6 @@ namespace SurveyLib
                 lastChartMap.Dispose();
                 merger.Dispose();
             }
-
-            if (drawThread != null)
-                try
-                {
-                    // Stops a draw that may still be running; any exception from the abort is
-                    // swallowed.
-                    drawThread.Abort();
-                }
-                catch { }
 
             base.Dispose();
         }
@@ -208,6 +217,7 @@ namespace SurveyLib
             // Draws every entity into the merger and repeats while the restart flag was raised
             // during the pass; only the last full pass is copied to the layer.
             processStatus = ProcessStatus.Runing;
+        redraw:
             do
             {
                 // Cleared at the start of each pass; an Invalidate during the pass sets it again,
@@ -274,7 +284,16 @@ namespace SurveyLib
             UpdateToScreen();
             // Set last, after the screen update; only after this can Invalidate start a new
             // thread.
-            processStatus = ProcessStatus.Free;
+            lock (drawStatusSync)
+            {
+                // A request that arrived after the last pass check starts another pass.
+                if (restartDrawLayer)
+                {
+                    goto redraw;
+                }
+
+                processStatus = ProcessStatus.Free;
+            }
         }
 
         /// <summary>
@@ -1118,19 +1137,18 @@ namespace SurveyLib
         {
             bool isNull = false;
             Point cen = coordLayer.CoordToScreen(new PointXY(circle.Center.X, circle.Center.Y));
-            // Screen radius is half the X distance between the two corner points of the circle's
-            // bounding square.
-            Point frend = coordLayer.CoordToScreen(new PointXY(circle.Center.X - circle.Radiu, circle.Center.Y - circle.Radiu));
-            Point end = coordLayer.CoordToScreen(new PointXY(circle.Center.X + circle.Radiu, circle.Center.Y + circle.Radiu));
-
-            int screenR = (end.X - frend.X) / 2;
+            // The screen radius is the distance from the centre to the point one radius east of
+            // it (the radius is kept in the same converted units as the centre), so the view
+            // rotation does not change it.
+            Point edge = coordLayer.CoordToScreen(new PointXY(circle.Center.X, circle.Center.Y + circle.Radiu));
+            int screenR = (int)Math.Sqrt((double)(edge.X - cen.X) * (edge.X - cen.X) + (double)(edge.Y - cen.Y) * (edge.Y - cen.Y));
             Point pt1 = new Point(cen.X - screenR, cen.Y - screenR);
             Point pt2 = new Point(cen.X + screenR, cen.Y + screenR);
             Rectangle circleRect = new Rectangle(pt1.X, pt1.Y, pt2.X - pt1.X, pt2.Y - pt1.Y);
 
             // Skipped when the circle fully encloses the view, since then none of its outline can
             // be seen.
-            if (circleRect.IntersectsWith(clipRect) && !circleRect.Contains(clipRect))
+            if (circleRect.IntersectsWith(clipRect) && !(circleRect.Contains(clipRect) && CornersInsideCircle(cen, screenR, clipRect)))
             {
                 int hPen = 0;
                 if (HiMaxSys.themestyle.Type == HCollector.DataSturct.ThemeStyle.ThemeStyleMode.白色背景)
@@ -1156,6 +1174,31 @@ namespace SurveyLib
                 isNull = true;
             }
             return isNull;
+        }
+
+        /// <summary>
+        /// Whether all four corners of the box lie strictly inside the circle.
+        /// </summary>
+        private static bool CornersInsideCircle(Point center, int radiu, Rectangle box)
+        {
+            Point[] corners = new Point[]
+            {
+                new Point(box.Left, box.Top),
+                new Point(box.Right, box.Top),
+                new Point(box.Left, box.Bottom),
+                new Point(box.Right, box.Bottom)
+            };
+            long r2 = (long)radiu * radiu;
+            foreach (Point c in corners)
+            {
+                long dx = (long)c.X - center.X;
+                long dy = (long)c.Y - center.Y;
+                if (dx * dx + dy * dy >= r2)
+                {
+                    return false;
+                }
+            }
+            return true;
         }
 
         /// <summary>
