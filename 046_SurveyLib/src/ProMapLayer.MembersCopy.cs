@@ -1276,10 +1276,11 @@ namespace SurveyLib
 
             // 窗口扫描
             Ln = this.coordLayer.CoordToScreen(new Collector.PointXY(circle.Center.X, circle.Center.Y));
-            LnBottom = this.coordLayer.CoordToScreen(new Collector.PointXY(circle.Center.X - circle.Radiu, circle.Center.Y - circle.Radiu));
-            LnTop = this.coordLayer.CoordToScreen(new Collector.PointXY(circle.Center.X + circle.Radiu, circle.Center.Y + circle.Radiu));
+            // The screen radius is the distance from the centre to the point one radius east of
+            // it, so the view rotation does not change it.
+            LnTop = this.coordLayer.CoordToScreen(new Collector.PointXY(circle.Center.X, circle.Center.Y + circle.Radiu));
 
-            size = (LnTop.X - LnBottom.X) / 2;
+            size = (int)Math.Sqrt((double)(LnTop.X - Ln.X) * (LnTop.X - Ln.X) + (double)(LnTop.Y - Ln.Y) * (LnTop.Y - Ln.Y));
             startPnt = new Point(Ln.X - size, Ln.Y - size);
             endPnt = new Point(Ln.X + size, Ln.Y + size);
 
@@ -1291,7 +1292,7 @@ namespace SurveyLib
             }
 
             // 视图完全处于圆内，不绘制
-            if (rectAngle.Contains(clipRect))
+            if (rectAngle.Contains(clipRect) && CornersInsideCircle(Ln, size, clipRect))
             {
                 return res;
             }
@@ -1315,6 +1316,31 @@ namespace SurveyLib
 
             res = true;
             return res;
+        }
+
+        /// <summary>
+        /// Whether all four corners of the box lie strictly inside the circle.
+        /// </summary>
+        private static bool CornersInsideCircle(Point center, int radiu, Rectangle box)
+        {
+            Point[] corners = new Point[]
+            {
+                new Point(box.Left, box.Top),
+                new Point(box.Right, box.Top),
+                new Point(box.Left, box.Bottom),
+                new Point(box.Right, box.Bottom)
+            };
+            long r2 = (long)radiu * radiu;
+            foreach (Point c in corners)
+            {
+                long dx = (long)c.X - center.X;
+                long dy = (long)c.Y - center.Y;
+                if (dx * dx + dy * dy >= r2)
+                {
+                    return false;
+                }
+            }
+            return true;
         }
 
         private bool Draw(IntPtr hdc, DXFLine line, Rectangle clipRect)
