@@ -136,11 +136,9 @@ namespace FDeviceConnect
                         this.cbPortName.Enabled = false;
 
                         // The frequency and DSP version are read after a successful handshake.
-                        // double.Parse uses the current culture, so a version such as "5.31" can
-                        // fail to parse under a comma-decimal culture; the exception is caught by
-                        // the outer catch. For example "5.40" passes the check and "5.30" does
-                        // not.
-                        if ((FCollector.DataStruct.IFlowSys.Frequency == "2352") && (double.Parse(FCollector.DataStruct.IFlowSys.DSPSoftVersion) >= 5.31))
+                        // The version is parsed with the invariant culture, so "5.40" passes the
+                        // check and "5.30" does not under any system culture.
+                        if ((FCollector.DataStruct.IFlowSys.Frequency == "2352") && (double.Parse(FCollector.DataStruct.IFlowSys.DSPSoftVersion, System.Globalization.CultureInfo.InvariantCulture) >= 5.31))
                         {
                             // Newcrc and Process are only set here and never reset on disconnect,
                             // so they keep their values for a later device that fails this test.
