@@ -104,7 +104,7 @@ namespace FDeviceConnect
                     dev.DataAnalyzer.State = DeviceState.BeamCorrectMode;
 
                     float DSPSoftVer;
-                    float.TryParse(FCollector.DataStruct.IFlowSys.DSPSoftVersion, out DSPSoftVer);
+                    float.TryParse(FCollector.DataStruct.IFlowSys.DSPSoftVersion, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out DSPSoftVer);
                     // A version string that fails to parse leaves DSPSoftVer at 0, which matches
                     // neither branch, so nothing is uploaded even though beam-correct mode was
                     // already set above. Firmware 4.x gets the values passed through
