@@ -38,7 +38,7 @@ namespace IFlow
             if (iflowDevice != null && IsCommunicationOpen(iflowDevice.CommSys) &&
                 iflowComSetting.DeviceType == IFlowMessageType.None)
             {
-                if (IFlowSys.Frequency == "" && Convert.ToDouble(IFlowSys.DSPSoftVersion) >= 5.2)
+                if (IFlowSys.Frequency == "" && Convert.ToDouble(IFlowSys.DSPSoftVersion, System.Globalization.CultureInfo.InvariantCulture) >= 5.2)
                 {
                     projectInfo.tsbQuickProject.PerformClick();
                     if (IFlowSys.QuickProjectFlag == 1)
@@ -153,7 +153,7 @@ namespace IFlow
             IFlowSys.DeviceState = 5;
             tsbRecord.Enabled = true;
             tsmiRecord.Enabled = true;
-            if (Convert.ToDouble(IFlowSys.DSPSoftVersion) >= 5.2)
+            if (Convert.ToDouble(IFlowSys.DSPSoftVersion, System.Globalization.CultureInfo.InvariantCulture) >= 5.2)
             {
                 projectInfo.tsbQuickProject.PerformClick();
                 if (IFlowSys.QuickProjectFlag == 1)
