@@ -51,7 +51,7 @@ namespace IFlow
                 {
                     if (IFlowSys.Frequency == IFlowFrequency.F600KHz || IFlowSys.Frequency == IFlowFrequency.F1500KHz)
                     {
-                        if (Convert.ToDouble(IFlowSys.DSPSoftVersion) >= 5.2)
+                        if (Convert.ToDouble(IFlowSys.DSPSoftVersion, System.Globalization.CultureInfo.InvariantCulture) >= 5.2)
                         {
                             // A quick project starts only when the device is already profiling or
                             // running a planned measurement. Otherwise the normal new-project
@@ -61,7 +61,7 @@ namespace IFlow
                                 // The new CRC and the processing flag are set only for 1500 kHz
                                 // units with DSP version 5.31 or later. Process is 1 only in
                                 // developer mode.
-                                if (IFlowSys.Frequency == IFlowFrequency.F1500KHz && Convert.ToDouble(IFlowSys.DSPSoftVersion) >= 5.31)
+                                if (IFlowSys.Frequency == IFlowFrequency.F1500KHz && Convert.ToDouble(IFlowSys.DSPSoftVersion, System.Globalization.CultureInfo.InvariantCulture) >= 5.31)
                                 {
                                     IFlowSys.IFowTask.extra.Newcrc = 1;
                                     if (iFlowWareSetting.DeveloperMode)
@@ -202,7 +202,7 @@ namespace IFlow
 
                     if (isOpen)
                     {
-                        if (IFlowSys.Frequency == IFlowFrequency.F1500KHz && Convert.ToDouble(IFlowSys.DSPSoftVersion) >= 5.31)
+                        if (IFlowSys.Frequency == IFlowFrequency.F1500KHz && Convert.ToDouble(IFlowSys.DSPSoftVersion, System.Globalization.CultureInfo.InvariantCulture) >= 5.31)
                         {
                             IFlowSys.IFowTask.extra.Newcrc = 1;
                             if (iFlowWareSetting.DeveloperMode)
@@ -231,7 +231,7 @@ namespace IFlow
                         // quick project. Every other unit falls back to the new-project dialog.
                         if (IFlowSys.Frequency == IFlowFrequency.F600KHz || IFlowSys.Frequency == IFlowFrequency.F1500KHz)
                         {
-                            if (Convert.ToDouble(IFlowSys.DSPSoftVersion) >= 5.2)
+                            if (Convert.ToDouble(IFlowSys.DSPSoftVersion, System.Globalization.CultureInfo.InvariantCulture) >= 5.2)
                             {
                                 projectInfo.tsbQuickProject.PerformClick();
                                 if (IFlowSys.QuickProjectFlag == 1) tsbRecord.PerformClick();
