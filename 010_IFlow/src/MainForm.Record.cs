@@ -70,7 +70,7 @@ namespace IFlow
 
                 if (surveyManager == null && IFlowSys.SendCMD.ToArray().Length == 0)
                 {
-                    if (Convert.ToDouble(IFlowSys.DSPSoftVersion) >= 5)
+                    if (Convert.ToDouble(IFlowSys.DSPSoftVersion, System.Globalization.CultureInfo.InvariantCulture) >= 5)
                     {
                         IFlowSys.SendCMD.AddRange(new string[] { "", "", "" });
                     }
