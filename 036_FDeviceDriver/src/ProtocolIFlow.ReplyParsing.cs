@@ -80,7 +80,7 @@ public partial class ProtocolIFlow : Protocol<ADPInfo>
                     if (s.Contains(ol99ukmDA(728)) && s.Length - 1 > s.LastIndexOf(ol99ukmDA(722)))
                     {
                         IFlowSys.DSPSoftVersion = s.Split(':')[1].Trim();
-                        if (string.IsNullOrEmpty(IFlowSys.DSPSoftVersion) || Convert.ToDouble(IFlowSys.DSPSoftVersion) < 5)
+                        if (string.IsNullOrEmpty(IFlowSys.DSPSoftVersion) || Convert.ToDouble(IFlowSys.DSPSoftVersion, System.Globalization.CultureInfo.InvariantCulture) < 5)
                         {
                             IFlowSys.IFowTask.MtxChange = true;
                         }
@@ -215,7 +215,7 @@ public partial class ProtocolIFlow : Protocol<ADPInfo>
                     // Versions, frequency and serial number are read at fixed character offsets,
                     // so every line must keep the layout the device sends.
                     IFlowSys.DSPSoftVersion = line.Substring(18, 4);
-                    if (string.IsNullOrEmpty(IFlowSys.DSPSoftVersion) || Convert.ToDouble(IFlowSys.DSPSoftVersion) < 5)
+                    if (string.IsNullOrEmpty(IFlowSys.DSPSoftVersion) || Convert.ToDouble(IFlowSys.DSPSoftVersion, System.Globalization.CultureInfo.InvariantCulture) < 5)
                     {
                         IFlowSys.IFowTask.MtxChange = true;
                     }
