@@ -151,7 +151,7 @@ namespace FDeviceDriver
                     // The open-mode command is sent when the version is empty or parses to 5 or
                     // more; the log line and the wait run in every case. double.Parse uses the
                     // current culture, and text that does not parse throws into the catch below.
-                    if (string.IsNullOrEmpty(FCollector.DataStruct.IFlowSys.DSPSoftVersion) || double.Parse(FCollector.DataStruct.IFlowSys.DSPSoftVersion) >= 5)
+                    if (string.IsNullOrEmpty(FCollector.DataStruct.IFlowSys.DSPSoftVersion) || double.Parse(FCollector.DataStruct.IFlowSys.DSPSoftVersion, System.Globalization.CultureInfo.InvariantCulture) >= 5)
                     {
                         Communication.WriteLine(RS422ProtocolCmd.SetDSPModeOpen);
                     }
