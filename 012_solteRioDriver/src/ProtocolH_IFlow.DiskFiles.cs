@@ -374,14 +374,11 @@ namespace solteRioDriver
                     buf.RemoveRange(0, startIndex + regionLength);//移除数据
                     if (fileName.EndsWith("WAV"))
                     {
-                        // File bytes that came in the same chunk as the header are forwarded and
-                        // cached now. They would be lost once the next call takes the content
-                        // branch.
+                        // File bytes that came in the same chunk as the header are parsed as
+                        // content now, so a trailer in that chunk also completes the file.
                         if (buf.Count > 0)
                         {
-                            sendSerialPortFileDataHandlers?.Invoke(buf.ToArray(), fileName, fileSize);
-                            dataCache.AddRange(buf.ToArray());
-                            buf.Clear();//移除数据
+                            AnalysisMTFile(buf);
                         }
                     }
                     else
