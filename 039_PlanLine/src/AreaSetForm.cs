@@ -172,9 +172,9 @@ namespace PlanLine
             if (baseline is AreaBaseLine)
             {
                 AreaBaseLine line = baseline as AreaBaseLine;
-                // The "0" format shows angle and spacing as whole numbers in the text boxes.
-                nudAngel.Text = line.Angle.ToString("0");
-                nudInterval.Text = line.ParlineInternal.ToString("0");
+                // The "0.00" format shows angle and spacing with two decimals in the text boxes.
+                nudAngel.Text = line.Angle.ToString("0.00");
+                nudInterval.Text = line.ParlineInternal.ToString("0.00");
                 nudLineWidth.Text = line.LineWidth.ToString();
                 colorPicker1.Color = HCollector.FunctionClass.ConvertTools.RgbToColor(line.LineColor);
             }
