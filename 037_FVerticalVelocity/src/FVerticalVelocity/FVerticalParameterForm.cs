@@ -324,8 +324,8 @@ namespace FVerticalVelocity
                         string bottomNum = adp.Bottom.Num;
                         // Num is a string. It is parsed only to range-check it; the original text
                         // is what gets displayed.
-                        int bottomValue = int.Parse(bottomNum);
-                        infoList[i].Value = bottomValue > 32765 || bottomValue < -32765 ? "" : bottomNum;
+                        int bottomValue;
+                        infoList[i].Value = !int.TryParse(bottomNum, out bottomValue) || bottomValue > 32765 || bottomValue < -32765 ? "" : bottomNum;
                     }
                 }
                 else if (name == GetString(8998))
@@ -683,8 +683,9 @@ namespace FVerticalVelocity
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             // HideOnClose is set, so closing normally hides the panel. The viewer data is cleared
-            // anyway.
-            infoViewer1.ClearData();
+            // only when the panel really closes.
+            if (!HideOnClose)
+                infoViewer1.ClearData();
             base.OnFormClosing(e);
         }
 
