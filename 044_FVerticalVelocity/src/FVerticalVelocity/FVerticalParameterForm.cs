@@ -241,11 +241,9 @@ namespace FVerticalVelocity
                         if (vd.info.OriADPData != null)
                         {
                             string bottomNum = vd.info.OriADPData.Bottom.Num;
-                            // int.Parse throws on a null or non-numeric Bottom.Num. There is no
-                            // try/catch here, unlike the coordinate cases, so the exception leaves
-                            // the handler and the rows after it are not refreshed.
-                            int validCell = int.Parse(bottomNum);
-                            this.infoList[i].Value = (validCell > 32765 || validCell < -32765) ? "" : bottomNum;
+                            // A null or non-numeric Bottom.Num is shown blank.
+                            int validCell;
+                            this.infoList[i].Value = (!int.TryParse(bottomNum, out validCell) || validCell > 32765 || validCell < -32765) ? "" : bottomNum;
                         }
                         break;
                     case "$ValidPing":
@@ -599,9 +597,10 @@ namespace FVerticalVelocity
         /// <param name="e"></param>
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            // Clearing the viewer's data before the base close runs means a reopened window starts
-            // empty. HideOnClose keeps the form itself alive.
-            infoViewer1.ClearData();
+            // The viewer's data is cleared only when the panel really closes; with HideOnClose
+            // the form stays alive and a reshown panel keeps its rows.
+            if (!HideOnClose)
+                infoViewer1.ClearData();
             base.OnFormClosing(e);
         }
 
