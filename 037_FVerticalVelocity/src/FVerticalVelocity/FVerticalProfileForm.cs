@@ -395,17 +395,20 @@ namespace FVerticalVelocity
         /// <param name="line"></param>
         public void ResetFormToInitState(FSurveyLine line)
         {
-            // Unlike CurrentLineChange, only the info-change event is moved to the new line; the
-            // vertical-data event is neither removed nor added here.
+            // As in CurrentLineChange, both the info-change and the vertical-data events are moved
+            // to the new line.
             if (line != null)
             {
                 if (surveyLine!=null)
                 {
                     surveyLine.OnCurIflowInfoChange -= SurveyLine_OnCurIflowInfoChange;
+                    surveyLine.OnVerticalDataChange -= SurveyLine_OnCurVerticalInfoChange;
                     oldline = surveyLine.Clone();
                 }
                 surveyLine = line;
                 surveyLine.OnCurIflowInfoChange += SurveyLine_OnCurIflowInfoChange;
+                surveyLine.OnVerticalDataChange -= SurveyLine_OnCurVerticalInfoChange;
+                surveyLine.OnVerticalDataChange += SurveyLine_OnCurVerticalInfoChange;
             }
             if (depthList !=null)
             {
