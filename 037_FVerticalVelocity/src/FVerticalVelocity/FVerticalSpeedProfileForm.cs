@@ -166,7 +166,7 @@ namespace FVerticalVelocity
                     continue;
                 }
 
-                if (i >= depthList.Count)
+                if (i + surveyLine.BackPara.Deltopcell >= depthList.Count)
                 {
                     continue;
                 }
@@ -178,9 +178,8 @@ namespace FVerticalVelocity
                 if (FMath.IsValid(cellVelocity))
                     cellVelocity = (float)iFlowUnit.ChangeVelocityUnit(cellVelocity, IFlowSys.IFowTask.CurUnit.Velocityunit);
 
-                // The depth index is shifted by Deltopcell while the guard above only checks i
-                // against depthList.Count. A positive Deltopcell near the end of the list can
-                // therefore index past the end and throw.
+                // The depth index is shifted by Deltopcell, and the guard above checks the shifted
+                // index against depthList.Count.
                 if (FMath.IsValid(cellVelocity) && FMath.IsValid(depthList[i + surveyLine.BackPara.Deltopcell]))
                 {
                     currentVel.Add(new PointF(cellVelocity, depthList[(i+ surveyLine.BackPara.Deltopcell)]));
@@ -225,9 +224,8 @@ namespace FVerticalVelocity
                 List<float> temp = surveyLine.iFlowRecordList.Where(t => FMath.IsValid(t.CurSingleData.Hmean)).Select(t => t.CurSingleData.Hmean).ToList();
                 if (temp.Count>0)
                 {
-                    // The Max is taken over all records, so invalid Hmean values are included. The
-                    // filtered list above only decides whether MaxY is set at all.
-                    float maxDepth = surveyLine.iFlowRecordList.Select(t => t.CurSingleData.Hmean).Max();
+                    // The Max is taken over the filtered list, so invalid Hmean values are excluded.
+                    float maxDepth = temp.Max();
                     if (FMath.IsValid(maxDepth))
                         maxDepth = (float)iFlowUnit.ChangeLengthUnit(maxDepth, IFlowSys.IFowTask.CurUnit.Lengthunit);
                     plotViewer1.MaxY = maxDepth;
@@ -280,10 +278,12 @@ namespace FVerticalVelocity
                 if (surveyLine != null)
                 {
                     surveyLine.OnCurIflowInfoChange -= new Action<object, iFlowInfo>(SurveyLine_OnCurIflowInfoChange);
+                    surveyLine.OnVerticalDataChange -= SurveyLine_OnCurVerticalInfoChange;
                     oldline = this.surveyLine.Clone();
                 }
                 surveyLine = line;
                 surveyLine.OnCurIflowInfoChange += new Action<object, iFlowInfo>(SurveyLine_OnCurIflowInfoChange);
+                surveyLine.OnVerticalDataChange += SurveyLine_OnCurVerticalInfoChange;
             }
 
             currentVel.Clear();
