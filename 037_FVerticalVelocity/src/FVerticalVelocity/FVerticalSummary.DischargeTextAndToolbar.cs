@@ -64,6 +64,7 @@ namespace FVerticalVelocity
             if (length < 2)
             {
               valueText += ".";
+              length = 0;
               while (length < 2)
               {
                 valueText += "0";
