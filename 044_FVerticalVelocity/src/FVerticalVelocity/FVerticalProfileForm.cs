@@ -155,15 +155,14 @@ namespace FVerticalVelocity
             {
                 return;
             }
-            if (depthList == null)
-                depthList = new List<float>();
-            depthList.Clear();
+            List<float> newDepthList = new List<float>();
             foreach (float t in info.DepthList)
             {
                 // Depths are converted into the current length unit, so the Y axis, the bottom
                 // filter comparison and the tooltip all use that unit.
-                depthList.Add((float) (iFlowUnit.ChangeLengthUnit(t, IFlowSys.IFowTask.CurUnit.Lengthunit)));
+                newDepthList.Add((float) (iFlowUnit.ChangeLengthUnit(t, IFlowSys.IFowTask.CurUnit.Lengthunit)));
             }
+            depthList = newDepthList;
 
             #endregion
 
@@ -364,7 +363,7 @@ namespace FVerticalVelocity
                 // or below leaves the filter inactive for this ensemble.
                 if (IsBtmFilter)
                 {
-                    hbeam = ((ResultData) info.CurSingleData).Hbeam; //激光水深
+                    hbeam = (float) iFlowUnit.ChangeLengthUnit(((ResultData) info.CurSingleData).Hbeam, IFlowSys.IFowTask.CurUnit.Lengthunit); //激光水深
                     if (hbeam > 0 && depthList[index] > hbeam)
                     {
                         break;
@@ -549,6 +548,7 @@ namespace FVerticalVelocity
         /// </summary>
         private void MouseMoveTooltipMsg(PointF position)
         {
+            List<float> depthList = this.depthList;
             if (plotViewer1.ToolMsgList != null)
             {
                 plotViewer1.ToolMsgList.Clear();
