@@ -164,19 +164,13 @@ namespace FVerticalVelocity
             {
                 return;
             }
-            if (depthList == null)
-            {
-                depthList = new List<float>();
-            }
-            else
-            {
-                depthList.Clear();
-            }
+            List<float> newDepthList = new List<float>();
             foreach (var depth in info.DepthList)
             {
-                depthList.Add((float)iFlowUnit.ChangeLengthUnit(depth,
+                newDepthList.Add((float)iFlowUnit.ChangeLengthUnit(depth,
                 IFlowSys.IFowTask.CurUnit.Lengthunit));
             }
+            depthList = newDepthList;
 
             switch (curDataType)
             {
@@ -271,7 +265,7 @@ namespace FVerticalVelocity
                 //底峰过滤
                 if (IsBtmFilter)
                 {
-                    float maxlenth = info.CurSingleData.Hbeam;
+                    float maxlenth = (float)iFlowUnit.ChangeLengthUnit(info.CurSingleData.Hbeam, IFlowSys.IFowTask.CurUnit.Lengthunit);
                     if (maxlenth > 0 && depthList[i] > maxlenth)
                     {
                         break;
@@ -491,6 +485,7 @@ namespace FVerticalVelocity
         /// <param name="position"></param>
         private void MouseMoveTooltipMsg(PointF position)
         {
+            List<float> depthList = this.depthList;
             int index;
             if (plotViewer1.ToolMsgList != null)
             {
