@@ -155,9 +155,9 @@ namespace IFlow
                 this.tsmiVertical.Text = PromptInfo.text_StopVertical;
                 List<string> deviceInfoList = this.GetDeviceInfoList();
                 IFlowSys.IFowTask.UpDateDevicesInfo(IFlowSys.CurProjectPath, deviceInfoList);
-                // The "300E","0" command is sent only with no open survey manager and no
-                // subscribers on SendCMD. If SendCMD is null, GetInvocationList throws.
-                if (this.surveyManager == null && IFlowSys.SendCMD.GetInvocationList().Length == 0)
+                // The "300E","0" command is sent only with no open survey manager and at least
+                // one subscriber on SendCMD.
+                if (this.surveyManager == null && IFlowSys.SendCMD != null)
                 {
                     IFlowSys.SendCMD(new string[]
                     {
@@ -177,11 +177,19 @@ namespace IFlow
                 // when the resend limit is hit.
                 while (this.StartFlag)
                 {
-                    // After three resends without reaching WorkSetup, the method returns early.
-                    // The toolbar is then left in the "stop vertical" state, and NoSending and the
-                    // connect and project buttons below are never set.
+                    // After three resends without reaching WorkSetup, the start is abandoned and
+                    // the status and toolbar go back to the "start vertical" state.
                     if (sendTimes >= maxTimes)
                     {
+                        this.StartFlag = false;
+                        this.timer2.Enabled = false;
+                        IFlowSys.IFowTask.SetStatus(SurveyStatusType.Finish);
+                        this.tsbRecord.Enabled = true;
+                        this.tsmiRecord.Enabled = true;
+                        this.tsbVertical.Image = Resources.建立断面;
+                        this.tsbVertical.Text = PromptInfo.text_StartVertical;
+                        this.tsmiVertical.Image = Resources.建立断面;
+                        this.tsmiVertical.Text = PromptInfo.text_StartVertical;
                         return;
                     }
                     if (this.iflowDevice.DataAnalyzer.DeviceState == DeviceState.WorkSetup)
