@@ -44,10 +44,10 @@ namespace IFlow
             }
             surveyLine.CurParaSet = (ParaSet)IFlowSys.IFowTask.ParaSet.Clone();
             surveyLine.BackPara = (ParaSet)IFlowSys.IFowTask.ParaSet.Clone();
-            // Index 0 is stored as the start level and index 1 as the end level; the edge vertical
-            // below picks its level by Leftstart.
-            surveyLine.StartWaterLevel = IFlowSys.curWaterLevel[0];
-            surveyLine.EndWaterLevel = IFlowSys.curWaterLevel[1];
+            // Index 0 holds the left-bank level and index 1 the right-bank level; the start level
+            // is the start bank's, as is the edge vertical's level below picked by Leftstart.
+            surveyLine.StartWaterLevel = IFlowSys.curWaterLevel[IFlowSys.IFowTask.ParaSet.Leftstart == 1 ? 0 : 1];
+            surveyLine.EndWaterLevel = IFlowSys.curWaterLevel[IFlowSys.IFowTask.ParaSet.Leftstart == 1 ? 1 : 0];
             tsbRecord.Enabled = true;
             tsmiRecord.Enabled = true;
             tsbStopSend.Enabled = false;
