@@ -89,9 +89,11 @@ namespace FVerticalVelocity
                 }
 
                 // A line with no vertical data stops the method here. It leaves the loop without
-                // becoming the current line and without the tree being restyled.
+                // becoming the current line and without the tree being restyled; the change
+                // handler is attached again.
                 if (surveyLine.VerticalDataList.Count <= 0)
                 {
+                    this.surveyLineManager.OnCurLineChange += new Action<FSurveyLine>(this.SurveyLineManager_OnCurLineChange);
                     return;
                 }
 
