@@ -571,9 +571,16 @@ namespace FVerticalVelocity
 
             if (bitmap != null)
             {
-                panFlow.BackgroundImageLayout = ImageLayout.Stretch;
+                Action applyImage = () =>
+                {
+                    panFlow.BackgroundImageLayout = ImageLayout.Stretch;
 
-                panFlow.BackgroundImage = bitmap;
+                    panFlow.BackgroundImage = bitmap;
+                };
+                if (this.InvokeRequired)
+                    this.Invoke(applyImage);
+                else
+                    applyImage();
             }
         }
 
@@ -592,10 +599,14 @@ namespace FVerticalVelocity
 
             float dep = data.Velocity;
 
+            // An invalid velocity is left unconverted and kept out of Math.Max, so it does not
+            // change the axis maximum.
             if (FMath.IsValid(dep))
+            {
                 dep = (float)iFlowUnit.ChangeVelocityUnit(dep, IFlowSys.IFowTask.CurUnit.Velocityunit);
 
-            pvVel.MaxY = Math.Max(pvVel.MaxY, dep);
+                pvVel.MaxY = Math.Max(pvVel.MaxY, dep);
+            }
 
             velMsg.Add(new PointF(pingNum + 0.5f, dep));
 
