@@ -328,6 +328,7 @@ namespace IFlow
                         // last vertical. For example, with Count 5, a tick at 5 gives 6, which
                         // drops back to 5 and stops playback.
                         surveyLine.CurVerNum--;
+                        IFlowSys.IFowTask.SurveyStatusSet(SurveyStatusType.Pause);
                         // The flag is flipped back so that the next Play click takes the start
                         // branch again, matching the play icon restored here.
                         playing = !playing;
