@@ -69,7 +69,7 @@ namespace IFlow
             // released when their parent's Dispose disposes its child controls.
             if (ctr.Controls.Count > 0)
             {
-                foreach (Control child in ctr.Controls)
+                foreach (Control child in new System.Collections.ArrayList(ctr.Controls))
                 {
                     if (child.Controls.Count > 0)
                     {
