@@ -135,7 +135,7 @@ namespace FVerticalVelocity
 
                     if (surveyLineManager.Lines[i].FileName == lineName)
                     {
-                        surveyLineManager.Lines.ToList().RemoveAt(i);
+                        surveyLineManager.DeleteLine1(lineName);
                     }
                     i++;
                 }
