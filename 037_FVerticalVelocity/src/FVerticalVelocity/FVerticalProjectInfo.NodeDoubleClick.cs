@@ -109,8 +109,8 @@ namespace FVerticalVelocity
                 // CurSurveyLine is assigned, so it fires once for the finished line and not during
                 // loading.
                 surveyLineManager.OnCurLineChange -= SurveyLineManager_OnCurLineChange;
-                if (surveyLineManager.CurrentLine.LineName == null)
-                    surveyLineManager.CurrentLine.LineName = surveyLineManager.CurrentLine.FileName;
+                if (line.LineName == null)
+                    line.LineName = line.FileName;
                 dataPath = "";
                 if (Directory.Exists(IFlowSys.CurProjectPath))
                 {
