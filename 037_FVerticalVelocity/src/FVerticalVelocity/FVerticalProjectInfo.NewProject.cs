@@ -21,7 +21,7 @@ namespace FVerticalVelocity
       // below still runs.
       if (string.Equals(e.Node.Tag.ToString(), "0") && this.surveyLineManager != null)
         this.contextMenuStrip1.Show(Cursor.Position.X, Cursor.Position.Y);
-      if (!string.Equals(e.Node.Tag.ToString(), "2"))
+      if (!string.Equals(e.Node.Tag.ToString(), "2") || this.surveyLineManager == null)
         return;
       // While connecting or operating, only measurements under the current line get a menu, and
       // every data action stays disabled.
