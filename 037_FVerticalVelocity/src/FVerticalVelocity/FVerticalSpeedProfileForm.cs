@@ -124,6 +124,8 @@ namespace FVerticalVelocity
         private void DisplayData(iFlowInfo info)
         {
             List<PointF> pointLine = new List<PointF>();
+            lock (locker)
+            {
             currentVel.Clear();
             averageVel.Clear();
             depthList.Clear();
@@ -199,6 +201,7 @@ namespace FVerticalVelocity
                     plotViewer1.MaxX = Math.Max(plotViewer1.MaxX, mean);
                 }
             }
+            }
 
             // The surface line spans the full X range at the first depth in the list. It relies on
             // DepthList being non-empty, which the check above guarantees.
@@ -207,8 +210,8 @@ namespace FVerticalVelocity
             pointLine.Add(data1);
             pointLine.Add(data2);
 
-            // Chart data is only queued on the UI thread once a handle exists. Before that,
-            // dataList stays empty apart from what the call below passes.
+            // Chart data is queued on the UI thread once a handle exists, and directly before
+            // that.
             if (this.IsHandleCreated)
             {
                 this.Invoke(new EventHandler((s, e) =>
@@ -217,6 +220,12 @@ namespace FVerticalVelocity
                     SetLineData(currentVel.ToArray(), Color.Green, DashStyle.Solid, Properties.Resources.strCurrentWaterVel, 1.6f);
                     SetLineData(averageVel.ToArray(), Color.Blue, DashStyle.Solid, Properties.Resources.strMeanWaterVel, 1.6f);
                 }));
+            }
+            else
+            {
+                SetLineData(pointLine.ToArray(), Color.BlueViolet, DashStyle.Solid, Properties.Resources.strSurfaceDepth, 1.5f);
+                SetLineData(currentVel.ToArray(), Color.Green, DashStyle.Solid, Properties.Resources.strCurrentWaterVel, 1.6f);
+                SetLineData(averageVel.ToArray(), Color.Blue, DashStyle.Solid, Properties.Resources.strMeanWaterVel, 1.6f);
             }
 
             if (surveyLine.iFlowRecordList.Count > 0)
