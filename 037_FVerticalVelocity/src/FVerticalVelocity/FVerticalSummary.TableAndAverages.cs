@@ -134,12 +134,12 @@ namespace FVerticalVelocity
                         lineName,
                         CorrectStringDatas(DepthProcess(startdis.ToString("0.0000"))),
                         CorrectStringDatas(DepthProcess(thisdepth.ToString("0.0000"))),
-                        CorrectStringDatas(DepthProcess(vd.Wide.ToString("0.0000"))),
+                        CorrectStringDatas(DepthProcess(iFlowUnit.ChangeLengthUnit(vd.Wide, IFlowSys.IFowTask.CurUnit.Lengthunit).ToString("0.0000"))),
                         CorrectStringDatas(DischargeProcess(thisArea.ToString("0.0000"))),
                         CorrectStringDatas(FlowSpeedProcess(thisSpeed.ToString("0.0000"))),
                         CorrectStringDatas(FlowSpeedProcess(thisAverageSpeed.ToString("0.0000"))),
                         CorrectStringDatas(vd.Direction.ToString(numFormat)),
-                        CorrectStringDatas(DepthProcess(vd.Dadcp.ToString("0.0000"))),
+                        CorrectStringDatas(DepthProcess(iFlowUnit.ChangeLengthUnit(vd.Dadcp, IFlowSys.IFowTask.CurUnit.Lengthunit).ToString("0.0000"))),
                         CorrectStringDatas(DischargeProcess(flowdata.ToString("0.0000"))),
                         StartTime,
                         vd.PingNum
@@ -156,10 +156,10 @@ namespace FVerticalVelocity
                         speeddir.Add(vd.Direction);
                         depth.Add(thisdepth);
                         linelength.Add(startdis);
-                        // Width, direction, draft and ping count are stored without unit
-                        // conversion, unlike the distance, depth, area, speed and flow values
-                        // above.
-                        interval.Add(vd.Wide);
+                        // Width is converted like the distance, depth, area, speed and flow
+                        // values above; direction, draft and ping count are stored without unit
+                        // conversion.
+                        interval.Add(iFlowUnit.ChangeLengthUnit(vd.Wide, IFlowSys.IFowTask.CurUnit.Lengthunit));
                         ADCPDepth.Add(vd.Dadcp);
                         times.Add(vd.PingNum);
                     }
@@ -248,9 +248,8 @@ namespace FVerticalVelocity
                 // division by zero.
                 averageSpeed = totalCalQ / totalArea;
             }
-            // Direction is the plain arithmetic mean of valid headings, with no wrap-around
-            // handling. For example, 350° and 10° average to 180°.
-            double angle_average = GetAverage(speeddir, true);
+            // Direction is the circular mean of valid headings, so 350° and 10° average to 0°.
+            double angle_average = GetAverageDirection(speeddir);
 
             double averagedepth;
             if (totaldistance == 0)
@@ -320,6 +319,40 @@ namespace FVerticalVelocity
             {
                 return 0;
             }
+        }
+
+        /// <summary>
+        /// Circular mean of the valid headings in degrees, from 0 up to 360. An empty list returns 0,
+        /// a list with no valid heading NaN, as GetAverage does.
+        /// </summary>
+        private double GetAverageDirection(List<double> arr)
+        {
+            if (arr.Count == 0)
+            {
+                return 0;
+            }
+
+            double sumSin = 0;
+            double sumCos = 0;
+            int count = 0;
+            foreach (double d in arr)
+            {
+                if (FMath.IsValid((float)d))
+                {
+                    double r = d * Math.PI / 180.0;
+                    sumSin += Math.Sin(r);
+                    sumCos += Math.Cos(r);
+                    count++;
+                }
+            }
+
+            if (count == 0)
+            {
+                return double.NaN;
+            }
+
+            double deg = Math.Atan2(sumSin, sumCos) * 180.0 / Math.PI;
+            return deg < 0 ? deg + 360 : deg;
         }
 
         /// <summary>
