@@ -36,7 +36,7 @@ namespace IFlow
                     if ((FCollector.DataStruct.IFlowSys.Frequency == "600kHz"
                          || FCollector.DataStruct.IFlowSys.Frequency == "FREQUENCY_B")
                         &&
-                        Convert.ToDouble(FCollector.DataStruct.IFlowSys.DSPSoftVersion) >= 5.2
+                        Convert.ToDouble(FCollector.DataStruct.IFlowSys.DSPSoftVersion, System.Globalization.CultureInfo.InvariantCulture) >= 5.2
                         &&
                         (iflowDevice.DataAnalyzer.State == FDeviceDriver.DeviceState.Connected
                          || iflowDevice.DataAnalyzer.State == FDeviceDriver.DeviceState.Collecting))
@@ -46,7 +46,7 @@ namespace IFlow
                         // connect, so the flags are set before either project path starts.
                         if (FCollector.DataStruct.IFlowSys.Frequency == "FREQUENCY_B"
                             &&
-                            Convert.ToDouble(FCollector.DataStruct.IFlowSys.DSPSoftVersion) >= 5.31)
+                            Convert.ToDouble(FCollector.DataStruct.IFlowSys.DSPSoftVersion, System.Globalization.CultureInfo.InvariantCulture) >= 5.31)
                         {
                             FCollector.DataStruct.IFlowSys.IFowTask.extra.Newcrc = 1;
                             if (FCollector.DataStruct.iFlowWareSetting.DeveloperMode)
@@ -165,7 +165,7 @@ namespace IFlow
 
                 if (FCollector.DataStruct.IFlowSys.Frequency == "FREQUENCY_B"
                     &&
-                    Convert.ToDouble(FCollector.DataStruct.IFlowSys.DSPSoftVersion) >= 5.31)
+                    Convert.ToDouble(FCollector.DataStruct.IFlowSys.DSPSoftVersion, System.Globalization.CultureInfo.InvariantCulture) >= 5.31)
                 {
                     FCollector.DataStruct.IFlowSys.IFowTask.extra.Newcrc = 1;
                     if (FCollector.DataStruct.iFlowWareSetting.DeveloperMode)
@@ -192,7 +192,7 @@ namespace IFlow
                 if ((FCollector.DataStruct.IFlowSys.Frequency == "600kHz"
                      || FCollector.DataStruct.IFlowSys.Frequency == "FREQUENCY_B")
                     &&
-                    Convert.ToDouble(FCollector.DataStruct.IFlowSys.DSPSoftVersion) >= 5.2)
+                    Convert.ToDouble(FCollector.DataStruct.IFlowSys.DSPSoftVersion, System.Globalization.CultureInfo.InvariantCulture) >= 5.2)
                 {
                     projectInfo.tsbQuickProject.PerformClick();
                     if (FCollector.DataStruct.IFlowSys.QuickProjectFlag == 1)
