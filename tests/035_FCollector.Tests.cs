@@ -491,5 +491,36 @@ namespace Tests
             Assert.Equal(2, cells.Length);
             Assert.All(cells, c => Assert.Equal(new[] { 2f, 2f, 2f, 2f }, new[] { c.Cell1, c.Cell2, c.Cell3, c.Cell4 }));
         }
+
+        // Two passes of the same flow over areas 4 and 5 and width 2: the flow/area ratios are 2.5
+        // and 2, the area/width ratios 2 and 2.5, so each spreads by 0.25; the fourth reference
+        // has no result (-32768) and stays 0.
+        [Fact]
+        public void FlowSummarySpreadsTheRatiosOfEachPass()
+        {
+            CalSummary summary = new CalSummary();
+            summary.DataClear();
+            try
+            {
+                foreach (float area in new[] { 4f, 5f })
+                {
+                    MEAResultList.TotalFlowList.Add(new[] { 10f, 10f, 10f, -32768f });
+                    MEAResultList.TotalAreaList.Add(new[] { area, area, area, -32768f });
+                    MEAResultList.RiverWideList.Add(new[] { 2f, 2f, 2f, -32768f });
+                    MEAResultList.QPerAList.Add(new[] { 10 / area, 10 / area, 10 / area, -32768.0 });
+                    MEAResultList.SperWList.Add(new[] { area / 2, area / 2, area / 2, -32768.0 });
+                }
+                summary.GetMeaSummary();
+                Assert.Equal(0.25f, FlowSum.StdQperArea[0], 4);
+                Assert.Equal(0.25f / (10f / 4.5f), FlowSum.QperAreaError[0], 4);
+                Assert.Equal(0.25f, FlowSum.StdSperW[0], 4);
+                Assert.Equal(0.25f / 2.25f, FlowSum.SperWError[0], 4);
+                Assert.Equal(0f, FlowSum.StdQperArea[3]);
+            }
+            finally
+            {
+                summary.DataClear();
+            }
+        }
     }
 }
