@@ -522,5 +522,28 @@ namespace Tests
                 summary.DataClear();
             }
         }
+
+        [Fact]
+        public void CommandSettingsSavedLoadBackTheirTimeAndBaudRateKeys()
+        {
+            string file = TempFile("cmd.ini");
+            try
+            {
+                iFlowSendCMD saved = new iFlowSendCMD();
+                saved.TB = "3";
+                saved.TC = "1";
+                saved.KP = "9600";
+                Assert.True(saved.SaveParam(file));
+                iFlowSendCMD loaded = new iFlowSendCMD();
+                Assert.True(loaded.LoadParam(file));
+                Assert.Equal("3", loaded.TB);
+                Assert.Equal("1", loaded.TC);
+                Assert.Equal("9600", loaded.KP);
+            }
+            finally
+            {
+                Directory.Delete(Path.GetDirectoryName(file), true);
+            }
+        }
     }
 }
