@@ -545,5 +545,33 @@ namespace Tests
                 Directory.Delete(Path.GetDirectoryName(file), true);
             }
         }
+
+        [Fact]
+        public void ProjectSiteDetailsSavedToANonV2FileLoadBack()
+        {
+            if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
+            string file = TempFile("p.ini");
+            iFlowSendCMD sendCmd = IFlowSys.SendCMD;
+            string dsp = IFlowSys.DSPSoftVersion, serial = IFlowSys.SerialNum, name = IFlowSys.ProjectSoftwareVersion;
+            try
+            {
+                IFlowSys.SendCMD = new iFlowSendCMD();
+                File.WriteAllText(file, "[FormatName]\r\nPgmVersion=V3\r\n");
+                iFlowTask task = new iFlowTask();
+                task.measureSiteInfo.SiteName = "Bridge 3";
+                task.measureEnvironment.Weather = "12";
+                Assert.True(task.SaveParam(file));
+                iFlowTask loaded = new iFlowTask();
+                Assert.True(loaded.LoadParam(file));
+                Assert.Equal("Bridge 3", loaded.measureSiteInfo.SiteName);
+                Assert.Equal("12", loaded.measureEnvironment.Weather);
+            }
+            finally
+            {
+                IFlowSys.SendCMD = sendCmd;
+                IFlowSys.DSPSoftVersion = dsp; IFlowSys.SerialNum = serial; IFlowSys.ProjectSoftwareVersion = name;
+                Directory.Delete(Path.GetDirectoryName(file), true);
+            }
+        }
     }
 }
