@@ -573,5 +573,30 @@ namespace Tests
                 Directory.Delete(Path.GetDirectoryName(file), true);
             }
         }
+
+        // A recording cut off just after the next ensemble's 0x7F7F marker reads as the same line
+        // without that tail.
+        [Fact]
+        public void AdpFileCutAfterAMarkerLoadsTheEnsemblesBeforeIt()
+        {
+            if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
+            IFlowSys.IFowTask.extra.Newcrc = 0;
+            ParaSet para = IFlowSys.IFowTask.ParaSet;
+            string whole = TempFile("whole.adp");
+            string cut = Path.Combine(Path.GetDirectoryName(whole), "cut.adp");
+            try
+            {
+                File.WriteAllBytes(whole, Ensemble(true));
+                File.WriteAllBytes(cut, Ensemble(true).Concat(new byte[] { 0x7F, 0x7F }).ToArray());
+                MEATransect transect = new MEATransect { MEAConfigPara = new ParaSet(true) };
+                int expected = new FSurveyFile().ReadADPFile(whole, transect).iFlowRecordList.Count;
+                Assert.Equal(expected, new FSurveyFile().ReadADPFile(cut, transect).iFlowRecordList.Count);
+            }
+            finally
+            {
+                IFlowSys.IFowTask.ParaSet = para;
+                Directory.Delete(Path.GetDirectoryName(whole), true);
+            }
+        }
     }
 }
