@@ -180,6 +180,32 @@ namespace Tests
         }
 
         [Fact]
+        public void YModem_TwoBlocksInOneRead_AreHandedOnInTurn()
+        {
+            ProtocolIFlow protocol = new ProtocolIFlow();
+            List<string> blocks = new List<string>();
+            protocol.OnGetYModemData += (data, kind, number) => blocks.Add(number + ":" + (char)data[0]);
+            List<byte> read = new List<byte>();
+            foreach (byte number in new byte[] { 1, 2 })
+            {
+                byte[] block = new byte[133];
+                block[0] = 0x01;
+                block[1] = number;
+                block[2] = (byte)~number;
+                for (int i = 3; i < 131; i++) block[i] = (byte)('A' + number - 1);
+                BitConverter.GetBytes(FCollector.Functions.FMath.crcExamineReversal(block, 3, 131)).CopyTo(block, 131);
+                read.AddRange(block);
+            }
+
+            protocol.State = DeviceState.YM_DataGaining;
+            protocol.SearchOne(read);
+            protocol.State = DeviceState.YM_DataGaining;
+            protocol.SearchOne(read);
+
+            Assert.Equal(new[] { "1:A", "2:B" }, blocks.ToArray());
+        }
+
+        [Fact]
         public void TcpServer_HandsOnWhatTheDeviceSends()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
