@@ -179,6 +179,33 @@ namespace Tests
             Assert.Equal(good, frames[0]);
         }
 
+        private static byte[] DiskTrailer(ushort checksum)
+        {
+            List<byte> trailer = new List<byte>(Encoding.ASCII.GetBytes("EV0000"));
+            trailer.AddRange(BitConverter.GetBytes(checksum));
+            trailer.AddRange(Encoding.ASCII.GetBytes("\r\n"));
+            return trailer.ToArray();
+        }
+
+        [Fact]
+        public void DiskFile_HeaderBodyAndTrailerInOneRead_IsVerified()
+        {
+            ProtocolIFlow protocol = new ProtocolIFlow();
+            protocol.SendingStrs = (strs, kind) => { };
+            List<string> verified = new List<string>();
+            protocol.SendDataVerificationResult += (name, ok) => verified.Add(name + ":" + ok);
+            protocol.State = DeviceState.Disk_DataSending;
+            byte[] body = Encoding.ASCII.GetBytes("a?b1c2");
+            List<byte> read = new List<byte>(Encoding.ASCII.GetBytes("MTFILE01.dat6\r\n"));
+            read.AddRange(body);
+            read.AddRange(DiskTrailer(FCollector.Functions.FMath.rdiExamine(new List<byte>(body), 0, body.Length)));
+
+            protocol.SearchOne(read);
+
+            Assert.Equal(new[] { "TFILE01.dat:True" }, verified.ToArray());
+            Assert.Equal(DeviceState.Disk_DataSendCompeted, protocol.State);
+        }
+
         [Fact]
         public void YModem_TwoBlocksInOneRead_AreHandedOnInTurn()
         {
