@@ -226,6 +226,48 @@ namespace Tests
             }
         }
 
+        // The patch file is written from the list passed in, not from the updater's own list.
+        [Fact]
+        public void PatchFile_HoldsThePassedPatches()
+        {
+            string dir = NewDir();
+            try
+            {
+                UpdateInfoSys.Instance.PatchInfos.Clear();
+                var info = new PatchInfo(true) { FileType = UpgradeFileType.UpgradeFile, FileName = "p1.zip", Version = "2.1.0", SN = "230301120000", FilePath = UpdateInfoSys.Instance.UpgradeRootUrl + "packs/p1.zip" };
+                string file = Path.Combine(dir, UpdateCommFile.PATCH_FILE_NAME);
+                GenFileProcess.CreatePatchInfoFile(file, new List<PatchInfo> { info });
+                var list = new PatchList { FilePath = file };
+                Assert.Single(list.FindPatchNodeInfo(list.patchs.nodePath).parentNodes);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // A folder whose name only begins with the source folder's name is not inside it.
+        [Fact]
+        public void CopyDirectory_ToSiblingWithLongerName()
+        {
+            string dir = NewDir();
+            string src = Path.Combine(dir, "data");
+            Directory.CreateDirectory(src);
+            File.WriteAllText(Path.Combine(src, "a.txt"), "a");
+            try
+            {
+                Assert.True(GenFileProcess.CopyDirectory(src, Path.Combine(dir, "data2")));
+                // The copy's path is joined with a backslash, as the updater builds it.
+                Assert.True(File.Exists(Path.Combine(dir, "data2") + "\\a.txt"));
+                Assert.False(GenFileProcess.CopyDirectory(src, Path.Combine(src, "sub")));
+                Assert.False(Directory.Exists(Path.Combine(src, "sub")));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
         [Fact]
         public void InstallerList_FetchReportsItsOutcome()
         {
