@@ -1,4 +1,7 @@
+using System;
+using System.Reflection;
 using DeviceConnect;
+using DeviceDriver.SounderDriver;
 using Xunit;
 
 namespace Tests
@@ -26,6 +29,18 @@ namespace Tests
             BluetoothItem item;
             Assert.False(BluetoothItem.TryParse(line, version, out item));
             Assert.Null(item);
+        }
+
+        // The editor of the user-defined sounder shows the stored set's own name and returns it on OK.
+        [Fact]
+        public void SounderMoreForm_OkKeepsTheStoredName()
+        {
+            using (var form = new SounderMoreForm(new UserDefinedParams { Name = "Echo A" }))
+            {
+                form.Show();
+                typeof(SounderMoreForm).GetMethod("btn_OK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.Equal("Echo A", form.UserParams.Name);
+            }
         }
     }
 }
