@@ -82,6 +82,27 @@ namespace Tests
             }
         }
 
+        // A reference switch (Ctrl+G) while the current line has no records yet sets the reference and leaves the
+        // line as it is (the switch runs on a worker thread, where a throw would end the program).
+        [Fact]
+        public void Collect_VelocityReferenceSwitchOnALineWithNoRecords()
+        {
+            string dir = TempDir();
+            var manager = new FSurveyLineManager { fileDirectory = dir };
+            using (MainForm form = NewMainForm())
+            {
+                Assert.True(manager.CreateFile("L1"));
+                FSurveyLine line = manager.CurrentLine;
+                form.GetType().GetField("surveyManager", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, manager);
+
+                Call(form, "ChangeReference", 1, new[] { line });
+                Assert.Equal(1, line.BackPara.Reference);
+                Assert.Equal(1, IFlowSys.IFowTask.ParaSet.Reference);
+                Assert.Empty(line.iFlowRecordList);
+                manager.Dispose();
+            }
+        }
+
         // A PD0 ensemble with no data types: 0x7F7F, the checksum offset, then the 16-bit sum of the bytes before it.
         private static byte[] Ensemble()
         {
