@@ -103,6 +103,50 @@ namespace Tests
             }
         }
 
+        // After surveying ends, the trailing pings of the line are still written; the last one (the line holds
+        // CurPing + 1 of them) ends the trailing writes, also when the profiler record carries no GNSS sentences.
+        [Fact]
+        public void Collect_TrailingWriteWithoutGnssSentencesEndsAtTheLastPing()
+        {
+            string dir = TempDir();
+            int savedPdType = IFlowSys.PDType, savedCurPing = IFlowSys.CurPing;
+            Action<string, Exception> errors = null;
+            using (MainForm form = NewMainForm())
+            {
+                IFlowSys.IFowTask.GNSSEnable = true;
+                IFlowSys.PDType = 0; // SonTek
+                IFlowSys.CurPing = 1;
+                try
+                {
+                    var manager = new FSurveyLineManager { fileDirectory = dir };
+                    Assert.True(manager.CreateFile("L1"));
+                    FSurveyLine line = manager.CurrentLine;
+                    line.OriFlowRecordList.Add(Ping());
+                    line.OriFlowRecordList.Add(Ping());
+                    // the window's line, survey and GNSS files, as the manager's change events hand them on
+                    foreach (var field in new Dictionary<string, object> { { "surveyManager", manager }, { "surveyLine", line },
+                        { "surveyFile", manager.CurSurveyFile }, { "gnssFile", manager.CurGNSSFile }, { "writeKey", true }, { "pingIndex", 5 } })
+                        form.GetType().GetField(field.Key, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, field.Value);
+
+                    Exception caught = null;
+                    errors = (position, ex) => caught = ex;
+                    IFlowSys.SendCurRunnningErrInfo += errors;
+                    // a reading whose ping the line already holds (its number is below the ping index)
+                    Call(form, "Msg_ADCPGetNewData", new ADPInfo { VariableLeader = new ADPDS_Fix_VariableLeader() });
+                    Assert.Null(caught);
+                    Assert.False(Field<bool>(form, "writeKey"));
+                    manager.Dispose();
+                }
+                finally
+                {
+                    IFlowSys.SendCurRunnningErrInfo -= errors;
+                    IFlowSys.IFowTask.GNSSEnable = false;
+                    IFlowSys.PDType = savedPdType;
+                    IFlowSys.CurPing = savedCurPing;
+                }
+            }
+        }
+
         // A PD0 ensemble with no data types: 0x7F7F, the checksum offset, then the 16-bit sum of the bytes before it.
         private static byte[] Ensemble()
         {
