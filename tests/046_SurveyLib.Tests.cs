@@ -83,5 +83,28 @@ namespace Tests
             Assert.Equal(1, baseLine.LineCount);
             Assert.Equal(line.LinePoints, baseLine[0].LinePoints);
         }
+
+        [Fact]
+        public void BaseSurveyInfo_TargetAfterNewestSample_UsesNewestHeadingAndTilt()
+        {
+            BaseSurveyInfo info = new BaseSurveyInfo();
+            DateTime t0 = new DateTime(2026, 1, 1, 8, 0, 0);
+            HeadingInfo[] headings = new HeadingInfo[3];
+            RPHInfo[] tilts = new RPHInfo[3];
+            for (int i = 0; i < 3; i++)
+            {
+                headings[i] = new HeadingInfo { Time = t0.AddMilliseconds(400 * i), Heading = 10 * (i + 1), Quality = HeadingInfo.HeadingQuality.Valid };
+                tilts[i] = new RPHInfo { Time = t0.AddMilliseconds(400 * i), Pitch = i + 1, Roll = 2 * (i + 1), Quality = RPHInfo.RPHQuality.Pitch | RPHInfo.RPHQuality.Roll };
+            }
+            DateTime target = t0.AddMilliseconds(1100);
+
+            double head = 0;
+            Assert.True(info.GetTargetHeading(headings, target, ref head));
+            Assert.Equal(30.0, head * 180.0 / Math.PI, 6);
+            double pitch = 0, roll = 0, heave = 0;
+            Assert.True(info.GetTargetRPH(tilts, target, ref pitch, ref roll, ref heave));
+            Assert.Equal(3.0, pitch * 180.0 / Math.PI, 6);
+            Assert.Equal(6.0, roll * 180.0 / Math.PI, 6);
+        }
     }
 }
