@@ -106,5 +106,27 @@ namespace Tests
             Assert.Equal(3.0, pitch * 180.0 / Math.PI, 6);
             Assert.Equal(6.0, roll * 180.0 / Math.PI, 6);
         }
+
+        [Fact]
+        public void CoordOperation_ComputeNewBaseCoord_BothEndsInOneSegmentKeepsOnlyTheNewEnds()
+        {
+            PointXY[] line = { new PointXY(0, 0), new PointXY(10, 0), new PointXY(20, 0), new PointXY(30, 0) };
+            CoordOperation.ComputeNewBaseCoord(12, 18, ref line);
+            Assert.Equal(2, line.Length);
+            Assert.Equal(12.0, line[0].dNorth, 6);
+            Assert.Equal(18.0, line[1].dNorth, 6);
+        }
+
+        [Fact]
+        public void CoordOperation_ParallelLine_ThroughCollinearVertexStaysOnTheLine()
+        {
+            PointXY[] line = { new PointXY(0.1, 0.3), new PointXY(10.7, 31.1), new PointXY(21.3, 61.9) };
+            PointXY[] left = null;
+            CoordOperation.ComulateLeftParaLine(line, 3.3, ref left);
+            Assert.Equal(3, left.Length);
+            // The middle point lies 3.3 to the left of the middle vertex, like the two ends.
+            Assert.Equal(3.3, FunctionOfLine.msDistancePointToSegment(left[1], line[0], line[2]), 6);
+            Assert.Equal(3.3, CoordOperation.Distance(left[1], line[1]), 6);
+        }
     }
 }
