@@ -128,5 +128,20 @@ namespace Tests
             Assert.Equal(3.3, FunctionOfLine.msDistancePointToSegment(left[1], line[0], line[2]), 6);
             Assert.Equal(3.3, CoordOperation.Distance(left[1], line[1]), 6);
         }
+
+        [Fact]
+        public void MarkManager_Save_UnwritableFileRaisesNoSavedEvent()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "046nodir" + Guid.NewGuid().ToString("N"), "missing");
+            HiMaxSys.CurrentProjectPath = Path.Combine(dir, "p.hpsp");
+            MarkManager manager = new MarkManager();
+            MarkPoint mp = new MarkPoint();
+            mp.Position = new PointXY(30.5, 120.25);
+            manager.AddNewMark(mp);
+            bool saved = false;
+            manager.MarksSaved += (s, e) => saved = true;
+            manager.Save();
+            Assert.False(saved);
+        }
     }
 }
