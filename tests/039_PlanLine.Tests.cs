@@ -80,5 +80,25 @@ namespace Tests
             Assert.IsType<AreaBaseLine>(factory.CreateBaseLine(DrawLineOperation.DoAreaLine));
             Assert.Null(factory.CreateBaseLine(DrawLineOperation.DoNull));
         }
+
+        // A sector from 0 to 360 degrees is a full circle: its end stays 360, so every interval gets a line.
+        [Fact]
+        public void SectorLines_FromZeroTo360_CoverTheFullCircle()
+        {
+            SectorLine sector = new SectorLine();
+            sector.SectorStartAngle = 0;
+            sector.SectorEndAngle = 360;
+            sector.SectorInterval = 90;
+            sector.SectorInnerR = 10;
+            sector.SectorOutR = 20;
+            sector.Add(new PointXY(0, 0));
+            List<PointXY[]> lines = new List<PointXY[]>();
+
+            Assert.True(sector.ComulateLine(ref lines));
+
+            // 0, 90, 180, 270 and 360
+            Assert.Equal(5, lines.Count);
+            Assert.Equal(-20, lines[2][1].dNorth, 6);
+        }
     }
 }
