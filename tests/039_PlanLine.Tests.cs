@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Windows.Forms;
 using Collector;
 using PlanLine.FunctionClass;
 using Xunit;
@@ -99,6 +100,26 @@ namespace Tests
             // 0, 90, 180, 270 and 360
             Assert.Equal(5, lines.Count);
             Assert.Equal(-20, lines[2][1].dNorth, 6);
+        }
+
+        // An area line opened in its setting window and saved keeps its fractional spacing and angle.
+        [Fact]
+        public void AreaSetting_SavedUnchanged_KeepsFractionalSpacingAndAngle()
+        {
+            AreaBaseLine line = new AreaBaseLine();
+            line.AddBasePoint(new PointXY(30.0, 120.0));
+            line.AddBasePoint(new PointXY(30.001, 120.0));
+            line.AddBasePoint(new PointXY(30.001, 120.001));
+            line.Angle = 30.25;
+            line.ParlineInternal = 2.5;
+            using (PlanLine.AreaSetForm form = new PlanLine.AreaSetForm(line))
+            {
+                form.Save();
+            }
+            Application.DoEvents();
+
+            Assert.Equal(2.5, line.ParlineInternal, 6);
+            Assert.Equal(30.25, line.Angle, 6);
         }
     }
 }
