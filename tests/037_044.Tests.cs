@@ -76,6 +76,18 @@ namespace Tests
             Assert.Equal("1.25", Call(s, "CorrectStringDatas", "1.25"));
         }
 
+        // The summary's discharge and speed cells are padded to their significant figures; a positive
+        // speed is never tagged as reverse flow.
+        [Fact]
+        public void SummaryDischargesAndSpeedsArePaddedToTheirFigures()
+        {
+            FVerticalSummary s = Summary();
+            Assert.Equal("5.00", s.DischargeProcess("5"));
+            Assert.Equal("5.00", s.FlowSpeedProcess("5"));
+            Assert.Equal("0.50", s.FlowSpeedProcess("0.5"));
+            Assert.Equal("0.050", s.FlowSpeedProcess("0.05"));
+        }
+
         [Fact]
         public void SummaryMethodLabelFollowsFrequencyWaterModeAndSystem()
         {
