@@ -254,6 +254,35 @@ namespace Tests
             }
         }
 
+        // The summary's sampling intervals are shown and averaged in the chosen length unit, and the
+        // mean flow direction is taken around the circle (350° and 30° give 10°, not 190°).
+        [Fact]
+        public void SummaryIntervalsFollowTheUnitAndDirectionsAverageAroundNorth()
+        {
+            if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
+            VerticalData[] v = Section();
+            VelCaculation.FlowMain(v, FlowMethod.Mean);
+            v[0].Direction = v[1].Direction = 350f;
+            v[2].Direction = v[3].Direction = 30f;
+            try
+            {
+                IFlowSys.IFowTask.CurUnit.Lengthunit = LengthUnit.ft;
+                IFlowSys.IFowTask.CurUnit.Areaunit = AreaUnit.ft2;
+                using (FVerticalSummary summary = new FVerticalSummary(Line(v)))
+                {
+                    System.Data.DataTable table = (System.Data.DataTable)Field(summary, "dataTable");
+                    Assert.Equal("32.8", table.Rows[1][4]);            // 10 m
+                    Assert.Equal("98.4", table.Rows[4][4]);            // 30 m in all
+                    Assert.Equal("6.6", table.Rows[5][3]);             // 60 m² over 30 m
+                    Assert.Equal("10.0000", table.Rows[5][8]);
+                }
+            }
+            finally
+            {
+                IFlowSys.IFowTask.CurUnit = new UnitSystem();
+            }
+        }
+
         // Job 6: the profile table lists each vertical's cells when the line's verticals change, and
         // exports them to .xls with the row titles.
         [Fact]
