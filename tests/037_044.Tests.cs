@@ -505,6 +505,37 @@ namespace Tests
             }
         }
 
+        // A vertical whose cell velocities are all invalid adds no maximum, and the result table is
+        // still filled from the others.
+        [Fact]
+        public void ResultTableSkipsAVerticalWithNoValidCellVelocity()
+        {
+            if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
+            string keptPath = IFlowSys.CurrentProjectPath;
+            int keptMethod = IFlowSys.DischargeMethod;
+            try
+            {
+                IFlowSys.CurrentProjectPath = "";
+                IFlowSys.DischargeMethod = (int)FlowMethod.Mean;
+                VerticalData[] v = Section();
+                v[1].CellVel = new[] { -32768f, -32768f };
+                FSurveyLine line = Line(v);
+                FVerticalResult result = new FVerticalResult();
+                result.CalculateResult(line);
+                using (FileStream fs = File.OpenRead(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Template", "河流流速测验成果表测深仪，旋桨流速仪.xls")))
+                {
+                    HSSFWorkbook book = new HSSFWorkbook(fs);
+                    ISheet sheet = (ISheet)Call(result, "AssignmentValue", book, book.GetSheet("成果表"));
+                    Assert.Equal(result.FlowSpeedProcess("2.5"), sheet.GetRow(26).GetCell(2).StringCellValue);
+                }
+            }
+            finally
+            {
+                IFlowSys.CurrentProjectPath = keptPath;
+                IFlowSys.DischargeMethod = keptMethod;
+            }
+        }
+
         // A main window built as Program.Main builds it, with its views laid into the dock panel.
         private static IFlow.FixedPointOfVerticalForm LoadedMainWindow()
         {
