@@ -274,6 +274,50 @@ namespace SingleSurveyLib
         }
 
 
+        /// <summary>
+        /// Opens the next line once the written point passes the configured limit: its mark
+        /// number, the file size or the time since the line started. False when that line cannot
+        /// be opened.
+        /// </summary>
+        private bool SplitAtLimit(int markNumber, DateTime recordTime)
+        {
+            if (HiMaxSys.CurrentDisplayConfig.FileLimitParam.IsMarkNum)
+            {
+                // LimitValue 100 means the 101st marked point is the last in the file; it also
+                // resets the count for the next file.
+                if (markNumber > HiMaxSys.CurrentDisplayConfig.FileLimitParam.LimitValue)
+                {
+                    string name = GetNextName();
+                    if (AddSurveyLine(name) == false)
+                        return false;
+                }
+            }
+            else if (HiMaxSys.CurrentDisplayConfig.FileLimitParam.IsFileSize)
+            {
+                // FileMaxSize is in megabytes; 10 means the split happens once the position
+                // passes 10485760 bytes.
+                if (curSurveyFile.Position > currentCondition.FileMaxSize * 1024 * 1024)
+                {
+                    string name = GetNextName();
+                    if (AddSurveyLine(name) == false)
+                        return false;
+                }
+            }
+            else if (HiMaxSys.CurrentDisplayConfig.FileLimitParam.IsTimeLength)
+            {
+                // Elapsed time is cut to whole seconds and LimitTimeLength is in minutes, so
+                // 1.5 gives a 90 second line.
+                TimeSpan time = recordTime - currentSurveyLine.StartRecordTime;
+                if ((int)time.TotalSeconds > (int)(HiMaxSys.CurrentDisplayConfig.FileLimitParam.LimitTimeLength * 60))
+                {
+                    string name = GetNextName();
+                    if (AddSurveyLine(name) == false)
+                        return false;
+                }
+            }
+            return true;
+        }
+
         public bool AddRecord(SingleRecord point)
         {
             // The time stamp gives yyyyMMdd-HHmmss, e.g. 2:05:09 pm on 3 Jan 2020 becomes
@@ -300,40 +344,8 @@ namespace SingleSurveyLib
                 // stays in the old file and the next one opens the new file.
                 if (!curSurveyFile.Write(point))
                     return false;
-                if (HiMaxSys.CurrentDisplayConfig.FileLimitParam.IsMarkNum)
-                {
-                    // LimitValue 100 means the 101st marked point is the last in the file; it also
-                    // resets the count for the next file.
-                    if (point.MarkNumber > HiMaxSys.CurrentDisplayConfig.FileLimitParam.LimitValue)
-                    {
-                        string name = GetNextName();
-                        if (AddSurveyLine(name) == false)
-                            return false;
-                    }
-                }
-                else if (HiMaxSys.CurrentDisplayConfig.FileLimitParam.IsFileSize)
-                {
-                    // FileMaxSize is in megabytes; 10 means the split happens once the position
-                    // passes 10485760 bytes.
-                    if (curSurveyFile.Position > currentCondition.FileMaxSize * 1024 * 1024)
-                    {
-                        lineName = GetNextName();
-                        if (AddSurveyLine(lineName) == false)
-                            return false;
-                    }
-                }
-                else if (HiMaxSys.CurrentDisplayConfig.FileLimitParam.IsTimeLength)
-                {
-                    // Elapsed time is cut to whole seconds and LimitTimeLength is in minutes, so
-                    // 1.5 gives a 90 second line.
-                    TimeSpan time = point.Time - currentSurveyLine.StartRecordTime;
-                    if ((int)time.TotalSeconds > (int)(HiMaxSys.CurrentDisplayConfig.FileLimitParam.LimitTimeLength * 60))
-                    {
-                        string name = GetNextName();
-                        if (AddSurveyLine(name) == false)
-                            return false;
-                    }
-                }
+                if (SplitAtLimit(point.MarkNumber, point.Time) == false)
+                    return false;
                 tmpPoint = point;
                 // The point is buffered after any split, so it is shown with the new line though
                 // stored in the old file.
@@ -364,34 +376,8 @@ namespace SingleSurveyLib
             {
                 if (!curSurveyFile.Write(point))
                     return false;
-                if (HiMaxSys.CurrentDisplayConfig.FileLimitParam.IsMarkNum)
-                {
-                    if (point.MarkNumber > HiMaxSys.CurrentDisplayConfig.FileLimitParam.LimitValue)
-                    {
-                        string name = GetNextName();
-                        if (AddSurveyLine(name) == false)
-                            return false;
-                    }
-                }
-                else if (HiMaxSys.CurrentDisplayConfig.FileLimitParam.IsFileSize)
-                {
-                    if (curSurveyFile.Position > currentCondition.FileMaxSize * 1024 * 1024)
-                    {
-                        string name = GetNextName();
-                        if (AddSurveyLine(name) == false)
-                            return false;
-                    }
-                }
-                else if (HiMaxSys.CurrentDisplayConfig.FileLimitParam.IsTimeLength)
-                {
-                    TimeSpan time = point.Time - currentSurveyLine.StartRecordTime;
-                    if ((int)time.TotalSeconds > (int)(HiMaxSys.CurrentDisplayConfig.FileLimitParam.LimitTimeLength * 60))
-                    {
-                        string name = GetNextName();
-                        if (AddSurveyLine(name) == false)
-                            return false;
-                    }
-                }
+                if (SplitAtLimit(point.MarkNumber, point.Time) == false)
+                    return false;
 
                 // Track points are copied into a SingleRecord for display, with the same flag
                 // rules as on load.
