@@ -212,21 +212,16 @@ namespace FVerticalVelocity
 
             // Chart data is queued on the UI thread once a handle exists, and directly before
             // that.
-            if (this.IsHandleCreated)
-            {
-                this.Invoke(new EventHandler((s, e) =>
-                {
-                    SetLineData(pointLine.ToArray(), Color.BlueViolet, DashStyle.Solid, Properties.Resources.strSurfaceDepth, 1.5f);
-                    SetLineData(currentVel.ToArray(), Color.Green, DashStyle.Solid, Properties.Resources.strCurrentWaterVel, 1.6f);
-                    SetLineData(averageVel.ToArray(), Color.Blue, DashStyle.Solid, Properties.Resources.strMeanWaterVel, 1.6f);
-                }));
-            }
-            else
+            EventHandler addSeries = (s, e) =>
             {
                 SetLineData(pointLine.ToArray(), Color.BlueViolet, DashStyle.Solid, Properties.Resources.strSurfaceDepth, 1.5f);
                 SetLineData(currentVel.ToArray(), Color.Green, DashStyle.Solid, Properties.Resources.strCurrentWaterVel, 1.6f);
                 SetLineData(averageVel.ToArray(), Color.Blue, DashStyle.Solid, Properties.Resources.strMeanWaterVel, 1.6f);
-            }
+            };
+            if (this.IsHandleCreated)
+                this.Invoke(addSeries);
+            else
+                addSeries(this, EventArgs.Empty);
 
             if (surveyLine.iFlowRecordList.Count > 0)
             {

@@ -172,23 +172,18 @@ namespace FVerticalVelocity
             PointF point1 = new PointF(plotViewer1.MaxX, depthList[0]);
             pointLine.Add(point);
             pointLine.Add(point1);
-            if (this.IsHandleCreated)
-            {
-                // Series are added on the UI thread. DisplayData can be raised from a data event,
-                // and dataList is handed to the plot afterwards.
-                this.Invoke(new EventHandler(delegate(object obj, EventArgs e)
-                {
-                    SetLineData(pointLine.ToArray(), Color.BlueViolet, DashStyle.Solid, Properties.Resources.strSurfaceDepth, 1.5f);
-                    SetLineData(currentVel.ToArray(), Color.Green, DashStyle.Solid, Properties.Resources.strCurrentWaterVel, 1.6f);
-                    SetLineData(averageVel.ToArray(), Color.Blue, DashStyle.Solid, Properties.Resources.strMeanWaterVel, 1.6f);
-                }));
-            }
-            else
+            // Series are added on the UI thread once the handle exists (DisplayData can be raised
+            // from a data event), and directly before that; dataList is handed to the plot afterwards.
+            EventHandler addSeries = (obj, e) =>
             {
                 SetLineData(pointLine.ToArray(), Color.BlueViolet, DashStyle.Solid, Properties.Resources.strSurfaceDepth, 1.5f);
                 SetLineData(currentVel.ToArray(), Color.Green, DashStyle.Solid, Properties.Resources.strCurrentWaterVel, 1.6f);
                 SetLineData(averageVel.ToArray(), Color.Blue, DashStyle.Solid, Properties.Resources.strMeanWaterVel, 1.6f);
-            }
+            };
+            if (this.IsHandleCreated)
+                this.Invoke(addSeries);
+            else
+                addSeries(this, EventArgs.Empty);
 
             if (surveyLine.iFlowRecordList.Count > 0)
             {
