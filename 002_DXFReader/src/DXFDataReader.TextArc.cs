@@ -12,6 +12,7 @@ namespace DXFReader
       string color = "";
       double directionX = 0.0;
       double directionY = 0.0;
+      bool isMText = m_CurrentPair[1] == "MTEXT";
       // Reaching EOF ends the loop without storing the entity.
       while (m_CurrentPair[1] != "EOF")
       {
@@ -66,28 +67,30 @@ namespace DXFReader
               // The colour is resolved only here, because the layer may arrive after group 62.
               dxftext.Color = GetColor(color, dxftext.Layer);
               double angle = 0.0;
-              // A zero X direction leaves the angle at 0. Acos only covers 0..pi, so a negative Y
-              // flips the angle into pi..2pi.
-              if (directionX != 0.0)
+              // Only an MTEXT direction vector (groups 11/21) gives the angle; for TEXT these groups
+              // hold the alignment point. Without a vector the group 50 rotation stays. Acos only
+              // covers 0..pi, so a negative Y flips the angle into pi..2pi.
+              if (isMText && (directionX != 0.0 || directionY != 0.0))
               {
                 angle = Math.Acos(directionX / Math.Sqrt(Math.Pow(directionX, 2.0) + Math.Pow(directionY, 2.0)));
                 if (directionY < 0.0)
                 {
                   angle = 6.2831854820251465 - angle;
                 }
+                // The direction vector replaces any rotation read from group 50. For example, (0.5,
+                // -0.5) gives Acos(0.707) = pi/4, then 2pi - pi/4 = 7pi/4, which is about 315
+                // degrees. The pi constants are float precision, so results differ slightly from
+                // exact degrees.
+                dxftext.Rotation = angle * 180.0 / 3.1415927410125732;
               }
-              // The direction vector replaces any rotation read from group 50. For example, (0.5,
-              // -0.5) gives Acos(0.707) = pi/4, then 2pi - pi/4 = 7pi/4, which is about 315
-              // degrees. The pi constants are float precision, so results differ slightly from
-              // exact degrees.
-              dxftext.Rotation = angle * 180.0 / 3.1415927410125732;
               string[] textParts = dxftext.Text.Split(new char[]
               {
                 ';'
               });
-              // Only text holding exactly one ';' is trimmed. The part after it is kept, minus its
-              // last character, so "\fArial;Hello}" becomes "Hello".
-              if (textParts.Length == 2)
+              // Only text holding exactly one ';' with something after it is trimmed. The part after
+              // it is kept, minus its last character, so "\fArial;Hello}" becomes "Hello" and "N;"
+              // stays as it is.
+              if (textParts.Length == 2 && textParts[1].Length > 0)
               {
                 dxftext.Text = textParts[1].Substring(0, textParts[1].Length - 1);
               }
