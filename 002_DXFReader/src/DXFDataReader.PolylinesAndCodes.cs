@@ -37,7 +37,8 @@ namespace DXFReader
 
         /// <summary>
         /// MTEXT carries the same group codes as TEXT for what is kept here (10/20/30 position,
-        /// 1 text, 8 layer, 40 height, 11/21 direction, 62 colour), so it is read the same way.
+        /// 1 text, 8 layer, 40 height, 50 rotation, 62 colour), so it is read the same way. Only
+        /// MTEXT's 11/21 are a direction; ReadText tells the two apart by the entity name.
         /// </summary>
         private void ReadMText()
         {
