@@ -184,11 +184,13 @@ namespace DXFReader
 
                     case "0":
                         ellipse.Color = GetColor(color, ellipse.Layer);
-                        // Only the X part of the axis is used, so a is the half-width along X and
-                        // b = a * Ratio. For example, P2.X = -4 and Ratio = 0.5 give a = 4 and b =
-                        // 2. With the centre at (10, 5), P3 = (6, 7) and P4 = (14, 3).
-                        float a = (float)Math.Abs(ellipse.P2.X);
-                        float b = a * (float)(ellipse.Ratio);
+                        // P2 is the major half-axis and P2 turned a quarter turn, times Ratio, the
+                        // minor one, so a is the half-width along X and b the half-height along Y
+                        // of the box around the ellipse. For example, P2 = (-4, 0) and Ratio = 0.5
+                        // give a = 4 and b = 2. With the centre at (10, 5), P3 = (6, 7) and P4 =
+                        // (14, 3).
+                        float a = (float)Math.Sqrt(ellipse.P2.X * ellipse.P2.X + Math.Pow(ellipse.Ratio * ellipse.P2.Y, 2));
+                        float b = (float)Math.Sqrt(ellipse.P2.Y * ellipse.P2.Y + Math.Pow(ellipse.Ratio * ellipse.P2.X, 2));
 
                         // P3 is the upper-left corner and P4 the lower-right corner of the box
                         // around the centre.
