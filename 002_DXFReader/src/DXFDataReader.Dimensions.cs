@@ -29,8 +29,11 @@ namespace DXFReader {
                     dimension.LayerName = item[1];
                     break;
                 case "8":
+                    dimension.LayerName = item[1];
+                    break;
+                case "62":
                     // The value is only ever set to "default" here, so the colour fallback at code
-                    // 50 runs only while no code 8 has been seen.
+                    // 50 runs only while no code 62 has been seen.
                     LayerName = "default";
                     dimension.LayerColor = GetColor(item[1], dimension.LayerName);
                     break;
