@@ -260,9 +260,9 @@ namespace DXFReader
                 {
                     writer.WriteLine("1.0");
                 }
-                writer.WriteLine("50");
+                writer.WriteLine("41");
                 writer.WriteLine(items[i].TextXScale.ToString("f2"));
-                writer.WriteLine("");
+                writer.WriteLine("50");
                 writer.WriteLine(items[i].Angle.ToString("f2"));
                 writer.WriteLine("1");
                 writer.WriteLine(items[i].Text);
