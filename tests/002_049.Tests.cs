@@ -138,6 +138,53 @@ namespace Tests
             Assert.False(new DXFDataReader(WriteDxf("note.txt", "1", "Plan lines", "L 01")).DXFOpen());
         }
 
+        // TEXT keeps its group 50 rotation (11/21 is its alignment point); MTEXT turns by its direction
+        // vector; a text ending in ';' does not stop the file loading.
+        [Fact]
+        public void Open_TextRotation_FromGroup50OrMTextDirection_TrailingSemicolon_SavedR12AngleKept()
+        {
+            string path = WriteDxf("rot.dxf", "0", "SECTION", "2", "ENTITIES",
+                "0", "TEXT", "8", "T", "10", "1", "20", "2", "40", "1", "1", "A", "50", "30",
+                "0", "TEXT", "8", "T", "10", "100", "20", "50", "40", "1", "1", "B", "72", "1", "11", "100", "21", "50",
+                "0", "MTEXT", "8", "T", "10", "1", "20", "2", "40", "1", "1", "C", "11", "0", "21", "1",
+                "0", "TEXT", "8", "T", "10", "1", "20", "2", "40", "1", "1", "N;",
+                "0", "ENDSEC", "0", "EOF");
+            DXFDataReader reader = new DXFDataReader(path);
+            Assert.True(reader.DXFOpen());
+            Assert.Equal(new[] { 30.0, 0.0, 90.0, 0.0 }, reader.pro_TextList.Select(t => Math.Round(t.Rotation, 3)).ToArray());
+            Assert.Equal("N;", reader.pro_TextList[3].Text);
+
+            DXFWritter writer = new DXFWritter();
+            writer.pro_TextList = new[] { new DXFText { LayerName = "T", Text = "D", TextHeight = 1, Angle = 30 } };
+            string r12 = Path.Combine(dir, "rot12.dxf");
+            Assert.True(writer.DXFSaveR12(r12));
+            DXFDataReader back = new DXFDataReader(r12);
+            Assert.True(back.DXFOpen());
+            Assert.Equal(30.0, Assert.Single(back.pro_TextList).Rotation, 6);
+        }
+
+        // A vertical ellipse gets a tall box; a dimension takes its layer from group 8 and its colour from 62 or the layer.
+        [Fact]
+        public void Open_VerticalEllipseBox_DimensionLayerAndColour()
+        {
+            string path = WriteDxf("ed.dxf",
+                "0", "SECTION", "2", "TABLES", "0", "TABLE", "2", "LAYER", "70", "1",
+                "0", "LAYER", "2", "L1", "70", "0", "62", "1", "6", "CONTINUOUS", "0", "ENDTAB", "0", "ENDSEC",
+                "0", "SECTION", "2", "ENTITIES",
+                "0", "ELLIPSE", "8", "L1", "10", "10", "20", "5", "11", "0", "21", "4", "40", "0.5", "41", "0", "42", "6.283185",
+                "0", "DIMENSION", "8", "L1", "10", "0", "20", "0", "11", "1", "21", "1", "50", "0",
+                "0", "DIMENSION", "8", "L1", "62", "3", "10", "0", "20", "0", "11", "1", "21", "1", "50", "0",
+                "0", "ENDSEC", "0", "EOF");
+            DXFDataReader reader = new DXFDataReader(path);
+            Assert.True(reader.DXFOpen());
+
+            DXFEllipse e = Assert.Single(reader.pro_EllipseList);
+            Assert.Equal(new[] { 8.0, 9.0, 12.0, 1.0 }, new[] { e.P3.X, e.P3.Y, e.P4.X, e.P4.Y });
+            Assert.Equal(new[] { "L1", "L1" }, reader.pro_Dimension.Select(d => d.LayerName).ToArray());
+            Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), reader.pro_Dimension[0].LayerColor.ToArgb());
+            Assert.Equal(Color.FromArgb(0, 255, 0).ToArgb(), reader.pro_Dimension[1].LayerColor.ToArgb());
+        }
+
         [Fact]
         public void Open_MissingFile_ReturnsFalse()
         {
