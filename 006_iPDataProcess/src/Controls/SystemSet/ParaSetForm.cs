@@ -25,6 +25,11 @@ namespace iPDataProcess.Controls.SystemSet
             displayfilePath = Application.StartupPath + @"\DISPLAY.ini";
         }
 
+        public ParaSetForm(brateZaManager manager) : this()
+        {
+            this.manager = manager;
+        }
+
         private string displayfilePath;
 
         private bool rbcheckstate = false;
