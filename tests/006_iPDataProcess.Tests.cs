@@ -145,6 +145,22 @@ namespace Tests
             Assert.NotEmpty(manager.ExtractAVGDataList);
         }
 
+        // The parameter dialog, given the manager as its sibling dialogs are, shows the manager's settings on Load
+        // and writes them back unchanged.
+        [Fact]
+        public void ParaSetForm_LoadThenGetParam_KeepsTheManagersSettings()
+        {
+            brateZaManager manager = new brateZaManager();
+            manager.CurParaSet.Draught = 2.5f;
+            using (var form = new iPDataProcess.Controls.SystemSet.ParaSetForm(manager))
+            {
+                form.GetType().GetMethod("ParaSetForm_Load", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(form, new object[] { form, EventArgs.Empty });
+                form.GetParam();
+            }
+            Assert.Equal(2.5f, manager.CurParaSet.Draught);
+        }
+
         // The extraction and file-process dialogs hold their pages as forms in tabs: shown modal, as the
         // main window shows them, the pages take clicks.
         [Fact]
