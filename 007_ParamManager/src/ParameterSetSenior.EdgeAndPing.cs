@@ -70,9 +70,9 @@ namespace ParamManager
 
         private void numRightDis_ValueChanged(object sender, EventArgs e)
         {
-            // Uses the same 102 prefix as the start-bank command, followed by the distance scaled
-            // by 100.
-            iflowSendCMD.SendCmd("102" + (numRightDis.Value * 100).ToString());
+            // Distance is sent scaled by 100 after its own 104 prefix, apart from the 102
+            // start-bank command.
+            iflowSendCMD.SendCmd("104" + (numRightDis.Value * 100).ToString());
         }
 
         private void numZ_ValueChanged(object sender, EventArgs e)
