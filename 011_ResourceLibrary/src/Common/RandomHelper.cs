@@ -38,7 +38,7 @@ namespace ResourceLibrary.Common
             return stringBuilder.ToString();
         }
 
-        public static int GetRandomNumber(int minLength = 5, int maxLength = 10)
+        public static int GetRandomNumber(int minLength = 5, int maxLength = 9)
         {
             Random random = new Random();
             int randomLength = random.Next(minLength, maxLength + 1);
