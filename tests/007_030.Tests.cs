@@ -142,6 +142,30 @@ namespace Tests
             }
         }
 
+        // The right-bank distance goes out under its own command and leaves the start-bank
+        // command in the set.
+        [Fact]
+        public void ParameterSetSenior_RightDistanceKeepsStartBankCommand()
+        {
+            iFlowSendCMD saved = IFlowSys.SendCMD;
+            IFlowSys.SendCMD = new iFlowSendCMD();
+            try
+            {
+                using (ParameterSetSenior page = new ParameterSetSenior())
+                {
+                    Find<ComboBox>(page, "cboStartEdge").SelectedIndex = 1;
+                    Find<NumericUpDown>(page, "numRightDis").Value = 12.5m;
+                }
+                string[] sent = IFlowSys.SendCMD.ToArray();
+                Assert.Contains("1021", sent);
+                Assert.Contains("1041250.0", sent);
+            }
+            finally
+            {
+                IFlowSys.SendCMD = saved;
+            }
+        }
+
         // A matrix coefficient typed digit by digit stays in its box and is kept, to six
         // decimals, when the box is left.
         [Fact]

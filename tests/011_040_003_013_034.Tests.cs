@@ -36,6 +36,17 @@ namespace Tests
             Assert.Equal(new DateTime(1970, 1, 2, 0, 0, 0, DateTimeKind.Utc).ToLocalTime(), TimestampHelper.FromUnixTimeSeconds(86400));
         }
 
+        // Default lengths give a number that fits an int, starting with a non-zero digit.
+        [Fact]
+        public void RandomNumberWithDefaultLengthsFitsAnInt()
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                Assert.InRange(RandomHelper.GetRandomNumber(), 10000, int.MaxValue);
+                System.Threading.Thread.Sleep(2);   // each call seeds a new Random from the clock
+            }
+        }
+
         [Fact]
         public void FileLockedOnlyWhileAnotherHandleHoldsIt()
         {
