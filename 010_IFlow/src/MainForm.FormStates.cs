@@ -28,7 +28,7 @@ namespace IFlow
         {
             if (this.InvokeRequired)
             {
-                this.Invoke(new Action(InitSurveyManager));
+                this.Invoke(new Action(FormStateOnNoConnect));
                 return;
             }
 
@@ -43,7 +43,7 @@ namespace IFlow
         {
             if (this.InvokeRequired)
             {
-                this.Invoke(new Action(InitSurveyManager));
+                this.Invoke(new Action(FormStateOnHandshaked));
                 return;
             }
 
@@ -72,7 +72,7 @@ namespace IFlow
         {
             if (this.InvokeRequired)
             {
-                this.Invoke(new MethodInvoker(InitSurveyManager));
+                this.Invoke(new MethodInvoker(FormStateOnNormal));
                 return;
             }
             this.tssEquipmentState.Text = LanghuanUtils.GetUiText("设备已连接");
