@@ -16,7 +16,7 @@ namespace IFlow {
             var IsStoped = !MainForm.FSurveyCore.Instance.ShootGuns_Handle();
             // If the auto-send button shows image 2, the shot is treated as not stopped whatever
             // the handler returned.
-            if (FSurveyLine.Instance.tsbAutoSendTrigger.Image == FSurveyLine.Instance._imageList.Images[2]) IsStoped = false;
+            if (FSurveyLine.Instance.tsbAutoSendTrigger.ImageIndex == 2) IsStoped = false;
             this.Invoke(new EventHandler(delegate (object obj, EventArgs args) {
                 if (IsStoped) {
                     this.IsReStop = IsStoped; //是否允许重新放炮
