@@ -714,6 +714,23 @@ namespace Tests
             }
         }
 
+        // The device reports a failed state from its data thread: the window's connect entries come back on.
+        [Fact]
+        public void Device_FailedStateFromTheDataThreadReenablesConnect()
+        {
+            using (MainForm form = NewMainForm())
+            {
+                IntPtr handle = form.Handle; // the state change is handed to the window's thread
+                Field<ToolStripMenuItem>(form, "tsmiConnect").Enabled = false;
+                Field<ToolStripButton>(form, "tsbQuickConnect").Enabled = false;
+                var data = System.Threading.Tasks.Task.Run(() => Call(form, "FormStateOnNoConnect"));
+                System.Threading.SpinWait.SpinUntil(() => { Application.DoEvents(); return data.IsCompleted; }, 5000);
+                Assert.Equal(System.Threading.Tasks.TaskStatus.RanToCompletion, data.Status);
+                Assert.True(Field<ToolStripMenuItem>(form, "tsmiConnect").Enabled);
+                Assert.True(Field<ToolStripButton>(form, "tsbQuickConnect").Enabled);
+            }
+        }
+
         // The project window opens and closes the playback form on the window's own thread.
         [Fact]
         public void Playback_ProjectWindowShowsAndClosesThePlaybackForm()
