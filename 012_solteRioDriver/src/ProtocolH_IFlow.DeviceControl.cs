@@ -400,13 +400,13 @@ namespace solteRioDriver
         //解释厂家信息
         private void AnalysisDeviceInfo(List<byte> buf)
         {
-            var data = Encoding.ASCII.GetString(buf.ToArray());
+            var data = Encoding.GetEncoding(28591).GetString(buf.ToArray());
             var index = 0;
             var info = new byte[118];
 
-            // index comes from the ASCII-decoded string. ASCII decoding gives one char per byte,
-            // so index is also a position in buf.
-            while ((index = data.IndexOf("常州中凌科技", index)) != -1)
+            // The banner is GB2312 text. data holds one char per byte and the marker is sought as
+            // its GB2312 bytes, so index is also a position in buf.
+            while ((index = data.IndexOf(Encoding.GetEncoding(28591).GetString(Encoding.GetEncoding("GB2312").GetBytes("常州中凌科技")), index)) != -1)
             {
                 // At least 118 bytes must follow the marker. If fewer have arrived, the method
                 // returns and keeps buf, so the next read can add the rest.
@@ -414,7 +414,7 @@ namespace solteRioDriver
                 {
                     info = new byte[buf.Count - index];
                     Array.Copy(buf.ToArray(), index, info, 0, info.Length);
-                    var infoText = Encoding.ASCII.GetString(info);
+                    var infoText = Encoding.GetEncoding("GB2312").GetString(info);
                     FCollector.Functions.LogFunction.Log((FCollector.DataStruct.IFlowSys.CurrentLanguage == 0 ? "#接收:" : "#rec:") + "data:" + infoText);
                     foreach (var item in infoText.Split('\r', '\n'))
                     {
