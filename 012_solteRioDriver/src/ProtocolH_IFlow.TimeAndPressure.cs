@@ -126,9 +126,9 @@ namespace solteRioDriver
         private void AnalysisCalibrationCollect(List<byte> buf)
         {
             string reply = Encoding.ASCII.GetString(buf.ToArray());
-            // A reply is handled only when it holds both "DH:" and "X:". Otherwise the buffer is
-            // left as is and nothing is signalled.
-            if (reply.Contains("DH:") && reply.Contains("X:"))
+            // A reply is handled only when it holds "X:"; "DH:" in it marks a failure. Otherwise the
+            // buffer is left as is and nothing is signalled.
+            if (reply.Contains("X:"))
             {
                 if (reply.Contains("DH:"))
                 {
