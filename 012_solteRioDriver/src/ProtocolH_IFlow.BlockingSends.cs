@@ -42,9 +42,6 @@ namespace solteRioDriver
         void SetState(ICommunication com)
         {
             State = HDeviceState.JudgeMode;
-            // The mode-query command text is reset to empty here, so an empty line is what gets
-            // sent and logged.
-            iHCollector.DataStruct.iHFlowSys.Command.SE = "";
             com.WriteLine(iHCollector.DataStruct.iHFlowSys.Command.SE);
             if (logHandler != null)
             {
