@@ -27,9 +27,14 @@ namespace solteRioDriver
                     prefix = LocalizedStrings.Strings.GetString(870);
                 LogFunction.Log(prefix + LocalizedStrings.Strings.GetString(440) + tsTime);
 
-                // Unlike the pressure steps, this wait has no timeout. The thread stays blocked
-                // until autoEvent is signalled, and the state is never reset to Handshaked here.
-                Owner.autoEvent.WaitOne();
+                // As in the pressure steps, a state still equal to TSSetting after 3000 ms counts as
+                // a failure and falls back to Handshaked.
+                Owner.autoEvent.WaitOne(3000);
+                if (Owner.State != HDeviceState.TSSetting)
+                    return;
+
+                Owner.State = HDeviceState.Handshaked;
+                MessageBox.Show(Properties.Resources.strTimeCalibrate + Properties.Resources.strFail);
             }
         }
 
