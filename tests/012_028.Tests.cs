@@ -97,6 +97,81 @@ namespace Tests
             Assert.Equal(HDeviceState.Disk_StorageQueryComleted, p.State);
         }
 
+        // The device's information banner is GB2312 text opening with its maker's name; that
+        // banner completes the information read.
+        [Fact]
+        public void HAdcpDeviceInfoBannerInChineseCompletes()
+        {
+            ProtocolH_IFlow p = new ProtocolH_IFlow();
+            p.State = HDeviceState.DeviceInfo;
+            p.Receive(Encoding.GetEncoding("GB2312").GetBytes("常州中凌科技\r\n".PadRight(140)));
+            Assert.Equal(HDeviceState.Handshaked, p.State);
+        }
+
+        // A pressure collect reply without a failure mark completes the collect and is handed on.
+        [Fact]
+        public void HAdcpPressureCollectReplyIsHandedOn()
+        {
+            ProtocolH_IFlow p = new ProtocolH_IFlow();
+            List<string> got = new List<string>();
+            p.OnReceiveCollectStrs += got.Add;
+            p.State = HDeviceState.PressureCalibration_Collect;
+            p.Receive(Encoding.ASCII.GetBytes("X:1 2048\r\n"));
+            Assert.Equal(new[] { "X:1 2048\r\n" }, got);
+            Assert.Equal(HDeviceState.Handshaked, p.State);
+        }
+
+        // The mode query sends the mode-query command as set and leaves it set.
+        [Fact]
+        public void HAdcpModeQuerySendsTheCommandAsSet()
+        {
+            string kept = iHCollector.DataStruct.iHFlowSys.Command.SE;
+            ProtocolH_IFlow p = new ProtocolH_IFlow();
+            Link link = new Link();
+            try
+            {
+                iHCollector.DataStruct.iHFlowSys.Command.SE = "SE?";
+                ((AutoResetEvent)Field(p, "autoEvent")).Set();
+                typeof(ProtocolH_IFlow).GetMethod("SetState", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p, new object[] { link });
+                ((System.Threading.Timer)Field(p, "ConnectTimer")).Dispose();
+                Assert.Equal("SE?\r\n", Encoding.ASCII.GetString(link.Written.ToArray()));
+                Assert.Equal("SE?", iHCollector.DataStruct.iHFlowSys.Command.SE);
+            }
+            finally
+            {
+                iHCollector.DataStruct.iHFlowSys.Command.SE = kept;
+            }
+        }
+
+        // A time set the device does not answer ends: the state falls back to Handshaked and the
+        // failure is shown (the message is closed here).
+        [Fact]
+        public void HAdcpUnansweredTimeSetFallsBackToHandshaked()
+        {
+            ProtocolH_IFlow p = new ProtocolH_IFlow();
+            Type type = typeof(ProtocolH_IFlow).GetNestedType("TimeSetContext", BindingFlags.NonPublic);
+            object step = Activator.CreateInstance(type, true);
+            type.GetField("Owner").SetValue(step, p);
+            type.GetField("Communication").SetValue(step, new Link());
+            type.GetField("tsTime").SetValue(step, "<Time=24>03-15,14:05:09");
+            int shown = 0;
+            Thread worker = new Thread(() =>
+            {
+                using (System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    answer.Tick += (s, e) => { foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) { shown++; open.Close(); } };
+                    answer.Start();
+                    type.GetMethod("Run", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(step, null);
+                }
+            });
+            worker.Start();
+            bool ended = worker.Join(10000);
+            if (!ended) worker.Abort();
+            Assert.True(ended);
+            Assert.Equal(HDeviceState.Handshaked, p.State);
+            Assert.Equal(1, shown);
+        }
+
         private static object Field(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
@@ -108,7 +183,8 @@ namespace Tests
             public bool IsOpen { get { return true; } }
             public bool Open() { return true; }
             public void Close() { }
-            public void Write(byte[] data, int offset, int count) { }
+            public readonly List<byte> Written = new List<byte>();
+            public void Write(byte[] data, int offset, int count) { Written.AddRange(data.Skip(offset).Take(count)); }
             public event Action<byte[]> BytesReceived;
             public bool Listened { get { return BytesReceived != null; } }
             public void Feed(byte[] data) { BytesReceived(data); }
