@@ -55,8 +55,8 @@ namespace SingleSurvey.Controls
 
         #region Function
         /// <summary>
-        /// Sets the image of each status button from the live survey state. None of the event
-        /// handlers call this, so those images change only when the style is applied.
+        /// Sets the image of each status button from the live survey state. The change handlers
+        /// call this too, so the images follow the state while the panel is shown.
         /// </summary>
         private void UpdateStyle()
         {
@@ -205,10 +205,12 @@ namespace SingleSurvey.Controls
         }
 
         /// <summary>
-        /// Refreshes all three reading groups. Position and sounder changes route here.
+        /// Refreshes all three reading groups and the status buttons. Position and sounder changes
+        /// route here.
         /// </summary>
         private void UpdateStatus()
         {
+            UpdateStyle();
             DisplayHeading();
             DisplayRPH();
             DisplayPPS();
@@ -416,21 +418,24 @@ namespace SingleSurvey.Controls
         }
 
         /// <summary>
-        /// Heading, roll/pitch and PPS changes refresh only their own rows.
+        /// Heading, roll/pitch and PPS changes refresh only their own rows, and the status buttons.
         /// </summary>
         private void OnHeadingChange(object sender, EventArgs e)
         {
             DisplayHeading();
+            UpdateStyle();
         }
 
         private void OnRPHChange(object sender, EventArgs e)
         {
             DisplayRPH();
+            UpdateStyle();
         }
 
         private void OnPPSChange(object sender, EventArgs e)
         {
             DisplayPPS();
+            UpdateStyle();
         }
 
         /// <summary>
