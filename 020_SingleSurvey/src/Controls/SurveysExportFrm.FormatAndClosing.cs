@@ -86,10 +86,16 @@ namespace SingleSurvey.Controls
         {
             if (IsExporting)
             {
-                SPMessageBox.ShowQuestion("Are you sure you want to cancel the exporting ? ","SinglePoint Message");
-                // The close is cancelled whatever the user answers, so the window cannot close
-                // while IsExporting is true.
-                e.Cancel = true;
+                // Yes stops the export and lets the window close; No keeps both the export and
+                // the window.
+                if (SPMessageBox.ShowQuestion("Are you sure you want to cancel the exporting ? ","SinglePoint Message"))
+                {
+                    CancelExport = true;
+                }
+                else
+                {
+                    e.Cancel = true;
+                }
             }
         }
         #endregion
