@@ -63,12 +63,14 @@ namespace SingleSurvey
             CoordConvert cc = new CoordConvert(oldEast);
             PointXY pt0 = cc.BLtoxy(oldNorth, oldEast);
             DevicePosition position = HiMaxSys.ProjectTask.DevicePositionParam;
-            // Y is the across-ship axis and X the along-ship axis. The difference between antenna
-            // and transducer is subtracted in projected metres, with no rotation by heading.
+            // Y is the across-ship axis (starboard) and X the along-ship axis (forward). The
+            // difference between antenna and transducer is turned by the heading (clockwise from
+            // north), as NavFlag.GetWorkPositionA does, and subtracted in projected metres.
             double offAntHorDist = position.GpsPosY - position.TransducerPosY;
             double offAntForDist= position.GpsPosX - position.TransducerPosX;
-            pt0.dEast -= offAntHorDist;
-            pt0.dNorth -= offAntForDist;
+            double headingRad = SurveyInfo.Heading.Heading / 180 * Math.PI;
+            pt0.dEast -= offAntForDist * Math.Sin(headingRad) + offAntHorDist * Math.Cos(headingRad);
+            pt0.dNorth -= offAntForDist * Math.Cos(headingRad) - offAntHorDist * Math.Sin(headingRad);
             PointXY newPos = cc.xyToBL(pt0.dNorth, pt0.dEast);
 
             double nx = Math.Floor(newPos.dNorth);
