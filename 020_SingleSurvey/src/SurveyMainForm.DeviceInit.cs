@@ -35,7 +35,9 @@ namespace SingleSurvey
                 if (currentTask.DevicePPS.ZDAPort == gpsport && currentTask.DevicePPS.ZDAPort != "")
                 {
                     // Time data from the receiver is routed to the same handler used for a
-                    // standalone time-message device.
+                    // standalone time-message device. The receiver is made here for that, and the
+                    // GNSS section below opens this one instead of making another.
+                    gps = new QuadatiaGpsEx((GpsDevice)currentTask.DeviceGPS, HiMaxSys.ProjectTask.DeviceGPS.CommType);
                     gps.DataAnalyzer.Msg.PPS.GetNewData += PPSZDADevice_GetNewData;
                     if (currentTask.DevicePPS.PPSPort != "")
                     {
@@ -150,7 +152,8 @@ namespace SingleSurvey
                 || Uart.FindPort(((GpsDevice)HiMaxSys.ProjectTask.DeviceGPS).PortName, Lang.ResString("zdaport")))
             {
                 GpsDevice gpsDevice = (GpsDevice)currentTask.DeviceGPS;
-                gps = new QuadatiaGpsEx(gpsDevice, HiMaxSys.ProjectTask.DeviceGPS.CommType);
+                if (currentTask.DevicePPS.ZDAPort != gpsport || gpsport == "")
+                    gps = new QuadatiaGpsEx(gpsDevice, HiMaxSys.ProjectTask.DeviceGPS.CommType);
                 gps.OnData += GetGPSCommData;
                 gps.DataAnalyzer.Msg.Position.GetNewData += Position_GetNewData;
                 gps.DataAnalyzer.Msg.AziDegree.GetNewData += base.AziDegree_GetNewData;
