@@ -17,9 +17,9 @@ namespace SingleSurvey.Controls {
 			exportEvent.Owner = this;
 			CancelExport = false;
 			IsExporting = true;
-			exportEvent.Files = null;
-			exportEvent.OnlyMark = true;
-			exportEvent.saveFile = "";
+			exportEvent.Files = (string[])textBoxFiles.Tag;
+			exportEvent.OnlyMark = checkBoxOnlyMark.Checked;
+			exportEvent.saveFile = textBoxSavePath.Text;
 			if (InvokeRequired) {
 				Invoke(new EventHandler(exportEvent.BeginEvent));
 			}
