@@ -356,5 +356,59 @@ namespace Tests
                 Assert.Contains("※※船的左右摇摆角度过大", info.AlarmTexts);
             }
         }
+
+        // The offset output, on a vessel heading east with the antenna 2 m ahead of the transducer, moves the fix
+        // 2 m west (about 0.00127 minutes of longitude at 31.5° N) and keeps its latitude.
+        [Fact]
+        public void GgaOffset_TurnsTheAntennaOffsetByTheHeading()
+        {
+            DevicePosition position = HiMaxSys.ProjectTask.DevicePositionParam;
+            double oldX = position.GpsPosX;
+            try
+            {
+                position.GpsPosX = position.TransducerPosX + 2;
+                using (SurveyMainForm form = new SurveyMainForm(true))
+                {
+                    ((SingleSurveyInfo)typeof(SurveyMainForm).BaseType.GetField("SurveyInfo", Any).GetValue(form)).AddBuffer(new HeadingInfo { Heading = 90 });
+                    string gga = (string)typeof(SurveyMainForm).GetMethod("getGGAOffset", Any).Invoke(form, new object[] { "$GPGGA,020000.00,3130.0000,N,12030.0000,E,4,12,0.8,10.0,M,0.0,M,,*00" });
+                    string[] fields = gga.Split(',');
+                    Assert.InRange(double.Parse(fields[2]), 3129.99999, 3130.00001);
+                    Assert.InRange(double.Parse(fields[4]), 12029.99871, 12029.99877);
+                }
+            }
+            finally { position.GpsPosX = oldX; }
+        }
+
+        // The export window (survey S1, into a folder) writes S1's file there. Closing it during an export asks
+        // first: No keeps the window and the export going, Yes stops the export and lets the window close.
+        [Fact]
+        public void SurveyExport_WritesTheChosenSurveyAndStopsOnClose()
+        {
+            string dir = NewDir();
+            try
+            {
+                using (SurveysExportFrm form = new SurveysExportFrm(new[] { "S1" }))
+                using (Timer answer = new Timer { Interval = 100 })
+                {
+                    ((TextBox)typeof(SurveysExportFrm).GetField("textBoxSavePath", Any).GetValue(form)).Text = dir;
+                    Assert.Null(Run(form, typeof(SurveysExportFrm), "ExportRecords"));
+                    Assert.True(File.Exists(Path.Combine(dir, "S1")));
+
+                    DialogResult reply = DialogResult.No;
+                    answer.Tick += (s, e) => { foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Text == "SinglePoint Message").ToArray()) open.DialogResult = reply; };
+                    answer.Start();
+                    typeof(SurveysExportFrm).GetField("IsExporting", Any).SetValue(form, true);
+                    foreach (DialogResult given in new[] { DialogResult.No, DialogResult.Yes })
+                    {
+                        reply = given;
+                        FormClosingEventArgs close = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                        Assert.Null(Run(form, typeof(SurveysExportFrm), "SurveysExportFrm_FormClosing", form, close));
+                        Assert.Equal(given == DialogResult.No, close.Cancel);
+                        Assert.Equal(given == DialogResult.Yes, (bool)typeof(SurveysExportFrm).GetField("CancelExport", Any).GetValue(form));
+                    }
+                }
+            }
+            finally { Directory.Delete(dir, true); }
+        }
     }
 }
