@@ -191,6 +191,7 @@ namespace FSurvey
             else if (curDataType == DataType.CorrData)
             {
                 #region 相关系数
+                cellArray.AddRange(adp.Relevance.Relevances);
                 plotViewer1.MaxX = 255;
                 tempStart = new PointF(0, depthList[0]);
                 tempEnd = new PointF(255, depthList[0]);
@@ -209,6 +210,7 @@ namespace FSurvey
             else if (curDataType == DataType.SpeedData)
             {
                 #region 流速矢量
+                cellArray.AddRange(adp.RelativeVelocity.Velocity);
                 // The speed view uses a fixed X range of -2 to 4, and the reference line spans the
                 // same range.
                 plotViewer1.MaxX = 4;
@@ -227,9 +229,9 @@ namespace FSurvey
                 }
                 #endregion
             }
-            // Only the echo branch fills cellArray. If it holds fewer cells than BottomLayerCount,
-            // the method returns here before any line is built and before SetDisplayData is
-            // called.
+            // Each branch fills cellArray with its layers (bottom echo, layer correlation or layer
+            // velocity). If it holds fewer cells than BottomLayerCount, the method returns here
+            // before any line is built and before SetDisplayData is called.
             if (cellArray.Count < adp.BottomEchoIntensity.BottomLayerCount)
                 return;
             for (int i = 0; i < adp.BottomEchoIntensity.BottomLayerCount; i++)
