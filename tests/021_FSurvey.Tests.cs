@@ -109,6 +109,38 @@ namespace Tests
             }
         }
 
+        // The bottom view switched to correlation or to beam speed draws each beam's line through the
+        // ping's layer correlations or layer velocities, as the echo view does with the bottom echoes.
+        [Fact]
+        public void BottomForm_CorrelationAndSpeedViewsDrawTheLayers()
+        {
+            byte[] leader = new byte[59];
+            leader[9] = 2;                                            // two cells
+            var adp = new ADPInfo { FixedLeader = new ADPDS_Fix_FixLeader(leader) };
+            Assert.True(adp.FixedLeader.Analysis());
+            adp.BottomEchoIntensity.versiontype = adp.Relevance.versiontype = adp.RelativeVelocity.versiontype = Versiontype.Ver;
+            Assert.True(adp.BottomEchoIntensity.Analysis(new byte[] { 0x01, 0x06, 10, 20, 30, 40, 50, 60, 70, 80 }));
+            Assert.True(adp.Relevance.Analysis(new byte[] { 0x00, 0x02, 11, 21, 31, 41, 51, 61, 71, 81 }));
+            byte[] speed = new byte[18];
+            System.BitConverter.GetBytes((short)256).CopyTo(speed, 0);
+            System.BitConverter.GetBytes((short)500).CopyTo(speed, 2);         // layer 1, beam 1: 0.5
+            System.BitConverter.GetBytes((short)-1500).CopyTo(speed, 10);      // layer 2, beam 1: -1.5
+            Assert.True(adp.RelativeVelocity.Analysis(speed));
+            var ping = new iFlowInfo(adp);
+            ping.CurResultData = Enumerable.Range(0, 4).Select(r => new ResultData()).ToArray();
+            var line = new FSurveyLine { CurIflowInfo = ping };
+            using (var form = new FSurvey.BottomForm(line))
+            {
+                System.IntPtr handle = form.Handle;                   // beam lines are added on the window's thread
+                var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                var lines = (System.Collections.Generic.List<FCollector.Controls.DisplayBaseData>)typeof(FSurvey.BottomForm).GetField("allDisplayData", flags).GetValue(form);
+                typeof(FSurvey.BottomForm).GetMethod("tslCorr_Click", flags).Invoke(form, new object[] { null, System.EventArgs.Empty });
+                Assert.Equal(new[] { 11f, 51f }, ((FCollector.Controls.DisplayLineData)lines[0]).Data.Select(p => p.X));
+                typeof(FSurvey.BottomForm).GetMethod("tslBeamSpeed_Click", flags).Invoke(form, new object[] { null, System.EventArgs.Empty });
+                Assert.Equal(new[] { 0.5f, -1.5f }, ((FCollector.Controls.DisplayLineData)lines[0]).Data.Select(p => p.X));
+            }
+        }
+
         // The vertical speed contour built on a line whose second ping reports a negative bottom after
         // a first ping without a valid one draws it at the surface instead of throwing.
         [Fact]
