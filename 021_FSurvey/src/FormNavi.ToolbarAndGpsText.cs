@@ -325,13 +325,15 @@ namespace FSurvey
 
             //y-x是反的
             double yd, xd;
-            // The antenna-to-transducer offset is taken as local Y/X and subtracted from the
-            // projected east/north, so the rewritten sentence reports the transducer position
-            // instead of the antenna.
+            // The antenna-to-transducer offset is taken as local Y/X (starboard/forward), turned by
+            // the ship's heading (clockwise from north) and subtracted from the projected
+            // east/north, so the rewritten sentence reports the transducer position instead of the
+            // antenna.
             yd = (dptemp.GpsPosY - dptemp.TransducerPosY);
             xd = (dptemp.GpsPosX - dptemp.TransducerPosX);
-            d.dEast -= yd;
-            d.dNorth -= xd;
+            double headingRad = shipLayer.Heading / 180 * Math.PI;
+            d.dEast -= xd * Math.Sin(headingRad) + yd * Math.Cos(headingRad);
+            d.dNorth -= xd * Math.Cos(headingRad) - yd * Math.Sin(headingRad);
 
             PointXY latLon = cc.xyToBL(d.dNorth, d.dEast);
             // Converts decimal degrees back to ddmm form, e.g. 30.26 gives 30*100 + 0.26*60 =
