@@ -38,6 +38,32 @@ namespace Tests
             }
         }
 
+        // A GGA sentence sent on is moved from the antenna to the transducer: the ship-frame offset (2 m forward
+        // here) is turned by the ship's heading, so at 90 degrees it moves the fix west, not south.
+        [Fact]
+        public void GgaOffset_TurnsTheAntennaOffsetByTheShipHeading()
+        {
+            HCollector.DataSturct.DevicePosition position = HCollector.DataSturct.HiMaxSys.ProjectTask.DevicePositionParam;
+            double oldX = position.GpsPosX;
+            try
+            {
+                position.GpsPosX = position.TransducerPosX + 2;
+                using (FormNavi navi = new FormNavi())
+                {
+                    // The ship layer is made on Load, which needs the chart's native drawing; an empty one holds the heading.
+                    FieldInfo shipLayer = typeof(FormNavi).GetField("shipLayer", BindingFlags.Instance | BindingFlags.NonPublic);
+                    object ship = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(shipLayer.FieldType);
+                    ship.GetType().GetProperty("Heading").SetValue(ship, 90.0);
+                    shipLayer.SetValue(navi, ship);
+                    string gga = (string)typeof(FormNavi).GetMethod("getGGAOffset", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(navi, new object[] { "$GPGGA,020000.00,3130.0000,N,12030.0000,E,4,12,0.8,10.0,M,0.0,M,,*00" });
+                    string[] fields = gga.Split(',');
+                    Assert.InRange(double.Parse(fields[2]), 3129.99999, 3130.00001);
+                    Assert.InRange(double.Parse(fields[4]), 12029.99871, 12029.99877);
+                }
+            }
+            finally { position.GpsPosX = oldX; }
+        }
+
         // The survey-line button switches line picking on (the mode the chart's mouse-up picks a line in) and off.
         [Fact]
         public void SelectLine_button_toggles_line_picking()
