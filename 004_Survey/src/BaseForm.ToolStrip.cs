@@ -206,11 +206,11 @@ namespace Survey
             if (ChildType == 3)
                 iconSize = HiMaxSys.CurrentDisplayConfig.ToolStripResult.IconSize;
 
-            if (iconSize.Equals("SmallIcon"))
+            if (iconSize.Equals("Small"))
                 InitToolStripItemChecked(cmstsmiSmallIcon);
-            else if (iconSize.Equals("MidIcon"))
+            else if (iconSize.Equals("Mid"))
                 InitToolStripItemChecked(cmstsmiMidIcon);
-            else if (iconSize.Equals("BigIcon"))
+            else if (iconSize.Equals("Big"))
                 InitToolStripItemChecked(cmstsmiBigIcon);
             else
                 DisplayIcon(new Size(20, 20), cmstsmiSmallIcon.Checked);
@@ -221,25 +221,25 @@ namespace Survey
         /// </summary>
         private void cmstsmiBigIcon_Click(object sender, EventArgs e)
         {
-            // This handler runs after the menu item has toggled. Unchecking Big stores MidIcon
+            // This handler runs after the menu item has toggled. Unchecking Big stores Mid
             // rather than leaving no size.
             if (cmstsmiBigIcon.Checked)
             {
                 if (ChildType == 1)
-                    HiMaxSys.CurrentDisplayConfig.ToolStripSurvey.IconSize = "BigIcon";
+                    HiMaxSys.CurrentDisplayConfig.ToolStripSurvey.IconSize = "Big";
                 if (ChildType == 2)
-                    HiMaxSys.CurrentDisplayConfig.ToolStripPlanline.IconSize = "BigIcon";
+                    HiMaxSys.CurrentDisplayConfig.ToolStripPlanline.IconSize = "Big";
                 if (ChildType == 3)
-                    HiMaxSys.CurrentDisplayConfig.ToolStripResult.IconSize = "BigIcon";
+                    HiMaxSys.CurrentDisplayConfig.ToolStripResult.IconSize = "Big";
             }
             else
             {
                 if (ChildType == 1)
-                    HiMaxSys.CurrentDisplayConfig.ToolStripSurvey.IconSize = "MidIcon";
+                    HiMaxSys.CurrentDisplayConfig.ToolStripSurvey.IconSize = "Mid";
                 if (ChildType == 2)
-                    HiMaxSys.CurrentDisplayConfig.ToolStripPlanline.IconSize = "MidIcon";
+                    HiMaxSys.CurrentDisplayConfig.ToolStripPlanline.IconSize = "Mid";
                 if (ChildType == 3)
-                    HiMaxSys.CurrentDisplayConfig.ToolStripResult.IconSize = "MidIcon";
+                    HiMaxSys.CurrentDisplayConfig.ToolStripResult.IconSize = "Mid";
             }
 
             cmstsmiSmallIcon.Checked = false;
