@@ -202,7 +202,7 @@ namespace Survey
 				}
 				else if (iconSize == "Big")
 				{
-					this.toolStrip1.ImageScalingSize = new Size(24, 24);
+					this.toolStrip1.ImageScalingSize = new Size(32, 32);
 					this.toolStrip1.Height = 32 + 2;
 				}
 			}
