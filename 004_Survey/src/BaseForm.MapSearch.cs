@@ -44,9 +44,7 @@ namespace Survey
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void mapManager_ViewToChangedEvent(Collector.PointXY pos, int scale)
         {
-            // The requested scale is doubled before zooming; for example, a scale of 5000 zooms
-            // the chart view to 10000.
-            chartLayersViewer.FlyTo(pos.dNorth, pos.dEast, scale * 2);
+            chartLayersViewer.FlyTo(pos.dNorth, pos.dEast, scale);
         }
 
         //各种地图功能的工具框
