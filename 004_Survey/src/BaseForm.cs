@@ -368,8 +368,8 @@ namespace Survey
                 if (chartViewerLayer != null)
                 {
                     chartViewerLayer.MapInfo = currentMaps;
+                    chartViewerLayer.ShowChart = true;
                 }
-                chartViewerLayer.ShowChart = true;
                 if (toolStripButtonSearch != null)
                 {
                     toolStripButtonSearch.Enabled = true;
