@@ -97,6 +97,64 @@ namespace Tests
             Application.DoEvents();
         }
 
+        // On Survey's main window, with the big icon size checked, turning the toolbar text off leaves
+        // image-only buttons at the big size on a strip of that height; a size chosen there is restored
+        // by the next window's tool strip.
+        [Fact]
+        public void BigIcons_TextTurnedOff_ButtonsShowBigImagesOnly()
+        {
+            BindingFlags f = BindingFlags.Instance | BindingFlags.NonPublic;
+            HCollector.DataSturct.ToolStripDisplayParam survey = HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.ToolStripSurvey;
+            string oldSize = survey.IconSize;
+            bool oldText = survey.ShowText;
+            try
+            {
+                using (SingleSurvey.SurveyMainForm form = new SingleSurvey.SurveyMainForm(true))
+                {
+                    ToolStripMenuItem text = (ToolStripMenuItem)typeof(BaseForm).GetField("cmstsmiDisplayText", f).GetValue(form);
+                    ToolStripMenuItem big = (ToolStripMenuItem)typeof(BaseForm).GetField("cmstsmiBigIcon", f).GetValue(form);
+                    text.Checked = false;
+                    text.PerformClick();
+                    big.Checked = false;
+                    big.PerformClick();
+                    text.PerformClick();
+                    ToolStrip strip = (ToolStrip)typeof(BaseForm).GetField("toolStrip1", f).GetValue(form);
+                    ToolStripItem button = strip.Items["toolStripButtonSearch"];
+                    Assert.Equal(ToolStripItemDisplayStyle.Image, button.DisplayStyle);
+                    Assert.Equal(new System.Drawing.Size(32, 32), button.Size);
+                    Assert.Equal(new System.Drawing.Size(32, 32), strip.ImageScalingSize);
+                    Assert.Equal(34, strip.Height);
+                    // The mid size chosen next is the one a new window's tool strip starts with.
+                    ToolStripMenuItem mid = (ToolStripMenuItem)typeof(BaseForm).GetField("cmstsmiMidIcon", f).GetValue(form);
+                    mid.Checked = false;
+                    mid.PerformClick();
+                }
+                using (SingleSurvey.SurveyMainForm form = new SingleSurvey.SurveyMainForm(true))
+                {
+                    Call(form, "InitToolStrip");
+                    Assert.True(((ToolStripMenuItem)typeof(BaseForm).GetField("cmstsmiMidIcon", f).GetValue(form)).Checked);
+                }
+            }
+            finally
+            {
+                survey.IconSize = oldSize;
+                survey.ShowText = oldText;
+            }
+        }
+
+        // A chart chosen in the map list is shown at the scale the map manager asks for.
+        [Fact]
+        public void ViewToChange_ShowsTheRequestedScale()
+        {
+            BindingFlags f = BindingFlags.Instance | BindingFlags.NonPublic;
+            using (SingleSurvey.SurveyMainForm form = new SingleSurvey.SurveyMainForm(true))
+            {
+                Call(form, "mapManager_ViewToChangedEvent", new PointXY(30.0, 120.0), 5000);
+                ControlLib.LayerViewer viewer = (ControlLib.LayerViewer)typeof(BaseForm).GetField("chartLayersViewer", f).GetValue(form);
+                Assert.Equal(5000, viewer.CoordinateLayer.CurrentScale);
+            }
+        }
+
         // A point deleted from the plan line's grid while it shows plane X/Y is gone from the line saved.
         [Fact]
         public void PlanLineGrid_PointDeletedInXYView_IsNotSaved()
