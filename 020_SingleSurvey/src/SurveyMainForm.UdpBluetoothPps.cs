@@ -65,12 +65,12 @@ namespace SingleSurvey
             DevicePosition position = HiMaxSys.ProjectTask.DevicePositionParam;
             // Y is the across-ship axis (starboard) and X the along-ship axis (forward). The
             // difference between antenna and transducer is turned by the heading (clockwise from
-            // north), as NavFlag.GetWorkPositionA does, and subtracted in projected metres.
+            // north) by NavFlag.GetWorkPositionA and subtracted in projected metres.
             double offAntHorDist = position.GpsPosY - position.TransducerPosY;
             double offAntForDist= position.GpsPosX - position.TransducerPosX;
-            double headingRad = SurveyInfo.Heading.Heading / 180 * Math.PI;
-            pt0.dEast -= offAntForDist * Math.Sin(headingRad) + offAntHorDist * Math.Cos(headingRad);
-            pt0.dNorth -= offAntForDist * Math.Cos(headingRad) - offAntHorDist * Math.Sin(headingRad);
+            SurveyLib.NavFlag.XYH transducer = SurveyLib.NavFlag.GetWorkPositionA(-offAntForDist, -offAntHorDist, 0, pt0.dNorth, pt0.dEast, 0, SurveyInfo.Heading.Heading / 180 * Math.PI, 0, 0);
+            pt0.dNorth = transducer.X;
+            pt0.dEast = transducer.Y;
             PointXY newPos = cc.xyToBL(pt0.dNorth, pt0.dEast);
 
             double nx = Math.Floor(newPos.dNorth);

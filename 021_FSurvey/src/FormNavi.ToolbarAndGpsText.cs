@@ -331,9 +331,9 @@ namespace FSurvey
             // antenna.
             yd = (dptemp.GpsPosY - dptemp.TransducerPosY);
             xd = (dptemp.GpsPosX - dptemp.TransducerPosX);
-            double headingRad = shipLayer.Heading / 180 * Math.PI;
-            d.dEast -= xd * Math.Sin(headingRad) + yd * Math.Cos(headingRad);
-            d.dNorth -= xd * Math.Cos(headingRad) - yd * Math.Sin(headingRad);
+            NavFlag.XYH transducer = NavFlag.GetWorkPositionA(-xd, -yd, 0, d.dNorth, d.dEast, 0, shipLayer.Heading / 180 * Math.PI, 0, 0);
+            d.dNorth = transducer.X;
+            d.dEast = transducer.Y;
 
             PointXY latLon = cc.xyToBL(d.dNorth, d.dEast);
             // Converts decimal degrees back to ddmm form, e.g. 30.26 gives 30*100 + 0.26*60 =
