@@ -400,13 +400,15 @@ namespace solteRioDriver
         //解释厂家信息
         private void AnalysisDeviceInfo(List<byte> buf)
         {
-            var data = Encoding.GetEncoding(28591).GetString(buf.ToArray());
+            var oneCharPerByte = Encoding.GetEncoding(28591);
+            var data = oneCharPerByte.GetString(buf.ToArray());
             var index = 0;
             var info = new byte[118];
 
             // The banner is GB2312 text. data holds one char per byte and the marker is sought as
             // its GB2312 bytes, so index is also a position in buf.
-            while ((index = data.IndexOf(Encoding.GetEncoding(28591).GetString(Encoding.GetEncoding("GB2312").GetBytes("常州中凌科技")), index)) != -1)
+            var marker = oneCharPerByte.GetString(Encoding.GetEncoding("GB2312").GetBytes("常州中凌科技"));
+            while ((index = data.IndexOf(marker, index)) != -1)
             {
                 // At least 118 bytes must follow the marker. If fewer have arrived, the method
                 // returns and keeps buf, so the next read can add the rest.
