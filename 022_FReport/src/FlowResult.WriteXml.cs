@@ -58,7 +58,7 @@ namespace FReport
                 AppendTextElement(xmlDocument, information, "GPS", this.txtGPS.Text);
                 AppendTextElement(xmlDocument, information, "HDT", this.txtHDT.Text);
                 AppendTextElement(xmlDocument, information, "DepthReference", this.txtDepthVer.Text);
-                AppendTextElement(xmlDocument, information, "SpeedReference", this.txtSpeed.Text);
+                AppendTextElement(xmlDocument, information, "SpeedReference", IFlowSys.IFowTask.CurRefer.ToString());
                 AppendTextElement(xmlDocument, information, "MagneticDeclination", IFlowSys.IFowTask.meaSystemConfig.Declination);
 
                 // AllCoeff averages CoeffTop over every run, while CoeffTop further down comes
