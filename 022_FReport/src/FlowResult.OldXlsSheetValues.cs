@@ -150,10 +150,10 @@ namespace FReport
                         sheet.GetRow(25).GetCell(13 + i * 4).SetCellValue(DepthProcess((Convert.ToSingle(AreaValue) / Convert.ToSingle(maxWidthText)).ToString("f6")));      //平均深度;
 
                         // Only records with ChangeAngle up to 1 are considered, and the largest
-                        // Wide among them goes to the maximum-depth cell. If none qualify, the
-                        // cell is blanked.
+                        // mean depth (Hmean) among them goes to the maximum-depth cell. If none
+                        // qualify, the cell is blanked.
                         curWidthList = line.iFlowRecordList.Where(item => item.ChangeAngle <= 1)
-                                                                 .Select(item => item.Wide).ToList();
+                                                                 .Select(item => item.ResultData.Hmean).ToList();
 
                         if (curWidthList.Count > 0)
                         {
