@@ -577,7 +577,7 @@ namespace FReport
                     int RowCount = 1;
                     foreach (ResultData FrameDatas in vFlowfix3.ResultData)
                     {
-                        RowIndex = new List<int> { 1, 5, 9 };
+                        RowIndex = new List<int> { 0, 1, 2 };
                         int sum2 = 0;
                         int sum4 = 0;
                         int sum6 = 0;
@@ -594,7 +594,7 @@ namespace FReport
                         int temp12 = 0;
 
 
-                        // Results are read in groups of three, starting at indices 1, 5 and 9,
+                        // Results are read in groups of three, starting at indices 0, 1 and 2,
                         // with all three indices advancing by 3 per pass. The number of passes is
                         // Count / 3 using integer division.
                         for (int i = 0; i < FrameDatas.Results.Count / 3; i++)
