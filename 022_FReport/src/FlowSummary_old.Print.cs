@@ -107,7 +107,12 @@ namespace FReport
                 }
             }
 
+            System.IO.MemoryStream ms = new System.IO.MemoryStream();
             workbook.Write(ms, false);
+            // The table written above is read back and copied into the sheet that is saved.
+            Spire.Xls.Workbook gridBook = new Spire.Xls.Workbook();
+            gridBook.LoadFromStream(new System.IO.MemoryStream(ms.ToArray()));
+            sheet.CopyFrom(gridBook.Worksheets[0]);
 
             Spire.Xls.FileFormat fileFormat = Spire.Xls.FileFormat.Version2016;
             sheet.AutoFitColumn(1);
