@@ -52,9 +52,7 @@ namespace FReport.Functions
                     sbForStr.Append(FReport.Properties.Resources.strSumFirstNum + Convert.ToString(surveyLine.summaryResult.OrigPingNum[0]) + "\n");
                     sbForStr.Append(FReport.Properties.Resources.strSumLastNum + Convert.ToString(surveyLine.summaryResult.OrigPingNum[1]) + "\n");
                     sbForStr.Append(FReport.Properties.Resources.strSumCount + _totalRecordCount + "\n"); ;//记录条数
-                    // The same start-shore label is written again further down, there with the
-                    // bank name.
-                    sbForStr.Append(FReport.Properties.Resources.strSumStartShore + _rData.Disline + "\n");
+                    sbForStr.Append(FReport.Properties.Resources.strSumStraightlineDistance + _rData.Disline + "\n");
                     sbForStr.Append(FReport.Properties.Resources.strSumCurveDistance + _rData.Distrack + "\n");
                     sbForStr.Append(FReport.Properties.Resources.strSumCrosssectionTime + _rData.Time + "\n");
                     sbForStr.Append(FReport.Properties.Resources.strSumMaxDepth + surveyLine.summaryResult.WaterDepthMax + "\n");//最大水深
