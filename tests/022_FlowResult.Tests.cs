@@ -223,5 +223,45 @@ namespace Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        // The information file names the task's speed reference, not the frequency shown as the speed.
+        [Fact]
+        public void FlowResultXml_WritesTheSpeedReference()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "fres" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string oldProject = IFlowSys.CurProjectPath;
+            int oldReference = IFlowSys.IFowTask.ParaSet.Reference;
+            try
+            {
+                var manager = new FSurveyLineManager { fileDirectory = dir };
+                Assert.True(manager.CreateFile("L0"));
+                FSurveyLine line = manager.CurrentLine;
+                line.CurIflowInfo = new iFlowInfo(new ADPInfo());
+                line.CurIflowInfo.OriADPData.FixedLeader = new ADPDS_Fix_FixLeader(new byte[59]);
+                line.summaryResult.result = new ResultData { QTotal = 12f, SArea = 20f, Wide = 10f };
+                line.BackPara.Dist = new float[] { 1f, 2f };
+                manager.Dispose();
+                IFlowSys.CurProjectPath = Path.Combine(dir, "site.ifow");
+                File.WriteAllText(IFlowSys.CurProjectPath, "x");
+                IFlowSys.IFowTask.ParaSet.Reference = (int)ReferType.GGA;
+
+                string output = Path.Combine(dir, "info.xml");
+                using (var form = new FlowResult(manager))
+                {
+                    MethodInfo write = typeof(FlowResult).GetMethod("WriteInformationXml", BindingFlags.NonPublic | BindingFlags.Instance);
+                    Assert.True((bool)write.Invoke(form, new object[] { output }));
+                }
+                var xml = new System.Xml.XmlDocument();
+                xml.Load(output);
+                Assert.Equal("GGA", xml.SelectSingleNode("/Root/Information/SpeedReference").InnerText);
+            }
+            finally
+            {
+                IFlowSys.CurProjectPath = oldProject;
+                IFlowSys.IFowTask.ParaSet.Reference = oldReference;
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }
