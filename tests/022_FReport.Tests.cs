@@ -97,7 +97,8 @@ namespace Tests
         }
 
         // The .sum export: a file per line until the first empty entry, with the line's totals and
-        // the bank flows taken by its start bank (a right start puts the start flow on the right).
+        // the bank flows taken by its start bank (a right start puts the start flow on the right), and the
+        // straight-line distance under its own label.
         [Fact]
         public void SumData_WritesTotalsPerLine_StopsAtFirstEmptyEntry()
         {
@@ -107,11 +108,13 @@ namespace Tests
             {
                 FSurveyLine[] lines = TwoLines(dir).Lines.ToArray();
                 lines[1].BackPara.Leftstart = 0;
+                lines[1].summaryResult.result.Disline = 7.5f;
                 foreach (FSurveyLine line in lines)
                     line.CurIflowInfo = new iFlowInfo(new ADPInfo());
                 new SumData().SaveSumDataFile(new[] { lines[1], null, lines[0] }, dir);
                 // The file is savePath + "\" + name (under Linux a file beside the folder).
                 string[] sum = File.ReadAllLines(dir + "\\L1.sum");
+                Assert.Equal("strSumStraightlineDistance7.5", sum[7]);  // straight-line distance under its own label
                 Assert.EndsWith("14", sum[17]);  // total discharge
                 Assert.EndsWith("1", sum[18]);   // top
                 Assert.EndsWith("5", sum[21]);   // left = end for a right start
