@@ -56,12 +56,11 @@ namespace solteRio.Connect
 			InitializeComponent();
 			UpdateComName();
 			UpdateComBaund();
+			// The shared setting is taken before InitializeSetting, so the combos start from the
+			// saved port and baud rate, and the combo handlers write into this same object.
+			this.sounderDevice = FCollector.DataStruct.IFlowSys.IFowTask.SounderSetting;
 			InitializeSetting();
 			UpdateSounderType();
-			// The fields filled in by InitializeSetting come from the SounderDevice made above,
-			// not from this shared setting, so the combos start from that object's defaults; the
-			// combo handlers then write into the shared object assigned here.
-			this.sounderDevice = FCollector.DataStruct.IFlowSys.IFowTask.SounderSetting;
 		}
 
 		public QuadatiaSounder Sounder
