@@ -172,6 +172,28 @@ namespace Tests
             Assert.Equal(1, shown);
         }
 
+        // The sounder page opens with the saved baud rate selected, and leaves it saved.
+        [Fact]
+        public void SounderPageShowsTheSavedBaudRate()
+        {
+            if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
+            HCollector.DataSturct.SounderDevice saved = IFlowSys.IFowTask.SounderSetting;
+            int kept = saved.BaudRate;
+            try
+            {
+                saved.BaudRate = 38400;
+                using (DepthDeviceForm form = new DepthDeviceForm())
+                {
+                    Assert.Equal(38400, ((ComboBox)Field(form, "cbBaudRate")).SelectedItem);
+                    Assert.Equal(38400, saved.BaudRate);
+                }
+            }
+            finally
+            {
+                saved.BaudRate = kept;
+            }
+        }
+
         private static object Field(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
