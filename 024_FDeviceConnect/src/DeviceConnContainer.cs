@@ -6,8 +6,9 @@ using System.Windows.Forms;
 namespace FDeviceConnect
 {
     /// <summary>
-    /// Tabbed dialog that hosts one embedded setup form per device. On closing it keeps whichever
-    /// devices ended up connected and reports the profiler connection type in ADCPType.
+    /// Tabbed dialog that hosts one embedded setup form per device. On closing other than by Cancel
+    /// it keeps whichever devices ended up connected and reports the profiler connection type in
+    /// ADCPType.
     /// </summary>
     public class DeviceConnContainer : Form
     {
@@ -16,6 +17,7 @@ namespace FDeviceConnect
         private DeviceDriver.QuadatiaCompass mruDevice;
         private DeviceDriver.QuadatiaSounder sounderDevice;
         private FDeviceDriver.QuadatiaIFlow_Server socketDevice;
+        private bool cancelled;
 
         /// <summary>
         /// 流速剖面仪实时数据通信设备命令、数据收发实例
@@ -199,6 +201,21 @@ namespace FDeviceConnect
         /// </summary>
         private void DeviceConnContainer_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Cancel closes the embedded forms and keeps the devices and type the dialog was
+            // handed.
+            if (cancelled)
+            {
+                cancelled = false;
+                adcpSet.Close();
+                gnssSet.Close();
+                mruSet.Close();
+                autoSet.Close();
+                sounderSet.Close();
+                adcpNetS.Close();
+                adcpNetC.Close();
+                DialogResult = DialogResult.Cancel;
+                return;
+            }
             // Starts from the serial page as the baseline, even when that page has no device,
             // which gives a null ADCP with type Master. The later checks override this in order:
             // the self page, then the network client page. The network client wins if more than
@@ -258,8 +275,7 @@ namespace FDeviceConnect
             sounderSet.Close();
             adcpNetS.Close();
             adcpNetC.Close();
-            // Set on every close, including one started by the Cancel button or the window frame,
-            // so callers always receive OK.
+            // Set on every close other than Cancel, the window frame's too.
             DialogResult = DialogResult.OK;         //OK
         }
         /// <summary>
@@ -274,8 +290,8 @@ namespace FDeviceConnect
         /// </summary>
         private void btCancel_Click(object sender, EventArgs e)
         {
-            // Goes through the same FormClosing handler as OK, so connected devices are kept here
-            // too.
+            // Marks the close so the connected devices are not kept and the result is Cancel.
+            cancelled = true;
             Close();
         }
         private void tabEquipment_Selected(object sender, TabControlEventArgs e)
