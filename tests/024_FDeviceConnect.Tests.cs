@@ -41,6 +41,19 @@ namespace Tests
             }
         }
 
+        // Cancel on the connect dialog answers Cancel and keeps the profiler type it was handed.
+        [Fact]
+        public void DeviceConnContainer_Cancel_AnswersCancelAndKeepsTheType()
+        {
+            using (DeviceConnContainer container = new DeviceConnContainer(null, null, null, null, null, FCollector.DataStruct.IFlowMessageType.LoggerNet))
+            {
+                container.Show();
+                Call(container, "btCancel_Click", null, EventArgs.Empty);
+                Assert.Equal(DialogResult.Cancel, container.DialogResult);
+                Assert.Equal(FCollector.DataStruct.IFlowMessageType.LoggerNet, container.ADCPType);
+            }
+        }
+
         /// <summary>Fills the beam-correction table: survey number, GGA speed, bottom speed, heading.</summary>
         private static void FillRuns(BeamCorrectForm1 form, params float[] headings)
         {
