@@ -527,8 +527,8 @@ namespace FProjectTask
                     continue;
                 }
 
-                // The local file is deleted and written again from the downloaded records alone,
-                // so any local record whose ping is outside the file's data is lost.
+                // The local file is deleted and written again from the downloaded records, with the
+                // local records whose ping the download lacks kept among them.
                 string localPath = Path.Combine(IFlowSys.CurrentProjectPath, surveyLine.FileName + ".dat");
                 if (File.Exists(localPath))
                 {
@@ -565,6 +565,14 @@ namespace FProjectTask
                     {
                         syncRecords = GetSyncRecords(downloadedLine.iFlowRecordList, lineData);
                     }
+
+                    // Local pings that the download lacks are written back from the line's own
+                    // records, in ping order, so that the rewrite loses none of them.
+                    var downloadedPingSet = new HashSet<int>(syncRecords.Select(r => TryGetOriginalPingNum(r, out var p) ? p : 0));
+                    syncRecords = syncRecords
+                        .Concat((surveyLine.iFlowRecordList ?? new List<iFlowInfo>()).Where(x => TryGetOriginalPingNum(x, out var p) && lineData.PingNumSet.Contains(p) && !downloadedPingSet.Contains(p)))
+                        .OrderBy(x => TryGetOriginalPingNum(x, out var p) ? p : 0)
+                        .ToList();
 
                     foreach (var record in syncRecords)
                     {
