@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using FCollector.DataStruct;
 using FCollector.Functions;
@@ -285,6 +286,82 @@ namespace Tests
                 IFlowSys.IFowTask = saved;
                 IFlowSys.DSPSoftVersion = version;
                 manager.Dispose();
+            }
+        }
+
+        // An ensemble of a fixed leader of zeros and a variable leader with the ping number and
+        // a 2024 clock time.
+        private static byte[] PingEnsemble(int ping)
+        {
+            byte[] ens = new byte[133];
+            ens[0] = 0x7F; ens[1] = 0x7F;
+            BitConverter.GetBytes((short)131).CopyTo(ens, 2);
+            ens[5] = 2;
+            BitConverter.GetBytes((short)10).CopyTo(ens, 6);
+            BitConverter.GetBytes((short)69).CopyTo(ens, 8);
+            ens[69] = 0x80;
+            ens[71] = (byte)ping;
+            new byte[] { 24, 3, 5, 8, 0, (byte)ping, 0 }.CopyTo(ens, 73);
+            BitConverter.GetBytes(FMath.rdiExamine(ens, 0, 131)).CopyTo(ens, 131);
+            return ens;
+        }
+
+        // A line whose local pings 1-3 outnumber the device file's 1-2 is rewritten with all three.
+        [Fact]
+        public void DataSync_KeepsLocalPingsTheDownloadLacks()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ds_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string project = IFlowSys.CurrentProjectPath;
+            ParaSet para = IFlowSys.IFowTask.ParaSet;
+            FSurveyLineManager manager = new FSurveyLineManager { fileDirectory = dir };
+            bool ownBlocks = IFlowSys.baseParaptr == IntPtr.Zero;  // the blocks the flow calculation writes through
+            if (ownBlocks)
+            {
+                IFlowSys.baseParaptr = System.Runtime.InteropServices.Marshal.AllocHGlobal(4 * (IFlowSys.baseParaSize = System.Runtime.InteropServices.Marshal.SizeOf(typeof(BasePara))));
+                IFlowSys.waterParaptr = System.Runtime.InteropServices.Marshal.AllocHGlobal(4 * (IFlowSys.waterParaSize = System.Runtime.InteropServices.Marshal.SizeOf(typeof(WaterPara))));
+                IFlowSys.boatParaptr = System.Runtime.InteropServices.Marshal.AllocHGlobal(4 * (IFlowSys.boatParaSize = System.Runtime.InteropServices.Marshal.SizeOf(typeof(BoatPara))));
+                IFlowSys.flowParaptr = System.Runtime.InteropServices.Marshal.AllocHGlobal(4 * (IFlowSys.flowParaSize = System.Runtime.InteropServices.Marshal.SizeOf(typeof(FlowPara))));
+            }
+            try
+            {
+                Assert.True(manager.CreateFile("L1"));
+                manager.Dispose();
+                FSurveyLine line = manager.Lines[0];
+                line.IsSelect = true;
+                for (int ping = 1; ping <= 3; ping++)
+                {
+                    ADPInfo adp = new ADPInfo();
+                    Assert.True(adp.Analysis(PingEnsemble(ping)));
+                    line.iFlowRecordList.Add(new iFlowInfo(adp) { IsRecord = true });
+                }
+                string download = Path.Combine(dir, "dl.adp");
+                File.WriteAllBytes(download, PingEnsemble(1).Concat(PingEnsemble(2)).ToArray());
+                IFlowSys.CurrentProjectPath = dir;
+                DataSync sync = new DataSync(null) { fSurveyLineManager = manager };
+                using (System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    answer.Tick += (s, e) => { foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) open.Close(); };
+                    answer.Start();
+                    typeof(DataSync).GetMethod("CompareAndSyncV2", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(sync, new object[] { download });
+                }
+                Assert.True(sync.NeedReloadProjectAfterSync);
+                FSurveyFile file = new FSurveyFile();
+                Assert.True(file.Open(Path.Combine(dir, "L1.dat"), HCollector.FunctionClass.OpenMode.Read));
+                Assert.Equal(new uint[] { 1, 2, 3 }, file.ReadIFlowInfo().Select(r => r.OriADPData.VariableLeader.PingNum));
+                file.Close();
+            }
+            finally
+            {
+                IFlowSys.CurrentProjectPath = project;
+                IFlowSys.IFowTask.ParaSet = para;
+                if (ownBlocks)
+                {
+                    foreach (IntPtr block in new[] { IFlowSys.baseParaptr, IFlowSys.waterParaptr, IFlowSys.boatParaptr, IFlowSys.flowParaptr })
+                        System.Runtime.InteropServices.Marshal.FreeHGlobal(block);
+                    IFlowSys.baseParaptr = IFlowSys.waterParaptr = IFlowSys.boatParaptr = IFlowSys.flowParaptr = IntPtr.Zero;
+                }
+                Directory.Delete(dir, true);
             }
         }
 
