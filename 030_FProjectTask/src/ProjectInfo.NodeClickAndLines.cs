@@ -189,7 +189,7 @@ namespace FProjectTask
                             {
                                    if (surveyLines[index].FileName == lineName)
                                    {
-                                          Enumerable.ToList<FSurveyLine>(surveyLines).RemoveAt(index);
+                                          DeleteSurveyLine(surveyLineManager, lineName);
                                    }
                             }
                      }
