@@ -219,10 +219,10 @@ namespace FProjectTask
 				this.nudTransducerDepthSet.Enabled = false;
 				this.iflowSendCMD.SetValue = "*SET,S,D,Head";
 			}
-			// Index 3 of the command text is overwritten with '1' for sensor depth or '0' for a
-			// fixed depth; this happens after the command is built so the flag always matches the
+			// Index 3 of the EZ command, its sensor-depth flag (the one EZToDataOutParams reads),
+			// is set to '1' for sensor depth or '0' for a fixed depth, so the flag always matches the
 			// checkbox.
-			this.iflowSendCMD.SetValue = this.GetStrReplace(this.iflowSendCMD.SetValue, 3, this.chkTransducerDepthFromSensor.Checked ? '1' : '0');
+			this.iflowSendCMD.EZ = this.GetStrReplace(this.iflowSendCMD.EZ, 3, this.chkTransducerDepthFromSensor.Checked ? '1' : '0');
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
