@@ -365,6 +365,35 @@ namespace Tests
             }
         }
 
+        // Deleting a line from the tree's tool button removes it from the line manager too.
+        [Fact]
+        public void ProjectInfo_DeleteLineButton_RemovesTheLineFromTheManager()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "pi_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            FSurveyLineManager manager = new FSurveyLineManager { fileDirectory = dir };
+            string project = IFlowSys.CurrentProjectPath;
+            try
+            {
+                Assert.True(manager.CreateFile("L1") && manager.CreateFile("L2"));
+                manager.Dispose();
+                IFlowSys.CurrentProjectPath = dir + Path.DirectorySeparatorChar;
+                using (ProjectInfo info = new ProjectInfo(manager))
+                {
+                    System.Reflection.BindingFlags f = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                    ((TreeView)typeof(ProjectInfo).GetField("projectTreeView", f).GetValue(info)).Nodes[0].Nodes[1].Nodes.Add("line");
+                    typeof(ProjectInfo).GetField("lineName", f).SetValue(info, "L1");
+                    typeof(ProjectInfo).GetMethod("tsbDelLine_Click", f).Invoke(info, new object[] { null, EventArgs.Empty });
+                }
+                Assert.Equal(new[] { "L2" }, manager.Lines.Select(l => l.FileName));
+            }
+            finally
+            {
+                IFlowSys.CurrentProjectPath = project;
+                Directory.Delete(dir, true);
+            }
+        }
+
         [Fact]
         public void QuickProject_OpensWithNoStoredHistoryPath()
         {
