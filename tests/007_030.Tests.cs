@@ -394,6 +394,36 @@ namespace Tests
             }
         }
 
+        // Ticking or clearing "depth from sensor" sets the sensor-depth flag of the EZ command
+        // and leaves the depth command as built.
+        [Fact]
+        public void QuickProject_SensorDepthBoxSetsTheEzFlag()
+        {
+            string ez = IFlowSys.SendCMD.EZ, frequency = IFlowSys.Frequency;
+            IFlowSys.SendCMD.EZ = "EZ0000000";
+            IFlowSys.Frequency = "5898";
+            try
+            {
+                using (QuickProject dialog = new QuickProject(0))
+                {
+                    System.Reflection.BindingFlags f = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                    typeof(QuickProject).GetField("iflowSendCMD", f).SetValue(dialog, IFlowSys.SendCMD);
+                    CheckBox box = (CheckBox)typeof(QuickProject).GetField("chkTransducerDepthFromSensor", f).GetValue(dialog);
+                    box.Checked = true;
+                    Assert.Equal("EZ0100000", IFlowSys.SendCMD.EZ);
+                    Assert.Equal("*SET,S,D,Head", IFlowSys.SendCMD.SetValue);
+                    box.Checked = false;
+                    Assert.Equal("EZ0000000", IFlowSys.SendCMD.EZ);
+                    Assert.StartsWith("*SET,S,D,", IFlowSys.SendCMD.SetValue);
+                }
+            }
+            finally
+            {
+                IFlowSys.SendCMD.EZ = ez;
+                IFlowSys.Frequency = frequency;
+            }
+        }
+
         [Fact]
         public void QuickProject_OpensWithNoStoredHistoryPath()
         {
