@@ -257,7 +257,7 @@ namespace iHDataProcess
                                 RowNumber = rowIndex + 1,
                                 Month = month,
                                 Day = day,
-                                Time = mergedDateTime.Date.TimeOfDay.TotalSeconds, // 保持原有逻辑
+                                Time = mergedDateTime.TimeOfDay.TotalSeconds, // 保持原有逻辑
                                 MergedDateTime = mergedDateTime,
                                 WaterLevel = waterLevel,
                                 RepresentativeFlowVelocity = repFlowVel,
