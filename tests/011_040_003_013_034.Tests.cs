@@ -199,6 +199,7 @@ namespace Tests
                 List<MergedData> data = ExcelDataProcess.ReadAndProcessExcelData(path);
                 Assert.Equal(2, data.Count);
                 Assert.Equal(new DateTime(DateTime.Now.Year, 3, 5, 9, 0, 0), data[1].MergedDateTime);
+                Assert.Equal(8 * 3600 + 30 * 60 + 15, data[0].Time);   // seconds into the day
                 Assert.Equal(3, data[1].RowNumber);
                 Assert.Equal(0.9, data[1].RepresentativeFlowVelocity, 6);
             }
