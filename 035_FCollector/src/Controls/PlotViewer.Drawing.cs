@@ -103,11 +103,12 @@ namespace FCollector.Controls
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetDisplayData(List<PointF> data, Color color, string name)
 		{
-			DisplayBaseData item = new DisplayBaseData
+			DisplayLineData item = new DisplayLineData
 			{
 				PenColor = color,
 				Name = name
 			};
+			item.AddData(data.ToArray());
 			// Each SetDisplayData replaces the whole list before the refresh. AddDisplayData
 			// appends instead.
 			m_DisplayDataList.Clear();
