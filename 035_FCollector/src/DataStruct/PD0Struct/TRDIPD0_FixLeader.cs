@@ -186,7 +186,7 @@ namespace FCollector.DataStruct.PD0Struct
                     SystemMode = this.GetSystemMode(bits);
 
                     //实际真实频率，用于设备类型判断
-                    SystemModeStruct model = SystemMode;
+                    FrequencyType model = SystemMode.WorkFrequency;
 
                     //流速门限值
                     VelocityThreshold = BitConverter.ToInt16(Data, 20) / 1000f;
@@ -252,12 +252,12 @@ namespace FCollector.DataStruct.PD0Struct
                     if (model.Equals(FrequencyType.Sys600k))
                     {
                         Device = DeviceType.RP600;
-                        IFlowSys.SendCMD.WN = "DEVICE=ADP_1200";
+                        IFlowSys.SendCMD.WN = "DEVICE=ADP_600";
                     }
                     else if (model.Equals(FrequencyType.Sys1200k))
                     {
                         Device = DeviceType.RP1200;
-                        IFlowSys.SendCMD.WN = "DEVICE=ADP_600";
+                        IFlowSys.SendCMD.WN = "DEVICE=ADP_1200";
                     }
                     else if (model.Equals(FrequencyType.Sys300k))
                     {
