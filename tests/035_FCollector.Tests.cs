@@ -574,6 +574,19 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void PointListSetOnThePlotIsShownAsALineOfThosePoints()
+        {
+            List<System.Drawing.PointF> points = new List<System.Drawing.PointF> { new System.Drawing.PointF(0, 1), new System.Drawing.PointF(2, 3) };
+            using (PlotViewer plot = new PlotViewer())
+            {
+                plot.SetDisplayData(points, System.Drawing.Color.Red, "depth");
+                DisplayLineData line = Assert.IsType<DisplayLineData>(Assert.Single(plot.DisplayData));
+                Assert.Equal(points.ToArray(), line.Data);
+                Assert.Equal("depth", line.Name);
+            }
+        }
+
         // A recording cut off just after the next ensemble's 0x7F7F marker reads as the same line
         // without that tail.
         [Fact]
