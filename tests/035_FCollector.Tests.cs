@@ -587,6 +587,31 @@ namespace Tests
             }
         }
 
+        // A PD0 fixed leader: ID 0x0000, the system configuration at byte 4 (low three bits: 3 is
+        // 600 kHz, 4 is 1200 kHz), 58 bytes so the serial number is read.
+        [Fact]
+        public void Pd0FixedLeaderSendsTheDeviceCommandOfItsFrequency()
+        {
+            string wn = IFlowSys.SendCMD.WN;
+            try
+            {
+                byte[] leader = new byte[58];
+                leader[4] = 3;
+                FCollector.DataStruct.PD0Struct.TRDIPD0_FixLeader fix = new FCollector.DataStruct.PD0Struct.TRDIPD0_FixLeader();
+                Assert.True(fix.Analysis(leader));
+                Assert.Equal(DeviceType.RP600, fix.Device);
+                Assert.Equal("DEVICE=ADP_600", IFlowSys.SendCMD.WN);
+                leader[4] = 4;
+                Assert.True(fix.Analysis(leader));
+                Assert.Equal(DeviceType.RP1200, fix.Device);
+                Assert.Equal("DEVICE=ADP_1200", IFlowSys.SendCMD.WN);
+            }
+            finally
+            {
+                IFlowSys.SendCMD.WN = wn;
+            }
+        }
+
         // A recording cut off just after the next ensemble's 0x7F7F marker reads as the same line
         // without that tail.
         [Fact]
