@@ -244,9 +244,10 @@ namespace FVerticalVelocity
             else
             {
                 // Mean velocity is total flow divided by total area, which weights it by area. For
-                // example, 50 flow over 100 area gives 0.5. A zero area yields 0 instead of a
-                // division by zero.
-                averageSpeed = totalCalQ / totalArea;
+                // example, 50 m³/s over 100 m² gives 0.5 m/s. Flow and area are taken back to m³/s
+                // and m² first, so the quotient is in m/s and is converted like the vertical speeds.
+                // A zero area yields 0 instead of a division by zero.
+                averageSpeed = iFlowUnit.ChangeVelocityUnit(totalCalQ / totalArea * iFlowUnit.ChangeAreaUnit(1, IFlowSys.IFowTask.CurUnit.Areaunit) / iFlowUnit.ChangeFlowUnit(1, IFlowSys.IFowTask.CurUnit.Flowunit), IFlowSys.IFowTask.CurUnit.Velocityunit);
             }
             // Direction is the circular mean of valid headings, so 350° and 10° average to 0°.
             double angle_average = GetAverageDirection(speeddir);
@@ -259,8 +260,9 @@ namespace FVerticalVelocity
             else
             {
                 // Mean depth is total area divided by the summed sampling widths. For example, 100
-                // area over 40 width gives 2.5. A zero width yields 0.
-                averagedepth = totalArea / totaldistance;
+                // m² over 40 m gives 2.5 m. Area and width are taken back to m² and m first, so the
+                // quotient is in m and is converted like the vertical depths. A zero width yields 0.
+                averagedepth = iFlowUnit.ChangeLengthUnit(totalArea / totaldistance * iFlowUnit.ChangeLengthUnit(1, IFlowSys.IFowTask.CurUnit.Lengthunit) / iFlowUnit.ChangeAreaUnit(1, IFlowSys.IFowTask.CurUnit.Areaunit), IFlowSys.IFowTask.CurUnit.Lengthunit);
             }
 
             // Only ping counts above 3 count toward the average.
