@@ -440,14 +440,14 @@ namespace FVerticalVelocity
                                "",
                                "");
 
-            //计算平均流速 = 汇总流量 / 汇总面积
-            double averageSpeed = sumq / sumArea;
+            //计算平均流速 = 汇总流量 / 汇总面积 (taken back to m³/s and m², then converted like the vertical speeds)
+            double averageSpeed = iFlowUnit.ChangeVelocityUnit(sumq / sumArea * iFlowUnit.ChangeAreaUnit(1, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Areaunit) / iFlowUnit.ChangeFlowUnit(1, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Flowunit), FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Velocityunit);
 
             //计算平均流向
             double averageSpeedDir = GetAverageDirection(speeddir);
 
-            //计算平均水深 = 汇总面积 / 汇总间隔
-            double averageDepth = sumArea / sumInterval;
+            //计算平均水深 = 汇总面积 / 汇总间隔 (taken back to m² and m, then converted like the vertical depths)
+            double averageDepth = iFlowUnit.ChangeLengthUnit(sumArea / sumInterval * iFlowUnit.ChangeLengthUnit(1, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Lengthunit) / iFlowUnit.ChangeAreaUnit(1, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Areaunit), FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Lengthunit);
 
             // Verticals with a ping count of 0 are left out of the mean.
             double averageIntime = GetAverage(times.Where(x => x != 0).ToList(), false);
