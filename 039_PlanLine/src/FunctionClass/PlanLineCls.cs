@@ -609,15 +609,17 @@ namespace PlanLine.FunctionClass
             double c1 = pt1.dEast * pt2.dNorth - pt2.dEast * pt1.dNorth;
             double c2 = pt3.dEast * pt4.dNorth - pt4.dEast * pt3.dNorth;
             double t = a1 * b2 - a2 * b1;
-            // t is zero only for parallel lines. The collinear test is an exact floating
-            // comparison; otherwise pt is left unchanged.
-            if (t != 0)
+            // t is the cross product of the two directions, so the lines count as parallel when
+            // the sine of their angle is below 1e-6, as rounding leaves for collinear nodes. They
+            // are collinear when pt3 lies within 0.05 of the first line (the piece size
+            // comulateCutLine drops); otherwise pt is left unchanged.
+            if (Math.Abs(t) > 1e-6 * Distance(pt1, pt2) * Distance(pt3, pt4))
             {
                 pt.dNorth = (b2 * c1 - b1 * c2) / t;
                 pt.dEast = (a1 * c2 - a2 * c1) / t;
                 return;
             }
-            if (a1 * pt3.dNorth + b1 * pt3.dEast == c1)   //两线平行时判断是否共线
+            if (Math.Abs(a1 * pt3.dNorth + b1 * pt3.dEast - c1) <= 0.05 * Distance(pt1, pt2))   //两线平行时判断是否共线
             {
                 // For collinear lines, one endpoint is returned as the shared point, chosen by
                 // comparing segment lengths.
