@@ -181,14 +181,16 @@ namespace PlanLine
                         break;
                     case DeleteAllToolForm.DeleteLineResult.DeleteScreen:
                         {
+                            // The corners of the viewer's client area, in the pixels ScreenToCoord takes.
+                            Rectangle bounds = this.chartLayersViewer.ClientRectangle;
                             //第一个点
-                            circle_select_poly[0] = this.chartLayersViewer.CoordinateLayer.ScreenToCoord(new Point(this.Left, this.Top));
+                            circle_select_poly[0] = this.chartLayersViewer.CoordinateLayer.ScreenToCoord(new Point(bounds.Left, bounds.Top));
                             //第二个点
-                            circle_select_poly[1] = this.chartLayersViewer.CoordinateLayer.ScreenToCoord(new Point(this.Right, this.Top));
+                            circle_select_poly[1] = this.chartLayersViewer.CoordinateLayer.ScreenToCoord(new Point(bounds.Right, bounds.Top));
                             //第三个点
-                            circle_select_poly[2] = this.chartLayersViewer.CoordinateLayer.ScreenToCoord(new Point(this.Right, this.Bottom));
+                            circle_select_poly[2] = this.chartLayersViewer.CoordinateLayer.ScreenToCoord(new Point(bounds.Right, bounds.Bottom));
                             //第四个点
-                            circle_select_poly[3] = this.chartLayersViewer.CoordinateLayer.ScreenToCoord(new Point(this.Left, this.Bottom));
+                            circle_select_poly[3] = this.chartLayersViewer.CoordinateLayer.ScreenToCoord(new Point(bounds.Left, bounds.Bottom));
                             //第五个点
                             circle_select_poly[4] = circle_select_poly[0];
 
