@@ -283,6 +283,34 @@ namespace Tests
             }
         }
 
+        // With the area in ft² and the other units metric, the summary's mean depth and mean speed
+        // stay the metric ones: the area is not divided as ft² by widths in m or into flow in m³/s.
+        [Fact]
+        public void SummaryMeansDoNotMixTheAreaUnitWithTheOthers()
+        {
+            if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
+            VerticalData[] v = Section();
+            VelCaculation.FlowMain(v, FlowMethod.Mean);
+            try
+            {
+                IFlowSys.IFowTask.CurUnit = new UnitSystem();
+                object[] metric;
+                using (FVerticalSummary summary = new FVerticalSummary(Line(v)))
+                    metric = ((System.Data.DataTable)Field(summary, "dataTable")).Rows[5].ItemArray;
+                IFlowSys.IFowTask.CurUnit.Areaunit = AreaUnit.ft2;
+                using (FVerticalSummary summary = new FVerticalSummary(Line(v)))
+                {
+                    System.Data.DataTable table = (System.Data.DataTable)Field(summary, "dataTable");
+                    Assert.Equal(metric[3], table.Rows[5][3]);
+                    Assert.Equal(metric[6], table.Rows[5][6]);
+                }
+            }
+            finally
+            {
+                IFlowSys.IFowTask.CurUnit = new UnitSystem();
+            }
+        }
+
         // Job 6: the profile table lists each vertical's cells when the line's verticals change, and
         // exports them to .xls with the row titles.
         [Fact]
