@@ -36,6 +36,32 @@ namespace Tests
             Assert.True(Math.Sign(lines[0][0].dEast) == -Math.Sign(lines[1][0].dEast));
         }
 
+        // Straight diagonal base lines with a middle node at non-integer coordinates: each parallel
+        // line's middle corner lies beside that node, not at the origin or off the line.
+        [Fact]
+        public void ParallelLines_StraightBaseLineWithMiddleNode_KeepTheCornerBesideTheNode()
+        {
+            foreach (PointXY[] baseLine in new[]
+            {
+                new[] { new PointXY(0.1, 0.1), new PointXY(50.3, 50.3), new PointXY(100.7, 100.7) },
+                new[] { new PointXY(0.5, 0.3), new PointXY(3.5, 4.3), new PointXY(6.5, 8.3) },
+            })
+            {
+                ParalleLine layout = new ParalleLine();
+                layout.ParalleLeftCount = 1;
+                layout.ParalleLeftInterval = 10;
+                layout.ParalleRightCount = 1;
+                layout.ParalleRightInterval = 10;
+                layout.AddRange(baseLine);
+                List<PointXY[]> lines = new List<PointXY[]>();
+
+                Assert.True(layout.ComulateLine(ref lines));
+
+                foreach (PointXY[] l in lines)
+                    Assert.Equal(10, PointXY.Distance(l[1].dNorth, l[1].dEast, baseLine[1].dNorth, baseLine[1].dEast), 6);
+            }
+        }
+
         [Fact]
         public void LineLayouts_NeedAtLeastTwoBasePoints()
         {
