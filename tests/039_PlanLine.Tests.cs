@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Collector;
 using PlanLine.FunctionClass;
@@ -126,6 +128,39 @@ namespace Tests
             // 0, 90, 180, 270 and 360
             Assert.Equal(5, lines.Count);
             Assert.Equal(-20, lines[2][1].dNorth, 6);
+        }
+
+        // With the plan window away from the screen's corner, "delete screen" takes off the line in the
+        // middle of the viewer and keeps one far outside it.
+        [Fact]
+        public void DeleteScreen_TakesTheLinesInTheViewer_WhereverTheWindowIs()
+        {
+            BindingFlags f = BindingFlags.Instance | BindingFlags.NonPublic;
+            using (PlanLine.PlanLineMainForm form = new PlanLine.PlanLineMainForm())
+            using (Timer answer = new Timer { Interval = 100 })
+            {
+                form.Location = new System.Drawing.Point(3000, 3000);
+                ControlLib.LayerViewer viewer = (ControlLib.LayerViewer)typeof(Survey.BaseForm).GetField("chartLayersViewer", f).GetValue(form);
+                SurveyLib.PLManager plans = ((SurveyLib.PLineLayer)typeof(Survey.BaseForm).GetField("planLineLayer", f).GetValue(form)).PlanManager;
+                System.Drawing.Point middle = new System.Drawing.Point(viewer.ClientSize.Width / 2, viewer.ClientSize.Height / 2);
+                ParrCrossBaseLine inside = new ParrCrossBaseLine(), outside = new ParrCrossBaseLine();
+                inside.AddBasePoints(new[] { viewer.CoordinateLayer.ScreenToCoord(middle), viewer.CoordinateLayer.ScreenToCoord(middle + new System.Drawing.Size(5, 5)) });
+                outside.AddBasePoints(new[] { viewer.CoordinateLayer.ScreenToCoord(new System.Drawing.Point(-5000, -5000)), viewer.CoordinateLayer.ScreenToCoord(new System.Drawing.Point(-4990, -4990)) });
+                plans.Add(inside);
+                plans.Add(outside);
+                answer.Tick += (s, e) =>
+                {
+                    foreach (PlanLine.Controls.DeleteAllToolForm open in Application.OpenForms.OfType<PlanLine.Controls.DeleteAllToolForm>().ToArray())
+                        typeof(PlanLine.Controls.DeleteAllToolForm).GetMethod("linkLabelDeleteScreen_LinkClicked", f).Invoke(open, new object[] { null, null });
+                };
+                answer.Start();
+                object button = typeof(PlanLine.PlanLineMainForm).GetField("toolStripButtonDelete", f).GetValue(form);
+                // A line left in view is redrawn after the deletion, which under Mono ends in GDI's
+                // missing CreatePen; the deletion has been made by then.
+                Record.Exception(() => typeof(PlanLine.PlanLineMainForm).GetMethod("toolStripButtonDelete_Click", f).Invoke(form, new[] { button, EventArgs.Empty }));
+
+                Assert.Equal(new SurveyLib.BaseLine[] { outside }, plans.BaseLines);
+            }
         }
 
         // An area line opened in its setting window and saved keeps its fractional spacing and angle.
