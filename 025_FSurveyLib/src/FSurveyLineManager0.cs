@@ -988,6 +988,7 @@ namespace FSurveyLib
                     adp = new ADPInfo();
                     ptr1 = 0;
                     ptr2 = 0;
+                    ptr3 = 0;
                     #region derive the byte array
                     // The records are changed in place. Their byte arrays come from each
                     // iFlowInfo's OriADPData.OriData, so the loaded data is changed as well, not
@@ -1000,7 +1001,7 @@ namespace FSurveyLib
                             // Each section offset from the parsed header is read as a
                             // little-endian Int16 tag. The tags 0, 256, 1536 and 8226 choose which
                             // pointer is set or which bytes are rewritten. If a tag is not found,
-                            // its pointer keeps its earlier value.
+                            // its pointer stays 0.
                             if (BitConverter.ToInt16(arr[i], adp.Header.Sections[j]) == 0)
                             {
                                 // ptr1 points 25 bytes past the start of the section tagged 0. For
@@ -1019,9 +1020,8 @@ namespace FSurveyLib
                             }
                             if (BitConverter.ToInt16(arr[i], adp.Header.Sections[j]) == 1536)
                             {
-                                // ptr3 is not reset for each record, unlike ptr1 and ptr2. A
-                                // record without a section tagged 1536 therefore writes at the
-                                // offset found in an earlier record.
+                                // ptr3 stays 0 for a record without a section tagged 1536, and
+                                // its speed bytes are then left as they are.
                                 ptr3 = adp.Header.Sections[j];
                             }
                             if (BitConverter.ToInt16(arr[i], adp.Header.Sections[j]) == 8226)
@@ -1087,14 +1087,17 @@ namespace FSurveyLib
                             byte[] byt4 = BitConverter.GetBytes(0 - (int)(iFlowList[i].CurSingleData.Vearth[0] * 1000));//船艏速度
                             byt2 = new byte[]{ byt4[0],
                                                byt4[1]};
-                            arr[i][ptr3 + 24] = byt3[0];
-                            arr[i][ptr3 + 25] = byt3[1];
-                            arr[i][ptr3 + 26] = byt2[0];
-                            arr[i][ptr3 + 27] = byt2[1];
+                            if (ptr3 > 0)
+                            {
+                                arr[i][ptr3 + 24] = byt3[0];
+                                arr[i][ptr3 + 25] = byt3[1];
+                                arr[i][ptr3 + 26] = byt2[0];
+                                arr[i][ptr3 + 27] = byt2[1];
+                            }
                         }
                         // In beam coordinates nothing is recalculated. Each layer's four 2-byte
                         // values are reordered from (a,b,c,d) to (d,c,a,b). The four values at
-                        // ptr3+24..31 are reordered the same way.
+                        // ptr3+24..31, when that section was found, are reordered the same way.
                         if (adp.FixedLeader.CoorTrans == CoordinateTrans.CT_Beam)
                         {
                             for (int t = 0; t < adp.FixedLeader.WaterLayerCount; t++)
@@ -1116,18 +1119,21 @@ namespace FSurveyLib
                             }
                             // The four speed values are copied before any write. Otherwise the
                             // swap would read bytes that have already been overwritten.
-                            byte[] speed0 = new byte[2] { arr[i][ptr3 + 24], arr[i][ptr3 + 25] };
-                            byte[] speed1 = new byte[2] { arr[i][ptr3 + 26], arr[i][ptr3 + 27] };
-                            byte[] speed2 = new byte[2] { arr[i][ptr3 + 28], arr[i][ptr3 + 29] };
-                            byte[] speed3 = new byte[2] { arr[i][ptr3 + 30], arr[i][ptr3 + 31] };
-                            arr[i][ptr3 + 24] = speed3[0];
-                            arr[i][ptr3 + 25] = speed3[1];
-                            arr[i][ptr3 + 26] = speed2[0];
-                            arr[i][ptr3 + 27] = speed2[1];
-                            arr[i][ptr3 + 28] = speed0[0];
-                            arr[i][ptr3 + 29] = speed0[1];
-                            arr[i][ptr3 + 30] = speed1[0];
-                            arr[i][ptr3 + 31] = speed1[1];
+                            if (ptr3 > 0)
+                            {
+                                byte[] speed0 = new byte[2] { arr[i][ptr3 + 24], arr[i][ptr3 + 25] };
+                                byte[] speed1 = new byte[2] { arr[i][ptr3 + 26], arr[i][ptr3 + 27] };
+                                byte[] speed2 = new byte[2] { arr[i][ptr3 + 28], arr[i][ptr3 + 29] };
+                                byte[] speed3 = new byte[2] { arr[i][ptr3 + 30], arr[i][ptr3 + 31] };
+                                arr[i][ptr3 + 24] = speed3[0];
+                                arr[i][ptr3 + 25] = speed3[1];
+                                arr[i][ptr3 + 26] = speed2[0];
+                                arr[i][ptr3 + 27] = speed2[1];
+                                arr[i][ptr3 + 28] = speed0[0];
+                                arr[i][ptr3 + 29] = speed0[1];
+                                arr[i][ptr3 + 30] = speed1[0];
+                                arr[i][ptr3 + 31] = speed1[1];
+                            }
                         }
                         // The last two bytes of a record hold a checksum. It is the plain sum of
                         // every byte before them, stored as the low 16 bits in little-endian

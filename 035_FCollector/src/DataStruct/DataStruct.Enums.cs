@@ -46,9 +46,9 @@ namespace FCollector.DataStruct
         /// 航向坐标系
         /// </summary>
         Ship = 0x03,
-        // names the callers use
-        CT_Earth,
-        CT_Beam
+        // names the callers use, for the same values
+        CT_Earth = Earth,
+        CT_Beam = Beam
     }
 
     #endregion
