@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -88,6 +89,47 @@ namespace Tests
 
             Assert.Equal(new[] { 2f, 6f, 9f }, line.iFlowRecordList.ConvertAll(r => r.OriADPData.VariableLeader.Pitch).ToArray());
             Assert.Same(line.iFlowRecordList[2], line.CurIflowInfo);
+        }
+
+        // An earth-coordinate PD0 ensemble: a fixed leader (no cells) at offset 10 and, when bottomTrack is set,
+        // a bottom-track section (tag 1536) at offset 69; 105 bytes in all with the checksum.
+        private static iFlowInfo EarthPing(bool bottomTrack)
+        {
+            byte[] ens = new byte[105];
+            ens[0] = 0x7F; ens[1] = 0x7F;
+            BitConverter.GetBytes((short)103).CopyTo(ens, 2);
+            ens[5] = (byte)(bottomTrack ? 2 : 1);
+            BitConverter.GetBytes((short)10).CopyTo(ens, 6);
+            BitConverter.GetBytes((short)69).CopyTo(ens, 8);
+            ens[10 + 25] = 24;                                        // earth coordinates
+            if (bottomTrack) BitConverter.GetBytes((short)1536).CopyTo(ens, 69);
+            for (int i = 80; i < 103; i++) ens[i] = (byte)i;
+            var ping = new iFlowInfo(new ADPInfo());
+            ping.OriADPData.OriData = ens;
+            ping.CurResultData = new ResultData[4];
+            for (int r = 0; r < 4; r++) ping.CurResultData[r] = Record(1.5f, -0.25f);
+            return ping;
+        }
+
+        [Fact]
+        public void SaveBytePD0File_RecordWithoutBottomTrack_KeepsItsBytes()
+        {
+            string file = Path.Combine(NewDir(), "L1.PD0");
+            iFlowInfo first = EarthPing(false), withBt = EarthPing(true), last = EarthPing(false);
+            byte[] plain = (byte[])first.OriADPData.OriData.Clone();
+            new FSurveyLineManager0().SaveBytePD0File(new List<iFlowInfo> { first, withBt, last }, file);
+
+            byte[] saved = File.ReadAllBytes(file);
+            Assert.Equal(315, saved.Length);
+            // the bottom track's speeds: -Vearth[1] and -Vearth[0] in mm/s
+            Assert.Equal(new short[] { 250, -1500 }, new[] { BitConverter.ToInt16(saved, 105 + 93), BitConverter.ToInt16(saved, 105 + 95) });
+            plain[35] = 31;
+            foreach (int start in new[] { 0, 210 })
+            {
+                byte[] record = new byte[103];
+                Array.Copy(saved, start, record, 0, 103);
+                Assert.Equal(plain.Take(103), record);
+            }
         }
 
         [Fact]
