@@ -40,9 +40,17 @@ namespace IFlow
 
             FDeviceConnect.DeviceConnContainer DeviceConnContainer = new FDeviceConnect.DeviceConnContainer(iflowDevice, gnssDevice, mruDevice, sounderDevice, adcpNetDevice, iflowComSetting.DeviceType);
             // Cancelling the dialog returns before any device, handler or button changes; the
-            // watcher stopped above is not restarted in that case.
+            // watcher stopped above starts again for the profiler it was watching.
             if (DeviceConnContainer.ShowDialog() != DialogResult.OK)
             {
+                if (connectStatus && IsCommunicationOpen(GetReceiveExComm(iflowDevice)))
+                {
+                    monitorPort = new Thread(MonitorPort);
+                    monitorPort.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
+                    monitorPort.CurrentCulture = Thread.CurrentThread.CurrentCulture;
+                    monitorPort.IsBackground = true;
+                    monitorPort.Start();
+                }
                 return;
             }
             iflowComSetting.DeviceType = DeviceConnContainer.ADCPType;
