@@ -88,12 +88,12 @@ namespace FSurvey
                     // every data row follow that same order, which keeps them aligned.
                     foreach (var listBoxMode0 in listBoxMode.SelectedItems)
                     {
-                        var item = (ExportAttribute)listBoxMode0;
+                        var item = (ComboxItem)listBoxMode0;
 
-                        // SingleOrDefault throws if two entries in dataList share a binding name.
+                        // SingleOrDefault throws if two entries in dataList share a name.
                         // The catch below then reports the error and no file is produced.
                         // Selections with no match are skipped.
-                        var data = dataList.SingleOrDefault(p => (string)p.Data == item.BindingName);
+                        var data = dataList.SingleOrDefault(p => p.Name == item.Name);
                         if (data != null)
                         {
                             myo_item.Add(data);
