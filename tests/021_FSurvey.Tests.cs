@@ -162,5 +162,63 @@ namespace Tests
                 form.CurrentLineChange(line);
             }
         }
+
+        // The record export to a spreadsheet file writes the columns picked in the right-hand list: with
+        // PingNum picked, the file holds its header and the ping's number.
+        [Fact]
+        public void RecordExport_ToXls_WritesThePickedColumn()
+        {
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            // Mono's file dialog opens next time in the folder used here: the desktop, where it opens anyway.
+            string path = System.IO.Path.Combine(System.IO.Directory.CreateDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop)).FullName, System.Guid.NewGuid() + ".xls");
+            var ping = new iFlowInfo(new ADPInfo());
+            ping.CurResultData = Enumerable.Range(0, 4).Select(r => new ResultData { PingNum = 7 }).ToArray();
+            var line = new FSurveyLine { DataCount = 1 };
+            line.iFlowRecordList.Add(ping);
+            // The window runs on a thread of its own, so pumping its messages leaves the other tests' windows alone.
+            var window = new System.Threading.Thread(() =>
+            {
+                using (var form = new FSurvey.SurveysExportForm(new string[0]))
+                using (var timer = new Timer { Interval = 200 })
+                {
+                    typeof(FSurvey.SurveysExportForm).GetField("fSurveyLine", flags).SetValue(form, line);
+                    var modes = (ListBox)typeof(FSurvey.SurveysExportForm).GetField("listBoxMode", flags).GetValue(form);
+                    modes.Items.Add(((ComboxItem[])typeof(FSurvey.SurveysExportForm).GetField("dataList", flags).GetValue(form)).Single(c => c.Name == "PingNum"));
+                    modes.SelectedIndex = 0;
+                    System.IntPtr handle = form.Handle;                   // the export asks for the file on the window's thread
+                    var open = Application.OpenForms.Cast<Form>().ToList();
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (Form dialog in Application.OpenForms.Cast<Form>().Except(open).Where(f => f != form).ToList())
+                        {
+                            var controls = All(dialog).ToList();
+                            controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                            controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+                        }
+                    };
+                    timer.Start();
+                    var export = new System.Threading.Thread(() => typeof(FSurvey.SurveysExportForm).GetMethod("ExportRecords", flags).Invoke(form, null));
+                    export.Start();
+                    for (int i = 0; export.IsAlive && i < 3000; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+                }
+            });
+            window.Start();
+            window.Join();
+            try
+            {
+                string[] rows = System.IO.File.ReadAllLines(path);
+                Assert.Equal(new[] { "序号", "7" }, rows);
+            }
+            finally { System.IO.File.Delete(path); }
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control inner in All(child)) yield return inner;
+            }
+        }
     }
 }
