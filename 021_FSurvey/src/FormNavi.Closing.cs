@@ -31,8 +31,8 @@ namespace FSurvey
             {
                 this.transportTimer.Tick -= TransportTimer_Tick;
             }
-            // Aborts the start-up thread only while it still runs.
-            if (this.FormInit.IsAlive)
+            // Aborts the start-up thread only when one was started and still runs.
+            if (this.FormInit != null && this.FormInit.IsAlive)
             {
                 this.FormInit.Abort();
             }
