@@ -77,5 +77,17 @@ namespace Tests
                 Assert.Equal(SingleSurvey.EditMode.None, navi.EditMode1);
             }
         }
+
+        // Closing the navigation screen, whose Load builds its layers on the window's thread and starts no
+        // start-up thread, goes through.
+        [Fact]
+        public void Closing_goes_through_without_a_startup_thread()
+        {
+            using (FormNavi navi = new FormNavi())
+            {
+                typeof(FormNavi).GetMethod("FormNavi_Close", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(navi, new object[] { navi, new System.Windows.Forms.FormClosingEventArgs(System.Windows.Forms.CloseReason.UserClosing, false) });
+            }
+        }
     }
 }
