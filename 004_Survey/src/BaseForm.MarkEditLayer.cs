@@ -71,10 +71,9 @@ namespace Survey
                             CutCurveLine(ref line);
                     }
 
-                    // The mark layer is redrawn while editMark is still in MarkLayerData, and
-                    // only then is it removed from that list.
+                    // The mark stayed in MarkLayerData throughout the edit (only hidden), so it is
+                    // kept there and the mark layer redrawn to show it again.
                     markLayer.Redraw();
-                    markLayer.MarkLayerData.DeleteMark(editMark);
                 }
 
                 chartLayersViewer.RemoveLayer(markEditLayer);
