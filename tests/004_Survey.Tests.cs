@@ -97,6 +97,26 @@ namespace Tests
             Application.DoEvents();
         }
 
+        // A mark picked for editing on Survey's main window is still on the mark layer when the edit ends.
+        [Fact]
+        public void MarkEdit_Ended_KeepsTheMarkOnTheMarkLayer()
+        {
+            BindingFlags f = BindingFlags.Instance | BindingFlags.NonPublic;
+            using (SingleSurvey.SurveyMainForm form = new SingleSurvey.SurveyMainForm(true))
+            {
+                Call(form, "ChartMapInit");
+                Call(form, "MarkToolInit");
+                Call(form, "MarkEditLayer_Init");
+                SurveyLib.MarkLayer layer = (SurveyLib.MarkLayer)typeof(BaseForm).GetField("markLayer", f).GetValue(form);
+                SurveyLib.MarkPoint point = new SurveyLib.MarkPoint();
+                point.Position = new PointXY(30.0, 120.0);
+                layer.MarkLayerData.AddNewMark(point);
+                typeof(BaseForm).GetField("editMark", f).SetValue(form, point);
+                Call(form, "MarkEditLayer_Dispose");
+                Assert.Contains(point, layer.MarkLayerData.Marks);
+            }
+        }
+
         // On Survey's main window, with the big icon size checked, turning the toolbar text off leaves
         // image-only buttons at the big size on a strip of that height; a size chosen there is restored
         // by the next window's tool strip.
