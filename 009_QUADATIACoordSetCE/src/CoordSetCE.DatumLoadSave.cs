@@ -94,11 +94,12 @@ namespace QUADATIA.CoordSetCE
                 }
                 catch 
                 {
-                    // A write failure only shows a message; execution continues, so DatumName, the
-                    // project copy and IsSaved = true still happen even though the file may not
-                    // have been written.
+                    // A write failure shows a message and fails the save, so DatumName, the
+                    // project copy and IsSaved are left as they were.
                     MessageBox.Show("保存坐标系统文件出错", "提示", MessageBoxButtons.OK,
                                                       MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+                    Issavefailed = true;
+                    return false;
                 }
                 DatumName = tbDatumNames.Text;
                 if (!string.IsNullOrEmpty(ProjPath))
