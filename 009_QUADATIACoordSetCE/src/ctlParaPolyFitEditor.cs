@@ -22,25 +22,40 @@ namespace QUADATIA.CoordSetCE
         {
             try
             {
-                // Fields are written one by one, so a parse failure part-way leaves the earlier
-                // fields updated and the later ones unchanged. The empty catch also hides a null
-                // PolyFit.
-                this.polyFit.N.OriRso = this.MyDoubleParse(this.tbnorisource.Text);
-                this.polyFit.N.OriCsni = this.MyDoubleParse(this.tbnoritarget.Text);
-                this.polyFit.N.R = this.MyDoubleParse(this.tbnr.Text);
-                this.polyFit.N.A1 = this.MyDoubleParse(this.tbna1.Text);
-                this.polyFit.N.A2 = this.MyDoubleParse(this.tbna2.Text);
-                this.polyFit.N.A3 = this.MyDoubleParse(this.tbna3.Text);
-                this.polyFit.N.A4 = this.MyDoubleParse(this.tbna4.Text);
-                this.polyFit.N.A5 = this.MyDoubleParse(this.tbna5.Text);
-                this.polyFit.E.OriRso = this.MyDoubleParse(this.tbeorisource.Text);
-                this.polyFit.E.OriCsni = this.MyDoubleParse(this.tbeoritarget.Text);
-                this.polyFit.E.R = this.MyDoubleParse(this.tber.Text);
-                this.polyFit.E.A1 = this.MyDoubleParse(this.tbea1.Text);
-                this.polyFit.E.A2 = this.MyDoubleParse(this.tbea2.Text);
-                this.polyFit.E.A3 = this.MyDoubleParse(this.tbea3.Text);
-                this.polyFit.E.A4 = this.MyDoubleParse(this.tbea4.Text);
-                this.polyFit.E.A5 = this.MyDoubleParse(this.tbea5.Text);
+                // All boxes are parsed before any field is written, so if one box fails to parse,
+                // every field keeps its old value. The empty catch also hides a null PolyFit.
+                double nOriRso = this.MyDoubleParse(this.tbnorisource.Text);
+                double nOriCsni = this.MyDoubleParse(this.tbnoritarget.Text);
+                double nr = this.MyDoubleParse(this.tbnr.Text);
+                double na1 = this.MyDoubleParse(this.tbna1.Text);
+                double na2 = this.MyDoubleParse(this.tbna2.Text);
+                double na3 = this.MyDoubleParse(this.tbna3.Text);
+                double na4 = this.MyDoubleParse(this.tbna4.Text);
+                double na5 = this.MyDoubleParse(this.tbna5.Text);
+                double eOriRso = this.MyDoubleParse(this.tbeorisource.Text);
+                double eOriCsni = this.MyDoubleParse(this.tbeoritarget.Text);
+                double er = this.MyDoubleParse(this.tber.Text);
+                double ea1 = this.MyDoubleParse(this.tbea1.Text);
+                double ea2 = this.MyDoubleParse(this.tbea2.Text);
+                double ea3 = this.MyDoubleParse(this.tbea3.Text);
+                double ea4 = this.MyDoubleParse(this.tbea4.Text);
+                double ea5 = this.MyDoubleParse(this.tbea5.Text);
+                this.polyFit.N.OriRso = nOriRso;
+                this.polyFit.N.OriCsni = nOriCsni;
+                this.polyFit.N.R = nr;
+                this.polyFit.N.A1 = na1;
+                this.polyFit.N.A2 = na2;
+                this.polyFit.N.A3 = na3;
+                this.polyFit.N.A4 = na4;
+                this.polyFit.N.A5 = na5;
+                this.polyFit.E.OriRso = eOriRso;
+                this.polyFit.E.OriCsni = eOriCsni;
+                this.polyFit.E.R = er;
+                this.polyFit.E.A1 = ea1;
+                this.polyFit.E.A2 = ea2;
+                this.polyFit.E.A3 = ea3;
+                this.polyFit.E.A4 = ea4;
+                this.polyFit.E.A5 = ea5;
             }
             catch 
             {
