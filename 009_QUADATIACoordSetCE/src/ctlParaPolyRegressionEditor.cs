@@ -25,25 +25,40 @@ namespace QUADATIA.CoordSetCE
 
         public void SaveFromUI()
         {
-            // A failed parse stops at that field: fields above it are already written, and it and
-            // every field after it keep their old model values. A null model is also swallowed
-            // here, so nothing is written.
+            // All boxes are parsed before any field is written, so if one box fails to parse,
+            // every field keeps its old model value. A null model is also swallowed here, so
+            // nothing is written.
             try
             {
-                polyRegression.N.A00 =MyDoubleParse(tbna00.Text);
-                polyRegression.N.A01 = MyDoubleParse(tbna01.Text);
-                polyRegression.N.A10 = MyDoubleParse(tbna10.Text);
-                polyRegression.N.A11 = MyDoubleParse(tbna11.Text);
+                double n00 = MyDoubleParse(tbna00.Text);
+                double n01 = MyDoubleParse(tbna01.Text);
+                double n10 = MyDoubleParse(tbna10.Text);
+                double n11 = MyDoubleParse(tbna11.Text);
 
-                polyRegression.E.A00 = MyDoubleParse(tbEa00.Text);
-                polyRegression.E.A01 = MyDoubleParse(tbEa01.Text);
-                polyRegression.E.A10 = MyDoubleParse(tbEa10.Text);
-                polyRegression.E.A11 = MyDoubleParse(tbEa11.Text);
+                double e00 = MyDoubleParse(tbEa00.Text);
+                double e01 = MyDoubleParse(tbEa01.Text);
+                double e10 = MyDoubleParse(tbEa10.Text);
+                double e11 = MyDoubleParse(tbEa11.Text);
 
-                polyRegression.U.A00 = MyDoubleParse(tbua00.Text);
-                polyRegression.U.A01 = MyDoubleParse(tbua01.Text);
-                polyRegression.U.A10 = MyDoubleParse(tbua10.Text);
-                polyRegression.U.A11 = MyDoubleParse(tbua11.Text);
+                double u00 = MyDoubleParse(tbua00.Text);
+                double u01 = MyDoubleParse(tbua01.Text);
+                double u10 = MyDoubleParse(tbua10.Text);
+                double u11 = MyDoubleParse(tbua11.Text);
+
+                polyRegression.N.A00 = n00;
+                polyRegression.N.A01 = n01;
+                polyRegression.N.A10 = n10;
+                polyRegression.N.A11 = n11;
+
+                polyRegression.E.A00 = e00;
+                polyRegression.E.A01 = e01;
+                polyRegression.E.A10 = e10;
+                polyRegression.E.A11 = e11;
+
+                polyRegression.U.A00 = u00;
+                polyRegression.U.A01 = u01;
+                polyRegression.U.A10 = u10;
+                polyRegression.U.A11 = u11;
             }
             catch(Exception)
             {
