@@ -106,5 +106,51 @@ namespace Tests
                 Assert.Equal(-12.5, lon.longAngle, 6);
             }
         }
+
+        // A datum file that cannot be written (here its folder is missing) fails the save.
+        [Fact]
+        public void SavingADatumThatCannotBeWrittenFails()
+        {
+            using (CoordSetCE editor = new CoordSetCE { GeoPath = Path.Combine(NewFolder(), "gone", "geo"), SysPath = NewFolder() })
+            using (System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                editor.InitControl();
+                editor.Controls.Find("tbDatumNames", true)[0].Text = "mine";
+                answer.Tick += (s, e) => { foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) open.Close(); };
+                answer.Start();
+                Assert.False(editor.SaveDatumFromUI());
+                Assert.True(editor.Issavefailed);
+                Assert.False(editor.IsSaved);
+            }
+        }
+
+        // A box that does not read as a number leaves every coefficient as it was.
+        [Fact]
+        public void PolyFitEditorKeepsAllValuesWhenABoxIsNotANumber()
+        {
+            using (ctlParaPolyFitEditor editor = new ctlParaPolyFitEditor())
+            {
+                editor.PolyFit = new QUADATIA.CoordLib.ParaPolyFit();
+                editor.Show2UI();
+                editor.Controls.Find("tbna1", true)[0].Text = "2";
+                editor.Controls.Find("tbea5", true)[0].Text = "x";
+                editor.SaveFromUI();
+                Assert.Equal(0, editor.PolyFit.N.A1);
+            }
+        }
+
+        [Fact]
+        public void PolyRegressionEditorKeepsAllValuesWhenABoxIsNotANumber()
+        {
+            using (ctlParaPolyRegressionEditor editor = new ctlParaPolyRegressionEditor())
+            {
+                editor.PolyRegression = new QUADATIA.CoordLib.ParaPolyRegression();
+                editor.Show2UI();
+                editor.Controls.Find("tbna00", true)[0].Text = "2";
+                editor.Controls.Find("tbua11", true)[0].Text = "x";
+                editor.SaveFromUI();
+                Assert.Equal(0, editor.PolyRegression.N.A00);
+            }
+        }
     }
 }
