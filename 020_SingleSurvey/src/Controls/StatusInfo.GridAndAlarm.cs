@@ -101,7 +101,7 @@ namespace SingleSurvey.Controls
                         HiMaxSys.CurrentDisplayConfig.Condition.N.isShow = true;
                         break;
                     case AllInfo.SoundVolocity:
-                        HiMaxSys.CurrentDisplayConfig.Condition.Temp.isShow = true;
+                        HiMaxSys.CurrentDisplayConfig.Condition.SoundVolocity.isShow = true;
                         break;
                     case AllInfo.B:
                         HiMaxSys.CurrentDisplayConfig.Condition.B.isShow = true;
