@@ -174,11 +174,11 @@ namespace SingleSurvey.Controls
                             }
                         }
 
-                        // One polyline is added per opened file even when cbSurLine is unchecked
-                        // and even when it has no vertices, because the track line is always
-                        // exported whatever that box says.
+                        // One polyline is added per opened file while cbSurLine is checked, even
+                        // when it has no vertices; the line name below still reads its vertices.
                         dxfpoline.Vertexs = Vertextlist.ToArray();
-                        surlinelist.Add(dxfpoline);
+                        if (cbSurLine.Checked == true)
+                            surlinelist.Add(dxfpoline);
 
                         if (cbLineName.Checked == true)
                         {
