@@ -100,7 +100,7 @@ namespace SingleSurvey
             if (obj is TrackRecord)
             {
                 trackRecord = (obj as TrackRecord);
-                result = "$PCTDSS," + trackRecord.SampleNorth.ToString("0.000") + "," + trackRecord.SampleEast.ToString("0.000") + "," + trackRecord.Height.ToString("0.000") + ",*";
+                result = "$PCTDSS," + trackRecord.SampleNorth.ToString("0.000") + "," + trackRecord.SampleEast.ToString("0.000") + "," + trackRecord.Height.ToString("0.000") + ",\r\n";
             }
             else if (selectMode == 0)
             {
