@@ -410,5 +410,90 @@ namespace Tests
             }
             finally { Directory.Delete(dir, true); }
         }
+
+        // A track record sent in the xyhz format is a whole line: its depth field empty, then CRLF.
+        [Fact]
+        public void Xyhz_TrackRecordLineEndsWithCrLf()
+        {
+            TrackRecord track = new TrackRecord { SampleNorth = 3400000.5, SampleEast = 500000.25, Height = 12.5 };
+            string line = (string)typeof(SurveyMainForm).GetMethod("GetxyhzFormatString", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, new object[] { track, 0 });
+            Assert.Equal("$PCTDSS,3400000.500,500000.250,12.500,\r\n", line);
+        }
+
+        // Sound velocity among the chosen status rows marks sound velocity as shown, not temperature.
+        [Fact]
+        public void StatusRows_SoundVelocityIsMarkedShown()
+        {
+            string dir = NewDir();
+            DisplayConfig old = HiMaxSys.CurrentDisplayConfig;
+            try
+            {
+                HiMaxSys.CurrentDisplayConfig = new SingleDisplayConfig(Path.Combine(dir, "DisplayConfig.xml"));
+                using (StatusInfo status = new StatusInfo())
+                {
+                    HiMaxSys.CurrentDisplayConfig.Condition.Temp.isShow = HiMaxSys.CurrentDisplayConfig.Condition.SoundVolocity.isShow = false;
+                    status.SelectedInfo.Add(new BaseStruct(AllInfo.SoundVolocity, "SV"));
+                    status.RefreshDataGridView();
+                    Assert.True(HiMaxSys.CurrentDisplayConfig.Condition.SoundVolocity.isShow);
+                    Assert.False(HiMaxSys.CurrentDisplayConfig.Condition.Temp.isShow);
+                }
+            }
+            finally
+            {
+                HiMaxSys.CurrentDisplayConfig = old;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // The DXF export of a recorded line with the survey-line box left unticked writes the line's name but no track.
+        [Fact]
+        public void DxfExport_UntickedSurveyLineWritesNoTrack()
+        {
+            string dir = NewDir();
+            string oldProject = HiMaxSys.CurrentProjectPath;
+            string srd = dir + @"\Files\A.srd", dxf = Path.Combine(dir, "a.dxf");
+            try
+            {
+                HiMaxSys.CurrentProjectPath = Path.Combine(dir, "p.hpsp");
+                HCollector.FunctionClass.SurveyFile file = new HCollector.FunctionClass.SurveyFile();
+                Assert.True(file.Open(srd, HCollector.FunctionClass.OpenMode.Create));
+                Assert.True(file.Write(new TrackRecord { Time = new DateTime(2024, 5, 1, 10, 0, 0), SampleB = 30.0, SampleL = 120.0 }));
+                Assert.True(file.Write(new TrackRecord { Time = new DateTime(2024, 5, 1, 10, 0, 1), SampleB = 30.001, SampleL = 120.001 }));
+                file.Close();
+                // Mono's file dialog opens in the folder it last used, or else on the desktop; a missing one stops it.
+                Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
+                using (SurveyDXFExport form = new SurveyDXFExport(new[] { "A" }))
+                using (Timer answer = new Timer { Interval = 100 })
+                {
+                    // Answers the save dialog with the file's name (its Save button), then closes the "exported" message.
+                    answer.Tick += (s, e) =>
+                    {
+                        foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                        {
+                            object owner = open.GetType().GetField("owner", Any)?.GetValue(open);
+                            if (owner is SaveFileDialog)
+                            {
+                                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(owner)).Text = dxf;
+                                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(owner, new object[] { null, EventArgs.Empty });
+                            }
+                            else
+                                open.Close();
+                        }
+                    };
+                    answer.Start();
+                    Assert.Null(Run(form, typeof(SurveyDXFExport), "btExport_Click", form, EventArgs.Empty));
+                }
+                string[] lines = File.ReadAllLines(dxf).Select(l => l.Trim()).ToArray();
+                // The name labels and the track all go on layer LinePoint: two labels, and no track after them.
+                Assert.Equal(2, lines.Count(l => l == Path.GetFileNameWithoutExtension(srd)));
+                Assert.Equal(2, lines.Count(l => l == "LinePoint"));
+            }
+            finally
+            {
+                HiMaxSys.CurrentProjectPath = oldProject;
+                File.Delete(srd);
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }
