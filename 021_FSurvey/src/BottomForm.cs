@@ -234,24 +234,24 @@ namespace FSurvey
             // before any line is built and before SetDisplayData is called.
             if (cellArray.Count < adp.BottomEchoIntensity.BottomLayerCount)
                 return;
-            for (int i = 0; i < adp.BottomEchoIntensity.BottomLayerCount; i++)
+            // Bottom cell i is drawn at depth entry i + SurfaceLeader.CellCount (the surface cells'
+            // depths come first), so cells beyond the end of depthList are left out.
+            for (int i = 0; i < adp.BottomEchoIntensity.BottomLayerCount && i + adp.SurfaceLeader.CellCount < depthList.Count; i++)
             {
                 //底跟踪是否进行过滤处理
                 if (IsBtmFilter)
                 {
-                    float hbeam = surveyLine.CurIflowInfo.CurSingleData.Hbeam;
+                    float hbeam = (float)iFlowUnit.ChangeLengthUnit(surveyLine.CurIflowInfo.CurSingleData.Hbeam, IFlowSys.IFowTask.CurUnit.Lengthunit);
                     // Filtering stops at the first layer deeper than Hbeam, and every later layer
                     // is dropped with it. An Hbeam of zero or less turns the limit off.
-                    if (hbeam > 0 && depthList[i] > hbeam)
+                    if (hbeam > 0 && depthList[i + adp.SurfaceLeader.CellCount] > hbeam)
                         break;
                 }
                 // Invalid cells are left out of a beam's line rather than drawn as zero. Each beam
                 // can therefore end up with a different number of points.
                 if (FMath.IsValid(cellArray[i].Cell1))
                 {
-                    // Bottom cell i is drawn at depth entry i + SurfaceLeader.CellCount, so
-                    // depthList must hold at least BottomLayerCount + CellCount entries. With
-                    // CellCount 3, cell 0 is placed at depthList[3].
+                    // With CellCount 3, cell 0 is placed at depthList[3].
                     beamA.Add(new PointF(cellArray[i].Cell1, depthList[i + adp.SurfaceLeader.CellCount]));
                 }
                 if (FMath.IsValid(cellArray[i].Cell2))
@@ -455,9 +455,14 @@ namespace FSurvey
                 return;
             if (cellArray == null)
                 return;
+            // Bottom cell i is drawn at depth entry i + SurfaceLeader.CellCount, so the cell at the
+            // cursor is the depth entry less the surface cells; above the first cell there is none.
+            int cellIndex = index - surveyLine.CurIflowInfo.OriADPData.SurfaceLeader.CellCount;
+            if (cellIndex < 0)
+                return;
             // This guards the cellArray lookup below, which happens when cellArray holds fewer
             // entries than depthList.
-            if (cellArray.Count <= index)
+            if (cellArray.Count <= cellIndex)
                 return;
             ToolTipData depthTip = new ToolTipData();
             ToolTipData beamTip1 = new ToolTipData();
@@ -469,17 +474,17 @@ namespace FSurvey
             {
                 case DataType.EchoData:
                     //回声
-                    adpsData = cellArray[index];
+                    adpsData = cellArray[cellIndex];
                     depthTip.Name = Resources.strEcho;
                     break;
                 case DataType.CorrData:
                     //相关系数
-                    adpsData = cellArray[index];
+                    adpsData = cellArray[cellIndex];
                     depthTip.Name = Resources.strRelevance;
                     break;
                 case DataType.SpeedData:
                     //流速矢量
-                    adpsData = cellArray[index];
+                    adpsData = cellArray[cellIndex];
                     depthTip.Name = Resources.strFlowRate;
                     break;
             }
