@@ -292,9 +292,12 @@ namespace FSurvey
                     if (selectLineForm.ShowDialog() == DialogResult.OK)
                     {
                         int index = selectLineForm.choosedIndex;
-                        // If the chooser is cancelled, editBaseLine keeps whatever line it held
-                        // before, so the earlier line may be selected again below.
                         editBaseLine = lines[index];
+                    }
+                    else
+                    {
+                        // A cancelled chooser picks no line, so none is selected or moved.
+                        return;
                     }
                 }
                 finally
