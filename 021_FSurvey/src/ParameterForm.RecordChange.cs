@@ -38,7 +38,7 @@ namespace FSurvey
 			}
 			ResultData resultData = new ResultData();
 			// resultData is left null when the current record has no result. Rows that read it
-			// assume a result is present.
+			// are then passed over and keep their previous text.
 			if (GetResult(GetCurrentValue(fSurveyLine)) == null)
 			{
 				resultData = null;
@@ -152,11 +152,11 @@ namespace FSurvey
 					}
 					SetContentColor(infoList[row], GetSurfaceValue(GetSurfaceInfo(aDPInfo)) > 32765f || GetSurfaceValue(GetSurfaceInfo(aDPInfo)) < -32765f ? InvalidColor() : ValidColor());
 				}
-				else if (name == (string)ResString(5468))
+				else if (name == (string)ResString(5468) && resultData != null)
 				{
 					SetContent(infoList[row], ((ResultData)GetResult(GetCurrentValue(fSurveyLine))).PingNum.ToString());
 				}
-				else if (name == (string)ResString(5486))
+				else if (name == (string)ResString(5486) && resultData != null)
 				{
 					SetContent(infoList[row], resultData.BadPing.ToString());
 				}
@@ -166,7 +166,7 @@ namespace FSurvey
 					// The count is always shown, but a count above 300 is colored as invalid.
 					SetContentColor(infoList[row], GetParaSetCount(GetParaSet(aDPInfo)) > 300 ? InvalidColor() : ValidColor());
 				}
-				else if (name == (string)ResString(5522))
+				else if (name == (string)ResString(5522) && resultData != null)
 				{
 					DateTime curTime = SecondsToDateTime(resultData.CurTime);
 					SetContent(infoList[row], curTime.ToString((string)ResString(6566)));
@@ -176,7 +176,7 @@ namespace FSurvey
 					float temperature = GetTemperature(GetSystemInfo(GetAdpds(GetCurrentValue(fSurveyLine))));
 					SetContent(infoList[row], temperature.ToString((string)ResString(1102)));
 				}
-				else if (name == (string)ResString(5558))
+				else if (name == (string)ResString(5558) && resultData != null)
 				{
 					// When SetEdgeFlag is 2, flow rows refresh only while the result belongs to
 					// the ping at CurPing. PingNum is one-based, so CurPing 9 matches PingNum 10.
@@ -187,7 +187,7 @@ namespace FSurvey
 						SetContent(infoList[row], ConvertFlow(value, FlowUnit(IFlowSys.IFowTask.CurUnit)).ToString((string)ResString(1088)));
 					}
 				}
-				else if (name == (string)ResString(5576))
+				else if (name == (string)ResString(5576) && resultData != null)
 				{
 					value = resultData.Disline;
 					if (value > 32765f || value < -32765f)
@@ -200,7 +200,7 @@ namespace FSurvey
 					}
 					SetContentColor(infoList[row], resultData.Disline > 32765f || resultData.Disline < -32765f ? InvalidColor() : ValidColor());
 				}
-				else if (name == (string)ResString(5594))
+				else if (name == (string)ResString(5594) && resultData != null)
 				{
 					// Drtrack is shown without unit conversion. Only the range check applies.
 					SetContent(infoList[row], resultData.Drtrack > 32765f || resultData.Drtrack < -32765f ? "" : resultData.Drtrack.ToString((string)ResString(184)));
@@ -227,7 +227,9 @@ namespace FSurvey
 					{
 						if (IFlowSys.IFowTask.MRUEnable)
 						{
-							SetContent(infoList[row], ((ResultData)GetResult(GetCurrentValue(fSurveyLine))).MRUHeading.ToString((string)ResString(184)));
+							// Without a result there is no MRU heading, and the row keeps its previous text.
+							if (resultData != null)
+								SetContent(infoList[row], ((ResultData)GetResult(GetCurrentValue(fSurveyLine))).MRUHeading.ToString((string)ResString(184)));
 						}
 						else if (IFlowSys.IFowTask.GNSSEnable)
 						{
@@ -243,7 +245,7 @@ namespace FSurvey
 						SetNameColor(infoList[row], ExternalHeadingColor());
 					}
 				}
-				else if (name == (string)ResString(5630))
+				else if (name == (string)ResString(5630) && resultData != null)
 				{
 					value = resultData.SArea;
 					if (value > 32765f || value < -32765f)
@@ -256,7 +258,7 @@ namespace FSurvey
 					}
 					SetContentColor(infoList[row], resultData.SArea > 32765f || resultData.SArea <= -32765f ? InvalidColor() : ValidColor());
 				}
-				else if (name == (string)ResString(5648))
+				else if (name == (string)ResString(5648) && resultData != null)
 				{
 					value = resultData.SideArea[1];
 					if (value > 32765f || value < -32765f)
@@ -269,15 +271,15 @@ namespace FSurvey
 					}
 					SetContentColor(infoList[row], resultData.SideArea[1] > 32765f || resultData.SideArea[1] <= -32765f ? InvalidColor() : ValidColor());
 				}
-				else if (name == (string)ResString(5666))
+				else if (name == (string)ResString(5666) && resultData != null)
 				{
 					SetContent(infoList[row], resultData.ValidPing.ToString());
 				}
-				else if (name == (string)ResString(5688))
+				else if (name == (string)ResString(5688) && resultData != null)
 				{
 					SetContent(infoList[row], resultData.ValidCell.ToString());
 				}
-				else if (name == (string)ResString(5710))
+				else if (name == (string)ResString(5710) && resultData != null)
 				{
 					DateTime startTime = SecondsToDateTime(resultData.StartTime);
 					SetContent(infoList[row], startTime.ToString((string)ResString(6566)));
@@ -301,7 +303,7 @@ namespace FSurvey
 						IFlowSys.SendCurRunnningErrInfo?.Invoke(message, ex);
 					}
 				}
-				else if (name == (string)ResString(5754))
+				else if (name == (string)ResString(5754) && resultData != null)
 				{
 					value = resultData.SideArea[0];
 					if (value > 32765f || value < -32765f)
@@ -314,11 +316,11 @@ namespace FSurvey
 					}
 					SetContentColor(infoList[row], resultData.SideArea[0] > 32765f || resultData.SideArea[0] <= -32765f ? InvalidColor() : ValidColor());
 				}
-				else if (name == (string)ResString(5776))
+				else if (name == (string)ResString(5776) && resultData != null)
 				{
 					SetContent(infoList[row], resultData.Time.ToString((string)ResString(104)));
 				}
-				else if (name == (string)ResString(5788))
+				else if (name == (string)ResString(5788) && resultData != null)
 				{
 					if (IFlowSys.SetEdgeFlag != 2 || resultData.PingNum == IFlowSys.CurPing + 1)
 					{
@@ -326,7 +328,7 @@ namespace FSurvey
 						SetContent(infoList[row], ConvertFlow(value, FlowUnit(IFlowSys.IFowTask.CurUnit)).ToString((string)ResString(1088)));
 					}
 				}
-				else if (name == (string)ResString(5800))
+				else if (name == (string)ResString(5800) && resultData != null)
 				{
 					if (IFlowSys.SetEdgeFlag != 2 || resultData.PingNum == IFlowSys.CurPing + 1)
 					{
@@ -358,7 +360,7 @@ namespace FSurvey
 					float voltage = GetVoltage(GetSystemInfo(GetAdpds(GetCurrentValue(fSurveyLine))));
 					SetContent(infoList[row], voltage.ToString((string)ResString(184)));
 				}
-				else if (name == (string)ResString(5824))
+				else if (name == (string)ResString(5824) && resultData != null)
 				{
 					value = resultData.Hmean;
 					if (value > 32765f || value < -32765f)
@@ -372,7 +374,7 @@ namespace FSurvey
 					// A new bold Font is built on every refresh.
 					SetContentFont(infoList[row], new Font(Font, FontStyle.Bold));
 				}
-				else if (name == (string)ResString(5838))
+				else if (name == (string)ResString(5838) && resultData != null)
 				{
 					if (IFlowSys.SetEdgeFlag != 2 || resultData.PingNum == IFlowSys.CurPing + 1)
 					{
@@ -380,7 +382,7 @@ namespace FSurvey
 						SetContent(infoList[row], ConvertFlow(value, FlowUnit(IFlowSys.IFowTask.CurUnit)).ToString((string)ResString(1088)));
 					}
 				}
-				else if (name == (string)ResString(5852))
+				else if (name == (string)ResString(5852) && resultData != null)
 				{
 					value = resultData.QPerS;
 					if (value > 32765f || value < -32765f)
@@ -393,7 +395,7 @@ namespace FSurvey
 					}
 					SetContentColor(infoList[row], resultData.QPerS > 32765f || resultData.QPerS <= -32765f ? InvalidColor() : ValidColor());
 				}
-				else if (name == (string)ResString(5866))
+				else if (name == (string)ResString(5866) && resultData != null)
 				{
 					value = resultData.Vboat;
 					if (value > 32765f || value < -32765f)
@@ -440,7 +442,7 @@ namespace FSurvey
 					// the displayed value.
 					SetContentColor(infoList[row], GetParaSetDepth(GetParaSet(aDPInfo)) > 32765f || GetParaSetDepth(GetParaSet(aDPInfo)) < -32765f ? InvalidColor() : ValidColor());
 				}
-				else if (name == (string)ResString(5922))
+				else if (name == (string)ResString(5922) && resultData != null)
 				{
 					value = resultData.Wide;
 					if (value > 32765f || value < -32765f)
@@ -453,7 +455,7 @@ namespace FSurvey
 					}
 					SetContentColor(infoList[row], resultData.Wide > 32765f || resultData.Wide <= -32765f ? InvalidColor() : ValidColor());
 				}
-				else if (name == (string)ResString(5936))
+				else if (name == (string)ResString(5936) && resultData != null)
 				{
 					value = resultData.HVert;
 					if (value > 32765f || value < -32765f)
@@ -530,7 +532,7 @@ namespace FSurvey
 					SetContent(infoList[row], satellites);
 					SetContentColor(infoList[row], GetSatelliteCount(GetGpsInfo(aDPInfo)) > 32765 || GetSatelliteCount(GetGpsInfo(aDPInfo)) <= 0 ? InvalidColor() : ValidColor());
 				}
-				else if (name == (string)ResString(6130))
+				else if (name == (string)ResString(6130) && resultData != null)
 				{
 					value = resultData.SideDepth[0];
 					if (value > 32765f || value < -32765f)
@@ -543,7 +545,7 @@ namespace FSurvey
 					}
 					SetContentColor(infoList[row], resultData.SideDepth[0] > 32765f || resultData.SideDepth[0] <= -32765f ? InvalidColor() : ValidColor());
 				}
-				else if (name == (string)ResString(6154))
+				else if (name == (string)ResString(6154) && resultData != null)
 				{
 					if (IFlowSys.SetEdgeFlag != 2 || resultData.PingNum == IFlowSys.CurPing + 1)
 					{
@@ -562,7 +564,7 @@ namespace FSurvey
 					}
 					SetContentFont(infoList[row], new Font(Font, FontStyle.Bold));
 				}
-				else if (name == (string)ResString(6170))
+				else if (name == (string)ResString(6170) && resultData != null)
 				{
 					value = resultData.CurVel;
 					if (value > 32765f || value < -32765f)
@@ -575,7 +577,7 @@ namespace FSurvey
 					}
 					SetContentColor(infoList[row], resultData.CurVel > 32765f || resultData.CurVel < -32765f ? InvalidColor() : ValidColor());
 				}
-				else if (name == (string)ResString(6186))
+				else if (name == (string)ResString(6186) && resultData != null)
 				{
 					value = resultData.SideSpeed[1];
 					if (value > 32765f || value < -32765f)
@@ -588,7 +590,7 @@ namespace FSurvey
 					}
 					SetContentColor(infoList[row], resultData.SideSpeed[1] > 32765f || resultData.SideSpeed[1] <= -32765f ? InvalidColor() : ValidColor());
 				}
-				else if (name == (string)ResString(6202))
+				else if (name == (string)ResString(6202) && resultData != null)
 				{
 					if (IFlowSys.SetEdgeFlag != 2 || resultData.PingNum == IFlowSys.CurPing + 1)
 					{
@@ -611,7 +613,7 @@ namespace FSurvey
 						}
 					}
 				}
-				else if (name == (string)ResString(6218))
+				else if (name == (string)ResString(6218) && resultData != null)
 				{
 					// CurDir is shown without unit conversion. Only the range check applies.
 					SetContent(infoList[row], resultData.CurDir > 32765f || resultData.CurDir < -32765f ? "" : resultData.CurDir.ToString((string)ResString(184)));
@@ -632,12 +634,12 @@ namespace FSurvey
 					}
 					SetContentColor(infoList[row], fSurveyLine.BackPara.Dist[1] > 32765f || fSurveyLine.BackPara.Dist[1] <= -32765f ? InvalidColor() : ValidColor());
 				}
-				else if (name == (string)ResString(6250))
+				else if (name == (string)ResString(6250) && resultData != null)
 				{
 					SetContent(infoList[row], resultData.DirVboat > 32765f || resultData.DirVboat < -32765f ? "" : resultData.DirVboat.ToString((string)ResString(184)));
 					SetContentColor(infoList[row], resultData.DirVboat > 32765f || resultData.DirVboat < -32765f ? InvalidColor() : ValidColor());
 				}
-				else if (name == (string)ResString(6270))
+				else if (name == (string)ResString(6270) && resultData != null)
 				{
 					value = resultData.Distrack;
 					if (value > 32765f || value < -32765f)
@@ -694,7 +696,7 @@ namespace FSurvey
 					}
 					SetContentColor(infoList[row], fSurveyLine.BackPara.Dist[0] > 32765f || fSurveyLine.BackPara.Dist[0] <= -32765f ? InvalidColor() : ValidColor());
 				}
-				else if (name == (string)ResString(6350))
+				else if (name == (string)ResString(6350) && resultData != null)
 				{
 					value = resultData.SideSpeed[0];
 					if (value > 32765f || value < -32765f)
@@ -707,7 +709,7 @@ namespace FSurvey
 					}
 					SetContentColor(infoList[row], resultData.SideSpeed[0] > 32765f || resultData.SideSpeed[0] <= -32765f ? InvalidColor() : ValidColor());
 				}
-				else if (name == (string)ResString(6370))
+				else if (name == (string)ResString(6370) && resultData != null)
 				{
 					value = resultData.SideDepth[1];
 					if (value > 32765f || value < -32765f)
