@@ -141,6 +141,38 @@ namespace Tests
             }
         }
 
+        // With surface cells the bottom view draws each cell at its own depth below them; a ping with more
+        // bottom layers than depths draws the layers that have one instead of throwing.
+        [Fact]
+        public void BottomForm_DrawsTheCellsBelowTheSurfaceCells()
+        {
+            int kpFlag = FCollector.DataStruct.IFlowSys.IFowTask.ParaSet.KPFlag;
+            try
+            {
+                byte[] leader = new byte[59];
+                leader[9] = 1;                                        // one main cell
+                leader[32] = 100;                                     // first cell at 1 m
+                var adp = new ADPInfo { FixedLeader = new ADPDS_Fix_FixLeader(leader) };
+                Assert.True(adp.FixedLeader.Analysis());
+                adp.SurfaceLeader = new ADPDS_SurfaceLeader();
+                Assert.True(adp.SurfaceLeader.Analysis(new byte[] { 16, 0, 1, 10, 0, 50, 0, 0, 0, 0, 0 }));   // one surface cell at 0.5 m
+                adp.BottomEchoIntensity.versiontype = Versiontype.Ver;
+                Assert.True(adp.BottomEchoIntensity.Analysis(new byte[] { 0x01, 0x06, 10, 20, 30, 40, 50, 60, 70, 80 }));
+                var ping = new iFlowInfo(adp);
+                ping.CurResultData = Enumerable.Range(0, 4).Select(r => new ResultData()).ToArray();
+                var line = new FSurveyLine { CurIflowInfo = ping };
+                using (var form = new FSurvey.BottomForm(line))
+                {
+                    System.IntPtr handle = form.Handle;               // beam lines are added on the window's thread
+                    var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                    var lines = (System.Collections.Generic.List<FCollector.Controls.DisplayBaseData>)typeof(FSurvey.BottomForm).GetField("allDisplayData", flags).GetValue(form);
+                    typeof(FSurvey.BottomForm).GetMethod("tslEcho_Click", flags).Invoke(form, new object[] { null, System.EventArgs.Empty });
+                    Assert.Equal(new[] { new System.Drawing.PointF(10, ping.DepthList[1]) }, ((FCollector.Controls.DisplayLineData)lines[0]).Data);
+                }
+            }
+            finally { FCollector.DataStruct.IFlowSys.IFowTask.ParaSet.KPFlag = kpFlag; }
+        }
+
         // The vertical speed contour built on a line whose second ping reports a negative bottom after
         // a first ping without a valid one draws it at the surface instead of throwing.
         [Fact]
