@@ -78,6 +78,31 @@ namespace Tests
             }
         }
 
+        // Several lines under a click bring up a chooser; cancelling it selects no line (not the one edited
+        // before either) and leaves the chart out of the mode whose next click moves the selected line.
+        [Fact]
+        public void Cancelled_line_chooser_selects_no_line()
+        {
+            SurveyLib.BaseLine earlier = new SurveyLib.CommonBaseLine { lineName = "earlier" };
+            SurveyLib.BaseLine[] lines = { new SurveyLib.CommonBaseLine { lineName = "a" }, new SurveyLib.CommonBaseLine { lineName = "b" } };
+            using (FormNavi navi = new FormNavi())
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+                typeof(Survey.BaseForm).GetField("editBaseLine", flags).SetValue(navi, earlier);
+                timer.Tick += (s, e) =>
+                {
+                    foreach (PlanLine.Controls.SelectLineForm f in System.Linq.Enumerable.ToList(System.Linq.Enumerable.OfType<PlanLine.Controls.SelectLineForm>(System.Windows.Forms.Application.OpenForms)))
+                        f.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                };
+                timer.Start();
+                typeof(FormNavi).GetMethod("LineObjectSelectOperation", flags).Invoke(navi, new object[] { new System.Drawing.Point(10, 10), lines });
+                Assert.False(earlier.Selected);
+                ControlLib.LayerViewer viewer = (ControlLib.LayerViewer)typeof(Survey.BaseForm).GetField("chartLayersViewer", flags).GetValue(navi);
+                Assert.NotEqual(Collector.Operation.SelectedBaseLine, viewer.CurrentOperation);
+            }
+        }
+
         // Closing the navigation screen, whose Load builds its layers on the window's thread and starts no
         // start-up thread, goes through.
         [Fact]
