@@ -373,6 +373,8 @@ namespace DeviceConnect
         /// <param name="e">鼠标参数</param>
         private void butConnect_Click(object sender, EventArgs e)
         {
+            try
+            {
             //绑定PC ip
             connectDevice.localIPAddress = IPAddress.Parse(ReceiveIP.Text);
 
@@ -384,6 +386,14 @@ namespace DeviceConnect
 
             //绑定设备端口
             connectDevice.remotePort = int.Parse(SendPort.Text);
+            }
+            catch
+            {
+                // A malformed address or port is reported as on closing, and nothing is connected.
+                IPAddress ip;
+                MessageBox.Show(IPAddress.TryParse(ReceiveIP.Text, out ip) && IPAddress.TryParse(SendIP.Text, out ip) ? Properties.Resources.端口错误 : Properties.Resources.接收IP错误);
+                return;
+            }
 
             //保存文件内容
             HCollector.DataSturct.HiMaxSys.ProjectTask.DeviceGPSNet = (GNSSDeviceNet)connectDevice.Clone();
