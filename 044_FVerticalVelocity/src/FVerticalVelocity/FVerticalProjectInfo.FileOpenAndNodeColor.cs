@@ -61,12 +61,13 @@ namespace FVerticalVelocity
 
             string stype = Path.GetExtension(filePath).ToLower();
             // The extension was lowercased, so these comparisons ignore the case of the file's
-            // extension; any other extension loads no task data but still resets the tree.
-            if (string.Equals(stype, ".///vv"))
+            // extension: a project file (IFlowSys.strProExtension) is loaded, an .xml file is
+            // imported; any other extension loads no task data but still resets the tree.
+            if (string.Equals(stype, IFlowSys.strProExtension))
             {
                 IFlowSys.IFowTask.VInfo(filePath);
             }
-            else if (string.Equals(stype, ".///vvx"))
+            else if (string.Equals(stype, ".xml"))
             {
                 IFlowSys.IFowTask.ImportVInfo(filePath);
             }
