@@ -245,9 +245,9 @@ namespace FVerticalVelocity
         {
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.InitialDirectory = Convert.ToString(IFlowSys.OpenFileInitPath);
-            // Project files are filtered as *.txt, and the filter label starts with the
-            // application's product name.
-            dialog.Filter = Application.ProductName + " 工程文件|*.txt";
+            // Project files are filtered by their extension (IFlowSys.strProExtension), and the
+            // filter label starts with the application's product name.
+            dialog.Filter = Application.ProductName + " 工程文件|*" + IFlowSys.strProExtension;
             dialog.Title = FVerMainSys.OpenProjectTitle;
             if (dialog.ShowDialog() == DialogResult.OK)
             {
