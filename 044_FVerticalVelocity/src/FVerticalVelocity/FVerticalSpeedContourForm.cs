@@ -333,15 +333,16 @@ namespace FVerticalVelocity
                     }
 
                     // This runs once, on the first profiled vertical. It stores its ADP info for
-                    // the edge tooltips and builds vertical 0 from it. Vertical 0 is always drawn
-                    // with this vertical's layout, whether or not it has ADP data itself.
+                    // the edge tooltips and builds vertical 0 from it. When vertical 0 is itself
+                    // that profiled vertical, its cells, velocity bar and flow are added below
+                    // like any other, so they are not added here a second time.
                     if (first)
                     {
                         adpInfo = (ADPInfo)adp.Clone();
 
                         dep = surveyLine.VerticalDataList[0].Velocity;
 
-                        if (FMath.IsValid(dep))
+                        if (i != 0 && FMath.IsValid(dep))
                         {
                             dep = (float)iFlowUnit.ChangeVelocityUnit(dep, IFlowSys.IFowTask.CurUnit.Velocityunit);
                             velList.Add(dep);
@@ -361,7 +362,8 @@ namespace FVerticalVelocity
                             }
                         }
 
-                        GetVelData(0, surveyLine.VerticalDataList[0]);
+                        if (i != 0)
+                            GetVelData(0, surveyLine.VerticalDataList[0]);
 
                         dep = FMath.IsValid(tempData.info.CurSingleData.Dtop) ? tempData.info.CurSingleData.Dtop : 0;
                         depth = (float)iFlowUnit.ChangeLengthUnit(dep, IFlowSys.IFowTask.CurUnit.Lengthunit);
@@ -369,7 +371,8 @@ namespace FVerticalVelocity
                         bottoms.Add(new PointF(0, surveyLine.VerticalDataList[0].EdgeDepth == 0 ? depth : (float)iFlowUnit.ChangeLengthUnit(surveyLine.VerticalDataList[0].EdgeDepth, IFlowSys.IFowTask.CurUnit.Lengthunit)));
                         tops.Add(new PointF(0, depth));
 
-                        GetFlowData(0, surveyLine.VerticalDataList[0], ref totalFlow);
+                        if (i != 0)
+                            GetFlowData(0, surveyLine.VerticalDataList[0], ref totalFlow);
 
                         first = false;
                     }
