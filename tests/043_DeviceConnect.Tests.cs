@@ -1,5 +1,7 @@
 using System;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using DeviceConnect;
 using DeviceDriver.SounderDriver;
 using Xunit;
@@ -40,6 +42,27 @@ namespace Tests
                 form.Show();
                 typeof(SounderMoreForm).GetMethod("btn_OK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
                 Assert.Equal("Echo A", form.UserParams.Name);
+            }
+        }
+
+        // Connect with a malformed device port tells the user and leaves the page unconnected.
+        [Fact]
+        public void GpsNetConnectReportsAMalformedPort()
+        {
+            using (var form = new GPSNetForm())
+            using (var answer = new Timer { Interval = 100 })
+            {
+                form.Show();
+                BindingFlags any = BindingFlags.Instance | BindingFlags.NonPublic;
+                ((ComboBox)typeof(GPSNetForm).GetField("ReceiveIP", any).GetValue(form)).Text = "127.0.0.1";
+                ((TextBox)typeof(GPSNetForm).GetField("SendIP", any).GetValue(form)).Text = "127.0.0.1";
+                ((TextBox)typeof(GPSNetForm).GetField("SendPort", any).GetValue(form)).Text = "80a";
+                int shown = 0;
+                answer.Tick += (s, e) => { foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) { shown++; open.Close(); } };
+                answer.Start();
+                typeof(GPSNetForm).GetMethod("butConnect_Click", any).Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.Equal(1, shown);
+                Assert.True(((Button)typeof(GPSNetForm).GetField("butConnect", any).GetValue(form)).Enabled);
             }
         }
     }
