@@ -809,5 +809,28 @@ namespace Tests
                 Assert.Equal(WeifenLuo.WinFormsUI.Docking.DockState.Document, ((FVerticalProfileForm)Field(form, "fVerticalProfileForm")).DockState);
             }
         }
+
+        // Two profiled verticals of 10 flow each, the first being vertical 0: the flow strip gives
+        // each half of the total, counting vertical 0 once.
+        [Fact]
+        public void ContourFlowSharesCountAProfiledVerticalZeroOnce()
+        {
+            if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
+            VerticalData[] v = new VerticalData[2];
+            for (int k = 0; k < 2; k++)
+            {
+                v[k] = new VerticalData(true) { VerticalNum = k + 1, IP = 10f * k, Depth = 2f, Velocity = 1f, FlowData = 10f };
+                v[k].info = new iFlowInfo(new ADPInfo());
+                for (int r = 0; r < 4; r++) v[k].info.CurResultData[r] = new ResultData();
+            }
+            FSurveyLine line = Line(v);
+            using (FVerticalSpeedContourForm form = new FVerticalSpeedContourForm())
+            {
+                form.SetSurveyLine(line);
+                Call(form, "SurveyLine_OnCurDataChange", line);
+                var flows = (System.Collections.Generic.List<FCollector.Controls.CellInfo>)Field(form, "flowCellInfo");
+                Assert.Equal(new[] { 0.5f, 0.5f }, flows.Select(c => c.FillData).ToArray());
+            }
+        }
     }
 }
