@@ -314,13 +314,13 @@ namespace SurveyLib
             rt.Bottom = p.Y + 20;
             string strSpace = space.ToString("0") + "m";
           
-            // DT_CALCRECT makes DrawText measure and update rt without painting, so the same rt is
-            // reused for the next call.
+            // Without DT_CALCRECT DrawText paints and leaves rt as it is, so the same rt is reused
+            // for the next call.
             GDI.DrawText(hdc, strSpace, StringStream.GetByteCount(strSpace), ref rt,
-                   (int)(DrawTextFlags.DT_SINGLELINE | DrawTextFlags.DT_CALCRECT | DrawTextFlags.DT_CENTER | DrawTextFlags.DT_VCENTER));
+                   (int)(DrawTextFlags.DT_SINGLELINE | DrawTextFlags.DT_CENTER | DrawTextFlags.DT_VCENTER));
             string scal = "1:" + coordLayer.CurrentScale.ToString();
             GDI.DrawText(hdc, scal, StringStream.GetByteCount(scal), ref rt,
-             (int)(DrawTextFlags.DT_SINGLELINE | DrawTextFlags.DT_CALCRECT | DrawTextFlags.DT_RIGHT | DrawTextFlags.DT_VCENTER));
+             (int)(DrawTextFlags.DT_SINGLELINE | DrawTextFlags.DT_RIGHT | DrawTextFlags.DT_VCENTER));
             GDI.SetTextColor(hdc, oldTextCor);
             GDI.DeleteObject(oldTextCor);
             GDI.SetBkMode(hdc, oldBKM);
@@ -377,10 +377,10 @@ namespace SurveyLib
             string strSpace = orSpace.ToString("0") + "m";
 
             GDI.DrawText(hdc, strSpace, StringStream.GetByteCount(strSpace), ref rt,
-                   (int)(DrawTextFlags.DT_SINGLELINE | DrawTextFlags.DT_CALCRECT | DrawTextFlags.DT_CENTER | DrawTextFlags.DT_VCENTER));
+                   (int)(DrawTextFlags.DT_SINGLELINE | DrawTextFlags.DT_CENTER | DrawTextFlags.DT_VCENTER));
             string scal = "1:" + coordLayer.CurrentScale.ToString();
             GDI.DrawText(hdc, scal, StringStream.GetByteCount(scal), ref rt,
-             (int)(DrawTextFlags.DT_SINGLELINE | DrawTextFlags.DT_CALCRECT | DrawTextFlags.DT_RIGHT | DrawTextFlags.DT_VCENTER));
+             (int)(DrawTextFlags.DT_SINGLELINE | DrawTextFlags.DT_RIGHT | DrawTextFlags.DT_VCENTER));
             GDI.SetTextColor(hdc, oldTextCor);
             GDI.DeleteObject(oldTextCor);
             GDI.SetBkMode(hdc, oldBKM);
