@@ -10,11 +10,16 @@ namespace BriveBex.IO
 
         /// <summary>
         /// Internal, so only this assembly creates rename events. The base constructor builds Name
-        /// and FullPath from the new name and the directory.
+        /// and FullPath from the new name and the directory; OldFullPath is built the same way from
+        /// the old name.
         /// </summary>
-        internal RenamedEventArgs(WatcherChangeTypes changeType, string directory, string name)
+        internal RenamedEventArgs(WatcherChangeTypes changeType, string directory, string name, string oldName)
             : base(changeType, directory, name)
         {
+            if (!directory.EndsWith(@"\"))
+                directory += @"\";
+            this.oldName = oldName;
+            oldFullPath = directory + oldName;
         }
 
         /// <summary>
