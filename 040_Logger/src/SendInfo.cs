@@ -83,14 +83,12 @@ namespace Logger
                 // on the first call.
                 GetServeInfo();
 
-                SendToServe(swName, swVer, info, type, isDev, level, sysVer);
-
-                return true;
+                return SendToServe(swName, swVer, info, type, isDev, level, sysVer);
             }
             catch (Exception ex)
             {
-                // True only means nothing threw here, because SendToServe reports its own failures
-                // as false instead of throwing.
+                // SendToServe reports its own failures as false instead of throwing, so this only
+                // catches the steps before it.
                 return false;
             }
         }
@@ -331,8 +329,17 @@ namespace Logger
                 // do not reach the native code unchanged.
                 IntPtr key = Marshal.StringToHGlobalAnsi(PublicKey);
                 IntPtr text = Marshal.StringToHGlobalAnsi(str);
-                // The returned pointer is read as an ANSI string up to its first null byte.
-                string encryptData = Marshal.PtrToStringAnsi(Encrypt(key, text));
+                string encryptData;
+                try
+                {
+                    // The returned pointer is read as an ANSI string up to its first null byte.
+                    encryptData = Marshal.PtrToStringAnsi(Encrypt(key, text));
+                }
+                finally
+                {
+                    Marshal.FreeHGlobal(key);
+                    Marshal.FreeHGlobal(text);
+                }
 
                 Console.WriteLine("outcome: " + encryptData + GetResourceString(780));
 
