@@ -76,6 +76,17 @@ namespace Tests
         }
     }
 
+    public class LoggerTests
+    {
+        [Fact]
+        public void ReportThatIsNotSentIsNotCalledSent()
+        {
+            // The report's address (from the hidden-string stand-in) is no URL, so the send fails
+            // and the call must say so.
+            Assert.False(Logger.SendInfo.SendInfoToServer("App", "1.0", "user", "error text", "", "", "", "Windows 10", ""));
+        }
+    }
+
     public class iHDataProcessTests
     {
         [Fact]
