@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text;
 using QUADATIA.CommunicationLibrary;
 using iHCollector.DataStruct;
 
@@ -26,6 +27,11 @@ namespace solteRioDriver.NMEADriver
                 if (BufferData[i] == 0X0D && BufferData[i + 1] == 0X0A)//找到帧头 0x0D 0x0A
                 {
                     BufferData.CopyTo(0, tempData, 0, tempData.Length);  //复制这部分数据到另外一个数据对象里面
+                    Msg.OriData = tempData;
+                    Msg.ASCIIData = Encoding.ASCII.GetString(tempData);
+                    // One line per call: the line and its CR LF leave the buffer, later lines wait.
+                    BufferData.RemoveRange(0, i + 2);
+                    break;
                 }
             }
 
