@@ -64,6 +64,16 @@ namespace Tests
         }
 
         [Fact]
+        public void NmeaLineIsHandedToMsgAndLeavesTheBuffer()
+        {
+            solteRioDriver.NMEADriver.ProtocolNMEA p = new solteRioDriver.NMEADriver.ProtocolNMEA();
+            p.Receive(Encoding.ASCII.GetBytes("$GPGGA,1\r\n$GP"));
+            Assert.Equal("$GPGGA,1\r", p.Msg.ASCIIData);
+            p.Receive(Encoding.ASCII.GetBytes("RMC,2\r\n"));
+            Assert.Equal("$GPRMC,2\r", p.Msg.ASCIIData);
+        }
+
+        [Fact]
         public void HAdcpHandshakeReplyGivesSerialClockAndVersions()
         {
             ProtocolH_IFlow p = new ProtocolH_IFlow();
