@@ -134,8 +134,9 @@ namespace DXFReader {
                 writer.WriteLine(StringCipher.Decoder.Decode(518));
                 string cleanedText = "";
                 // Every occurrence of one fixed substring is removed from the text before it is
-                // written. All other characters, including line breaks, pass through unchanged.
-                cleanedText = texts[index].Text.Replace(StringCipher.Decoder.Decode(2296), "");
+                // written. A TEXT value must stay on one line, so each line break becomes a space;
+                // all other characters pass through unchanged.
+                cleanedText = texts[index].Text.Replace(StringCipher.Decoder.Decode(2296), "").Replace("\r\n", " ").Replace('\r', ' ').Replace('\n', ' ');
                 writer.WriteLine(cleanedText);
                 writer.WriteLine(StringCipher.Decoder.Decode(904));
                 writer.WriteLine(StringCipher.Decoder.Decode(650));
@@ -256,9 +257,9 @@ namespace DXFReader {
         }
 
         /// <summary>
-        /// Any exception inside the loop is swallowed. The writer may then be left partway through
-        /// an entity, with earlier polylines already written and the handle already advanced for
-        /// them.
+        /// Any exception inside the loop, such as a polyline with no vertex array or no layer
+        /// name, goes on to the caller, so DXFSave2004 reports the save as failed rather than
+        /// leaving a half-written entity in a file it calls saved.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void WritePolylines(StreamWriter writer, List<DXFPolyline> polylines, ref long handle)
@@ -325,7 +326,7 @@ namespace DXFReader {
                     }
                 }
             }
-            catch { }
+            catch { throw; }
         }
 #endregion
     }
