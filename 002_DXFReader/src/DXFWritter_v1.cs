@@ -265,7 +265,8 @@ namespace DXFReader
                 writer.WriteLine("50");
                 writer.WriteLine(items[i].Angle.ToString("f2"));
                 writer.WriteLine("1");
-                writer.WriteLine(items[i].Text);
+                // A TEXT value must stay on one line, so each line break becomes a space.
+                writer.WriteLine(items[i].Text.Replace("\r\n", " ").Replace('\r', ' ').Replace('\n', ' '));
                 writer.WriteLine("100");
                 writer.WriteLine("AcDbText");
             }
