@@ -179,10 +179,10 @@ namespace DXFReader
                             SkipEntity ();
                         break;
                     case "LWPOLYLINE":
-                        // LWPOLYLINE is switched by the dimension flag, not by the polyline flag.
+                        // LWPOLYLINE is switched by m_IsReadLwopolyline, like POLYLINE.
                         // The group pairs are gathered up to the next "0" code, and that code is
                         // left as the current line for the switch.
-                        if (m_IsReadDimension)
+                        if (m_IsReadLwopolyline)
                         {
                             m_CurrentPair = ReadPair ();
                             listPolyLines = new List<string[]> ();
