@@ -185,6 +185,45 @@ namespace Tests
             Assert.Equal(Color.FromArgb(0, 255, 0).ToArgb(), reader.pro_Dimension[1].LayerColor.ToArgb());
         }
 
+        // A polyline with no vertex array makes the save report failure instead of success.
+        [Fact]
+        public void Save2004_PolylineWithoutVertices_ReportsFailure()
+        {
+            DXFWritter writer = new DXFWritter();
+            writer.pro_PolylineList = new[] { new DXFPolyline { LayerName = "P" } };
+            Assert.False(writer.DXFSave2004(Path.Combine(dir, "nov.dxf")));
+        }
+
+        // LWPOLYLINE is read when polylines are read, even with dimensions switched off.
+        [Fact]
+        public void Open_LwPolylineFollowsPolylineSwitch()
+        {
+            string path = WriteDxf("lw.dxf", "0", "SECTION", "2", "ENTITIES",
+                "0", "LWPOLYLINE", "8", "L", "90", "2", "70", "0", "10", "0", "20", "0", "10", "5", "20", "0",
+                "0", "ENDSEC", "0", "EOF");
+            DXFDataReader on = new DXFDataReader(path, true, true, true, true, true, true, true, false);
+            Assert.True(on.DXFOpen());
+            Assert.Single(on.pro_LwpolylineList);
+        }
+
+        // A text holding a line break is written on one value line, so the texts after it still read back.
+        [Fact]
+        public void Save_TextWithLineBreak_KeepsGroupPairing()
+        {
+            DXFWritter writer = new DXFWritter();
+            writer.pro_TextList = new[] { new DXFText { LayerName = "T", Text = "A\r\nB", TextHeight = 1 },
+                new DXFText { LayerName = "T", Text = "C", TextHeight = 1 } };
+            string r12 = Path.Combine(dir, "br12.dxf");
+            Assert.True(writer.DXFSaveR12(r12));
+            DXFDataReader back = new DXFDataReader(r12);
+            Assert.True(back.DXFOpen());
+            Assert.Equal(new[] { "A B", "C" }, back.pro_TextList.Select(t => t.Text).ToArray());
+
+            string path2004 = Path.Combine(dir, "b2004.dxf");
+            Assert.True(writer.DXFSave2004(path2004));
+            Assert.Contains("A B", File.ReadAllLines(path2004));
+        }
+
         [Fact]
         public void Open_MissingFile_ReturnsFalse()
         {
