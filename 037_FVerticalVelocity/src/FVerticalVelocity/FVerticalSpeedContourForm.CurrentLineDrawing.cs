@@ -171,12 +171,14 @@ namespace FVerticalVelocity
                         }
 
                         // The first measured vertical also fixes the ADP info, the surface datum
-                        // and the left edge point at X = 0.
+                        // and the left edge point at X = 0. When vertical 0 is itself that
+                        // vertical, its cells, velocity and flow are added below like any other,
+                        // so they are not added here a second time.
                         if (isFirstVertical)
                         {
                             adpInfo = (ADPInfo)d.Clone();
                             value = surveyLine.VerticalDataList[0].Velocity;
-                            if (!value.IsNaNOrEmpty())
+                            if (curver != 0 && !value.IsNaNOrEmpty())
                             {
                                 value = (float)ChangeVelocity(value, curunit);
                                 MinMax_velocity.Add(value);
@@ -196,7 +198,8 @@ namespace FVerticalVelocity
                                 }
                             }
 
-                            GetVelData(0, surveyLine.VerticalDataList[0]);
+                            if (curver != 0)
+                                GetVelData(0, surveyLine.VerticalDataList[0]);
 
                             value = !b.info.GetResultData().Dtop.IsNaNOrEmpty() ? b.info.GetResultData().Dtop : 0f;
                             GPS_datum_m = (float)value.ChangeUnit(curunit);
@@ -207,7 +210,8 @@ namespace FVerticalVelocity
                             riverBtmDepth_pointList.Add(new PointF(0f, firstEdge));
                             GPS_datum_pointlist.Add(new PointF(0f, GPS_datum_m));
 
-                            GetFlowData(0, surveyLine.VerticalDataList[0], ref flowValue);
+                            if (curver != 0)
+                                GetFlowData(0, surveyLine.VerticalDataList[0], ref flowValue);
                             isFirstVertical = false;
                         }
                     }
