@@ -986,9 +986,10 @@ namespace FVerticalVelocity
             iFlowInfo info = (iFlowInfo)dataBottom.info.Clone();
 
             // The edge verticals were drawn from the first profiled vertical's ADP info, so their
-            // tooltips use that same info for the cell height.
+            // tooltips use that same info for the cell height; before any profiled vertical there
+            // is none, and no tooltip is shown.
             if (index == 0 || index == surveyLine.VerticalDataList.Count - 1)
-                info.OriADPData = (ADPInfo)adpInfo.Clone();
+                info.OriADPData = adpInfo == null ? null : (ADPInfo)adpInfo.Clone();
 
             if (info.OriADPData == null)
                 return;
