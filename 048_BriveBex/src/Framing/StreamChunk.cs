@@ -114,12 +114,13 @@ namespace Framing {
 			// The written size excludes the 8-byte kind and size header, so a 48-byte chunk
 			// records 40.
 			int size = SizeOf(this) - 8;
+			// The kind and size are written at the header start; the caller's position is
+			// restored afterwards, and the saved resume point is left as it was.
+			long position = GetPosition(tsCKfDCts9);
 			SetPosition(tsCKfDCts9, qTFKD5V65L);
-			// WriteBlock also records the position after the kind as the resume point, and the
-			// stream is returned there after the size is written.
-			WriteBlock(BitConverter.GetBytes(ToInt(NkbKEQ1S64)));
+			WriteBytes(BitConverter.GetBytes(ToInt(NkbKEQ1S64)), 0, 4);
 			StreamWrite(tsCKfDCts9, BitConverter.GetBytes(size), 0, 4);
-			SetPosition(tsCKfDCts9, lO4KCJ7D3A);
+			SetPosition(tsCKfDCts9, position);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
