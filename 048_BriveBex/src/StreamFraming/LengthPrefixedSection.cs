@@ -41,13 +41,13 @@ namespace StreamFraming
             // been written since the start, the payload is 12.
             payloadLength = (int)(GetStreamPosition(stream) - startPosition) - 8;
             // The header is written over the space at the start of the section once the payload
-            // size is known, so the position must be restored afterwards.
+            // size is known, so the position must be restored afterwards, to the payload's end.
             SetStreamPosition( stream , startPosition );
-            WriteBlock(BitConverter.GetBytes(KindToInt(kind)) );
+            WriteBytes( stream , BitConverter.GetBytes(KindToInt(kind)) , 0 , 4 );
             // BitConverter uses the platform byte order, which ReadInt322 also uses when this
             // section is read back.
             WriteBytes( stream , BitConverter.GetBytes(payloadLength) , 0 , 4 );
-            SetStreamPosition(stream , endPosition);
+            SetStreamPosition(stream , startPosition + 8L + payloadLength);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
