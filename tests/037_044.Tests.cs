@@ -832,5 +832,21 @@ namespace Tests
                 Assert.Equal(new[] { 0.5f, 0.5f }, flows.Select(c => c.FillData).ToArray());
             }
         }
+
+        // A line holding only its start bank (no profiled vertical yet): hovering that vertical in
+        // the contour shows no tooltip and throws nothing.
+        [Fact]
+        public void ContourTooltipOverAnEdgeBeforeAnyProfiledVertical()
+        {
+            if (IFlowSys.IFowTask == null) IFlowSys.IFowTask = new iFlowTask();
+            FSurveyLine line = Line(new[] { Section()[0] });
+            using (FVerticalSpeedContourForm form = new FVerticalSpeedContourForm())
+            {
+                form.SetSurveyLine(line);
+                Call(form, "SurveyLine_OnCurDataChange", line);
+                Call(form, "MouseMoveTooltipMsg", new System.Drawing.PointF(0f, 0.5f));
+                Assert.Empty(((FCollector.Controls.PlotViewer)Field(form, "plotViewer1")).ToolMsgList);
+            }
+        }
     }
 }
