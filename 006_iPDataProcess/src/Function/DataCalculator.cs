@@ -176,7 +176,7 @@ namespace iPDataProcess.Function
                 brateZaManager.extractSet.isDefault = true;
                 worker.ReportProgress(100, new String[] { wokerStringProcessData, String.Format(wokerStringLoadCompletPercent, 100) });
             }
-            catch { }
+            catch { throw; }
         }
 
         /// <summary>
