@@ -145,6 +145,40 @@ namespace Tests
             Assert.NotEmpty(manager.ExtractAVGDataList);
         }
 
+        // A fixed control point passed by a line of 10 cells and then by one of 20: averaging the pings fails on
+        // the shorter one, and the worker ends with that error, not as a success.
+        [Fact]
+        public void Calculation_FailingOnTheData_EndsWithTheError()
+        {
+            brateZaManager manager = new brateZaManager();
+            iPSurveyLine shortLine = new iPSurveyLine(), longLine = new iPSurveyLine();
+            ORIDATA tenCells = Ping(30.0, 114.0, 0);
+            tenCells.WN = 10;
+            tenCells.EnuSpeedArray = new float[10 * 4];
+            shortLine.oriData.Add(tenCells);
+            longLine.oriData.Add(Ping(30.0, 114.0, 1));
+            manager.AddLines(new[] { shortLine, longLine });
+            brateZaPoint center = new brateZaPoint(true);
+            center.B = 30.0;
+            center.L = 114.0;
+            manager.CurParaSet.CtrlPoints.Add(center);
+            manager.CurParaSet.UseCtrlPoint = true;
+            manager.CurParaSet.FixedPoint = true;
+            manager.CurParaSet.CtrlRange = 100f;
+
+            BackgroundWorker worker = new BackgroundWorker { WorkerReportsProgress = true };
+            worker.DoWork += new DataCalculator(manager).brateZaManager_DataCalculate;
+            Exception error = null;
+            using (ManualResetEvent done = new ManualResetEvent(false))
+            {
+                worker.RunWorkerCompleted += (s, e) => { error = e.Error; done.Set(); };
+                worker.RunWorkerAsync();
+                Assert.True(done.WaitOne(30000));
+            }
+
+            Assert.IsType<IndexOutOfRangeException>(error);
+        }
+
         // The parameter dialog, given the manager as its sibling dialogs are, shows the manager's settings on Load
         // and writes them back unchanged.
         [Fact]
