@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
+using System.Globalization;
 
 namespace DXFReader
 {
@@ -23,19 +24,19 @@ namespace DXFReader
             color = m_CurrentPair[1];
             break;
           case "10":
-            dxftext.Coordinate.X = Convert.ToDouble(m_CurrentPair[1]);
+            dxftext.Coordinate.X = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
             break;
           case "20":
-            dxftext.Coordinate.Y = Convert.ToDouble(m_CurrentPair[1]);
+            dxftext.Coordinate.Y = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
             break;
           case "30":
-            dxftext.Coordinate.Z = Convert.ToDouble(m_CurrentPair[1]);
+            dxftext.Coordinate.Z = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
             break;
           case "11":
-            directionX = Convert.ToDouble(m_CurrentPair[1]);
+            directionX = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
             break;
           case "21":
-            directionY = Convert.ToDouble(m_CurrentPair[1]);
+            directionY = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
             break;
           case "6":
             dxftext.LineType = m_CurrentPair[1];
@@ -47,14 +48,14 @@ namespace DXFReader
             dxftext.Layer = m_CurrentPair[1];
             break;
           case "50":
-            dxftext.Rotation = Convert.ToDouble(m_CurrentPair[1]);
+            dxftext.Rotation = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
             break;
           case "41":
-            dxftext.WidthFactor = Convert.ToDouble(m_CurrentPair[1]);
+            dxftext.WidthFactor = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
             break;
           case "40":
             {
-              double height = Convert.ToDouble(m_CurrentPair[1]);
+              double height = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
               // A zero or negative height is ignored and the existing height is kept.
               if (height > 0.0)
               {
@@ -87,12 +88,12 @@ namespace DXFReader
               {
                 ';'
               });
-              // Only text holding exactly one ';' with something after it is trimmed. The part after
-              // it is kept, minus its last character, so "\fArial;Hello}" becomes "Hello" and "N;"
-              // stays as it is.
-              if (textParts.Length == 2 && textParts[1].Length > 0)
+              // Only an MTEXT whose text holds exactly one ';' after a format code ('\') is trimmed.
+              // The part after it is kept, minus any closing '}', so "\fArial;Hello}" becomes "Hello";
+              // plain text such as "a;b" or "N;" stays as it is.
+              if (isMText && textParts.Length == 2 && textParts[0].Contains("\\"))
               {
-                dxftext.Text = textParts[1].Substring(0, textParts[1].Length - 1);
+                dxftext.Text = textParts[1].TrimEnd('}');
               }
               m_TextList.Add(dxftext);
               return;
@@ -115,10 +116,10 @@ namespace DXFReader
             color = m_CurrentPair[1];
             break;
           case "10":
-            dxfarc.Center.X = Convert.ToDouble(m_CurrentPair[1]);
+            dxfarc.Center.X = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
             break;
           case "20":
-            dxfarc.Center.Y = Convert.ToDouble(m_CurrentPair[1]);
+            dxfarc.Center.Y = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
             break;
           case "6":
             dxfarc.LineType = m_CurrentPair[1];
@@ -127,17 +128,17 @@ namespace DXFReader
             dxfarc.Layer = m_CurrentPair[1];
             break;
           case "40":
-            dxfarc.Radius = Convert.ToDouble(m_CurrentPair[1]);
+            dxfarc.Radius = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
             break;
           case "50":
-            dxfarc.StartAngle = Convert.ToDouble(m_CurrentPair[1]);
+            dxfarc.StartAngle = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
             break;
           case "51":
-            dxfarc.EndAngle = Convert.ToDouble(m_CurrentPair[1]);
+            dxfarc.EndAngle = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
             break;
           case "370":
             {
-              float lineWeight = Convert.ToSingle(m_CurrentPair[1]);
+              float lineWeight = Convert.ToSingle(m_CurrentPair[1], CultureInfo.InvariantCulture);
               if (lineWeight > 0f)
               {
                 // For example, 50 gives 50 / 1000 * 28 = 1.4. Zero and negative values fall back
