@@ -1,5 +1,6 @@
 using Collector;
 using System;
+using System.Globalization;
 
 namespace DXFReader
 {
@@ -31,13 +32,13 @@ namespace DXFReader
                         break;
 
                     case "10":
-                        // double.Parse uses the current culture and throws on text that is not a
-                        // number.
-                        line.P1.X = double.Parse(m_CurrentPair[1]);
+                        // double.Parse reads a '.' decimal point whatever the current culture and
+                        // throws on text that is not a number.
+                        line.P1.X = double.Parse(m_CurrentPair[1], CultureInfo.InvariantCulture);
                         break;
 
                     case "11":
-                        line.P2.X = double.Parse(m_CurrentPair[1]);
+                        line.P2.X = double.Parse(m_CurrentPair[1], CultureInfo.InvariantCulture);
                         break;
 
                     case "6":
@@ -56,17 +57,17 @@ namespace DXFReader
                         break;
 
                     case "21":
-                        line.P2.Y = double.Parse(m_CurrentPair[1]);
+                        line.P2.Y = double.Parse(m_CurrentPair[1], CultureInfo.InvariantCulture);
                         break;
 
                     case "20":
-                        line.P1.Y = double.Parse(m_CurrentPair[1]);
+                        line.P1.Y = double.Parse(m_CurrentPair[1], CultureInfo.InvariantCulture);
                         break;
 
                     case "370":
                         // The weight is in hundredths of a millimetre and becomes width / 1000 *
                         // 28, so 25 gives 0.7. Zero and negative values fall back to 0.1.
-                        width = float.Parse(m_CurrentPair[1]);
+                        width = float.Parse(m_CurrentPair[1], CultureInfo.InvariantCulture);
 
                         if (width > 0)
                             line.Width = width / 1000.0f * 28.0f;
@@ -104,7 +105,7 @@ namespace DXFReader
                         break;
 
                     case "10":
-                        circle.P1.X = double.Parse(m_CurrentPair[1]);
+                        circle.P1.X = double.Parse(m_CurrentPair[1], CultureInfo.InvariantCulture);
                         break;
 
                     case "6":
@@ -121,19 +122,19 @@ namespace DXFReader
                         break;
 
                     case "30":
-                        circle.P1.Z = double.Parse(m_CurrentPair[1]);
+                        circle.P1.Z = double.Parse(m_CurrentPair[1], CultureInfo.InvariantCulture);
                         break;
 
                     case "40":
-                        circle.Radius = double.Parse(m_CurrentPair[1]);
+                        circle.Radius = double.Parse(m_CurrentPair[1], CultureInfo.InvariantCulture);
                         break;
 
                     case "20":
-                        circle.P1.Y = double.Parse(m_CurrentPair[1]);
+                        circle.P1.Y = double.Parse(m_CurrentPair[1], CultureInfo.InvariantCulture);
                         break;
 
                     case "370":
-                        width = float.Parse(m_CurrentPair[1]);
+                        width = float.Parse(m_CurrentPair[1], CultureInfo.InvariantCulture);
 
                         if (width > 0)
                             circle.Width = width / 1000.0f * 28.0f;
@@ -171,11 +172,11 @@ namespace DXFReader
                         break;
 
                     case "10":
-                        ellipse.P1.X = double.Parse(m_CurrentPair[1]);
+                        ellipse.P1.X = double.Parse(m_CurrentPair[1], CultureInfo.InvariantCulture);
                         break;
 
                     case "11":
-                        ellipse.P2.X = double.Parse(m_CurrentPair[1]);
+                        ellipse.P2.X = double.Parse(m_CurrentPair[1], CultureInfo.InvariantCulture);
                         break;
 
                     case "6":
@@ -206,27 +207,27 @@ namespace DXFReader
 
                     case "42":
                         // Angles are read in radians and stored in degrees, so π/2 becomes 90.
-                        ellipse.Degree2 = double.Parse(m_CurrentPair[1]) * 180.0 / Math.PI;
+                        ellipse.Degree2 = double.Parse(m_CurrentPair[1], CultureInfo.InvariantCulture) * 180.0 / Math.PI;
                         break;
 
                     case "41":
-                        ellipse.Degree1 = double.Parse(m_CurrentPair[1]) * 180.0 / Math.PI;
+                        ellipse.Degree1 = double.Parse(m_CurrentPair[1], CultureInfo.InvariantCulture) * 180.0 / Math.PI;
                         break;
 
                     case "40":
-                        ellipse.Ratio = double.Parse(m_CurrentPair[1]);
+                        ellipse.Ratio = double.Parse(m_CurrentPair[1], CultureInfo.InvariantCulture);
                         break;
 
                     case "21":
-                        ellipse.P2.Y = double.Parse(m_CurrentPair[1]);
+                        ellipse.P2.Y = double.Parse(m_CurrentPair[1], CultureInfo.InvariantCulture);
                         break;
 
                     case "20":
-                        ellipse.P1.Y = double.Parse(m_CurrentPair[1]);
+                        ellipse.P1.Y = double.Parse(m_CurrentPair[1], CultureInfo.InvariantCulture);
                         break;
 
                     case "370":
-                        width = float.Parse(m_CurrentPair[1]);
+                        width = float.Parse(m_CurrentPair[1], CultureInfo.InvariantCulture);
 
                         if (width > 0)
                             ellipse.Width = width / 1000.0f * 28.0f;
