@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace DXFReader {
     public partial class DXFDataReader {
@@ -38,35 +39,34 @@ namespace DXFReader {
                     dimension.LayerColor = GetColor(item[1], dimension.LayerName);
                     break;
                 case "10":
-                    // Double.Parse uses the current culture, so a comma-decimal locale can misread
-                    // these values.
-                    dimension.SizePosition.X = Double.Parse(item[1]);
+                    // The values are read with a '.' decimal point whatever the current culture.
+                    dimension.SizePosition.X = Double.Parse(item[1], CultureInfo.InvariantCulture);
                     break;
                 case "20":
-                    dimension.SizePosition.Y = Double.Parse(item[1]);
+                    dimension.SizePosition.Y = Double.Parse(item[1], CultureInfo.InvariantCulture);
                     break;
                 case "11":
-                    dimension.TextCenterPoint.X = Double.Parse(item[1]);
+                    dimension.TextCenterPoint.X = Double.Parse(item[1], CultureInfo.InvariantCulture);
                     break;
                 case "21":
-                    dimension.TextCenterPoint.Y = Double.Parse(item[1]);
+                    dimension.TextCenterPoint.Y = Double.Parse(item[1], CultureInfo.InvariantCulture);
                     break;
                 case "13":
-                    dimension.StartPoint.X = Double.Parse(item[1]);
+                    dimension.StartPoint.X = Double.Parse(item[1], CultureInfo.InvariantCulture);
                     break;
                 case "23":
-                    dimension.StartPoint.Y = Double.Parse(item[1]);
+                    dimension.StartPoint.Y = Double.Parse(item[1], CultureInfo.InvariantCulture);
                     break;
                 case "14":
-                    dimension.EndPoint.X = Double.Parse(item[1]);
+                    dimension.EndPoint.X = Double.Parse(item[1], CultureInfo.InvariantCulture);
                     break;
                 case "24":
-                    dimension.EndPoint.Y = Double.Parse(item[1]);
+                    dimension.EndPoint.Y = Double.Parse(item[1], CultureInfo.InvariantCulture);
                     break;
                 case "50":
                     // Code 50 closes the record, and a new instance is made so the stored
                     // dimension is not overwritten.
-                    dimension.Angle = Double.Parse(item[1]);
+                    dimension.Angle = Double.Parse(item[1], CultureInfo.InvariantCulture);
                     if (LayerName == "0")
                         dimension.LayerColor = GetColor("", dimension.LayerName);
                     m_DimensionList.Add(dimension);
