@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace DXFReader
 {
@@ -28,10 +29,10 @@ namespace DXFReader
                 switch (d1[0])
                 {
                     case ASCIICode.I_CODE10: // x
-                        curPoint.X = Convert.ToDouble(d1[1]);
+                        curPoint.X = Convert.ToDouble(d1[1], CultureInfo.InvariantCulture);
                         break;
                     case ASCIICode.I_CODE20: // y
-                        curPoint.Y = Convert.ToDouble(d1[1]);
+                        curPoint.Y = Convert.ToDouble(d1[1], CultureInfo.InvariantCulture);
                         // A vertex is recorded only when its Y (code 20) arrives, so X must
                         // precede Y; each vertex gets a zero bulge slot that a following code 42
                         // may overwrite.
@@ -40,15 +41,15 @@ namespace DXFReader
                         converxity.Add(0);
                         break;
                     case ASCIICode.I_CODE40: // start width
-                        startWidth.Add(Convert.ToDouble(d1[1]));
+                        startWidth.Add(Convert.ToDouble(d1[1], CultureInfo.InvariantCulture));
                         break;
                     case ASCIICode.I_CODE41: // end width
-                        endWidth.Add(Convert.ToDouble(d1[1]));
+                        endWidth.Add(Convert.ToDouble(d1[1], CultureInfo.InvariantCulture));
                         break;
                     case ASCIICode.I_CODE42: // Bulge(凸度)
                         // Bulge belongs to the most recent vertex; a code 42 before any code 20
                         // leaves the list empty and the index becomes -1, which throws.
-                        converxity[converxity.Count - 1] = Convert.ToDouble(d1[1]);
+                        converxity[converxity.Count - 1] = Convert.ToDouble(d1[1], CultureInfo.InvariantCulture);
                         break;
                     case ASCIICode.I_CODE6: // 线型
                         curLWPL.LayerLineType = d1[1];
@@ -59,14 +60,14 @@ namespace DXFReader
                     case ASCIICode.I_CODE39: // layer线宽
                         // A positive value is scaled as (w/1000)*28, e.g. 50 gives 1.4; zero or
                         // negative gives 0.1.
-                        float curW = float.Parse(d1[1]);
+                        float curW = float.Parse(d1[1], CultureInfo.InvariantCulture);
                         if (curW > 0)
                             curLWPL.LayerLineWidth = (curW / 1000) * 28f;
                         else
                             curLWPL.LayerLineWidth = 0.1f;
                         break;
                     case ASCIICode.I_CODE43: // 固定线宽
-                        curLWPL.FixWidth = double.Parse(d1[1]);
+                        curLWPL.FixWidth = double.Parse(d1[1], CultureInfo.InvariantCulture);
                         fixWidth = true;
                         break;
                     case ASCIICode.I_CODE62: // 线色
