@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace DXFReader
 {
@@ -93,22 +94,22 @@ namespace DXFReader
                     switch (m_CurrentPair[0])
                     {
                         case "10":
-                            vertex.X = Convert.ToDouble(m_CurrentPair[1]);
+                            vertex.X = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
                             break;
                         case "20":
-                            vertex.Y = Convert.ToDouble(m_CurrentPair[1]);
+                            vertex.Y = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
                             break;
                         case "30":
-                            vertex.H = Convert.ToDouble(m_CurrentPair[1]);
+                            vertex.H = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
                             break;
                         case "40":
-                            vertex.StartWidth = Convert.ToDouble(m_CurrentPair[1]);
+                            vertex.StartWidth = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
                             break;
                         case "41":
-                            vertex.EndWidth = Convert.ToDouble(m_CurrentPair[1]);
+                            vertex.EndWidth = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
                             break;
                         case "42":
-                            vertex.Bulge = Convert.ToDouble(m_CurrentPair[1]);
+                            vertex.Bulge = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
                             break;
                     }
                 }
@@ -126,7 +127,7 @@ namespace DXFReader
                             color = m_CurrentPair[1];
                             break;
                         case "370":
-                            float width = Convert.ToSingle(m_CurrentPair[1]);
+                            float width = Convert.ToSingle(m_CurrentPair[1], CultureInfo.InvariantCulture);
                             polyline.LayerLineWidth = width > 0f ? width / 1000f * 28f : 0.1f;
                             break;
                         case "70":
@@ -181,9 +182,9 @@ namespace DXFReader
                     // 1x is the X and 2x the Y of corner x.
                     PointD corner = corners[code[1] - '0'];
                     if (code[0] == '1')
-                        corner.X = Convert.ToDouble(m_CurrentPair[1]);
+                        corner.X = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
                     else
-                        corner.Y = Convert.ToDouble(m_CurrentPair[1]);
+                        corner.Y = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
                 }
             }
         }
@@ -209,7 +210,7 @@ namespace DXFReader
 
         private static double ConvertStrToDouble(string value)
         {
-            return Convert.ToDouble(value);
+            return Convert.ToDouble(value, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
