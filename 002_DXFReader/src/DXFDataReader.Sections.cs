@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Collector;
 using DXFReader.DataStruct;
+using System.Globalization;
 
 namespace DXFReader
 {
@@ -44,14 +45,14 @@ namespace DXFReader
                 string r_Name = m_CurrentPair [1];
                 if (r_Name == "$EXTMIN") {
                     m_CurrentPair = ReadPair ();
-                    r_Rect.ToWest = Convert.ToDouble (m_CurrentPair [1]);
+                    r_Rect.ToWest = Convert.ToDouble (m_CurrentPair [1], CultureInfo.InvariantCulture);
                     m_CurrentPair = ReadPair ();
-                    r_Rect.ToSouth = Convert.ToDouble (m_CurrentPair [1]);
+                    r_Rect.ToSouth = Convert.ToDouble (m_CurrentPair [1], CultureInfo.InvariantCulture);
                 } else if (r_Name == "$EXTMAX") {
                     m_CurrentPair = ReadPair ();
-                    r_Rect.ToEast = Convert.ToDouble (m_CurrentPair [1]);
+                    r_Rect.ToEast = Convert.ToDouble (m_CurrentPair [1], CultureInfo.InvariantCulture);
                     m_CurrentPair = ReadPair ();
-                    r_Rect.ToNorth = Convert.ToDouble (m_CurrentPair [1]);
+                    r_Rect.ToNorth = Convert.ToDouble (m_CurrentPair [1], CultureInfo.InvariantCulture);
                 }
             }
             // Sides that are missing from the header keep the AreaRect defaults.
@@ -111,7 +112,7 @@ namespace DXFReader
                     // Group 370 values are taken as hundredths of a millimetre: dividing by 1000
                     // and multiplying by 28 turns 50 into 1.4. Zero or negative codes such as
                     // ByLayer fall back to 0.1.
-                    r_LineWidth = Convert.ToSingle (m_CurrentPair [1]);
+                    r_LineWidth = Convert.ToSingle (m_CurrentPair [1], CultureInfo.InvariantCulture);
                     if (r_LineWidth > 0f)
                         r_Layer.m_LineWidth = r_LineWidth / 1000f * 28f;
                     else
