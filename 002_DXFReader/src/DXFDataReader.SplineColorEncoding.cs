@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Text;
+using System.Globalization;
 
 namespace DXFReader
 {
@@ -33,7 +34,7 @@ namespace DXFReader
 				}
 				else if (code == gg90l2ff10a5CDWNeA(194))
 				{
-					lineWeight = Convert.ToSingle(m_CurrentPair[1]);
+					lineWeight = Convert.ToSingle(m_CurrentPair[1], CultureInfo.InvariantCulture);
 					if (lineWeight > 0f)
 					{
 						spline.LineWidth = lineWeight / 1000f * 28f;
@@ -50,9 +51,9 @@ namespace DXFReader
 				else if (code == gg90l2ff10a5CDWNeA(450))
 				{
 					List<PointD> controlPoints = new List<PointD>();
-					double x = Convert.ToDouble(m_CurrentPair[1]);
+					double x = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
 					m_CurrentPair = ReadPair();
-					double y = Convert.ToDouble(m_CurrentPair[1]);
+					double y = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
 					controlPoints.Add(new PointD(x, y, 0d));
 					m_CurrentPair = ReadPair();
 					int i = 1;
@@ -61,11 +62,11 @@ namespace DXFReader
 						m_CurrentPair = ReadPair();
 						if (m_CurrentPair[0] == gg90l2ff10a5CDWNeA(450))
 						{
-							x = Convert.ToDouble(m_CurrentPair[1]);
+							x = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
 						}
 						else if (m_CurrentPair[0] == gg90l2ff10a5CDWNeA(458))
 						{
-							y = Convert.ToDouble(m_CurrentPair[1]);
+							y = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
 							controlPoints.Add(new PointD(x, y, 0d));
 							i++;
 						}
@@ -86,9 +87,9 @@ namespace DXFReader
 				else if (code == gg90l2ff10a5CDWNeA(530))
 				{
 					List<PointD> fitPoints = new List<PointD>();
-					double x = Convert.ToDouble(m_CurrentPair[1]);
+					double x = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
 					m_CurrentPair = ReadPair();
-					double y = Convert.ToDouble(m_CurrentPair[1]);
+					double y = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
 					fitPoints.Add(new PointD(x, y, 0d));
 					m_CurrentPair = ReadPair();
 					int i = 1;
@@ -97,11 +98,11 @@ namespace DXFReader
 						m_CurrentPair = ReadPair();
 						if (m_CurrentPair[0] == gg90l2ff10a5CDWNeA(530))
 						{
-							x = Convert.ToDouble(m_CurrentPair[1]);
+							x = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
 						}
 						else if (m_CurrentPair[0] == gg90l2ff10a5CDWNeA(538))
 						{
-							y = Convert.ToDouble(m_CurrentPair[1]);
+							y = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
 							fitPoints.Add(new PointD(x, y, 0d));
 							i++;
 						}
@@ -125,19 +126,19 @@ namespace DXFReader
 				}
 				else if (code == gg90l2ff10a5CDWNeA(610))
 				{
-					spline.StartTangent.X = Convert.ToDouble(m_CurrentPair[1]);
+					spline.StartTangent.X = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
 				}
 				else if (code == gg90l2ff10a5CDWNeA(618))
 				{
-					spline.EndTangent.X = Convert.ToDouble(m_CurrentPair[1]);
+					spline.EndTangent.X = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
 				}
 				else if (code == gg90l2ff10a5CDWNeA(626))
 				{
-					spline.StartTangent.Y = Convert.ToDouble(m_CurrentPair[1]);
+					spline.StartTangent.Y = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
 				}
 				else if (code == gg90l2ff10a5CDWNeA(634))
 				{
-					spline.EndTangent.Y = Convert.ToDouble(m_CurrentPair[1]);
+					spline.EndTangent.Y = Convert.ToDouble(m_CurrentPair[1], CultureInfo.InvariantCulture);
 				}
 				else if (code == gg90l2ff10a5CDWNeA(732))
 				{
