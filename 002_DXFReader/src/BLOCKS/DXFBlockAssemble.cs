@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace DXFReader.BLOCKS
 {
@@ -67,13 +68,13 @@ namespace DXFReader.BLOCKS
                             block.LayerName = pair[1];
                             break;
                         case "10":
-                            block.BasePosition.X = Convert.ToDouble(pair[1]);
+                            block.BasePosition.X = Convert.ToDouble(pair[1], CultureInfo.InvariantCulture);
                             break;
                         case "20":
-                            block.BasePosition.Y = Convert.ToDouble(pair[1]);
+                            block.BasePosition.Y = Convert.ToDouble(pair[1], CultureInfo.InvariantCulture);
                             break;
                         case "30":
-                            block.BasePosition.Z = Convert.ToDouble(pair[1]);
+                            block.BasePosition.Z = Convert.ToDouble(pair[1], CultureInfo.InvariantCulture);
                             break;
                     }
                 }
