@@ -4,6 +4,7 @@ using System.Linq;
 using System.Drawing;
 using System.Resources;
 using DXFReader.DataStruct;
+using System.Globalization;
 
 namespace DXFReader.BLOCKS
 {
@@ -258,16 +259,16 @@ namespace DXFReader.BLOCKS
                             dxfLine.LayerName = strData[1];
                             break;
                         case "10":
-                            dxfLine.StartPoint.X = Double.Parse(strData[1]); //起始位置x
+                            dxfLine.StartPoint.X = Double.Parse(strData[1], CultureInfo.InvariantCulture); //起始位置x
                             break;
                         case "20":
-                            dxfLine.StartPoint.Y = Double.Parse(strData[1]); //起始位置y
+                            dxfLine.StartPoint.Y = Double.Parse(strData[1], CultureInfo.InvariantCulture); //起始位置y
                             break;
                         case "11":
-                            dxfLine.EndPoint.X = Double.Parse(strData[1]);   //结束位置x
+                            dxfLine.EndPoint.X = Double.Parse(strData[1], CultureInfo.InvariantCulture);   //结束位置x
                             break;
                         case "21":
-                            dxfLine.EndPoint.Y = Double.Parse(strData[1]);   //结束位置y
+                            dxfLine.EndPoint.Y = Double.Parse(strData[1], CultureInfo.InvariantCulture);   //结束位置y
                             break;
                         case "6":
                             dxfLine.LayerLineType = strData[1];              //线条类型
@@ -279,7 +280,7 @@ namespace DXFReader.BLOCKS
                             dxfLine.LayerColor = GetLineColor(strData[1], dxfLine.LayerName);    //线条颜色
                             break;
                         case "370":
-                            float flValue = Single.Parse(strData[1]);
+                            float flValue = Single.Parse(strData[1], CultureInfo.InvariantCulture);
                             if (flValue > 0)
                             {
                                 // The lineweight is in hundredths of a millimetre and is scaled by
@@ -332,7 +333,7 @@ namespace DXFReader.BLOCKS
                         dxfPolyline.LayerColor = GetLineColor(strData[1], dxfPolyline.LayerName);  //线条颜色
                         break;
                     case "370":
-                        float flValue = Single.Parse(strData[1]);
+                        float flValue = Single.Parse(strData[1], CultureInfo.InvariantCulture);
                         if (flValue > 0)
                         {
                             dxfPolyline.LayerLineWidth = flValue / 1000.0f * 28;
@@ -413,23 +414,23 @@ namespace DXFReader.BLOCKS
                     // no 30 row is dropped. Widths (40/41) that come after the 30 row go to the
                     // next vertex.
                     case "10":
-                        dxfVertex.X = Double.Parse(st[1]);
+                        dxfVertex.X = Double.Parse(st[1], CultureInfo.InvariantCulture);
                         break;
                     case "20":
-                        dxfVertex.Y = Double.Parse(st[1]);
+                        dxfVertex.Y = Double.Parse(st[1], CultureInfo.InvariantCulture);
                         break;
                     case "30":
                         // Every collected vertex is marked with type 8, whatever the file says.
                         dxfVertex.VertexType = 8;          //2d Polyline Vetex
-                        dxfVertex.H = Double.Parse(st[1]); //该变量可以忽略不计
+                        dxfVertex.H = Double.Parse(st[1], CultureInfo.InvariantCulture); //该变量可以忽略不计
                         vertexList.Add(dxfVertex);
                         dxfVertex = new DXFVertex();
                         break;
                     case "40":
-                        dxfVertex.StartWidth = Double.Parse(st[1]);  //起点宽度
+                        dxfVertex.StartWidth = Double.Parse(st[1], CultureInfo.InvariantCulture);  //起点宽度
                         break;
                     case "41":
-                        dxfVertex.EndWidth = Double.Parse(st[1]);    //终点宽度
+                        dxfVertex.EndWidth = Double.Parse(st[1], CultureInfo.InvariantCulture);    //终点宽度
                         break;
                 }
             }
@@ -463,13 +464,13 @@ namespace DXFReader.BLOCKS
                         dxfPoint.LayerName = st[1];
                         break;
                     case "10":
-                        dxfPoint.Point.X = Double.Parse(st[1]);   //位置x
+                        dxfPoint.Point.X = Double.Parse(st[1], CultureInfo.InvariantCulture);   //位置x
                         break;
                     case "20":
-                        dxfPoint.Point.Y = Double.Parse(st[1]);   //位置y
+                        dxfPoint.Point.Y = Double.Parse(st[1], CultureInfo.InvariantCulture);   //位置y
                         break;
                     case "30":
-                        dxfPoint.Point.Z = Double.Parse(st[1]);   //位置z
+                        dxfPoint.Point.Z = Double.Parse(st[1], CultureInfo.InvariantCulture);   //位置z
                         break;
                     case "62":
                         dxfPoint.LayerColor = GetLineColor(st[1], dxfPoint.LayerName); //线条颜色
@@ -527,7 +528,7 @@ namespace DXFReader.BLOCKS
                         dxfArc.LayerColor = GetLineColor(strData[1], dxfArc.LayerName);  //线条颜色
                         break;
                     case "43":
-                        width = Single.Parse(strData[1]);
+                        width = Single.Parse(strData[1], CultureInfo.InvariantCulture);
                         if (width > 0)
                         {
                             dxfArc.LayerLineWidth = width / 1000.0f * 28;
@@ -541,14 +542,14 @@ namespace DXFReader.BLOCKS
                     case "10":             
                         if (haveVertex == "0" && haveBulge == "TF")
                         {
-                            endPoint.X = Double.Parse(strData[1]);  //终止位置x
+                            endPoint.X = Double.Parse(strData[1], CultureInfo.InvariantCulture);  //终止位置x
                             haveVertex = "TF";
                         }
                         break;
                     case "20":
                         if (haveVertex == "TF" && haveBulge == "TF" && dxfArc.LayerName == "3/<9")
                         {
-                            endPoint.Y = Double.Parse(strData[1]);                              //终止位置y
+                            endPoint.Y = Double.Parse(strData[1], CultureInfo.InvariantCulture);                              //终止位置y
                             double Xs = startPoint.X;
                             double Ys = startPoint.Y;
                             double X = endPoint.X;
@@ -648,9 +649,9 @@ namespace DXFReader.BLOCKS
                         {
                             // Start x and y are taken from the two rows just before the bulge row,
                             // so those rows must be the vertex's 10 and 20.
-                            startPoint.X = Double.Parse(dataList[n - 2][1]);  //起始位置x
-                            startPoint.Y = Double.Parse(dataList[n - 1][1]);  //起始位置y
-                            m_dulge = Double.Parse(strData[1]);
+                            startPoint.X = Double.Parse(dataList[n - 2][1], CultureInfo.InvariantCulture);  //起始位置x
+                            startPoint.Y = Double.Parse(dataList[n - 1][1], CultureInfo.InvariantCulture);  //起始位置y
+                            m_dulge = Double.Parse(strData[1], CultureInfo.InvariantCulture);
                         }
                         break;
                 }
@@ -720,7 +721,7 @@ namespace DXFReader.BLOCKS
                             dxfLWPolyline.NodeCount = int.Parse(strData[1]);
                             break;
                         case "370":                                //线条宽度
-                            float flWidth = Single.Parse(strData[1]);
+                            float flWidth = Single.Parse(strData[1], CultureInfo.InvariantCulture);
                             if (flWidth > 0)
                             {
                                 dxfLWPolyline.LayerLineWidth = flWidth / 1000.0f * 28;
@@ -731,35 +732,35 @@ namespace DXFReader.BLOCKS
                             }
                             break;
                         case "43":                                 //固定线条宽度
-                            dxfLWPolyline.FixWidth = Double.Parse(strData[1]);
+                            dxfLWPolyline.FixWidth = Double.Parse(strData[1], CultureInfo.InvariantCulture);
                             bIsFixVertex = true;
                             break;
                         case "10":                                 //位置x
-                            pt.X = Double.Parse(strData[1]);
+                            pt.X = Double.Parse(strData[1], CultureInfo.InvariantCulture);
                             break;
                         // A point is committed at its y row with a default bulge of 0. The x row
                         // must come before it, or the point gets x = 0.
                         case "20":                                 //位置y
-                            pt.Y = Double.Parse(strData[1]);
+                            pt.Y = Double.Parse(strData[1], CultureInfo.InvariantCulture);
                             ptList.Add(pt);
                             pt = new PointD();
                             bulgeList.Add(0.0);
                             break;
                         case "40":                                 //线段起始宽度
-                            startWidthList.Add(Double.Parse(strData[1]));
+                            startWidthList.Add(Double.Parse(strData[1], CultureInfo.InvariantCulture));
                             break;
                         case "41":                                 //线段终止宽度
-                            endWidthList.Add(Double.Parse(strData[1]));
+                            endWidthList.Add(Double.Parse(strData[1], CultureInfo.InvariantCulture));
                             break;
                         case "42":                                 //顶点凸度
                             // A bulge that cannot be parsed throws here, before the default is
                             // removed.
-                            Double.Parse(strData[1]);
+                            Double.Parse(strData[1], CultureInfo.InvariantCulture);
                             // A bulge row replaces the bulge of the most recent point, so it must
                             // follow that point's 20 row. A 42 row before any point makes the list
                             // empty, and RemoveAt(-1) throws.
                             bulgeList.RemoveAt(bulgeList.Count - 1);   //移除最后一个的默认值
-                            bulgeList.Add(Double.Parse(strData[1]));
+                            bulgeList.Add(Double.Parse(strData[1], CultureInfo.InvariantCulture));
                             break;
                     }
                     if (sLinetypeScale == "0")                 //颜色未指定
@@ -834,7 +835,7 @@ namespace DXFReader.BLOCKS
                         sLinetypeScale = st[1];                  //线条颜色
                         break;
                     case "370":                                  //线条宽度
-                        width = Single.Parse(st[1]);
+                        width = Single.Parse(st[1], CultureInfo.InvariantCulture);
                         if (width > 0)
                         {
                             dxfArc.LayerLineWidth = width / 1000.0f * 28;
@@ -845,19 +846,19 @@ namespace DXFReader.BLOCKS
                         }
                         break;
                     case "10":
-                        dxfArc.Center.X = Double.Parse(st[1]);    //圆心位置x
+                        dxfArc.Center.X = Double.Parse(st[1], CultureInfo.InvariantCulture);    //圆心位置x
                         break;
                     case "20":
-                        dxfArc.Center.Y = Double.Parse(st[1]);    //圆心位置y
+                        dxfArc.Center.Y = Double.Parse(st[1], CultureInfo.InvariantCulture);    //圆心位置y
                         break;
                     case "40":                                  //半径
-                        dxfArc.Radiu = Double.Parse(st[1]);
+                        dxfArc.Radiu = Double.Parse(st[1], CultureInfo.InvariantCulture);
                         break;
                     case "50":                                  //起始角度
-                        dxfArc.StartAngle = Double.Parse(st[1]);
+                        dxfArc.StartAngle = Double.Parse(st[1], CultureInfo.InvariantCulture);
                         break;
                     case "51":                                  //终止角度
-                        double angle = Double.Parse(st[1]);
+                        double angle = Double.Parse(st[1], CultureInfo.InvariantCulture);
                         // The mirroring swaps and reflects the angles, so the start angle (50)
                         // must already have been read when the end angle (51) arrives.
                         if (dxfArc.Center.X < 0.0)
@@ -915,7 +916,7 @@ namespace DXFReader.BLOCKS
                         dxfCircle.LayerColor = GetLineColor(st[1], dxfCircle.LayerName);  //线条颜色
                         break;
                     case "370":                                               //线条宽度
-                        width = Single.Parse(st[1]);
+                        width = Single.Parse(st[1], CultureInfo.InvariantCulture);
                         if (width > 0)
                         {
                             dxfCircle.LayerLineWidth = width / 1000.0f * 28;
@@ -926,16 +927,16 @@ namespace DXFReader.BLOCKS
                         }
                         break;
                     case "10":
-                        dxfCircle.Center.X = Double.Parse(st[1]);            //中心点位置x
+                        dxfCircle.Center.X = Double.Parse(st[1], CultureInfo.InvariantCulture);            //中心点位置x
                         break;
                     case "20":
-                        dxfCircle.Center.Y = Double.Parse(st[1]);            //中心点位置y
+                        dxfCircle.Center.Y = Double.Parse(st[1], CultureInfo.InvariantCulture);            //中心点位置y
                         break;
                     case "30":
-                        dxfCircle.Center.Z = Double.Parse(st[1]);            //中心点位置z
+                        dxfCircle.Center.Z = Double.Parse(st[1], CultureInfo.InvariantCulture);            //中心点位置z
                         break;
                     case "40":                                               //半径
-                        dxfCircle.Radiu = Double.Parse(st[1]);
+                        dxfCircle.Radiu = Double.Parse(st[1], CultureInfo.InvariantCulture);
                         break;
                 }
             }
@@ -970,28 +971,28 @@ namespace DXFReader.BLOCKS
                         dimension.LayerName = st[1];
                         break;
                     case "10":                                            //尺寸定义点x
-                        dimension.SizePosition.X = Double.Parse(st[1]);
+                        dimension.SizePosition.X = Double.Parse(st[1], CultureInfo.InvariantCulture);
                         break;
                     case "20":                                            //尺寸定义点y
-                        dimension.SizePosition.Y = Double.Parse(st[1]);
+                        dimension.SizePosition.Y = Double.Parse(st[1], CultureInfo.InvariantCulture);
                         break;
                     case "11":                                            //文本中点位置x
-                        dimension.TextCenterPoint.X = Double.Parse(st[1]);
+                        dimension.TextCenterPoint.X = Double.Parse(st[1], CultureInfo.InvariantCulture);
                         break;
                     case "21":                                            //文本中点位置y
-                        dimension.TextCenterPoint.Y = Double.Parse(st[1]);
+                        dimension.TextCenterPoint.Y = Double.Parse(st[1], CultureInfo.InvariantCulture);
                         break;
                     case "13":                                            //尺寸点位置x
-                        dimension.StartPoint.X = Double.Parse(st[1]);
+                        dimension.StartPoint.X = Double.Parse(st[1], CultureInfo.InvariantCulture);
                         break;
                     case "23":                                            //尺寸点位置y
-                        dimension.StartPoint.Y = Double.Parse(st[1]);
+                        dimension.StartPoint.Y = Double.Parse(st[1], CultureInfo.InvariantCulture);
                         break;
                     case "14":                                            //尺寸点位置x
-                        dimension.EndPoint.X = Double.Parse(st[1]);
+                        dimension.EndPoint.X = Double.Parse(st[1], CultureInfo.InvariantCulture);
                         break;
                     case "24":                                            //尺寸点位置y
-                        dimension.EndPoint.Y = Double.Parse(st[1]);
+                        dimension.EndPoint.Y = Double.Parse(st[1], CultureInfo.InvariantCulture);
                         break;
                 }
             }
