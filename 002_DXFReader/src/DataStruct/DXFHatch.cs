@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace DXFReader.DataStruct
 {
@@ -64,13 +65,13 @@ namespace DXFReader.DataStruct
                         if (points != null)
                         {
                             point = new PointD();
-                            point.X = Convert.ToDouble(row[1]);
+                            point.X = Convert.ToDouble(row[1], CultureInfo.InvariantCulture);
                         }
                         break;
                     case "20":
                         if (points != null && point != null)
                         {
-                            point.Y = Convert.ToDouble(row[1]);
+                            point.Y = Convert.ToDouble(row[1], CultureInfo.InvariantCulture);
                             points.Add(point);
                             bulges.Add(0.0);
                             point = null;
@@ -78,7 +79,7 @@ namespace DXFReader.DataStruct
                         break;
                     case "42":
                         if (bulges != null && bulges.Count > 0)
-                            bulges[bulges.Count - 1] = Convert.ToDouble(row[1]);
+                            bulges[bulges.Count - 1] = Convert.ToDouble(row[1], CultureInfo.InvariantCulture);
                         break;
                 }
             }
