@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using DXFReader.DataStruct;
@@ -86,14 +88,35 @@ namespace DXFReader
 
         internal static void WriteLineValue(TextWriter tw, double s)
         {
-            // The number is formatted through the writer's format provider, which normally follows
-            // the current culture. The decimal separator may therefore be a comma.
-            tw.WriteLine(s);
+            // The number is written with a '.' decimal point whatever the current culture, as DXF
+            // files hold it.
+            tw.WriteLine(s.ToString(CultureInfo.InvariantCulture));
         }
 
         internal static void WriteValue(TextWriter tw, double s)
         {
-            tw.Write(s);
+            tw.Write(s.ToString(CultureInfo.InvariantCulture));
+        }
+
+        /// <summary>
+        /// The ACI palette index (group 62, "1" to "255") whose colour is nearest the given one,
+        /// the index DXFDataReader turns back into a colour through the same table. For example,
+        /// red gives "1", blue "5" and white "7".
+        /// </summary>
+        internal static string ToColorIndex(Color color)
+        {
+            string nearest = "7";
+            int best = int.MaxValue;
+            foreach (KeyValuePair<string, Color> aci in DXFColorValueReader.ACIandColor)
+            {
+                int r = aci.Value.R - color.R, g = aci.Value.G - color.G, b = aci.Value.B - color.B;
+                if (r * r + g * g + b * b < best)
+                {
+                    best = r * r + g * g + b * b;
+                    nearest = aci.Key;
+                }
+            }
+            return nearest;
         }
 
         internal static void WriteText(TextWriter tw, string s)
