@@ -5,6 +5,7 @@ using System.Text;
 using System.IO;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 #endregion
 
 namespace DXFReader {
@@ -53,19 +54,19 @@ namespace DXFReader {
                 }
                 //图层颜色
                 writer.WriteLine(StringCipher.Decoder.Decode(2264));
-                // ToArgb yields a signed int that includes the alpha byte. For example, opaque red
-                // writes -65536 and opaque white writes -1, not a small palette index.
-                writer.WriteLine(points[index].LayerColor.ToArgb().ToString());
+                // The colour goes out as its nearest palette index. For example, red writes 1 and
+                // white writes 7.
+                writer.WriteLine(ToColorIndex(points[index].LayerColor));
                 writer.WriteLine(StringCipher.Decoder.Decode(904));
                 writer.WriteLine(StringCipher.Decoder.Decode(2274));
                 writer.WriteLine(StringCipher.Decoder.Decode(450));
                 // All coordinates share a single number format string, so the output precision is
                 // the same for every entity type.
-                writer.WriteLine(points[index].Point.X.ToString(StringCipher.Decoder.Decode(1032)));
+                writer.WriteLine(points[index].Point.X.ToString(StringCipher.Decoder.Decode(1032), CultureInfo.InvariantCulture));
                 writer.WriteLine(StringCipher.Decoder.Decode(458));
-                writer.WriteLine(points[index].Point.Y.ToString(StringCipher.Decoder.Decode(1032)));
+                writer.WriteLine(points[index].Point.Y.ToString(StringCipher.Decoder.Decode(1032), CultureInfo.InvariantCulture));
                 writer.WriteLine(StringCipher.Decoder.Decode(466));
-                writer.WriteLine(points[index].Point.Z.ToString(StringCipher.Decoder.Decode(1032)));
+                writer.WriteLine(points[index].Point.Z.ToString(StringCipher.Decoder.Decode(1032), CultureInfo.InvariantCulture));
             }
         }
         /// <summary>
@@ -103,23 +104,23 @@ namespace DXFReader {
                 }
                 //图层颜色
                 writer.WriteLine(StringCipher.Decoder.Decode(2264));
-                writer.WriteLine(texts[index].LayerColor.ToArgb().ToString());
+                writer.WriteLine(ToColorIndex(texts[index].LayerColor));
                 writer.WriteLine(StringCipher.Decoder.Decode(904));
                 writer.WriteLine(StringCipher.Decoder.Decode(650));
                 writer.WriteLine(StringCipher.Decoder.Decode(450));
-                writer.WriteLine(texts[index].Position.X.ToString(StringCipher.Decoder.Decode(1032)));
+                writer.WriteLine(texts[index].Position.X.ToString(StringCipher.Decoder.Decode(1032), CultureInfo.InvariantCulture));
                 writer.WriteLine(StringCipher.Decoder.Decode(458));
-                writer.WriteLine(texts[index].Position.Y.ToString(StringCipher.Decoder.Decode(1032)));
+                writer.WriteLine(texts[index].Position.Y.ToString(StringCipher.Decoder.Decode(1032), CultureInfo.InvariantCulture));
                 writer.WriteLine(StringCipher.Decoder.Decode(466));
-                writer.WriteLine(texts[index].Position.Z.ToString(StringCipher.Decoder.Decode(1032)));
+                writer.WriteLine(texts[index].Position.Z.ToString(StringCipher.Decoder.Decode(1032), CultureInfo.InvariantCulture));
                 writer.WriteLine(StringCipher.Decoder.Decode(554));
                 // The height is formatted and then parsed back, so the value compared and written
                 // is the rounded one. A height that rounds to zero or below, or any negative
                 // height, takes the fixed fallback below instead.
-                double height = double.Parse(texts[index].TextHeight.ToString(StringCipher.Decoder.Decode(1092)));
+                double height = double.Parse(texts[index].TextHeight.ToString(StringCipher.Decoder.Decode(1092), CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                 if(height>0)
                 {
-                    writer.WriteLine(height.ToString(StringCipher.Decoder.Decode(1092)));
+                    writer.WriteLine(height.ToString(StringCipher.Decoder.Decode(1092), CultureInfo.InvariantCulture));
                 }
                 else
                 {
@@ -130,7 +131,7 @@ namespace DXFReader {
                 writer.WriteLine(StringCipher.Decoder.Decode(498));
                 // The angle uses the same number format as the height but has no fallback, so zero
                 // or negative angles are written as given.
-                writer.WriteLine(texts[index].Angle.ToString(StringCipher.Decoder.Decode(1092)));
+                writer.WriteLine(texts[index].Angle.ToString(StringCipher.Decoder.Decode(1092), CultureInfo.InvariantCulture));
                 writer.WriteLine(StringCipher.Decoder.Decode(518));
                 string cleanedText = "";
                 // Every occurrence of one fixed substring is removed from the text before it is
@@ -175,21 +176,21 @@ namespace DXFReader {
                 }
                 //图层颜色
                 writer.WriteLine(StringCipher.Decoder.Decode(2264));
-                writer.WriteLine(lines[index].LayerColor.ToArgb().ToString());
+                writer.WriteLine(ToColorIndex(lines[index].LayerColor));
                 writer.WriteLine(StringCipher.Decoder.Decode(904));
                 writer.WriteLine(StringCipher.Decoder.Decode(740));
                 writer.WriteLine(StringCipher.Decoder.Decode(450));
-                writer.WriteLine(lines[index].StartPoint.X.ToString(StringCipher.Decoder.Decode(1032)));
+                writer.WriteLine(lines[index].StartPoint.X.ToString(StringCipher.Decoder.Decode(1032), CultureInfo.InvariantCulture));
                 writer.WriteLine(StringCipher.Decoder.Decode(458));
-                writer.WriteLine(lines[index].StartPoint.Y.ToString(StringCipher.Decoder.Decode(1032)));
+                writer.WriteLine(lines[index].StartPoint.Y.ToString(StringCipher.Decoder.Decode(1032), CultureInfo.InvariantCulture));
                 writer.WriteLine(StringCipher.Decoder.Decode(466));
                 // A line's start Z is always written as the same constant, so the line's own Z
                 // coordinates are never output.
                 writer.WriteLine(StringCipher.Decoder.Decode(1320));
                 writer.WriteLine(StringCipher.Decoder.Decode(530));
-                writer.WriteLine(lines[index].EndPoint.X.ToString(StringCipher.Decoder.Decode(1032)));
+                writer.WriteLine(lines[index].EndPoint.X.ToString(StringCipher.Decoder.Decode(1032), CultureInfo.InvariantCulture));
                 writer.WriteLine(StringCipher.Decoder.Decode(538));
-                writer.WriteLine(lines[index].EndPoint.Y.ToString(StringCipher.Decoder.Decode(1032)));
+                writer.WriteLine(lines[index].EndPoint.Y.ToString(StringCipher.Decoder.Decode(1032), CultureInfo.InvariantCulture));
                 writer.WriteLine(StringCipher.Decoder.Decode(546));
                 // The end Z uses the same constant as the start, so every line is written flat at
                 // that fixed elevation.
@@ -233,7 +234,7 @@ namespace DXFReader {
                 }
                 //图层颜色
                 writer.WriteLine(StringCipher.Decoder.Decode(2264));
-                writer.WriteLine(polylines[index].LayerColor.ToArgb().ToString());
+                writer.WriteLine(ToColorIndex(polylines[index].LayerColor));
                 writer.WriteLine(StringCipher.Decoder.Decode(904));
                 writer.WriteLine(StringCipher.Decoder.Decode(2304));
                 writer.WriteLine(StringCipher.Decoder.Decode(2332));
@@ -249,9 +250,9 @@ namespace DXFReader {
                 for (int i = 0; i < polylines[index].NodePoint.Length; i++)
                 {
                     writer.WriteLine(StringCipher.Decoder.Decode(450));
-                    writer.WriteLine(polylines[index].NodePoint[i].X.ToString(StringCipher.Decoder.Decode(1032)));
+                    writer.WriteLine(polylines[index].NodePoint[i].X.ToString(StringCipher.Decoder.Decode(1032), CultureInfo.InvariantCulture));
                     writer.WriteLine(StringCipher.Decoder.Decode(458));
-                    writer.WriteLine(polylines[index].NodePoint[i].Y.ToString(StringCipher.Decoder.Decode(1032)));
+                    writer.WriteLine(polylines[index].NodePoint[i].Y.ToString(StringCipher.Decoder.Decode(1032), CultureInfo.InvariantCulture));
                 }
             }
         }
@@ -299,7 +300,7 @@ namespace DXFReader {
                     }
                     //图层颜色
                     writer.WriteLine(StringCipher.Decoder.Decode(2264));
-                    writer.WriteLine(polylines[index].LayerColor.ToArgb().ToString());
+                    writer.WriteLine(ToColorIndex(polylines[index].LayerColor));
                     writer.WriteLine(StringCipher.Decoder.Decode(904));
                     // From here on, the polyline block mirrors the layout used in
                     // WriteLWPolylines, but takes its data from Vertexs.
@@ -320,9 +321,9 @@ namespace DXFReader {
                     for (int i = 0; i < vertices.Length; i++)
                     {
                         writer.WriteLine(StringCipher.Decoder.Decode(450));
-                        writer.WriteLine(vertices[i].X.ToString(StringCipher.Decoder.Decode(1032)));
+                        writer.WriteLine(vertices[i].X.ToString(StringCipher.Decoder.Decode(1032), CultureInfo.InvariantCulture));
                         writer.WriteLine(StringCipher.Decoder.Decode(458));
-                        writer.WriteLine(vertices[i].Y.ToString(StringCipher.Decoder.Decode(1032)));
+                        writer.WriteLine(vertices[i].Y.ToString(StringCipher.Decoder.Decode(1032), CultureInfo.InvariantCulture));
                     }
                 }
             }
