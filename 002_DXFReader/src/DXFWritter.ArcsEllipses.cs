@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
+using System.Globalization;
 
 
 namespace DXFReader
@@ -58,18 +59,18 @@ namespace DXFReader
 				outfile.WriteLine(StringDecoder.Get(948));
 				outfile.WriteLine(StringDecoder.Get(2264));
 
-				// The colour is written as a signed ARGB integer, so opaque red gives -65536.
-				outfile.WriteLine(arcs[i].LayerColor.ToArgb().ToString());
+				// The colour is written as its nearest palette index, so red gives 1.
+				outfile.WriteLine(ToColorIndex(arcs[i].LayerColor));
 				outfile.WriteLine(StringDecoder.Get(904));
 				outfile.WriteLine(StringDecoder.Get(700));
 				outfile.WriteLine(StringDecoder.Get(992));
-                outfile.WriteLine(arcs[i].Center.X.ToString(StringDecoder.Get(1032)));
+                outfile.WriteLine(arcs[i].Center.X.ToString(StringDecoder.Get(1032), CultureInfo.InvariantCulture));
                 outfile.WriteLine(StringDecoder.Get(1002));
-                outfile.WriteLine(arcs[i].Center.Y.ToString(StringDecoder.Get(1032)));
+                outfile.WriteLine(arcs[i].Center.Y.ToString(StringDecoder.Get(1032), CultureInfo.InvariantCulture));
                 outfile.WriteLine(StringDecoder.Get(1012));
 				outfile.WriteLine(StringDecoder.Get(1320));
 				outfile.WriteLine(StringDecoder.Get(1022));		//radius
-                outfile.WriteLine(arcs[i].Radiu.ToString(StringDecoder.Get(1032)));
+                outfile.WriteLine(arcs[i].Radiu.ToString(StringDecoder.Get(1032), CultureInfo.InvariantCulture));
                 // This test must stay the exact opposite of the one above, so a circle gets no
                 // angle fields and an arc always gets both.
                 if (arcs[i].StartAngle != 0 || arcs[i].EndAngle != 0)
@@ -77,9 +78,9 @@ namespace DXFReader
                     outfile.WriteLine(StringDecoder.Get(904));
                     outfile.WriteLine(StringDecoder.Get(2378));
                     outfile.WriteLine(StringDecoder.Get(1040));
-                    outfile.WriteLine(arcs[i].StartAngle.ToString(StringDecoder.Get(1032)));
+                    outfile.WriteLine(arcs[i].StartAngle.ToString(StringDecoder.Get(1032), CultureInfo.InvariantCulture));
                     outfile.WriteLine(StringDecoder.Get(1050));
-                    outfile.WriteLine(arcs[i].EndAngle.ToString(StringDecoder.Get(1032)));
+                    outfile.WriteLine(arcs[i].EndAngle.ToString(StringDecoder.Get(1032), CultureInfo.InvariantCulture));
                 }
 			}
 		}
@@ -110,21 +111,21 @@ namespace DXFReader
 				outfile.WriteLine(StringDecoder.Get(904));
 				outfile.WriteLine(StringDecoder.Get(700));
 				outfile.WriteLine(StringDecoder.Get(992));
-				outfile.WriteLine(lines[i].Center.X);
+				outfile.WriteLine(lines[i].Center.X.ToString(CultureInfo.InvariantCulture));
 				outfile.WriteLine(StringDecoder.Get(1002));
-				outfile.WriteLine(lines[i].Center.Y);
+				outfile.WriteLine(lines[i].Center.Y.ToString(CultureInfo.InvariantCulture));
 				outfile.WriteLine(StringDecoder.Get(2396));
-				outfile.WriteLine(lines[i].Delta.X.ToString(StringDecoder.Get(1032)));
+				outfile.WriteLine(lines[i].Delta.X.ToString(StringDecoder.Get(1032), CultureInfo.InvariantCulture));
 				outfile.WriteLine(StringDecoder.Get(2406));
-				outfile.WriteLine(lines[i].Delta.Y.ToString(StringDecoder.Get(1032)));
+				outfile.WriteLine(lines[i].Delta.Y.ToString(StringDecoder.Get(1032), CultureInfo.InvariantCulture));
 
 				outfile.WriteLine(StringDecoder.Get(1022));
-				outfile.WriteLine(lines[i].Radio.ToString(StringDecoder.Get(1032)));
+				outfile.WriteLine(lines[i].Radio.ToString(StringDecoder.Get(1032), CultureInfo.InvariantCulture));
 				outfile.WriteLine(StringDecoder.Get(2416));
 				// Angles are held in degrees but written in radians, e.g. 90 becomes about 1.5708.
-				outfile.WriteLine((lines[i].StartAngle * Math.PI / 180).ToString(StringDecoder.Get(1032)));
+				outfile.WriteLine((lines[i].StartAngle * Math.PI / 180).ToString(StringDecoder.Get(1032), CultureInfo.InvariantCulture));
 				outfile.WriteLine(StringDecoder.Get(2426));
-				outfile.WriteLine((lines[i].EndAngle * Math.PI / 180).ToString(StringDecoder.Get(1032)));
+				outfile.WriteLine((lines[i].EndAngle * Math.PI / 180).ToString(StringDecoder.Get(1032), CultureInfo.InvariantCulture));
 
 			}
 			// Closing the writer flushes its buffered text to the file.
