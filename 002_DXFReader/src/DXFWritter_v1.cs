@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Collector;
 using System.Text;
+using System.Globalization;
 using System.IO;
 
 namespace DXFReader
@@ -172,20 +173,20 @@ namespace DXFReader
                 for (int i = 0; i < items.Count; i++)
                 {
                     writer.WriteLine("10");
-                    // The centre uses default double formatting, while radius and angles use "f2".
-                    // "f2" follows the current culture's decimal separator.
-                    writer.WriteLine(items[i].Center.X);
+                    // The centre uses default double formatting, while radius and angles use "f2",
+                    // all with a '.' decimal point whatever the current culture.
+                    writer.WriteLine(items[i].Center.X.ToString(CultureInfo.InvariantCulture));
                     writer.WriteLine("20");
-                    writer.WriteLine(items[i].Center.Y);
+                    writer.WriteLine(items[i].Center.Y.ToString(CultureInfo.InvariantCulture));
                     writer.WriteLine("30");
                     // Z is always written as 0, so arcs are flattened onto the XY plane.
                     writer.WriteLine("0");
                     writer.WriteLine("40");
-                    writer.WriteLine(items[i].Radiu.ToString("f2"));
+                    writer.WriteLine(items[i].Radiu.ToString("f2", CultureInfo.InvariantCulture));
                     writer.WriteLine("50");
-                    writer.WriteLine(items[i].StartAngle.ToString("f2"));
+                    writer.WriteLine(items[i].StartAngle.ToString("f2", CultureInfo.InvariantCulture));
                     writer.WriteLine("51");
-                    writer.WriteLine(items[i].EndAngle.ToString("f2"));
+                    writer.WriteLine(items[i].EndAngle.ToString("f2", CultureInfo.InvariantCulture));
                 }
 
             }
@@ -211,11 +212,11 @@ namespace DXFReader
                     writer.WriteLine(items[i].LayerName);
                 }
                 writer.WriteLine("10");
-                writer.WriteLine(items[i].Point.X.ToString("f2"));
+                writer.WriteLine(items[i].Point.X.ToString("f2", CultureInfo.InvariantCulture));
                 writer.WriteLine("20");
-                writer.WriteLine(items[i].Point.Y.ToString("f2"));
+                writer.WriteLine(items[i].Point.Y.ToString("f2", CultureInfo.InvariantCulture));
                 writer.WriteLine("30");
-                writer.WriteLine(items[i].Point.Z.ToString("f2"));
+                writer.WriteLine(items[i].Point.Z.ToString("f2", CultureInfo.InvariantCulture));
             }
 
         }
@@ -242,28 +243,28 @@ namespace DXFReader
                 writer.WriteLine("100");
                 writer.WriteLine("AcDbText");
                 writer.WriteLine("10");
-                writer.WriteLine(items[i].Position.X.ToString("f2"));
+                writer.WriteLine(items[i].Position.X.ToString("f2", CultureInfo.InvariantCulture));
                 writer.WriteLine("20");
-                writer.WriteLine(items[i].Position.Y.ToString("f2"));
+                writer.WriteLine(items[i].Position.Y.ToString("f2", CultureInfo.InvariantCulture));
                 writer.WriteLine("30");
-                writer.WriteLine(items[i].Position.Z.ToString("f2"));
+                writer.WriteLine(items[i].Position.Z.ToString("f2", CultureInfo.InvariantCulture));
                 writer.WriteLine("40");
                 // The height is rounded before the check. A height of 0.004 becomes 0.00 and so
                 // falls back to 1.0, like zero or negative heights. Parse reads back the string
-                // produced in the same culture.
-                double height = double.Parse(items[i].TextHeight.ToString("f2"));
+                // in the same invariant form.
+                double height = double.Parse(items[i].TextHeight.ToString("f2", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                 if (height > 0)
                 {
-                    writer.WriteLine(height.ToString("f2"));
+                    writer.WriteLine(height.ToString("f2", CultureInfo.InvariantCulture));
                 }
                 else
                 {
                     writer.WriteLine("1.0");
                 }
                 writer.WriteLine("41");
-                writer.WriteLine(items[i].TextXScale.ToString("f2"));
+                writer.WriteLine(items[i].TextXScale.ToString("f2", CultureInfo.InvariantCulture));
                 writer.WriteLine("50");
-                writer.WriteLine(items[i].Angle.ToString("f2"));
+                writer.WriteLine(items[i].Angle.ToString("f2", CultureInfo.InvariantCulture));
                 writer.WriteLine("1");
                 // A TEXT value must stay on one line, so each line break becomes a space.
                 writer.WriteLine(items[i].Text.Replace("\r\n", " ").Replace('\r', ' ').Replace('\n', ' '));
@@ -314,9 +315,9 @@ namespace DXFReader
                     writer.WriteLine(string.Join("", new[] { "\x00" + "¼" }));
                     writer.WriteLine(string.Join("", new[] { "\x00" + "×" }));
                     writer.WriteLine("");
-                    writer.WriteLine(items[i].NodePoint[j].X.ToString("f2"));
+                    writer.WriteLine(items[i].NodePoint[j].X.ToString("f2", CultureInfo.InvariantCulture));
                     writer.WriteLine(string.Join("", new[] { "\x00" + "ß" }));
-                    writer.WriteLine(items[i].NodePoint[j].Y.ToString("f2"));
+                    writer.WriteLine(items[i].NodePoint[j].Y.ToString("f2", CultureInfo.InvariantCulture));
                     writer.WriteLine(string.Join("", new[] { "\x00" + "é" }));
                     writer.WriteLine(0);
                 }
@@ -360,9 +361,9 @@ namespace DXFReader
                         writer.WriteLine(string.Join("", new[] { "\x00" + "¼" }));
                         writer.WriteLine(string.Join("", new[] { "\x00" + "×" }));
                         writer.WriteLine("");
-                        writer.WriteLine(items[i].Vertexs[j].X.ToString("f2"));
+                        writer.WriteLine(items[i].Vertexs[j].X.ToString("f2", CultureInfo.InvariantCulture));
                         writer.WriteLine(string.Join("", new[] { "\x00" + "ß" }));
-                        writer.WriteLine(items[i].Vertexs[j].Y.ToString("f2"));
+                        writer.WriteLine(items[i].Vertexs[j].Y.ToString("f2", CultureInfo.InvariantCulture));
                         writer.WriteLine(string.Join("", new[] { "\x00" + "é" }));
                         writer.WriteLine(0);
                     }
