@@ -224,6 +224,71 @@ namespace Tests
             Assert.Contains("A B", File.ReadAllLines(path2004));
         }
 
+        // Only an MTEXT format code before its ';' is cut off; plain text holding a ';' stays whole.
+        [Fact]
+        public void Open_MTextFormatCodeTrimmed_PlainSemicolonTextKept()
+        {
+            string path = WriteDxf("semi.dxf", "0", "SECTION", "2", "ENTITIES",
+                "0", "TEXT", "8", "T", "10", "1", "20", "2", "40", "1", "1", "a;b",
+                "0", "MTEXT", "8", "T", "10", "1", "20", "2", "40", "1", "1", "a;b",
+                "0", "MTEXT", "8", "T", "10", "1", "20", "2", "40", "1", "1", "{\\fArial|b0;Hello}",
+                "0", "MTEXT", "8", "T", "10", "1", "20", "2", "40", "1", "1", "\\A1;Hello",
+                "0", "ENDSEC", "0", "EOF");
+            DXFDataReader reader = new DXFDataReader(path);
+            Assert.True(reader.DXFOpen());
+            Assert.Equal(new[] { "a;b", "a;b", "Hello", "Hello" }, reader.pro_TextList.Select(t => t.Text).ToArray());
+        }
+
+        // Under a comma-decimal culture a dot-decimal drawing reads as written, and a save writes '.' decimals.
+        [Fact]
+        public void CommaCulture_OpenReadsDotDecimals_SaveWritesThem()
+        {
+            CultureInfo before = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                string path = WriteDxf("de.dxf", "0", "SECTION", "2", "ENTITIES",
+                    "0", "LINE", "8", "L", "10", "1.5", "20", "2.25", "11", "3", "21", "4",
+                    "0", "TEXT", "8", "T", "10", "0.5", "20", "1", "40", "2.5", "1", "X",
+                    "0", "ENDSEC", "0", "EOF");
+                DXFDataReader reader = new DXFDataReader(path);
+                Assert.True(reader.DXFOpen());
+                DXFLine line = Assert.Single(reader.pro_LineList);
+                Assert.Equal(new[] { 1.5, 2.25 }, new[] { line.StartPoint.X, line.StartPoint.Y });
+                Assert.Equal(2.5, Assert.Single(reader.pro_TextList).TextHeight);
+
+                DXFWritter writer = new DXFWritter();
+                writer.pro_TextList = new[] { new DXFText { LayerName = "T", Text = "P", TextHeight = 2.5, Position = new PointD(10.5, 0, 0) } };
+                string r12 = Path.Combine(dir, "de12.dxf");
+                Assert.True(writer.DXFSaveR12(r12));
+                Assert.Contains("10.50", File.ReadAllLines(r12));
+                DXFDataReader back = new DXFDataReader(r12);
+                Assert.True(back.DXFOpen());
+                Assert.Equal(10.5, Assert.Single(back.pro_TextList).Position.X, 6);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = before;
+            }
+        }
+
+        // The 2004 save writes each entity's colour as the palette index the reader maps back to that colour.
+        [Fact]
+        public void Save2004_WritesPaletteColourIndex()
+        {
+            DXFWritter writer = new DXFWritter();
+            writer.pro_PointList = new[] { new DXFPoint { LayerName = "LWhite", LayerColor = Color.White } };
+            writer.pro_LineList = new[] { new DXFLine { LayerName = "LRed", LayerColor = Color.Red } };
+            writer.pro_ArcList = new[] { new DXFArc { LayerName = "LArc", LayerColor = Color.FromArgb(0, 0, 250), Radiu = 1 } };
+            string path = Path.Combine(dir, "col.dxf");
+            Assert.True(writer.DXFSave2004(path));
+
+            string[] lines = File.ReadAllLines(path);
+            // The colour value follows the layer name and its colour tag; an arc has two more tags between.
+            string[] written = { lines[Array.IndexOf(lines, "LWhite") + 2], lines[Array.IndexOf(lines, "LRed") + 2], lines[Array.IndexOf(lines, "LArc") + 4] };
+            Assert.Equal(new[] { "7", "1", "5" }, written);
+        }
+
         [Fact]
         public void Open_MissingFile_ReturnsFalse()
         {
