@@ -33,6 +33,7 @@ namespace solviRio
             flowData = new List<PointF>();
             oriProperty = new PropertyData();
 
+            plotViewer1.ToolTipMsg += PlotViewer1_ToolTipMsg;
             iHFlowSys.OnUnitTypeChange += new Action(ChangeUnitLabelInfos);
         }
         public FlowDataForm(HSurveyLine line) : this()
