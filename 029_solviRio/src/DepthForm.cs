@@ -39,6 +39,7 @@ namespace solviRio
         public DepthForm()
         {
             InitializeComponent();
+            plotViewer1.ToolTipMsg += PlotViewer1_ToolTipMsg;
             iHFlowSys.OnUnitTypeChange += ChangeUnitLabelInfos;
         }
         public DepthForm(HSurveyLine line) : this()
