@@ -37,6 +37,7 @@ namespace solviRio
 
             oriProperty = new PropertyData();
             curProperty = new PropertyData();
+            plotViewer1.ToolTipMsg += PlotViewer1_ToolTipMsg;
             iHCollector.DataStruct.iHFlowSys.OnUnitTypeChange += ChangeUnitLabelInfos;
         }
         public EchoForm(HSurveyLine line) : this()
