@@ -63,6 +63,7 @@ namespace solviRio
         public SpeedContourForm()
         {
             InitializeComponent();
+            this.plotViewer1.ToolTipMsg += PlotViewer1_ToolTipMsg;
             iHCollector.DataStruct.iHFlowSys.OnUnitTypeChange += ChangeUnitLabelInfos;
         }   
 
