@@ -46,6 +46,7 @@ namespace solviRio
             curProperty = new FSurvey.Controls.MDIChild.PropertyData();
             oriProperty = new FSurvey.Controls.MDIChild.PropertyData();
             InitializeComponent();
+            this.plotViewer1.ToolTipMsg += PlotViewer1_ToolTipMsg;
             iHFlowSys.OnUnitTypeChange += ChangeUnitLabelInfos;
         }
         public TimeVelocityForm(HSurveyLine line) : this()
