@@ -167,6 +167,7 @@ namespace FProjectTask
 				string path = this.tbxFileScan.Text;
 				if (path.Contains("\\"))
 				{
+					string ending = "_-" + this.spacer + "1.mdb";
 					string[] pathParts = path.Split(new char[] { '\\' });
 					if (pathParts != null)
 					{
@@ -174,13 +175,13 @@ namespace FProjectTask
 						{
 							for (int j = 0; j < pathParts.Length; j++)
 							{
-								// The first segment after position 0 that contains ':' is taken as
-								// the marker, and the segment before it is swapped for the typed
-								// project name; when no such segment exists the path is rebuilt
-								// unchanged.
-								if (pathParts[j].Contains(":") && j > 0)
+								// The example file name (the segment after position 0 that ends as
+								// UpdateFilePreviewInfo ends it) takes the typed project name in
+								// front of its ending; when no such segment exists the path is
+								// rebuilt unchanged.
+								if (pathParts[j].EndsWith(ending) && j > 0)
 								{
-									pathParts[j - 1] = this.tbxProjectFileName.Text;
+									pathParts[j] = this.tbxProjectFileName.Text + ending;
 									break;
 								}
 							}
