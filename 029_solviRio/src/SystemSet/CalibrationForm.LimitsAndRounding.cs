@@ -72,7 +72,9 @@ namespace solviRio.SystemSet
             try
             {
                 string value = "";
-                decimal speed = Convert.ToDecimal(str);
+                // The exponent form a double prints for tiny or huge values (e.g. "1E-05") is read
+                // as well.
+                decimal speed = decimal.Parse(str, System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowExponent);
                 decimal abs = Math.Abs(speed);
                 // Converting through float makes any value below float range count as zero, so
                 // tiny inputs give an empty string as well as exact zero.
