@@ -16,9 +16,9 @@ namespace solviRio.SystemSet
         /// </summary>
         private void ParametersInitial()
         {
-            // The catch swallows every exception, so a failure at any step leaves the later
-            // controls at their designer defaults and the rest of the form unfilled; keep later
-            // steps independent of earlier ones.
+            // A failure at any step leaves the later controls at their designer defaults and the
+            // rest of the form unfilled, so the catch shows the error instead of hiding it; keep
+            // later steps independent of earlier ones.
             try
             {
                 nudCellCount.Value = (decimal)GetNumFromCommand(iflowSendCMD.ini_WN == null ? iflowSendCMD.ini_WN : iflowSendCMD.ini_WN, 0);
@@ -241,7 +241,10 @@ namespace solviRio.SystemSet
                 // Data output settings are loaded last, from the combined command string.
                 EZToDataOutParams(iflowSendCMD.xStr);
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         #endregion 流量设置
