@@ -424,6 +424,32 @@ namespace Tests
             }
         }
 
+        // A project name typed in the quick-project dialog shows in its example file path, also
+        // when the folder is an ordinary drive path.
+        [Fact]
+        public void QuickProject_TypedNameReachesTheExamplePath()
+        {
+            string frequency = IFlowSys.Frequency;
+            IFlowSys.Frequency = "5898";
+            try
+            {
+                using (QuickProject dialog = new QuickProject(0))
+                {
+                    System.Reflection.BindingFlags f = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                    typeof(QuickProject).GetField("filePath", f).SetValue(dialog, @"C:\Data");
+                    typeof(QuickProject).GetMethod("UpdateFilePreviewInfo", f).Invoke(dialog, null);
+                    TextBox scan = (TextBox)typeof(QuickProject).GetField("tbxFileScan", f).GetValue(dialog);
+                    Assert.Equal(@"C:\Data\1_-1.mdb", scan.Text);
+                    ((TextBox)typeof(QuickProject).GetField("tbxProjectFileName", f).GetValue(dialog)).Text = "River7";
+                    Assert.Equal(@"C:\Data\River7_-1.mdb", scan.Text);
+                }
+            }
+            finally
+            {
+                IFlowSys.Frequency = frequency;
+            }
+        }
+
         [Fact]
         public void QuickProject_OpensWithNoStoredHistoryPath()
         {

@@ -3,12 +3,16 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
+using System.Drawing;
+using FCollector.Controls;
 using FCollector.DataStruct;
 using FCollector.Functions;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using solviRio;
 using solviRio.SystemSet;
+using iHCollector.Controls;
+using iHCollector.DataStruct;
 using Xunit;
 
 namespace Tests
@@ -16,11 +20,13 @@ namespace Tests
     public class SolviRioTests
     {
         // The calibration reads every measured speed through FlowSpeedProcess before the fit:
-        // three significant figures from 1 up, two below 1, zero gives "".
+        // three significant figures from 1 up, two below 1, zero gives "". A double's exponent
+        // form, as its ToString prints a small value, reads the same.
         [Theory]
         [InlineData("1.5", "1.50")]
         [InlineData("12.345", "12.3")]
         [InlineData("0.0456", "0.046")]
+        [InlineData("4.56E-02", "0.046")]
         [InlineData("0", "")]
         public void Calibration_rounds_speeds_before_the_fit(string input, string expected)
         {
@@ -53,6 +59,45 @@ namespace Tests
         {
             var form = (VelCaculateForm)FormatterServices.GetUninitializedObject(typeof(VelCaculateForm));
             Assert.Equal(expected, form.FlowSpeedProcess(input));
+        }
+
+        private static PlotViewer Viewer(BaseGraphViewer view)
+        {
+            return (PlotViewer)typeof(BaseGraphViewer).GetField("plotViewer1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+        }
+
+        // Hovering a chart raises its viewer's tooltip event with the data position: each chart
+        // view of the line fills the tooltip from it.
+        [Theory]
+        [InlineData(typeof(FlowDataForm))]
+        [InlineData(typeof(DepthForm))]
+        [InlineData(typeof(EchoForm))]
+        [InlineData(typeof(SpeedContourForm))]
+        [InlineData(typeof(TimeVelocityForm))]
+        public void ChartViews_AnswerTheirViewersTooltip(Type viewType)
+        {
+            using (var view = (BaseGraphViewer)Activator.CreateInstance(viewType))
+            {
+                var tooltip = (Delegate)typeof(PlotViewer).GetField("m_TooltipChanged", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Viewer(view));
+                Assert.Contains(tooltip?.GetInvocationList() ?? new Delegate[0], d => d.Target == view);
+            }
+        }
+
+        // The flow chart's tooltip at x = 1.2 names ensemble 1 and its total flow.
+        [Fact]
+        public void FlowChart_TooltipNamesTheEnsembleUnderThePointer()
+        {
+            var line = new HSurveyLine();
+            line.CurHflowInfo = new HFlowInfo();
+            using (var view = new FlowDataForm(line))
+            {
+                var flow = (System.Collections.Generic.List<PointF>)typeof(FlowDataForm).GetField("flowData", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                flow.AddRange(new[] { new PointF(0, 10), new PointF(1.5f, 12), new PointF(3, 11) });
+                var tooltip = (Delegate)typeof(PlotViewer).GetField("m_TooltipChanged", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Viewer(view));
+                tooltip?.DynamicInvoke(new PointF(1.2f, 11));
+                Assert.Equal(2, Viewer(view).ToolMsgList.Count);
+                Assert.Equal("1", Viewer(view).ToolMsgList[0].Data);
+            }
         }
 
         private static object Call(object o, string name, params object[] args)
