@@ -115,7 +115,8 @@ namespace FSurvey
                             value.Clear();
                             // This row treats the current ResultData as a single ResultData. The Vgps1, Vgps2
                             // and Disline1 cases read the same property as an object array and
-                            // take element 1.
+                            // take element 1 (GGA), or this row's result where that slot is empty,
+                            // as in a record read back from its file under another reference.
                             var resultData = fSurveyLine.iFlowRecordList[i].CurSingleData;
                             var pAdpInfo = fSurveyLine.iFlowRecordList[i].OriADPData;
 
@@ -297,19 +298,19 @@ namespace FSurvey
                                         if (i == 0) header.Add("东向速度");
                                         // The east speed column reads Vgps[1] and the north speed
                                         // column reads Vgps[0].
-                                        bt = ((ResultData)(((object[])fSurveyLine.iFlowRecordList[i].CurResultData))[1]).Vgps[1];
+                                        bt = ((ResultData)(((object[])fSurveyLine.iFlowRecordList[i].CurResultData))[1] ?? resultData).Vgps[1];
                                         bt = (float)iFlowUnit.ChangeVelocityUnit(bt, IFowTask.CurUnit.Velocityunit);
                                         value.Add(bt.ToString());
                                         break;
                                     case RecordAttr.Vgps2:
                                         if (i == 0) header.Add("北向速度");
-                                        bt = ((ResultData)(((object[])fSurveyLine.iFlowRecordList[i].CurResultData))[1]).Vgps[0];
+                                        bt = ((ResultData)(((object[])fSurveyLine.iFlowRecordList[i].CurResultData))[1] ?? resultData).Vgps[0];
                                         bt = (float)iFlowUnit.ChangeVelocityUnit(bt, IFowTask.CurUnit.Velocityunit);
                                         value.Add(bt.ToString());
                                         break;
                                     case RecordAttr.Disline1:
                                         if (i == 0) header.Add("计划线段号");
-                                        bt = ((ResultData)(((object[])fSurveyLine.iFlowRecordList[i].CurResultData))[1]).Disline;
+                                        bt = ((ResultData)(((object[])fSurveyLine.iFlowRecordList[i].CurResultData))[1] ?? resultData).Disline;
                                         bt = (float)iFlowUnit.ChangeLengthUnit(bt, IFowTask.CurUnit.Lengthunit);
                                         value.Add(bt.ToString("0.##"));
                                         break;
