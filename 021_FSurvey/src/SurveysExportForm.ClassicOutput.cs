@@ -177,17 +177,17 @@ namespace FSurvey
                 singledata.Add(new ParNameAndData(33, string.Format("{0}", IsExceptionGGA(line.iFlowRecordList[counedit].GNSSData.Latitude, "F15.12"))));
                 singledata.Add(new ParNameAndData(34, string.Format("{0}", IsExceptionGGA(line.iFlowRecordList[counedit].GNSSData.Longitude, "F15.12"))));
 
-                // Reads the second entry of CurResultData, so every exported record must hold at
-                // least two result entries.
-                tempvalue = line.iFlowRecordList[counedit].CurResultData[1].Vgps[1];
+                // Reads the second entry of CurResultData (GGA), or this record's result where that
+                // entry is empty, as in a record read back from its file under another reference.
+                tempvalue = (line.iFlowRecordList[counedit].CurResultData[1] ?? tempresult).Vgps[1];
                 tempvalue = (float)FCollector.DataStruct.iFlowUnit.ChangeSpeedUnit(tempvalue, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit);
                 singledata.Add(new ParNameAndData(35, string.Format("{0}", tempvalue.ToString("0.000"))));
 
-                tempvalue = line.iFlowRecordList[counedit].CurResultData[1].Vgps[0];
+                tempvalue = (line.iFlowRecordList[counedit].CurResultData[1] ?? tempresult).Vgps[0];
                 tempvalue = (float)FCollector.DataStruct.iFlowUnit.ChangeSpeedUnit(tempvalue, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Speedunit);
                 singledata.Add(new ParNameAndData(36, string.Format("{0}", tempvalue.ToString("0.000"))));
 
-                tempvalue = line.iFlowRecordList[counedit].CurResultData[1].Disline;
+                tempvalue = (line.iFlowRecordList[counedit].CurResultData[1] ?? tempresult).Disline;
                 tempvalue = (float)FCollector.DataStruct.iFlowUnit.ChangeLengthUnit(tempvalue, FCollector.DataStruct.IFlowSys.IFowTask.CurUnit.Lengthunit);
                 singledata.Add(new ParNameAndData(37, string.Format("{0}", tempvalue.ToString("0.000"))));
 
