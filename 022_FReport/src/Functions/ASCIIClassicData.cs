@@ -106,10 +106,11 @@ namespace FReport.Functions
                     stringlist.Add(IsExceptionGGA(surveyline.iFlowRecordList[i].GNSSData.Latitude, i.ToString()));
                     stringlist.Add(IsExceptionGGA(surveyline.iFlowRecordList[i].GNSSData.Longitude, i.ToString()));
                     // The GPS velocity and distance come from the second element of CurResultData,
-                    // not from iflowdata.
-                    stringlist.Add(((ResultData)((object[])surveyline.iFlowRecordList[i].CurResultData)[1]).Vgps[1] + "");
-                    stringlist.Add(((ResultData)((object[])surveyline.iFlowRecordList[i].CurResultData)[1]).Vgps[0] + "");
-                    stringlist.Add(((ResultData)((object[])surveyline.iFlowRecordList[i].CurResultData)[1]).Disline + "");
+                    // not from iflowdata, unless that element is empty, as in a record read back
+                    // from its file under another reference.
+                    stringlist.Add(((ResultData)((object[])surveyline.iFlowRecordList[i].CurResultData)[1] ?? iflowdata).Vgps[1] + "");
+                    stringlist.Add(((ResultData)((object[])surveyline.iFlowRecordList[i].CurResultData)[1] ?? iflowdata).Vgps[0] + "");
+                    stringlist.Add(((ResultData)((object[])surveyline.iFlowRecordList[i].CurResultData)[1] ?? iflowdata).Disline + "");
                     stringlist.Add("");
 
                     stringlist.Add(iflowdata.QReal + "");
