@@ -200,11 +200,45 @@ namespace Tests
         [Fact]
         public void RecordExport_ToXls_WritesThePickedColumn()
         {
+            var ping = new iFlowInfo(new ADPInfo());
+            ping.CurResultData = Enumerable.Range(0, 4).Select(r => new ResultData { PingNum = 7 }).ToArray();
+            Assert.Equal(new[] { "序号", "7" }, ExportXls(ping, "PingNum"));
+        }
+
+        // A record read back from its file holds only its own reference's result (bottom track here):
+        // the GPS east speed column takes it from there when the GGA slot is empty.
+        [Fact]
+        public void RecordExport_ToXls_GpsSpeedOfARecordWithNoGgaResult()
+        {
+            var ping = new iFlowInfo(new ADPInfo());
+            ping.CurResultData = new[] { new ResultData { Vgps = new[] { 0f, 1.5f, 0f, 0f } }, null, null, null };
+            FCollector.DataStruct.IFlowSys.IFowTask.ParaSet.Reference = 0;
+            Assert.Equal(new[] { "东向速度", "1.5" }, ExportXls(ping, "Vgps1"));
+        }
+
+        // The same record in the classic (.dat) export: its GPS east and north speeds, then its distance.
+        [Fact]
+        public void ClassicExport_GpsSpeedsOfARecordWithNoGgaResult()
+        {
+            var adp = new ADPInfo { GNSS = new ADPDS_GNSS[0] };
+            adp.EchoIntensity.intensityList.Add(new DepthCellStruct());
+            adp.Relevance.relevanceList.Add(new DepthCellStruct());
+            var ping = new iFlowInfo(adp);
+            ping.CurResultData = new[] { new ResultData { CellNumH = 1, Vcell = new float[4], Ecell = new float[4], QCell = new float[1], Vgps = new[] { 0.25f, 1.5f, 0f, 0f } }, null, null, null };
+            var line = new FSurveyLine { DataCount = 1 };
+            line.iFlowRecordList.Add(ping);
+            line.CurIflowInfo = ping;
+            FCollector.DataStruct.IFlowSys.IFowTask.ParaSet.Reference = 0;
+            using (var form = new FSurvey.SurveysExportForm(new string[0]))
+                Assert.Contains(",1.500,0.250,0.000,", form.ClassicDataOutput(new System.Collections.Generic.List<int>(), line));
+        }
+
+        // Runs the record export of a one-ping line with the one column picked; gives the file's lines.
+        private static string[] ExportXls(iFlowInfo ping, string column)
+        {
             var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
             // Mono's file dialog opens next time in the folder used here: the desktop, where it opens anyway.
             string path = System.IO.Path.Combine(System.IO.Directory.CreateDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop)).FullName, System.Guid.NewGuid() + ".xls");
-            var ping = new iFlowInfo(new ADPInfo());
-            ping.CurResultData = Enumerable.Range(0, 4).Select(r => new ResultData { PingNum = 7 }).ToArray();
             var line = new FSurveyLine { DataCount = 1 };
             line.iFlowRecordList.Add(ping);
             // The window runs on a thread of its own, so pumping its messages leaves the other tests' windows alone.
@@ -215,7 +249,7 @@ namespace Tests
                 {
                     typeof(FSurvey.SurveysExportForm).GetField("fSurveyLine", flags).SetValue(form, line);
                     var modes = (ListBox)typeof(FSurvey.SurveysExportForm).GetField("listBoxMode", flags).GetValue(form);
-                    modes.Items.Add(((ComboxItem[])typeof(FSurvey.SurveysExportForm).GetField("dataList", flags).GetValue(form)).Single(c => c.Name == "PingNum"));
+                    modes.Items.Add(((ComboxItem[])typeof(FSurvey.SurveysExportForm).GetField("dataList", flags).GetValue(form)).Single(c => c.Name == column));
                     modes.SelectedIndex = 0;
                     System.IntPtr handle = form.Handle;                   // the export asks for the file on the window's thread
                     var open = Application.OpenForms.Cast<Form>().ToList();
@@ -238,8 +272,7 @@ namespace Tests
             window.Join();
             try
             {
-                string[] rows = System.IO.File.ReadAllLines(path);
-                Assert.Equal(new[] { "序号", "7" }, rows);
+                return System.IO.File.ReadAllLines(path);
             }
             finally { System.IO.File.Delete(path); }
         }

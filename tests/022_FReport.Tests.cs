@@ -127,5 +127,35 @@ namespace Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        // The Excel XML workbook holds a data file path and a note with '&' and '<' as the cells' text.
+        [Fact]
+        public void XmlWorkbook_ValuesWithAmpersandAndLessThanStayText()
+        {
+            string[] rows = XMLFormatData.GetRow6DataList("1", @"D:\R&D\a<b.fts", "p", "m")
+                .Concat(XMLFormatData.GetRow12DataList("r", "x & y < z")).ToArray();
+            var doc = new System.Xml.XmlDocument();
+            doc.LoadXml(string.Join("\n", XMLFormatData.AddWorkBookData(XMLFormatData.CreateWorkSheet(XMLFormatData.CreateDataTable(rows)))));
+            string[] cells = doc.GetElementsByTagName("Data").Cast<System.Xml.XmlNode>().Select(n => n.InnerText).ToArray();
+            Assert.Contains(@"D:\R&D\a<b.fts", cells);
+            Assert.Contains("x & y < z", cells);
+        }
+
+        // The classic ASCII output of a record read back from its file, which holds only its own
+        // reference's result (bottom track): the GPS speeds come from that result.
+        [Fact]
+        public void ClassicAscii_RecordWithNoGgaResultGivesItsOwnGpsSpeeds()
+        {
+            var adp = new ADPInfo { GNSS = new ADPDS_GNSS[0] };
+            adp.EchoIntensity.intensityList.Add(new DepthCellStruct());
+            adp.Relevance.relevanceList.Add(new DepthCellStruct());
+            var ping = new iFlowInfo(adp);
+            ping.CurResultData = new[] { new ResultData { CellNumH = 1, Vcell = new float[4], Ecell = new float[4], QCell = new float[1], Vgps = new[] { 0.25f, 1.5f, 0f, 0f } }, null, null, null };
+            var line = new FSurveyLine { DataCount = 1 };
+            line.iFlowRecordList.Add(ping);
+            line.CurIflowInfo = ping;
+            IFlowSys.IFowTask.ParaSet.Reference = 0;
+            Assert.Contains("\t1.5\t0.25\t", new ASCIIClassicData().ClassicDataOutput(line));
+        }
     }
 }
