@@ -963,7 +963,7 @@ namespace FSurveyLib
                 return;
             }
             //将原数据转换成byte数组列表
-            List<byte[]> arr = iFlowList.Select(t => t.OriADPData.OriData).ToList();
+            List<byte[]> arr = iFlowList.Select(t => (byte[])t.OriADPData.OriData?.Clone()).ToList();
             //解析成ADP结构体
             ADPInfo adp = new ADPInfo();
             //定义指针，根据原文件在生成PD0文件的时候替换数据
@@ -990,9 +990,8 @@ namespace FSurveyLib
                     ptr2 = 0;
                     ptr3 = 0;
                     #region derive the byte array
-                    // The records are changed in place. Their byte arrays come from each
-                    // iFlowInfo's OriADPData.OriData, so the loaded data is changed as well, not
-                    // only the file.
+                    // The bytes are changed on a copy of each iFlowInfo's OriADPData.OriData, so
+                    // the loaded data stays as it is and a second save writes the same bytes.
                     if (adp.Analysis(arr[i]))
                     {
                         //遍历查找对应的指针
