@@ -73,6 +73,9 @@ namespace FSurveyLib
             var list = new List<iFlowInfo>();
             list.AddRange(fSurveyLine.OriFlowRecordList);
             var depthIndex = 0;
+            // The loop below sets the shared Dadcp to each vertical's own value, so the line's
+            // setting is kept for the first vertical here.
+            var lineDadcp = IFlowSys.IFowTask.ParaSet.Dadcp;
             iFlowInfo[] iFlowInfos;
             var cellVelocities = new List<float>();
             var cellDirections = new List<float>();
@@ -153,9 +156,9 @@ namespace FSurveyLib
             if (verticalCount > 0)
             {
                 fSurveyLine.VerticalDataList[0].Depth = fSurveyLine.VerticalDataList[0].EdgeDepth;
-                // ParaSet.Dadcp now holds the value from the last vertical processed in the loop,
-                // not the first vertical's own value.
-                fSurveyLine.VerticalDataList[0].Dadcp = IFlowSys.IFowTask.ParaSet.Dadcp;
+                // The first vertical takes the line's setting as it was before the loop, not the
+                // value of the last vertical processed.
+                fSurveyLine.VerticalDataList[0].Dadcp = lineDadcp;
                 fSurveyLine.VerticalDataList[verticalCount - 1].Depth = fSurveyLine.VerticalDataList[verticalCount - 1].EdgeDepth;
             }
         }
