@@ -177,7 +177,11 @@ namespace FDeviceDriver
             dataSender.Elapsed -= new ElapsedEventHandler(dataSender_Tick);
             dataSender.Dispose();
 
-            bufferData.Clear();
+            // A tick already running on the thread pool may still be taking a chunk.
+            lock (bufferLock)
+            {
+                bufferData.Clear();
+            }
 
             if (com != null)
             {
