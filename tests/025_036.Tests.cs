@@ -133,6 +133,50 @@ namespace Tests
         }
 
         [Fact]
+        public void SaveBytePD0File_BeamRecordSavedTwice_WritesTheSameBytes()
+        {
+            string dir = NewDir();
+            iFlowInfo ping = EarthPing(true);
+            ping.OriADPData.OriData[35] = 0;                           // beam coordinates
+            byte[] loaded = (byte[])ping.OriADPData.OriData.Clone();
+            FSurveyLineManager0 manager = new FSurveyLineManager0();
+            manager.SaveBytePD0File(new List<iFlowInfo> { ping }, Path.Combine(dir, "a.PD0"));
+            manager.SaveBytePD0File(new List<iFlowInfo> { ping }, Path.Combine(dir, "b.PD0"));
+
+            byte[] first = File.ReadAllBytes(Path.Combine(dir, "a.PD0"));
+            Assert.Equal(105, first.Length);
+            Assert.Equal(first, File.ReadAllBytes(Path.Combine(dir, "b.PD0")));
+            Assert.Equal(loaded, ping.OriADPData.OriData);
+        }
+
+        [Fact]
+        public void LineVerDataCaculate_FirstVerticalTakesTheLineTransducerDepth()
+        {
+            float setting = IFlowSys.IFowTask.ParaSet.Dadcp;
+            try
+            {
+                IFlowSys.IFowTask.ParaSet.Dadcp = 0.4f;
+                FSurveyLine line = new FSurveyLine();
+                line.VerticalDataList.Add(new VerticalData(true));
+                foreach (float dadcp in new[] { 0.5f, 0.7f })
+                {
+                    line.VerticalDataList.Add(new VerticalData(true) { PingNum = 1, Dadcp = dadcp });
+                    iFlowInfo ping = new iFlowInfo(new ADPInfo());
+                    ping.CurResultData = Enumerable.Range(0, 4).Select(r => new ResultData { Hmean = 2f }).ToArray();
+                    line.OriFlowRecordList.Add(ping);
+                }
+
+                FSurveyLineOperation.LineVerDataCaculate(line);
+
+                Assert.Equal(new[] { 0.4f, 0.5f, 0.7f }, line.VerticalDataList.ConvertAll(v => v.Dadcp).ToArray());
+            }
+            finally
+            {
+                IFlowSys.IFowTask.ParaSet.Dadcp = setting;
+            }
+        }
+
+        [Fact]
         public void CreateKMZByAuto_ZipsTrackOfNonEmptyPoints()
         {
             string kml = Path.Combine(NewDir(), "track_" + Guid.NewGuid().ToString("N") + ".kml");
