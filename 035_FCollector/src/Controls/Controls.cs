@@ -176,7 +176,7 @@ namespace FCollector.Controls
         /// <summary>
         /// Data returns a copy, so changing the returned array does not change the series.
         /// </summary>
-        private List<System.Drawing.PointF> lineData;
+        private List<System.Drawing.PointF> lineData = new List<System.Drawing.PointF>();
 
 
         /// <summary>
@@ -239,7 +239,7 @@ namespace FCollector.Controls
                 }
             }
         }
-        private List<CellInfo> hisData;
+        private List<CellInfo> hisData = new List<CellInfo>();
 
         private object locker = new object();
 
