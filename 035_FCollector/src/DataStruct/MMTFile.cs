@@ -351,17 +351,21 @@ namespace FCollector.DataStruct
 
         }
 
+        /// <summary>
+        /// The shore type of an edge coefficient as the edge settings store it: 0 for the
+        /// triangular edge (0.3535), 1 for the rectangular one (0.91), 2 for a coefficient of the
+        /// user's own.
+        /// </summary>
         int ShoreType(float data)
         {
             int result;
-            string strData = data.ToString();
-            if (strData == "auto")
+            if (data == 0.3535f)
             {
                 result = 0;
             }
             else
             {
-                if (strData == "none")
+                if (data == 0.91f)
                 {
                     result = 1;
                 }
