@@ -97,7 +97,7 @@ namespace FCollector.DataStruct
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool Analysis(byte[] data)
         {
-            if (!base.Analysis())
+            if (!base.Analysis(data))
                 return false;
             try
             {
@@ -146,11 +146,14 @@ namespace FCollector.DataStruct
         /// <summary>
         /// Copies the decoded values into a fresh instance built with the parameterless
         /// constructor, so no raw record is attached. The private setters are reachable because the
-        /// initializer sits inside the class.
+        /// initializer sits inside the class. A PD10_OutData, whose own fields this class cannot
+        /// set, is copied whole instead, its raw record and Data_ID included.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public object Clone()
         {
+            if (this is PD10_OutData)
+                return MemberwiseClone();
             return new PD3_OutData()
             {
                 EastVelBtm = this.EastVelBtm,
