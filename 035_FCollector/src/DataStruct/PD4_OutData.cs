@@ -275,9 +275,9 @@ namespace FCollector.DataStruct
             // The result is false on a type mismatch, a format mismatch or a read that throws, and
             // true only after every field has been assigned.
             bool isSuccess;
-            // The data argument is not used here. Parsing works on Data as prepared by the base
-            // class, and stops early when the base check fails.
-            if (!base.Analysis())
+            // The base class takes the data argument as Data, and parsing stops early when it is
+            // null.
+            if (!base.Analysis(data))
             {
                 return false;
             }
@@ -340,10 +340,13 @@ namespace FCollector.DataStruct
         /// <summary>
         /// Builds a new instance and copies every decoded value into it. DataStructure,
         /// SystemConfig and the base-class buffer are not copied, so the copy cannot be parsed
-        /// again without setting those up.
+        /// again without setting those up. A PD5_OutData, whose own fields this class cannot set,
+        /// is copied whole instead, those three included.
         /// </summary>
         public object Clone()
         {
+            if (this is PD5_OutData)
+                return MemberwiseClone();
             PD4_OutData pD4_OutDatum = new PD4_OutData();
             pD4_OutDatum.BytesNum = BytesNum;
             pD4_OutDatum.EastVelBtm = EastVelBtm;
