@@ -63,8 +63,8 @@ namespace FCollector.DataStruct
         /// <returns></returns>
         public object Clone()
         {
-            // Not a full deep copy: CellVel, CellDir, EchoList and info are assigned by reference,
-            // so editing an element through the copy also changes the source.
+            // CellVel, CellDir, EchoList and info are copied too, so editing them through the copy
+            // leaves the source as it was.
             VerticalData vd = new VerticalData(true);
             vd.VerticalNum = this.VerticalNum;
             vd.StartTime = this.StartTime;
@@ -77,14 +77,12 @@ namespace FCollector.DataStruct
             vd.Direction = this.Direction;
             vd.Depth = this.Depth;
             vd.DepthMean = this.DepthMean;
-            // Replacing the whole array on either object leaves the other untouched; only element
-            // writes are shared.
-            vd.CellVel = this.CellVel;
-            vd.CellDir = this.CellDir; 
+            vd.CellVel = (float[])this.CellVel?.Clone();
+            vd.CellDir = (float[])this.CellDir?.Clone(); 
             vd.FlowData = this.FlowData;
-            vd.EchoList = this.EchoList;
+            vd.EchoList = (DepthCellStruct[])this.EchoList?.Clone();
             vd.Coff = this.Coff;
-            vd.info = this.info;
+            vd.info = (iFlowInfo)this.info?.Clone();
             vd.Dadcp = this.Dadcp;
             vd.PingNum = this.PingNum;
             vd.Level = this.Level;
