@@ -301,11 +301,16 @@ public class ExcelDataMerger
         var time=TimeSpan.FromMinutes(30);//设置容差
         //按时间排序表2数据
         var sortedTable2=table2.OrderBy(r=>r.Time).ToList();
+        // Table1 gives month and day only: a record takes the year of the first reading, or the
+        // next year when it would fall before that reading (readings that run into a new year).
+        int year=sortedTable2.Count>0?sortedTable2[0].Time.Year:DateTime.Today.Year;
         foreach(var r1 in table1)
         {
             try
             {
-                var targetTime= BuildDateTime(r1.Date,r1.StartTime);
+                var targetTime= BuildDateTime(r1.Date,r1.StartTime,year);
+                if(sortedTable2.Count>0&&targetTime<sortedTable2[0].Time-time)
+                    targetTime=targetTime.AddYears(1);
                 var match=FindClosestMatch(targetTime, sortedTable2, time);
                 if(match!=null)
                     results.Add(new MatchedRecord
@@ -324,7 +329,7 @@ public class ExcelDataMerger
         return results;
     }
 
-    private static DateTime BuildDateTime(int date,object timeStr)
+    private static DateTime BuildDateTime(int date,object timeStr,int year)
     {
         // Date is an integer in MMdd form, so 315 becomes "315" (month 3, day 15) and 1205 becomes
         // "1205" (month 12, day 5). Padding to three digits turns 15 into "015", which reads as
@@ -352,9 +357,7 @@ public class ExcelDataMerger
         timeStr = timeStr.ToString().Trim().Replace(":", "").PadLeft(4, '0');
         int hour=int.Parse(((string)timeStr).Substring(0,2));
         int minute=int.Parse(((string)timeStr).Substring(2,2));
-        // The year is fixed, so the Table2 times must fall in the same year for any reading to lie
-        // within tolerance.
-        return new DateTime(2024,month,day,hour,minute,0);
+        return new DateTime(year,month,day,hour,minute,0);
     }
 
     //二分查找最邻近记录
