@@ -636,5 +636,93 @@ namespace Tests
                 Directory.Delete(Path.GetDirectoryName(whole), true);
             }
         }
+
+        [Fact]
+        public void PlotSeriesWithNoDataYetReadAsEmpty()
+        {
+            Assert.Empty(new DisplayHistogramData().SingleData);
+            Assert.Empty(new DisplayLineData().Data);
+        }
+
+        // The MMT export's shore type of each edge coefficient the edge settings store.
+        [Fact]
+        public void MmtShoreTypeFollowsTheEdgeCoefficient()
+        {
+            MMTFile mmt = new MMTFile();
+            Assert.Equal(0, Call(mmt, "ShoreType", 0.3535f));
+            Assert.Equal(1, Call(mmt, "ShoreType", 0.91f));
+            Assert.Equal(2, Call(mmt, "ShoreType", 0.5f));
+        }
+
+        // PD3 (id 0x60, 53 bytes), PD10 (id 120, 63 bytes) and PD4/PD5 (id 125, structure 0 or 1)
+        // records with their first velocity (PD3 at byte 2, PD4 at byte 5) and PD5's salinity
+        // (byte 45).
+        private static byte[] PdRecord(int length, byte id, byte structure, short vel, int velAt)
+        {
+            byte[] rec = new byte[length];
+            rec[0] = id; rec[1] = structure;
+            BitConverter.GetBytes(vel).CopyTo(rec, velAt);
+            rec[45] = 35;
+            return rec;
+        }
+
+        [Fact]
+        public void PdRecordsDecodeTheRecordPassedAndCloneAsTheirOwnType()
+        {
+            PD3_OutData pd3 = new PD3_OutData(PdRecord(53, 0x60, 0, 1000, 2));
+            Assert.True(pd3.Analysis(PdRecord(53, 0x60, 0, 1000, 2)));
+            Assert.True(pd3.Analysis(PdRecord(53, 0x60, 0, 2000, 2)));
+            Assert.Equal(2f, pd3.EastVelBtm);
+            PD4_OutData pd4 = new PD4_OutData(PdRecord(46, 125, 0, 1000, 5));
+            Assert.True(pd4.Analysis(PdRecord(46, 125, 0, 1000, 5)));
+            Assert.True(pd4.Analysis(PdRecord(46, 125, 0, 2000, 5)));
+            Assert.Equal(2f, pd4.EastVelBtm);
+
+            byte[] rec5 = PdRecord(86, 125, 1, 1500, 5);
+            PD5_OutData pd5 = new PD5_OutData(rec5) { DataStructure = 1 };
+            Assert.True(pd5.Analysis(rec5));
+            PD5_OutData copy5 = Assert.IsType<PD5_OutData>(pd5.Clone());
+            Assert.Equal(0.35f, copy5.Salinity);
+            Assert.Equal(1.5f, copy5.EastVelBtm);
+            byte[] rec10 = PdRecord(63, 120, 0, 1500, 2);
+            BitConverter.GetBytes(123).CopyTo(rec10, 55);
+            PD10_OutData pd10 = new PD10_OutData(rec10);
+            Assert.True(pd10.Analysis(rec10));
+            PD10_OutData copy10 = Assert.IsType<PD10_OutData>(pd10.Clone());
+            Assert.Equal(12.3f, copy10.Depth);
+            Assert.Equal(1.5f, copy10.EastVelBtm);
+        }
+
+        [Fact]
+        public void VerticalCloneKeepsItsOwnCellsAndInfo()
+        {
+            VerticalData vd = new VerticalData(true) { CellVel = new[] { 0.5f }, CellDir = new[] { 90f }, EchoList = new DepthCellStruct[1] };
+            VerticalData copy = (VerticalData)vd.Clone();
+            copy.CellVel[0] = 1f; copy.CellDir[0] = 180f; copy.EchoList[0].Cell1 = 7f;
+            copy.info.IsRecord = true;
+            Assert.Equal(0.5f, vd.CellVel[0]);
+            Assert.Equal(90f, vd.CellDir[0]);
+            Assert.Equal(0f, vd.EchoList[0].Cell1);
+            Assert.False(vd.info.IsRecord);
+        }
+
+        // Table1 gives the day as MMdd and the start as HHmm; the readings carry their own year.
+        [Fact]
+        public void MergedRecordsTakeTheYearOfTheReadings()
+        {
+            List<Table1Record> records = new List<Table1Record>
+            {
+                new Table1Record { Date = 1231, StartTime = "2350", WaterLevel = 1.5 },
+                new Table1Record { Date = 101, StartTime = "0010", WaterLevel = 1.6 },
+            };
+            List<Table2Record> readings = new List<Table2Record>
+            {
+                new Table2Record { Time = new DateTime(2022, 12, 31, 23, 55, 0), OtherColumns = new List<object> { 1.0 } },
+                new Table2Record { Time = new DateTime(2023, 1, 1, 0, 5, 0), OtherColumns = new List<object> { 2.0 } },
+            };
+            List<MatchedRecord> merged = ExcelDataMerger.MatchData(records, readings);
+            Assert.Equal(new[] { new DateTime(2022, 12, 31, 23, 50, 0), new DateTime(2023, 1, 1, 0, 10, 0) }, merged.Select(m => m.Time));
+            Assert.Equal(new object[] { 1.0, 2.0 }, merged.Select(m => m.Table2Data[0]));
+        }
     }
 }
