@@ -98,6 +98,9 @@ namespace DXFReader
             tw.Write(s.ToString(CultureInfo.InvariantCulture));
         }
 
+        // ACIandColor builds its table on each read, so the writer reads it once.
+        private static readonly Dictionary<string, Color> aciAndColor = DXFColorValueReader.ACIandColor;
+
         /// <summary>
         /// The ACI palette index (group 62, "1" to "255") whose colour is nearest the given one,
         /// the index DXFDataReader turns back into a colour through the same table. For example,
@@ -107,7 +110,7 @@ namespace DXFReader
         {
             string nearest = "7";
             int best = int.MaxValue;
-            foreach (KeyValuePair<string, Color> aci in DXFColorValueReader.ACIandColor)
+            foreach (KeyValuePair<string, Color> aci in aciAndColor)
             {
                 int r = aci.Value.R - color.R, g = aci.Value.G - color.G, b = aci.Value.B - color.B;
                 if (r * r + g * g + b * b < best)
